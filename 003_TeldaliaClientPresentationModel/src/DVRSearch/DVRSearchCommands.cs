@@ -1,0 +1,21 @@
+using Teldalia.Common.Client;
+using Teldalia.Common.Data;
+using Teldalia.Common.Event;
+using Teldalia.Common.Entities;
+using Teldalia.Common.Logic;
+using Teldalia.Client.Shared.Interfaces.PresentationModel;
+using Teldalia.Common;
+using Teldalia.Client.PresentationModel.CommandModel;
+
+namespace Teldalia.Client.PresentationModel.DVRSearch
+{
+    /// <summary>
+    /// Command model for DVR search. It adds nothing beyond what CommandModelBase provides.
+    /// </summary>
+    public class DVRSearchCommands : CommandModelBase
+    {
+        public DVRSearchCommands() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using Teldalia.Common.Data;
+using Teldalia.Common.Entities;
+using Teldalia.Common.Exceptions;
+using Teldalia.Common.Utilities;
+
+namespace Teldalia.Client.Shared.Controls.GridLayoutDesigner
+{
+    public class LayoutDesignerModel
+    {
+        /// <summary>
+        /// The data store argument is not kept. The model holds no state.
+        /// </summary>
+        public LayoutDesignerModel(IDataStore data)
+        {
+        }
+    }
+}

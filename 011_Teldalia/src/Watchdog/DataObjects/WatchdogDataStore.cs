@@ -1,0 +1,80 @@
+using System;
+using Teldalia.Common.Data;
+using Teldalia.Common.Entities;
+using Teldalia.Common.Generic;
+using Teldalia.Common.Net;
+using Teldalia.Servers.Common.Interfaces;
+
+namespace Teldalia.Watchdog.DataObjects
+{
+    [Serializable]
+    public class WatchdogDataStore : TeldaliaDataStore
+    {
+        private IBranelorDataService _branelorDataService;
+        private bool _isDataLoaded;
+
+        public WatchdogDataStore(RemoteDataServiceAdapter remoteDataService)
+            : base(remoteDataService)
+        {
+            var receiver = new RemoteDataChangeReceiver();
+            receiver.DataChanged += dataChangeReceiver_DataChanged;
+        }
+
+        // Load an entity list using the remoting dataservice, including child entities
+        private void LoadEntityData<T>()
+            where T : TeldaliaBase
+        {
+            LoadEntityList<T>(true, true);
+        }
+
+        // Load all data
+        public bool LoadAllData()
+        {
+            try
+            {
+                _isDataLoaded = false;
+                Clear();
+                AutoResetFieldChanges = false;
+
+                LoadEntityData<Server>();
+                LoadEntityData<StorageServer>();
+                LoadEntityList<MonitoredProc>();
+
+                return _isDataLoaded;
+            }
+            catch (Exception ex)
+            {
+                LogWriter.WriteLogEntry(ex);
+                return false;
+            }
+        }
+
+        public SmtpInfo SmtpSettings
+        {
+            get { return BRANELORDataService != null ? BRANELORDataService.SmtpSettings : null; }
+        }
+
+        public bool IsDataLoaded()
+        {
+            return _isDataLoaded;
+        }
+
+        public IBranelorDataService BRANELORDataService
+        {
+            get { return _branelorDataService; }
+        }
+
+        public event EntityListChangeHandler DataChanged;
+
+        protected void OnDataChanged(Type entityType, EntityListChangedEventArgs e)
+        {
+            if (DataChanged != null)
+                DataChanged.Invoke(this, entityType, e);
+        }
+
+        private void dataChangeReceiver_DataChanged(object sender, Type entityType, EntityListChangedEventArgs e)
+        {
+            OnDataChanged(entityType, e);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Teldalia.Servers.Common.General
+{
+    /// <summary>
+    /// Explicit numbers keep each value fixed even if members are reordered.
+    /// </summary>
+    public enum StartupMode
+    {
+        Local = 0,
+        Server = 1,
+        Both = 2,
+        Background = 3
+    }
+}

@@ -1,0 +1,6 @@
+namespace Teldalia.Servers.Common.VideoSystem
+{
+    class VideoProxyResult
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using Teldalia.InteropServer.InteropService.OpenAPI;
+
+namespace Teldalia.InteropServer.HealthCheck
+{
+    public enum DeviceFailureType
+    {
+        Connection,
+        Recording
+    }
+}

@@ -1,0 +1,9 @@
+using Teldalia.InteropServer.InteropService.OpenAPI;
+
+namespace Teldalia.InteropServer.HealthCheck
+{
+    public enum ServerFailureType
+    {
+        Connection,
+    }
+}

@@ -1,0 +1,122 @@
+using System;
+using Teldalia.Common.VideoSystem.Types;
+using Teldalia.Common.VideoSystem.Interfaces;
+using Teldalia.Common.VideoSystem.Parameters;
+using Teldalia.Common.Entities;
+using Teldalia.Common.Generic;
+using Teldalia.Common.VideoSystem.Services;
+
+namespace Teldalia.Servers.MediaControlServer.VideoSystem.Proxy
+{
+    internal partial class VideoProxyStorageServer:IVideoProxyCommandTarget
+    {
+        private StorageServer _storageServer;
+
+        public bool IsCommandTarget(int ServiceID, int CommandID, IVideoParameters InputParameters)
+        {
+            try
+            {
+                switch((CoreServiceDevice.Services)ServiceID)
+                {
+                    case CoreServiceDevice.Services.ChannelManagement:
+
+                        // The same CommandID is read against a different command enum for each
+                        // service, so its meaning depends on ServiceID.
+                        switch((CoreServiceDevice.CommandIDs)CommandID)
+                        {
+                            case CoreServiceDevice.CommandIDs.StartDeviceCommands:
+
+                                int deviceID1=InputParameters.GetAsInteger("DeviceID");
+
+                                Device device1=_storageServer.Devices.FindByID(deviceID1);
+
+                                // For these two device commands a missing device returns false
+                                // directly, unlike the streaming cases below, which break out and
+                                // end at the final true.
+                                return(device1!=null);
+
+                            case CoreServiceDevice.CommandIDs.GetDeviceCommandsState:
+
+                                int deviceID2=InputParameters.GetAsInteger("DeviceID");
+
+                                Device device2=_storageServer.Devices.FindByID(deviceID2);
+
+                                return(device2!=null);
+
+                            default:
+                                break;
+                        }
+
+                        break;
+
+                    case CoreServiceDevice.Services.Streaming:
+
+                        // Streaming CommandIDs are cast to CoreServiceStreaming.CommandIDs even
+                        // though the service value comes from CoreServiceDevice.Services.
+                        switch((CoreServiceStreaming.CommandIDs)CommandID)
+                        {
+                            case CoreServiceStreaming.CommandIDs.AddVideoChannel:
+                            case CoreServiceStreaming.CommandIDs.UploadRTSPFilter:
+                            case CoreServiceStreaming.CommandIDs.AddImage:
+                            case CoreServiceStreaming.CommandIDs.DeleteImage:
+                            case CoreServiceStreaming.CommandIDs.GetCurrentVersion:
+                                int deviceID3=InputParameters.GetAsInteger("DeviceID");
+
+                                Device device3=_storageServer.Devices.FindByID(deviceID3);
+
+                                // A missing device does not return false here; break leaves the
+                                // switch and the method still ends by returning true.
+                                if(device3!=null)
+                                    return(true);
+                                else
+                                    break;
+
+                            // Graph commands are claimed without reading DeviceID or looking up a
+                            // device.
+                            case CoreServiceStreaming.CommandIDs.AddGraph:
+                            case CoreServiceStreaming.CommandIDs.EditGraph:
+                            case CoreServiceStreaming.CommandIDs.StartGraph:
+                            case CoreServiceStreaming.CommandIDs.StopGraph:
+                            case CoreServiceStreaming.CommandIDs.DeleteGraph:
+                            case CoreServiceStreaming.CommandIDs.GetGraphConfiguration:
+                                return(true);
+
+                            case CoreServiceStreaming.CommandIDs.AddMultiplePictures:
+                            case CoreServiceStreaming.CommandIDs.DeleteMultiplePictures:
+                            case CoreServiceStreaming.CommandIDs.AddPicture:
+                            case CoreServiceStreaming.CommandIDs.DeletePicture:
+                            case CoreServiceStreaming.CommandIDs.EditPicture:
+                                int deviceID4=InputParameters.GetAsInteger("DeviceID");
+
+                                Device device4=_storageServer.Devices.FindByID(deviceID4);
+
+                                if(device4!=null)
+                                    return(true);
+                                else
+                                    break;
+
+                            // RTSP connection commands are claimed without any device lookup.
+                            case CoreServiceStreaming.CommandIDs.AddRTSPConnection:
+                            case CoreServiceStreaming.CommandIDs.DeleteRTSPConnection:
+                                return(true);
+
+                            default:
+                                break;
+                        }
+
+                        break;
+                }
+            }
+            catch(Exception ex)
+            {
+                // An exception, for example from reading DeviceID or from the device lookup, is
+                // only logged here; the method then falls through to return true.
+                LogWriter.WriteLogEntry(ex);
+            }
+
+            // Reached when the service or command is not listed, when a listed device lookup finds
+            // nothing, or after any exception is logged; all of these still answer true.
+            return(true);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Teldalia.Common.CharacterRecognition
+{
+    [Serializable]
+    public class ZoneInfos : List<ZoneInfo>
+    {
+
+    }
+}

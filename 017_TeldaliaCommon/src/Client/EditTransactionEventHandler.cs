@@ -1,0 +1,5 @@
+namespace Teldalia.Common.Client
+{
+	//----------------------------------------------------------------------------------
+	public delegate void EditTransactionEventHandler(object sender, EditTransactionEventArgs e);
+}

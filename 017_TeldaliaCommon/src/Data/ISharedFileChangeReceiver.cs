@@ -1,0 +1,8 @@
+namespace Teldalia.Common.Data
+{
+    public interface ISharedFileChangeReceiver
+    {
+        event SharedFileChangedEventHandler SharedFileChanged;
+        void OnSharedFileChanged(SharedFileChangedEventArgs e);
+    }
+}

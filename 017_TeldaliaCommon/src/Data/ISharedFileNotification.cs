@@ -1,0 +1,7 @@
+namespace Teldalia.Common.Data
+{
+    public interface ISharedFileNotification
+    {
+        event SharedFileChangedEventHandler SharedFileChanged;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Teldalia.Common.Data
+{
+	public interface ITransactionNotification
+	{
+		event TransactionEventHandler TransactionBegin;
+		event TransactionEventHandler TransactionComplete;
+	}
+}

@@ -1,0 +1,11 @@
+using Teldalia.Common.Data.Licenses.Triumph;
+using Teldalia.Common.Entities;
+
+namespace Teldalia.Common.Data.Licenses
+{
+    public interface ILicenseCapacity
+    {
+        License License { get; }
+        string LicenseKey { get; }
+    }
+}

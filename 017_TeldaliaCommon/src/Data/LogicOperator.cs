@@ -1,0 +1,8 @@
+namespace Teldalia.Common.Data
+{
+	public enum LogicOperator
+	{
+		And,
+		Or
+	}
+}

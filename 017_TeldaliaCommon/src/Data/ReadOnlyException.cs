@@ -1,0 +1,15 @@
+namespace Teldalia.Common.Data
+{
+	using System;
+
+	/// <summary>
+	/// Serializable, so instances cross a remoting boundary as copies rather than references.
+	/// </summary>
+	[Serializable]
+	public class ReadOnlyException
+	{
+		public ReadOnlyException ()
+		{
+		}
+	}
+}

@@ -1,0 +1,20 @@
+namespace Teldalia.Common.Data
+{
+	using System;
+
+	using Teldalia.Common.Generic;
+	using Teldalia.Common.Properties;
+
+	public class RemoteDataChangeReceiver : MarshalByRefForever, IDataChangeReceiver
+	{
+		public event EntityListChangeHandler DataChanged;
+		/// <summary>
+		/// The entity type is passed separately, so one handler can serve every entity type.
+		/// </summary>
+		public void OnDataChanged( System.Type entityType, EntityListChangedEventArgs e )
+		{
+			if( DataChanged != null )
+				DataChanged( this, entityType, e );
+		}
+	}
+}

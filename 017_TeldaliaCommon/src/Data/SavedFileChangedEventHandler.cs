@@ -1,0 +1,5 @@
+namespace Teldalia.Common.Data
+{
+    public delegate void SavedFileChangedEventHandler(object sender, SavedFileChangedEventArgs e);
+
+}

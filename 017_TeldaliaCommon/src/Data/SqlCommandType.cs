@@ -1,0 +1,11 @@
+namespace Teldalia.Common.Data
+{
+	public enum SqlCommandType
+	{
+		Unknown,
+		Select,
+		Insert,
+		Update,
+		Delete
+	}
+}

@@ -1,0 +1,9 @@
+namespace Teldalia.Common.Data
+{
+    public enum SqlDataColumnProperty
+    {
+        DBType,
+        Default,
+        IndexName
+    }
+}

@@ -1,0 +1,9 @@
+namespace Teldalia.Common.Data
+{
+	public enum SqlFunctionNames
+	{
+		Count,
+		Distinct,
+		Sum
+	}
+}

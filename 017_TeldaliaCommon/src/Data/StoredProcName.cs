@@ -1,0 +1,7 @@
+namespace Teldalia.Common.Data
+{
+	public enum StoredProcName
+	{
+		spGetEventLogTypes
+	}
+}

@@ -1,0 +1,12 @@
+namespace Teldalia.Common.Data
+{
+	public enum TrackingDirection
+	{
+		NONE,
+		LEFT,
+		RIGHT,
+		UP,
+		DOWN
+	}
+
+}

@@ -1,0 +1,10 @@
+namespace Teldalia.Common.Data
+{
+	public enum TransactionCompleteType
+	{
+		None,
+		Commit,
+		Rollback
+	}
+
+}

@@ -1,0 +1,4 @@
+namespace Teldalia.Common.Data
+{
+	public delegate void TransactionEventHandler(object sender, TransactionEventArgs e);
+}

@@ -1,0 +1,13 @@
+namespace Teldalia.Common.Entities
+{
+    public enum CustomGroupType
+    {
+        /// <summary>
+        /// Zero, CustomGroup, is the default group type.
+        /// </summary>
+        CustomGroup = 0,
+        SiteGroup = 1,
+        SMSGroup = 2,
+        UserGroup = 3
+    }
+}

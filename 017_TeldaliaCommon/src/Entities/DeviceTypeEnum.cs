@@ -1,0 +1,23 @@
+namespace Teldalia.Common.Entities
+{
+    /// <summary>
+    /// Starts at 1; zero is not a device type. Keep explicit values stable when adding types.
+    /// </summary>
+    public enum DeviceTypeEnum
+    {
+        Camera = 1,
+        CameraWithPTZ = 2,
+        Encoder = 3,
+        DVR = 4,
+        Sensor = 5,
+        Relay = 6,
+        DomeCamera = 7,
+        DomeCameraWithPTZ = 8,
+        AudioIn = 9,
+        AudioOut = 10,
+        AVR = 11,
+        TrackingGroup = 12,
+        DigitalBoard = 13,
+        MovableDevice = 14
+    }
+}

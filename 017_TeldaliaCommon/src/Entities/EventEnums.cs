@@ -1,0 +1,242 @@
+using Teldalia.Common.Client;
+using Teldalia.Common.Operation;
+
+
+namespace Teldalia.Common.Entities
+{
+    /// <summary>
+    /// Values are grouped by hundreds per area: 1xx video, 2xx device, 3xx recording, 4xx relay,
+    /// 5xx sensor, 6xx system, 7xx security, 8xx health check, 9xx schedule, and so on. Keep new
+    /// codes in their block, and never reuse or renumber a code, because the numbers are explicit
+    /// and are what gets persisted.
+    /// </summary>
+    public enum EventTypeEnum
+    {
+        // Video Motion
+        MotionDetected = 101,
+        
+        // PTZ
+        PTZTourStarted = 102,
+        PTZTourStopped = 103,
+        PTZPresetMoved = 104,
+        PTZLightOn = 105,
+        PTZLightOff = 106,
+        PTZWiperOn = 107,
+        PTZWiperOff = 108,
+        PTZLockAcquired = 109,
+        PTZLockReleased = 110,
+        PTZActionRecord = 111,
+
+        // Video Analytics
+        VAObjectPresense = 120, // K Method
+        VAObjectEntered = 121, // E Method
+        VAObjectExited = 122, // E Method
+        VAObjectAppear = 123, // E Method
+        VAObjectDisappear = 124, // E Method
+        VAObjectStopped = 125, // E Method
+        VADwell = 126, // K Method
+        VADirectionViolation = 127, // E Method
+        VASpeedViolation = 128, // E Method
+        VATailgating = 129, // K Method
+        VACameraTamper = 130, // E Method
+        VASmoke = 131, // E Method
+        VAFire = 132, // E Method
+        VACrashing = 133, // E Method
+        VAFalling = 134, // E Method
+        VAFighting = 135, // E Method
+        VACrowding = 136, // E Method
+        VAAbandoned = 137, // E Method
+        VARemoved = 138, // E Method
+        VAColor = 139, // E Method
+
+        // Traffic Analaysis Server
+        TrafficJaywalk = 140, // JayWalk,
+        TrafficFlowCongest = 141, // Congested,
+        TrafficDelays = 142, // Delays,
+        TrafficSlow = 143, // Slow,
+        TrafficFlowSmooth = 144, // Smooth,
+        TrafficNoneInformation = 145, // None
+
+        // Plugin
+        LPRDetection = 146, // LPR 차량인식..
+
+        // 용용 이벤트..
+        GetawayCar = 147, // 도주차량..
+        RemoteIPSControl = 148, // 침입방지시스템 원격제어..
+        WaterLevel = 149, // 수위조절 시설물 제어
+
+
+        // VA 확장 - Line Counting
+        VALineCounterDirectionIN = 171,
+        VALineCounterDirectionOUT = 172,
+
+        // Device Events
+        DeviceConnectionOK = 201,
+        DeviceConnectionLoss = 202,
+        DeviceConnectionWarning = 203,
+        DeviceSignalLoss = 204,
+        DeviceSignalOK = 205,
+        DeviceSignalWarning = 206,
+
+        // Recording Events
+        StorageWriteFail = 301,
+        RecordingDriveUnplugged = 302,
+        RecordingDriveRecovered = 303,
+        ScheduleRecordingStarted = 304,
+        ScheduleRecordingStopped = 305,
+        InstantRecordingStarted = 306,
+        InstantRecordingStopped = 307,
+        RecordingFolderRemoved = 308,
+        RecordingFolderCreated = 309,
+        RecordingFileDeleted = 310,
+        RecordingFileAdded = 311,
+        RecordingSpaceIsLow = 312,
+        RecordingSignalLoss = 313,
+        RecordingSignalOK = 314,
+
+        // Relay Device
+        RelayOn = 401,
+        RelayOff = 402,
+
+        // Sensor Device
+        SensorAck = 501,
+
+        // System Level Events
+        Undefined = 601,
+        BackupStarted = 602,
+        BackupStopped = 603,
+        BackupFailed = 604,
+        RemoteBackupStarted = 605,
+        RemoteBackupStopped = 606,
+        RemoteBackupFailed = 607,
+        RemoteBackupCanceled = 608,
+        DatabaseConnectionLost = 609,
+        DatabaseConnectionRecovered = 610,
+        DatabaseSpaceFull = 611,
+        ServerConnected = 612,
+        ServerDisconnected = 613,
+        ConfigurationChanged = 614,
+        AlarmTriggered = 615,
+        ErrorWritingApplicationLog = 616,
+        SearchModuleRecord = 617,
+
+        // Security Events
+        DataExported = 701,
+        DataPrinted = 702,
+        DataSentToMail = 703,
+        UserLoggedIn = 704,
+        UserLoggedOff = 705,
+        UserAccessDenied = 706,
+        DeviceLoginFailed = 707,
+        DeviceLoginSucceed = 708,
+        DeviceLoggedOff = 709,
+        DeviceSetupStarted = 710,
+        DeviceSetupEnded = 711,
+        DeviceSearchStarted = 712,
+        DeviceSearchEnded = 713,
+        DeviceBackupExecuted = 714, 
+        DeviceLiveStarted = 715,
+        DeviceLiveEnded = 716,
+        MasterPasswordCreated = 717,
+
+        // Health Check Events
+        HighCPU = 801,
+        CPUOK = 802,
+        HighNetworkUtilization = 803,
+        NetworkOK = 804,
+
+        // Schedule
+        ScheduleRise = 901,
+        ScheduleFall = 902,
+
+        // Meta Data Received
+        MetadataReceived = 1001,
+
+        /// <summary>
+        /// The USB and TCP codes share the 11xx block, so TCPConnected continues at 1103 instead of
+        /// starting a new hundred.
+        /// </summary>
+        USBInserted = 1101,
+        USBRemoved = 1102,
+
+        // Network Client
+        TCPConnected = 1103,
+        TCPDisconnected = 1104,
+
+        // Admin Setup
+        UserAdded = 1301,
+        UserDeleted = 1302,
+        UserChanged = 1303,
+        DeviceAdded = 1304,
+        DeviceDeleted = 1305,
+
+
+        // LPR 서버의 연결을 감지하는 이벤트 추가
+        LPRServerDetected = 1401,
+        FaceRecognitionDetected = 1402,
+
+
+        //Mobile
+        RequestMobileAlarm = 1501,
+        CompletedMobileAlarm = 1502,
+        MobileEmergencyNotification = 1503,
+        MobileRequestSearchVideo = 1504
+    }
+
+    /// <summary>
+    /// Numbering starts at 1 with explicit values. A zeroed field reads as 0, which is not a named
+    /// group.
+    /// </summary>
+    public enum EventGroupEnum
+    {
+        // Camera
+        Camera = 1,
+
+        // External Device
+        NetworkDevice = 2,
+
+        // Recording Events
+        Recording = 3,
+
+        // Output Devices
+        Relay = 4,
+
+        // Sensors
+        Sensor = 5,
+
+        // System Level Events
+        System = 6,
+
+        // Client User Activities
+        User = 7,
+
+        // Watchdog
+        Watchdog = 8,
+
+        // Schedule Events
+        Schedule = 9,
+
+        // Meta Data
+        Metadata = 10,
+
+        // Security Events
+        Security = 11,
+
+        // Video Analysis Events
+        VideoAnalysis = 12,
+
+        // Setup Events
+        Setup = 13,
+
+        // Recognition Server Event
+        RecognitionServer = 14,
+
+        // Interop Server Event
+        InteropServer = 15
+    }
+
+    public enum EventMonitorSystemSettings
+    {
+        UseLiveEvent, //실시간 이벤트 사용여부
+    }
+}

@@ -1,0 +1,23 @@
+namespace Teldalia.Common.Entities
+{
+    /// <summary>
+    /// 장애 시작 원인
+    /// </summary>
+    public enum FailStartReasonType
+    {
+        Unspecific = 0,
+        Software = 1,
+        Hardware = 2,
+        Storage = 3,
+        ChangeServer = 4,
+
+    }
+
+    public enum FailStopReasonType
+    {
+        Unknown = 0,
+        Recovered = 1,
+        AbnormalDisconnected = 2,
+        Stopped = 3
+    }
+}

@@ -1,0 +1,11 @@
+namespace Teldalia.Common.Entities
+{
+    /// <summary>
+    /// Normal is zero and is the default for an unset field.
+    /// </summary>
+    public enum UserKindEnum
+    {
+        Normal = 0x00,
+        AutoLogin = 0x01
+    }
+}

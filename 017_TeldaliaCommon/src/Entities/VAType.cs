@@ -1,0 +1,11 @@
+namespace Teldalia.Common.Entities
+{
+	/// <summary>
+	/// Motion is zero and is the default.
+	/// </summary>
+	public enum VAType
+	{
+		Motion,
+		Advanced,
+	}
+}

@@ -1,0 +1,11 @@
+namespace Teldalia.Common.Exceptions
+{
+	/// <summary>
+	/// Undefined is zero and is the default.
+	/// </summary>
+	public enum BusinessExceptionType
+	{
+		Undefined,
+		LoginRefused
+	}
+}

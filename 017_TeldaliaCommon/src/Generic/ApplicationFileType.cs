@@ -1,0 +1,11 @@
+namespace Teldalia.Common.Generic
+{
+	/// <summary>
+	/// Executable is zero.
+	/// </summary>
+	public enum ApplicationFileType
+	{
+		Executable,
+		Configuration
+	}
+}

@@ -1,0 +1,7 @@
+namespace Teldalia.Common.Generic
+{
+	/// <summary>
+	/// Generic one-argument callback.
+	/// </summary>
+	public delegate void ParamDelegate<T>(T param);
+}

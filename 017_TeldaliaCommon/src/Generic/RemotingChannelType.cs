@@ -1,0 +1,13 @@
+namespace Teldalia.Common.Generic
+{
+	/// <summary>
+	/// TCP is zero and the default.
+	/// </summary>
+	public enum RemotingChannelType
+	{
+		TCP,
+		UDP,
+		Http,
+		SharedMemory
+	}
+}

@@ -1,0 +1,366 @@
+namespace Teldalia.Common.Protocols.Export
+{
+    using Teldalia.Common.Generic;
+    using Teldalia.Common.Interfaces;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.IO;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    using System.Threading;
+
+    public class ExportClientProtocol : ITCPProtocol, IProtocol, ISupportKeepAlive
+    {
+        private ISocketStreamHandler streamHandler;
+        private uint keepAliveDuration = 60;
+        private DateTime lastAliveTime = DateTime.MinValue;
+        private DateTime lastSentTime = DateTime.MinValue;
+        private int exportUserID;
+        private Guid exportClientGuid;
+        private Timer maintenanceTimer;
+        private Dictionary<int, SaveFileInformation> dicSaveFileInformations = new Dictionary<int, SaveFileInformation>();
+        private int nextRequestID;
+        private List<int> fileSaveList = new List<int>();
+        private bool useSaveThread;
+        private Thread fileSaveThread;
+
+        public event EventHandler LoginFailed;
+
+        public event FileSaveEventHandler FileSaved;
+
+        public event TransmissionCompleteEventHandler FileTransmissionCompleted;
+
+        public event TransmissionEventHandler FileDownloading;
+
+        public event TransmissionEventHandler RequestTransmissionFailed;
+
+        public ExportClientProtocol()
+        {
+            this.lastAliveTime = DateTime.Now;
+            this.fileSaveThread = new Thread(new ThreadStart(this.ThreadMethod));
+            this.fileSaveThread.Start();
+        }
+
+        public ExportClientProtocol(Guid clientGuid, int userID) : this()
+        {
+            this.exportUserID = userID;
+            this.exportClientGuid = clientGuid;
+        }
+
+        private void FileSaveMethod()
+        {
+            int key;
+            List<int> fileSaveList = this.fileSaveList;
+            lock (fileSaveList)
+            {
+                if (this.fileSaveList.Count <= 0)
+                {
+                    return;
+                }
+                key = this.fileSaveList[this.fileSaveList.Count - 1];
+                Dictionary<int, SaveFileInformation> dicSaveFileInformations = this.dicSaveFileInformations;
+                lock (dicSaveFileInformations)
+                {
+                    if (this.dicSaveFileInformations.ContainsKey(key))
+                    {
+                        string targetFileName = Path.Combine(this.dicSaveFileInformations[key].TargetDirectory, this.dicSaveFileInformations[key].TargetFileName);
+                        this.dicSaveFileInformations[key].FileClose();
+                        this.dicSaveFileInformations.Remove(key);
+                        this.OnFileSaved(new FileSaveEventArgs(key));
+                    }
+                }
+                this.fileSaveList.Remove(key);
+            }
+        }
+
+        public int GetNextRequestID()
+        {
+            return (this.nextRequestID + 1);
+        }
+
+        private void maintenanceTimerCallBack(object state)
+        {
+            DateTime now = DateTime.Now;
+            if (now > (this.lastSentTime + TimeSpan.FromSeconds((double) this.keepAliveDuration)))
+            {
+                this.SendKeepAlive();
+            }
+            if (now > (this.lastAliveTime + TimeSpan.FromSeconds((double) (this.keepAliveDuration * 2))))
+            {
+                this.streamHandler.Disconnect();
+            }
+        }
+
+        private void OnFileDownloading(TransmissionEventArgs e)
+        {
+            if (this.FileDownloading != null)
+            {
+                TransmissionEventHandler handler = this.FileDownloading;
+                handler(this, e);
+            }
+        }
+
+        private void OnFileSaved(FileSaveEventArgs e)
+        {
+            if (this.FileSaved != null)
+            {
+                FileSaveEventHandler handler = this.FileSaved;
+                handler(this, e);
+            }
+        }
+
+        private void OnFileTransmissionCompleted(TransmissionCompleteEventArgs e)
+        {
+            if (this.FileTransmissionCompleted != null)
+            {
+                TransmissionCompleteEventHandler handler = this.FileTransmissionCompleted;
+                handler(this, e);
+            }
+        }
+
+        private void OnLoginFailed()
+        {
+            if (this.LoginFailed != null)
+            {
+                EventHandler handler = this.LoginFailed;
+                handler(this, EventArgs.Empty);
+            }
+        }
+
+        private void OnRequestTransmissionFailed(TransmissionEventArgs e)
+        {
+            if (this.RequestTransmissionFailed != null)
+            {
+                TransmissionEventHandler handler = this.RequestTransmissionFailed;
+                handler(this, e);
+            }
+        }
+
+        void ITCPProtocol.Start(ISocketStreamHandler handler)
+        {
+            this.streamHandler = handler;
+            this.lastAliveTime = DateTime.Now;
+            this.lastSentTime = DateTime.Now;
+            this.maintenanceTimer = new Timer(new TimerCallback(this.maintenanceTimerCallBack), null, 0, 0x3e8);
+            Dictionary<int, SaveFileInformation> dicSaveFileInformations = this.dicSaveFileInformations;
+            lock (dicSaveFileInformations)
+            {
+                this.dicSaveFileInformations.Clear();
+            }
+            List<int> fileSaveList = this.fileSaveList;
+            lock (fileSaveList)
+            {
+                this.fileSaveList.Clear();
+            }
+            this.SendCommand(Command.Login, CommandType.Request, new LoginData(this.exportClientGuid, this.exportUserID, this.keepAliveDuration));
+        }
+
+        void ITCPProtocol.Stop()
+        {
+            List<int> list = new List<int>();
+            if (this.fileSaveThread.IsAlive)
+            {
+                do
+                {
+                }
+                while (this.fileSaveList.Count != 0);
+                this.fileSaveThread.Abort();
+            }
+            Dictionary<int, SaveFileInformation> dicSaveFileInformations = this.dicSaveFileInformations;
+            lock (dicSaveFileInformations)
+            {
+                foreach (int num in this.dicSaveFileInformations.Keys)
+                {
+                    if (this.dicSaveFileInformations[num].IsTargetFileOpened)
+                    {
+                        list.Add(num);
+                        this.dicSaveFileInformations[num].FileClose();
+                    }
+                }
+                this.dicSaveFileInformations.Clear();
+            }
+            if (this.maintenanceTimer != null)
+            {
+                this.maintenanceTimer.Dispose();
+                this.maintenanceTimer = null;
+            }
+            foreach (int num2 in list)
+            {
+                this.OnFileTransmissionCompleted(new TransmissionCompleteEventArgs(num2, false));
+            }
+        }
+
+        bool ITCPProtocol.IsValidHeader(byte[] headerPart)
+        {
+            return (headerPart.Length == Marshal.SizeOf(typeof(CommandHeader)));
+        }
+
+        bool ITCPProtocol.IsMaintenanceData(byte[] headerPart)
+        {
+            CommandHeader header = new CommandHeader(headerPart);
+            return (header.Command <= Command.MinNotification);
+        }
+
+        int ITCPProtocol.GetDataSize(byte[] headerPart)
+        {
+            CommandHeader header = new CommandHeader(headerPart);
+            return header.DataSize;
+        }
+
+        bool ITCPProtocol.ProcessReceviedData(byte[] headerPart, byte[] dataPart)
+        {
+            this.lastAliveTime = DateTime.Now;
+            CommandHeader header = new CommandHeader(headerPart);
+            switch (header.Command)
+            {
+                case Command.Login:
+                {
+                    NormalResponseData data = new NormalResponseData(dataPart);
+                    if (!data.Result)
+                    {
+                        this.OnLoginFailed();
+                    }
+                    return true;
+                }
+                case Command.RequestFile:
+                {
+                    NormalResponseData data2 = new NormalResponseData(dataPart);
+                    if (!data2.Result)
+                    {
+                        this.dicSaveFileInformations.Remove(data2.ResultCode);
+                        this.OnRequestTransmissionFailed(new TransmissionEventArgs(data2.ResultCode));
+                        return true;
+                    }
+                    Dictionary<int, SaveFileInformation> dicSaveFileInformations = this.dicSaveFileInformations;
+                    lock (dicSaveFileInformations)
+                    {
+                        this.dicSaveFileInformations[data2.ResultCode].FileOpen();
+                    }
+                    return true;
+                }
+                case Command.TransferFile:
+                {
+                    TransferFileData data3 = new TransferFileData(dataPart);
+                    Dictionary<int, SaveFileInformation> dicSaveFileInformations = this.dicSaveFileInformations;
+                    lock (dicSaveFileInformations)
+                    {
+                        if (!this.dicSaveFileInformations.ContainsKey(data3.RequestID))
+                        {
+                            return true;
+                        }
+                        this.dicSaveFileInformations[data3.RequestID].FileWrite(data3.FileData, 0, data3.FileDataSize);
+                    }
+                    this.OnFileDownloading(new TransmissionEventArgs(data3.RequestID, data3.FileDataSize));
+                    return true;
+                }
+                case Command.TransferComplete:
+                {
+                    NormalResponseData data4 = new NormalResponseData(dataPart);
+                    if (this.useSaveThread)
+                    {
+                        List<int> fileSaveList = this.fileSaveList;
+                        lock (fileSaveList)
+                        {
+                            this.fileSaveList.Add(data4.ResultCode);
+                        }
+                    }
+                    else
+                    {
+                        Dictionary<int, SaveFileInformation> dicSaveFileInformations = this.dicSaveFileInformations;
+                        lock (dicSaveFileInformations)
+                        {
+                            if (this.dicSaveFileInformations.ContainsKey(data4.ResultCode))
+                            {
+                                this.dicSaveFileInformations[data4.ResultCode].FileClose();
+                                this.dicSaveFileInformations.Remove(data4.ResultCode);
+                            }
+                        }
+                    }
+                    this.OnFileTransmissionCompleted(new TransmissionCompleteEventArgs(data4.ResultCode, data4.Result));
+                    return true;
+                }
+            }
+            return true;
+        }
+
+        public bool SendCommand(Command command, CommandType commandType, IProtocolData data)
+        {
+            CommandHeader header = new CommandHeader(command, commandType, data.GetSize());
+            return this.streamHandler.SendData(header.ToByteArray(), data.ToByteArray());
+        }
+
+        public bool SendCommand(Command command, CommandType commandType)
+        {
+            CommandHeader header = new CommandHeader(command, commandType);
+            return this.streamHandler.SendData(header.ToByteArray(), null);
+        }
+
+        public int RequestFile(string srcfileName, long srcFilePosition, string target)
+        {
+            Dictionary<int, SaveFileInformation> dicSaveFileInformations = this.dicSaveFileInformations;
+            lock (dicSaveFileInformations)
+            {
+                this.dicSaveFileInformations.Add(++this.nextRequestID, new SaveFileInformation(srcfileName, srcFilePosition, target));
+            }
+            this.SendCommand(Command.RequestFile, CommandType.Request, new RequestFileData(this.nextRequestID, srcfileName, srcFilePosition));
+            return this.nextRequestID;
+        }
+
+        public void CancelTransmissionFile(int requestID)
+        {
+            this.SendCommand(Command.CancelTransferFile, CommandType.Request, new CancelTransferFileData(requestID));
+        }
+
+        public void SendKeepAlive()
+        {
+            this.lastSentTime = DateTime.Now;
+            this.SendCommand(Command.KeepAlive, CommandType.Request);
+        }
+
+        private void ThreadMethod()
+        {
+            while (this.fileSaveThread.IsAlive)
+            {
+                this.FileSaveMethod();
+                Thread.Sleep(1);
+            }
+        }
+
+        public uint KeepAliveDuration
+        {
+            get
+            {
+                return this.keepAliveDuration;
+            }
+            set
+            {
+                this.keepAliveDuration = value;
+            }
+        }
+
+        public DateTime LastAliveTime
+        {
+            get
+            {
+                return this.lastAliveTime;
+            }
+        }
+
+        public bool UseSaveThread
+        {
+            get
+            {
+                return this.useSaveThread;
+            }
+            set
+            {
+                this.useSaveThread = value;
+                if (!this.useSaveThread)
+                {
+                    this.fileSaveThread.Abort();
+                }
+            }
+        }
+    }
+}

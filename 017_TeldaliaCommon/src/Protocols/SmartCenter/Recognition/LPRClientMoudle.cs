@@ -1,0 +1,154 @@
+using System;
+using System.Net.Sockets;
+using Teldalia.Common.Generic;
+
+namespace Teldalia.Common.Protocols.SmartCenter.Recognition
+{
+    public class LPRClientMoudle
+    {
+        private Socket _clientSocket;
+        //데이터 크기 4K
+        private byte[] byteReceiveMsg = new byte[4096];
+
+        public bool Connected
+        {
+            get
+            {
+                if (_clientSocket == null)
+                    return false;
+                return _clientSocket.Connected;
+            }
+        }
+
+        public LPRClientMoudle()
+        {
+        }
+
+        /// <summary>
+        /// Receive callback. The state is the shared byteReceiveMsg array, passed on whole.
+        /// Handlers do not get the count of bytes read.
+        /// </summary>
+        private void CallBack_ReceiveMsg(IAsyncResult ar)
+        {
+            if (_clientSocket == null)
+                return;
+
+            byte[] receiveData = (byte[])ar.AsyncState;
+            int nSzie = 0;
+            try
+            {
+                nSzie = _clientSocket.EndReceive(ar);
+
+                // A count of 0 means the peer closed the connection. No further receive is posted.
+                if (nSzie > 0)
+                {
+                    try
+                    {
+                        // Handlers run before the next receive is posted, so the buffer is not
+                        // overwritten while they run. A handler that keeps the data must copy it.
+                        OnReceiveEvent(receiveData);
+
+                        if (_clientSocket != null)
+                            _clientSocket.BeginReceive(byteReceiveMsg, 0, byteReceiveMsg.Length, SocketFlags.None, new AsyncCallback(CallBack_ReceiveMsg), byteReceiveMsg);
+                    }
+                    catch (Exception ex)
+                    {
+                        LogWriter.WriteLogEntry(ex);
+                    }
+
+                }
+
+            }
+            catch (Exception ex)
+            {
+                // A failed EndReceive is logged and the connection is torn down.
+                LogWriter.WriteLogEntry(ex);
+
+                Disconnect();
+            }
+        }
+
+        /// <summary>
+        /// IPv4 TCP only. A blocking connect is followed at once by the receive loop. On failure
+        /// the socket is closed and set to null, and false is returned.
+        /// </summary>
+        public bool ConnectToServer(string ipaddress, int port)
+        {
+            bool bRetVal = true;
+
+            _clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+
+            try
+            {
+                _clientSocket.Connect(ipaddress, port);
+
+                _clientSocket.BeginReceive(byteReceiveMsg, 0, byteReceiveMsg.Length, SocketFlags.None, new AsyncCallback(CallBack_ReceiveMsg), byteReceiveMsg);
+
+                // Checked after posting the receive, so a socket that reports not connected is
+                // discarded.
+                if (!_clientSocket.Connected)
+                {
+                    _clientSocket.Close();
+                    _clientSocket = null;
+                    bRetVal = false;
+                }
+
+            }
+            catch (Exception ex)
+            {
+                LogWriter.WriteLogEntry(ex);
+
+                if (_clientSocket.Connected)
+                    _clientSocket.Disconnect(true);
+                _clientSocket.Close();
+                _clientSocket = null;
+                bRetVal = false;
+            }
+
+            return bRetVal;
+        }
+
+        /// <summary>
+        /// Data is dropped silently when there is no connection. The send is synchronous, and its
+        /// exceptions reach the caller.
+        /// </summary>
+        public void Send(byte[] bytePSendData)
+        {
+            if (_clientSocket == null || !_clientSocket.Connected)
+                return;
+
+            _clientSocket.Send(bytePSendData);
+        }
+
+        /// <summary>
+        /// Repeated calls are harmless, because after the first the socket is null. Exceptions are
+        /// logged rather than thrown.
+        /// </summary>
+        public void Disconnect()
+        {
+            try
+            {
+                if (_clientSocket != null)
+                {
+                    if (_clientSocket.Connected)
+                        _clientSocket.Disconnect(false);
+
+                    _clientSocket.Close();
+                    _clientSocket = null;
+                }
+
+            }
+            catch (Exception ex)
+            {
+                LogWriter.WriteLogEntry(ex);
+            }
+        }
+
+        public event EventHandler ReceiveEvent;
+        private void OnReceiveEvent(byte[] bytePSendData)
+        {
+            if (ReceiveEvent != null)
+                ReceiveEvent(bytePSendData, EventArgs.Empty);
+        }
+    }
+}

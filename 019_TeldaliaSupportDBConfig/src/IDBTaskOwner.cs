@@ -1,0 +1,7 @@
+namespace Teldalia.Support.DBConfig
+{
+    public interface IDBTaskOwner
+    {
+        void UpdateCurrentDbTask(string message);
+    }
+}
