@@ -8,6 +8,8 @@ namespace Teldalia.Servers.Common.General
         Local = 0,
         Server = 1,
         Both = 2,
-        Background = 3
+        Background = 3,
+        Form = 4,
+        Service = 5
     }
 }

@@ -68,8 +68,8 @@ namespace Teldalia.Servers.MediaControlServer.Services
             // hook up event
             Belikov.GenuineChannels.DotNetRemotingLayer.GenuineGlobalEventProvider.GenuineChannelsGlobalEvent += new Belikov.GenuineChannels.DotNetRemotingLayer.GenuineChannelsGlobalEventHandler(GenuineChannelsEventHandler);
 
-            BranelorServerRecord branelorServer = _dataService.BranelorServerRecord;
-            EntityList<StorageServer> storageServers = _dataService.GetEntityList<StorageServer>();
+            Server branelorServer = _dataService.BranelorServerRecord;
+            SortedBindingList<StorageServer> storageServers = _dataService.GetEntityList<StorageServer>();
             // Builds the storage server list from the server records held now; later additions and
             // deletions arrive through _dataStore_DataChanged.
             _storageServerManager.LoadServers(_dataStore, storageServers);

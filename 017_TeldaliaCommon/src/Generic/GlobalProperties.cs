@@ -1083,6 +1083,20 @@ namespace Teldalia.Common.Generic
             set;
         }
 
+        /// <summary>
+        /// Name of the mutex that keeps a single Media Control Server running on the machine.
+        /// </summary>
+        public const string BRANELORMutexID = "A99B9278-463D-43B5-B315-E2BD299B261F";
+
+        /// <summary>
+        /// Full path of the running Media Control Server executable, set at its start.
+        /// </summary>
+        public static string BRANELORServicePath
+        {
+            get;
+            set;
+        }
+
         public static string MapFolder
         {
             get
