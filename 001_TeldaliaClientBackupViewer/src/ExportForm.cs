@@ -15,7 +15,7 @@ using Teldalia.Common.VideoSystem;
 using Teldalia.Common.CodeTable;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Entities;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.UnmanagedLibraries;
 
 using Teldalia.Client.PresentationModel;

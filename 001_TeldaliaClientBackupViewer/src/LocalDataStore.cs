@@ -4,7 +4,7 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Client;
 using System.ComponentModel;
 using Teldalia.Common.Entities;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Generic;
 using System.IO;
 using System.Data;

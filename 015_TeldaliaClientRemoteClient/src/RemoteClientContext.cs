@@ -29,7 +29,7 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Data.Licenses;
 using Teldalia.Common.Protocols.Keyboard;
 using Teldalia.Common.Interfaces;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.SharedResources;
 using Teldalia.Common.VideoSystem.Types.Settings;
 

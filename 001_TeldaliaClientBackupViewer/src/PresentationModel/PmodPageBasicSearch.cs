@@ -1,7 +1,7 @@
 using System;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.BackupViewer.Interface;

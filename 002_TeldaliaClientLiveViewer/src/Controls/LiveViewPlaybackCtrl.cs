@@ -13,7 +13,7 @@ using Teldalia.Common.EventSystem;
 using Teldalia.Common.Events;
 using Teldalia.Common.Generic;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Controls.DisplayControl;

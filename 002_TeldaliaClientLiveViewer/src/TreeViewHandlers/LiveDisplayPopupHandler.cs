@@ -16,7 +16,7 @@ using Teldalia.Common.EntityDesigns;
 using Teldalia.Common.Entities;
 using Teldalia.Common.VideoSystem;
 using Teldalia.Common.VideoSystem.MessageEvent;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Wcf.Model;
 using Teldalia.SharedResources;
 using System;

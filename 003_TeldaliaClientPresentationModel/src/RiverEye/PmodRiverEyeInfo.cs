@@ -15,7 +15,7 @@ using Teldalia.Common.ExternalModule.WaterLevel;
 using Teldalia.Common.Generic;
 using Teldalia.Common.VideoSystem;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.SharedResources;
 
 namespace Teldalia.Client.PresentationModel.RiverEye

@@ -5,7 +5,7 @@ using Teldalia.Common;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Data;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Client.Shared.Export;

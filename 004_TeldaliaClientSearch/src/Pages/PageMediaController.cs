@@ -17,7 +17,7 @@ using Teldalia.Client.Shared.Generic;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.PresentationModel.Search;
 using Teldalia.Client.Shared.Pages.Events;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;

@@ -11,7 +11,7 @@ using DevExpress.XtraBars.Localization;
 using Teldalia.Common;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Common.Generic;
 

@@ -4,7 +4,7 @@ using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Common;
 using Teldalia.Common.Entities;
 using Teldalia.Common.VideoSystem.Library;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 namespace Teldalia.Client.Shared.Interfaces
 {

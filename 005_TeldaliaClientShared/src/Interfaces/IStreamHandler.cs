@@ -6,7 +6,7 @@ using Teldalia.Common.Entities;
 using Teldalia.Common.VideoSystem.Services;
 
 using Teldalia.Common.VideoSystem;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.VideoSystem.ObjectModel;
 
 using Teldalia.Common.GraphicsEntities;

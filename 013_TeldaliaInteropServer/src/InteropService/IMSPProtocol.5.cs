@@ -10,7 +10,7 @@ using Teldalia.Common.Data;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.VideoSystem;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.InteropServer.Interfaces;
 using Teldalia.InteropServer.Config;
 using Teldalia.InteropServer.Services;

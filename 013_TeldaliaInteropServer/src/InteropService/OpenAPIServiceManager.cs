@@ -20,7 +20,7 @@ using Teldalia.Common.VideoSystem.Events.EventOfStreaming;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.InteropServer.Services;
 using Teldalia.InteropServer.Streams;
 using Teldalia.Stream.Rtsp;

@@ -5,7 +5,7 @@ using Teldalia.Client.Shared;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Common.VideoSystem.Interfaces;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Data;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Common.VideoSystem.Events.EventOfStreaming;

@@ -12,7 +12,7 @@ using Teldalia.Client.RemoteClient.Properties;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 namespace Teldalia.Client.RemoteClient.ClientOptions
 {

@@ -12,7 +12,7 @@ using Teldalia.Common;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.VideoSystem.Types.Parameters;
 using Teldalia.Common.VideoSystem.Services.CoreService;
 using Teldalia.Common.VideoSystem.Services.DeviceManagerService;

@@ -13,7 +13,7 @@ using Teldalia.Common.EventSystem;
 using Teldalia.Common.VideoSystem;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.VideoSystem.Types.DATypes;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;

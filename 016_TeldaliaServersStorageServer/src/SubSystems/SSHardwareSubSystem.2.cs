@@ -16,7 +16,7 @@ using Teldalia.Common.Data.Utility;
 using Teldalia.Common.Data.Licenses;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.UnmanagedLibraries;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using System.Net;
 using Teldalia.Server.Common.Common.Win32;
 using Teldalia.Common.VideoSystem.Events.EventOfDevice;

@@ -12,7 +12,7 @@ using Teldalia.Common.EventSystem;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Servers.StorageServer.SubSystems.Handlers;

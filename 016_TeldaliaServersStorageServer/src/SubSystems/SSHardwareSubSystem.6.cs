@@ -14,7 +14,7 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.EventSystem;
 using System.Drawing;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.VideoSystem.Library.VideoPlayer;
 using Teldalia.Common.CacheManager;
 using Teldalia.Common.VideoSystem.Types.ResultTypes;

@@ -111,7 +111,7 @@ namespace Teldalia.Common.Data
 
                 // Role grants only apply to users. When the owner is itself a role, its rows were
                 // already picked up above as its own grants.
-                if (_privilegeOwner.OwnerType == ActorTypeEnum.User)
+                if (_privilegeOwner.OwnerType == PrivilegeOwnerType.User)
                 {
                     _roleDeviceAccessPermList.Clear();
                     _roleSiteAccessPermList.Clear();
@@ -194,7 +194,7 @@ namespace Teldalia.Common.Data
         /// </summary>
         public void InitRoleDevicePermissions()
         {
-            if (_privilegeOwner != null && _privilegeOwner.OwnerType == ActorTypeEnum.User)
+            if (_privilegeOwner != null && _privilegeOwner.OwnerType == PrivilegeOwnerType.User)
             {
                 User user = (User)_privilegeOwner;
                 foreach (UserRole r in user.UserRoles)
@@ -246,10 +246,10 @@ namespace Teldalia.Common.Data
             // which treat a missing owner as allowed.
             if (_privilegeOwner.IsAdministrator)
             {
-                return Convert.ToInt32(PrivLevelEnum.Grant);
+                return Convert.ToInt32(PrivilegeLevel.Allowed);
             }
 
-            if (_privilegeOwner.OwnerType == ActorTypeEnum.User)
+            if (_privilegeOwner.OwnerType == PrivilegeOwnerType.User)
             {
                 User user = (User)_privilegeOwner;
 
@@ -257,7 +257,7 @@ namespace Teldalia.Common.Data
                 bool wasConfigured = false;
                 // 1000 is only a starting ceiling for the minimum. It is never returned, because
                 // wasConfigured stays false until a real level has replaced it.
-                int consolidatedLevel = usePrivLevel ? 1000 : (int)(PrivLevelEnum.Deny);
+                int consolidatedLevel = usePrivLevel ? 1000 : (int)(PrivilegeLevel.Denied);
 
                 if (_roleDevicePermList.ContainsKey(permission.PermissionEnum))
                 {
@@ -280,9 +280,9 @@ namespace Teldalia.Common.Data
                                 }
                                 else
                                 {
-                                    if (getLevel > (int)(PrivLevelEnum.Deny))
+                                    if (getLevel > (int)(PrivilegeLevel.Denied))
                                     {
-                                        consolidatedLevel = (int)(PrivLevelEnum.Grant);
+                                        consolidatedLevel = (int)(PrivilegeLevel.Allowed);
                                         break;
                                     }
                                 }
@@ -339,14 +339,14 @@ namespace Teldalia.Common.Data
             if (_ownedSitePermList.ContainsKey(siteID))
             {
                 SitePermission sp = _ownedSitePermList[siteID];
-                if (sp.PrivLevel != (int)(PrivLevelEnum.Grant))
+                if (sp.PrivLevel != (int)(PrivilegeLevel.Allowed))
                 {
                     return false;
                 }
             }
             else if (includeInherited)
             {
-                if (_privilegeOwner.OwnerType == ActorTypeEnum.User)
+                if (_privilegeOwner.OwnerType == PrivilegeOwnerType.User)
                 {
                     User u = (User)_privilegeOwner;
                     foreach (UserRole r in u.UserRoles)
@@ -356,7 +356,7 @@ namespace Teldalia.Common.Data
                         if (sitePermList.ContainsKey(siteID))
                         {
                             SitePermission rsp = sitePermList[siteID];
-                            if (rsp.PrivLevel != (int)(PrivLevelEnum.Grant))
+                            if (rsp.PrivLevel != (int)(PrivilegeLevel.Allowed))
                             {
                                 return false;
                             }
@@ -368,7 +368,7 @@ namespace Teldalia.Common.Data
                 {
                     if (_systemSiteAccessPermission != null)
                     {
-                        if (_systemSiteAccessPermission.PrivLevel != (int)(PrivLevelEnum.Grant))
+                        if (_systemSiteAccessPermission.PrivLevel != (int)(PrivilegeLevel.Allowed))
                         {
                             return false;
                         }
@@ -377,7 +377,7 @@ namespace Teldalia.Common.Data
 
                 // Role default-site grants cannot be turned off by CheckDefaultSiteAccess. Only
                 // the owner's own default is governed by that flag.
-                if (_privilegeOwner.OwnerType == ActorTypeEnum.User)
+                if (_privilegeOwner.OwnerType == PrivilegeOwnerType.User)
                 {
                     User u = (User)_privilegeOwner;
                     foreach (UserRole r in u.UserRoles)
@@ -385,7 +385,7 @@ namespace Teldalia.Common.Data
                         if (_roleSystemSiteAccessPermList.ContainsKey(r.UserRoleID))
                         {
                             SystemPermission rsp = _roleSystemSiteAccessPermList[r.UserRoleID];
-                            if (rsp.PrivLevel != (int)(PrivLevelEnum.Grant))
+                            if (rsp.PrivLevel != (int)(PrivilegeLevel.Allowed))
                             {
                                 return false;
                             }
@@ -405,7 +405,7 @@ namespace Teldalia.Common.Data
 
         public bool IsSiteDefaultPermitted()
         {
-            return (_siteAccessPermission == null || _siteAccessPermission.SafeDefaultPrivLevel == (int)PrivLevelEnum.Grant);
+            return (_siteAccessPermission == null || _siteAccessPermission.SafeDefaultPrivLevel == (int)PrivilegeLevel.Allowed);
         }
 
         /// <summary>
@@ -424,14 +424,14 @@ namespace Teldalia.Common.Data
             if (_ownedDevicePermList.ContainsKey(device.DeviceID))
             {
                 DevicePermission dp = _ownedDevicePermList[device.DeviceID];
-                if (dp.PrivLevel != (int)(PrivLevelEnum.Grant))
+                if (dp.PrivLevel != (int)(PrivilegeLevel.Allowed))
                 {
                     return false;
                 }
             }
             else if (includeInherited)
             {
-                if (_privilegeOwner.OwnerType == ActorTypeEnum.User)
+                if (_privilegeOwner.OwnerType == PrivilegeOwnerType.User)
                 {
                     User u = (User)_privilegeOwner;
                     foreach (UserRole r in u.UserRoles)
@@ -441,7 +441,7 @@ namespace Teldalia.Common.Data
                         if (devicePermList.ContainsKey(device.DeviceID))
                         {
                             DevicePermission rdp = devicePermList[device.DeviceID];
-                            if (rdp.PrivLevel != (int)(PrivLevelEnum.Grant))
+                            if (rdp.PrivLevel != (int)(PrivilegeLevel.Allowed))
                             {
                                 return false;
                             }
@@ -455,14 +455,14 @@ namespace Teldalia.Common.Data
                 {
                     if (_systemDeviceAccessPermission != null)
                     {
-                        if (_systemDeviceAccessPermission.PrivLevel != (int)(PrivLevelEnum.Grant))
+                        if (_systemDeviceAccessPermission.PrivLevel != (int)(PrivilegeLevel.Allowed))
                         {
                             return false;
                         }
                     }
                 }
 
-                if (_privilegeOwner.OwnerType == ActorTypeEnum.User)
+                if (_privilegeOwner.OwnerType == PrivilegeOwnerType.User)
                 {
                     User u = (User)_privilegeOwner;
                     foreach (UserRole r in u.UserRoles)
@@ -470,7 +470,7 @@ namespace Teldalia.Common.Data
                         if (_roleSystemDeviceAccessPermList.ContainsKey(r.UserRoleID))
                         {
                             SystemPermission rdp = _roleSystemDeviceAccessPermList[r.UserRoleID];
-                            if (rdp.PrivLevel != (int)(PrivLevelEnum.Grant))
+                            if (rdp.PrivLevel != (int)(PrivilegeLevel.Allowed))
                             {
                                 return false;
                             }
@@ -488,7 +488,7 @@ namespace Teldalia.Common.Data
 
         public bool IsDeviceDefaultPermitted()
         {
-            return (_deviceAccessPermission == null || _deviceAccessPermission.SafeDefaultPrivLevel == (int)PrivLevelEnum.Grant);
+            return (_deviceAccessPermission == null || _deviceAccessPermission.SafeDefaultPrivLevel == (int)PrivilegeLevel.Allowed);
         }
 
         /// <summary>

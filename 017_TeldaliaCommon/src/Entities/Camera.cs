@@ -2790,7 +2790,7 @@ namespace Teldalia.Common.Entities {
             return this._CameraIDChanged;
         }
         
-        [global::Teldalia.Common.Data.DataColumn(ColIndex=1 , SqlDataType=global::System.Data.SqlDbType.Int, AllowNull=false, ForeignType=typeof(Device), OnUpdate=global::Teldalia.Common.Data.RelationActions.NoAction, OnDelete=global::Teldalia.Common.Data.RelationActions.Cascade)]
+        [global::Teldalia.Common.Data.DataColumn(ColIndex=1 , SqlDataType=global::System.Data.SqlDbType.Int, AllowNull=false, ForeignType=typeof(Device), OnUpdate=global::Teldalia.Common.Entities.RelationActions.NoAction, OnDelete=global::Teldalia.Common.Entities.RelationActions.Cascade)]
         public int DeviceID {
             get {
                 return this._DeviceID;
@@ -2851,7 +2851,7 @@ namespace Teldalia.Common.Entities {
             }
         }
 
-        [global::Teldalia.Common.Data.DataColumn(ColIndex=2 , SqlDataType=global::System.Data.SqlDbType.Int, AllowNull=true, ForeignType=typeof(VideoAnalysisSetting), OnUpdate=global::Teldalia.Common.Data.RelationActions.NoAction, OnDelete=global::Teldalia.Common.Data.RelationActions.SetNull)]
+        [global::Teldalia.Common.Data.DataColumn(ColIndex=2 , SqlDataType=global::System.Data.SqlDbType.Int, AllowNull=true, ForeignType=typeof(VideoAnalysisSetting), OnUpdate=global::Teldalia.Common.Entities.RelationActions.NoAction, OnDelete=global::Teldalia.Common.Entities.RelationActions.SetNull)]
         public int VideoAnalysisSettingID {
             get {
                 return this._VideoAnalysisSettingID;
@@ -3287,7 +3287,7 @@ namespace Teldalia.Common.Entities {
             return this._LowFrameRateChanged;
         }
 
-        [global::Teldalia.Common.Data.DataColumn(ColIndex=17 , SqlDataType=global::System.Data.SqlDbType.Int, AllowNull=true, ForeignType=typeof(Resolution), OnUpdate=global::Teldalia.Common.Data.RelationActions.NoAction, OnDelete=global::Teldalia.Common.Data.RelationActions.SetNull)]
+        [global::Teldalia.Common.Data.DataColumn(ColIndex=17 , SqlDataType=global::System.Data.SqlDbType.Int, AllowNull=true, ForeignType=typeof(Resolution), OnUpdate=global::Teldalia.Common.Entities.RelationActions.NoAction, OnDelete=global::Teldalia.Common.Entities.RelationActions.SetNull)]
         public int LowResolutionID {
             get {
                 return this._LowResolutionID;
@@ -3368,7 +3368,7 @@ namespace Teldalia.Common.Entities {
             return this._NormalFrameRateChanged;
         }
 
-        [global::Teldalia.Common.Data.DataColumn(ColIndex=19 , SqlDataType=global::System.Data.SqlDbType.Int, AllowNull=true, ForeignType=typeof(Resolution), OnUpdate=global::Teldalia.Common.Data.RelationActions.NoAction, OnDelete=global::Teldalia.Common.Data.RelationActions.SetNull)]
+        [global::Teldalia.Common.Data.DataColumn(ColIndex=19 , SqlDataType=global::System.Data.SqlDbType.Int, AllowNull=true, ForeignType=typeof(Resolution), OnUpdate=global::Teldalia.Common.Entities.RelationActions.NoAction, OnDelete=global::Teldalia.Common.Entities.RelationActions.SetNull)]
         public int NormalResolutionID {
             get {
                 return this._NormalResolutionID;
@@ -3449,7 +3449,7 @@ namespace Teldalia.Common.Entities {
             return this._LiveFrameRateChanged;
         }
 
-        [global::Teldalia.Common.Data.DataColumn(ColIndex=21 , SqlDataType=global::System.Data.SqlDbType.Int, AllowNull=true, ForeignType=typeof(Resolution), OnUpdate=global::Teldalia.Common.Data.RelationActions.NoAction, OnDelete=global::Teldalia.Common.Data.RelationActions.NoAction)]
+        [global::Teldalia.Common.Data.DataColumn(ColIndex=21 , SqlDataType=global::System.Data.SqlDbType.Int, AllowNull=true, ForeignType=typeof(Resolution), OnUpdate=global::Teldalia.Common.Entities.RelationActions.NoAction, OnDelete=global::Teldalia.Common.Entities.RelationActions.NoAction)]
         public int LiveResolutionID {
             get {
                 return this._LiveResolutionID;
@@ -3530,7 +3530,7 @@ namespace Teldalia.Common.Entities {
             return this._HardwareFrameRateChanged;
         }
 
-        [global::Teldalia.Common.Data.DataColumn(ColIndex=23 , SqlDataType=global::System.Data.SqlDbType.Int, AllowNull=true, ForeignType=typeof(Resolution), OnUpdate=global::Teldalia.Common.Data.RelationActions.NoAction, OnDelete=global::Teldalia.Common.Data.RelationActions.SetNull)]
+        [global::Teldalia.Common.Data.DataColumn(ColIndex=23 , SqlDataType=global::System.Data.SqlDbType.Int, AllowNull=true, ForeignType=typeof(Resolution), OnUpdate=global::Teldalia.Common.Entities.RelationActions.NoAction, OnDelete=global::Teldalia.Common.Entities.RelationActions.SetNull)]
         public int HardwareResolutionID {
             get {
                 return this._HardwareResolutionID;
@@ -3699,7 +3699,7 @@ namespace Teldalia.Common.Entities {
             return this._UseRecompressChanged;
         }
 
-        [global::Teldalia.Common.Data.DataColumn(ColIndex=28 , SqlDataType=global::System.Data.SqlDbType.Int, AllowNull=true, ForeignType=typeof(RecognitionSetting), OnUpdate=global::Teldalia.Common.Data.RelationActions.NoAction, OnDelete=global::Teldalia.Common.Data.RelationActions.NoAction)]
+        [global::Teldalia.Common.Data.DataColumn(ColIndex=28 , SqlDataType=global::System.Data.SqlDbType.Int, AllowNull=true, ForeignType=typeof(RecognitionSetting), OnUpdate=global::Teldalia.Common.Entities.RelationActions.NoAction, OnDelete=global::Teldalia.Common.Entities.RelationActions.NoAction)]
         public int RecognitionSettingID {
             get {
                 return this._RecognitionSettingID;
@@ -3834,7 +3834,7 @@ namespace Teldalia.Common.Entities {
             return this._VAStreamNoChanged;
         }
 
-        [global::Teldalia.Common.Data.DataColumn(ColIndex=32 , SqlDataType=global::System.Data.SqlDbType.Int, AllowNull=true, ForeignType=typeof(Camera), OnUpdate=global::Teldalia.Common.Data.RelationActions.NoAction, OnDelete=global::Teldalia.Common.Data.RelationActions.NoAction)]
+        [global::Teldalia.Common.Data.DataColumn(ColIndex=32 , SqlDataType=global::System.Data.SqlDbType.Int, AllowNull=true, ForeignType=typeof(Camera), OnUpdate=global::Teldalia.Common.Entities.RelationActions.NoAction, OnDelete=global::Teldalia.Common.Entities.RelationActions.NoAction)]
         public int TrackingPTZCameraID {
             get {
                 return this._TrackingPTZCameraID;

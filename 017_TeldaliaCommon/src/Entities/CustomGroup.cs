@@ -5,7 +5,6 @@ using System.Data;
 
 using Teldalia.Common;
 using Teldalia.Common.Data;
-using Teldalia.Common.Enums;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Client;
 using Teldalia.Common.Generic;

@@ -171,6 +171,8 @@ namespace Teldalia.Common.Entities
         VideoAnalyticsLog,
         ViewLayoutPermission,
         ViewLayout,
-        WeekCoverage
+        WeekCoverage,
+        Empty = None,
+        Undefined = None
     }
 }

@@ -1,5 +1,4 @@
 using Teldalia.Common.Client;
-using Teldalia.Common.Operation;
 
 
 namespace Teldalia.Common.Entities

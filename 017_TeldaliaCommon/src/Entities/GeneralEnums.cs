@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using Teldalia.Common.Client;
-using Teldalia.Common.Operation;
 
 namespace Teldalia.Common.Entities
 {

@@ -1,4 +1,3 @@
-using Teldalia.Common.Data.Caching;
 using Teldalia.Common.Entities;
 
 namespace Teldalia.Common.Entities

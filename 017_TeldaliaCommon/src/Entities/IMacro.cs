@@ -1,4 +1,3 @@
-using Teldalia.Common.Data.Caching;
 
 namespace Teldalia.Common.Entities
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 
-using Teldalia.Common.Enums;
 using Teldalia.Common.Data;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;

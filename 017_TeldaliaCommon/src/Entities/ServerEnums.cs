@@ -1,6 +1,5 @@
 using System;
 using Teldalia.Common.Client;
-using Teldalia.Common.Operation;
 
 
 namespace Teldalia.Common.Entities

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Teldalia.Common.Client;
 using Teldalia.Common.Data;
-using Teldalia.Common.Data.Caching;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Interfaces;
 using DataRow = System.Data.DataRow;

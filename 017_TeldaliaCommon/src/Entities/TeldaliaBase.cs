@@ -5,7 +5,6 @@ using Teldalia.Common.Client;
 using System.Data;
 using Teldalia.Common.Generic;
 using System.Reflection;
-using Teldalia.Common.Enums;
 using Teldalia.Common.Data;
 using Teldalia.Common.Interfaces;
 using System.IO;
@@ -66,6 +65,11 @@ namespace Teldalia.Common.Entities
 		/// Resets the change flags.
 		/// </summary>
 		public abstract void ResetChangeFlags();
+
+		/// <summary>
+		/// Loads the entity's column values from the current row of a reader.
+		/// </summary>
+		public abstract void LoadFromDataReader(IDataReader dr);
 
 		/// <summary>
 		/// This is not serialized, so a Clone starts with Guid.Empty and creates its own Guid on

@@ -181,7 +181,7 @@ namespace Teldalia.Common.Generic
 			return GetHostAddressFromHostInfo(GenuineUtility.CurrentRemoteHost);
 		}
 
-        public static string GetHostAddressFromHostInfo(TransportContext.HostInformation hostInfo)
+        public static string GetHostAddressFromHostInfo(Belikov.GenuineChannels.TransportContext.HostInformation hostInfo)
 		{
 			if (hostInfo == null)
 				return string.Empty;
@@ -198,7 +198,7 @@ namespace Teldalia.Common.Generic
 			return NetUtilities.IsLocalAddress(GetCurrentRemoteHostAddress());
 		}
 
-		public static bool IsSameHostConnection(TransportContext.HostInformation host1, TransportContext.HostInformation host2)
+		public static bool IsSameHostConnection(Belikov.GenuineChannels.TransportContext.HostInformation host1, Belikov.GenuineChannels.TransportContext.HostInformation host2)
 		{
 			return (host1 != null && host2 != null && 
 				host1.Uri == host2.Uri && host1.RemoteHostUniqueIdentifier == host2.RemoteHostUniqueIdentifier
@@ -212,7 +212,7 @@ namespace Teldalia.Common.Generic
                 && LocalHostUniqueIdentifier1 == LocalHostUniqueIdentifier2);
         }
 
-		public static string GetRemoteIDFromHostInformation(TransportContext.HostInformation hostInfo, bool clientInfo)
+		public static string GetRemoteIDFromHostInformation(Belikov.GenuineChannels.TransportContext.HostInformation hostInfo, bool clientInfo)
 		{
 			if (hostInfo == null)
 				return string.Empty;
@@ -258,7 +258,7 @@ namespace Teldalia.Common.Generic
 			return value;
 		}
 
-		public static TransportContext.HostInformation GetCurrentHostInformation()
+		public static Belikov.GenuineChannels.TransportContext.HostInformation GetCurrentHostInformation()
 		{
 			var host = GenuineUtility.CurrentRemoteHost;
 			return host;

@@ -10,7 +10,7 @@ using Teldalia.Common.Entities;
 using Teldalia.Common.Interfaces;
 using Teldalia.Common.VideoSystemTypes;
 using Teldalia.Common.DataExchangeTypes;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Generic;
 using Teldalia.Common.DataAccessLayer;
 

@@ -8,7 +8,7 @@ using Teldalia.Common;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using System.Drawing.Drawing2D;
 
 namespace Teldalia.Client.Shared.Controls.DisplayControl

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Controls.KeyMaps;
 using Teldalia.Common.Entities;

@@ -8,7 +8,7 @@ using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.KeyMaps;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 namespace Teldalia.Client.Shared.Controls.KeyMaps {
 	/// <summary>

@@ -10,7 +10,7 @@ using DevExpress.XtraEditors;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Common.ConfigManager;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Forms;

@@ -30,7 +30,7 @@ using Teldalia.Common.Generic;
 using Teldalia.Common.VideoAnalysis.UDP;
 using Teldalia.Common.VideoSystem;
 using Teldalia.Common.VideoSystem.Library.VideoAnalysis;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.SharedResources;
 using UDPModule = Teldalia.Common.VideoAnalysis.UDP.UDPAnalysisModule;
 

@@ -19,7 +19,7 @@ using Teldalia.Common.Constants;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Common.VideoSystem.Library.VideoAnalysis;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 {

@@ -12,7 +12,7 @@ using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Common.Entities;
 using Teldalia.Common.VideoSystem;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Client.Shared.Commands;
 using Teldalia.Common.VideoAnalysis.UDP;
 using Teldalia.Common.Generic;

@@ -1,6 +1,6 @@
 using System;
 using System.Xml.Serialization;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 namespace Teldalia.InteropServer.InteropService.OpenAPI
 {

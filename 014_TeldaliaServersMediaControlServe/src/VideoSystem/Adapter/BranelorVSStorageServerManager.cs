@@ -5,7 +5,7 @@ using Belikov.GenuineChannels.TransportContext;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;

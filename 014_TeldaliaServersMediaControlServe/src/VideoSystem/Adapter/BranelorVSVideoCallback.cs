@@ -4,7 +4,7 @@ using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Servers.MediaControlServer.VideoSystem.Types;
 using Teldalia.Common.Generic;
 using Teldalia.Servers.MediaControlServer.DataAccessLayer;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Servers.Common.General;
 
 namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter

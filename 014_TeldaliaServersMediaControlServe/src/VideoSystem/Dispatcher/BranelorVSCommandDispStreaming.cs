@@ -6,7 +6,7 @@ using Teldalia.Common.Generic;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Common.Exceptions;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 using Teldalia.EntityLayer.ManagerLib;
 using Teldalia.Servers.MediaControlServer.VideoSystem.Adapter;

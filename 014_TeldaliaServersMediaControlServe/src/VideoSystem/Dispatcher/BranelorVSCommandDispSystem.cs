@@ -1,7 +1,7 @@
 using Teldalia.Common.Entities;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Servers.MediaControlServer.VideoSystem.Adapter;
 using Teldalia.Servers.MediaControlServer.VideoSystem.Types;
 

@@ -8,7 +8,7 @@ using Teldalia.Common.Net;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Events;
 using Teldalia.Common.Entities;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.VideoSystem.Events.EventOfDevice;

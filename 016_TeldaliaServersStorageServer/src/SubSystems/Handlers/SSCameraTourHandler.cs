@@ -16,7 +16,7 @@ using Teldalia.Common.VideoSystem.Commands.Basic;
 using Teldalia.Common.VideoSystem.Events.Devices;
 using Teldalia.Common.VideoSystem.Events.Basic;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;
 using Teldalia.Common.NetworkEvents.Basic;
