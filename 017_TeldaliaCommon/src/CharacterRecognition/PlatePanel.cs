@@ -1,4 +1,5 @@
 using OpenCvSharp;                  // OpenCvlib
+using System.Collections.Generic;
 using System.Drawing;
 
 namespace Teldalia.Common.CharacterRecognition
@@ -10,7 +11,7 @@ namespace Teldalia.Common.CharacterRecognition
     public class PlatePanel
     {
         DetectionKind detectionKind;    // 교통정보/진입차량
-        CvRect boundCvRect;             // 내부 사각형 구조체 [left/top/width/height]
+        Rect boundCvRect;             // 내부 사각형 구조체 [left/top/width/height]
 
         #region POLYPROPERTY
         public DetectionKind DetectionKind
@@ -18,7 +19,7 @@ namespace Teldalia.Common.CharacterRecognition
             get { return detectionKind; }
             set { detectionKind = value; }
         }
-        public CvRect BoundCvRect
+        public Rect BoundCvRect
         {
             get { return boundCvRect; }
             set { boundCvRect = value; }
@@ -39,13 +40,13 @@ namespace Teldalia.Common.CharacterRecognition
 
         #region CONSTRUCTION/DESTRUCTION
         // 시퀀스 버전
-        public PlatePanel(CvSeq<CvPoint> _plateSeq, DetectionKind _kind)
-            : this(_plateSeq.BoundingRect(), _kind)
+        public PlatePanel(IEnumerable<OpenCvSharp.Point> _plateSeq, DetectionKind _kind)
+            : this(Cv2.BoundingRect(_plateSeq), _kind)
         {
         }
 
         // 구조체 직접 전달 버전
-        public PlatePanel(CvRect _plateRect, DetectionKind _kind)
+        public PlatePanel(Rect _plateRect, DetectionKind _kind)
         {
             detectionKind = _kind;
             boundCvRect = _plateRect;

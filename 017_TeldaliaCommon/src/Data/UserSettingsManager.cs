@@ -4,7 +4,7 @@ using System.Drawing;
 
 using Teldalia.Common.Entities;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.VideoSystem.Types.EnhancedSearch;
 
 namespace Teldalia.Common.Data

@@ -5,7 +5,6 @@ using Teldalia.Common.Entities;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Security;
-using Teldalia.Common.Logging;
 
 namespace Teldalia.Common.EventSystem
 {

@@ -3,7 +3,6 @@ using System.Security;
 using System.Runtime.Serialization;
 using Teldalia.Common;
 using Teldalia.Common.VideoSystem.Services;
-using Teldalia.Common.VideoSystem.Commands;
 using System.Runtime.Serialization.Formatters;
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 
-using Teldalia.Common.Log;
 using Belikov.GenuineChannels.TransportContext;
 using Teldalia.Common.Generic;
 

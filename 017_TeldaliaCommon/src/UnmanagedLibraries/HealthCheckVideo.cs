@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Teldalia.Common.Xml;
 using Teldalia.Common.UnmanagedLibraries;
 
 namespace Teldalia.Common.UnmanagedLibraries

@@ -4,15 +4,11 @@ using System.Collections.Generic;
 using System.Security.Principal;
 using System.Reflection;
 
-using GenuineChannels;
 
 using Teldalia.Common.Entities;
 using Teldalia.Common.Interfaces;
-using Teldalia.Common.VideoSystemTypes;
-using Teldalia.Common.DataExchangeTypes;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Generic;
-using Teldalia.Common.DataAccessLayer;
 
 namespace Teldalia.Common.VideoSystem
 {

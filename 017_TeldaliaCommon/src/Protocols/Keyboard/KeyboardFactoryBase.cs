@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Teldalia.Common;
 using Teldalia.Common.Exceptions;
-using Teldalia.Common.Properties;
 using Teldalia.Common.Protocols;
 using Teldalia.Common.Protocols.Keyboard;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 namespace Teldalia.Common.VideoSystem.Events
 {

@@ -1,7 +1,7 @@
 using System;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using System.Drawing;
 
 namespace Teldalia.Common.VideoSystem.Services

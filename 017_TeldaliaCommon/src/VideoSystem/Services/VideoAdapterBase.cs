@@ -4,7 +4,7 @@ using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.Generic;
 using System.Collections;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.VideoSystem.Types.Errors;
 using System.Threading;
 using Debug = System.Diagnostics.Debug;

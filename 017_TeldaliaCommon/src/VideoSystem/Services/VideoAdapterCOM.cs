@@ -6,7 +6,7 @@ using TeldaliaCoreLibrary;
 
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;
 

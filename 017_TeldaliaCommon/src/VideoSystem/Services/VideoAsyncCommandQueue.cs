@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Generic;
 
 namespace Teldalia.Common.VideoSystem.Services

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using TeldaliaCoreLibrary;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 namespace Teldalia.Common.VideoSystem.Services
 {

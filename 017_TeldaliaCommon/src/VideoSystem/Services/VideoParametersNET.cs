@@ -6,7 +6,7 @@ using System.Management;
 
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.VideoSystem.Interfaces;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.VideoSystem.Services;
 
 namespace Teldalia.Common.VideoSystem.Services

@@ -1,6 +1,5 @@
 using System;
 using Teldalia.Common;
-using Teldalia.Common.Methods;
 using Teldalia.Common.VideoSystem.Interfaces;
 
 

@@ -4,7 +4,6 @@ using System.Security.Permissions;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 
-using Teldalia.Common.VideoSystem.Instance;
 using Teldalia.Common.Generic;
 
 

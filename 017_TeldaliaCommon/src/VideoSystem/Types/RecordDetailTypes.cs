@@ -6,7 +6,7 @@ using System.Reflection;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Data;
-using Teldalia.Common.VideoSystem.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 namespace Teldalia.Common.VideoSystem.Types
 {

@@ -10,12 +10,8 @@ using System.IO;
 using Teldalia.Common.Interfaces;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Utility;
-using SC = Teldalia.Common.SettingConstants;
 
-using BC = Teldalia.Common.BasicTypes;
-using DT = Teldalia.Common.DistributedType;
-using SE = Teldalia.Common.ServerEventType;
+using BC = Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 namespace Teldalia.Common.VideoSystem.Types
 {

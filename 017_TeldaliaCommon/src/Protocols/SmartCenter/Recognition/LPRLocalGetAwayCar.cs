@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using System.IO;
-using Teldalia.Common.Types;
 using System.Collections.Generic;
 using Teldalia.Common.Generic;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using System.IO;
-using Teldalia.Common.Types;
 using Teldalia.Common.Generic;
 
 namespace Teldalia.Common.Protocols.SmartCenter.Recognition

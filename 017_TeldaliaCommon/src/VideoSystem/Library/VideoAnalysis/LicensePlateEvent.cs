@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.Drawing;
 
-using Teldalia.Common.Enumerations;
 using Teldalia.Common.Generic;
 
 
