@@ -1,0 +1,1744 @@
+/* Teldalia schema for Firebird 3, from the entities' [TableName] and [DataColumn] attributes
+   (017_TeldaliaCommon/src/Entities). Identifiers are quoted as SqlAdapterFirebird quotes them;
+   identity columns are plain integers, numbered by the data layer (software identity). */
+
+CREATE TABLE "ActionGroups" (
+  "ActionGroupID" INTEGER NOT NULL,
+  "ActionGroupNameResID" INTEGER NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("ActionGroupID"));
+CREATE TABLE "ActionItems" (
+  "ActionItemID" INTEGER NOT NULL,
+  "ActionTypeID" INTEGER,
+  "ActionDescription" VARCHAR(80),
+  "ParentAlarmID" INTEGER,
+  "DeviceID" INTEGER,
+  "UserID" INTEGER,
+  "RoleID" INTEGER,
+  "ServerID" INTEGER,
+  "MessageSendGroupID" INTEGER,
+  "EmergencyGroupID" INTEGER,
+  "EmergencyAgentID" INTEGER,
+  "AlarmID" INTEGER,
+  "MacroID" INTEGER,
+  "TourID" INTEGER,
+  "ActionEnabled" SMALLINT,
+  "Priority" INTEGER,
+  "ActionBehaviorXml" BLOB SUB_TYPE TEXT,
+  "RecordingScheduleID" INTEGER,
+  "SharedFileID" INTEGER,
+  "Sequence" INTEGER NOT NULL,
+  "Duration" INTEGER NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("ActionItemID"));
+CREATE TABLE "ActionLog" (
+  "ActionLogID" INTEGER NOT NULL,
+  "ActionTypeID" INTEGER,
+  "ActionLogXmlType" INTEGER NOT NULL,
+  "ActionLogXml" BLOB SUB_TYPE TEXT NOT NULL,
+  "LogDateTime" TIMESTAMP NOT NULL,
+  "DayInt" INTEGER NOT NULL,
+  "EventDayCount" INTEGER NOT NULL,
+  "ActionResult" INTEGER NOT NULL,
+  "EventLogID" INTEGER,
+  "AlarmID" INTEGER,
+  "TargetName" VARCHAR(50),
+  "LogDescription" VARCHAR(255),
+  "ActionBehaviorXml" BLOB SUB_TYPE TEXT,
+  "UserID" INTEGER,
+  "PreRecord" INTEGER NOT NULL,
+  "PostRecord" INTEGER NOT NULL,
+  PRIMARY KEY ("ActionLogID"));
+CREATE TABLE "ActionTypes" (
+  "ActionTypeID" INTEGER NOT NULL,
+  "ActionTypeNameResID" INTEGER,
+  "ActionGroupID" INTEGER,
+  "ActionHandlerType" INTEGER NOT NULL,
+  "ActionBehaviorType" INTEGER,
+  "LogByDefault" SMALLINT NOT NULL,
+  "AllowCustomLogSetting" SMALLINT NOT NULL,
+  "IsAlarmAction" SMALLINT NOT NULL,
+  "IsMacroAction" SMALLINT NOT NULL,
+  "FirstSupportingDBVersion" VARCHAR(20),
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("ActionTypeID"));
+CREATE TABLE "ActionsTaken" (
+  "ActionTakenID" INTEGER NOT NULL,
+  "ActionTakenNameResID" INTEGER NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  "TakenType" INTEGER,
+  PRIMARY KEY ("ActionTakenID"));
+CREATE TABLE "ActiveDirectoryRoles" (
+  "ActiveDirectoryRoleID" INTEGER NOT NULL,
+  "ActiveDirectoryGroupName" VARCHAR(80),
+  "RoleID" INTEGER,
+  PRIMARY KEY ("ActiveDirectoryRoleID"));
+CREATE TABLE "AdministrativeDistricts" (
+  "AdministrativeDistrictID" INTEGER NOT NULL,
+  "DistrictLatitude" DOUBLE PRECISION,
+  "DistrictLongitude" DOUBLE PRECISION,
+  "DistrictAltitude" DOUBLE PRECISION,
+  "SiteID" INTEGER,
+  PRIMARY KEY ("AdministrativeDistrictID"));
+CREATE TABLE "AlarmCategories" (
+  "AlarmCategoryID" INTEGER NOT NULL,
+  "CategoryNameResID" INTEGER NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  "GroupName" VARCHAR(50),
+  PRIMARY KEY ("AlarmCategoryID"));
+CREATE TABLE "AlarmChecks" (
+  "AlarmCheckID" INTEGER NOT NULL,
+  "ActionLogID" INTEGER,
+  "UserID" INTEGER,
+  "CheckDateTime" TIMESTAMP,
+  "CheckTimeOfDay" TIMESTAMP,
+  "Notes" VARCHAR(500),
+  "AlarmStatusID" INTEGER,
+  "ActionTakenID" INTEGER,
+  "AlarmPriorityID" INTEGER,
+  "AlarmCategoryID" INTEGER,
+  "CompletedTime" TIMESTAMP,
+  "CompletedNote" VARCHAR(500),
+  PRIMARY KEY ("AlarmCheckID"));
+CREATE TABLE "AlarmOrgGroups" (
+  "AlarmOrgGroupID" INTEGER NOT NULL,
+  "AlarmCategoryID" INTEGER NOT NULL,
+  "SharedFileID" INTEGER,
+  "CustomGroupID" INTEGER NOT NULL,
+  PRIMARY KEY ("AlarmOrgGroupID"));
+CREATE TABLE "AlarmPriorities" (
+  "AlarmPriorityID" INTEGER NOT NULL,
+  "AlarmPriorityNameResID" INTEGER NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("AlarmPriorityID"));
+CREATE TABLE "AlarmStatus" (
+  "AlarmStatusID" INTEGER NOT NULL,
+  "AlarmStatusNameResID" INTEGER NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("AlarmStatusID"));
+CREATE TABLE "Alarms" (
+  "AlarmID" INTEGER NOT NULL,
+  "AlarmName" VARCHAR(40) NOT NULL,
+  "CameraID" INTEGER,
+  "Instructions" VARCHAR(500),
+  "AlarmPriorityID" INTEGER NOT NULL,
+  "AlarmCategoryID" INTEGER,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("AlarmID"));
+CREATE TABLE "AssetHistorys" (
+  "AssetHistoryID" INTEGER NOT NULL,
+  "SiteID" INTEGER NOT NULL,
+  "DeviceID" INTEGER NOT NULL,
+  "AssetChangeType" INTEGER NOT NULL,
+  "DateTimeChanged" TIMESTAMP NOT NULL,
+  "Description" VARCHAR(80),
+  PRIMARY KEY ("AssetHistoryID"));
+CREATE TABLE "Audios" (
+  "AudioID" INTEGER NOT NULL,
+  "DeviceID" INTEGER NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("AudioID"));
+CREATE TABLE "AuxiliaryDevices" (
+  "AuxiliaryDeviceID" INTEGER NOT NULL,
+  "ConnectionType" INTEGER,
+  "AuxiliaryDeviceIPAddress" VARCHAR(50),
+  "AuxiliaryDevicePort" VARCHAR(20),
+  "BaudRate" INTEGER,
+  "DataBit" INTEGER,
+  "Parity" VARCHAR(10),
+  "StopBits" VARCHAR(10),
+  "Flow" VARCHAR(10),
+  "Description" VARCHAR(30),
+  "DeviceModelID" INTEGER,
+  "ElectronicDisplayID" INTEGER,
+  "DeviceID" INTEGER,
+  PRIMARY KEY ("AuxiliaryDeviceID"));
+CREATE TABLE "BackupStorages" (
+  "BackupStorageID" INTEGER NOT NULL,
+  "BackupID" INTEGER NOT NULL,
+  "RecordingStorageID" INTEGER,
+  "Sequence" INTEGER,
+  "TargetMedia" INTEGER,
+  "TargetPath" VARCHAR(200),
+  "NetLogin" VARCHAR(20),
+  "NetPassword" VARCHAR(64),
+  PRIMARY KEY ("BackupStorageID"));
+CREATE TABLE "Backups" (
+  "BackupID" INTEGER NOT NULL,
+  "StorageServerID" INTEGER NOT NULL,
+  "Description" VARCHAR(100),
+  "BackupType" SMALLINT NOT NULL,
+  "BackupCameras" BLOB SUB_TYPE TEXT NOT NULL,
+  "IsIncludeViewer" SMALLINT NOT NULL,
+  "FromTime" TIMESTAMP,
+  "ToTime" TIMESTAMP,
+  "RequestingUserID" INTEGER,
+  "RequestingIP" VARCHAR(15),
+  PRIMARY KEY ("BackupID"));
+CREATE TABLE "Bookmarks" (
+  "BookmarkID" INTEGER NOT NULL,
+  "UserID" INTEGER,
+  "CameraID" INTEGER,
+  "Name" VARCHAR(30) NOT NULL,
+  "Description" VARCHAR(100),
+  "StartTime" TIMESTAMP NOT NULL,
+  "EndTime" TIMESTAMP NOT NULL,
+  "IsProtected" SMALLINT NOT NULL,
+  "IsPublic" SMALLINT,
+  PRIMARY KEY ("BookmarkID"));
+CREATE TABLE "CameraAudioConnections" (
+  "CameraAudioConnectionID" INTEGER NOT NULL,
+  "CameraID" INTEGER NOT NULL,
+  "AudioID" INTEGER NOT NULL,
+  "IsDefault" SMALLINT NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("CameraAudioConnectionID"));
+CREATE TABLE "CameraItems" (
+  "CameraItemID" INTEGER NOT NULL,
+  "CameraID" INTEGER,
+  "Name" VARCHAR(100),
+  "Number" INTEGER NOT NULL,
+  "Sequence" INTEGER NOT NULL,
+  "ItemType" INTEGER NOT NULL,
+  PRIMARY KEY ("CameraItemID"));
+CREATE TABLE "CameraListItems" (
+  "CameraListItemID" INTEGER NOT NULL,
+  "CameraListID" INTEGER,
+  "CameraID" INTEGER,
+  PRIMARY KEY ("CameraListItemID"));
+CREATE TABLE "CameraLists" (
+  "CameraListID" INTEGER NOT NULL,
+  "Description" VARCHAR(100),
+  PRIMARY KEY ("CameraListID"));
+CREATE TABLE "Cameras" (
+  "CameraID" INTEGER NOT NULL,
+  "DeviceID" INTEGER NOT NULL,
+  "VideoAnalysisSettingID" INTEGER,
+  "ConnectionType" INTEGER,
+  "BrightnessAdjust" INTEGER,
+  "ContrastAdjust" INTEGER,
+  "HueAdjust" INTEGER,
+  "SaturationAdjust" INTEGER,
+  "PreEventRecording" INTEGER,
+  "PostEventRecording" INTEGER,
+  "ManualRecordingLength" INTEGER,
+  "PTZEnabled" SMALLINT,
+  "MulticastIP" VARCHAR(15),
+  "MulticastPort" INTEGER,
+  "MotionIgnoreSeconds" INTEGER,
+  "VADetectType" INTEGER,
+  "LowFrameRate" INTEGER,
+  "LowResolutionID" INTEGER,
+  "NormalFrameRate" INTEGER,
+  "NormalResolutionID" INTEGER,
+  "LiveFrameRate" INTEGER,
+  "LiveResolutionID" INTEGER,
+  "HardwareFrameRate" INTEGER,
+  "HardwareResolutionID" INTEGER,
+  "EnableTourTypes" INTEGER NOT NULL,
+  "IsRecordDayOverride" SMALLINT NOT NULL,
+  "MaximumRecordDays" INTEGER NOT NULL,
+  "UseRecompress" SMALLINT NOT NULL,
+  "RecognitionSettingID" INTEGER,
+  "LiveStreamNo" INTEGER,
+  "RecordStreamNo" INTEGER,
+  "VAStreamNo" INTEGER,
+  "TrackingPTZCameraID" INTEGER,
+  "HomePresetNo" INTEGER,
+  "MaxZoomLevel" INTEGER,
+  "DefaultPTZSpeed" INTEGER,
+  "TrackingHoldTime" INTEGER,
+  "IsFailoverRecording" SMALLINT,
+  "FailoverRecordStreamNo" INTEGER,
+  "IsFailoverRecordLowFrameRate" SMALLINT,
+  "CameraCode" VARCHAR(64),
+  "Rotation" INTEGER,
+  "IsHardwareAreaZoom" SMALLINT,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("CameraID"));
+CREATE TABLE "ConnectionHistory" (
+  "ConnectionHistoryID" INTEGER NOT NULL,
+  "DeviceID" INTEGER NOT NULL,
+  "StorageServerID" INTEGER NOT NULL,
+  "Start" TIMESTAMP,
+  "Stop" TIMESTAMP,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("ConnectionHistoryID"));
+CREATE TABLE "CustomGroups" (
+  "CustomGroupID" INTEGER NOT NULL,
+  "ParentCustomGroupID" INTEGER,
+  "Name" VARCHAR(50),
+  "GroupType" INTEGER NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("CustomGroupID"));
+CREATE TABLE "DefaultSystemSettings" (
+  "DefaultSystemSettingID" INTEGER NOT NULL,
+  "Attribute" VARCHAR(100) NOT NULL,
+  "Value" VARCHAR(255),
+  PRIMARY KEY ("DefaultSystemSettingID"));
+CREATE TABLE "DefaultUserSettings" (
+  "DefaultUserSettingID" INTEGER NOT NULL,
+  "Attribute" VARCHAR(100) NOT NULL,
+  "Value" VARCHAR(255),
+  PRIMARY KEY ("DefaultUserSettingID"));
+CREATE TABLE "DeviceModelSettings" (
+  "DeviceModelSettingID" INTEGER NOT NULL,
+  "DeviceModelID" INTEGER NOT NULL,
+  "Attribute" VARCHAR(100) NOT NULL,
+  "Value" VARCHAR(255),
+  PRIMARY KEY ("DeviceModelSettingID"));
+CREATE TABLE "DeviceModels" (
+  "DeviceModelID" INTEGER NOT NULL,
+  "DeviceTypeID" INTEGER NOT NULL,
+  "ManufacturerID" INTEGER,
+  "ModelName" VARCHAR(30) NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("DeviceModelID"));
+CREATE TABLE "DeviceTypes" (
+  "DeviceTypeID" INTEGER NOT NULL,
+  "DescriptionResID" INTEGER NOT NULL,
+  "SortOrder" INTEGER,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("DeviceTypeID"));
+CREATE TABLE "Devices" (
+  "DeviceID" INTEGER NOT NULL,
+  "DeviceModelID" INTEGER NOT NULL,
+  "DeviceName" VARCHAR(40) NOT NULL,
+  "Description" VARCHAR(80),
+  "ParentDeviceID" INTEGER,
+  "CustomGroupID" INTEGER,
+  "StorageServerID" INTEGER,
+  "InteropServerID" INTEGER,
+  "Enabled" SMALLINT NOT NULL,
+  "ChannelNo" INTEGER,
+  "NetAddress" VARCHAR(50),
+  "Port" INTEGER,
+  "SearchPort" INTEGER,
+  "LoginName" VARCHAR(20),
+  "Password" VARCHAR(64),
+  "ConfigURL" VARCHAR(80),
+  "SiteID" INTEGER,
+  "DeviceCode" VARCHAR(64),
+  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "DeviceStatus" INTEGER,
+  "IsDeleted" SMALLINT NOT NULL,
+  "DateTimeInstalled" TIMESTAMP,
+  "StreamURL" VARCHAR(80),
+  "ClipBackupPort" INTEGER,
+  "HealthCheckPort" INTEGER,
+  "SetupPort" INTEGER,
+  PRIMARY KEY ("DeviceID"));
+CREATE TABLE "ElectronicDisplays" (
+  "ElectronicDisplayID" INTEGER NOT NULL,
+  "DwellTime" INTEGER,
+  "RoomMessage1" VARCHAR(255),
+  "RoomMessage2" VARCHAR(255),
+  "RoomMessage3" VARCHAR(255),
+  "RoomMessage4" VARCHAR(255),
+  "RoomMessage5" VARCHAR(255),
+  "MessageType1" INTEGER,
+  "MessageType2" INTEGER,
+  "MessageType3" INTEGER,
+  "MessageType4" INTEGER,
+  "MessageType5" INTEGER,
+  "ColorOption1" VARCHAR(255),
+  "ColorOption2" VARCHAR(255),
+  "ColorOption3" VARCHAR(255),
+  "ColorOption4" VARCHAR(255),
+  "ColorOption5" VARCHAR(255),
+  PRIMARY KEY ("ElectronicDisplayID"));
+CREATE TABLE "EmergencyAgents" (
+  "EmergencyAgentID" INTEGER NOT NULL,
+  "Description" VARCHAR(100),
+  "HostName" VARCHAR(50),
+  "IP" VARCHAR(15),
+  "Port" INTEGER,
+  PRIMARY KEY ("EmergencyAgentID"));
+CREATE TABLE "EmergencyGroupAgents" (
+  "EmergencyGroupAgentID" INTEGER NOT NULL,
+  "EmergencyGroupID" INTEGER,
+  "EmergencyAgentID" INTEGER,
+  PRIMARY KEY ("EmergencyGroupAgentID"));
+CREATE TABLE "EmergencyGroups" (
+  "EmergencyGroupID" INTEGER NOT NULL,
+  "Description" VARCHAR(100),
+  PRIMARY KEY ("EmergencyGroupID"));
+CREATE TABLE "EndPointFiles" (
+  "EndPointFileID" INTEGER NOT NULL,
+  "DeviceID" INTEGER NOT NULL,
+  "ServerID" INTEGER NOT NULL,
+  "FileKey" VARCHAR(36),
+  "FileName" VARCHAR(150),
+  "FileServerPath" VARCHAR(200),
+  "FullPath" VARCHAR(255),
+  "FileSize" INTEGER,
+  "FileDateTime" TIMESTAMP,
+  PRIMARY KEY ("EndPointFileID"));
+CREATE TABLE "EndPointLog" (
+  "EndPointLogID" INTEGER NOT NULL,
+  "EventTypeID" INTEGER,
+  "HostID" INTEGER,
+  "UserID" INTEGER,
+  "DeviceID" INTEGER,
+  "EndPointFileID" INTEGER,
+  "EventDateTime" TIMESTAMP NOT NULL,
+  "Description" VARCHAR(255),
+  "LogDateTime" TIMESTAMP NOT NULL,
+  PRIMARY KEY ("EndPointLogID"));
+CREATE TABLE "EventActionRelations" (
+  "EventActionRelationID" INTEGER NOT NULL,
+  "EventTypeID" INTEGER,
+  "ActionTypeID" INTEGER,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("EventActionRelationID"));
+CREATE TABLE "EventActions" (
+  "EventActionID" INTEGER NOT NULL,
+  "EventID" INTEGER,
+  "ActionItemID" INTEGER,
+  "RecordingScheduleID" INTEGER,
+  "ScheduleID" INTEGER,
+  PRIMARY KEY ("EventActionID"));
+CREATE TABLE "EventDataTypes" (
+  "EventDataTypeID" INTEGER NOT NULL,
+  "EventTypeID" INTEGER NOT NULL,
+  "DataEntityName" VARCHAR(50),
+  "DataType" INTEGER,
+  "DataNameResID" INTEGER,
+  "DataOrder" INTEGER NOT NULL,
+  PRIMARY KEY ("EventDataTypeID"));
+CREATE TABLE "EventGroups" (
+  "EventGroupID" INTEGER NOT NULL,
+  "EventGroupNameResID" INTEGER NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("EventGroupID"));
+CREATE TABLE "EventInputDevices" (
+  "EventInputDeviceID" INTEGER NOT NULL,
+  "CameraID" INTEGER NOT NULL,
+  "DeviceID" INTEGER NOT NULL,
+  PRIMARY KEY ("EventInputDeviceID"));
+CREATE TABLE "EventLog" (
+  "EventLogID" INTEGER NOT NULL,
+  "EventTypeID" INTEGER NOT NULL,
+  "DeviceID" INTEGER,
+  "UserID" INTEGER,
+  "ServerID" INTEGER,
+  "EventLogXmlType" INTEGER NOT NULL,
+  "EventLogXml" BLOB SUB_TYPE TEXT NOT NULL,
+  "LogDateTime" TIMESTAMP NOT NULL,
+  "LogTimeOfDay" TIMESTAMP NOT NULL,
+  "DayInt" INTEGER NOT NULL,
+  "EventDayCount" INTEGER NOT NULL,
+  "SourceName" VARCHAR(50),
+  "LogDescription" VARCHAR(255),
+  "ScheduleID" INTEGER,
+  "VideoAnalyticsLogID" INTEGER,
+  "RecognitionServerLogID" INTEGER,
+  "HostID" INTEGER,
+  "DateTimeChecked" TIMESTAMP,
+  "EventData1" VARCHAR(50),
+  "EventData2" VARCHAR(50),
+  PRIMARY KEY ("EventLogID"));
+CREATE TABLE "EventTypes" (
+  "EventTypeID" INTEGER NOT NULL,
+  "EventGroupID" INTEGER NOT NULL,
+  "EventTypeNameResID" INTEGER NOT NULL,
+  "LogByDefault" SMALLINT NOT NULL,
+  "AllowCustomLogSetting" SMALLINT NOT NULL,
+  "FirstSupportingDBVersion" VARCHAR(20),
+  "IsDeleted" SMALLINT NOT NULL,
+  "InSystemLog" SMALLINT NOT NULL,
+  "InAlarmLog" SMALLINT NOT NULL,
+  PRIMARY KEY ("EventTypeID"));
+CREATE TABLE "Events" (
+  "EventID" INTEGER NOT NULL,
+  "EventTypeID" INTEGER,
+  "DeviceID" INTEGER,
+  "UserID" INTEGER,
+  "ServerID" INTEGER,
+  "ScheduleID" INTEGER,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("EventID"));
+CREATE TABLE "ExceptionVehicles" (
+  "ExceptionVehicleID" INTEGER NOT NULL,
+  "RegistrationNumber" VARCHAR(20) NOT NULL,
+  "RegistrationDateTime" TIMESTAMP NOT NULL,
+  "VehicleTypeName" VARCHAR(50),
+  "Description" VARCHAR(255),
+  PRIMARY KEY ("ExceptionVehicleID"));
+CREATE TABLE "FaceRegistrationImages" (
+  "FaceRegistrationImagesID" INTEGER NOT NULL,
+  "FaceRegistrationsID" INTEGER,
+  "SharedFileID" INTEGER,
+  "DefaultImage" SMALLINT,
+  PRIMARY KEY ("FaceRegistrationImagesID"));
+CREATE TABLE "FaceRegistrations" (
+  "FaceRegistrationsID" INTEGER NOT NULL,
+  "Name" VARCHAR(50) NOT NULL,
+  "Gender" VARCHAR(20),
+  "Birthday" TIMESTAMP,
+  "Address" VARCHAR(100),
+  "Notes" VARCHAR(500),
+  "FaceRegisterType" INTEGER,
+  "IncidentDateTime" TIMESTAMP,
+  "AdditionalInfomation" BLOB SUB_TYPE TEXT,
+  "DateTimeAdded" TIMESTAMP NOT NULL,
+  PRIMARY KEY ("FaceRegistrationsID"));
+CREATE TABLE "FacilityAttributes" (
+  "FacilityAttributesID" INTEGER NOT NULL,
+  "AttributeTitle" VARCHAR(255) NOT NULL,
+  "IsRepresentation" SMALLINT,
+  "FacilityTypeID" INTEGER,
+  PRIMARY KEY ("FacilityAttributesID"));
+CREATE TABLE "FacilityTypes" (
+  "FacilityTypeID" INTEGER NOT NULL,
+  "FacilityTypeName" VARCHAR(255) NOT NULL,
+  "FacilityIconUrl" VARCHAR(255),
+  PRIMARY KEY ("FacilityTypeID"));
+CREATE TABLE "FacilityValues" (
+  "FacilityValueID" INTEGER NOT NULL,
+  "Value" VARCHAR(255) NOT NULL,
+  "FacilityAttributesID" INTEGER,
+  "MarkerID" INTEGER,
+  PRIMARY KEY ("FacilityValueID"));
+CREATE TABLE "FailoverDevices" (
+  "FailoverDeviceID" INTEGER NOT NULL,
+  "DeviceID" INTEGER,
+  "FailoverHistoryID" INTEGER,
+  PRIMARY KEY ("FailoverDeviceID"));
+CREATE TABLE "FailoverHistorys" (
+  "FailoverHistoryID" INTEGER NOT NULL,
+  "FailoverStartTime" TIMESTAMP,
+  "FailoverStopTime" TIMESTAMP,
+  "FailoverStartReason" INTEGER,
+  "FailoverStopReason" INTEGER,
+  "FailoverActiveTime" TIMESTAMP,
+  "FailedSSID" INTEGER NOT NULL,
+  "FailoverSSID" INTEGER NOT NULL,
+  "Description" VARCHAR(255),
+  PRIMARY KEY ("FailoverHistoryID"));
+CREATE TABLE "FailureChecks" (
+  "FailureCheckID" INTEGER NOT NULL,
+  "FailureID" INTEGER,
+  "UserID" INTEGER,
+  "AlarmStatusID" INTEGER,
+  "Notes" VARCHAR(500),
+  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("FailureCheckID"));
+CREATE TABLE "Failures" (
+  "FailureID" INTEGER NOT NULL,
+  "DeviceID" INTEGER,
+  "ServerID" INTEGER,
+  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "DateTimeCompleted" TIMESTAMP,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("FailureID"));
+CREATE TABLE "Filters" (
+  "FilterID" INTEGER NOT NULL,
+  "Description" VARCHAR(100) NOT NULL,
+  "FilterData" BLOB SUB_TYPE TEXT NOT NULL,
+  "UserID" INTEGER,
+  PRIMARY KEY ("FilterID"));
+CREATE TABLE "GISBookmarks" (
+  "GISBookmarkID" INTEGER NOT NULL,
+  "Name" VARCHAR(50) NOT NULL,
+  "Description" VARCHAR(255),
+  "Latitude" DOUBLE PRECISION,
+  "Longitude" DOUBLE PRECISION,
+  "Altitude" DOUBLE PRECISION,
+  "Tilt" DOUBLE PRECISION,
+  "Direct" DOUBLE PRECISION,
+  "BookmarkZoomLevel" DOUBLE PRECISION,
+  "IsHome" SMALLINT,
+  "MarkerID" INTEGER,
+  PRIMARY KEY ("GISBookmarkID"));
+CREATE TABLE "GISRadarSequenceGroups" (
+  "GISRadarSequenceGroupID" INTEGER NOT NULL,
+  "SequenceGroupName" VARCHAR(255) NOT NULL,
+  "Radius" INTEGER NOT NULL,
+  "Interval" INTEGER,
+  "IsIncreaseRadius" SMALLINT NOT NULL,
+  "RadarRotationCount" INTEGER,
+  "UseRadarRotationCount" SMALLINT NOT NULL,
+  PRIMARY KEY ("GISRadarSequenceGroupID"));
+CREATE TABLE "GISRadarSequences" (
+  "GISRadarSequenceID" INTEGER NOT NULL,
+  "Latitude" DOUBLE PRECISION NOT NULL,
+  "Longitude" DOUBLE PRECISION NOT NULL,
+  "Sequence" INTEGER NOT NULL,
+  "Altitude" DOUBLE PRECISION,
+  "GISRadarSequenceGroupID" INTEGER NOT NULL,
+  PRIMARY KEY ("GISRadarSequenceID"));
+CREATE TABLE "GISSOSCoordinates" (
+  "GISSOSCoordinateID" INTEGER NOT NULL,
+  "GISCallTime" TIMESTAMP NOT NULL,
+  "GISLatitude" DOUBLE PRECISION NOT NULL,
+  "GISLongitude" DOUBLE PRECISION NOT NULL,
+  "GISAltitude" DOUBLE PRECISION,
+  "GISSafetyServiceID" INTEGER NOT NULL,
+  PRIMARY KEY ("GISSOSCoordinateID"));
+CREATE TABLE "GISSafetyServices" (
+  "GISSafetyServiceID" INTEGER NOT NULL,
+  "SOSEmergencyNumber" VARCHAR(30),
+  "SOSTerminalNumber" VARCHAR(30),
+  "SOSCallTime" TIMESTAMP,
+  "SOSUserName" VARCHAR(30),
+  "SOSUserSex" SMALLINT,
+  "SOSYearOfBirth" INTEGER,
+  "SOSGroup" VARCHAR(30),
+  "SOSFirstAddress" VARCHAR(100),
+  "SOSSecondAddress" VARCHAR(100),
+  "SOSNewAddress" VARCHAR(100),
+  "IsMountainOfAddress" SMALLINT,
+  "ParentName" VARCHAR(30),
+  "ParentContactNumber" VARCHAR(30),
+  "SOSLatitude" DOUBLE PRECISION,
+  "SOSLongitude" DOUBLE PRECISION,
+  "SOSAltitude" DOUBLE PRECISION,
+  "SOSOperator" VARCHAR(30),
+  "SOSResultTime" TIMESTAMP,
+  "SOSLocationCity" VARCHAR(30),
+  "SOSLocationGu" VARCHAR(30),
+  "SOSLocationDong" VARCHAR(30),
+  "SOSAddressBunji" INTEGER,
+  "SOSAddressHo" INTEGER,
+  "InformationLink" VARCHAR(100),
+  "Notes" BLOB SUB_TYPE TEXT,
+  "GISSafetyStateID" INTEGER,
+  PRIMARY KEY ("GISSafetyServiceID"));
+CREATE TABLE "GISSafetyStates" (
+  "GISSafetyStateID" INTEGER NOT NULL,
+  "GISSafetyStateNameResID" INTEGER NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("GISSafetyStateID"));
+CREATE TABLE "GISSchedules" (
+  "GISScheduleID" INTEGER NOT NULL,
+  "ScheduleID" INTEGER NOT NULL,
+  "UserID" INTEGER NOT NULL,
+  "GISRadarSequenceGroupID" INTEGER NOT NULL,
+  "Priority" INTEGER NOT NULL,
+  PRIMARY KEY ("GISScheduleID"));
+CREATE TABLE "HealthCheckFailures" (
+  "HealthCheckFailureID" INTEGER NOT NULL,
+  "RecordingStatusID" INTEGER,
+  "SignalStatusID" INTEGER,
+  "StorageStatusID" INTEGER,
+  "DateTimeFailure" TIMESTAMP NOT NULL,
+  PRIMARY KEY ("HealthCheckFailureID"));
+CREATE TABLE "HealthChecks" (
+  "HealthCheckID" INTEGER NOT NULL,
+  "DeviceID" INTEGER,
+  "ServerID" INTEGER,
+  "FirmwareVersion" VARCHAR(25),
+  "ConnectionFailures" INTEGER,
+  "RecordingFailures" INTEGER,
+  "StorageFailures" INTEGER,
+  "VideoSignalFailures" INTEGER,
+  "SmartFailures" INTEGER,
+  "RecordedStartTime" TIMESTAMP,
+  "RecordedEndTime" TIMESTAMP,
+  "StatisticsPeriod" INTEGER,
+  "CheckStartTime" TIMESTAMP NOT NULL,
+  "CheckEndTime" TIMESTAMP NOT NULL,
+  PRIMARY KEY ("HealthCheckID"));
+CREATE TABLE "HostTypes" (
+  "HostTypeID" INTEGER NOT NULL,
+  "Name" VARCHAR(80) NOT NULL,
+  PRIMARY KEY ("HostTypeID"));
+CREATE TABLE "Hosts" (
+  "HostID" INTEGER NOT NULL,
+  "HostTypeID" INTEGER NOT NULL,
+  "NetAddress" VARCHAR(50) NOT NULL,
+  "Description" VARCHAR(80),
+  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "LastDateTimeDisconnected" TIMESTAMP,
+  "UserID" INTEGER,
+  "ServerID" INTEGER,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("HostID"));
+CREATE TABLE "Languages" (
+  "LanguageID" INTEGER NOT NULL,
+  "CultureName" VARCHAR(15),
+  "LanguageNameResID" INTEGER,
+  PRIMARY KEY ("LanguageID"));
+CREATE TABLE "LayoutTiles" (
+  "LayoutTileID" INTEGER NOT NULL,
+  "LayoutID" INTEGER NOT NULL,
+  "RelativeSize" INTEGER NOT NULL,
+  "PositionX" INTEGER NOT NULL,
+  "PositionY" INTEGER NOT NULL,
+  PRIMARY KEY ("LayoutTileID"));
+CREATE TABLE "Layouts" (
+  "LayoutID" INTEGER NOT NULL,
+  "Description" VARCHAR(30),
+  "BaseSize" INTEGER,
+  "IsUserDefined" SMALLINT NOT NULL,
+  PRIMARY KEY ("LayoutID"));
+CREATE TABLE "Licenses" (
+  "LicenseID" INTEGER NOT NULL,
+  "LicenseKey" BLOB SUB_TYPE TEXT NOT NULL,
+  "SystemKey" VARCHAR(255) NOT NULL,
+  "ServerID" INTEGER,
+  "LicenseType" INTEGER,
+  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("LicenseID"));
+CREATE TABLE "MacroCommands" (
+  "MacroCommandID" INTEGER NOT NULL,
+  "MacroID" INTEGER,
+  "ActionItemID" INTEGER,
+  "MacroCommandType" INTEGER NOT NULL,
+  "CommandParams" BLOB SUB_TYPE TEXT,
+  "NextCommandID" INTEGER,
+  "JumpCommandID" INTEGER,
+  PRIMARY KEY ("MacroCommandID"));
+CREATE TABLE "Macros" (
+  "MacroID" INTEGER NOT NULL,
+  "MacroName" VARCHAR(40),
+  "MacroDescription" VARCHAR(80),
+  "FirstCommandID" INTEGER,
+  "UserID" INTEGER,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("MacroID"));
+CREATE TABLE "MapActions" (
+  "MapActionID" INTEGER NOT NULL,
+  "ActionItemID" INTEGER NOT NULL,
+  "MarkerID" INTEGER NOT NULL,
+  PRIMARY KEY ("MapActionID"));
+CREATE TABLE "MapOrgGroups" (
+  "MapOrgGroupID" INTEGER NOT NULL,
+  "MapID" INTEGER NOT NULL,
+  "CustomGroupID" INTEGER NOT NULL,
+  PRIMARY KEY ("MapOrgGroupID"));
+CREATE TABLE "Maps" (
+  "MapID" INTEGER NOT NULL,
+  "SharedFileID" INTEGER,
+  "MapType" INTEGER,
+  "MapName" VARCHAR(50),
+  "MapDescription" VARCHAR(80),
+  "CenterLat" DOUBLE PRECISION,
+  "CenterLong" DOUBLE PRECISION,
+  "ZoomLevel" INTEGER NOT NULL,
+  PRIMARY KEY ("MapID"));
+CREATE TABLE "Markers" (
+  "MarkerID" INTEGER NOT NULL,
+  "MapID" INTEGER,
+  "UserIconID" INTEGER,
+  "DeviceID" INTEGER,
+  "ServerID" INTEGER,
+  "TargetMapID" INTEGER,
+  "MarkerType" INTEGER,
+  "Latitude" DOUBLE PRECISION,
+  "Longitude" DOUBLE PRECISION,
+  "Altitude" DOUBLE PRECISION,
+  "PointX" INTEGER,
+  "PointY" INTEGER,
+  "IsDisplayEnabled" SMALLINT,
+  "Rotation" INTEGER,
+  "MapLinkXml" BLOB SUB_TYPE TEXT,
+  "FacilityTypeID" INTEGER,
+  "CoordinateType" INTEGER,
+  "SiteID" INTEGER,
+  PRIMARY KEY ("MarkerID"));
+CREATE TABLE "MessageSendGroups" (
+  "MessageSendGroupID" INTEGER NOT NULL,
+  "Description" VARCHAR(100),
+  PRIMARY KEY ("MessageSendGroupID"));
+CREATE TABLE "MetadataDeviceModelSettings" (
+  "MetadataDeviceModelSettingID" INTEGER NOT NULL,
+  "MetadataDeviceModelID" INTEGER NOT NULL,
+  "Attribute" VARCHAR(100) NOT NULL,
+  "Value" VARCHAR(255),
+  PRIMARY KEY ("MetadataDeviceModelSettingID"));
+CREATE TABLE "MetadataDeviceModels" (
+  "MetadataDeviceModelID" INTEGER NOT NULL,
+  "DeviceModelID" INTEGER NOT NULL,
+  "DSIDeviceTypeID" INTEGER,
+  "DSIDeviceModelID" INTEGER,
+  "DefaultLoginName" VARCHAR(20),
+  "DefaultPassword" VARCHAR(64),
+  "DefaultPort" INTEGER,
+  "SupportProtocols" INTEGER,
+  PRIMARY KEY ("MetadataDeviceModelID"));
+CREATE TABLE "MetadataGroupMembers" (
+  "MetadataGroupMemberID" INTEGER NOT NULL,
+  "DeviceID" INTEGER NOT NULL,
+  "CameraID" INTEGER NOT NULL,
+  "TerminalID" INTEGER,
+  PRIMARY KEY ("MetadataGroupMemberID"));
+CREATE TABLE "MetadataSettings" (
+  "MetadataSettingID" INTEGER NOT NULL,
+  "MetadataGroupMemberID" INTEGER NOT NULL,
+  "Attribute" VARCHAR(100) NOT NULL,
+  "Value" VARCHAR(255),
+  PRIMARY KEY ("MetadataSettingID"));
+CREATE TABLE "MonitoredProcs" (
+  "MonitoredProcID" INTEGER NOT NULL,
+  "Host" VARCHAR(50) NOT NULL,
+  "FilePath" VARCHAR(255) NOT NULL,
+  "CmdLineArgs" VARCHAR(255),
+  PRIMARY KEY ("MonitoredProcID"));
+CREATE TABLE "NetAddressFilters" (
+  "NetAddressFilterID" INTEGER NOT NULL,
+  "UserID" INTEGER,
+  "RoleID" INTEGER,
+  "HostTypeID" INTEGER,
+  "BeginAddress" VARCHAR(50) NOT NULL,
+  "EndAddress" VARCHAR(50),
+  "FilterMethod" INTEGER,
+  "Order" INTEGER,
+  PRIMARY KEY ("NetAddressFilterID"));
+CREATE TABLE "NetworkDeviceModels" (
+  "NetworkDeviceModelID" INTEGER NOT NULL,
+  "DeviceModelID" INTEGER NOT NULL,
+  "DSIDeviceTypeID" INTEGER,
+  "DSIDeviceModelID" INTEGER,
+  "DefaultLoginName" VARCHAR(20),
+  "DefaultPassword" VARCHAR(64),
+  "DefaultPort" INTEGER,
+  "DefaultSearchPort" INTEGER,
+  "DefaultConfigURL" VARCHAR(80),
+  "MaxCameraCount" INTEGER NOT NULL,
+  "MaxAudioInCount" INTEGER NOT NULL,
+  "MaxAudioOutCount" INTEGER NOT NULL,
+  "MaxSensorCount" INTEGER NOT NULL,
+  "MaxRelayCount" INTEGER NOT NULL,
+  "SupportsAbsolutePosition" SMALLINT NOT NULL,
+  "SupportsMotionDetection" SMALLINT NOT NULL,
+  "SupportsControlFrameRate" SMALLINT NOT NULL,
+  "SupportsControlResolution" SMALLINT NOT NULL,
+  "MaxPresetCount" INTEGER NOT NULL,
+  "SupportsMenu" SMALLINT NOT NULL,
+  "SupportsPTZ" SMALLINT NOT NULL,
+  "MaxAuxiliaryCount" INTEGER NOT NULL,
+  "SupportsLight" SMALLINT NOT NULL,
+  "SupportsWiper" SMALLINT NOT NULL,
+  "MaxPresetTourCount" INTEGER NOT NULL,
+  "MaxPatternTourCount" INTEGER NOT NULL,
+  "MaxSwingCount" INTEGER NOT NULL,
+  "MaxOtherTourCount" INTEGER NOT NULL,
+  "MaxStreamCount" INTEGER NOT NULL,
+  "SupportDualLiveStream" SMALLINT NOT NULL,
+  "SingleLiveStreamNo" INTEGER NOT NULL,
+  "DivisionLiveStreamNo" INTEGER NOT NULL,
+  "SupportVideoAnalysis" SMALLINT NOT NULL,
+  "SupportPTZSpeed" SMALLINT NOT NULL,
+  "IsVariableUnitCount" SMALLINT NOT NULL,
+  "SupportSearchPort" SMALLINT NOT NULL,
+  "DefaultSetupPort" INTEGER,
+  "SupportSetupPort" SMALLINT,
+  "SupportStreamURL" SMALLINT,
+  "SupportHardwareAreaZoom" SMALLINT,
+  "SupportClipBackup" SMALLINT,
+  "ClipBackupPort" INTEGER,
+  "SupportHealthCheck" SMALLINT,
+  "HealthCheckPort" INTEGER,
+  PRIMARY KEY ("NetworkDeviceModelID"));
+CREATE TABLE "NetworkDrives" (
+  "NetworkDriveID" INTEGER NOT NULL,
+  "StorageServerID" INTEGER NOT NULL,
+  "Description" VARCHAR(100),
+  "NetworkPath" VARCHAR(255),
+  "NetworkLogin" VARCHAR(30),
+  "NetworkPassword" VARCHAR(64),
+  PRIMARY KEY ("NetworkDriveID"));
+CREATE TABLE "PTZCalibrationSettings" (
+  "PTZCalibrationSettingID" INTEGER NOT NULL,
+  "CameraID" INTEGER NOT NULL,
+  "MaxTiltValue" INTEGER NOT NULL,
+  "MaxPanValue" INTEGER NOT NULL,
+  "ToleranceTilt" INTEGER,
+  "TolerancePan" INTEGER,
+  PRIMARY KEY ("PTZCalibrationSettingID"));
+CREATE TABLE "PTZCalibrationZoomSettings" (
+  "PTZCalibrationZoomSettingID" INTEGER NOT NULL,
+  "PTZCalibrationSettingID" INTEGER NOT NULL,
+  "ZoomRatio" INTEGER NOT NULL,
+  "ZoomValue" INTEGER NOT NULL,
+  PRIMARY KEY ("PTZCalibrationZoomSettingID"));
+CREATE TABLE "PasswordRules" (
+  "PasswordRuleID" INTEGER NOT NULL,
+  "ExpirationMethod" INTEGER NOT NULL,
+  "ExpirationDate" TIMESTAMP,
+  "ShowExpirationMessage" SMALLINT NOT NULL,
+  "ExpirationMessageDay" INTEGER NOT NULL,
+  "ExpirationMessageInterval" INTEGER NOT NULL,
+  "LastUpdated" TIMESTAMP NOT NULL,
+  "ExpirationDuration" INTEGER,
+  PRIMARY KEY ("PasswordRuleID"));
+CREATE TABLE "Permissions" (
+  "PermissionID" INTEGER NOT NULL,
+  "Name" VARCHAR(30) NOT NULL,
+  "DisplayNameResID" INTEGER,
+  "DescriptionResID" INTEGER,
+  "PermissionStyle" INTEGER NOT NULL,
+  "PermissionType" INTEGER NOT NULL,
+  "DefaultPrivLevel" INTEGER NOT NULL,
+  "IsListPermission" SMALLINT NOT NULL,
+  "IsEditableByDefault" SMALLINT NOT NULL,
+  PRIMARY KEY ("PermissionID"));
+CREATE TABLE "PresetTours" (
+  "PresetTourID" INTEGER NOT NULL,
+  "CameraItemID" INTEGER NOT NULL,
+  "TourID" INTEGER NOT NULL,
+  "DwellTime" INTEGER NOT NULL,
+  "Sequence" INTEGER NOT NULL,
+  PRIMARY KEY ("PresetTourID"));
+CREATE TABLE "ProximityCameras" (
+  "ProximityCameraID" INTEGER NOT NULL,
+  "CameraID" INTEGER NOT NULL,
+  "RelatedCameraID" INTEGER NOT NULL,
+  "Sequence" INTEGER NOT NULL,
+  "ProximityCameraType" INTEGER,
+  PRIMARY KEY ("ProximityCameraID"));
+CREATE TABLE "RecognitionAreaLines" (
+  "RecognitionAreaLineID" INTEGER NOT NULL,
+  "RecognitionAreaSettingID" INTEGER NOT NULL,
+  "PresetNo" INTEGER,
+  "Position1x" INTEGER,
+  "Position1y" INTEGER,
+  "Position2x" INTEGER,
+  "Position2y" INTEGER,
+  "Position3x" INTEGER,
+  "Position3y" INTEGER,
+  "Position4x" INTEGER,
+  "Position4y" INTEGER,
+  "AbsolutePan" INTEGER,
+  "AbsoluteTilt" INTEGER,
+  "AbsoluteZoom" INTEGER,
+  "AbsoluteFocus" INTEGER,
+  "IsCenterCoordinates" SMALLINT,
+  PRIMARY KEY ("RecognitionAreaLineID"));
+CREATE TABLE "RecognitionAreaSettings" (
+  "RecognitionAreaSettingID" INTEGER NOT NULL,
+  "CameraID" INTEGER NOT NULL,
+  "HomePresetNo" INTEGER,
+  "Description" VARCHAR(80),
+  PRIMARY KEY ("RecognitionAreaSettingID"));
+CREATE TABLE "RecognitionIgnoreLines" (
+  "RecognitionIgnoreLineID" INTEGER NOT NULL,
+  "RecognitionAreaLineID" INTEGER,
+  "Position1x" INTEGER,
+  "Position1y" INTEGER,
+  "Position2x" INTEGER,
+  "Position2y" INTEGER,
+  "Position3x" INTEGER,
+  "Position3y" INTEGER,
+  "Position4x" INTEGER,
+  "Position4y" INTEGER,
+  PRIMARY KEY ("RecognitionIgnoreLineID"));
+CREATE TABLE "RecognitionImages" (
+  "RecognitionImageID" INTEGER NOT NULL,
+  "RecognitionID" INTEGER NOT NULL,
+  "SavedFileID" INTEGER NOT NULL,
+  PRIMARY KEY ("RecognitionImageID"));
+CREATE TABLE "RecognitionSchedules" (
+  "RecognitionSchedulesID" INTEGER NOT NULL,
+  "ScheduleID" INTEGER NOT NULL,
+  "CameraID" INTEGER NOT NULL,
+  PRIMARY KEY ("RecognitionSchedulesID"));
+CREATE TABLE "RecognitionServerLogs" (
+  "RecognitionServerLogID" INTEGER NOT NULL,
+  "RecognitionObjectName" VARCHAR(30),
+  "PlateLeftTopX" INTEGER,
+  "PlateLeftTopY" INTEGER,
+  "PlateRightBottomX" INTEGER,
+  "PlateRightBottomY" INTEGER,
+  "Latitude" DOUBLE PRECISION,
+  "Longitude" DOUBLE PRECISION,
+  "Description" VARCHAR(100),
+  "Gender" VARCHAR(10),
+  "Age" INTEGER,
+  "RecognitionRate" INTEGER,
+  "CommandResult" VARCHAR(30),
+  "SavedFileID" INTEGER,
+  "RecognitionViolationTypeID" INTEGER,
+  PRIMARY KEY ("RecognitionServerLogID"));
+CREATE TABLE "RecognitionSettings" (
+  "RecognitionSettingID" INTEGER NOT NULL,
+  "IsDefaultSystemSetting" SMALLINT NOT NULL,
+  "RecognitionInterval" INTEGER,
+  "RecognitionTimeInterval1" INTEGER,
+  "RecognitionTimeInterval2" INTEGER,
+  "RecognitionTimeInterval3" INTEGER,
+  "RecognitionTimeInterval4" INTEGER,
+  "RecognitionTimeInterval5" INTEGER,
+  "AutoZoomRate1" INTEGER,
+  "AutoZoomRate2" INTEGER,
+  "AutoZoomRate3" INTEGER,
+  "AutoZoomRate4" INTEGER,
+  "AutoZoomRate5" INTEGER,
+  "TourTimeInterval" INTEGER,
+  "UseAreaSemiAutoMode" SMALLINT,
+  "UseAbsoluteSemiAutoMode" SMALLINT,
+  "UseAutoMode" SMALLINT,
+  "UseNonAbsoluteAutoMode" SMALLINT,
+  "UseTourMode" SMALLINT,
+  "UniqueCode" VARCHAR(30),
+  "IsSchoolZone" SMALLINT,
+  "RecognitionOptionXml" BLOB SUB_TYPE TEXT,
+  PRIMARY KEY ("RecognitionSettingID"));
+CREATE TABLE "RecognitionStates" (
+  "RecognitionStateID" INTEGER NOT NULL,
+  "RecognitionStateNameResID" INTEGER NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("RecognitionStateID"));
+CREATE TABLE "RecognitionStatistics" (
+  "RecognitionStatisticID" INTEGER NOT NULL,
+  "CameraID" INTEGER NOT NULL,
+  "UserID" INTEGER NOT NULL,
+  "RecognitionStatisticDateTime" TIMESTAMP NOT NULL,
+  "SharedFileID" INTEGER,
+  PRIMARY KEY ("RecognitionStatisticID"));
+CREATE TABLE "RecognitionViolationTypes" (
+  "RecognitionViolationTypeID" INTEGER NOT NULL,
+  "ViolationTypeNameResID" INTEGER NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("RecognitionViolationTypeID"));
+CREATE TABLE "Recognitions" (
+  "RecognitionID" INTEGER NOT NULL,
+  "CameraID" INTEGER NOT NULL,
+  "UserID" INTEGER,
+  "RecognitionStartDateTime" TIMESTAMP NOT NULL,
+  "RecognitionEndDateTime" TIMESTAMP,
+  "RegistrationNumber" VARCHAR(20) NOT NULL,
+  "RecognitionStatesID" INTEGER,
+  "RecognitionConfirmed" SMALLINT,
+  PRIMARY KEY ("RecognitionID"));
+CREATE TABLE "RecordingDevices" (
+  "RecordingDeviceID" INTEGER NOT NULL,
+  "DeviceID" INTEGER NOT NULL,
+  "RecordingSpaceID" INTEGER NOT NULL,
+  PRIMARY KEY ("RecordingDeviceID"));
+CREATE TABLE "RecordingSchedules" (
+  "RecordingScheduleID" INTEGER NOT NULL,
+  "CameraID" INTEGER NOT NULL,
+  "ScheduleID" INTEGER NOT NULL,
+  "IsContinuousRecord" SMALLINT NOT NULL,
+  "IsAudioRecord" SMALLINT NOT NULL,
+  "IsVCAMetaRecord" SMALLINT NOT NULL,
+  "ConserveSpaceContinuous" SMALLINT NOT NULL,
+  "FrameRateMJPEG" INTEGER NOT NULL,
+  "HasMotionInput" SMALLINT NOT NULL,
+  "HasSensorInput" SMALLINT NOT NULL,
+  "HasOtherCameraInput" SMALLINT NOT NULL,
+  "HasMetadataInput" SMALLINT NOT NULL,
+  "ConserveSpaceEvent" SMALLINT NOT NULL,
+  "RaiseAlarm" SMALLINT NOT NULL,
+  "PreRecord" INTEGER NOT NULL,
+  "PostRecord" INTEGER NOT NULL,
+  "Priority" INTEGER NOT NULL,
+  "IsDefault" SMALLINT NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("RecordingScheduleID"));
+CREATE TABLE "RecordingSpaces" (
+  "RecordingSpaceID" INTEGER NOT NULL,
+  "RecordingStorageID" INTEGER NOT NULL,
+  "Usage" INTEGER NOT NULL,
+  "RecordingQuota" INTEGER NOT NULL,
+  "DeviceSelectionType" INTEGER NOT NULL,
+  "Description" VARCHAR(50),
+  PRIMARY KEY ("RecordingSpaceID"));
+CREATE TABLE "RecordingStatuses" (
+  "RecordingStatusID" INTEGER NOT NULL,
+  "HealthCheckID" INTEGER,
+  "DeviceID" INTEGER,
+  "IsContinuous" SMALLINT,
+  "IsEvent" SMALLINT,
+  "RecordedStartTime" TIMESTAMP,
+  "RecordedEndTime" TIMESTAMP,
+  "StreamingFps" INTEGER,
+  "StreamingBps" BIGINT,
+  "WritingFps" INTEGER,
+  "WritingBps" BIGINT,
+  "RecordedSize" BIGINT,
+  "CodecType" INTEGER,
+  "VideoWidth" INTEGER,
+  "VideoHeight" INTEGER,
+  "DateTimeChecked" TIMESTAMP NOT NULL,
+  "IsFailed" SMALLINT NOT NULL,
+  "StatisticsPeriod" INTEGER,
+  PRIMARY KEY ("RecordingStatusID"));
+CREATE TABLE "RecordingStorages" (
+  "RecordingStorageID" INTEGER NOT NULL,
+  "StorageServerID" INTEGER NOT NULL,
+  "NetworkDriveID" INTEGER,
+  "RootPath" VARCHAR(255) NOT NULL,
+  "MaximumRecordSpace" INTEGER NOT NULL,
+  "MaximumRecordUnit" INTEGER NOT NULL,
+  "MinimumFreeSpace" INTEGER NOT NULL,
+  "MinimumFreeUnit" INTEGER NOT NULL,
+  "StorageUseType" INTEGER,
+  PRIMARY KEY ("RecordingStorageID"));
+CREATE TABLE "Relays" (
+  "RelayID" INTEGER NOT NULL,
+  "DeviceID" INTEGER NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("RelayID"));
+CREATE TABLE "Resolutions" (
+  "ResolutionID" INTEGER NOT NULL,
+  "DisplayName" VARCHAR(30) NOT NULL,
+  "ResolutionWidth" INTEGER NOT NULL,
+  "ResolutionHeight" INTEGER NOT NULL,
+  PRIMARY KEY ("ResolutionID"));
+CREATE TABLE "ResourceChecks" (
+  "ResourceCheckID" INTEGER NOT NULL,
+  "SystemSpecID" INTEGER,
+  "DeviceID" INTEGER,
+  "HostID" INTEGER,
+  "CpuUsages" INTEGER,
+  "MemoryUsages" BIGINT,
+  "NetReceiveBps" BIGINT,
+  "NetSendBps" BIGINT,
+  "ProcCpuUsages" INTEGER,
+  "ProcMemoryUsages" BIGINT,
+  "ProcHandles" INTEGER,
+  "ProcGDIObjects" INTEGER,
+  "ProcThreads" INTEGER,
+  "DateTimeChecked" TIMESTAMP NOT NULL,
+  PRIMARY KEY ("ResourceCheckID"));
+CREATE TABLE "ResourceTexts" (
+  "ResourceTextID" INTEGER NOT NULL,
+  "ResourceID" INTEGER NOT NULL,
+  "LanguageID" INTEGER NOT NULL,
+  "Text" BLOB SUB_TYPE TEXT,
+  PRIMARY KEY ("ResourceTextID"));
+CREATE TABLE "Resources" (
+  "ResourceID" INTEGER NOT NULL,
+  "Description" VARCHAR(80),
+  PRIMARY KEY ("ResourceID"));
+CREATE TABLE "Roles" (
+  "RoleID" INTEGER NOT NULL,
+  "RoleName" VARCHAR(80),
+  "Description" VARCHAR(80),
+  "Administrator" SMALLINT NOT NULL,
+  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "ActiveDirectoryRole" SMALLINT NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  "PasswordRuleID" INTEGER,
+  PRIMARY KEY ("RoleID"));
+CREATE TABLE "SSFailovers" (
+  "SSFailoverID" INTEGER NOT NULL,
+  "StorageServerID" INTEGER,
+  "DeviceID" INTEGER,
+  "FailoverSSID" INTEGER,
+  "Sequence" INTEGER,
+  PRIMARY KEY ("SSFailoverID"));
+CREATE TABLE "SavedFiles" (
+  "SavedFileID" INTEGER NOT NULL,
+  "EventLogID" INTEGER,
+  "ServerID" INTEGER,
+  "DeviceID" INTEGER,
+  "SavedFileType" INTEGER NOT NULL,
+  "FileName" VARCHAR(150) NOT NULL,
+  "FolderPath" VARCHAR(200),
+  "FileSize" INTEGER,
+  "FileType" INTEGER,
+  "SavedTime" TIMESTAMP,
+  "ManagedFileName" VARCHAR(32),
+  "Hash" VARCHAR(32),
+  PRIMARY KEY ("SavedFileID"));
+CREATE TABLE "Schedules" (
+  "ScheduleID" INTEGER NOT NULL,
+  "ScheduleName" VARCHAR(40),
+  "ScheduleType" INTEGER NOT NULL,
+  "IsAdvanced" SMALLINT NOT NULL,
+  "UseRecurrence" SMALLINT NOT NULL,
+  "RecurrencePattern" INTEGER NOT NULL,
+  "DateCoveragePeriod" INTEGER NOT NULL,
+  "TimeCoveragePeriod" INTEGER NOT NULL,
+  "WeekNumber" INTEGER,
+  "YearNumber" INTEGER,
+  "MonthNumber" INTEGER NOT NULL,
+  "DayNumber" INTEGER,
+  "UseSunriseToSunset" SMALLINT NOT NULL,
+  "SunriseOffset" INTEGER,
+  "SunsetOffset" INTEGER,
+  "CalendarType" INTEGER NOT NULL,
+  "RecurrenceStart" TIMESTAMP,
+  "RecurrenceRangeType" INTEGER,
+  "RecurrenceCount" INTEGER,
+  "RecurrenceEndDate" TIMESTAMP,
+  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "IsDefault" SMALLINT NOT NULL,
+  "TimeZone" VARCHAR(50),
+  "IsUserDefined" SMALLINT NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("ScheduleID"));
+CREATE TABLE "SearchVideoAnalysisSettings" (
+  "SearchVideoAnalysisSettingID" INTEGER NOT NULL,
+  "VideoAnalysisSettingID" INTEGER NOT NULL,
+  "CameraID" INTEGER NOT NULL,
+  "UserID" INTEGER,
+  "Name" VARCHAR(40),
+  "VAType" INTEGER,
+  PRIMARY KEY ("SearchVideoAnalysisSettingID"));
+CREATE TABLE "SendGroupAssignments" (
+  "SendGroupAssignmentID" INTEGER NOT NULL,
+  "MessageSendGroupID" INTEGER NOT NULL,
+  "UserID" INTEGER,
+  "RoleID" INTEGER,
+  PRIMARY KEY ("SendGroupAssignmentID"));
+CREATE TABLE "Sensors" (
+  "SensorID" INTEGER NOT NULL,
+  "DeviceID" INTEGER NOT NULL,
+  "SensorIgnoreSeconds" INTEGER,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("SensorID"));
+CREATE TABLE "Sequence_x_Views" (
+  "Sequence_x_ViewID" INTEGER NOT NULL,
+  "SequenceID" INTEGER,
+  "ViewLayoutID" INTEGER,
+  "CameraID" INTEGER,
+  "MapID" INTEGER,
+  "SharedFileID" INTEGER,
+  "ItemOrder" INTEGER,
+  "DwellTime" INTEGER,
+  "ViewSingle" SMALLINT NOT NULL,
+  PRIMARY KEY ("Sequence_x_ViewID"));
+CREATE TABLE "Sequences" (
+  "SequenceID" INTEGER NOT NULL,
+  "Description" VARCHAR(50) NOT NULL,
+  "UserID" INTEGER,
+  PRIMARY KEY ("SequenceID"));
+CREATE TABLE "ServerChannels" (
+  "ServerChannelID" INTEGER NOT NULL,
+  "ServerID" INTEGER NOT NULL,
+  "DeviceID" INTEGER NOT NULL,
+  "ChannelNo" INTEGER NOT NULL,
+  "ChannelType" INTEGER NOT NULL,
+  PRIMARY KEY ("ServerChannelID"));
+CREATE TABLE "ServerSettings" (
+  "ServerSettingID" INTEGER NOT NULL,
+  "ServerID" INTEGER NOT NULL,
+  "Attribute" VARCHAR(100),
+  "Value" VARCHAR(255),
+  PRIMARY KEY ("ServerSettingID"));
+CREATE TABLE "Servers" (
+  "ServerID" INTEGER NOT NULL,
+  "ServerType" INTEGER NOT NULL,
+  "Priority" INTEGER NOT NULL,
+  "HostName" VARCHAR(50),
+  "IP" VARCHAR(15),
+  "Port" INTEGER NOT NULL,
+  "SiteID" INTEGER,
+  "IsGatewayBRANELOR" SMALLINT NOT NULL,
+  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "FailoverStartOn" INTEGER,
+  "FailoverCheckDuration" INTEGER,
+  "Enabled" SMALLINT NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("ServerID"));
+CREATE TABLE "ServiceCodes" (
+  "ServiceCodeID" INTEGER NOT NULL,
+  "ServiceCodeNameResID" INTEGER NOT NULL,
+  "Color" VARCHAR(50) NOT NULL,
+  PRIMARY KEY ("ServiceCodeID"));
+CREATE TABLE "SharedFiles" (
+  "SharedFileID" INTEGER NOT NULL,
+  "UserID" INTEGER,
+  "SharedType" INTEGER,
+  "FileName" VARCHAR(150) NOT NULL,
+  "ManagedFileName" VARCHAR(32),
+  "RelativeFolderPath" VARCHAR(200),
+  "FileType" INTEGER,
+  "FileSize" INTEGER,
+  "Hash" VARCHAR(32),
+  PRIMARY KEY ("SharedFileID"));
+CREATE TABLE "SignalStatuses" (
+  "SignalStatusID" INTEGER NOT NULL,
+  "HealthCheckID" INTEGER,
+  "DeviceID" INTEGER,
+  "StatusType" INTEGER,
+  "DateTimeChecked" TIMESTAMP NOT NULL,
+  "StatisticsPeriod" INTEGER,
+  PRIMARY KEY ("SignalStatusID"));
+CREATE TABLE "Sites" (
+  "SiteID" INTEGER NOT NULL,
+  "CustomGroupID" INTEGER,
+  "Name" VARCHAR(50),
+  "Country" VARCHAR(50),
+  "State" VARCHAR(50),
+  "City" VARCHAR(50),
+  "Latitude" DOUBLE PRECISION NOT NULL,
+  "Longitude" DOUBLE PRECISION NOT NULL,
+  "TimeZone" VARCHAR(50),
+  "Company" VARCHAR(50),
+  "Address" VARCHAR(250),
+  "PolicePhone" VARCHAR(20),
+  "FirePhone" VARCHAR(20),
+  "Phone" VARCHAR(20),
+  "PrimaryContact" VARCHAR(100),
+  "SecondaryContact" VARCHAR(100),
+  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  "AssetOwner" VARCHAR(50),
+  "MaintenanceCo" VARCHAR(50),
+  "Description" VARCHAR(80),
+  "DateTimeOpened" TIMESTAMP,
+  "Reserved1" VARCHAR(50),
+  "Reserved2" VARCHAR(50),
+  "Email" VARCHAR(100),
+  PRIMARY KEY ("SiteID"));
+CREATE TABLE "SmartPolices" (
+  "SmartPoliceID" INTEGER NOT NULL,
+  "MobileProjectKey" VARCHAR(255) NOT NULL,
+  "MobileRegisterKey" VARCHAR(255) NOT NULL,
+  "MobileName" VARCHAR(30),
+  "DateTimeAdded" TIMESTAMP,
+  "CameraID" INTEGER,
+  PRIMARY KEY ("SmartPoliceID"));
+CREATE TABLE "SpecificDates" (
+  "SpecificDateID" INTEGER NOT NULL,
+  "ScheduleID" INTEGER NOT NULL,
+  "SpecificDay" TIMESTAMP NOT NULL,
+  PRIMARY KEY ("SpecificDateID"));
+CREATE TABLE "StartedBackups" (
+  "StartedBackupID" INTEGER NOT NULL,
+  "BackupID" INTEGER NOT NULL,
+  "ReservedTime" TIMESTAMP,
+  "StartTime" TIMESTAMP,
+  "FinishTime" TIMESTAMP,
+  "Status" INTEGER NOT NULL,
+  "BackupFileCount" INTEGER,
+  "BackupFileSize" INTEGER,
+  "FailureReason" VARCHAR(100),
+  PRIMARY KEY ("StartedBackupID"));
+CREATE TABLE "StorageServers" (
+  "StorageServerID" INTEGER NOT NULL,
+  "ServerID" INTEGER NOT NULL,
+  "Name" VARCHAR(80) NOT NULL,
+  "StreamingAddress" VARCHAR(50),
+  "TCPLivePort" INTEGER NOT NULL,
+  "TCPPlaybackPort" INTEGER NOT NULL,
+  "MaximumRecordDays" INTEGER NOT NULL,
+  "RecompressDays" INTEGER NOT NULL,
+  "RecompressFrameRate" INTEGER NOT NULL,
+  "IsRemoteServer" SMALLINT NOT NULL,
+  "RemoteLogin" VARCHAR(20),
+  "RemotePassword" VARCHAR(32),
+  "MaxFailoverRecording" INTEGER,
+  "MaxFailoverStreaming" INTEGER,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("StorageServerID"));
+CREATE TABLE "StorageStatuses" (
+  "StorageStatusID" INTEGER NOT NULL,
+  "HealthCheckID" INTEGER,
+  "DeviceID" INTEGER,
+  "ServerID" INTEGER,
+  "StatusType" INTEGER NOT NULL,
+  "Path" VARCHAR(50),
+  "Description" VARCHAR(128),
+  "DateTimeChecked" TIMESTAMP NOT NULL,
+  "IsFailed" SMALLINT NOT NULL,
+  "StatisticsPeriod" INTEGER,
+  PRIMARY KEY ("StorageStatusID"));
+CREATE TABLE "SystemSettings" (
+  "SystemSettingID" INTEGER NOT NULL,
+  "Attribute" VARCHAR(100) NOT NULL,
+  "Value" VARCHAR(255),
+  PRIMARY KEY ("SystemSettingID"));
+CREATE TABLE "SystemSpecs" (
+  "SystemSpecID" INTEGER NOT NULL,
+  "DeviceID" INTEGER,
+  "HostID" INTEGER,
+  "OperatingSystem" VARCHAR(50),
+  "ProcessorCount" INTEGER,
+  "ProcessorName" VARCHAR(50),
+  "Memory" BIGINT,
+  "GraphicCard" VARCHAR(50),
+  "NetworkCard" VARCHAR(50),
+  "Mainboard" VARCHAR(30),
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("SystemSpecID"));
+CREATE TABLE "TileAssignments" (
+  "TileAssignmentID" INTEGER NOT NULL,
+  "ViewLayoutID" INTEGER NOT NULL,
+  "CameraID" INTEGER,
+  "MapID" INTEGER,
+  "SharedFileID" INTEGER,
+  "PresetNo" INTEGER,
+  PRIMARY KEY ("TileAssignmentID"));
+CREATE TABLE "TimeCoverages" (
+  "TimeCoverageID" INTEGER NOT NULL,
+  "WeekCoverageID" INTEGER,
+  "ScheduleID" INTEGER NOT NULL,
+  "TimeFrom" TIMESTAMP,
+  "TimeTo" TIMESTAMP,
+  "IsDayAfter" SMALLINT NOT NULL,
+  "IsAdvanced" SMALLINT NOT NULL,
+  PRIMARY KEY ("TimeCoverageID"));
+CREATE TABLE "Tours" (
+  "TourID" INTEGER NOT NULL,
+  "CameraID" INTEGER,
+  "TourName" VARCHAR(100),
+  "TourType" INTEGER NOT NULL,
+  "TourNumber" INTEGER NOT NULL,
+  "TourOrder" INTEGER NOT NULL,
+  PRIMARY KEY ("TourID"));
+CREATE TABLE "TrackingCameraConnections" (
+  "TrackingCameraConnectionID" INTEGER NOT NULL,
+  "TrackingCameraID" INTEGER NOT NULL,
+  "FixedCameraID" INTEGER NOT NULL,
+  PRIMARY KEY ("TrackingCameraConnectionID"));
+CREATE TABLE "TrackingCoordinatesSettings" (
+  "TrackingCoordinatesSettingID" INTEGER NOT NULL,
+  "CameraID" INTEGER NOT NULL,
+  "PositionNumber" INTEGER,
+  "AbsolutePan" INTEGER,
+  "AbsoluteTilt" INTEGER,
+  "AbsoluteZoom" INTEGER,
+  "AbsoluteFocus" INTEGER,
+  "PresetNo" INTEGER,
+  "TolerancePan" INTEGER,
+  "ToleranceTilt" INTEGER,
+  "AdditionalParams" BLOB SUB_TYPE TEXT,
+  PRIMARY KEY ("TrackingCoordinatesSettingID"));
+CREATE TABLE "UsagePurposes" (
+  "UsagePurposeID" INTEGER NOT NULL,
+  "Category" INTEGER,
+  "UsagePurposeNameResID" INTEGER NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  PRIMARY KEY ("UsagePurposeID"));
+CREATE TABLE "UserIcons" (
+  "UserIconID" INTEGER NOT NULL,
+  "SharedFileID" INTEGER NOT NULL,
+  "IconImageType" INTEGER,
+  PRIMARY KEY ("UserIconID"));
+CREATE TABLE "UserRoles" (
+  "UserRoleID" INTEGER NOT NULL,
+  "UserID" INTEGER NOT NULL,
+  "RoleID" INTEGER NOT NULL,
+  PRIMARY KEY ("UserRoleID"));
+CREATE TABLE "UserSettings" (
+  "UserSettingID" INTEGER NOT NULL,
+  "UserID" INTEGER NOT NULL,
+  "Attribute" VARCHAR(100) NOT NULL,
+  "Value" VARCHAR(255),
+  PRIMARY KEY ("UserSettingID"));
+CREATE TABLE "Users" (
+  "UserID" INTEGER NOT NULL,
+  "UserName" VARCHAR(30) NOT NULL,
+  "Password" VARCHAR(32),
+  "FirstName" VARCHAR(20),
+  "LastName" VARCHAR(20),
+  "Description" VARCHAR(100),
+  "ActiveDirectoryLogin" SMALLINT,
+  "LanguageID" INTEGER,
+  "Email" VARCHAR(100),
+  "Telephone" VARCHAR(30),
+  "Mobile" VARCHAR(30),
+  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "IsDeleted" SMALLINT NOT NULL,
+  "PasswordRuleID" INTEGER,
+  "PasswordChangedTime" TIMESTAMP,
+  "SmartPoliceID" INTEGER,
+  "CustomGroupID" INTEGER,
+  "UserKind" INTEGER,
+  PRIMARY KEY ("UserID"));
+CREATE TABLE "VideoAnalysisSettings" (
+  "VideoAnalysisSettingID" INTEGER NOT NULL,
+  "AnalyzerDataXml" BLOB SUB_TYPE TEXT,
+  "AlarmFilter" INTEGER NOT NULL,
+  "UseSignalPosition" SMALLINT NOT NULL,
+  "SignalPositionX" INTEGER,
+  "SignalPositionY" INTEGER,
+  "AnalysisSettingType" INTEGER NOT NULL,
+  PRIMARY KEY ("VideoAnalysisSettingID"));
+CREATE TABLE "VideoAnalyticsLog" (
+  "VideoAnalyticsLogID" INTEGER NOT NULL,
+  "ObjClassID" INTEGER,
+  "ObjClassName" VARCHAR(50),
+  "ObjHeight" INTEGER,
+  "ObjSpeed" INTEGER,
+  "ZoneName" VARCHAR(50),
+  "ObjColor1" INTEGER,
+  "ObjColor2" INTEGER,
+  "ObjColor3" INTEGER,
+  "ObjColor4" INTEGER,
+  "ObjColor5" INTEGER,
+  "ObjColor6" INTEGER,
+  "ObjColor7" INTEGER,
+  "ObjColor8" INTEGER,
+  "ObjColor9" INTEGER,
+  "ObjColor10" INTEGER,
+  "ObjAreaLeft" INTEGER,
+  "ObjAreaTop" INTEGER,
+  "ObjAreaRight" INTEGER,
+  "ObjAreaBottom" INTEGER,
+  "ObjRecoAreaLeft" INTEGER,
+  "ObjRecoAreaTop" INTEGER,
+  "ObjRecoAreaRight" INTEGER,
+  "ObjRecoAreaBottom" INTEGER,
+  "ObjLineCount" INTEGER,
+  "ObjRecoName" VARCHAR(50),
+  PRIMARY KEY ("VideoAnalyticsLogID"));
+CREATE TABLE "ViewLayouts" (
+  "ViewLayoutID" INTEGER NOT NULL,
+  "LayoutID" INTEGER,
+  "Description" VARCHAR(100),
+  "BookmarkID" INTEGER,
+  "CustomGroupID" INTEGER,
+  "UserID" INTEGER,
+  "DeviceID" INTEGER,
+  "ServicesCodeID" INTEGER,
+  PRIMARY KEY ("ViewLayoutID"));
+COMMIT;
+
+/* Foreign keys, with the update and delete rules of the [DataColumn] attributes. */
+ALTER TABLE "ActionItems" ADD FOREIGN KEY ("ActionTypeID") REFERENCES "ActionTypes" ("ActionTypeID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ActionItems" ADD FOREIGN KEY ("ParentAlarmID") REFERENCES "Alarms" ("AlarmID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ActionItems" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ActionItems" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ActionItems" ADD FOREIGN KEY ("RoleID") REFERENCES "Roles" ("RoleID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ActionItems" ADD FOREIGN KEY ("ServerID") REFERENCES "Servers" ("ServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ActionItems" ADD FOREIGN KEY ("MessageSendGroupID") REFERENCES "MessageSendGroups" ("MessageSendGroupID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ActionItems" ADD FOREIGN KEY ("EmergencyGroupID") REFERENCES "EmergencyGroups" ("EmergencyGroupID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ActionItems" ADD FOREIGN KEY ("EmergencyAgentID") REFERENCES "EmergencyAgents" ("EmergencyAgentID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ActionItems" ADD FOREIGN KEY ("AlarmID") REFERENCES "Alarms" ("AlarmID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ActionItems" ADD FOREIGN KEY ("MacroID") REFERENCES "Macros" ("MacroID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ActionItems" ADD FOREIGN KEY ("TourID") REFERENCES "Tours" ("TourID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ActionItems" ADD FOREIGN KEY ("RecordingScheduleID") REFERENCES "RecordingSchedules" ("RecordingScheduleID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ActionItems" ADD FOREIGN KEY ("SharedFileID") REFERENCES "SharedFiles" ("SharedFileID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ActionLog" ADD FOREIGN KEY ("ActionTypeID") REFERENCES "ActionTypes" ("ActionTypeID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "ActionLog" ADD FOREIGN KEY ("EventLogID") REFERENCES "EventLog" ("EventLogID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "ActionLog" ADD FOREIGN KEY ("AlarmID") REFERENCES "Alarms" ("AlarmID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "ActionTypes" ADD FOREIGN KEY ("ActionGroupID") REFERENCES "ActionGroups" ("ActionGroupID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ActiveDirectoryRoles" ADD FOREIGN KEY ("RoleID") REFERENCES "Roles" ("RoleID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "AdministrativeDistricts" ADD FOREIGN KEY ("SiteID") REFERENCES "Sites" ("SiteID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "AlarmChecks" ADD FOREIGN KEY ("ActionLogID") REFERENCES "ActionLog" ("ActionLogID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "AlarmChecks" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "AlarmChecks" ADD FOREIGN KEY ("AlarmStatusID") REFERENCES "AlarmStatus" ("AlarmStatusID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "AlarmChecks" ADD FOREIGN KEY ("ActionTakenID") REFERENCES "ActionsTaken" ("ActionTakenID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "AlarmChecks" ADD FOREIGN KEY ("AlarmPriorityID") REFERENCES "AlarmPriorities" ("AlarmPriorityID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "AlarmChecks" ADD FOREIGN KEY ("AlarmCategoryID") REFERENCES "AlarmCategories" ("AlarmCategoryID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "AlarmOrgGroups" ADD FOREIGN KEY ("AlarmCategoryID") REFERENCES "AlarmCategories" ("AlarmCategoryID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "AlarmOrgGroups" ADD FOREIGN KEY ("SharedFileID") REFERENCES "SharedFiles" ("SharedFileID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "AlarmOrgGroups" ADD FOREIGN KEY ("CustomGroupID") REFERENCES "CustomGroups" ("CustomGroupID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "Alarms" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Alarms" ADD FOREIGN KEY ("AlarmPriorityID") REFERENCES "AlarmPriorities" ("AlarmPriorityID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Alarms" ADD FOREIGN KEY ("AlarmCategoryID") REFERENCES "AlarmCategories" ("AlarmCategoryID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "AssetHistorys" ADD FOREIGN KEY ("SiteID") REFERENCES "Sites" ("SiteID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "AssetHistorys" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "Audios" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "AuxiliaryDevices" ADD FOREIGN KEY ("DeviceModelID") REFERENCES "DeviceModels" ("DeviceModelID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "AuxiliaryDevices" ADD FOREIGN KEY ("ElectronicDisplayID") REFERENCES "ElectronicDisplays" ("ElectronicDisplayID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "AuxiliaryDevices" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "BackupStorages" ADD FOREIGN KEY ("BackupID") REFERENCES "Backups" ("BackupID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "BackupStorages" ADD FOREIGN KEY ("RecordingStorageID") REFERENCES "RecordingStorages" ("RecordingStorageID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Backups" ADD FOREIGN KEY ("StorageServerID") REFERENCES "StorageServers" ("StorageServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Bookmarks" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Bookmarks" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "CameraAudioConnections" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "CameraAudioConnections" ADD FOREIGN KEY ("AudioID") REFERENCES "Audios" ("AudioID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "CameraItems" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "CameraListItems" ADD FOREIGN KEY ("CameraListID") REFERENCES "CameraLists" ("CameraListID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "CameraListItems" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Cameras" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Cameras" ADD FOREIGN KEY ("VideoAnalysisSettingID") REFERENCES "VideoAnalysisSettings" ("VideoAnalysisSettingID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "Cameras" ADD FOREIGN KEY ("LowResolutionID") REFERENCES "Resolutions" ("ResolutionID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "Cameras" ADD FOREIGN KEY ("NormalResolutionID") REFERENCES "Resolutions" ("ResolutionID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "Cameras" ADD FOREIGN KEY ("LiveResolutionID") REFERENCES "Resolutions" ("ResolutionID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "Cameras" ADD FOREIGN KEY ("HardwareResolutionID") REFERENCES "Resolutions" ("ResolutionID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "Cameras" ADD FOREIGN KEY ("RecognitionSettingID") REFERENCES "RecognitionSettings" ("RecognitionSettingID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "Cameras" ADD FOREIGN KEY ("TrackingPTZCameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "ConnectionHistory" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ConnectionHistory" ADD FOREIGN KEY ("StorageServerID") REFERENCES "StorageServers" ("StorageServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "CustomGroups" ADD FOREIGN KEY ("ParentCustomGroupID") REFERENCES "CustomGroups" ("CustomGroupID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "DeviceModelSettings" ADD FOREIGN KEY ("DeviceModelID") REFERENCES "DeviceModels" ("DeviceModelID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "DeviceModels" ADD FOREIGN KEY ("DeviceTypeID") REFERENCES "DeviceTypes" ("DeviceTypeID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Devices" ADD FOREIGN KEY ("DeviceModelID") REFERENCES "DeviceModels" ("DeviceModelID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Devices" ADD FOREIGN KEY ("ParentDeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Devices" ADD FOREIGN KEY ("CustomGroupID") REFERENCES "CustomGroups" ("CustomGroupID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "Devices" ADD FOREIGN KEY ("StorageServerID") REFERENCES "StorageServers" ("StorageServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Devices" ADD FOREIGN KEY ("InteropServerID") REFERENCES "Servers" ("ServerID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "Devices" ADD FOREIGN KEY ("SiteID") REFERENCES "Sites" ("SiteID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "EmergencyGroupAgents" ADD FOREIGN KEY ("EmergencyGroupID") REFERENCES "EmergencyGroups" ("EmergencyGroupID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "EmergencyGroupAgents" ADD FOREIGN KEY ("EmergencyAgentID") REFERENCES "EmergencyAgents" ("EmergencyAgentID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "EndPointFiles" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "EndPointFiles" ADD FOREIGN KEY ("ServerID") REFERENCES "Servers" ("ServerID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "EndPointLog" ADD FOREIGN KEY ("EventTypeID") REFERENCES "EventTypes" ("EventTypeID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "EndPointLog" ADD FOREIGN KEY ("HostID") REFERENCES "Hosts" ("HostID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "EndPointLog" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "EndPointLog" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "EndPointLog" ADD FOREIGN KEY ("EndPointFileID") REFERENCES "EndPointFiles" ("EndPointFileID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "EventActionRelations" ADD FOREIGN KEY ("EventTypeID") REFERENCES "EventTypes" ("EventTypeID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "EventActionRelations" ADD FOREIGN KEY ("ActionTypeID") REFERENCES "ActionTypes" ("ActionTypeID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "EventActions" ADD FOREIGN KEY ("EventID") REFERENCES "Events" ("EventID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "EventActions" ADD FOREIGN KEY ("ActionItemID") REFERENCES "ActionItems" ("ActionItemID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "EventActions" ADD FOREIGN KEY ("RecordingScheduleID") REFERENCES "RecordingSchedules" ("RecordingScheduleID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "EventActions" ADD FOREIGN KEY ("ScheduleID") REFERENCES "Schedules" ("ScheduleID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "EventDataTypes" ADD FOREIGN KEY ("EventTypeID") REFERENCES "EventTypes" ("EventTypeID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "EventInputDevices" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "EventInputDevices" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "EventLog" ADD FOREIGN KEY ("EventTypeID") REFERENCES "EventTypes" ("EventTypeID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "EventLog" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "EventLog" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "EventLog" ADD FOREIGN KEY ("ServerID") REFERENCES "Servers" ("ServerID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "EventLog" ADD FOREIGN KEY ("ScheduleID") REFERENCES "Schedules" ("ScheduleID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "EventLog" ADD FOREIGN KEY ("VideoAnalyticsLogID") REFERENCES "VideoAnalyticsLog" ("VideoAnalyticsLogID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "EventLog" ADD FOREIGN KEY ("RecognitionServerLogID") REFERENCES "RecognitionServerLogs" ("RecognitionServerLogID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "EventLog" ADD FOREIGN KEY ("HostID") REFERENCES "Hosts" ("HostID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "EventTypes" ADD FOREIGN KEY ("EventGroupID") REFERENCES "EventGroups" ("EventGroupID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Events" ADD FOREIGN KEY ("EventTypeID") REFERENCES "EventTypes" ("EventTypeID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Events" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Events" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Events" ADD FOREIGN KEY ("ServerID") REFERENCES "Servers" ("ServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Events" ADD FOREIGN KEY ("ScheduleID") REFERENCES "Schedules" ("ScheduleID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "FaceRegistrationImages" ADD FOREIGN KEY ("FaceRegistrationsID") REFERENCES "FaceRegistrations" ("FaceRegistrationsID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "FaceRegistrationImages" ADD FOREIGN KEY ("SharedFileID") REFERENCES "SharedFiles" ("SharedFileID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "FacilityAttributes" ADD FOREIGN KEY ("FacilityTypeID") REFERENCES "FacilityTypes" ("FacilityTypeID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "FacilityValues" ADD FOREIGN KEY ("FacilityAttributesID") REFERENCES "FacilityAttributes" ("FacilityAttributesID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "FacilityValues" ADD FOREIGN KEY ("MarkerID") REFERENCES "Markers" ("MarkerID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "FailoverDevices" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "FailoverDevices" ADD FOREIGN KEY ("FailoverHistoryID") REFERENCES "FailoverHistorys" ("FailoverHistoryID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "FailoverHistorys" ADD FOREIGN KEY ("FailedSSID") REFERENCES "StorageServers" ("StorageServerID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "FailoverHistorys" ADD FOREIGN KEY ("FailoverSSID") REFERENCES "StorageServers" ("StorageServerID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "FailureChecks" ADD FOREIGN KEY ("FailureID") REFERENCES "Failures" ("FailureID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "FailureChecks" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "FailureChecks" ADD FOREIGN KEY ("AlarmStatusID") REFERENCES "AlarmStatus" ("AlarmStatusID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "Failures" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Failures" ADD FOREIGN KEY ("ServerID") REFERENCES "Servers" ("ServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Filters" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "GISBookmarks" ADD FOREIGN KEY ("MarkerID") REFERENCES "Markers" ("MarkerID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "GISRadarSequences" ADD FOREIGN KEY ("GISRadarSequenceGroupID") REFERENCES "GISRadarSequenceGroups" ("GISRadarSequenceGroupID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "GISSOSCoordinates" ADD FOREIGN KEY ("GISSafetyServiceID") REFERENCES "GISSafetyServices" ("GISSafetyServiceID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "GISSafetyServices" ADD FOREIGN KEY ("GISSafetyStateID") REFERENCES "GISSafetyStates" ("GISSafetyStateID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "GISSchedules" ADD FOREIGN KEY ("ScheduleID") REFERENCES "Schedules" ("ScheduleID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "GISSchedules" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "GISSchedules" ADD FOREIGN KEY ("GISRadarSequenceGroupID") REFERENCES "GISRadarSequenceGroups" ("GISRadarSequenceGroupID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "HealthCheckFailures" ADD FOREIGN KEY ("RecordingStatusID") REFERENCES "RecordingStatuses" ("RecordingStatusID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "HealthCheckFailures" ADD FOREIGN KEY ("SignalStatusID") REFERENCES "SignalStatuses" ("SignalStatusID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "HealthCheckFailures" ADD FOREIGN KEY ("StorageStatusID") REFERENCES "StorageStatuses" ("StorageStatusID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "HealthChecks" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "HealthChecks" ADD FOREIGN KEY ("ServerID") REFERENCES "Servers" ("ServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Hosts" ADD FOREIGN KEY ("HostTypeID") REFERENCES "HostTypes" ("HostTypeID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Hosts" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "Hosts" ADD FOREIGN KEY ("ServerID") REFERENCES "Servers" ("ServerID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "LayoutTiles" ADD FOREIGN KEY ("LayoutID") REFERENCES "Layouts" ("LayoutID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Licenses" ADD FOREIGN KEY ("ServerID") REFERENCES "Servers" ("ServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "MacroCommands" ADD FOREIGN KEY ("MacroID") REFERENCES "Macros" ("MacroID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "MacroCommands" ADD FOREIGN KEY ("ActionItemID") REFERENCES "ActionItems" ("ActionItemID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "MacroCommands" ADD FOREIGN KEY ("NextCommandID") REFERENCES "MacroCommands" ("MacroCommandID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "MacroCommands" ADD FOREIGN KEY ("JumpCommandID") REFERENCES "MacroCommands" ("MacroCommandID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "Macros" ADD FOREIGN KEY ("FirstCommandID") REFERENCES "MacroCommands" ("MacroCommandID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "Macros" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "MapActions" ADD FOREIGN KEY ("ActionItemID") REFERENCES "ActionItems" ("ActionItemID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "MapActions" ADD FOREIGN KEY ("MarkerID") REFERENCES "Markers" ("MarkerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "MapOrgGroups" ADD FOREIGN KEY ("MapID") REFERENCES "Maps" ("MapID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "MapOrgGroups" ADD FOREIGN KEY ("CustomGroupID") REFERENCES "CustomGroups" ("CustomGroupID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Maps" ADD FOREIGN KEY ("SharedFileID") REFERENCES "SharedFiles" ("SharedFileID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Markers" ADD FOREIGN KEY ("MapID") REFERENCES "Maps" ("MapID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Markers" ADD FOREIGN KEY ("UserIconID") REFERENCES "UserIcons" ("UserIconID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "Markers" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Markers" ADD FOREIGN KEY ("ServerID") REFERENCES "Servers" ("ServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Markers" ADD FOREIGN KEY ("TargetMapID") REFERENCES "Maps" ("MapID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Markers" ADD FOREIGN KEY ("FacilityTypeID") REFERENCES "FacilityTypes" ("FacilityTypeID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "Markers" ADD FOREIGN KEY ("SiteID") REFERENCES "Sites" ("SiteID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "MetadataDeviceModelSettings" ADD FOREIGN KEY ("MetadataDeviceModelID") REFERENCES "MetadataDeviceModels" ("MetadataDeviceModelID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "MetadataDeviceModels" ADD FOREIGN KEY ("DeviceModelID") REFERENCES "DeviceModels" ("DeviceModelID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "MetadataGroupMembers" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "MetadataGroupMembers" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "MetadataSettings" ADD FOREIGN KEY ("MetadataGroupMemberID") REFERENCES "MetadataGroupMembers" ("MetadataGroupMemberID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "NetAddressFilters" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "NetAddressFilters" ADD FOREIGN KEY ("RoleID") REFERENCES "Roles" ("RoleID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "NetAddressFilters" ADD FOREIGN KEY ("HostTypeID") REFERENCES "HostTypes" ("HostTypeID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "NetworkDeviceModels" ADD FOREIGN KEY ("DeviceModelID") REFERENCES "DeviceModels" ("DeviceModelID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "NetworkDrives" ADD FOREIGN KEY ("StorageServerID") REFERENCES "StorageServers" ("StorageServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "PTZCalibrationSettings" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "PTZCalibrationZoomSettings" ADD FOREIGN KEY ("PTZCalibrationSettingID") REFERENCES "PTZCalibrationSettings" ("PTZCalibrationSettingID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "PresetTours" ADD FOREIGN KEY ("CameraItemID") REFERENCES "CameraItems" ("CameraItemID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "PresetTours" ADD FOREIGN KEY ("TourID") REFERENCES "Tours" ("TourID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ProximityCameras" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ProximityCameras" ADD FOREIGN KEY ("RelatedCameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "RecognitionAreaLines" ADD FOREIGN KEY ("RecognitionAreaSettingID") REFERENCES "RecognitionAreaSettings" ("RecognitionAreaSettingID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "RecognitionAreaSettings" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "RecognitionIgnoreLines" ADD FOREIGN KEY ("RecognitionAreaLineID") REFERENCES "RecognitionAreaLines" ("RecognitionAreaLineID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "RecognitionImages" ADD FOREIGN KEY ("RecognitionID") REFERENCES "Recognitions" ("RecognitionID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "RecognitionImages" ADD FOREIGN KEY ("SavedFileID") REFERENCES "SavedFiles" ("SavedFileID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "RecognitionSchedules" ADD FOREIGN KEY ("ScheduleID") REFERENCES "Schedules" ("ScheduleID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "RecognitionSchedules" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "RecognitionServerLogs" ADD FOREIGN KEY ("SavedFileID") REFERENCES "SavedFiles" ("SavedFileID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "RecognitionServerLogs" ADD FOREIGN KEY ("RecognitionViolationTypeID") REFERENCES "RecognitionViolationTypes" ("RecognitionViolationTypeID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "RecognitionStatistics" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "RecognitionStatistics" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "RecognitionStatistics" ADD FOREIGN KEY ("SharedFileID") REFERENCES "SharedFiles" ("SharedFileID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "Recognitions" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "Recognitions" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "Recognitions" ADD FOREIGN KEY ("RecognitionStatesID") REFERENCES "RecognitionStates" ("RecognitionStateID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "RecordingDevices" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "RecordingDevices" ADD FOREIGN KEY ("RecordingSpaceID") REFERENCES "RecordingSpaces" ("RecordingSpaceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "RecordingSchedules" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "RecordingSchedules" ADD FOREIGN KEY ("ScheduleID") REFERENCES "Schedules" ("ScheduleID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "RecordingSpaces" ADD FOREIGN KEY ("RecordingStorageID") REFERENCES "RecordingStorages" ("RecordingStorageID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "RecordingStatuses" ADD FOREIGN KEY ("HealthCheckID") REFERENCES "HealthChecks" ("HealthCheckID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "RecordingStatuses" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "RecordingStorages" ADD FOREIGN KEY ("StorageServerID") REFERENCES "StorageServers" ("StorageServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "RecordingStorages" ADD FOREIGN KEY ("NetworkDriveID") REFERENCES "NetworkDrives" ("NetworkDriveID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Relays" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ResourceChecks" ADD FOREIGN KEY ("SystemSpecID") REFERENCES "SystemSpecs" ("SystemSpecID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ResourceChecks" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "ResourceChecks" ADD FOREIGN KEY ("HostID") REFERENCES "Hosts" ("HostID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "ResourceTexts" ADD FOREIGN KEY ("ResourceID") REFERENCES "Resources" ("ResourceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ResourceTexts" ADD FOREIGN KEY ("LanguageID") REFERENCES "Languages" ("LanguageID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Roles" ADD FOREIGN KEY ("PasswordRuleID") REFERENCES "PasswordRules" ("PasswordRuleID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "SSFailovers" ADD FOREIGN KEY ("StorageServerID") REFERENCES "StorageServers" ("StorageServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SSFailovers" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SSFailovers" ADD FOREIGN KEY ("FailoverSSID") REFERENCES "StorageServers" ("StorageServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SavedFiles" ADD FOREIGN KEY ("EventLogID") REFERENCES "EventLog" ("EventLogID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SavedFiles" ADD FOREIGN KEY ("ServerID") REFERENCES "Servers" ("ServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SavedFiles" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SearchVideoAnalysisSettings" ADD FOREIGN KEY ("VideoAnalysisSettingID") REFERENCES "VideoAnalysisSettings" ("VideoAnalysisSettingID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SearchVideoAnalysisSettings" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SearchVideoAnalysisSettings" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SendGroupAssignments" ADD FOREIGN KEY ("MessageSendGroupID") REFERENCES "MessageSendGroups" ("MessageSendGroupID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SendGroupAssignments" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SendGroupAssignments" ADD FOREIGN KEY ("RoleID") REFERENCES "Roles" ("RoleID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Sensors" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Sequence_x_Views" ADD FOREIGN KEY ("SequenceID") REFERENCES "Sequences" ("SequenceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Sequence_x_Views" ADD FOREIGN KEY ("ViewLayoutID") REFERENCES "ViewLayouts" ("ViewLayoutID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Sequence_x_Views" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Sequence_x_Views" ADD FOREIGN KEY ("MapID") REFERENCES "Maps" ("MapID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Sequence_x_Views" ADD FOREIGN KEY ("SharedFileID") REFERENCES "SharedFiles" ("SharedFileID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Sequences" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ServerChannels" ADD FOREIGN KEY ("ServerID") REFERENCES "Servers" ("ServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ServerChannels" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ServerSettings" ADD FOREIGN KEY ("ServerID") REFERENCES "Servers" ("ServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Servers" ADD FOREIGN KEY ("SiteID") REFERENCES "Sites" ("SiteID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "SharedFiles" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SignalStatuses" ADD FOREIGN KEY ("HealthCheckID") REFERENCES "HealthChecks" ("HealthCheckID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SignalStatuses" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "Sites" ADD FOREIGN KEY ("CustomGroupID") REFERENCES "CustomGroups" ("CustomGroupID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "SmartPolices" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "SpecificDates" ADD FOREIGN KEY ("ScheduleID") REFERENCES "Schedules" ("ScheduleID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "StartedBackups" ADD FOREIGN KEY ("BackupID") REFERENCES "Backups" ("BackupID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "StorageServers" ADD FOREIGN KEY ("ServerID") REFERENCES "Servers" ("ServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "StorageStatuses" ADD FOREIGN KEY ("HealthCheckID") REFERENCES "HealthChecks" ("HealthCheckID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "StorageStatuses" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "StorageStatuses" ADD FOREIGN KEY ("ServerID") REFERENCES "Servers" ("ServerID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "SystemSpecs" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SystemSpecs" ADD FOREIGN KEY ("HostID") REFERENCES "Hosts" ("HostID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "TileAssignments" ADD FOREIGN KEY ("ViewLayoutID") REFERENCES "ViewLayouts" ("ViewLayoutID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "TileAssignments" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "TileAssignments" ADD FOREIGN KEY ("MapID") REFERENCES "Maps" ("MapID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "TileAssignments" ADD FOREIGN KEY ("SharedFileID") REFERENCES "SharedFiles" ("SharedFileID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "TimeCoverages" ADD FOREIGN KEY ("ScheduleID") REFERENCES "Schedules" ("ScheduleID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Tours" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "TrackingCameraConnections" ADD FOREIGN KEY ("TrackingCameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "TrackingCameraConnections" ADD FOREIGN KEY ("FixedCameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "TrackingCoordinatesSettings" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "UserIcons" ADD FOREIGN KEY ("SharedFileID") REFERENCES "SharedFiles" ("SharedFileID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "UserRoles" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "UserRoles" ADD FOREIGN KEY ("RoleID") REFERENCES "Roles" ("RoleID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "UserSettings" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "Users" ADD FOREIGN KEY ("LanguageID") REFERENCES "Languages" ("LanguageID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "Users" ADD FOREIGN KEY ("PasswordRuleID") REFERENCES "PasswordRules" ("PasswordRuleID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "Users" ADD FOREIGN KEY ("SmartPoliceID") REFERENCES "SmartPolices" ("SmartPoliceID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "Users" ADD FOREIGN KEY ("CustomGroupID") REFERENCES "CustomGroups" ("CustomGroupID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "ViewLayouts" ADD FOREIGN KEY ("LayoutID") REFERENCES "Layouts" ("LayoutID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ViewLayouts" ADD FOREIGN KEY ("BookmarkID") REFERENCES "Bookmarks" ("BookmarkID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ViewLayouts" ADD FOREIGN KEY ("CustomGroupID") REFERENCES "CustomGroups" ("CustomGroupID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ViewLayouts" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ViewLayouts" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ViewLayouts" ADD FOREIGN KEY ("ServicesCodeID") REFERENCES "ServiceCodes" ("ServiceCodeID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+COMMIT;
