@@ -9,8 +9,8 @@ using Teldalia.Common.Data.Sql.QueryBuilder;
 namespace Teldalia.DbProvider.Firebird
 {
   /// <summary>
-  /// Factory for the Firebird provider; each builder is keyed by the last dot-separated segment of
-  /// this assembly's file name.
+  /// Factory for the Firebird provider; each builder is keyed by the provider name, the segment of
+  /// this assembly's file name before the extension.
   /// </summary>
   public class DbProviderFactory : IDbProviderFactory
   {
@@ -21,29 +21,28 @@ namespace Teldalia.DbProvider.Firebird
     }
     public ISelectQueryBuilder CreateSelectQueryBuilder()
     {
-      // For a file named "Teldalia.DbProvider.Firebird.dll" the segments end in "dll", so that
-      // last segment is what the builder receives; renaming the file changes it.
+      // For a file named "Teldalia.DbProvider.Firebird.dll" the builder receives "Firebird".
       var fileName = Path.GetFileName(System.Reflection.Assembly.GetExecutingAssembly().Location);
       var Parts = fileName.Split(new char[]{'.'});
-      return new SelectQueryBuilder(Parts[Parts.Length - 1]);
+      return new SelectQueryBuilder(Parts[Parts.Length - 2]);
     }
     public IUpdateQueryBuilder CreateUpdateQueryBuilder()
     {
       var fileName = Path.GetFileName(System.Reflection.Assembly.GetExecutingAssembly().Location);
       var Parts = fileName.Split(new char[] { '.' });
-      return new UpdateQueryBuilder(Parts[Parts.Length - 1]);
+      return new UpdateQueryBuilder(Parts[Parts.Length - 2]);
     }
     public IDeleteQueryBuilder CreateDeleteQueryBuilder()
     {
       var fileName = Path.GetFileName(System.Reflection.Assembly.GetExecutingAssembly().Location);
       var Parts = fileName.Split(new char[] { '.' });
-      return new DeleteQueryBuilder(Parts[Parts.Length - 1]);
+      return new DeleteQueryBuilder(Parts[Parts.Length - 2]);
     }
     public IInsertQueryBuilder CreateInsertQueryBuilder()
     {
       var fileName = Path.GetFileName(System.Reflection.Assembly.GetExecutingAssembly().Location);
       var Parts = fileName.Split(new char[] { '.' });
-      return new InsertQueryBuilder(Parts[Parts.Length - 1]);
+      return new InsertQueryBuilder(Parts[Parts.Length - 2]);
     }
     #endregion
   }

@@ -149,7 +149,7 @@ namespace Teldalia.DbProvider.Firebird
     /// </summary>
     public string CommandPlan
     {
-      get { return fbCommand.CommandPlan; }
+      get { return fbCommand.GetCommandPlan(); }
     }
     public override string CommandText
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Reflection;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace Teldalia.DbProvider.Firebird
 {
@@ -130,7 +130,7 @@ namespace Teldalia.DbProvider.Firebird
         initialCatalog = value;
       }
     }
-    public short PacketSize
+    public int PacketSize
     {
       get
       {
@@ -154,7 +154,7 @@ namespace Teldalia.DbProvider.Firebird
       }
     }
 
-    public byte Dialect
+    public int Dialect
     {
       get
       {
@@ -202,7 +202,7 @@ namespace Teldalia.DbProvider.Firebird
       }
     }
 
-    public long ConnectionLifeTime
+    public int ConnectionLifeTime
     {
       get
       {
@@ -250,7 +250,7 @@ namespace Teldalia.DbProvider.Firebird
       }
     }
 
-    public int ServerType
+    public FbServerType ServerType
     {
       get
       {

@@ -82,7 +82,7 @@ namespace Teldalia.DbProvider.Firebird
         protected string GetFBDataType(DataColumn dataColumn)
         {
             string fbDataType = string.Empty;
-            switch ((string)dataColumn.ExtendedProperties[SqlDataColumnProperty.ColumnType]) {
+            switch ((string)dataColumn.ExtendedProperties[SqlDataColumnProperty.DBType]) {
                 case "int":
                     fbDataType = "INTEGER";
                     break;
@@ -147,10 +147,10 @@ namespace Teldalia.DbProvider.Firebird
                     result += string.Format(" default {0}", column.DefaultValue);
                 }
             }
-            else if (column.ExtendedProperties[SqlDataColumnProperty.DefaultValue] != null) {
+            else if (column.ExtendedProperties[SqlDataColumnProperty.Default] != null) {
                 // A "GetDate" default from the source script becomes CURRENT_TIMESTAMP. Any other
                 // default expression is copied as written.
-                result += string.Format(" default {0}", (string)column.ExtendedProperties[SqlDataColumnProperty.DefaultValue] == "GetDate" ? "CURRENT_TIMESTAMP" : (string)column.ExtendedProperties[SqlDataColumnProperty.DefaultValue]);
+                result += string.Format(" default {0}", (string)column.ExtendedProperties[SqlDataColumnProperty.Default] == "GetDate" ? "CURRENT_TIMESTAMP" : (string)column.ExtendedProperties[SqlDataColumnProperty.Default]);
             }
 
             if (!column.AllowDBNull) {
@@ -220,7 +220,7 @@ namespace Teldalia.DbProvider.Firebird
                 foreach (ColumnSchema colSchema in entitySchema.ColumnSchemas) {
                     dataColumn = table.Columns[colSchema.ColumnName];
                     if (dataColumn != null) {
-                        if (dataColumn.ExtendedProperties.ContainsKey(SqlDataColumnProperty.Index)) {
+                        if (dataColumn.ExtendedProperties.ContainsKey(SqlDataColumnProperty.IndexName)) {
                             // Mirrors the table rule: indexes on a log table that is not created
                             // here are made only for its unsupported columns.
                             if (withLogTables || !entitySchema.IsLogTable || entitySchema.IsUnsupported || colSchema.IsUnsupported) {
@@ -612,7 +612,7 @@ namespace Teldalia.DbProvider.Firebird
         #region Additional Methods
         public override bool CreateUser(string connectionString, string newUser, string password)
         {
-            FirebirdSql.Data.Firebird.FbConnectionStringBuilder connectionStringBuilder = new FirebirdSql.Data.Firebird.FbConnectionStringBuilder(connectionString);
+            FirebirdSql.Data.FirebirdClient.FbConnectionStringBuilder connectionStringBuilder = new FirebirdSql.Data.FirebirdClient.FbConnectionStringBuilder(connectionString);
             if (string.IsNullOrEmpty(newUser)) {
                 newUser = connectionStringBuilder.UserID;
             }

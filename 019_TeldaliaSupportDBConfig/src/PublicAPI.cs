@@ -14,7 +14,7 @@ using System.Threading;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Data;
-using Teldalia.Common.Data.SqlDataService;
+using Teldalia.Common.Data.Sql;
 using CodeEngine.Framework.QueryBuilder;
 using Teldalia.Support.DBConfig;
 
