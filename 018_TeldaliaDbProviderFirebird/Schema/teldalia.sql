@@ -1742,3 +1742,186 @@ ALTER TABLE "ViewLayouts" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID
 ALTER TABLE "ViewLayouts" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "ViewLayouts" ADD FOREIGN KEY ("ServicesCodeID") REFERENCES "ServiceCodes" ("ServiceCodeID") ON UPDATE NO ACTION ON DELETE NO ACTION;
 COMMIT;
+
+/* Static rows the servers and clients read: the default administrator (password: the MD5 of the
+   empty password, which Config Manager asks to change), the device, event and host types of the
+   code's enums (DeviceTypeEnum, EventGroupEnum, EventTypeEnum, ClientApplicationType) and the
+   database version. Names of types come from the resource tables, left empty here. */
+INSERT INTO "Roles" ("RoleID", "RoleName", "Description", "Administrator", "DateTimeAdded", "ActiveDirectoryRole", "IsDeleted") VALUES (1, 'Administrators', 'Administrators', 1, CURRENT_TIMESTAMP, 0, 0);
+INSERT INTO "Users" ("UserID", "UserName", "Password", "ActiveDirectoryLogin", "DateTimeAdded", "IsDeleted", "UserKind") VALUES (1, 'admin', 'd41d8cd98f00b204e9800998ecf8427e', 0, CURRENT_TIMESTAMP, 0, 0);
+INSERT INTO "UserRoles" ("UserRoleID", "UserID", "RoleID") VALUES (1, 1, 1);
+INSERT INTO "DeviceTypes" ("DeviceTypeID", "DescriptionResID", "SortOrder", "IsDeleted") VALUES (1, 0, 1, 0); /* Camera */
+INSERT INTO "DeviceTypes" ("DeviceTypeID", "DescriptionResID", "SortOrder", "IsDeleted") VALUES (2, 0, 2, 0); /* CameraWithPTZ */
+INSERT INTO "DeviceTypes" ("DeviceTypeID", "DescriptionResID", "SortOrder", "IsDeleted") VALUES (3, 0, 3, 0); /* Encoder */
+INSERT INTO "DeviceTypes" ("DeviceTypeID", "DescriptionResID", "SortOrder", "IsDeleted") VALUES (4, 0, 4, 0); /* DVR */
+INSERT INTO "DeviceTypes" ("DeviceTypeID", "DescriptionResID", "SortOrder", "IsDeleted") VALUES (5, 0, 5, 0); /* Sensor */
+INSERT INTO "DeviceTypes" ("DeviceTypeID", "DescriptionResID", "SortOrder", "IsDeleted") VALUES (6, 0, 6, 0); /* Relay */
+INSERT INTO "DeviceTypes" ("DeviceTypeID", "DescriptionResID", "SortOrder", "IsDeleted") VALUES (7, 0, 7, 0); /* DomeCamera */
+INSERT INTO "DeviceTypes" ("DeviceTypeID", "DescriptionResID", "SortOrder", "IsDeleted") VALUES (8, 0, 8, 0); /* DomeCameraWithPTZ */
+INSERT INTO "DeviceTypes" ("DeviceTypeID", "DescriptionResID", "SortOrder", "IsDeleted") VALUES (9, 0, 9, 0); /* AudioIn */
+INSERT INTO "DeviceTypes" ("DeviceTypeID", "DescriptionResID", "SortOrder", "IsDeleted") VALUES (10, 0, 10, 0); /* AudioOut */
+INSERT INTO "DeviceTypes" ("DeviceTypeID", "DescriptionResID", "SortOrder", "IsDeleted") VALUES (11, 0, 11, 0); /* AVR */
+INSERT INTO "DeviceTypes" ("DeviceTypeID", "DescriptionResID", "SortOrder", "IsDeleted") VALUES (12, 0, 12, 0); /* TrackingGroup */
+INSERT INTO "DeviceTypes" ("DeviceTypeID", "DescriptionResID", "SortOrder", "IsDeleted") VALUES (13, 0, 13, 0); /* DigitalBoard */
+INSERT INTO "DeviceTypes" ("DeviceTypeID", "DescriptionResID", "SortOrder", "IsDeleted") VALUES (14, 0, 14, 0); /* MovableDevice */
+INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (1, 0, 0); /* Camera */
+INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (2, 0, 0); /* NetworkDevice */
+INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (3, 0, 0); /* Recording */
+INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (4, 0, 0); /* Relay */
+INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (5, 0, 0); /* Sensor */
+INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (6, 0, 0); /* System */
+INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (7, 0, 0); /* User */
+INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (8, 0, 0); /* Watchdog */
+INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (9, 0, 0); /* Schedule */
+INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (10, 0, 0); /* Metadata */
+INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (11, 0, 0); /* Security */
+INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (12, 0, 0); /* VideoAnalysis */
+INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (13, 0, 0); /* Setup */
+INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (14, 0, 0); /* RecognitionServer */
+INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (15, 0, 0); /* InteropServer */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (101, 1, 0, 1, 1, 0, 1, 0); /* MotionDetected */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (102, 1, 0, 1, 1, 0, 1, 0); /* PTZTourStarted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (103, 1, 0, 1, 1, 0, 1, 0); /* PTZTourStopped */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (104, 1, 0, 1, 1, 0, 1, 0); /* PTZPresetMoved */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (105, 1, 0, 1, 1, 0, 1, 0); /* PTZLightOn */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (106, 1, 0, 1, 1, 0, 1, 0); /* PTZLightOff */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (107, 1, 0, 1, 1, 0, 1, 0); /* PTZWiperOn */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (108, 1, 0, 1, 1, 0, 1, 0); /* PTZWiperOff */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (109, 1, 0, 1, 1, 0, 1, 0); /* PTZLockAcquired */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (110, 1, 0, 1, 1, 0, 1, 0); /* PTZLockReleased */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (111, 1, 0, 1, 1, 0, 1, 0); /* PTZActionRecord */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (120, 12, 0, 1, 1, 0, 1, 0); /* VAObjectPresense */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (121, 12, 0, 1, 1, 0, 1, 0); /* VAObjectEntered */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (122, 12, 0, 1, 1, 0, 1, 0); /* VAObjectExited */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (123, 12, 0, 1, 1, 0, 1, 0); /* VAObjectAppear */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (124, 12, 0, 1, 1, 0, 1, 0); /* VAObjectDisappear */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (125, 12, 0, 1, 1, 0, 1, 0); /* VAObjectStopped */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (126, 12, 0, 1, 1, 0, 1, 0); /* VADwell */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (127, 12, 0, 1, 1, 0, 1, 0); /* VADirectionViolation */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (128, 12, 0, 1, 1, 0, 1, 0); /* VASpeedViolation */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (129, 12, 0, 1, 1, 0, 1, 0); /* VATailgating */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (130, 12, 0, 1, 1, 0, 1, 0); /* VACameraTamper */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (131, 12, 0, 1, 1, 0, 1, 0); /* VASmoke */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (132, 12, 0, 1, 1, 0, 1, 0); /* VAFire */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (133, 12, 0, 1, 1, 0, 1, 0); /* VACrashing */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (134, 12, 0, 1, 1, 0, 1, 0); /* VAFalling */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (135, 12, 0, 1, 1, 0, 1, 0); /* VAFighting */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (136, 12, 0, 1, 1, 0, 1, 0); /* VACrowding */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (137, 12, 0, 1, 1, 0, 1, 0); /* VAAbandoned */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (138, 12, 0, 1, 1, 0, 1, 0); /* VARemoved */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (139, 12, 0, 1, 1, 0, 1, 0); /* VAColor */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (140, 1, 0, 1, 1, 0, 1, 0); /* TrafficJaywalk */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (141, 1, 0, 1, 1, 0, 1, 0); /* TrafficFlowCongest */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (142, 1, 0, 1, 1, 0, 1, 0); /* TrafficDelays */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (143, 1, 0, 1, 1, 0, 1, 0); /* TrafficSlow */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (144, 1, 0, 1, 1, 0, 1, 0); /* TrafficFlowSmooth */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (145, 1, 0, 1, 1, 0, 1, 0); /* TrafficNoneInformation */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (146, 1, 0, 1, 1, 0, 1, 0); /* LPRDetection */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (147, 1, 0, 1, 1, 0, 1, 0); /* GetawayCar */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (148, 1, 0, 1, 1, 0, 1, 0); /* RemoteIPSControl */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (149, 1, 0, 1, 1, 0, 1, 0); /* WaterLevel */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (171, 12, 0, 1, 1, 0, 1, 0); /* VALineCounterDirectionIN */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (172, 12, 0, 1, 1, 0, 1, 0); /* VALineCounterDirectionOUT */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (201, 2, 0, 1, 1, 0, 1, 0); /* DeviceConnectionOK */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (202, 2, 0, 1, 1, 0, 1, 0); /* DeviceConnectionLoss */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (203, 2, 0, 1, 1, 0, 1, 0); /* DeviceConnectionWarning */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (204, 2, 0, 1, 1, 0, 1, 0); /* DeviceSignalLoss */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (205, 2, 0, 1, 1, 0, 1, 0); /* DeviceSignalOK */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (206, 2, 0, 1, 1, 0, 1, 0); /* DeviceSignalWarning */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (301, 3, 0, 1, 1, 0, 1, 0); /* StorageWriteFail */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (302, 3, 0, 1, 1, 0, 1, 0); /* RecordingDriveUnplugged */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (303, 3, 0, 1, 1, 0, 1, 0); /* RecordingDriveRecovered */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (304, 3, 0, 1, 1, 0, 1, 0); /* ScheduleRecordingStarted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (305, 3, 0, 1, 1, 0, 1, 0); /* ScheduleRecordingStopped */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (306, 3, 0, 1, 1, 0, 1, 0); /* InstantRecordingStarted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (307, 3, 0, 1, 1, 0, 1, 0); /* InstantRecordingStopped */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (308, 3, 0, 1, 1, 0, 1, 0); /* RecordingFolderRemoved */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (309, 3, 0, 1, 1, 0, 1, 0); /* RecordingFolderCreated */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (310, 3, 0, 1, 1, 0, 1, 0); /* RecordingFileDeleted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (311, 3, 0, 1, 1, 0, 1, 0); /* RecordingFileAdded */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (312, 3, 0, 1, 1, 0, 1, 0); /* RecordingSpaceIsLow */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (313, 3, 0, 1, 1, 0, 1, 0); /* RecordingSignalLoss */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (314, 3, 0, 1, 1, 0, 1, 0); /* RecordingSignalOK */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (401, 4, 0, 1, 1, 0, 1, 0); /* RelayOn */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (402, 4, 0, 1, 1, 0, 1, 0); /* RelayOff */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (501, 5, 0, 1, 1, 0, 1, 0); /* SensorAck */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (601, 6, 0, 1, 1, 0, 1, 0); /* Undefined */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (602, 6, 0, 1, 1, 0, 1, 0); /* BackupStarted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (603, 6, 0, 1, 1, 0, 1, 0); /* BackupStopped */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (604, 6, 0, 1, 1, 0, 1, 0); /* BackupFailed */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (605, 6, 0, 1, 1, 0, 1, 0); /* RemoteBackupStarted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (606, 6, 0, 1, 1, 0, 1, 0); /* RemoteBackupStopped */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (607, 6, 0, 1, 1, 0, 1, 0); /* RemoteBackupFailed */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (608, 6, 0, 1, 1, 0, 1, 0); /* RemoteBackupCanceled */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (609, 6, 0, 1, 1, 0, 1, 0); /* DatabaseConnectionLost */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (610, 6, 0, 1, 1, 0, 1, 0); /* DatabaseConnectionRecovered */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (611, 6, 0, 1, 1, 0, 1, 0); /* DatabaseSpaceFull */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (612, 6, 0, 1, 1, 0, 1, 0); /* ServerConnected */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (613, 6, 0, 1, 1, 0, 1, 0); /* ServerDisconnected */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (614, 6, 0, 1, 1, 0, 1, 0); /* ConfigurationChanged */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (615, 6, 0, 1, 1, 0, 1, 0); /* AlarmTriggered */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (616, 6, 0, 1, 1, 0, 1, 0); /* ErrorWritingApplicationLog */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (617, 6, 0, 1, 1, 0, 1, 0); /* SearchModuleRecord */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (701, 7, 0, 1, 1, 0, 1, 0); /* DataExported */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (702, 7, 0, 1, 1, 0, 1, 0); /* DataPrinted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (703, 7, 0, 1, 1, 0, 1, 0); /* DataSentToMail */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (704, 7, 0, 1, 1, 0, 1, 0); /* UserLoggedIn */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (705, 7, 0, 1, 1, 0, 1, 0); /* UserLoggedOff */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (706, 7, 0, 1, 1, 0, 1, 0); /* UserAccessDenied */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (707, 7, 0, 1, 1, 0, 1, 0); /* DeviceLoginFailed */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (708, 7, 0, 1, 1, 0, 1, 0); /* DeviceLoginSucceed */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (709, 7, 0, 1, 1, 0, 1, 0); /* DeviceLoggedOff */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (710, 7, 0, 1, 1, 0, 1, 0); /* DeviceSetupStarted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (711, 7, 0, 1, 1, 0, 1, 0); /* DeviceSetupEnded */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (712, 7, 0, 1, 1, 0, 1, 0); /* DeviceSearchStarted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (713, 7, 0, 1, 1, 0, 1, 0); /* DeviceSearchEnded */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (714, 7, 0, 1, 1, 0, 1, 0); /* DeviceBackupExecuted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (715, 7, 0, 1, 1, 0, 1, 0); /* DeviceLiveStarted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (716, 7, 0, 1, 1, 0, 1, 0); /* DeviceLiveEnded */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (717, 7, 0, 1, 1, 0, 1, 0); /* MasterPasswordCreated */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (801, 8, 0, 1, 1, 0, 1, 0); /* HighCPU */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (802, 8, 0, 1, 1, 0, 1, 0); /* CPUOK */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (803, 8, 0, 1, 1, 0, 1, 0); /* HighNetworkUtilization */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (804, 8, 0, 1, 1, 0, 1, 0); /* NetworkOK */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (901, 9, 0, 1, 1, 0, 1, 0); /* ScheduleRise */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (902, 9, 0, 1, 1, 0, 1, 0); /* ScheduleFall */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1001, 10, 0, 1, 1, 0, 1, 0); /* MetadataReceived */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1101, 11, 0, 1, 1, 0, 1, 0); /* USBInserted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1102, 11, 0, 1, 1, 0, 1, 0); /* USBRemoved */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1103, 11, 0, 1, 1, 0, 1, 0); /* TCPConnected */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1104, 11, 0, 1, 1, 0, 1, 0); /* TCPDisconnected */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1301, 13, 0, 1, 1, 0, 1, 0); /* UserAdded */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1302, 13, 0, 1, 1, 0, 1, 0); /* UserDeleted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1303, 13, 0, 1, 1, 0, 1, 0); /* UserChanged */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1304, 13, 0, 1, 1, 0, 1, 0); /* DeviceAdded */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1305, 13, 0, 1, 1, 0, 1, 0); /* DeviceDeleted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1401, 14, 0, 1, 1, 0, 1, 0); /* LPRServerDetected */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1402, 14, 0, 1, 1, 0, 1, 0); /* FaceRecognitionDetected */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1501, 15, 0, 1, 1, 0, 1, 0); /* RequestMobileAlarm */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1502, 15, 0, 1, 1, 0, 1, 0); /* CompletedMobileAlarm */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1503, 15, 0, 1, 1, 0, 1, 0); /* MobileEmergencyNotification */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1504, 15, 0, 1, 1, 0, 1, 0); /* MobileRequestSearchVideo */
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (1, 'ConfigManager');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (2, 'RemoteClient');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (3, 'BackupClient');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (4, 'ExportMonitor');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (5, 'AdminTool');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (6, 'Watchdog');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (7, 'MetadataAgent');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (8, 'DirectShowFilter');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (9, 'Web');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (10, 'DataSynchronizer');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (11, 'GISMap');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (12, 'GISMapClient');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (13, 'EventGenerator');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (14, 'RecognitionAdminTool');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (15, 'HostSecurityService');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (16, 'SystemEventMonitor');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (17, 'VES');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (18, 'EventDashboard');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (19, 'BackupViewer');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (20, 'SimpleViewer');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (100, 'Mobile');
+INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (1000, 'ExternalClient');
+INSERT INTO "SystemSettings" ("SystemSettingID", "Attribute", "Value") VALUES (1, 'DBVersion', '2015.08.27');
+COMMIT;
