@@ -3,11 +3,8 @@ using System.Windows.Forms;
 using System.Security.Principal;
 using System.Security.AccessControl;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Monitor;
 using Teldalia.Common.Watchdog;
-using Teldalia.Common.Events;
 using Teldalia.Common.Generic;
-using Teldalia.Common.VideoSystem.Callback;
 using Teldalia.Common.VideoSystem.Types;
 namespace Teldalia.Servers.Common.Servers
 {

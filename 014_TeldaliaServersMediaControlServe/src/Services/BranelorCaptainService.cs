@@ -13,7 +13,6 @@ using Teldalia.Common;
 using Teldalia.Common.Data;
 using Teldalia.Common.Data.Licenses;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Events;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
 using Teldalia.Common.Security;

@@ -6,7 +6,6 @@ using Teldalia.Common;
 using Teldalia.Common.Security;
 using Teldalia.Common.Net;
 using Teldalia.Common.Exceptions;
-using Teldalia.Common.Events;
 using Teldalia.Common.Entities;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.VideoSystem.Interfaces;
