@@ -20,7 +20,6 @@ using Teldalia.Common.UnmanagedLibraries;
 using Teldalia.Servers.Common.Interfaces;
 using Teldalia.Servers.MediaControlServer.Properties;
 using Teldalia.Servers.MediaControlServer.Security;
-using Teldalia.Servers.MediaControlServer.Video;
 
 namespace Teldalia.Servers.MediaControlServer.Services
 {

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Threading;
 using System.Diagnostics;
-using Teldalia.Common.Configuration;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
 using Teldalia.Common.Net;

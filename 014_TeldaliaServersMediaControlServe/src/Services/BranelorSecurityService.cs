@@ -20,7 +20,6 @@ using System.IO;
 using Teldalia.Common.Data.Licenses;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Generic;
-using Teldalia.Common.ActiveDirectory;
 using Teldalia.Servers.MediaControlServer.Security;
 using Teldalia.Common.Watchdog;
 namespace Teldalia.Servers.MediaControlServer.Services

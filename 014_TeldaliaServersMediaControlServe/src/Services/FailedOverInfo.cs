@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 
-using Teldalia.Common.FrameworkServices;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Guide.Data;
 using Teldalia.Servers.MediaControlServer.Data;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;

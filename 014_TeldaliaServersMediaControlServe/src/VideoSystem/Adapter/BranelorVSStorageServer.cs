@@ -12,7 +12,6 @@ using Teldalia.Common.Interfaces;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.Collections.Generic;
 using Teldalia.Common.Net;
 using Teldalia.Servers.Common.Interfaces;
 using Teldalia.Servers.MediaControlServer.Services;

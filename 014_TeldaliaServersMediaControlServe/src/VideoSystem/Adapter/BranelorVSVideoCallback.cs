@@ -3,7 +3,6 @@ using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Servers.MediaControlServer.VideoSystem.Types;
 using Teldalia.Common.Generic;
-using Teldalia.Servers.MediaControlServer.DataAccessLayer;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Servers.Common.General;
 

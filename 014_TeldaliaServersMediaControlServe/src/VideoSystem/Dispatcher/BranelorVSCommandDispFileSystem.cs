@@ -9,7 +9,6 @@ using Teldalia.Common.Entities;
 using Teldalia.Servers.MediaControlServer.VideoSystem.Adapter;
 using Teldalia.Servers.MediaControlServer.VideoSystem.Types;
 
-using Teldalia.Servers.MediaControlServer.VideoSystem.Manager;
 using Teldalia.Servers.MediaControlServer.Services;
 
 namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher

@@ -8,7 +8,6 @@ using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Common.Exceptions;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
-using Teldalia.EntityLayer.ManagerLib;
 using Teldalia.Servers.MediaControlServer.VideoSystem.Adapter;
 using Teldalia.Servers.MediaControlServer.VideoSystem.Types;
 using Teldalia.Servers.MediaControlServer.VideoSystem.Types.BranelorVSRemoteSessions;

@@ -14,7 +14,6 @@ using Teldalia.Servers.MediaControlServer.Services;
 using Teldalia.Servers.MediaControlServer.VideoSystem.Adapter;
 using Teldalia.Servers.MediaControlServer.VideoSystem.Types;
 
-using Teldalia.Servers.MediaControlServer.VideoSystem.Manager;
 
 namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
 {

@@ -1,7 +1,6 @@
 using System;
 using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Common.VideoSystem.Interfaces;
-using Teldalia.Common.VideoSystem.Parameters;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Common.VideoSystem.Services;
