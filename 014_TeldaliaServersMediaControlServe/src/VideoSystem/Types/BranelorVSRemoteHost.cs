@@ -10,8 +10,8 @@ using Teldalia.Common.Entities;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Services;
-using Teldalia.Common.VideoSystem.Events.EventOfDevice;
-using Teldalia.Common.VideoSystem.Events.EventOfVideoSystem;
+using static Teldalia.Common.VideoSystem.Events.EventOfDevice;
+using static Teldalia.Common.VideoSystem.Events.EventOfVideoSystem;
 using Teldalia.Common.Generic;
 using Teldalia.Servers.MediaControlServer.Security;
 
@@ -867,7 +867,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Types
         /// One delivery thread is started per host, so a slow host does not hold up the others.
         /// Event IDs other than these two are ignored.
         /// </summary>
-        public static void BroadcastVideoSystemEvent(StorageServer server, EventIDs eventID)
+        public static void BroadcastVideoSystemEvent(StorageServer server, int eventID)
         {
             try
             {
