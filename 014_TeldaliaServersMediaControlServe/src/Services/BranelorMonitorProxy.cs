@@ -11,7 +11,6 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Belikov.GenuineChannels.DotNetRemotingLayer;
 using Teldalia.Servers.MediaControlServer.Properties;
-using Teldalia.Servers.Common.Services;
 using Teldalia.Servers.Common.Interfaces;
 
 namespace Teldalia.Servers.MediaControlServer.Services

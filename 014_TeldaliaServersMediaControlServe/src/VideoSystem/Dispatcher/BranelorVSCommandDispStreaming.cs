@@ -10,7 +10,7 @@ using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 using Teldalia.Servers.MediaControlServer.VideoSystem.Adapter;
 using Teldalia.Servers.MediaControlServer.VideoSystem.Types;
-using Teldalia.Servers.MediaControlServer.VideoSystem.Types.BranelorVSRemoteSessions;
+using static Teldalia.Servers.MediaControlServer.VideoSystem.Types.BranelorVSRemoteSessions;
 
 namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
 {
