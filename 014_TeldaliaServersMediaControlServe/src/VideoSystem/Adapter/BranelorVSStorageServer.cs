@@ -1176,7 +1176,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
             }
             else
             {
-                commandItem.Context.State = CommandContext.ContextState.BroadCasting;
+                commandItem.Context.State = CommandContext.ContextState.Broadcasting;
             }
 
             commandItem.HostID = HostID;

@@ -616,12 +616,12 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
 
             if (CountOfBroadcast > 0)
             {
-                context.State = CommandContext.ContextState.Running;
+                context.State = CommandContext.ContextState.Broadcasting;
             }
             else
             {
                 context.ContextID = 0;
-                context.State = CommandContext.ContextState.ServiceNotInvoked;
+                context.State = CommandContext.ContextState.Error;
             }
 
 

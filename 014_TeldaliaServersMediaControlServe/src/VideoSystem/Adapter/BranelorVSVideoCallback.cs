@@ -64,7 +64,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                     {
                         // For broadcast commands the context ID is swapped for the broadcast ID,
                         // so the client matches the result against the broadcast it sent.
-                        if (CommandItem.Context.State == CommandContext.ContextState.Broadcast)
+                        if (CommandItem.Context.State == CommandContext.ContextState.Broadcasting)
                         {
                             CommandItem.Context.ContextID = CommandItem.BroadcastID;
                             CommandItem.Context.State = Context.State;

@@ -18,7 +18,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
 		
         public override CommandContext DispatchCommand(BranelorVSRemoteHost remoteHost, BranelorVSCommandQueue.CommandItem commandItem, ExecudeMode ExecuteMode)
 		{
-            // This context is marked Complete only after the remote host call returns. If that
+            // This context is marked Success only after the remote host call returns. If that
             // call throws, no context is returned.
             CommandContext commandContext = CommandContext.NewErrorContext(commandItem.ServiceID, commandItem.CommandID);
 
@@ -32,7 +32,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                     bool onOff = commandItem.InputParameters.GetAsBoolean("OnOff");
                     remoteHost.EnableCallback(callbackType, onOff);
 
-                    commandContext.State = CommandContext.ContextState.Complete;
+                    commandContext.State = CommandContext.ContextState.Success;
                     return commandContext;
                 }
                 case (int)CommandTypes.CommandCoreEnableEvent:
@@ -44,7 +44,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                     // This changes the subscription only for the requesting host, keyed by service
                     // ID and event ID.
                     remoteHost.EnableEvent(serviceID, eventID, onOff);
-                    commandContext.State = CommandContext.ContextState.Complete;
+                    commandContext.State = CommandContext.ContextState.Success;
                     return commandContext;
                 }
 

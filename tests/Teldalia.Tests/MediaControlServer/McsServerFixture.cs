@@ -1,0 +1,110 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using Teldalia.Common.Generic;
+using Teldalia.Common.Interfaces;
+using Xunit;
+
+namespace Teldalia.Tests.MediaControlServer
+{
+    // Starts the real MediaControlServer.exe in console mode (-c) under Mono, against the
+    // Firebird database of the setup script, once for all MCS tests, and reaches its .rem
+    // services as the clients do: through the GenuineChannels client channel on loopback.
+    public class McsServerFixture : IDisposable
+    {
+        public const string Host = "127.0.0.1";
+        public const int Port = 8738;
+        public const string AdminName = "admin";
+
+        private static bool clientChannelRegistered;
+        private readonly Process process;
+        private readonly StringBuilder output = new StringBuilder();
+
+        public McsServerFixture()
+        {
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "..", "..", "..", "..", "..", "014_TeldaliaServersMediaControlServe", "bin", "Debug", "net48", "MediaControlServer.exe"));
+            var psi = new ProcessStartInfo("mono", "\"" + exe + "\" -c")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = Path.GetDirectoryName(exe),
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            process = Process.Start(psi);
+            process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+            process.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+
+            if (!clientChannelRegistered)
+            {
+                Remoting.RegisterClientChannel();
+                clientChannelRegistered = true;
+            }
+
+            // The gateway services come up after the data and captain services; wait for the last.
+            DateTime until = DateTime.Now.AddSeconds(90);
+            while (true)
+            {
+                try
+                {
+                    if (Connect<ISecurityService>("SecurityService.rem").IsAlive())
+                        break;
+                }
+                catch (Exception)
+                {
+                    if (process.HasExited || DateTime.Now > until)
+                        throw new InvalidOperationException("MediaControlServer did not start:\n" + Output);
+                    Thread.Sleep(1000);
+                }
+            }
+        }
+
+        public string Output
+        {
+            get { lock (output) return output.ToString(); }
+        }
+
+        public T Connect<T>(string serviceName) where T : IRemoteService
+        {
+            return Remoting.ActivateRemotedService<T>(Host, Port, serviceName);
+        }
+
+        // Users keep the MD5 hash of their password; the default admin has an empty one.
+        public static string PasswordHash(string password)
+        {
+            using (MD5 md5 = MD5.Create())
+            {
+                StringBuilder sb = new StringBuilder();
+                foreach (byte b in md5.ComputeHash(Encoding.UTF8.GetBytes(password)))
+                    sb.Append(b.ToString("x2"));
+                return sb.ToString();
+            }
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                if (!process.HasExited)
+                {
+                    process.Kill();
+                    process.WaitForExit(10000);
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
+    }
+
+    [CollectionDefinition("MCS")]
+    public class McsCollection : ICollectionFixture<McsServerFixture>
+    {
+    }
+}
