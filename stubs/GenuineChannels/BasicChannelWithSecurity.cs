@@ -99,15 +99,23 @@ namespace Belikov.GenuineChannels.DotNetRemotingLayer
         public IMessageSink CreateMessageSink(string url, object remoteChannelData, out string objectURI)
         {
             objectURI = null;
+            string scheme, authority, path;
+            IMessageSink sink;
             if (url == null)
             {
                 // A remote object passed by reference: reach it through the transport address it carries.
-                return remoteChannelData == null ? null : CreateTransportSink(null, remoteChannelData, out objectURI);
+                var data = remoteChannelData as IChannelDataStore;
+                if (data == null || data.ChannelUris.Length == 0 || !SplitUrl(data.ChannelUris[0], out scheme, out authority, out path))
+                    return null;
+                sink = CreateTransportSink(null, remoteChannelData, out objectURI);
             }
-            string scheme, authority, path;
-            if (!SplitUrl(url, out scheme, out authority, out path) || !Takes(scheme))
-                return null;
-            return CreateTransportSink("tcp://" + authority + path, null, out objectURI);
+            else
+            {
+                if (!SplitUrl(url, out scheme, out authority, out path) || !Takes(scheme))
+                    return null;
+                sink = CreateTransportSink("tcp://" + authority + path, null, out objectURI);
+            }
+            return sink == null ? null : new GenuineMessageSink(sink, "gtcp://" + authority);
         }
 
         public object ChannelData

@@ -65,7 +65,7 @@ namespace Belikov.GenuineChannels
             if (marshalByRefObject == null || !RemotingServices.IsTransparentProxy(marshalByRefObject))
                 return null;
             IDictionary properties = ChannelServices.GetChannelSinkProperties(marshalByRefObject);
-            return properties == null ? null : properties[GenuineClientSink.HostUriKey] as string;
+            return properties == null ? null : properties[GenuineMessageSink.HostUriKey] as string;
         }
     }
 }

@@ -45,6 +45,69 @@ namespace Belikov.GenuineChannels
         }
     }
 
+    /// <summary>
+    /// First sink of a proxy's chain: passes the calls on and names the host the proxy talks to
+    /// (read through ChannelServices.GetChannelSinkProperties).
+    /// </summary>
+    internal class GenuineMessageSink : IMessageSink, IClientChannelSink
+    {
+        public const string HostUriKey = "GenuineHostUri";
+
+        private readonly IMessageSink next;
+        private readonly Hashtable properties = new Hashtable();
+
+        public GenuineMessageSink(IMessageSink next, string hostUri)
+        {
+            this.next = next;
+            properties[HostUriKey] = hostUri;
+        }
+
+        public IMessage SyncProcessMessage(IMessage msg)
+        {
+            return next.SyncProcessMessage(msg);
+        }
+
+        public IMessageCtrl AsyncProcessMessage(IMessage msg, IMessageSink replySink)
+        {
+            return next.AsyncProcessMessage(msg, replySink);
+        }
+
+        public IMessageSink NextSink
+        {
+            get { return next; }
+        }
+
+        public IDictionary Properties
+        {
+            get { return properties; }
+        }
+
+        public IClientChannelSink NextChannelSink
+        {
+            get { return null; }
+        }
+
+        public void ProcessMessage(IMessage msg, ITransportHeaders requestHeaders, Stream requestStream, out ITransportHeaders responseHeaders, out Stream responseStream)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void AsyncProcessRequest(IClientChannelSinkStack sinkStack, IMessage msg, ITransportHeaders headers, Stream stream)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void AsyncProcessResponse(IClientResponseChannelSinkStack sinkStack, object state, ITransportHeaders headers, Stream stream)
+        {
+            throw new NotSupportedException();
+        }
+
+        public Stream GetRequestStream(IMessage msg, ITransportHeaders headers)
+        {
+            throw new NotSupportedException();
+        }
+    }
+
     internal class GenuineClientSinkProvider : IClientChannelSinkProvider
     {
         private readonly BasicChannelWithSecurity owner;
@@ -66,14 +129,11 @@ namespace Belikov.GenuineChannels
     /// <summary>Client sink, between the formatter and the transport, for one remote host.</summary>
     internal class GenuineClientSink : IClientChannelSink
     {
-        public const string HostUriKey = "GenuineHostUri";
-
         private readonly IClientChannelSink next;
         private readonly BasicChannelWithSecurity owner;
         private readonly string hostUri;
         private readonly string targetHost;
         private readonly EndPoint physicalAddress;
-        private readonly Hashtable properties = new Hashtable();
 
         public GenuineClientSink(IClientChannelSink next, BasicChannelWithSecurity owner, string tcpUrl)
         {
@@ -85,7 +145,6 @@ namespace Belikov.GenuineChannels
             int colon = authority.LastIndexOf(':');
             targetHost = colon < 0 ? authority : authority.Substring(0, colon);
             physicalAddress = Resolve(targetHost, colon < 0 ? 0 : LocalHost.ParseInt(authority.Substring(colon + 1)));
-            properties[HostUriKey] = hostUri;
         }
 
         private static EndPoint Resolve(string host, int port)
@@ -220,7 +279,7 @@ namespace Belikov.GenuineChannels
 
         public IDictionary Properties
         {
-            get { return properties; }
+            get { return null; }
         }
     }
 
@@ -261,6 +320,11 @@ namespace Belikov.GenuineChannels
             ITransportHeaders requestHeaders, Stream requestStream,
             out IMessage responseMsg, out ITransportHeaders responseHeaders, out Stream responseStream)
         {
+            // the transport finds the object by the path of the URL it was called by
+            string scheme, authority, path;
+            if (BasicChannelWithSecurity.SplitUrl(requestHeaders[CommonTransportKeys.RequestUri] as string, out scheme, out authority, out path))
+                requestHeaders[CommonTransportKeys.RequestUri] = path;
+
             IPAddress address = LocalHost.ParseAddress(requestHeaders[CommonTransportKeys.IPAddress]);
             string id = requestHeaders[LocalHost.IdHeader] as string;
             string uri = "_gtcp_" + (id ?? (address == null ? "unknown" : address.ToString()));
