@@ -3,7 +3,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
-using GenuineChannels.Security;
+using Belikov.GenuineChannels.Security;
 using ICSharpCode.SharpZipLib.Zip;
 using Teldalia.Client.ExportMonitor.Interfaces;
 using Teldalia.Client.Shared.Export;

@@ -11,8 +11,6 @@ using Teldalia.InteropServer.Properties;
 using Belikov.GenuineChannels;
 using Belikov.GenuineChannels.DotNetRemotingLayer;
 using Belikov.GenuineChannels.GenuineTcp;
-using Belikov.GenuineChannels.Logging;
-using Belikov.GenuineChannels.Parallelism;
 using Belikov.GenuineChannels.TransportContext;
 
 namespace Teldalia.InteropServer.Services

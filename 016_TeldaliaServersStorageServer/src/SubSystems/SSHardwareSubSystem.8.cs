@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Drawing.Imaging;
 using System.ServiceProcess;
-using GenuineChannels.DualMode;
 using Teldalia.Common.Data.Remoting.Database;
 using Teldalia.Common.Data.Remoting.Event;
 using Teldalia.Common.Data.Remoting.StorageServer;

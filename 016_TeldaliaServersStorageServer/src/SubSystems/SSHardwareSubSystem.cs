@@ -6,7 +6,7 @@ using System.Threading;
 using System.Net.Sockets;
 using System.ComponentModel;
 
-using GenuineChannels;
+using Belikov.GenuineChannels;
 using Teldalia.Common.Entities;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Data;

@@ -8,9 +8,9 @@ using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using System.Runtime.Remoting.Services;
-using GenuineChannels.Connection;
+using Belikov.GenuineChannels.Connection;
 using System.Net.Sockets;
-using GenuineChannels;
+using Belikov.GenuineChannels;
 using Teldalia.Common.Events;
 
 namespace Teldalia.Common.Data

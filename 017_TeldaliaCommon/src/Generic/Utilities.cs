@@ -22,6 +22,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using Belikov.GenuineChannels;
 using Belikov.GenuineChannels.GenuineTcp;
+using TransportContext = Belikov.GenuineChannels.TransportContext;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Watchdog;

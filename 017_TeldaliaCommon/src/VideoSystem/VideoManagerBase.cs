@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Security.Principal;
 using System.Reflection;
 
-using GenuineChannels;
+using Belikov.GenuineChannels;
 
 using Teldalia.Common.Entities;
 using Teldalia.Common.Interfaces;
