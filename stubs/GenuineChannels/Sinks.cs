@@ -172,7 +172,8 @@ namespace Belikov.GenuineChannels
             headers[LocalHost.IdHeader] = LocalHost.Id;
             headers[LocalHost.InstanceHeader] = LocalHost.Instance.ToString();
             headers[LocalHost.PortHeader] = owner.ListeningPort.ToString();
-            headers[LocalHost.TargetHeader] = targetHost;
+            var endPoint = physicalAddress as IPEndPoint;
+            headers[LocalHost.TargetHeader] = endPoint == null ? targetHost : endPoint.Address.ToString();
             SecuritySessionParameters session = SecuritySessionServices.Current ?? SecuritySessionServices.DefaultContext;
             headers[LocalHost.SessionHeader] = session.Name;
         }

@@ -30,6 +30,15 @@ namespace Belikov.GenuineChannels.TransportContext
             Incoming = incoming;
             LocalHostUniqueIdentifier = Interlocked.Increment(ref lastLocalId);
             LastActivity = DateTime.UtcNow;
+            if (!incoming)
+            {
+                // "gtcp://address:port" of a server: its address is known before any call
+                int colon = uri.LastIndexOf(':');
+                IPAddress address;
+                int port;
+                if (colon > 7 && IPAddress.TryParse(uri.Substring(7, colon - 7), out address) && int.TryParse(uri.Substring(colon + 1), out port))
+                    PhysicalAddress = new IPEndPoint(address, port);
+            }
         }
 
         public string Uri { get; private set; }
@@ -130,7 +139,9 @@ namespace Belikov.GenuineChannels.TransportContext
             if (restarted != null)
             {
                 restarted.Connected = false;
+                // the connection to the old instance is gone with it
                 GenuineGlobalEventProvider.Fire(GenuineEventType.ServerRestart, null, restarted);
+                GenuineGlobalEventProvider.Fire(GenuineEventType.ConnectionBroken, null, restarted);
                 GenuineGlobalEventProvider.Fire(GenuineEventType.ConnectionClosed, null, restarted);
             }
             if (established)
