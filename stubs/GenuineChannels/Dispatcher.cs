@@ -18,9 +18,25 @@ namespace Belikov.GenuineChannels.BroadcastEngine
     public class ResultCollector
     {
         /// <summary>Receiver → return value of those that answered.</summary>
-        public readonly Hashtable Successful = new Hashtable();
+        public readonly Hashtable Successful = new Hashtable(SameObject.Comparer);
         /// <summary>Receiver → exception of those that failed or did not answer in time.</summary>
-        public readonly Hashtable Failed = new Hashtable();
+        public readonly Hashtable Failed = new Hashtable(SameObject.Comparer);
+    }
+
+    /// <summary>Compares receivers by reference, so that no call goes to a (maybe dead) remote receiver.</summary>
+    internal class SameObject : IEqualityComparer
+    {
+        public static readonly SameObject Comparer = new SameObject();
+
+        public new bool Equals(object x, object y)
+        {
+            return ReferenceEquals(x, y);
+        }
+
+        public int GetHashCode(object obj)
+        {
+            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(obj);
+        }
     }
 
     public class Dispatcher
@@ -50,14 +66,14 @@ namespace Belikov.GenuineChannels.BroadcastEngine
         public void Add(MarshalByRefObject receiver)
         {
             lock (receivers)
-                if (!receivers.Contains(receiver))
+                if (receivers.FindIndex(r => ReferenceEquals(r, receiver)) < 0)
                     receivers.Add(receiver);
         }
 
         public void Remove(MarshalByRefObject receiver)
         {
             lock (receivers)
-                receivers.Remove(receiver);
+                receivers.RemoveAll(r => ReferenceEquals(r, receiver));
         }
 
         public void Clear()

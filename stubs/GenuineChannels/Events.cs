@@ -23,7 +23,7 @@ namespace Belikov.GenuineChannels.DotNetRemotingLayer
 
     public class GenuineEventArgs : EventArgs
     {
-        public GenuineEventArgs(GenuineEventType eventType, Exception sourceException, HostInformation hostInformation)
+        internal GenuineEventArgs(GenuineEventType eventType, Exception sourceException, HostInformation hostInformation)
         {
             EventType = eventType;
             SourceException = sourceException;

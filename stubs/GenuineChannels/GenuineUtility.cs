@@ -80,6 +80,6 @@ namespace Belikov.GenuineChannels.Messaging
             ITransportHeaders = transportHeaders;
         }
 
-        public ITransportHeaders ITransportHeaders { get; private set; }
+        internal ITransportHeaders ITransportHeaders { get; private set; }
     }
 }

@@ -41,12 +41,12 @@ namespace Belikov.GenuineChannels.Security
         }
 
         public string Name { get; private set; }
-        public SecuritySessionAttributes Attributes { get; private set; }
+        internal SecuritySessionAttributes Attributes { get; private set; }
         /// <summary>Invocation timeout; TimeSpan.MinValue means the channel's own.</summary>
-        public TimeSpan Timeout { get; private set; }
-        public GenuineConnectionType ConnectionType { get; private set; }
-        public string ConnectionName { get; private set; }
-        public TimeSpan CloseAfterInactivity { get; private set; }
+        internal TimeSpan Timeout { get; private set; }
+        internal GenuineConnectionType ConnectionType { get; private set; }
+        internal string ConnectionName { get; private set; }
+        internal TimeSpan CloseAfterInactivity { get; private set; }
     }
 
     public static class SecuritySessionServices
@@ -109,7 +109,7 @@ namespace Belikov.GenuineChannels.Security
             Name = name;
         }
 
-        public string Name { get; private set; }
+        internal string Name { get; private set; }
     }
 }
 
