@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Security.Principal;
 using System.Reflection;
 
+using Belikov.GenuineChannels;
 
 using Teldalia.Common.Entities;
 using Teldalia.Common.Interfaces;
