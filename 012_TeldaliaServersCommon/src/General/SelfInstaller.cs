@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Configuration.Install;
 using System.Reflection;
 using System.Windows.Forms;
@@ -15,8 +16,9 @@ namespace Teldalia.Servers.Common.General
         {
             try
             {
-                // Runs the installers contained in the executable itself.
-                ManagedInstallerClass.InstallHelper(new string[] { _exePath });
+                // Runs the installers contained in the executable itself, through the assembly
+                // installer (Mono has no ManagedInstallerClass.InstallHelper).
+                RunInstaller(false);
             }
             catch (Exception ex)
             {
@@ -35,8 +37,7 @@ namespace Teldalia.Servers.Common.General
         {
             try
             {
-                // "/u" switches the helper to uninstall mode.
-                ManagedInstallerClass.InstallHelper(new string[] { "/u", _exePath });
+                RunInstaller(true);
             }
             catch (Exception ex)
             {
@@ -47,6 +48,24 @@ namespace Teldalia.Servers.Common.General
             MessageBox.Show(string.Format("Service uninstall success ({0}).", _exePath), "Install", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             return true;
+        }
+
+        private static void RunInstaller(bool uninstall)
+        {
+            using (AssemblyInstaller installer = new AssemblyInstaller(_exePath, null))
+            {
+                IDictionary state = new Hashtable();
+                installer.UseNewContext = true;
+                if (uninstall)
+                {
+                    installer.Uninstall(state);
+                }
+                else
+                {
+                    installer.Install(state);
+                    installer.Commit(state);
+                }
+            }
         }
     }
 }
