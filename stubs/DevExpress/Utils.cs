@@ -1,0 +1,305 @@
+// Stand-in for DevExpress.Utils (DevExpress WinForms): appearances, image collections, tool tips, shortcuts.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using DevExpress.Utils.Drawing;
+
+namespace DevExpress.Utils
+{
+    public enum DefaultBoolean { True, False, Default }
+    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum VertAlignment { Default, Top, Center, Bottom }
+    public enum WordWrap { Default, NoWrap, Wrap }
+    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+    public enum HKeyPrefix { Default, None, Show, Hide }
+    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum ToolTipType { Default, Standard, SuperTip }
+    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
+    public enum ToolTipLocation { Default, BottomLeft, BottomCenter, BottomRight, TopLeft, TopCenter, TopRight, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, Fixed }
+    public enum ToolTipImageAlignment { Default, Left, Right }
+    public enum GroupElementLocation { Default, BeforeText, AfterText }
+    public enum Locations { Default, Left, Top, Right, Bottom }
+
+    public class TextOptions
+    {
+        public HorzAlignment HAlignment { get; set; }
+        public VertAlignment VAlignment { get; set; }
+        public WordWrap WordWrap { get; set; }
+        public Trimming Trimming { get; set; }
+        public HKeyPrefix HotkeyPrefix { get; set; }
+
+        public StringFormat GetStringFormat()
+        {
+            StringFormat format = new StringFormat();
+            format.Alignment = HAlignment == HorzAlignment.Center ? StringAlignment.Center : HAlignment == HorzAlignment.Far ? StringAlignment.Far : StringAlignment.Near;
+            format.LineAlignment = VAlignment == VertAlignment.Top ? StringAlignment.Near : VAlignment == VertAlignment.Bottom ? StringAlignment.Far : StringAlignment.Center;
+            if (WordWrap != WordWrap.Wrap) format.FormatFlags |= StringFormatFlags.NoWrap;
+            if (Trimming == Trimming.EllipsisCharacter) format.Trimming = StringTrimming.EllipsisCharacter;
+            else if (Trimming == Trimming.EllipsisWord) format.Trimming = StringTrimming.EllipsisWord;
+            return format;
+        }
+    }
+
+    public class AppearanceOptions
+    {
+        public bool UseFont { get; set; }
+        public bool UseForeColor { get; set; }
+        public bool UseBackColor { get; set; }
+        public bool UseBorderColor { get; set; }
+        public bool UseImage { get; set; }
+        public bool UseTextOptions { get; set; }
+    }
+
+    // Colours, font and text layout of an element; draws with them in custom-draw handlers.
+    public class AppearanceObject
+    {
+        readonly AppearanceOptions options = new AppearanceOptions();
+        readonly TextOptions textOptions = new TextOptions();
+        Font font;
+
+        public Font Font { get { return font ?? Control.DefaultFont; } set { font = value; } }
+        public Color ForeColor { get; set; }
+        public Color BackColor { get; set; }
+        public Color BackColor2 { get; set; }
+        public Color BorderColor { get; set; }
+        public LinearGradientMode GradientMode { get; set; }
+        public Image Image { get; set; }
+        public Image DisabledImage { get; set; }
+        public Image HoverImage { get; set; }
+        public Image PressedImage { get; set; }
+        public AppearanceOptions Options { get { return options; } }
+        public TextOptions TextOptions { get { return textOptions; } }
+
+        Color Fore { get { return ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor; } }
+
+        public Brush GetForeBrush(GraphicsCache cache) { return new SolidBrush(Fore); }
+        public Pen GetForePen(GraphicsCache cache) { return new Pen(Fore); }
+        public StringFormat GetStringFormat() { return textOptions.GetStringFormat(); }
+
+        public void FillRectangle(GraphicsCache cache, Rectangle bounds)
+        {
+            if (BackColor.IsEmpty) return;
+            using (Brush brush = new SolidBrush(BackColor)) cache.Graphics.FillRectangle(brush, bounds);
+        }
+
+        public void DrawBackground(GraphicsCache cache, Rectangle bounds, bool useZeroOffset)
+        {
+            FillRectangle(cache, bounds);
+        }
+
+        public void DrawString(GraphicsCache cache, string text, Rectangle bounds)
+        {
+            using (Brush brush = GetForeBrush(cache)) cache.Graphics.DrawString(text, Font, brush, bounds, GetStringFormat());
+        }
+
+        public void DrawString(GraphicsCache cache, string text, Rectangle bounds, Font font, Brush brush, StringFormat format)
+        {
+            cache.Graphics.DrawString(text, font, brush, bounds, format);
+        }
+    }
+
+    public class SerializableAppearanceObject : AppearanceObject { }
+
+    // The image stream that the designer stores for an ImageCollection.
+    [Serializable]
+    public class ImageCollectionStreamer
+    {
+        internal readonly List<Image> Images = new List<Image>();
+    }
+
+    // A list of images indexed like an ImageList.
+    public class ImageCollection : Component
+    {
+        readonly ImageList list = new ImageList();
+        public ImageCollection() { list.ColorDepth = ColorDepth.Depth32Bit; }
+        public ImageCollection(IContainer container) : this() { container.Add(this); }
+        public ImageList.ImageCollection Images { get { return list.Images; } }
+        public Size ImageSize { get { return list.ImageSize; } set { list.ImageSize = value; } }
+        public ImageCollectionStreamer ImageStream
+        {
+            set { if (value != null) foreach (Image image in value.Images) list.Images.Add(image); }
+        }
+        internal ImageList List { get { return list; } }
+    }
+
+    public class KeyShortcut
+    {
+        public KeyShortcut(Keys key) { Key = key; }
+        public Keys Key { get; private set; }
+    }
+
+    public class ToolTipItem
+    {
+        public string Text { get; set; }
+        public Image Image { get; set; }
+        public ToolTipImageAlignment ImageToTextDistance { get; set; }
+        public bool AllowHtmlText { get; set; }
+        public int LeftIndent { get; set; }
+    }
+    public class ToolTipTitleItem : ToolTipItem { }
+    public class ToolTipSeparatorItem : ToolTipItem { }
+
+    public class ToolTipItemCollection : List<ToolTipItem> { }
+
+    // A rich tool tip: its items' texts are shown one per line.
+    public class SuperToolTip
+    {
+        readonly ToolTipItemCollection items = new ToolTipItemCollection();
+        public ToolTipItemCollection Items { get { return items; } }
+        public bool AllowHtmlText { get; set; }
+        internal string Text
+        {
+            get
+            {
+                List<string> lines = new List<string>();
+                foreach (ToolTipItem item in items) if (!string.IsNullOrEmpty(item.Text)) lines.Add(item.Text);
+                return string.Join(Environment.NewLine, lines.ToArray());
+            }
+        }
+    }
+
+    public class ToolTipControlInfo
+    {
+        public ToolTipControlInfo(object obj, string text) { Object = obj; Text = text; }
+        public object Object { get; private set; }
+        public string Text { get; set; }
+    }
+
+    public class ToolTipControllerShowEventArgs : EventArgs
+    {
+        public bool AutoHide { get; set; }
+        public ToolTipIconType IconType { get; set; }
+        public int ImageIndex { get; set; }
+        public bool Rounded { get; set; }
+        public Control SelectedControl { get; set; }
+        public bool Show { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+        public string Title { get; set; }
+        public string ToolTip { get; set; }
+        public ToolTipLocation ToolTipLocation { get; set; }
+        public ToolTipType ToolTipType { get; set; }
+    }
+
+    public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
+    {
+        public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, Point position) { SelectedControl = control; ControlMousePosition = position; }
+        public Point ControlMousePosition { get; private set; }
+        public Control SelectedControl { get; private set; }
+        public ToolTipControlInfo Info { get; set; }
+    }
+
+    public delegate void ToolTipControllerBeforeShowEventHandler(object sender, ToolTipControllerShowEventArgs e);
+    public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
+
+    // Tool tips of controls, shown through a WinForms ToolTip.
+    public class ToolTipController : Component
+    {
+        readonly ToolTip tip = new ToolTip();
+        Control shownOn;
+
+        public ToolTipController() { }
+        public ToolTipController(IContainer container) : this() { container.Add(this); }
+
+        public int AutoPopDelay { get { return tip.AutoPopDelay; } set { tip.AutoPopDelay = value; } }
+        public DefaultBoolean CloseOnClick { get; set; }
+        public bool ShowShadow { get; set; }
+        public ToolTipLocation ToolTipLocation { get; set; }
+        public ToolTipType ToolTipType { get; set; }
+
+        public event ToolTipControllerBeforeShowEventHandler BeforeShow;
+        public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+
+        public ToolTipControllerShowEventArgs CreateShowArgs() { return new ToolTipControllerShowEventArgs { Show = true, AutoHide = true }; }
+
+        public void SetToolTip(Control control, string text)
+        {
+            tip.SetToolTip(control, text);
+            if (GetActiveObjectInfo != null) control.MouseMove -= OnMouseMove;
+            if (GetActiveObjectInfo != null) control.MouseMove += OnMouseMove;
+        }
+        public void SetTitle(Control control, string title) { tip.ToolTipTitle = title; }
+        public void SetSuperTip(Control control, SuperToolTip superTip) { if (superTip != null) tip.SetToolTip(control, superTip.Text); }
+        public void SetAllowHtmlText(Control control, DefaultBoolean allow) { }
+        public void SetToolTipIconType(Control control, ToolTipIconType type) { }
+
+        // Asks the handler what lies under the mouse and shows its text.
+        void OnMouseMove(object sender, MouseEventArgs e)
+        {
+            Control control = (Control)sender;
+            ToolTipControllerGetActiveObjectInfoEventArgs args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, e.Location);
+            GetActiveObjectInfo(this, args);
+            string text = args.Info == null ? null : args.Info.Text;
+            if (tip.GetToolTip(control) != (text ?? "")) tip.SetToolTip(control, text);
+        }
+
+        public void ShowHint(ToolTipControllerShowEventArgs args, Point screenPoint)
+        {
+            if (BeforeShow != null) BeforeShow(this, args);
+            if (!args.Show) return;
+            Control control = args.SelectedControl ?? Form.ActiveForm;
+            string text = args.ToolTip ?? (args.SuperTip == null ? "" : args.SuperTip.Text);
+            if (control == null) return;
+            tip.ToolTipTitle = args.Title ?? "";
+            tip.Show(text, control, control.PointToClient(screenPoint), AutoPopDelay > 0 ? AutoPopDelay : 5000);
+            shownOn = control;
+        }
+
+        public void ShowHint(string text) { ShowHint(text, Cursor.Position); }
+
+        public void ShowHint(string text, Point screenPoint)
+        {
+            Control control = Form.ActiveForm;
+            if (control == null) return;
+            tip.Show(text, control, control.PointToClient(screenPoint), AutoPopDelay > 0 ? AutoPopDelay : 5000);
+            shownOn = control;
+        }
+
+        public void ShowHint(string text, string title, Point screenPoint)
+        {
+            tip.ToolTipTitle = title ?? "";
+            ShowHint(text, screenPoint);
+        }
+
+        public void HideHint()
+        {
+            if (shownOn != null) tip.Hide(shownOn);
+            shownOn = null;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) tip.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}
+
+namespace DevExpress.Utils.Drawing
+{
+    // Holds the Graphics that a custom-draw handler paints on.
+    public class GraphicsCache
+    {
+        public GraphicsCache(Graphics graphics) { Graphics = graphics; }
+        public Graphics Graphics { get; private set; }
+    }
+}
+
+namespace DevExpress.Utils
+{
+    // How a value is formatted for display: {0:FormatString} by FormatType.
+    public class FormatInfo
+    {
+        public FormatType FormatType { get; set; }
+        public string FormatString { get; set; }
+
+        internal string Format(object value)
+        {
+            if (value == null) return "";
+            if (FormatType == FormatType.None || string.IsNullOrEmpty(FormatString)) return value.ToString();
+            return string.Format("{0:" + FormatString + "}", value);
+        }
+    }
+}

@@ -1,0 +1,995 @@
+// Stand-in for DevExpress.XtraEditors (DevExpress WinForms): the editors and containers, each over the nearest
+// WinForms control; EditValue maps onto that control's value and EditValueChanged follows its change event.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraEditors.ViewInfo;
+
+namespace DevExpress.XtraEditors
+{
+    public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight }
+    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum LineLocation { Default, Top, Center, Bottom, Left, Right }
+    public enum LabelLineOrientation { Default, Horizontal, Vertical }
+    public enum SplitPanelVisibility { Both, Panel1, Panel2 }
+    public enum SplitFixedPanel { None, Panel1, Panel2 }
+    public enum NavigatorButtonType { Custom, First, PrevPage, Prev, Next, NextPage, Last, Append, Remove, Edit, EndEdit, CancelEdit }
+
+    public class XtraForm : Form
+    {
+        readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
+        public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+    }
+
+    public class XtraUserControl : UserControl
+    {
+        readonly AppearanceObject appearance = new AppearanceObject();
+        readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
+        public AppearanceObject Appearance { get { return appearance; } }
+        public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+    }
+
+    public class XtraScrollableControl : ScrollableControl
+    {
+        readonly AppearanceObject appearance = new AppearanceObject();
+        readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
+        public XtraScrollableControl() { AutoScroll = true; }
+        public AppearanceObject Appearance { get { return appearance; } }
+        public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+    }
+
+    public class PanelControl : Panel, ISupportInitialize
+    {
+        readonly AppearanceObject appearance = new AppearanceObject();
+        readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
+        Image contentImage;
+
+        public AppearanceObject Appearance { get { return appearance; } }
+        public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+        public new BorderStyles BorderStyle { get; set; }
+
+        // The picture drawn over the panel's background.
+        public Image ContentImage
+        {
+            get { return contentImage; }
+            set { contentImage = value; BackgroundImage = value; BackgroundImageLayout = ImageLayout.Center; }
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public class GroupControl : GroupBox, ISupportInitialize
+    {
+        readonly AppearanceObject appearance = new AppearanceObject();
+        readonly AppearanceObject appearanceCaption = new AppearanceObject();
+        readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
+        string caption = "";
+        bool showCaption = true;
+
+        public AppearanceObject Appearance { get { return appearance; } }
+        public AppearanceObject AppearanceCaption { get { return appearanceCaption; } }
+        public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+        public BorderStyles BorderStyle { get; set; }
+
+        public override string Text
+        {
+            get { return caption; }
+            set { caption = value ?? ""; base.Text = showCaption ? caption : ""; }
+        }
+
+        public bool ShowCaption
+        {
+            get { return showCaption; }
+            set { showCaption = value; base.Text = value ? caption : ""; }
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public class LabelControl : Label
+    {
+        readonly AppearanceObject appearance = new AppearanceObject();
+        public AppearanceObject Appearance { get { return appearance; } }
+        public new LabelAutoSizeMode AutoSizeMode { get { return AutoSize ? LabelAutoSizeMode.Default : LabelAutoSizeMode.None; } set { AutoSize = value != LabelAutoSizeMode.None; } }
+        public LineLocation LineLocation { get; set; }
+        public LabelLineOrientation LineOrientation { get; set; }
+        public bool LineVisible { get; set; }
+        public string ToolTip { get; set; }
+    }
+
+    public class SimpleButton : Button
+    {
+        readonly AppearanceObject appearance = new AppearanceObject();
+        readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
+        public AppearanceObject Appearance { get { return appearance; } }
+        public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+        public BorderStyles ButtonStyle { get; set; }
+        public new ImageLocation ImageLocation { get; set; }
+        public string ToolTip { get; set; }
+    }
+
+    // A push button that stays down; buttons of one GroupIndex act like radio buttons.
+    public class CheckButton : CheckBox
+    {
+        public CheckButton() { Appearance = System.Windows.Forms.Appearance.Button; }
+        public int GroupIndex { get; set; }
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            if (Checked && GroupIndex > 0 && Parent != null)
+                foreach (Control control in Parent.Controls)
+                {
+                    CheckButton other = control as CheckButton;
+                    if (other != null && other != this && other.GroupIndex == GroupIndex) other.Checked = false;
+                }
+            base.OnCheckedChanged(e);
+        }
+    }
+
+    public class SplitterControl : Splitter { }
+
+    public class SplitGroupPanel : Panel { }
+
+    public class SplitContainerControl : SplitContainer
+    {
+        public bool Horizontal
+        {
+            get { return Orientation == Orientation.Vertical; }
+            set { Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
+        }
+
+        public int SplitterPosition { get { return SplitterDistance; } set { if (value > 0) SplitterDistance = value; } }
+
+        public SplitPanelVisibility PanelVisibility
+        {
+            get { return Panel1Collapsed ? SplitPanelVisibility.Panel2 : Panel2Collapsed ? SplitPanelVisibility.Panel1 : SplitPanelVisibility.Both; }
+            set { Panel1Collapsed = value == SplitPanelVisibility.Panel2; Panel2Collapsed = value == SplitPanelVisibility.Panel1; }
+        }
+    }
+
+    public class ProgressBarControl : ProgressBar
+    {
+        readonly RepositoryItemProgressBar properties = new RepositoryItemProgressBar();
+        public ProgressBarControl() { properties.Owner = this; }
+        public RepositoryItemProgressBar Properties { get { return properties; } }
+        public int Position { get { return Value; } set { Value = Math.Max(Minimum, Math.Min(Maximum, value)); } }
+        public object EditValue { get { return Value; } set { Position = Convert.ToInt32(value); } }
+    }
+
+    public class ZoomTrackBarControl : TrackBar
+    {
+        readonly RepositoryItemZoomTrackBar properties = new RepositoryItemZoomTrackBar();
+        public ZoomTrackBarControl() { properties.Owner = this; }
+        public RepositoryItemZoomTrackBar Properties { get { return properties; } }
+        public object EditValue { get { return Value; } set { Value = Convert.ToInt32(value); } }
+        public event EventHandler EditValueChanged;
+        protected override void OnValueChanged(EventArgs e)
+        {
+            base.OnValueChanged(e);
+            if (EditValueChanged != null) EditValueChanged(this, e);
+        }
+    }
+
+    public class ListBoxControl : ListBox, ISupportInitialize
+    {
+        readonly AppearanceObject appearance = new AppearanceObject();
+        public AppearanceObject Appearance { get { return appearance; } }
+        public object GetItem(int index) { return index >= 0 && index < Items.Count ? Items[index] : null; }
+        public object GetItemValue(int index) { return GetItem(index); }
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public class ImageListBoxControl : ListBoxControl { }
+
+    // A checked list; GetItemEnabled lets the owner refuse the check of an item.
+    public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
+    {
+        readonly AppearanceObject appearance = new AppearanceObject();
+        public AppearanceObject Appearance { get { return appearance; } }
+        public object GetItem(int index) { return index >= 0 && index < Items.Count ? Items[index] : null; }
+        public object GetItemValue(int index) { return GetItem(index); }
+        public event GetItemEnabledEventHandler GetItemEnabled;
+
+        protected override void OnItemCheck(System.Windows.Forms.ItemCheckEventArgs ice)
+        {
+            if (GetItemEnabled != null)
+            {
+                GetItemEnabledEventArgs e = new GetItemEnabledEventArgs(ice.Index);
+                GetItemEnabled(this, e);
+                if (!e.Enabled) ice.NewValue = ice.CurrentValue;
+            }
+            base.OnItemCheck(ice);
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public class PopupContainerControl : Panel, ISupportInitialize
+    {
+        public PopupContainerEdit OwnerEdit { get; internal set; }
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public class TextBoxMaskBox : TextBox
+    {
+        public void RaiseEditTextChanged() { OnTextChanged(EventArgs.Empty); }
+    }
+
+    // A text editor over the WinForms TextBox.
+    public class TextEdit : TextBox
+    {
+        readonly RepositoryItem properties;
+        object editValue;
+        bool settingValue;
+
+        public TextEdit()
+        {
+            properties = CreateProperties();
+            properties.Owner = this;
+        }
+
+        internal virtual RepositoryItem CreateProperties() { return new RepositoryItemTextEdit(); }
+        internal RepositoryItem PropertiesItem { get { return properties; } }
+
+        public RepositoryItemTextEdit Properties { get { return (RepositoryItemTextEdit)properties; } }
+        public string ToolTip { get; set; }
+        public IStyleController StyleController { get; set; }
+        public object MenuManager { get; set; }
+
+        public event EventHandler EditValueChanged;
+        public event ChangingEventHandler EditValueChanging;
+        public event CustomDisplayTextEventHandler CustomDisplayText;
+
+        public virtual object EditValue
+        {
+            get { return editValue != null && DisplayTextOf(editValue) == Text ? editValue : Text; }
+            set
+            {
+                object old = EditValue;
+                if (EditValueChanging != null)
+                {
+                    ChangingEventArgs e = new ChangingEventArgs(old, value);
+                    EditValueChanging(this, e);
+                    if (e.Cancel) return;
+                    value = e.NewValue;
+                }
+                editValue = value;
+                settingValue = true;
+                try { Text = DisplayTextOf(value); }
+                finally { settingValue = false; }
+                if (!Equals(old, value)) RaiseEditValueChanged();
+            }
+        }
+
+        string DisplayTextOf(object value)
+        {
+            string text = value == null ? "" : value.ToString();
+            if (CustomDisplayText != null)
+            {
+                CustomDisplayTextEventArgs e = new CustomDisplayTextEventArgs(value, text);
+                CustomDisplayText(this, e);
+                text = e.DisplayText;
+            }
+            return text;
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (!settingValue)
+            {
+                editValue = null;
+                RaiseEditValueChanged();
+            }
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            properties.RaiseKeyDown(this, e);
+        }
+
+        internal void RaiseEditValueChanged()
+        {
+            if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty);
+            properties.RaiseEditValueChanged(this);
+        }
+
+        protected virtual void OnLoaded() { }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            OnLoaded();
+        }
+    }
+
+    // A text editor with buttons beside the text; a click on one raises ButtonClick.
+    public class ButtonEdit : TextEdit
+    {
+        readonly List<Button> buttonControls = new List<Button>();
+
+        internal override RepositoryItem CreateProperties() { return new RepositoryItemButtonEdit(); }
+        public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)PropertiesItem; } }
+
+        public event ButtonPressedEventHandler ButtonClick;
+        public event ButtonPressedEventHandler ButtonPressed;
+
+        internal void LayoutButtons()
+        {
+            foreach (Button b in buttonControls) { Controls.Remove(b); b.Dispose(); }
+            buttonControls.Clear();
+            foreach (EditorButton button in Properties.Buttons)
+            {
+                if (!button.Visible) continue;
+                Button b = new Button();
+                b.Text = string.IsNullOrEmpty(button.Caption) ? button.GlyphText : button.Caption;
+                b.Image = button.Image;
+                b.Enabled = button.Enabled;
+                b.Width = button.Width > 0 ? button.Width : 18;
+                b.Dock = button.IsLeft ? DockStyle.Left : DockStyle.Right;
+                b.Cursor = Cursors.Default;
+                b.Tag = button;
+                b.Click += delegate { PerformClick(button); };
+                buttonControls.Add(b);
+                Controls.Add(b);
+            }
+        }
+
+        internal virtual void PerformClick(EditorButton button)
+        {
+            ButtonPressedEventArgs e = new ButtonPressedEventArgs(button);
+            if (ButtonPressed != null) ButtonPressed(this, e);
+            if (ButtonClick != null) ButtonClick(this, e);
+            Properties.RaiseButtonClick(this, button);
+        }
+
+        public ButtonEditViewInfo GetViewInfo() { return new ButtonEditViewInfo(this, buttonControls); }
+    }
+
+    public class MemoEdit : TextEdit
+    {
+        public MemoEdit() { Multiline = true; ScrollBars = ScrollBars.Vertical; AcceptsReturn = true; }
+        internal override RepositoryItem CreateProperties() { return new RepositoryItemMemoEdit(); }
+        public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)PropertiesItem; } }
+    }
+
+    // A button edit whose button drops down its PopupControl; closing it asks QueryResultValue for the value.
+    public class PopupContainerEdit : ButtonEdit
+    {
+        ToolStripDropDown dropDown;
+
+        internal override RepositoryItem CreateProperties() { return new RepositoryItemPopupContainerEdit(); }
+        public new RepositoryItemPopupContainerEdit Properties { get { return (RepositoryItemPopupContainerEdit)PropertiesItem; } }
+
+        public event CancelEventHandler QueryPopUp;
+        public event QueryResultValueEventHandler QueryResultValue;
+        public event ClosedEventHandler Closed;
+
+        internal override void PerformClick(EditorButton button)
+        {
+            base.PerformClick(button);
+            if (button.Kind == ButtonPredefines.Combo || button.Kind == ButtonPredefines.Down) ShowPopup();
+        }
+
+        public void ShowPopup()
+        {
+            PopupContainerControl popup = Properties.PopupControl;
+            if (popup == null) return;
+            CancelEventArgs e = new CancelEventArgs();
+            if (QueryPopUp != null) QueryPopUp(this, e);
+            if (e.Cancel) return;
+            popup.OwnerEdit = this;
+            dropDown = new ToolStripDropDown();
+            dropDown.AutoClose = Properties.CloseOnOuterMouseClick || Properties.CloseOnLostFocus;
+            ToolStripControlHost host = new ToolStripControlHost(popup);
+            popup.Visible = true;
+            dropDown.Items.Add(host);
+            dropDown.Closed += delegate { OnPopupClosed(); };
+            dropDown.Show(this, new Point(0, Height));
+        }
+
+        public void ClosePopup()
+        {
+            if (dropDown != null) dropDown.Close();
+        }
+
+        void OnPopupClosed()
+        {
+            dropDown = null;
+            if (QueryResultValue != null)
+            {
+                QueryResultValueEventArgs e = new QueryResultValueEventArgs(EditValue);
+                QueryResultValue(this, e);
+                EditValue = e.Value;
+            }
+            if (Closed != null) Closed(this, new ClosedEventArgs(PopupCloseMode.Normal));
+        }
+
+        public Size CalcBestSize() { return GetPreferredSize(Size.Empty); }
+    }
+
+    // A number editor over the WinForms NumericUpDown.
+    public class SpinEdit : NumericUpDown
+    {
+        readonly RepositoryItemSpinEdit properties = new RepositoryItemSpinEdit();
+
+        public SpinEdit()
+        {
+            properties.Owner = this;
+            properties.ApplyRange();
+        }
+
+        public RepositoryItemSpinEdit Properties { get { return properties; } }
+        public string ToolTip { get; set; }
+        public IStyleController StyleController { get; set; }
+
+        public event EventHandler EditValueChanged;
+        public event ChangingEventHandler EditValueChanging;
+
+        public object EditValue
+        {
+            get { return Value; }
+            set
+            {
+                decimal v = value == null ? 0 : Convert.ToDecimal(value);
+                if (EditValueChanging != null)
+                {
+                    ChangingEventArgs e = new ChangingEventArgs(Value, v);
+                    EditValueChanging(this, e);
+                    if (e.Cancel) return;
+                }
+                Value = Math.Max(Minimum, Math.Min(Maximum, v));
+            }
+        }
+
+        protected override void OnValueChanged(EventArgs e)
+        {
+            base.OnValueChanged(e);
+            if (EditValueChanged != null) EditValueChanged(this, e);
+            properties.RaiseEditValueChanged(this);
+            properties.RaiseValueChanged(this);
+        }
+    }
+
+    // A drop-down list over the WinForms ComboBox, listing Properties.Items.
+    public class ComboBoxEdit : ComboBox
+    {
+        readonly RepositoryItemComboBox properties;
+
+        public ComboBoxEdit()
+        {
+            properties = CreateProperties();
+            properties.Owner = this;
+        }
+
+        internal virtual RepositoryItemComboBox CreateProperties() { return new RepositoryItemComboBox(); }
+        public RepositoryItemComboBox Properties { get { return properties; } }
+        public bool ShowToolTips { get; set; }
+        public string ToolTip { get; set; }
+
+        public event EventHandler EditValueChanged;
+        public event ChangingEventHandler EditValueChanging;
+
+        public virtual object EditValue
+        {
+            get { return SelectedItem ?? (string.IsNullOrEmpty(Text) ? null : Text); }
+            set
+            {
+                if (EditValueChanging != null)
+                {
+                    ChangingEventArgs e = new ChangingEventArgs(EditValue, value);
+                    EditValueChanging(this, e);
+                    if (e.Cancel) return;
+                }
+                if (value != null && Items.Contains(value)) SelectedItem = value;
+                else
+                {
+                    SelectedIndex = -1;
+                    if (DropDownStyle != ComboBoxStyle.DropDownList) Text = value == null ? "" : value.ToString();
+                }
+            }
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            properties.RaiseSelectedIndexChanged(this);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (EditValueChanged != null) EditValueChanged(this, e);
+            properties.RaiseEditValueChanged(this);
+        }
+    }
+
+    // A combo box whose items show a description and carry a value (ImageComboBoxItem).
+    public class ImageComboBoxEdit : ComboBoxEdit
+    {
+        public ImageComboBoxEdit() { DropDownStyle = ComboBoxStyle.DropDownList; }
+        internal override RepositoryItemComboBox CreateProperties() { return new RepositoryItemImageComboBox(); }
+        public new RepositoryItemImageComboBox Properties { get { return (RepositoryItemImageComboBox)base.Properties; } }
+
+        public override object EditValue
+        {
+            get { ImageComboBoxItem item = SelectedItem as ImageComboBoxItem; return item == null ? null : item.Value; }
+            set
+            {
+                foreach (object o in Items)
+                {
+                    ImageComboBoxItem item = o as ImageComboBoxItem;
+                    if (item != null && Equals(item.Value, value)) { SelectedItem = item; return; }
+                }
+                SelectedIndex = -1;
+            }
+        }
+    }
+
+    // A combo box that remembers the values entered (most recently used first).
+    public class MRUEdit : ComboBoxEdit
+    {
+        internal override RepositoryItemComboBox CreateProperties() { return new RepositoryItemMRUEdit(); }
+        public new RepositoryItemMRUEdit Properties { get { return (RepositoryItemMRUEdit)base.Properties; } }
+
+        public event AddingMRUItemEventHandler AddingMRUItem;
+        public event ButtonPressedEventHandler ButtonClick;
+        public event CloseUpEventHandler CloseUp;
+
+        protected override void OnDropDownClosed(EventArgs e)
+        {
+            base.OnDropDownClosed(e);
+            if (CloseUp != null) CloseUp(this, new CloseUpEventArgs(EditValue));
+        }
+
+        protected override void OnValidated(EventArgs e)
+        {
+            string text = Text;
+            if (!string.IsNullOrEmpty(text) && !Properties.Items.Contains(text))
+            {
+                AddingMRUItemEventArgs args = new AddingMRUItemEventArgs(text);
+                if (AddingMRUItem != null) AddingMRUItem(this, args);
+                if (!args.Cancel) Properties.Items.Insert(0, text);
+            }
+            base.OnValidated(e);
+        }
+    }
+
+    // A drop-down list of a data source (Properties.DataSource, DisplayMember, ValueMember).
+    public class LookUpEdit : ComboBox
+    {
+        readonly RepositoryItemLookUpEdit properties = new RepositoryItemLookUpEdit();
+
+        public LookUpEdit()
+        {
+            DropDownStyle = ComboBoxStyle.DropDownList;
+            properties.Owner = this;
+        }
+
+        public RepositoryItemLookUpEdit Properties { get { return properties; } }
+        public string ToolTip { get; set; }
+
+        public event EventHandler EditValueChanged;
+        public event ChangingEventHandler EditValueChanging;
+        public event CancelEventHandler QueryPopUp;
+        public event ButtonPressedEventHandler ButtonClick;
+        public event CustomDisplayTextEventHandler CustomDisplayText;
+        public event ProcessNewValueEventHandler ProcessNewValue;
+
+        public object EditValue
+        {
+            get
+            {
+                if (SelectedIndex < 0) return null;
+                return string.IsNullOrEmpty(ValueMember) ? SelectedItem : SelectedValue;
+            }
+            set
+            {
+                if (EditValueChanging != null)
+                {
+                    ChangingEventArgs e = new ChangingEventArgs(EditValue, value);
+                    EditValueChanging(this, e);
+                    if (e.Cancel) return;
+                }
+                if (value == null) SelectedIndex = -1;
+                else if (string.IsNullOrEmpty(ValueMember)) SelectedItem = value;
+                else SelectedValue = value;
+            }
+        }
+
+        public int ItemIndex { get { return SelectedIndex; } set { SelectedIndex = value; } }
+        public object GetSelectedDataRow() { return SelectedItem; }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            if (EditValueChanged != null) EditValueChanged(this, e);
+            properties.RaiseEditValueChanged(this);
+        }
+
+        protected override void OnDropDown(EventArgs e)
+        {
+            CancelEventArgs args = new CancelEventArgs();
+            if (QueryPopUp != null) QueryPopUp(this, args);
+            if (args.Cancel) { BeginInvoke((MethodInvoker)delegate { DroppedDown = false; }); return; }
+            base.OnDropDown(e);
+        }
+
+        protected override void OnDropDownClosed(EventArgs e)
+        {
+            base.OnDropDownClosed(e);
+            properties.RaiseCloseUp(this, new CloseUpEventArgs(EditValue));
+        }
+    }
+
+    // A colour picker: the button opens the colour dialog.
+    public class ColorEdit : ButtonEdit
+    {
+        Color color;
+
+        internal override RepositoryItem CreateProperties() { return new RepositoryItemColorEdit(); }
+        public new RepositoryItemColorEdit Properties { get { return (RepositoryItemColorEdit)PropertiesItem; } }
+
+        public Color Color
+        {
+            get { return color; }
+            set { color = value; EditValue = value; BackColor = value.IsEmpty ? SystemColors.Window : value; Properties.RaiseColorChanged(this); }
+        }
+
+        internal override void PerformClick(EditorButton button)
+        {
+            base.PerformClick(button);
+            using (ColorDialog dialog = new ColorDialog())
+            {
+                dialog.Color = color;
+                dialog.FullOpen = Properties.ShowCustomColors;
+                if (dialog.ShowDialog(this) == DialogResult.OK) Color = dialog.Color;
+            }
+        }
+    }
+
+    // A date editor over the WinForms DateTimePicker.
+    public class DateEdit : DateTimePicker
+    {
+        readonly RepositoryItemDateEdit properties = new RepositoryItemDateEdit();
+
+        public DateEdit() { properties.Owner = this; Format = DateTimePickerFormat.Short; }
+
+        public RepositoryItemDateEdit Properties { get { return properties; } }
+        public DateTime DateTime { get { return Value; } set { Value = value; } }
+        public object EditValue
+        {
+            get { return Value; }
+            set { if (value != null) Value = Convert.ToDateTime(value); }
+        }
+
+        public event EventHandler DateTimeChanged;
+        public event EventHandler EditValueChanged;
+
+        protected override void OnValueChanged(EventArgs e)
+        {
+            base.OnValueChanged(e);
+            if (DateTimeChanged != null) DateTimeChanged(this, e);
+            if (EditValueChanged != null) EditValueChanged(this, e);
+            properties.RaiseEditValueChanged(this);
+        }
+    }
+
+    // A time editor over the WinForms DateTimePicker with up/down buttons.
+    public class TimeEdit : DateTimePicker
+    {
+        readonly RepositoryItemTimeEdit properties = new RepositoryItemTimeEdit();
+
+        public TimeEdit() { properties.Owner = this; Format = DateTimePickerFormat.Time; ShowUpDown = true; }
+
+        public RepositoryItemTimeEdit Properties { get { return properties; } }
+        public DateTime Time { get { return Value; } set { Value = value; } }
+        public object EditValue
+        {
+            get { return Value; }
+            set { if (value != null) Value = Convert.ToDateTime(value); }
+        }
+
+        public event EventHandler EditValueChanged;
+
+        protected override void OnValueChanged(EventArgs e)
+        {
+            base.OnValueChanged(e);
+            if (EditValueChanged != null) EditValueChanged(this, e);
+            properties.RaiseEditValueChanged(this);
+        }
+    }
+
+    // A check box; EditValue is its checked state.
+    public class CheckEdit : CheckBox
+    {
+        readonly RepositoryItemCheckEdit properties = new RepositoryItemCheckEdit();
+
+        public CheckEdit() { properties.Owner = this; }
+
+        public RepositoryItemCheckEdit Properties { get { return properties; } }
+        public string ToolTip { get; set; }
+        public IStyleController StyleController { get; set; }
+
+        public event EventHandler EditValueChanged;
+        public event ChangingEventHandler EditValueChanging;
+
+        public object EditValue
+        {
+            get { return CheckState == CheckState.Indeterminate ? null : (object)Checked; }
+            set
+            {
+                if (value == null) CheckState = CheckState.Indeterminate;
+                else Checked = Convert.ToBoolean(value);
+            }
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (EditValueChanging != null && AutoCheck)
+            {
+                ChangingEventArgs args = new ChangingEventArgs(Checked, properties.CheckStyle == CheckStyles.Radio ? true : !Checked);
+                EditValueChanging(this, args);
+                if (args.Cancel) return;
+            }
+            if (properties.RadioGroupIndex > 0 && Checked) return;
+            base.OnClick(e);
+        }
+
+        // Check edits of one RadioGroupIndex act like radio buttons.
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            if (Checked && properties.RadioGroupIndex > 0 && Parent != null)
+                foreach (Control control in Parent.Controls)
+                {
+                    CheckEdit other = control as CheckEdit;
+                    if (other != null && other != this && other.properties.RadioGroupIndex == properties.RadioGroupIndex) other.Checked = false;
+                }
+            base.OnCheckedChanged(e);
+            if (EditValueChanged != null) EditValueChanged(this, e);
+            properties.RaiseEditValueChanged(this);
+            properties.RaiseCheckedChanged(this);
+        }
+    }
+
+    // A set of radio buttons, one for each item of Properties.Items.
+    public class RadioGroup : Panel
+    {
+        readonly RepositoryItemRadioGroup properties = new RepositoryItemRadioGroup();
+        readonly List<RadioButton> buttons = new List<RadioButton>();
+        int selectedIndex = -1;
+
+        public RadioGroup() { properties.Owner = this; }
+
+        public RepositoryItemRadioGroup Properties { get { return properties; } }
+        public event EventHandler SelectedIndexChanged;
+        public event EventHandler EditValueChanged;
+
+        public int SelectedIndex
+        {
+            get { return selectedIndex; }
+            set
+            {
+                if (value < -1 || value >= buttons.Count) value = -1;
+                if (selectedIndex == value) return;
+                selectedIndex = value;
+                for (int i = 0; i < buttons.Count; i++) buttons[i].Checked = i == value;
+                if (SelectedIndexChanged != null) SelectedIndexChanged(this, EventArgs.Empty);
+                if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty);
+                properties.RaiseEditValueChanged(this);
+            }
+        }
+
+        public object EditValue
+        {
+            get { return selectedIndex < 0 ? null : properties.Items[selectedIndex].Value; }
+            set
+            {
+                int index = -1;
+                for (int i = 0; i < properties.Items.Count; i++) if (Equals(properties.Items[i].Value, value)) index = i;
+                SelectedIndex = index;
+            }
+        }
+
+        internal void LayoutItems()
+        {
+            foreach (RadioButton b in buttons) { Controls.Remove(b); b.Dispose(); }
+            buttons.Clear();
+            int count = properties.Items.Count;
+            for (int i = 0; i < count; i++)
+            {
+                RadioButton b = new RadioButton();
+                b.Text = properties.Items[i].Description;
+                b.AutoSize = true;
+                b.Location = new Point(4, 4 + i * 22);
+                int index = i;
+                b.CheckedChanged += delegate { if (b.Checked) SelectedIndex = index; };
+                buttons.Add(b);
+                Controls.Add(b);
+            }
+            if (selectedIndex >= count) selectedIndex = -1;
+            for (int i = 0; i < buttons.Count; i++) buttons[i].Checked = i == selectedIndex;
+        }
+    }
+
+    // A picture editor over the WinForms PictureBox; EditValue is the image (or its bytes).
+    public class PictureEdit : PictureBox
+    {
+        readonly RepositoryItemPictureEdit properties = new RepositoryItemPictureEdit();
+
+        public PictureEdit() { properties.Owner = this; }
+
+        public RepositoryItemPictureEdit Properties { get { return properties; } }
+        public object MenuManager { get; set; }
+        public event EventHandler ImageChanged;
+        public event EventHandler EditValueChanged;
+
+        public object EditValue
+        {
+            get { return Image; }
+            set
+            {
+                byte[] bytes = value as byte[];
+                Image = bytes != null ? Image.FromStream(new System.IO.MemoryStream(bytes)) : value as Image;
+                if (ImageChanged != null) ImageChanged(this, EventArgs.Empty);
+                if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty);
+            }
+        }
+    }
+
+    public class ImageEdit : PictureBox
+    {
+        readonly RepositoryItemImageEdit properties = new RepositoryItemImageEdit();
+        public ImageEdit() { properties.Owner = this; }
+        public RepositoryItemImageEdit Properties { get { return properties; } }
+        public object EditValue { get { return Image; } set { Image = value as Image; } }
+    }
+
+    public interface IStyleController { }
+
+    public class NavigatorButton
+    {
+        bool enabled = true;
+        bool visible = true;
+        public NavigatorButton(NavigatorButtonType type) { ButtonType = type; ImageIndex = -1; }
+        public NavigatorButtonType ButtonType { get; private set; }
+        public string Hint { get; set; }
+        public int ImageIndex { get; set; }
+        public bool Enabled { get { return enabled; } set { enabled = value; if (Item != null) Item.Enabled = value; } }
+        public bool Visible { get { return visible; } set { visible = value; if (Item != null) Item.Visible = value; } }
+        internal ToolStripItem Item { get; set; }
+    }
+
+    public class NavigatorCustomButton : NavigatorButton
+    {
+        public NavigatorCustomButton(int imageIndex, string hint) : base(NavigatorButtonType.Custom) { ImageIndex = imageIndex; Hint = hint; }
+        public NavigatorCustomButton(int imageIndex, int imageIndexDisabled, bool enabled, bool visible, string hint, object tag)
+            : this(imageIndex, hint) { Enabled = enabled; Visible = visible; Tag = tag; }
+        public object Tag { get; set; }
+    }
+
+    public class NavigatorButtons
+    {
+        public NavigatorButtons()
+        {
+            First = new NavigatorButton(NavigatorButtonType.First);
+            PrevPage = new NavigatorButton(NavigatorButtonType.PrevPage);
+            Prev = new NavigatorButton(NavigatorButtonType.Prev);
+            Next = new NavigatorButton(NavigatorButtonType.Next);
+            NextPage = new NavigatorButton(NavigatorButtonType.NextPage);
+            Last = new NavigatorButton(NavigatorButtonType.Last);
+            Append = new NavigatorButton(NavigatorButtonType.Append);
+            Remove = new NavigatorButton(NavigatorButtonType.Remove);
+            Edit = new NavigatorButton(NavigatorButtonType.Edit);
+            EndEdit = new NavigatorButton(NavigatorButtonType.EndEdit);
+            CancelEdit = new NavigatorButton(NavigatorButtonType.CancelEdit);
+        }
+        public NavigatorButton First { get; private set; }
+        public NavigatorButton PrevPage { get; private set; }
+        public NavigatorButton Prev { get; private set; }
+        public NavigatorButton Next { get; private set; }
+        public NavigatorButton NextPage { get; private set; }
+        public NavigatorButton Last { get; private set; }
+        public NavigatorButton Append { get; private set; }
+        public NavigatorButton Remove { get; private set; }
+        public NavigatorButton Edit { get; private set; }
+        public NavigatorButton EndEdit { get; private set; }
+        public NavigatorButton CancelEdit { get; private set; }
+
+        internal IEnumerable<NavigatorButton> All
+        {
+            get { return new[] { First, PrevPage, Prev, Next, NextPage, Last, Append, Remove, Edit, EndEdit, CancelEdit }; }
+        }
+    }
+
+    public class NavigatorCustomButtons : List<NavigatorCustomButton> { }
+
+    // A strip of navigation buttons; a click raises ButtonClick with the button.
+    public class ControlNavigator : ToolStrip
+    {
+        readonly NavigatorButtons buttons = new NavigatorButtons();
+        readonly NavigatorCustomButtons customButtons = new NavigatorCustomButtons();
+
+        public ControlNavigator() { GripStyle = ToolStripGripStyle.Hidden; }
+
+        public NavigatorButtons Buttons { get { return buttons; } }
+        public NavigatorCustomButtons CustomButtons { get { return customButtons; } }
+        public object NavigatableControl { get; set; }
+        public new bool ShowToolTips { get { return ShowItemToolTips; } set { ShowItemToolTips = value; } }
+
+        public event NavigatorButtonClickEventHandler ButtonClick;
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            Items.Clear();
+            foreach (NavigatorButton button in buttons.All) AddItem(button);
+            foreach (NavigatorButton button in customButtons) AddItem(button);
+        }
+
+        void AddItem(NavigatorButton button)
+        {
+            ToolStripButton item = new ToolStripButton(button.ButtonType == NavigatorButtonType.Custom ? "" : button.ButtonType.ToString());
+            item.ToolTipText = button.Hint;
+            item.Enabled = button.Enabled;
+            item.Visible = button.Visible;
+            if (button.ImageIndex >= 0 && ImageList != null && button.ImageIndex < ImageList.Images.Count) item.Image = ImageList.Images[button.ImageIndex];
+            item.Click += delegate
+            {
+                NavigatorButtonClickEventArgs e = new NavigatorButtonClickEventArgs(button);
+                if (ButtonClick != null) ButtonClick(this, e);
+            };
+            button.Item = item;
+            Items.Add(item);
+        }
+    }
+
+    public class NavigatorButtonClickEventArgs : EventArgs
+    {
+        public NavigatorButtonClickEventArgs(NavigatorButton button) { Button = button; }
+        public NavigatorButton Button { get; private set; }
+        public bool Handled { get; set; }
+    }
+    public delegate void NavigatorButtonClickEventHandler(object sender, NavigatorButtonClickEventArgs e);
+
+    public class ShowDropDownControlEventArgs : EventArgs { }
+    public delegate void ShowDropDownControlEventHandler(object sender, ShowDropDownControlEventArgs e);
+}
+
+namespace DevExpress.XtraEditors.ViewInfo
+{
+    // Where the buttons of a ButtonEdit lie, to find the one under a point.
+    public class ButtonEditViewInfo
+    {
+        readonly ButtonEdit edit;
+        readonly List<Button> buttons;
+
+        internal ButtonEditViewInfo(ButtonEdit edit, List<Button> buttons) { this.edit = edit; this.buttons = buttons; }
+
+        public EditorButtonObjectInfoArgs ButtonInfoByPoint(Point point)
+        {
+            foreach (Button b in buttons)
+                if (b.Bounds.Contains(point)) return new EditorButtonObjectInfoArgs((EditorButton)b.Tag);
+            return null;
+        }
+    }
+
+    public class EditorButtonObjectInfoArgs
+    {
+        public EditorButtonObjectInfoArgs(EditorButton button) { Button = button; }
+        public EditorButton Button { get; private set; }
+    }
+}
