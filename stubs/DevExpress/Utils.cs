@@ -303,3 +303,80 @@ namespace DevExpress.Utils
         }
     }
 }
+
+namespace DevExpress.Utils
+{
+    // The named appearances of a view (rows, headers, groups, pages): held only.
+    public class AppearanceCollection
+    {
+        readonly System.Collections.Generic.Dictionary<string, AppearanceObject> items = new System.Collections.Generic.Dictionary<string, AppearanceObject>();
+
+        AppearanceObject Get(string name)
+        {
+            AppearanceObject a;
+            if (!items.TryGetValue(name, out a)) items[name] = a = new AppearanceObject();
+            return a;
+        }
+
+        public AppearanceObject Background { get { return Get("Background"); } }
+        public AppearanceObject Button { get { return Get("Button"); } }
+        public AppearanceObject ButtonDisabled { get { return Get("ButtonDisabled"); } }
+        public AppearanceObject ButtonHotTracked { get { return Get("ButtonHotTracked"); } }
+        public AppearanceObject ButtonPressed { get { return Get("ButtonPressed"); } }
+        public AppearanceObject CardCaption { get { return Get("CardCaption"); } }
+        public AppearanceObject ColumnFilterButton { get { return Get("ColumnFilterButton"); } }
+        public AppearanceObject ColumnFilterButtonActive { get { return Get("ColumnFilterButtonActive"); } }
+        public AppearanceObject Empty { get { return Get("Empty"); } }
+        public AppearanceObject EmptySpace { get { return Get("EmptySpace"); } }
+        public AppearanceObject EvenRow { get { return Get("EvenRow"); } }
+        public AppearanceObject FieldCaption { get { return Get("FieldCaption"); } }
+        public AppearanceObject FieldValue { get { return Get("FieldValue"); } }
+        public AppearanceObject FilterCloseButton { get { return Get("FilterCloseButton"); } }
+        public AppearanceObject FilterPanel { get { return Get("FilterPanel"); } }
+        public AppearanceObject FixedLine { get { return Get("FixedLine"); } }
+        public AppearanceObject FocusedCardCaption { get { return Get("FocusedCardCaption"); } }
+        public AppearanceObject FocusedCell { get { return Get("FocusedCell"); } }
+        public AppearanceObject FocusedRow { get { return Get("FocusedRow"); } }
+        public AppearanceObject FooterPanel { get { return Get("FooterPanel"); } }
+        public AppearanceObject GroupBackground { get { return Get("GroupBackground"); } }
+        public AppearanceObject GroupButton { get { return Get("GroupButton"); } }
+        public AppearanceObject GroupFooter { get { return Get("GroupFooter"); } }
+        public AppearanceObject GroupHeader { get { return Get("GroupHeader"); } }
+        public AppearanceObject GroupHeaderActive { get { return Get("GroupHeaderActive"); } }
+        public AppearanceObject GroupHeaderHotTracked { get { return Get("GroupHeaderHotTracked"); } }
+        public AppearanceObject GroupHeaderPressed { get { return Get("GroupHeaderPressed"); } }
+        public AppearanceObject GroupPanel { get { return Get("GroupPanel"); } }
+        public AppearanceObject GroupRow { get { return Get("GroupRow"); } }
+        public AppearanceObject Header { get { return Get("Header"); } }
+        public AppearanceObject HeaderActive { get { return Get("HeaderActive"); } }
+        public AppearanceObject HeaderDisabled { get { return Get("HeaderDisabled"); } }
+        public AppearanceObject HeaderHotTracked { get { return Get("HeaderHotTracked"); } }
+        public AppearanceObject HeaderPanel { get { return Get("HeaderPanel"); } }
+        public AppearanceObject HideSelectionCardCaption { get { return Get("HideSelectionCardCaption"); } }
+        public AppearanceObject HideSelectionRow { get { return Get("HideSelectionRow"); } }
+        public AppearanceObject Hint { get { return Get("Hint"); } }
+        public AppearanceObject HorzLine { get { return Get("HorzLine"); } }
+        public AppearanceObject Item { get { return Get("Item"); } }
+        public AppearanceObject ItemActive { get { return Get("ItemActive"); } }
+        public AppearanceObject ItemDisabled { get { return Get("ItemDisabled"); } }
+        public AppearanceObject ItemHotTracked { get { return Get("ItemHotTracked"); } }
+        public AppearanceObject ItemPressed { get { return Get("ItemPressed"); } }
+        public AppearanceObject LinkDropTarget { get { return Get("LinkDropTarget"); } }
+        public AppearanceObject NavPaneContentButton { get { return Get("NavPaneContentButton"); } }
+        public AppearanceObject NavPaneContentButtonHotTracked { get { return Get("NavPaneContentButtonHotTracked"); } }
+        public AppearanceObject NavPaneContentButtonPressed { get { return Get("NavPaneContentButtonPressed"); } }
+        public AppearanceObject NavPaneContentButtonReleased { get { return Get("NavPaneContentButtonReleased"); } }
+        public AppearanceObject NavigationPaneHeader { get { return Get("NavigationPaneHeader"); } }
+        public AppearanceObject OddRow { get { return Get("OddRow"); } }
+        public AppearanceObject PageClient { get { return Get("PageClient"); } }
+        public AppearanceObject Preview { get { return Get("Preview"); } }
+        public AppearanceObject Row { get { return Get("Row"); } }
+        public AppearanceObject RowSeparator { get { return Get("RowSeparator"); } }
+        public AppearanceObject SelectedCardCaption { get { return Get("SelectedCardCaption"); } }
+        public AppearanceObject SelectedRow { get { return Get("SelectedRow"); } }
+        public AppearanceObject SeparatorLine { get { return Get("SeparatorLine"); } }
+        public AppearanceObject TopNewRow { get { return Get("TopNewRow"); } }
+        public AppearanceObject TreeLine { get { return Get("TreeLine"); } }
+        public AppearanceObject VertLine { get { return Get("VertLine"); } }
+    }
+}

@@ -20,6 +20,7 @@ namespace DevExpress.XtraEditors
     public enum LabelLineOrientation { Default, Horizontal, Vertical }
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
     public enum SplitFixedPanel { None, Panel1, Panel2 }
+    public enum NavigatorButtonsTextLocation { None, Begin, Center, End }
     public enum NavigatorButtonType { Custom, First, PrevPage, Prev, Next, NextPage, Last, Append, Remove, Edit, EndEdit, CancelEdit }
 
     public class XtraForm : Form

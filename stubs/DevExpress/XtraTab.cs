@@ -1,15 +1,233 @@
 // Stand-in for DevExpress.XtraTab (DevExpress WinForms): a tab control over the WinForms TabControl.
+// Selecting a page raises SelectedPageChanging/SelectedPageChanged; a page with PageVisible false leaves the tab strip.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraTab.ViewInfo;
 
 namespace DevExpress.XtraTab
 {
-    public class XtraTabControl : TabControl { }
-    public class XtraTabPage : TabPage { }
-    public class TabPageChangedEventArgs : EventArgs { }
+    public enum ClosePageButtonShowMode { Default, InActiveTabPageHeader, InAllTabPageHeaders, InActiveTabPageAndTabControlHeader, InAllTabPagesAndTabControlHeader }
+
+    public class XtraTabPage : TabPage
+    {
+        bool pageVisible = true;
+
+        public XtraTabPage() { UseVisualStyleBackColor = true; }
+
+        public XtraTabControl TabControl { get; internal set; }
+
+        public bool PageVisible
+        {
+            get { return pageVisible; }
+            set { pageVisible = value; if (TabControl != null) TabControl.SyncPages(); }
+        }
+    }
+
+    // All pages of the control, the hidden ones too.
+    public class XtraTabPageCollection : IEnumerable<XtraTabPage>
+    {
+        readonly XtraTabControl owner;
+        readonly List<XtraTabPage> pages = new List<XtraTabPage>();
+
+        internal XtraTabPageCollection(XtraTabControl owner) { this.owner = owner; }
+
+        public int Count { get { return pages.Count; } }
+        public XtraTabPage this[int index] { get { return pages[index]; } }
+
+        public XtraTabPage Add(string text)
+        {
+            XtraTabPage page = new XtraTabPage();
+            page.Text = text;
+            Add(page);
+            return page;
+        }
+
+        public void Add(XtraTabPage page) { Insert(pages.Count, page); }
+        public void AddRange(XtraTabPage[] added) { foreach (XtraTabPage page in added) Add(page); }
+
+        public void Insert(int index, XtraTabPage page)
+        {
+            pages.Remove(page);
+            pages.Insert(Math.Min(index, pages.Count), page);
+            page.TabControl = owner;
+            owner.SyncPages();
+        }
+
+        public void Remove(XtraTabPage page)
+        {
+            if (!pages.Remove(page)) return;
+            page.TabControl = null;
+            owner.SyncPages();
+        }
+
+        public void RemoveAt(int index) { Remove(pages[index]); }
+
+        public void Clear()
+        {
+            foreach (XtraTabPage page in pages) page.TabControl = null;
+            pages.Clear();
+            owner.SyncPages();
+        }
+
+        public bool Contains(XtraTabPage page) { return pages.Contains(page); }
+        public int IndexOf(XtraTabPage page) { return pages.IndexOf(page); }
+        public IEnumerator<XtraTabPage> GetEnumerator() { return pages.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    public class TabPageChangedEventArgs : EventArgs
+    {
+        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
+        public XtraTabPage PrevPage { get; private set; }
+        public XtraTabPage Page { get; private set; }
+    }
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
-    public class TabPageChangingEventArgs : CancelEventArgs { }
+
+    public class TabPageChangingEventArgs : TabPageChangedEventArgs
+    {
+        public TabPageChangingEventArgs(XtraTabPage prevPage, XtraTabPage page) : base(prevPage, page) { }
+        public bool Cancel { get; set; }
+    }
     public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
+
+    public class XtraTabControl : TabControl, ISupportInitialize
+    {
+        readonly XtraTabPageCollection pages;
+        readonly AppearanceCollection appearancePage = new AppearanceCollection();
+        readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
+        XtraTabPage selected;
+        DefaultBoolean showTabHeader = DefaultBoolean.Default;
+        int updating;
+        bool syncing;
+
+        public XtraTabControl() { pages = new XtraTabPageCollection(this); }
+
+        public new XtraTabPageCollection TabPages { get { return pages; } }
+        public AppearanceCollection AppearancePage { get { return appearancePage; } }
+        public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+        public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
+        public object Images { get; set; }
+        public string PaintStyleName { get; set; }
+        public Rectangle PageClientBounds { get { return DisplayRectangle; } }
+
+        public DefaultBoolean ShowTabHeader
+        {
+            get { return showTabHeader; }
+            set
+            {
+                showTabHeader = value;
+                if (value == DefaultBoolean.False) { Appearance = TabAppearance.FlatButtons; ItemSize = new Size(0, 1); SizeMode = TabSizeMode.Fixed; }
+                else { Appearance = TabAppearance.Normal; SizeMode = TabSizeMode.Normal; }
+            }
+        }
+
+        public event TabPageChangedEventHandler SelectedPageChanged;
+        public event TabPageChangingEventHandler SelectedPageChanging;
+        public event EventHandler CloseButtonClick;
+
+        public XtraTabPage SelectedTabPage
+        {
+            get { return SelectedTab as XtraTabPage; }
+            set { if (value != null && value.PageVisible) SelectedTab = value; }
+        }
+
+        public int SelectedTabPageIndex
+        {
+            get { return SelectedTabPage == null ? -1 : pages.IndexOf(SelectedTabPage); }
+            set { if (value >= 0 && value < pages.Count) SelectedTabPage = pages[value]; }
+        }
+
+        // The tab strip shows the visible pages in collection order.
+        internal void SyncPages()
+        {
+            if (updating > 0) return;
+            syncing = true;
+            try
+            {
+                XtraTabPage keep = SelectedTabPage;
+                List<XtraTabPage> visible = new List<XtraTabPage>();
+                foreach (XtraTabPage page in pages) if (page.PageVisible) visible.Add(page);
+                for (int i = base.TabPages.Count - 1; i >= 0; i--)
+                    if (!visible.Contains(base.TabPages[i] as XtraTabPage)) base.TabPages.RemoveAt(i);
+                for (int i = 0; i < visible.Count; i++)
+                {
+                    int at = base.TabPages.IndexOf(visible[i]);
+                    if (at == i) continue;
+                    if (at >= 0) base.TabPages.RemoveAt(at);
+                    base.TabPages.Insert(i, visible[i]);
+                }
+                if (keep != null && keep.PageVisible && base.TabPages.Contains(keep)) SelectedTab = keep;
+            }
+            finally { syncing = false; }
+            RaiseChanged();
+        }
+
+        protected override void OnSelecting(TabControlCancelEventArgs e)
+        {
+            base.OnSelecting(e);
+            if (syncing || SelectedPageChanging == null) return;
+            TabPageChangingEventArgs args = new TabPageChangingEventArgs(selected, e.TabPage as XtraTabPage);
+            SelectedPageChanging(this, args);
+            e.Cancel = args.Cancel;
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            RaiseChanged();
+        }
+
+        void RaiseChanged()
+        {
+            XtraTabPage now = SelectedTabPage;
+            if (now == selected) return;
+            XtraTabPage previous = selected;
+            selected = now;
+            if (SelectedPageChanged != null) SelectedPageChanged(this, new TabPageChangedEventArgs(previous, now));
+        }
+
+        // A middle click on a page header selects it and asks to close it, as the header's close button does.
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Middle && ClosePageButtonShowMode != ClosePageButtonShowMode.Default && CloseButtonClick != null)
+            {
+                XtraTabHitInfo info = CalcHitInfo(e.Location);
+                if (info.Page == null) return;
+                SelectedTabPage = info.Page;
+                CloseButtonClick(this, EventArgs.Empty);
+            }
+        }
+
+        public XtraTabHitInfo CalcHitInfo(Point point)
+        {
+            for (int i = 0; i < base.TabPages.Count; i++)
+                if (GetTabRect(i).Contains(point)) return new XtraTabHitInfo(base.TabPages[i] as XtraTabPage, XtraTabHitTest.PageHeader);
+            return new XtraTabHitInfo(null, DisplayRectangle.Contains(point) ? XtraTabHitTest.PageClient : XtraTabHitTest.None);
+        }
+
+        public void BeginUpdate() { updating++; SuspendLayout(); }
+        public void EndUpdate() { if (updating > 0) updating--; ResumeLayout(); SyncPages(); }
+        public void BeginInit() { updating++; }
+        public void EndInit() { if (updating > 0) updating--; SyncPages(); }
+    }
+}
+
+namespace DevExpress.XtraTab.ViewInfo
+{
+    public enum XtraTabHitTest { None, PageHeader, PageHeaderButtons, PageClient }
+
+    public class XtraTabHitInfo
+    {
+        internal XtraTabHitInfo(XtraTabPage page, XtraTabHitTest hitTest) { Page = page; HitTest = hitTest; }
+        public XtraTabPage Page { get; private set; }
+        public XtraTabHitTest HitTest { get; private set; }
+    }
 }

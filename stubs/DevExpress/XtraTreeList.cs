@@ -1,59 +1,812 @@
-// Stand-in for DevExpress.XtraTreeList (DevExpress WinForms): a tree with columns, over a TreeView.
+// Stand-in for DevExpress.XtraTreeList (DevExpress WinForms): a tree of nodes with column values, over the
+// WinForms TreeView. A node shows the display texts of the visible columns; the focused node is the selected one.
+// Nodes come from AppendNode or from DataSource (KeyFieldName/ParentFieldName make the hierarchy).
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList
 {
-    public class TreeList : TreeView { }
-    public class TreeListMultiSelection { }
-    public class TreeListHitInfo { }
-    public class VirtualTreeGetChildNodesInfo { }
-    public class NodeEventArgs : EventArgs { }
+    public enum HitInfoType { None, Cell, Column, Button, RowIndicator, Empty }
+    public enum TreeListDragNodesMode { Single, Advanced }
+
+    public class TreeListOptionsView
+    {
+        public bool ShowHorzLines { get; set; }
+        public bool ShowVertLines { get; set; }
+        public bool ShowIndicator { get; set; }
+        public bool ShowRoot { get; set; }
+        public bool ShowColumns { get; set; }
+        public bool ShowButtons { get; set; }
+        public bool ShowFocusedFrame { get; set; }
+        public bool EnableAppearanceEvenRow { get; set; }
+        public bool EnableAppearanceOddRow { get; set; }
+        internal TreeList Owner { get; set; }
+        public bool ShowCheckBoxes { get { return Owner.CheckBoxes; } set { Owner.CheckBoxes = value; } }
+    }
+
+    public class TreeListOptionsBehavior
+    {
+        public bool Editable { get; set; }
+        public bool DragNodes { get; set; }
+        public bool AllowExpandOnDblClick { get; set; }
+        public bool PopulateServiceColumns { get; set; }
+    }
+
+    public class TreeListOptionsSelection
+    {
+        public bool MultiSelect { get; set; }
+        public bool EnableAppearanceFocusedCell { get; set; }
+        public bool EnableAppearanceFocusedRow { get; set; }
+        public bool InvertSelection { get; set; }
+    }
+
+    public class TreeListOptionsMenu
+    {
+        public bool EnableColumnMenu { get; set; }
+        public bool EnableFooterMenu { get; set; }
+    }
+
+    public class TreeListColumnCollection : Collection<TreeListColumn>
+    {
+        internal TreeList TreeList { get; set; }
+
+        public void AddRange(TreeListColumn[] columns) { foreach (TreeListColumn c in columns) Add(c); }
+
+        public TreeListColumn this[string fieldName] { get { return ColumnByFieldName(fieldName); } }
+
+        public TreeListColumn ColumnByFieldName(string fieldName)
+        {
+            foreach (TreeListColumn c in this) if (c.FieldName == fieldName) return c;
+            return null;
+        }
+
+        public TreeListColumn ColumnByName(string name)
+        {
+            foreach (TreeListColumn c in this) if (c.Name == name) return c;
+            return null;
+        }
+
+        protected override void InsertItem(int index, TreeListColumn item) { base.InsertItem(index, item); item.TreeList = TreeList; Changed(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); Changed(); }
+        protected override void ClearItems() { base.ClearItems(); Changed(); }
+        void Changed() { if (TreeList != null) TreeList.RefreshTexts(); }
+    }
+
+    public class TreeListMultiSelection : IEnumerable<TreeListNode>
+    {
+        readonly List<TreeListNode> nodes = new List<TreeListNode>();
+        internal TreeList TreeList { get; set; }
+
+        List<TreeListNode> Current
+        {
+            get
+            {
+                if (nodes.Count == 0 && TreeList.FocusedNode != null) return new List<TreeListNode> { TreeList.FocusedNode };
+                return nodes;
+            }
+        }
+
+        public int Count { get { return Current.Count; } }
+        public TreeListNode this[int index] { get { return Current[index]; } }
+        public void Add(TreeListNode node) { if (!nodes.Contains(node)) nodes.Add(node); }
+        public void Clear() { nodes.Clear(); }
+        public bool Contains(TreeListNode node) { return Current.Contains(node); }
+        internal void Reset() { nodes.Clear(); }
+        public IEnumerator<TreeListNode> GetEnumerator() { return Current.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    public class TreeListHitInfo
+    {
+        internal TreeListHitInfo(TreeListNode node, TreeListColumn column, HitInfoType type, Point point, Rectangle bounds)
+        {
+            Node = node; Column = column; HitInfoType = type; MousePoint = point; Bounds = bounds;
+        }
+        public TreeListNode Node { get; private set; }
+        public TreeListColumn Column { get; private set; }
+        public HitInfoType HitInfoType { get; private set; }
+        public Point MousePoint { get; private set; }
+        public Rectangle Bounds { get; private set; }
+    }
+
+    public class VirtualTreeGetChildNodesInfo
+    {
+        public VirtualTreeGetChildNodesInfo(object node) { Node = node; }
+        public object Node { get; private set; }
+        public IList Children { get; set; }
+    }
+
+    public class NodeEventArgs : EventArgs
+    {
+        public NodeEventArgs(TreeListNode node) { Node = node; }
+        public TreeListNode Node { get; private set; }
+    }
     public delegate void NodeEventHandler(object sender, NodeEventArgs e);
-    public class FocusedNodeChangedEventArgs : NodeEventArgs { }
+
+    public class FocusedNodeChangedEventArgs : NodeEventArgs
+    {
+        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) : base(node) { OldNode = oldNode; }
+        public TreeListNode OldNode { get; private set; }
+    }
     public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
-    public class BeforeFocusNodeEventArgs : CancelEventArgs { }
+
+    public class BeforeFocusNodeEventArgs : EventArgs
+    {
+        public BeforeFocusNodeEventArgs(TreeListNode oldNode, TreeListNode node) { OldNode = oldNode; Node = node; CanFocus = true; }
+        public TreeListNode OldNode { get; private set; }
+        public TreeListNode Node { get; private set; }
+        public bool CanFocus { get; set; }
+    }
     public delegate void BeforeFocusNodeEventHandler(object sender, BeforeFocusNodeEventArgs e);
-    public class BeforeDragNodeEventArgs : NodeEventArgs { }
+
+    public class BeforeDragNodeEventArgs : NodeEventArgs
+    {
+        public BeforeDragNodeEventArgs(TreeListNode node) : base(node) { CanDrag = true; }
+        public bool CanDrag { get; set; }
+    }
     public delegate void BeforeDragNodeEventHandler(object sender, BeforeDragNodeEventArgs e);
-    public class CellValueChangedEventArgs : NodeEventArgs { }
+
+    public class CellValueChangedEventArgs : NodeEventArgs
+    {
+        public CellValueChangedEventArgs(TreeListNode node, TreeListColumn column, object value) : base(node) { Column = column; Value = value; }
+        public TreeListColumn Column { get; private set; }
+        public object Value { get; private set; }
+    }
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
-    public class ColumnChangedEventArgs : EventArgs { }
+
+    public class ColumnChangedEventArgs : EventArgs
+    {
+        public ColumnChangedEventArgs(TreeListColumn column) { Column = column; }
+        public TreeListColumn Column { get; private set; }
+    }
     public delegate void ColumnChangedEventHandler(object sender, ColumnChangedEventArgs e);
     public delegate void ColumnWidthChangedEventHandler(object sender, ColumnChangedEventArgs e);
-    public class CustomDrawColumnHeaderEventArgs : EventArgs { }
+
+    public class CustomDrawColumnHeaderEventArgs : EventArgs
+    {
+        public TreeListColumn Column { get; set; }
+        public Rectangle Bounds { get; set; }
+        public Graphics Graphics { get; set; }
+        public bool Handled { get; set; }
+        public object ObjectArgs { get; set; }
+        public ObjectPainter Painter { get; set; }
+    }
     public delegate void CustomDrawColumnHeaderEventHandler(object sender, CustomDrawColumnHeaderEventArgs e);
-    public class CustomDrawNodeCellEventArgs : EventArgs { }
+
+    public class ObjectPainter
+    {
+        public void DrawObject(object args) { }
+    }
+
+    // What a custom-draw handler of a node cell is given; drawing goes to Graphics (Cache.Graphics).
+    public class CustomDrawNodeCellEventArgs : EventArgs
+    {
+        public CustomDrawNodeCellEventArgs(GraphicsCache cache, Rectangle bounds, TreeListNode node, TreeListColumn column, string cellText)
+        {
+            Cache = cache; Bounds = bounds; Node = node; Column = column; CellText = cellText; Appearance = new AppearanceObject();
+        }
+        public GraphicsCache Cache { get; private set; }
+        public Graphics Graphics { get { return Cache.Graphics; } }
+        public Rectangle Bounds { get; private set; }
+        public TreeListNode Node { get; private set; }
+        public TreeListColumn Column { get; private set; }
+        public string CellText { get; set; }
+        public AppearanceObject Appearance { get; private set; }
+        public bool Handled { get; set; }
+    }
     public delegate void CustomDrawNodeCellEventHandler(object sender, CustomDrawNodeCellEventArgs e);
-    public class CustomDrawNodeImagesEventArgs : EventArgs { }
+
+    public class CustomDrawNodeImagesEventArgs : EventArgs
+    {
+        public TreeListNode Node { get; set; }
+        public Rectangle SelectRect { get; set; }
+        public Graphics Graphics { get; set; }
+        public bool Handled { get; set; }
+    }
     public delegate void CustomDrawNodeImagesEventHandler(object sender, CustomDrawNodeImagesEventArgs e);
-    public class DragObjectOverEventArgs : EventArgs { }
+
+    public class DragInsertInfo
+    {
+        public int Index { get; set; }
+        public bool Valid { get; set; }
+    }
+
+    public class DragObjectOverEventArgs : EventArgs
+    {
+        public DragObjectOverEventArgs(DragInsertInfo info) { DropInfo = info; }
+        public DragInsertInfo DropInfo { get; private set; }
+    }
     public delegate void DragObjectOverEventHandler(object sender, DragObjectOverEventArgs e);
-    public class GetCustomNodeCellEditEventArgs : EventArgs { }
+
+    public class GetCustomNodeCellEditEventArgs : EventArgs
+    {
+        public GetCustomNodeCellEditEventArgs(TreeListNode node, TreeListColumn column, RepositoryItem item) { Node = node; Column = column; RepositoryItem = item; }
+        public TreeListNode Node { get; private set; }
+        public TreeListColumn Column { get; private set; }
+        public RepositoryItem RepositoryItem { get; set; }
+    }
     public delegate void GetCustomNodeCellEditEventHandler(object sender, GetCustomNodeCellEditEventArgs e);
-    public class GetCustomNodeCellStyleEventArgs : EventArgs { }
+
+    public class GetCustomNodeCellStyleEventArgs : EventArgs
+    {
+        public TreeListNode Node { get; set; }
+        public TreeListColumn Column { get; set; }
+        public AppearanceObject Appearance { get; set; }
+    }
     public delegate void GetCustomNodeCellStyleEventHandler(object sender, GetCustomNodeCellStyleEventArgs e);
+
     public class GetNodeDisplayValueEventArgs : EventArgs { }
-    public class InvalidNodeExceptionEventArgs : EventArgs { }
+
+    public class InvalidNodeExceptionEventArgs : EventArgs
+    {
+        public ExceptionMode ExceptionMode { get; set; }
+    }
     public delegate void InvalidNodeExceptionEventHandler(object sender, InvalidNodeExceptionEventArgs e);
-    public class TreeListMenuEventArgs : EventArgs { }
+
+    public class TreeListMenuEventArgs : EventArgs
+    {
+        public TreeListMenuEventArgs(DevExpress.Utils.Menu.DXPopupMenu menu, Point point) { Menu = menu; Point = point; }
+        public DevExpress.Utils.Menu.DXPopupMenu Menu { get; private set; }
+        public Point Point { get; private set; }
+    }
     public delegate void TreeListMenuEventHandler(object sender, TreeListMenuEventArgs e);
-    public class ValidateNodeEventArgs : NodeEventArgs { }
+
+    public class ValidateNodeEventArgs : NodeEventArgs
+    {
+        public ValidateNodeEventArgs(TreeListNode node) : base(node) { Valid = true; }
+        public bool Valid { get; set; }
+    }
     public delegate void ValidateNodeEventHandler(object sender, ValidateNodeEventArgs e);
+
     public delegate void VirtualTreeGetChildNodesEventHandler(object sender, VirtualTreeGetChildNodesInfo e);
+
+    public class TreeList : TreeView, ISupportInitialize
+    {
+        readonly TreeListColumnCollection columns = new TreeListColumnCollection();
+        readonly TreeListNodes nodes;
+        readonly TreeListMultiSelection selection = new TreeListMultiSelection();
+        readonly TreeListOptionsView optionsView = new TreeListOptionsView();
+        readonly TreeListOptionsBehavior optionsBehavior = new TreeListOptionsBehavior();
+        readonly TreeListOptionsSelection optionsSelection = new TreeListOptionsSelection();
+        readonly TreeListOptionsMenu optionsMenu = new TreeListOptionsMenu();
+        readonly AppearanceCollection appearance = new AppearanceCollection();
+        readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
+        readonly DevExpress.XtraBars.RepositoryItemCollection repositoryItems = new DevExpress.XtraBars.RepositoryItemCollection();
+        readonly DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection formatConditions = new DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection();
+        object dataSource;
+        int nextId;
+        int updating;
+        Control activeEditor;
+
+        public TreeList()
+        {
+            HideSelection = false;
+            FullRowSelect = true;
+            nodes = new TreeListNodes(this, null, base.Nodes);
+            columns.TreeList = this;
+            selection.TreeList = this;
+            optionsView.Owner = this;
+        }
+
+        public TreeListColumnCollection Columns { get { return columns; } }
+        public new TreeListNodes Nodes { get { return nodes; } }
+        public TreeListMultiSelection Selection { get { return selection; } }
+        public TreeListOptionsView OptionsView { get { return optionsView; } }
+        public TreeListOptionsBehavior OptionsBehavior { get { return optionsBehavior; } }
+        public TreeListOptionsSelection OptionsSelection { get { return optionsSelection; } }
+        public TreeListOptionsMenu OptionsMenu { get { return optionsMenu; } }
+        public AppearanceCollection Appearance { get { return appearance; } }
+        public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+        public DevExpress.XtraBars.RepositoryItemCollection RepositoryItems { get { return repositoryItems; } }
+        public DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection FormatConditions { get { return formatConditions; } }
+        public string KeyFieldName { get; set; }
+        public string ParentFieldName { get; set; }
+        public TreeListColumn FocusedColumn { get; set; }
+        public Control ActiveEditor { get { return activeEditor; } }
+
+        public List<TreeListColumn> VisibleColumns
+        {
+            get
+            {
+                List<TreeListColumn> visible = new List<TreeListColumn>();
+                foreach (TreeListColumn c in columns) if (c.Visible) visible.Add(c);
+                visible.Sort((a, b) => a.VisibleIndex.CompareTo(b.VisibleIndex));
+                return visible;
+            }
+        }
+
+        public event FocusedNodeChangedEventHandler FocusedNodeChanged;
+        public event BeforeFocusNodeEventHandler BeforeFocusNode;
+        public event CellValueChangedEventHandler CellValueChanged;
+        public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
+        public event ValidateNodeEventHandler ValidateNode;
+
+        public TreeListNode FocusedNode
+        {
+            get { return SelectedNode as TreeListNode; }
+            set { SelectedNode = value; }
+        }
+
+        public void SetFocusedNode(TreeNode node) { SelectedNode = node; }
+
+        public TreeListNode AppendNode(object nodeData, TreeListNode parentNode) { return AppendNode(nodeData, parentNode, null); }
+
+        public TreeListNode AppendNode(object nodeData, int parentNodeId) { return AppendNode(nodeData, FindNodeByID(parentNodeId), null); }
+
+        public TreeListNode AppendNode(object nodeData, TreeListNode parentNode, object tag)
+        {
+            TreeListNode node = new TreeListNode(this, nextId++, nodeData as object[], null);
+            node.Tag = tag;
+            (parentNode == null ? nodes : parentNode.Nodes).Add(node);
+            return node;
+        }
+
+        public TreeListNode FindNodeByID(int id)
+        {
+            foreach (TreeListNode node in AllNodes(nodes)) if (node.Id == id) return node;
+            return null;
+        }
+
+        internal static IEnumerable<TreeListNode> AllNodes(TreeListNodes level)
+        {
+            foreach (TreeListNode node in level)
+            {
+                yield return node;
+                foreach (TreeListNode child in AllNodes(node.Nodes)) yield return child;
+            }
+        }
+
+        public void DeleteNode(TreeListNode node)
+        {
+            if (node == null) return;
+            node.Remove();
+        }
+
+        public void ClearNodes() { base.Nodes.Clear(); }
+
+        // The records of the data source become nodes; KeyFieldName/ParentFieldName nest them.
+        public object DataSource
+        {
+            get { return dataSource; }
+            set { dataSource = value; RefreshDataSource(); }
+        }
+
+        public void RefreshDataSource()
+        {
+            IEnumerable list = dataSource as IEnumerable;
+            IListSource source = dataSource as IListSource;
+            if (source != null) list = source.GetList();
+            BeginUpdate();
+            base.Nodes.Clear();
+            if (list != null)
+            {
+                Dictionary<object, TreeListNode> byKey = new Dictionary<object, TreeListNode>();
+                List<KeyValuePair<TreeListNode, object>> pending = new List<KeyValuePair<TreeListNode, object>>();
+                foreach (object record in list)
+                {
+                    TreeListNode node = new TreeListNode(this, nextId++, null, record);
+                    object key = string.IsNullOrEmpty(KeyFieldName) ? null : ReadField(record, KeyFieldName);
+                    object parent = string.IsNullOrEmpty(ParentFieldName) ? null : ReadField(record, ParentFieldName);
+                    if (key != null && !byKey.ContainsKey(key)) byKey[key] = node;
+                    pending.Add(new KeyValuePair<TreeListNode, object>(node, parent));
+                }
+                foreach (KeyValuePair<TreeListNode, object> p in pending)
+                {
+                    TreeListNode parentNode;
+                    if (p.Value != null && byKey.TryGetValue(p.Value, out parentNode) && parentNode != p.Key) parentNode.Nodes.Add(p.Key);
+                    else nodes.Add(p.Key);
+                }
+            }
+            EndUpdate();
+        }
+
+        internal static object ReadField(object record, string field)
+        {
+            if (record == null || string.IsNullOrEmpty(field)) return null;
+            PropertyDescriptor property = TypeDescriptor.GetProperties(record).Find(field, true);
+            return property == null ? null : property.GetValue(record);
+        }
+
+        public object GetDataRecordByNode(TreeListNode node) { return node == null ? null : node.DataRecord; }
+
+        public TreeListHitInfo CalcHitInfo(Point point)
+        {
+            TreeListNode node = GetNodeAt(point) as TreeListNode;
+            Rectangle bounds = node == null ? Rectangle.Empty : node.Bounds;
+            TreeListColumn column = null;
+            if (node != null)
+            {
+                List<TreeListColumn> visible = VisibleColumns;
+                int x = bounds.Left;
+                foreach (TreeListColumn c in visible)
+                {
+                    int width = c.Width > 0 ? c.Width : 75;
+                    if (point.X < x + width || c == visible[visible.Count - 1]) { column = c; break; }
+                    x += width;
+                }
+            }
+            return new TreeListHitInfo(node, column, node == null ? HitInfoType.Empty : HitInfoType.Cell, point, bounds);
+        }
+
+        // Opens the editor of the focused cell over the node; leaving it stores the value.
+        public void ShowEditor()
+        {
+            TreeListNode node = FocusedNode;
+            TreeListColumn column = FocusedColumn ?? (VisibleColumns.Count > 0 ? VisibleColumns[0] : null);
+            if (node == null || column == null || !optionsBehavior.Editable && activeEditor == null) return;
+            CloseEditor();
+            RepositoryItem item = column.ColumnEdit;
+            if (CustomNodeCellEdit != null)
+            {
+                GetCustomNodeCellEditEventArgs e = new GetCustomNodeCellEditEventArgs(node, column, item);
+                CustomNodeCellEdit(this, e);
+                item = e.RepositoryItem;
+            }
+            Control editor = CreateEditor(item, node.GetValue(column));
+            editor.Bounds = node.Bounds;
+            editor.Leave += delegate { PostEditor(node, column); };
+            activeEditor = editor;
+            Controls.Add(editor);
+            editor.Focus();
+        }
+
+        static Control CreateEditor(RepositoryItem item, object value)
+        {
+            if (item is RepositoryItemCheckEdit) { CheckEdit edit = new CheckEdit(); edit.EditValue = value; return edit; }
+            if (item is RepositoryItemSpinEdit) { SpinEdit edit = new SpinEdit(); edit.EditValue = value; return edit; }
+            if (item is RepositoryItemLookUpEdit)
+            {
+                RepositoryItemLookUpEdit p = (RepositoryItemLookUpEdit)item;
+                LookUpEdit edit = new LookUpEdit();
+                edit.Properties.DisplayMember = p.DisplayMember;
+                edit.Properties.ValueMember = p.ValueMember;
+                edit.Properties.DataSource = p.DataSource;
+                edit.EditValue = value;
+                return edit;
+            }
+            if (item is RepositoryItemComboBox)
+            {
+                ComboBoxEdit edit = new ComboBoxEdit();
+                edit.Properties.Items.AddRange(new List<object>(((RepositoryItemComboBox)item).Items).ToArray());
+                edit.EditValue = value;
+                return edit;
+            }
+            if (item is RepositoryItemButtonEdit)
+            {
+                ButtonEdit edit = new ButtonEdit();
+                RepositoryItemButtonEdit p = (RepositoryItemButtonEdit)item;
+                foreach (EditorButton b in p.Buttons) edit.Properties.Buttons.Add(b);
+                edit.ButtonClick += delegate(object s, ButtonPressedEventArgs e) { p.RaiseButtonClick(s, e.Button); };
+                edit.EditValue = value;
+                return edit;
+            }
+            TextEdit text = new TextEdit();
+            text.EditValue = value;
+            return text;
+        }
+
+        public void PostEditor()
+        {
+            if (activeEditor != null && FocusedNode != null) PostEditor(FocusedNode, FocusedColumn ?? (VisibleColumns.Count > 0 ? VisibleColumns[0] : null));
+        }
+
+        void PostEditor(TreeListNode node, TreeListColumn column)
+        {
+            Control editor = activeEditor;
+            if (editor == null || column == null) return;
+            object value = editor is CheckEdit ? ((CheckEdit)editor).EditValue
+                : editor is SpinEdit ? ((SpinEdit)editor).EditValue
+                : editor is LookUpEdit ? ((LookUpEdit)editor).EditValue
+                : editor is ComboBoxEdit ? ((ComboBoxEdit)editor).EditValue
+                : ((TextEdit)editor).EditValue;
+            if (!Equals(value, node.GetValue(column)))
+            {
+                node.SetValue(column, value);
+                if (CellValueChanged != null) CellValueChanged(this, new CellValueChangedEventArgs(node, column, value));
+                if (ValidateNode != null) ValidateNode(this, new ValidateNodeEventArgs(node));
+            }
+            CloseEditor();
+        }
+
+        public void CloseEditor()
+        {
+            Control editor = activeEditor;
+            activeEditor = null;
+            if (editor == null) return;
+            Controls.Remove(editor);
+            editor.Dispose();
+        }
+
+        protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
+        {
+            if (BeforeFocusNode != null)
+            {
+                BeforeFocusNodeEventArgs args = new BeforeFocusNodeEventArgs(FocusedNode, e.Node as TreeListNode);
+                BeforeFocusNode(this, args);
+                e.Cancel = !args.CanFocus;
+            }
+            base.OnBeforeSelect(e);
+            if (!e.Cancel) previousFocused = FocusedNode;
+        }
+
+        TreeListNode previousFocused;
+
+        protected override void OnAfterSelect(TreeViewEventArgs e)
+        {
+            CloseEditor();
+            selection.Reset();
+            base.OnAfterSelect(e);
+            if (FocusedNodeChanged != null) FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(previousFocused, e.Node as TreeListNode));
+        }
+
+        internal void RefreshTexts()
+        {
+            if (updating > 0) return;
+            foreach (TreeListNode node in AllNodes(nodes)) node.RefreshText();
+        }
+
+        public new void BeginUpdate() { updating++; base.BeginUpdate(); }
+
+        public new void EndUpdate()
+        {
+            if (updating > 0) updating--;
+            RefreshTexts();
+            base.EndUpdate();
+        }
+
+        public void BeginInit() { updating++; }
+        public void EndInit() { if (updating > 0) updating--; RefreshTexts(); }
+    }
 }
 
 namespace DevExpress.XtraTreeList.Nodes
 {
-    public class TreeListNode : TreeNode { }
-    public class TreeListNodes { }
+    // A node of a TreeList: a TreeNode holding one value per column (or a data record).
+    public class TreeListNode : TreeNode
+    {
+        readonly Dictionary<TreeListColumn, object> values = new Dictionary<TreeListColumn, object>();
+        readonly object[] initialValues;
+        TreeListNodes nodes;
+
+        internal TreeListNode(TreeList treeList, int id, object[] values, object record)
+        {
+            Owner = treeList;
+            Id = id;
+            initialValues = values;
+            DataRecord = record;
+        }
+
+        public int Id { get; private set; }
+        internal TreeList Owner { get; private set; }
+        internal object DataRecord { get; private set; }
+        public new TreeList TreeList { get { return Owner; } }
+        public TreeListNode ParentNode { get { return Parent as TreeListNode; } }
+        public new TreeListNodes Nodes { get { return nodes ?? (nodes = new TreeListNodes(Owner, this, base.Nodes)); } }
+        public bool HasChildren { get { return base.Nodes.Count > 0; } }
+        public bool Focused { get { return IsSelected; } }
+        public bool Selected { get { return IsSelected || Owner != null && Owner.Selection.Contains(this); } }
+        public bool Expanded
+        {
+            get { return IsExpanded; }
+            set { if (value) Expand(); else Collapse(); }
+        }
+
+        // A value by column, column index (AbsoluteIndex) or field name.
+        public object GetValue(object column)
+        {
+            TreeListColumn c = ColumnOf(column);
+            if (c == null) return null;
+            object value;
+            if (values.TryGetValue(c, out value)) return value;
+            if (DataRecord != null) return TreeList.ReadField(DataRecord, c.FieldName);
+            int index = c.AbsoluteIndex;
+            return initialValues != null && index >= 0 && index < initialValues.Length ? initialValues[index] : null;
+        }
+
+        public void SetValue(object column, object value)
+        {
+            TreeListColumn c = ColumnOf(column);
+            if (c == null) return;
+            values[c] = value;
+            if (DataRecord != null)
+            {
+                PropertyDescriptor property = TypeDescriptor.GetProperties(DataRecord).Find(c.FieldName, true);
+                if (property != null && !property.IsReadOnly) property.SetValue(DataRecord, value);
+            }
+            RefreshText();
+        }
+
+        public string GetDisplayText(object column)
+        {
+            TreeListColumn c = ColumnOf(column);
+            return c == null ? "" : c.Format.Format(GetValue(c));
+        }
+
+        TreeListColumn ColumnOf(object column)
+        {
+            if (Owner == null) return null;
+            TreeListColumn c = column as TreeListColumn;
+            if (c != null) return c;
+            if (column is int) { int i = (int)column; return i >= 0 && i < Owner.Columns.Count ? Owner.Columns[i] : null; }
+            if (column is string) return Owner.Columns.ColumnByFieldName((string)column);
+            return null;
+        }
+
+        internal void RefreshText()
+        {
+            if (Owner == null) return;
+            List<string> parts = new List<string>();
+            foreach (TreeListColumn c in Owner.VisibleColumns)
+            {
+                string text = GetDisplayText(c);
+                if (!string.IsNullOrEmpty(text)) parts.Add(text);
+            }
+            string joined = string.Join("   ", parts.ToArray());
+            if (Text != joined) Text = joined;
+        }
+    }
+
+    // The child nodes of a TreeList or of a node.
+    public class TreeListNodes : IEnumerable<TreeListNode>
+    {
+        readonly TreeList treeList;
+        readonly TreeListNode parent;
+        readonly TreeNodeCollection inner;
+
+        internal TreeListNodes(TreeList treeList, TreeListNode parent, TreeNodeCollection inner)
+        {
+            this.treeList = treeList;
+            this.parent = parent;
+            this.inner = inner;
+        }
+
+        public int Count { get { return inner.Count; } }
+        public TreeListNode this[int index] { get { return (TreeListNode)inner[index]; } }
+        public TreeList TreeList { get { return treeList; } }
+        public TreeListNode ParentNode { get { return parent; } }
+        public TreeListNode FirstNode { get { return Count > 0 ? this[0] : null; } }
+        public TreeListNode LastNode { get { return Count > 0 ? this[Count - 1] : null; } }
+
+        internal void Add(TreeListNode node)
+        {
+            inner.Add(node);
+            node.RefreshText();
+        }
+
+        public TreeListNode Add(object nodeData) { return treeList.AppendNode(nodeData, parent); }
+        public void Remove(TreeListNode node) { inner.Remove(node); }
+        public void Clear() { inner.Clear(); }
+        public int IndexOf(TreeListNode node) { return inner.IndexOf(node); }
+
+        public IEnumerator<TreeListNode> GetEnumerator()
+        {
+            foreach (TreeNode node in inner) yield return (TreeListNode)node;
+        }
+
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
 }
 
 namespace DevExpress.XtraTreeList.Columns
 {
-    public class TreeListColumn : Component { }
+    public class TreeListOptionsColumn
+    {
+        public bool AllowEdit { get; set; }
+        public bool AllowFocus { get; set; }
+        public bool AllowMove { get; set; }
+        public bool AllowMoveToCustomizationForm { get; set; }
+        public bool AllowSize { get; set; }
+        public bool AllowSort { get; set; }
+        public bool FixedWidth { get; set; }
+        public bool ReadOnly { get; set; }
+        public bool ShowInCustomizationForm { get; set; }
+    }
+
+    // A column of a TreeList: which field (FieldName) or value index (AbsoluteIndex) its cells show.
+    public class TreeListColumn
+    {
+        readonly TreeListOptionsColumn optionsColumn = new TreeListOptionsColumn();
+        readonly AppearanceObject appearanceCell = new AppearanceObject();
+        readonly AppearanceObject appearanceHeader = new AppearanceObject();
+        readonly FormatInfo format = new FormatInfo();
+        int visibleIndex = -1;
+        bool visible;
+        int width = 75;
+
+        public TreeList TreeList { get; internal set; }
+        public string Name { get; set; }
+        public string Caption { get; set; }
+        public string FieldName { get; set; }
+        public object Tag { get; set; }
+        public int MinWidth { get; set; }
+        public RepositoryItem ColumnEdit { get; set; }
+        public DevExpress.Data.ColumnSortOrder SortOrder { get; set; }
+        public DevExpress.XtraTreeList.Data.UnboundColumnType UnboundType { get; set; }
+        public TreeListOptionsColumn OptionsColumn { get { return optionsColumn; } }
+        public AppearanceObject AppearanceCell { get { return appearanceCell; } }
+        public AppearanceObject AppearanceHeader { get { return appearanceHeader; } }
+        public FormatInfo Format { get { return format; } }
+        public int AbsoluteIndex { get { return TreeList == null ? -1 : TreeList.Columns.IndexOf(this); } }
+
+        public int Width { get { return width; } set { width = value; } }
+
+        public bool Visible
+        {
+            get { return visible; }
+            set { visible = value; if (value && visibleIndex < 0) visibleIndex = TreeList == null ? 0 : TreeList.VisibleColumns.Count; if (!value) visibleIndex = -1; Changed(); }
+        }
+
+        public int VisibleIndex
+        {
+            get { return visibleIndex; }
+            set { visibleIndex = value; visible = value >= 0; Changed(); }
+        }
+
+        void Changed() { if (TreeList != null) TreeList.RefreshTexts(); }
+    }
+}
+
+namespace DevExpress.XtraTreeList.Data
+{
+    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+}
+
+namespace DevExpress.XtraTreeList.StyleFormatConditions
+{
+    public class StyleFormatCondition
+    {
+        readonly AppearanceObject appearance = new AppearanceObject();
+        public StyleFormatCondition() { }
+        public StyleFormatCondition(DevExpress.XtraGrid.FormatConditionEnum condition) { Condition = condition; }
+        public StyleFormatCondition(DevExpress.XtraGrid.FormatConditionEnum condition, TreeListColumn column, object tag, object value1) { Condition = condition; Column = column; Tag = tag; Value1 = value1; }
+        public DevExpress.XtraGrid.FormatConditionEnum Condition { get; set; }
+        public TreeListColumn Column { get; set; }
+        public object Tag { get; set; }
+        public object Value1 { get; set; }
+        public object Value2 { get; set; }
+        public bool ApplyToRow { get; set; }
+        public AppearanceObject Appearance { get { return appearance; } }
+    }
+
+    public class StyleFormatConditionCollection : List<StyleFormatCondition>
+    {
+        public new void AddRange(IEnumerable<StyleFormatCondition> conditions) { base.AddRange(conditions); }
+    }
+}
+
+namespace DevExpress.Utils.Menu
+{
+    public class DXMenuItem
+    {
+        public DXMenuItem() { }
+        public DXMenuItem(string caption) { Caption = caption; }
+        public DXMenuItem(string caption, EventHandler click) { Caption = caption; Click += click; }
+        public string Caption { get; set; }
+        public object Tag { get; set; }
+        public bool BeginGroup { get; set; }
+        public bool Enabled { get; set; }
+        public event EventHandler Click;
+        internal void RaiseClick() { if (Click != null) Click(this, EventArgs.Empty); }
+    }
+
+    public class DXMenuItemCollection : List<DXMenuItem> { }
+
+    public class DXPopupMenu : DXMenuItem
+    {
+        readonly DXMenuItemCollection items = new DXMenuItemCollection();
+        public DXMenuItemCollection Items { get { return items; } }
+    }
 }
