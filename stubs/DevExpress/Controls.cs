@@ -161,6 +161,29 @@ namespace DevExpress.XtraEditors.Controls
         protected override void ClearItems() { base.ClearItems(); OnChanged(); }
     }
 
+    // An item of a checked list box: shows Description (or Value), carries Value and its check state.
+    public class CheckedListBoxItem
+    {
+        public CheckedListBoxItem() { }
+        public CheckedListBoxItem(object value) { Value = value; }
+        public CheckedListBoxItem(object value, string description) { Value = value; Description = description; }
+        public CheckedListBoxItem(object value, bool isChecked) { Value = value; CheckState = isChecked ? CheckState.Checked : CheckState.Unchecked; }
+        public object Value { get; set; }
+        public string Description { get; set; }
+        public CheckState CheckState { get; set; }
+        public override string ToString() { return Description ?? (Value == null ? "" : Value.ToString()); }
+    }
+
+    public enum StringId { None, OK, Cancel }
+
+    // The strings the editors show; Active replaces them.
+    public class Localizer
+    {
+        static Localizer active = new Localizer();
+        public static Localizer Active { get { return active; } set { active = value ?? new Localizer(); } }
+        public virtual string GetLocalizedString(StringId id) { return id == StringId.None ? "" : id.ToString(); }
+    }
+
     public class ButtonPressedEventArgs : EventArgs
     {
         public ButtonPressedEventArgs(EditorButton button) { Button = button; }
@@ -320,6 +343,7 @@ namespace DevExpress.LookAndFeel
         public LookAndFeelStyle Style { get; set; }
         public bool UseDefaultLookAndFeel { get; set; }
         public bool UseWindowsXPTheme { get; set; }
+        public UserLookAndFeel ParentLookAndFeel { get; set; }
     }
 
     public static class LookAndFeelHelper

@@ -972,6 +972,8 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.ViewInfo
 {
+    using DevExpress.XtraEditors.Drawing;
+
     // Where the buttons of a ButtonEdit lie, to find the one under a point.
     public class ButtonEditViewInfo
     {
@@ -987,6 +989,12 @@ namespace DevExpress.XtraEditors.ViewInfo
             return null;
         }
     }
+
+}
+
+namespace DevExpress.XtraEditors.Drawing
+{
+    using DevExpress.XtraEditors.Controls;
 
     public class EditorButtonObjectInfoArgs
     {

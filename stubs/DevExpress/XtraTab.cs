@@ -202,7 +202,7 @@ namespace DevExpress.XtraTab
                 XtraTabHitInfo info = CalcHitInfo(e.Location);
                 if (info.Page == null) return;
                 SelectedTabPage = info.Page;
-                CloseButtonClick(this, EventArgs.Empty);
+                CloseButtonClick(this, new ClosePageButtonEventArgs(info.Page, info.Page));
             }
         }
 
@@ -229,5 +229,12 @@ namespace DevExpress.XtraTab.ViewInfo
         internal XtraTabHitInfo(XtraTabPage page, XtraTabHitTest hitTest) { Page = page; HitTest = hitTest; }
         public XtraTabPage Page { get; private set; }
         public XtraTabHitTest HitTest { get; private set; }
+    }
+
+    public class ClosePageButtonEventArgs : EventArgs
+    {
+        public ClosePageButtonEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
+        public XtraTabPage PrevPage { get; private set; }
+        public XtraTabPage Page { get; private set; }
     }
 }

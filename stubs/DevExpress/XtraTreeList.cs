@@ -316,6 +316,7 @@ namespace DevExpress.XtraTreeList
         public string ParentFieldName { get; set; }
         public TreeListColumn FocusedColumn { get; set; }
         public Control ActiveEditor { get { return activeEditor; } }
+        public DevExpress.XtraTreeList.ViewInfo.TreeListViewInfo ViewInfo { get { return new DevExpress.XtraTreeList.ViewInfo.TreeListViewInfo(this); } }
 
         public List<TreeListColumn> VisibleColumns
         {
