@@ -29,6 +29,7 @@ namespace DevExpress.XtraEditors.Controls
 
         public EditorButton() : this(ButtonPredefines.Ellipsis) { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; Caption = ""; Width = -1; }
+        public EditorButton(object tag, ButtonPredefines kind) : this(kind) { Tag = tag; }
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
             ImageLocation imageLocation, Image image, KeyShortcut shortcut, AppearanceObject appearance,
             string toolTip = "", object tag = null, SuperToolTip superTip = null, bool enableImageTransparency = true)

@@ -202,6 +202,7 @@ namespace DevExpress.XtraBars.Docking
         public BarAndDockingController Controller { get; set; }
         public DockPanel ActivePanel { get; set; }
         public int Count { get { return panels.Count; } }
+        public DockPanel this[int index] { get { return panels[index]; } }
 
         public event DockPanelEventHandler ClosedPanel;
         public event DockPanelCancelEventHandler StartDocking;

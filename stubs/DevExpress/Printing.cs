@@ -80,6 +80,8 @@ namespace DevExpress.XtraPrinting
             });
         }
 
+        public void DrawImage(Image image, RectangleF rect) { DrawImage(image, rect, BorderSide.None, Color.Transparent); }
+
         public void DrawImage(Image image, RectangleF rect, BorderSide sides, Color backColor)
         {
             Color border = BorderColor;

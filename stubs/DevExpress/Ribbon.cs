@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Ribbon.ViewInfo;
+using DevExpress.XtraBars.Ribbon.Drawing;
 
 namespace DevExpress.XtraBars.Ribbon
 {
@@ -310,6 +311,11 @@ namespace DevExpress.XtraBars
 namespace DevExpress.XtraBars.Ribbon.ViewInfo
 {
     public enum RibbonHitTest { None, ApplicationButton, PageHeader, Item }
+}
+
+namespace DevExpress.XtraBars.Ribbon.Drawing
+{
+    using DevExpress.XtraBars.Ribbon.ViewInfo;
 
     public class RibbonHitInfo
     {

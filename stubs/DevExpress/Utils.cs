@@ -123,6 +123,9 @@ namespace DevExpress.Utils
             set { if (value != null) foreach (Image image in value.Images) list.Images.Add(image); }
         }
         internal ImageList List { get { return list; } }
+
+        // Where a WinForms ImageList is expected (tree, list), the collection's images serve.
+        public static implicit operator ImageList(ImageCollection collection) { return collection == null ? null : collection.list; }
     }
 
     public class KeyShortcut
@@ -142,7 +145,15 @@ namespace DevExpress.Utils
     public class ToolTipTitleItem : ToolTipItem { }
     public class ToolTipSeparatorItem : ToolTipItem { }
 
-    public class ToolTipItemCollection : List<ToolTipItem> { }
+    public class ToolTipItemCollection : List<ToolTipItem>
+    {
+        public ToolTipItem Add(string text)
+        {
+            ToolTipItem item = new ToolTipItem { Text = text };
+            Add(item);
+            return item;
+        }
+    }
 
     // A rich tool tip: its items' texts are shown one per line.
     public class SuperToolTip
@@ -248,6 +259,12 @@ namespace DevExpress.Utils
         }
 
         public void ShowHint(string text) { ShowHint(text, Cursor.Position); }
+
+        public void ShowHint(ToolTipControllerShowEventArgs args, Control control)
+        {
+            args.SelectedControl = control;
+            ShowHint(args, control.PointToScreen(new Point(0, control.Height)));
+        }
 
         public void ShowHint(string text, Point screenPoint)
         {

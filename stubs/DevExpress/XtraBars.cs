@@ -605,7 +605,21 @@ namespace DevExpress.XtraBars
     // A panel dropped down by a bar button or the ribbon's application button.
     public class PopupControlContainer : Panel, ISupportInitialize
     {
+        readonly AppearanceObject appearance = new AppearanceObject();
+        readonly DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel();
         ToolStripDropDown dropDown;
+
+        public PopupControlContainer() { }
+        public PopupControlContainer(IContainer container) : this() { container.Add(this); }
+
+        public AppearanceObject Appearance { get { return appearance; } }
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+
+        public new BorderStyles BorderStyle
+        {
+            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default; }
+            set { base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
 
         public BarManager Manager { get; set; }
         public DevExpress.XtraBars.Ribbon.RibbonControl Ribbon { get; set; }

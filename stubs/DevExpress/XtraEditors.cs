@@ -138,10 +138,42 @@ namespace DevExpress.XtraEditors
 
     public class SplitterControl : Splitter { }
 
-    public class SplitGroupPanel : Panel { }
+    // A side of a SplitContainerControl: fills the split container's panel.
+    public class SplitGroupPanel : Panel
+    {
+        public new BorderStyles BorderStyle
+        {
+            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default; }
+            set { base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
+    }
 
     public class SplitContainerControl : SplitContainer
     {
+        readonly SplitGroupPanel panel1 = new SplitGroupPanel();
+        readonly SplitGroupPanel panel2 = new SplitGroupPanel();
+        readonly AppearanceObject appearance = new AppearanceObject();
+        readonly AppearanceObject appearanceCaption = new AppearanceObject();
+
+        public SplitContainerControl()
+        {
+            panel1.Dock = DockStyle.Fill;
+            panel2.Dock = DockStyle.Fill;
+            base.Panel1.Controls.Add(panel1);
+            base.Panel2.Controls.Add(panel2);
+        }
+
+        public new SplitGroupPanel Panel1 { get { return panel1; } }
+        public new SplitGroupPanel Panel2 { get { return panel2; } }
+        public AppearanceObject Appearance { get { return appearance; } }
+        public AppearanceObject AppearanceCaption { get { return appearanceCaption; } }
+
+        public new SplitFixedPanel FixedPanel
+        {
+            get { return base.FixedPanel == System.Windows.Forms.FixedPanel.Panel1 ? SplitFixedPanel.Panel1 : base.FixedPanel == System.Windows.Forms.FixedPanel.Panel2 ? SplitFixedPanel.Panel2 : SplitFixedPanel.None; }
+            set { base.FixedPanel = value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : value == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None; }
+        }
+
         public bool Horizontal
         {
             get { return Orientation == Orientation.Vertical; }
@@ -200,6 +232,7 @@ namespace DevExpress.XtraEditors
         public object GetItem(int index) { return index >= 0 && index < Items.Count ? Items[index] : null; }
         public object GetItemValue(int index) { return GetItem(index); }
         public event GetItemEnabledEventHandler GetItemEnabled;
+        public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
 
         protected override void OnItemCheck(System.Windows.Forms.ItemCheckEventArgs ice)
         {
@@ -210,6 +243,12 @@ namespace DevExpress.XtraEditors
                 if (!e.Enabled) ice.NewValue = ice.CurrentValue;
             }
             base.OnItemCheck(ice);
+            // The check state changes after this event; the handler is told once it has.
+            if (ItemCheck != null && ice.NewValue != ice.CurrentValue)
+            {
+                int index = ice.Index;
+                BeginInvoke((MethodInvoker)delegate { ItemCheck(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(index, GetItemCheckState(index))); });
+            }
         }
 
         public void BeginInit() { }
@@ -218,6 +257,12 @@ namespace DevExpress.XtraEditors
 
     public class PopupContainerControl : Panel, ISupportInitialize
     {
+        public new BorderStyles BorderStyle
+        {
+            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default; }
+            set { base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
+
         public PopupContainerEdit OwnerEdit { get; internal set; }
         public void BeginInit() { }
         public void EndInit() { }
@@ -245,6 +290,12 @@ namespace DevExpress.XtraEditors
         internal RepositoryItem PropertiesItem { get { return properties; } }
 
         public RepositoryItemTextEdit Properties { get { return (RepositoryItemTextEdit)properties; } }
+
+        public new BorderStyles BorderStyle
+        {
+            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default; }
+            set { base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.Fixed3D; }
+        }
         public string ToolTip { get; set; }
         public IStyleController StyleController { get; set; }
         public object MenuManager { get; set; }

@@ -661,8 +661,12 @@ namespace DevExpress.XtraTreeList.Nodes
     }
 
     // The child nodes of a TreeList or of a node.
-    public class TreeListNodes : IEnumerable<TreeListNode>
+    public class TreeListNodes : IEnumerable<TreeListNode>, ICollection
     {
+        void ICollection.CopyTo(Array array, int index) { foreach (TreeNode node in inner) array.SetValue(node, index++); }
+        bool ICollection.IsSynchronized { get { return false; } }
+        object ICollection.SyncRoot { get { return this; } }
+
         readonly TreeList treeList;
         readonly TreeListNode parent;
         readonly TreeNodeCollection inner;
