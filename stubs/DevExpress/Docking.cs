@@ -53,6 +53,8 @@ namespace DevExpress.XtraBars.Docking
         public int ImageIndex { get; set; }
         public bool Tabbed { get; set; }
         public AutoScaleMode AutoScaleMode { get; set; }
+        readonly DevExpress.Utils.AppearanceObject appearance = new DevExpress.Utils.AppearanceObject();
+        public DevExpress.Utils.AppearanceObject Appearance { get { return appearance; } }
         public DockPanelOptions Options { get { return options; } }
         public DockPanel ParentPanel { get { return Parent as DockPanel; } }
 

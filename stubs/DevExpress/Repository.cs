@@ -448,6 +448,22 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemTrackBar : RepositoryItem
     {
         int maximum = 10;
+        int minimum;
+
+        public int Minimum
+        {
+            get { return minimum; }
+            set { minimum = value; TrackBar bar = Owner as TrackBar; if (bar != null) bar.Minimum = value; }
+        }
+
+        public Orientation Orientation
+        {
+            get { TrackBar bar = Owner as TrackBar; return bar == null ? Orientation.Horizontal : bar.Orientation; }
+            set { TrackBar bar = Owner as TrackBar; if (bar != null) bar.Orientation = value; }
+        }
+
+        public event MouseEventHandler MouseWheel;
+        internal void RaiseMouseWheel(object sender, MouseEventArgs e) { if (MouseWheel != null) MouseWheel(sender, e); }
 
         public int Maximum
         {

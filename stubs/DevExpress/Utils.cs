@@ -138,7 +138,7 @@ namespace DevExpress.Utils
     {
         public string Text { get; set; }
         public Image Image { get; set; }
-        public ToolTipImageAlignment ImageToTextDistance { get; set; }
+        public ToolTipImageAlignment ImageAlign { get; set; }
         public bool AllowHtmlText { get; set; }
         public int LeftIndent { get; set; }
     }
@@ -213,6 +213,11 @@ namespace DevExpress.Utils
 
         public ToolTipController() { }
         public ToolTipController(IContainer container) : this() { container.Add(this); }
+
+        readonly AppearanceObject appearance = new AppearanceObject();
+        readonly AppearanceObject appearanceTitle = new AppearanceObject();
+        public AppearanceObject Appearance { get { return appearance; } }
+        public AppearanceObject AppearanceTitle { get { return appearanceTitle; } }
 
         public int AutoPopDelay { get { return tip.AutoPopDelay; } set { tip.AutoPopDelay = value; } }
         public DefaultBoolean CloseOnClick { get; set; }

@@ -45,7 +45,9 @@ namespace DevExpress.XtraBars
         internal BarItemLink(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
         public BarItem Item { get; private set; }
         public bool BeginGroup { get; set; }
+        public string KeyTip { get; set; }
         public string Caption { get { return Item.Caption; } }
+        public bool Visible { get { return Item.Visibility == BarItemVisibility.Always || Item.Visibility == BarItemVisibility.OnlyInRuntime; } }
     }
 
     // The links (item, group start) of a bar, menu, ribbon group or sub item.

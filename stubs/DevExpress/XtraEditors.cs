@@ -99,6 +99,8 @@ namespace DevExpress.XtraEditors
     public class LabelControl : Label
     {
         readonly AppearanceObject appearance = new AppearanceObject();
+        readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
+        public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
         public AppearanceObject Appearance { get { return appearance; } }
         public new LabelAutoSizeMode AutoSizeMode { get { return AutoSize ? LabelAutoSizeMode.Default : LabelAutoSizeMode.None; } set { AutoSize = value != LabelAutoSizeMode.None; } }
         public LineLocation LineLocation { get; set; }
@@ -141,6 +143,16 @@ namespace DevExpress.XtraEditors
     // A side of a SplitContainerControl: fills the split container's panel.
     public class SplitGroupPanel : Panel
     {
+        readonly AppearanceObject appearance = new AppearanceObject();
+        public AppearanceObject Appearance { get { return appearance; } }
+
+        // The least size of this side of the split.
+        public int MinSize
+        {
+            get { SplitterPanel side = Parent as SplitterPanel; SplitContainer split = side == null ? null : side.Parent as SplitContainer; return split == null ? 0 : side == split.Panel1 ? split.Panel1MinSize : split.Panel2MinSize; }
+            set { SplitterPanel side = Parent as SplitterPanel; SplitContainer split = side == null ? null : side.Parent as SplitContainer; if (split == null) return; if (side == split.Panel1) split.Panel1MinSize = value; else split.Panel2MinSize = value; }
+        }
+
         public new BorderStyles BorderStyle
         {
             get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default; }
@@ -167,6 +179,12 @@ namespace DevExpress.XtraEditors
         public new SplitGroupPanel Panel2 { get { return panel2; } }
         public AppearanceObject Appearance { get { return appearance; } }
         public AppearanceObject AppearanceCaption { get { return appearanceCaption; } }
+
+        public new BorderStyles BorderStyle
+        {
+            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default; }
+            set { base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
 
         public new SplitFixedPanel FixedPanel
         {
@@ -203,6 +221,18 @@ namespace DevExpress.XtraEditors
         readonly RepositoryItemZoomTrackBar properties = new RepositoryItemZoomTrackBar();
         public ZoomTrackBarControl() { properties.Owner = this; }
         public RepositoryItemZoomTrackBar Properties { get { return properties; } }
+        public void MoveBegin() { Value = Minimum; }
+        public void MoveEnd() { Value = Maximum; }
+        public void MoveLeft() { Value = Math.Max(Minimum, Value - SmallChange); }
+        public void MoveRight() { Value = Math.Min(Maximum, Value + SmallChange); }
+        public void MoveLargeLeft() { Value = Math.Max(Minimum, Value - LargeChange); }
+        public void MoveLargeRight() { Value = Math.Min(Maximum, Value + LargeChange); }
+
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            base.OnMouseWheel(e);
+            properties.RaiseMouseWheel(this, e);
+        }
         public object EditValue { get { return Value; } set { Value = Convert.ToInt32(value); } }
         public event EventHandler EditValueChanged;
         protected override void OnValueChanged(EventArgs e)
@@ -222,7 +252,10 @@ namespace DevExpress.XtraEditors
         public void EndInit() { }
     }
 
-    public class ImageListBoxControl : ListBoxControl { }
+    public class ImageListBoxControl : ListBoxControl
+    {
+        public ImageList ImageList { get; set; }
+    }
 
     // A checked list; GetItemEnabled lets the owner refuse the check of an item.
     public class CheckedListBoxControl : CheckedListBox, ISupportInitialize

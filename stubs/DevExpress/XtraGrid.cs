@@ -211,6 +211,7 @@ namespace DevExpress.XtraGrid.Columns
         public string FieldName { get; set; }
         public int Width { get; set; }
         public object Tag { get; set; }
+        public int ImageIndex { get; set; }
         public RepositoryItem ColumnEdit { get; set; }
         public OptionsColumn OptionsColumn { get { return optionsColumn; } }
         public OptionsColumnFilter OptionsFilter { get { return optionsFilter; } }
@@ -280,6 +281,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class RowCellCustomDrawEventArgs : EventArgs
     {
+        readonly AppearanceObject appearance = new AppearanceObject();
+        public AppearanceObject Appearance { get { return appearance; } }
         public int RowHandle { get; set; }
         public GridColumn Column { get; set; }
         public Rectangle Bounds { get; set; }

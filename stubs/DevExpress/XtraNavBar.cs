@@ -25,6 +25,11 @@ namespace DevExpress.XtraNavBar
 
     public class NavBarItem : Component
     {
+        readonly AppearanceCollection appearances = new AppearanceCollection();
+        public AppearanceObject Appearance { get { return appearances.Item; } }
+        public AppearanceObject AppearanceDisabled { get { return appearances.ItemDisabled; } }
+        public AppearanceObject AppearanceHotTracked { get { return appearances.ItemHotTracked; } }
+        public AppearanceObject AppearancePressed { get { return appearances.ItemPressed; } }
         bool visible = true;
         public string Caption { get; set; }
         public string Name { get; set; }
@@ -200,6 +205,7 @@ namespace DevExpress.XtraNavBar
         public bool EachGroupHasSelectedLink { get; set; }
         public bool HideGroupCaptions { get; set; }
         public string ContentButtonHint { get; set; }
+        public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public bool StoreDefaultPaintStyleName { get; set; }
 
         public NavBarViewKind PaintStyleKind
@@ -332,6 +338,7 @@ namespace DevExpress.XtraNavBar.ViewInfo
         public Rectangle Bounds { get; set; }
         public Rectangle FooterBounds { get; set; }
         public Rectangle ButtonBounds { get; set; }
+        public Rectangle ImageBounds { get { return new Rectangle(Bounds.Left + 2, Bounds.Top + 2, Bounds.Height - 4, Bounds.Height - 4); } }
     }
 
     public class NavBarViewInfo

@@ -18,7 +18,11 @@ namespace DevExpress.XtraTab
     {
         bool pageVisible = true;
 
+        readonly AppearanceCollection appearance = new AppearanceCollection();
+
         public XtraTabPage() { UseVisualStyleBackColor = true; }
+
+        public AppearanceCollection Appearance { get { return appearance; } }
 
         public XtraTabControl TabControl { get; internal set; }
 
@@ -67,6 +71,9 @@ namespace DevExpress.XtraTab
         }
 
         public void RemoveAt(int index) { Remove(pages[index]); }
+
+        // Puts the page at the index, moving the others along.
+        public void Move(int index, XtraTabPage page) { Insert(index, page); }
 
         public void Clear()
         {
@@ -209,8 +216,8 @@ namespace DevExpress.XtraTab
         public XtraTabHitInfo CalcHitInfo(Point point)
         {
             for (int i = 0; i < base.TabPages.Count; i++)
-                if (GetTabRect(i).Contains(point)) return new XtraTabHitInfo(base.TabPages[i] as XtraTabPage, XtraTabHitTest.PageHeader);
-            return new XtraTabHitInfo(null, DisplayRectangle.Contains(point) ? XtraTabHitTest.PageClient : XtraTabHitTest.None);
+                if (GetTabRect(i).Contains(point)) return new XtraTabHitInfo(base.TabPages[i] as XtraTabPage, XtraTabHitTest.PageHeader, point);
+            return new XtraTabHitInfo(null, DisplayRectangle.Contains(point) ? XtraTabHitTest.PageClient : XtraTabHitTest.None, point);
         }
 
         public void BeginUpdate() { updating++; SuspendLayout(); }
@@ -226,7 +233,8 @@ namespace DevExpress.XtraTab.ViewInfo
 
     public class XtraTabHitInfo
     {
-        internal XtraTabHitInfo(XtraTabPage page, XtraTabHitTest hitTest) { Page = page; HitTest = hitTest; }
+        internal XtraTabHitInfo(XtraTabPage page, XtraTabHitTest hitTest, Point point) { Page = page; HitTest = hitTest; HitPoint = point; }
+        public Point HitPoint { get; private set; }
         public XtraTabPage Page { get; private set; }
         public XtraTabHitTest HitTest { get; private set; }
     }
