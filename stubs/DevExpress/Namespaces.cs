@@ -13,7 +13,6 @@ namespace DevExpress.Utils.Win { internal class NamespaceMarker { } }
 namespace DevExpress.XtraBars.Docking2010 { internal class NamespaceMarker { } }
 namespace DevExpress.XtraBars.Docking2010.Themes { internal class NamespaceMarker { } }
 namespace DevExpress.XtraBars.Docking2010.Views { internal class NamespaceMarker { } }
-namespace DevExpress.XtraBars.Helpers { internal class NamespaceMarker { } }
 namespace DevExpress.XtraBars.Items { internal class NamespaceMarker { } }
 namespace DevExpress.XtraBars.Ribbon.Helpers.ViewInfo { internal class NamespaceMarker { } }
 namespace DevExpress.XtraCharts.Native { internal class NamespaceMarker { } }

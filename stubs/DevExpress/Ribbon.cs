@@ -323,3 +323,26 @@ namespace DevExpress.XtraBars.Ribbon.Drawing
         public RibbonHitTest HitTest { get; private set; }
     }
 }
+
+namespace DevExpress.XtraBars.Helpers
+{
+    using DevExpress.LookAndFeel;
+    using DevExpress.XtraBars.Ribbon;
+
+    // Fills a ribbon gallery with the skins there are (here: the current one); choosing one applies it.
+    public static class SkinHelper
+    {
+        public static void InitSkinGallery(RibbonGalleryBarItem item, bool useDefaultCustomSkins)
+        {
+            GalleryItemGroup group = new GalleryItemGroup { Caption = "Skins" };
+            group.Items.Add(new GalleryItem(null, UserLookAndFeel.Default.SkinName, UserLookAndFeel.Default.SkinName) { Tag = UserLookAndFeel.Default.SkinName });
+            item.Gallery.Groups.Clear();
+            item.Gallery.Groups.Add(group);
+            item.ItemClick += (s, e) =>
+            {
+                GalleryItem chosen = item.Tag as GalleryItem;
+                if (chosen != null) UserLookAndFeel.Default.SkinName = (string)chosen.Tag;
+            };
+        }
+    }
+}
