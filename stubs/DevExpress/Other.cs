@@ -366,6 +366,7 @@ namespace DevExpress.XtraTreeList.ViewInfo
     {
         readonly ArrayList columns = new ArrayList();
         public ArrayList Columns { get { return columns; } }
+        public int ColumnsCount { get { return columns.Count; } }
     }
 
     // The columns as shown, in their on-screen order.

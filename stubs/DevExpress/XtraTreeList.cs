@@ -329,6 +329,210 @@ namespace DevExpress.XtraTreeList
             }
         }
 
+        readonly Dictionary<TreeListColumn, string> columnErrors = new Dictionary<TreeListColumn, string>();
+        CustomDrawNodeCellEventHandler customDrawNodeCell;
+
+        public ToolTipController ToolTipController { get; set; }
+        public object SelectImageList { get; set; }
+        public object ColumnsImageList { get; set; }
+        public object MenuManager { get; set; }
+        public int HorzScrollStep { get; set; }
+        public Form CustomizationForm { get; private set; }
+        public Rectangle CustomizationFormBounds { get; set; }
+
+        public event EventHandler SelectionChanged;
+        public event CancelEventHandler ShowingEditor;
+        public event EventHandler HiddenEditor;
+        public event BaseContainerValidateEditorEventHandler ValidatingEditor;
+        public event CellValueChangedEventHandler CellValueChanging;
+        public event TreeListMenuEventHandler ShowTreeListMenu;
+        public event ColumnChangedEventHandler ColumnChanged;
+        public event ColumnWidthChangedEventHandler ColumnWidthChanged;
+        public event BeforeDragNodeEventHandler BeforeDragNode;
+        public event DragObjectOverEventHandler DragObjectOver;
+        public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
+        public event CustomDrawColumnHeaderEventHandler CustomDrawColumnHeader;
+        public event CustomDrawNodeImagesEventHandler CustomDrawNodeImages;
+        public event InvalidNodeExceptionEventHandler InvalidNodeException;
+        public event VirtualTreeGetChildNodesEventHandler VirtualTreeGetChildNodes;
+
+        // Cells are drawn by the handler: the tree draws its nodes' text itself once one is attached.
+        public event CustomDrawNodeCellEventHandler CustomDrawNodeCell
+        {
+            add { customDrawNodeCell += value; DrawMode = TreeViewDrawMode.OwnerDrawText; }
+            remove { customDrawNodeCell -= value; if (customDrawNodeCell == null) DrawMode = TreeViewDrawMode.Normal; }
+        }
+
+        protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+        {
+            TreeListNode node = e.Node as TreeListNode;
+            if (node == null || customDrawNodeCell == null || e.Bounds.IsEmpty) { e.DrawDefault = true; base.OnDrawNode(e); return; }
+            GraphicsCache cache = new GraphicsCache(e.Graphics);
+            int x = e.Bounds.Left;
+            bool selected = (e.State & TreeNodeStates.Selected) != 0;
+            if (selected) e.Graphics.FillRectangle(SystemBrushes.Highlight, new Rectangle(x, e.Bounds.Top, ClientSize.Width - x, e.Bounds.Height));
+            foreach (TreeListColumn column in VisibleColumns)
+            {
+                int width = column.Width > 0 ? column.Width : 75;
+                Rectangle cell = new Rectangle(x, e.Bounds.Top, width, e.Bounds.Height);
+                CustomDrawNodeCellEventArgs args = new CustomDrawNodeCellEventArgs(cache, cell, node, column, node.GetDisplayText(column));
+                args.Appearance.ForeColor = selected ? SystemColors.HighlightText : ForeColor;
+                args.Appearance.Font = Font;
+                if (NodeCellStyle != null) NodeCellStyle(this, new GetCustomNodeCellStyleEventArgs { Node = node, Column = column, Appearance = args.Appearance });
+                customDrawNodeCell(this, args);
+                if (!args.Handled)
+                    TextRenderer.DrawText(e.Graphics, args.CellText, args.Appearance.Font, cell, args.Appearance.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                x += width;
+            }
+        }
+
+        // A right click asks the handler for the menu of the point, then shows its items.
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button != MouseButtons.Right || ShowTreeListMenu == null) return;
+            DevExpress.Utils.Menu.DXPopupMenu menu = new DevExpress.Utils.Menu.DXPopupMenu();
+            TreeListMenuEventArgs args = new TreeListMenuEventArgs(menu, e.Location);
+            ShowTreeListMenu(this, args);
+            if (menu.Items.Count == 0) return;
+            ContextMenuStrip strip = new ContextMenuStrip();
+            foreach (DevExpress.Utils.Menu.DXMenuItem item in menu.Items)
+            {
+                if (item.BeginGroup && strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator());
+                DevExpress.Utils.Menu.DXMenuItem clicked = item;
+                ToolStripItem menuItem = strip.Items.Add(item.Caption, null, delegate { clicked.RaiseClick(); });
+                menuItem.Enabled = item.Enabled;
+            }
+            strip.Show(this, e.Location);
+        }
+
+        protected override void OnItemDrag(ItemDragEventArgs e)
+        {
+            TreeListNode node = e.Item as TreeListNode;
+            if (!optionsBehavior.DragNodes || node == null) { base.OnItemDrag(e); return; }
+            BeforeDragNodeEventArgs args = new BeforeDragNodeEventArgs(node);
+            if (BeforeDragNode != null) BeforeDragNode(this, args);
+            if (args.CanDrag) DoDragDrop(node, DragDropEffects.Move | DragDropEffects.Copy);
+            base.OnItemDrag(e);
+        }
+
+        protected override void OnDragOver(DragEventArgs drgevent)
+        {
+            base.OnDragOver(drgevent);
+            if (DragObjectOver == null) return;
+            TreeNode target = GetNodeAt(PointToClient(new Point(drgevent.X, drgevent.Y)));
+            DragInsertInfo info = new DragInsertInfo { Index = target == null ? -1 : target.Index, Valid = true };
+            DragObjectOver(this, new DragObjectOverEventArgs(info));
+            if (!info.Valid) drgevent.Effect = DragDropEffects.None;
+        }
+
+        internal void RaiseColumnChanged(TreeListColumn column, bool width)
+        {
+            if (width) { if (ColumnWidthChanged != null) ColumnWidthChanged(this, new ColumnChangedEventArgs(column)); }
+            else if (ColumnChanged != null) ColumnChanged(this, new ColumnChangedEventArgs(column));
+        }
+
+        public void SetColumnError(TreeListColumn column, string error)
+        {
+            if (column == null) return;
+            if (string.IsNullOrEmpty(error)) columnErrors.Remove(column);
+            else columnErrors[column] = error;
+        }
+
+        public bool HasColumnErrors { get { return columnErrors.Count > 0; } }
+        public void ClearColumnErrors() { columnErrors.Clear(); }
+
+        public void MoveLast()
+        {
+            TreeNode last = base.Nodes.Count == 0 ? null : base.Nodes[base.Nodes.Count - 1];
+            while (last != null && last.IsExpanded && last.Nodes.Count > 0) last = last.Nodes[last.Nodes.Count - 1];
+            if (last != null) SelectedNode = last;
+        }
+
+        public int GetNodeIndex(TreeListNode node) { return node == null ? -1 : node.Index; }
+        public void InvalidateNode(TreeListNode node) { if (node != null) { node.RefreshText(); Invalidate(node.Bounds); } }
+        public void InvalidateNodes() { RefreshTexts(); Invalidate(); }
+        public void InvalidateCell(TreeListNode node, TreeListColumn column) { InvalidateNode(node); }
+        public void ForceInitialize() { CreateControl(); }
+        public void ClearSorting() { foreach (TreeListColumn c in columns) c.SortOrder = DevExpress.Data.ColumnSortOrder.None; }
+        public void BestFitColumns() { BestFitColumns(false); }
+        public void BestFitColumns(bool applyAutoWidth) { foreach (TreeListColumn c in columns) c.Width = Math.Max(c.MinWidth, 75); RefreshTexts(); }
+        public void EndCurrentEdit() { PostEditor(); }
+        public void CancelCurrentEdit() { CloseEditor(); }
+        public void HideEditor() { CloseEditor(); }
+
+        public void DestroyCustomization()
+        {
+            if (CustomizationForm == null) return;
+            CustomizationForm.Close();
+            CustomizationForm = null;
+        }
+
+        // Writes the visible columns of every node, one line a node, tab-separated.
+        public void ExportToXls(string path)
+        {
+            using (System.IO.StreamWriter writer = new System.IO.StreamWriter(path))
+            {
+                List<string> header = new List<string>();
+                foreach (TreeListColumn c in VisibleColumns) header.Add(c.Caption ?? c.FieldName);
+                writer.WriteLine(string.Join("\t", header.ToArray()));
+                foreach (TreeListNode node in AllNodes(nodes))
+                {
+                    List<string> cells = new List<string>();
+                    foreach (TreeListColumn c in VisibleColumns) cells.Add(node.GetDisplayText(c));
+                    writer.WriteLine(string.Join("\t", cells.ToArray()));
+                }
+            }
+        }
+
+        // The nodes (their values by field name, nested as in the tree) as XML, and back.
+        public void ExportToXml(string path)
+        {
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            System.Xml.XmlElement root = document.CreateElement("TreeList");
+            document.AppendChild(root);
+            WriteNodes(document, root, nodes);
+            document.Save(path);
+        }
+
+        void WriteNodes(System.Xml.XmlDocument document, System.Xml.XmlElement parent, TreeListNodes level)
+        {
+            foreach (TreeListNode node in level)
+            {
+                System.Xml.XmlElement element = document.CreateElement("Node");
+                foreach (TreeListColumn c in columns)
+                {
+                    object value = node.GetValue(c);
+                    if (value != null && !string.IsNullOrEmpty(c.FieldName)) element.SetAttribute(c.FieldName, Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
+                }
+                parent.AppendChild(element);
+                WriteNodes(document, element, node.Nodes);
+            }
+        }
+
+        public void ImportFromXml(string path)
+        {
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            document.Load(path);
+            BeginUpdate();
+            base.Nodes.Clear();
+            if (document.DocumentElement != null) ReadNodes(document.DocumentElement, null);
+            EndUpdate();
+        }
+
+        void ReadNodes(System.Xml.XmlElement parent, TreeListNode parentNode)
+        {
+            foreach (System.Xml.XmlNode child in parent.ChildNodes)
+            {
+                System.Xml.XmlElement element = child as System.Xml.XmlElement;
+                if (element == null) continue;
+                object[] values = new object[columns.Count];
+                for (int i = 0; i < columns.Count; i++)
+                    if (!string.IsNullOrEmpty(columns[i].FieldName) && element.HasAttribute(columns[i].FieldName)) values[i] = element.GetAttribute(columns[i].FieldName);
+                ReadNodes(element, AppendNode(values, parentNode));
+            }
+        }
+
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
         public event BeforeFocusNodeEventHandler BeforeFocusNode;
         public event CellValueChangedEventHandler CellValueChanged;
@@ -449,6 +653,9 @@ namespace DevExpress.XtraTreeList
             TreeListColumn column = FocusedColumn ?? (VisibleColumns.Count > 0 ? VisibleColumns[0] : null);
             if (node == null || column == null || !optionsBehavior.Editable && activeEditor == null) return;
             CloseEditor();
+            CancelEventArgs showing = new CancelEventArgs();
+            if (ShowingEditor != null) ShowingEditor(this, showing);
+            if (showing.Cancel) return;
             RepositoryItem item = column.ColumnEdit;
             if (CustomNodeCellEdit != null)
             {
@@ -513,11 +720,21 @@ namespace DevExpress.XtraTreeList
                 : editor is LookUpEdit ? ((LookUpEdit)editor).EditValue
                 : editor is ComboBoxEdit ? ((ComboBoxEdit)editor).EditValue
                 : ((TextEdit)editor).EditValue;
+            if (ValidatingEditor != null)
+            {
+                BaseContainerValidateEditorEventArgs validating = new BaseContainerValidateEditorEventArgs(value);
+                ValidatingEditor(this, validating);
+                if (!validating.Valid) return;
+                value = validating.Value;
+            }
             if (!Equals(value, node.GetValue(column)))
             {
+                if (CellValueChanging != null) CellValueChanging(this, new CellValueChangedEventArgs(node, column, value));
                 node.SetValue(column, value);
                 if (CellValueChanged != null) CellValueChanged(this, new CellValueChangedEventArgs(node, column, value));
-                if (ValidateNode != null) ValidateNode(this, new ValidateNodeEventArgs(node));
+                ValidateNodeEventArgs validate = new ValidateNodeEventArgs(node);
+                if (ValidateNode != null) ValidateNode(this, validate);
+                if (!validate.Valid && InvalidNodeException != null) InvalidNodeException(this, new InvalidNodeExceptionEventArgs());
             }
             CloseEditor();
         }
@@ -529,6 +746,7 @@ namespace DevExpress.XtraTreeList
             if (editor == null) return;
             Controls.Remove(editor);
             editor.Dispose();
+            if (HiddenEditor != null) HiddenEditor(this, EventArgs.Empty);
         }
 
         protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
@@ -550,6 +768,7 @@ namespace DevExpress.XtraTreeList
             CloseEditor();
             selection.Reset();
             base.OnAfterSelect(e);
+            if (SelectionChanged != null) SelectionChanged(this, EventArgs.Empty);
             if (FocusedNodeChanged != null) FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(previousFocused, e.Node as TreeListNode));
         }
 
@@ -746,7 +965,7 @@ namespace DevExpress.XtraTreeList.Columns
         public FormatInfo Format { get { return format; } }
         public int AbsoluteIndex { get { return TreeList == null ? -1 : TreeList.Columns.IndexOf(this); } }
 
-        public int Width { get { return width; } set { width = value; } }
+        public int Width { get { return width; } set { width = value; if (TreeList != null) TreeList.RaiseColumnChanged(this, true); } }
 
         public bool Visible
         {
@@ -760,7 +979,7 @@ namespace DevExpress.XtraTreeList.Columns
             set { visibleIndex = value; visible = value >= 0; Changed(); }
         }
 
-        void Changed() { if (TreeList != null) TreeList.RefreshTexts(); }
+        void Changed() { if (TreeList != null) { TreeList.RefreshTexts(); TreeList.RaiseColumnChanged(this, false); } }
     }
 }
 
