@@ -48,7 +48,7 @@ namespace DevExpress.XtraEditors.Controls
         public ButtonPredefines Kind { get; set; }
         public string Caption { get; set; }
         public int Width { get; set; }
-        public bool IsLeft { get; set; }
+        internal bool IsLeft { get; set; }
         public Image Image { get; set; }
         public string ToolTip { get; set; }
         public object Tag { get; set; }

@@ -231,12 +231,11 @@ namespace DevExpress.XtraReports.UI
         public List<Band> Bands { get { return bands; } }
         public object DataSource { get; set; }
         public string DataMember { get; set; }
-        public string SourceUrl { get; private set; }
 
         public static XtraReport FromFile(string path, bool loadState)
         {
             if (!File.Exists(path)) throw new FileNotFoundException(path);
-            return new XtraReport { SourceUrl = path };
+            return new XtraReport();
         }
 
         public void ExportToXls(string path)
@@ -290,15 +289,6 @@ namespace DevExpress.XtraSplashScreen
             shown.Dispose();
             shown = null;
         }
-    }
-}
-
-namespace DevExpress.XtraWaitForm
-{
-    public class WaitForm : DevExpress.XtraEditors.XtraForm
-    {
-        public virtual void SetCaption(string caption) { Text = caption; }
-        public virtual void SetDescription(string description) { }
     }
 }
 

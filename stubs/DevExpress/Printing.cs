@@ -123,7 +123,7 @@ namespace DevExpress.XtraPrinting
         public BrickGraphics Graph { get { return graph; } }
         public Watermark Watermark { get { return watermark; } }
 
-        public PrintDocument CreatePrintDocument()
+        internal PrintDocument CreatePrintDocument()
         {
             PrintDocument document = new PrintDocument();
             document.PrintPage += (s, e) =>
@@ -142,16 +142,6 @@ namespace DevExpress.XtraPrinting
             return document;
         }
 
-        public void Print() { using (PrintDocument document = CreatePrintDocument()) document.Print(); }
-
-        public void ShowPreviewDialog()
-        {
-            using (PrintPreviewDialog dialog = new PrintPreviewDialog())
-            {
-                dialog.Document = CreatePrintDocument();
-                dialog.ShowDialog();
-            }
-        }
     }
 
     // A printable document: CreateDocument has the link draw each area into the printing system.

@@ -131,8 +131,6 @@ namespace DevExpress.XtraBars
 
         public event ItemClickEventHandler ItemClick;
 
-        public void PerformClick() { OnClick(null); }
-
         internal virtual void OnClick(BarItemLink link)
         {
             if (ItemClick != null) ItemClick(this, new ItemClickEventArgs(this, link));
@@ -515,7 +513,6 @@ namespace DevExpress.XtraBars
         public ImageCollection LargeImages { get; set; }
         public int MaxItemId { get; set; }
         public Bar StatusBar { get; set; }
-        public Bar MainMenu { get; set; }
         public BarAndDockingController Controller { get; set; }
         public DevExpress.XtraBars.Docking.DockManager DockManager { get; set; }
         public Font DockWindowTabFont { get; set; }

@@ -273,8 +273,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
-        public int PrevFocusedRowHandle { get; private set; }
+        public FocusedRowChangedEventArgs(int focusedRowHandle) { FocusedRowHandle = focusedRowHandle; }
         public int FocusedRowHandle { get; private set; }
     }
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
@@ -389,9 +388,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void OnFocusedRowChanged(int handle)
         {
             if (handle == focusedRowHandle) return;
-            int previous = focusedRowHandle;
             focusedRowHandle = handle;
-            if (FocusedRowChanged != null) FocusedRowChanged(this, new FocusedRowChangedEventArgs(previous, handle));
+            if (FocusedRowChanged != null) FocusedRowChanged(this, new FocusedRowChangedEventArgs(handle));
         }
 
         internal void OnSelectionChanged()
@@ -412,7 +410,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return GridControl.Rows[rowHandle].DataBoundItem;
         }
 
-        public object GetFocusedRow() { return GetRow(focusedRowHandle); }
 
         public object GetRowCellValue(int rowHandle, GridColumn column)
         {
@@ -439,7 +436,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool IsMasterRowEmpty(int rowHandle)
         {
             if (MasterRowGetChildList == null) return true;
-            MasterRowGetChildListEventArgs e = new MasterRowGetChildListEventArgs(rowHandle, 0);
+            MasterRowGetChildListEventArgs e = new MasterRowGetChildListEventArgs(rowHandle);
             MasterRowGetChildList(this, e);
             return e.ChildList == null || e.ChildList.Count == 0;
         }
@@ -448,7 +445,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void ExpandMasterRow(int rowHandle)
         {
             if (MasterRowGetChildList == null || GridControl == null) return;
-            MasterRowGetChildListEventArgs e = new MasterRowGetChildListEventArgs(rowHandle, 0);
+            MasterRowGetChildListEventArgs e = new MasterRowGetChildListEventArgs(rowHandle);
             MasterRowGetChildList(this, e);
             if (e.ChildList == null) return;
             Form form = new Form();
@@ -494,9 +491,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class MasterRowGetChildListEventArgs : EventArgs
     {
-        public MasterRowGetChildListEventArgs(int rowHandle, int relationIndex) { RowHandle = rowHandle; RelationIndex = relationIndex; }
+        public MasterRowGetChildListEventArgs(int rowHandle) { RowHandle = rowHandle; }
         public int RowHandle { get; private set; }
-        public int RelationIndex { get; private set; }
         public IList ChildList { get; set; }
     }
     public delegate void MasterRowGetChildListEventHandler(object sender, MasterRowGetChildListEventArgs e);
@@ -504,7 +500,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class MasterRowGetLevelDefaultViewEventArgs : EventArgs
     {
         public int RowHandle { get; set; }
-        public int RelationIndex { get; set; }
         public BaseView DefaultView { get; set; }
     }
     public delegate void MasterRowGetLevelDefaultViewEventHandler(object sender, MasterRowGetLevelDefaultViewEventArgs e);
@@ -519,7 +514,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class MasterRowGetRelationNameEventArgs : EventArgs
     {
         public int RowHandle { get; set; }
-        public int RelationIndex { get; set; }
         public string RelationName { get; set; }
     }
     public delegate void MasterRowGetRelationNameEventHandler(object sender, MasterRowGetRelationNameEventArgs e);

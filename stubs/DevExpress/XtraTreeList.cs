@@ -154,8 +154,7 @@ namespace DevExpress.XtraTreeList
 
     public class BeforeDragNodeEventArgs : NodeEventArgs
     {
-        public BeforeDragNodeEventArgs(TreeListNode node) : base(node) { CanDrag = true; }
-        public bool CanDrag { get; set; }
+        public BeforeDragNodeEventArgs(TreeListNode node) : base(node) { }
     }
     public delegate void BeforeDragNodeEventHandler(object sender, BeforeDragNodeEventArgs e);
 
@@ -312,8 +311,9 @@ namespace DevExpress.XtraTreeList
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
         public DevExpress.XtraBars.RepositoryItemCollection RepositoryItems { get { return repositoryItems; } }
         public DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection FormatConditions { get { return formatConditions; } }
-        public string KeyFieldName { get; set; }
-        public string ParentFieldName { get; set; }
+        // Records nest by these fields when they have them, as the tree list does by default.
+        const string KeyFieldName = "ID";
+        const string ParentFieldName = "ParentID";
         public TreeListColumn FocusedColumn { get; set; }
         public Control ActiveEditor { get { return activeEditor; } }
         public DevExpress.XtraTreeList.ViewInfo.TreeListViewInfo ViewInfo { get { return new DevExpress.XtraTreeList.ViewInfo.TreeListViewInfo(this); } }
@@ -412,7 +412,7 @@ namespace DevExpress.XtraTreeList
             if (!optionsBehavior.DragNodes || node == null) { base.OnItemDrag(e); return; }
             BeforeDragNodeEventArgs args = new BeforeDragNodeEventArgs(node);
             if (BeforeDragNode != null) BeforeDragNode(this, args);
-            if (args.CanDrag) DoDragDrop(node, DragDropEffects.Move | DragDropEffects.Copy);
+            DoDragDrop(node, DragDropEffects.Move | DragDropEffects.Copy);
             base.OnItemDrag(e);
         }
 
@@ -547,22 +547,11 @@ namespace DevExpress.XtraTreeList
 
         public void SetFocusedNode(TreeNode node) { SelectedNode = node; }
 
-        public TreeListNode AppendNode(object nodeData, TreeListNode parentNode) { return AppendNode(nodeData, parentNode, null); }
-
-        public TreeListNode AppendNode(object nodeData, int parentNodeId) { return AppendNode(nodeData, FindNodeByID(parentNodeId), null); }
-
-        public TreeListNode AppendNode(object nodeData, TreeListNode parentNode, object tag)
+        public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)
         {
             TreeListNode node = new TreeListNode(this, nextId++, nodeData as object[], null);
-            node.Tag = tag;
             (parentNode == null ? nodes : parentNode.Nodes).Add(node);
             return node;
-        }
-
-        public TreeListNode FindNodeByID(int id)
-        {
-            foreach (TreeListNode node in AllNodes(nodes)) if (node.Id == id) return node;
-            return null;
         }
 
         internal static IEnumerable<TreeListNode> AllNodes(TreeListNodes level)
@@ -603,8 +592,8 @@ namespace DevExpress.XtraTreeList
                 foreach (object record in list)
                 {
                     TreeListNode node = new TreeListNode(this, nextId++, null, record);
-                    object key = string.IsNullOrEmpty(KeyFieldName) ? null : ReadField(record, KeyFieldName);
-                    object parent = string.IsNullOrEmpty(ParentFieldName) ? null : ReadField(record, ParentFieldName);
+                    object key = ReadField(record, KeyFieldName);
+                    object parent = ReadField(record, ParentFieldName);
                     if (key != null && !byKey.ContainsKey(key)) byKey[key] = node;
                     pending.Add(new KeyValuePair<TreeListNode, object>(node, parent));
                 }
@@ -901,8 +890,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode this[int index] { get { return (TreeListNode)inner[index]; } }
         public TreeList TreeList { get { return treeList; } }
         public TreeListNode ParentNode { get { return parent; } }
-        public TreeListNode FirstNode { get { return Count > 0 ? this[0] : null; } }
-        public TreeListNode LastNode { get { return Count > 0 ? this[Count - 1] : null; } }
 
         internal void Add(TreeListNode node)
         {
