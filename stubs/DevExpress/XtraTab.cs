@@ -139,10 +139,18 @@ namespace DevExpress.XtraTab
         public event TabPageChangingEventHandler SelectedPageChanging;
         public event EventHandler CloseButtonClick;
 
+        // A page chosen before it is on the tab strip (during initialization) is selected once it is.
+        XtraTabPage pendingSelection;
+
         public XtraTabPage SelectedTabPage
         {
             get { return SelectedTab as XtraTabPage; }
-            set { if (value != null && value.PageVisible) SelectedTab = value; }
+            set
+            {
+                if (value == null || !value.PageVisible) return;
+                if (base.TabPages.Contains(value)) SelectedTab = value;
+                else pendingSelection = value;
+            }
         }
 
         public int SelectedTabPageIndex
@@ -170,6 +178,7 @@ namespace DevExpress.XtraTab
                     if (at >= 0) base.TabPages.RemoveAt(at);
                     base.TabPages.Insert(i, visible[i]);
                 }
+                if (pendingSelection != null && base.TabPages.Contains(pendingSelection)) { keep = pendingSelection; pendingSelection = null; }
                 if (keep != null && keep.PageVisible && base.TabPages.Contains(keep)) SelectedTab = keep;
             }
             finally { syncing = false; }
