@@ -69,6 +69,8 @@ namespace DevExpress.XtraEditors.Repository
         {
             TextBoxBase box = Owner as TextBoxBase;
             if (box != null) box.ReadOnly = readOnly;
+            UpDownBase upDown = Owner as UpDownBase;
+            if (upDown != null) upDown.ReadOnly = readOnly;
         }
 
         public event EventHandler EditValueChanged;
@@ -139,6 +141,8 @@ namespace DevExpress.XtraEditors.Repository
             if (box != null) box.ReadOnly = ReadOnly || textEditStyle != TextEditStyles.Standard;
             ComboBox combo = Owner as ComboBox;
             if (combo != null) combo.DropDownStyle = textEditStyle == TextEditStyles.Standard && !(combo is LookUpEdit) ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+            // A list or date picker has no read-only state of its own: it takes no input instead.
+            if (combo != null || Owner is DateTimePicker) Owner.Enabled = Enabled && !ReadOnly;
         }
 
         public event ButtonPressedEventHandler ButtonClick;
