@@ -160,6 +160,12 @@ namespace DevExpress.XtraBars.Docking
         public void AddRange(DockPanel[] panels) { foreach (DockPanel p in panels) if (!Contains(p)) Add(p); }
     }
 
+    // A fixed list of dock panels (empty when made without any).
+    public class ReadOnlyPanelCollection : ReadOnlyCollection<DockPanel>
+    {
+        public ReadOnlyPanelCollection() : base(new List<DockPanel>()) { }
+    }
+
     public class DockPanelEventArgs : EventArgs
     {
         public DockPanelEventArgs(DockPanel panel) { Panel = panel; }

@@ -6,7 +6,6 @@ namespace DevExpress.Skins { internal class NamespaceMarker { } }
 namespace DevExpress.Skins.XtraForm { internal class NamespaceMarker { } }
 namespace DevExpress.Tutorials { internal class NamespaceMarker { } }
 namespace DevExpress.Utils.Controls { internal class NamespaceMarker { } }
-namespace DevExpress.Utils.Design { internal class NamespaceMarker { } }
 namespace DevExpress.Utils.Localization { internal class NamespaceMarker { } }
 namespace DevExpress.Utils.Paint { internal class NamespaceMarker { } }
 namespace DevExpress.Utils.Win { internal class NamespaceMarker { } }

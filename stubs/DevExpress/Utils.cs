@@ -402,3 +402,20 @@ namespace DevExpress.Utils
         public AppearanceObject VertLine { get { return Get("VertLine"); } }
     }
 }
+
+namespace DevExpress.Utils
+{
+    // Names the property that holds the images an image index picks from (for the designer).
+    [AttributeUsage(AttributeTargets.Property)]
+    public class ImageListAttribute : Attribute
+    {
+        public ImageListAttribute(string imageListPropertyName) { ImageListPropertyName = imageListPropertyName; }
+        public string ImageListPropertyName { get; private set; }
+    }
+}
+
+namespace DevExpress.Utils.Design
+{
+    // The designer's editor of an image index: an integer entered as such.
+    public class ImageIndexesEditor : System.Drawing.Design.UITypeEditor { }
+}
