@@ -107,10 +107,10 @@ namespace Teldalia.Servers.Common.General
         public class DeviceState
         {
             public int DeviceID;
-            private BasicTypes.DeviceStateEnum _state = BasicTypes.DeviceStateEnum.Unavailable;
+            private BasicTypes.DeviceStateEnum _state = BasicTypes.DeviceStateEnum.NotAvaliable;
             /// <summary>
             /// Makes the first assignment count as a change even when it equals the default
-            /// Unavailable.
+            /// NotAvaliable.
             /// </summary>
             private bool _first = true;
             public BasicTypes.DeviceStateEnum State

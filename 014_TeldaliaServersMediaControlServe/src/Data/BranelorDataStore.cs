@@ -77,9 +77,9 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     return;
                 // Each purge catches and logs its own errors, so one failing purge does not stop
                 // the others.
-                threadPool.QueueUserWorkItem(OnRemoveEventActionLogs, objState, "RemoveEventActionLogs");
-                threadPool.QueueUserWorkItem(OnRemoveEndPointLogs, objState, "RemoveEndPointLogs");
-                threadPool.QueueUserWorkItem(OnRemoveHealthCheckLogs, objState, "RemoveHealthCheckLogs");
+                threadPool.QueueUserWorkItem(OnRemoveEventActionLogs, objState, "RemoveEventActionLogs", 0);
+                threadPool.QueueUserWorkItem(OnRemoveEndPointLogs, objState, "RemoveEndPointLogs", 0);
+                threadPool.QueueUserWorkItem(OnRemoveHealthCheckLogs, objState, "RemoveHealthCheckLogs", 0);
 
                 LogWriter.InfoWrite(GetType(), "Data maintenance routine executed.");
                 // This is set once the three purges are queued, not when they finish. A purge that
@@ -757,7 +757,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
         /// <param name="actionItem"></param>
         /// <param name="eventLogID"></param>
         /// <returns></returns>
-        public int AddActionLogEntry(ActionItem actionItem, int eventLogID, bool? isSucces)
+        public int AddActionLogEntry(ActionItem actionItem, int eventLogID, bool? isSucces = null)
         {            
             // Make Action Log and insert it
             ActionLog log = new ActionLog(actionItem, eventLogID, isSucces);

@@ -57,7 +57,7 @@ namespace Teldalia.Servers.MediaControlServer.EventSystem
             data = branelorData;
             server = data.BranelorServerRecord;
             serverID = server.ID;
-            actionHandlerType = ActionHandlerType.BranelorServer;
+            actionHandlerType = ActionHandlerType.BRANELOR;
         }
 
         #endregion

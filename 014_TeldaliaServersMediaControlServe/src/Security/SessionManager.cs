@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 
+using Belikov.GenuineChannels;
 using Belikov.GenuineChannels.TransportContext;
 
 using Teldalia.Common.Client;

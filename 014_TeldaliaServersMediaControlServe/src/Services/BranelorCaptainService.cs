@@ -20,6 +20,7 @@ using Teldalia.Common.UnmanagedLibraries;
 using Teldalia.Servers.Common.Interfaces;
 using Teldalia.Servers.MediaControlServer.Properties;
 using Teldalia.Servers.MediaControlServer.Security;
+using License = Teldalia.Common.Entities.License;
 
 namespace Teldalia.Servers.MediaControlServer.Services
 {

@@ -1236,7 +1236,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                         }
                         else if (evt.Site != null)
                         {
-                            if (branelorData.PermissionManager.GetPrivilegeLevel(SessionManager.User, PermissionsEnum.Site, evt.Site.ID) == (int)AccessRight.Allowed)
+                            if (branelorData.PermissionManager.GetPrivilegeLevel(SessionManager.User, PermissionsEnum.Site, evt.Site.ID) == (int)PrivilegeLevel.Allowed)
                             {
                                 filteredEvents.Add(evt);
                             }

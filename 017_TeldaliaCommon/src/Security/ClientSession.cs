@@ -42,6 +42,11 @@ namespace Teldalia.Common.Security
         public int HostID { get; set; }
 
         /// <summary>
+        /// The usage purpose the user chose for this session; 0 until one is set.
+        /// </summary>
+        public int UsagePurposeID { get; set; }
+
+        /// <summary>
         /// Built on first use from the user's permissions in the user's data store.
         /// </summary>
         public UserPermissionManager UserPermissionManager

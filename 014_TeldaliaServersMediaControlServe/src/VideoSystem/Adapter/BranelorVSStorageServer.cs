@@ -238,7 +238,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                 // KeepsAlive ==> Connected !!!
                 if (_videoService.IsAlive())
                 {
-                    HostInformation tmpHI = GenuineUtility.FetchHostInformationFromMbr(_videoService);
+                    HostInformation tmpHI = GenuineUtility.FetchHostInformationFromMbr((MarshalByRefObject)(object)_videoService);
                     try
                     {
                         // Servers that cannot report a version are treated as version 0, which
@@ -396,7 +396,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                 {
                     if (_videoService.RegisterToken(_token) == true)
                     {
-                        _videoService.RegisterCallback(_branelorCallback);
+                        ((IVideoService)_videoService).RegisterCallback(_branelorCallback);
                         return true;
                     }
 
@@ -1359,7 +1359,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
         {
             try
             {
-                return _videoService.ControlService(ProxyID, ServiceID, CommandID, InputParameters, ref OutputParameters, ExecuteMode, LifeTime);
+                return ((IVideoService)_videoService).ControlService(ProxyID, ServiceID, CommandID, InputParameters, ref OutputParameters, ExecuteMode, LifeTime);
             }
             catch (Exception ex)
             {
@@ -1472,10 +1472,10 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
             _pendingCommandQueue.Push(commandItem);
             try
             {
-                // Always sent in Delay mode with lifetime 0, regardless of the mode the client
+                // Always sent in Async mode with lifetime 0, regardless of the mode the client
                 // asked for.
                 commandItem.SSContext = ExecuteCommand(0, commandItem.ServiceID, commandItem.CommandID,
-                                        commandItem.InputParameters, ref commandItem.OutputParameters, (int)BasicTypes.ExecudeMode.Delay, 0);
+                                        commandItem.InputParameters, ref commandItem.OutputParameters, (int)BasicTypes.ExecudeMode.Async, 0);
 
                 if (commandItem.SSContext == null)
                 {

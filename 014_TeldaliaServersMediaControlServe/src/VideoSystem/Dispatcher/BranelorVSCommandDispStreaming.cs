@@ -85,11 +85,11 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                     {
                         case TaskCommandID.QueryRecordSummary:
                         case TaskCommandID.QueryRecordDetail:
-                        case TaskCommandID.QueryListByTimeRange:
+                        case TaskCommandID.QueryRecordFileLists:
 
                             string deviceList;
                             int targetSessionID;
-                            // QueryListByTimeRange goes through the else branch, so its parameters
+                            // QueryRecordFileLists goes through the else branch, so its parameters
                             // are read as a QueryRecordDetailCondition.
                             if (cmdID == TaskCommandID.QueryRecordSummary)
                             {
@@ -214,11 +214,11 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
 
                         SessionType sessionType = (SessionType)commandItem.InputParameters.GetAsInteger(VSKeyWords.SESSION_TYPE);
 
-                        // Session 0 must be opened as LiveSession, and a positive ID must not be
-                        // LiveSession. For example, ID 0 with a non-live type is refused, and ID 5
-                        // with LiveSession is refused.
-                        if ( (sessionID == 0 && sessionType != SessionType.LiveSession) ||
-                              (sessionID >0 && sessionType == SessionType.LiveSession))
+                        // Session 0 must be opened as Live, and a positive ID must not be Live. For
+                        // example, ID 0 with a non-live type is refused, and ID 5 with Live is
+                        // refused.
+                        if ( (sessionID == 0 && sessionType != SessionType.Live) ||
+                              (sessionID >0 && sessionType == SessionType.Live))
                         {
                             LogWriter.WriteLogEntry(string.Format("Dispatch.Streaming -> Session Type Invalid : SessionID={0}, SessionType={1} :{2}", sessionID, sessionType, remoteHost.Summery));
                             return CommandContext.NewErrorContext(commandItem.ServiceID, commandItem.CommandID);
@@ -291,7 +291,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                         {
                             int targetStorageServerIDForVideo =0;
                             int targetDeviceIDForVideo =0;
-                            CommandContext outComandContext = RedirectCommandByTargetStorageServer(commandItem, ExecuteMode, out targetStorageServerIDForVideo, out targetDeviceIDForVideo);
+                            CommandContext outComandContext = RedirectCommandByTargetStorageServer(commandItem, ExecuteMode, ref targetStorageServerIDForVideo, ref targetDeviceIDForVideo);
 
                             // Local session state records the device and its server only after the
                             // redirect succeeded. A failed start leaves the session unchanged.
@@ -309,7 +309,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                         {
                             int targetStorageServerIDForAudio =0;
                             int targetDeviceIDForAudio=0;
-                            CommandContext outComandContext = RedirectCommandByTargetStorageServer(commandItem, ExecuteMode, out targetStorageServerIDForAudio, out targetDeviceIDForAudio);
+                            CommandContext outComandContext = RedirectCommandByTargetStorageServer(commandItem, ExecuteMode, ref targetStorageServerIDForAudio, ref targetDeviceIDForAudio);
                             if (outComandContext.IsSucceed())
                             {
                                 streamSession.StartAudio(targetDeviceIDForAudio,targetStorageServerIDForAudio);

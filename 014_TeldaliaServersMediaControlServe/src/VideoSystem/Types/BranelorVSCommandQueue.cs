@@ -82,8 +82,8 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Types
 				List<CommandItem> removeItems = new List<CommandItem>();
 				foreach (CommandItem item in _commandQueue)
 				{
-					if (item.ServiceID == (int)BasicTypes.ServiceID.VPMS &&
-						item.CommandID == (int)VPCommand.VPCommand_PTZ)
+					if (item.ServiceID == (int)ServiceType.Media &&
+						item.CommandID == (int)MediaCommand.ControlDevices)
 					{
 						// A PTZ command whose parameters cannot be read is left in the queue
 						// instead of aborting the scan.
@@ -93,10 +93,9 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Types
 							if (itemDeviceID == deviceID)
 							{
 								string PTZcmd = item.InputParameters.GetAsString( "Command" );
-								// Only up and down commands for this device are dropped. Other PTZ
-								// commands, and those for other devices, stay queued.
-								if( PTZcmd == BasicTypes.PTZCommand.PTZCommand_Up.ToString() ||
-									PTZcmd == BasicTypes.PTZCommand.PTZCommand_Down.ToString() )
+								// Only move commands for this device are dropped. Other PTZ commands,
+								// and those for other devices, stay queued.
+								if( PTZcmd == BasicTypes.PTZCommand.Move.ToString() )
 								{
 									removeItems.Add( item );
 								}

@@ -50,9 +50,9 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Types
             }
             this.PeerIP = peerIP;
             this.Sessions = new BranelorVSRemoteSessions();
-            // Every host starts with stream session 0 over TCP, before any storage server link
+            // Every host starts with the live stream session 0, before any storage server link
             // exists.
-            this.Sessions.CreateStreamSession(0, SessionType.StreamType_TCP, false);
+            this.Sessions.CreateStreamSession(0, SessionType.Live, false);
 
             // These device events are on by default, even while the global event callback is off.
             EnableEvent(ServiceIDs.Device, EventIDs.VideoInSignalChanged, true);
@@ -767,10 +767,10 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Types
         {
             switch (CallbackType)
             {
-                case CallbackType.Event:
+                case CallbackType.FireEvent:
                     _enableEventCallback = IsOn;
                     break;
-                case CallbackType.Async:
+                case CallbackType.AsyncResult:
                     _enableAsyncCallback = IsOn;
                     break;
             }

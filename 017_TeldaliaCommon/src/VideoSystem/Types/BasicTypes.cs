@@ -1421,7 +1421,8 @@ namespace Teldalia.Common.VideoSystem.Types
             QueryRecordSummary,
             QueryRecordDetail,
             QueryRecordFileLists,
-            QueryRecordFile
+            QueryRecordFile,
+            PlayWebRtsp
         }
 
         public enum TaskPriority
