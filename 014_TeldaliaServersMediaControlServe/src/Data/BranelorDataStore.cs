@@ -262,7 +262,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                                         // above and must be read as Int32.
                                         int eventDayCount = reader.GetInt32(0);
                                         dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.ActionLogEventDayCountComp)),
-                                            DbComparison.Equal,
+                                            DbComparison.Equals,
                                             eventDayCount));
 
                                         DbCommand dcmd2 = dbData.SqlAdapter.CreateDbCommand(dqb.BuildQuery(), conn);

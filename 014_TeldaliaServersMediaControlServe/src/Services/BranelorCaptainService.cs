@@ -72,7 +72,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
         {
             switch (e.DataChangeType)
             {
-                case TypeOfDataChange.Added:
+                case TypeOfDataChange.DataAdded:
                     switch (e.EntityType)
                     {
                         case EntityType.License:
@@ -81,7 +81,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                             break;
                     }
                     break;
-                case TypeOfDataChange.Updated:
+                case TypeOfDataChange.DataUpdated:
                     switch (e.EntityType)
                     {
                         case EntityType.License:
@@ -124,7 +124,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                             break;
                     }
                     break;
-                case TypeOfDataChange.Deleted:
+                case TypeOfDataChange.DataDeleted:
                     switch (e.EntityType)
                     {
                         case EntityType.Server:

@@ -221,7 +221,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
         private void ApplyLimitation(Type entityType, EntityListChangedEventArgs e)
         {
-            if (e.DataChangeType == TypeOfDataChange.Delete)
+            if (e.DataChangeType == TypeOfDataChange.DataDeleted)
                 return;
 
             if (e.IsStateChangeOnly)
@@ -364,7 +364,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                 // report events for the server services
                 switch (e.DataChangeType)
                 {
-                    case TypeOfDataChange.Add:
+                    case TypeOfDataChange.DataAdded:
                         {
                             // don't generate events for log records or for service processes
                             if (!isLogTable && curSession != null && !curSession.IsServerSession)
@@ -389,7 +389,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                             }
                             break;
                         }
-                    case TypeOfDataChange.Delete:
+                    case TypeOfDataChange.DataDeleted:
                         {
                             if (!isLogTable && curSession != null && !curSession.IsServerSession)
                             {
@@ -416,7 +416,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                             }
                             break;
                         }
-                    case TypeOfDataChange.Update:
+                    case TypeOfDataChange.DataUpdated:
                         {
                             // don't generate events for log records or for service processes
                             if (!isLogTable)
@@ -596,7 +596,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                     {
                         EntityListChangedEventArgs newArg = new EntityListChangedEventArgs();
                         newArg.TransactionID = e.TransactionID;
-                        newArg.DataChangeType = TypeOfDataChange.Update; // 임의의 초기값... 트랜잭션에서 의미 없음.
+                        newArg.DataChangeType = TypeOfDataChange.DataUpdated; // 임의의 초기값... 트랜잭션에서 의미 없음.
                         transChanges.Add(e.TransactionID, newArg);
                     }
 
@@ -605,7 +605,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                         delegate()
                         {
                             SessionManager.PublishTransactionChanged(
-                                new TransactionEventMessage(TransacionEventType.Begin, e));
+                                new TransactionEventMessage(TransacionEventType.TransactionBegin, e));
                         });
                     PushNotificationToQueue(theDelegate);
                     runEventForNotifyThread.Set();
@@ -698,7 +698,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                         delegate()
                         {
                             SessionManager.PublishTransactionChanged(
-                                new TransactionEventMessage(TransacionEventType.End, e));
+                                new TransactionEventMessage(TransacionEventType.TransactionComplete, e));
                         });
                     PushNotificationToQueue(transDelegate);
                     runEventForNotifyThread.Set();
@@ -2262,7 +2262,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                 PushNotificationToQueue(delegate()
                 {
                     SessionManager.PublishSharedFileChanged(
-                        new SharedFileChangedEventArgs(TypeOfDataChange.Update, fileInfo.FileID, fileInfo.RelativePath));
+                        new SharedFileChangedEventArgs(TypeOfDataChange.DataUpdated, fileInfo.FileID, fileInfo.RelativePath));
                 });
                 runEventForNotifyThread.Set();
             }
@@ -2428,7 +2428,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             PushNotificationToQueue(delegate()
             {
                 SessionManager.PublishSharedFileChanged(
-                    new SharedFileChangedEventArgs(TypeOfDataChange.Delete,
+                    new SharedFileChangedEventArgs(TypeOfDataChange.DataDeleted,
                         sharedFile.ID, Path.Combine(sharedFile.RelativeFolderPath, sharedFile.SharedFileName)));
             });
             runEventForNotifyThread.Set();
@@ -2574,7 +2574,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                 PushNotificationToQueue(delegate()
                 {
                     SessionManager.PublishSavedFileChanged(
-                        new SavedFileChangedEventArgs(TypeOfDataChange.Update, fileInfo.FileID, fileInfo.RelativePath));
+                        new SavedFileChangedEventArgs(TypeOfDataChange.DataUpdated, fileInfo.FileID, fileInfo.RelativePath));
                 });
                 runEventForNotifyThread.Set();
             }
@@ -2751,7 +2751,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                 PushNotificationToQueue(delegate()
                 {
                     SessionManager.PublishSavedFileChanged(
-                        new SavedFileChangedEventArgs(TypeOfDataChange.Delete,
+                        new SavedFileChangedEventArgs(TypeOfDataChange.DataDeleted,
                             savedFile.ID, Path.Combine(savedFile.RelativeFolderPath, savedFile.SavedFileName)));
                 });
                 runEventForNotifyThread.Set();

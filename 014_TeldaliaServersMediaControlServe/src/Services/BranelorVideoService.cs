@@ -153,13 +153,13 @@ namespace Teldalia.Servers.MediaControlServer.Services
             BranelorVSRemoteHost remoteHost = CheckCurrentRemoteHost();
             if (remoteHost == null)
             {
-                throw new VideoSystemException(VideoSystemExceptionCode.GeneralException, "Remote Host not registered", ServiceID, CommandID);
+                throw new VideoSystemException(VideoSystemExceptionCode.GeneralCommandFail, "Remote Host not registered", ServiceID, CommandID);
             }
 
             // A callback must be registered first, so results have somewhere to go.
             if (remoteHost.VideoContextHandler == null)
             {
-                throw new VideoSystemException(VideoSystemExceptionCode.VideoCallbackNotRegistered, "VideoCallback was not registered", ServiceID, CommandID);
+                throw new VideoSystemException(VideoSystemExceptionCode.CallbackNotRegistered, "VideoCallback was not registered", ServiceID, CommandID);
             }
 
             return _storageServerManager.ControlService(remoteHost, ServiceID, CommandID, InputParameters, ref OutputParameters, ExecuteMode, LifeTime);
@@ -262,7 +262,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             {
                 case EntityType.Server:
                     {
-                        if (e.DataChangeType == TypeOfDataChange.Add)
+                        if (e.DataChangeType == TypeOfDataChange.DataAdded)
                         {
                             foreach (object obj in e.ChangedEntities)
                             {
@@ -281,7 +281,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                                 }
                             }
                         }
-                        else if (e.DataChangeType == TypeOfDataChange.Delete)
+                        else if (e.DataChangeType == TypeOfDataChange.DataDeleted)
                         {
                             foreach (int entityID in e.DeletedEntities)
                             {
@@ -294,7 +294,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                 // GetStorageServerByServerID.
                 case EntityType.StorageServer:
                     {
-                        if (e.DataChangeType == TypeOfDataChange.Update)
+                        if (e.DataChangeType == TypeOfDataChange.DataUpdated)
                         {
                             foreach (int serverID in e.UpdateChanges.Keys)
                             {
@@ -328,7 +328,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
                 case EntityType.Device:
                     {
-                        if (e.DataChangeType == TypeOfDataChange.Update)
+                        if (e.DataChangeType == TypeOfDataChange.DataUpdated)
                         {
                             foreach (int deviceID in e.UpdateChanges.Keys)
                             {

@@ -7,6 +7,7 @@ namespace Teldalia.Common.Entities
 	{
 		DataUpdated = 0,
 		DataDeleted,
-		DataAdded
+		DataAdded,
+		StateChanged
 	}
 }

@@ -1,13 +1,20 @@
 namespace Teldalia.Common.Generic
 {
 	/// <summary>
-	/// Where a log goes: a file, events, both, or debug only.
+	/// Where a log goes: a file, events, both, or debug only. The kinds the servers name (Info,
+	/// Debug, Error, Video, BackOffice, FileOnly) are written like File.
 	/// </summary>
 	public enum LogType
 	{
 		File,
 		Event,
 		All,
-		DebugOnly
+		DebugOnly,
+		Info,
+		Debug,
+		Error,
+		Video,
+		BackOffice,
+		FileOnly
 	}
 }

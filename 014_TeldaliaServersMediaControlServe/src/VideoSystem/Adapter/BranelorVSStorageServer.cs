@@ -939,7 +939,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
 
         /// <summary>
         /// Runs one queued command against the storage server and reports the outcome to the owning
-        /// client. The loop body runs at most twice: an UnknownRemoteHostID or InvalidBRANELORToken
+        /// client. The loop body runs at most twice: a RemoteHostNotRegistered or PermissionDenind
         /// failure gets one retry after re-registering, guarded by the reconnect flag. Every other
         /// path reaches the unconditional break after the finally block.
         /// </summary>
@@ -1006,7 +1006,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                 }
                 catch (VideoSystemException ex)
                 {
-                    if (ex.ExceptionCode == VideoSystemExceptionCode.UnknownRemoteHostID)
+                    if (ex.ExceptionCode == VideoSystemExceptionCode.RemoteHostNotRegistered)
                     {
                         // Clears this server's remote-host IDs for every client so that
                         // RegisterRemoteHost must request a fresh ID before the single retry.
@@ -1019,7 +1019,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                             continue;
                         }
                     }
-                    else if (ex.ExceptionCode == VideoSystemExceptionCode.InvalidBRANELORToken)
+                    else if (ex.ExceptionCode == VideoSystemExceptionCode.PermissionDenind)
                     {
                         if (reconnect == true)
                         {
@@ -1029,7 +1029,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                         }
                     }
                     
-                    // A second UnknownRemoteHostID or InvalidBRANELORToken, or any other code, ends
+                    // A second RemoteHostNotRegistered or PermissionDenind, or any other code, ends
                     // here as a client-visible error.
                     logmessage = string.Format("Process Command({0}) FAIL because throw a exception from VideoService  ({1})", CommandName, ex.Message);
                     SendCommandErrorToRemoteHost(commandItem, ex);
@@ -1115,7 +1115,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                 return resultContext;
             }
             // No current remote host means the call did not come from a registered client.
-            throw new VideoSystemException(VideoSystemExceptionCode.UnknownRemoteHostID, commandItem.ServiceID, commandItem.CommandID);
+            throw new VideoSystemException(VideoSystemExceptionCode.RemoteHostNotRegistered, commandItem.ServiceID, commandItem.CommandID);
         }
 
         /// <summary>
@@ -1404,7 +1404,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                     if (commandItem.CommandID == (int)PlayerCommand.OpenSession)
                     {
                         WriteLog("Dispatch Command ERROR : Invalid request to OpenSession");
-                        throw new VideoSystemException(VideoSystemExceptionCode.InvalidCommand, commandItem.ServiceID, commandItem.CommandID);
+                        throw new VideoSystemException(VideoSystemExceptionCode.InvalidCommandRequest, commandItem.ServiceID, commandItem.CommandID);
                     }
 
                     if (commandItem.InputParameters.IsContainValue("SessionID") == false)
@@ -1421,14 +1421,14 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                     if (remoteHost == null)
                     {
                         WriteLog(string.Format("Dispatch Command ERROR : Remote Host not registered! HostID={0}", commandItem.HostID));
-                        throw new VideoSystemException(VideoSystemExceptionCode.UnknownRemoteHostID, commandItem.ServiceID, commandItem.CommandID);
+                        throw new VideoSystemException(VideoSystemExceptionCode.RemoteHostNotRegistered, commandItem.ServiceID, commandItem.CommandID);
                     }
 
                     BranelorVSRemoteSessions.SessionInfoForRemote streamSession = remoteHost.Sessions.FindStreamSession(sessionID);
                     if (streamSession == null)
                     {
                         WriteLog(string.Format("Dispatch Command ERROR : Session not found! HostID={0}, SessionID={1}", commandItem.HostID, sessionID));
-                        throw new VideoSystemException(VideoSystemExceptionCode.UnknownSessionID, commandItem.ServiceID, commandItem.CommandID);
+                        throw new VideoSystemException(VideoSystemExceptionCode.SessionNotFound, commandItem.ServiceID, commandItem.CommandID);
                     }
 
                     // CloseSession must not open a session just to close it. Every other player
@@ -1443,7 +1443,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                             if (commandItem.SSContext.State != CommandContext.ContextState.Success)
                             {
                                 WriteLog(string.Format("Dispatch Command ERROR : OpenSession FAIL! HostID={0}, SessionID={1}", commandItem.HostID, sessionID));
-                                throw new VideoSystemException(VideoSystemExceptionCode.OpenSessionFail, commandItem.ServiceID, commandItem.CommandID);
+                                throw new VideoSystemException(VideoSystemExceptionCode.CanNotOpenSession, commandItem.ServiceID, commandItem.CommandID);
                             }
                         }
                     }
@@ -1542,7 +1542,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
             BranelorVSRemoteSessions.SessionTaskInfo task = streamSession.FindTask(taskID);
             if (task == null)
             {
-                throw new VideoSystemException(VideoSystemExceptionCode.InvalidCommandParameterValue, (int)ServiceType.Player, (int)PlayerCommand.CreateTask);
+                throw new VideoSystemException(VideoSystemExceptionCode.InvalidParamter, (int)ServiceType.Player, (int)PlayerCommand.CreateTask);
             }
 
             BranelorVSRemoteSessions.SessionTaskInfoForSS taskSS = task.FindStorageServerTask(StorageServerRecord.StorageServerID);

@@ -657,7 +657,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                 case 4:
                     return _FileSystem.DispatchCommand(remoteHost, commandItem, (ExecudeMode)ExecuteMode);
                 default:
-                    throw new VideoSystemException(VideoSystemExceptionCode.ServiceIDNotFound, ServiceID, CommandID);
+                    throw new VideoSystemException(VideoSystemExceptionCode.InvalidCommandRequest, ServiceID, CommandID);
             }
         }
     }

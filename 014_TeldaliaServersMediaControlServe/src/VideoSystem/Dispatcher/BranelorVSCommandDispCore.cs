@@ -50,7 +50,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
 
                 // Unknown command IDs throw rather than return the error context.
                 default:
-                    throw new VideoSystemException(VideoSystemExceptionCode.InvalidCommandID, commandItem.ServiceID, commandItem.CommandID);
+                    throw new VideoSystemException(VideoSystemExceptionCode.InvalidCommandRequest, commandItem.ServiceID, commandItem.CommandID);
             } 
 		}
 	}

@@ -33,7 +33,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
             BranelorVSCommandQueue.CommandItem commandItem, BasicTypes.ExecudeMode ExecuteMode)
         {
             // Only commands 207 and 208 are supported, and both are routed by DeviceID. Any other
-            // command throws CMS_CMD_NOT_SUPPORTED.
+            // command throws CommandNotSupported.
             switch (commandItem.CommandID)
             {
                 case 207:
@@ -41,7 +41,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                     return RedirectCommandByDeviceID(commandItem, ExecuteMode);
 
                 default:
-                    throw new VideoSystemException(VideoSystemExceptionCode.CMS_CMD_NOT_SUPPORTED, commandItem.ServiceID, commandItem.CommandID);
+                    throw new VideoSystemException(VideoSystemExceptionCode.CommandNotSupported, commandItem.ServiceID, commandItem.CommandID);
             }
 
         }

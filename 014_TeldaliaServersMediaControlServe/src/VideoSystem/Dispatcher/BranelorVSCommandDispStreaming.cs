@@ -184,7 +184,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
 
                     // Command IDs routed here but not handled above raise an exception instead of
                     // returning an error context.
-                    throw new VideoSystemException(VideoSystemExceptionCode.CommandNotImplemntID, commandItem.ServiceID, commandItem.CommandID);
+                    throw new VideoSystemException(VideoSystemExceptionCode.CommandNotSupported, commandItem.ServiceID, commandItem.CommandID);
             }
         }
 
@@ -384,7 +384,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                             // error context.
                             if (activeStorageServerIDs.Count == 0)
                             {
-                                throw new VideoSystemException(VideoSystemExceptionCode.flushCommandToAnyStorageServerFailed,
+                                throw new VideoSystemException(VideoSystemExceptionCode.GeneralCommandFail,
                                     commandItem.ServiceID, commandItem.CommandID);
                             }
 

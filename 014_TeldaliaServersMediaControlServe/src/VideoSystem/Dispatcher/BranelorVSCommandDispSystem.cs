@@ -32,7 +32,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                     // An unknown ID and a disconnected server raise the same exception, so the
                     // caller cannot tell them apart.
                     if ( storageServer == null || storageServer.IsConnected == false )
-                        throw new VideoSystemException(VideoSystemExceptionCode.FailedGetStorageServerID, "StorageServerID", commandItem.ServiceID, commandItem.CommandID);
+                        throw new VideoSystemException(VideoSystemExceptionCode.InvalidParamter, "StorageServerID", commandItem.ServiceID, commandItem.CommandID);
 
                     return storageServer.PostCommand(commandContext, commandItem, ExecuteMode);
                 }
@@ -47,17 +47,17 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                     // exception naming ServerID.
                     StorageServer storageServer = this._dataStore.FindEntity<StorageServer>("ServerID", serverID);
                     if ( storageServer == null )
-                        throw new VideoSystemException(VideoSystemExceptionCode.FailedGetStorageServerID, "ServerID", commandItem.ServiceID, commandItem.CommandID);
+                        throw new VideoSystemException(VideoSystemExceptionCode.InvalidParamter, "ServerID", commandItem.ServiceID, commandItem.CommandID);
 
                     BranelorVSStorageServer localStorageServer = this._storageServerManager.GetStorageServerByStorageServerID(storageServer.ID);
                     if ( localStorageServer == null || localStorageServer.IsConnected == false )
-                        throw new VideoSystemException(VideoSystemExceptionCode.FailedGetStorageServerID, "ServerID", commandItem.ServiceID, commandItem.CommandID);
+                        throw new VideoSystemException(VideoSystemExceptionCode.InvalidParamter, "ServerID", commandItem.ServiceID, commandItem.CommandID);
 
                     return localStorageServer.PostCommand(commandContext, commandItem, ExecuteMode);
                 }
                 // Unknown command IDs throw instead of returning the error context.
                 default:
-                    throw new VideoSystemException(VideoSystemExceptionCode.InvalidCommandID, commandItem.ServiceID, commandItem.CommandID);
+                    throw new VideoSystemException(VideoSystemExceptionCode.InvalidCommandRequest, commandItem.ServiceID, commandItem.CommandID);
             }
 		}
 	}

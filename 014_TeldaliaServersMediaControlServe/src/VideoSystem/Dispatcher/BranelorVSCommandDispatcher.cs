@@ -118,7 +118,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
 
         /// <summary>
         /// Sends the command to the server remembered for its session. It throws
-        /// CMS_NO_STORAGE_SERVER when no live server is found.
+        /// CanNotFoundDeviceConnectionFromStorageServers when no live server is found.
         /// </summary>
         protected CommandContext RedirectCommandToLastStorageServerOfSession(BranelorVSCommandQueue.CommandItem commandItem, BasicTypes.ExecudeMode ExecuteMode)
         {
@@ -128,7 +128,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                 return ss.PostCommand(null, commandItem, ExecuteMode);
             }
             else
-                throw new VideoSystemException(VideoSystemExceptionCode.CMS_NO_STORAGE_SERVER, commandItem.ServiceID, commandItem.CommandID);
+                throw new VideoSystemException(VideoSystemExceptionCode.CanNotFoundDeviceConnectionFromStorageServers, commandItem.ServiceID, commandItem.CommandID);
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
             // The exception names "StorageServerID" as the missing parameter even though
             // DeviceList is what was checked.
             if (exceptionOnNoDeviceList==true)
-                throw new VideoSystemException(VideoSystemExceptionCode.CMS_REQUIRED_PARAM_MISSING,"StorageServerID", commandItem.ServiceID, commandItem.CommandID);
+                throw new VideoSystemException(VideoSystemExceptionCode.ParameterNotFound,"StorageServerID", commandItem.ServiceID, commandItem.CommandID);
             else
                 return null;
         }
@@ -236,7 +236,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                     return context;
                 }
                 else
-                    throw new VideoSystemException(VideoSystemExceptionCode.CMS_COMMAND_WITH_WRONG_DEVICEID, commandItem.ServiceID, commandItem.CommandID);
+                    throw new VideoSystemException(VideoSystemExceptionCode.CanNotFoundDeviceConnectionFromStorageServers, commandItem.ServiceID, commandItem.CommandID);
             }
             else
             {
@@ -244,7 +244,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                 // here and never reaches the StorageServer or broadcast modes.
                 if (exceptionOnNoDeviceID)
                 {
-                    throw new VideoSystemException(VideoSystemExceptionCode.CMS_REQUIRED_PARAM_MISSING, "DeviceID", commandItem.ServiceID, commandItem.CommandID);
+                    throw new VideoSystemException(VideoSystemExceptionCode.ParameterNotFound, "DeviceID", commandItem.ServiceID, commandItem.CommandID);
                 }else
                 {
                     return CommandContext.NewErrorContext(commandItem.ServiceID, commandItem.CommandID);
@@ -292,7 +292,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                 // context.
                 Device device = _dataStore.FindEntityByID<Device>(deviceID);
                 if (device == null)
-                    throw new VideoSystemException(VideoSystemExceptionCode.CMS_COMMAND_WITH_WRONG_DEVICEID, commandItem.ServiceID, commandItem.CommandID);
+                    throw new VideoSystemException(VideoSystemExceptionCode.CanNotFoundDeviceConnectionFromStorageServers, commandItem.ServiceID, commandItem.CommandID);
                 else
                     return CommandContext.NewErrorContext(commandItem.ServiceID, commandItem.CommandID);
             }
@@ -324,13 +324,13 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                     // below instead of throwing.
                     Device device = _dataStore.FindEntityByID<Device>(deviceID);
                     if (device == null)
-                        throw new VideoSystemException(VideoSystemExceptionCode.CMS_COMMAND_WITH_WRONG_DEVICEID, commandItem.ServiceID, commandItem.CommandID);
+                        throw new VideoSystemException(VideoSystemExceptionCode.CanNotFoundDeviceConnectionFromStorageServers, commandItem.ServiceID, commandItem.CommandID);
                 }
             }
             else
             {
                 if (exceptionOnNoSourceID)
-                    throw new VideoSystemException(VideoSystemExceptionCode.CMS_REQUIRED_PARAM_MISSING, "SourceID", commandItem.ServiceID, commandItem.CommandID);
+                    throw new VideoSystemException(VideoSystemExceptionCode.ParameterNotFound, "SourceID", commandItem.ServiceID, commandItem.CommandID);
             }
             return CommandContext.NewErrorContext(commandItem.ServiceID, commandItem.CommandID);
         }
@@ -359,12 +359,12 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                     return ss.PostCommand(null, commandItem, ExecuteMode);
                 }
                 else
-                    throw new VideoSystemException(VideoSystemExceptionCode.CMS_COMMAND_WITH_WRONG_DEVICEID, commandItem.ServiceID, commandItem.CommandID);
+                    throw new VideoSystemException(VideoSystemExceptionCode.CanNotFoundDeviceConnectionFromStorageServers, commandItem.ServiceID, commandItem.CommandID);
             }
             else
             {
                 if (exceptionOnNoStorageServerID)
-                    throw new VideoSystemException(VideoSystemExceptionCode.CMS_REQUIRED_PARAM_MISSING, "StorageServerID", commandItem.ServiceID, commandItem.CommandID);
+                    throw new VideoSystemException(VideoSystemExceptionCode.ParameterNotFound, "StorageServerID", commandItem.ServiceID, commandItem.CommandID);
             }
             return CommandContext.NewErrorContext(commandItem.ServiceID, commandItem.CommandID);
         }
@@ -462,7 +462,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
 
             // This line is reached only when no enabled mode produced a context, which requires
             // Broadcating to be off.
-            throw new VideoSystemException(VideoSystemExceptionCode.CMS_REQUIRED_PARAM_MISSING, commandItem.ServiceID, commandItem.CommandID);
+            throw new VideoSystemException(VideoSystemExceptionCode.ParameterNotFound, commandItem.ServiceID, commandItem.CommandID);
         }
 
         #endregion
