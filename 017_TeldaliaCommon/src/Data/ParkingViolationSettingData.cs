@@ -6,10 +6,8 @@ using System.Data;
 using System.Data.OleDb;
 
 using Teldalia.Common.Client;
-using Teldalia.Common.Global;
 using System.Runtime.Serialization;
 using Teldalia.Common.Interfaces;
-using Teldalia.Common.Utilities;
 
 namespace Teldalia.Common.Data
 {

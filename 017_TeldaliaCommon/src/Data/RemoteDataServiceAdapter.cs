@@ -11,7 +11,6 @@ using System.Runtime.Remoting.Services;
 using GenuineChannels.Connection;
 using System.Net.Sockets;
 using GenuineChannels;
-using Teldalia.Common.Events;
 
 namespace Teldalia.Common.Data
 {

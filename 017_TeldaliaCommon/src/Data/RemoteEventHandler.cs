@@ -4,12 +4,6 @@ using Teldalia.Common.Generic;
 
 namespace Teldalia.Common.Data
 {
-    public interface INotifyEventReceiver
-    {
-        event EventHandler<NotifyEventArgs> NotifyEventFired;
-
-        void OnNotifyEventFired(object sender, NotifyEventArgs e);
-    }
     public class RemoteNotifyEventReceiver : MarshalByRefForever, INotifyEventReceiver
     {
         #region INotifyEventReceiver 멤버

@@ -2,13 +2,6 @@ using System;
 
 namespace Teldalia.Common.Data
 {
-    public interface ISavedFileChangeReceiver
-    {
-        event SavedFileChangedEventHandler SavedFileChanged;
-
-        void OnSavedFileChanged(SavedFileChangedEventArgs e);
-    }
-
     /// <summary>
     /// Serializable so the args travel by value to remote receivers. The parameterless constructor
     /// leaves every property at its default.
@@ -53,13 +46,6 @@ namespace Teldalia.Common.Data
             // the caller.
             SavedFileChanged?.Invoke(this, e);
         }
-    }
-
-    public interface ISharedFileChangeReceiver
-    {
-        event SharedFileChangedEventHandler SharedFileChanged;
-
-        void OnSharedFileChanged(SharedFileChangedEventArgs e);
     }
 
     [Serializable()]

@@ -1,5 +1,4 @@
 using System;
-using Teldalia.Common.Collections;
 using System.Reflection;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Interfaces;

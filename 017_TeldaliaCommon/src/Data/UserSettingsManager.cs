@@ -5,7 +5,6 @@ using System.Drawing;
 using Teldalia.Common.Entities;
 using Teldalia.Common.VideoSystem.Types;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
-using Teldalia.Common.VideoSystem.Types.EnhancedSearch;
 
 namespace Teldalia.Common.Data
 {

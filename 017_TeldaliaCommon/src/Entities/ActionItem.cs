@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 using Teldalia.Common.Data;
-using Teldalia.Common.Util;
 using Teldalia.Common.Client;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Logs;

@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using Teldalia.Common.Logs;
 using System.Xml.Serialization;
 using System.IO;
-using Teldalia.Common.Entities.Interface;
 using Teldalia.Common.Generic;
 
 namespace Teldalia.Common.Entities

@@ -5,11 +5,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Runtime.Serialization;
 using Teldalia.Common.Exceptions;
-using Teldalia.Common.Log;
 using System.Data.SqlClient;
-using Teldalia.Common.Util;
 using Teldalia.Common.Security;
-using Teldalia.Common.Config;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 

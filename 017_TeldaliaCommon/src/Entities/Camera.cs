@@ -4,7 +4,6 @@ using System.Data;
 using System.Diagnostics;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Entities.InterfaceControl;
 using System.ComponentModel;
 using System.Collections;
 using System.Drawing;

@@ -11,7 +11,6 @@ using System.Xml.Serialization;
 using Teldalia.Common.Client;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Data;
-using Teldalia.Common.Data.Expressions;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
 using Teldalia.Common.Metadata;

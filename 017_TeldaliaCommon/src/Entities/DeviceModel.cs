@@ -7,8 +7,6 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Client;
-using Teldalia.NotificationServices;
-using Teldalia.EventEngine;
 
 namespace Teldalia.Common.Entities
 {

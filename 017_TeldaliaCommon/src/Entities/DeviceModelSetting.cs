@@ -6,8 +6,6 @@ using System.Runtime.Serialization;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Exceptions;
-using Teldalia.NotificationServices;
-using Teldalia.EventEngine;
 using Teldalia.Common.Client;
 
 namespace Teldalia.Common.Entities

@@ -11,7 +11,6 @@ using System.Text.RegularExpressions;
 
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Data;
-using Teldalia.Common.Logging;
 using Teldalia.Common.Client;
 using Teldalia.Common.Generic;
 

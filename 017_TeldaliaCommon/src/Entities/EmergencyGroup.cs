@@ -10,7 +10,6 @@ using System.ComponentModel;
 
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Data;
-using Teldalia.Common.Logging;
 using Teldalia.Common.Client;
 using Teldalia.Common.Generic;
 

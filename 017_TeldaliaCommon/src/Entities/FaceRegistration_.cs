@@ -13,7 +13,6 @@ using Teldalia.Common.Generic;
 using Teldalia.Common.Exceptions;
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using Teldalia.Common.Services;
 
 namespace Teldalia.Common.Entities
 {

@@ -6,7 +6,6 @@ using System.Data.SqlTypes;
 using System.Runtime.Serialization;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Data;
-using Teldalia.Common.Events;
 
 
 

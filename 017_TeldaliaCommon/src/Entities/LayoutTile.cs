@@ -2,11 +2,9 @@ using System;
 using System.Runtime.Serialization;
 using System.Data;
 using System.ComponentModel;
-using Teldalia.Common.Attributes;
 using Teldalia.Common.Data;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Interfaces;
-using Teldalia.Common.Utilities;
 using System.Drawing;
 using System.Collections.Generic;
 

@@ -5,13 +5,10 @@ using System.Data.SqlTypes;
 using System.Reflection;
 using System.Runtime.Serialization;
 using Teldalia.Common;
-using Teldalia.Common.Attributes;
 using Teldalia.Common.Data;
 using Teldalia.Common.Data.Licenses;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Interfaces;
-using Teldalia.Common.Utilities;
-using Teldalia.Common.Analytics;
 using Teldalia.Common.UnmanagedLibraries;
 
 namespace Teldalia.Common.Entities

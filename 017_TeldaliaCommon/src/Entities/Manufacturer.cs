@@ -5,6 +5,7 @@ using System.Data;
 using System.Runtime.Serialization;
 using Teldalia.Common.Data;
 using Teldalia.Common.Exceptions;
+using Teldalia.Common.Generic;
 
 namespace Teldalia.Common.Entities
 {
@@ -94,6 +95,7 @@ namespace Teldalia.Common.Entities
 
     public override void ResetRelatedRefreshTimes()
     {
+      _DeviceModelsUpdatedTime = DateTime.MinValue;
       ResetCustomRelatedRefreshTimes();
     }
 
@@ -184,6 +186,29 @@ namespace Teldalia.Common.Entities
     public bool NameChanged()
     {
       return _NameChanged;
+    }
+
+    private SortedBindingList<DeviceModel> _DeviceModels = new SortedBindingList<DeviceModel>();
+    private DateTime _DeviceModelsUpdatedTime = DateTime.MinValue;
+
+    [ForeignKey("ManufacturerID", typeof(DeviceModel))]
+    public SortedBindingList<DeviceModel> DeviceModels
+    {
+      get
+      {
+        // The list is fetched again only when DeviceModel data changed since the last fetch.
+        DateTime updatedTime = _DeviceModelsUpdatedTime;
+        if (DataStore != null && _ManufacturerID > 0 && this.CheckEntityChangedTime<DeviceModel>(ref updatedTime))
+        {
+          _DeviceModels = DataStore.GetEntityList<DeviceModel>().Filter(EntityField.DeviceModel_ManufacturerID, _ManufacturerID);
+          _DeviceModelsUpdatedTime = updatedTime;
+        }
+        return _DeviceModels;
+      }
+      set
+      {
+        _DeviceModels = value;
+      }
     }
 
     public override bool AreFieldsEqual(object obj, bool includeCustomFields)

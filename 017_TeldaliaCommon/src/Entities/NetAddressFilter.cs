@@ -12,7 +12,6 @@ namespace Teldalia.Common.Entities
 
 	using Teldalia.Common.Data;
 	using Teldalia.Common.Entities;
-	using Teldalia.Common.Entities.Collections;
 	using Teldalia.Common.Exceptions;
 
 	#endregion

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using Teldalia.Common.Data;
-using Teldalia.Common.Tracking;
 using Teldalia.Common.Exceptions;
-using Teldalia.Common.Messenger;
-using Teldalia.Common.Extensions;
 using Teldalia.Common.Generic;
 using Teldalia.Common;
 

@@ -7,7 +7,6 @@ using System.Runtime.Serialization;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Utilities;
 
 namespace Teldalia.Common.Entities
 {

@@ -8,7 +8,6 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Client;
 using Teldalia.Common.Generic;
 
-using Teldalia.Common.Entities.QS;
 
 using Prop = Teldalia.Common.Logic.PropertyManager;
 

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using Teldalia.Common.Data;
 using Teldalia.Common.Client;
 
-using Teldalia.Common.Entities.QS;
 
 using Prop = Teldalia.Common.Logic.PropertyManager;
 

@@ -6,7 +6,6 @@ using System.Data;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using Teldalia.Common.Exceptions;
-using Teldalia.Common.LoggingManager;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 

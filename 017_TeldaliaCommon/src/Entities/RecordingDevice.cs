@@ -1,5 +1,4 @@
 using System.Data.SqlClient;
-using Teldalia.Common.Util;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Client;

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.Serialization;
-using Teldalia.Common.Util;
 using Teldalia.Common.Data;
 
 namespace Teldalia.Common.Entities

@@ -12,7 +12,6 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Client;
 using Teldalia.Common.Generic;
-	using Teldalia.Common.UserMessages;
 
 
 namespace Teldalia.Common.Entities

@@ -5,12 +5,9 @@ using System.ComponentModel;
 using Teldalia.Common;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.EventLogEntities;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Data;
-using Teldalia.Common.MediaService;
 using Teldalia.Common.Security;
-using Teldalia.Common.MediaDeviceServiceInterface;
 using System.Runtime.Serialization;
 
 namespace Teldalia.Common.Entities

@@ -9,7 +9,6 @@ using System.Security.Permissions;
 
 using Teldalia.Common.Data;
 using Teldalia.Common.Collections.Generic;
-using Teldalia.Common.Helpers;
 using Teldalia.Common.Exceptions;
 
 #endregion

@@ -2,13 +2,9 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using Teldalia.Common.Data;
-using Teldalia.Common.Compression;
 using Teldalia.Common.Exceptions;
-using Teldalia.Common.Xml;
-using Teldalia.Common.Collections;
 using Teldalia.Common.Security;
 using Teldalia.Common;
-using Teldalia.Common.Serialization;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 

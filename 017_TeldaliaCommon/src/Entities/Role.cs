@@ -8,9 +8,6 @@ using System.Windows.Forms;
 using Teldalia.Common.Data;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Extensions;
-using Teldalia.Common.Utilities;
-using Teldalia.Common.Exceptions.DAL;
 using Teldalia.Common.Client;
 
 namespace Teldalia.Common.Entities

@@ -8,7 +8,6 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Client;
-using Teldalia.Common.System;
 
 namespace Teldalia.Common.Entities
 {

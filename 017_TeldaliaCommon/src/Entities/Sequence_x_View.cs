@@ -8,8 +8,6 @@ namespace Teldalia.Common.Entities
 
     using Teldalia.Common;
     using Teldalia.Common.Data;
-    using Teldalia.Common.Enums;
-    using Teldalia.Common.Entities.Behavior;
     using Teldalia.Common.Generic;
     using Teldalia.Common.Exceptions;
 

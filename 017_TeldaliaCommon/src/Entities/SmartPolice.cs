@@ -17,7 +17,6 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Interfaces;
-using Teldalia.Common.Collections;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Protocols.SmartCenter.IMSP;
 

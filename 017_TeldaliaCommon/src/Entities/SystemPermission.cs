@@ -14,6 +14,13 @@ namespace Teldalia.Common.Entities
   {
     public const string TypeName = "SystemPermission";
 
+    /// <summary>
+    /// PrivLevel values of an allow/deny permission row; Inherited takes the level of the roles.
+    /// </summary>
+    public const int PrivilegeLevelAllow = 1;
+    public const int PrivilegeLevelDeny = 0;
+    public const int PrivilegeLevelInherited = -1;
+
     private int _SystemPermissionID;
     private bool _SystemPermissionIDChanged;
     private int _RoleID;

@@ -11,9 +11,7 @@ using System.Management;
 
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Logging;
 using Teldalia.Common.Client;
-using Teldalia.Common.Design;
 using Teldalia.Common.Exceptions;
 
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Runtime.Serialization;
 using System.Collections.Generic;
-using Teldalia.Common.Entities.Interfaces;
 using Teldalia.Common.Data;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using Teldalia.Common;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Exceptions;
-using Teldalia.Common.Collections;
 using Teldalia.Common.Data;
 using Teldalia.Common.Interfaces;
 

@@ -10,7 +10,6 @@ using Teldalia.Common.Data.Sql.Adapter;
 using Teldalia.Common.Data.Sql.QueryBuilder;
 using Teldalia.Common.Data.Sql.QueryBuilder.Enums;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Events;
 using Teldalia.Common.Generic;
 
 #endregion

@@ -11,9 +11,7 @@ using Teldalia.Common.Data.Sql;
 using Teldalia.Common.Data.Sql.Adapter;
 using Teldalia.Common.Data.Sql.QueryBuilder;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Entities.Parameters;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Generic.Parameters;
 using Teldalia.Common.Reports.Parameters;
 
 namespace Teldalia.Common.Logs

@@ -5,7 +5,6 @@ using System.Data.SqlTypes;
 
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Resource;
 using Teldalia.Common.Client;
 
 namespace Teldalia.Common.Logs

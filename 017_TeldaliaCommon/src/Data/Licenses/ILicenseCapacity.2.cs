@@ -1,4 +1,3 @@
-using Teldalia.Common.Data.Licenses.Triumph;
 using Teldalia.Common.Entities;
 
 namespace Teldalia.Common.Data.Licenses

@@ -3,7 +3,7 @@ namespace Teldalia.Common.VideoSystem.Types
 	/// <summary>
 	/// A class for sending the command
 	/// </summary>
-	public class CommandContext
+	public partial class CommandContext
 	{
 		/// <summary>
 		/// Sended network protocol from server, If value is null, then ignore.

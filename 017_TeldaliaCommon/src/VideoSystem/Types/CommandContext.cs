@@ -6,7 +6,7 @@ namespace Teldalia.Common.VideoSystem.Types
     /// Provides the context of a command for information and asynchronous call tracking.
     /// </summary>
     [global::System.Serializable]
-    public class CommandContext
+    public partial class CommandContext
     {
         /// <summary>
         /// Initializes a CommandContext class for error initialize, can't instance directlry, use instance functions.

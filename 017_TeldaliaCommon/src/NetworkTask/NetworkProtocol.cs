@@ -1,0 +1,10 @@
+namespace Teldalia.Common.NetworkTask
+{
+    /// <summary>
+    /// A network protocol message sent from a server; a command context keeps the one it was sent
+    /// with.
+    /// </summary>
+    public class NetworkProtocol
+    {
+    }
+}
