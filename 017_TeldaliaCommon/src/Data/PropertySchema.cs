@@ -2,7 +2,6 @@ namespace Teldalia.Common.Data
 {
 	using System.Reflection;
 
-	using Genuine.Utility;
 	
 	/// <summary>
 	/// Pairs a property with its owning entity and foreign-key attribute; all three are set once in

@@ -3,7 +3,6 @@ namespace Teldalia.Common.Data
 	using System;
 
 	using Teldalia.Common.Generic;
-	using Teldalia.Common.Properties;
 
 	/// <summary>
 	/// Clients attach handlers here. Each On method raises its event with this receiver as sender,

@@ -3,7 +3,6 @@ namespace Teldalia.Common.Data
 	using System;
 
 	using Teldalia.Common.Generic;
-	using Teldalia.Common.Properties;
 
 	public class RemoteDataChangeReceiver : MarshalByRefForever, IDataChangeReceiver
 	{

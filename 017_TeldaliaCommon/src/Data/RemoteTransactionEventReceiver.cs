@@ -1,7 +1,6 @@
 namespace Teldalia.Common.Data
 {
 	using Teldalia.Common.Generic;
-	using Teldalia.Common.Properties;
 	using Teldalia.Common.Data;
 
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
-using Teldalia.Common.VideoSystem.Library.VideoAnalysis.UDPVCA5;
-using OpenCvSharp;
+using static Teldalia.Common.VideoSystem.Library.VideoAnalysis.UDPVCA5;
 
 namespace Teldalia.Common.Data
 {

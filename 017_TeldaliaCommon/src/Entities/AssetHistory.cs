@@ -6,7 +6,6 @@ using System.Data.SqlTypes;
 using System.Runtime.Serialization;
 
 using Teldalia.Common.Data;
-using Teldalia.Core.Utility;
 
 namespace Teldalia.Common.Entities
 {

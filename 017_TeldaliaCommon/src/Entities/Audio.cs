@@ -8,7 +8,6 @@ using System.Runtime.Serialization;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Exceptions;
-using Teldalia.Core.Utility;
 
 namespace Teldalia.Common.Entities
 {

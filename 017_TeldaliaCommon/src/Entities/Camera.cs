@@ -12,7 +12,6 @@ using Teldalia.Common.Security;
 using Teldalia.Common.Data;
 using Teldalia.Common.Client;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.QueryCache.Entities;
 using CODECFamily = Teldalia.Common.VideoSystem.Types.BasicTypes.CODECFamily;
 
 namespace Teldalia.Common.Entities {

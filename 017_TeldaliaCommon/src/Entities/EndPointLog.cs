@@ -8,7 +8,7 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Client;
-using Teldalia.Common.Resources;
+using static Teldalia.Common.Resources;
 using System.Runtime.Serialization;
 
 namespace Teldalia.Common.Entities

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using C = Teldalia.Common.L10n.Culture;
 
 
 namespace Teldalia.Common.Entities

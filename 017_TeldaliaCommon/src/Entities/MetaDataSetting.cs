@@ -16,7 +16,7 @@ namespace Teldalia.Common.Entities
 	/// </summary>
 	[Serializable]
 	[TableName( "MetadataSettings" )]
-	public class MetadataSetting: TeldaliaBase, System.ComponentModel.INotifyPropertyChanged, System.Runtime.Serialization.ISerializable, Teldalia.Common.Entities.IRelatedSetting, Teldalia.Common.ISetting 
+	public class MetadataSetting: TeldaliaBase, System.ComponentModel.INotifyPropertyChanged, System.Runtime.Serialization.ISerializable, Teldalia.Common.Entities.IRelatedSetting, Teldalia.Common.Entities.ISetting 
 	{
 		public override EntityType EntityType
 		{

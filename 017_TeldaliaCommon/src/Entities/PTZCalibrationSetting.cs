@@ -7,8 +7,6 @@ using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;
 using Teldalia.Common;
 
-using ENTITY_PARAMETER_TYPE = Teldalia.Common.Generic.EntityParameter;
-using SORT_TYPE = Teldalia.Common.Generic.SortType;
 
 namespace Teldalia.Common.Entities
 {

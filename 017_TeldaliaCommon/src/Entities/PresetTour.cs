@@ -9,7 +9,6 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Generic;
 
 
-using Prop = Teldalia.Common.Logic.PropertyManager;
 
 namespace Teldalia.Common.Entities
 {

@@ -8,7 +8,6 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Client;
 
 
-using Prop = Teldalia.Common.Logic.PropertyManager;
 
 namespace Teldalia.Common.Entities
 {

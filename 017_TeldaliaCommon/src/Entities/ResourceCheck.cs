@@ -8,7 +8,6 @@ using System.Runtime.Serialization;
 using System.Security.Permissions;
 
 using Teldalia.Common.Data;
-using Teldalia.Common.Collections.Generic;
 using Teldalia.Common.Exceptions;
 
 #endregion

@@ -11,7 +11,7 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Data;
-using Teldalia.Common.Resources;
+using static Teldalia.Common.Resources;
 using Teldalia.Common.Interfaces;
 using System.Net;
 

@@ -2,7 +2,7 @@ using System;
 using Teldalia.Common.Generic;
 using System.IO;
 using Teldalia.Common.EventSystem;
-using Teldalia.Common.VideoSystem.Types.StorageInformations;
+using static Teldalia.Common.VideoSystem.Types.StorageInformations;
 using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using System.Windows.Forms;

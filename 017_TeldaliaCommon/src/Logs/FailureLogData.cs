@@ -12,7 +12,6 @@ using Teldalia.Common.Data.Sql.Adapter;
 using Teldalia.Common.Data.Sql.QueryBuilder;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Reports.Parameters;
 
 namespace Teldalia.Common.Logs
 {

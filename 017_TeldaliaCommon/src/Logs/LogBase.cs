@@ -249,7 +249,7 @@ namespace Teldalia.Common.Logs
             {
                 // Only the first additional item is checked. The IP is recorded only when that
                 // item is of type ClientIPAddress.
-                if (additionalLogs[0].LogType == EventLogType.ClientIPAddress)
+                if (additionalLogs[0].LogType == LogAdditionalItem.AdditionalLogType.ClientIPAddress)
                 {
                     this.clientIPAddress = additionalLogs[0].EventLogMessage;
                 }

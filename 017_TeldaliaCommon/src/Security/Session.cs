@@ -8,6 +8,7 @@ using System.Threading;
 using Teldalia.Common.Net;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Data;
+using EventInstance = Teldalia.Common.EventSystem.EventInstance;
 
 
 namespace Teldalia.Common.Security

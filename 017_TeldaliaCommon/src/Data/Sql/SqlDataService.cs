@@ -14,6 +14,7 @@ using Teldalia.Common.EventSystem;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
+using EventInstance = Teldalia.Common.EventSystem.EventInstance;
 
 namespace Teldalia.Common.Data.Sql
 {
