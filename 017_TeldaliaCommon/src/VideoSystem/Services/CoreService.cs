@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Types;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
-using Teldalia.Common.VideoSystem.Proxies;
-using Teldalia.Common.Helpers;
 
 namespace Teldalia.Common.VideoSystem.Services
 {
