@@ -11,7 +11,6 @@ using System.Runtime.Remoting.Services;
 using Belikov.GenuineChannels.Connection;
 using System.Net.Sockets;
 using Belikov.GenuineChannels;
-using Teldalia.Common.Events;
 
 namespace Teldalia.Common.Data
 {

@@ -35,20 +35,3 @@ namespace Teldalia.Common.Interfaces
         DateTime PreviewImageRequestedTime { get; set; }
     }
 }
-
-namespace Teldalia.Common.Interfaces
-{
-    /// <summary>
-    /// A status record that a health check writes (signal, recording or storage status).
-    /// </summary>
-    public interface IHealthCheckStatus
-    {
-    }
-
-    /// <summary>
-    /// A record of the state of a recording storage.
-    /// </summary>
-    public interface IStorageStatus
-    {
-    }
-}

@@ -1,3 +1,5 @@
+using System.Runtime.InteropServices;
+
 namespace Teldalia.Common.UnmanagedLibraries
 {
     /// <summary>
@@ -39,5 +41,33 @@ namespace Teldalia.Common.UnmanagedLibraries
         LITE,
         Full,
         ENTERPRISE
+    }
+
+    /// <summary>
+    /// The functions a licence key grants, as the licence library reads them from the key: its
+    /// kind and level and the numbers of its code fields (counts such as servers or cameras).
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct LicenseFunction
+    {
+        public LicenseKinds Kind;
+        public LicenseLevelType LevelType;
+        public int BBField;
+        public int CCCCField;
+        public int DDField;
+        public int EEEEField;
+
+        /// <summary>
+        /// Clears every function, as for a key that grants nothing.
+        /// </summary>
+        public void Reset()
+        {
+            Kind = LicenseKinds.None;
+            LevelType = LicenseLevelType.LITE;
+            BBField = 0;
+            CCCCField = 0;
+            DDField = 0;
+            EEEEField = 0;
+        }
     }
 }
