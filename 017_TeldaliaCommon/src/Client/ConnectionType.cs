@@ -6,6 +6,7 @@ namespace Teldalia.Common.Client
 		/// Selects which connection a status query refers to.
 		/// </summary>
 		Live,
-		Search
+		Search,
+		Normal
 	}
 }

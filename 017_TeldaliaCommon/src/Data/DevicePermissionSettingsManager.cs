@@ -47,7 +47,7 @@ namespace Teldalia.Common.Data
 			{
 				// Settings without a permission or device, or whose permission is not Login, are
 				// skipped.
-				if (lSetting.DevicePermission != null && lSetting.DevicePermission.Device != null && lSetting.DevicePermission.PermissionID == (int)DevicePermissions.Login)
+				if (lSetting.DevicePermission != null && lSetting.DevicePermission.Device != null && lSetting.DevicePermission.PermissionID == (int)PermissionsEnum.NetworkDevice_EndPointLogin)
 				{
 					// The device entry is created before the attribute is checked, so a login
 					// device with neither a LoginID nor a Password setting still appears, mapped

@@ -217,7 +217,7 @@ namespace Teldalia.Common.Data
                     // which event is raised.
                     if (uniqueCode != null)
                     {
-                        camera = server.CreateCamera(deviceID, uniqueCode.Value, out isUpdateCamera);
+                        camera = server.CreateCamera(deviceID, uniqueCode.Value, ref isUpdateCamera);
 
                         if (camera != null)
                         {

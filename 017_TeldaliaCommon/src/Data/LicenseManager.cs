@@ -45,7 +45,7 @@ namespace Teldalia.Common.Data
                     if (license.DataStore == null)
                         license.DataStore = this.data;
 
-                    if (license.LicenseType == LicenseType.Triumm)
+                    if (license.LicenseType == LicenseType.TRIUMi)
                     {
                         IPelneliaLicenseCapacity cap = (IPelneliaLicenseCapacity)(object)license.Capacity;
 
@@ -181,7 +181,7 @@ namespace Teldalia.Common.Data
 
             foreach (License license in this.data.GetEntityList<License>())
             {
-                if (license.LicenseType == LicenseType.Triumm)
+                if (license.LicenseType == LicenseType.TRIUMi)
                 {
                     IPelneliaLicenseCapacity cap = (IPelneliaLicenseCapacity)(object)license.Capacity;
 

@@ -3,6 +3,7 @@ namespace Teldalia.Common.Data
 	public enum LogicOperator
 	{
 		And,
-		Or
+		Or,
+		None
 	}
 }

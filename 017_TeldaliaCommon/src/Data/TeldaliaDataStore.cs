@@ -1178,6 +1178,59 @@ namespace Teldalia.Common.Data
         }
 
         /// <summary>
+        /// Applies the field changes of each cached entity named in the change set. IDs not in the
+        /// cache are ignored; with nothing applied the method returns null and no event is raised.
+        /// </summary>
+        private EntityListChangedEventArgs ProcessUpdatedEntities<T>(EntityListChangedEventArgs e)
+            where T : TeldaliaBase
+        {
+            SortedBindingList<T> theEntities = GetEntityList<T>();
+            EntityChangeSet appliedChanges = new EntityChangeSet();
+            appliedChanges.EntityType = TeldaliaSchema.GetEntityEnumByType(typeof(T));
+
+            EntityListChangedEventArgs eventArgs = null;
+            try
+            {
+                if (e.UpdateChanges == null)
+                {
+                    throw new InvalidOperationException("The DataChangeType is DataUpdated but no changes were provided in the EntityListChangedEventArgs in ProcessUpdatedEntities.");
+                }
+
+                lock (dataChangeLockObj)
+                {
+                    lock (theEntities)
+                    {
+                        foreach (KeyValuePair<int, EntityChanges> change in e.UpdateChanges)
+                        {
+                            T localT = theEntities.FindByID(change.Key);
+                            if (localT == null)
+                                continue;
+
+                            using (EditEntity editLocal = new EditEntity(this, localT))
+                            {
+                                localT.UpdateChangedFields(change.Value, true, areUpdateCustomFieldDelegate);
+                                localT.ResetChangeFlags();
+                                localT.ResetRelatedRefreshTimes();
+                            }
+                            appliedChanges.Add(change.Key, change.Value);
+                        }
+                        theEntities.ClearChangeTrackingLists();
+                    }
+                }
+
+                if (appliedChanges.Count > 0)
+                {
+                    eventArgs = new EntityListChangedEventArgs(appliedChanges, e.TransactionID);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogWriter.WriteLogEntry(ex);
+            }
+            return eventArgs;
+        }
+
+        /// <summary>
         /// Override method to provide your own conditional logic control of the custom field update settings.
         /// This will be called when <see cref="AutoResetFieldChanges"/> is false 
         /// and the entity <see cref="TeldaliaBase.UpdateCustomFields"/> == true on processing DataChanged events 

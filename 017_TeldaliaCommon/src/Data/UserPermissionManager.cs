@@ -55,8 +55,8 @@ namespace Teldalia.Common.Data
         public void InitDeviceAccessPermission()
         {
             if (_dataStore == null) return;
-            _deviceAccessPermission = _dataStore.FindEntityByID<Permission>((int)PermissionsEnum.DeviceAccess_DeviceAccess);
-            _siteAccessPermission = _dataStore.FindEntityByID<Permission>((int)PermissionsEnum.SiteAccess_SiteAccess);
+            _deviceAccessPermission = _dataStore.FindEntityByID<Permission>((int)PermissionsEnum.Device_AccessDevice);
+            _siteAccessPermission = _dataStore.FindEntityByID<Permission>((int)PermissionsEnum.Site_AccessSite);
 
             if (_privilegeOwner != null)
             {
@@ -87,7 +87,7 @@ namespace Teldalia.Common.Data
                 {
                     if (p.UserID == _privilegeOwner.ID)
                     {
-                        if (p.PermissionID == (int)PermissionsEnum.DeviceAccess_DeviceAccess)
+                        if (p.PermissionID == (int)PermissionsEnum.Device_AccessDevice)
                         {
                             // Indexing instead of Add means a duplicate row for the same device
                             // overwrites the earlier one rather than throwing. The last row
@@ -102,7 +102,7 @@ namespace Teldalia.Common.Data
                 {
                     if (p.UserID == _privilegeOwner.ID)
                     {
-                        if (p.PermissionID == (int)PermissionsEnum.SiteAccess_SiteAccess)
+                        if (p.PermissionID == (int)PermissionsEnum.Site_AccessSite)
                         {
                             _ownedSitePermList[p.SiteID] = p;
                         }
@@ -135,7 +135,7 @@ namespace Teldalia.Common.Data
                             {
                                 if (p.RoleID == r.RoleID)
                                 {
-                                    if (p.PermissionID == (int)PermissionsEnum.SiteAccess_SiteAccess)
+                                    if (p.PermissionID == (int)PermissionsEnum.Site_AccessSite)
                                     {
                                         sitePermList[p.SiteID] = p;
                                     }
@@ -149,7 +149,7 @@ namespace Teldalia.Common.Data
                             {
                                 if (p.RoleID == r.RoleID)
                                 {
-                                    if (p.PermissionID == (int)PermissionsEnum.DeviceAccess_DeviceAccess)
+                                    if (p.PermissionID == (int)PermissionsEnum.Device_AccessDevice)
                                     {
                                         devicePermList[p.DeviceID] = p;
                                     }

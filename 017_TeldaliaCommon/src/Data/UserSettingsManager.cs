@@ -648,7 +648,7 @@ namespace Teldalia.Common.Data
                 OSDKind kind = OSDKind.None;
                 // 0x0001 : Camera Name, Channel
                 if (ShowCameraNameOption || ShowDeviceCodeOption)
-                    kind |= OSDKind.Camera;
+                    kind |= OSDKind.DeviceName;
                 // 0x0002 : Date
                 // 0x0004 : Time
                 if (ShowDateOption)
@@ -664,13 +664,13 @@ namespace Teldalia.Common.Data
                     kind |= OSDKind.FrameRate;
                 // 0x0010 : Data Rate
                 if (ShowBPSOption)
-                    kind |= OSDKind.DataRate;
+                    kind |= OSDKind.BitRate;
                 // 0x0020 : record
                 // 0x0040 : resolution
                 if (ShowResolutionOption)
                     kind |= OSDKind.Resolution;
                 if (ShowRecordingModeOption)
-                    kind |= OSDKind.Record;
+                    kind |= OSDKind.RecordingMode;
 
                 // FirstShow is added whatever the options say, so the result is never
                 // OSDKind.None.
@@ -690,7 +690,7 @@ namespace Teldalia.Common.Data
                 OSDKind kind = OSDKind.None;
                 // 0x0001 : Camera Name, Channel
                 if (ShowSearchCameraNameOption || ShowSearchDeviceCodeOption)
-                    kind |= OSDKind.Camera;
+                    kind |= OSDKind.DeviceName;
                 // 0x0002 : Date
                 // 0x0004 : Time
                 if (ShowSearchDateOption)
@@ -704,13 +704,13 @@ namespace Teldalia.Common.Data
                     kind |= OSDKind.FrameRate;
                 // 0x0010 : Data Rate
                 if (ShowSearchBPSOption)
-                    kind |= OSDKind.DataRate;
+                    kind |= OSDKind.BitRate;
                 // 0x0020 : record
                 // 0x0040 : resolution
                 if (ShowSearchResolutionOption)
                     kind |= OSDKind.Resolution;
                 if (ShowSearchRecordingModeOption)
-                    kind |= OSDKind.Record;
+                    kind |= OSDKind.RecordingMode;
 
                 // FirstShow is always set here too.
                 kind |= OSDKind.FirstShow;

@@ -830,7 +830,7 @@ namespace Teldalia.Common.Entities
             }
             else if (User != null)
             {
-                LogUser logEntry = new LogUser(User);
+                LogUser logEntry = new LogUser(User, null);
                 Utilities.SerializeXml<LogUser>(logEntry, out _ActionLogXml);
                 logType = LogXmlTypeEnum.User;
             }

@@ -7,6 +7,10 @@ namespace Teldalia.Common.Entities
     {
         UDP = 0,
         UDPWidthTracking = 1,
-        SoftwareMotionDetection = 2
+        SoftwareMotionDetection = 2,
+        VCAGeneral = 3,
+        VCADetail = 4,
+        Streamax = 5,
+        Default = UDP
     }
 }

@@ -1006,7 +1006,7 @@ namespace Teldalia.Common.Entities {
                     mode = this.VADetectType;
                 }
 
-                if(this.VideoAnalysisSetting != null && this.VideoAnalysisSetting.AnalysisSettingType == VideoAnalysisSettingType.Streamax && this.VADetectType == VADetectType.UDPVCAPCOpen) {
+                if(this.VideoAnalysisSetting != null && this.VideoAnalysisSetting.AnalysisSettingType == (int)AnalysisSettingTypeEnum.Streamax && this.VADetectType == VADetectType.UDPVCAPCOpen) {
                     mode = this.VADetectType;
                 }
 

@@ -234,7 +234,7 @@ namespace Teldalia.Common.Entities {
         /// </summary>
         public TeldaliaNodeType GetNodeType()
         {
-            if (GroupType == CustomGroupType.CameraGroup)
+            if (GroupType == CustomGroupType.CustomGroup)
             {
                 return TeldaliaNodeType.CustomGroup;
             }
@@ -271,7 +271,7 @@ namespace Teldalia.Common.Entities {
                     nodes = (SortedBindingList<ITeldaliaTreeNode>)Children.ConvertItemType<ITeldaliaTreeNode>();
                 }
 
-                if (GroupType == CustomGroupType.CameraGroup)
+                if (GroupType == CustomGroupType.CustomGroup)
                 {
                     if (Devices != null)
                     {

@@ -11,6 +11,9 @@ namespace Teldalia.Common.Entities
     /// </summary>
     public enum EventTypeEnum
     {
+        // No event type; marks a rule that raises no event.
+        Unknown = 0,
+
         // Video Motion
         MotionDetected = 101,
         

@@ -6,7 +6,6 @@ using System.Resources;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Collections.Generic;
-using TeldaliaCore;
 using Teldalia.Common.Data;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;

@@ -211,6 +211,14 @@ namespace Teldalia.Common.Entities
       }
     }
 
+    /// <summary>
+    /// The name shown for the manufacturer.
+    /// </summary>
+    public string DisplayText
+    {
+      get { return Name; }
+    }
+
     public override bool AreFieldsEqual(object obj, bool includeCustomFields)
     {
       Manufacturer other = obj as Manufacturer;

@@ -1289,7 +1289,7 @@ namespace Teldalia.Common.Entities
                 // Returns the first action item whose action type is RaiseAlarm. Any further such
                 // items are ignored. Its result depends on ActionItems, so it is null for an
                 // unsaved schedule.
-                ActionItem rowActionItem = this.ActionItems.Find(EntityField.ActionItem_ActionTypeID, (int)ActionTypeEnum.RaiseAlarm); //Because we know there will be only one 
+                ActionItem rowActionItem = this.ActionItems.Find(EntityField.ActionItem_ActionTypeID, (int)ActionTypeEnum.TriggerAlarm); //Because we know there will be only one 
 
                 if (rowActionItem != null)
                     return rowActionItem.Alarm;

@@ -865,7 +865,7 @@ namespace Teldalia.Common.Entities
                 // Example: 500000 MB total, 100000 MB unknown use, MaximumRecordSpace 25 gives
                 // (500000 - 100000) * 25 / 100 = 100000 MB. Without volume information there is no
                 // base to take a share of, so the result is 0.
-                if ((int)MaximumRecordUnitType == (int)AllocationUnitTypeEnum.MB)
+                if ((int)MaximumRecordUnitType == (int)AllocationUnitTypeEnum.Size)
                     return MaximumRecordSpace;
                 else if (VolumeInformation == null)
                     return 0;

@@ -1216,7 +1216,7 @@ namespace Teldalia.Common.Entities
             if (e.Cancelled)
                 downloadStatus = DownloadStatus.Unavailable;
             else
-                downloadStatus = downloadCompleted ? DownloadStatus.Downloaded : DownloadStatus.DownloadFailed;
+                downloadStatus = downloadCompleted ? DownloadStatus.Available : DownloadStatus.Error;
 
             OnDownloadComplete(downloadStatus);
         }

@@ -154,16 +154,16 @@ namespace Teldalia.Common.Entities
 		public override void LoadFromDataReader(IDataReader dr)
 		{
 			// Load data for SensorID
-			try { _SensorID = (int)dr[EntityField.Sensor_SensorID]; } catch { }
+			try { _SensorID = (int)dr["SensorID"]; } catch { }
 
 			// Load data for DeviceID
-			try { _DeviceID = (int)dr[EntityField.Sensor_DeviceID]; } catch { }
+			try { _DeviceID = (int)dr["DeviceID"]; } catch { }
 
 			// Load data for SensorIgnoreSeconds
-			try { _SensorIgnoreSeconds = dr[EntityField.Sensor_SensorIgnoreSeconds] == DBNull.Value ? (int)0 : (int)dr[EntityField.Sensor_SensorIgnoreSeconds]; } catch { }
+			try { _SensorIgnoreSeconds = dr["SensorIgnoreSeconds"] == DBNull.Value ? (int)0 : (int)dr["SensorIgnoreSeconds"]; } catch { }
 
 			// Load data for IsDeleted
-			try { _IsDeleted = (dr[EntityField.Sensor_IsDeleted] != DBNull.Value && Convert.ToBoolean(dr[EntityField.Sensor_IsDeleted])); } catch { }
+			try { _IsDeleted = (dr["IsDeleted"] != DBNull.Value && Convert.ToBoolean(dr["IsDeleted"])); } catch { }
 
 			// Enable derived class to customise date loading from a datareader
 			CustomLoadFromReader();

@@ -134,13 +134,13 @@ namespace Teldalia.Common.Entities
 		public override void LoadFromDataReader(IDataReader dr)
 		{
 			// Load data for SequenceID
-			try { _SequenceID = (int)dr[EntityField.Sequence_SequenceID]; } catch { }
+			try { _SequenceID = (int)dr["SequenceID"]; } catch { }
 
 			// Load data for Description
-			try { _Description = (string)dr[EntityField.Sequence_Description]; } catch { }
+			try { _Description = (string)dr["Description"]; } catch { }
 
 			// Load data for UserID
-			try { _UserID = dr[EntityField.Sequence_UserID] == DBNull.Value ? (int)0 : (int)dr[EntityField.Sequence_UserID]; } catch { }
+			try { _UserID = dr["UserID"] == DBNull.Value ? (int)0 : (int)dr["UserID"]; } catch { }
 
 			// Enable derived class to customise date loading from a datareader
 			CustomLoadFromReader();

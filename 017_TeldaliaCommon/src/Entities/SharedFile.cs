@@ -1056,8 +1056,8 @@ namespace Teldalia.Common.Entities
 				// exists at LocalPath. Errors caught inside DoWork are logged, not rethrown, so
 				// the file check is what tells success from failure.
 				downloadStatus = (e.Error == null) && File.Exists(LocalPath) ?
-					DownloadStatus.Downloaded :
-					DownloadStatus.DownloadFailed;
+					DownloadStatus.Available :
+					DownloadStatus.Error;
 			}
 
 			OnDownloadComplete(downloadStatus);

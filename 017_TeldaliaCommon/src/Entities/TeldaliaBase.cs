@@ -28,6 +28,15 @@ namespace Teldalia.Common.Entities
             this.ID = GetNextTempID();
 		}
 
+		/// <summary>
+		/// Used by the deserializing constructors of entities; the derived constructor reads the
+		/// values, so this only does what the default constructor does.
+		/// </summary>
+		protected TeldaliaBase(SerializationInfo info, StreamingContext context)
+			: this()
+		{
+		}
+
 		#endregion ================================================================================
 
 		#region Events ============================================================================

@@ -109,6 +109,16 @@ namespace Teldalia.Common.Generic
             WriteLogEntry(module, message, null, LogType.File, false, false);
         }
 
+        public static void WriteLogEntry(string module, string message, LogType logType)
+        {
+            WriteLogEntry(module, message, null, logType, false, false);
+        }
+
+        public static void WriteLogEntry(string message, Exception ex, LogType logType)
+        {
+            WriteLogEntry(null, message, ex, logType, false, false);
+        }
+
         public static void WriteLogEntry(string module, string message, LogType logType, bool isDebugOutput)
         {
             WriteLogEntry(module, message, null, logType, isDebugOutput, false);

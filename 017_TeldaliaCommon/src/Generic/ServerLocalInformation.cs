@@ -208,7 +208,7 @@ namespace Teldalia.Common.Generic
 			this.deviceTotalCount = 0;
 			this.cameraTotalCount = 0;
 		
-			List<Device> devices = dataStore.GetEntityList<Device>();
+			SortedBindingList<Device> devices = dataStore.GetEntityList<Device>();
 			foreach( Device device in devices )
 			{
 				// Devices without a storage server are skipped. Matching is by StorageServerID
@@ -230,7 +230,7 @@ namespace Teldalia.Common.Generic
 				
 			}
 
-			List<Camera> cameras = dataStore.GetEntityList<Camera>();
+			SortedBindingList<Camera> cameras = dataStore.GetEntityList<Camera>();
 			foreach( Camera camera in cameras )
 			{
 				// A camera counts only through its device's storage server. Cameras without a

@@ -82,7 +82,7 @@ namespace Teldalia.Common.Generic
 		/// <summary>
 		/// Default Constructor
 		/// </summary>
-		public SortedBindingList() : this(null)
+		public SortedBindingList() : this((IDataStore)null)
 		{
 		}
 		/// <summary>

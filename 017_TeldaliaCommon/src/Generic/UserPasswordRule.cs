@@ -65,19 +65,19 @@ namespace Teldalia.Common.Generic
                 // including spaces, counts as punctuation.
                 if (char.IsUpper(c))
                 {
-                    pwdKind |= PasswordCharacterKind.Upper;
+                    pwdKind |= PasswordCharacterKind.UpperCase;
                 }
                 else if (char.IsLower(c))
                 {
-                    pwdKind |= PasswordCharacterKind.Lower;
+                    pwdKind |= PasswordCharacterKind.LowerLetter;
                 }
                 else if (char.IsNumber(c))
                 {
-                    pwdKind |= PasswordCharacterKind.Number;
+                    pwdKind |= PasswordCharacterKind.Numeric;
                 }
                 else
                 {
-                    pwdKind |= PasswordCharacterKind.Punctuation;
+                    pwdKind |= PasswordCharacterKind.Symbol;
                 }
             }
 

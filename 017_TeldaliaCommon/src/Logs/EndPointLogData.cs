@@ -299,7 +299,7 @@ namespace Teldalia.Common.Logs
                 else
                 {
                     // Any operator other than OR on a later condition is treated as AND.
-                    preOp = conditions[j].Operator == LogicOperator.OR ? Data.LogicOperator.OR : Data.LogicOperator.And;
+                    preOp = conditions[j].Operator == LogicOperator.OR ? Data.LogicOperator.Or : Data.LogicOperator.And;
                 }
 
             if (conditions[j].EventType != null)

@@ -12,6 +12,7 @@ using Teldalia.Common.Data.Sql.Adapter;
 using Teldalia.Common.Data.Sql.QueryBuilder;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
+using Enums = Teldalia.Common.Data.Sql.QueryBuilder.Enums;
 
 namespace Teldalia.Common.Logs
 {

@@ -793,6 +793,7 @@ namespace Teldalia.Common.VideoSystem.Types
         [Flags]
         public enum OSDKind : short
         {
+            None = 0,
             BitRate = 0x10,
             Date = 2,
             DeviceName = 1,
@@ -800,7 +801,8 @@ namespace Teldalia.Common.VideoSystem.Types
             PTZState = 0x80,
             RecordingMode = 0x20,
             Resolution = 0x40,
-            Time = 4
+            Time = 4,
+            FirstShow = 0x100
         }
 
         /// <summary>

@@ -169,7 +169,7 @@ namespace Teldalia.Common.Data.Sql.Adapter
         /// </summary>
         private int StartSearch(ISelectQueryBuilder builder, int maxResultCount, EntityField? deviceField, UserPermissionManager permission, LogSearchCallback callback)
         {
-            int searchID = logSearchIDs.GetNextId();
+            int searchID = logSearchIDs.GetNewID();
             lock (runningSearches)
             {
                 runningSearches[searchID] = true;
@@ -289,7 +289,13 @@ namespace Teldalia.Common.Data.Sql.Adapter
             AddIn(builder, EntityField.EventLog_DeviceID, criteria.DeviceIDs);
             AddNameFilter(builder, EntityField.EventLog_DeviceID, EntityField.Device_DeviceID, EntityField.Device_DeviceName, criteria.DeviceName);
             AddNameFilter(builder, EntityField.EventLog_UserID, EntityField.User_UserID, EntityField.User_UserName, criteria.UserName);
-            AddNameFilter(builder, EntityField.EventLog_ServerID, EntityField.Server_ServerID, EntityField.Server_Name, criteria.ServerName);
+            if (!string.IsNullOrEmpty(criteria.ServerName))
+            {
+                // A server is named after its storage server when it has one, else after its host.
+                List<int> serverIDs = new List<int>(LookupIDs(EntityField.StorageServer_ServerID, EntityField.StorageServer_Name, DbComparison.Like, "%" + criteria.ServerName + "%"));
+                serverIDs.AddRange(LookupIDs(EntityField.Server_ServerID, EntityField.Server_HostName, DbComparison.Like, "%" + criteria.ServerName + "%"));
+                AddIn(builder, EntityField.EventLog_ServerID, serverIDs.ToArray());
+            }
             AddNameFilter(builder, EntityField.EventLog_ServerID, EntityField.Server_ServerID, EntityField.Server_HostName, criteria.ServerHostName);
             builder.AddOrderBy(Column(EntityField.EventLog_EventLogID), Sorting.Descending);
             return builder;

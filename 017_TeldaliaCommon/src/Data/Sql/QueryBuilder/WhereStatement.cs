@@ -10,7 +10,7 @@ namespace Teldalia.Common.Data.Sql.QueryBuilder
     /// is joined to the one before it by its own LogicOperator. Levels are written in ascending
     /// order; a level after the first is put in parentheses and joined to the text before it by
     /// the LogicOperator of its first clause. For example level 1 {A, And B} and level 2
-    /// {And C, Or D} give "A AND B AND (C OR D)".
+    /// {And C, Or D} give "A AND B AND (C OR D)". A clause whose operator is None joins as AND.
     /// </summary>
     public class WhereStatement
     {
