@@ -5,12 +5,9 @@ using System.ComponentModel;
 using Teldalia.Common;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.EventLogEntities;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Data;
-using Teldalia.Common.MediaService;
 using Teldalia.Common.Security;
-using Teldalia.Common.MediaDeviceServiceInterface;
 using System.Runtime.Serialization;
 
 namespace Teldalia.Common.Entities
@@ -868,7 +865,7 @@ namespace Teldalia.Common.Entities
                 // Example: 500000 MB total, 100000 MB unknown use, MaximumRecordSpace 25 gives
                 // (500000 - 100000) * 25 / 100 = 100000 MB. Without volume information there is no
                 // base to take a share of, so the result is 0.
-                if ((int)MaximumRecordUnitType == (int)AllocationUnitTypeEnum.MB)
+                if ((int)MaximumRecordUnitType == (int)AllocationUnitTypeEnum.Size)
                     return MaximumRecordSpace;
                 else if (VolumeInformation == null)
                     return 0;

@@ -11,10 +11,8 @@ using Teldalia.Common.Data.Sql;
 using Teldalia.Common.Data.Sql.Adapter;
 using Teldalia.Common.Data.Sql.QueryBuilder;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Entities.Parameters;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Generic.Parameters;
-using Teldalia.Common.Reports.Parameters;
+using Enums = Teldalia.Common.Data.Sql.QueryBuilder.Enums;
 
 namespace Teldalia.Common.Logs
 {
