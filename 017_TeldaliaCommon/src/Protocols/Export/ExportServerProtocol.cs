@@ -2,7 +2,7 @@ namespace Teldalia.Common.Protocols.Export
 {
     using Teldalia.Common.Generic;
     using Teldalia.Common.Interfaces;
-    using Teldalia.Common.VideoSystem.Library.VideoCore;
+    using Teldalia.Common.VideoSystem.Library;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

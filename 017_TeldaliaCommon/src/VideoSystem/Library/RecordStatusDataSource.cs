@@ -3,7 +3,7 @@ namespace Teldalia.Common.VideoSystem.Library
     using Generic;
     using Teldalia.Common.VideoSystem.Interfaces;
     using Teldalia.Common.VideoSystem.Types;
-    using Teldalia.Common.VideoSystem.Types.BasicTypes;
+    using static Teldalia.Common.VideoSystem.Types.BasicTypes;
     using System;
     using System.Collections;
     using System.Collections.Generic;

@@ -5,7 +5,6 @@ using Teldalia.Common.Generic;
 using System.Collections;
 using Teldalia.Common.VideoSystem.Types;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
-using Teldalia.Common.VideoSystem.Types.Errors;
 using System.Threading;
 using Debug = System.Diagnostics.Debug;
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Xml.Serialization;
 
 using Teldalia.Common.Generic;
-using TimeZoneInfo = Teldalia.Common.Generic.TimeZoneInfo;
 
 namespace Teldalia.Common.VideoSystem.Types
 {

@@ -239,11 +239,11 @@ namespace Teldalia.Common.VideoSystem.Types
 				DriveType = driveInfo.DriveType;
 				Name = driveInfo.Name;
 
-				API.SHFILEINFO sHFILEINFO = new API.SHFILEINFO();
+				Microsoft.API.SHFILEINFO sHFILEINFO = new Microsoft.API.SHFILEINFO();
 				IntPtr ptrName = Marshal.StringToHGlobalAuto(Name);
 				try
 				{
-                    API.SHGetFileInfo(ptrName, 0, ref sHFILEINFO, Marshal.SizeOf(sHFILEINFO), API.SHGFI.DISPLAYNAME);
+                    API.SHGetFileInfo(ptrName, 0, ref sHFILEINFO, Marshal.SizeOf(sHFILEINFO), Microsoft.API.SHGetFileInfoFlags.DisplayName);
 					DisplayName = sHFILEINFO.szDisplayName;
 
 				}

@@ -3,8 +3,6 @@ using System.Data;
 using System.Threading;
 using System.Xml;
 using System.Xml.Serialization;
-using GenuineChannels;
-using GenuineChannels.Logging;
 using Teldalia.Common.Entities;
 
 namespace Teldalia.Common.VideoSystem.Library.VideoAnalysis

@@ -1,0 +1,13 @@
+namespace Teldalia.Common.Generic
+{
+    /// <summary>
+    /// State of one file of an export download.
+    /// </summary>
+    public enum FileDownloadStatus
+    {
+        Ready,
+        Success,
+        Failed,
+        Error
+    }
+}
