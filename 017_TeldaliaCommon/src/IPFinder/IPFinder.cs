@@ -257,7 +257,7 @@ namespace Teldalia.Common.IPFinder
         // Call back procedure pointer.
         private CallbackFoundedDevices callbackProc;
         private Dictionary<string, string> dwModelName = new Dictionary<string, string>(); // Key: Old Model name, Value: New Model name.
-        SimpleThreadPool threadPool = new SimpleThreadPool("IPFinderWorker");
+        SimpleThreadPool threadPool = new SimpleThreadPool("IPFinderWorker", 0);
         SysInfoReader sysInfoReader = new SysInfoReader();
         #endregion
 
@@ -329,7 +329,7 @@ namespace Teldalia.Common.IPFinder
                             // Win4net devices need a network read of their specification, so they
                             // go to the worker pool instead of blocking the native callback. The
                             // address is passed as the work item key.
-                            threadPool.QueueUserWorkItem(UpdateSpecificationProc, serverInfo, serverInfo.NetAddress);
+                            threadPool.QueueUserWorkItem(UpdateSpecificationProc, serverInfo, serverInfo.NetAddress, 0);
                         }
                         else
                         {

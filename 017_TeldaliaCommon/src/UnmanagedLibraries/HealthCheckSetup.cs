@@ -134,7 +134,7 @@ namespace Teldalia.Common.UnmanagedLibraries
             ErrorType error = (ErrorType)this._HCChangePassword(this.ptrHandle, user, password);
             switch (error)
             {
-                case ErrorType.Success:
+                case ErrorType.OK:
                     // An empty string means success; any other value is an error key, and unknown
                     // codes map to "Exception".
                     return string.Empty;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 namespace Teldalia.Common.VideoSystem.Interfaces
@@ -22,5 +23,6 @@ namespace Teldalia.Common.VideoSystem.Interfaces
         void SetValue(string ParameterID, object ParameterValue);
         object GetObject();
         void Assign(IVideoParameters parameters);
+        Dictionary<string, object> GetParameters();
     }
 }

@@ -822,7 +822,7 @@ namespace Teldalia.Common.VideoSystem.Services
 
             // ResultXML is read only for modes that run a check and only when the state is
             // SUCCESSED. Every other case leaves it empty.
-            if ((CheckMode == HealthCheckMode.Normal || CheckMode == HealthCheckMode.Run) && result.Context.State == ServiceResultState.SUCCESSED)
+            if ((CheckMode == HealthCheckMode.Normal || CheckMode == HealthCheckMode.Run) && result.Context.State == CommandContext.ContextState.Success)
             {
                 ResultXML = result.ResultParameters.GetAsString("ResultXML");
             }

@@ -212,7 +212,7 @@ namespace Teldalia.Common.VideoSystem.Services
 
             // Only the MBytes unit is scaled to bytes. Any other unit, such as a percentage, is
             // sent unchanged. For example, 500 MB becomes 500 * 1024 * 1024 = 524,288,000.
-            if (RecordStorage.MaximumRecordUnitType == AllocationUnitTypeEnum.MBytes)
+            if (RecordStorage.MaximumRecordUnitType == AllocationUnitTypeEnum.Size)
             {
                 inputParam.SetValue("MaximumRecordingSpaceValue", RecordStorage.MaximumRecordSpace * 1024 * 1024);
             }
@@ -221,7 +221,7 @@ namespace Teldalia.Common.VideoSystem.Services
                 inputParam.SetValue("MaximumRecordingSpaceValue", RecordStorage.MaximumRecordSpace);
             }
 
-            if (RecordStorage.MinimumFreeUnitType == AllocationUnitTypeEnum.MBytes)
+            if (RecordStorage.MinimumFreeUnitType == AllocationUnitTypeEnum.Size)
             {
                 inputParam.SetValue("MinimumFreeSpaceValue", RecordStorage.MinimumFreeSpace * 1024 * 1024);
             }
@@ -416,7 +416,7 @@ namespace Teldalia.Common.VideoSystem.Services
             CommandResult ret = ControlService(0, CommandIDs.SetStorageOption, inputParam);
             // storageInfo is written only when the state is Completed. Otherwise the caller's
             // values are left untouched.
-            if (ret.Context.State == CommandContext.CommandState.Completed) {
+            if (ret.Context.State == CommandContext.ContextState.Success) {
                 storageInfo.RootPath = ret.ResultParameters.GetAsString("RootPath");
                 storageInfo.TotalRecordedSize = ret.ResultParameters.GetAsInt64("TotalRecordedSize");
                 storageInfo.TotalRecordedFileCount = ret.ResultParameters.GetAsInt64("TotalRecordedFileCount");

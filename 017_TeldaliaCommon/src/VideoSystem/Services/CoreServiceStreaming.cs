@@ -807,7 +807,7 @@ namespace Teldalia.Common.VideoSystem.Services {
       inputParam.SetValue("SessionID", SessionID);
       inputParam.SetValue("DeviceID", DeviceID);
       inputParam.SetValue("StreamNo", StreamNo);
-      // The enum value is passed as is here. The profile overloads pass UserProfile explicitly
+      // The enum value is passed as is here. The profile overloads pass Custom explicitly
       // cast to int.
       inputParam.SetValue("StreamType", StreamType);
 
@@ -835,8 +835,8 @@ namespace Teldalia.Common.VideoSystem.Services {
       inputParam.SetValue("SessionID", SessionID);
       inputParam.SetValue("DeviceID", DeviceID);
       inputParam.SetValue("StreamNo", StreamNo);
-      // Opening by profile always uses the UserProfile stream type together with ProfileID.
-      inputParam.SetValue("StreamType", (int) BasicTypes.StreamType.UserProfile);
+      // Opening by profile always uses the Custom stream type together with ProfileID.
+      inputParam.SetValue("StreamType", (int) BasicTypes.StreamType.Custom);
       inputParam.SetValue("ProfileID", ProfileID);
 
       CommandResult result = ControlService(0, CommandIDs.OpenStream, inputParam);
@@ -874,7 +874,7 @@ namespace Teldalia.Common.VideoSystem.Services {
       inputParam.SetValue("SessionID", SessionID);
       inputParam.SetValue("DeviceID", DeviceID);
       inputParam.SetValue("StreamNo", StreamNo);
-      inputParam.SetValue("StreamType", (int) BasicTypes.StreamType.UserProfile);
+      inputParam.SetValue("StreamType", (int) BasicTypes.StreamType.Custom);
       inputParam.SetValue("ProfileID", ProfileID);
 
       CommandResult result = ControlService(0, CommandIDs.CloseStream, inputParam);

@@ -178,14 +178,14 @@ namespace Teldalia.Common.VideoSystem.Types
         }
         public bool IsRecordDataExistsInDate(DateTime date)
         {
-            return IsRecordDataExistsInRange(date.Date, date.Date.ToUniversalTime().GetLastTimeOfDate());
+            return IsRecordDataExistsInRange(date.Date, Utilities.GetLastTimeOfDate(date.Date.ToUniversalTime()));
         }
         public bool IsRecordDataExistsInRange(DateTime fromTime, DateTime toTime)
         {
             // The range widens to whole days: from the start of the first day to the last time of
             // the final day, checked one hour key at a time.
             DateTime beginTime = fromTime.Date.ToUniversalTime();
-            DateTime lastTime = toTime.ToUniversalTime().GetLastTimeOfDate();
+            DateTime lastTime = Utilities.GetLastTimeOfDate(toTime.ToUniversalTime());
             // Unlike the single-key checks, this loop reads the dictionary without taking its
             // lock.
             for (DateTime transactionKeyTime = beginTime; transactionKeyTime <= lastTime; transactionKeyTime = transactionKeyTime.AddHours(1))
@@ -219,7 +219,7 @@ namespace Teldalia.Common.VideoSystem.Types
 
         public List<RecordDetailInHour> GetRecordStatusInDate(DateTime date)
         {
-            return GetRecordStatusInRange(date.Date, date.GetLastTimeOfDate());
+            return GetRecordStatusInRange(date.Date, Utilities.GetLastTimeOfDate(date));
         }
 
         public List<RecordDetailInHour> GetRecordStatusInRange(DateTime timeFrom, DateTime timeTo)

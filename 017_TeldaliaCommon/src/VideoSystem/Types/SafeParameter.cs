@@ -65,7 +65,7 @@ namespace Teldalia.Common.VideoSystem.Types
         /// <param name="name"></param>
         /// <param name="defaultValue"></param>
         /// <returns></returns>
-        public static int AsInteger(IVideoParameters param, string name, int defaultValue)
+        public static int AsInteger(IVideoParameters param, string name, int defaultValue = 0)
         {
             {
                 // A null parameter set, a missing key or a failing read all return defaultValue,
@@ -135,7 +135,7 @@ namespace Teldalia.Common.VideoSystem.Types
         /// <param name="name"></param>
         /// <param name="defaultValue"></param>
         /// <returns></returns>
-        public static string AsString(IVideoParameters param, string name, string defaultValue)
+        public static string AsString(IVideoParameters param, string name, string defaultValue = "")
         {
             {
                 // The same fallback rules as AsInteger apply: a null set, a missing key or a
