@@ -15,15 +15,18 @@ namespace TeldaliaCoreLibrary
         // service IDs and command IDs as the adapters send them
         const int Core = 0, Device = 1, Streaming = 2, FileSystem = 4, Server = 6;
         const int EnableEvent = 4, LogonToLocalSystem = 9;
+        const int ReadDSIFiles = 101, AddDSIFile = 102, GetSupportedDeviceModelCount = 103;
         const int CreateSource = 201, DeleteSource = 202, StartSource = 203, StopSource = 204,
                   IsSourceConnected = 205, GetSourceInfo = 207, RestartSource = 208,
                   CreateDevice = 301, DeleteDevice = 302, MapDevice = 303, DeleteAllDevices = 304,
                   SetProperty = 1001, GetProperty = 1002;
         const int OpenSession = 101, CloseSession = 102, StartVideo = 201, StopVideo = 202;
         const int OpenFileSystem = 101, CloseFileSystem = 102, LoadFileSystem = 103, AddStorage = 104, DeleteStorage = 105,
+                  AddFileSystemDevice = 108, DeleteFileSystemDevice = 109,
                   SetStorageOption = 122, OpenRecorder = 201, CloseRecorder = 202,
                   StartNormalRecording = 204, StopNormalRecording = 205, BeginEventRecording = 206,
-                  StartManualRecording = 207, StopManualRecording = 208, QueryRecordFileList = 300;
+                  StartManualRecording = 207, StopManualRecording = 208, QueryRecordFileList = 300,
+                  QueryStorageInformation = 301, GetRecordingStatistics = 302;
         const int StartServer = 1, StopServer = 2;
         // event IDs
         const int SourceConnected = 0, SourceDisconnected = 1, RecordingStatusChanged = 0;
@@ -34,6 +37,13 @@ namespace TeldaliaCoreLibrary
             public bool Normal, Manual, Event, IsAlarm;
             public DateTime Started;
             public Timer StopTimer;
+        }
+
+        class Storage
+        {
+            public int ID;
+            public string Path;
+            public long MaxRecordingSpace, MinimumFreeSpace;
         }
 
         class RecordFile
@@ -53,7 +63,9 @@ namespace TeldaliaCoreLibrary
         readonly Dictionary<int, Dictionary<string, object>> _devices = new Dictionary<int, Dictionary<string, object>>();
         readonly Dictionary<string, object> _properties = new Dictionary<string, object>();
         readonly Dictionary<int, Dictionary<int, int>> _sessions = new Dictionary<int, Dictionary<int, int>>();
-        readonly Dictionary<int, string> _storages = new Dictionary<int, string>();
+        readonly Dictionary<int, Storage> _storages = new Dictionary<int, Storage>();
+        readonly HashSet<int> _recordingDevices = new HashSet<int>();
+        readonly List<string> _dsiFiles = new List<string>();
         readonly Dictionary<int, Recording> _recordings = new Dictionary<int, Recording>();
         readonly List<RecordFile> _files = new List<RecordFile>();
         bool _fileSystemOpen, _recorderOpen, _serverStarted;
@@ -131,6 +143,21 @@ namespace TeldaliaCoreLibrary
             int id;
             switch (command)
             {
+                case ReadDSIFiles:
+                    string root = input.GetAsString("RootDir");
+                    if (!Directory.Exists(root)) return -1;
+                    bool recursive = input.IsContainValue("Recursive") && input.GetAsBoolean("Recursive");
+                    foreach (string file in Directory.GetFiles(root, "*.dsi", recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly))
+                        if (!_dsiFiles.Contains(file)) _dsiFiles.Add(file);
+                    return 0;
+                case AddDSIFile:
+                    string dsi = input.GetAsString("DSIFilename");
+                    if (!File.Exists(dsi)) return -1;
+                    if (!_dsiFiles.Contains(dsi)) _dsiFiles.Add(dsi);
+                    return 0;
+                case GetSupportedDeviceModelCount:
+                    output.SetValue("SupportModelCount", _dsiFiles.Count);
+                    return 0;
                 case CreateSource:
                     _sources[input.GetAsInteger("SourceID")] = ToDictionary(input);
                     return 0;
@@ -232,22 +259,42 @@ namespace TeldaliaCoreLibrary
                     _fileSystemOpen = _recorderOpen = false;
                     return 0;
                 case AddStorage:
-                    _storages[input.GetAsInteger("StorageID")] = input.IsContainValue("StoragePath") ? input.GetAsString("StoragePath") : "";
+                    Storage storage = new Storage { ID = input.GetAsInteger("StorageID") };
+                    storage.Path = input.IsContainValue("StoragePath") ? input.GetAsString("StoragePath") : "";
+                    if (input.IsContainValue("MaximumRecordingSpaceValue")) storage.MaxRecordingSpace = input.GetAsInt64("MaximumRecordingSpaceValue");
+                    if (input.IsContainValue("MinimumFreeSpaceValue")) storage.MinimumFreeSpace = input.GetAsInt64("MinimumFreeSpaceValue");
+                    _storages[storage.ID] = storage;
                     return 0;
+                case AddFileSystemDevice:
+                    _recordingDevices.Add(device);
+                    return 0;
+                case DeleteFileSystemDevice:
+                    return _recordingDevices.Remove(device) ? 0 : -1;
                 case DeleteStorage:
                     return _storages.Remove(input.GetAsInteger("StorageID")) ? 0 : -1;
                 case SetStorageOption:
                     if (input.IsContainValue("StorageID"))
                     {
-                        string root;
-                        if (!_storages.TryGetValue(input.GetAsInteger("StorageID"), out root)) return -1;
-                        long size = 0, count = 0;
-                        foreach (RecordFile f in _files)
-                            if (f.Path.StartsWith(root) && File.Exists(f.Path)) { size += new FileInfo(f.Path).Length; count++; }
-                        output.SetValue("RootPath", root);
-                        output.SetValue("TotalRecordedSize", size);
-                        output.SetValue("TotalRecordedFileCount", count);
+                        Storage option;
+                        if (!_storages.TryGetValue(input.GetAsInteger("StorageID"), out option)) return -1;
+                        List<RecordFile> files = FilesOf(option.Path);
+                        output.SetValue("RootPath", option.Path);
+                        output.SetValue("TotalRecordedSize", SizeOf(files));
+                        output.SetValue("TotalRecordedFileCount", (long)files.Count);
                     }
+                    return 0;
+                case QueryStorageInformation:
+                    string path;
+                    Storage known = null;
+                    if (input.IsContainValue("StorageID"))
+                    {
+                        if (!_storages.TryGetValue(input.GetAsInteger("StorageID"), out known)) return -1;
+                        path = known.Path;
+                    }
+                    else path = input.GetAsString("NetworkPath");
+                    return StorageInformation(path, known, output) ? 0 : -1;
+                case GetRecordingStatistics:
+                    RecordingStatistics(output);
                     return 0;
                 case OpenRecorder:
                     if (!_fileSystemOpen) return -1;
@@ -268,7 +315,7 @@ namespace TeldaliaCoreLibrary
                 case StopManualRecording:
                     return StopRecording(device, false, true, false) ? 0 : -1;
                 case QueryRecordFileList:
-                    DateTime from = ParseTime(input.GetAsString("FromDate")), to = ParseTime(input.GetAsString("ToDate"));
+                    DateTime from = ParseUtc(input.GetAsString("FromDate")), to = ParseUtc(input.GetAsString("ToDate"));
                     StringBuilder list = new StringBuilder();
                     foreach (RecordFile f in _files)
                         if (f.DeviceID == device && f.From <= to && f.To >= from)
@@ -284,7 +331,7 @@ namespace TeldaliaCoreLibrary
             Recording rec;
             if (!_recordings.TryGetValue(device, out rec))
             {
-                rec = new Recording { DeviceID = device, Started = DateTime.Now };
+                rec = new Recording { DeviceID = device, Started = DateTime.UtcNow };
                 _recordings[device] = rec;
             }
             rec.StreamNo = input.IsContainValue("StreamNo") ? input.GetAsInteger("StreamNo") : 0;
@@ -333,7 +380,7 @@ namespace TeldaliaCoreLibrary
             }
             if (rec.StopTimer != null) rec.StopTimer.Dispose();
             _recordings.Remove(device);
-            WriteRecordFile(rec, DateTime.Now);
+            WriteRecordFile(rec, DateTime.UtcNow);
             FireRecordingStatus(rec, false);
             return true;
         }
@@ -341,7 +388,7 @@ namespace TeldaliaCoreLibrary
         void WriteRecordFile(Recording rec, DateTime end)
         {
             string root = null;
-            foreach (string path in _storages.Values) { root = path; break; }
+            foreach (Storage storage in _storages.Values) { root = storage.Path; break; }
             if (string.IsNullOrEmpty(root)) return;
             try
             {
@@ -391,11 +438,162 @@ namespace TeldaliaCoreLibrary
             return d;
         }
 
-        // "yyyyMMddHHmmssfff" with an optional zone tail, as the adapters write times
-        static DateTime ParseTime(string text)
+        /// <summary>
+        /// Fills the answer of QueryStorageInformation from the drive of the path and the record
+        /// files written under it; false when the path is on no ready drive.
+        /// </summary>
+        bool StorageInformation(string path, Storage storage, TeldaliaParameters output)
+        {
+            DriveInfo drive;
+            try { drive = new DriveInfo(Path.GetFullPath(path)); }
+            catch (ArgumentException) { return false; }
+            if (!drive.IsReady) return false;
+            List<RecordFile> files = FilesOf(path);
+            HashSet<string> folders = new HashSet<string>();
+            DateTime oldest = DateTime.MaxValue, latest = DateTime.MinValue;
+            foreach (RecordFile f in files)
+            {
+                folders.Add(Path.GetDirectoryName(f.Path));
+                if (f.From < oldest) oldest = f.From;
+                if (f.To > latest) latest = f.To;
+            }
+            output.SetValue("VolumeName", drive.VolumeLabel);
+            output.SetValue("DriveFormat", drive.DriveFormat);
+            output.SetValue("TotalSpace", drive.TotalSize);
+            output.SetValue("FreeSpace", drive.AvailableFreeSpace);
+            output.SetValue("RecordedSpace", SizeOf(files));
+            output.SetValue("RecordedFileCount", files.Count);
+            output.SetValue("RecordedFolderCount", folders.Count);
+            output.SetValue("OldestRecordTime", files.Count > 0 ? TimeText(oldest) : "");
+            output.SetValue("LastestRecordTime", files.Count > 0 ? TimeText(latest) : "");
+            output.SetValue("MaximumRecordingSpace", storage != null ? storage.MaxRecordingSpace : 0L);
+            output.SetValue("MinimumFreeSpace", storage != null ? storage.MinimumFreeSpace : 0L);
+            return true;
+        }
+
+        /// <summary>
+        /// Answer of GetRecordingStatistics: each recording device and each storage as the
+        /// engine knows them now.
+        /// </summary>
+        void RecordingStatistics(TeldaliaParameters output)
+        {
+            long totalSpace = 0, freeSpace = 0, recordedSpace = 0;
+            int index = 0;
+            foreach (int device in _recordingDevices)
+            {
+                string prefix = "Device[" + index++ + "].";
+                List<RecordFile> files = _files.FindAll(f => f.DeviceID == device);
+                Recording rec;
+                bool recording = _recordings.TryGetValue(device, out rec);
+                bool connected = IsDeviceConnected(device);
+                DateTime first = DateTime.MaxValue, last = DateTime.MinValue;
+                double hours = 0;
+                foreach (RecordFile f in files)
+                {
+                    if (f.From < first) first = f.From;
+                    if (f.To > last) last = f.To;
+                    hours += (f.To - f.From).TotalHours;
+                }
+                if (recording) last = DateTime.UtcNow;
+                output.SetValue(prefix + "DeviceID", device);
+                output.SetValue(prefix + "IsConnected", connected);
+                output.SetValue(prefix + "HasSignal", connected);
+                output.SetValue(prefix + "RecordingStorageID", FirstStorageID());
+                output.SetValue(prefix + "IsContinousRecording", recording && rec.Normal);
+                output.SetValue(prefix + "FirstRecordedTime", first != DateTime.MaxValue ? TimeText(first) : (recording ? TimeText(rec.Started) : ""));
+                output.SetValue(prefix + "LastRecordedTime", last != DateTime.MinValue ? TimeText(last) : "");
+                output.SetValue(prefix + "LastConnectedTime", "");
+                output.SetValue(prefix + "LastDisconnectedTime", "");
+                output.SetValue(prefix + "LastStreamTime", "");
+                output.SetValue(prefix + "LastDiskWritingTime", files.Count > 0 ? TimeText(last) : "");
+                output.SetValue(prefix + "LastDiskIOErrorCode", 0);
+                output.SetValue(prefix + "LastDiskIOErrorTime", "");
+                output.SetValue(prefix + "DiskWritingBPS", 0);
+                output.SetValue(prefix + "RecordStreamingFPS", 0);
+                output.SetValue(prefix + "RecordStreamingBPS", 0L);
+                output.SetValue(prefix + "RecordWritingFPS", 0);
+                output.SetValue(prefix + "RecordWritingBPS", 0L);
+                output.SetValue(prefix + "TotalRecordedSpace", SizeOf(files));
+                output.SetValue(prefix + "TotalRecordedHours", (int)hours);
+            }
+            index = 0;
+            foreach (Storage storage in _storages.Values)
+            {
+                string prefix = "Storage[" + index++ + "].";
+                List<RecordFile> files = FilesOf(storage.Path);
+                DriveInfo drive = null;
+                try { drive = new DriveInfo(Path.GetFullPath(storage.Path)); }
+                catch (ArgumentException) { }
+                bool ready = drive != null && drive.IsReady;
+                long size = SizeOf(files);
+                output.SetValue(prefix + "StorageID", storage.ID);
+                output.SetValue(prefix + "StoragePath", storage.Path);
+                output.SetValue(prefix + "DriveType", ready ? (int)drive.DriveType : 0);
+                output.SetValue(prefix + "IsDriveReady", ready);
+                output.SetValue(prefix + "DrivePlugedTime", "");
+                output.SetValue(prefix + "DriveUnplugedTime", "");
+                output.SetValue(prefix + "FirstRecordedTime", "");
+                output.SetValue(prefix + "LastRecordedTime", "");
+                output.SetValue(prefix + "LastDiskIOErrorCode", 0);
+                output.SetValue(prefix + "LastDiskIOErrorTime", "");
+                output.SetValue(prefix + "TotalDiskSpace", ready ? drive.TotalSize : 0L);
+                output.SetValue(prefix + "FreeDiskSpace", ready ? drive.AvailableFreeSpace : 0L);
+                output.SetValue(prefix + "MaxRecordingSpace", storage.MaxRecordingSpace);
+                output.SetValue(prefix + "RecordedSpace", size);
+                if (ready) { totalSpace += drive.TotalSize; freeSpace += drive.AvailableFreeSpace; }
+                recordedSpace += size;
+            }
+            output.SetValue("TotalDiskWritingBPS", 0L);
+            output.SetValue("ForecastRecordingHours", 0L);
+            output.SetValue("TotalDiskSpace", totalSpace);
+            output.SetValue("FreeDiskSpace", freeSpace);
+            output.SetValue("RecordedSpace", recordedSpace);
+        }
+
+        bool IsDeviceConnected(int device)
+        {
+            Dictionary<string, object> mapping;
+            if (!_devices.TryGetValue(device, out mapping) || !mapping.ContainsKey("SourceID")) return false;
+            return _connected.Contains(Convert.ToInt32(mapping["SourceID"]));
+        }
+
+        int FirstStorageID()
+        {
+            foreach (int id in _storages.Keys) return id;
+            return 0;
+        }
+
+        List<RecordFile> FilesOf(string root)
+        {
+            return _files.FindAll(f => !string.IsNullOrEmpty(root) && f.Path.StartsWith(Path.Combine(root, "")));
+        }
+
+        static long SizeOf(List<RecordFile> files)
+        {
+            long size = 0;
+            foreach (RecordFile f in files)
+                if (File.Exists(f.Path)) size += new FileInfo(f.Path).Length;
+            return size;
+        }
+
+        // times as the adapters write them: "yyyyMMddHHmmssfff" and a zone tail ("Z" for UTC)
+        static string TimeText(DateTime utc)
+        {
+            return utc.ToString("yyyyMMddHHmmssfff") + "Z";
+        }
+
+        static DateTime ParseUtc(string text)
         {
             if (string.IsNullOrEmpty(text) || text.Length < 17) return DateTime.MinValue;
-            return DateTime.ParseExact(text.Substring(0, 17), "yyyyMMddHHmmssfff", System.Globalization.CultureInfo.InvariantCulture);
+            DateTime time = DateTime.ParseExact(text.Substring(0, 17), "yyyyMMddHHmmssfff", System.Globalization.CultureInfo.InvariantCulture);
+            string zone = text.Substring(17);
+            if (zone == "Z") return DateTime.SpecifyKind(time, DateTimeKind.Utc);
+            if (zone.Length == 6 && (zone[0] == '+' || zone[0] == '-'))
+            {
+                TimeSpan offset = new TimeSpan(int.Parse(zone.Substring(1, 2)), int.Parse(zone.Substring(4, 2)), 0);
+                return DateTime.SpecifyKind(zone[0] == '+' ? time - offset : time + offset, DateTimeKind.Utc);
+            }
+            return DateTime.SpecifyKind(time, DateTimeKind.Local).ToUniversalTime();
         }
     }
 }
