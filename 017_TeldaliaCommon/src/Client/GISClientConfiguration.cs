@@ -42,7 +42,7 @@ namespace Teldalia.Common.Client
     {
       get
       {
-        if (this.CurrentMap2DType != GISClientMapType.None)
+        if (this.CurrentMap2DType != GISClientMapType.UnDefine)
           return this.CurrentMap2DType;
         else
           return this.CurrentMap3DType;

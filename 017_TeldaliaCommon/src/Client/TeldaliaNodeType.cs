@@ -65,7 +65,7 @@ namespace Teldalia.Common.Client
     /// </summary>
     public class TeldaliaNodeTypeInfo
     {
-        private TeldaliaNodeType nodeType = TeldaliaNodeType.Unknown;
+        private TeldaliaNodeType nodeType = TeldaliaNodeType.Undefined;
         private string nodeName = "";
 
         public TeldaliaNodeTypeInfo(TeldaliaNodeType type)

@@ -16,8 +16,8 @@ namespace Teldalia.Common.EventSystem
         public ScheduleEventArgs(int scheduleID, bool isRiseSchedule, string timeZoneID)
         {
             ScheduleID = scheduleID;
-            EventType = isRiseSchedule ? EventTypeEnum.RiseSchedule : EventTypeEnum.FallSchedule;
-            ScheduleEventType = isRiseSchedule ? ScheduleEventType.RiseSchedule : ScheduleEventType.FallSchedule;
+            EventType = isRiseSchedule ? EventTypeEnum.ScheduleRise : EventTypeEnum.ScheduleFall;
+            ScheduleEventType = isRiseSchedule ? ScheduleEventType.Rise : ScheduleEventType.Fall;
             TimeZoneID = timeZoneID;
         }
         public int ScheduleID { get; set; }

@@ -46,10 +46,10 @@ namespace Teldalia.Common.VideoAnalysis.UDP
             {
                 try
                 {
-                    // Rules with no event type map to Unknown, for example area rules, and are
+                    // Rules with no event type map to Undefined, for example area rules, and are
                     // left out of the list.
                     curEventType = RuleTypeToEventType(ruleType);
-                    if (curEventType != EventTypeEnum.Unknown)
+                    if (curEventType != EventTypeEnum.Undefined)
                     {
                         vEventTypes.Add(curEventType);
                     }
@@ -153,7 +153,7 @@ namespace Teldalia.Common.VideoAnalysis.UDP
                 case UDPAnalysisModule.VCA_RULE_E.VCA_RULE_LOITERING: return EventTypeEnum.VADwell;
                 case UDPAnalysisModule.VCA_RULE_E.VCA_RULE_DIRECTIONFILTER: return EventTypeEnum.VADirectionViolation;
                 case UDPAnalysisModule.VCA_RULE_E.VCA_RULE_SPEED: return EventTypeEnum.VASpeedViolation;
-                case UDPAnalysisModule.VCA_RULE_E.VCA_RULE_AREA: return EventTypeEnum.Unknown;
+                case UDPAnalysisModule.VCA_RULE_E.VCA_RULE_AREA: return EventTypeEnum.Undefined;
                 case UDPAnalysisModule.VCA_RULE_E.VCA_RULE_TAILGATING: return EventTypeEnum.VATailgating;
                 case UDPAnalysisModule.VCA_RULE_E.VCA_RULE_ABOBJ: return EventTypeEnum.VAAbandoned;
                 case UDPAnalysisModule.VCA_RULE_E.VCA_RULE_LINECOUNTER_A: return EventTypeEnum.VALineCounterDirectionIN;
@@ -169,9 +169,9 @@ namespace Teldalia.Common.VideoAnalysis.UDP
                 case UDPAnalysisModule.VCA_RULE_E.VCA_RULE_CUSTOM_FIGHTING: return EventTypeEnum.VAFighting;
                 case UDPAnalysisModule.VCA_RULE_E.VCA_RULE_CUSTOM_CROWDING: return EventTypeEnum.VACrowding;
                 
-                // Unknown is the marker GetEventTypes uses to drop a rule, so returning it means
+                // Undefined is the marker GetEventTypes uses to drop a rule, so returning it means
                 // the rule raises no event.
-                default: return EventTypeEnum.Unknown;
+                default: return EventTypeEnum.Undefined;
             }
 
         }
