@@ -25,6 +25,14 @@ namespace Teldalia.Common.Watchdog
     }
 
     /// <summary>
+    /// The watchdog gateway that gathers every server's watchdog (WatchdogGateway.rem).
+    /// </summary>
+    public interface IWatchdogGateway
+    {
+        WatchedMachine GetWatchedMachineByIP(string ip);
+    }
+
+    /// <summary>
     /// Receives the watchdog's update notices.
     /// </summary>
     public interface IMonitorEventReceiver
