@@ -1,5 +1,6 @@
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
+using Teldalia.Common.Generic;
 using System;
 
 namespace Teldalia.Common.Client

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.ServiceProcess;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using API = Teldalia.Common.Generic.ServiceCommon;
 
 namespace Teldalia.Common.Generic
 {

@@ -151,5 +151,48 @@ namespace Teldalia.Common.Generic
 
         [DllImport("user32.dll")]
         public static extern short GetKeyState(System.Windows.Forms.Keys nVirtKey);
+
+        // service control codes and the declarations a service uses to receive them
+        public const int SERVICE_CONTROL_STOP = 0x00000001;
+        public const int SERVICE_CONTROL_PAUSE = 0x00000002;
+        public const int SERVICE_CONTROL_CONTINUE = 0x00000003;
+        public const int SERVICE_CONTROL_INTERROGATE = 0x00000004;
+        public const int SERVICE_CONTROL_SHUTDOWN = 0x00000005;
+        public const int SERVICE_CONTROL_DEVICEEVENT = 0x0000000B;
+        public const int SERVICE_CONTROL_POWEREVENT = 0x0000000D;
+        public const int SERVICE_CONTROL_SESSIONCHANGE = 0x0000000E;
+
+        public delegate int ServiceControlHandlerEx(int control, int eventType, IntPtr eventData, IntPtr context);
+
+        public enum DeviceChangeDeviceType
+        {
+            DeviceInterface = 0x00000005
+        }
+
+        [Flags]
+        public enum DEVICE_NOTIFY
+        {
+            DEVICE_NOTIFY_SERVICE_HANDLE = 0x00000001,
+            DEVICE_NOTIFY_ALL_INTERFACE_CLASSES = 0x00000004
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        public struct DEV_BROADCAST_DEVICEINTERFACE
+        {
+            public int Size;
+            public DeviceChangeDeviceType DeviceType;
+            public int Reserved;
+            public Guid ClassGuid;
+            public short Name;
+        }
+
+        [DllImport("advapi32.dll", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern IntPtr RegisterServiceCtrlHandlerEx(string lpServiceName, ServiceControlHandlerEx lpHandlerProc, IntPtr lpContext);
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern IntPtr RegisterDeviceNotification(IntPtr hRecipient, IntPtr notificationFilter, DEVICE_NOTIFY flags);
+
+        [DllImport("user32.dll", SetLastError = true)]
+        public static extern bool UnregisterDeviceNotification(IntPtr handle);
     }
 }
