@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using Teldalia.Common.EventSystem;
 using Belikov.GenuineChannels.TransportContext;
@@ -8,6 +7,7 @@ using System.Threading;
 using Teldalia.Common.Net;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Data;
+using EventInstance = Teldalia.Common.EventSystem.EventInstance;
 
 
 namespace Teldalia.Common.Security

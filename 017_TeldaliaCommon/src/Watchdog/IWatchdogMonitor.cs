@@ -21,6 +21,8 @@ namespace Teldalia.Common.Watchdog
 
         ReportResult CreateSystemReport(string ip);
 
+        IHealthData GetHealthData(WatchableServiceType serviceType, string category);
+
         IHealthData GetHealthData(WatchableServiceType serviceType, string category, string processIP);
 
         void NotifyBranelorStartup();
