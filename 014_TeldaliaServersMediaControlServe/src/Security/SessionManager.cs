@@ -290,7 +290,7 @@ namespace Teldalia.Servers.MediaControlServer.Security
 
 		public static List<Session> GetSessions()
 		{
-			return GetSessions(ClientApplicationType.Any);
+			return GetSessions(ClientApplicationType.None);
 		}
 		/// <summary>
 		/// Any returns every session, server sessions included. Any other type returns only client
@@ -303,7 +303,7 @@ namespace Teldalia.Servers.MediaControlServer.Security
 			{
 				foreach (Session session in sessions.Values)
 				{
-					if (type == ClientApplicationType.Any || 
+					if (type == ClientApplicationType.None || 
 						(session is ClientSession && ((ClientSession)session).ClientApplicationType == type))
 					{
 						list.Add(session);

@@ -479,7 +479,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
                 if (targetcon != null && targetcon.StopSSFailover(failedServerID))
                 {
-                    con.LogFailoverStop(failoverServer, FailStopReasonType.Back);
+                    con.LogFailoverStop(failoverServer, FailStopReasonType.Recovered);
                 }
             }
 
@@ -523,7 +523,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                         BranelorCaptainConnection con = GetConnection(dvc.StorageServer.ServerID);
                         if (con != null)
                         {
-                            con.LogFailoverStop(server, FailStopReasonType.Break);
+                            con.LogFailoverStop(server, FailStopReasonType.AbnormalDisconnected);
 
                             Server svrToUpdate = (Server)con.Server.Clone(false);
                             svrToUpdate.IsFailedOver = false;

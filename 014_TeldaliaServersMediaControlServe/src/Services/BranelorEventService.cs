@@ -320,7 +320,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 				{
 					List<LogAdditionalItem> additionalLogs = new List<LogAdditionalItem>();
 
-					if (evt.EventSourceType == EventSourceType.Client &&
+					if (evt.EventSourceType == EventSourceType.User &&
 						message.Session != null)
 					{
 						string clientIP =
@@ -378,7 +378,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 						}
 
 						// Storage server actions are not dispatched for scheduled events.
-						if(message.SourceType != EventSourceType.Schedule || act.ActionType.ActionHandlerType != ActionHandlerType.StorageServer)
+						if(message.SourceType != EventSourceType.Schedule || act.ActionType.ActionHandlerType != ActionHandlerType.SS)
 						{
 							this.DispatchAction(act, message);
 						}
@@ -411,7 +411,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 						return message.SourceID == eventEntity.DeviceID;
 					case EventSourceType.Server:
 						return message.SourceID == eventEntity.ServerID;
-					case EventSourceType.Client:
+					case EventSourceType.User:
 						return message.SourceID == eventEntity.UserID;
 					case EventSourceType.Schedule:
 						return message.SourceID == eventEntity.ScheduleID;
@@ -1160,10 +1160,10 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
             switch (actionItem.ActionType.ActionHandlerType)
             {
-                case ActionHandlerType.Gateway:
+                case ActionHandlerType.BRANELOR:
                     destinations.Add(this.branelorData.BranelorServerRecord.ServerID);
                     break;
-                case ActionHandlerType.StorageServer:
+                case ActionHandlerType.SS:
                 case ActionHandlerType.ProxyServer:
                     int destID = actionItem.ServerID;
                     if (destID == 0 && actionItem.DeviceID != 0)
@@ -1516,7 +1516,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                     if (this._gisActionManager.GISActionType == GISActionType.GISRadarSequenceStarted)
                     {
                         if ((session is ClientSession)
-                            && ((session as ClientSession).ClientApplicationType == ClientApplicationType.SmartViewerMobile)
+                            && ((session as ClientSession).ClientApplicationType == ClientApplicationType.Mobile)
                             && (String.IsNullOrEmpty(gisActionManager.RemoteClientSessionID) || session.SessionID == gisActionManager.RemoteClientSessionID))
                         {
                         }
@@ -1645,7 +1645,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                                 continue;
                             }
                             if (eventMessage.SourceType == EventSourceType.Schedule
-                                && action.ActionType.ActionHandlerType == ActionHandlerType.StorageServer)
+                                && action.ActionType.ActionHandlerType == ActionHandlerType.SS)
                             {
                                 continue;
                             }

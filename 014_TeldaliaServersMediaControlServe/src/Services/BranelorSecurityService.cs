@@ -96,12 +96,12 @@ namespace Teldalia.Servers.MediaControlServer.Services
                         throw new DBIsNotReadyException(SeverityLevel.FYI, LoggingLevel.Audit, "BRANELORConnection", "BRANELOR DataService is started but read only. Possible DB problem on BRANELOR.");
                     }
                     break;
-                case ClientApplicationType.Retrieval:
+                case ClientApplicationType.RemoteClient:
                     if (!data.LicenseManager.HaveValidLicense)
                     {
                         throw new LicenseException("Login denied because have not valid license");
                     }
-                    if(!data.LicenseManager.CanAcceptLoginUser(SessionManager.GetLoggedInClientCount(ClientApplicationType.Retrieval)))
+                    if(!data.LicenseManager.CanAcceptLoginUser(SessionManager.GetLoggedInClientCount(ClientApplicationType.RemoteClient)))
                     {
                         throw new LicenseException("Login denied because allowed user count of license was reached.");
                     }
@@ -151,16 +151,16 @@ namespace Teldalia.Servers.MediaControlServer.Services
                                                                      item.Address,
                                                                      ClientApplicationType.AdminTool));
                         }
-                        if (user.UserKind != UserKindEnum.User)
+                        if (user.UserKind != UserKindEnum.Normal)
                         {
                             throw new UserAuthenticationException(SeverityLevel.Error, LoggingLevel.Audit, "BranelorSecurityService", "Invalid login credentials: " + name);
                         }
                     }
                     break;
-                case ClientApplicationType.Retrieval:
+                case ClientApplicationType.RemoteClient:
                     break;
                 default:
-                    if (user.UserKind != UserKindEnum.User)
+                    if (user.UserKind != UserKindEnum.Normal)
                     {
                         throw new UserAuthenticationException(SeverityLevel.Error, LoggingLevel.Audit, "BranelorSecurityService", "Invalid login credentials: " + name);
                     }
@@ -189,7 +189,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             session = SessionManager.CreateSession(GenuineUtility.CurrentRemoteHost, token, appType, user);
             if (!user.IsSystemUser)
                 ((ClientSession)session).HostID = OnHostLoggined(appType, user);
-            bool changeHostByUsagePurpose = appType == ClientApplicationType.Retrieval && data.SystemSettings.General_CheckUsagePurpose;
+            bool changeHostByUsagePurpose = appType == ClientApplicationType.RemoteClient && data.SystemSettings.General_CheckUsagePurpose;
             if (!changeHostByUsagePurpose)
             {
                 serviceManager.EventService.ReportEvent(EventTypeEnum.ClientLogin, EventSourceType.User, user.UserID, appType.ToString(), "", null, SessionManager.GetCurrentSession());
@@ -315,7 +315,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
             SecurityToken token = tokenService.GenerateToken(srv);
             SessionManager.CreateSession(GenuineUtility.CurrentRemoteHost, token, srv);
-            serviceManager.EventService.ReportEvent(EventTypeEnum.ServiceOnline, EventSourceType.System, srv.ServerID, "BRANELOR Security Service", "", null);
+            serviceManager.EventService.ReportEvent(EventTypeEnum.ServiceOnline, EventSourceType.Server, srv.ServerID, "BRANELOR Security Service", "", null);
             return token;
         }
 
@@ -598,7 +598,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                                 if (s.IsServerSession)
                                 {
                                     //Report Event
-                                    serviceManager.EventService.ReportEvent(EventTypeEnum.ServiceOffline, EventSourceType.System, s.RelatedEntityID, "BRANELOR Security Service", "", null);
+                                    serviceManager.EventService.ReportEvent(EventTypeEnum.ServiceOffline, EventSourceType.Server, s.RelatedEntityID, "BRANELOR Security Service", "", null);
                                     Server server = data.FindEntityByID<Server>(s.RelatedEntityID);
                                     if (server.ServerType != ServerType.StorageServer)
                                     {
