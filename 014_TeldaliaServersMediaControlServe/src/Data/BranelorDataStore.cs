@@ -119,7 +119,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     using (IDeleteQueryBuilder dqb = dbData.SqlAdapter.CreateDeleteQueryBuilder())
                     {
                         dqb.AddFromTables(new TableClause(TeldaliaSchema.GetTableName(EntityType.EndPointLog)));                        
-                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointLogResponseTime)),
+                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointLog_LogDateTime)),
                             DbComparison.LessThan,
                             now - TimeSpan.FromDays(retentionPeriod)));
 
@@ -133,7 +133,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     using (IDeleteQueryBuilder dqb = dbData.SqlAdapter.CreateDeleteQueryBuilder())
                     {
                         dqb.AddFromTables(new TableClause(TeldaliaSchema.GetTableName(EntityType.EndPointFile)));
-                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointFileCreatedTime)),
+                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointFile_FileDateTime)),
                             DbComparison.LessThan,
                             now - TimeSpan.FromDays(retentionPeriod)));
 
@@ -171,7 +171,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     using (IDeleteQueryBuilder dqb = dbData.SqlAdapter.CreateDeleteQueryBuilder())
                     {
                         dqb.AddFromTables(new TableClause(TeldaliaSchema.GetTableName(EntityType.HealthCheckFailure)));
-                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.HealthCheckFailureOccuranceTime)),
+                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.HealthCheckFailure_DateTimeFailure)),
                             DbComparison.LessThan,
                             now - TimeSpan.FromDays(retentionPeriod)));
 
@@ -183,7 +183,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     using (IDeleteQueryBuilder dqb = dbData.SqlAdapter.CreateDeleteQueryBuilder())
                     {
                         dqb.AddFromTables(new TableClause(TeldaliaSchema.GetTableName(EntityType.HealthCheck)));
-                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.HealthCheckHealthCheckedTime)),
+                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.HealthCheck_CheckEndTime)),
                             DbComparison.LessThan,
                             now - TimeSpan.FromDays(retentionPeriod)));
 
@@ -195,7 +195,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     using (IDeleteQueryBuilder dqb = dbData.SqlAdapter.CreateDeleteQueryBuilder())
                     {
                         dqb.AddFromTables(new TableClause(TeldaliaSchema.GetTableName(EntityType.Failure)));
-                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.FailureOccurrenceTime)),
+                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.Failure_DateTimeAdded)),
                             DbComparison.LessThan,
                             now - TimeSpan.FromDays(retentionPeriod)));
 
@@ -234,9 +234,9 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     {
                         // Only the day counts of expired event logs are read. Each one deletes the
                         // action logs whose EventDayCountComp equals it.
-                        sqb.AddColumns(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLogDayCount)));
+                        sqb.AddColumns(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_DayInt)));
                         sqb.AddFromTables(new TableClause(TeldaliaSchema.GetTableName(EntityType.EventLog)));
-                        sqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLogEventTime)),
+                        sqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_LogDateTime)),
                             DbComparison.LessThan,
                             now - TimeSpan.FromDays(retentionPeriod)));
                         DbCommand dcmd = dbData.SqlAdapter.CreateDbCommand(sqb.BuildQuery(), conn);                        
@@ -261,7 +261,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                                         // Column 0 must stay the EventLogDayCount column selected
                                         // above and must be read as Int32.
                                         int eventDayCount = reader.GetInt32(0);
-                                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.ActionLogEventDayCountComp)),
+                                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.ActionLog_EventDayCount)),
                                             DbComparison.Equals,
                                             eventDayCount));
 
@@ -291,7 +291,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     using (IDeleteQueryBuilder dqb = dbData.SqlAdapter.CreateDeleteQueryBuilder())
                     {
                         dqb.AddFromTables(new TableClause(TeldaliaSchema.GetTableName(EntityType.EventLog)));
-                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLogEventTime)),
+                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_LogDateTime)),
                             DbComparison.LessThan,
                             now - TimeSpan.FromDays(retentionPeriod)));
 
@@ -320,7 +320,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                 {
                     if (branelorServer == null)
                     {
-                        SortedBindingList<Server> servers = GetEntityList<Server>().Filter(EntityField.ServerType, ServerType.MediaControlServer);
+                        SortedBindingList<Server> servers = GetEntityList<Server>().Filter(EntityField.Server_ServerType, ServerType.MediaControlServer);
                         foreach(Server item in servers)
                         {
                             if(item.IsLocalHost())
@@ -374,7 +374,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
             try
             {
 
-                SortedBindingList<Server> servers = GetEntityList<Server>().Filter(EntityField.ServerEnabled, true);
+                SortedBindingList<Server> servers = GetEntityList<Server>().Filter(EntityField.Server_Enabled, true);
                 foreach (Server item in servers)
                 {
                     if (string.IsNullOrEmpty(item.Address))
@@ -784,7 +784,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
             try
             {
                 // The result is stored as 1 for success and 2 for failure.
-                UpdateEntityField<ActionLog>(actionLogID, EntityField.ActionLogIsSuccess, isSuccess ? 1 : 2);
+                UpdateEntityField<ActionLog>(actionLogID, EntityField.ActionLog_ActionResult, isSuccess ? 1 : 2);
             }
             catch (Exception ex)
             {
@@ -1150,7 +1150,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                                 capacities[server.ServerType] = capacities[server.ServerType] - 1;
                                 continue;
                             }
-                            ts.UpdateEntityField<Server>(server.ID, EntityField.ServerEnabled, false);
+                            ts.UpdateEntityField<Server>(server.ID, EntityField.Server_Enabled, false);
                         }
                     }
 
@@ -1161,7 +1161,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     {
                         if (capacities.ContainsKey(server.ServerType) && capacities[server.ServerType] > 0)
                         {
-                            ts.UpdateEntityField<Server>(server.ID, EntityField.ServerEnabled, true);
+                            ts.UpdateEntityField<Server>(server.ID, EntityField.Server_Enabled, true);
                             capacities[server.ServerType] = capacities[server.ServerType] - 1;
                         }
                     }
@@ -1182,7 +1182,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                             {
                                 if (sglCapacities <= 0)
                                 {
-                                    ts.UpdateEntityField<Device>(dev.ID, EntityField.DeviceEnabled, false);
+                                    ts.UpdateEntityField<Device>(dev.ID, EntityField.Device_Enabled, false);
                                 }
                                 else
                                 {

@@ -158,7 +158,7 @@ namespace Teldalia.Servers.MediaControlServer.EventSystem
 
                         foreach (SendGroupAssignment assignment
                             in data.GetEntityList<SendGroupAssignment>().Filter(
-                                SendGroupAssignment.FieldSendGroupID, actionItem.MessageSendGroupID))
+                                EntityField.SendGroupAssignment_MessageSendGroupID, actionItem.MessageSendGroupID))
                         {
                             // A direct user assignment wins: RoleID is only looked at when UserID
                             // is not positive.
@@ -179,7 +179,7 @@ namespace Teldalia.Servers.MediaControlServer.EventSystem
                             {
                                 foreach (UserRole userRole
                                     in data.GetEntityList<UserRole>().Filter(
-                                        UserRole.FieldRoleID, assignment.RoleID))
+                                        EntityField.UserRole_RoleID, assignment.RoleID))
                                 {
                                     if (!userIDList.Contains(userRole.UserID))
                                     {

@@ -332,7 +332,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             int failoverServerID = 0;
             // Rows for this storage server, sorted by Priority, so the first connected failover
             // server becomes the default.
-            var ssfailovers = _dataStore.GetEntityList<SSFailover>().Filter(EntityField.SSFailover.ActiveSSID, _server.StorageServer.ID).Sort(EntityField.SSFailover.Priority);
+            var ssfailovers = _dataStore.GetEntityList<SSFailover>().Filter(EntityField.SSFailover_StorageServerID, _server.StorageServer.ID).Sort(EntityField.SSFailover_Sequence);
             //Setup the default failover server first.
             foreach (SSFailover f in ssfailovers)
             {
@@ -354,7 +354,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                     // A device-specific SSFailover row takes precedence over the default. Its
                     // target is used even when that server is disconnected, in which case the
                     // device is dropped rather than given the default.
-                    SSFailover ssf = _dataStore.GetEntityList<SSFailover>().Find(EntityField.SSFailover.DeviceID, d.ID);
+                    SSFailover ssf = _dataStore.GetEntityList<SSFailover>().Find(EntityField.SSFailover_DeviceID, d.ID);
                     int failoverSSID = 0;
                     if (ssf != null)
                         failoverSSID = ssf.FailoverSSID;

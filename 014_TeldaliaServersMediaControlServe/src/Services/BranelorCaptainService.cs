@@ -234,7 +234,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             {
                 try
                 {
-                    foreach (Server server in Data.GetEntityList<Server>().Filter(EntityField.Server_IsActive, true))
+                    foreach (Server server in Data.GetEntityList<Server>().Filter(EntityField.Server_Enabled, true))
                     {
                         #region GateWayBRANELOR
 
@@ -715,7 +715,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
         {
             Server failoverServer = null;
 
-            foreach (Server dbServer in Data.GetEntityList<Server>().Filter(EntityField.Server_IsActive, true))
+            foreach (Server dbServer in Data.GetEntityList<Server>().Filter(EntityField.Server_Enabled, true))
             {
                 if (dbServer.ServerType == ServerType.Application && ! dbServer.IsGatewayBRANELOR)
                 {

@@ -1055,7 +1055,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                     {
                         LicenseManager licenseManager = new LicenseManager(newLicense, branelorData);
                         SortedBindingList<Server> ssServers = branelorData.GetEntityList<Server>()
-                            .Filter(EntityField.SS_ServerType, ServerType.StorageServer)
+                            .Filter(EntityField.Server_ServerType, ServerType.StorageServer)
                             .Filter(EntityField.Server_Enabled, true);
                         for (int i = 0; i < ssServers.Count; i++)
                         {
@@ -1763,7 +1763,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                     if (addedDevice.ParentDeviceID <= 0 && addedDevice.SiteID > 0 && branelorData.SystemSettings.General_UseAutoAssetHistory)
                     {
                         AddEntityTrans(new AssetHistory(addedDevice.SiteID, addedEntityID,
-                            AssetChangeTypeEnum.AssetAdded), transID);
+                            AssetChangeTypeEnum.Install), transID);
                     }
                 }
 
@@ -1854,7 +1854,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                             if (device.SiteID > 0)
                             {
                                 AddEntityTrans(new AssetHistory(device.SiteID, device.ID,
-                                    AssetChangeTypeEnum.AssetRemoved), transID);
+                                    AssetChangeTypeEnum.Remove), transID);
                                 AddEntityTrans(new AssetHistory(device.SiteID, device.ID,
                                     AssetChangeTypeEnum.AssetDetailsChanged), transID);
                             }
@@ -1863,10 +1863,10 @@ namespace Teldalia.Servers.MediaControlServer.Services
                                 SortedBindingList<AssetHistory> removedList = branelorData.GetFilteredEntityList<AssetHistory>(
                                     new EntityFilterCriteria[]
 									{
-										new EntityFilterCriteria(EntityField.Asset_AssetID, device.ID),
-										new EntityFilterCriteria(EntityField.Asset_AssetType, (int)AssetChangeTypeEnum.AssetRemoved),
+										new EntityFilterCriteria(EntityField.AssetHistory_DeviceID, device.ID),
+										new EntityFilterCriteria(EntityField.AssetHistory_AssetChangeType, (int)AssetChangeTypeEnum.Remove),
 									},
-                                    ListSortDirection.Descending, EntityField.Asset_Changed);
+                                    ListSortDirection.Descending, EntityField.AssetHistory_DateTimeChanged);
                                 if (removedList.Count > 0)
                                 {
                                     AddEntityTrans(new AssetHistory(removedList[0].SiteID, device.ID,
@@ -1931,19 +1931,19 @@ namespace Teldalia.Servers.MediaControlServer.Services
                         if (device.SiteID <= 0)
                         {
                             AddEntityTrans<AssetHistory>(new AssetHistory(originalDevice.SiteID, device.ID,
-                                AssetChangeTypeEnum.AssetRemoved), transID);
+                                AssetChangeTypeEnum.Remove), transID);
                         }
                         else if (originalDevice.SiteID <= 0)
                         {
                             AddEntityTrans<AssetHistory>(new AssetHistory(device.SiteID, device.ID,
-                                AssetChangeTypeEnum.AssetAdded), transID);
+                                AssetChangeTypeEnum.Install), transID);
                         }
                         else
                         {
                             AddEntityTrans<AssetHistory>(new AssetHistory(originalDevice.SiteID, device.ID,
-                                AssetChangeTypeEnum.AssetRemoved), transID);
+                                AssetChangeTypeEnum.Remove), transID);
                             AddEntityTrans<AssetHistory>(new AssetHistory(device.SiteID, device.ID,
-                                AssetChangeTypeEnum.AssetAdded), transID);
+                                AssetChangeTypeEnum.Install), transID);
                         }
                     }
                 }

@@ -439,7 +439,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             }
 
             SortedBindingList<EventAction> allScheduledActions 
-				= this.branelorData.GetEntityList<EventAction>().Filter(EventAction.FieldEventIDReal, evt.EventID);
+				= this.branelorData.GetEntityList<EventAction>().Filter(EntityField.EventAction_EventID, evt.EventID);
 
 			foreach(EventAction ea in allScheduledActions)
 			{
@@ -1738,7 +1738,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
             String xml = string.Empty;
             Utilities.SerializeXml<IMSPEventLogXML>(imspEventLogXML, out xml);
-            branelorData.UpdateEntityField<EventLog>(imspEventLogXML.EventLogID, EventLog.FieldEventLogXml, xml);
+            branelorData.UpdateEntityField<EventLog>(imspEventLogXML.EventLogID, EntityField.EventLog_EventLogXml, xml);
         }
 
         private void SetMobileInformation(Event evt, ref EventMessage eventMessage)
@@ -1784,7 +1784,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                 String xml = string.Empty;
                 Utilities.SerializeXml<RecognitionLogXml>(recognitionLogXml, out xml);
 
-                branelorData.UpdateEntityField<EventLog>(recognitionLogXml.RecognitionEventLogID, EventLog.FieldEventLogXml, xml);
+                branelorData.UpdateEntityField<EventLog>(recognitionLogXml.RecognitionEventLogID, EntityField.EventLog_EventLogXml, xml);
             }
         }
 

@@ -224,11 +224,11 @@ namespace Teldalia.Servers.MediaControlServer.Services
         protected void OnHostLogoffed(ClientApplicationType appType, string address)
         {
             string hostIP = NetUtilities.IsLocalAddress(address) ? "127.0.0.1" : address;
-            SortedBindingList<Host> hostList = data.GetEntityList<Host>().Filter(Host.NetAddressField, hostIP);
-            HostType ht = data.GetEntityList<HostType>().Find(HostType.EnumNameField, appType.ToString());
+            SortedBindingList<Host> hostList = data.GetEntityList<Host>().Filter(EntityField.Host_NetAddress, hostIP);
+            HostType ht = data.GetEntityList<HostType>().Find(EntityField.HostType_Name, appType.ToString());
             if (ht == null)			//Host type is not stored for Admin, Web, Token, ...
                 return;
-            Host host = hostList.Find(Host.HostTypeIDField, ht.ID);
+            Host host = hostList.Find(EntityField.Host_HostTypeID, ht.ID);
             if (host == null)
                 return;
             host = host.Clone();
@@ -241,11 +241,11 @@ namespace Teldalia.Servers.MediaControlServer.Services
         {
             System.Net.IPEndPoint iep = GenuineUtility.CurrentRemoteHost.PhysicalAddress as System.Net.IPEndPoint;
             string hostIP = NetUtilities.IsLocalAddress(iep.Address.ToString()) ? "127.0.0.1" : iep.Address.ToString();            
-            SortedBindingList<Host> hostList = data.GetEntityList<Host>().Filter(Host.NetAddressField, hostIP);
-            HostType ht = data.GetEntityList<HostType>().Find(HostType.EnumNameField, appType.ToString());
+            SortedBindingList<Host> hostList = data.GetEntityList<Host>().Filter(EntityField.Host_NetAddress, hostIP);
+            HostType ht = data.GetEntityList<HostType>().Find(EntityField.HostType_Name, appType.ToString());
             if (ht == null)			//Host type is not stored for Admin, Web, Token, ...
                 return 0;
-            Host host = hostList.Find(Host.HostTypeIDField, ht.ID);
+            Host host = hostList.Find(EntityField.Host_HostTypeID, ht.ID);
             if (host == null)
             {
                 host = new Host();
@@ -290,7 +290,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                 string currentHost = Utilities.GetCurrentRemoteHostOrLocalhost();
                 if (srv.StorageServer != null)
                 {
-                    foreach (StreamingRelayServer rs in data.GetEntityList<StreamingRelayServer>().Filter(StreamingRelayServer.StorageServerIDField, srv.StorageServer.ID))
+                    foreach (StreamingRelayServer rs in data.GetEntityList<StreamingRelayServer>().Filter(EntityField.StreamingRelayServer_StorageServerID, srv.StorageServer.ID))
                     {
                         if (currentHost == rs.RelayServerLocalAdress && srv.Address == rs.RelayServerPublicAddress)
                         {
@@ -424,7 +424,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             appUser = User.CreateSystemUser(appUserHash);
             appUser.DataStore = data;
 
-            Role adminRole = data.GetEntityList<Role>().Find(Role.RoleNameField, "Administrators");
+            Role adminRole = data.GetEntityList<Role>().Find(EntityField.Role_RoleName, "Administrators");
             UserRole ur = new UserRole();
             ur.User = appUser;
             ur.Role = adminRole;
@@ -620,14 +620,14 @@ namespace Teldalia.Servers.MediaControlServer.Services
                                     if (clientSession.ClientApplicationType == ClientApplicationType.ArchiveWatchdog)
                                     {
                                         var ip = (s.HostInfo.PhysicalAddress as System.Net.IPEndPoint).Address.ToString();
-                                         var stas = data.GetEntityList<Server>().Filter(Server.ServerTypeField, ServerType.StorageServer);
+                                         var stas = data.GetEntityList<Server>().Filter(EntityField.Server_ServerType, ServerType.StorageServer);
                                         foreach (Server sta in stas)
                                         {
                                              
                                             if (sta.IP == ip)
                                             {
                                                 var deviceList = new SortedBindingList<Device>();
-                                                foreach (Device dev in data.GetEntityList<Device>().Filter(Device.StorageServerIDField, sta.StorageServer.ID))
+                                                foreach (Device dev in data.GetEntityList<Device>().Filter(EntityField.Device_StorageServerID, sta.StorageServer.ID))
                                                 {
                                                     if (dev.DeviceModel.DeviceTypeEnum == DeviceTypeEnum.EDevice ||
                                                         dev.DeviceModel.DeviceTypeEnum == DeviceTypeEnum.VirtualDevice)

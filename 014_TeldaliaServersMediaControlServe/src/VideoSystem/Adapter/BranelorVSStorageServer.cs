@@ -463,7 +463,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
         /// </summary>
         public void ResetDeviceConnectionInformation()
         {
-            _dataService.GetEntityList<Device>().Filter(EntityField.ConnectedServerID, _storageServerRecord.StorageServerID);
+            _dataService.GetEntityList<Device>().Filter(EntityField.Device_StorageServerID, _storageServerRecord.StorageServerID);
 
             SortedBindingList<Device> updatedDevices = new SortedBindingList<Device>();
             SortedBindingList<Camera> updatedCameras = new SortedBindingList<Camera>();
