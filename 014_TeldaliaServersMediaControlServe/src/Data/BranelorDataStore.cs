@@ -1125,12 +1125,12 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     SortedBindingList<Server> servers = GetEntityList<Server>();
                     SortedBindingList<Server> disabledServers = new SortedBindingList<Server>();
                     Dictionary<ServerType, int> capacities = new Dictionary<ServerType, int>();
-                    capacities[ServerType.RecordingServer] = LicenseManager.CurrentCapacity.SSCount;
+                    capacities[ServerType.StorageServer] = LicenseManager.CurrentCapacity.SSCount;
                     // Without an Imagis or LPR license the capacity is 0, so every enabled server
                     // of that type is disabled below.
                     capacities[ServerType.RecognitionServer] = LicenseManager.GetPelneliaLicense(LicenseKinds.Imagis) != null ?
                         ((IMSLicenseCapacity)LicenseManager.GetPelneliaLicense(LicenseKinds.Imagis).Capacity).ServerCount : 0;
-                    capacities[ServerType.LicensePlateRecognitionServer] = LicenseManager.GetPelneliaLicense(LicenseKinds.LPR) != null ?
+                    capacities[ServerType.LPRServer] = LicenseManager.GetPelneliaLicense(LicenseKinds.LPR) != null ?
                         ((LPRLicenseCapacity)LicenseManager.GetPelneliaLicense(LicenseKinds.LPR).Capacity).ServerCount : 0;
 
                     // Enabled servers use up slots in list order, and the ones past capacity are

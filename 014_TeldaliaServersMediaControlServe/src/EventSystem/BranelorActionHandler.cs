@@ -79,7 +79,7 @@ namespace Teldalia.Servers.MediaControlServer.EventSystem
             {
                 case ActionTypeEnum.SendMail:
                     return SendEmail(actionMessage.ActionItem);
-                case ActionTypeEnum.PlaySound:
+                case ActionTypeEnum.PlaySoundtoServer:
                     return PlaySound(actionMessage.ActionItem);
                 default:
                     return false;

@@ -140,7 +140,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                                 }
 
                                 List<Session> sc = SessionManager.GetSessions(id);
-                                if (sc.Count > 0 && ((ServerSession)(object)sc[0]).Server.ServerType != ServerType.Gateway)
+                                if (sc.Count > 0 && ((ServerSession)(object)sc[0]).Server.ServerType != ServerType.StorageServer)
                                 {
                                     SessionManager.EndSession(id);
                                 }
@@ -345,14 +345,14 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
                 switch (server.ServerType)
                 {
-                    case ServerType.Application:
+                    case ServerType.MediaControlServer:
                         serverToUpdate.IsConnected = true;
                         if (serverToUpdate.IsGatewayBRANELOR) // disable failover for gatewayBRANELOR
                         {
                             serviceManager.StopGatewayServices();
                         }
                         break;
-                    case ServerType.Gateway:
+                    case ServerType.StorageServer:
                         serverToUpdate.IsFailedOver = false;
 
                         if (IsSupportFailover())
@@ -369,7 +369,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
                 OnServerConnected(server);
             }
-            else if(connection.CheckFailoverStart() && server.ServerType == ServerType.Gateway && IsSupportFailover())
+            else if(connection.CheckFailoverStart() && server.ServerType == ServerType.StorageServer && IsSupportFailover())
             { 
                 StartSSFailover(server.ID);
             }
@@ -717,7 +717,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
             foreach (Server dbServer in Data.GetEntityList<Server>().Filter(EntityField.Server_Enabled, true))
             {
-                if (dbServer.ServerType == ServerType.Application && ! dbServer.IsGatewayBRANELOR)
+                if (dbServer.ServerType == ServerType.MediaControlServer && ! dbServer.IsGatewayBRANELOR)
                 {
                     failoverServer = dbServer;
                     break;
@@ -770,7 +770,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
             try
             {
-                if (branelorServer.ServerType == ServerType.Application) return;
+                if (branelorServer.ServerType == ServerType.MediaControlServer) return;
                 ISecurityService security = Remoting.ActivateRemotedService<ISecurityService>(
                     gatewayServerRecord.Address,
                     8738,
@@ -853,7 +853,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                     Server server = Data.FindEntityByID<Server>(serverID);
                     if (server != null)
                     {
-                        if (server.ServerType == ServerType.Gateway && IsSupportFailover())
+                        if (server.ServerType == ServerType.StorageServer && IsSupportFailover())
                         {
                             StopSSFailoverAbnormaly(serverID);
                         }
@@ -922,7 +922,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
                 if (isSetDisconnected)
                 {
-                    if (server.ServerType != ServerType.Gateway && server.IsConnected) // PingStateOnly
+                    if (server.ServerType != ServerType.StorageServer && server.IsConnected) // PingStateOnly
                     {
                         Server serverToUpdate = (Server)server.Clone(false);
                         serverToUpdate.IsConnected = false;

@@ -1740,7 +1740,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                                 server.Enabled = LicenseManager.CanMakeEnableSS;
                             }
                             break;
-                        case ServerType.InteroperabilityServer:
+                        case ServerType.InteropServer:
                             License license = LicenseManager.GetPelneliaLicense(LicenseKinds.Health_and_Message);
                             if (server.Enabled)
                             {
@@ -1958,7 +1958,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                                 break;
                             server.Enabled = server.Enabled ? LicenseManager.CanMakeEnableSS : false;
                             break;
-                        case ServerType.InteroperabilityServer:
+                        case ServerType.InteropServer:
                             if (server.Enabled && originalServer.Enabled != server.Enabled)
                             {
                                 License license = LicenseManager.GetPelneliaLicense(LicenseKinds.Health_and_Message);

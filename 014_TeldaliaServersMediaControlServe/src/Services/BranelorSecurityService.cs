@@ -146,7 +146,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                             ClientSession item = configManagerSessions[0] as ClientSession;
                             throw new BusinessException(SeverityLevel.Error, LoggingLevel.Audit, "BranelorSecurityService",
                                 string.Format("Login refused : {0}, {1} ", item.RelatedEntityName, item.Address),
-                                    new LoginUserInformation(BusinessExceptionType.More_Config_Manager_Login,
+                                    new LoginUserInformation(BusinessExceptionType.LoginRefused,
                                                                      item.RelatedEntityName,
                                                                      item.Address,
                                                                      ClientApplicationType.AdminTool));
@@ -301,7 +301,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                 }
                 else
                 {
-                    if(srv.ServerType == ServerType.DataLoader)
+                    if(srv.ServerType == ServerType.InteropServer)
                     {
                         isInvalidServer = false;
                     }
@@ -537,7 +537,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                 SortedBindingList<Device> deviceList = new SortedBindingList<Device>();
                 switch (server.ServerType)
                 {
-                    case ServerType.DataLoader:
+                    case ServerType.InteropServer:
                         /* when data loader logoff, all of its devices will be logoff.
                          */
                         foreach (Device dev in server.InteropDevices)

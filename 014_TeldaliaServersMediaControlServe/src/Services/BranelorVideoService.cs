@@ -201,7 +201,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
             switch (server.ServerType)
             {
-                case ServerType.CaptainServer:
+                case ServerType.RemoteGateway:
                 case ServerType.MediaControlServer:
                     return true;
                 default:

@@ -44,7 +44,8 @@ namespace Teldalia.Common.Entities
         RemoteGateway,
         InteropServer,
         LPRServer,
-        MobileServer
+        MobileServer,
+        RecognitionServer
     }
 
     public enum StorageStatusType
