@@ -602,7 +602,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     #endregion
                     // The branches are exclusive. License plate events are tested before the
                     // generic UDP video analysis check.
-                    if (evt.EventTypeEnum == EventTypeEnum.LicensePlateRecognition)
+                    if (evt.EventTypeEnum == EventTypeEnum.LPRDetection)
                     {
                         LicensePlateEvent source = (LicensePlateEvent)XmlUtilites.DeserializeFromString(logDescription, typeof(LicensePlateEvent));
                         logDescription = source.PlateNumber;
@@ -641,7 +641,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                             logDescription = log.LogDescription;
                         }
                     }
-                    else if (evt.EventTypeEnum == EventTypeEnum.PTZActionHistory)
+                    else if (evt.EventTypeEnum == EventTypeEnum.PTZActionRecord)
                     {
                         PTZActionRecord record = (PTZActionRecord)XmlUtilites.DeserializeFromString(logDescription, typeof(PTZActionRecord));
                         // Ids from the record replace any ids copied from the message above.

@@ -192,7 +192,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             bool changeHostByUsagePurpose = appType == ClientApplicationType.RemoteClient && data.SystemSettings.General_CheckUsagePurpose;
             if (!changeHostByUsagePurpose)
             {
-                serviceManager.EventService.ReportEvent(EventTypeEnum.ClientLogin, EventSourceType.User, user.UserID, appType.ToString(), "", null, SessionManager.GetCurrentSession());
+                serviceManager.EventService.ReportEvent(EventTypeEnum.UserLoggedIn, EventSourceType.User, user.UserID, appType.ToString(), "", null, SessionManager.GetCurrentSession());
             }
             return user;
         }
@@ -215,7 +215,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             clientSession.UsagePurposeID = purposeID;
             if (oldID > 0)
                 return;
-            EventMessage em = new EventMessage(EventTypeEnum.ClientLogin, EventSourceType.User, clientSession.User.ID, clientSession.ClientApplicationType.ToString(), "", null, session);
+            EventMessage em = new EventMessage(EventTypeEnum.UserLoggedIn, EventSourceType.User, clientSession.User.ID, clientSession.ClientApplicationType.ToString(), "", null, session);
             em.EventData1 = purposeID.ToString();
             em.ValidationKey = Utilities.GetValidationKey(em.MessageID);
             serviceManager.EventService.ReportEvent(em);
@@ -315,7 +315,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
             SecurityToken token = tokenService.GenerateToken(srv);
             SessionManager.CreateSession(GenuineUtility.CurrentRemoteHost, token, srv);
-            serviceManager.EventService.ReportEvent(EventTypeEnum.ServiceOnline, EventSourceType.Server, srv.ServerID, "BRANELOR Security Service", "", null);
+            serviceManager.EventService.ReportEvent(EventTypeEnum.ServerConnected, EventSourceType.Server, srv.ServerID, "BRANELOR Security Service", "", null);
             return token;
         }
 
@@ -598,7 +598,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                                 if (s.IsServerSession)
                                 {
                                     //Report Event
-                                    serviceManager.EventService.ReportEvent(EventTypeEnum.ServiceOffline, EventSourceType.Server, s.RelatedEntityID, "BRANELOR Security Service", "", null);
+                                    serviceManager.EventService.ReportEvent(EventTypeEnum.ServerDisconnected, EventSourceType.Server, s.RelatedEntityID, "BRANELOR Security Service", "", null);
                                     Server server = data.FindEntityByID<Server>(s.RelatedEntityID);
                                     if (server.ServerType != ServerType.StorageServer)
                                     {
@@ -649,7 +649,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                                     }
 
                                     //Report Event
-                                    serviceManager.EventService.ReportEvent(EventTypeEnum.ClientLogout, EventSourceType.User, s.RelatedEntityID, (s as ClientSession).ClientApplicationType.ToString(), "", null, s);
+                                    serviceManager.EventService.ReportEvent(EventTypeEnum.UserLoggedOff, EventSourceType.User, s.RelatedEntityID, (s as ClientSession).ClientApplicationType.ToString(), "", null, s);
                                 }
                             }
                         }

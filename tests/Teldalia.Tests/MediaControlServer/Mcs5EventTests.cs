@@ -33,7 +33,7 @@ namespace Teldalia.Tests.MediaControlServer
             LogSearchCriteria criteria = new LogSearchCriteria();
             criteria.MaxResultCount = 100;
             criteria.EventStartDay = before;
-            criteria.EventTypeIDs = new[] { (int)EventTypeEnum.ClientLogin };
+            criteria.EventTypeIDs = new[] { (int)EventTypeEnum.UserLoggedIn };
             SortedBindingList<SystemEvent> found = null;
             for (int i = 0; i < 20 && (found == null || found.Count == 0); i++)
             {
