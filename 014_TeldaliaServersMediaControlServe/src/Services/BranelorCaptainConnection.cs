@@ -442,10 +442,10 @@ namespace Teldalia.Servers.MediaControlServer.Services
                 {
                     _ConnectFailTimes = DateTime.Now;
                     if (Properties.Settings.Default.VerboseLogs)
-                        Teldalia.Common.Generic.LogWriter.WriteLogEntry(
+                        Teldalia.Common.Generic.LogWriter.WriteLogEntry(null,
                             String.Format("Failed to register with {0} at {1} on port {2}",
                             _server.ServerType, _server.Address, _server.Port),
-                            LogType.Error, true);
+                            null, LogType.Error, false, true);
                 }
             }
             return false;

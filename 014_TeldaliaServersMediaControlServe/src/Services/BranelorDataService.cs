@@ -1028,7 +1028,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                 {
                     foreach (License inLicense in branelorData.GetEntityList<License>().ToArray())
                     {
-                        if (inLicense.LicenseType == Teldalia.Common.Entities.LicenseType.Hewrald
+                        if (inLicense.LicenseType == Teldalia.Common.Entities.LicenseType.TRIUMi
                             && !string.IsNullOrEmpty(inLicense.LicenseKey)
                             && inLicense.LicenseKey[0] == license[0])
                         {
@@ -1085,7 +1085,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             SortedBindingList<License> list = GetEntityList<License>();
             foreach (License license in list)
             {
-                if (license.LicenseType == Teldalia.Common.Entities.LicenseType.Hewrald)
+                if (license.LicenseType == Teldalia.Common.Entities.LicenseType.TRIUMi)
                 {
                     UpdateLicenseCustomFields(license);
                 }

@@ -174,7 +174,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             }
             catch (Exception ex)
             {
-                LogWriter.WriteLogEntry("BranelorMonitorProxy.GetServiceStatus", "", ex, LogType.FileOnly);
+                LogWriter.WriteLogEntry("BranelorMonitorProxy.GetServiceStatus", "", ex, LogType.FileOnly, false, false);
                 return new ProcessStatusInfo(ProcessStatus.Error, ex.Message);
             }
         }

@@ -387,13 +387,13 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
         foreach (License license in licensees)
         {
-          if (license.LicenseType == LicenseType.Pelnelia)
+          if (license.LicenseType == LicenseType.TRIUMi)
           {
-            if (!license.Capacity.IsValid)
+            if (!((IPelneliaLicenseCapacity)(object)license.Capacity).IsValid)
             {
               branelorDataStore.DeleteEntity<License>(license.ID);
             }
-            else if (!license.Capacity.IsBundle)
+            else if (!((IPelneliaLicenseCapacity)(object)license.Capacity).IsBundle)
             {
               if (branelorServer != null)
               {
