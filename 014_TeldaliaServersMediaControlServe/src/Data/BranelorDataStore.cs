@@ -800,13 +800,13 @@ namespace Teldalia.Servers.MediaControlServer.Data
                 SortedBindingList<EventType> result = null;
                 // The view is used when the database supports it, and the stored procedure
                 // otherwise. On error the list returned is empty.
-                if (dbData.IsViewSupported(ViewNames.AvailableEventTypes))
+                if (dbData.IsViewSupported(ViewNames.viewEventLogTypes))
                 {
-                    result = dbData.GetEntityListFromDB<EventType>(ViewNames.AvailableEventTypes);
+                    result = dbData.GetEntityListFromDB<EventType>(ViewNames.viewEventLogTypes);
                 }
                 else
                 {
-                    result = dbData.GetEntityListByStoredProc<EventType>(StoredProcName.GetAvailableEventTypes);
+                    result = dbData.GetEntityListByStoredProc<EventType>(StoredProcName.spGetEventLogTypes);
                 }
 
                 if (result != null)

@@ -298,7 +298,8 @@ namespace Teldalia.Common.Data
             UpdateEntity,
 
             RefreshDataChanges,
-            FindEntityInDB
+            FindEntityInDB,
+            LoadEntityList
         }
 
         /// <summary>
