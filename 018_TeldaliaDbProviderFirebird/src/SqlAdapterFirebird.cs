@@ -296,7 +296,7 @@ namespace Teldalia.DbProvider.Firebird
         }
         #endregion
 
-        protected override DbProviderFactory GetProviderFactory()
+        protected override System.Data.Common.DbProviderFactory GetProviderFactory()
         {
             return null;
         }

@@ -736,9 +736,8 @@ namespace Teldalia.Common.Data.Sql
                         try
                         {
                             // Only the first row is read; further matches are ignored.
-                            if (reader.HasRows)
+                            if (reader.HasRows && reader.Read())
                             {
-                                reader.Read();
                                 instance = Activator.CreateInstance<T>();
                                 instance.LoadFromDataReader(reader);
                             }
@@ -802,9 +801,8 @@ namespace Teldalia.Common.Data.Sql
                     {
                         try
                         {
-                            if (reader.HasRows)
+                            if (reader.HasRows && reader.Read())
                             {
-                                reader.Read();
                                 instance = Activator.CreateInstance<T>();
                                 instance.LoadFromDataReader(reader);
                             }
@@ -871,9 +869,8 @@ namespace Teldalia.Common.Data.Sql
                     {
                         try
                         {
-                            if (reader.HasRows)
+                            if (reader.HasRows && reader.Read())
                             {
-                                reader.Read();
                                 instance = Activator.CreateInstance<T>();
                                 instance.LoadFromDataReader(reader);
                             }
