@@ -194,9 +194,9 @@ namespace Teldalia.Common.UnmanagedLibraries
                 }
                 if (status.HaveFailure(checkTime, threshold))
                 {
-                    // Any failing storage status that is not DiskBad is counted as a temperature
+                    // Any failing storage status that is not Normal (disk state) is counted as a temperature
                     // failure.
-                    if (status.StatusType == StorageStatus.StorageType.DiskBad)
+                    if (status.StatusType == StorageStatusType.Normal)
                         countOfBad++;
                     else
                         countOfTemp++;
@@ -494,9 +494,9 @@ namespace Teldalia.Common.UnmanagedLibraries
                     _dicStorageStatuses = new Dictionary<int, StorageStatus>();
                     foreach (StorageStatus status in _storageStatuses)
                     {
-                        // Only DiskBad statuses are indexed, so a device that has only a
+                        // Only Normal (disk state) statuses are indexed, so a device that has only a
                         // temperature status gets null here.
-                        if (status.StatusType == StorageStatus.StorageType.DiskBad)
+                        if (status.StatusType == StorageStatusType.Normal)
                         {
                             if (status.DeviceID > 0)
                             {
