@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 
-using Teldalia.Common.Data.Licenses;
 
 namespace Teldalia.Common.UnmanagedLibraries
 {
