@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 
-
 namespace Teldalia.Common.UnmanagedLibraries
 {
     // UnmanagedLibraries.SecurityLibrary
