@@ -1,9 +1,6 @@
 using System.Net.Sockets;
-using Teldalia.Common.Events;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Interfaces;
-using Teldalia.Common.Monitor;
-using Teldalia.Common.VideoSystem.Callback;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Common.VideoSystem.Interfaces;

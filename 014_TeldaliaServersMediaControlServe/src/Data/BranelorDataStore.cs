@@ -77,9 +77,9 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     return;
                 // Each purge catches and logs its own errors, so one failing purge does not stop
                 // the others.
-                threadPool.QueueUserWorkItem(OnRemoveEventActionLogs, objState, "RemoveEventActionLogs");
-                threadPool.QueueUserWorkItem(OnRemoveEndPointLogs, objState, "RemoveEndPointLogs");
-                threadPool.QueueUserWorkItem(OnRemoveHealthCheckLogs, objState, "RemoveHealthCheckLogs");
+                threadPool.QueueUserWorkItem(OnRemoveEventActionLogs, objState, "RemoveEventActionLogs", 0);
+                threadPool.QueueUserWorkItem(OnRemoveEndPointLogs, objState, "RemoveEndPointLogs", 0);
+                threadPool.QueueUserWorkItem(OnRemoveHealthCheckLogs, objState, "RemoveHealthCheckLogs", 0);
 
                 LogWriter.InfoWrite(GetType(), "Data maintenance routine executed.");
                 // This is set once the three purges are queued, not when they finish. A purge that
@@ -119,7 +119,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     using (IDeleteQueryBuilder dqb = dbData.SqlAdapter.CreateDeleteQueryBuilder())
                     {
                         dqb.AddFromTables(new TableClause(TeldaliaSchema.GetTableName(EntityType.EndPointLog)));                        
-                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointLogResponseTime)),
+                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointLog_LogDateTime)),
                             DbComparison.LessThan,
                             now - TimeSpan.FromDays(retentionPeriod)));
 
@@ -133,7 +133,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     using (IDeleteQueryBuilder dqb = dbData.SqlAdapter.CreateDeleteQueryBuilder())
                     {
                         dqb.AddFromTables(new TableClause(TeldaliaSchema.GetTableName(EntityType.EndPointFile)));
-                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointFileCreatedTime)),
+                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointFile_FileDateTime)),
                             DbComparison.LessThan,
                             now - TimeSpan.FromDays(retentionPeriod)));
 
@@ -171,7 +171,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     using (IDeleteQueryBuilder dqb = dbData.SqlAdapter.CreateDeleteQueryBuilder())
                     {
                         dqb.AddFromTables(new TableClause(TeldaliaSchema.GetTableName(EntityType.HealthCheckFailure)));
-                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.HealthCheckFailureOccuranceTime)),
+                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.HealthCheckFailure_DateTimeFailure)),
                             DbComparison.LessThan,
                             now - TimeSpan.FromDays(retentionPeriod)));
 
@@ -183,7 +183,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     using (IDeleteQueryBuilder dqb = dbData.SqlAdapter.CreateDeleteQueryBuilder())
                     {
                         dqb.AddFromTables(new TableClause(TeldaliaSchema.GetTableName(EntityType.HealthCheck)));
-                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.HealthCheckHealthCheckedTime)),
+                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.HealthCheck_CheckEndTime)),
                             DbComparison.LessThan,
                             now - TimeSpan.FromDays(retentionPeriod)));
 
@@ -195,7 +195,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     using (IDeleteQueryBuilder dqb = dbData.SqlAdapter.CreateDeleteQueryBuilder())
                     {
                         dqb.AddFromTables(new TableClause(TeldaliaSchema.GetTableName(EntityType.Failure)));
-                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.FailureOccurrenceTime)),
+                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.Failure_DateTimeAdded)),
                             DbComparison.LessThan,
                             now - TimeSpan.FromDays(retentionPeriod)));
 
@@ -234,9 +234,9 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     {
                         // Only the day counts of expired event logs are read. Each one deletes the
                         // action logs whose EventDayCountComp equals it.
-                        sqb.AddColumns(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLogDayCount)));
+                        sqb.AddColumns(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_DayInt)));
                         sqb.AddFromTables(new TableClause(TeldaliaSchema.GetTableName(EntityType.EventLog)));
-                        sqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLogEventTime)),
+                        sqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_LogDateTime)),
                             DbComparison.LessThan,
                             now - TimeSpan.FromDays(retentionPeriod)));
                         DbCommand dcmd = dbData.SqlAdapter.CreateDbCommand(sqb.BuildQuery(), conn);                        
@@ -261,8 +261,8 @@ namespace Teldalia.Servers.MediaControlServer.Data
                                         // Column 0 must stay the EventLogDayCount column selected
                                         // above and must be read as Int32.
                                         int eventDayCount = reader.GetInt32(0);
-                                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.ActionLogEventDayCountComp)),
-                                            DbComparison.Equal,
+                                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.ActionLog_EventDayCount)),
+                                            DbComparison.Equals,
                                             eventDayCount));
 
                                         DbCommand dcmd2 = dbData.SqlAdapter.CreateDbCommand(dqb.BuildQuery(), conn);
@@ -291,7 +291,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     using (IDeleteQueryBuilder dqb = dbData.SqlAdapter.CreateDeleteQueryBuilder())
                     {
                         dqb.AddFromTables(new TableClause(TeldaliaSchema.GetTableName(EntityType.EventLog)));
-                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLogEventTime)),
+                        dqb.AddWhere(new WhereClause(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_LogDateTime)),
                             DbComparison.LessThan,
                             now - TimeSpan.FromDays(retentionPeriod)));
 
@@ -320,7 +320,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                 {
                     if (branelorServer == null)
                     {
-                        SortedBindingList<Server> servers = GetEntityList<Server>().Filter(EntityField.ServerType, ServerType.MediaControlServer);
+                        SortedBindingList<Server> servers = GetEntityList<Server>().Filter(EntityField.Server_ServerType, ServerType.MediaControlServer);
                         foreach(Server item in servers)
                         {
                             if(item.IsLocalHost())
@@ -374,7 +374,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
             try
             {
 
-                SortedBindingList<Server> servers = GetEntityList<Server>().Filter(EntityField.ServerEnabled, true);
+                SortedBindingList<Server> servers = GetEntityList<Server>().Filter(EntityField.Server_Enabled, true);
                 foreach (Server item in servers)
                 {
                     if (string.IsNullOrEmpty(item.Address))
@@ -602,7 +602,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     #endregion
                     // The branches are exclusive. License plate events are tested before the
                     // generic UDP video analysis check.
-                    if (evt.EventTypeEnum == EventTypeEnum.LicensePlateRecognition)
+                    if (evt.EventTypeEnum == EventTypeEnum.LPRDetection)
                     {
                         LicensePlateEvent source = (LicensePlateEvent)XmlUtilites.DeserializeFromString(logDescription, typeof(LicensePlateEvent));
                         logDescription = source.PlateNumber;
@@ -641,7 +641,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                             logDescription = log.LogDescription;
                         }
                     }
-                    else if (evt.EventTypeEnum == EventTypeEnum.PTZActionHistory)
+                    else if (evt.EventTypeEnum == EventTypeEnum.PTZActionRecord)
                     {
                         PTZActionRecord record = (PTZActionRecord)XmlUtilites.DeserializeFromString(logDescription, typeof(PTZActionRecord));
                         // Ids from the record replace any ids copied from the message above.
@@ -757,7 +757,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
         /// <param name="actionItem"></param>
         /// <param name="eventLogID"></param>
         /// <returns></returns>
-        public int AddActionLogEntry(ActionItem actionItem, int eventLogID, bool? isSucces)
+        public int AddActionLogEntry(ActionItem actionItem, int eventLogID, bool? isSucces = null)
         {            
             // Make Action Log and insert it
             ActionLog log = new ActionLog(actionItem, eventLogID, isSucces);
@@ -784,7 +784,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
             try
             {
                 // The result is stored as 1 for success and 2 for failure.
-                UpdateEntityField<ActionLog>(actionLogID, EntityField.ActionLogIsSuccess, isSuccess ? 1 : 2);
+                UpdateEntityField<ActionLog>(actionLogID, EntityField.ActionLog_ActionResult, isSuccess ? 1 : 2);
             }
             catch (Exception ex)
             {
@@ -1125,12 +1125,12 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     SortedBindingList<Server> servers = GetEntityList<Server>();
                     SortedBindingList<Server> disabledServers = new SortedBindingList<Server>();
                     Dictionary<ServerType, int> capacities = new Dictionary<ServerType, int>();
-                    capacities[ServerType.RecordingServer] = LicenseManager.CurrentCapacity.SSCount;
+                    capacities[ServerType.StorageServer] = LicenseManager.CurrentCapacity.SSCount;
                     // Without an Imagis or LPR license the capacity is 0, so every enabled server
                     // of that type is disabled below.
                     capacities[ServerType.RecognitionServer] = LicenseManager.GetPelneliaLicense(LicenseKinds.Imagis) != null ?
                         ((IMSLicenseCapacity)LicenseManager.GetPelneliaLicense(LicenseKinds.Imagis).Capacity).ServerCount : 0;
-                    capacities[ServerType.LicensePlateRecognitionServer] = LicenseManager.GetPelneliaLicense(LicenseKinds.LPR) != null ?
+                    capacities[ServerType.LPRServer] = LicenseManager.GetPelneliaLicense(LicenseKinds.LPR) != null ?
                         ((LPRLicenseCapacity)LicenseManager.GetPelneliaLicense(LicenseKinds.LPR).Capacity).ServerCount : 0;
 
                     // Enabled servers use up slots in list order, and the ones past capacity are
@@ -1150,7 +1150,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                                 capacities[server.ServerType] = capacities[server.ServerType] - 1;
                                 continue;
                             }
-                            ts.UpdateEntityField<Server>(server.ID, EntityField.ServerEnabled, false);
+                            ts.UpdateEntityField<Server>(server.ID, EntityField.Server_Enabled, false);
                         }
                     }
 
@@ -1161,7 +1161,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     {
                         if (capacities.ContainsKey(server.ServerType) && capacities[server.ServerType] > 0)
                         {
-                            ts.UpdateEntityField<Server>(server.ID, EntityField.ServerEnabled, true);
+                            ts.UpdateEntityField<Server>(server.ID, EntityField.Server_Enabled, true);
                             capacities[server.ServerType] = capacities[server.ServerType] - 1;
                         }
                     }
@@ -1182,7 +1182,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                             {
                                 if (sglCapacities <= 0)
                                 {
-                                    ts.UpdateEntityField<Device>(dev.ID, EntityField.DeviceEnabled, false);
+                                    ts.UpdateEntityField<Device>(dev.ID, EntityField.Device_Enabled, false);
                                 }
                                 else
                                 {

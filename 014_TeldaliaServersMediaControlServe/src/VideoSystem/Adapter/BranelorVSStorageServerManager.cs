@@ -616,12 +616,12 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
 
             if (CountOfBroadcast > 0)
             {
-                context.State = CommandContext.ContextState.Running;
+                context.State = CommandContext.ContextState.Broadcasting;
             }
             else
             {
                 context.ContextID = 0;
-                context.State = CommandContext.ContextState.ServiceNotInvoked;
+                context.State = CommandContext.ContextState.Error;
             }
 
 
@@ -657,7 +657,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                 case 4:
                     return _FileSystem.DispatchCommand(remoteHost, commandItem, (ExecudeMode)ExecuteMode);
                 default:
-                    throw new VideoSystemException(VideoSystemExceptionCode.ServiceIDNotFound, ServiceID, CommandID);
+                    throw new VideoSystemException(VideoSystemExceptionCode.InvalidCommandRequest, ServiceID, CommandID);
             }
         }
     }

@@ -6,13 +6,12 @@ using Teldalia.Common;
 using Teldalia.Common.Security;
 using Teldalia.Common.Net;
 using Teldalia.Common.Exceptions;
-using Teldalia.Common.Events;
 using Teldalia.Common.Entities;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Services;
-using Teldalia.Common.VideoSystem.Events.EventOfDevice;
-using Teldalia.Common.VideoSystem.Events.EventOfVideoSystem;
+using static Teldalia.Common.VideoSystem.Events.EventOfDevice;
+using static Teldalia.Common.VideoSystem.Events.EventOfVideoSystem;
 using Teldalia.Common.Generic;
 using Teldalia.Servers.MediaControlServer.Security;
 
@@ -51,9 +50,9 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Types
             }
             this.PeerIP = peerIP;
             this.Sessions = new BranelorVSRemoteSessions();
-            // Every host starts with stream session 0 over TCP, before any storage server link
+            // Every host starts with the live stream session 0, before any storage server link
             // exists.
-            this.Sessions.CreateStreamSession(0, SessionType.StreamType_TCP, false);
+            this.Sessions.CreateStreamSession(0, SessionType.Live, false);
 
             // These device events are on by default, even while the global event callback is off.
             EnableEvent(ServiceIDs.Device, EventIDs.VideoInSignalChanged, true);
@@ -768,10 +767,10 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Types
         {
             switch (CallbackType)
             {
-                case CallbackType.Event:
+                case CallbackType.FireEvent:
                     _enableEventCallback = IsOn;
                     break;
-                case CallbackType.Async:
+                case CallbackType.AsyncResult:
                     _enableAsyncCallback = IsOn;
                     break;
             }
@@ -868,7 +867,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Types
         /// One delivery thread is started per host, so a slow host does not hold up the others.
         /// Event IDs other than these two are ignored.
         /// </summary>
-        public static void BroadcastVideoSystemEvent(StorageServer server, EventIDs eventID)
+        public static void BroadcastVideoSystemEvent(StorageServer server, int eventID)
         {
             try
             {

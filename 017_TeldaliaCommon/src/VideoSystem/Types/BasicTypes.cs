@@ -1423,7 +1423,8 @@ namespace Teldalia.Common.VideoSystem.Types
             QueryRecordSummary,
             QueryRecordDetail,
             QueryRecordFileLists,
-            QueryRecordFile
+            QueryRecordFile,
+            PlayWebRtsp
         }
 
         public enum TaskPriority
