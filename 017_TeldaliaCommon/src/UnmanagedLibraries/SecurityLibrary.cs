@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 
-using Teldalia.Common.Data.Licenses;
-
 namespace Teldalia.Common.UnmanagedLibraries
 {
     // UnmanagedLibraries.SecurityLibrary
