@@ -377,7 +377,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
         private bool IsSupportFailover()
         {
-            return TeldaliaSchema.IsEntitySupported(EntityType.FailoverLog);
+            return TeldaliaSchema.IsEntitySupported(EntityType.FailoverHistory);
         }
 
         #endregion

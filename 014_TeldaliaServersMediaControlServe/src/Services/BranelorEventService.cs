@@ -358,7 +358,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 				{
 					foreach(ActionItem act in scheduledActions)
 					{
-						if(ActionTypeEnum.AlarmAction == act.ActionTypeEnum)
+						if(ActionTypeEnum.TriggerAlarm == act.ActionTypeEnum)
 						{
 							message.IsAlarmEvent = true;
 							break;
@@ -1031,13 +1031,13 @@ namespace Teldalia.Servers.MediaControlServer.Services
 				}
 
                 // Create Action Log.
-                if (actionItem.ActionTypeEnum == ActionTypeEnum.AlarmAction
+                if (actionItem.ActionTypeEnum == ActionTypeEnum.TriggerAlarm
                     || actionItem.ActionTypeEnum == ActionTypeEnum.ForwardXmlEventAction)
                 {
                     int newLogID = branelorData.AddActionLogEntry(actionItem, eventMessage.EventLogID);
-                    if (actionItem.ActionTypeEnum == ActionTypeEnum.AlarmAction && actionItem.Alarm != null)
+                    if (actionItem.ActionTypeEnum == ActionTypeEnum.TriggerAlarm && actionItem.Alarm != null)
                     {
-                        int alarmStatusID = (int)AlarmStatusEnum.New;
+                        int alarmStatusID = (int)AlarmStatusEnum.PendingReview;
                         int? userID = null;
                         this.SetMobileTriggerAction(actionItem, eventMessage, newLogID, out alarmStatusID, out userID);
 
@@ -1164,7 +1164,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                     destinations.Add(this.branelorData.BranelorServerRecord.ServerID);
                     break;
                 case ActionHandlerType.SS:
-                case ActionHandlerType.ProxyServer:
+                case ActionHandlerType.InteropServer:
                     int destID = actionItem.ServerID;
                     if (destID == 0 && actionItem.DeviceID != 0)
                     {
@@ -1236,7 +1236,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                         }
                         else if (evt.Site != null)
                         {
-                            if (branelorData.PermissionManager.GetPrivilegeLevel(SessionManager.User, PermissionsEnum.Site, evt.Site.ID) == (int)PrivilegeLevel.Allowed)
+                            if (branelorData.PermissionManager.GetPrivilegeLevel(SessionManager.User, PermissionsEnum.Site_AccessSite, evt.Site.ID) == (int)PrivilegeLevel.Allowed)
                             {
                                 filteredEvents.Add(evt);
                             }
@@ -1610,7 +1610,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
         {
             try
             {
-                alarmStatusID = (int)AlarmStatusEnum.New;
+                alarmStatusID = (int)AlarmStatusEnum.PendingReview;
                 userID = null;
 
                 if (eventMessage.EventType == EventTypeEnum.MobileBookmarkCreate 
@@ -1620,7 +1620,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                     alarmStatusID = (int)AlarmStatusEnum.FileCreateComplete;
                     if (eventMessage.EventType == EventTypeEnum.MobileSmartPoliceOn || eventMessage.EventType == EventTypeEnum.MobileSmartPoliceOff)
                     {
-                        alarmStatusID = (int)AlarmStatusEnum.Checked;
+                        alarmStatusID = (int)AlarmStatusEnum.Confirmed;
                     }
 
                     Session session = SessionManager.GetCurrentSession();
@@ -1697,7 +1697,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             }
             catch (Exception e)
             {
-                alarmStatusID = (int)AlarmStatusEnum.New;
+                alarmStatusID = (int)AlarmStatusEnum.PendingReview;
                 userID = null;
 
                 LogWriter.WriteLogEntry(e);

@@ -23,6 +23,8 @@ namespace Teldalia.Common.Client
 		EventDashboard,
 		BackupViewer,
 		SimpleViewer,
+		Gis,
+		ArchiveWatchdog,
 		/// <summary>
 		/// Mobile and ExternalClient have fixed values. New members added after SimpleViewer
 		/// continue from 21.

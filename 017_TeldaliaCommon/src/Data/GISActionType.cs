@@ -29,6 +29,8 @@ namespace Teldalia.Common.Data
 		RadarSearch,		//지도( SW에서..) 위치기반 검색
 		RadarSearchStop,	//지도( SW에서..) 위치기반 검색중지
 		SendMessage,		//문자메시지 보내기
+		GISClientMapChanged,
+		GISRadarSequenceStarted
 		
 	}
 

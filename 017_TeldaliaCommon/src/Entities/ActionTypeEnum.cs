@@ -33,6 +33,8 @@ namespace Teldalia.Common.Entities
         PlaySoundtoServer = 409,
         PlaySoundtoUser = 410,
         AssignAlarm = 411,
-        SendSMS = 412
+        SendSMS = 412,
+        ForwardXmlEventAction = 413,
+        HandshakeAndCompressionCapture = 414
     }
 }

@@ -13,6 +13,7 @@ namespace Teldalia.Common.Entities
         Unresolved = 6,
         Resolved = 7,
         Close = 8,
-        NotProcessed = 9
+        NotProcessed = 9,
+        FileCreateComplete = 10
     }
 }

@@ -7,6 +7,7 @@ namespace Teldalia.Common.Entities
     {
         Install = 0,
         Remove = 1,
-        Destroy = 2
+        Destroy = 2,
+        AssetDetailsChanged = 3
     }
 }

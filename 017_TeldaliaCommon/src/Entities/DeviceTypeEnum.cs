@@ -18,6 +18,8 @@ namespace Teldalia.Common.Entities
         AVR = 11,
         TrackingGroup = 12,
         DigitalBoard = 13,
-        MovableDevice = 14
+        MovableDevice = 14,
+        EDevice = 15,
+        VirtualDevice = 16
     }
 }

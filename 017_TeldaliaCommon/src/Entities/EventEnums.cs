@@ -182,7 +182,19 @@ namespace Teldalia.Common.Entities
         RequestMobileAlarm = 1501,
         CompletedMobileAlarm = 1502,
         MobileEmergencyNotification = 1503,
-        MobileRequestSearchVideo = 1504
+        MobileRequestSearchVideo = 1504,
+
+        // Events the media control server reports that no event type of this list named.
+        MobileSmartPoliceOn = 1505,
+        MobileSmartPoliceOff = 1506,
+        MobileBookmarkCreate = 1507,
+        MobileCallerEvent = 1508,
+        MobileVerticalEvent = 1509,
+        IMSInternalVerticalEvent = 1510,
+        RemoteControlReceived = 1511,
+        RecognitionUser = 1403,
+        DeviceSearchHistory_LiveVideo = 618,
+        DeviceSearchHistory_Playback = 619
     }
 
     /// <summary>

@@ -193,7 +193,8 @@ namespace Teldalia.Common.Entities
     {
         Schedule = 0,
         ScheduledEvent = 1,
-        Template = 2
+        Template = 2,
+        WallClockTime = 3
     }// enum ScheduleType
 
     public enum GeneralServerSettingNames

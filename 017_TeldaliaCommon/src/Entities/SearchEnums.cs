@@ -10,7 +10,12 @@ namespace Teldalia.Common.Entities
         Hardware = 2,
         Storage = 3,
         ChangeServer = 4,
-
+        None = 5,
+        All = 6,
+        CaptainAndNetwork = 7,
+        MediaDevice = 8,
+        CannotConnectBRANELOR = 9,
+        CannotPingBRANELOR = 10
     }
 
     public enum FailStopReasonType

@@ -89,7 +89,7 @@ namespace Teldalia.Common.Entities
 		public enum SmartPoliceProgressType
 		{
 			None, RequestLiveVideo, RequestSearchVideo, UploadStreamStart, UploadStreamStop, Assigned, Unassigned,
-			Complete
+			Complete, TimeConfirmed
 		}
 		private SmartPoliceProgressType _ProgressType = SmartPoliceProgressType.None;
 
