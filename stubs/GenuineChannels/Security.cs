@@ -122,11 +122,23 @@ namespace Belikov.GenuineChannels.Security.ZeroProofAuthorization
     }
 }
 
+namespace Belikov.GenuineChannels
+{
+    /// <summary>A failure of the channel itself (no reply, connection closed), as callers catch it
+    /// apart from the remoting errors of the called object.</summary>
+    [Serializable]
+    public class OperationException : Exception
+    {
+        public OperationException(string message) : base(message) { }
+        protected OperationException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
+    }
+}
+
 namespace Belikov.GenuineChannels.GenuineExceptions
 {
     /// <summary>The remote host gave no reply within the invocation timeout.</summary>
     [Serializable]
-    public class ServerDidNotReply : Exception
+    public class ServerDidNotReply : OperationException
     {
         public ServerDidNotReply(string message) : base(message) { }
         protected ServerDidNotReply(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
@@ -134,7 +146,7 @@ namespace Belikov.GenuineChannels.GenuineExceptions
 
     /// <summary>The connection was closed because it stayed inactive too long.</summary>
     [Serializable]
-    public class ConnectionClosedAfterTimeout : Exception
+    public class ConnectionClosedAfterTimeout : OperationException
     {
         public ConnectionClosedAfterTimeout(string message) : base(message) { }
         protected ConnectionClosedAfterTimeout(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }

@@ -1196,7 +1196,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                             {
                                 if (healthCheckCount <= 0)
                                 {
-                                    ts.UpdateEntityField<Device>(dev.ID, EntityField.DeviceHealthChekInterval, 0);
+                                    ts.UpdateEntityField<Device>(dev.ID, EntityField.Device_HealthCheckInterval, 0);
                                 }
                                 else
                                 {

@@ -292,6 +292,7 @@ namespace Teldalia.Common.Entities
 		Device_StreamURL,
 		Device_ClipBackupPort,
 		Device_HealthCheckPort,
+		Device_HealthCheckInterval,
 		Device_SetupPort,
 		ElectronicDisplay_ElectronicDisplayID,
 		ElectronicDisplay_DwellTime,

@@ -36,6 +36,14 @@ namespace Teldalia.Common.UnmanagedLibraries
     /// <summary>
     /// Level of a licence.
     /// </summary>
+    /// <summary>
+    /// OEM codes a licence can be made for.
+    /// </summary>
+    public enum OEMCode
+    {
+        Teldalia
+    }
+
     public enum LicenseLevelType
     {
         LITE,
@@ -56,6 +64,21 @@ namespace Teldalia.Common.UnmanagedLibraries
         public int CCCCField;
         public int DDField;
         public int EEEEField;
+
+        /// <summary>
+        /// A general licence of the given level with its four counts (stream servers, channels
+        /// of one storage server, storage servers, cameras) in the fields the library reads. The
+        /// OEM code has no field of its own in the function.
+        /// </summary>
+        public LicenseFunction(LicenseLevelType levelType, int bb, int cccc, int dd, int eeee, OEMCode oemCode)
+        {
+            Kind = LicenseKinds.General;
+            LevelType = levelType;
+            BBField = bb;
+            CCCCField = cccc;
+            DDField = dd;
+            EEEEField = eeee;
+        }
 
         /// <summary>
         /// Clears every function, as for a key that grants nothing.
