@@ -858,9 +858,9 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     {
                         ListLoadState grs = (ListLoadState)stateInfo;
                         LogWriter.WriteLogEntry("Loading data for " + grs.entityType.Name, LogType.Debug);
-                        MethodInfo mi = GetGenericMethod(GenericMethod.LoadEntityList, grs.entityType);
-                        // LoadEntityList<T> is found and invoked by reflection for the type in the
-                        // state object. Convert.ToBoolean turns a null result into false.
+                        MethodInfo mi = GetGenericMethod(GenericMethod.LoadEntityListServerStyle, grs.entityType);
+                        // LoadEntityListServerStyle<T> is found and invoked by reflection for the
+                        // type in the state object. Convert.ToBoolean turns a null result into false.
                         bool ret = Convert.ToBoolean(mi.Invoke(this, null));
                         if (ret)
                             LogWriter.DebugWrite("Finished Loading data for {0}", grs.entityType.Name);

@@ -298,8 +298,7 @@ namespace Teldalia.Common.Data
             UpdateEntity,
 
             RefreshDataChanges,
-            FindEntityInDB,
-            LoadEntityList
+            FindEntityInDB
         }
 
         /// <summary>
