@@ -2122,7 +2122,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             {
                 if (branelorData.GetEntityList<DeviceType>()[0].DeviceTypeID > 0)
                 {
-                    status = ProcessStatus.Running;
+                    status = ProcessStatus.OK;
                 }
                 else
                 {

@@ -1588,7 +1588,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             {
                 if (Scheduler.IsRunning)
                 {
-                    status = ProcessStatus.Normal;
+                    status = ProcessStatus.OK;
                 }
                 else
                 {

@@ -514,7 +514,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             try
             {
                 var s = SessionManager.IsValidSession;
-                status = ProcessStatus.Running;
+                status = ProcessStatus.OK;
             }
             catch (Exception ex)
             {
