@@ -294,6 +294,26 @@ CREATE TABLE "DeviceModels" (
   "ModelName" VARCHAR(30) NOT NULL,
   "IsDeleted" SMALLINT NOT NULL,
   PRIMARY KEY ("DeviceModelID"));
+CREATE TABLE "DevicePermissionSettings" (
+  "DevicePermissionSettingID" INTEGER NOT NULL,
+  "DevicePermissionID" INTEGER NOT NULL,
+  "Attribute" VARCHAR(100) NOT NULL,
+  "Value" VARCHAR(255),
+  PRIMARY KEY ("DevicePermissionSettingID"));
+CREATE TABLE "DevicePermissions" (
+  "DevicePermissionID" INTEGER NOT NULL,
+  "DeviceID" INTEGER NOT NULL,
+  "RoleID" INTEGER,
+  "UserID" INTEGER,
+  "PermissionID" INTEGER NOT NULL,
+  "PrivLevel" INTEGER NOT NULL,
+  PRIMARY KEY ("DevicePermissionID"));
+CREATE TABLE "DeviceSettings" (
+  "DeviceSettingID" INTEGER NOT NULL,
+  "DeviceID" INTEGER NOT NULL,
+  "Attribute" VARCHAR(100) NOT NULL,
+  "Value" VARCHAR(255),
+  PRIMARY KEY ("DeviceSettingID"));
 CREATE TABLE "DeviceTypes" (
   "DeviceTypeID" INTEGER NOT NULL,
   "DescriptionResID" INTEGER NOT NULL,
@@ -692,6 +712,14 @@ CREATE TABLE "MacroCommands" (
   "NextCommandID" INTEGER,
   "JumpCommandID" INTEGER,
   PRIMARY KEY ("MacroCommandID"));
+CREATE TABLE "MacroPermissions" (
+  "MacroPermissionID" INTEGER NOT NULL,
+  "MacroID" INTEGER NOT NULL,
+  "RoleID" INTEGER,
+  "UserID" INTEGER,
+  "PermissionID" INTEGER NOT NULL,
+  "PrivLevel" INTEGER NOT NULL,
+  PRIMARY KEY ("MacroPermissionID"));
 CREATE TABLE "Macros" (
   "MacroID" INTEGER NOT NULL,
   "MacroName" VARCHAR(40),
@@ -700,6 +728,10 @@ CREATE TABLE "Macros" (
   "UserID" INTEGER,
   "IsDeleted" SMALLINT NOT NULL,
   PRIMARY KEY ("MacroID"));
+CREATE TABLE "Manufacturers" (
+  "ManufacturerID" INTEGER NOT NULL,
+  "Name" VARCHAR(100) NOT NULL,
+  PRIMARY KEY ("ManufacturerID"));
 CREATE TABLE "MapActions" (
   "MapActionID" INTEGER NOT NULL,
   "ActionItemID" INTEGER NOT NULL,
@@ -1253,6 +1285,14 @@ CREATE TABLE "SignalStatuses" (
   "DateTimeChecked" TIMESTAMP NOT NULL,
   "StatisticsPeriod" INTEGER,
   PRIMARY KEY ("SignalStatusID"));
+CREATE TABLE "SitePermissions" (
+  "SitePermissionID" INTEGER NOT NULL,
+  "SiteID" INTEGER NOT NULL,
+  "RoleID" INTEGER,
+  "UserID" INTEGER,
+  "PermissionID" INTEGER NOT NULL,
+  "PrivLevel" INTEGER NOT NULL,
+  PRIMARY KEY ("SitePermissionID"));
 CREATE TABLE "Sites" (
   "SiteID" INTEGER NOT NULL,
   "CustomGroupID" INTEGER,
@@ -1333,6 +1373,20 @@ CREATE TABLE "StorageStatuses" (
   "IsFailed" SMALLINT NOT NULL,
   "StatisticsPeriod" INTEGER,
   PRIMARY KEY ("StorageStatusID"));
+CREATE TABLE "StreamingRelayServers" (
+  "StreamingRelayServerID" INTEGER NOT NULL,
+  "StorageServerID" INTEGER NOT NULL,
+  "RelayServerLocalAdress" VARCHAR(100),
+  "RelayServerPublicAddress" VARCHAR(100),
+  "RelayServerPort" INTEGER NOT NULL,
+  PRIMARY KEY ("StreamingRelayServerID"));
+CREATE TABLE "SystemPermissions" (
+  "SystemPermissionID" INTEGER NOT NULL,
+  "RoleID" INTEGER,
+  "UserID" INTEGER,
+  "PermissionID" INTEGER NOT NULL,
+  "PrivLevel" INTEGER NOT NULL,
+  PRIMARY KEY ("SystemPermissionID"));
 CREATE TABLE "SystemSettings" (
   "SystemSettingID" INTEGER NOT NULL,
   "Attribute" VARCHAR(100) NOT NULL,
@@ -1473,6 +1527,14 @@ CREATE TABLE "VideoAnalyticsLog" (
   "ObjLineCount" INTEGER,
   "ObjRecoName" VARCHAR(50),
   PRIMARY KEY ("VideoAnalyticsLogID"));
+CREATE TABLE "ViewLayoutPermissions" (
+  "ViewLayoutPermissionID" INTEGER NOT NULL,
+  "ViewLayoutID" INTEGER NOT NULL,
+  "UserID" INTEGER,
+  "RoleID" INTEGER,
+  "PermissionID" INTEGER NOT NULL,
+  "PrivLevel" INTEGER NOT NULL,
+  PRIMARY KEY ("ViewLayoutPermissionID"));
 CREATE TABLE "ViewLayouts" (
   "ViewLayoutID" INTEGER NOT NULL,
   "LayoutID" INTEGER,
@@ -1483,6 +1545,12 @@ CREATE TABLE "ViewLayouts" (
   "DeviceID" INTEGER,
   "ServicesCodeID" INTEGER,
   PRIMARY KEY ("ViewLayoutID"));
+CREATE TABLE "WeekCoverages" (
+  "WeekCoverageID" INTEGER NOT NULL,
+  "ScheduleID" INTEGER NOT NULL,
+  "Weekday" INTEGER NOT NULL,
+  "IsAdvanced" SMALLINT NOT NULL,
+  PRIMARY KEY ("WeekCoverageID"));
 COMMIT;
 
 /* Foreign keys, with the update and delete rules of the [DataColumn] attributes. */
@@ -1547,6 +1615,13 @@ ALTER TABLE "ConnectionHistory" ADD FOREIGN KEY ("StorageServerID") REFERENCES "
 ALTER TABLE "CustomGroups" ADD FOREIGN KEY ("ParentCustomGroupID") REFERENCES "CustomGroups" ("CustomGroupID") ON UPDATE NO ACTION ON DELETE SET NULL;
 ALTER TABLE "DeviceModelSettings" ADD FOREIGN KEY ("DeviceModelID") REFERENCES "DeviceModels" ("DeviceModelID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "DeviceModels" ADD FOREIGN KEY ("DeviceTypeID") REFERENCES "DeviceTypes" ("DeviceTypeID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "DeviceModels" ADD FOREIGN KEY ("ManufacturerID") REFERENCES "Manufacturers" ("ManufacturerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "DevicePermissionSettings" ADD FOREIGN KEY ("DevicePermissionID") REFERENCES "DevicePermissions" ("DevicePermissionID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "DevicePermissions" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "DevicePermissions" ADD FOREIGN KEY ("RoleID") REFERENCES "Roles" ("RoleID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "DevicePermissions" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "DevicePermissions" ADD FOREIGN KEY ("PermissionID") REFERENCES "Permissions" ("PermissionID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "DeviceSettings" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "Devices" ADD FOREIGN KEY ("DeviceModelID") REFERENCES "DeviceModels" ("DeviceModelID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "Devices" ADD FOREIGN KEY ("ParentDeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "Devices" ADD FOREIGN KEY ("CustomGroupID") REFERENCES "CustomGroups" ("CustomGroupID") ON UPDATE NO ACTION ON DELETE SET NULL;
@@ -1621,6 +1696,10 @@ ALTER TABLE "MacroCommands" ADD FOREIGN KEY ("MacroID") REFERENCES "Macros" ("Ma
 ALTER TABLE "MacroCommands" ADD FOREIGN KEY ("ActionItemID") REFERENCES "ActionItems" ("ActionItemID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "MacroCommands" ADD FOREIGN KEY ("NextCommandID") REFERENCES "MacroCommands" ("MacroCommandID") ON UPDATE NO ACTION ON DELETE SET NULL;
 ALTER TABLE "MacroCommands" ADD FOREIGN KEY ("JumpCommandID") REFERENCES "MacroCommands" ("MacroCommandID") ON UPDATE NO ACTION ON DELETE SET NULL;
+ALTER TABLE "MacroPermissions" ADD FOREIGN KEY ("MacroID") REFERENCES "Macros" ("MacroID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "MacroPermissions" ADD FOREIGN KEY ("RoleID") REFERENCES "Roles" ("RoleID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "MacroPermissions" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "MacroPermissions" ADD FOREIGN KEY ("PermissionID") REFERENCES "Permissions" ("PermissionID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "Macros" ADD FOREIGN KEY ("FirstCommandID") REFERENCES "MacroCommands" ("MacroCommandID") ON UPDATE NO ACTION ON DELETE SET NULL;
 ALTER TABLE "Macros" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "MapActions" ADD FOREIGN KEY ("ActionItemID") REFERENCES "ActionItems" ("ActionItemID") ON UPDATE NO ACTION ON DELETE CASCADE;
@@ -1708,6 +1787,10 @@ ALTER TABLE "Servers" ADD FOREIGN KEY ("SiteID") REFERENCES "Sites" ("SiteID") O
 ALTER TABLE "SharedFiles" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "SignalStatuses" ADD FOREIGN KEY ("HealthCheckID") REFERENCES "HealthChecks" ("HealthCheckID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "SignalStatuses" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "SitePermissions" ADD FOREIGN KEY ("SiteID") REFERENCES "Sites" ("SiteID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SitePermissions" ADD FOREIGN KEY ("RoleID") REFERENCES "Roles" ("RoleID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SitePermissions" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SitePermissions" ADD FOREIGN KEY ("PermissionID") REFERENCES "Permissions" ("PermissionID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "Sites" ADD FOREIGN KEY ("CustomGroupID") REFERENCES "CustomGroups" ("CustomGroupID") ON UPDATE NO ACTION ON DELETE SET NULL;
 ALTER TABLE "SmartPolices" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE NO ACTION;
 ALTER TABLE "SpecificDates" ADD FOREIGN KEY ("ScheduleID") REFERENCES "Schedules" ("ScheduleID") ON UPDATE NO ACTION ON DELETE CASCADE;
@@ -1716,12 +1799,17 @@ ALTER TABLE "StorageServers" ADD FOREIGN KEY ("ServerID") REFERENCES "Servers" (
 ALTER TABLE "StorageStatuses" ADD FOREIGN KEY ("HealthCheckID") REFERENCES "HealthChecks" ("HealthCheckID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "StorageStatuses" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE NO ACTION;
 ALTER TABLE "StorageStatuses" ADD FOREIGN KEY ("ServerID") REFERENCES "Servers" ("ServerID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "StreamingRelayServers" ADD FOREIGN KEY ("StorageServerID") REFERENCES "StorageServers" ("StorageServerID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SystemPermissions" ADD FOREIGN KEY ("RoleID") REFERENCES "Roles" ("RoleID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SystemPermissions" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "SystemPermissions" ADD FOREIGN KEY ("PermissionID") REFERENCES "Permissions" ("PermissionID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "SystemSpecs" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "SystemSpecs" ADD FOREIGN KEY ("HostID") REFERENCES "Hosts" ("HostID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "TileAssignments" ADD FOREIGN KEY ("ViewLayoutID") REFERENCES "ViewLayouts" ("ViewLayoutID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "TileAssignments" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "TileAssignments" ADD FOREIGN KEY ("MapID") REFERENCES "Maps" ("MapID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "TileAssignments" ADD FOREIGN KEY ("SharedFileID") REFERENCES "SharedFiles" ("SharedFileID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "TimeCoverages" ADD FOREIGN KEY ("WeekCoverageID") REFERENCES "WeekCoverages" ("WeekCoverageID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "TimeCoverages" ADD FOREIGN KEY ("ScheduleID") REFERENCES "Schedules" ("ScheduleID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "Tours" ADD FOREIGN KEY ("CameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "TrackingCameraConnections" ADD FOREIGN KEY ("TrackingCameraID") REFERENCES "Cameras" ("CameraID") ON UPDATE NO ACTION ON DELETE NO ACTION;
@@ -1735,12 +1823,17 @@ ALTER TABLE "Users" ADD FOREIGN KEY ("LanguageID") REFERENCES "Languages" ("Lang
 ALTER TABLE "Users" ADD FOREIGN KEY ("PasswordRuleID") REFERENCES "PasswordRules" ("PasswordRuleID") ON UPDATE NO ACTION ON DELETE SET NULL;
 ALTER TABLE "Users" ADD FOREIGN KEY ("SmartPoliceID") REFERENCES "SmartPolices" ("SmartPoliceID") ON UPDATE NO ACTION ON DELETE NO ACTION;
 ALTER TABLE "Users" ADD FOREIGN KEY ("CustomGroupID") REFERENCES "CustomGroups" ("CustomGroupID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "ViewLayoutPermissions" ADD FOREIGN KEY ("ViewLayoutID") REFERENCES "ViewLayouts" ("ViewLayoutID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ViewLayoutPermissions" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ViewLayoutPermissions" ADD FOREIGN KEY ("RoleID") REFERENCES "Roles" ("RoleID") ON UPDATE NO ACTION ON DELETE CASCADE;
+ALTER TABLE "ViewLayoutPermissions" ADD FOREIGN KEY ("PermissionID") REFERENCES "Permissions" ("PermissionID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "ViewLayouts" ADD FOREIGN KEY ("LayoutID") REFERENCES "Layouts" ("LayoutID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "ViewLayouts" ADD FOREIGN KEY ("BookmarkID") REFERENCES "Bookmarks" ("BookmarkID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "ViewLayouts" ADD FOREIGN KEY ("CustomGroupID") REFERENCES "CustomGroups" ("CustomGroupID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "ViewLayouts" ADD FOREIGN KEY ("UserID") REFERENCES "Users" ("UserID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "ViewLayouts" ADD FOREIGN KEY ("DeviceID") REFERENCES "Devices" ("DeviceID") ON UPDATE NO ACTION ON DELETE CASCADE;
 ALTER TABLE "ViewLayouts" ADD FOREIGN KEY ("ServicesCodeID") REFERENCES "ServiceCodes" ("ServiceCodeID") ON UPDATE NO ACTION ON DELETE NO ACTION;
+ALTER TABLE "WeekCoverages" ADD FOREIGN KEY ("ScheduleID") REFERENCES "Schedules" ("ScheduleID") ON UPDATE NO ACTION ON DELETE CASCADE;
 COMMIT;
 
 /* Static rows the servers and clients read: the default administrator (password: the MD5 of the
