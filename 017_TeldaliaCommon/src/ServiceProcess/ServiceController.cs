@@ -16,7 +16,16 @@ namespace Teldalia.Common.ServiceProcess
 
         public static new ServiceController[] GetServices()
         {
-            System.ServiceProcess.ServiceController[] services = System.ServiceProcess.ServiceController.GetServices();
+            System.ServiceProcess.ServiceController[] services;
+            try
+            {
+                services = System.ServiceProcess.ServiceController.GetServices();
+            }
+            catch (NotImplementedException)
+            {
+                // Mono outside Windows has no service manager, so there are no services.
+                services = new System.ServiceProcess.ServiceController[0];
+            }
             ServiceController[] result = new ServiceController[services.Length];
             for (int i = 0; i < services.Length; i++)
             {
