@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using Teldalia.Common.Data;
-using Teldalia.Common.Tracking;
 using Teldalia.Common.Exceptions;
-using Teldalia.Common.Messenger;
-using Teldalia.Common.Extensions;
 using Teldalia.Common.Generic;
 using Teldalia.Common;
 
-using ENTITY_PARAMETER_TYPE = Teldalia.Common.Generic.EntityParameter;
-using SORT_TYPE = Teldalia.Common.Generic.SortType;
 
 namespace Teldalia.Common.Entities
 {
