@@ -1,0 +1,27 @@
+using System.IO;
+using Teldalia.Common.Generic;
+using Teldalia.Support.DBConfig;
+using Xunit;
+
+namespace Teldalia.Tests
+{
+    // DB3: the configuration exported from the Firebird database to a .dat file and imported back
+    // into an SQL script.
+    public class ConfigurationExportTests
+    {
+        [Fact]
+        public void ExportedConfigurationBecomesAnInsertScript()
+        {
+            string dat = Path.Combine(Path.GetTempPath(), "teldalia-db3.dat");
+            PublicAPI.ExportConfiguration("Firebird", FirebirdDataServiceTests.ConnectionString, dat, "DB3", true, false);
+            Assert.True(new FileInfo(dat).Length > 0);
+
+            PublicAPI.ImportConfiguration(null, dat, false, true, false, null, false, false);
+
+            string script = File.ReadAllText(Path.Combine(GlobalProperties.TempFolder, "InstallScript.sql"));
+            Assert.Contains("DELETE Users;", script);
+            Assert.Contains("N'admin'", script);
+            Assert.Contains("INSERT INTO EventTypes", script);
+        }
+    }
+}
