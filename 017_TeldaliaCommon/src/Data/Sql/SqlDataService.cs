@@ -719,7 +719,7 @@ namespace Teldalia.Common.Data.Sql
                     // command has none of the adapter's parameters, so @ID is added again.
                     if(TeldaliaSchema.GetEntitySchema<T>().HasIsDeleted)
                     {
-                        selectCommand = sqlAdapter.CreateDbCommand(selectCommand.CommandText + " AND IsDeleted = 0");
+                        selectCommand = sqlAdapter.CreateDbCommand(selectCommand.CommandText + " AND " + sqlAdapter.ColumnName("IsDeleted") + " = 0");
                         selectCommand.Parameters.Add(sqlAdapter.CreateDbParameter("@ID", SqlDbType.Int));
                     }
                     selectCommand.Connection = connection;
@@ -1387,7 +1387,7 @@ namespace Teldalia.Common.Data.Sql
 
                 DbConnection connection = connectionInfo.SqlConnection;
                 EntitySchema schema = TeldaliaSchema.GetEntitySchema<T>();
-                string whereClause = (!includeDeletedData && schema.HasIsDeleted) ? " WHERE IsDeleted = 0" : "";
+                string whereClause = (!includeDeletedData && schema.HasIsDeleted) ? " WHERE " + sqlAdapter.ColumnName("IsDeleted") + " = 0" : "";
 
                 DbCommand selectCommand = sqlAdapter.CreateDbCommand("SELECT * from " + sqlAdapter.TableName(schema.TableName) + whereClause);
                 selectCommand.Connection = connection;
