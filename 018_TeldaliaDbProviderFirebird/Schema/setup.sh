@@ -14,7 +14,6 @@ secdb=/var/lib/firebird/3.0/system/security3.fdb
 
 if ! [ -x /usr/sbin/fbguard ] || ! command -v isql-fb >/dev/null; then
   apt-get update -qq
-  echo "firebird3.0-server shared/firebird/enabled boolean true" | debconf-set-selections
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq firebird3.0-server firebird3.0-utils >/dev/null
 fi
 
