@@ -6,22 +6,28 @@ using Teldalia.Common.Net;
 namespace Teldalia.Common.Security
 {
     /// <summary>
-    /// The session of another server connected with its server token.
+    /// Session of a server (storage, interop, standby media control server) connected with its
+    /// server token. Its related entity is the server record.
     /// </summary>
     [Serializable]
     public class ServerSession : Session
     {
+        private readonly Server server;
+
         public ServerSession(HostInformation hostInfo, SecurityToken token, Server server)
             : base(hostInfo, token, Guid.NewGuid().ToString())
         {
-            Server = server;
+            this.server = server;
         }
 
-        public Server Server { get; private set; }
+        public Server Server
+        {
+            get { return server; }
+        }
 
         public override string DisplayName
         {
-            get { return Server != null ? Server.ServerName : string.Empty; }
+            get { return server == null ? string.Empty : server.ServerName; }
         }
 
         public override bool IsServerSession
@@ -31,7 +37,7 @@ namespace Teldalia.Common.Security
 
         public override int RelatedEntityID
         {
-            get { return Server != null ? Server.ServerID : 0; }
+            get { return server == null ? 0 : server.ID; }
         }
 
         public override string RelatedEntityName
@@ -41,7 +47,7 @@ namespace Teldalia.Common.Security
 
         public override string RelatedEntityTypeName
         {
-            get { return typeof(Server).Name; }
+            get { return Server.TypeName; }
         }
     }
 }

@@ -12,7 +12,6 @@ using Teldalia.Common.Interfaces;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.Collections.Generic;
 using Teldalia.Common.Net;
 using Teldalia.Servers.Common.Interfaces;
 using Teldalia.Servers.MediaControlServer.Services;
@@ -239,7 +238,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                 // KeepsAlive ==> Connected !!!
                 if (_videoService.IsAlive())
                 {
-                    HostInformation tmpHI = GenuineUtility.FetchHostInformationFromMbr(_videoService);
+                    HostInformation tmpHI = GenuineUtility.FetchHostInformationFromMbr((MarshalByRefObject)(object)_videoService);
                     try
                     {
                         // Servers that cannot report a version are treated as version 0, which
@@ -397,7 +396,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                 {
                     if (_videoService.RegisterToken(_token) == true)
                     {
-                        _videoService.RegisterCallback(_branelorCallback);
+                        ((IVideoService)_videoService).RegisterCallback(_branelorCallback);
                         return true;
                     }
 
@@ -464,7 +463,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
         /// </summary>
         public void ResetDeviceConnectionInformation()
         {
-            _dataService.GetEntityList<Device>().Filter(EntityField.ConnectedServerID, _storageServerRecord.StorageServerID);
+            _dataService.GetEntityList<Device>().Filter(EntityField.Device_StorageServerID, _storageServerRecord.StorageServerID);
 
             SortedBindingList<Device> updatedDevices = new SortedBindingList<Device>();
             SortedBindingList<Camera> updatedCameras = new SortedBindingList<Camera>();
@@ -940,7 +939,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
 
         /// <summary>
         /// Runs one queued command against the storage server and reports the outcome to the owning
-        /// client. The loop body runs at most twice: an UnknownRemoteHostID or InvalidBRANELORToken
+        /// client. The loop body runs at most twice: a RemoteHostNotRegistered or PermissionDenind
         /// failure gets one retry after re-registering, guarded by the reconnect flag. Every other
         /// path reaches the unconditional break after the finally block.
         /// </summary>
@@ -1007,7 +1006,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                 }
                 catch (VideoSystemException ex)
                 {
-                    if (ex.ExceptionCode == VideoSystemExceptionCode.UnknownRemoteHostID)
+                    if (ex.ExceptionCode == VideoSystemExceptionCode.RemoteHostNotRegistered)
                     {
                         // Clears this server's remote-host IDs for every client so that
                         // RegisterRemoteHost must request a fresh ID before the single retry.
@@ -1020,7 +1019,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                             continue;
                         }
                     }
-                    else if (ex.ExceptionCode == VideoSystemExceptionCode.InvalidBRANELORToken)
+                    else if (ex.ExceptionCode == VideoSystemExceptionCode.PermissionDenind)
                     {
                         if (reconnect == true)
                         {
@@ -1030,7 +1029,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                         }
                     }
                     
-                    // A second UnknownRemoteHostID or InvalidBRANELORToken, or any other code, ends
+                    // A second RemoteHostNotRegistered or PermissionDenind, or any other code, ends
                     // here as a client-visible error.
                     logmessage = string.Format("Process Command({0}) FAIL because throw a exception from VideoService  ({1})", CommandName, ex.Message);
                     SendCommandErrorToRemoteHost(commandItem, ex);
@@ -1116,7 +1115,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                 return resultContext;
             }
             // No current remote host means the call did not come from a registered client.
-            throw new VideoSystemException(VideoSystemExceptionCode.UnknownRemoteHostID, commandItem.ServiceID, commandItem.CommandID);
+            throw new VideoSystemException(VideoSystemExceptionCode.RemoteHostNotRegistered, commandItem.ServiceID, commandItem.CommandID);
         }
 
         /// <summary>
@@ -1177,7 +1176,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
             }
             else
             {
-                commandItem.Context.State = CommandContext.ContextState.BroadCasting;
+                commandItem.Context.State = CommandContext.ContextState.Broadcasting;
             }
 
             commandItem.HostID = HostID;
@@ -1360,7 +1359,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
         {
             try
             {
-                return _videoService.ControlService(ProxyID, ServiceID, CommandID, InputParameters, ref OutputParameters, ExecuteMode, LifeTime);
+                return ((IVideoService)_videoService).ControlService(ProxyID, ServiceID, CommandID, InputParameters, ref OutputParameters, ExecuteMode, LifeTime);
             }
             catch (Exception ex)
             {
@@ -1405,7 +1404,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                     if (commandItem.CommandID == (int)PlayerCommand.OpenSession)
                     {
                         WriteLog("Dispatch Command ERROR : Invalid request to OpenSession");
-                        throw new VideoSystemException(VideoSystemExceptionCode.InvalidCommand, commandItem.ServiceID, commandItem.CommandID);
+                        throw new VideoSystemException(VideoSystemExceptionCode.InvalidCommandRequest, commandItem.ServiceID, commandItem.CommandID);
                     }
 
                     if (commandItem.InputParameters.IsContainValue("SessionID") == false)
@@ -1422,14 +1421,14 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                     if (remoteHost == null)
                     {
                         WriteLog(string.Format("Dispatch Command ERROR : Remote Host not registered! HostID={0}", commandItem.HostID));
-                        throw new VideoSystemException(VideoSystemExceptionCode.UnknownRemoteHostID, commandItem.ServiceID, commandItem.CommandID);
+                        throw new VideoSystemException(VideoSystemExceptionCode.RemoteHostNotRegistered, commandItem.ServiceID, commandItem.CommandID);
                     }
 
                     BranelorVSRemoteSessions.SessionInfoForRemote streamSession = remoteHost.Sessions.FindStreamSession(sessionID);
                     if (streamSession == null)
                     {
                         WriteLog(string.Format("Dispatch Command ERROR : Session not found! HostID={0}, SessionID={1}", commandItem.HostID, sessionID));
-                        throw new VideoSystemException(VideoSystemExceptionCode.UnknownSessionID, commandItem.ServiceID, commandItem.CommandID);
+                        throw new VideoSystemException(VideoSystemExceptionCode.SessionNotFound, commandItem.ServiceID, commandItem.CommandID);
                     }
 
                     // CloseSession must not open a session just to close it. Every other player
@@ -1444,7 +1443,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                             if (commandItem.SSContext.State != CommandContext.ContextState.Success)
                             {
                                 WriteLog(string.Format("Dispatch Command ERROR : OpenSession FAIL! HostID={0}, SessionID={1}", commandItem.HostID, sessionID));
-                                throw new VideoSystemException(VideoSystemExceptionCode.OpenSessionFail, commandItem.ServiceID, commandItem.CommandID);
+                                throw new VideoSystemException(VideoSystemExceptionCode.CanNotOpenSession, commandItem.ServiceID, commandItem.CommandID);
                             }
                         }
                     }
@@ -1473,10 +1472,10 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
             _pendingCommandQueue.Push(commandItem);
             try
             {
-                // Always sent in Delay mode with lifetime 0, regardless of the mode the client
+                // Always sent in Async mode with lifetime 0, regardless of the mode the client
                 // asked for.
                 commandItem.SSContext = ExecuteCommand(0, commandItem.ServiceID, commandItem.CommandID,
-                                        commandItem.InputParameters, ref commandItem.OutputParameters, (int)BasicTypes.ExecudeMode.Delay, 0);
+                                        commandItem.InputParameters, ref commandItem.OutputParameters, (int)BasicTypes.ExecudeMode.Async, 0);
 
                 if (commandItem.SSContext == null)
                 {
@@ -1543,7 +1542,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
             BranelorVSRemoteSessions.SessionTaskInfo task = streamSession.FindTask(taskID);
             if (task == null)
             {
-                throw new VideoSystemException(VideoSystemExceptionCode.InvalidCommandParameterValue, (int)ServiceType.Player, (int)PlayerCommand.CreateTask);
+                throw new VideoSystemException(VideoSystemExceptionCode.InvalidParamter, (int)ServiceType.Player, (int)PlayerCommand.CreateTask);
             }
 
             BranelorVSRemoteSessions.SessionTaskInfoForSS taskSS = task.FindStorageServerTask(StorageServerRecord.StorageServerID);
