@@ -765,7 +765,7 @@ namespace Teldalia.Support.DBConfig
                 {
                     dr["CustomGroupID"] = dr["OrgGroupID"];
                     dr["ParentCustomGroupID"] = dr["ParentOrgGroupID"];
-                    dr.Add("GroupType", CustomGroupType.Location);
+                    dr.Add("GroupType", CustomGroupType.CustomGroup);
                 }
 
                 cds.Data.Add("CustomGroup", cds.Data["OrgGroup"]);
@@ -840,7 +840,7 @@ namespace Teldalia.Support.DBConfig
             {
                 try
                 {
-                    if ((int)dr["ActionTypeID"] == (int)CommonActionType.Macro)
+                    if ((int)dr["ActionTypeID"] == (int)ActionTypeEnum.TriggerMacro)
                     {
                         deleteList.Add(dr);
                     }

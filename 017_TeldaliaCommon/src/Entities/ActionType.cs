@@ -16,6 +16,7 @@ namespace Teldalia.Common.Entities
     public class ActionType : TeldaliaBase, ITeldaliaTreeNode, INotifyPropertyChanged, ISerializable
     {		
         public const string TypeName = "ActionType";
+        public const EntityField ActionTypeIDField = EntityField.ActionType_ActionTypeID;
         /// <summary>
         /// This matches FieldLength=20 on the FirstSupportingDBVersion column. The setter does not
         /// enforce it.

@@ -21,6 +21,7 @@ namespace Teldalia.Common.Entities
     public class EventType : TeldaliaBase, INotifyPropertyChanged, ISerializable
     {
         public const string TypeName = "EventType";
+        public const EntityField EventTypeIDField = EntityField.EventType_EventTypeID;
         public const int MaxLengthFirstSupportingDBVersion = 20;
         bool isAllowAlarm = false;
         public EventTypeEnum EventTypeEnum

@@ -22,6 +22,7 @@ namespace Teldalia.Common.Entities {
 	public class Resource : TeldaliaBase, INotifyPropertyChanged, ISerializable {
 
 		public new const string TypeName = "Resource";
+		public const EntityField ResourceIDField = EntityField.Resource_ResourceID;
 
         #region Class variables
 		

@@ -15,6 +15,7 @@ namespace Teldalia.Common.Entities {
 	[Serializable, TableName("ResourceTexts")]
 	public class ResourceText : TeldaliaBase, INotifyPropertyChanged, ISerializable {
 		public new const string TypeName = "ResourceText";
+		public const EntityField ResourceTextIDField = EntityField.ResourceText_ResourceTextID;
 		public override EntityType EntityType {
 			get {
 				return EntityType.ResourceText;
