@@ -1,6 +1,7 @@
 /* Teldalia schema for Firebird 3, from the entities' [TableName] and [DataColumn] attributes
    (017_TeldaliaCommon/src/Entities). Identifiers are quoted as SqlAdapterFirebird quotes them;
-   identity columns are plain integers, numbered by the data layer (software identity). */
+   identity columns are plain integers, numbered by the data layer (software identity); the
+   read-only DateTimeAdded columns, which the data layer never writes, default to the time added. */
 
 CREATE TABLE "ActionGroups" (
   "ActionGroupID" INTEGER NOT NULL,
@@ -339,7 +340,7 @@ CREATE TABLE "Devices" (
   "ConfigURL" VARCHAR(80),
   "SiteID" INTEGER,
   "DeviceCode" VARCHAR(64),
-  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "DateTimeAdded" TIMESTAMP DEFAULT CURRENT_TIMESTAMP NOT NULL,
   "DeviceStatus" INTEGER,
   "IsDeleted" SMALLINT NOT NULL,
   "DateTimeInstalled" TIMESTAMP,
@@ -670,7 +671,7 @@ CREATE TABLE "Hosts" (
   "HostTypeID" INTEGER NOT NULL,
   "NetAddress" VARCHAR(50) NOT NULL,
   "Description" VARCHAR(80),
-  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "DateTimeAdded" TIMESTAMP DEFAULT CURRENT_TIMESTAMP NOT NULL,
   "LastDateTimeDisconnected" TIMESTAMP,
   "UserID" INTEGER,
   "ServerID" INTEGER,
@@ -700,7 +701,7 @@ CREATE TABLE "Licenses" (
   "SystemKey" VARCHAR(255) NOT NULL,
   "ServerID" INTEGER,
   "LicenseType" INTEGER,
-  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "DateTimeAdded" TIMESTAMP DEFAULT CURRENT_TIMESTAMP NOT NULL,
   "IsDeleted" SMALLINT NOT NULL,
   PRIMARY KEY ("LicenseID"));
 CREATE TABLE "MacroCommands" (
@@ -1144,7 +1145,7 @@ CREATE TABLE "Roles" (
   "RoleName" VARCHAR(80),
   "Description" VARCHAR(80),
   "Administrator" SMALLINT NOT NULL,
-  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "DateTimeAdded" TIMESTAMP DEFAULT CURRENT_TIMESTAMP NOT NULL,
   "ActiveDirectoryRole" SMALLINT NOT NULL,
   "IsDeleted" SMALLINT NOT NULL,
   "PasswordRuleID" INTEGER,
@@ -1191,7 +1192,7 @@ CREATE TABLE "Schedules" (
   "RecurrenceRangeType" INTEGER,
   "RecurrenceCount" INTEGER,
   "RecurrenceEndDate" TIMESTAMP,
-  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "DateTimeAdded" TIMESTAMP DEFAULT CURRENT_TIMESTAMP NOT NULL,
   "IsDefault" SMALLINT NOT NULL,
   "TimeZone" VARCHAR(50),
   "IsUserDefined" SMALLINT NOT NULL,
@@ -1255,7 +1256,7 @@ CREATE TABLE "Servers" (
   "Port" INTEGER NOT NULL,
   "SiteID" INTEGER,
   "IsGatewayBRANELOR" SMALLINT NOT NULL,
-  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "DateTimeAdded" TIMESTAMP DEFAULT CURRENT_TIMESTAMP NOT NULL,
   "FailoverStartOn" INTEGER,
   "FailoverCheckDuration" INTEGER,
   "Enabled" SMALLINT NOT NULL,
@@ -1310,7 +1311,7 @@ CREATE TABLE "Sites" (
   "Phone" VARCHAR(20),
   "PrimaryContact" VARCHAR(100),
   "SecondaryContact" VARCHAR(100),
-  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "DateTimeAdded" TIMESTAMP DEFAULT CURRENT_TIMESTAMP NOT NULL,
   "IsDeleted" SMALLINT NOT NULL,
   "AssetOwner" VARCHAR(50),
   "MaintenanceCo" VARCHAR(50),
@@ -1482,7 +1483,7 @@ CREATE TABLE "Users" (
   "Email" VARCHAR(100),
   "Telephone" VARCHAR(30),
   "Mobile" VARCHAR(30),
-  "DateTimeAdded" TIMESTAMP NOT NULL,
+  "DateTimeAdded" TIMESTAMP DEFAULT CURRENT_TIMESTAMP NOT NULL,
   "IsDeleted" SMALLINT NOT NULL,
   "PasswordRuleID" INTEGER,
   "PasswordChangedTime" TIMESTAMP,
