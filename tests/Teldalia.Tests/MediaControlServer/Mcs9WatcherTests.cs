@@ -23,7 +23,7 @@ namespace Teldalia.Tests.MediaControlServer
             ProcessStatusInfo status = watcher.GetServiceStatus();
 
             Assert.Equal(ProcessStatus.OK, status.Status);
-            Assert.Contains("Security Service Status OK", status.StatusMessage);
+            Assert.Contains("Data Service Status OK", status.StatusMessage);
         }
     }
 }

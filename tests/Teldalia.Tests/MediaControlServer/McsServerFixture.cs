@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
+using Teldalia.Servers.Common.Interfaces;
 using Xunit;
 
 namespace Teldalia.Tests.MediaControlServer
@@ -47,13 +48,14 @@ namespace Teldalia.Tests.MediaControlServer
                 clientChannelRegistered = true;
             }
 
-            // The gateway services come up after the data and captain services; wait for the last.
+            // The data service is marshalled once the database is loaded; the gateway services
+            // follow it in the same start.
             DateTime until = DateTime.Now.AddSeconds(90);
             while (true)
             {
                 try
                 {
-                    if (Connect<ISecurityService>("SecurityService.rem").IsAlive())
+                    if (Connect<IBranelorDataService>("DataService.rem").IsAlive())
                         break;
                 }
                 catch (Exception)
