@@ -16,7 +16,7 @@ namespace Teldalia.Servers.Common.Security
     public class SecurityTokenService : MarshalByRefForever
     {
         //Static Consts
-        private const string rsaKey = "<RSAKeyValue>RSA_KEY_PLACEHOLDER</RSAKeyValue>";
+        private const string rsaKey = "<RSAKeyValue><Modulus>lXNwbW0lqXn3ywwQnFTE2tL+SJIUk50HQCcEyykyaLSvKSAHsZ6zsmMM4V6kBh2eqIk7UxGJW0UTk4DuWtAY8yb9A1IejpzR+SlWj1SKSS4wVyzbBjfAznoimCGN1xKiyVnA2Y2PBxOXWB8Xc2ik6xlWTWqJ/K7LedipHwYCLaE=</Modulus><Exponent>AQAB</Exponent><P>vRYPC4XM2vQk6OL+E+N02lFZubIbI4Zl3AkkO4eoHuII2rociiTQZZkFx26jsSrW8xnYKW7Gw1nWfHWFlrk/+w==</P><Q>ylaxjjItSVeiC9aKBIgjwwptJlfdLwaZCDzcrZvNjlfMr57QxWzm0jeMVNcSZRP6X+1YTHi5nrDx9w5Xv6XqEw==</Q><DP>gg1uA6rfn6lUyal2wA8uDArv/7z01ZZW8OSIuzku9S7akDZ58rona/m389exVuX0OfiIqNa8dxiPYcMjQuvfiQ==</DP><DQ>GYeYvZVNK3zYIGBAZ9P5lylgnj7l1IIjmut6+Ji49eXUGLCULOTRtuJ1XVsJoiFELQhYZMWyvfgbf42aur6naw==</DQ><InverseQ>Ay7R16qMz8CgmPc1VFFJ80MCcDLcW90JaAXslheBmCAg26BnibFWd1nP++o/0txRMsHJG0o1l1K09h5VMFQveA==</InverseQ><D>XYYkMRZAn1IIUzR1oJ8boaSwJFHmNonp46eHRGu/c+6+PoogxnJ+GYAKq25CTuFyTB201kL/JfKQUZo5jvLy6SHlcRtcdkUGFZz/N2vT+MJpgvPPT1bDmYA6zxcq21BO4WRFsH0KbFMojPlur39FDZQgJgqhNBAD9f9J1VVIOhE=</D></RSAKeyValue>";
 
         private static SecurityTokenService _instance;
 
