@@ -869,6 +869,11 @@ namespace Teldalia.Common.Security
         #region abstract field
 
         public readonly string SessionID;
+        /// <summary>
+        /// The channel's view of the host. It stays on the server when a session is sent to a
+        /// client.
+        /// </summary>
+        [NonSerialized]
         public readonly HostInformation HostInfo;
         public readonly string HostUri;
         public readonly int HostRemoteId;
