@@ -12,6 +12,7 @@ using Teldalia.InteropServer.Streams.Data;
 using Teldalia.InteropServer.Interfaces;
 using Teldalia.InteropServer.InteropService.OpenAPI;
 using Teldalia.Common.EventSystem;
+using System.Security.Authentication;
 
 namespace Teldalia.InteropServer.InteropService
 {

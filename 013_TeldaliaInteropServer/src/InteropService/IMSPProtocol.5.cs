@@ -19,6 +19,7 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Security;
 using Teldalia.Common.Protocols.SmartCenter.IMSP;
 using Teldalia.Common.Protocols.SmartCenter.Recognition;
+using Teldalia.InteropServer.Security;
 
 namespace Teldalia.InteropServer.InteropService
 {

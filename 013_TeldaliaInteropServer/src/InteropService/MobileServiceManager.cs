@@ -23,6 +23,7 @@ using System.Security.Cryptography.X509Certificates;
 using Teldalia.Stream.Rtsp.Server;
 using Teldalia.Common.Client;
 using Teldalia.InteropServer.Properties;
+using Teldalia.InteropServer.Security;
 
 namespace Teldalia.InteropServer.InteropService
 {

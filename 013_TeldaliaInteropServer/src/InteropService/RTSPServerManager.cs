@@ -23,6 +23,7 @@ using Teldalia.InteropServer.Services;
 using Teldalia.Stream.Rtsp;
 using Teldalia.Stream.Rtsp.Streams;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
+using Teldalia.InteropServer.Security;
 
 namespace Teldalia.InteropServer.InteropService
 {

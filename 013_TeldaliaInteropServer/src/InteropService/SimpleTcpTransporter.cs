@@ -12,6 +12,7 @@ using Teldalia.InteropServer.Streams;
 using Teldalia.InteropServer.Streams.Data;
 using Teldalia.InteropServer.Streams.Data.DataPacket;
 using Teldalia.InteropServer.Streams.Data.Streams;
+using System.Security.Authentication;
 
 
 
