@@ -43,7 +43,7 @@ namespace Teldalia.InteropServer.Interfaces
 
     public enum IMSObjectSenderType
     {
-        eCalrevoXMLType,
+        eGenelXMLType,
         None
     }
 }

@@ -34,6 +34,7 @@ namespace Teldalia.InteropServer.InteropService
         ChangePassword,
         GetOption,
         SetOption,
+        Application,
 
         GetIPDevices = 0x10000,
         GetIPDevice,
@@ -190,7 +191,8 @@ namespace Teldalia.InteropServer.InteropService
         Ascii = 1,
         Base64 = 2,
         UTF8 = 3,
-        UTF16 = 4
+        UTF16 = 4,
+        DEFAULT = 0
     }
 
 
