@@ -188,7 +188,7 @@ namespace Teldalia.InteropServer.InteropService
 				}
 
 				// Command types with no case here fall out of the switch and still receive OK.
-				switch (ptzCmd.CommandType)
+				switch ((IMSPNPTZCommandType)ptzCmd.CommandType)
 				{
 					case IMSPNPTZCommandType.NPTZType_PanTiltMove: //Pan, Tilt Move.
 					{
