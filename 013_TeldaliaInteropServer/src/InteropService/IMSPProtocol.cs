@@ -15,6 +15,7 @@ using Teldalia.Common.Data;
 using Teldalia.Common.VideoSystem;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.Client;
+using Teldalia.Common.Protocols.SmartCenter.IMSP;
 using Teldalia.InteropServer.Interfaces;
 using Teldalia.InteropServer.Services;
 using Teldalia.InteropServer.Streams;
