@@ -530,6 +530,24 @@ namespace Teldalia.InteropServer.HealthCheck
             return DataStore.AddEntity<Teldalia.Common.Entities.HealthCheck>(hc, transID);
         }
 
+        /// <summary>
+        /// Adds the status rows of one health check under the HealthCheck row they belong to.
+        /// </summary>
+        private void AddStatusData<T>(int healthCheckID, List<T> statuses, int transID)
+            where T : TeldaliaBase, IHealthCheckStatus
+        {
+            if (statuses == null)
+            {
+                return;
+            }
+
+            foreach (T status in statuses)
+            {
+                status.HealthCheckID = healthCheckID;
+                DataStore.AddEntity<T>(status, transID);
+            }
+        }
+
         #endregion
 
         private void ConnectDevicesProc(object objState)

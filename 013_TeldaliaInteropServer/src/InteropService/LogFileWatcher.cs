@@ -267,7 +267,7 @@ public class LogFileWatcher : IDisposable {
                 selectQueryBuilder.TopRecords = 1;
                 selectQueryBuilder.AddColumns(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.FileDateTime)));
                 selectQueryBuilder.AddFromTables(new TableClause(TeldaliaSchema.GetTableName(EntityType.EndPointFile)));
-                selectQueryBuilder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.DeviceID)), DbComparison.Equal, deviceID);
+                selectQueryBuilder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.DeviceID)), DbComparison.Equals, deviceID);
                 selectQueryBuilder.AddOrderBy(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.FileDateTime)), Teldalia.Common.Data.Sql.QueryBuilder.Enums.Sorting.Descending);
                 command.CommandText = selectQueryBuilder.BuildQuery();
             }
@@ -631,7 +631,7 @@ public class LogFileWatcher : IDisposable {
                         SortedBindingList<EndPointFile> files = this.DbDataService.GetFilteredEntityList<EndPointFile>(new EntityFilterCriteria() {
                             FilterField = EntityField.FileName,
                             FilterCriteria = Path.GetFileName(filePath),
-                            FilterComparison = DbComparison.Equal
+                            FilterComparison = DbComparison.Equals
                         });
                         foreach(EndPointFile nextFile in files) {
                             if(nextFile.DeviceID != deviceID) continue;
@@ -658,7 +658,7 @@ public class LogFileWatcher : IDisposable {
                         SortedBindingList<EndPointLog> logList = this.DbDataService.GetFilteredEntityList<EndPointLog>(new EntityFilterCriteria() {
                             FilterField = EntityField.EndPointFileID,
                             FilterCriteria = endPointFile.ID,
-                            FilterComparison = DbComparison.Equal
+                            FilterComparison = DbComparison.Equals
                         });
                         // Lines already stored for this record are counted. The first cnt
                         // non-empty lines are skipped, so an appended file adds only its new

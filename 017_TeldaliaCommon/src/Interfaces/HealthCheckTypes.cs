@@ -97,6 +97,7 @@ namespace Teldalia.Common.Interfaces
     /// </summary>
     public interface IHealthCheckStatus
     {
+        int HealthCheckID { get; set; }
     }
 
     /// <summary>
@@ -122,6 +123,7 @@ namespace Teldalia.Common.Interfaces
         string LoginName { get; }
         string Password { get; }
         bool StatusUpdated { get; }
+        DateTime StatusUpdatedTime { get; }
         bool SupportLogExport { get; }
         bool Connect(string address, int port, string user, string password);
         void Disconnect();
