@@ -15,7 +15,6 @@ using Teldalia.InteropServer.Services;
 using Teldalia.InteropServer.Streams;
 using Teldalia.InteropServer.Streams.Data;
 using ArchiveVideoSearchDataList = System.Collections.Generic.Dictionary<string, Teldalia.Common.Entities.ArchiveVideoSearch>;
-using DVRChannel = Teldalia.Stream.Rtsp.DVRChannel;
 using VSCameraStatus = Teldalia.Common.VideoSystem.VSCameraStatus;
 using VSConvert = Teldalia.Common.VideoSystem.Services.VSConvert;
 using VSDisplayImageUtility = Teldalia.Common.VideoSystem.VSDisplayImageUtility;

@@ -10,8 +10,6 @@ using Teldalia.InteropServer.Interfaces;
 using Teldalia.InteropServer.Security;
 using Teldalia.InteropServer.Streams;
 using Teldalia.InteropServer.Streams.Data;
-using Teldalia.InteropServer.Streams.Data.DataPacket;
-using Teldalia.InteropServer.Streams.Data.Streams;
 using System.Security.Authentication;
 
 
