@@ -2,14 +2,10 @@ using System;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Net;
-using Teldalia.Common.Stream;
-using Teldalia.Common.Services;
 using Teldalia.InteropServer.Services;
 using Teldalia.InteropServer.Properties;
-using Teldalia.InteropServer.Stream;
 using Teldalia.InteropServer.InteropService;
 using Teldalia.InteropServer.HealthCheck;
-using Teldalia.InteropServer.Utilities;
 using Teldalia.Common.Data;
 
 namespace Teldalia.InteropServer

@@ -2,27 +2,18 @@ namespace Teldalia.InteropServer.InteropService
 {
     using System;
     using System.Net.Sockets;
-    using Genuine.Protocols.Messages;
     using Teldalia.Common.Data;
-    using Teldalia.Common.Data.DataModels;
-    using Teldalia.Common.Data.DataObject;
     using Teldalia.Common.Entities;
     using Teldalia.Common.Generic;
     using Teldalia.Common.Client;
-    using Teldalia.Common.MessagingProtocols;
-    using Teldalia.Common.MessagingProtocols.IMSP;
     using Teldalia.Common.VideoSystem;
     using Teldalia.Common.VideoSystem.Types;
-    using Teldalia.Common.VideoSystem.Types.BasicTypes;
-    using Teldalia.Common.VideoSystem.Types.Protocols;
+    using static Teldalia.Common.VideoSystem.Types.BasicTypes;
     using Teldalia.InteropServer.Interfaces;
 
-    using Teldalia.Common.Utilities;
-    using Teldalia.Data;
 
     using Teldalia.InteropServer.Services;
     using Teldalia.InteropServer.InteropService.OpenAPI;
-    using Teldalia.InteropServer.InteropService.AccessControl;
 
     public partial class IMSPProtocol : IServerProtocol
     {

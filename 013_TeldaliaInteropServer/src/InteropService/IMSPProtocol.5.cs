@@ -3,7 +3,6 @@ using System.Data;
 using System.Xml.Serialization;
 
 using Teldalia.Common.Entities;
-using Teldalia.Common.Frames;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Actions;
 using Teldalia.Common.Data;
@@ -12,7 +11,6 @@ using Teldalia.Common.VideoSystem;
 using Teldalia.Common.VideoSystem.Types;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.InteropServer.Interfaces;
-using Teldalia.InteropServer.Config;
 using Teldalia.InteropServer.Services;
 using Teldalia.InteropServer.Data;
 using Teldalia.Common.Client;

@@ -14,10 +14,6 @@ using Teldalia.InteropServer.Interfaces;
 using Teldalia.InteropServer.Services;
 using Teldalia.InteropServer.Streams;
 using Teldalia.InteropServer.Streams.Data;
-using ArchiveVideoSearchDataList = System.Collections.Generic.Dictionary<string, Teldalia.Common.Entities.ArchiveVideoSearch>;
-using VSCameraStatus = Teldalia.Common.VideoSystem.VSCameraStatus;
-using VSConvert = Teldalia.Common.VideoSystem.Services.VSConvert;
-using VSDisplayImageUtility = Teldalia.Common.VideoSystem.VSDisplayImageUtility;
 
 namespace Teldalia.InteropServer.InteropService
 {

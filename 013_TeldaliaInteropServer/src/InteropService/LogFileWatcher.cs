@@ -5,7 +5,6 @@ using Teldalia.Common;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using System.IO;
-using Teldalia.InteropServer.Util;
 using Teldalia.Common.Data;
 using System.Threading;
 using System.Data;

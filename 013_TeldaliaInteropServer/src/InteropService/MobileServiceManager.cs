@@ -9,7 +9,6 @@ using Teldalia.Common.Entities;
 using Teldalia.InteropServer.Services;
 using Teldalia.InteropServer;
 using Teldalia.Common.Protocols.SmartCenter.IMSP;
-using Teldalia.InteropServer.Messages;
 using Teldalia.InteropServer.Data;
 using Teldalia.InteropServer.Interfaces;
 using Teldalia.Common.Data;

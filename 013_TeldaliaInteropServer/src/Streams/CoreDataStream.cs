@@ -8,7 +8,6 @@ using Teldalia.Common.VideoSystem.Interfaces;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Data;
 using Teldalia.Client.Shared.EventHandlers;
-using Teldalia.Common.VideoSystem.Events.EventOfStreaming;
 using Teldalia.InteropServer.InteropService.OpenAPI;
 using Teldalia.InteropServer.Services;
 using Teldalia.InteropServer.Streams.Data;
