@@ -1289,7 +1289,7 @@ namespace Teldalia.InteropServer.InteropService
             ServicePointManager.ServerCertificateValidationCallback += new RemoteCertificateValidationCallback(ValidateServerCertificate);
             byte[] byteArray = Encoding.UTF8.GetBytes(postData);
 
-            HttpWebRequest connectionRequest = (HttpWebRequest)WebRequest.Create("https://android.googleapis.com/gcm/send");
+            HttpWebRequest connectionRequest = (HttpWebRequest)WebRequest.Create(Settings.Default.PushNotifyUrl);
             connectionRequest.Method = "POST";
             connectionRequest.KeepAlive = false;
             connectionRequest.ContentType = contentType;

@@ -165,5 +165,14 @@ namespace Teldalia.InteropServer.Properties {
                 return ((int)(this["TransactionTimeoutSeconds"]));
             }
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://android.googleapis.com/gcm/send")]
+        public string PushNotifyUrl {
+            get {
+                return ((string)(this["PushNotifyUrl"]));
+            }
+        }
     }
 }
