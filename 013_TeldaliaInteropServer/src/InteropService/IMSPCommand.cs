@@ -5,23 +5,26 @@ using System.Text;
 namespace Teldalia.InteropServer.InteropService
 {
     /// <summary>
-    /// One IMSP message. On the wire a message is a start line, header fields and the content:
+    /// One IMSP message. On the wire a message is a start line and its fields, one a line, the
+    /// Content field last; ContentLength bytes of content follow "Content: " and an empty line
+    /// ends the message:
     /// <code>
-    /// IMSP/1.0                      (a reply: IMSP/1.0 &lt;code&gt; &lt;name&gt;)
-    /// MessageID: 7
-    /// FieldType: String             (String: Command is the command name; Hex: its value, e.g. 0x10002)
+    /// IMSP/1.0                      (a reply: IMSP/1.0 &lt;code&gt; &lt;name&gt;, e.g. IMSP/1.0 405 AuthorizeFail)
+    /// MessageID: 7                  (optional, echoed in the reply)
+    /// FieldType: String             (optional; Hex: Command is the value, e.g. 0x10002)
     /// Command: GetCameras
     /// ContentEncoding: None         (None, Ascii, Base64, UTF8, UTF16)
     /// ContentLength: 38
-    ///                               (empty line, then ContentLength bytes of content)
+    /// Content: &lt;?xml ...?&gt;...
     /// </code>
-    /// Lines end with CR LF.
+    /// Lines end with CR LF; the message ends with CR LF CR LF.
     /// </summary>
     public class IMSPCommand
     {
         public const string Version = "1.0";
         private const string StartToken = "IMSP/";
         private const int MaxHeaderSize = 8192;
+        private const string CrLf = "\r\n";
 
         public string MessageID { get; set; }
         public IMSPFieldType FieldTypeEnum { get; set; }
@@ -69,8 +72,8 @@ namespace Teldalia.InteropServer.InteropService
             parsedSize = 0;
             command = null;
 
-            int headerEnd = IndexOf(data, size, "\r\n\r\n");
-            if (headerEnd < 0)
+            int lineEnd = IndexOf(data, 0, size, CrLf);
+            if (lineEnd < 0)
             {
                 if (size > MaxHeaderSize)
                 {
@@ -79,12 +82,11 @@ namespace Teldalia.InteropServer.InteropService
                 }
                 return IMSPErrorCode.OK;
             }
-            int contentStart = headerEnd + 4;
 
-            string[] lines = Encoding.ASCII.GetString(data, 0, headerEnd).Split(new string[] { "\r\n" }, StringSplitOptions.None);
-            if (!lines[0].StartsWith(StartToken))
+            string startLine = Encoding.ASCII.GetString(data, 0, lineEnd);
+            if (!startLine.StartsWith(StartToken))
             {
-                parsedSize = contentStart;
+                parsedSize = lineEnd + 2;
                 return IMSPErrorCode.InvalidSyntax;
             }
 
@@ -92,19 +94,48 @@ namespace Teldalia.InteropServer.InteropService
             string commandText = null;
             string encodingText = null;
             int contentLength = 0;
-            for (int n = 1; n < lines.Length; n++)
+            int contentStart = -1;
+            int pos = lineEnd + 2;
+            while (true)
             {
-                int colon = lines[n].IndexOf(':');
+                lineEnd = IndexOf(data, pos, size, CrLf);
+                if (lineEnd < 0)
+                {
+                    if (size > MaxHeaderSize)
+                    {
+                        parsedSize = size;
+                        return IMSPErrorCode.InvalidSyntax;
+                    }
+                    return IMSPErrorCode.OK;
+                }
+
+                // An empty line ends a message that has no Content field.
+                if (lineEnd == pos)
+                {
+                    pos += 2;
+                    break;
+                }
+
+                string line = Encoding.ASCII.GetString(data, pos, lineEnd - pos);
+                int colon = line.IndexOf(':');
                 if (colon <= 0)
                 {
-                    parsedSize = contentStart;
+                    parsedSize = lineEnd + 2;
+                    command = cmd;
                     return IMSPErrorCode.InvalidSyntax;
                 }
 
-                string value = lines[n].Substring(colon + 1).Trim();
+                string value = line.Substring(colon + 1).Trim();
                 IMSPFieldKind kind;
-                if (!TryParseEnum(lines[n].Substring(0, colon).Trim(), out kind))
-                    continue;
+                TryParseEnum(line.Substring(0, colon).Trim(), out kind);
+                if (kind == IMSPFieldKind.Content)
+                {
+                    // The content is read by its length: XML content holds line breaks too.
+                    contentStart = pos + colon + 1;
+                    if (contentStart < size && data[contentStart] == (byte)' ')
+                        contentStart++;
+                    break;
+                }
 
                 switch (kind)
                 {
@@ -113,13 +144,8 @@ namespace Teldalia.InteropServer.InteropService
                         break;
                     case IMSPFieldKind.FieldType:
                         IMSPFieldType fieldType;
-                        if (!TryParseEnum(value, out fieldType))
-                        {
-                            parsedSize = contentStart;
-                            command = cmd;
-                            return IMSPErrorCode.InvalidSyntax;
-                        }
-                        cmd.FieldTypeEnum = fieldType;
+                        if (TryParseEnum(value, out fieldType))
+                            cmd.FieldTypeEnum = fieldType;
                         break;
                     case IMSPFieldKind.Command:
                         commandText = value;
@@ -130,24 +156,38 @@ namespace Teldalia.InteropServer.InteropService
                     case IMSPFieldKind.ContentLength:
                         if (!int.TryParse(value, out contentLength) || contentLength < 0)
                         {
-                            parsedSize = contentStart;
+                            parsedSize = lineEnd + 2;
                             command = cmd;
                             return IMSPErrorCode.InvalidSyntax;
                         }
                         break;
                 }
+                pos = lineEnd + 2;
             }
 
-            // The whole message is waited for first, so an error always drops all of it.
-            if (contentStart + contentLength > size)
-                return IMSPErrorCode.OK;
+            if (contentStart >= 0)
+            {
+                // Content, then the empty line that ends the message.
+                if (contentStart + contentLength + 4 > size)
+                    return IMSPErrorCode.OK;
 
-            parsedSize = contentStart + contentLength;
-            cmd.ContentLength = contentLength;
-            cmd.Content = Encoding.UTF8.GetString(data, contentStart, contentLength);
+                cmd.ContentLength = contentLength;
+                cmd.Content = Encoding.UTF8.GetString(data, contentStart, contentLength);
+                pos = contentStart + contentLength;
+                if (IndexOf(data, pos, pos + 4, CrLf + CrLf) != pos)
+                {
+                    int next = IndexOf(data, pos, size, CrLf + CrLf);
+                    parsedSize = next < 0 ? size : next + 4;
+                    command = cmd;
+                    return IMSPErrorCode.InvalidEndSyntax;
+                }
+                pos += 4;
+            }
+
+            parsedSize = pos;
             command = cmd;
 
-            if (lines[0].Substring(StartToken.Length).Trim() != Version)
+            if (startLine.Substring(StartToken.Length).Trim() != Version)
                 return IMSPErrorCode.MismatchVersion;
 
             if (encodingText != null)
@@ -180,12 +220,15 @@ namespace Teldalia.InteropServer.InteropService
             sb.AppendFormat("{0}: {1}\r\n", IMSPFieldKind.Command,
                 fieldType == IMSPFieldType.Hex ? "0x" + ((int)commandType).ToString("X") : commandType.ToString());
             sb.AppendFormat("{0}: {1}\r\n", IMSPFieldKind.ContentEncoding, encodingType);
-            sb.AppendFormat("{0}: {1}\r\n\r\n", IMSPFieldKind.ContentLength, body.Length);
+            sb.AppendFormat("{0}: {1}\r\n", IMSPFieldKind.ContentLength, body.Length);
+            sb.AppendFormat("{0}: ", IMSPFieldKind.Content);
 
             byte[] header = Encoding.ASCII.GetBytes(sb.ToString());
-            byte[] packet = new byte[header.Length + body.Length];
+            byte[] end = Encoding.ASCII.GetBytes(CrLf + CrLf);
+            byte[] packet = new byte[header.Length + body.Length + end.Length];
             Buffer.BlockCopy(header, 0, packet, 0, header.Length);
             Buffer.BlockCopy(body, 0, packet, header.Length, body.Length);
+            Buffer.BlockCopy(end, 0, packet, header.Length + body.Length, end.Length);
             return packet;
         }
 
@@ -219,10 +262,13 @@ namespace Teldalia.InteropServer.InteropService
             return Enum.TryParse(text, true, out value);
         }
 
-        private static int IndexOf(byte[] data, int size, string token)
+        /// <summary>
+        /// First place of token in data[start, end), or -1.
+        /// </summary>
+        private static int IndexOf(byte[] data, int start, int end, string token)
         {
             byte[] t = Encoding.ASCII.GetBytes(token);
-            for (int n = 0; n + t.Length <= size; n++)
+            for (int n = start; n + t.Length <= end; n++)
             {
                 int k = 0;
                 while (k < t.Length && data[n + k] == t[k]) k++;
