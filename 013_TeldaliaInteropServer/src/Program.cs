@@ -49,7 +49,7 @@ namespace Teldalia.InteropServer
                             bRunAsApplication = true;
                             break;
                         default:
-                            LogWriter.WriteLogEntry("Unknown argement : {0}", args[0].Substring(1).ToLowerInvariant());
+                            LogWriter.WriteLogEntry(string.Format("Unknown argement : {0}", args[0].Substring(1).ToLowerInvariant()));
                             break;
                     }
                 }
