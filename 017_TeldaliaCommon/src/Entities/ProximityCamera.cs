@@ -7,9 +7,7 @@ using System.ComponentModel;
 using Teldalia.Common.Data;
 using Teldalia.Common.Client;
 
-using Teldalia.Common.Entities.QS;
 
-using Prop = Teldalia.Common.Logic.PropertyManager;
 
 namespace Teldalia.Common.Entities
 {
