@@ -1,0 +1,143 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Teldalia.Common.Client;
+using Teldalia.Common.Entities;
+using Teldalia.Common.Interfaces;
+using Teldalia.Servers.Common.Interfaces;
+using Teldalia.Tests.MediaControlServer;
+
+namespace Teldalia.Tests.InteropServer
+{
+    // Starts the real InteropServer.exe in console mode (-c) under Mono beside the Media Control
+    // Server of McsServerFixture, once for all Interop tests: an Interop Server record at
+    // 127.0.0.1:8746 is added and the gateway is asked to register with its CaptainService.rem,
+    // after which the Interop Server connects back and opens its IMSP port (8747 by default).
+    public static class InteropServerProcess
+    {
+        public const string Host = "127.0.0.1";
+        public const int RemotingPort = 8746;
+        public const int ImspPort = 8747;
+
+        private static readonly object sync = new object();
+        private static readonly StringBuilder output = new StringBuilder();
+        private static Process process;
+
+        public static string Output
+        {
+            get { lock (output) return output.ToString(); }
+        }
+
+        public static void Ensure(McsServerFixture mcs)
+        {
+            lock (sync)
+            {
+                if (process != null)
+                    return;
+
+                string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                    "..", "..", "..", "..", "..", "013_TeldaliaInteropServer", "bin", "Debug", "net48", "InteropServer.exe"));
+                var psi = new ProcessStartInfo("mono", "\"" + exe + "\" -c")
+                {
+                    UseShellExecute = false,
+                    WorkingDirectory = Path.GetDirectoryName(exe),
+                    RedirectStandardOutput = true,
+                    RedirectStandardError = true
+                };
+                psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+                process = Process.Start(psi);
+                process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+                process.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+                process.BeginOutputReadLine();
+                process.BeginErrorReadLine();
+                AppDomain.CurrentDomain.ProcessExit += (s, e) => Stop();
+
+                WaitForPort(RemotingPort);
+
+                mcs.Connect<ISecurityService>("SecurityService.rem").Login(ClientApplicationType.AdminTool, McsServerFixture.AdminName, McsServerFixture.PasswordHash(""), false);
+                IBranelorDataService data = mcs.Connect<IBranelorDataService>("DataService.rem");
+                Server interop = new Server();
+                interop.ServerType = ServerType.InteropServer;
+                interop.HostName = "localhost";
+                interop.IP = Host;
+                interop.Port = RemotingPort;
+                interop.Enabled = true;
+                int id = data.AddEntity(interop);
+                mcs.Connect<IBranelorCaptainService>("CaptainService.rem").RequestGatewayRegistration(id);
+
+                WaitForPort(ImspPort);
+            }
+        }
+
+        private static void WaitForPort(int port)
+        {
+            DateTime until = DateTime.Now.AddSeconds(90);
+            while (true)
+            {
+                try
+                {
+                    using (TcpClient client = new TcpClient())
+                    {
+                        client.Connect(Host, port);
+                        return;
+                    }
+                }
+                catch (SocketException)
+                {
+                    if (process.HasExited || DateTime.Now > until)
+                        throw new InvalidOperationException("InteropServer did not open port " + port + ":\n" + Output);
+                    Thread.Sleep(1000);
+                }
+            }
+        }
+
+        public static void Stop()
+        {
+            try
+            {
+                if (process != null && !process.HasExited)
+                {
+                    process.Kill();
+                    process.WaitForExit(10000);
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Sends one IMSP message and reads the reply (start line, fields, content, empty line).
+        /// </summary>
+        public static string Imsp(NetworkStream net, string command, string content)
+        {
+            string message = "IMSP/1.0\r\nMessageID: 1\r\nCommand: " + command + "\r\nContentEncoding: None\r\nContentLength: "
+                + Encoding.UTF8.GetByteCount(content) + "\r\nContent: " + content + "\r\n\r\n";
+            byte[] data = Encoding.UTF8.GetBytes(message);
+            net.Write(data, 0, data.Length);
+
+            StringBuilder reply = new StringBuilder();
+            int contentLength = -1;
+            while (true)
+            {
+                int c = net.ReadByte();
+                if (c < 0)
+                    return reply.ToString();
+                reply.Append((char)c);
+                string text = reply.ToString();
+                if (contentLength < 0 && text.EndsWith("Content: "))
+                {
+                    int at = text.IndexOf("ContentLength: ");
+                    contentLength = int.Parse(text.Substring(at + 15, text.IndexOf('\r', at) - at - 15));
+                    byte[] body = new byte[contentLength + 4];
+                    for (int read = 0; read < body.Length; )
+                        read += net.Read(body, read, body.Length - read);
+                    return text + Encoding.UTF8.GetString(body, 0, contentLength);
+                }
+            }
+        }
+    }
+}
