@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Belikov.GenuineChannels;
 using Belikov.GenuineChannels.DotNetRemotingLayer;
 using Belikov.GenuineChannels.TransportContext;
@@ -162,7 +163,10 @@ public class RemoteServiceAdapter : IDisposable {
 
                 this.eventReceiver = new RemoteEventReceiver();
                 this.eventReceiver.EventFired += new EventHandler<EventFiredArgs>(this.eventReceiver_EventFired);
-                this.eventReceiverID = this.eventService.SubscribeToEvents(this.eventReceiver, null, true, true);
+                // Every event type: the IMSP sessions pick the events their clients asked for.
+                List<int> events = new List<int>();
+                foreach(EventTypeEnum eventType in Enum.GetValues(typeof(EventTypeEnum))) events.Add((int)eventType);
+                this.eventReceiverID = this.eventService.SubscribeToEvents(this.eventReceiver, events, true, true);
 
                 this.actionHandler = new RemoteActionHandler(ActionHandlerType.InteropServer);
                 this.actionHandler.ActionFired += new EventHandler<ActionFiredArgs>(this.actionHandler_ActionFired);
