@@ -40,7 +40,7 @@ namespace Teldalia.InteropServer.Services
             {
                 channel = Remoting.RegisterServerChannel(SERVER_CHANNEL_PORT,
                     SERVER_CHANNEL_NAME,
-                    RemotingChannelType.Default) as GenuineTcpChannel;
+                    RemotingChannelType.TCP) as GenuineTcpChannel;
             }
             catch (Exception ex)
             {
