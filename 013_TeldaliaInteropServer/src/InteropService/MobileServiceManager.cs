@@ -611,7 +611,7 @@ namespace Teldalia.InteropServer.InteropService
                     if (session.Protocol.CurrentHost == null) continue;
 
                     if ((user.UserID == session.Protocol.LoginUser.ID) &&
-                    (session.Protocol.CurrentHost.HostTypeName == ClientApplicationType.smartPolice.ToString()))
+                    (session.Protocol.CurrentHost.HostTypeName == ClientApplicationType.SmartPolice.ToString()))
                     {
                         if (user.IsConnected == false)
                         {
@@ -681,7 +681,7 @@ namespace Teldalia.InteropServer.InteropService
                         if (session.Protocol.LoginUser == null) continue;
                         if (session.Protocol.CurrentHost == null) continue;
 
-                        if (session.Protocol.CurrentHost.HostTypeName != ClientApplicationType.smartPolice.ToString()) continue;
+                        if (session.Protocol.CurrentHost.HostTypeName != ClientApplicationType.SmartPolice.ToString()) continue;
                         #endregion
 
                         if (session.Protocol.LoginUser.UserID == info.ActionItem.UserID)
@@ -828,7 +828,7 @@ namespace Teldalia.InteropServer.InteropService
                         if (session.Protocol.LoginUser == null) continue;
                         if (session.Protocol.CurrentHost == null) continue;
 
-                        if (session.Protocol.CurrentHost.HostTypeName != ClientApplicationType.smartPolice.ToString()) continue;
+                        if (session.Protocol.CurrentHost.HostTypeName != ClientApplicationType.SmartPolice.ToString()) continue;
                         #endregion
 
                         if (session.Protocol.LoginUser.UserID == info.EventInstance.UserID)

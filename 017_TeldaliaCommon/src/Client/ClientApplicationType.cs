@@ -23,6 +23,7 @@ namespace Teldalia.Common.Client
 		EventDashboard,
 		BackupViewer,
 		SimpleViewer,
+		SmartPolice,
 		/// <summary>
 		/// Mobile and ExternalClient have fixed values. New members added after SimpleViewer
 		/// continue from 21.
