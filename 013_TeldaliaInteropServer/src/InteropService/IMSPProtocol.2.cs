@@ -414,22 +414,22 @@ namespace Teldalia.InteropServer.InteropService
 					eventDataPacket.EventAlarmInfo.channel = (System.Byte)(Convert.ToInt32(serverChannel.ChannelNo - 1));
 					eventDataPacket.EventAlarmInfo.time = OpenAPIServiceManager.Instance.DateTimetoUint(eventInstance.EventDateTime);
 
-					if (eventInstance.EventType == EventTypeEnum.MotionStart)
+					if (eventInstance.EventType == EventTypeEnum.MotionDetected)
 					{
 						eventDataPacket.EventAlarmInfo.eventType = EventDataPacket.enEventType.EVENT_TYPE_MOTION;
 						eventDataPacket.EventAlarmInfo.onoff = true;
 					}
-					else if (eventInstance.EventType == EventTypeEnum.General_SensorInputClosedCircuit)
+					else if (eventInstance.EventType == EventTypeEnum.SensorAck)
 					{
 						eventDataPacket.EventAlarmInfo.eventType = EventDataPacket.enEventType.EVENT_TYPE_SENSOR;
 						eventDataPacket.EventAlarmInfo.onoff = true;
 					}
-					else if (eventInstance.EventType == EventTypeEnum.General_RelayOpen)
+					else if (eventInstance.EventType == EventTypeEnum.RelayOn)
 					{
 						eventDataPacket.EventAlarmInfo.eventType = EventDataPacket.enEventType.EVENT_TYPE_RELAY;
 						eventDataPacket.EventAlarmInfo.onoff = true;
 					}
-					else if (eventInstance.EventType == EventTypeEnum.General_RelayClose)
+					else if (eventInstance.EventType == EventTypeEnum.RelayOff)
 					{
 						eventDataPacket.EventAlarmInfo.eventType = EventDataPacket.enEventType.EVENT_TYPE_RELAY;
 						eventDataPacket.EventAlarmInfo.onoff = false;

@@ -85,7 +85,7 @@ namespace Teldalia.InteropServer.InteropService
                     case IMSPRequestSmartAlarm.RequestCommandType.Complete:
                         {
                             //EventLog
-                            EventService.ReportEvent(EventTypeEnum.SYS_SMART_POLICE_COMPLETE, EventSourceType.User, this.LoginUser.UserID, content, DateTime.Now);
+                            EventService.ReportEvent(EventTypeEnum.CompletedMobileAlarm, EventSourceType.User, this.LoginUser.UserID, content, DateTime.Now);
                             OnDataSend(command, IMSPErrorCode.OK);
                             return true;
                         }
@@ -204,7 +204,7 @@ namespace Teldalia.InteropServer.InteropService
                                 user.EventLogID = -1;
                                 user.DeviceID = -1;
                                 user.AlarmCheckID = -1;
-                                user.EventType = EventTypeEnum.Reserved;
+                                user.EventType = EventTypeEnum.Unknown;
                                 if (DataStore is ServerDataStore) (DataStore as ServerDataStore).UpdateCustomField(user);
 
                                 if (EventService != null)
@@ -288,7 +288,7 @@ namespace Teldalia.InteropServer.InteropService
                                 user.EventLogID = -1;
                                 user.DeviceID = -1;
                                 user.AlarmCheckID = -1;
-                                user.EventType = EventTypeEnum.Reserved;
+                                user.EventType = EventTypeEnum.Unknown;
                                 if (DataStore is ServerDataStore) (DataStore as ServerDataStore).UpdateCustomField(user);
 
                                 if (EventService != null)
@@ -361,7 +361,7 @@ namespace Teldalia.InteropServer.InteropService
                 response.AlarmCategory = alarmCategoryName;
                 response.AllowDisplay = true;
 
-                if (response.AlarmType == (Int32)EventTypeEnum.SmartAlarm || response.AlarmType == (Int32)EventTypeEnum.Alarm || response.AlarmType == (Int32)EventTypeEnum.FaceRecognizeAlarm)
+                if (response.AlarmType == (Int32)EventTypeEnum.SmartAlarm || response.AlarmType == (Int32)EventTypeEnum.AlarmTriggered || response.AlarmType == (Int32)EventTypeEnum.FaceRecognitionDetected)
                 {
                     DownloadImage downloadImage = new DownloadImage(remoteAdapter.DataServiceAdapter, response.EventLogID);
                     response.ImageURL = downloadImage.ImageURL;

@@ -725,7 +725,7 @@ namespace Teldalia.InteropServer.InteropService
                 // written from here.
                 if (!this.remoteAdapter.DataStore.SystemSettings.General_UseSmartPolice)
                 {
-                    ReportEvent(EventTypeEnum.UserLogout);
+                    ReportEvent(EventTypeEnum.UserLoggedOff);
 
                     try
                     {
@@ -744,7 +744,7 @@ namespace Teldalia.InteropServer.InteropService
                     }
 
                     EndPointLog log = new EndPointLog();
-                    log.EventTypeID = (int)EventTypeEnum.UserLogout;
+                    log.EventTypeID = (int)EventTypeEnum.UserLoggedOff;
                     log.HostID = CurrentHost.ID;
                     log.UserID = loginUser.ID;
                     log.EventDateTime = DateTime.UtcNow;

@@ -730,9 +730,9 @@ namespace Teldalia.InteropServer.InteropService
 
 				(dataStore as ServerDataStore)?.UpdateCustomField(CurrentHost);
 
-				ReportEvent(EventTypeEnum.Event_User_Login);
+				ReportEvent(EventTypeEnum.UserLoggedIn);
 				EndPointLog login = new EndPointLog();
-				login.EventTypeID = (int)EventTypeEnum.Event_User_Login;
+				login.EventTypeID = (int)EventTypeEnum.UserLoggedIn;
 				login.HostID = CurrentHost.ID;
 				login.UserID = loginUser.ID;
 				login.EventDateTime = DateTime.UtcNow;
@@ -749,7 +749,7 @@ namespace Teldalia.InteropServer.InteropService
 
 				var eventConnectLost = new IMSPRequestEvent();
 				eventConnectLost.Category = EventGroupEnum.EventGroup_Connection.ToString();
-				eventConnectLost.EventType = EventTypeEnum.Event_Connection_Connect_Lost.ToString();
+				eventConnectLost.EventType = EventTypeEnum.DeviceConnectionLoss.ToString();
 
 				var eventDiskFailed = new IMSPRequestEvent();
 				eventDiskFailed.Category = EventGroupEnum.EventGroup_StorageManager.ToString();

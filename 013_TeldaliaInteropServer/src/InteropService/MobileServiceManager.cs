@@ -1066,7 +1066,7 @@ namespace Teldalia.InteropServer.InteropService
                         // OBSTACLE_DETECTION, and only when both event log IDs are positive. A
                         // failure is logged and leaves the URL empty, so the alarm is still sent
                         // without an image.
-                        if ((e.ActionMessage.SourceEventMessage.EventType == EventTypeEnum.LPR_ALARM) ||
+                        if ((e.ActionMessage.SourceEventMessage.EventType == EventTypeEnum.LPRDetection) ||
                             (e.ActionMessage.SourceEventMessage.EventType == EventTypeEnum.ALPR_WHITE_LIST) ||
                             (e.ActionMessage.SourceEventMessage.EventType == EventTypeEnum.OBSTACLE_DETECTION))
                         {
@@ -1147,7 +1147,7 @@ namespace Teldalia.InteropServer.InteropService
                 _polUser.EventLogID = -1;
                 _polUser.DeviceID = -1;
                 _polUser.AlarmCheckID = -1;
-                _polUser.EventType = EventTypeEnum.UNDEFINED;
+                _polUser.EventType = EventTypeEnum.Unknown;
                 
                 ((ServerDataStore)DataStore).UpdateCustomField(_polUser);
 
@@ -1204,7 +1204,7 @@ namespace Teldalia.InteropServer.InteropService
                 _polUser.EventLogID = -1;
                 _polUser.DeviceID = -1;
                 _polUser.AlarmCheckID = -1;
-                _polUser.EventType = EventTypeEnum.UNDEFINED;
+                _polUser.EventType = EventTypeEnum.Unknown;
                 _polUser.ProgressType = SmartPolice.SmartPoliceProgressType.eNormal;
                 ((ServerDataStore)DataStore).UpdateCustomField(_polUser);
 

@@ -182,7 +182,19 @@ namespace Teldalia.Common.Entities
         RequestMobileAlarm = 1501,
         CompletedMobileAlarm = 1502,
         MobileEmergencyNotification = 1503,
-        MobileRequestSearchVideo = 1504
+        MobileRequestSearchVideo = 1504,
+
+        // Interop Server: SmartPolice mobiles, push alarms and the events IMSP clients ask for
+        SmartAlarm = 1701,
+        SysSmartPoliceStop = 1702,
+        SYS_SMART_POLICE_SEARCH_COMPLETE = 1703,
+        ACTION_LOG = 1704,
+        ALPR_WHITE_LIST = 1705,
+        OBSTACLE_DETECTION = 1706,
+        ROAMING_ALARM = 1707,
+        Event_Message_Change = 1708,
+        Event_Control_Start = 1709,
+        Event_Control_Stop = 1710
     }
 
     /// <summary>
