@@ -146,7 +146,7 @@ namespace Teldalia.InteropServer.InteropService
 				
 					return false;
 				}
-				if (this.loginUser != null && !this.loginUser.HasSystemPermission(PermissionsEnum.CameraPTZ))
+				if (this.loginUser != null && !this.loginUser.HasSystemPermission(PermissionsEnum.Device_PTZControl))
 				{
 					OnDataSend(command, IMSPErrorCode.PermissionDenied, true);
 				
@@ -492,7 +492,7 @@ namespace Teldalia.InteropServer.InteropService
 					{
 						// Parameter setting Command, speed.
 						// Set a preset for pan and tile camera
-						if (!this.loginUser.HasSystemPermission(PermissionsEnum.CameraPresetSetClear))
+						if (!this.loginUser.HasSystemPermission(PermissionsEnum.System_ModifyPresets))
 						{
 							OnDataSend(command, IMSPErrorCode.PermissionDenied, false);
 				
@@ -573,7 +573,7 @@ namespace Teldalia.InteropServer.InteropService
 					{
 						// Parameter setting Command, speed.
 						// Clear a preset for pan and tile camera
-						if (!this.loginUser.HasSystemPermission(PermissionsEnum.CameraPresetSetClear))
+						if (!this.loginUser.HasSystemPermission(PermissionsEnum.System_ModifyPresets))
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandIsNotAvailable, false);
 				
@@ -616,7 +616,7 @@ namespace Teldalia.InteropServer.InteropService
 					{
 						// Parameter setting Command, speed.
 						// Pan/Tilt Lock ON a camera
-						if (!LoginUser.HasSystemPermission(PermissionsEnum.CameraLockUnlock))
+						if (!LoginUser.HasSystemPermission(PermissionsEnum.Device_PTZExclusiveLock))
 						{
 							OnDataSend(command, IMSPErrorCode.PermissionDenied, false);
 				
@@ -649,7 +649,7 @@ namespace Teldalia.InteropServer.InteropService
 					{
 						// Parameter setting Command, speed.
 						// Lock OFF a camera
-						if (!LoginUser.HasSystemPermission(PermissionsEnum.CameraLockUnlock))
+						if (!LoginUser.HasSystemPermission(PermissionsEnum.Device_PTZExclusiveLock))
 						{
 							OnDataSend(command, IMSPErrorCode.PermissionDenied, false);
 				

@@ -169,7 +169,7 @@ namespace Teldalia.InteropServer.InteropService
 					tempDp = dataStore.FindEntityByID<DevicePermission>(item.DevicePermissionID);
                     if (tempDp == null)
                         continue;
-					if (tempDp.PermissionID != (int)PermissionsEnum.Video_NetworkDeviceSetting || !ipDeviceDic.ContainsKey(tempDp.DeviceID))
+					if (tempDp.PermissionID != (int)PermissionsEnum.NetworkDevice_EndPointLogin || !ipDeviceDic.ContainsKey(tempDp.DeviceID))
 						continue;
 
                     if (tempDp.RoleID > 0)
@@ -202,7 +202,7 @@ namespace Teldalia.InteropServer.InteropService
                         continue;
                     if (tempDp.UserID <= 0)
                         continue;
-                    if (tempDp.PermissionID != (int)PermissionsEnum.Video_NetworkDeviceSetting || !ipDeviceDic.ContainsKey(tempDp.DeviceID))
+                    if (tempDp.PermissionID != (int)PermissionsEnum.NetworkDevice_EndPointLogin || !ipDeviceDic.ContainsKey(tempDp.DeviceID))
                         continue;
 
                     if (loginUser.ID != tempDp.UserID)
@@ -265,12 +265,12 @@ namespace Teldalia.InteropServer.InteropService
 						{
 							ipDevice = new IMSPDevice(device);
 
-							if (!dataStore.PermissionManager.IsAllowed(loginUser, PermissionsEnum.Video_NetworkDeviceSetting, device.ID))
+							if (!dataStore.PermissionManager.IsAllowed(loginUser, PermissionsEnum.NetworkDevice_EndPointLogin, device.ID))
 							{
 								break;
 							}
 
-							DevicePermission permission = dataStore.GetEntityList<DevicePermission>().Filter(DevicePermission.Comparison_DeviceID, device.ID).Find(DevicePermission.Comparison_PermissionID, (int)PermissionsEnum.Video_NetworkDeviceSetting);
+							DevicePermission permission = dataStore.GetEntityList<DevicePermission>().Filter(DevicePermission.Comparison_DeviceID, device.ID).Find(DevicePermission.Comparison_PermissionID, (int)PermissionsEnum.NetworkDevice_EndPointLogin);
 
 							if (permission != null)
 							{
