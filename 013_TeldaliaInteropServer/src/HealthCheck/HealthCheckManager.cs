@@ -1665,7 +1665,7 @@ namespace Teldalia.InteropServer.HealthCheck
 
             switch ((InteropServerCommand)Enum.Parse(typeof(InteropServerCommand), message.Command))
             {
-                case InteropServerCommand.HealthCheck_SetUserPassword:
+                case InteropServerCommand.ChangeDevicePassword:
 
                     GenericResult<string> validateResult = new GenericResult<string>(
                         OnChangeDevicePassword(message.Param as ChangePasswordParam));
@@ -1673,7 +1673,7 @@ namespace Teldalia.InteropServer.HealthCheck
                     message.Result = validateResult;
                     break;
 
-                case InteropServerCommand.HealthCheck_Connect:
+                case InteropServerCommand.ConnectToDevice:
                     GenericResult<bool> result = new GenericResult<bool>(
                         OnConnectToDevice(message.Param as GenericParam<int>));
 
