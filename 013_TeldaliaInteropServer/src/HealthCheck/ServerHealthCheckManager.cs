@@ -113,20 +113,20 @@ namespace Teldalia.InteropServer.HealthCheck
             if (watchdog == null) return null;
 
             // 현재 id는 RecordingServer의 경우만 수집중이다.
-            if (server.ServerType != ServerType.Recording && server.ServerType != ServerType.Media)
+            if (server.ServerType != ServerType.StorageServer && server.ServerType != ServerType.MediaControlServer)
                 return null;
 
             try
             {
                 switch (server.ServerType)
                 {
-                    case ServerType.Recording:
-                        // Recording servers are queried under the contents receive service and
-                        // Media servers under the interop service, both keyed by the server IP.
-                        return watchdog.GetHealthData(WatchableServiceType.ContentsReceiveService, category, server.IP);
+                    case ServerType.StorageServer:
+                        // Storage servers and the Media Control Server are queried under their own
+                        // service types, both keyed by the server IP.
+                        return watchdog.GetHealthData(WatchableServiceType.StorageServer, category, server.IP);
 
-                    case ServerType.Media:
-                        return watchdog.GetHealthData(WatchableServiceType.InteropService, category, server.IP);
+                    case ServerType.MediaControlServer:
+                        return watchdog.GetHealthData(WatchableServiceType.MediaControlServer, category, server.IP);
                 }
             }
             catch (Exception e)
@@ -261,7 +261,7 @@ namespace Teldalia.InteropServer.HealthCheck
                             // recorded.
                             UpdateServerFailure(ServerFailureType.Connection, s, true);
 
-                            if (s.ServerType == ServerType.Recording)
+                            if (s.ServerType == ServerType.StorageServer)
                             {
                                 IHealthData healthData = null;
 
@@ -404,7 +404,7 @@ namespace Teldalia.InteropServer.HealthCheck
                     if (server == null) continue;
                     ServerType type = server.ServerType;
 
-                    if (type == ServerType.Recording &&
+                    if (type == ServerType.StorageServer &&
                         dicHealthDatas[serverID].ContainsKey(string.Empty))
                     {
                         // The as-cast assumes that recording servers store RecordingStatistics
@@ -758,8 +758,8 @@ namespace Teldalia.InteropServer.HealthCheck
                         // 변경된 entity들 중 현재 서버의 health check 관련 설정이 변경된 것이 있으면
                         // health check manager 를 재시작시킨다.
                         bool healthChanged = false;
-                        string healthCheckAttribute = ServerSettingsManager.GetAttributeName(InteropServerSettingNames.HealthCheckTerminatingPeriod, ServerSettingKeys.Value);
-                        string supportFailureAttribute = ServerSettingsManager.GetAttributeName(InteropServerSettingNames.FailureHandling, ServerSettingKeys.Value);
+                        string healthCheckAttribute = ServerSettingsManager.GetAttributeName(InteropServerSettingNames.HealthCheckPollingInterval, ServerSettingKeys.InteropServer);
+                        string supportFailureAttribute = ServerSettingsManager.GetAttributeName(InteropServerSettingNames.SupportFailureServer, ServerSettingKeys.InteropServer);
 
                         if (e.ChangedEntities != null)
                         {

@@ -873,9 +873,9 @@ public class LogFileWatcher : IDisposable {
             e.DataChangeType != TypeOfDataChange.Update) return;
         bool refreshRequired = false;
         //ServerSetting 에서 Watcher 관련 enable이나 경로 변경 등의 이벤트가 발생한 경우 Watcher를 재시작함.
-        string enableName = ServerSettingsManagerBase<ServerSetting>.GetAttributeName(InteropServerSettingNames.LogFileWatcher, ServerSettingKeys.Enable);
-        string uploadName = ServerSettingsManagerBase<ServerSetting>.GetAttributeName(InteropServerSettingNames.FtpUploadRootPath, ServerSettingKeys.Enable);
-        string storeName = ServerSettingsManagerBase<ServerSetting>.GetAttributeName(InteropServerSettingNames.FileStorePath, ServerSettingKeys.Enable);
+        string enableName = ServerSettingsManagerBase<ServerSetting>.GetAttributeName(InteropServerSettingNames.EnableLogFileWatcher, ServerSettingKeys.InteropServer);
+        string uploadName = ServerSettingsManagerBase<ServerSetting>.GetAttributeName(InteropServerSettingNames.FtpUploadPath, ServerSettingKeys.InteropServer);
+        string storeName = ServerSettingsManagerBase<ServerSetting>.GetAttributeName(InteropServerSettingNames.FileStorePath, ServerSettingKeys.InteropServer);
         if(e.ChangedEntities != null) {
             foreach(TeldaliaBase nextChanged in e.ChangedEntities) {
                 ServerSetting setting = nextChanged as ServerSetting;
