@@ -30,7 +30,7 @@ namespace Teldalia.InteropServer.InteropService
 
                 if(loginUser != null)
                 {
-                    if(loginUser.HasSystemPermission(PermissionsEnum.RequestVideo) == false)
+                    if(loginUser.HasSystemPermission(PermissionsEnum.System_Search) == false)
                     {
                         OnDataSend(command, IMSPErrorCode.PermissionDenied, true);
                         return false;
@@ -90,7 +90,7 @@ namespace Teldalia.InteropServer.InteropService
 
                 if (loginUser != null)
                 {
-                    if (loginUser.HasSystemPermission(PermissionsEnum.RequestVideo) == false)
+                    if (loginUser.HasSystemPermission(PermissionsEnum.System_Search) == false)
                     {
                         OnDataSend(command, IMSPErrorCode.PermissionDenied, true);
                         return false;
@@ -148,7 +148,7 @@ namespace Teldalia.InteropServer.InteropService
 
                 if (loginUser != null)
                 {
-                    if (loginUser.HasSystemPermission(PermissionsEnum.RequestVideo) == false)
+                    if (loginUser.HasSystemPermission(PermissionsEnum.System_Search) == false)
                     {
                         OnDataSend(command, IMSPErrorCode.PermissionDenied, true);
                         return false;
@@ -298,7 +298,7 @@ namespace Teldalia.InteropServer.InteropService
 
                 if(loginUser != null)
                 {
-                    if(loginUser.HasSystemPermission(PermissionsEnum.RequestVideo) == false)
+                    if(loginUser.HasSystemPermission(PermissionsEnum.System_Search) == false)
                     {
                         OnDataSend(command, IMSPErrorCode.PermissionDenied, true);
                         return false;
