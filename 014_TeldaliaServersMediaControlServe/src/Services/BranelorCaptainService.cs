@@ -13,7 +13,6 @@ using Teldalia.Common;
 using Teldalia.Common.Data;
 using Teldalia.Common.Data.Licenses;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Events;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
 using Teldalia.Common.Security;
@@ -21,7 +20,7 @@ using Teldalia.Common.UnmanagedLibraries;
 using Teldalia.Servers.Common.Interfaces;
 using Teldalia.Servers.MediaControlServer.Properties;
 using Teldalia.Servers.MediaControlServer.Security;
-using Teldalia.Servers.MediaControlServer.Video;
+using License = Teldalia.Common.Entities.License;
 
 namespace Teldalia.Servers.MediaControlServer.Services
 {
@@ -73,7 +72,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
         {
             switch (e.DataChangeType)
             {
-                case TypeOfDataChange.Added:
+                case TypeOfDataChange.DataAdded:
                     switch (e.EntityType)
                     {
                         case EntityType.License:
@@ -82,7 +81,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                             break;
                     }
                     break;
-                case TypeOfDataChange.Updated:
+                case TypeOfDataChange.DataUpdated:
                     switch (e.EntityType)
                     {
                         case EntityType.License:
@@ -125,7 +124,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                             break;
                     }
                     break;
-                case TypeOfDataChange.Deleted:
+                case TypeOfDataChange.DataDeleted:
                     switch (e.EntityType)
                     {
                         case EntityType.Server:
@@ -141,7 +140,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                                 }
 
                                 List<Session> sc = SessionManager.GetSessions(id);
-                                if (sc.Count > 0 && ((ServerSession)(object)sc[0]).Server.ServerType != ServerType.Gateway)
+                                if (sc.Count > 0 && ((ServerSession)(object)sc[0]).Server.ServerType != ServerType.StorageServer)
                                 {
                                     SessionManager.EndSession(id);
                                 }
@@ -235,7 +234,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             {
                 try
                 {
-                    foreach (Server server in Data.GetEntityList<Server>().Filter(EntityField.Server_IsActive, true))
+                    foreach (Server server in Data.GetEntityList<Server>().Filter(EntityField.Server_Enabled, true))
                     {
                         #region GateWayBRANELOR
 
@@ -346,14 +345,14 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
                 switch (server.ServerType)
                 {
-                    case ServerType.Application:
+                    case ServerType.MediaControlServer:
                         serverToUpdate.IsConnected = true;
                         if (serverToUpdate.IsGatewayBRANELOR) // disable failover for gatewayBRANELOR
                         {
                             serviceManager.StopGatewayServices();
                         }
                         break;
-                    case ServerType.Gateway:
+                    case ServerType.StorageServer:
                         serverToUpdate.IsFailedOver = false;
 
                         if (IsSupportFailover())
@@ -370,7 +369,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
                 OnServerConnected(server);
             }
-            else if(connection.CheckFailoverStart() && server.ServerType == ServerType.Gateway && IsSupportFailover())
+            else if(connection.CheckFailoverStart() && server.ServerType == ServerType.StorageServer && IsSupportFailover())
             { 
                 StartSSFailover(server.ID);
             }
@@ -480,7 +479,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
                 if (targetcon != null && targetcon.StopSSFailover(failedServerID))
                 {
-                    con.LogFailoverStop(failoverServer, FailStopReasonType.Back);
+                    con.LogFailoverStop(failoverServer, FailStopReasonType.Recovered);
                 }
             }
 
@@ -524,7 +523,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                         BranelorCaptainConnection con = GetConnection(dvc.StorageServer.ServerID);
                         if (con != null)
                         {
-                            con.LogFailoverStop(server, FailStopReasonType.Break);
+                            con.LogFailoverStop(server, FailStopReasonType.AbnormalDisconnected);
 
                             Server svrToUpdate = (Server)con.Server.Clone(false);
                             svrToUpdate.IsFailedOver = false;
@@ -716,9 +715,9 @@ namespace Teldalia.Servers.MediaControlServer.Services
         {
             Server failoverServer = null;
 
-            foreach (Server dbServer in Data.GetEntityList<Server>().Filter(EntityField.Server_IsActive, true))
+            foreach (Server dbServer in Data.GetEntityList<Server>().Filter(EntityField.Server_Enabled, true))
             {
-                if (dbServer.ServerType == ServerType.Application && ! dbServer.IsGatewayBRANELOR)
+                if (dbServer.ServerType == ServerType.MediaControlServer && ! dbServer.IsGatewayBRANELOR)
                 {
                     failoverServer = dbServer;
                     break;
@@ -771,7 +770,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
             try
             {
-                if (branelorServer.ServerType == ServerType.Application) return;
+                if (branelorServer.ServerType == ServerType.MediaControlServer) return;
                 ISecurityService security = Remoting.ActivateRemotedService<ISecurityService>(
                     gatewayServerRecord.Address,
                     8738,
@@ -854,7 +853,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                     Server server = Data.FindEntityByID<Server>(serverID);
                     if (server != null)
                     {
-                        if (server.ServerType == ServerType.Gateway && IsSupportFailover())
+                        if (server.ServerType == ServerType.StorageServer && IsSupportFailover())
                         {
                             StopSSFailoverAbnormaly(serverID);
                         }
@@ -923,7 +922,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
                 if (isSetDisconnected)
                 {
-                    if (server.ServerType != ServerType.Gateway && server.IsConnected) // PingStateOnly
+                    if (server.ServerType != ServerType.StorageServer && server.IsConnected) // PingStateOnly
                     {
                         Server serverToUpdate = (Server)server.Clone(false);
                         serverToUpdate.IsConnected = false;

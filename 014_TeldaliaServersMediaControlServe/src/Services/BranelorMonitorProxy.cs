@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Threading;
 using System.Diagnostics;
-using Teldalia.Common.Configuration;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
 using Teldalia.Common.Net;
@@ -12,7 +11,6 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Belikov.GenuineChannels.DotNetRemotingLayer;
 using Teldalia.Servers.MediaControlServer.Properties;
-using Teldalia.Servers.Common.Services;
 using Teldalia.Servers.Common.Interfaces;
 
 namespace Teldalia.Servers.MediaControlServer.Services
