@@ -1340,8 +1340,8 @@ namespace Teldalia.InteropServer.HealthCheck
         {
             switch (e.DataChangeType)
             {
-                case TypeOfDataChange.Insert:
-                case TypeOfDataChange.Update:
+                case TypeOfDataChange.DataAdded:
+                case TypeOfDataChange.DataUpdated:
                     break;
                 default:
                     return;
@@ -1421,7 +1421,7 @@ namespace Teldalia.InteropServer.HealthCheck
 
             switch (e.DataChangeType)
             {
-                case TypeOfDataChange.Insert:
+                case TypeOfDataChange.DataAdded:
                     if (e.ChangedEntities == null)
                     {
                         return;
@@ -1443,7 +1443,7 @@ namespace Teldalia.InteropServer.HealthCheck
                         AddSetupChecker(device);
                     }
                     break;
-                case TypeOfDataChange.Update:
+                case TypeOfDataChange.DataUpdated:
                     if (e.ChangedEntities != null)
                     {
                         foreach (Device device in e.ChangedEntities)
@@ -1502,7 +1502,7 @@ namespace Teldalia.InteropServer.HealthCheck
                         }
                     }
                     break;
-                case TypeOfDataChange.Delete:
+                case TypeOfDataChange.DataDeleted:
                     // Both checkers are removed only when a health checker exists. A device with
                     // only a setup checker keeps it.
                     foreach (int entityID in e.DeletedEntities)

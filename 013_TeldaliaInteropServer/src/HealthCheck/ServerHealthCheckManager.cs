@@ -644,7 +644,7 @@ namespace Teldalia.InteropServer.HealthCheck
             byte[] bytes = Encoding.UTF8.GetBytes(parameters);
             webRequest.ContentLength = bytes.Length;
 
-            using (Stream os = webRequest.GetRequestStream())
+            using (System.IO.Stream os = webRequest.GetRequestStream())
             {
                 os.Write(bytes, 0, bytes.Length);
             }
@@ -752,8 +752,8 @@ namespace Teldalia.InteropServer.HealthCheck
         {
             switch (e.DataChangeType)
             {
-                case TypeOfDataChange.Insert:
-                case TypeOfDataChange.Update:
+                case TypeOfDataChange.DataAdded:
+                case TypeOfDataChange.DataUpdated:
                     {
                         // 변경된 entity들 중 현재 서버의 health check 관련 설정이 변경된 것이 있으면
                         // health check manager 를 재시작시킨다.
@@ -805,7 +805,7 @@ namespace Teldalia.InteropServer.HealthCheck
                     }
                     break;
 
-                case TypeOfDataChange.Delete:
+                case TypeOfDataChange.DataDeleted:
                     break;
             }
         }

@@ -291,7 +291,7 @@ namespace Teldalia.InteropServer.InteropService
         /// <param name="args">Parameters of message format</param>
         protected void ErrorWrite(IMSPCommandType command, string format, params object[] args)
         {
-            LogWriter.ErrorWrite2("IMSP", "[{0}] {1} ({2})", command, String.Format(format, args), SessionID);
+            LogWriter.ErrorWrite("[{0}] {1} ({2})", command, String.Format(format, args), SessionID);
         }
 
         /// <summary>
@@ -312,7 +312,7 @@ namespace Teldalia.InteropServer.InteropService
         /// <param name="args">Parameters of message format</param>
         protected void InfoWrite(IMSPCommandType command, string format, params object[] args)
         {
-            LogWriter.InfoWrite2("IMSP", "[{0}] {1} ({2})", command, String.Format(format, args), SessionID);
+            LogWriter.InfoWrite("[{0}] {1} ({2})", command, String.Format(format, args), SessionID);
         }
 
         /// <summary>
@@ -333,7 +333,7 @@ namespace Teldalia.InteropServer.InteropService
         /// <param name="args">Parameters of message format</param>
         protected void DebugWrite(IMSPCommandType command, string format, params object[] args)
         {
-            LogWriter.DebugWrite2("IMSP", "[{0}] {1} ({2})", command, String.Format(format, args), SessionID);
+            LogWriter.DebugWrite("[{0}] {1} ({2})", command, String.Format(format, args), SessionID);
         }
 
 

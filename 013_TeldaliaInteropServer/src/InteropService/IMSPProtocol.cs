@@ -174,7 +174,7 @@ namespace Teldalia.InteropServer.InteropService
 
                     if (tempDp.RoleID > 0)
                     {
-                        if (loginUser.UserRoles.Find(User.Comparison_RoleID, tempDp.RoleID) == null)
+                        if (loginUser.UserRoles.Find(EntityField.UserRole_RoleID, tempDp.RoleID) == null)
                         {
                             continue;
                         }
@@ -257,7 +257,7 @@ namespace Teldalia.InteropServer.InteropService
 			{
 				UserPermissionManager pManager = new UserPermissionManager(loginUser, dataStore);
 
-                foreach (Device device in dataStore.GetEntityList<Device>().Filter(Device.Comparison_DeviceAddress, targetDevice.Address))
+                foreach (Device device in dataStore.GetEntityList<Device>().Filter(EntityField.Device_NetAddress, targetDevice.Address))
 				{
 					if ((device.InteropServerID > 0) && device.IsIPDevice)
 					{
@@ -270,7 +270,7 @@ namespace Teldalia.InteropServer.InteropService
 								break;
 							}
 
-							DevicePermission permission = dataStore.GetEntityList<DevicePermission>().Filter(DevicePermission.Comparison_DeviceID, device.ID).Find(DevicePermission.Comparison_PermissionID, (int)PermissionsEnum.NetworkDevice_EndPointLogin);
+							DevicePermission permission = dataStore.GetEntityList<DevicePermission>().Filter(EntityField.DevicePermission_DeviceID, device.ID).Find(EntityField.DevicePermission_PermissionID, (int)PermissionsEnum.NetworkDevice_EndPointLogin);
 
 							if (permission != null)
 							{
@@ -633,7 +633,7 @@ namespace Teldalia.InteropServer.InteropService
 					}
 
 					user = User.CreateSystemUser(loginInfo.Password);
-					Role systemRole = dataStore.GetEntityList<Role>().Find(Role.Comparison_Name, "Administrators");
+					Role systemRole = dataStore.GetEntityList<Role>().Find(EntityField.Role_RoleName, "Administrators");
 					UserRole userRole = new UserRole();
 					userRole.User = user;
 					userRole.Role = systemRole;
@@ -643,7 +643,7 @@ namespace Teldalia.InteropServer.InteropService
 			}
 			else
 			{
-				user = dataStore.FindEntity<User>(Utilities.GetPropertyNameFromEntityField(User.Comparison_UserName), loginInfo.Name);
+				user = dataStore.FindEntity<User>(Utilities.GetPropertyNameFromEntityField(EntityField.User_UserName), loginInfo.Name);
 				if (user == null)
 				{
 					ErrorWrite(command, "The '{0}' user not found.", loginInfo.Name);
@@ -672,7 +672,7 @@ namespace Teldalia.InteropServer.InteropService
 
 			string netAddress = NetUtilities.IsLocalAddress(endPoint.Address.ToString()) ? "127.0.0.1" : endPoint.Address.ToString();
 
-			SortedBindingList<Host> netResult = dataStore.GetEntityList<Host>().Filter(Host.Comparison_NetAddress, netAddress);
+			SortedBindingList<Host> netResult = dataStore.GetEntityList<Host>().Filter(EntityField.Host_NetAddress, netAddress);
 			Host host = null;
 
             if (user.IsSystemUser || (!String.IsNullOrEmpty(loginInfo.HostType) && loginInfo.HostType.IndexOf('@') == 0))
@@ -690,7 +690,7 @@ namespace Teldalia.InteropServer.InteropService
                     return false;
                 }
 
-                HostType foundHostType = dataStore.GetEntityList<HostType>().Find(HostType.Comparison_Name, loginInfo.HostType);
+                HostType foundHostType = dataStore.GetEntityList<HostType>().Find(EntityField.HostType_Name, loginInfo.HostType);
 				if (foundHostType == null)
 				{
 					ErrorWrite(command, "The '{0}' host is unknown.", loginInfo.HostType);
@@ -699,7 +699,7 @@ namespace Teldalia.InteropServer.InteropService
 					return false;
 				}
 			
-				host = netResult.Find(Host.Comparison_HostTypeID, foundHostType.ID);
+				host = netResult.Find(EntityField.Host_HostTypeID, foundHostType.ID);
 				if (host == null)
 				{
 					host = new Host();

@@ -869,8 +869,8 @@ public class LogFileWatcher : IDisposable {
 
     private void DataStore_DataChanged(object sender, Type entityType, EntityListChangedEventArgs e) {
         // Only inserts and updates of settings can trigger a restart; deletes are ignored.
-        if(e.DataChangeType != TypeOfDataChange.Insert &&
-            e.DataChangeType != TypeOfDataChange.Update) return;
+        if(e.DataChangeType != TypeOfDataChange.DataAdded &&
+            e.DataChangeType != TypeOfDataChange.DataUpdated) return;
         bool refreshRequired = false;
         //ServerSetting 에서 Watcher 관련 enable이나 경로 변경 등의 이벤트가 발생한 경우 Watcher를 재시작함.
         string enableName = ServerSettingsManagerBase<ServerSetting>.GetAttributeName(InteropServerSettingNames.EnableLogFileWatcher, ServerSettingKeys.InteropServer);

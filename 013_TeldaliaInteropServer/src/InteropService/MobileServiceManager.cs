@@ -1296,7 +1296,7 @@ namespace Teldalia.InteropServer.InteropService
             connectionRequest.Headers.Add(string.Format("Authorization: key={0}", apiKey));
             connectionRequest.ContentLength = byteArray.Length;
 
-            Stream dataStream = connectionRequest.GetRequestStream();
+            System.IO.Stream dataStream = connectionRequest.GetRequestStream();
             dataStream.Write(byteArray, 0, byteArray.Length);
             dataStream.Close();
 

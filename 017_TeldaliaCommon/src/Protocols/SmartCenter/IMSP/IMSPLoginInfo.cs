@@ -39,5 +39,10 @@ namespace Teldalia.Common.Protocols.SmartCenter.IMSP
             get { return this._hostType; }
             set { this._hostType = value; }
         }
+
+        /// <summary>
+        /// Registration key of a SmartPolice mobile; other clients leave it empty.
+        /// </summary>
+        public string MobileRegisterKey { get; set; }
     }
 }
