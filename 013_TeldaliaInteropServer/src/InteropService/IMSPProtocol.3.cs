@@ -206,7 +206,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID, ptzCmd.Command, ptzCmd.Speed);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -232,7 +232,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -258,7 +258,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID, ptzCmd.Speed);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -284,7 +284,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID, ptzCmd.Speed);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -311,7 +311,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -338,7 +338,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -373,7 +373,7 @@ namespace Teldalia.InteropServer.InteropService
 						// The tour is looked up by its number to get its TourType, which the
 						// device call needs. An unknown number is reported as not set instead of
 						// being sent to the device.
-						Tour tour = serverChannel.Device.Camera.Tours.Find(Tour.TourNoProperty, ptzCmd.Command);
+						Tour tour = serverChannel.Device.Camera.Tours.Find(EntityField.Tour_TourNumber, ptzCmd.Command);
 
 						if (tour == null)
 						{
@@ -386,7 +386,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID, tour.TourType, ptzCmd.Command);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -425,7 +425,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -452,7 +452,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -478,7 +478,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -511,7 +511,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID, ptzCmd.Command);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -559,7 +559,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID, ptzCmd.Command);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -598,7 +598,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID, ptzCmd.Command);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -635,7 +635,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -667,7 +667,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -690,7 +690,7 @@ namespace Teldalia.InteropServer.InteropService
 
 						// Aux numbers must be recorded as camera items, not merely within
 						// MaxAuxiliaryCount.
-						if (!this.IsSetNumber(serverChannel.Device, ptzCmd.Command, CameraItemType.Aux))
+						if (!this.IsSetNumber(serverChannel.Device, ptzCmd.Command, CameraItemType.Auxiliary))
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedNumberIsNotSet, false);
 
@@ -701,7 +701,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID, ptzCmd.Command);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -722,7 +722,7 @@ namespace Teldalia.InteropServer.InteropService
 							return false;
 						}
 
-						if (!this.IsSetNumber(serverChannel.Device, ptzCmd.Command, CameraItemType.Aux))
+						if (!this.IsSetNumber(serverChannel.Device, ptzCmd.Command, CameraItemType.Auxiliary))
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedNumberIsNotSet, false);
 
@@ -733,7 +733,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID, ptzCmd.Command);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -758,7 +758,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -783,7 +783,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -808,7 +808,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				
@@ -833,7 +833,7 @@ namespace Teldalia.InteropServer.InteropService
 							0, serverChannel.DeviceID);
 
 						// If command returns error, Returns error message.
-						if (commandResult.ErrorCode != Errors.Code.NoError && commandResult.ErrorCode != Errors.Code.NoChange)
+						if (commandResult.ErrorCode != Errors.Code.ERR_SUCCESS && commandResult.ErrorCode != Errors.Code.ERR_INFORMATION)
 						{
 							OnDataSend(command, IMSPErrorCode.RequestedCommandExecutionFailed, false);
 				

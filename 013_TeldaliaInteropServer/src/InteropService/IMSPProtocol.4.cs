@@ -587,15 +587,15 @@ namespace Teldalia.InteropServer.InteropService
             switch (type)
             {
                 case CameraItemType.Preset:
-                    SortedBindingList<CameraItem> cameraItem1List = device.Camera.CameraItems.Filter(CameraItem.FieldItemType, CameraItemType.Preset);
-                    CameraItem cameraItem1 = cameraItem1List.Find(CameraItem.FieldNumber, (int)number);
+                    SortedBindingList<CameraItem> cameraItem1List = device.Camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Preset);
+                    CameraItem cameraItem1 = cameraItem1List.Find(EntityField.CameraItem_Number, (int)number);
                     if (cameraItem1 != null)
                         return true;
                     break;
 
-                case CameraItemType.Pan:
-                    SortedBindingList<CameraItem> cameraItem2List = device.Camera.CameraItems.Filter(CameraItem.FieldItemType, CameraItemType.Pan);
-                    CameraItem cameraItem2 = cameraItem2List.Find(CameraItem.FieldNumber, (int)number);
+                case CameraItemType.Auxiliary:
+                    SortedBindingList<CameraItem> cameraItem2List = device.Camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Auxiliary);
+                    CameraItem cameraItem2 = cameraItem2List.Find(EntityField.CameraItem_Number, (int)number);
                     if (cameraItem2 != null)
                         return true;
                     break;
@@ -608,15 +608,15 @@ namespace Teldalia.InteropServer.InteropService
             switch (type)
             {
                 case CameraItemType.Preset:
-                    SortedBindingList<CameraItem> cameraItem1List = device.Camera.CameraItems.Filter(CameraItem.FieldItemType, CameraItemType.Preset);
-                    CameraItem cameraItem1 = cameraItem1List.Find(CameraItem.FieldNumber, (int)number);
+                    SortedBindingList<CameraItem> cameraItem1List = device.Camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Preset);
+                    CameraItem cameraItem1 = cameraItem1List.Find(EntityField.CameraItem_Number, (int)number);
                     if (cameraItem1 != null)
                         return cameraItem1;
                     break;
 
-                case CameraItemType.Pan:
-                    SortedBindingList<CameraItem> cameraItem2List = device.Camera.CameraItems.Filter(CameraItem.FieldItemType, CameraItemType.Pan);
-                    CameraItem cameraItem2 = cameraItem2List.Find(CameraItem.FieldNumber, (int)number);
+                case CameraItemType.Auxiliary:
+                    SortedBindingList<CameraItem> cameraItem2List = device.Camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Auxiliary);
+                    CameraItem cameraItem2 = cameraItem2List.Find(EntityField.CameraItem_Number, (int)number);
                     if (cameraItem2 != null)
                         return cameraItem2;
                     break;

@@ -264,10 +264,10 @@ public class LogFileWatcher : IDisposable {
                 // This returns only the newest FileDateTime for the device: TOP 1 with a
                 // descending sort.
                 selectQueryBuilder.TopRecords = 1;
-                selectQueryBuilder.AddColumns(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.FileDateTime)));
+                selectQueryBuilder.AddColumns(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointFile_FileDateTime)));
                 selectQueryBuilder.AddFromTables(new TableClause(TeldaliaSchema.GetTableName(EntityType.EndPointFile)));
-                selectQueryBuilder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.DeviceID)), DbComparison.Equals, deviceID);
-                selectQueryBuilder.AddOrderBy(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.FileDateTime)), Teldalia.Common.Data.Sql.QueryBuilder.Enums.Sorting.Descending);
+                selectQueryBuilder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointFile_DeviceID)), DbComparison.Equals, deviceID);
+                selectQueryBuilder.AddOrderBy(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointFile_FileDateTime)), Teldalia.Common.Data.Sql.QueryBuilder.Enums.Sorting.Descending);
                 command.CommandText = selectQueryBuilder.BuildQuery();
             }
             using(DbDataReader dr = command.ExecuteReader()) {
@@ -275,7 +275,7 @@ public class LogFileWatcher : IDisposable {
                 // catch below).
                 if(dr.HasRows == false) return DateTime.MinValue;
                 if(dr.Read() == false) return DateTime.MinValue;
-                return dr.GetDateTime(dr.GetOrdinal(Utilities.GetPropertyName(EntityField.FileDateTime)));
+                return dr.GetDateTime(dr.GetOrdinal(Utilities.GetPropertyName(EntityField.EndPointFile_FileDateTime)));
             }
         }
         catch(Exception ex) {
@@ -514,11 +514,11 @@ public class LogFileWatcher : IDisposable {
                 // the finally block.
                 if(periodValue <= 0) return;
                 DateTime limitTime = this.CalcLimitTime(now, periodType, periodValue);
-                SortedBindingList<EndPointFile> fileList = this.DbDataService.GetFilteredEntityList<EndPointFile>(new EntityFilterCriteria() {
-                    FilterField = EntityField.FileDateTime,
+                SortedBindingList<EndPointFile> fileList = this.DbDataService.GetFilteredEntityList<EndPointFile>(new EntityFilterCriteria[] { new EntityFilterCriteria() {
+                    FilterField = EntityField.EndPointFile_FileDateTime,
                     FilterCriteria = limitTime,
                     FilterComparison = DbComparison.LessThan
-                });
+                } }, null, null);
 
                 foreach(EndPointFile nextFile in fileList) {
                     // A DB record is deleted only after its file is gone. If the delete throws,
@@ -624,14 +624,14 @@ public class LogFileWatcher : IDisposable {
                     }
                     EndPointFile endPointFile = null;
                     if(string.IsNullOrEmpty(fileKey) == false) {
-                        endPointFile = this.DbDataService.FindEntity<EndPointFile>(Utilities.GetPropertyNameFromEntityField(EntityField.FileKey), fileKey);
+                        endPointFile = this.DbDataService.FindEntity<EndPointFile>(Utilities.GetPropertyNameFromEntityField(EntityField.EndPointFile_FileKey), fileKey);
                     }
                     else {
-                        SortedBindingList<EndPointFile> files = this.DbDataService.GetFilteredEntityList<EndPointFile>(new EntityFilterCriteria() {
-                            FilterField = EntityField.FileName,
+                        SortedBindingList<EndPointFile> files = this.DbDataService.GetFilteredEntityList<EndPointFile>(new EntityFilterCriteria[] { new EntityFilterCriteria() {
+                            FilterField = EntityField.EndPointFile_FileName,
                             FilterCriteria = Path.GetFileName(filePath),
                             FilterComparison = DbComparison.Equals
-                        });
+                        } }, null, null);
                         foreach(EndPointFile nextFile in files) {
                             if(nextFile.DeviceID != deviceID) continue;
                             endPointFile = nextFile;
@@ -654,11 +654,11 @@ public class LogFileWatcher : IDisposable {
                         // An existing record whose size is not smaller than the current file means
                         // nothing new has been appended, so the file is given up on (-1).
                         if(endPointFile.FileSize >= reader.BaseStream.Length) return -1;
-                        SortedBindingList<EndPointLog> logList = this.DbDataService.GetFilteredEntityList<EndPointLog>(new EntityFilterCriteria() {
-                            FilterField = EntityField.EndPointFileID,
+                        SortedBindingList<EndPointLog> logList = this.DbDataService.GetFilteredEntityList<EndPointLog>(new EntityFilterCriteria[] { new EntityFilterCriteria() {
+                            FilterField = EntityField.EndPointLog_EndPointFileID,
                             FilterCriteria = endPointFile.ID,
                             FilterComparison = DbComparison.Equals
-                        });
+                        } }, null, null);
                         // Lines already stored for this record are counted. The first cnt
                         // non-empty lines are skipped, so an appended file adds only its new
                         // lines.
