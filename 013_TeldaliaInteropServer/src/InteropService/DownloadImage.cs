@@ -98,13 +98,13 @@ namespace Teldalia.InteropServer.InteropService
 
             //get the event by filtering the event log ID
             var eventLogs = this._dataService.GetFilteredEntityList<EventLog>(
-                new EntityFilterCriteria(EventLog.EntityFields.EventID, _eventLogID));
+                new EntityFilterCriteria[] { new EntityFilterCriteria(EntityField.EventLog_EventLogID, _eventLogID) }, null, null);
             //get the event 
             if (eventLogs.Count > 0 && eventLogs[0].RecognitionServerLogID > 0)
             {
                 //get the recognition by filtering the recognitionlog ID
                 var recognitionLogs = this._dataService.GetFilteredEntityList<RecognitionServerLog>(
-                    new EntityFilterCriteria(RecognitionServerLog.EntityFields.RecognitionServerLogID, eventLogs[0].RecognitionServerLogID));
+                    new EntityFilterCriteria[] { new EntityFilterCriteria(EntityField.RecognitionServerLog_RecognitionServerLogID, eventLogs[0].RecognitionServerLogID) }, null, null);
                 if (recognitionLogs.Count > 0)
                 {
                     DownLoadImages(recognitionLogs[0]);
@@ -133,7 +133,7 @@ namespace Teldalia.InteropServer.InteropService
                 SavedFile savedFile = null;
                 //get saved file object
                 var savedFiles = this._dataService.GetFilteredEntityList<SavedFile>(
-                    new EntityFilterCriteria(SavedFile.EntityFields.SavedFileID, recognitionServerLog.SavedFileID));
+                    new EntityFilterCriteria[] { new EntityFilterCriteria(EntityField.SavedFile_SavedFileID, recognitionServerLog.SavedFileID) }, null, null);
 
                 // No saved file record means nothing is copied and nothing is logged.
                 if (savedFiles == null || savedFiles.Count == 0)

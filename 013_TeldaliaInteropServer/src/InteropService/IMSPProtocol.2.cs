@@ -183,7 +183,7 @@ namespace Teldalia.InteropServer.InteropService
 				{
 					UserPermissionManager permissionManager = new UserPermissionManager(this.loginUser, dataStore);
 					
-					foreach (Device device in dataStore.GetEntityList<Device>().Filter(CommonField.Address , info.DeviceAddress))
+					foreach (Device device in dataStore.GetEntityList<Device>().Filter(EntityField.Device_NetAddress , info.DeviceAddress))
 					{
 						if (device.InteropServerID > 0 && device.IsIPDevice
 							&& permissionManager.IsDevicePermitted(device, true))

@@ -205,7 +205,7 @@ namespace Teldalia.InteropServer.InteropService
                 string hostInfo = string.IsNullOrEmpty(description) ? String.Format("Host: {0}", CurrentHost.NetAddress) : String.Format("Host: {0}\r\n{1}", CurrentHost.NetAddress, description);
 
                 // Add EndPointLog
-                EventType type = DataStore.GetEntityList<EventType>().Find(EventType.EntityDef.GetField("EventType"), (int)eventType);
+                EventType type = DataStore.GetEntityList<EventType>().Find(EntityField.EventType_EventTypeID, (int)eventType);
 
                 // Only event types that are not logged by default get their own EndPointLog row.
                 // Events that are logged by default rely on the event reporter's own logging.
@@ -236,7 +236,7 @@ namespace Teldalia.InteropServer.InteropService
                 }
 
                 // Report Event
-                this.remoteAdapter.EventReporter.ReportEvent(eventType, EventSourceType.Service, loginUser.ID, hostInfo, eventTime, true);
+                this.remoteAdapter.EventReporter.ReportEvent(eventType, EventSourceType.User, loginUser.ID, hostInfo, eventTime, true);
             }
             catch (Exception e)
             {

@@ -179,7 +179,7 @@ namespace Teldalia.InteropServer.InteropService
                             continue;
                         }
 
-                        if (item.Attribute == DevicePermissionSettingsManager.GetAttributeName(NetDevicePermSettings.NetDevicePermSettings_SettingsLoginID, DevicePermSettingKeys.DevicePermSettingKeys_LoginID))
+                        if (item.Attribute == DevicePermissionSettingsManager.GetAttributeName(NetDevicePermSettings.LoginID, DevicePermSettingKeys.NetworkDevice))
                         {
                             ipDeviceDic[tempDp.DeviceID].LoginName = item.Value;
                         }
@@ -207,7 +207,7 @@ namespace Teldalia.InteropServer.InteropService
 
                     if (loginUser.ID != tempDp.UserID)
                         continue;
-                    if (item.Attribute == DevicePermissionSettingsManager.GetAttributeName(NetDevicePermSettings.NetDevicePermSettings_SettingsLoginID, DevicePermSettingKeys.DevicePermSettingKeys_LoginID))
+                    if (item.Attribute == DevicePermissionSettingsManager.GetAttributeName(NetDevicePermSettings.LoginID, DevicePermSettingKeys.NetworkDevice))
                     {
                         ipDeviceDic[tempDp.DeviceID].LoginName = item.Value;
                     }

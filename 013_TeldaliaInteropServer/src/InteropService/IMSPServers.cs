@@ -51,8 +51,8 @@ namespace Teldalia.InteropServer.InteropService
 			// Stored as int so the XML carries the numeric server type.
 			_serverType = (int)server.ServerType;
 			_address = server.Address;
-			// RTSP relay servers expose their ExternalPort; every other server type exposes Port.
-			if (server.ServerType != Teldalia.Common.Entities.ServerType.RtspRelayServer)
+			// Interop servers expose their ExternalPort (the IMSP port); every other server type exposes Port.
+			if (server.ServerType != Teldalia.Common.Entities.ServerType.InteropServer)
 				_port = server.Port;
 			else
 				_port = server.ExternalPort;
