@@ -748,25 +748,25 @@ namespace Teldalia.InteropServer.InteropService
 				requestEvents.UseChildSession = true;
 
 				var eventConnectLost = new IMSPRequestEvent();
-				eventConnectLost.Category = EventGroupEnum.EventGroup_Connection.ToString();
+				eventConnectLost.Category = EventGroupEnum.NetworkDevice.ToString();
 				eventConnectLost.EventType = EventTypeEnum.DeviceConnectionLoss.ToString();
 
 				var eventDiskFailed = new IMSPRequestEvent();
-				eventDiskFailed.Category = EventGroupEnum.EventGroup_StorageManager.ToString();
+				eventDiskFailed.Category = EventGroupEnum.Recording.ToString();
 
 				var eventNetworkAttack = new IMSPRequestEvent();
-				eventNetworkAttack.Category = EventGroupEnum.EventGroup_UserLogon.ToString();
+				eventNetworkAttack.Category = EventGroupEnum.User.ToString();
 
 				var eventMessageChange = new IMSPRequestEvent();
-				eventMessageChange.Category = EventGroupEnum.EventGroup_Message.ToString();
+				eventMessageChange.Category = EventGroupEnum.System.ToString();
 				eventMessageChange.EventType = EventTypeEnum.Event_Message_Change.ToString();
 
 				var eventRecordChange = new IMSPRequestEvent();
-				eventRecordChange.Category = EventGroupEnum.EventGroup_Device.ToString();
+				eventRecordChange.Category = EventGroupEnum.NetworkDevice.ToString();
 				eventRecordChange.EventType = EventTypeEnum.Event_Control_Start.ToString();
 
 				var eventRecordStop = new IMSPRequestEvent();
-				eventRecordStop.Category = EventGroupEnum.EventGroup_Device.ToString();
+				eventRecordStop.Category = EventGroupEnum.NetworkDevice.ToString();
 				eventRecordStop.EventType = EventTypeEnum.Event_Control_Stop.ToString();
 
 				requestEvents.Events.Add(eventConnectLost);

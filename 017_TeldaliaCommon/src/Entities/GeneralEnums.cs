@@ -471,6 +471,10 @@ namespace Teldalia.Common.Entities
         System_DefaultAccessSite = 26,              // 기본 사이트 속성에 따라 사이트에 대한 Site_AccessSite 권한 처리
         System_DefaultAccessDevice = 27,            // 기본 장치 속성에 따라 장치에 대항 Device_AccessDevice 권한 처리
         System_ExportViewImage = 28,                // 화면 반출
+        // Interop Server: IMSP clients (OpenAPI events, playback and live video of SmartPolice mobiles)
+        General_UseOpenAPI = 101,
+        Video_RealtimePlayback = 102,
+        ReadLiveVideo = 103,
     }// enum PermissionsEnum
 
     // enum PermissionTypeEnum
