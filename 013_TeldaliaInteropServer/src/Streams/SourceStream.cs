@@ -1,4 +1,5 @@
 using System;
+using Teldalia.InteropServer.InteropService.OpenAPI;
 using Teldalia.InteropServer.Services;
 using Teldalia.InteropServer.Streams.Data;
 
@@ -25,6 +26,7 @@ namespace Teldalia.InteropServer.Streams
         /// The sender is the pause state (a bool).
         /// </summary>
         public event EventHandler PlayPause;
+        public event StreamStatusHandler StreamStatusChanged;
 
         protected void OnPacketReceieved(StreamPacket packet)
         {
@@ -59,6 +61,15 @@ namespace Teldalia.InteropServer.Streams
             if (temp != null)
             {
                 temp(this, EventArgs.Empty);
+            }
+        }
+
+        protected void OnStreamStatusChanged(IMSPNStreamStatus status)
+        {
+            StreamStatusHandler temp = StreamStatusChanged;
+            if (temp != null)
+            {
+                temp(status);
             }
         }
 
