@@ -16,6 +16,7 @@ using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
 using Teldalia.Common.VideoSystem;
 using Teldalia.Common.VideoSystem.Events;
+using static Teldalia.Common.VideoSystem.Events.EventOfStreaming;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.VideoSystem.Types;

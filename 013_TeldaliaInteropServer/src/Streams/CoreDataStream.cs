@@ -8,6 +8,7 @@ using Teldalia.Common.VideoSystem.Interfaces;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Data;
 using Teldalia.Client.Shared.EventHandlers;
+using static Teldalia.Common.VideoSystem.Events.EventOfStreaming;
 using Teldalia.InteropServer.InteropService.OpenAPI;
 using Teldalia.InteropServer.Services;
 using Teldalia.InteropServer.Streams.Data;
