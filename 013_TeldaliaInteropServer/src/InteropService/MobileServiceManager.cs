@@ -1318,7 +1318,7 @@ namespace Teldalia.InteropServer.InteropService
         }
         private DateTime GetEventTime(int eventLogID)
         {
-            EventLog eventLog = DataStore.FindEntityInDB<EventLog>(eventLogID);
+            Teldalia.Common.Entities.EventLog eventLog = DataStore.FindEntityInDB<Teldalia.Common.Entities.EventLog>(eventLogID);
             if (eventLog != null)
             {
                 return eventLog.LogDateTime.ToLocalTime();
