@@ -544,7 +544,7 @@ namespace Teldalia.InteropServer.InteropService
                         return false;
                     }
                     userPermissionManager = null;
-                    if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.PanTiltMove)
+                    if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.Move)
                     {
                         remoteAdapter.VideoManager.RemoteDeviceService.PanTiltMove(0, device.DeviceID, (int)GetPTZDegree(PTZcommandSmartAlarm.CommandParam), PTZcommandSmartAlarm.CommandParam2);
                     }
@@ -552,11 +552,11 @@ namespace Teldalia.InteropServer.InteropService
                     {
                         remoteAdapter.VideoManager.RemoteDeviceService.PanTiltStop(0, device.DeviceID);
                     }
-                    else if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.PanTiltZoomIn)
+                    else if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.ZoomIn)
                     {
                         remoteAdapter.VideoManager.RemoteDeviceService.PanTiltZoomIn(0, device.DeviceID, (int)PTZcommandSmartAlarm.CommandParam2);
                     }
-                    else if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.PanTiltZoomOut)
+                    else if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.ZoomOut)
                     {
                         remoteAdapter.VideoManager.RemoteDeviceService.PanTiltZoomOut(0, device.DeviceID, (int)PTZcommandSmartAlarm.CommandParam2);
                     }

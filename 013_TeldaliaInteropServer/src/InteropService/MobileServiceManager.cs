@@ -866,7 +866,7 @@ namespace Teldalia.InteropServer.InteropService
         /// </summary>
         private string MakeContentsCommand(ActionFiredArgs e, ref string targetAddress, ref IMSPCommandType cmdType, SessionInfo session)
         {
-            if ((e.ActionItem.ActionTypeEnum != ActionType.AssignAlarm) || (_remoteAdapter.IsConnected == false))
+            if ((e.ActionItem.ActionTypeEnum != ActionTypeEnum.AssignAlarm) || (_remoteAdapter.IsConnected == false))
                 return string.Empty;
 
             try
@@ -881,16 +881,16 @@ namespace Teldalia.InteropServer.InteropService
                     return string.Empty;
 
                 LogWriter.WriteLogEntry(string.Format("RemoteAdapter_ActionFired = {0}", assignAlarm.CommandType.ToString()));
-                if (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.Send)
+                if (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.AssignAlarm)
                 {
                     return MakeContentsCommandAssignAlarm(e, assignAlarm, ref targetAddress, ref cmdType);
                 }
-                else if ((assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.Resolve) ||
+                else if ((assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.ResolveAlarm) ||
                     (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.SolveWithoutAssign))
                 {
                     return MakeContentsCommandResolveUnsolveAlarm(e, assignAlarm, ref targetAddress, ref cmdType);
                 }
-                else if (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.Ignore)
+                else if (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.IgnoreAlarm)
                 {
                     return MakeContentsCommandIgnoreAlarm(e, assignAlarm, ref targetAddress, ref cmdType);
                 }
@@ -1188,12 +1188,12 @@ namespace Teldalia.InteropServer.InteropService
                     imspRes.ResolveType = SmartPoliceResolveType.SolveUnAssign;
                 }
                 else if ((_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.eResolve) &&
-                    (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.Resolve))
+                    (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.ResolveAlarm))
                 {
                     imspRes.ResolveType = SmartPoliceResolveType.ResolveAssign;
                 }
                 else if ((_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.eSolve) &&
-                   (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.Resolve))
+                   (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.ResolveAlarm))
                 {
                     imspRes.ResolveType = SmartPoliceResolveType.SolveAssign;
                 }
@@ -1375,7 +1375,7 @@ namespace Teldalia.InteropServer.InteropService
         /// </summary>
         private void actionHandler_ActionFired(object sender, ActionFiredArgs e)
         {
-            if ((e.ActionItem.ActionTypeEnum != ActionType.AssignAlarm) || (_remoteAdapter.IsConnected == false))
+            if ((e.ActionItem.ActionTypeEnum != ActionTypeEnum.AssignAlarm) || (_remoteAdapter.IsConnected == false))
                 return;
             if (string.IsNullOrEmpty(e.ActionItem.ActionBehaviorXml)) return;
 
