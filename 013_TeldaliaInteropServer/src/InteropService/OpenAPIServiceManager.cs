@@ -1295,11 +1295,11 @@ namespace Teldalia.InteropServer.InteropService
                                     case TaskCommandID.QueryRecordDetail:
                                         // The format argument has no placeholder, so taskCommandID
                                         // does not appear in this message.
-                                        LogWriter.WriteLogEntry(string.Format("FAILED receive Record Status data because .NET remoting fail or Timeout!!! ", taskCommandID), LogType.ERROR);
+                                        LogWriter.WriteLogEntry(string.Format("FAILED receive Record Status data because .NET remoting fail or Timeout!!! ", taskCommandID), LogType.Error);
                                         QueryRecordDetailCondition condition = (QueryRecordDetailCondition)XmlUtilites.DeserializeFromString(command.InputParameters.GetAsString("TaskParameters"), typeof(QueryRecordDetailCondition));
-                                        LogWriter.WriteLogEntry(string.Format("     Device List = {0}", condition.DeviceList), LogType.ERROR);
-                                        LogWriter.WriteLogEntry(string.Format("     StartTime = {0}", condition.StartOfTimeValue), LogType.ERROR);
-                                        LogWriter.WriteLogEntry(string.Format("     EndTime = {0}", condition.EndOfTimeValue), LogType.ERROR);
+                                        LogWriter.WriteLogEntry(string.Format("     Device List = {0}", condition.DeviceList), LogType.Error);
+                                        LogWriter.WriteLogEntry(string.Format("     StartTime = {0}", condition.StartOfTimeValue), LogType.Error);
+                                        LogWriter.WriteLogEntry(string.Format("     EndTime = {0}", condition.EndOfTimeValue), LogType.Error);
                                         break;
                                 }
                             }

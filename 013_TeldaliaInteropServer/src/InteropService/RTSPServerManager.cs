@@ -526,7 +526,7 @@ namespace Teldalia.InteropServer.InteropService
         VideoStreamProfile profile = GetProfileInfo();
 
         VideoManager.CreateDevice(0, device);
-        if(profile.Resolution == VideoResolution.Undefined)
+        if(profile.Resolution == VideoResolution.None)
           VideoManager.StartCaptureStream(0, device, StreamType.ChannelVideoStream);
         else
         {
@@ -557,7 +557,7 @@ namespace Teldalia.InteropServer.InteropService
         VideoStreamProfile profile = GetProfileInfo();
 
         VideoManager.CreateDevice(0, device);
-        if (profile.Resolution == VideoResolution.Undefined)
+        if (profile.Resolution == VideoResolution.None)
           VideoManager.StartCaptureStream(0, device, stream_no, StreamType.ChannelVideoStream2);
         else
         {
@@ -748,7 +748,7 @@ namespace Teldalia.InteropServer.InteropService
             }
           }
           break;
-        case PlayCommand.BackWard:
+        case PlayCommand.PlayBWD:
           if(_rtspStreamManager.FindStreamInfo(searchCommand.SearchSessionID, searchCommand.DeviceID) != null)
           {
             VideoManager.SetSpeed(searchCommand.SearchSessionID, searchCommand.PlaySpeed);
@@ -756,7 +756,7 @@ namespace Teldalia.InteropServer.InteropService
           }
           bResult = true;
           break;
-        case PlayCommand.ForWard:
+        case PlayCommand.PlayFWD:
           if(_rtspStreamManager.FindStreamInfo(searchCommand.SearchSessionID, searchCommand.DeviceID) != null)
           {
             VideoManager.SetSpeed(searchCommand.SearchSessionID, searchCommand.PlaySpeed);
@@ -808,7 +808,7 @@ namespace Teldalia.InteropServer.InteropService
       }
       else
       {
-        profile.Resolution = VideoResolution.Undefined;
+        profile.Resolution = VideoResolution.None;
       }
 
       if (Teldalia.InteropServer.Properties.Settings.Default.TransCodingBitrate != string.Empty)
@@ -1208,7 +1208,7 @@ namespace Teldalia.InteropServer.InteropService
             int nsize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(TRawVideoHeader));
             IntPtr ptr = new IntPtr(FRawVideoStream.VideoData.ToInt64() + nsize);
 
-            if(FRawVideoHeader.FrameType == CODECFrameType.ffIFrame || FRawVideoHeader.FrameType == CODECFrameType.ffPFrame)
+            if(FRawVideoHeader.FrameType == CODECFrameType.KeyFrame || FRawVideoHeader.FrameType == CODECFrameType.Normal)
               OnStream(SessionID, DeviceID, FRawVideoStream.StreamNo, Width, Height, StreamTime, StreamType, (int)FRawVideoHeader.FrameSize, ptr, true);
             else
               OnStream(SessionID, DeviceID, FRawVideoStream.StreamNo, Width, Height, StreamTime, StreamType, (int)FRawVideoHeader.FrameSize, ptr, false);
@@ -1219,7 +1219,7 @@ namespace Teldalia.InteropServer.InteropService
             TRawVideoHeader FRawVideoHeader = (TRawVideoHeader)System.Runtime.InteropServices.Marshal.PtrToStructure(StreamData, typeof(TRawVideoHeader));
             int nsize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(TRawVideoHeader));
             IntPtr ptr = new IntPtr(StreamData.ToInt64() + nsize);
-            OnStream(SessionID, DeviceID, 0, Width, Height, StreamTime, StreamType, (int)FRawVideoHeader.FrameSize, ptr, ((FRawVideoHeader.FrameType == CODECFrameType.ffIFrame) ? true : false));
+            OnStream(SessionID, DeviceID, 0, Width, Height, StreamTime, StreamType, (int)FRawVideoHeader.FrameSize, ptr, ((FRawVideoHeader.FrameType == CODECFrameType.KeyFrame) ? true : false));
           }
           break;
 

@@ -1,4 +1,5 @@
 using System;
+using Teldalia.Common.VideoSystem.Types;
 using System.Collections;
 using System.Runtime.InteropServices;
 using Teldalia.Client.Shared;
@@ -522,7 +523,7 @@ namespace Teldalia.InteropServer.Streams
 
                                     }
                                     break;
-                                case TimeResolution.PerTenSeconds:
+                                case TimeResolution.Per10Second:
                                     RecordDetailTaskData10Seconds tenSecondTask = (RecordDetailTaskData10Seconds)Marshal.PtrToStructure(pointer, typeof(RecordDetailTaskData10Seconds));
 
                                     if (tenSecondTask.Data.Length <= 0)
@@ -572,7 +573,7 @@ namespace Teldalia.InteropServer.Streams
 
                                     }
                                     break;
-                                case TimeResolution.PerMinutes:
+                                case TimeResolution.PerMinute:
 
                                     RecordDetailTaskDataMinute minTask = (RecordDetailTaskDataMinute)Marshal.PtrToStructure(pointer, typeof(RecordDetailTaskDataMinute));
 
@@ -623,7 +624,7 @@ namespace Teldalia.InteropServer.Streams
 
                                     }
                                     break;
-                                case TimeResolution.PerTenMinutes:
+                                case TimeResolution.Per10Minute:
                                     RecordDetailTaskData10Minutes tenMinTask = (RecordDetailTaskData10Minutes)Marshal.PtrToStructure(pointer, typeof(RecordDetailTaskData10Minutes));
 
                                     if (tenMinTask.Data.Length <= 0)
@@ -673,7 +674,7 @@ namespace Teldalia.InteropServer.Streams
 
                                     }
                                     break;
-                                case TimeResolution.PerThirtyMinutes:
+                                case TimeResolution.Per30Minute:
                                     RecordDetailTaskData30Minutes thirtyMinTask = (RecordDetailTaskData30Minutes)Marshal.PtrToStructure(pointer, typeof(RecordDetailTaskData30Minutes));
 
                                     if (thirtyMinTask.Data.Length <= 0)
@@ -785,16 +786,16 @@ namespace Teldalia.InteropServer.Streams
                                 case TimeResolution.PerSecond:
                                     packet.RecordStatusInfo.timeResolution = Teldalia.InteropServer.Streams.Data.RecordDataPacket.enTimeResolution.PER_SECOND;
                                     break;
-                                case TimeResolution.PerTenSeconds:
+                                case TimeResolution.Per10Second:
                                     packet.RecordStatusInfo.timeResolution = Teldalia.InteropServer.Streams.Data.RecordDataPacket.enTimeResolution.PER_10SECOND;
                                     break;
-                                case TimeResolution.PerMinutes:
+                                case TimeResolution.PerMinute:
                                     packet.RecordStatusInfo.timeResolution = Teldalia.InteropServer.Streams.Data.RecordDataPacket.enTimeResolution.PER_MINUTE;
                                     break;
-                                case TimeResolution.PerTenMinutes:
+                                case TimeResolution.Per10Minute:
                                     packet.RecordStatusInfo.timeResolution = Teldalia.InteropServer.Streams.Data.RecordDataPacket.enTimeResolution.PER_10MINUTE;
                                     break;
-                                case TimeResolution.PerThirtyMinutes:
+                                case TimeResolution.Per30Minute:
                                     packet.RecordStatusInfo.timeResolution = Teldalia.InteropServer.Streams.Data.RecordDataPacket.enTimeResolution.PER_30MINUTE;
                                     break;
                                 case TimeResolution.PerHour:
@@ -825,16 +826,16 @@ namespace Teldalia.InteropServer.Streams
                                     case TimeResolution.PerSecond:
                                         TimelineData.RecordStatusInfo.timeResolution = Teldalia.InteropServer.Streams.Data.RecordDataPacket.enTimeResolution.PER_SECOND;
                                         break;
-                                    case TimeResolution.PerTenSeconds:
+                                    case TimeResolution.Per10Second:
                                         TimelineData.RecordStatusInfo.timeResolution = Teldalia.InteropServer.Streams.Data.RecordDataPacket.enTimeResolution.PER_10SECOND;
                                         break;
-                                    case TimeResolution.PerMinutes:
+                                    case TimeResolution.PerMinute:
                                         TimelineData.RecordStatusInfo.timeResolution = Teldalia.InteropServer.Streams.Data.RecordDataPacket.enTimeResolution.PER_MINUTE;
                                         break;
-                                    case TimeResolution.PerTenMinutes:
+                                    case TimeResolution.Per10Minute:
                                         TimelineData.RecordStatusInfo.timeResolution = Teldalia.InteropServer.Streams.Data.RecordDataPacket.enTimeResolution.PER_10MINUTE;
                                         break;
-                                    case TimeResolution.PerThirtyMinutes:
+                                    case TimeResolution.Per30Minute:
                                         TimelineData.RecordStatusInfo.timeResolution = Teldalia.InteropServer.Streams.Data.RecordDataPacket.enTimeResolution.PER_30MINUTE;
                                         break;
                                     case TimeResolution.PerHour:
