@@ -14,11 +14,6 @@ using Teldalia.InteropServer.Interfaces;
 using Teldalia.InteropServer.Services;
 using Teldalia.InteropServer.Streams;
 using Teldalia.InteropServer.Streams.Data;
-using ArchiveVideoSearchDataList = System.Collections.Generic.Dictionary<string, Teldalia.Common.Entities.ArchiveVideoSearch>;
-using DVRChannel = Teldalia.Stream.Rtsp.DVRChannel;
-using VSCameraStatus = Teldalia.Common.VideoSystem.VSCameraStatus;
-using VSConvert = Teldalia.Common.VideoSystem.Services.VSConvert;
-using VSDisplayImageUtility = Teldalia.Common.VideoSystem.VSDisplayImageUtility;
 
 namespace Teldalia.InteropServer.InteropService
 {
@@ -210,7 +205,7 @@ namespace Teldalia.InteropServer.InteropService
                 string hostInfo = string.IsNullOrEmpty(description) ? String.Format("Host: {0}", CurrentHost.NetAddress) : String.Format("Host: {0}\r\n{1}", CurrentHost.NetAddress, description);
 
                 // Add EndPointLog
-                EventType type = DataStore.GetEntityList<EventType>().Find(EventType.EntityDef.GetField("EventType"), (int)eventType);
+                EventType type = DataStore.GetEntityList<EventType>().Find(EntityField.EventType_EventTypeID, (int)eventType);
 
                 // Only event types that are not logged by default get their own EndPointLog row.
                 // Events that are logged by default rely on the event reporter's own logging.
@@ -241,7 +236,7 @@ namespace Teldalia.InteropServer.InteropService
                 }
 
                 // Report Event
-                this.remoteAdapter.EventReporter.ReportEvent(eventType, EventSourceType.Service, loginUser.ID, hostInfo, eventTime, true);
+                this.remoteAdapter.EventReporter.ReportEvent(eventType, EventSourceType.User, loginUser.ID, hostInfo, eventTime, true);
             }
             catch (Exception e)
             {
@@ -296,7 +291,7 @@ namespace Teldalia.InteropServer.InteropService
         /// <param name="args">Parameters of message format</param>
         protected void ErrorWrite(IMSPCommandType command, string format, params object[] args)
         {
-            LogWriter.ErrorWrite2("IMSP", "[{0}] {1} ({2})", command, String.Format(format, args), SessionID);
+            LogWriter.ErrorWrite("[{0}] {1} ({2})", command, String.Format(format, args), SessionID);
         }
 
         /// <summary>
@@ -317,7 +312,7 @@ namespace Teldalia.InteropServer.InteropService
         /// <param name="args">Parameters of message format</param>
         protected void InfoWrite(IMSPCommandType command, string format, params object[] args)
         {
-            LogWriter.InfoWrite2("IMSP", "[{0}] {1} ({2})", command, String.Format(format, args), SessionID);
+            LogWriter.InfoWrite("[{0}] {1} ({2})", command, String.Format(format, args), SessionID);
         }
 
         /// <summary>
@@ -338,7 +333,7 @@ namespace Teldalia.InteropServer.InteropService
         /// <param name="args">Parameters of message format</param>
         protected void DebugWrite(IMSPCommandType command, string format, params object[] args)
         {
-            LogWriter.DebugWrite2("IMSP", "[{0}] {1} ({2})", command, String.Format(format, args), SessionID);
+            LogWriter.DebugWrite("[{0}] {1} ({2})", command, String.Format(format, args), SessionID);
         }
 
 
@@ -730,7 +725,7 @@ namespace Teldalia.InteropServer.InteropService
                 // written from here.
                 if (!this.remoteAdapter.DataStore.SystemSettings.General_UseSmartPolice)
                 {
-                    ReportEvent(EventTypeEnum.UserLogout);
+                    ReportEvent(EventTypeEnum.UserLoggedOff);
 
                     try
                     {
@@ -749,7 +744,7 @@ namespace Teldalia.InteropServer.InteropService
                     }
 
                     EndPointLog log = new EndPointLog();
-                    log.EventTypeID = (int)EventTypeEnum.UserLogout;
+                    log.EventTypeID = (int)EventTypeEnum.UserLoggedOff;
                     log.HostID = CurrentHost.ID;
                     log.UserID = loginUser.ID;
                     log.EventDateTime = DateTime.UtcNow;
