@@ -23,6 +23,7 @@ namespace Teldalia.Common.Client
 		EventDashboard,
 		BackupViewer,
 		SimpleViewer,
+		SmartPolice,
 		Gis,
 		ArchiveWatchdog,
 		/// <summary>

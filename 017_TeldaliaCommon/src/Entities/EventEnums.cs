@@ -194,7 +194,19 @@ namespace Teldalia.Common.Entities
         RemoteControlReceived = 1511,
         RecognitionUser = 1403,
         DeviceSearchHistory_LiveVideo = 618,
-        DeviceSearchHistory_Playback = 619
+        DeviceSearchHistory_Playback = 619,
+
+        // Interop Server: SmartPolice mobiles, push alarms and the events IMSP clients ask for
+        SmartAlarm = 1701,
+        SysSmartPoliceStop = 1702,
+        SYS_SMART_POLICE_SEARCH_COMPLETE = 1703,
+        ACTION_LOG = 1704,
+        ALPR_WHITE_LIST = 1705,
+        OBSTACLE_DETECTION = 1706,
+        ROAMING_ALARM = 1707,
+        Event_Message_Change = 1708,
+        Event_Control_Start = 1709,
+        Event_Control_Stop = 1710
     }
 
     /// <summary>
