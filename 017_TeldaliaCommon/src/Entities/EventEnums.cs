@@ -184,6 +184,18 @@ namespace Teldalia.Common.Entities
         MobileEmergencyNotification = 1503,
         MobileRequestSearchVideo = 1504,
 
+        // Events the media control server reports that no event type of this list named.
+        MobileSmartPoliceOn = 1505,
+        MobileSmartPoliceOff = 1506,
+        MobileBookmarkCreate = 1507,
+        MobileCallerEvent = 1508,
+        MobileVerticalEvent = 1509,
+        IMSInternalVerticalEvent = 1510,
+        RemoteControlReceived = 1511,
+        RecognitionUser = 1403,
+        DeviceSearchHistory_LiveVideo = 618,
+        DeviceSearchHistory_Playback = 619,
+
         // Interop Server: SmartPolice mobiles, push alarms and the events IMSP clients ask for
         SmartAlarm = 1701,
         SysSmartPoliceStop = 1702,
