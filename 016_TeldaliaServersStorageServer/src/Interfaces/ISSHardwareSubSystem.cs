@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Data;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.EventSystem;
 using System.Drawing;

@@ -1,12 +1,8 @@
 using System.Collections.Generic;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
-using Teldalia.Common.VideoSystem.Types.Parameters;
-using Teldalia.Common.VideoSystem.Services.CoreService;
-using Teldalia.Common.VideoSystem.Services.DeviceManagerService;
-using Teldalia.Common.VideoSystem.Services.StorageManagement;
-using Teldalia.Common.VideoSystem.Assistance;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Services.CoreService;
 
 namespace Teldalia.Servers.StorageServer.Interfaces {
     /// <summary>

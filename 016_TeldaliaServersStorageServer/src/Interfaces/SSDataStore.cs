@@ -6,8 +6,7 @@ using Teldalia.Common.Entities;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Generic;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.StorageInformations;
-using Teldalia.Servers.Common.Data;
+using static Teldalia.Common.VideoSystem.Types.StorageInformations;
 
 using System.Drawing;
 

@@ -3,7 +3,6 @@ using System;
 using Belikov.GenuineChannels.TransportContext;
 
 using Teldalia.Servers.Common.General;
-using Teldalia.Servers.Common.Data;
 using Teldalia.Servers.StorageServer.DataObjects;
 using Teldalia.Servers.StorageServer.Services;
 using Teldalia.Servers.StorageServer;
@@ -13,12 +12,10 @@ using Teldalia.Common.EventSystem;
 using Teldalia.Common.VideoSystem;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
-using Teldalia.Common.VideoSystem.Types.DATypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Events;
 using Teldalia.Common.Net;
 using Teldalia.Common;
 

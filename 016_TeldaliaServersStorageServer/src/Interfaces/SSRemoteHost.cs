@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Entities;
 
 namespace Teldalia.Servers.StorageServer.Interfaces {

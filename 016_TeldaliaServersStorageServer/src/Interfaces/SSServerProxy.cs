@@ -62,7 +62,7 @@ namespace Teldalia.Servers.StorageServer.Interfaces
         void EnumSubSystems(SubSystemEnumHandler handler);
 
         bool IsScheduleOn(int scheduleID, String timeZone);
-        bool ProcessEvent(EventTypeEnum eventType, EventSourceType eventSource, int sourceID, String sourceDescription, DateTime? eventTime);
+        bool ProcessEvent(EventTypeEnum eventType, EventSourceType eventSource, int sourceID, String sourceDescription = "", DateTime? eventTime = null);
         
         bool ExecuteAction(ActionMessage actionMessage);
 

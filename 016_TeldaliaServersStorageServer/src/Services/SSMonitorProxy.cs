@@ -1,7 +1,7 @@
 using System;
 using Teldalia.Common.Interfaces;
 using Teldalia.Common.Watchdog;
-using Teldalia.Common.VideoSystem.Services.CoreService;
+using static Teldalia.Common.VideoSystem.Services.CoreService;
 using Teldalia.Common.Generic;
 using Teldalia.Servers.Common.Interfaces;
 

@@ -12,7 +12,6 @@ using Teldalia.Common.Protocols.Export;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Common.Data;
-using Teldalia.Common.Generic.Security;
 
 namespace Teldalia.Servers.StorageServer.SubSystems
 {

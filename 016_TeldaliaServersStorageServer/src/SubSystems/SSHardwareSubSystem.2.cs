@@ -7,19 +7,15 @@ using Teldalia.Common.VideoSystem.Events;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Data;
-using Teldalia.Server.Common.Common.Generic;
 using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Servers.StorageServer.SubSystems.Handlers;
 using Teldalia.Common.VideoSystem.Library.VideoAnalysis;
-using Teldalia.Servers.StorageServer.SubSystems.Server;
-using Teldalia.Common.Data.Utility;
 using Teldalia.Common.Data.Licenses;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.UnmanagedLibraries;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using System.Net;
-using Teldalia.Server.Common.Common.Win32;
-using Teldalia.Common.VideoSystem.Events.EventOfDevice;
+using static Teldalia.Common.VideoSystem.Events.EventOfDevice;
 
 namespace Teldalia.Servers.StorageServer.SubSystems
 {

@@ -10,7 +10,7 @@ using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Generic;
 
 namespace Teldalia.Servers.StorageServer.SubSystems

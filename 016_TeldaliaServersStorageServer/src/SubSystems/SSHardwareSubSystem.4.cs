@@ -5,13 +5,11 @@ using Teldalia.Common;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
-using Teldalia.Common.VideoSystem.Types.GeneralTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.VideoSystem.Services;
 
 using Teldalia.Servers.Common;
 using Teldalia.Servers.StorageServer.Generic;
-using Teldalia.Servers.StorageServer.Data;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Global = Teldalia.Servers.StorageServer.Generic.Global;
 using Utilities = Teldalia.Common.Generic.Utilities;

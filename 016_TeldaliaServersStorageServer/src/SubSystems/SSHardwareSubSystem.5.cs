@@ -12,11 +12,10 @@ using Teldalia.Common.EventSystem;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Servers.StorageServer.SubSystems.Handlers;
-using Teldalia.Common.EventSystem.Entities;
 
 namespace Teldalia.Servers.StorageServer.SubSystems
 {
@@ -492,7 +491,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             VideoCommand.ServiceType.Device,
                             VideoCommand.CommandType.StartTalkListen,
                             cmdParameters, ref result.ResultParameters,
-                            SSConstants.ControlServiceDefaultTimeout, 0);
+                            0, SSConstants.ControlServiceDefaultTimeout);
 
                         if (result.Context.IsSucceed())
                         {
@@ -626,7 +625,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             VideoCommand.ServiceType.Device,
                             VideoCommand.CommandType.StopTalkListen,
                             cmdParameters, ref result.ResultParameters,
-                            SSConstants.ControlServiceDefaultTimeout, 0);
+                            0, SSConstants.ControlServiceDefaultTimeout);
 
                         if (result.Context.IsSucceed())
                         {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Teldalia.Servers.StorageServer.Subsystems.Base;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Common.VideoSystem.Types;
 using System.Threading;
@@ -14,12 +13,8 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.EventSystem;
 using System.Drawing;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
-using Teldalia.Common.VideoSystem.Library.VideoPlayer;
-using Teldalia.Common.CacheManager;
-using Teldalia.Common.VideoSystem.Types.ResultTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using System.Windows.Forms;
-using Teldalia.Servers.StorageServer.SubSystems.ImageAnalyzer;
 
 namespace Teldalia.Servers.StorageServer.SubSystems
 {

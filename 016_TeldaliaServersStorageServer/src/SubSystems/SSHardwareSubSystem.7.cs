@@ -10,18 +10,15 @@ using System.Security.Cryptography.X509Certificates;
 using Teldalia.Common;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Streaming;
-using Teldalia.Common.Messaging;
 using Teldalia.Common.VideoSystem;
 using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Common.VideoSystem.Events;
-using Teldalia.Common.VideoSystem.Events.EventOfDevice;
+using static Teldalia.Common.VideoSystem.Events.EventOfDevice;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.Actions;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Servers.StorageServer.Interfaces;
-using Teldalia.Servers.StorageServer.Managers;
 using Teldalia.Servers.StorageServer.Generic;
 
 
@@ -33,11 +30,6 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 	/// </summary>
 	internal partial class SSHardwareSubSystem : ISSHardwareSubSystem
     {
-        private class LPREventInfo
-        {
-            public DateTime LastDetectTime;
-        }
-
         #region public method
         /// <summary>
         /// 按滚轮数值进行PTZ移动（正数为放大，负数为缩小）

@@ -2,22 +2,11 @@ using System;
 using System.Collections.Concurrent;
 using System.Drawing.Imaging;
 using System.ServiceProcess;
-using GenuineChannels.DualMode;
-using Teldalia.Common.Data.Remoting.Database;
-using Teldalia.Common.Data.Remoting.Event;
-using Teldalia.Common.Data.Remoting.StorageServer;
-using Teldalia.Common.Data.Remoting.VideoAnalitics;
-using Teldalia.Common.Data.Remoting.Vms;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Events;
-using Teldalia.Common.LPR;
-using Teldalia.Common.VideoSystem.Library.Analitics;
-using Teldalia.Common.VideoSystem.Library.VideoCore;
-using Teldalia.Common.VideoSystem.Library.VideoNetCore;
+using static Teldalia.Common.VideoSystem.Library.VideoCore;
 using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Servers.StorageServer.Interfaces;
-using DataTypeConvert = Teldalia.Servers.StorageServer.Generic.DataTypeConvert;
 
 namespace Teldalia.Servers.StorageServer.SubSystems
 {

@@ -6,23 +6,16 @@ using System.Threading;
 using System.Net.Sockets;
 using System.ComponentModel;
 
-using GenuineChannels;
 using Teldalia.Common.Entities;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Data;
-using Teldalia.Common.Engines;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Protocols;
 using Teldalia.Common.VideoSystem.Interfaces;
-using Teldalia.Common.VideoSystem.Adapter;
 using Teldalia.Common.VideoSystem.Services;
-using Teldalia.Common.VideoSystem.Data;
-using Teldalia.Common.VideoSystem.Library.Camera;
 using Teldalia.Common.VideoSystem.Library.VideoAnalysis;
-using Teldalia.Common.TrafficCounting;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.SubSystems.Handlers;
-using Teldalia.Common.VideoSystem.Library.OpticalMouse;
 
 #endregion
 

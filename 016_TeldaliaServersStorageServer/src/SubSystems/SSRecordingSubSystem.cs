@@ -6,7 +6,7 @@ using Teldalia.Common.Entities;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 using Teldalia.Common.Generic;
 using Teldalia.Common.Exceptions;
@@ -15,10 +15,10 @@ using System.Threading;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.Generic;
 
-using Teldalia.Common.VideoSystem.Types.StorageInformations;
+using static Teldalia.Common.VideoSystem.Types.StorageInformations;
 using Teldalia.Common.EventSystem;
 
-using Teldalia.Common.VideoSystem.Events.EventOfRecord;
+using static Teldalia.Common.VideoSystem.Events.EventOfRecord;
 using Teldalia.Common.Data;
 
 namespace Teldalia.Servers.StorageServer.SubSystems

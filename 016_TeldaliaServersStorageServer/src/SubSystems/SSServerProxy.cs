@@ -24,7 +24,7 @@ using Teldalia.Servers.Common.Security;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Common.VideoSystem.Interfaces;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.Properties;
 using Teldalia.Servers.StorageServer.Services;

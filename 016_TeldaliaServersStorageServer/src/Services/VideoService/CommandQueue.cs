@@ -11,8 +11,8 @@ using Teldalia.Servers.StorageServer;
 using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Servers.StorageServer.Interfaces;
 
-using Teldalia.Common.VideoSystem.Events.EventOfServer;
-using Teldalia.Common.VideoSystem.Events.EventOfStreaming;
+using static Teldalia.Common.VideoSystem.Events.EventOfServer;
+using static Teldalia.Common.VideoSystem.Events.EventOfStreaming;
 
 namespace Teldalia.Servers.StorageServer.Services.VideoService
 {

@@ -8,13 +8,11 @@ using Teldalia.Common.Generic;
 using Teldalia.Common.Data;
 using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Common.VideoSystem.Services;
-using Teldalia.Common.VideoSystem.Library.VideoCore;
+using static Teldalia.Common.VideoSystem.Library.VideoCore;
 using Teldalia.Common.VideoSystem.Interfaces;
 
-using Teldalia.Servers.Common.Library.Services;
 using Teldalia.Servers.StorageServer.Services.VideoService;
 using Teldalia.Servers.StorageServer.Interfaces;
-using Teldalia.Servers.StorageServer.Library.VideoStorage;
 
 namespace Teldalia.Servers.StorageServer.Services.VideoService
 {

@@ -3,17 +3,14 @@ using System.Threading;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Parameters;
 using Teldalia.Common.VideoSystem;
-using Teldalia.Common.VideoSystem.Library.VideoCore;
+using static Teldalia.Common.VideoSystem.Library.VideoCore;
 
-using Teldalia.Common.Enums;
 
-using Teldalia.Common.VideoSystem.Library.VideoAnalysis.UDPVCA5;
+using static Teldalia.Common.VideoSystem.Library.VideoAnalysis.UDPVCA5;
 
 using Teldalia.Servers.StorageServer.Interfaces;
 using System.Drawing;
-using Teldalia.Servers.StorageServer.TcpRemoting;
 
 
 namespace Teldalia.Servers.StorageServer.SubSystems.Handlers

@@ -5,8 +5,7 @@ using System.Collections.Generic;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using Teldalia.Common.VideoSystem.Events.EventOfDevice;
-using Teldalia.Servers.StorageServer.Library.VideoAnalysis;
+using static Teldalia.Common.VideoSystem.Events.EventOfDevice;
 using Teldalia.Common.Generic;
 namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
 {

@@ -8,7 +8,7 @@ using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Servers.StorageServer.Properties;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.BasicTypes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.VideoSystem.Library;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.Entities;

@@ -4,7 +4,6 @@ using System.Threading;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Common.Entities;
 using Teldalia.Common.EventSystem;
-using Teldalia.Common.Entities.Messages;
 
 namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
 {
