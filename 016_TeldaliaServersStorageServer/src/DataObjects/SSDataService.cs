@@ -7,6 +7,7 @@ using Teldalia.Common.Generic;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Common.Exceptions;
+using LicenseManager = Teldalia.Common.Data.LicenseManager;
 
 namespace Teldalia.Servers.StorageServer.DataObjects
 {

@@ -20,7 +20,6 @@ using Teldalia.Common.Net;
 using Teldalia.Common;
 
 
-using Log = Teldalia.Common.Net.Logger;
 
 namespace Teldalia.Servers.StorageServer.Interfaces
 {

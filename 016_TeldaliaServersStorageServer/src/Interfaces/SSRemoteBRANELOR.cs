@@ -10,7 +10,6 @@ using Teldalia.Common.Generic;
 using Teldalia.Servers.StorageServer.Generic;
 using Belikov.GenuineChannels.TransportContext;
 using Belikov.GenuineChannels.Connection;
-using Belikov.GenuineChannels.Connections;
 using Belikov.GenuineChannels;
 
 

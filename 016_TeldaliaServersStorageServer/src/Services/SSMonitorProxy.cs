@@ -1,7 +1,7 @@
 using System;
 using Teldalia.Common.Interfaces;
 using Teldalia.Common.Watchdog;
-using static Teldalia.Common.VideoSystem.Services.CoreService;
+using LogType = Teldalia.Common.VideoSystem.Services.CoreService.LogType;
 using Teldalia.Common.Generic;
 using Teldalia.Servers.Common.Interfaces;
 

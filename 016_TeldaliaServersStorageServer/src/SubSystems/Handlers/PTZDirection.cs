@@ -8,7 +8,6 @@ using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.DataObjects;
 using CM=Teldalia.Servers.Common;
 
-using MMSystemTime = Teldalia.Servers.StorageServer.SubSystems.Handlers.SSVAEngineFilter.MMSystemTime;
 
 namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
 {

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using static Teldalia.Common.VideoSystem.Events.EventOfDevice;
+using Event = Teldalia.Common.VideoSystem.Events.EventOfDevice.Event;
 using Teldalia.Common.Generic;
 namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
 {
