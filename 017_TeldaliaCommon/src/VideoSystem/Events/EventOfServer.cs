@@ -75,6 +75,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
 		public class SessionDetected : BaseSessionEvent
 		{
+			public const int EVENT_ID = (int)EventIDs.SessionDetected;
 			public delegate void EventHandler( SessionDetected eventParam );
 
 			/// <summary>
@@ -98,6 +99,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
 		public class SessionConnected : BaseConnectedSessionEvent
 		{
+			public const int EVENT_ID = (int)EventIDs.SessionConnected;
 			public delegate void EventHandler( SessionConnected eventParam );
 
 			public SessionConnected( IVideoParameters parameters )
@@ -114,6 +116,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
 		public class SessionDisconnected : BaseConnectedSessionEvent
 		{
+			public const int EVENT_ID = (int)EventIDs.SessionDisconnected;
 			public delegate void EventHandler( SessionDisconnected eventParam );
 
 			public SessionDisconnected( IVideoParameters parameters )
@@ -130,6 +133,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
 		public class SessionStatup : BaseSessionEvent
 		{
+			public const int EVENT_ID = (int)EventIDs.SessionCheck;
 			public delegate void EventHandler( SessionStatup eventParam );
 
 			public readonly byte DataByte;
@@ -152,6 +156,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
 		public class SessionGreeting : BaseConnectedSessionEvent
 		{
+			public const int EVENT_ID = (int)EventIDs.SessionGreeting;
 			public delegate void EventHandler( SessionGreeting eventParam );
 
 			public SessionGreeting( IVideoParameters parameters )
@@ -168,6 +173,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
 		public class SessionDenind : BaseSessionEvent
 		{
+			public const int EVENT_ID = (int)EventIDs.SessionDenind;
 			public delegate void EventHandler( SessionDenind eventParam );
 
 			public SessionDenind( IVideoParameters parameters )

@@ -43,6 +43,8 @@ namespace Teldalia.Common.VideoSystem.Events
             AudioStream = 19,    // SessionID, DeviceID, StreamTime, FrameData, FrameSize
             TcpReceiverStarted = 20,    // SessionID, ServerIP, ServerPort, StreamGUID
             TcpReceiverStopped = 21,
+            /// <summary>Data arrived on a session (forwarded to the session's clients)</summary>
+            SessionDataReceived = 22,
         }
 
         #region Definitions
@@ -203,6 +205,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class TcpReceiverStarted
         {
+            public const int EVENT_ID = (int)EventIDs.TcpReceiverStarted;
             public readonly int SessionID;
             public readonly string ServerIP;
             public readonly int ServerPort;
@@ -226,6 +229,7 @@ namespace Teldalia.Common.VideoSystem.Events
         }
         public class TcpReceiverStopped
         {
+            public const int EVENT_ID = (int)EventIDs.TcpReceiverStopped;
             public readonly int SessionID;
             public readonly string ServerIP;
             public readonly int ServerPort;
@@ -289,6 +293,7 @@ namespace Teldalia.Common.VideoSystem.Events
         #region Session Results
         public class SessionOpened
         {
+            public const int EVENT_ID = (int)EventIDs.SessionOpened;
             public readonly Guid SessionGuid;
             public readonly int StorageServerID;
             public readonly int SessionID;
@@ -331,6 +336,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class SessionClosed
         {
+            public const int EVENT_ID = (int)EventIDs.SessionClosed;
             public readonly Guid SessionGuid;
             public readonly int StorageServerID;
             public readonly int SessionID;
@@ -341,6 +347,11 @@ namespace Teldalia.Common.VideoSystem.Events
                 SessionID = SafeParameter.AsInteger(parameters, "SessionID", 0);
             }
             public delegate void EventHandler(SessionClosed eventParam);
+        }
+
+        public class SessionDataReceived
+        {
+            public const int EVENT_ID = (int)EventIDs.SessionDataReceived;
         }
         #endregion
 

@@ -10,7 +10,7 @@ namespace Teldalia.Common.VideoSystem.Services
     /// Thin wrapper around IVideoAdapter. Each command builds fresh input and output parameter
     /// objects, sends one command ID to service 0, then disposes both objects.
     /// </summary>
-    public class CoreService
+    public partial class CoreService
     {
         #region "CommandIDs"
 
