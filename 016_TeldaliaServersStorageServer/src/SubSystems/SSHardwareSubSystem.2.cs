@@ -16,6 +16,9 @@ using Teldalia.Common.UnmanagedLibraries;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using System.Net;
 using static Teldalia.Common.VideoSystem.Events.EventOfDevice;
+using Event = Teldalia.Common.VideoSystem.Events.EventOfDevice.Event;
+using Relay = Teldalia.Common.VideoSystem.Events.EventOfDevice.Relay;
+using Sensor = Teldalia.Common.VideoSystem.Events.EventOfDevice.Sensor;
 
 namespace Teldalia.Servers.StorageServer.SubSystems
 {

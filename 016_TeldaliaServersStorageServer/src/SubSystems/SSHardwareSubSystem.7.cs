@@ -14,6 +14,7 @@ using Teldalia.Common.VideoSystem;
 using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Common.VideoSystem.Events;
 using static Teldalia.Common.VideoSystem.Events.EventOfDevice;
+using Relay = Teldalia.Common.Entities.Relay;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.Actions;
 using Teldalia.Common.EventSystem;

@@ -4,7 +4,7 @@ using System.Drawing.Imaging;
 using System.ServiceProcess;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using static Teldalia.Common.VideoSystem.Library.VideoCore;
+using Teldalia.Common.VideoSystem.Library;
 using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Servers.StorageServer.Interfaces;
 
@@ -68,8 +68,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     // Add both creates the source and starts it; Update only recreates it, so a
                     // source that was stopped before an update stays stopped unless
                     // IVCPCreateSource starts it.
-                    Device.IVCPCreateSource(server.ServerID, server.ServerIP, server.ServerPort, server.UserID, server.Password);
-                    Device.IVCPStartSource(server.ServerID);
+                    VideoCore.Device.IVCPCreateSource(server.ServerID, server.ServerIP, server.ServerPort, server.UserID, server.Password);
+                    VideoCore.Device.IVCPStartSource(server.ServerID);
                     break;
                 case TypeOfDataChange.Update:
                     Global.WriteLog("IVCPServer Updated : ServerID={0}, IP={1}, PORT={2}",
@@ -77,12 +77,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     // Update passes the full current settings to IVCPCreateSource again rather
                     // than changing single fields, so the call has to accept a ServerID that
                     // already exists.
-                    Device.IVCPCreateSource(server.ServerID, server.ServerIP, server.ServerPort, server.UserID, server.Password);
+                    VideoCore.Device.IVCPCreateSource(server.ServerID, server.ServerIP, server.ServerPort, server.UserID, server.Password);
                     break;
                 case TypeOfDataChange.Delete:
                     Global.WriteLog("IVCPServer Deleted : ServerID={0}, IP={1}, PORT={2}",
                         server.ServerID, server.ServerIP, server.ServerPort);
-                    Device.IVCPDeleteSource(server.ServerID);
+                    VideoCore.Device.IVCPDeleteSource(server.ServerID);
                     break;
             }            
         }
@@ -100,23 +100,23 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         server.ServerID, camera.CameraUID, camera.DeviceID);
                     // Order matters on Add: the device must be created under its server before it
                     // is opened, and opened before metadata is enabled for it.
-                    Device.IVCPCreateDevice(server.ServerID, camera.CameraUID, camera.DeviceID);
-                    Device.IVCPOpenDevice(camera.DeviceID);
-                    Device.IVCPEnableMetaData(camera.DeviceID, true);
+                    VideoCore.Device.IVCPCreateDevice(server.ServerID, camera.CameraUID, camera.DeviceID);
+                    VideoCore.Device.IVCPOpenDevice(camera.DeviceID);
+                    VideoCore.Device.IVCPEnableMetaData(camera.DeviceID, true);
                     break;
                 case TypeOfDataChange.Update:
                     Global.WriteLog("IVCPDevice Updated : ServerID={0}, CameraID={1}, DeviceID={2}",
                         server.ServerID, camera.CameraUID, camera.DeviceID);
                     // Update only recreates the device mapping. It does not reopen the device or
                     // re-enable metadata, so these stay as they were before the update.
-                    Device.IVCPCreateDevice(server.ServerID, camera.CameraUID, camera.DeviceID);
+                    VideoCore.Device.IVCPCreateDevice(server.ServerID, camera.CameraUID, camera.DeviceID);
                     break;
                 case TypeOfDataChange.Delete:
                     Global.WriteLog("IVCPDevice Deleted : ServerID={0}, CameraID={1}, DeviceID={2}",
                         server.ServerID, camera.CameraUID, camera.DeviceID);
                     // Removal is by DeviceID alone; the server and camera values are used only for
                     // the log line.
-                    Device.IVCPDeleteDevice(camera.DeviceID);
+                    VideoCore.Device.IVCPDeleteDevice(camera.DeviceID);
                     break;  
             }
         }

@@ -8,7 +8,7 @@ using Teldalia.Common.Generic;
 using Teldalia.Common.Data;
 using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Common.VideoSystem.Services;
-using static Teldalia.Common.VideoSystem.Library.VideoCore;
+using Teldalia.Common.VideoSystem.Library;
 using Teldalia.Common.VideoSystem.Interfaces;
 
 using Teldalia.Servers.StorageServer.Services.VideoService;

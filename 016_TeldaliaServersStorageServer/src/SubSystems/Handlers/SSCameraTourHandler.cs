@@ -6,7 +6,7 @@ using Teldalia.Common;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.VideoSystem;
-using static Teldalia.Common.VideoSystem.Library.VideoCore;
+using Teldalia.Common.VideoSystem.Library;
 using Teldalia.Common.VideoSystem.Types;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Exceptions;
@@ -100,7 +100,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                                     break;
                                 // Pausing an IVCP tour turns off the camera's own control. It is
                                 // turned back on, and the tour restarted, once the wait ends.
-                                Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, false);
+                                VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, false);
                                 _tourCamera.PtzActiveTourNumber = -1;
                                 _tourCamera.PtzActiveTourType = TourType.None;
                                 _dataStore.UpdateCustomField(_tourCamera);
@@ -116,7 +116,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                                 _tourCamera.PtzActiveTourNumber = _tourNumber;
                                 _tourCamera.PtzActiveTourType = _tourType;
                                 _dataStore.UpdateCustomField(_tourCamera);
-                                Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, true);
+                                VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, true);
                                 VideoCore.Device.IVCPPtzGotoPresetTouring(_tourCamera.DeviceID, _tourNumber);
                             }
                             // The IVCP tour runs on the camera, so this thread only serves to
@@ -301,7 +301,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                                 // control off, so the two do not move the camera at the same time.
                                 if (_tourCamera.CheckSupportIVCP())
                                 {
-                                    Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, false);
+                                    VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, false);
                                     LogWriter.WriteLogEntry("쿠도 투어 소프트웨어 중지");
                                 }
                                 SortedBindingList<Tour> sbl = _dataStore.GetEntityList<Tour>().Filter(Tour.FK_CAMERA_ID_FIELD, _tourCamera.CameraID);
@@ -334,7 +334,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                             }
                             else if (tourType == TourType.IVcpTour)
                             {
-                                Device.IVCPDeviceSetting(deviceID, IVCPSettingFlag.ControlAndQuery, true);
+                                VideoCore.Device.IVCPDeviceSetting(deviceID, IVCPSettingFlag.ControlAndQuery, true);
                                 // An IVCP tour needs no thread. Success depends only on the device
                                 // accepting the command.
                                 result = VideoCore.Device.IVCPPtzGotoPresetTouring(deviceID, tourNumber).Context.IsSucceed();
@@ -409,7 +409,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                         {
                             if (_tourCamera.CheckSupportIVCP())
                             {
-                                Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, false);
+                                VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, false);
                                 LogWriter.WriteLogEntry("쿠도 투어 중지");
                             }
                         }
@@ -417,7 +417,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                         {
                             try
                             {
-                                Device.PanTiltStopTour(0, _tourCamera.DeviceID);
+                                VideoCore.Device.PanTiltStopTour(0, _tourCamera.DeviceID);
                             }
                             catch { }
                         }

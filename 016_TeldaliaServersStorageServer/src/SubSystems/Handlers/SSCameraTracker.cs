@@ -4,7 +4,7 @@ using Teldalia.Common.Entities;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 using Teldalia.Common.VideoSystem;
-using static Teldalia.Common.VideoSystem.Library.VideoCore;
+using Teldalia.Common.VideoSystem.Library;
 
 
 using static Teldalia.Common.VideoSystem.Library.VideoAnalysis.UDPVCA5;
