@@ -73,7 +73,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
             if (remoteHost.UserID == 0)
             {
-                result.Context = CommandContext.NewSucceedContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
                 return result;
             }
 
@@ -95,7 +95,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         // level is higher.
                         if (loadedHost.GetPtzAccessLevel(camera.DeviceID) <= remoteHost.GetPtzAccessLevel(camera.DeviceID))
                         {
-                            throw new VideoSystemException(VideoSystemExceptionCode.PTZAccessDenied, "Can't unlock the PTZ because locked by another user", Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                            throw new VideoSystemException(VideoSystemExceptionCode.PTZAccessDenied, "Can't unlock the PTZ because locked by another user", CoreServiceDevice.ServiceID, 402);
                         }
                     }
                     //if not unlock by below.
@@ -127,7 +127,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                            camera.DeviceID, string.Format("Release from {0}", remoteHost.UserName), null);
             }
 
-            result.Context = CommandContext.NewSucceedContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+            result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
             return result;
         }
 
@@ -285,11 +285,11 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         null);
                 }
 
-                result.Context = CommandContext.NewSucceedContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
                 return result;
             }
 
-            result.Context = CommandContext.NewErrorContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+            result.Context = CommandContext.NewErrorContext(CoreServiceDevice.ServiceID, 402);
             return result;
         }
 
@@ -319,12 +319,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.ptzTourStop),
                     null);
 
-                result.Context = CommandContext.NewSucceedContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
                 GetCurrentAbsolutePosition(camera, 300, 300);
                 return result;
             }
 
-            result.Context = CommandContext.NewErrorContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+            result.Context = CommandContext.NewErrorContext(CoreServiceDevice.ServiceID, 402);
             return result;
         }
 
@@ -347,12 +347,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                 UpdatePTZCameraActive(camera, remoteHost, false);
 
-                result.Context = CommandContext.NewSucceedContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
                 GetCurrentAbsolutePosition(camera, 300, 300);
                 return result;
             }
 
-            result.Context = CommandContext.NewErrorContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+            result.Context = CommandContext.NewErrorContext(CoreServiceDevice.ServiceID, 402);
             return result;
         }
 
@@ -361,7 +361,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             Camera camera = checkDevice(deviceID);
 
             CommandResult result = new CommandResult();
-            result.Context = CommandContext.NewSucceedContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+            result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
 
             return result;
         }
@@ -772,12 +772,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         _trackingPauseList.Remove(deviceID);
                 }
 
-                result.Context = CommandContext.NewSucceedContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
             }
             else
             {
                 Console.WriteLine("Camera {0} -> Start Object Tracking FAILED", camera.Device.DeviceName);
-                result.Context = CommandContext.NewErrorContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                result.Context = CommandContext.NewErrorContext(CoreServiceDevice.ServiceID, 402);
             }
 
             return result;
@@ -935,12 +935,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     }
                 }
 
-                result.Context = CommandContext.NewSucceedContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
             }
             else
             {
                 Console.WriteLine("Camera {0} -> Stop Object Tracking FAILED", camera.Device.DeviceName);
-                result.Context = CommandContext.NewErrorContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                result.Context = CommandContext.NewErrorContext(CoreServiceDevice.ServiceID, 402);
             }
 
             return result;
