@@ -1,10 +1,10 @@
-namespace Teldalia.Servers.StorageServer.Interfaces
+namespace Teldalia.Common.VideoSystem.Interfaces
 {
     /// <summary>
-    /// Service numbers, command numbers and parameter names of commands the Storage Server sends
-    /// straight to the video core.
+    /// A command for the video core: the numbers of its service and command and the names of its
+    /// parameters (a storage server sends talk commands straight to the core with these).
     /// </summary>
-    public static class VideoCommand
+    public class VideoCommand
     {
         public static class ServiceType
         {
