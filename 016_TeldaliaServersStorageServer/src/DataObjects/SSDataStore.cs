@@ -238,7 +238,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
             }
             catch
             {
-                LogWriter.WriteLogEntry("SSDataStore", "Can't load Teldalia Data", LogType.Error);
+                LogWriter.WriteLogEntry("SSDataStore", "Can't load Teldalia Data", LogType.File);
                 return false;
             }
         }
@@ -1287,7 +1287,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
                 SharedFile sharedFile = GetEntityList<SharedFile>().FindByID(e.SharedFileID);
                 if (sharedFile == null)
                 {
-                    LogWriter.WriteLogEntry(String.Format("Can't find shared file ({0})", e.SharedFileID), LogType.Warning);
+                    LogWriter.WriteLogEntry(String.Format("Can't find shared file ({0})", e.SharedFileID), LogType.File);
                     return;
                 }
                 // An insert downloads the file only when it is loadable and no local copy exists

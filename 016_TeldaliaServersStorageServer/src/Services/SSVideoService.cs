@@ -391,7 +391,7 @@ namespace Teldalia.Servers.StorageServer.Services
 
 
                     Teldalia.Common.Generic.LogWriter.WriteLogEntry(
-                        logMessage, LogType.VERBOSE);
+                        logMessage, LogType.DebugOnly);
                 }
 
                 // check hostinformation

@@ -460,12 +460,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     if (lasthost != null)
                                     {
                                         LogWriter.WriteLogEntry(string.Format("StartTalkListen WARNING : Talk used by (HostID={0}, IP={1}, User={2})",
-                                            lasthost.HostID, lasthost.PeerIP, lasthost.UserName), LogType.FILE);
+                                            lasthost.HostID, lasthost.PeerIP, lasthost.UserName), LogType.File);
                                     }
                                     else
                                     {
                                         LogWriter.WriteLogEntry(string.Format("StartTalkListen WARNING : Talk session was gone! (HostID={0} UserID={1})",
-                                            audio.TalkSessionID, audio.TalkUserID), LogType.FILE);
+                                            audio.TalkSessionID, audio.TalkUserID), LogType.File);
 
                                         audio.TalkSessionID = string.Empty;
                                         audio.TalkUserID = 0;
@@ -475,7 +475,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 else
                                 {
                                     LogWriter.WriteLogEntry(string.Format("StartTalkListen WARNING : Talk already open by you (HostID={0}, IP={1}, User={2})",
-                                        remoteHost.HostID, remoteHost.PeerIP, remoteHost.UserName), LogType.FILE);
+                                        remoteHost.HostID, remoteHost.PeerIP, remoteHost.UserName), LogType.File);
                                 }
                             }
                         }
@@ -535,11 +535,11 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         if (result.ResultParameters.IsContainValue(VideoCommand.ParameterName.ErrorCode))
                         {
                             int errorCode = result.ResultParameters.GetAsInteger(VideoCommand.ParameterName.ErrorCode);
-                            LogWriter.WriteLogEntry(string.Format("StartTalkListen ERROR : {0}", (Errors.Code)errorCode), LogType.FILE);
+                            LogWriter.WriteLogEntry(string.Format("StartTalkListen ERROR : {0}", (Errors.Code)errorCode), LogType.File);
                         }
                         else
                         {
-                            LogWriter.WriteLogEntry(string.Format("StartTalkListen EXCEPTION : {0}", ex.Message), LogType.FILE);
+                            LogWriter.WriteLogEntry(string.Format("StartTalkListen EXCEPTION : {0}", ex.Message), LogType.File);
                         }
 
                         // Rethrowing with throw ex resets the stack trace. The error is logged
@@ -549,12 +549,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 }
                 else
                 {
-                    LogWriter.WriteLogEntry(string.Format("StartTalkListen ERROR : {0}", "Not found Audio Device"), LogType.FILE);
+                    LogWriter.WriteLogEntry(string.Format("StartTalkListen ERROR : {0}", "Not found Audio Device"), LogType.File);
                 }
             }
             else
             {
-                LogWriter.WriteLogEntry(string.Format("StartTalkListen ERROR : {0}", "No Speaker device"), LogType.FILE);
+                LogWriter.WriteLogEntry(string.Format("StartTalkListen ERROR : {0}", "No Speaker device"), LogType.File);
             }
 
             return result;
@@ -595,12 +595,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 if (lasthost != null)
                                 {
                                     LogWriter.WriteLogEntry(string.Format("StopTalkListen WARNING : Talk opened by (HostID={0}, IP={1}, User={2})",
-                                     lasthost.HostID, lasthost.PeerIP, lasthost.UserName), LogType.FILE);
+                                     lasthost.HostID, lasthost.PeerIP, lasthost.UserName), LogType.File);
                                 }
                                 else
                                 {
                                     LogWriter.WriteLogEntry(string.Format("StopTalkListen WARNING : Talk session was gone! (HostID={0} UserID={1})",
-                                        audio.TalkSessionID, audio.TalkUserID), LogType.FILE);
+                                        audio.TalkSessionID, audio.TalkUserID), LogType.File);
 
                                     audio.TalkSessionID = string.Empty;
                                     audio.TalkUserID = 0;
@@ -610,7 +610,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                         else
                         {
-                            LogWriter.WriteLogEntry("StopTalkListen WARNING : Talk was not opened!", LogType.FILE);
+                            LogWriter.WriteLogEntry("StopTalkListen WARNING : Talk was not opened!", LogType.File);
                         }
                     }
                     catch (Exception ex)
@@ -871,13 +871,13 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     {
                         LogWriter.WriteLogEntry(string.Format("PTZLock: PTZ manual locked user was unregsistered : " +
                             "Device={0}-{1}, User={2}, HostID={3}",
-                            camera.DeviceID, camera.Device.DeviceName, lastUser.UserName, camera.PtzActiveSessionID), LogType.FILE);
+                            camera.DeviceID, camera.Device.DeviceName, lastUser.UserName, camera.PtzActiveSessionID), LogType.File);
                     }
                     else
                     {
                         LogWriter.WriteLogEntry(string.Format("PTZLock : PTZ manual locked user was unregsistered : " +
                             "Device={0}-{1}, User={2}, HostID={3}",
-                            camera.DeviceID, camera.Device.DeviceName, camera.PtzUserID, camera.PtzActiveSessionID), LogType.FILE);
+                            camera.DeviceID, camera.Device.DeviceName, camera.PtzUserID, camera.PtzActiveSessionID), LogType.File);
                     }
 
                     PTZUnlock(camera);

@@ -106,7 +106,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         {
                             LogWriter.WriteLogEntry(string.Format("PTZUnlock: PTZ manual locked user was unregsistered : Device={0}-{1}, User={2}, HostID={3}", 
                                 camera.DeviceID, camera.Device.DeviceName, loadedUser.UserName, camera.PtzActiveSessionID), 
-                                LogType.Debug);
+                                LogType.DebugOnly);
                         }
                         else
                         {
@@ -114,7 +114,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             // place of the name.
                             LogWriter.WriteLogEntry(string.Format("PTZUnlock: PTZ manual locked user was unregsistered : Device={0}-{1}, User={2}, HostID={3}",
                                     camera.DeviceID, camera.Device.DeviceName, camera.PtzUserID, camera.PtzActiveSessionID),
-                                    LogType.Debug);
+                                    LogType.DebugOnly);
                         }
                     }
                 }

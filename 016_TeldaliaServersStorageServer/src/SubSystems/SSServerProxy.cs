@@ -580,7 +580,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             }
             catch (Exception e)
             {
-                LogWriter.WriteLogEntry(e, LogType.FileSystemOnly);
+                LogWriter.WriteLogEntry(e, LogType.File);
             }
         }
 
@@ -1669,7 +1669,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             }
             catch (Exception e)
             {
-                LogWriter.WriteLogEntry("  SSMonitorProxy.GetServiceStatus", "", e, LogType.FileSystemOnly);
+                LogWriter.WriteLogEntry("  SSMonitorProxy.GetServiceStatus", "", e, LogType.File);
                 string ip = NetUtilities.GetFirstIPv4AddressString(string.Empty);
                 // If the error path cannot find a usable address, it reports "UNKNOWN IP" instead
                 // of an empty or loopback one.
@@ -2401,7 +2401,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         server.StorageServer.StorageServerInfo = _storageServerInfo.SerializeXml;
                         _dataStore.UpdateCustomField(server.StorageServer);
                         _isUpdateLocalInfo = true;
-                        LogWriter.WriteLogEntry("Update Storage Server Local Information", LogType.FileSystemOnly);
+                        LogWriter.WriteLogEntry("Update Storage Server Local Information", LogType.File);
                     }
 
                     ProcessStatusInfo ret = GetServiceStatus();
@@ -2462,14 +2462,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             currentProc.PagedSystemMemorySize64,
                             currentProc.PeakPagedMemorySize64,
                             currentProc.PeakVirtualMemorySize64),
-                            LogType.FileSystemOnly);
+                            LogType.File);
                     }
                 }
                 catch (Exception e)
                 {
                     if (!(e is ThreadAbortException))
                     {
-                        LogWriter.WriteLogEntry(e, LogType.FileSystemOnly);
+                        LogWriter.WriteLogEntry(e, LogType.File);
                     }
                 }
 

@@ -124,7 +124,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 									throw new VideoSystemException(VideoSystemExceptionCode.Busy, strMessage, 1, (Int32)VideoCommandCode.ControlPTZ);
 								}
 								strMessage = string.Format("PTZ locked user was unregsistered : Device={0}-{1}, User={2}, HostID={3}", camera.DeviceID, camera.Device.DeviceName, activeHost.UserName, camera.PtzActiveSessionID);
-                                LogWriter.WriteLogEntry(strMessage, LogType.Infomation);
+                                LogWriter.WriteLogEntry(strMessage, LogType.File);
 								camera.PtzUserID = 0;
 								camera.PtzIsManualLock = false;
 								camera.PtzActiveSessionID = string.Empty;
@@ -136,12 +136,12 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 								if (activeUser != null)
 								{
 									string strMessage = string.Format("PTZ locked user was unregsistered : Device={0}-{1}, User={2}, HostID={3}", camera.DeviceID, camera.Device.DeviceName, activeUser.UserName, camera.PtzActiveSessionID);
-                                    LogWriter.WriteLogEntry(strMessage, LogType.Infomation);
+                                    LogWriter.WriteLogEntry(strMessage, LogType.File);
 								}
 								else
 								{
 									string strMessage = string.Format("PTZ locked user was unregsistered : Device={0}-{1}, User={2}, HostID={3}", camera.DeviceID, camera.Device.DeviceName, camera.PtzUserID, camera.PtzActiveSessionID);
-                                    LogWriter.WriteLogEntry(strMessage, LogType.Infomation);
+                                    LogWriter.WriteLogEntry(strMessage, LogType.File);
 								}
 								camera.PtzUserID = 0;
 								camera.PtzIsManualLock = false;

@@ -183,7 +183,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 
                     if (findDevice == null)
                     {
-                        LogWriter.WriteLogEntry(string.Format("FindRecordData ERROR : Device not found! [DeviceID={0}]", findDevID), LogType.FILE);
+                        LogWriter.WriteLogEntry(string.Format("FindRecordData ERROR : Device not found! [DeviceID={0}]", findDevID), LogType.File);
                         rtnResult.Context = CommandContext.NewErrorContext(255, CommandID);
                         return rtnResult;
                     }
@@ -192,7 +192,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
                     DateTime EndTime = BasicTypes.StringToDateTime(InputParameters.GetAsString("EndTime"));
                     BasicTypes.RecordFileType recordFileType = (BasicTypes.RecordFileType)InputParameters.GetAsInteger("RecordFileType");
 
-                    LogWriter.WriteLogEntry(string.Format("FindRecordData START : [DeviceID={0}, DeviceName={1}, StartTime={2}, EndTime={3}]", findDevID, findDevice.DeviceName, StartTime.ToLocalTime(), EndTime.ToLocalTime()), LogType.FILE);
+                    LogWriter.WriteLogEntry(string.Format("FindRecordData START : [DeviceID={0}, DeviceName={1}, StartTime={2}, EndTime={3}]", findDevID, findDevice.DeviceName, StartTime.ToLocalTime(), EndTime.ToLocalTime()), LogType.File);
 
                     VideoCore.Core.LogonToLocalSystem();
 
@@ -219,11 +219,11 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
                             }
                             catch (Exception ex)
                             {
-                                LogWriter.WriteLogEntry(strFilePath, ex, LogType.FILE);
+                                LogWriter.WriteLogEntry(strFilePath, ex, LogType.File);
                             }
                         }
 
-                        LogWriter.WriteLogEntry(string.Format("FindRecordData END : [DeviceID={0}, DeviceName={1}, StartTime={2}, EndTime={3}, File Count={4}, File Size={5}]", findDevID, findDevice.DeviceName, StartTime.ToLocalTime(), EndTime.ToLocalTime(), retrunFileInfoList.FileInformations.Count, detailFileSize), LogType.FILE);
+                        LogWriter.WriteLogEntry(string.Format("FindRecordData END : [DeviceID={0}, DeviceName={1}, StartTime={2}, EndTime={3}, File Count={4}, File Size={5}]", findDevID, findDevice.DeviceName, StartTime.ToLocalTime(), EndTime.ToLocalTime(), retrunFileInfoList.FileInformations.Count, detailFileSize), LogType.File);
                     }
                     else if (recordFileType == BasicTypes.RecordFileType.BUFFER_FILE)
                     {
