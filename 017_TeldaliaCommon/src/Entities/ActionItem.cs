@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 using Teldalia.Common.Data;
-using Teldalia.Common.Util;
 using Teldalia.Common.Client;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Logs;
@@ -831,7 +830,7 @@ namespace Teldalia.Common.Entities
             }
             else if (User != null)
             {
-                LogUser logEntry = new LogUser(User);
+                LogUser logEntry = new LogUser(User, null);
                 Utilities.SerializeXml<LogUser>(logEntry, out _ActionLogXml);
                 logType = LogXmlTypeEnum.User;
             }

@@ -4,7 +4,6 @@ using System.Data;
 using System.Diagnostics;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Entities.InterfaceControl;
 using System.ComponentModel;
 using System.Collections;
 using System.Drawing;
@@ -13,7 +12,6 @@ using Teldalia.Common.Security;
 using Teldalia.Common.Data;
 using Teldalia.Common.Client;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.QueryCache.Entities;
 using CODECFamily = Teldalia.Common.VideoSystem.Types.BasicTypes.CODECFamily;
 
 namespace Teldalia.Common.Entities {
@@ -1008,7 +1006,7 @@ namespace Teldalia.Common.Entities {
                     mode = this.VADetectType;
                 }
 
-                if(this.VideoAnalysisSetting != null && this.VideoAnalysisSetting.AnalysisSettingType == VideoAnalysisSettingType.Streamax && this.VADetectType == VADetectType.UDPVCAPCOpen) {
+                if(this.VideoAnalysisSetting != null && this.VideoAnalysisSetting.AnalysisSettingType == (int)AnalysisSettingTypeEnum.Streamax && this.VADetectType == VADetectType.UDPVCAPCOpen) {
                     mode = this.VADetectType;
                 }
 
