@@ -1262,7 +1262,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
 
         private void SSDataStore_SharedFileChanged(object sender, SharedFileChangedEventArgs e)
         {
-            if (e.DataChangeType == TypeOfDataChange.Delete)
+            if (e.DataChangeType == TypeOfDataChange.DataDeleted)
             {
                 string filepath = SharedFile.GetLocalPath(e.RelativePath);
                 // A delete for a file that is not present locally is ignored. A delete that fails
@@ -1282,7 +1282,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
                     LogWriter.WriteLogEntry(ex);
                 }
             }
-            else if (e.DataChangeType == TypeOfDataChange.Insert)
+            else if (e.DataChangeType == TypeOfDataChange.DataAdded)
             {
                 SharedFile sharedFile = GetEntityList<SharedFile>().FindByID(e.SharedFileID);
                 if (sharedFile == null)

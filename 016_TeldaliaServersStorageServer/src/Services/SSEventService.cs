@@ -330,10 +330,10 @@ namespace Teldalia.Servers.StorageServer.Services
 					// is handled after this event.
 					foreach (ActionItem actionItem in actionItems)
 					{
-						if (actionItem.ActionTypeEnum == ActionTypeEnum.HandleAlarm)
+						if (actionItem.ActionTypeEnum == ActionTypeEnum.TriggerAlarm)
 						{
 							message.IsAlarmEvent = true;
-							this.ReportEvent(EventTypeEnum.AlarmHandled, message.SourceType, message.SourceID, "", null);
+							this.ReportEvent(EventTypeEnum.AlarmTriggered, message.SourceType, message.SourceID, "", null);
 							break;
 						}
 					}
@@ -391,7 +391,7 @@ namespace Teldalia.Servers.StorageServer.Services
 					case EventSourceType.Device :
 						return message.SourceID == eventEntity.DeviceID;
 
-					case EventSourceType.System :
+					case EventSourceType.Server :
 						return message.SourceID == eventEntity.ServerID;
 
 					case EventSourceType.User :
@@ -476,7 +476,7 @@ namespace Teldalia.Servers.StorageServer.Services
 						{
 							timeZoneReference = evt.Device.TimeZone;
 						}
-						else if(evt.EventSourceType == EventSourceType.System && evt.Server != null)
+						else if(evt.EventSourceType == EventSourceType.Server && evt.Server != null)
 						{
 							timeZoneReference = evt.Server.TimeZone;
 						}
@@ -505,7 +505,7 @@ namespace Teldalia.Servers.StorageServer.Services
 		private bool IsLocalAction(ActionItem actionItem)
 		{
 			// HandleAlarm is never local, so it always makes HandleEvent forward the event.
-			if (actionItem.ActionTypeEnum == ActionTypeEnum.HandleAlarm)
+			if (actionItem.ActionTypeEnum == ActionTypeEnum.TriggerAlarm)
 				return false;
 						
 			// Checked in order: recording schedule, then device, then server. The first non-zero

@@ -89,7 +89,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 // before the licence and child updates.
                                 connectDevice.IsConnected = true;
                                 NotifyOfDataChange(connectDevice);
-                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceConnect, EventSourceType.Server, sourceConnectedEvent.SourceID);
+                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceConnectionOK, EventSourceType.Server, sourceConnectedEvent.SourceID);
 
                                 bool supportAbsoluteGetPosition = connectDevice.NetworkDeviceModel.SupportsAbsolutePosition;
                                 List<Device> deviceList = new List<Device>();
@@ -154,7 +154,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             {
                                 disconnectDevice.IsConnected = false;
                                 NotifyOfDataChange(disconnectDevice);
-                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceDisconnect, EventSourceType.Server, sourceDisconnectedEvent.SourceID);
+                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceConnectionLoss, EventSourceType.Server, sourceDisconnectedEvent.SourceID);
 
                                 // Child devices are found by their NetworkDeviceId, which matches
                                 // the parent's DeviceID and not its entity ID.
@@ -181,14 +181,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                         {
                                             childDevice.Camera.HasVideoSignal = false;
                                             NotifyOfDataChange(childDevice.Camera);
-                                            _serverProxy.ProcessEvent(EventTypeEnum.CameraVideolossStart, EventSourceType.Server, childDevice.DeviceID);
+                                            _serverProxy.ProcessEvent(EventTypeEnum.DeviceSignalLoss, EventSourceType.Server, childDevice.DeviceID);
                                         }
                                     }
                                     else if (childDevice.Relay != null && childDevice.Relay.IsRelayOn)
                                     {
                                         childDevice.Relay.IsRelayOn = false;
                                         NotifyOfDataChange(childDevice.Relay);
-                                        _serverProxy.ProcessEvent(EventTypeEnum.RelayUnsetStart, EventSourceType.Server, childDevice.DeviceID);
+                                        _serverProxy.ProcessEvent(EventTypeEnum.RelayOff, EventSourceType.Server, childDevice.DeviceID);
                                     }
                                 }
                             }
@@ -223,7 +223,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                         return;
                                     }
                                 }
-                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceConnectFail, EventSourceType.Server, device.DeviceID);
+                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceConnectionWarning, EventSourceType.Server, device.DeviceID);
                             }
                             break;
                         #region IVCP Event
@@ -301,7 +301,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 // The disk and RAID numbers are passed to ProcessEvent as a text
                                 // parameter.
                                 string param = string.Format("DiskNo={0}, RaidNo={1}", recordingLossEvent.DiskNo, recordingLossEvent.RaidNo);
-                                _serverProxy.ProcessEvent(EventTypeEnum.RecordingLoss, EventSourceType.Server, recordLossDevice.DeviceID, param);
+                                _serverProxy.ProcessEvent(EventTypeEnum.RecordingDriveUnplugged, EventSourceType.Server, recordLossDevice.DeviceID, param);
                             }
                             break;
 
@@ -311,7 +311,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             if (recordRecoveredDevice != null)
                             {
                                 string param = string.Format("DiskNo={0}, RaidNo={1}", recordingRecoveredEvent.DiskNo, recordingRecoveredEvent.RaidNo);
-                                _serverProxy.ProcessEvent(EventTypeEnum.RecordingRecovered, EventSourceType.Server, recordRecoveredDevice.DeviceID);
+                                _serverProxy.ProcessEvent(EventTypeEnum.RecordingDriveRecovered, EventSourceType.Server, recordRecoveredDevice.DeviceID);
                             }
                             break;
 
@@ -328,7 +328,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     bool isVideoSignal = lossDevice.Camera.HasVideoSignal;
                                 }
 
-                                _serverProxy.ProcessEvent(videolossEnded ? EventTypeEnum.CameraVideolossEnd : EventTypeEnum.CameraVideolossStart, EventSourceType.Server, videoLossEvent.DeviceID);
+                                _serverProxy.ProcessEvent(videolossEnded ? EventTypeEnum.DeviceSignalOK : EventTypeEnum.DeviceSignalLoss, EventSourceType.Server, videoLossEvent.DeviceID);
                             }
                             break;
                         case CoreServiceDevice.EVENT_SET_RELAY:
@@ -347,7 +347,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     }
                                 }
 
-                                _serverProxy.ProcessEvent(relayEvent.State == AlarmState.Start ? EventTypeEnum.RelaySetStart : EventTypeEnum.RelayUnsetStart, EventSourceType.Server, relayEvent.DeviceID);
+                                _serverProxy.ProcessEvent(relayEvent.State == AlarmState.Start ? EventTypeEnum.RelayOn : EventTypeEnum.RelayOff, EventSourceType.Server, relayEvent.DeviceID);
                             }
                             break;
 
@@ -356,8 +356,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             Device motionDevice = _dataStore.FindEntityByID<Device>(motionEvent.DeviceID);
                             // Motion inside the device's ignore window is dropped, and unknown
                             // devices are dropped too.
-                            if (motionDevice != null && !CheckDeviceEventIgnoneTime(motionEvent.DeviceID, EventTypeEnum.MotionStart))
-                                _serverProxy.ProcessEvent(EventTypeEnum.MotionStart, EventSourceType.Server, motionEvent.DeviceID);
+                            if (motionDevice != null && !CheckDeviceEventIgnoneTime(motionEvent.DeviceID, EventTypeEnum.MotionDetected))
+                                _serverProxy.ProcessEvent(EventTypeEnum.MotionDetected, EventSourceType.Server, motionEvent.DeviceID);
                             break;
 
                         case CoreServiceDevice.EVENT_SENSOR:
@@ -366,8 +366,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             if (sensorEvent.State == AlarmState.Start)
                             {
                                 Device sensorDevice = _dataStore.FindEntityByID<Device>(sensorEvent.DeviceID);
-                                if (sensorDevice != null && !CheckDeviceEventIgnoneTime(sensorEvent.DeviceID, EventTypeEnum.SensingStart))
-                                    _serverProxy.ProcessEvent(EventTypeEnum.SensingStart, EventSourceType.Server, sensorEvent.DeviceID);
+                                if (sensorDevice != null && !CheckDeviceEventIgnoneTime(sensorEvent.DeviceID, EventTypeEnum.SensorAck))
+                                    _serverProxy.ProcessEvent(EventTypeEnum.SensorAck, EventSourceType.Server, sensorEvent.DeviceID);
                             }
                             break;
 
@@ -416,7 +416,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     Device vcaDevice = _dataStore.FindEntityByID<Device>(evt.DeviceID);
                                     if (vcaDevice != null)
                                     {
-                                        if (evt.EventType != EventTypeEnum.UNKNOWN)
+                                        if (evt.EventType != EventTypeEnum.Unknown)
                                             Console.WriteLine("CoreEvent (EventType={0}, RuleName={1}, Status={2})", evt.EventType, evt.VCAClass.VCA.Rule.Name, evt.VCAClass.VCA.Event.Status);
 
                                         // Analysis returning true means results are queued. The

@@ -758,7 +758,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         // The data-changing notice is sent only once a model is found. The changed
                         // notice is sent only after the source is created and registered, so a
                         // throw between them leaves the changing notice without a changed notice.
-                        NotifyServerDataChanging(TypeOfDataChange.StorageInfo, device);
+                        NotifyServerDataChanging(TypeOfDataChange.StateChanged, device);
 
                         Global.WriteLog(string.Format("Configuration the IP device settings : Name={0} SourceID={1} [Network Address={2}, PORT={3}, Model={4}]", device.DeviceName, device.DeviceID, device.NetAddress, device.Port, device.DeviceModelName ));
 
@@ -801,7 +801,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         // later call will try again.
                         _dataStore.AddSourceDevice( device);
 
-                        NotifyServerDataChanged(TypeOfDataChange.StorageInfo, device);
+                        NotifyServerDataChanged(TypeOfDataChange.StateChanged, device);
 
                         return true;
                     }

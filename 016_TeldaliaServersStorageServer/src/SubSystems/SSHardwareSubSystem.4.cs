@@ -45,7 +45,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     NetworkDeviceModel deviceModel = _dataStore.FindEntity<NetworkDeviceModel>("DeviceModelID", device.DeviceModelID);
                     if (deviceModel != null)
                     {
-                        NotifyServerDataChanging(TypeOfDataChange.Update, device);
+                        NotifyServerDataChanging(TypeOfDataChange.DataUpdated, device);
 
                         Global.WriteLog("=========================================================", default(LogType));
                         Global.WriteLog(String.Format("Update IP device configuration :  Name={0} SourceID={1} [Network Address={2},PORT={3}",
@@ -93,7 +93,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             device.NetAddress, device.Port, device.LoginName, device.Password,
                             deviceModel.MaxStreamCount, sourceReconTime, isStandBy);
 
-                        NotifyServerDataChanged(TypeOfDataChange.Update, device);
+                        NotifyServerDataChanged(TypeOfDataChange.DataUpdated, device);
                         return true;
                     }
                 }
@@ -183,23 +183,23 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             {
                 switch (device.DeviceModel.DeviceTypeEnum)
                 {
-                    case DeviceTypeEnum.Axis:
-                    case DeviceTypeEnum.Intelligent:
-                    case DeviceTypeEnum.Dummy:
-                    case DeviceTypeEnum.WiseNet:
-                    case DeviceTypeEnum.CameraStreamEncoder:
+                    case DeviceTypeEnum.Camera:
+                    case DeviceTypeEnum.CameraWithPTZ:
+                    case DeviceTypeEnum.DomeCamera:
+                    case DeviceTypeEnum.DomeCameraWithPTZ:
+                    case DeviceTypeEnum.Encoder:
                         return SSTypes.DeviceKind.Camera;
 
-                    case DeviceTypeEnum.Audio:
+                    case DeviceTypeEnum.AudioIn:
                         return SSTypes.DeviceKind.Audio;
 
-                    case DeviceTypeEnum.Speaker:
+                    case DeviceTypeEnum.AudioOut:
                         return SSTypes.DeviceKind.Speaker;
 
                     case DeviceTypeEnum.Sensor:
                         return SSTypes.DeviceKind.Sensor;
 
-                    case DeviceTypeEnum.Vicon:
+                    case DeviceTypeEnum.Relay:
                         return SSTypes.DeviceKind.Relay;
 
                 }
@@ -237,7 +237,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             if (oldEntity != null)
             {
                 // For a delete there is no new entity, so null is passed in its place.
-                _dataStore.OnServerDataChanging(TypeOfDataChange.Delete, oldEntity, null);
+                _dataStore.OnServerDataChanging(TypeOfDataChange.DataDeleted, oldEntity, null);
             }
         }
 
@@ -247,7 +247,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
             if (oldEntity != null)
             {
-                _dataStore.OnServerDataChanged(TypeOfDataChange.Delete, oldEntity, null);
+                _dataStore.OnServerDataChanged(TypeOfDataChange.DataDeleted, oldEntity, null);
             }
         }
 
@@ -487,7 +487,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             return false;
                         }
 
-                        if (deviceModel.DeviceTypeEnum == DeviceTypeEnum.Speaker)
+                        if (deviceModel.DeviceTypeEnum == DeviceTypeEnum.AudioOut)
                         {
                             deviceType = DeviceTypeIDs.Speaker;
                         }
@@ -513,7 +513,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                         _dataStore.IsDataSaveToCache = false;
 
-                        NotifyServerDataChanging(isUpdate ? TypeOfDataChange.Update : TypeOfDataChange.Add, device);
+                        NotifyServerDataChanging(isUpdate ? TypeOfDataChange.DataUpdated : TypeOfDataChange.DataAdded, device);
 
                         Global.WriteLog("{0} device has {1} [SourceID={2}, ChannelNo={3}, Device={4}-{5}]",
                              deviceType.ToString(), strOperation, rootDeviceID, channelNo, deviceID, device.DeviceName);
@@ -526,7 +526,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         _deviceService.SetupTimeZone(0, deviceID, device.TimeZone);
 
                         _dataStore.AddChildDevice(device);
-                        NotifyServerDataChanged(isUpdate ? TypeOfDataChange.Update : TypeOfDataChange.Add, device);
+                        NotifyServerDataChanged(isUpdate ? TypeOfDataChange.DataUpdated : TypeOfDataChange.DataAdded, device);
 
                         // The per-kind settings are applied only after the child device exists on
                         // the device service, because camera setup addresses the service by
@@ -675,7 +675,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 return;
             }
 
-            NotifyServerDataChanging(isUpdate ? TypeOfDataChange.Update : TypeOfDataChange.Add, camera);
+            NotifyServerDataChanging(isUpdate ? TypeOfDataChange.DataUpdated : TypeOfDataChange.DataAdded, camera);
 
             // Dual streaming is set up first so that stream numbers are in place before the
             // analysis settings, motion detection and plate reading are applied.
@@ -685,7 +685,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
             SetupLPR(camera);
 
-            NotifyServerDataChanged(isUpdate ? TypeOfDataChange.Update : TypeOfDataChange.Add, camera);
+            NotifyServerDataChanged(isUpdate ? TypeOfDataChange.DataUpdated : TypeOfDataChange.DataAdded, camera);
         }
 
         private void UpdateAudioSettings(Audio audio, bool isUpdate)
@@ -696,9 +696,9 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             }
             else
             {
-                NotifyServerDataChanging(isUpdate ? TypeOfDataChange.Update : TypeOfDataChange.Add, audio);
+                NotifyServerDataChanging(isUpdate ? TypeOfDataChange.DataUpdated : TypeOfDataChange.DataAdded, audio);
 
-                NotifyServerDataChanged(isUpdate ? TypeOfDataChange.Update : TypeOfDataChange.Add, audio);
+                NotifyServerDataChanged(isUpdate ? TypeOfDataChange.DataUpdated : TypeOfDataChange.DataAdded, audio);
             }
         }
 

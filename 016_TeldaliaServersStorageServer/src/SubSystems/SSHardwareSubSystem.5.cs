@@ -859,7 +859,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             "PTZ Active SessionID={0}, UserID={1}, IP={2}", camera.PtzActiveSessionID, remoteHost.UserName, remoteHost.PeerIP);
 
                         throw new VideoSystemException(
-                            VideoSystemExceptionCode.UnknownException, msg,
+                            VideoSystemExceptionCode.UndefinedException, msg,
                             1, (int)Errors.Code.VideoPTZSuccess);
                     }
                 }
@@ -892,7 +892,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 string msg = "Can't lock the PTZ because do not have a execlusive lock permission";
 
                 throw new VideoSystemException(
-                    VideoSystemExceptionCode.UnknownException, msg,
+                    VideoSystemExceptionCode.UndefinedException, msg,
                     1, (int)Errors.Code.VideoPTZSuccess);
             }
 
@@ -915,7 +915,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             //////////////////////////////////////////////////////////////
             // Write PTZ event
 
-            _serverProxy.ProcessEvent(EventTypeEnum.PTZExclusiveLock, EventSourceType.Camera, camera.DeviceID, "Locked by " + remoteHost.UserName);
+            _serverProxy.ProcessEvent(EventTypeEnum.PTZLockAcquired, EventSourceType.Device, camera.DeviceID, "Locked by " + remoteHost.UserName);
             //////////////////////////////////////////////////////////////
 
             result.Context = CommandContext.NewSucceedContext(

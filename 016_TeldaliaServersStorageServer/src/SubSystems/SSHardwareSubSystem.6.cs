@@ -95,7 +95,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         // level is higher.
                         if (loadedHost.GetPtzAccessLevel(camera.DeviceID) <= remoteHost.GetPtzAccessLevel(camera.DeviceID))
                         {
-                            throw new VideoSystemException(VideoSystemExceptionCode.PTZAccessDenied, "Can't unlock the PTZ because locked by another user", CoreServiceDevice.ServiceID, 402);
+                            throw new VideoSystemException(VideoSystemExceptionCode.PermissionDenind, "Can't unlock the PTZ because locked by another user", CoreServiceDevice.ServiceID, 402);
                         }
                     }
                     //if not unlock by below.
@@ -123,7 +123,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 // handlers already see the camera as free.
                 PTZUnlock(camera);
 
-                _serverProxy.ProcessEvent(EventTypeEnum.ptzLockableReleased, EventSourceType.CameraSource,
+                _serverProxy.ProcessEvent(EventTypeEnum.PTZLockReleased, EventSourceType.Device,
                            camera.DeviceID, string.Format("Release from {0}", remoteHost.UserName), null);
             }
 
@@ -207,8 +207,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             {
                 UpdatePTZCameraActive(camera, remoteHost, true);
 
-                _serverProxy.ProcessEvent(EventTypeEnum.ptzPresetGoto, EventSourceType.CameraSource,
-                    deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.ptzPresetGoto),
+                _serverProxy.ProcessEvent(EventTypeEnum.PTZPresetMoved, EventSourceType.Device,
+                    deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.PTZPresetMoved),
                     null);
                 // The position is read only after the preset command has succeeded and the event
                 // has been raised.
@@ -280,8 +280,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     camera.PtzActiveTourNumber = tourNumber;
                     UpdatePTZCameraActive(camera, remoteHost, false);
 
-                    _serverProxy.ProcessEvent(EventTypeEnum.ptzTourStart, EventSourceType.CameraSource,
-                        deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.ptzTourStart),
+                    _serverProxy.ProcessEvent(EventTypeEnum.PTZTourStarted, EventSourceType.Device,
+                        deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.PTZTourStarted),
                         null);
                 }
 
@@ -315,8 +315,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                 UpdatePTZCameraActive(camera, remoteHost, false);
 
-                _serverProxy.ProcessEvent(EventTypeEnum.ptzTourStop, EventSourceType.CameraSource,
-                    deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.ptzTourStop),
+                _serverProxy.ProcessEvent(EventTypeEnum.PTZTourStopped, EventSourceType.Device,
+                    deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.PTZTourStopped),
                     null);
 
                 result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
@@ -569,7 +569,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 camera.IsLightOn = true;
                 UpdatePTZCameraActive(camera, remoteHost, false);
 
-                _serverProxy.ProcessEvent(EventTypeEnum.ptzLightOn, EventSourceType.CameraSource, deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.ptzLightOn), null);
+                _serverProxy.ProcessEvent(EventTypeEnum.PTZLightOn, EventSourceType.Device, deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.PTZLightOn), null);
             }
             return response;
         }
@@ -591,7 +591,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 camera.IsLightOn = false;
                 UpdatePTZCameraActive(camera, remoteHost, false);
 
-                _serverProxy.ProcessEvent(EventTypeEnum.ptzLightOff, EventSourceType.CameraSource, deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.ptzLightOff), null);
+                _serverProxy.ProcessEvent(EventTypeEnum.PTZLightOff, EventSourceType.Device, deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.PTZLightOff), null);
             }
 
             return response;
@@ -614,7 +614,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 camera.IsWiperOn = true;
                 UpdatePTZCameraActive(camera, remoteHost, false);
 
-                _serverProxy.ProcessEvent(EventTypeEnum.ptzWiperOn, EventSourceType.CameraSource, deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.ptzWiperOn), null);
+                _serverProxy.ProcessEvent(EventTypeEnum.PTZWiperOn, EventSourceType.Device, deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.PTZWiperOn), null);
             }
             return response;
         }
@@ -636,7 +636,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 camera.IsWiperOn = false;
                 UpdatePTZCameraActive(camera, remoteHost, false);
 
-                _serverProxy.ProcessEvent(EventTypeEnum.ptzWiperOff, EventSourceType.CameraSource, deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.ptzWiperOff), null);
+                _serverProxy.ProcessEvent(EventTypeEnum.PTZWiperOff, EventSourceType.Device, deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.PTZWiperOff), null);
             }
             return response;
         }

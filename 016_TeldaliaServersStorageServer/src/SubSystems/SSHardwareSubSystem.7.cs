@@ -266,7 +266,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     // seconds becomes 5000 ms. A setting of 0 turns suppression off.
                     EventIgnoreTime = Device.Camera.MotionIgnoreSeconds * 1000;
                     break;
-                case (EventTypeEnum.SensorChanged):
+                case (EventTypeEnum.SensorAck):
                     if (Device.Sensor == null) return false;
                     EventIgnoreTime = Device.Sensor.SensorIgnoreSeconds * 1000;
                     break;
@@ -703,8 +703,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 Teldalia.Common.Generic.Utilities.SerializeXml<PTZActionRecord>(ptzActionRecord, out srcEventMessage);
 
                 _serverProxy.ProcessEvent(
-                       EventTypeEnum.CameraPTZAction,
-                       EventSourceType.Unknown,
+                       EventTypeEnum.PTZActionRecord,
+                       EventSourceType.Device,
                        _cameraPTZActionRecords[cameraID].Camera.DeviceID,
                        srcEventMessage,
                        DateTime.Now);

@@ -62,7 +62,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             switch (dataChangeType)
             {
-                case TypeOfDataChange.Add:
+                case TypeOfDataChange.DataAdded:
                     Global.WriteLog("IVCPServer Added : ServerID={0}, IP={1}, PORT={2}",
                         server.ServerID, server.ServerIP, server.ServerPort);
                     // Add both creates the source and starts it; Update only recreates it, so a
@@ -71,7 +71,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     VideoCore.Device.IVCPCreateSource(server.ServerID, server.ServerIP, server.ServerPort, server.UserID, server.Password);
                     VideoCore.Device.IVCPStartSource(server.ServerID);
                     break;
-                case TypeOfDataChange.Update:
+                case TypeOfDataChange.DataUpdated:
                     Global.WriteLog("IVCPServer Updated : ServerID={0}, IP={1}, PORT={2}",
                         server.ServerID, server.ServerIP, server.ServerPort);
                     // Update passes the full current settings to IVCPCreateSource again rather
@@ -79,7 +79,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     // already exists.
                     VideoCore.Device.IVCPCreateSource(server.ServerID, server.ServerIP, server.ServerPort, server.UserID, server.Password);
                     break;
-                case TypeOfDataChange.Delete:
+                case TypeOfDataChange.DataDeleted:
                     Global.WriteLog("IVCPServer Deleted : ServerID={0}, IP={1}, PORT={2}",
                         server.ServerID, server.ServerIP, server.ServerPort);
                     VideoCore.Device.IVCPDeleteSource(server.ServerID);
@@ -95,7 +95,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             switch (dataChangeType)
             {
-                case TypeOfDataChange.Add:
+                case TypeOfDataChange.DataAdded:
                     Global.WriteLog("IVCPDevice Added : ServerID={0}, CameraID={1}, DeviceID={2}",
                         server.ServerID, camera.CameraUID, camera.DeviceID);
                     // Order matters on Add: the device must be created under its server before it
@@ -104,14 +104,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     VideoCore.Device.IVCPOpenDevice(camera.DeviceID);
                     VideoCore.Device.IVCPEnableMetaData(camera.DeviceID, true);
                     break;
-                case TypeOfDataChange.Update:
+                case TypeOfDataChange.DataUpdated:
                     Global.WriteLog("IVCPDevice Updated : ServerID={0}, CameraID={1}, DeviceID={2}",
                         server.ServerID, camera.CameraUID, camera.DeviceID);
                     // Update only recreates the device mapping. It does not reopen the device or
                     // re-enable metadata, so these stay as they were before the update.
                     VideoCore.Device.IVCPCreateDevice(server.ServerID, camera.CameraUID, camera.DeviceID);
                     break;
-                case TypeOfDataChange.Delete:
+                case TypeOfDataChange.DataDeleted:
                     Global.WriteLog("IVCPDevice Deleted : ServerID={0}, CameraID={1}, DeviceID={2}",
                         server.ServerID, camera.CameraUID, camera.DeviceID);
                     // Removal is by DeviceID alone; the server and camera values are used only for

@@ -131,10 +131,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 		{
 			switch (actionGroup)
 			{
-				case ActionGroupEnum.Cameras:
+				case ActionGroupEnum.Camera:
 					return ExecuteCameraAction(actionMessage);
 
-				case ActionGroupEnum.Relays:
+				case ActionGroupEnum.Relay:
 					return ExecuteRelayAction(actionMessage);
 
 				default:
@@ -203,7 +203,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                 case EntityType.Event:
                     Event evt = (Event)entity;
-                    if ((evt.EventSourceType == EventSourceType.Camera) && evt.EventTypeEnum == EventTypeEnum.LicensePlateRecognition)
+                    if ((evt.EventSourceType == EventSourceType.Device) && evt.EventTypeEnum == EventTypeEnum.LPRDetection)
                     {
                         if (_dataStore.IsCameraDevice(evt.DeviceID))
                         {
@@ -517,7 +517,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     // An event missing from the cache cannot be matched to a camera, so nothing is
                     // done.
                     if (evt == null) break;
-                    if ((evt.EventSourceType == EventSourceType.Camera) && evt.EventTypeEnum == EventTypeEnum.LicensePlateRecognition)
+                    if ((evt.EventSourceType == EventSourceType.Device) && evt.EventTypeEnum == EventTypeEnum.LPRDetection)
                     {
                         if (_dataStore.IsCameraDevice(evt.DeviceID))
                         {

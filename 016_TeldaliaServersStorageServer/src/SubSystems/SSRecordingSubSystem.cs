@@ -112,7 +112,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
             switch (actionItem.ActionTypeEnum)
             {
-                case ActionTypeEnum.RecordStart:
+                case ActionTypeEnum.StartRecording:
                     {
                         Camera camera = actionItem.TargetCamera;
 
@@ -134,7 +134,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             {
                                 if (actionItem.RecordingScheduleID != 0)
                                 {
-                                    if (actionMessage.SourceEventMessage.EventType == EventTypeEnum.EVENTLOG_RECORD_MGR_START_SCHEDULED_RECORD)
+                                    if (actionMessage.SourceEventMessage.EventType == EventTypeEnum.ScheduleRecordingStarted)
                                     {
                                         result = StartNormalRecording(camera.DeviceID, actionItem.RecordingScheduleID);
                                     }
@@ -150,19 +150,19 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                     }
                     break;
-                case ActionTypeEnum.RecordStop:
+                case ActionTypeEnum.StopRecording:
                     {
                         Camera camera = actionItem.TargetCamera;
 
                         // RecordStop reads SourceEventMessage without a null check, unlike
                         // RecordStart.
-                        if ((camera != null) && (actionItem.RecordingScheduleID != 0) && (actionMessage.SourceEventMessage.EventType == EventTypeEnum.EVENTLOG_RECORD_MGR_STOP_SCHEDULED_RECORD))
+                        if ((camera != null) && (actionItem.RecordingScheduleID != 0) && (actionMessage.SourceEventMessage.EventType == EventTypeEnum.ScheduleRecordingStopped))
                         {
                             result = StopNormalRecording(camera.DeviceID, actionItem.RecordingScheduleID);
                         }
                     }
                     break;
-                case ActionTypeEnum.InstantRecordOn:
+                case ActionTypeEnum.StartInstantRecording:
                     {
                         Camera camera = actionItem.TargetCamera;
 
@@ -174,7 +174,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                     }
                     break;
-                case ActionTypeEnum.InstantRecordOff:
+                case ActionTypeEnum.StopInstantRecording:
                     {
                         Camera camera = actionItem.TargetCamera;
 
@@ -532,7 +532,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             switch (typeOfChange)
             {
-                case TypeOfDataChange.TypeOfDataChange_Deleted:
+                case TypeOfDataChange.DataDeleted:
                     {
                         switch (oldData.EntityType)
                         {
@@ -569,7 +569,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             switch (typeOfChange)
             {
-                case TypeOfDataChange.TypeOfDataChange_Added:
+                case TypeOfDataChange.DataAdded:
                     {
                         switch (newData.EntityType)
                         {
@@ -613,7 +613,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                     }
                     break;
-                case TypeOfDataChange.TypeOfDataChange_Changed:
+                case TypeOfDataChange.DataUpdated:
                     {
                         switch (newData.EntityType)
                         {
@@ -632,7 +632,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                     }
                     break;
-                case TypeOfDataChange.TypeOfDataChange_Deleted:
+                case TypeOfDataChange.DataDeleted:
                     {
                     }
                     break;
@@ -1011,7 +1011,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                                         camera.ResetInstantRecordCustomFields();
                                                         _dataStore.UpdateCustomField(camera);
 
-                                                        _serverProxy.ProcessEvent(EventTypeEnum.EVENTLOG_RECORD_MGR_INSTANT_RECORD_OFF, EventSourceType.EventSource_Camera, evt.DeviceID, "");
+                                                        _serverProxy.ProcessEvent(EventTypeEnum.InstantRecordingStopped, EventSourceType.Device, evt.DeviceID, "");
                                                     }
                                                 }
                                             }
@@ -1036,8 +1036,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     UpdateCurrentRecordDrive(evt.Filename);
 
                                     this._serverProxy.ProcessEvent(
-                                        EventTypeEnum.EVENTLOG_RECORD_MGR_FILE_ADD,
-                                        EventSourceType.EventSource_Server,
+                                        EventTypeEnum.RecordingFileAdded,
+                                        EventSourceType.Server,
                                         this._dataStore.GetCurrentServer().ServerID, evt.Filename);
 
                                 }
@@ -1052,8 +1052,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     }
 
                                     this._serverProxy.ProcessEvent(
-                                        EventTypeEnum.EVENTLOG_RECORD_MGR_FILE_DELETE,
-                                        EventSourceType.EventSource_Server,
+                                        EventTypeEnum.RecordingFileDeleted,
+                                        EventSourceType.Server,
                                         this._dataStore.GetCurrentServer().ServerID, evt.Filename);
                                 }
                                 break;
@@ -1067,8 +1067,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     }
 
                                     this._serverProxy.ProcessEvent(
-                                        EventTypeEnum.EVENTLOG_RECORD_MGR_DIRECTORY_ADD,
-                                        EventSourceType.EventSource_Server,
+                                        EventTypeEnum.RecordingFolderCreated,
+                                        EventSourceType.Server,
                                         this._dataStore.GetCurrentServer().ServerID, evt.Directoryname);
                                 }
                                 break;
@@ -1082,8 +1082,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     }
 
                                     this._serverProxy.ProcessEvent(
-                                        EventTypeEnum.EVENTLOG_RECORD_MGR_DIRECTORY_DELETE,
-                                        EventSourceType.EventSource_Server,
+                                        EventTypeEnum.RecordingFolderRemoved,
+                                        EventSourceType.Server,
                                         this._dataStore.GetCurrentServer().ServerID, evt.Directoryname);
                                 }
                                 break;
@@ -1759,7 +1759,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     // has gone up.
                                     _actionRecordingSchedules.Add(recordingScheduleID, recordingSchedule.Clone());
 
-                                    this._serverProxy.ProcessEvent(EventTypeEnum.EVENTLOG_RECORD_MGR_RUN_CONTINUOUS, EventSourceType.EventSource_Camera, deviceID, "");
+                                    this._serverProxy.ProcessEvent(EventTypeEnum.ScheduleRecordingStarted, EventSourceType.Device, deviceID, "");
 
                                     Global.WriteLog("Started continuous recording [ DeviceID={0}, Name={1} ]", deviceID, device.DeviceName);
 
@@ -1829,7 +1829,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 _actionRecordingSchedules.Remove(recordingScheduleID);
                             }
 
-                            this._serverProxy.ProcessEvent(EventTypeEnum.EVENTLOG_RECORD_MGR_STOP_CONTINUOUS, EventSourceType.EventSource_Camera, deviceID, "");
+                            this._serverProxy.ProcessEvent(EventTypeEnum.ScheduleRecordingStopped, EventSourceType.Device, deviceID, "");
                         }
                     }
                     else
@@ -1865,7 +1865,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 if ((remoteHost != null) && (remoteHost.HasDevicePermission(PermissionsEnum.VIEW_LIVE, deviceID) == false))
                 {
                     throw new VideoSystemException(
-                            VideoSystemExceptionCode.NoAccessRights
+                            VideoSystemExceptionCode.PermissionDenind
                             , "Can't start instant recording because no permitted.",
                             4, (int)PermissionsEnum.RECORD_START);
                 }
@@ -1891,7 +1891,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             else if (oldRemoteHost.HostID != remoteHost.HostID && oldRemoteHost.GetInstantRecordAccessLevel(deviceID) <= remoteHost.GetInstantRecordAccessLevel(deviceID))
                             {
                                 throw new VideoSystemException(
-                                    VideoSystemExceptionCode.AlreadyWorking
+                                    VideoSystemExceptionCode.GeneralCommandFail
                                     , "Can't start instant recording because already started by anoher user",
                                     4, (int)PermissionsEnum.RECORD_START);
                             }
@@ -1945,14 +1945,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     _dataStore.UpdateCustomField(camera);
                                 }
 
-                                this._serverProxy.ProcessEvent(EventTypeEnum.EVENTLOG_RECORD_MGR_INSTANT_RECORD_ON, EventSourceType.EventSource_Camera, deviceID, "");
+                                this._serverProxy.ProcessEvent(EventTypeEnum.InstantRecordingStarted, EventSourceType.Device, deviceID, "");
 
                                 return true;
                             }
                             else
                             {
                                 throw new VideoSystemException(
-                                VideoSystemExceptionCode.Failed
+                                VideoSystemExceptionCode.GeneralCommandFail
                                 , "Does started instant recording on library.",
                                 4, (int)PermissionsEnum.RECORD_STOP);
                             }
@@ -1960,7 +1960,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         else
                         {
                             throw new VideoSystemException(
-                                VideoSystemExceptionCode.InvalidParameter
+                                VideoSystemExceptionCode.InvalidParamter
                                 , "Can't start instant recording because camera is invalid.",
                                 4, (int)PermissionsEnum.RECORD_START);
                         }
@@ -1968,7 +1968,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     else
                     {
                         throw new VideoSystemException(
-                            VideoSystemExceptionCode.InvalidParameter
+                            VideoSystemExceptionCode.InvalidParamter
                             , "Can't start instant recording because device is invalid.",
                             4, (int)PermissionsEnum.RECORD_START);
                     }
@@ -2005,7 +2005,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 if ((remoteHost != null) && (forceStop == false) && (remoteHost.HasDevicePermission(PermissionsEnum.VIEW_LIVE, deviceID) == false))
                 {
                     throw new VideoSystemException(
-                        VideoSystemExceptionCode.NoAccessRights
+                        VideoSystemExceptionCode.PermissionDenind
                         , "Can't stop instant recording because no permitted.",
                         4, (int)PermissionsEnum.RECORD_STOP);
                 }
@@ -2025,7 +2025,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         if (forceStop == false)
                         {
                             throw new VideoSystemException(
-                                    VideoSystemExceptionCode.Failed,
+                                    VideoSystemExceptionCode.GeneralCommandFail,
                                     "Camera was not started instant recording.",
                                     4, (int)PermissionsEnum.RECORD_STOP);
                         }
@@ -2044,14 +2044,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         {
                             // 원격에서 시작 됬으면 로컬에서 끌 수 없다.
                             throw new VideoSystemException(
-                            VideoSystemExceptionCode.AlreadyWorking
+                            VideoSystemExceptionCode.GeneralCommandFail
                             , "Can't stop instant recording because system request is low priority then started user.",
                             4, (int)PermissionsEnum.RECORD_STOP);
                         }
                         else if (oldRemoteHost.HostID != remoteHost.HostID && oldRemoteHost.GetInstantRecordAccessLevel(deviceID) <= remoteHost.GetInstantRecordAccessLevel(deviceID))
                         {
                             throw new VideoSystemException(
-                            VideoSystemExceptionCode.AlreadyWorking
+                            VideoSystemExceptionCode.GeneralCommandFail
                             , "Can't stop instant recording because user level is low then started user",
                             4, (int)PermissionsEnum.RECORD_STOP);
                         }
@@ -2065,7 +2065,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         {
                             UpdateCustromFieldForInstantStop(deviceID);
 
-                            this._serverProxy.ProcessEvent(EventTypeEnum.EVENTLOG_RECORD_MGR_INSTANT_RECORD_OFF, EventSourceType.EventSource_Camera, deviceID, "");
+                            this._serverProxy.ProcessEvent(EventTypeEnum.InstantRecordingStopped, EventSourceType.Device, deviceID, "");
 
                             // The entry is removed only after the recorder reports success. If the
                             // stop fails, the host stays the owner.
@@ -2076,7 +2076,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         else
                         {
                             throw new VideoSystemException(
-                            VideoSystemExceptionCode.Failed
+                            VideoSystemExceptionCode.GeneralCommandFail
                             , "Does stopped instant recording on library.",
                             4, (int)PermissionsEnum.RECORD_STOP);
                         }
@@ -2084,7 +2084,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     else
                     {
                         throw new VideoSystemException(
-                        VideoSystemExceptionCode.InvalidParameter
+                        VideoSystemExceptionCode.InvalidParamter
                         , "Can't stop instant recording because device is invalid.",
                         4, (int)PermissionsEnum.RECORD_STOP);
                     }

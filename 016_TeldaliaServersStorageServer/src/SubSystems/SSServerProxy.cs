@@ -1983,7 +1983,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             {
                 switch (actionItem.ActionTypeEnum)
                 {
-                    case ActionTypeEnum.PlayAlarmSoundOnServer:
+                    case ActionTypeEnum.PlaySoundtoServer:
                         // Plays only when the action targets this server. GetCurrentServer
                         // returning null throws here, and the outer catch turns that into false.
                         if (actionItem.ServerID > 0 && actionItem.ServerID == _dataStore.GetCurrentServer().ID)
@@ -2009,7 +2009,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                         break;
 
-                    case ActionTypeEnum.PlayAlarmSoundOnDevice:
+                    case ActionTypeEnum.PlaySoundtoDevice:
                         if (actionItem.DeviceID > 0)
                         {
                             Device device = _dataStore.FindEntityByID<Device>(actionItem.DeviceID);
@@ -2537,7 +2537,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 {
                     switch (evtArgs.ChangeType)
                     {
-                        case TypeOfDataChange.Addition:
+                        case TypeOfDataChange.DataAdded:
                             if (evtArgs.Entity != null)
                             {
                                 resetStandBySystem = true;
@@ -2557,7 +2557,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 EnumSubSystems(deviceAddingHandler);
                             }
                             break;
-                        case TypeOfDataChange.Update:
+                        case TypeOfDataChange.DataUpdated:
                             try
                             {
                                 // Changes to custom fields only, and alarm inputs or outputs, skip
@@ -2593,7 +2593,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             }
 
                             break;
-                        case TypeOfDataChange.Deletion:
+                        case TypeOfDataChange.DataDeleted:
                             resetStandBySystem = true;
                             ProcessEntityDeleted(evtArgs.EntityType, evtArgs.EntityID);
                             if (deviceDeletedHandler == null)
@@ -2801,7 +2801,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             {
                 switch (eventArg.DataChangeType)
                 {
-                    case TypeOfDataChange.Addition:
+                    case TypeOfDataChange.DataAdded:
                         if (eventArg.ChangedEntities == null)
                         {
                             return;
@@ -2821,7 +2821,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                         break;
 
-                    case TypeOfDataChange.Update:
+                    case TypeOfDataChange.DataUpdated:
                         if (eventArg.UpdateChanges == null)
                         {
                             return;
@@ -2844,7 +2844,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
 
                         break;
-                    case TypeOfDataChange.Deletion:
+                    case TypeOfDataChange.DataDeleted:
                         if (eventArg.DeletedEntities == null)
                         {
                             return;
@@ -2941,7 +2941,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             switch (typeOfChange)
             {
-                case TypeOfDataChange.Addition:
+                case TypeOfDataChange.DataAdded:
                     switch(newData.EntityType)
                     {
                         case EntityType.Audio:
@@ -2953,7 +2953,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     }                    
                     break;
 
-                case TypeOfDataChange.Update:
+                case TypeOfDataChange.DataUpdated:
                     switch (newData.EntityType)
                     {
                         case EntityType.Audio:
@@ -3016,7 +3016,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 {
                     scheduleChangedHandle = delegate(ISSBaseSubSystem subSystem)
                     {
-                        subSystem.OnScheduleChanged(schedule, (int)e.EventType == (int)EventTypeEnum.ScheduleBegin, e.TimeZoneID);
+                        subSystem.OnScheduleChanged(schedule, (int)e.EventType == (int)EventTypeEnum.ScheduleRise, e.TimeZoneID);
                         return true;
                     };
                 }

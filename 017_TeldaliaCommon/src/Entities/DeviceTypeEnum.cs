@@ -18,6 +18,7 @@ namespace Teldalia.Common.Entities
         AVR = 11,
         TrackingGroup = 12,
         DigitalBoard = 13,
-        MovableDevice = 14
+        MovableDevice = 14,
+        ManaulIPPhone = 15
     }
 }

@@ -182,7 +182,25 @@ namespace Teldalia.Common.Entities
         RequestMobileAlarm = 1501,
         CompletedMobileAlarm = 1502,
         MobileEmergencyNotification = 1503,
-        MobileRequestSearchVideo = 1504
+        MobileRequestSearchVideo = 1504,
+
+        // Storage server: device warnings and reachability, ONVIF device events, timer
+        DeviceWarningFalse = 1601,
+        DeviceWarningFalse2 = 1602,
+        DeviceWarningTrue = 1603,
+        DeviceWarningTrue2 = 1604,
+        DeviceWarningClosed = 1605,
+        DeviceWarningClosed2 = 1606,
+        EventDeviceReachable = 1607,
+        DigitalInputStart = 1611,
+        DigitalInputEnd = 1612,
+        TamperingStart = 1613,
+        TamperingEnd = 1614,
+        SimpleMotionVisibleStart = 1615,
+        SimpleMotionVisibleEnd = 1616,
+        OnvifVideolossStart = 1617,
+        OnvifVideolossEnd = 1618,
+        Timer = 1621
     }
 
     /// <summary>

@@ -294,7 +294,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 						    break;
 
 					    default:
-						    throw new VideoSystemException(VideoSystemExceptionCode.SS_EXECUTION_ERROR, ServiceID, CommandID);
+						    throw new VideoSystemException(VideoSystemExceptionCode.GeneralCommandFail, ServiceID, CommandID);
 				    }
                 }
 			    finally
@@ -426,12 +426,12 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 					break;
 
                 default:
-                    throw new VideoSystemException(VideoSystemExceptionCode.SS_INVALID_SERVICE_COMMAND, (int)CoreService.Services.CONTROL_DEVICE, CommandID);
+                    throw new VideoSystemException(VideoSystemExceptionCode.CommandNotSupported, (int)CoreService.Services.CONTROL_DEVICE, CommandID);
            
 			}
 
 		    if (needException)
-		        throw new VideoSystemException(VideoSystemExceptionCode.SS_EXECUTION_ERROR, (int)CoreService.Services.CONTROL_DEVICE, CommandID);
+		        throw new VideoSystemException(VideoSystemExceptionCode.GeneralCommandFail, (int)CoreService.Services.CONTROL_DEVICE, CommandID);
 
 		    ret.Context = CommandContext.NewSucceedContext((int)CoreService.Services.CONTROL_RECORDING, CommandID);
 			return ret;
@@ -639,12 +639,12 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 				// Any streaming command not listed here is rejected, including CreateSession or
 				// DeleteSession that reached this point.
 				default:
-					throw new VideoSystemException(VideoSystemExceptionCode.SS_INVALID_SERVICE_COMMAND, (int) CoreService.Services.CONTROL_STREAMING, CommandID);
+					throw new VideoSystemException(VideoSystemExceptionCode.CommandNotSupported, (int) CoreService.Services.CONTROL_STREAMING, CommandID);
 					
 			}
 
 			if (needHandleError)
-				throw new VideoSystemException(VideoSystemExceptionCode.SS_EXECUTION_ERROR, (int) CoreService.Services.CONTROL_STREAMING, CommandID);
+				throw new VideoSystemException(VideoSystemExceptionCode.GeneralCommandFail, (int) CoreService.Services.CONTROL_STREAMING, CommandID);
 			#endregion
 
 

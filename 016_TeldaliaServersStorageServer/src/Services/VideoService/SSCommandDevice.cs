@@ -51,19 +51,19 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 						}
 						if (_dataStore.IsSourceDevice(sourceId) == false)
 						{
-							throw new VideoSystemException(VideoSystemExceptionCode.BadParameter, 1, CommandID);
+							throw new VideoSystemException(VideoSystemExceptionCode.InvalidParamter, 1, CommandID);
 						}
 						ISSHardwareSubSystem hss = _serverProxy.LookupSubSystem<ISSHardwareSubSystem>();
 						if (hss.RestartSource((int)sourceId, (int)nCommand) == false)
 						{
-							throw new VideoSystemException(VideoSystemExceptionCode.ActionFailed, 1, CommandID);
+							throw new VideoSystemException(VideoSystemExceptionCode.GeneralCommandFail, 1, CommandID);
 						}
 						CommandResult cresult = new CommandResult();
 						cresult.Context = CommandContext.NewSucceedContext(1, CommandID);
 						return cresult;
 					}
 				default:
-					throw new VideoSystemException(VideoSystemExceptionCode.UnknownCommand, 1, CommandID);
+					throw new VideoSystemException(VideoSystemExceptionCode.CommandNotSupported, 1, CommandID);
 			}
 		}
 
@@ -77,12 +77,12 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 
 			if (_dataStore.IsCameraDevice(DeviceId) == false)
 			{
-				throw new VideoSystemException(VideoSystemExceptionCode.NotExist, 1, (Int32)VideoCommandCode.ControlPTZ);
+				throw new VideoSystemException(VideoSystemExceptionCode.ParameterNotFound, 1, (Int32)VideoCommandCode.ControlPTZ);
 			}
 			Camera camera = _dataStore.GetEntityList<Camera>().Find(CameraDataField.CF_DEVICEID, DeviceId);
 			if (camera == null)
 			{
-				throw new VideoSystemException(VideoSystemExceptionCode.BadParameter, "ControlPTZ : Specific camera not found", 1, (Int32)VideoCommandCode.ControlPTZ);
+				throw new VideoSystemException(VideoSystemExceptionCode.InvalidParamter, "ControlPTZ : Specific camera not found", 1, (Int32)VideoCommandCode.ControlPTZ);
 			}
 			if (_dataStore.LicenseManager.IsDeviceAvailable(camera) == false)
 			{
@@ -96,7 +96,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 			}
 			catch
 			{
-				throw new VideoSystemException(VideoSystemExceptionCode.BadParameter, 1, (Int32)VideoCommandCode.ControlPTZ);
+				throw new VideoSystemException(VideoSystemExceptionCode.InvalidParamter, 1, (Int32)VideoCommandCode.ControlPTZ);
 			}
 
 			#region Try lock PTZ
@@ -116,12 +116,12 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 								if (camera.PtzIsManualLock == true)
 								{
 									strMessage = string.Format("PTZ manual locked by another user : Device={0}-{1}, User={2}, IP={3}", camera.DeviceID, camera.Device.DeviceName, activeHost.UserName, activeHost.PeerIP);
-									throw new VideoSystemException(VideoSystemExceptionCode.Busy, strMessage, 1, (Int32)VideoCommandCode.ControlPTZ);
+									throw new VideoSystemException(VideoSystemExceptionCode.PermissionDenind, strMessage, 1, (Int32)VideoCommandCode.ControlPTZ);
 								}
 								if ((DateTime.Now - camera.PtzLastActiveTime).TotalMilliseconds < 10000)
 								{
 									strMessage = string.Format("PTZ locked by another user : Device={0}-{1}, User={2}, IP={3}", camera.DeviceID, camera.Device.DeviceName, activeHost.UserName, activeHost.PeerIP);
-									throw new VideoSystemException(VideoSystemExceptionCode.Busy, strMessage, 1, (Int32)VideoCommandCode.ControlPTZ);
+									throw new VideoSystemException(VideoSystemExceptionCode.PermissionDenind, strMessage, 1, (Int32)VideoCommandCode.ControlPTZ);
 								}
 								strMessage = string.Format("PTZ locked user was unregsistered : Device={0}-{1}, User={2}, HostID={3}", camera.DeviceID, camera.Device.DeviceName, activeHost.UserName, camera.PtzActiveSessionID);
                                 LogWriter.WriteLogEntry(strMessage, LogType.File);
@@ -151,7 +151,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 						}
 						if (!remoteHost.HasDevicePermission(PermissionsEnum.PTZ_Control, camera.DeviceID))
 						{
-							throw new VideoSystemException(VideoSystemExceptionCode.Busy, "Can't lock the PTZ because do not have a control permission", 1, (Int32)VideoCommandCode.ControlPTZ);
+							throw new VideoSystemException(VideoSystemExceptionCode.PermissionDenind, "Can't lock the PTZ because do not have a control permission", 1, (Int32)VideoCommandCode.ControlPTZ);
 						}
 					}
 					// except start and stop tour, all commands stop the tour; except start and stop object tracking, all commands stop object tracking
@@ -420,7 +420,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 							break;
 
 						default:
-							throw new VideoSystemException(VideoSystemExceptionCode.BadParameter, 1, (Int32)VideoCommandCode.ControlPTZ);
+							throw new VideoSystemException(VideoSystemExceptionCode.InvalidParamter, 1, (Int32)VideoCommandCode.ControlPTZ);
 					}
 
 				}
@@ -457,7 +457,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 			}
 			else
 			{
-				throw new VideoSystemException(VideoSystemExceptionCode.BadParameter, 1, (Int32)VideoCommandCode.ControlOutput);
+				throw new VideoSystemException(VideoSystemExceptionCode.InvalidParamter, 1, (Int32)VideoCommandCode.ControlOutput);
 			}
 			return cresult;
 		}

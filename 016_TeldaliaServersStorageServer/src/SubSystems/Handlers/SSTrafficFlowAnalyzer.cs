@@ -33,7 +33,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
             {
                 switch (eventType)
                 {
-                    case EventTypeEnum.VideoLost:
+                    case EventTypeEnum.DeviceSignalLoss:
                         lock (_trafficCameraList)
                         {
                             // Each camera is cached once, keyed by DeviceID, however many events
@@ -48,25 +48,25 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                             //Add Traffic Flow
                             switch (camera.CurrentTrafficFlow)
                             {
-                                case TracfficFlow.Normal:
-                                    _serverProxy.ProcessEvent(EventTypeEnum.DeviceTrafficFlowNormalTrigger, EventSourceType.Device, camera.DeviceID, "");
+                                case TracfficFlow.Smooth:
+                                    _serverProxy.ProcessEvent(EventTypeEnum.TrafficFlowSmooth, EventSourceType.Device, camera.DeviceID, "");
                                     break;
-                                case TracfficFlow.Low:
-                                    _serverProxy.ProcessEvent(EventTypeEnum.DeviceTrafficFlowLowTrigger, EventSourceType.Device, camera.DeviceID, "");
+                                case TracfficFlow.Slow:
+                                    _serverProxy.ProcessEvent(EventTypeEnum.TrafficSlow, EventSourceType.Device, camera.DeviceID, "");
                                     break;
-                                case TracfficFlow.Medium:
-                                    _serverProxy.ProcessEvent(EventTypeEnum.DeviceTrafficFlowMediumTrigger, EventSourceType.Device, camera.DeviceID, "");
+                                case TracfficFlow.Delays:
+                                    _serverProxy.ProcessEvent(EventTypeEnum.TrafficDelays, EventSourceType.Device, camera.DeviceID, "");
                                     break;
-                                case TracfficFlow.High:
-                                    _serverProxy.ProcessEvent(EventTypeEnum.DeviceTrafficFlowHighTrigger, EventSourceType.Device, camera.DeviceID, "");
+                                case TracfficFlow.Congest:
+                                    _serverProxy.ProcessEvent(EventTypeEnum.TrafficFlowCongest, EventSourceType.Device, camera.DeviceID, "");
                                     break;
                             }
                         }
                         break;
                     // Video received always raises the stopped event for an analysed camera.
-                    case EventTypeEnum.VideoReceived:
+                    case EventTypeEnum.DeviceSignalOK:
                         //change pause to receivin
-                        _serverProxy.ProcessEvent(EventTypeEnum.DeviceTrafficFlowStopped, EventSourceType.Device, camera.DeviceID, "");
+                        _serverProxy.ProcessEvent(EventTypeEnum.TrafficNoneInformation, EventSourceType.Device, camera.DeviceID, "");
                         break;
                 }
             }
