@@ -938,7 +938,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
         /// </summary>
         private StorageServer FindLocalServer()
         {
-            foreach (Server svr in GetEntityList<Server>().Filter(EntityField.Server_ServerType, ServerType.RecordingServer))
+            foreach (Server svr in GetEntityList<Server>().Filter(EntityField.Server_ServerType, ServerType.StorageServer))
             {
                 if (svr.IsLocalHost())
                 {
@@ -960,7 +960,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
                 Server server = null;
                 try
                 {
-                    server = LookupServer(hostname, ServerType.RecordingServer);
+                    server = LookupServer(hostname, ServerType.StorageServer);
                 }
                 catch
                 {
@@ -991,7 +991,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
             }
             if (foundServer == null)
             {
-                throw new EntityNotFoundException(SeverityLevel.Exceptional, LoggingLevel.Normal, "SSDataStore", "Server not found: " + hostname);
+                throw new EntityNotFoundException(SeverityLevel.Critical, LoggingLevel.Normal, "SSDataStore", "Server not found: " + hostname);
             }
             return foundServer;
         }

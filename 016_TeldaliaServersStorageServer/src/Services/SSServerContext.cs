@@ -141,7 +141,7 @@ namespace Teldalia.Servers.StorageServer.Services
 
 				needClean = 
 					gatewayServerRecord == null 
-					|| gatewayServerRecord.ServerType != Teldalia.Common.Entities.ServerType.TeldaliaGateway
+					|| gatewayServerRecord.ServerType != Teldalia.Common.Entities.ServerType.MediaControlServer
 					|| gatewayServerRecord.Address != this._gatewayProxy.RemoteServer.Address;
 			}
 

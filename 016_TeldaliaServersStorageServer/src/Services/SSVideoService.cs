@@ -87,7 +87,7 @@ namespace Teldalia.Servers.StorageServer.Services
                     if (branelor.VideoCallback == null)
                     {
                         throw new Teldalia.Common.Exceptions.VideoSystemException(
-                            Teldalia.Common.Exceptions.VideoSystemExceptionCode.CallbackFunctionNotRegisted,
+                            Teldalia.Common.Exceptions.VideoSystemExceptionCode.CallbackNotRegistered,
                             "VideoCallback was not registered!", ServiceID, CommandID);
                     }
 
@@ -100,7 +100,7 @@ namespace Teldalia.Servers.StorageServer.Services
                         if (remoteHost == null)
                         {
                             throw new Teldalia.Common.Exceptions.VideoSystemException(
-                                Teldalia.Common.Exceptions.VideoSystemExceptionCode.ClientHostNotRegisted,
+                                Teldalia.Common.Exceptions.VideoSystemExceptionCode.RemoteHostNotRegistered,
                                 "Remote Host was not registered!", ServiceID, CommandID);
                         }
                     }
@@ -128,7 +128,7 @@ namespace Teldalia.Servers.StorageServer.Services
                             Teldalia.Common.VideoSystem.Types.BasicTypes.PTZAbsoluteMoveType moveType =
                                 (Teldalia.Common.VideoSystem.Types.BasicTypes.PTZAbsoluteMoveType)
                                 InputParameters.GetAsInteger("AbsoluteMoveType");
-                            if (moveType == Teldalia.Common.VideoSystem.Types.BasicTypes.PTZAbsoluteMoveType.AbsolutePoint)
+                            if (moveType == Teldalia.Common.VideoSystem.Types.BasicTypes.PTZAbsoluteMoveType.Hardware)
                             {
                                 ((Teldalia.Servers.Common.Interfaces.IPTZAbsoluteMoveReceiver)ptzAbsoluteMoveDispather.TransparentProxy).OnPTZAbsoluteMove(
                                     new Teldalia.Servers.Common.Interfaces.PTZAbsoluteMoveEventArgs(

@@ -322,7 +322,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             {
                                 // Only the End state maps to video-loss end. Every other state is
                                 // forwarded as video-loss start.
-                                bool videolossEnded = videoLossEvent.State == AlarmState.End;
+                                bool videolossEnded = videoLossEvent.State == AlarmState.Off;
                                 if (lossDevice.Camera != null)
                                 {
                                     bool isVideoSignal = lossDevice.Camera.HasVideoSignal;
@@ -340,14 +340,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 {
                                     // A change is notified only when the relay state really
                                     // changes, but the relay event is forwarded every time.
-                                    if (relayDevice.Relay.IsRelayOn != (relayEvent.State == AlarmState.Start))
+                                    if (relayDevice.Relay.IsRelayOn != (relayEvent.State == AlarmState.On))
                                     {
-                                        relayDevice.Relay.IsRelayOn = relayEvent.State == AlarmState.Start;
+                                        relayDevice.Relay.IsRelayOn = relayEvent.State == AlarmState.On;
                                         NotifyOfDataChange(relayDevice.Relay);
                                     }
                                 }
 
-                                _serverProxy.ProcessEvent(relayEvent.State == AlarmState.Start ? EventTypeEnum.RelayOn : EventTypeEnum.RelayOff, EventSourceType.Server, relayEvent.DeviceID);
+                                _serverProxy.ProcessEvent(relayEvent.State == AlarmState.On ? EventTypeEnum.RelayOn : EventTypeEnum.RelayOff, EventSourceType.Server, relayEvent.DeviceID);
                             }
                             break;
 
@@ -363,7 +363,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         case CoreServiceDevice.EVENT_SENSOR:
                             Sensor sensorEvent = new Sensor(InputParameters);
                             // Only the sensor start state is handled. End states are ignored.
-                            if (sensorEvent.State == AlarmState.Start)
+                            if (sensorEvent.State == AlarmState.On)
                             {
                                 Device sensorDevice = _dataStore.FindEntityByID<Device>(sensorEvent.DeviceID);
                                 if (sensorDevice != null && !CheckDeviceEventIgnoneTime(sensorEvent.DeviceID, EventTypeEnum.SensorAck))

@@ -89,7 +89,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     try
                     {
                         if ((camera.VideoAnalysisSetting != null) &&
-                              (camera.VideoAnalysisSetting.AnalysisSettingType == Teldalia.Common.VideoSystem.Types.VADetectType.VCA5TrackingObject) &&
+                              (camera.VideoAnalysisSetting.AnalysisSettingType == Teldalia.Common.VideoSystem.Types.VADetectType.UDPVCAPCOpen) &&
                               (camera.TrackingPTZCamera != null))
                         {
                             // Runs only after the camera loops above, so the PTZ device already
@@ -315,14 +315,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             }
 
             // If a key has been registered, it is initialized.
-            if (InitializeVAEngine(VADetectType.VCA5TrackingObject, formattedRegisteredLicense))
+            if (InitializeVAEngine(VADetectType.UDPVCAPCOpen, formattedRegisteredLicense))
             {
                 if (foundCount > 0)
                     Global.WriteLog("Video Analytics Engine initialize succeed");
                 else
                     Global.WriteLog("Video Analytics Engine succesfuly removed");
 
-                Dictionary<string, object> engineParams = GetVAEngineInfo(VADetectType.VCA5TrackingObject);
+                Dictionary<string, object> engineParams = GetVAEngineInfo(VADetectType.UDPVCAPCOpen);
                 foreach (string key in engineParams.Keys)
                 {
                     LogWriter.WriteLogEntry(string.Format("  VCA Engine Info :  {0} - {1}", key, engineParams[key]));
@@ -377,12 +377,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 case VADetectType.Internal:
                     ret = true;
                     break;
-                case VADetectType.VCA5TrackingObject:
+                case VADetectType.UDPVCAPCOpen:
                     try
                     {
                         // An exception from the device service is logged and counts as failure
                         // (false). It is not passed to the caller.
-                        ret = _deviceService.InitVAEngine(MotionDetectMode.VCA5TrackingObject, engineParam).Context.IsSucceed();                        
+                        ret = _deviceService.InitVAEngine(MotionDetectMode.UDPVAEngine, engineParam).Context.IsSucceed();                        
                     }
                     catch (Exception ex)
                     {
@@ -403,10 +403,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             Dictionary<string, object> engineInfo = new Dictionary<string, object>();
             switch (vaEngineType)
             {
-                case VADetectType.VCA5TrackingObject:
+                case VADetectType.UDPVCAPCOpen:
                     try
                     {
-                        CommandResult result = _deviceService.GetVAEngineInfo(MotionDetectMode.VCA5TrackingObject);
+                        CommandResult result = _deviceService.GetVAEngineInfo(MotionDetectMode.UDPVAEngine);
                         if ( result.Context.IsSucceed())
                             return result.ResultParameters.GetParameters();
                     }

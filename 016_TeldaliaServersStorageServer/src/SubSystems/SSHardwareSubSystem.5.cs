@@ -37,9 +37,9 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             {
                 switch (camera.VADetectType)
                 {
-                    case VADetectType.None:
+                    case VADetectType.Disable:
                         _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
-                            camera.DeviceID, MotionDetectMode.DEACTIVATED);
+                            camera.DeviceID, MotionDetectMode.Disable);
 
                         motionSetting = new MotionSetting(camera.VADetectType, 0, "");
 
@@ -51,9 +51,9 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                         break;
 
-                    case VADetectType.HardwareMotionDection:
+                    case VADetectType.Hardware:
                         _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
-                            camera.DeviceID, MotionDetectMode.EVENT);
+                            camera.DeviceID, MotionDetectMode.Hardware);
 
                         motionSetting = new MotionSetting(camera.VADetectType, 0, "");
 
@@ -62,7 +62,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                         break;
 
-                    case VADetectType.SoftwareMotionDetection:
+                    case VADetectType.SoftwareMotion:
                         // The analyzer XML comes from the camera's VideoAnalysisSetting. If that
                         // setting is missing, or detection is inactive, the else branch resets to
                         // DEFAULT instead of enabling.
@@ -73,10 +73,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             // The algorithm and its XML are set before the mode is switched to
                             // SENCE, so detection starts with the intended analyzer.
                             _deviceService.SetupSoftwareMotion((int)SSConstants.DefaultAdaptor, camera.DeviceID,
-                                MotionDetectAlgorithem.MEMBLOCK, md.AnalyzerDataXml);
+                                MotionDetectAlgorithem.AdvancedDetector, md.AnalyzerDataXml);
 
                             _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
-                                camera.DeviceID, MotionDetectMode.SENCE);
+                                camera.DeviceID, MotionDetectMode.Software);
 
                             // Only this case and object tracking store a real VASettingID.
                             // DisableMotionDetectionByVASettingID matches cameras on that ID.
@@ -90,7 +90,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             /// Disable software motion temporary until next home page
                             ///
                             _deviceService.SetupSoftwareMotion((int)SSConstants.DefaultAdaptor,
-                                camera.DeviceID, MotionDetectAlgorithem.DEFAULT, "");
+                                camera.DeviceID, MotionDetectAlgorithem.NormalDetector, "");
                         }
 
                         break;
@@ -103,7 +103,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             /// Disable software motion because the IVCP will process motion detection
                             ///
                             _deviceService.SetupSoftwareMotion((int)SSConstants.DefaultAdaptor,
-                                camera.DeviceID, MotionDetectAlgorithem.DEFAULT, "");
+                                camera.DeviceID, MotionDetectAlgorithem.NormalDetector, "");
                         }
                         else
                         {
@@ -114,10 +114,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 // Same order as the motion case: configure THORSOFT with the XML
                                 // first, then switch the mode.
                                 _deviceService.SetupSoftwareMotion((int)SSConstants.DefaultAdaptor, camera.DeviceID,
-                                    MotionDetectAlgorithem.THORSOFT, setting.AnalyzerDataXml);
+                                    MotionDetectAlgorithem.UDPVCAPCOpen, setting.AnalyzerDataXml);
 
                                 _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
-                                    camera.DeviceID, MotionDetectMode.THORSOFT);
+                                    camera.DeviceID, MotionDetectMode.UDPVAEngine);
 
                                 motionSetting = new MotionSetting(camera.VADetectType, camera.VideoAnalysisSettingID, setting.AnalyzerDataXml);
 
@@ -129,7 +129,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 /// Disable software motion temporary until next home page
                                 ///
                                 _deviceService.SetupSoftwareMotion((int)SSConstants.DefaultAdaptor,
-                                    camera.DeviceID, MotionDetectAlgorithem.DEFAULT, "");
+                                    camera.DeviceID, MotionDetectAlgorithem.NormalDetector, "");
                             }
                         }
                         break;
@@ -179,12 +179,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         public void DisableSoftwareMotionDetection(Camera camera)
         {
             if (camera.VADetectType == VADetectType.SoftwareObjectTracking ||
-                camera.VADetectType == VADetectType.SoftwareMotionDetection)
+                camera.VADetectType == VADetectType.SoftwareMotion)
             {
                 try
                 {
                     _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
-                        camera.DeviceID, MotionDetectMode.EVENT);
+                        camera.DeviceID, MotionDetectMode.Hardware);
 
                     Global.DebugWrite("Software Motion Detection disabled : DeviceID={0}, Name={1}",
                         camera.DeviceID, camera.Device.DeviceName);
@@ -211,7 +211,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     // Software modes with detection inactive get only the mode switch back to
                     // EVENT. All other modes go through the full setup.
                     if (camera.VADetectType == VADetectType.SoftwareObjectTracking ||
-                        camera.VADetectType == VADetectType.SoftwareMotionDetection)
+                        camera.VADetectType == VADetectType.SoftwareMotion)
                     {
                         if (camera.IsMotionDetectionActive)
                         {
@@ -251,7 +251,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         if (camera != null && _dataStore.IsChildDevice(camera.DeviceID))
                         {
                             _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
-                                camera.DeviceID, MotionDetectMode.DEACTIVATED);
+                                camera.DeviceID, MotionDetectMode.Disable);
                         }
                     }
                 }

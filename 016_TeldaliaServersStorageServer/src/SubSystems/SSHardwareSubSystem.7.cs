@@ -435,7 +435,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         Teldalia.Common.VideoSystem.Events.EventOfDevice.DeviceStateChange eventInfo = new Teldalia.Common.VideoSystem.Events.EventOfDevice.DeviceStateChange(InputParameters);
                         switch (eventInfo.State)
                         {
-                            case Teldalia.Common.VideoSystem.Types.BasicTypes.DeviceStateEnum.ConnectFail:
+                            case Teldalia.Common.VideoSystem.Types.BasicTypes.DeviceStateEnum.NotConnected:
                                 Console.WriteLine(string.Format("Connect Fail : ErrorCode={0}", eventInfo.StatusCode));
                                 break;
                         }
@@ -498,11 +498,11 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     {
                                         switch (eventInfo.EventType)
                                         {
-                                            case Teldalia.Common.Entities.EventTypeEnum.RecorderSignalLoss:
+                                            case Teldalia.Common.Entities.EventTypeEnum.RecordingSignalLoss:
                                                 Global.DebugWrite(string.Format("Recording Signal Loss : DeviceID={0}, DeviceName={1}", eventInfo.DeviceID, device.DeviceName));
                                                 break;
 
-                                            case Teldalia.Common.Entities.EventTypeEnum.RecorderSignalResume:
+                                            case Teldalia.Common.Entities.EventTypeEnum.RecordingSignalOK:
                                                 Global.WriteLog(string.Format("Recording Signal OK : DeviceID={0}, DeviceName={1}", eventInfo.DeviceID, device.DeviceName));
                                                 break;
                                             default:

@@ -950,7 +950,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             switch (ServiceID)
             {
-                case CoreServiceFileSystem.ID:
+                case CoreServiceFileSystem.ServiceID:
                     {
                         switch (EventID)
                         {
@@ -969,7 +969,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     // The active instant list follows the recorder's reported save
                                     // mode. It is kept separate from _instantRecordingCameraList,
                                     // which holds the host that requested the recording.
-                                    if (evt.SaveMode == RecordSaveMode.InstantRecord)
+                                    if (evt.SaveMode == RecordSaveMode.Manual)
                                     {
                                         lock (_activeInstantRecordingCameraList)
                                         {
@@ -1320,7 +1320,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         // devices and set pre-recording, then load, then open the recorder.
                         // _isFileSystemLoaded is set only at the very end, so device add and
                         // delete events that arrive earlier are ignored.
-                        _recordingService.OpenFileSystem(0, CoreServiceFileSystem.FileSystemOpenMode.Fresh);
+                        _recordingService.OpenFileSystem(0, CoreServiceFileSystem.FileSystemOpenMode.Recording);
                         Global.WriteLog("Open File System Success!");
 
                     }

@@ -306,7 +306,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
                 // An accepted command finishes later through HandleOnResult. It is queued here
                 // under the client's @ContextID (0 if absent) so the result can be sent back to
                 // the right remote session.
-                if (ret.Context.State == CommandContext.ContextState.STATE_ACCEPTED)
+                if (ret.Context.State == CommandContext.ContextState.Pending)
                 {
                     SSCommandItem pendingCommand = SSCommandQueue.NewCommand();
                     pendingCommand.RemoteSessionID = remoteHost.RemoteID;
@@ -580,7 +580,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
                             {
                                 // Check the product cameras license availble.
                                 if( !_dataStore.LicenseManager.IsDeviceAvailable(device)
-                                    && ( session == null || session.SessionType == Teldalia.Common.VideoSystem.Types.BasicTypes.SessionType.STREAM_PLAYBACK )
+                                    && ( session == null || session.SessionType == Teldalia.Common.VideoSystem.Types.BasicTypes.SessionType.Playback )
                                     && CommandID == (int)CoreService.StreamingCommands.AddChannelToDisplay )
                                 {
                                     throw new LicenseException("Camera was disabled");

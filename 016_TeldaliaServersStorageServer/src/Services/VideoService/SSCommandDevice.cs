@@ -104,7 +104,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 			{
 				if (remoteHost.UserID != 0)
 				{
-                    if (ptzCommand != PTZCommand.Lock && ptzCommand != PTZCommand.UnLock)
+                    if (ptzCommand != PTZCommand.Lock && ptzCommand != PTZCommand.Unlock)
 					{
 						// if active session error clear active session.
 						if (camera.PtzActiveSessionID != "" && camera.PtzActiveSessionID != remoteHost.HostID)
@@ -183,7 +183,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 							cresult = hwSubSys.PTZLock(camera.DeviceID, remoteHost, "");
 							break;
 
-						case PTZCommand.UnLock:
+						case PTZCommand.Unlock:
 							cresult = hwSubSys.PTZUnlock(camera.DeviceID, remoteHost, "");
 							break;
 
@@ -292,7 +292,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 							}
 							break;
 
-						case PTZCommand.ModeAuto:
+						case PTZCommand.AutoFocus:
 							{
 								PTZFocusMode FocusMode = (PTZFocusMode)InputParameters.GetAsInteger("Mode");
 								cresult = hwSubSys.PTZAutoFocus(DeviceId, FocusMode, remoteHost, "");
@@ -335,7 +335,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 							}
 							break;
 
-						case PTZCommand.AbsoluteMoveTo:
+						case PTZCommand.AbsoluteMove:
 							{
 								int nMovePointX = Teldalia.Common.VideoSystem.Types.SafeParameter.AsInteger(InputParameters, "MovePointX", -1);
 								int nMovePointY = Teldalia.Common.VideoSystem.Types.SafeParameter.AsInteger(InputParameters, "MovePointY", -1);
@@ -347,14 +347,14 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 							}
 							break;
 
-						case PTZCommand.AbsoluteZoomTo:
+						case PTZCommand.SetAbsZoom:
 							{
 								int nZoomLevel = InputParameters.GetAsInteger("ZoomLevel");
 								cresult = hwSubSys.PTZAbsoluteZoomTo(camera.DeviceID, nZoomLevel, remoteHost, "");
 							}
 							break;
 
-						case PTZCommand.AbsoluteGetPosition:
+						case PTZCommand.GetPosXY:
 							cresult = hwSubSys.PTZAbsoluteGetPos(camera.DeviceID, remoteHost, "");
 							break;
 
@@ -390,7 +390,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 							}
 							break;
 
-						case PTZCommand.AreaZoomMove:
+						case PTZCommand.SetAreaZoomMove:
 							{
 								int nZoomType = Teldalia.Common.VideoSystem.Types.SafeParameter.AsInteger(InputParameters, "ZoomType", -1);
 

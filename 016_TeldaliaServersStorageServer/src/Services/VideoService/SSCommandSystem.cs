@@ -52,8 +52,8 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 
                     switch (StorageInfoKind)
                     {
-                        case CoreServiceVideoSystem.StorageInfoEnum.LocalDrive:
-                        case CoreServiceVideoSystem.StorageInfoEnum.NetworkDrive:
+                        case CoreServiceVideoSystem.StorageInfoEnum.LocalDiskInfo:
+                        case CoreServiceVideoSystem.StorageInfoEnum.NetworkDriveInfo:
 
                             VideoCore.Core.LogonToLocalSystem();
 
@@ -61,11 +61,11 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 
                             Teldalia.Common.Entities.StorageServer rtnCurrentStorageServer = _dataStore.GetCurrentStorageServer();
 
-                            if (StorageInfoKind == CoreServiceVideoSystem.StorageInfoEnum.LocalDrive)
+                            if (StorageInfoKind == CoreServiceVideoSystem.StorageInfoEnum.LocalDiskInfo)
                             {
                                 theStorageInformations.BuildLocalStorages(new DriveType[] { DriveType.Fixed, DriveType.Removable });
                             }
-                            else if (StorageInfoKind == CoreServiceVideoSystem.StorageInfoEnum.NetworkDrive)
+                            else if (StorageInfoKind == CoreServiceVideoSystem.StorageInfoEnum.NetworkDriveInfo)
                             {
                                 theStorageInformations.BuildLocalStorages(new DriveType[] { DriveType.Network });
                             }
@@ -81,7 +81,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
                                 }
                             }
 
-                            if (StorageInfoKind == CoreServiceVideoSystem.StorageInfoEnum.NetworkDrive)
+                            if (StorageInfoKind == CoreServiceVideoSystem.StorageInfoEnum.NetworkDriveInfo)
                             {
                                 if (InputParameters.IsContainValue("NetworkPath"))
                                 {
@@ -202,7 +202,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
                     retrunFileInfoList.FileInformations = new List<FileInformation>();
                     ulong detailFileSize = 0;
 
-                    if (recordFileType == BasicTypes.RecordFileType.RECORD_FILE)
+                    if (recordFileType == BasicTypes.RecordFileType.Video)
                     {
                         VideoCore.FileSystem.QueryRecordFileList(0, findDevID, StartTime, EndTime, out rtnFilePathList);
 
@@ -225,7 +225,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 
                         LogWriter.WriteLogEntry(string.Format("FindRecordData END : [DeviceID={0}, DeviceName={1}, StartTime={2}, EndTime={3}, File Count={4}, File Size={5}]", findDevID, findDevice.DeviceName, StartTime.ToLocalTime(), EndTime.ToLocalTime(), retrunFileInfoList.FileInformations.Count, detailFileSize), LogType.File);
                     }
-                    else if (recordFileType == BasicTypes.RecordFileType.BUFFER_FILE)
+                    else if (recordFileType == BasicTypes.RecordFileType.Image)
                     {
                         string relativeFolderPath = InputParameters.GetAsString("RelativeFolderPath");
                         BasicTypes.PictureType pictureType = (BasicTypes.PictureType)InputParameters.GetAsInteger("PictureType");
@@ -248,7 +248,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 
                                     for (DateTime dt = StartTime; dt <= EndTime; dt += TimeSpan.FromSeconds(1))
                                     {
-                                        combinePath = System.IO.Path.Combine(folderPath, string.Format("{0}.{1}", dt.ToString("yyyyMMddHHmmss"), pictureType == BasicTypes.PictureType.BITMAP ? "bmp" : "jpg"));
+                                        combinePath = System.IO.Path.Combine(folderPath, string.Format("{0}.{1}", dt.ToString("yyyyMMddHHmmss"), pictureType == BasicTypes.PictureType.Bitmap ? "bmp" : "jpg"));
 
                                         if (System.IO.File.Exists(combinePath))
                                         {
