@@ -13,6 +13,7 @@ using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Common.Exceptions;
 using System.ComponentModel;
+using License = Teldalia.Common.Entities.License;
 using System.IO.Compression;
 
 namespace Teldalia.Servers.StorageServer.DataObjects
@@ -93,7 +94,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
             {
                 try
                 {
-                    SortedBindingList<SystemSetting> settings = GetEntityList<SystemSetting>().Filter(EntityField.SystemSetting_Name, SystemSettingNames.AutoRestartTour.ToString());
+                    SortedBindingList<SystemSetting> settings = GetEntityList<SystemSetting>().Filter(EntityField.SystemSetting_Attribute, SystemSettingNames.AutoRestartTour.ToString());
                     if (settings.Count > 0)
                     {
                         return SettingConverter.ToBool(settings[0].Value);
@@ -113,7 +114,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
             {
                 try
                 {
-                    SortedBindingList<SystemSetting> settings = GetEntityList<SystemSetting>().Filter(EntityField.SystemSetting_Name, SystemSettingNames.AutoRestartTourTime.ToString());
+                    SortedBindingList<SystemSetting> settings = GetEntityList<SystemSetting>().Filter(EntityField.SystemSetting_Attribute, SystemSettingNames.AutoRestartTourTime.ToString());
                     if (settings.Count > 0)
                     {
                         return SettingConverter.ToInt(settings[0].Value);
@@ -854,7 +855,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
                 StorageServer currentServer = GetCurrentStorageServer();
                 if ((currentServer != null) && (device.StorageServerID != currentServer.StorageServerID))
                 {
-                    SortedBindingList<SSFailover> failovers = GetEntityList<SSFailover>().Filter(EntityField.SSFailover_ServerID, sourceID);
+                    SortedBindingList<SSFailover> failovers = GetEntityList<SSFailover>().Filter(EntityField.SSFailover_DeviceID, sourceID);
                     foreach (SSFailover f in failovers)
                     {
                         if (f.FailoverSSID == currentServer.ID)
@@ -862,7 +863,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
                             return true;
                         }
                     }
-                    failovers = GetEntityList<SSFailover>().Filter(EntityField.SSFailover_SSID, device.StorageServer.ID);
+                    failovers = GetEntityList<SSFailover>().Filter(EntityField.SSFailover_FailoverSSID, device.StorageServer.ID);
                     foreach (SSFailover f in failovers)
                     {
                         if (f.FailoverSSID == currentServer.ID)

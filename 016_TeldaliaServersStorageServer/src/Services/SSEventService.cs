@@ -246,7 +246,7 @@ namespace Teldalia.Servers.StorageServer.Services
 						if (disConnectDevice != null)
 						{
 							int parentDeviceID = disConnectDevice.ParentDeviceID;
-							Camera parentCamera = this._dataStore.GetEntityList<Camera>().Find(Camera.FIELD_DEVICE_ID, parentDeviceID);
+							Camera parentCamera = this._dataStore.GetEntityList<Camera>().Find(EntityField.Camera_DeviceID, parentDeviceID);
 
 							if(parentCamera != null)
 							{
@@ -430,7 +430,7 @@ namespace Teldalia.Servers.StorageServer.Services
 			}
 
 			SortedBindingList<EventAction> eventActions =
-				this._dataStore.GetEntityList<EventAction>().Filter(EventAction.FIELD_EVENT_ID, evt.EventID);
+				this._dataStore.GetEntityList<EventAction>().Filter(EntityField.EventAction_EventID, evt.EventID);
 
 			foreach (EventAction eventAction in eventActions)
 			{

@@ -158,7 +158,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                                 // Child devices are found by their NetworkDeviceId, which matches
                                 // the parent's DeviceID and not its entity ID.
-                                SortedBindingList<Device> collection = _dataStore.GetEntityList<Device>().Filter(EntityField.NetworkDeviceId, disconnectDevice.DeviceID);
+                                SortedBindingList<Device> collection = _dataStore.GetEntityList<Device>().Filter(EntityField.Device_ParentDeviceID, disconnectDevice.DeviceID);
                                 foreach (Device childDevice in collection)
                                 {
                                     childDevice.IsConnected = false;
@@ -390,7 +390,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             CODECChanged codecChanged = new CODECChanged(InputParameters);
                             // The camera is looked up by its network device ID, because the codec
                             // event carries that ID and not the camera entity ID.
-                            Camera onvifCamera = _dataStore.GetEntityList<Camera>().Find(EntityField.CameraNetworkDeviceId, codecChanged.DeviceID);
+                            Camera onvifCamera = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_DeviceID, codecChanged.DeviceID);
                             if (onvifCamera != null)
                             {
                                 onvifCamera.CODECFamily = codecChanged.CODECFamily;

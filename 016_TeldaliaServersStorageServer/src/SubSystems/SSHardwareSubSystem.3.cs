@@ -155,7 +155,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             Global.WriteLog("===============================================================================");
 
             // get Failover device list.
-            SortedBindingList<SSFailover> failoverList = _dataStore.GetEntityList<SSFailover>().Filter(SSFailover.Fields.StorageServerID, thisStorageServer.StorageServerID);
+            SortedBindingList<SSFailover> failoverList = _dataStore.GetEntityList<SSFailover>().Filter(EntityField.SSFailover_StorageServerID, thisStorageServer.StorageServerID);
 
             Dictionary<int, SSFailover> failoverDeviceList = new Dictionary<int, SSFailover>();
             foreach (SSFailover failover in failoverList)
@@ -199,7 +199,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 failoverDeviceList = new Dictionary<int, SSFailover>();
 
                 // get Failover device list.
-                SortedBindingList<SSFailover> failoverList = _dataStore.GetEntityList<SSFailover>().Filter(SSFailover.Fields.StorageServerID, thisStorageServer.StorageServerID);
+                SortedBindingList<SSFailover> failoverList = _dataStore.GetEntityList<SSFailover>().Filter(EntityField.SSFailover_StorageServerID, thisStorageServer.StorageServerID);
                 foreach (SSFailover failover in failoverList)
                 {
                     if ((failover.Device != null) && (failover.Device.IsIPDevice) && (!failoverDeviceList.ContainsKey(failover.DeviceID)))
@@ -298,7 +298,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             StorageServer ss = _dataStore.GetCurrentStorageServer();
 
             // get registered licence which are type of VCA 
-            SortedBindingList<License> licenseList = _dataStore.GetEntityList<License>().Filter(License.Fields.StorageServerID, ss.ServerID);
+            SortedBindingList<License> licenseList = _dataStore.GetEntityList<License>().Filter(EntityField.License_ServerID, ss.ServerID);
 
             int foundCount = 0;
             foreach (License license in licenseList)

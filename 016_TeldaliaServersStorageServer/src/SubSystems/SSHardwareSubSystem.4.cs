@@ -398,7 +398,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     {
                         // The attached entity is used first. If there is none, the cached list is
                         // searched by DeviceID.
-                        realDevice = _dataStore.GetEntityList<Camera>().Find(Camera.EntityFieldDeviceID, device.DeviceID);
+                        realDevice = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_DeviceID, device.DeviceID);
                     }
                     break;
 
@@ -407,7 +407,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     realDevice = device.Audio;
                     if (realDevice == null)
                     {
-                        realDevice = _dataStore.GetEntityList<Audio>().Find(Audio.EntityFieldDeviceID, device.DeviceID);
+                        realDevice = _dataStore.GetEntityList<Audio>().Find(EntityField.Audio_DeviceID, device.DeviceID);
                     }
                     break;
 
@@ -417,7 +417,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     realDevice = device.Audio;
                     if (realDevice == null)
                     {
-                        realDevice = _dataStore.GetEntityList<Audio>().Find(Audio.EntityFieldDeviceID, device.DeviceID);
+                        realDevice = _dataStore.GetEntityList<Audio>().Find(EntityField.Audio_DeviceID, device.DeviceID);
                     }
                     break;
 
@@ -426,7 +426,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     realDevice = device.Sensor;
                     if (realDevice == null)
                     {
-                        realDevice = _dataStore.GetEntityList<Sensor>().Find(Sensor.EntityFieldDeviceID, device.DeviceID);
+                        realDevice = _dataStore.GetEntityList<Sensor>().Find(EntityField.Sensor_DeviceID, device.DeviceID);
                     }
                     break;
 
@@ -435,7 +435,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     realDevice = device.Relay;
                     if (realDevice == null)
                     {
-                        realDevice = _dataStore.GetEntityList<Relay>().Find(Relay.EntityFieldDeviceID, device.DeviceID);
+                        realDevice = _dataStore.GetEntityList<Relay>().Find(EntityField.Relay_DeviceID, device.DeviceID);
                     }
                     break;
 

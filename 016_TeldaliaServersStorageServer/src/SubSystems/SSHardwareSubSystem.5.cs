@@ -201,7 +201,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             // Filter by VideanalysisSettingID
             SortedBindingList<Camera> cameraList =
-                _dataStore.GetEntityList<Camera>().Filter(Camera.Fields.VideoAnalysisSettingID_FK, videoAnalysisSetting.VideoAnalysisSettingID);
+                _dataStore.GetEntityList<Camera>().Filter(EntityField.Camera_VideoAnalysisSettingID, videoAnalysisSetting.VideoAnalysisSettingID);
 
             foreach (Camera camera in cameraList)
             {
@@ -440,7 +440,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
             if (_dataStore.IsSpeakerDevice(deviceID))
             {
-                Audio audio = _dataStore.GetEntityList<Audio>().Find(Audio.Fields.DeviceID_FK_PK, deviceID);
+                Audio audio = _dataStore.GetEntityList<Audio>().Find(EntityField.Audio_DeviceID, deviceID);
 
                 if (audio != null)
                 {
@@ -578,7 +578,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
             if (_dataStore.IsSpeakerDevice(deviceID))
             {
-                Audio audio = _dataStore.GetEntityList<Audio>().Find(Audio.Fields.DeviceID_FK_PK, deviceID);
+                Audio audio = _dataStore.GetEntityList<Audio>().Find(EntityField.Audio_DeviceID, deviceID);
 
                 if (audio != null)
                 {
@@ -809,7 +809,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         /// </summary>
         private Camera checkDevice(int deviceID)
         {
-            Camera camera = _dataStore.GetEntityList<Camera>().Find(Camera.Fields.DeviceID_FK_PK, deviceID);
+            Camera camera = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_DeviceID, deviceID);
 
             if (camera == null)
             {

@@ -68,7 +68,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             // commands cause no update.
             if (res.Context.IsSucceed())
             {
-                Relay relay = this._dataStore.GetEntityList<Relay>().Find(Camera.EntFieldDeviceID, deviceID);
+                Relay relay = this._dataStore.GetEntityList<Relay>().Find(EntityField.Camera_DeviceID, deviceID);
                 if (relay != null && !relay.IsRelayOn)
                 {
                     relay.IsRelayOn = true;
@@ -90,7 +90,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             // and notifies.
             if (res.Context.IsSucceed())
             {
-                Relay relay = this._dataStore.GetEntityList<Relay>().Find(Camera.EntFieldDeviceID, deviceID);
+                Relay relay = this._dataStore.GetEntityList<Relay>().Find(EntityField.Camera_DeviceID, deviceID);
                 if (relay != null && relay.IsRelayOn == true)
                 {
                     relay.IsRelayOn = false;

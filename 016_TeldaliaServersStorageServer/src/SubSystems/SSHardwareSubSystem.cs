@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Net.Sockets;
 using System.ComponentModel;
+using License = Teldalia.Common.Entities.License;
 
 using Teldalia.Common.Entities;
 using Teldalia.Common.EventSystem;
@@ -21,6 +22,8 @@ using Teldalia.Servers.StorageServer.SubSystems.Handlers;
 
 namespace Teldalia.Servers.StorageServer.SubSystems
 {
+    using StorageServer = Teldalia.Common.Entities.StorageServer;
+
 	internal partial class SSHardwareSubSystem : ISSHardwareSubSystem
 	{
 		#region Member variables
@@ -263,7 +266,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     }
 
                                     // Add Child devices.
-                                    SortedBindingList<Device> childDevices = _dataStore.GetEntityList<Device>().Filter(Device._ParentDeviceIDField, failover.DeviceID);
+                                    SortedBindingList<Device> childDevices = _dataStore.GetEntityList<Device>().Filter(EntityField.Device_ParentDeviceID, failover.DeviceID);
                                     // Each child is added as its first present kind, in the order
                                     // camera, audio, sensor, relay; one with none of these is
                                     // skipped.
@@ -457,7 +460,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     // an error or disconnect stops it instead.
                     if (psr.ProgressType == SmartPolice.SmartPoliceProgressType.SessionClosed)
                     {
-                        Camera closedCamera = _dataStore.GetEntityList<Camera>().Find(Camera._CameraIDField, psr.CameraID);
+                        Camera closedCamera = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_CameraID, psr.CameraID);
                         if (closedCamera != null)
                         {
                             StartSource(closedCamera.DeviceID, true);
@@ -469,7 +472,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         // nothing is stopped.
                         if (psr.CameraID > 0)
                         {
-                            Camera errorCamera = _dataStore.GetEntityList<Camera>().Find(Camera._CameraIDField, psr.CameraID);
+                            Camera errorCamera = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_CameraID, psr.CameraID);
                             if (errorCamera != null)
                             {
                                 StopSource(errorCamera.DeviceID);
@@ -567,7 +570,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 // Only failover rules still naming this server as primary count
                                 // below; a device whose own ID appears in one of them is still in
                                 // use and is kept.
-                                SortedBindingList<SSFailover> failoverSettings = _dataStore.GetEntityList<SSFailover>().Filter(SSFailover._StorageServerIDField, thisStorageServer.ID);
+                                SortedBindingList<SSFailover> failoverSettings = _dataStore.GetEntityList<SSFailover>().Filter(EntityField.SSFailover_StorageServerID, thisStorageServer.ID);
 
                                 // Don't remove Child Device(POC) if there are different failover rule for Child Device.
                                 _dataStore.EnumChildDevice(delegate(EntityType type, TeldaliaBase entity)
@@ -583,7 +586,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     // untouched.
                                     if (device.StorageServerID == ssFailover.StorageServerID)
                                     {
-                                        bool isUsing = failoverSettings.Filter(SSFailover._DeviceIDField, parentID).Count > 0;
+                                        bool isUsing = failoverSettings.Filter(EntityField.SSFailover_DeviceID, parentID).Count > 0;
 
                                         if (isUsing == false)
                                         {
@@ -611,7 +614,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                                     if (device.StorageServerID == ssFailover.StorageServerID)
                                     {
-                                        bool isUsing = failoverSettings.Filter(SSFailover._DeviceIDField, parentID).Count > 0;
+                                        bool isUsing = failoverSettings.Filter(EntityField.SSFailover_DeviceID, parentID).Count > 0;
 
                                         if (isUsing == false)
                                         {
@@ -646,7 +649,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     _dataStore.IsSourceDevice(device.ID) &&
                                     device.IsDefaultFailoverStorageServer(thisStorageServer.StorageServerID) == false)
                                 {
-                                    int count = _dataStore.GetEntityList<SSFailover>().Filter(SSFailover._DeviceIDField, device.ID).Count;
+                                    int count = _dataStore.GetEntityList<SSFailover>().Filter(EntityField.SSFailover_DeviceID, device.ID).Count;
                                     // Any remaining failover rule for the same device, even for
                                     // another server, keeps the source loaded.
                                     if (count == 0)

@@ -1182,7 +1182,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         #region Recording Storage management
         private void DisplayStorageInformation(RecordingStorage recordingStorage)
         {
-            RecordingSpaceCollection recordSpaces = _dataStore.GetEntityList<RecordingSpace>().Filter(RecordingSpace.FIELD_RecordingStorage_ID, recordingStorage.RecordingStorageID);
+            RecordingSpaceCollection recordSpaces = _dataStore.GetEntityList<RecordingSpace>().Filter(EntityField.RecordingSpace_RecordingStorageID, recordingStorage.RecordingStorageID);
 
             Global.WriteLog("=============================================================");
             Global.WriteLog(" Storage Path : {0}", recordingStorage.RootPath);
@@ -1606,7 +1606,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         public bool DeleteDevice(int deviceID)
         {
             //Device 객체가 넘어오지 않기 때문에 GetEntityList 로 찾아오는것으로 변경
-            Camera camera = _dataStore.GetEntityList<Camera>().Find(Device.FIELD_CameraDeviceID, deviceID);
+            Camera camera = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_DeviceID, deviceID);
 
             if (camera != null)
             {

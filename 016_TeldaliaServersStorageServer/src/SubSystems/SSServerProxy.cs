@@ -1087,7 +1087,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             // IDs of storage servers whose IP devices this server covers through a failover
             // record. Their devices, cameras and relays are treated as local during the sync.
             List<int> failoverSStoCurrentSS = new List<int>();
-            SortedBindingList<SSFailover> failoverEntities = _dataStore.GetEntityList<SSFailover>().Filter(SSFailover.FN_STORAGESERVERID, thisServer.StorageServerID);
+            SortedBindingList<SSFailover> failoverEntities = _dataStore.GetEntityList<SSFailover>().Filter(EntityField.SSFailover_StorageServerID, thisServer.StorageServerID);
             foreach (SSFailover failover in failoverEntities)
             {
                 // An entry is added only when its ID already equals this server's own ID, so the
@@ -1669,7 +1669,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             }
             catch (Exception e)
             {
-                LogWriter.WriteLogEntry("  SSMonitorProxy.GetServiceStatus", "", e, LogType.File);
+                LogWriter.WriteLogEntry("  SSMonitorProxy.GetServiceStatus", "", e, LogType.File, false, false);
                 string ip = NetUtilities.GetFirstIPv4AddressString(string.Empty);
                 // If the error path cannot find a usable address, it reports "UNKNOWN IP" instead
                 // of an empty or loopback one.

@@ -79,7 +79,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 			{
 				throw new VideoSystemException(VideoSystemExceptionCode.ParameterNotFound, 1, (Int32)VideoCommandCode.ControlPTZ);
 			}
-			Camera camera = _dataStore.GetEntityList<Camera>().Find(CameraDataField.CF_DEVICEID, DeviceId);
+			Camera camera = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_DeviceID, DeviceId);
 			if (camera == null)
 			{
 				throw new VideoSystemException(VideoSystemExceptionCode.InvalidParamter, "ControlPTZ : Specific camera not found", 1, (Int32)VideoCommandCode.ControlPTZ);
@@ -335,7 +335,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 							}
 							break;
 
-						case PTZCommand.AbsoluteMove:
+						case PTZCommand.SetPosXY:
 							{
 								int nMovePointX = Teldalia.Common.VideoSystem.Types.SafeParameter.AsInteger(InputParameters, "MovePointX", -1);
 								int nMovePointY = Teldalia.Common.VideoSystem.Types.SafeParameter.AsInteger(InputParameters, "MovePointY", -1);

@@ -178,7 +178,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                             }
                             else
                             {
-                                SortedBindingList<PresetTour> sbl = _dataStore.GetEntityList<PresetTour>().Filter(PresetTour.FK_TOUR_ID_FIELD, _activeTourID);
+                                SortedBindingList<PresetTour> sbl = _dataStore.GetEntityList<PresetTour>().Filter(EntityField.PresetTour_TourID, _activeTourID);
 
                                 // An empty preset list ends the thread. The finally block below
                                 // then clears the tour and camera state.
@@ -190,7 +190,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                                 else
                                 {
                                     // Presets are visited in ascending item order.
-                                    sbl = sbl.Sort(PresetTour.ITEM_ORDER_FIELD);
+                                    sbl = sbl.Sort(EntityField.PresetTour_Sequence);
                                     foreach (PresetTour presetTour in sbl)
                                     {
                                         try
@@ -289,7 +289,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                 StopTour(tourType);
                 try
                 {
-                    _tourCamera = _dataStore.GetEntityList<Camera>().Find(Camera.DEVICE_ID_FIELD, deviceID);
+                    _tourCamera = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_DeviceID, deviceID);
                     try
                     {
                         if (_tourCamera != null)
@@ -304,14 +304,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                                     VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, false);
                                     LogWriter.WriteLogEntry("쿠도 투어 소프트웨어 중지");
                                 }
-                                SortedBindingList<Tour> sbl = _dataStore.GetEntityList<Tour>().Filter(Tour.FK_CAMERA_ID_FIELD, _tourCamera.CameraID);
+                                SortedBindingList<Tour> sbl = _dataStore.GetEntityList<Tour>().Filter(EntityField.Tour_CameraID, _tourCamera.CameraID);
                                 if (sbl != null)
                                 {
-                                    sbl = sbl.Filter(Tour.TYPE_FIELD, TourType.PresetTour);
-                                    Tour activeTour = sbl.Find(Tour.NUMBER_FIELD, tourNumber);
+                                    sbl = sbl.Filter(EntityField.Tour_TourType, TourType.PresetTour);
+                                    Tour activeTour = sbl.Find(EntityField.Tour_TourNumber, tourNumber);
                                     if (activeTour != null)
                                     {
-                                        SortedBindingList<PresetTour> presetTours = _dataStore.GetEntityList<PresetTour>().Filter(PresetTour.FK_TOUR_ID_FIELD, activeTour.TourID);
+                                        SortedBindingList<PresetTour> presetTours = _dataStore.GetEntityList<PresetTour>().Filter(EntityField.PresetTour_TourID, activeTour.TourID);
                                         if (presetTours.Count > 0)
                                         {
                                             // _activeTourID must be set before the thread starts,
