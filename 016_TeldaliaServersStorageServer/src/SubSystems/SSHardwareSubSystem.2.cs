@@ -48,11 +48,11 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     switch (EventID)
                     {
 
-                        case CoreServiceDevice.EVENT_SOURCE_RECONNECTING:
+                        case (int)EventOfDevice.EventIDs.SourceConnecting:
                             new SourceConnecting(InputParameters);
                             break;
 
-                        case CoreServiceDevice.EVENT_SOURCE_CONNECTED:
+                        case (int)EventOfDevice.EventIDs.SourceConnected:
                             SourceConnected sourceConnectedEvent = new SourceConnected(InputParameters);
                             Device connectDevice = _dataStore.FindEntityByID<Device>(sourceConnectedEvent.SourceID);
                             if (connectDevice != null)
@@ -147,7 +147,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             }
 
                             break;
-                        case CoreServiceDevice.EVENT_SOURCE_DISCONNECTED:
+                        case (int)EventOfDevice.EventIDs.SourceDisconnected:
                             SourceDisconnected sourceDisconnectedEvent = new SourceDisconnected(InputParameters);
                             Device disconnectDevice = _dataStore.FindEntityByID<Device>(sourceDisconnectedEvent.SourceID);
                             if (disconnectDevice != null)
@@ -195,7 +195,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                             break;
 
-                        case CoreServiceDevice.EVENT_SOURCE_CONNECT_FAIL:
+                        case (int)EventOfDevice.EventIDs.SourceConnectFail:
                             SourceConnectFail connectFailEvent = new SourceConnectFail(InputParameters);
                             var device = _dataStore.FindEntityByID<Device>(connectFailEvent.SourceID);
                             var now = DateTime.UtcNow;
@@ -229,7 +229,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         #region IVCP Event
                         // An analysis server that connects is marked connected and its retry count
                         // is reset. The cameras it reports are only printed to the console.
-                        case CoreServiceDevice.__EVENT_IVCP_SOURCE_CONNECTED:
+                        case (int)EventOfDevice.EventIDs.IVCPSourceConnected:
                             IVCPSourceConnected ivcpSourceConnected = new IVCPSourceConnected(InputParameters);
                             IVCPServerEntity serverEntity = _ivcpSettingManager.FindServer(ivcpSourceConnected.SourceID);
                             if (serverEntity != null)
@@ -243,7 +243,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 }
                             }
                             break;
-                        case CoreServiceDevice.__EVENT_IVCP_SOURCE_DISCONNECTED:
+                        case (int)EventOfDevice.EventIDs.IVCPSourceDisconnected:
                             IVCPSourceDisconnected ivcpSourceDisconnected = new IVCPSourceDisconnected(InputParameters);
                             IVCPServerEntity serverDisconnectedEntity = _ivcpSettingManager.FindServer(ivcpSourceDisconnected.SourceID);
                             if (serverDisconnectedEntity != null)
@@ -253,7 +253,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 serverDisconnectedEntity.IsConnected = false;
                             }
                             break;
-                        case CoreServiceDevice.__EVENT_IVCP_SOURCE_RECONNECTING:
+                        case (int)EventOfDevice.EventIDs.IVCPSourceReconnected:
                             IVCPSourceDisconnected ivcpSourceReconnecting = new IVCPSourceDisconnected(InputParameters);
                             IVCPServerEntity serverReConnectedEntity = _ivcpSettingManager.FindServer(ivcpSourceReconnecting.SourceID);
                             if (serverReConnectedEntity != null)
@@ -277,7 +277,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 serverReConnectedEntity.IsConnected = true;
                             }
                             break;
-                        case CoreServiceDevice.__EVENT_IVCP_CHANNELSETTING:
+                        case (int)EventOfDevice.EventIDs.IVCPChannelSetting:
                             IVCPChannelSetting ivcpChannelSetting = new IVCPChannelSetting(InputParameters);
                             Device ivcpChDevice = _dataStore.FindEntityByID<Device>(ivcpChannelSetting.DeviceID);
                             if (ivcpChDevice != null)
@@ -293,7 +293,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             }
                             break;
                         #endregion IVCP Event
-                        case CoreServiceDevice.EVENT_RECORDING_LOSS:
+                        case (int)EventOfDevice.EventIDs.RecordingLoss:
                             RecordingLoss recordingLossEvent = new RecordingLoss(InputParameters);
                             Device recordLossDevice = _dataStore.FindEntityByID<Device>(recordingLossEvent.SourceID);
                             if (recordLossDevice != null)
@@ -305,7 +305,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             }
                             break;
 
-                        case CoreServiceDevice.EVENT_RECORDING_RECOVERED:
+                        case (int)EventOfDevice.EventIDs.RecordingRecovered:
                             RecordingRecovered recordingRecoveredEvent = new RecordingRecovered(InputParameters);
                             Device recordRecoveredDevice = _dataStore.FindEntityByID<Device>(recordingRecoveredEvent.SourceID);
                             if (recordRecoveredDevice != null)
@@ -315,7 +315,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             }
                             break;
 
-                        case CoreServiceDevice.EVENT_VIDEO_LOSS:
+                        case (int)EventOfDevice.EventIDs.VideoLoss:
                             VideoLoss videoLossEvent = new VideoLoss(InputParameters);
                             Device lossDevice = _dataStore.FindEntityByID<Device>(videoLossEvent.DeviceID);
                             if (lossDevice != null)
@@ -331,7 +331,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 _serverProxy.ProcessEvent(videolossEnded ? EventTypeEnum.DeviceSignalOK : EventTypeEnum.DeviceSignalLoss, EventSourceType.Server, videoLossEvent.DeviceID);
                             }
                             break;
-                        case CoreServiceDevice.EVENT_SET_RELAY:
+                        case (int)EventOfDevice.EventIDs.Relay:
                             Relay relayEvent = new Relay(InputParameters);
                             Device relayDevice = _dataStore.FindEntityByID<Device>(relayEvent.DeviceID);
                             if (relayDevice != null)
@@ -351,7 +351,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             }
                             break;
 
-                        case CoreServiceDevice.EVENT_MOTION:
+                        case (int)EventOfDevice.EventIDs.Motion:
                             Motion motionEvent = new Motion(InputParameters);
                             Device motionDevice = _dataStore.FindEntityByID<Device>(motionEvent.DeviceID);
                             // Motion inside the device's ignore window is dropped, and unknown
@@ -360,7 +360,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 _serverProxy.ProcessEvent(EventTypeEnum.MotionDetected, EventSourceType.Server, motionEvent.DeviceID);
                             break;
 
-                        case CoreServiceDevice.EVENT_SENSOR:
+                        case (int)EventOfDevice.EventIDs.Sensor:
                             Sensor sensorEvent = new Sensor(InputParameters);
                             // Only the sensor start state is handled. End states are ignored.
                             if (sensorEvent.State == AlarmState.On)
@@ -371,11 +371,11 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             }
                             break;
 
-                        case CoreServiceDevice.EVENT_STATE_CHANGE:
+                        case (int)EventOfDevice.EventIDs.DeviceStateChange:
                             DeviceStateChange stateChgEvent = new DeviceStateChange(InputParameters);
                             break;
 
-                        case CoreServiceDevice.EVENT_DEVICE_NAME_CHANGE:
+                        case (int)EventOfDevice.EventIDs.DeviceNameChanged:
                             DeviceNameChanged nameChangedEvent = new DeviceNameChanged(InputParameters);
                             Device chgNameDevice = _dataStore.FindEntityByID<Device>(nameChangedEvent.DeviceID);
                             if (chgNameDevice != null)
@@ -386,7 +386,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                             break;
 
-                        case CoreServiceDevice.EVENT_CODEC_CHANGED:
+                        case (int)EventOfDevice.EventIDs.CODECChanged:
                             CODECChanged codecChanged = new CODECChanged(InputParameters);
                             // The camera is looked up by its network device ID, because the codec
                             // event carries that ID and not the camera entity ID.
@@ -400,17 +400,17 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             }
                             break;
 
-                        case CoreServiceDevice.EVENT_OUT01_ALARM:
+                        case (int)EventOfDevice.EventIDs.Out01Alarm:
                             break;
 
-                        case CoreServiceDevice.EVENT_OUT02_ALARM:
+                        case (int)EventOfDevice.EventIDs.Out02Alarm:
                             break;
 
-                        case CoreServiceDevice.EVENT_EVENT:
+                        case (int)EventOfDevice.EventIDs.Event:
                             Event evt = new Event(InputParameters);
                             switch (evt.EventClass)
                             {
-                                case Event.EventClassEnum.VCA:
+                                case Event.EventClassEnum.UDPVCA:
                                     // Nothing happens for devices that are not in the data store.
                                     var vcaClass = evt.VCAClass.VCA;
                                     Device vcaDevice = _dataStore.FindEntityByID<Device>(evt.DeviceID);
@@ -466,7 +466,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                         }
                                     }
                                     break;
-                                case Event.EventClassEnum.ONVIF_TNS1:
+                                case Event.EventClassEnum.Software:
                                     switch (evt.EventType)
                                     {
                                         // These ONVIF event types are forwarded without any state

@@ -388,9 +388,9 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             #region Video Event Logger
             switch (EventID)
             {
-                case (int)EventIDs.Connected:
-                case (int)EventIDs.ConnectionLost:
-                case (int)EventIDs.ConnectFail:
+                case (int)EventIDs.SourceConnected:
+                case (int)EventIDs.SourceDisconnected:
+                case (int)EventIDs.SourceConnectFail:
                 case (int)EventIDs.NotSupport:
                     {
                         BaseSourceEvent eventInfo = new BaseSourceEvent(InputParameters);
@@ -400,16 +400,16 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         {
                             switch (EventID)
                             {
-                                case (int)EventIDs.ConnectFail:
+                                case (int)EventIDs.SourceConnectFail:
                                     SourceConnectFail connectFailInfo = new SourceConnectFail(InputParameters);
                                     // Network-level failure reasons go to the main log. Every
                                     // other reason is written only to the debug output.
                                     switch (connectFailInfo.Reason)
                                     {
-                                        case (SourceConnectFail.ReasonCode.DestinationNotAvailable):
-                                        case (SourceConnectFail.ReasonCode.UnknownDestinationOrIP):
-                                        case (SourceConnectFail.ReasonCode.NetworksIsUnreachable):
-                                        case (SourceConnectFail.ReasonCode.UnreachableNetwork_unreachableHost):
+                                        case (SourceConnectFail.ReasonCode.PingTimeout):
+                                        case (SourceConnectFail.ReasonCode.PingFail):
+                                        case (SourceConnectFail.ReasonCode.PingUnreachable):
+                                        case (SourceConnectFail.ReasonCode.PingTTLExceeded):
                                             Global.WriteLog("{0} : SourceID={1}, Name={2}, Network Address={3}, Port={4}, Reason={5}, Description={6}", "IP device connect fail", connectFailInfo.SourceID, device.DeviceName, device.NetAddress, device.Port, connectFailInfo.Reason.ToString(), connectFailInfo.ErrorDescription);
                                             break;
                                         default:
@@ -417,10 +417,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                             break;
                                     }
                                     break;
-                                case (int)EventIDs.Connected:
+                                case (int)EventIDs.SourceConnected:
                                     Global.WriteLog("{0} : SourceID={1}, Name={2},  Network Address={3}, Port={4}", "Connected to IP device", eventInfo.SourceID, device.DeviceName, device.NetAddress, device.Port);
                                     break;
-                                case (int)EventIDs.ConnectionLost:
+                                case (int)EventIDs.SourceDisconnected:
                                     Global.WriteLog("{0} : SourceID={1}, Name={2},  Network Address={3}, Port={4}", "IP device connection be lost", eventInfo.SourceID, device.DeviceName, device.NetAddress, device.Port);
                                     break;
                                 default:
@@ -430,7 +430,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                     }
                     break;
-                case (int)EventIDs.DeviceStateChanged:
+                case (int)EventIDs.DeviceStateChange:
                     {
                         Teldalia.Common.VideoSystem.Events.EventOfDevice.DeviceStateChange eventInfo = new Teldalia.Common.VideoSystem.Events.EventOfDevice.DeviceStateChange(InputParameters);
                         switch (eventInfo.State)
@@ -441,9 +441,9 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                     }
                     break;
-                case (int)EventIDs.MotionDetected:
+                case (int)EventIDs.Motion:
                 case (int)EventIDs.MotionLost:
-                case (int)EventIDs.SensorChanged:
+                case (int)EventIDs.Sensor:
                     {
                         Teldalia.Common.VideoSystem.Events.EventOfDevice.BaseDeventAlarrmEvent eventInfo = new Teldalia.Common.VideoSystem.Events.EventOfDevice.BaseDeventAlarrmEvent(InputParameters);
 
@@ -457,13 +457,13 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 case (int)EventIDs.Wiper_Started:
                 case (int)EventIDs.Wiper_Stopped:
                 case (int)EventIDs.Lamp_Changed:
-                case (int)EventIDs.Relay_Changed:
+                case (int)EventIDs.Relay:
                     {
                         Teldalia.Common.VideoSystem.Events.EventOfDevice.BaseDeviceEvent eventInfo = new Teldalia.Common.VideoSystem.Events.EventOfDevice.BaseDeviceEvent(InputParameters);
                         Global.DebugWrite("{0}={1}", ((EventIDs)EventID).ToString(), eventInfo.DeviceID);
                     }
                     break;
-                case (int)EventIDs.PTZ_Controlled:
+                case (int)EventIDs.PTZControlled:
                     {
                         Teldalia.Common.VideoSystem.Events.EventOfDevice.PTZControlled eventInfo = new Teldalia.Common.VideoSystem.Events.EventOfDevice.PTZControlled(InputParameters);
                         Global.DebugWrite(string.Format("PTZ Controlled DeviceID={0}, Command={1}", eventInfo.DeviceID, eventInfo.Command));
@@ -485,13 +485,13 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         Global.WriteLog(string.Format("IP Device module unloaded : {0}", fileInfo.Name));
                     }
                     break;
-                case (int)EventIDs.DeviceEvent:
+                case (int)EventIDs.Event:
                     {
                         Teldalia.Common.VideoSystem.Events.EventOfDevice.Event eventInfo = new Teldalia.Common.VideoSystem.Events.EventOfDevice.Event(InputParameters);
                         switch (eventInfo.EventClass)
                         {
                             // device event
-                            case (Teldalia.Common.VideoSystem.Events.EventOfDevice.Event.EventClassEnum.DeviceEvent):
+                            case (Teldalia.Common.VideoSystem.Events.EventOfDevice.Event.EventClassEnum.Hardware):
                                 {
                                     Device device = _dataStore.FindEntityByID<Device>(eventInfo.DeviceID);
                                     if (device != null)

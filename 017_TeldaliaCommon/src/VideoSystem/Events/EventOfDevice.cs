@@ -856,7 +856,15 @@ namespace Teldalia.Common.VideoSystem.Events
             IVCPSourceDisconnected=101,
             IVCPSourceConnectFail=102,
             IVCPSourceReconnected=103,
-            IVCPChannelSetting=104
+            IVCPChannelSetting=104,
+            // reported by the device services of other engine versions
+            NotSupport,
+            MotionLost,
+            Wiper_Started,
+            Wiper_Stopped,
+            Lamp_Changed,
+            Out01Alarm,
+            Out02Alarm
         }
         #endregion
     }
