@@ -1,8 +1,6 @@
-using Teldalia.Common.Events;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
-using Teldalia.Common.Monitor;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Net;

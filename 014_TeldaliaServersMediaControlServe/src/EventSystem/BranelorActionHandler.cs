@@ -57,7 +57,7 @@ namespace Teldalia.Servers.MediaControlServer.EventSystem
             data = branelorData;
             server = data.BranelorServerRecord;
             serverID = server.ID;
-            actionHandlerType = ActionHandlerType.BranelorServer;
+            actionHandlerType = ActionHandlerType.BRANELOR;
         }
 
         #endregion
@@ -79,7 +79,7 @@ namespace Teldalia.Servers.MediaControlServer.EventSystem
             {
                 case ActionTypeEnum.SendMail:
                     return SendEmail(actionMessage.ActionItem);
-                case ActionTypeEnum.PlaySound:
+                case ActionTypeEnum.PlaySoundtoServer:
                     return PlaySound(actionMessage.ActionItem);
                 default:
                     return false;
@@ -158,7 +158,7 @@ namespace Teldalia.Servers.MediaControlServer.EventSystem
 
                         foreach (SendGroupAssignment assignment
                             in data.GetEntityList<SendGroupAssignment>().Filter(
-                                SendGroupAssignment.FieldSendGroupID, actionItem.MessageSendGroupID))
+                                EntityField.SendGroupAssignment_MessageSendGroupID, actionItem.MessageSendGroupID))
                         {
                             // A direct user assignment wins: RoleID is only looked at when UserID
                             // is not positive.
@@ -179,7 +179,7 @@ namespace Teldalia.Servers.MediaControlServer.EventSystem
                             {
                                 foreach (UserRole userRole
                                     in data.GetEntityList<UserRole>().Filter(
-                                        UserRole.FieldRoleID, assignment.RoleID))
+                                        EntityField.UserRole_RoleID, assignment.RoleID))
                                 {
                                     if (!userIDList.Contains(userRole.UserID))
                                     {

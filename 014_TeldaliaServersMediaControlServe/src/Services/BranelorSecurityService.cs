@@ -20,7 +20,6 @@ using System.IO;
 using Teldalia.Common.Data.Licenses;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Generic;
-using Teldalia.Common.ActiveDirectory;
 using Teldalia.Servers.MediaControlServer.Security;
 using Teldalia.Common.Watchdog;
 namespace Teldalia.Servers.MediaControlServer.Services
@@ -97,12 +96,12 @@ namespace Teldalia.Servers.MediaControlServer.Services
                         throw new DBIsNotReadyException(SeverityLevel.FYI, LoggingLevel.Audit, "BRANELORConnection", "BRANELOR DataService is started but read only. Possible DB problem on BRANELOR.");
                     }
                     break;
-                case ClientApplicationType.Retrieval:
+                case ClientApplicationType.RemoteClient:
                     if (!data.LicenseManager.HaveValidLicense)
                     {
                         throw new LicenseException("Login denied because have not valid license");
                     }
-                    if(!data.LicenseManager.CanAcceptLoginUser(SessionManager.GetLoggedInClientCount(ClientApplicationType.Retrieval)))
+                    if(!data.LicenseManager.CanAcceptLoginUser(SessionManager.GetLoggedInClientCount(ClientApplicationType.RemoteClient)))
                     {
                         throw new LicenseException("Login denied because allowed user count of license was reached.");
                     }
@@ -147,21 +146,21 @@ namespace Teldalia.Servers.MediaControlServer.Services
                             ClientSession item = configManagerSessions[0] as ClientSession;
                             throw new BusinessException(SeverityLevel.Error, LoggingLevel.Audit, "BranelorSecurityService",
                                 string.Format("Login refused : {0}, {1} ", item.RelatedEntityName, item.Address),
-                                    new LoginUserInformation(BusinessExceptionType.More_Config_Manager_Login,
+                                    new LoginUserInformation(BusinessExceptionType.LoginRefused,
                                                                      item.RelatedEntityName,
                                                                      item.Address,
                                                                      ClientApplicationType.AdminTool));
                         }
-                        if (user.UserKind != UserKindEnum.User)
+                        if (user.UserKind != UserKindEnum.Normal)
                         {
                             throw new UserAuthenticationException(SeverityLevel.Error, LoggingLevel.Audit, "BranelorSecurityService", "Invalid login credentials: " + name);
                         }
                     }
                     break;
-                case ClientApplicationType.Retrieval:
+                case ClientApplicationType.RemoteClient:
                     break;
                 default:
-                    if (user.UserKind != UserKindEnum.User)
+                    if (user.UserKind != UserKindEnum.Normal)
                     {
                         throw new UserAuthenticationException(SeverityLevel.Error, LoggingLevel.Audit, "BranelorSecurityService", "Invalid login credentials: " + name);
                     }
@@ -190,10 +189,10 @@ namespace Teldalia.Servers.MediaControlServer.Services
             session = SessionManager.CreateSession(GenuineUtility.CurrentRemoteHost, token, appType, user);
             if (!user.IsSystemUser)
                 ((ClientSession)session).HostID = OnHostLoggined(appType, user);
-            bool changeHostByUsagePurpose = appType == ClientApplicationType.Retrieval && data.SystemSettings.General_CheckUsagePurpose;
+            bool changeHostByUsagePurpose = appType == ClientApplicationType.RemoteClient && data.SystemSettings.General_CheckUsagePurpose;
             if (!changeHostByUsagePurpose)
             {
-                serviceManager.EventService.ReportEvent(EventTypeEnum.ClientLogin, EventSourceType.User, user.UserID, appType.ToString(), "", null, SessionManager.GetCurrentSession());
+                serviceManager.EventService.ReportEvent(EventTypeEnum.UserLoggedIn, EventSourceType.User, user.UserID, appType.ToString(), "", null, SessionManager.GetCurrentSession());
             }
             return user;
         }
@@ -216,7 +215,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             clientSession.UsagePurposeID = purposeID;
             if (oldID > 0)
                 return;
-            EventMessage em = new EventMessage(EventTypeEnum.ClientLogin, EventSourceType.User, clientSession.User.ID, clientSession.ClientApplicationType.ToString(), "", null, session);
+            EventMessage em = new EventMessage(EventTypeEnum.UserLoggedIn, EventSourceType.User, clientSession.User.ID, clientSession.ClientApplicationType.ToString(), "", null, session);
             em.EventData1 = purposeID.ToString();
             em.ValidationKey = Utilities.GetValidationKey(em.MessageID);
             serviceManager.EventService.ReportEvent(em);
@@ -225,11 +224,11 @@ namespace Teldalia.Servers.MediaControlServer.Services
         protected void OnHostLogoffed(ClientApplicationType appType, string address)
         {
             string hostIP = NetUtilities.IsLocalAddress(address) ? "127.0.0.1" : address;
-            SortedBindingList<Host> hostList = data.GetEntityList<Host>().Filter(Host.NetAddressField, hostIP);
-            HostType ht = data.GetEntityList<HostType>().Find(HostType.EnumNameField, appType.ToString());
+            SortedBindingList<Host> hostList = data.GetEntityList<Host>().Filter(EntityField.Host_NetAddress, hostIP);
+            HostType ht = data.GetEntityList<HostType>().Find(EntityField.HostType_Name, appType.ToString());
             if (ht == null)			//Host type is not stored for Admin, Web, Token, ...
                 return;
-            Host host = hostList.Find(Host.HostTypeIDField, ht.ID);
+            Host host = hostList.Find(EntityField.Host_HostTypeID, ht.ID);
             if (host == null)
                 return;
             host = host.Clone();
@@ -242,11 +241,11 @@ namespace Teldalia.Servers.MediaControlServer.Services
         {
             System.Net.IPEndPoint iep = GenuineUtility.CurrentRemoteHost.PhysicalAddress as System.Net.IPEndPoint;
             string hostIP = NetUtilities.IsLocalAddress(iep.Address.ToString()) ? "127.0.0.1" : iep.Address.ToString();            
-            SortedBindingList<Host> hostList = data.GetEntityList<Host>().Filter(Host.NetAddressField, hostIP);
-            HostType ht = data.GetEntityList<HostType>().Find(HostType.EnumNameField, appType.ToString());
+            SortedBindingList<Host> hostList = data.GetEntityList<Host>().Filter(EntityField.Host_NetAddress, hostIP);
+            HostType ht = data.GetEntityList<HostType>().Find(EntityField.HostType_Name, appType.ToString());
             if (ht == null)			//Host type is not stored for Admin, Web, Token, ...
                 return 0;
-            Host host = hostList.Find(Host.HostTypeIDField, ht.ID);
+            Host host = hostList.Find(EntityField.Host_HostTypeID, ht.ID);
             if (host == null)
             {
                 host = new Host();
@@ -291,7 +290,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                 string currentHost = Utilities.GetCurrentRemoteHostOrLocalhost();
                 if (srv.StorageServer != null)
                 {
-                    foreach (StreamingRelayServer rs in data.GetEntityList<StreamingRelayServer>().Filter(StreamingRelayServer.StorageServerIDField, srv.StorageServer.ID))
+                    foreach (StreamingRelayServer rs in data.GetEntityList<StreamingRelayServer>().Filter(EntityField.StreamingRelayServer_StorageServerID, srv.StorageServer.ID))
                     {
                         if (currentHost == rs.RelayServerLocalAdress && srv.Address == rs.RelayServerPublicAddress)
                         {
@@ -302,7 +301,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                 }
                 else
                 {
-                    if(srv.ServerType == ServerType.DataLoader)
+                    if(srv.ServerType == ServerType.InteropServer)
                     {
                         isInvalidServer = false;
                     }
@@ -316,7 +315,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
             SecurityToken token = tokenService.GenerateToken(srv);
             SessionManager.CreateSession(GenuineUtility.CurrentRemoteHost, token, srv);
-            serviceManager.EventService.ReportEvent(EventTypeEnum.ServiceOnline, EventSourceType.System, srv.ServerID, "BRANELOR Security Service", "", null);
+            serviceManager.EventService.ReportEvent(EventTypeEnum.ServerConnected, EventSourceType.Server, srv.ServerID, "BRANELOR Security Service", "", null);
             return token;
         }
 
@@ -425,7 +424,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             appUser = User.CreateSystemUser(appUserHash);
             appUser.DataStore = data;
 
-            Role adminRole = data.GetEntityList<Role>().Find(Role.RoleNameField, "Administrators");
+            Role adminRole = data.GetEntityList<Role>().Find(EntityField.Role_RoleName, "Administrators");
             UserRole ur = new UserRole();
             ur.User = appUser;
             ur.Role = adminRole;
@@ -538,7 +537,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                 SortedBindingList<Device> deviceList = new SortedBindingList<Device>();
                 switch (server.ServerType)
                 {
-                    case ServerType.DataLoader:
+                    case ServerType.InteropServer:
                         /* when data loader logoff, all of its devices will be logoff.
                          */
                         foreach (Device dev in server.InteropDevices)
@@ -599,7 +598,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                                 if (s.IsServerSession)
                                 {
                                     //Report Event
-                                    serviceManager.EventService.ReportEvent(EventTypeEnum.ServiceOffline, EventSourceType.System, s.RelatedEntityID, "BRANELOR Security Service", "", null);
+                                    serviceManager.EventService.ReportEvent(EventTypeEnum.ServerDisconnected, EventSourceType.Server, s.RelatedEntityID, "BRANELOR Security Service", "", null);
                                     Server server = data.FindEntityByID<Server>(s.RelatedEntityID);
                                     if (server.ServerType != ServerType.StorageServer)
                                     {
@@ -621,14 +620,14 @@ namespace Teldalia.Servers.MediaControlServer.Services
                                     if (clientSession.ClientApplicationType == ClientApplicationType.ArchiveWatchdog)
                                     {
                                         var ip = (s.HostInfo.PhysicalAddress as System.Net.IPEndPoint).Address.ToString();
-                                         var stas = data.GetEntityList<Server>().Filter(Server.ServerTypeField, ServerType.StorageServer);
+                                         var stas = data.GetEntityList<Server>().Filter(EntityField.Server_ServerType, ServerType.StorageServer);
                                         foreach (Server sta in stas)
                                         {
                                              
                                             if (sta.IP == ip)
                                             {
                                                 var deviceList = new SortedBindingList<Device>();
-                                                foreach (Device dev in data.GetEntityList<Device>().Filter(Device.StorageServerIDField, sta.StorageServer.ID))
+                                                foreach (Device dev in data.GetEntityList<Device>().Filter(EntityField.Device_StorageServerID, sta.StorageServer.ID))
                                                 {
                                                     if (dev.DeviceModel.DeviceTypeEnum == DeviceTypeEnum.EDevice ||
                                                         dev.DeviceModel.DeviceTypeEnum == DeviceTypeEnum.VirtualDevice)
@@ -650,7 +649,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                                     }
 
                                     //Report Event
-                                    serviceManager.EventService.ReportEvent(EventTypeEnum.ClientLogout, EventSourceType.User, s.RelatedEntityID, (s as ClientSession).ClientApplicationType.ToString(), "", null, s);
+                                    serviceManager.EventService.ReportEvent(EventTypeEnum.UserLoggedOff, EventSourceType.User, s.RelatedEntityID, (s as ClientSession).ClientApplicationType.ToString(), "", null, s);
                                 }
                             }
                         }

@@ -1,8 +1,8 @@
 namespace Teldalia.Common.VideoSystem.Interfaces
 {
     /// <summary>
-    /// A command for the video core: the numbers of its service and command and the names of its
-    /// parameters (a storage server sends talk commands straight to the core with these).
+    /// A command of the video system: the service it goes to, its command ID and the names of its
+    /// parameters, as ControlService takes them.
     /// </summary>
     public class VideoCommand
     {
