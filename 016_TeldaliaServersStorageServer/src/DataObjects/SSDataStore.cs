@@ -94,7 +94,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
             {
                 try
                 {
-                    SortedBindingList<SystemSetting> settings = GetEntityList<SystemSetting>().Filter(EntityField.SystemSetting_Attribute, SystemSettingNames.AutoRestartTour.ToString());
+                    SortedBindingList<SystemSetting> settings = GetEntityList<SystemSetting>().Filter(EntityField.SystemSetting_Attribute, SystemSettingNames.GlobalSystemSetting_AutoRestartTour.ToString());
                     if (settings.Count > 0)
                     {
                         return SettingConverter.ToBool(settings[0].Value);
@@ -114,7 +114,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
             {
                 try
                 {
-                    SortedBindingList<SystemSetting> settings = GetEntityList<SystemSetting>().Filter(EntityField.SystemSetting_Attribute, SystemSettingNames.AutoRestartTourTime.ToString());
+                    SortedBindingList<SystemSetting> settings = GetEntityList<SystemSetting>().Filter(EntityField.SystemSetting_Attribute, SystemSettingNames.GlobalSystemSetting_AutoRestartTourTime.ToString());
                     if (settings.Count > 0)
                     {
                         return SettingConverter.ToInt(settings[0].Value);
@@ -916,7 +916,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
             {
                 // Picks the standard gateway server with the lowest Priority value. On a tie the
                 // first one listed is kept; returns null if there is none.
-                if (server.IsGatewayBRANELOR && (server.ServerType == ServerType.Standard))
+                if (server.IsGatewayBRANELOR && (server.ServerType == ServerType.MediaControlServer))
                 {
                     if (gateway == null)
                     {
@@ -1190,10 +1190,10 @@ namespace Teldalia.Servers.StorageServer.DataObjects
         private bool IsLoadableSharedFile(SharedFile sharedFile)
         {
             SharedTypeEnum shrType = sharedFile.SharedType;
-            if (sharedFile.SharedType == SharedTypeEnum.none) shrType = SharedTypeEnum.client;
+            if (sharedFile.SharedType == SharedTypeEnum.Undefined) shrType = SharedTypeEnum.EventAction;
 
-            shrType = SharedTypeEnum.client & shrType;
-            if (shrType == SharedTypeEnum.none) return false;
+            shrType = SharedTypeEnum.EventAction & shrType;
+            if (shrType == SharedTypeEnum.Undefined) return false;
 
             return true;
         }
@@ -1208,7 +1208,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
                     if (!sharedFile.VerifySharedFile(sharedFile.LocalPath))
                     {
                         // 못쓰인 파일 제거 뒤, 다시 다운로드 받는다.
-                        if (sharedFile.DeleteFile(sharedFile.LocalPath) && sharedFile.FileType == FileType.user)
+                        if (sharedFile.DeleteFile(sharedFile.LocalPath) && sharedFile.FileType == FileType.WAV)
                         {
                             DownloadSharedFile(sharedFile);
                         }

@@ -116,7 +116,7 @@ namespace Teldalia.Servers.StorageServer.Services
 
 					// Turns the tour software back on for the parent device that was turned off
 					// when the device became reachable.
-					VideoCore.Device.IVCPDeviceSetting(rti.DeviceID, BasicTypes.IVCPSettingFlag.RestartTourSoftware, true);
+					VideoCore.Device.IVCPDeviceSetting(rti.DeviceID, BasicTypes.IVCPSettingFlag.EnablePresetTouring, true);
 					LogWriter.WriteLogEntry("쿠도 투어 소프트웨어 시작");
 				}
 			}
@@ -256,7 +256,7 @@ namespace Teldalia.Servers.StorageServer.Services
 									if (_dataStore.IsAutoRestartTour == true)
 									{
 										// stop quduWeb
-										VideoCore.Device.IVCPDeviceSetting(parentDeviceID, BasicTypes.IVCPSettingFlag.RestartTourSoftware, false);
+										VideoCore.Device.IVCPDeviceSetting(parentDeviceID, BasicTypes.IVCPSettingFlag.EnablePresetTouring, false);
 										LogWriter.WriteLogEntry("쿠도 투어 소프트웨어 중지");
 
 
@@ -420,7 +420,7 @@ namespace Teldalia.Servers.StorageServer.Services
 
 				// A calendar schedule with its own time zone only fires events in that zone. A
 				// message from any other zone gets no actions.
-				if(eventSource != null && eventSource.ScheduleType == ScheduleType.Calendar && !string.IsNullOrEmpty(eventSource.TimeZone))
+				if(eventSource != null && eventSource.ScheduleType == ScheduleType.Schedule && !string.IsNullOrEmpty(eventSource.TimeZone))
 				{
 					localTimeOfEvent = false;
 

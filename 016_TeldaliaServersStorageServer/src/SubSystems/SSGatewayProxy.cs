@@ -321,7 +321,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         GatewayConnected();
 
                     Global.WriteLog("====== Gateway CONNECTED ======= Address:{0},  SessionID:{1}", 
-                        _gatewayBRANELOR.Address, Utilities.GetRemoteIDFromHostInformation(_securityServiceInfo.HostInformation));
+                        _gatewayBRANELOR.Address, Utilities.GetRemoteIDFromHostInformation(_securityServiceInfo.HostInformation, false));
 
                     // Set only after every remote service is activated and the reporter is
                     // started. Any throw before this leaves _isConnected false, so the monitoring

@@ -117,8 +117,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                                 // Only the unlicensed case writes the field to the
                                                 // data store. A granted licence is set on the object
                                                 // alone.
-                                                _dataStore.UpdateEntityField<Device>(childDevice.ID, EntityField.IsNVRALicensed, false);
                                                 childDevice.Camera.IsNVRALicensed = false;
+                                                _dataStore.UpdateCustomField(childDevice.Camera);
                                             }
                                         }
 

@@ -89,7 +89,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     try
                     {
                         if ((camera.VideoAnalysisSetting != null) &&
-                              (camera.VideoAnalysisSetting.AnalysisSettingType == Teldalia.Common.VideoSystem.Types.VADetectType.UDPVCAPCOpen) &&
+                              (camera.VideoAnalysisSetting.AnalysisSettingType == (int)VADetectType.UDPVCAPCOpen) &&
                               (camera.TrackingPTZCamera != null))
                         {
                             // Runs only after the camera loops above, so the PTZ device already
@@ -303,7 +303,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             int foundCount = 0;
             foreach (License license in licenseList)
             {
-                if (license.LicenseType == LicenseType.VCA5Analytics)
+                if (license.LicenseType == LicenseType.UDPVCAPCOpen)
                 {
                     // Each VCA5 key gets its own numbered line. For example, two keys give
                     // "License[0]=k1\r\nLicense[1]=k2\r\n".

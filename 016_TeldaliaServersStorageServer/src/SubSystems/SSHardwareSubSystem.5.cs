@@ -429,7 +429,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         public CommandResult StartTalkListener(int sessionID, int deviceID, SSRemoteHost remoteHost)
         {
             CommandResult result = new CommandResult();
-            result.Context = CommandContext.NewErrorContext(CommandContext.CustomID, (int)Errors.Code.VideoCmdUnknown);
+            result.Context = CommandContext.NewErrorContext(VideoCommand.ServiceType.Device, VideoCommand.CommandType.StartTalkListen);
             result.ResultParameters = new VideoParametersNET();
 
             VideoParametersNET cmdParameters;
@@ -567,7 +567,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         public CommandResult StopTalkListener(int sessionID, int deviceID, SSRemoteHost remoteHost)
         {
             CommandResult result = new CommandResult();
-            result.Context = CommandContext.NewErrorContext(CommandContext.CustomID, (int)Errors.Code.VideoCmdUnknown);
+            result.Context = CommandContext.NewErrorContext(VideoCommand.ServiceType.Device, VideoCommand.CommandType.StopTalkListen);
             result.ResultParameters = new VideoParametersNET();
 
             VideoParametersNET cmdParameters;
@@ -838,7 +838,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             if (remoteHost.UserID == 0)
             {
                 result.Context = CommandContext.NewSucceedContext(
-                    1, (int)Errors.Code.VideoPTZSuccess);
+                    1, (int)CoreServiceDevice.CommandIDs.ControlPanTilt);
 
                 return result;
             }
@@ -860,7 +860,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                         throw new VideoSystemException(
                             VideoSystemExceptionCode.UndefinedException, msg,
-                            1, (int)Errors.Code.VideoPTZSuccess);
+                            1, (int)CoreServiceDevice.CommandIDs.ControlPanTilt);
                     }
                 }
                 else
@@ -887,13 +887,13 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             ////////////////////////////////////////////////////////////
             // update exclusive lock
 
-            if (!remoteHost.HasDevicePermission(PermissionsEnum.PTZLock, camera.DeviceID))
+            if (!remoteHost.HasDevicePermission(PermissionsEnum.Device_PTZExclusiveLock, camera.DeviceID))
             {
                 string msg = "Can't lock the PTZ because do not have a execlusive lock permission";
 
                 throw new VideoSystemException(
                     VideoSystemExceptionCode.UndefinedException, msg,
-                    1, (int)Errors.Code.VideoPTZSuccess);
+                    1, (int)CoreServiceDevice.CommandIDs.ControlPanTilt);
             }
 
             // Setting PtzIsManualLock keeps the expire thread from releasing this lock.
@@ -919,7 +919,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             //////////////////////////////////////////////////////////////
 
             result.Context = CommandContext.NewSucceedContext(
-                1, (int)Errors.Code.VideoPTZSuccess);
+                1, (int)CoreServiceDevice.CommandIDs.ControlPanTilt);
 
             return result;
         }

@@ -161,7 +161,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     case ActionTypeEnum.PTZStartTour:
                         // Defaults, used when neither a tour entity nor behavior data supplies
                         // values: a continuous tour numbered 0.
-                        TourType tourType = TourType.Continuous;
+                        TourType tourType = TourType.None;
                         int tourNumber = 0;
 
                         // A positive TourID takes its type and number from the stored Tour. If

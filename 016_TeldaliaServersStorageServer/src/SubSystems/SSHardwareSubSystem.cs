@@ -224,7 +224,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     License lic = (License)entity;
                     // Only VCA licenses for this server restart the analytics engine; the cache is
                     // updated first so the engine sees the new key.
-                    if ((lic.LicenseType == LicenseType.VCA) && (lic.ServerID == _dataStore.ThisServerID))
+                    if ((lic.LicenseType == LicenseType.UDPVCAPCOpen) && (lic.ServerID == _dataStore.ThisServerID))
                     {
                         _dataStore.UpdateCache(lic);
                         InitializeUDPAnalyticsEngine();
@@ -437,7 +437,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                 case EntityType.License:
                     License lic = (License)entity;
-                    if ((lic.LicenseType == LicenseType.VCA)         &&
+                    if ((lic.LicenseType == LicenseType.UDPVCAPCOpen)         &&
                         (lic.ServerID == _dataStore.ThisServerID)    &&
                         (fieldChanges.ContainsKey("LicenseKey")))
                     {
@@ -458,7 +458,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     SmartPolice psr = (SmartPolice)entity;
                     // A closed session restarts the camera's source with the second argument set;
                     // an error or disconnect stops it instead.
-                    if (psr.ProgressType == SmartPolice.SmartPoliceProgressType.SessionClosed)
+                    if (psr.ProgressType == SmartPolice.SmartPoliceProgressType.Complete)
                     {
                         Camera closedCamera = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_CameraID, psr.CameraID);
                         if (closedCamera != null)
@@ -466,7 +466,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             StartSource(closedCamera.DeviceID, true);
                         }
                     }
-                    else if (psr.IsConnected == false || psr.ProgressType == SmartPolice.SmartPoliceProgressType.SessionError)
+                    else if (psr.IsConnected == false || psr.ProgressType == SmartPolice.SmartPoliceProgressType.UploadStreamStop)
                     {
                         // A camera ID of zero or less means no camera is tied to the session, so
                         // nothing is stopped.
@@ -541,7 +541,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     // unlike device settings and events.
                     License lic = (License)_dataStore.FindEntityFromCache(entityType, deletedEntityID);
                     if ((lic != null) &&
-                        (lic.LicenseType == LicenseType.VCA) &&
+                        (lic.LicenseType == LicenseType.UDPVCAPCOpen) &&
                         (lic.ServerID == _dataStore.ThisServerID))
                     {
                         InitializeUDPAnalyticsEngine();
@@ -550,7 +550,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     }
                     break;
 
-                case EntityType.TourSetting:
+                case EntityType.Tour:
                     _tourHandler.StopTourByID(deletedEntityID);
                     break;
 

@@ -768,7 +768,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                     }
                     break;
-                case EntityType.LicenseCounter:
+                case EntityType.License:
                     // When the trial has ended and the licence is no longer a trial, every local
                     // camera is re-checked, user instant recordings are force-stopped and
                     // retention is applied again, since licence limits may change the days.
@@ -805,7 +805,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     break;
                 case EntityType.Audio:
                     break;
-                case EntityType.OnvifDevice:
+                case EntityType.StorageServer:
                     if (fieldChanges.ContainsKey("MaximumRecordDays"))
                     {
                         _dataStore.EnumChildDevice(delegate(EntityType entityType, TeldaliaBase childDevice)
@@ -954,7 +954,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     {
                         switch (EventID)
                         {
-                            case CoreServiceFileSystem.RecordEvent.RecordingStatusChanged:
+                            case (int)Teldalia.Common.VideoSystem.Events.EventOfRecord.EventIDs.RecordingStatusChanged:
                                 {
                                     RecordingStatusChanged evt = new RecordingStatusChanged(InputParameters);
 
@@ -1019,12 +1019,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     }
                                 }
                                 break;
-                            case CoreServiceFileSystem.RecordEvent.RecordingDriveChanged:
+                            case (int)Teldalia.Common.VideoSystem.Events.EventOfRecord.EventIDs.RecordingDriveChanged:
                                 {
                                     RecordingDriveChanged evt = new RecordingDriveChanged(InputParameters);
                                 }
                                 break;
-                            case CoreServiceFileSystem.FileEvent.FileAdded:
+                            case (int)Teldalia.Common.VideoSystem.Events.EventOfRecord.EventIDs.FileAdded:
                                 {
                                     FileAdded evt = new FileAdded(InputParameters);
 
@@ -1042,7 +1042,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                                 }
                                 break;
-                            case CoreServiceFileSystem.FileEvent.FileDeleted:
+                            case (int)Teldalia.Common.VideoSystem.Events.EventOfRecord.EventIDs.FileDeleted:
                                 {
                                     FileDeleted evt = new FileDeleted(InputParameters);
 
@@ -1057,7 +1057,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                         this._dataStore.GetCurrentServer().ServerID, evt.Filename);
                                 }
                                 break;
-                            case CoreServiceFileSystem.FileEvent.DirectoryAdded:
+                            case (int)Teldalia.Common.VideoSystem.Events.EventOfRecord.EventIDs.DirectoryAdded:
                                 {
                                     DirectoryAdded evt = new DirectoryAdded(InputParameters);
 
@@ -1072,7 +1072,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                         this._dataStore.GetCurrentServer().ServerID, evt.Directoryname);
                                 }
                                 break;
-                            case CoreServiceFileSystem.FileEvent.DirectoryDeleted:
+                            case (int)Teldalia.Common.VideoSystem.Events.EventOfRecord.EventIDs.DirectoryDeleted:
                                 {
                                     DirectoryDeleted evt = new DirectoryDeleted(InputParameters);
 
@@ -1087,14 +1087,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                         this._dataStore.GetCurrentServer().ServerID, evt.Directoryname);
                                 }
                                 break;
-                            case CoreServiceFileSystem.FileEvent.loadingStorage:
+                            case (int)Teldalia.Common.VideoSystem.Events.EventOfRecord.EventIDs.StorageLoading:
                                 {
                                     StorageLoading evt = new StorageLoading(InputParameters);
 
                                     Global.WriteLog("[FileSystem] Storage Loading({0}) : StorageID={1}, Directory={2}", evt.ScanMode, evt.StorageID, evt.RootPath);
                                 }
                                 break;
-                            case CoreServiceFileSystem.FileEvent.loadedStorage:
+                            case (int)Teldalia.Common.VideoSystem.Events.EventOfRecord.EventIDs.StorageLoaded:
                                 // Building StorageLoaded throws when no storage space has been
                                 // saved, so the exception is swallowed and the event is only
                                 // logged.
@@ -1182,7 +1182,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         #region Recording Storage management
         private void DisplayStorageInformation(RecordingStorage recordingStorage)
         {
-            RecordingSpaceCollection recordSpaces = _dataStore.GetEntityList<RecordingSpace>().Filter(EntityField.RecordingSpace_RecordingStorageID, recordingStorage.RecordingStorageID);
+            SortedBindingList<RecordingSpace> recordSpaces = _dataStore.GetEntityList<RecordingSpace>().Filter(EntityField.RecordingSpace_RecordingStorageID, recordingStorage.RecordingStorageID);
 
             Global.WriteLog("=============================================================");
             Global.WriteLog(" Storage Path : {0}", recordingStorage.RootPath);
@@ -1862,12 +1862,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             {
                 // Both start and stop check for the VIEW_LIVE permission, while the exception
                 // reports RECORD_START.
-                if ((remoteHost != null) && (remoteHost.HasDevicePermission(PermissionsEnum.VIEW_LIVE, deviceID) == false))
+                if ((remoteHost != null) && (remoteHost.HasDevicePermission(PermissionsEnum.Device_AccessDevice, deviceID) == false))
                 {
                     throw new VideoSystemException(
                             VideoSystemExceptionCode.PermissionDenind
                             , "Can't start instant recording because no permitted.",
-                            4, (int)PermissionsEnum.RECORD_START);
+                            4, (int)PermissionsEnum.Device_InstantRecording);
                 }
 
                 // username or Channel 정보가 중간에 null 이거나 empty 로 바뀔수 있으므로 lock에 의존하지 않는 변수 선정 필요함
@@ -1893,7 +1893,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 throw new VideoSystemException(
                                     VideoSystemExceptionCode.GeneralCommandFail
                                     , "Can't start instant recording because already started by anoher user",
-                                    4, (int)PermissionsEnum.RECORD_START);
+                                    4, (int)PermissionsEnum.Device_InstantRecording);
                             }
                         }
                     }
@@ -1954,7 +1954,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 throw new VideoSystemException(
                                 VideoSystemExceptionCode.GeneralCommandFail
                                 , "Does started instant recording on library.",
-                                4, (int)PermissionsEnum.RECORD_STOP);
+                                4, (int)PermissionsEnum.Device_InstantRecording);
                             }
                         }
                         else
@@ -1962,7 +1962,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             throw new VideoSystemException(
                                 VideoSystemExceptionCode.InvalidParamter
                                 , "Can't start instant recording because camera is invalid.",
-                                4, (int)PermissionsEnum.RECORD_START);
+                                4, (int)PermissionsEnum.Device_InstantRecording);
                         }
                     }
                     else
@@ -1970,7 +1970,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         throw new VideoSystemException(
                             VideoSystemExceptionCode.InvalidParamter
                             , "Can't start instant recording because device is invalid.",
-                            4, (int)PermissionsEnum.RECORD_START);
+                            4, (int)PermissionsEnum.Device_InstantRecording);
                     }
                 }
             }
@@ -2002,12 +2002,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             try
             {
-                if ((remoteHost != null) && (forceStop == false) && (remoteHost.HasDevicePermission(PermissionsEnum.VIEW_LIVE, deviceID) == false))
+                if ((remoteHost != null) && (forceStop == false) && (remoteHost.HasDevicePermission(PermissionsEnum.Device_AccessDevice, deviceID) == false))
                 {
                     throw new VideoSystemException(
                         VideoSystemExceptionCode.PermissionDenind
                         , "Can't stop instant recording because no permitted.",
-                        4, (int)PermissionsEnum.RECORD_STOP);
+                        4, (int)PermissionsEnum.Device_InstantRecording);
                 }
 
                 lock (_instantRecordingCameraList)
@@ -2027,7 +2027,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             throw new VideoSystemException(
                                     VideoSystemExceptionCode.GeneralCommandFail,
                                     "Camera was not started instant recording.",
-                                    4, (int)PermissionsEnum.RECORD_STOP);
+                                    4, (int)PermissionsEnum.Device_InstantRecording);
                         }
 
                     }
@@ -2046,14 +2046,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             throw new VideoSystemException(
                             VideoSystemExceptionCode.GeneralCommandFail
                             , "Can't stop instant recording because system request is low priority then started user.",
-                            4, (int)PermissionsEnum.RECORD_STOP);
+                            4, (int)PermissionsEnum.Device_InstantRecording);
                         }
                         else if (oldRemoteHost.HostID != remoteHost.HostID && oldRemoteHost.GetInstantRecordAccessLevel(deviceID) <= remoteHost.GetInstantRecordAccessLevel(deviceID))
                         {
                             throw new VideoSystemException(
                             VideoSystemExceptionCode.GeneralCommandFail
                             , "Can't stop instant recording because user level is low then started user",
-                            4, (int)PermissionsEnum.RECORD_STOP);
+                            4, (int)PermissionsEnum.Device_InstantRecording);
                         }
                     }
 
@@ -2078,7 +2078,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             throw new VideoSystemException(
                             VideoSystemExceptionCode.GeneralCommandFail
                             , "Does stopped instant recording on library.",
-                            4, (int)PermissionsEnum.RECORD_STOP);
+                            4, (int)PermissionsEnum.Device_InstantRecording);
                         }
                     }
                     else
@@ -2086,7 +2086,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         throw new VideoSystemException(
                         VideoSystemExceptionCode.InvalidParamter
                         , "Can't stop instant recording because device is invalid.",
-                        4, (int)PermissionsEnum.RECORD_STOP);
+                        4, (int)PermissionsEnum.Device_InstantRecording);
                     }
                 }
             }

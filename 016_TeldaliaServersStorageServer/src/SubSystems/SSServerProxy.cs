@@ -332,8 +332,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                     // Turns on the DataRead and DataWrite callbacks once all the core services
                     // above are running.
-                    VideoCore.Core.EnableCallback(CallbackType.DataRead, true);
-                    VideoCore.Core.EnableCallback(CallbackType.DataWrite, true);
+                    VideoCore.Core.EnableCallback(CallbackType.FireEvent, true);
+                    VideoCore.Core.EnableCallback(CallbackType.AsyncResult, true);
 
                     Global.WriteLog("StorageServerPath=" + GlobalProperties.StorageServerPath);
 
@@ -2565,7 +2565,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 // still notified.
                                 if (!evtArgs.ChangeSet.IsCustomFieldChangeOnly)
                                 {
-                                    if (evtArgs.EntityType != EntityType.AlarmInput && evtArgs.EntityType != EntityType.AlarmOutput)
+                                    if (evtArgs.EntityType != EntityType.Sensor && evtArgs.EntityType != EntityType.Relay)
                                     {
                                         resetStandBySystem = true;
                                         ProcessEntityUpdate(evtArgs.Entity, evtArgs.ChangeSet);
@@ -2644,7 +2644,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         StreamingRelayServer relayServer = (StreamingRelayServer)entity;
                         if (relayServer.StorageServerID == _dataStore.GetCurrentStorageServer().StorageServerID)
                         {
-                            RetCode ret = VideoCore.Server.AddStreamingRelaySetting(relayServer.StreamingRelayServerID,
+                            CommandResult ret = VideoCore.Server.AddStreamingRelaySetting(relayServer.StreamingRelayServerID,
                                 relayServer.RelayServerLocalAdress, relayServer.RelayServerPublicAddress, relayServer.RelayServerPort);
                             if (ret.Context.IsSucceed())
                             {
@@ -2672,8 +2672,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                     // Either of the two attribute names for the health-check interval triggers a
                     // restart. Any other setting is ignored.
-                    if (setting.Attribute != ServerSettingsManagerBase<ServerSetting>.GetAttributeName(StorageServerSettingNames.StorageServer, ServerSettingKeys.HealthCheckInterval) &&
-                        setting.Attribute != ServerSettingsManagerBase<ServerSetting>.GetAttributeName(StorageServerSettingNames.HealthCheck, ServerSettingKeys.HealthCheckInterval))
+                    if (setting.Attribute != ServerSettingsManagerBase<ServerSetting>.GetAttributeName(StorageServerSettingNames.HealthCheckInterval, ServerSettingKeys.StorageServer) &&
+                        setting.Attribute != ServerSettingsManagerBase<ServerSetting>.GetAttributeName(StorageServerSettingNames.HealthCheckInterval, ServerSettingKeys.General))
                     {
                         return;
                     }
@@ -2776,8 +2776,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         return;
                     }
 
-                    if (setting.Attribute != ServerSettingsManagerBase<ServerSetting>.GetAttributeName(StorageServerSettingNames.StorageServer, ServerSettingKeys.HealthCheckInterval) &&
-                        setting.Attribute != ServerSettingsManagerBase<ServerSetting>.GetAttributeName(StorageServerSettingNames.HealthCheck, ServerSettingKeys.HealthCheckInterval))
+                    if (setting.Attribute != ServerSettingsManagerBase<ServerSetting>.GetAttributeName(StorageServerSettingNames.HealthCheckInterval, ServerSettingKeys.StorageServer) &&
+                        setting.Attribute != ServerSettingsManagerBase<ServerSetting>.GetAttributeName(StorageServerSettingNames.HealthCheckInterval, ServerSettingKeys.General))
                     {
                         return;
                     }
@@ -3156,15 +3156,15 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             try
             {
-                if (command.ServiceID == (int)ServiceType.AVDevice)
+                if (command.ServiceID == CoreServiceDevice.ServiceID)
                 {
-                    if (command.CommandID == (int)CommandType.AVDevice_PTZControl)
+                    if (command.CommandID == (int)CoreServiceDevice.CommandIDs.ControlPanTilt)
                     {
                         int deviceID = command.InputParameters.GetAsInteger("DeviceID");
                         string cmd = command.InputParameters.GetAsString("Command");
                         // An unknown command name throws, and the catch below logs it.
                         PTZCommand c = (PTZCommand)Enum.Parse(typeof(PTZCommand), cmd, true);
-                        if (c == PTZCommand.GetCurrentPosition)
+                        if (c == PTZCommand.GetPosXY)
                         {
                             sAbsCurrentPositionInfo position = new sAbsCurrentPositionInfo();
                             position.nPan = resultParameters.AsInteger("AbsoluteX", -1);

@@ -8,6 +8,8 @@ namespace Teldalia.Common.Entities
         Disable,        //< Disable = 0 
         Hardware,       //< Hardware = 1 
         SoftwareMotion, //< Software VA (Motion) = 2
-        UDPVCAPCOpen    //< UDP VCA Device PC Open = 3 
+        UDPVCAPCOpen,   //< UDP VCA Device PC Open = 3
+        Internal,       //< built-in detector of the storage server = 4
+        SoftwareObjectTracking //< software object tracking = 5 
     }
 }

@@ -149,7 +149,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 								_dataStore.UpdateCustomField(camera);
 							}
 						}
-						if (!remoteHost.HasDevicePermission(PermissionsEnum.PTZ_Control, camera.DeviceID))
+						if (!remoteHost.HasDevicePermission(PermissionsEnum.Device_PTZControl, camera.DeviceID))
 						{
 							throw new VideoSystemException(VideoSystemExceptionCode.PermissionDenind, "Can't lock the PTZ because do not have a control permission", 1, (Int32)VideoCommandCode.ControlPTZ);
 						}

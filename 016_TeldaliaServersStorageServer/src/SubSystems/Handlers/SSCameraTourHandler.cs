@@ -90,7 +90,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                 {
                     // The loop runs while the tour type stays IVcpTour. Errors other than abort
                     // are logged and the pass is retried.
-                    while (_tourType == TourType.IVcpTour)
+                    while (_tourType == TourType.Other)
                     {
                         try
                         {
@@ -100,7 +100,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                                     break;
                                 // Pausing an IVCP tour turns off the camera's own control. It is
                                 // turned back on, and the tour restarted, once the wait ends.
-                                VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, false);
+                                VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.EnableAutoPTZ, false);
                                 _tourCamera.PtzActiveTourNumber = -1;
                                 _tourCamera.PtzActiveTourType = TourType.None;
                                 _dataStore.UpdateCustomField(_tourCamera);
@@ -116,7 +116,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                                 _tourCamera.PtzActiveTourNumber = _tourNumber;
                                 _tourCamera.PtzActiveTourType = _tourType;
                                 _dataStore.UpdateCustomField(_tourCamera);
-                                VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, true);
+                                VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.EnableAutoPTZ, true);
                                 VideoCore.Device.IVCPPtzGotoPresetTouring(_tourCamera.DeviceID, _tourNumber);
                             }
                             // The IVCP tour runs on the camera, so this thread only serves to
@@ -154,7 +154,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                     Global.WriteLog("Run Software PresetTour START (Camera={0}) ", _tourCamera.Device.DeviceName);
                     // Each pass either waits out a pause or runs the whole preset list once. The
                     // tour repeats until the type changes or the thread is aborted.
-                    while (_tourType == TourType.PresetTour)
+                    while (_tourType == TourType.Software)
                     {
                         try
                         {
@@ -295,19 +295,19 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                         if (_tourCamera != null)
                         {
                             //start
-                            if (tourType == TourType.PresetTour)
+                            if (tourType == TourType.Software)
                             {
                                 // A preset tour driven in software needs the camera's own IVCP
                                 // control off, so the two do not move the camera at the same time.
                                 if (_tourCamera.CheckSupportIVCP())
                                 {
-                                    VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, false);
+                                    VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.EnableAutoPTZ, false);
                                     LogWriter.WriteLogEntry("쿠도 투어 소프트웨어 중지");
                                 }
                                 SortedBindingList<Tour> sbl = _dataStore.GetEntityList<Tour>().Filter(EntityField.Tour_CameraID, _tourCamera.CameraID);
                                 if (sbl != null)
                                 {
-                                    sbl = sbl.Filter(EntityField.Tour_TourType, TourType.PresetTour);
+                                    sbl = sbl.Filter(EntityField.Tour_TourType, TourType.Software);
                                     Tour activeTour = sbl.Find(EntityField.Tour_TourNumber, tourNumber);
                                     if (activeTour != null)
                                     {
@@ -332,9 +332,9 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                                         Global.WriteLog("StartTour FAIL : Can not found ActiveTour (DeviceID={0}, TourNumber={1})", deviceID, tourNumber);
                                 }
                             }
-                            else if (tourType == TourType.IVcpTour)
+                            else if (tourType == TourType.Other)
                             {
-                                VideoCore.Device.IVCPDeviceSetting(deviceID, IVCPSettingFlag.ControlAndQuery, true);
+                                VideoCore.Device.IVCPDeviceSetting(deviceID, IVCPSettingFlag.EnableAutoPTZ, true);
                                 // An IVCP tour needs no thread. Success depends only on the device
                                 // accepting the command.
                                 result = VideoCore.Device.IVCPPtzGotoPresetTouring(deviceID, tourNumber).Context.IsSucceed();
@@ -405,15 +405,15 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                         // IVCP control is turned off only on a full stop. StopTour() passes
                         // TourType.None, while a restart as PresetTour or IVcpTour leaves the
                         // setting alone.
-                        if (_tourType == TourType.IVcpTour && !(tourType == TourType.PresetTour || tourType == TourType.IVcpTour))
+                        if (_tourType == TourType.Other && !(tourType == TourType.Software || tourType == TourType.Other))
                         {
                             if (_tourCamera.CheckSupportIVCP())
                             {
-                                VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, false);
+                                VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.EnableAutoPTZ, false);
                                 LogWriter.WriteLogEntry("쿠도 투어 중지");
                             }
                         }
-                        else if (_tourType != TourType.PresetTour)
+                        else if (_tourType != TourType.Software)
                         {
                             try
                             {
@@ -446,7 +446,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
             {
                 if (IsTourStarted())
                 {
-                    if (_tourType == TourType.IVcpTour)
+                    if (_tourType == TourType.Other)
                     {
                         if (_tourCamera.CheckSupportIVCP())
                         {

@@ -46,7 +46,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
             _dataStore = dataStore;
             _SSHardwareSubSystem = aSubSystem;
 
-            PTZCam = dataStore.GetEntityList<Camera>().Find(Field.Entities.Camera.DeviceID, aDeviceID);
+            PTZCam = dataStore.GetEntityList<Camera>().Find(EntityField.Camera_DeviceID, aDeviceID);
             
             CurrentTrackingObjectID = -1;
 
@@ -144,7 +144,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                                         // (tod.FixCameraID), not from the PTZ camera itself. They
                                         // are sorted by ZoneID because GetPTZ indexes them 0 to 3
                                         // as corners.
-                                        SortedBindingList<TrackingCoordinatesSetting> trackingCoordinateSet = ptzCam.TrackingCoordinatesSettings.Sort(Field.Entities.TrackingCoordinatesSetting.ZoneID);
+                                        SortedBindingList<TrackingCoordinatesSetting> trackingCoordinateSet = ptzCam.TrackingCoordinatesSettings.Sort(EntityField.TrackingCoordinatesSetting_PositionNumber);
                                       
                                         TrackingPTZ aPTZ = GetPTZ(tod, trackingCoordinateSet, 0);
                                         // Rejects the -777 sentinel and any value outside the

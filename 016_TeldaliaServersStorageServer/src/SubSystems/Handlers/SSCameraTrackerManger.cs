@@ -113,7 +113,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                 }
 
 
-                if (evt.Event.Status == Teldalia.Common.VideoSystem.Library.VideoAnalysis.UDPVCA5.VCAStatusEnum.DATA_OBJECT_ACTIVE)
+                if (evt.Event.Status == Teldalia.Common.VideoSystem.Library.VideoAnalysis.UDPVCA5.VCAStatusEnum.Start)
                 {
                     if (CheckIgnoreObject(anEvent.VCAClass.VCA.Object))
                     {

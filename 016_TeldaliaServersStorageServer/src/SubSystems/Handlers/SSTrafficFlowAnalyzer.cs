@@ -26,9 +26,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
 
         public void UpdateTrafficFlow(int deviceID, EventTypeEnum eventType)
         {
-            // The incoming ID is matched against the camera stream ID, while events and the cache
-            // use the camera's own DeviceID.
-            Camera camera = _dataStore.GetEntityList<Camera>().Find(EntityField.StreamID, deviceID);
+            Camera camera = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_DeviceID, deviceID);
             if (camera != null && camera.IsTrafficFlowAnalysis)
             {
                 switch (eventType)
