@@ -1,0 +1,26 @@
+using Teldalia.Servers.StorageServer.DataObjects;
+using Xunit;
+
+namespace Teldalia.Tests.StorageServer
+{
+    // SS2: the configuration mirrored from the Media Control Server is kept in the local cache file
+    // and read back by a storage server that starts without it.
+    [Collection("SS")]
+    public class Ss2OfflineCacheTests
+    {
+        [Fact]
+        public void CacheFileRestoresTheServerIdentity()
+        {
+            var store = new SSDataStore(new SSDataService(new SSLocalDataStore()));
+            store.ThisServerID = 2;
+            store.GatewayServerID = 1;
+            store.SaveToFileCache();
+
+            var restarted = new SSDataStore(new SSDataService(new SSLocalDataStore()));
+
+            Assert.True(restarted.LoadFromFileCache());
+            Assert.Equal(2, restarted.ThisServerID);
+            Assert.Equal(1, restarted.GatewayServerID);
+        }
+    }
+}
