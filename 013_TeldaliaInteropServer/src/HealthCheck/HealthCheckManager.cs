@@ -530,6 +530,24 @@ namespace Teldalia.InteropServer.HealthCheck
             return DataStore.AddEntity<Teldalia.Common.Entities.HealthCheck>(hc, transID);
         }
 
+        /// <summary>
+        /// Adds the status rows of one health check under the HealthCheck row they belong to.
+        /// </summary>
+        private void AddStatusData<T>(int healthCheckID, List<T> statuses, int transID)
+            where T : TeldaliaBase, IHealthCheckStatus
+        {
+            if (statuses == null)
+            {
+                return;
+            }
+
+            foreach (T status in statuses)
+            {
+                status.HealthCheckID = healthCheckID;
+                DataStore.AddEntity<T>(status, transID);
+            }
+        }
+
         #endregion
 
         private void ConnectDevicesProc(object objState)
@@ -1322,8 +1340,8 @@ namespace Teldalia.InteropServer.HealthCheck
         {
             switch (e.DataChangeType)
             {
-                case TypeOfDataChange.Insert:
-                case TypeOfDataChange.Update:
+                case TypeOfDataChange.DataAdded:
+                case TypeOfDataChange.DataUpdated:
                     break;
                 default:
                     return;
@@ -1403,7 +1421,7 @@ namespace Teldalia.InteropServer.HealthCheck
 
             switch (e.DataChangeType)
             {
-                case TypeOfDataChange.Insert:
+                case TypeOfDataChange.DataAdded:
                     if (e.ChangedEntities == null)
                     {
                         return;
@@ -1425,7 +1443,7 @@ namespace Teldalia.InteropServer.HealthCheck
                         AddSetupChecker(device);
                     }
                     break;
-                case TypeOfDataChange.Update:
+                case TypeOfDataChange.DataUpdated:
                     if (e.ChangedEntities != null)
                     {
                         foreach (Device device in e.ChangedEntities)
@@ -1484,7 +1502,7 @@ namespace Teldalia.InteropServer.HealthCheck
                         }
                     }
                     break;
-                case TypeOfDataChange.Delete:
+                case TypeOfDataChange.DataDeleted:
                     // Both checkers are removed only when a health checker exists. A device with
                     // only a setup checker keeps it.
                     foreach (int entityID in e.DeletedEntities)
@@ -1647,7 +1665,7 @@ namespace Teldalia.InteropServer.HealthCheck
 
             switch ((InteropServerCommand)Enum.Parse(typeof(InteropServerCommand), message.Command))
             {
-                case InteropServerCommand.HealthCheck_SetUserPassword:
+                case InteropServerCommand.ChangeDevicePassword:
 
                     GenericResult<string> validateResult = new GenericResult<string>(
                         OnChangeDevicePassword(message.Param as ChangePasswordParam));
@@ -1655,7 +1673,7 @@ namespace Teldalia.InteropServer.HealthCheck
                     message.Result = validateResult;
                     break;
 
-                case InteropServerCommand.HealthCheck_Connect:
+                case InteropServerCommand.ConnectToDevice:
                     GenericResult<bool> result = new GenericResult<bool>(
                         OnConnectToDevice(message.Param as GenericParam<int>));
 

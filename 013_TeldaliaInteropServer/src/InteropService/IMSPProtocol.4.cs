@@ -2,27 +2,18 @@ namespace Teldalia.InteropServer.InteropService
 {
     using System;
     using System.Net.Sockets;
-    using Genuine.Protocols.Messages;
     using Teldalia.Common.Data;
-    using Teldalia.Common.Data.DataModels;
-    using Teldalia.Common.Data.DataObject;
     using Teldalia.Common.Entities;
     using Teldalia.Common.Generic;
     using Teldalia.Common.Client;
-    using Teldalia.Common.MessagingProtocols;
-    using Teldalia.Common.MessagingProtocols.IMSP;
     using Teldalia.Common.VideoSystem;
     using Teldalia.Common.VideoSystem.Types;
-    using Teldalia.Common.VideoSystem.Types.BasicTypes;
-    using Teldalia.Common.VideoSystem.Types.Protocols;
+    using static Teldalia.Common.VideoSystem.Types.BasicTypes;
     using Teldalia.InteropServer.Interfaces;
 
-    using Teldalia.Common.Utilities;
-    using Teldalia.Data;
 
     using Teldalia.InteropServer.Services;
     using Teldalia.InteropServer.InteropService.OpenAPI;
-    using Teldalia.InteropServer.InteropService.AccessControl;
 
     public partial class IMSPProtocol : IServerProtocol
     {
@@ -39,7 +30,7 @@ namespace Teldalia.InteropServer.InteropService
 
                 if(loginUser != null)
                 {
-                    if(loginUser.HasSystemPermission(PermissionsEnum.RequestVideo) == false)
+                    if(loginUser.HasSystemPermission(PermissionsEnum.System_Search) == false)
                     {
                         OnDataSend(command, IMSPErrorCode.PermissionDenied, true);
                         return false;
@@ -99,7 +90,7 @@ namespace Teldalia.InteropServer.InteropService
 
                 if (loginUser != null)
                 {
-                    if (loginUser.HasSystemPermission(PermissionsEnum.RequestVideo) == false)
+                    if (loginUser.HasSystemPermission(PermissionsEnum.System_Search) == false)
                     {
                         OnDataSend(command, IMSPErrorCode.PermissionDenied, true);
                         return false;
@@ -157,7 +148,7 @@ namespace Teldalia.InteropServer.InteropService
 
                 if (loginUser != null)
                 {
-                    if (loginUser.HasSystemPermission(PermissionsEnum.RequestVideo) == false)
+                    if (loginUser.HasSystemPermission(PermissionsEnum.System_Search) == false)
                     {
                         OnDataSend(command, IMSPErrorCode.PermissionDenied, true);
                         return false;
@@ -307,7 +298,7 @@ namespace Teldalia.InteropServer.InteropService
 
                 if(loginUser != null)
                 {
-                    if(loginUser.HasSystemPermission(PermissionsEnum.RequestVideo) == false)
+                    if(loginUser.HasSystemPermission(PermissionsEnum.System_Search) == false)
                     {
                         OnDataSend(command, IMSPErrorCode.PermissionDenied, true);
                         return false;
@@ -596,15 +587,15 @@ namespace Teldalia.InteropServer.InteropService
             switch (type)
             {
                 case CameraItemType.Preset:
-                    SortedBindingList<CameraItem> cameraItem1List = device.Camera.CameraItems.Filter(CameraItem.FieldItemType, CameraItemType.Preset);
-                    CameraItem cameraItem1 = cameraItem1List.Find(CameraItem.FieldNumber, (int)number);
+                    SortedBindingList<CameraItem> cameraItem1List = device.Camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Preset);
+                    CameraItem cameraItem1 = cameraItem1List.Find(EntityField.CameraItem_Number, (int)number);
                     if (cameraItem1 != null)
                         return true;
                     break;
 
-                case CameraItemType.Pan:
-                    SortedBindingList<CameraItem> cameraItem2List = device.Camera.CameraItems.Filter(CameraItem.FieldItemType, CameraItemType.Pan);
-                    CameraItem cameraItem2 = cameraItem2List.Find(CameraItem.FieldNumber, (int)number);
+                case CameraItemType.Auxiliary:
+                    SortedBindingList<CameraItem> cameraItem2List = device.Camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Auxiliary);
+                    CameraItem cameraItem2 = cameraItem2List.Find(EntityField.CameraItem_Number, (int)number);
                     if (cameraItem2 != null)
                         return true;
                     break;
@@ -617,15 +608,15 @@ namespace Teldalia.InteropServer.InteropService
             switch (type)
             {
                 case CameraItemType.Preset:
-                    SortedBindingList<CameraItem> cameraItem1List = device.Camera.CameraItems.Filter(CameraItem.FieldItemType, CameraItemType.Preset);
-                    CameraItem cameraItem1 = cameraItem1List.Find(CameraItem.FieldNumber, (int)number);
+                    SortedBindingList<CameraItem> cameraItem1List = device.Camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Preset);
+                    CameraItem cameraItem1 = cameraItem1List.Find(EntityField.CameraItem_Number, (int)number);
                     if (cameraItem1 != null)
                         return cameraItem1;
                     break;
 
-                case CameraItemType.Pan:
-                    SortedBindingList<CameraItem> cameraItem2List = device.Camera.CameraItems.Filter(CameraItem.FieldItemType, CameraItemType.Pan);
-                    CameraItem cameraItem2 = cameraItem2List.Find(CameraItem.FieldNumber, (int)number);
+                case CameraItemType.Auxiliary:
+                    SortedBindingList<CameraItem> cameraItem2List = device.Camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Auxiliary);
+                    CameraItem cameraItem2 = cameraItem2List.Find(EntityField.CameraItem_Number, (int)number);
                     if (cameraItem2 != null)
                         return cameraItem2;
                     break;

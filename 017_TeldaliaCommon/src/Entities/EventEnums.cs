@@ -200,7 +200,19 @@ namespace Teldalia.Common.Entities
         SimpleMotionVisibleEnd = 1616,
         OnvifVideolossStart = 1617,
         OnvifVideolossEnd = 1618,
-        Timer = 1621
+        Timer = 1621,
+
+        // Interop Server: SmartPolice mobiles, push alarms and the events IMSP clients ask for
+        SmartAlarm = 1701,
+        SysSmartPoliceStop = 1702,
+        SYS_SMART_POLICE_SEARCH_COMPLETE = 1703,
+        ACTION_LOG = 1704,
+        ALPR_WHITE_LIST = 1705,
+        OBSTACLE_DETECTION = 1706,
+        ROAMING_ALARM = 1707,
+        Event_Message_Change = 1708,
+        Event_Control_Start = 1709,
+        Event_Control_Stop = 1710
     }
 
     /// <summary>
