@@ -1,4 +1,6 @@
+using System.IO;
 using Teldalia.Servers.StorageServer.DataObjects;
+using Teldalia.Servers.StorageServer.Generic;
 using Xunit;
 
 namespace Teldalia.Tests.StorageServer
@@ -16,11 +18,18 @@ namespace Teldalia.Tests.StorageServer
             store.GatewayServerID = 1;
             store.SaveToFileCache();
 
-            var restarted = new SSDataStore(new SSDataService(new SSLocalDataStore()));
+            try
+            {
+                var restarted = new SSDataStore(new SSDataService(new SSLocalDataStore()));
 
-            Assert.True(restarted.LoadFromFileCache());
-            Assert.Equal(2, restarted.ThisServerID);
-            Assert.Equal(1, restarted.GatewayServerID);
+                Assert.True(restarted.LoadFromFileCache());
+                Assert.Equal(2, restarted.ThisServerID);
+                Assert.Equal(1, restarted.GatewayServerID);
+            }
+            finally
+            {
+                File.Delete(Global.StorageLocalCacheFilename);
+            }
         }
     }
 }
