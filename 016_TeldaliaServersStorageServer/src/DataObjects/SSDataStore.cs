@@ -13,6 +13,7 @@ using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Common.Exceptions;
 using System.ComponentModel;
+using License = Teldalia.Common.Entities.License;
 using System.IO.Compression;
 
 namespace Teldalia.Servers.StorageServer.DataObjects
@@ -93,7 +94,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
             {
                 try
                 {
-                    SortedBindingList<SystemSetting> settings = GetEntityList<SystemSetting>().Filter(EntityField.SystemSetting_Name, SystemSettingNames.AutoRestartTour.ToString());
+                    SortedBindingList<SystemSetting> settings = GetEntityList<SystemSetting>().Filter(EntityField.SystemSetting_Attribute, SystemSettingNames.GlobalSystemSetting_AutoRestartTour.ToString());
                     if (settings.Count > 0)
                     {
                         return SettingConverter.ToBool(settings[0].Value);
@@ -113,7 +114,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
             {
                 try
                 {
-                    SortedBindingList<SystemSetting> settings = GetEntityList<SystemSetting>().Filter(EntityField.SystemSetting_Name, SystemSettingNames.AutoRestartTourTime.ToString());
+                    SortedBindingList<SystemSetting> settings = GetEntityList<SystemSetting>().Filter(EntityField.SystemSetting_Attribute, SystemSettingNames.GlobalSystemSetting_AutoRestartTourTime.ToString());
                     if (settings.Count > 0)
                     {
                         return SettingConverter.ToInt(settings[0].Value);
@@ -238,7 +239,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
             }
             catch
             {
-                LogWriter.WriteLogEntry("SSDataStore", "Can't load Teldalia Data", LogType.Error);
+                LogWriter.WriteLogEntry("SSDataStore", "Can't load Teldalia Data", LogType.File);
                 return false;
             }
         }
@@ -854,7 +855,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
                 StorageServer currentServer = GetCurrentStorageServer();
                 if ((currentServer != null) && (device.StorageServerID != currentServer.StorageServerID))
                 {
-                    SortedBindingList<SSFailover> failovers = GetEntityList<SSFailover>().Filter(EntityField.SSFailover_ServerID, sourceID);
+                    SortedBindingList<SSFailover> failovers = GetEntityList<SSFailover>().Filter(EntityField.SSFailover_DeviceID, sourceID);
                     foreach (SSFailover f in failovers)
                     {
                         if (f.FailoverSSID == currentServer.ID)
@@ -862,7 +863,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
                             return true;
                         }
                     }
-                    failovers = GetEntityList<SSFailover>().Filter(EntityField.SSFailover_SSID, device.StorageServer.ID);
+                    failovers = GetEntityList<SSFailover>().Filter(EntityField.SSFailover_FailoverSSID, device.StorageServer.ID);
                     foreach (SSFailover f in failovers)
                     {
                         if (f.FailoverSSID == currentServer.ID)
@@ -915,7 +916,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
             {
                 // Picks the standard gateway server with the lowest Priority value. On a tie the
                 // first one listed is kept; returns null if there is none.
-                if (server.IsGatewayBRANELOR && (server.ServerType == ServerType.Standard))
+                if (server.IsGatewayBRANELOR && (server.ServerType == ServerType.MediaControlServer))
                 {
                     if (gateway == null)
                     {
@@ -938,7 +939,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
         /// </summary>
         private StorageServer FindLocalServer()
         {
-            foreach (Server svr in GetEntityList<Server>().Filter(EntityField.Server_ServerType, ServerType.RecordingServer))
+            foreach (Server svr in GetEntityList<Server>().Filter(EntityField.Server_ServerType, ServerType.StorageServer))
             {
                 if (svr.IsLocalHost())
                 {
@@ -960,7 +961,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
                 Server server = null;
                 try
                 {
-                    server = LookupServer(hostname, ServerType.RecordingServer);
+                    server = LookupServer(hostname, ServerType.StorageServer);
                 }
                 catch
                 {
@@ -991,7 +992,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
             }
             if (foundServer == null)
             {
-                throw new EntityNotFoundException(SeverityLevel.Exceptional, LoggingLevel.Normal, "SSDataStore", "Server not found: " + hostname);
+                throw new EntityNotFoundException(SeverityLevel.Critical, LoggingLevel.Normal, "SSDataStore", "Server not found: " + hostname);
             }
             return foundServer;
         }
@@ -1189,10 +1190,10 @@ namespace Teldalia.Servers.StorageServer.DataObjects
         private bool IsLoadableSharedFile(SharedFile sharedFile)
         {
             SharedTypeEnum shrType = sharedFile.SharedType;
-            if (sharedFile.SharedType == SharedTypeEnum.none) shrType = SharedTypeEnum.client;
+            if (sharedFile.SharedType == SharedTypeEnum.Undefined) shrType = SharedTypeEnum.EventAction;
 
-            shrType = SharedTypeEnum.client & shrType;
-            if (shrType == SharedTypeEnum.none) return false;
+            shrType = SharedTypeEnum.EventAction & shrType;
+            if (shrType == SharedTypeEnum.Undefined) return false;
 
             return true;
         }
@@ -1207,7 +1208,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
                     if (!sharedFile.VerifySharedFile(sharedFile.LocalPath))
                     {
                         // 못쓰인 파일 제거 뒤, 다시 다운로드 받는다.
-                        if (sharedFile.DeleteFile(sharedFile.LocalPath) && sharedFile.FileType == FileType.user)
+                        if (sharedFile.DeleteFile(sharedFile.LocalPath) && sharedFile.FileType == FileType.WAV)
                         {
                             DownloadSharedFile(sharedFile);
                         }
@@ -1262,7 +1263,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
 
         private void SSDataStore_SharedFileChanged(object sender, SharedFileChangedEventArgs e)
         {
-            if (e.DataChangeType == TypeOfDataChange.Delete)
+            if (e.DataChangeType == TypeOfDataChange.DataDeleted)
             {
                 string filepath = SharedFile.GetLocalPath(e.RelativePath);
                 // A delete for a file that is not present locally is ignored. A delete that fails
@@ -1282,12 +1283,12 @@ namespace Teldalia.Servers.StorageServer.DataObjects
                     LogWriter.WriteLogEntry(ex);
                 }
             }
-            else if (e.DataChangeType == TypeOfDataChange.Insert)
+            else if (e.DataChangeType == TypeOfDataChange.DataAdded)
             {
                 SharedFile sharedFile = GetEntityList<SharedFile>().FindByID(e.SharedFileID);
                 if (sharedFile == null)
                 {
-                    LogWriter.WriteLogEntry(String.Format("Can't find shared file ({0})", e.SharedFileID), LogType.Warning);
+                    LogWriter.WriteLogEntry(String.Format("Can't find shared file ({0})", e.SharedFileID), LogType.File);
                     return;
                 }
                 // An insert downloads the file only when it is loadable and no local copy exists

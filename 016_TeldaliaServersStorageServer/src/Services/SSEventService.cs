@@ -116,7 +116,7 @@ namespace Teldalia.Servers.StorageServer.Services
 
 					// Turns the tour software back on for the parent device that was turned off
 					// when the device became reachable.
-					VideoCore.Device.IVCPDeviceSetting(rti.DeviceID, BasicTypes.IVCPSettingFlag.RestartTourSoftware, true);
+					VideoCore.Device.IVCPDeviceSetting(rti.DeviceID, BasicTypes.IVCPSettingFlag.EnablePresetTouring, true);
 					LogWriter.WriteLogEntry("쿠도 투어 소프트웨어 시작");
 				}
 			}
@@ -246,7 +246,7 @@ namespace Teldalia.Servers.StorageServer.Services
 						if (disConnectDevice != null)
 						{
 							int parentDeviceID = disConnectDevice.ParentDeviceID;
-							Camera parentCamera = this._dataStore.GetEntityList<Camera>().Find(Camera.FIELD_DEVICE_ID, parentDeviceID);
+							Camera parentCamera = this._dataStore.GetEntityList<Camera>().Find(EntityField.Camera_DeviceID, parentDeviceID);
 
 							if(parentCamera != null)
 							{
@@ -256,7 +256,7 @@ namespace Teldalia.Servers.StorageServer.Services
 									if (_dataStore.IsAutoRestartTour == true)
 									{
 										// stop quduWeb
-										VideoCore.Device.IVCPDeviceSetting(parentDeviceID, BasicTypes.IVCPSettingFlag.RestartTourSoftware, false);
+										VideoCore.Device.IVCPDeviceSetting(parentDeviceID, BasicTypes.IVCPSettingFlag.EnablePresetTouring, false);
 										LogWriter.WriteLogEntry("쿠도 투어 소프트웨어 중지");
 
 
@@ -330,10 +330,10 @@ namespace Teldalia.Servers.StorageServer.Services
 					// is handled after this event.
 					foreach (ActionItem actionItem in actionItems)
 					{
-						if (actionItem.ActionTypeEnum == ActionTypeEnum.HandleAlarm)
+						if (actionItem.ActionTypeEnum == ActionTypeEnum.TriggerAlarm)
 						{
 							message.IsAlarmEvent = true;
-							this.ReportEvent(EventTypeEnum.AlarmHandled, message.SourceType, message.SourceID, "", null);
+							this.ReportEvent(EventTypeEnum.AlarmTriggered, message.SourceType, message.SourceID, "", null);
 							break;
 						}
 					}
@@ -391,7 +391,7 @@ namespace Teldalia.Servers.StorageServer.Services
 					case EventSourceType.Device :
 						return message.SourceID == eventEntity.DeviceID;
 
-					case EventSourceType.System :
+					case EventSourceType.Server :
 						return message.SourceID == eventEntity.ServerID;
 
 					case EventSourceType.User :
@@ -420,7 +420,7 @@ namespace Teldalia.Servers.StorageServer.Services
 
 				// A calendar schedule with its own time zone only fires events in that zone. A
 				// message from any other zone gets no actions.
-				if(eventSource != null && eventSource.ScheduleType == ScheduleType.Calendar && !string.IsNullOrEmpty(eventSource.TimeZone))
+				if(eventSource != null && eventSource.ScheduleType == ScheduleType.Schedule && !string.IsNullOrEmpty(eventSource.TimeZone))
 				{
 					localTimeOfEvent = false;
 
@@ -430,7 +430,7 @@ namespace Teldalia.Servers.StorageServer.Services
 			}
 
 			SortedBindingList<EventAction> eventActions =
-				this._dataStore.GetEntityList<EventAction>().Filter(EventAction.FIELD_EVENT_ID, evt.EventID);
+				this._dataStore.GetEntityList<EventAction>().Filter(EntityField.EventAction_EventID, evt.EventID);
 
 			foreach (EventAction eventAction in eventActions)
 			{
@@ -476,7 +476,7 @@ namespace Teldalia.Servers.StorageServer.Services
 						{
 							timeZoneReference = evt.Device.TimeZone;
 						}
-						else if(evt.EventSourceType == EventSourceType.System && evt.Server != null)
+						else if(evt.EventSourceType == EventSourceType.Server && evt.Server != null)
 						{
 							timeZoneReference = evt.Server.TimeZone;
 						}
@@ -505,7 +505,7 @@ namespace Teldalia.Servers.StorageServer.Services
 		private bool IsLocalAction(ActionItem actionItem)
 		{
 			// HandleAlarm is never local, so it always makes HandleEvent forward the event.
-			if (actionItem.ActionTypeEnum == ActionTypeEnum.HandleAlarm)
+			if (actionItem.ActionTypeEnum == ActionTypeEnum.TriggerAlarm)
 				return false;
 						
 			// Checked in order: recording schedule, then device, then server. The first non-zero

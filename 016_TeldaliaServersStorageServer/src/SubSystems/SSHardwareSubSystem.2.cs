@@ -7,19 +7,18 @@ using Teldalia.Common.VideoSystem.Events;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Data;
-using Teldalia.Server.Common.Common.Generic;
 using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Servers.StorageServer.SubSystems.Handlers;
 using Teldalia.Common.VideoSystem.Library.VideoAnalysis;
-using Teldalia.Servers.StorageServer.SubSystems.Server;
-using Teldalia.Common.Data.Utility;
 using Teldalia.Common.Data.Licenses;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.UnmanagedLibraries;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using System.Net;
-using Teldalia.Server.Common.Common.Win32;
-using Teldalia.Common.VideoSystem.Events.EventOfDevice;
+using static Teldalia.Common.VideoSystem.Events.EventOfDevice;
+using Event = Teldalia.Common.VideoSystem.Events.EventOfDevice.Event;
+using Relay = Teldalia.Common.VideoSystem.Events.EventOfDevice.Relay;
+using Sensor = Teldalia.Common.VideoSystem.Events.EventOfDevice.Sensor;
 
 namespace Teldalia.Servers.StorageServer.SubSystems
 {
@@ -49,11 +48,11 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     switch (EventID)
                     {
 
-                        case CoreServiceDevice.EVENT_SOURCE_RECONNECTING:
+                        case (int)EventOfDevice.EventIDs.SourceConnecting:
                             new SourceConnecting(InputParameters);
                             break;
 
-                        case CoreServiceDevice.EVENT_SOURCE_CONNECTED:
+                        case (int)EventOfDevice.EventIDs.SourceConnected:
                             SourceConnected sourceConnectedEvent = new SourceConnected(InputParameters);
                             Device connectDevice = _dataStore.FindEntityByID<Device>(sourceConnectedEvent.SourceID);
                             if (connectDevice != null)
@@ -90,7 +89,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 // before the licence and child updates.
                                 connectDevice.IsConnected = true;
                                 NotifyOfDataChange(connectDevice);
-                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceConnect, EventSourceType.Server, sourceConnectedEvent.SourceID);
+                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceConnectionOK, EventSourceType.Server, sourceConnectedEvent.SourceID);
 
                                 bool supportAbsoluteGetPosition = connectDevice.NetworkDeviceModel.SupportsAbsolutePosition;
                                 List<Device> deviceList = new List<Device>();
@@ -118,8 +117,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                                 // Only the unlicensed case writes the field to the
                                                 // data store. A granted licence is set on the object
                                                 // alone.
-                                                _dataStore.UpdateEntityField<Device>(childDevice.ID, EntityField.IsNVRALicensed, false);
                                                 childDevice.Camera.IsNVRALicensed = false;
+                                                _dataStore.UpdateCustomField(childDevice.Camera);
                                             }
                                         }
 
@@ -148,18 +147,18 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             }
 
                             break;
-                        case CoreServiceDevice.EVENT_SOURCE_DISCONNECTED:
+                        case (int)EventOfDevice.EventIDs.SourceDisconnected:
                             SourceDisconnected sourceDisconnectedEvent = new SourceDisconnected(InputParameters);
                             Device disconnectDevice = _dataStore.FindEntityByID<Device>(sourceDisconnectedEvent.SourceID);
                             if (disconnectDevice != null)
                             {
                                 disconnectDevice.IsConnected = false;
                                 NotifyOfDataChange(disconnectDevice);
-                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceDisconnect, EventSourceType.Server, sourceDisconnectedEvent.SourceID);
+                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceConnectionLoss, EventSourceType.Server, sourceDisconnectedEvent.SourceID);
 
                                 // Child devices are found by their NetworkDeviceId, which matches
                                 // the parent's DeviceID and not its entity ID.
-                                SortedBindingList<Device> collection = _dataStore.GetEntityList<Device>().Filter(EntityField.NetworkDeviceId, disconnectDevice.DeviceID);
+                                SortedBindingList<Device> collection = _dataStore.GetEntityList<Device>().Filter(EntityField.Device_ParentDeviceID, disconnectDevice.DeviceID);
                                 foreach (Device childDevice in collection)
                                 {
                                     childDevice.IsConnected = false;
@@ -182,21 +181,21 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                         {
                                             childDevice.Camera.HasVideoSignal = false;
                                             NotifyOfDataChange(childDevice.Camera);
-                                            _serverProxy.ProcessEvent(EventTypeEnum.CameraVideolossStart, EventSourceType.Server, childDevice.DeviceID);
+                                            _serverProxy.ProcessEvent(EventTypeEnum.DeviceSignalLoss, EventSourceType.Server, childDevice.DeviceID);
                                         }
                                     }
                                     else if (childDevice.Relay != null && childDevice.Relay.IsRelayOn)
                                     {
                                         childDevice.Relay.IsRelayOn = false;
                                         NotifyOfDataChange(childDevice.Relay);
-                                        _serverProxy.ProcessEvent(EventTypeEnum.RelayUnsetStart, EventSourceType.Server, childDevice.DeviceID);
+                                        _serverProxy.ProcessEvent(EventTypeEnum.RelayOff, EventSourceType.Server, childDevice.DeviceID);
                                     }
                                 }
                             }
 
                             break;
 
-                        case CoreServiceDevice.EVENT_SOURCE_CONNECT_FAIL:
+                        case (int)EventOfDevice.EventIDs.SourceConnectFail:
                             SourceConnectFail connectFailEvent = new SourceConnectFail(InputParameters);
                             var device = _dataStore.FindEntityByID<Device>(connectFailEvent.SourceID);
                             var now = DateTime.UtcNow;
@@ -224,13 +223,13 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                         return;
                                     }
                                 }
-                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceConnectFail, EventSourceType.Server, device.DeviceID);
+                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceConnectionWarning, EventSourceType.Server, device.DeviceID);
                             }
                             break;
                         #region IVCP Event
                         // An analysis server that connects is marked connected and its retry count
                         // is reset. The cameras it reports are only printed to the console.
-                        case CoreServiceDevice.__EVENT_IVCP_SOURCE_CONNECTED:
+                        case (int)EventOfDevice.EventIDs.IVCPSourceConnected:
                             IVCPSourceConnected ivcpSourceConnected = new IVCPSourceConnected(InputParameters);
                             IVCPServerEntity serverEntity = _ivcpSettingManager.FindServer(ivcpSourceConnected.SourceID);
                             if (serverEntity != null)
@@ -244,7 +243,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 }
                             }
                             break;
-                        case CoreServiceDevice.__EVENT_IVCP_SOURCE_DISCONNECTED:
+                        case (int)EventOfDevice.EventIDs.IVCPSourceDisconnected:
                             IVCPSourceDisconnected ivcpSourceDisconnected = new IVCPSourceDisconnected(InputParameters);
                             IVCPServerEntity serverDisconnectedEntity = _ivcpSettingManager.FindServer(ivcpSourceDisconnected.SourceID);
                             if (serverDisconnectedEntity != null)
@@ -254,7 +253,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 serverDisconnectedEntity.IsConnected = false;
                             }
                             break;
-                        case CoreServiceDevice.__EVENT_IVCP_SOURCE_RECONNECTING:
+                        case (int)EventOfDevice.EventIDs.IVCPSourceReconnected:
                             IVCPSourceDisconnected ivcpSourceReconnecting = new IVCPSourceDisconnected(InputParameters);
                             IVCPServerEntity serverReConnectedEntity = _ivcpSettingManager.FindServer(ivcpSourceReconnecting.SourceID);
                             if (serverReConnectedEntity != null)
@@ -278,7 +277,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 serverReConnectedEntity.IsConnected = true;
                             }
                             break;
-                        case CoreServiceDevice.__EVENT_IVCP_CHANNELSETTING:
+                        case (int)EventOfDevice.EventIDs.IVCPChannelSetting:
                             IVCPChannelSetting ivcpChannelSetting = new IVCPChannelSetting(InputParameters);
                             Device ivcpChDevice = _dataStore.FindEntityByID<Device>(ivcpChannelSetting.DeviceID);
                             if (ivcpChDevice != null)
@@ -294,7 +293,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             }
                             break;
                         #endregion IVCP Event
-                        case CoreServiceDevice.EVENT_RECORDING_LOSS:
+                        case (int)EventOfDevice.EventIDs.RecordingLoss:
                             RecordingLoss recordingLossEvent = new RecordingLoss(InputParameters);
                             Device recordLossDevice = _dataStore.FindEntityByID<Device>(recordingLossEvent.SourceID);
                             if (recordLossDevice != null)
@@ -302,37 +301,37 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 // The disk and RAID numbers are passed to ProcessEvent as a text
                                 // parameter.
                                 string param = string.Format("DiskNo={0}, RaidNo={1}", recordingLossEvent.DiskNo, recordingLossEvent.RaidNo);
-                                _serverProxy.ProcessEvent(EventTypeEnum.RecordingLoss, EventSourceType.Server, recordLossDevice.DeviceID, param);
+                                _serverProxy.ProcessEvent(EventTypeEnum.RecordingDriveUnplugged, EventSourceType.Server, recordLossDevice.DeviceID, param);
                             }
                             break;
 
-                        case CoreServiceDevice.EVENT_RECORDING_RECOVERED:
+                        case (int)EventOfDevice.EventIDs.RecordingRecovered:
                             RecordingRecovered recordingRecoveredEvent = new RecordingRecovered(InputParameters);
                             Device recordRecoveredDevice = _dataStore.FindEntityByID<Device>(recordingRecoveredEvent.SourceID);
                             if (recordRecoveredDevice != null)
                             {
                                 string param = string.Format("DiskNo={0}, RaidNo={1}", recordingRecoveredEvent.DiskNo, recordingRecoveredEvent.RaidNo);
-                                _serverProxy.ProcessEvent(EventTypeEnum.RecordingRecovered, EventSourceType.Server, recordRecoveredDevice.DeviceID);
+                                _serverProxy.ProcessEvent(EventTypeEnum.RecordingDriveRecovered, EventSourceType.Server, recordRecoveredDevice.DeviceID);
                             }
                             break;
 
-                        case CoreServiceDevice.EVENT_VIDEO_LOSS:
+                        case (int)EventOfDevice.EventIDs.VideoLoss:
                             VideoLoss videoLossEvent = new VideoLoss(InputParameters);
                             Device lossDevice = _dataStore.FindEntityByID<Device>(videoLossEvent.DeviceID);
                             if (lossDevice != null)
                             {
                                 // Only the End state maps to video-loss end. Every other state is
                                 // forwarded as video-loss start.
-                                bool videolossEnded = videoLossEvent.State == AlarmState.End;
+                                bool videolossEnded = videoLossEvent.State == AlarmState.Off;
                                 if (lossDevice.Camera != null)
                                 {
                                     bool isVideoSignal = lossDevice.Camera.HasVideoSignal;
                                 }
 
-                                _serverProxy.ProcessEvent(videolossEnded ? EventTypeEnum.CameraVideolossEnd : EventTypeEnum.CameraVideolossStart, EventSourceType.Server, videoLossEvent.DeviceID);
+                                _serverProxy.ProcessEvent(videolossEnded ? EventTypeEnum.DeviceSignalOK : EventTypeEnum.DeviceSignalLoss, EventSourceType.Server, videoLossEvent.DeviceID);
                             }
                             break;
-                        case CoreServiceDevice.EVENT_SET_RELAY:
+                        case (int)EventOfDevice.EventIDs.Relay:
                             Relay relayEvent = new Relay(InputParameters);
                             Device relayDevice = _dataStore.FindEntityByID<Device>(relayEvent.DeviceID);
                             if (relayDevice != null)
@@ -341,42 +340,42 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 {
                                     // A change is notified only when the relay state really
                                     // changes, but the relay event is forwarded every time.
-                                    if (relayDevice.Relay.IsRelayOn != (relayEvent.State == AlarmState.Start))
+                                    if (relayDevice.Relay.IsRelayOn != (relayEvent.State == AlarmState.On))
                                     {
-                                        relayDevice.Relay.IsRelayOn = relayEvent.State == AlarmState.Start;
+                                        relayDevice.Relay.IsRelayOn = relayEvent.State == AlarmState.On;
                                         NotifyOfDataChange(relayDevice.Relay);
                                     }
                                 }
 
-                                _serverProxy.ProcessEvent(relayEvent.State == AlarmState.Start ? EventTypeEnum.RelaySetStart : EventTypeEnum.RelayUnsetStart, EventSourceType.Server, relayEvent.DeviceID);
+                                _serverProxy.ProcessEvent(relayEvent.State == AlarmState.On ? EventTypeEnum.RelayOn : EventTypeEnum.RelayOff, EventSourceType.Server, relayEvent.DeviceID);
                             }
                             break;
 
-                        case CoreServiceDevice.EVENT_MOTION:
+                        case (int)EventOfDevice.EventIDs.Motion:
                             Motion motionEvent = new Motion(InputParameters);
                             Device motionDevice = _dataStore.FindEntityByID<Device>(motionEvent.DeviceID);
                             // Motion inside the device's ignore window is dropped, and unknown
                             // devices are dropped too.
-                            if (motionDevice != null && !CheckDeviceEventIgnoneTime(motionEvent.DeviceID, EventTypeEnum.MotionStart))
-                                _serverProxy.ProcessEvent(EventTypeEnum.MotionStart, EventSourceType.Server, motionEvent.DeviceID);
+                            if (motionDevice != null && !CheckDeviceEventIgnoneTime(motionEvent.DeviceID, EventTypeEnum.MotionDetected))
+                                _serverProxy.ProcessEvent(EventTypeEnum.MotionDetected, EventSourceType.Server, motionEvent.DeviceID);
                             break;
 
-                        case CoreServiceDevice.EVENT_SENSOR:
+                        case (int)EventOfDevice.EventIDs.Sensor:
                             Sensor sensorEvent = new Sensor(InputParameters);
                             // Only the sensor start state is handled. End states are ignored.
-                            if (sensorEvent.State == AlarmState.Start)
+                            if (sensorEvent.State == AlarmState.On)
                             {
                                 Device sensorDevice = _dataStore.FindEntityByID<Device>(sensorEvent.DeviceID);
-                                if (sensorDevice != null && !CheckDeviceEventIgnoneTime(sensorEvent.DeviceID, EventTypeEnum.SensingStart))
-                                    _serverProxy.ProcessEvent(EventTypeEnum.SensingStart, EventSourceType.Server, sensorEvent.DeviceID);
+                                if (sensorDevice != null && !CheckDeviceEventIgnoneTime(sensorEvent.DeviceID, EventTypeEnum.SensorAck))
+                                    _serverProxy.ProcessEvent(EventTypeEnum.SensorAck, EventSourceType.Server, sensorEvent.DeviceID);
                             }
                             break;
 
-                        case CoreServiceDevice.EVENT_STATE_CHANGE:
+                        case (int)EventOfDevice.EventIDs.DeviceStateChange:
                             DeviceStateChange stateChgEvent = new DeviceStateChange(InputParameters);
                             break;
 
-                        case CoreServiceDevice.EVENT_DEVICE_NAME_CHANGE:
+                        case (int)EventOfDevice.EventIDs.DeviceNameChanged:
                             DeviceNameChanged nameChangedEvent = new DeviceNameChanged(InputParameters);
                             Device chgNameDevice = _dataStore.FindEntityByID<Device>(nameChangedEvent.DeviceID);
                             if (chgNameDevice != null)
@@ -387,11 +386,11 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                             break;
 
-                        case CoreServiceDevice.EVENT_CODEC_CHANGED:
+                        case (int)EventOfDevice.EventIDs.CODECChanged:
                             CODECChanged codecChanged = new CODECChanged(InputParameters);
                             // The camera is looked up by its network device ID, because the codec
                             // event carries that ID and not the camera entity ID.
-                            Camera onvifCamera = _dataStore.GetEntityList<Camera>().Find(EntityField.CameraNetworkDeviceId, codecChanged.DeviceID);
+                            Camera onvifCamera = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_DeviceID, codecChanged.DeviceID);
                             if (onvifCamera != null)
                             {
                                 onvifCamera.CODECFamily = codecChanged.CODECFamily;
@@ -401,23 +400,23 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             }
                             break;
 
-                        case CoreServiceDevice.EVENT_OUT01_ALARM:
+                        case (int)EventOfDevice.EventIDs.Out01Alarm:
                             break;
 
-                        case CoreServiceDevice.EVENT_OUT02_ALARM:
+                        case (int)EventOfDevice.EventIDs.Out02Alarm:
                             break;
 
-                        case CoreServiceDevice.EVENT_EVENT:
+                        case (int)EventOfDevice.EventIDs.Event:
                             Event evt = new Event(InputParameters);
                             switch (evt.EventClass)
                             {
-                                case Event.EventClassEnum.VCA:
+                                case Event.EventClassEnum.UDPVCA:
                                     // Nothing happens for devices that are not in the data store.
                                     var vcaClass = evt.VCAClass.VCA;
                                     Device vcaDevice = _dataStore.FindEntityByID<Device>(evt.DeviceID);
                                     if (vcaDevice != null)
                                     {
-                                        if (evt.EventType != EventTypeEnum.UNKNOWN)
+                                        if (evt.EventType != EventTypeEnum.Unknown)
                                             Console.WriteLine("CoreEvent (EventType={0}, RuleName={1}, Status={2})", evt.EventType, evt.VCAClass.VCA.Rule.Name, evt.VCAClass.VCA.Event.Status);
 
                                         // Analysis returning true means results are queued. The
@@ -467,7 +466,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                         }
                                     }
                                     break;
-                                case Event.EventClassEnum.ONVIF_TNS1:
+                                case Event.EventClassEnum.Software:
                                     switch (evt.EventType)
                                     {
                                         // These ONVIF event types are forwarded without any state

@@ -89,7 +89,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     try
                     {
                         if ((camera.VideoAnalysisSetting != null) &&
-                              (camera.VideoAnalysisSetting.AnalysisSettingType == Teldalia.Common.VideoSystem.Types.VADetectType.VCA5TrackingObject) &&
+                              (camera.VideoAnalysisSetting.AnalysisSettingType == (int)VADetectType.UDPVCAPCOpen) &&
                               (camera.TrackingPTZCamera != null))
                         {
                             // Runs only after the camera loops above, so the PTZ device already
@@ -155,7 +155,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             Global.WriteLog("===============================================================================");
 
             // get Failover device list.
-            SortedBindingList<SSFailover> failoverList = _dataStore.GetEntityList<SSFailover>().Filter(SSFailover.Fields.StorageServerID, thisStorageServer.StorageServerID);
+            SortedBindingList<SSFailover> failoverList = _dataStore.GetEntityList<SSFailover>().Filter(EntityField.SSFailover_StorageServerID, thisStorageServer.StorageServerID);
 
             Dictionary<int, SSFailover> failoverDeviceList = new Dictionary<int, SSFailover>();
             foreach (SSFailover failover in failoverList)
@@ -199,7 +199,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 failoverDeviceList = new Dictionary<int, SSFailover>();
 
                 // get Failover device list.
-                SortedBindingList<SSFailover> failoverList = _dataStore.GetEntityList<SSFailover>().Filter(SSFailover.Fields.StorageServerID, thisStorageServer.StorageServerID);
+                SortedBindingList<SSFailover> failoverList = _dataStore.GetEntityList<SSFailover>().Filter(EntityField.SSFailover_StorageServerID, thisStorageServer.StorageServerID);
                 foreach (SSFailover failover in failoverList)
                 {
                     if ((failover.Device != null) && (failover.Device.IsIPDevice) && (!failoverDeviceList.ContainsKey(failover.DeviceID)))
@@ -298,12 +298,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             StorageServer ss = _dataStore.GetCurrentStorageServer();
 
             // get registered licence which are type of VCA 
-            SortedBindingList<License> licenseList = _dataStore.GetEntityList<License>().Filter(License.Fields.StorageServerID, ss.ServerID);
+            SortedBindingList<License> licenseList = _dataStore.GetEntityList<License>().Filter(EntityField.License_ServerID, ss.ServerID);
 
             int foundCount = 0;
             foreach (License license in licenseList)
             {
-                if (license.LicenseType == LicenseType.VCA5Analytics)
+                if (license.LicenseType == LicenseType.UDPVCAPCOpen)
                 {
                     // Each VCA5 key gets its own numbered line. For example, two keys give
                     // "License[0]=k1\r\nLicense[1]=k2\r\n".
@@ -315,14 +315,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             }
 
             // If a key has been registered, it is initialized.
-            if (InitializeVAEngine(VADetectType.VCA5TrackingObject, formattedRegisteredLicense))
+            if (InitializeVAEngine(VADetectType.UDPVCAPCOpen, formattedRegisteredLicense))
             {
                 if (foundCount > 0)
                     Global.WriteLog("Video Analytics Engine initialize succeed");
                 else
                     Global.WriteLog("Video Analytics Engine succesfuly removed");
 
-                Dictionary<string, object> engineParams = GetVAEngineInfo(VADetectType.VCA5TrackingObject);
+                Dictionary<string, object> engineParams = GetVAEngineInfo(VADetectType.UDPVCAPCOpen);
                 foreach (string key in engineParams.Keys)
                 {
                     LogWriter.WriteLogEntry(string.Format("  VCA Engine Info :  {0} - {1}", key, engineParams[key]));
@@ -377,12 +377,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 case VADetectType.Internal:
                     ret = true;
                     break;
-                case VADetectType.VCA5TrackingObject:
+                case VADetectType.UDPVCAPCOpen:
                     try
                     {
                         // An exception from the device service is logged and counts as failure
                         // (false). It is not passed to the caller.
-                        ret = _deviceService.InitVAEngine(MotionDetectMode.VCA5TrackingObject, engineParam).Context.IsSucceed();                        
+                        ret = _deviceService.InitVAEngine(MotionDetectMode.UDPVAEngine, engineParam).Context.IsSucceed();                        
                     }
                     catch (Exception ex)
                     {
@@ -403,10 +403,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             Dictionary<string, object> engineInfo = new Dictionary<string, object>();
             switch (vaEngineType)
             {
-                case VADetectType.VCA5TrackingObject:
+                case VADetectType.UDPVCAPCOpen:
                     try
                     {
-                        CommandResult result = _deviceService.GetVAEngineInfo(MotionDetectMode.VCA5TrackingObject);
+                        CommandResult result = _deviceService.GetVAEngineInfo(MotionDetectMode.UDPVAEngine);
                         if ( result.Context.IsSucceed())
                             return result.ResultParameters.GetParameters();
                     }
@@ -758,7 +758,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         // The data-changing notice is sent only once a model is found. The changed
                         // notice is sent only after the source is created and registered, so a
                         // throw between them leaves the changing notice without a changed notice.
-                        NotifyServerDataChanging(TypeOfDataChange.StorageInfo, device);
+                        NotifyServerDataChanging(TypeOfDataChange.StateChanged, device);
 
                         Global.WriteLog(string.Format("Configuration the IP device settings : Name={0} SourceID={1} [Network Address={2}, PORT={3}, Model={4}]", device.DeviceName, device.DeviceID, device.NetAddress, device.Port, device.DeviceModelName ));
 
@@ -801,7 +801,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         // later call will try again.
                         _dataStore.AddSourceDevice( device);
 
-                        NotifyServerDataChanged(TypeOfDataChange.StorageInfo, device);
+                        NotifyServerDataChanged(TypeOfDataChange.StateChanged, device);
 
                         return true;
                     }

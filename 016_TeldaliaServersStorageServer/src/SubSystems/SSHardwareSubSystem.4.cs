@@ -6,12 +6,10 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
-using Teldalia.Common.VideoSystem.Types.GeneralTypes;
 using Teldalia.Common.VideoSystem.Services;
 
 using Teldalia.Servers.Common;
 using Teldalia.Servers.StorageServer.Generic;
-using Teldalia.Servers.StorageServer.Data;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Global = Teldalia.Servers.StorageServer.Generic.Global;
 using Utilities = Teldalia.Common.Generic.Utilities;
@@ -47,7 +45,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     NetworkDeviceModel deviceModel = _dataStore.FindEntity<NetworkDeviceModel>("DeviceModelID", device.DeviceModelID);
                     if (deviceModel != null)
                     {
-                        NotifyServerDataChanging(TypeOfDataChange.Update, device);
+                        NotifyServerDataChanging(TypeOfDataChange.DataUpdated, device);
 
                         Global.WriteLog("=========================================================", default(LogType));
                         Global.WriteLog(String.Format("Update IP device configuration :  Name={0} SourceID={1} [Network Address={2},PORT={3}",
@@ -95,7 +93,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             device.NetAddress, device.Port, device.LoginName, device.Password,
                             deviceModel.MaxStreamCount, sourceReconTime, isStandBy);
 
-                        NotifyServerDataChanged(TypeOfDataChange.Update, device);
+                        NotifyServerDataChanged(TypeOfDataChange.DataUpdated, device);
                         return true;
                     }
                 }
@@ -185,23 +183,23 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             {
                 switch (device.DeviceModel.DeviceTypeEnum)
                 {
-                    case DeviceTypeEnum.Axis:
-                    case DeviceTypeEnum.Intelligent:
-                    case DeviceTypeEnum.Dummy:
-                    case DeviceTypeEnum.WiseNet:
-                    case DeviceTypeEnum.CameraStreamEncoder:
+                    case DeviceTypeEnum.Camera:
+                    case DeviceTypeEnum.CameraWithPTZ:
+                    case DeviceTypeEnum.DomeCamera:
+                    case DeviceTypeEnum.DomeCameraWithPTZ:
+                    case DeviceTypeEnum.Encoder:
                         return SSTypes.DeviceKind.Camera;
 
-                    case DeviceTypeEnum.Audio:
+                    case DeviceTypeEnum.AudioIn:
                         return SSTypes.DeviceKind.Audio;
 
-                    case DeviceTypeEnum.Speaker:
+                    case DeviceTypeEnum.AudioOut:
                         return SSTypes.DeviceKind.Speaker;
 
                     case DeviceTypeEnum.Sensor:
                         return SSTypes.DeviceKind.Sensor;
 
-                    case DeviceTypeEnum.Vicon:
+                    case DeviceTypeEnum.Relay:
                         return SSTypes.DeviceKind.Relay;
 
                 }
@@ -239,7 +237,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             if (oldEntity != null)
             {
                 // For a delete there is no new entity, so null is passed in its place.
-                _dataStore.OnServerDataChanging(TypeOfDataChange.Delete, oldEntity, null);
+                _dataStore.OnServerDataChanging(TypeOfDataChange.DataDeleted, oldEntity, null);
             }
         }
 
@@ -249,7 +247,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
             if (oldEntity != null)
             {
-                _dataStore.OnServerDataChanged(TypeOfDataChange.Delete, oldEntity, null);
+                _dataStore.OnServerDataChanged(TypeOfDataChange.DataDeleted, oldEntity, null);
             }
         }
 
@@ -400,7 +398,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     {
                         // The attached entity is used first. If there is none, the cached list is
                         // searched by DeviceID.
-                        realDevice = _dataStore.GetEntityList<Camera>().Find(Camera.EntityFieldDeviceID, device.DeviceID);
+                        realDevice = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_DeviceID, device.DeviceID);
                     }
                     break;
 
@@ -409,7 +407,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     realDevice = device.Audio;
                     if (realDevice == null)
                     {
-                        realDevice = _dataStore.GetEntityList<Audio>().Find(Audio.EntityFieldDeviceID, device.DeviceID);
+                        realDevice = _dataStore.GetEntityList<Audio>().Find(EntityField.Audio_DeviceID, device.DeviceID);
                     }
                     break;
 
@@ -419,7 +417,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     realDevice = device.Audio;
                     if (realDevice == null)
                     {
-                        realDevice = _dataStore.GetEntityList<Audio>().Find(Audio.EntityFieldDeviceID, device.DeviceID);
+                        realDevice = _dataStore.GetEntityList<Audio>().Find(EntityField.Audio_DeviceID, device.DeviceID);
                     }
                     break;
 
@@ -428,7 +426,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     realDevice = device.Sensor;
                     if (realDevice == null)
                     {
-                        realDevice = _dataStore.GetEntityList<Sensor>().Find(Sensor.EntityFieldDeviceID, device.DeviceID);
+                        realDevice = _dataStore.GetEntityList<Sensor>().Find(EntityField.Sensor_DeviceID, device.DeviceID);
                     }
                     break;
 
@@ -437,7 +435,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     realDevice = device.Relay;
                     if (realDevice == null)
                     {
-                        realDevice = _dataStore.GetEntityList<Relay>().Find(Relay.EntityFieldDeviceID, device.DeviceID);
+                        realDevice = _dataStore.GetEntityList<Relay>().Find(EntityField.Relay_DeviceID, device.DeviceID);
                     }
                     break;
 
@@ -489,7 +487,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             return false;
                         }
 
-                        if (deviceModel.DeviceTypeEnum == DeviceTypeEnum.Speaker)
+                        if (deviceModel.DeviceTypeEnum == DeviceTypeEnum.AudioOut)
                         {
                             deviceType = DeviceTypeIDs.Speaker;
                         }
@@ -515,7 +513,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                         _dataStore.IsDataSaveToCache = false;
 
-                        NotifyServerDataChanging(isUpdate ? TypeOfDataChange.Update : TypeOfDataChange.Add, device);
+                        NotifyServerDataChanging(isUpdate ? TypeOfDataChange.DataUpdated : TypeOfDataChange.DataAdded, device);
 
                         Global.WriteLog("{0} device has {1} [SourceID={2}, ChannelNo={3}, Device={4}-{5}]",
                              deviceType.ToString(), strOperation, rootDeviceID, channelNo, deviceID, device.DeviceName);
@@ -528,7 +526,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         _deviceService.SetupTimeZone(0, deviceID, device.TimeZone);
 
                         _dataStore.AddChildDevice(device);
-                        NotifyServerDataChanged(isUpdate ? TypeOfDataChange.Update : TypeOfDataChange.Add, device);
+                        NotifyServerDataChanged(isUpdate ? TypeOfDataChange.DataUpdated : TypeOfDataChange.DataAdded, device);
 
                         // The per-kind settings are applied only after the child device exists on
                         // the device service, because camera setup addresses the service by
@@ -677,7 +675,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 return;
             }
 
-            NotifyServerDataChanging(isUpdate ? TypeOfDataChange.Update : TypeOfDataChange.Add, camera);
+            NotifyServerDataChanging(isUpdate ? TypeOfDataChange.DataUpdated : TypeOfDataChange.DataAdded, camera);
 
             // Dual streaming is set up first so that stream numbers are in place before the
             // analysis settings, motion detection and plate reading are applied.
@@ -687,7 +685,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
             SetupLPR(camera);
 
-            NotifyServerDataChanged(isUpdate ? TypeOfDataChange.Update : TypeOfDataChange.Add, camera);
+            NotifyServerDataChanged(isUpdate ? TypeOfDataChange.DataUpdated : TypeOfDataChange.DataAdded, camera);
         }
 
         private void UpdateAudioSettings(Audio audio, bool isUpdate)
@@ -698,9 +696,9 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             }
             else
             {
-                NotifyServerDataChanging(isUpdate ? TypeOfDataChange.Update : TypeOfDataChange.Add, audio);
+                NotifyServerDataChanging(isUpdate ? TypeOfDataChange.DataUpdated : TypeOfDataChange.DataAdded, audio);
 
-                NotifyServerDataChanged(isUpdate ? TypeOfDataChange.Update : TypeOfDataChange.Add, audio);
+                NotifyServerDataChanged(isUpdate ? TypeOfDataChange.DataUpdated : TypeOfDataChange.DataAdded, audio);
             }
         }
 

@@ -16,7 +16,6 @@ using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Servers.StorageServer.SubSystems.Handlers;
-using Teldalia.Common.EventSystem.Entities;
 
 namespace Teldalia.Servers.StorageServer.SubSystems
 {
@@ -38,9 +37,9 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             {
                 switch (camera.VADetectType)
                 {
-                    case VADetectType.None:
+                    case VADetectType.Disable:
                         _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
-                            camera.DeviceID, MotionDetectMode.DEACTIVATED);
+                            camera.DeviceID, MotionDetectMode.Disable);
 
                         motionSetting = new MotionSetting(camera.VADetectType, 0, "");
 
@@ -52,9 +51,9 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                         break;
 
-                    case VADetectType.HardwareMotionDection:
+                    case VADetectType.Hardware:
                         _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
-                            camera.DeviceID, MotionDetectMode.EVENT);
+                            camera.DeviceID, MotionDetectMode.Hardware);
 
                         motionSetting = new MotionSetting(camera.VADetectType, 0, "");
 
@@ -63,7 +62,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                         break;
 
-                    case VADetectType.SoftwareMotionDetection:
+                    case VADetectType.SoftwareMotion:
                         // The analyzer XML comes from the camera's VideoAnalysisSetting. If that
                         // setting is missing, or detection is inactive, the else branch resets to
                         // DEFAULT instead of enabling.
@@ -74,10 +73,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             // The algorithm and its XML are set before the mode is switched to
                             // SENCE, so detection starts with the intended analyzer.
                             _deviceService.SetupSoftwareMotion((int)SSConstants.DefaultAdaptor, camera.DeviceID,
-                                MotionDetectAlgorithem.MEMBLOCK, md.AnalyzerDataXml);
+                                MotionDetectAlgorithem.AdvancedDetector, md.AnalyzerDataXml);
 
                             _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
-                                camera.DeviceID, MotionDetectMode.SENCE);
+                                camera.DeviceID, MotionDetectMode.Software);
 
                             // Only this case and object tracking store a real VASettingID.
                             // DisableMotionDetectionByVASettingID matches cameras on that ID.
@@ -91,7 +90,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             /// Disable software motion temporary until next home page
                             ///
                             _deviceService.SetupSoftwareMotion((int)SSConstants.DefaultAdaptor,
-                                camera.DeviceID, MotionDetectAlgorithem.DEFAULT, "");
+                                camera.DeviceID, MotionDetectAlgorithem.NormalDetector, "");
                         }
 
                         break;
@@ -104,7 +103,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             /// Disable software motion because the IVCP will process motion detection
                             ///
                             _deviceService.SetupSoftwareMotion((int)SSConstants.DefaultAdaptor,
-                                camera.DeviceID, MotionDetectAlgorithem.DEFAULT, "");
+                                camera.DeviceID, MotionDetectAlgorithem.NormalDetector, "");
                         }
                         else
                         {
@@ -115,10 +114,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 // Same order as the motion case: configure THORSOFT with the XML
                                 // first, then switch the mode.
                                 _deviceService.SetupSoftwareMotion((int)SSConstants.DefaultAdaptor, camera.DeviceID,
-                                    MotionDetectAlgorithem.THORSOFT, setting.AnalyzerDataXml);
+                                    MotionDetectAlgorithem.UDPVCAPCOpen, setting.AnalyzerDataXml);
 
                                 _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
-                                    camera.DeviceID, MotionDetectMode.THORSOFT);
+                                    camera.DeviceID, MotionDetectMode.UDPVAEngine);
 
                                 motionSetting = new MotionSetting(camera.VADetectType, camera.VideoAnalysisSettingID, setting.AnalyzerDataXml);
 
@@ -130,7 +129,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 /// Disable software motion temporary until next home page
                                 ///
                                 _deviceService.SetupSoftwareMotion((int)SSConstants.DefaultAdaptor,
-                                    camera.DeviceID, MotionDetectAlgorithem.DEFAULT, "");
+                                    camera.DeviceID, MotionDetectAlgorithem.NormalDetector, "");
                             }
                         }
                         break;
@@ -180,12 +179,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         public void DisableSoftwareMotionDetection(Camera camera)
         {
             if (camera.VADetectType == VADetectType.SoftwareObjectTracking ||
-                camera.VADetectType == VADetectType.SoftwareMotionDetection)
+                camera.VADetectType == VADetectType.SoftwareMotion)
             {
                 try
                 {
                     _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
-                        camera.DeviceID, MotionDetectMode.EVENT);
+                        camera.DeviceID, MotionDetectMode.Hardware);
 
                     Global.DebugWrite("Software Motion Detection disabled : DeviceID={0}, Name={1}",
                         camera.DeviceID, camera.Device.DeviceName);
@@ -202,7 +201,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             // Filter by VideanalysisSettingID
             SortedBindingList<Camera> cameraList =
-                _dataStore.GetEntityList<Camera>().Filter(Camera.Fields.VideoAnalysisSettingID_FK, videoAnalysisSetting.VideoAnalysisSettingID);
+                _dataStore.GetEntityList<Camera>().Filter(EntityField.Camera_VideoAnalysisSettingID, videoAnalysisSetting.VideoAnalysisSettingID);
 
             foreach (Camera camera in cameraList)
             {
@@ -212,7 +211,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     // Software modes with detection inactive get only the mode switch back to
                     // EVENT. All other modes go through the full setup.
                     if (camera.VADetectType == VADetectType.SoftwareObjectTracking ||
-                        camera.VADetectType == VADetectType.SoftwareMotionDetection)
+                        camera.VADetectType == VADetectType.SoftwareMotion)
                     {
                         if (camera.IsMotionDetectionActive)
                         {
@@ -252,7 +251,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         if (camera != null && _dataStore.IsChildDevice(camera.DeviceID))
                         {
                             _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
-                                camera.DeviceID, MotionDetectMode.DEACTIVATED);
+                                camera.DeviceID, MotionDetectMode.Disable);
                         }
                     }
                 }
@@ -430,7 +429,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         public CommandResult StartTalkListener(int sessionID, int deviceID, SSRemoteHost remoteHost)
         {
             CommandResult result = new CommandResult();
-            result.Context = CommandContext.NewErrorContext(CommandContext.CustomID, (int)Errors.Code.VideoCmdUnknown);
+            result.Context = CommandContext.NewErrorContext(VideoCommand.ServiceType.Device, VideoCommand.CommandType.StartTalkListen);
             result.ResultParameters = new VideoParametersNET();
 
             VideoParametersNET cmdParameters;
@@ -441,7 +440,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
             if (_dataStore.IsSpeakerDevice(deviceID))
             {
-                Audio audio = _dataStore.GetEntityList<Audio>().Find(Audio.Fields.DeviceID_FK_PK, deviceID);
+                Audio audio = _dataStore.GetEntityList<Audio>().Find(EntityField.Audio_DeviceID, deviceID);
 
                 if (audio != null)
                 {
@@ -461,12 +460,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     if (lasthost != null)
                                     {
                                         LogWriter.WriteLogEntry(string.Format("StartTalkListen WARNING : Talk used by (HostID={0}, IP={1}, User={2})",
-                                            lasthost.HostID, lasthost.PeerIP, lasthost.UserName), LogType.FILE);
+                                            lasthost.HostID, lasthost.PeerIP, lasthost.UserName), LogType.File);
                                     }
                                     else
                                     {
                                         LogWriter.WriteLogEntry(string.Format("StartTalkListen WARNING : Talk session was gone! (HostID={0} UserID={1})",
-                                            audio.TalkSessionID, audio.TalkUserID), LogType.FILE);
+                                            audio.TalkSessionID, audio.TalkUserID), LogType.File);
 
                                         audio.TalkSessionID = string.Empty;
                                         audio.TalkUserID = 0;
@@ -476,7 +475,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 else
                                 {
                                     LogWriter.WriteLogEntry(string.Format("StartTalkListen WARNING : Talk already open by you (HostID={0}, IP={1}, User={2})",
-                                        remoteHost.HostID, remoteHost.PeerIP, remoteHost.UserName), LogType.FILE);
+                                        remoteHost.HostID, remoteHost.PeerIP, remoteHost.UserName), LogType.File);
                                 }
                             }
                         }
@@ -492,7 +491,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             VideoCommand.ServiceType.Device,
                             VideoCommand.CommandType.StartTalkListen,
                             cmdParameters, ref result.ResultParameters,
-                            SSConstants.ControlServiceDefaultTimeout, 0);
+                            0, SSConstants.ControlServiceDefaultTimeout);
 
                         if (result.Context.IsSucceed())
                         {
@@ -536,11 +535,11 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         if (result.ResultParameters.IsContainValue(VideoCommand.ParameterName.ErrorCode))
                         {
                             int errorCode = result.ResultParameters.GetAsInteger(VideoCommand.ParameterName.ErrorCode);
-                            LogWriter.WriteLogEntry(string.Format("StartTalkListen ERROR : {0}", (Errors.Code)errorCode), LogType.FILE);
+                            LogWriter.WriteLogEntry(string.Format("StartTalkListen ERROR : {0}", (Errors.Code)errorCode), LogType.File);
                         }
                         else
                         {
-                            LogWriter.WriteLogEntry(string.Format("StartTalkListen EXCEPTION : {0}", ex.Message), LogType.FILE);
+                            LogWriter.WriteLogEntry(string.Format("StartTalkListen EXCEPTION : {0}", ex.Message), LogType.File);
                         }
 
                         // Rethrowing with throw ex resets the stack trace. The error is logged
@@ -550,12 +549,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 }
                 else
                 {
-                    LogWriter.WriteLogEntry(string.Format("StartTalkListen ERROR : {0}", "Not found Audio Device"), LogType.FILE);
+                    LogWriter.WriteLogEntry(string.Format("StartTalkListen ERROR : {0}", "Not found Audio Device"), LogType.File);
                 }
             }
             else
             {
-                LogWriter.WriteLogEntry(string.Format("StartTalkListen ERROR : {0}", "No Speaker device"), LogType.FILE);
+                LogWriter.WriteLogEntry(string.Format("StartTalkListen ERROR : {0}", "No Speaker device"), LogType.File);
             }
 
             return result;
@@ -568,7 +567,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         public CommandResult StopTalkListener(int sessionID, int deviceID, SSRemoteHost remoteHost)
         {
             CommandResult result = new CommandResult();
-            result.Context = CommandContext.NewErrorContext(CommandContext.CustomID, (int)Errors.Code.VideoCmdUnknown);
+            result.Context = CommandContext.NewErrorContext(VideoCommand.ServiceType.Device, VideoCommand.CommandType.StopTalkListen);
             result.ResultParameters = new VideoParametersNET();
 
             VideoParametersNET cmdParameters;
@@ -579,7 +578,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
             if (_dataStore.IsSpeakerDevice(deviceID))
             {
-                Audio audio = _dataStore.GetEntityList<Audio>().Find(Audio.Fields.DeviceID_FK_PK, deviceID);
+                Audio audio = _dataStore.GetEntityList<Audio>().Find(EntityField.Audio_DeviceID, deviceID);
 
                 if (audio != null)
                 {
@@ -596,12 +595,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 if (lasthost != null)
                                 {
                                     LogWriter.WriteLogEntry(string.Format("StopTalkListen WARNING : Talk opened by (HostID={0}, IP={1}, User={2})",
-                                     lasthost.HostID, lasthost.PeerIP, lasthost.UserName), LogType.FILE);
+                                     lasthost.HostID, lasthost.PeerIP, lasthost.UserName), LogType.File);
                                 }
                                 else
                                 {
                                     LogWriter.WriteLogEntry(string.Format("StopTalkListen WARNING : Talk session was gone! (HostID={0} UserID={1})",
-                                        audio.TalkSessionID, audio.TalkUserID), LogType.FILE);
+                                        audio.TalkSessionID, audio.TalkUserID), LogType.File);
 
                                     audio.TalkSessionID = string.Empty;
                                     audio.TalkUserID = 0;
@@ -611,7 +610,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                         else
                         {
-                            LogWriter.WriteLogEntry("StopTalkListen WARNING : Talk was not opened!", LogType.FILE);
+                            LogWriter.WriteLogEntry("StopTalkListen WARNING : Talk was not opened!", LogType.File);
                         }
                     }
                     catch (Exception ex)
@@ -626,7 +625,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             VideoCommand.ServiceType.Device,
                             VideoCommand.CommandType.StopTalkListen,
                             cmdParameters, ref result.ResultParameters,
-                            SSConstants.ControlServiceDefaultTimeout, 0);
+                            0, SSConstants.ControlServiceDefaultTimeout);
 
                         if (result.Context.IsSucceed())
                         {
@@ -810,7 +809,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         /// </summary>
         private Camera checkDevice(int deviceID)
         {
-            Camera camera = _dataStore.GetEntityList<Camera>().Find(Camera.Fields.DeviceID_FK_PK, deviceID);
+            Camera camera = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_DeviceID, deviceID);
 
             if (camera == null)
             {
@@ -839,7 +838,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             if (remoteHost.UserID == 0)
             {
                 result.Context = CommandContext.NewSucceedContext(
-                    1, (int)Errors.Code.VideoPTZSuccess);
+                    1, (int)CoreServiceDevice.CommandIDs.ControlPanTilt);
 
                 return result;
             }
@@ -860,8 +859,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             "PTZ Active SessionID={0}, UserID={1}, IP={2}", camera.PtzActiveSessionID, remoteHost.UserName, remoteHost.PeerIP);
 
                         throw new VideoSystemException(
-                            VideoSystemExceptionCode.UnknownException, msg,
-                            1, (int)Errors.Code.VideoPTZSuccess);
+                            VideoSystemExceptionCode.UndefinedException, msg,
+                            1, (int)CoreServiceDevice.CommandIDs.ControlPanTilt);
                     }
                 }
                 else
@@ -872,13 +871,13 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     {
                         LogWriter.WriteLogEntry(string.Format("PTZLock: PTZ manual locked user was unregsistered : " +
                             "Device={0}-{1}, User={2}, HostID={3}",
-                            camera.DeviceID, camera.Device.DeviceName, lastUser.UserName, camera.PtzActiveSessionID), LogType.FILE);
+                            camera.DeviceID, camera.Device.DeviceName, lastUser.UserName, camera.PtzActiveSessionID), LogType.File);
                     }
                     else
                     {
                         LogWriter.WriteLogEntry(string.Format("PTZLock : PTZ manual locked user was unregsistered : " +
                             "Device={0}-{1}, User={2}, HostID={3}",
-                            camera.DeviceID, camera.Device.DeviceName, camera.PtzUserID, camera.PtzActiveSessionID), LogType.FILE);
+                            camera.DeviceID, camera.Device.DeviceName, camera.PtzUserID, camera.PtzActiveSessionID), LogType.File);
                     }
 
                     PTZUnlock(camera);
@@ -888,13 +887,13 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             ////////////////////////////////////////////////////////////
             // update exclusive lock
 
-            if (!remoteHost.HasDevicePermission(PermissionsEnum.PTZLock, camera.DeviceID))
+            if (!remoteHost.HasDevicePermission(PermissionsEnum.Device_PTZExclusiveLock, camera.DeviceID))
             {
                 string msg = "Can't lock the PTZ because do not have a execlusive lock permission";
 
                 throw new VideoSystemException(
-                    VideoSystemExceptionCode.UnknownException, msg,
-                    1, (int)Errors.Code.VideoPTZSuccess);
+                    VideoSystemExceptionCode.UndefinedException, msg,
+                    1, (int)CoreServiceDevice.CommandIDs.ControlPanTilt);
             }
 
             // Setting PtzIsManualLock keeps the expire thread from releasing this lock.
@@ -916,11 +915,11 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             //////////////////////////////////////////////////////////////
             // Write PTZ event
 
-            _serverProxy.ProcessEvent(EventTypeEnum.PTZExclusiveLock, EventSourceType.Camera, camera.DeviceID, "Locked by " + remoteHost.UserName);
+            _serverProxy.ProcessEvent(EventTypeEnum.PTZLockAcquired, EventSourceType.Device, camera.DeviceID, "Locked by " + remoteHost.UserName);
             //////////////////////////////////////////////////////////////
 
             result.Context = CommandContext.NewSucceedContext(
-                1, (int)Errors.Code.VideoPTZSuccess);
+                1, (int)CoreServiceDevice.CommandIDs.ControlPanTilt);
 
             return result;
         }

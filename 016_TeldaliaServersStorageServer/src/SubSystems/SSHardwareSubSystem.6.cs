@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Teldalia.Servers.StorageServer.Subsystems.Base;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Common.VideoSystem.Types;
 using System.Threading;
@@ -15,11 +14,7 @@ using Teldalia.Common.Exceptions;
 using Teldalia.Common.EventSystem;
 using System.Drawing;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
-using Teldalia.Common.VideoSystem.Library.VideoPlayer;
-using Teldalia.Common.CacheManager;
-using Teldalia.Common.VideoSystem.Types.ResultTypes;
 using System.Windows.Forms;
-using Teldalia.Servers.StorageServer.SubSystems.ImageAnalyzer;
 
 namespace Teldalia.Servers.StorageServer.SubSystems
 {
@@ -78,7 +73,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
             if (remoteHost.UserID == 0)
             {
-                result.Context = CommandContext.NewSucceedContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
                 return result;
             }
 
@@ -100,7 +95,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         // level is higher.
                         if (loadedHost.GetPtzAccessLevel(camera.DeviceID) <= remoteHost.GetPtzAccessLevel(camera.DeviceID))
                         {
-                            throw new VideoSystemException(VideoSystemExceptionCode.PTZAccessDenied, "Can't unlock the PTZ because locked by another user", Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                            throw new VideoSystemException(VideoSystemExceptionCode.PermissionDenind, "Can't unlock the PTZ because locked by another user", CoreServiceDevice.ServiceID, 402);
                         }
                     }
                     //if not unlock by below.
@@ -111,7 +106,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         {
                             LogWriter.WriteLogEntry(string.Format("PTZUnlock: PTZ manual locked user was unregsistered : Device={0}-{1}, User={2}, HostID={3}", 
                                 camera.DeviceID, camera.Device.DeviceName, loadedUser.UserName, camera.PtzActiveSessionID), 
-                                LogType.Debug);
+                                LogType.DebugOnly);
                         }
                         else
                         {
@@ -119,7 +114,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             // place of the name.
                             LogWriter.WriteLogEntry(string.Format("PTZUnlock: PTZ manual locked user was unregsistered : Device={0}-{1}, User={2}, HostID={3}",
                                     camera.DeviceID, camera.Device.DeviceName, camera.PtzUserID, camera.PtzActiveSessionID),
-                                    LogType.Debug);
+                                    LogType.DebugOnly);
                         }
                     }
                 }
@@ -128,11 +123,11 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 // handlers already see the camera as free.
                 PTZUnlock(camera);
 
-                _serverProxy.ProcessEvent(EventTypeEnum.ptzLockableReleased, EventSourceType.CameraSource,
+                _serverProxy.ProcessEvent(EventTypeEnum.PTZLockReleased, EventSourceType.Device,
                            camera.DeviceID, string.Format("Release from {0}", remoteHost.UserName), null);
             }
 
-            result.Context = CommandContext.NewSucceedContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+            result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
             return result;
         }
 
@@ -212,8 +207,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             {
                 UpdatePTZCameraActive(camera, remoteHost, true);
 
-                _serverProxy.ProcessEvent(EventTypeEnum.ptzPresetGoto, EventSourceType.CameraSource,
-                    deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.ptzPresetGoto),
+                _serverProxy.ProcessEvent(EventTypeEnum.PTZPresetMoved, EventSourceType.Device,
+                    deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.PTZPresetMoved),
                     null);
                 // The position is read only after the preset command has succeeded and the event
                 // has been raised.
@@ -285,16 +280,16 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     camera.PtzActiveTourNumber = tourNumber;
                     UpdatePTZCameraActive(camera, remoteHost, false);
 
-                    _serverProxy.ProcessEvent(EventTypeEnum.ptzTourStart, EventSourceType.CameraSource,
-                        deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.ptzTourStart),
+                    _serverProxy.ProcessEvent(EventTypeEnum.PTZTourStarted, EventSourceType.Device,
+                        deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.PTZTourStarted),
                         null);
                 }
 
-                result.Context = CommandContext.NewSucceedContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
                 return result;
             }
 
-            result.Context = CommandContext.NewErrorContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+            result.Context = CommandContext.NewErrorContext(CoreServiceDevice.ServiceID, 402);
             return result;
         }
 
@@ -320,16 +315,16 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                 UpdatePTZCameraActive(camera, remoteHost, false);
 
-                _serverProxy.ProcessEvent(EventTypeEnum.ptzTourStop, EventSourceType.CameraSource,
-                    deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.ptzTourStop),
+                _serverProxy.ProcessEvent(EventTypeEnum.PTZTourStopped, EventSourceType.Device,
+                    deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.PTZTourStopped),
                     null);
 
-                result.Context = CommandContext.NewSucceedContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
                 GetCurrentAbsolutePosition(camera, 300, 300);
                 return result;
             }
 
-            result.Context = CommandContext.NewErrorContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+            result.Context = CommandContext.NewErrorContext(CoreServiceDevice.ServiceID, 402);
             return result;
         }
 
@@ -352,12 +347,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                 UpdatePTZCameraActive(camera, remoteHost, false);
 
-                result.Context = CommandContext.NewSucceedContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
                 GetCurrentAbsolutePosition(camera, 300, 300);
                 return result;
             }
 
-            result.Context = CommandContext.NewErrorContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+            result.Context = CommandContext.NewErrorContext(CoreServiceDevice.ServiceID, 402);
             return result;
         }
 
@@ -366,7 +361,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             Camera camera = checkDevice(deviceID);
 
             CommandResult result = new CommandResult();
-            result.Context = CommandContext.NewSucceedContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+            result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
 
             return result;
         }
@@ -574,7 +569,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 camera.IsLightOn = true;
                 UpdatePTZCameraActive(camera, remoteHost, false);
 
-                _serverProxy.ProcessEvent(EventTypeEnum.ptzLightOn, EventSourceType.CameraSource, deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.ptzLightOn), null);
+                _serverProxy.ProcessEvent(EventTypeEnum.PTZLightOn, EventSourceType.Device, deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.PTZLightOn), null);
             }
             return response;
         }
@@ -596,7 +591,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 camera.IsLightOn = false;
                 UpdatePTZCameraActive(camera, remoteHost, false);
 
-                _serverProxy.ProcessEvent(EventTypeEnum.ptzLightOff, EventSourceType.CameraSource, deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.ptzLightOff), null);
+                _serverProxy.ProcessEvent(EventTypeEnum.PTZLightOff, EventSourceType.Device, deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.PTZLightOff), null);
             }
 
             return response;
@@ -619,7 +614,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 camera.IsWiperOn = true;
                 UpdatePTZCameraActive(camera, remoteHost, false);
 
-                _serverProxy.ProcessEvent(EventTypeEnum.ptzWiperOn, EventSourceType.CameraSource, deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.ptzWiperOn), null);
+                _serverProxy.ProcessEvent(EventTypeEnum.PTZWiperOn, EventSourceType.Device, deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.PTZWiperOn), null);
             }
             return response;
         }
@@ -641,7 +636,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 camera.IsWiperOn = false;
                 UpdatePTZCameraActive(camera, remoteHost, false);
 
-                _serverProxy.ProcessEvent(EventTypeEnum.ptzWiperOff, EventSourceType.CameraSource, deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.ptzWiperOff), null);
+                _serverProxy.ProcessEvent(EventTypeEnum.PTZWiperOff, EventSourceType.Device, deviceID, GetPTZActionDescription(remoteHost, actionDescription, deviceID, EventTypeEnum.PTZWiperOff), null);
             }
             return response;
         }
@@ -777,12 +772,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         _trackingPauseList.Remove(deviceID);
                 }
 
-                result.Context = CommandContext.NewSucceedContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
             }
             else
             {
                 Console.WriteLine("Camera {0} -> Start Object Tracking FAILED", camera.Device.DeviceName);
-                result.Context = CommandContext.NewErrorContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                result.Context = CommandContext.NewErrorContext(CoreServiceDevice.ServiceID, 402);
             }
 
             return result;
@@ -940,12 +935,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     }
                 }
 
-                result.Context = CommandContext.NewSucceedContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                result.Context = CommandContext.NewSucceedContext(CoreServiceDevice.ServiceID, 402);
             }
             else
             {
                 Console.WriteLine("Camera {0} -> Stop Object Tracking FAILED", camera.Device.DeviceName);
-                result.Context = CommandContext.NewErrorContext(Teldalia.Common.VideoSystem.Types.ResultTypes.CommandContext.ContextDomain.PTZ, 402);
+                result.Context = CommandContext.NewErrorContext(CoreServiceDevice.ServiceID, 402);
             }
 
             return result;

@@ -5,29 +5,25 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Net.Sockets;
 using System.ComponentModel;
+using License = Teldalia.Common.Entities.License;
 
-using Belikov.GenuineChannels;
 using Teldalia.Common.Entities;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Data;
-using Teldalia.Common.Engines;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Protocols;
 using Teldalia.Common.VideoSystem.Interfaces;
-using Teldalia.Common.VideoSystem.Adapter;
 using Teldalia.Common.VideoSystem.Services;
-using Teldalia.Common.VideoSystem.Data;
-using Teldalia.Common.VideoSystem.Library.Camera;
 using Teldalia.Common.VideoSystem.Library.VideoAnalysis;
-using Teldalia.Common.TrafficCounting;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.SubSystems.Handlers;
-using Teldalia.Common.VideoSystem.Library.OpticalMouse;
 
 #endregion
 
 namespace Teldalia.Servers.StorageServer.SubSystems
 {
+    using StorageServer = Teldalia.Common.Entities.StorageServer;
+
 	internal partial class SSHardwareSubSystem : ISSHardwareSubSystem
 	{
 		#region Member variables
@@ -138,10 +134,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 		{
 			switch (actionGroup)
 			{
-				case ActionGroupEnum.Cameras:
+				case ActionGroupEnum.Camera:
 					return ExecuteCameraAction(actionMessage);
 
-				case ActionGroupEnum.Relays:
+				case ActionGroupEnum.Relay:
 					return ExecuteRelayAction(actionMessage);
 
 				default:
@@ -210,7 +206,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                 case EntityType.Event:
                     Event evt = (Event)entity;
-                    if ((evt.EventSourceType == EventSourceType.Camera) && evt.EventTypeEnum == EventTypeEnum.LicensePlateRecognition)
+                    if ((evt.EventSourceType == EventSourceType.Device) && evt.EventTypeEnum == EventTypeEnum.LPRDetection)
                     {
                         if (_dataStore.IsCameraDevice(evt.DeviceID))
                         {
@@ -228,7 +224,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     License lic = (License)entity;
                     // Only VCA licenses for this server restart the analytics engine; the cache is
                     // updated first so the engine sees the new key.
-                    if ((lic.LicenseType == LicenseType.VCA) && (lic.ServerID == _dataStore.ThisServerID))
+                    if ((lic.LicenseType == LicenseType.UDPVCAPCOpen) && (lic.ServerID == _dataStore.ThisServerID))
                     {
                         _dataStore.UpdateCache(lic);
                         InitializeUDPAnalyticsEngine();
@@ -270,7 +266,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     }
 
                                     // Add Child devices.
-                                    SortedBindingList<Device> childDevices = _dataStore.GetEntityList<Device>().Filter(Device._ParentDeviceIDField, failover.DeviceID);
+                                    SortedBindingList<Device> childDevices = _dataStore.GetEntityList<Device>().Filter(EntityField.Device_ParentDeviceID, failover.DeviceID);
                                     // Each child is added as its first present kind, in the order
                                     // camera, audio, sensor, relay; one with none of these is
                                     // skipped.
@@ -441,7 +437,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                 case EntityType.License:
                     License lic = (License)entity;
-                    if ((lic.LicenseType == LicenseType.VCA)         &&
+                    if ((lic.LicenseType == LicenseType.UDPVCAPCOpen)         &&
                         (lic.ServerID == _dataStore.ThisServerID)    &&
                         (fieldChanges.ContainsKey("LicenseKey")))
                     {
@@ -462,21 +458,21 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     SmartPolice psr = (SmartPolice)entity;
                     // A closed session restarts the camera's source with the second argument set;
                     // an error or disconnect stops it instead.
-                    if (psr.ProgressType == SmartPolice.SmartPoliceProgressType.SessionClosed)
+                    if (psr.ProgressType == SmartPolice.SmartPoliceProgressType.Complete)
                     {
-                        Camera closedCamera = _dataStore.GetEntityList<Camera>().Find(Camera._CameraIDField, psr.CameraID);
+                        Camera closedCamera = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_CameraID, psr.CameraID);
                         if (closedCamera != null)
                         {
                             StartSource(closedCamera.DeviceID, true);
                         }
                     }
-                    else if (psr.IsConnected == false || psr.ProgressType == SmartPolice.SmartPoliceProgressType.SessionError)
+                    else if (psr.IsConnected == false || psr.ProgressType == SmartPolice.SmartPoliceProgressType.UploadStreamStop)
                     {
                         // A camera ID of zero or less means no camera is tied to the session, so
                         // nothing is stopped.
                         if (psr.CameraID > 0)
                         {
-                            Camera errorCamera = _dataStore.GetEntityList<Camera>().Find(Camera._CameraIDField, psr.CameraID);
+                            Camera errorCamera = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_CameraID, psr.CameraID);
                             if (errorCamera != null)
                             {
                                 StopSource(errorCamera.DeviceID);
@@ -524,7 +520,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     // An event missing from the cache cannot be matched to a camera, so nothing is
                     // done.
                     if (evt == null) break;
-                    if ((evt.EventSourceType == EventSourceType.Camera) && evt.EventTypeEnum == EventTypeEnum.LicensePlateRecognition)
+                    if ((evt.EventSourceType == EventSourceType.Device) && evt.EventTypeEnum == EventTypeEnum.LPRDetection)
                     {
                         if (_dataStore.IsCameraDevice(evt.DeviceID))
                         {
@@ -545,7 +541,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     // unlike device settings and events.
                     License lic = (License)_dataStore.FindEntityFromCache(entityType, deletedEntityID);
                     if ((lic != null) &&
-                        (lic.LicenseType == LicenseType.VCA) &&
+                        (lic.LicenseType == LicenseType.UDPVCAPCOpen) &&
                         (lic.ServerID == _dataStore.ThisServerID))
                     {
                         InitializeUDPAnalyticsEngine();
@@ -554,7 +550,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     }
                     break;
 
-                case EntityType.TourSetting:
+                case EntityType.Tour:
                     _tourHandler.StopTourByID(deletedEntityID);
                     break;
 
@@ -574,7 +570,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 // Only failover rules still naming this server as primary count
                                 // below; a device whose own ID appears in one of them is still in
                                 // use and is kept.
-                                SortedBindingList<SSFailover> failoverSettings = _dataStore.GetEntityList<SSFailover>().Filter(SSFailover._StorageServerIDField, thisStorageServer.ID);
+                                SortedBindingList<SSFailover> failoverSettings = _dataStore.GetEntityList<SSFailover>().Filter(EntityField.SSFailover_StorageServerID, thisStorageServer.ID);
 
                                 // Don't remove Child Device(POC) if there are different failover rule for Child Device.
                                 _dataStore.EnumChildDevice(delegate(EntityType type, TeldaliaBase entity)
@@ -590,7 +586,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     // untouched.
                                     if (device.StorageServerID == ssFailover.StorageServerID)
                                     {
-                                        bool isUsing = failoverSettings.Filter(SSFailover._DeviceIDField, parentID).Count > 0;
+                                        bool isUsing = failoverSettings.Filter(EntityField.SSFailover_DeviceID, parentID).Count > 0;
 
                                         if (isUsing == false)
                                         {
@@ -618,7 +614,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                                     if (device.StorageServerID == ssFailover.StorageServerID)
                                     {
-                                        bool isUsing = failoverSettings.Filter(SSFailover._DeviceIDField, parentID).Count > 0;
+                                        bool isUsing = failoverSettings.Filter(EntityField.SSFailover_DeviceID, parentID).Count > 0;
 
                                         if (isUsing == false)
                                         {
@@ -653,7 +649,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     _dataStore.IsSourceDevice(device.ID) &&
                                     device.IsDefaultFailoverStorageServer(thisStorageServer.StorageServerID) == false)
                                 {
-                                    int count = _dataStore.GetEntityList<SSFailover>().Filter(SSFailover._DeviceIDField, device.ID).Count;
+                                    int count = _dataStore.GetEntityList<SSFailover>().Filter(EntityField.SSFailover_DeviceID, device.ID).Count;
                                     // Any remaining failover rule for the same device, even for
                                     // another server, keeps the source loaded.
                                     if (count == 0)

@@ -20,6 +20,7 @@ namespace Teldalia.Common.Entities
         DigitalBoard = 13,
         MovableDevice = 14,
         EDevice = 15,
-        VirtualDevice = 16
+        VirtualDevice = 16,
+        ManaulIPPhone = 17
     }
 }

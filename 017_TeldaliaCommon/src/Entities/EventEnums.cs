@@ -195,6 +195,23 @@ namespace Teldalia.Common.Entities
         RecognitionUser = 1403,
         DeviceSearchHistory_LiveVideo = 618,
         DeviceSearchHistory_Playback = 619,
+        // Storage server: device warnings and reachability, ONVIF device events, timer
+        DeviceWarningFalse = 1601,
+        DeviceWarningFalse2 = 1602,
+        DeviceWarningTrue = 1603,
+        DeviceWarningTrue2 = 1604,
+        DeviceWarningClosed = 1605,
+        DeviceWarningClosed2 = 1606,
+        EventDeviceReachable = 1607,
+        DigitalInputStart = 1611,
+        DigitalInputEnd = 1612,
+        TamperingStart = 1613,
+        TamperingEnd = 1614,
+        SimpleMotionVisibleStart = 1615,
+        SimpleMotionVisibleEnd = 1616,
+        OnvifVideolossStart = 1617,
+        OnvifVideolossEnd = 1618,
+        Timer = 1621,
 
         // Interop Server: SmartPolice mobiles, push alarms and the events IMSP clients ask for
         SmartAlarm = 1701,

@@ -11,8 +11,8 @@ using Teldalia.Servers.StorageServer;
 using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Servers.StorageServer.Interfaces;
 
-using Teldalia.Common.VideoSystem.Events.EventOfServer;
-using Teldalia.Common.VideoSystem.Events.EventOfStreaming;
+using static Teldalia.Common.VideoSystem.Events.EventOfServer;
+using static Teldalia.Common.VideoSystem.Events.EventOfStreaming;
 
 namespace Teldalia.Servers.StorageServer.Services.VideoService
 {
@@ -294,7 +294,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 						    break;
 
 					    default:
-						    throw new VideoSystemException(VideoSystemExceptionCode.SS_EXECUTION_ERROR, ServiceID, CommandID);
+						    throw new VideoSystemException(VideoSystemExceptionCode.GeneralCommandFail, ServiceID, CommandID);
 				    }
                 }
 			    finally
@@ -306,7 +306,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
                 // An accepted command finishes later through HandleOnResult. It is queued here
                 // under the client's @ContextID (0 if absent) so the result can be sent back to
                 // the right remote session.
-                if (ret.Context.State == CommandContext.ContextState.STATE_ACCEPTED)
+                if (ret.Context.State == CommandContext.ContextState.Pending)
                 {
                     SSCommandItem pendingCommand = SSCommandQueue.NewCommand();
                     pendingCommand.RemoteSessionID = remoteHost.RemoteID;
@@ -426,12 +426,12 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 					break;
 
                 default:
-                    throw new VideoSystemException(VideoSystemExceptionCode.SS_INVALID_SERVICE_COMMAND, (int)CoreService.Services.CONTROL_DEVICE, CommandID);
+                    throw new VideoSystemException(VideoSystemExceptionCode.CommandNotSupported, (int)CoreService.Services.CONTROL_DEVICE, CommandID);
            
 			}
 
 		    if (needException)
-		        throw new VideoSystemException(VideoSystemExceptionCode.SS_EXECUTION_ERROR, (int)CoreService.Services.CONTROL_DEVICE, CommandID);
+		        throw new VideoSystemException(VideoSystemExceptionCode.GeneralCommandFail, (int)CoreService.Services.CONTROL_DEVICE, CommandID);
 
 		    ret.Context = CommandContext.NewSucceedContext((int)CoreService.Services.CONTROL_RECORDING, CommandID);
 			return ret;
@@ -580,7 +580,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
                             {
                                 // Check the product cameras license availble.
                                 if( !_dataStore.LicenseManager.IsDeviceAvailable(device)
-                                    && ( session == null || session.SessionType == Teldalia.Common.VideoSystem.Types.BasicTypes.SessionType.STREAM_PLAYBACK )
+                                    && ( session == null || session.SessionType == Teldalia.Common.VideoSystem.Types.BasicTypes.SessionType.Playback )
                                     && CommandID == (int)CoreService.StreamingCommands.AddChannelToDisplay )
                                 {
                                     throw new LicenseException("Camera was disabled");
@@ -639,12 +639,12 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 				// Any streaming command not listed here is rejected, including CreateSession or
 				// DeleteSession that reached this point.
 				default:
-					throw new VideoSystemException(VideoSystemExceptionCode.SS_INVALID_SERVICE_COMMAND, (int) CoreService.Services.CONTROL_STREAMING, CommandID);
+					throw new VideoSystemException(VideoSystemExceptionCode.CommandNotSupported, (int) CoreService.Services.CONTROL_STREAMING, CommandID);
 					
 			}
 
 			if (needHandleError)
-				throw new VideoSystemException(VideoSystemExceptionCode.SS_EXECUTION_ERROR, (int) CoreService.Services.CONTROL_STREAMING, CommandID);
+				throw new VideoSystemException(VideoSystemExceptionCode.GeneralCommandFail, (int) CoreService.Services.CONTROL_STREAMING, CommandID);
 			#endregion
 
 

@@ -2,15 +2,12 @@ using Teldalia.Common;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Types.DATypes;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
-using Teldalia.Common.VideoSystem.Types.PTZ;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.DataObjects;
 using CM=Teldalia.Servers.Common;
 
-using MMSystemTime = Teldalia.Servers.StorageServer.SubSystems.Handlers.SSVAEngineFilter.MMSystemTime;
 
 namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
 {

@@ -3,28 +3,14 @@ using System.Collections.Generic;
 using System.Threading;
 
 using Teldalia.Common;
-using Teldalia.Common.Events;
-using Teldalia.Common.NetworkEvents;
-using Teldalia.Common.CommandMessages;
-using Teldalia.Common.Database;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.VideoSystem;
-using Teldalia.Common.VideoSystem.Library.VideoCore;
-using Teldalia.Common.VideoSystem.Commands.Devices;
-using Teldalia.Common.VideoSystem.Commands.Basic;
-using Teldalia.Common.VideoSystem.Events.Devices;
-using Teldalia.Common.VideoSystem.Events.Basic;
+using Teldalia.Common.VideoSystem.Library;
 using Teldalia.Common.VideoSystem.Types;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;
-using Teldalia.Common.NetworkEvents.Basic;
-using Teldalia.Common.NetworkEvents.Actions;
-using Teldalia.Common.NetworkEvents.Alarms;
-using Teldalia.Common.NetworkEvents.Devices;
-using Teldalia.Common.NetworkEvents.Monitor;
-using Teldalia.Common.NetworkEvents.PTZ;
 using Teldalia.Servers.Common;
 using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Servers.StorageServer.Interfaces;
@@ -104,7 +90,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                 {
                     // The loop runs while the tour type stays IVcpTour. Errors other than abort
                     // are logged and the pass is retried.
-                    while (_tourType == TourType.IVcpTour)
+                    while (_tourType == TourType.Other)
                     {
                         try
                         {
@@ -114,7 +100,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                                     break;
                                 // Pausing an IVCP tour turns off the camera's own control. It is
                                 // turned back on, and the tour restarted, once the wait ends.
-                                Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, false);
+                                VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.EnableAutoPTZ, false);
                                 _tourCamera.PtzActiveTourNumber = -1;
                                 _tourCamera.PtzActiveTourType = TourType.None;
                                 _dataStore.UpdateCustomField(_tourCamera);
@@ -130,7 +116,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                                 _tourCamera.PtzActiveTourNumber = _tourNumber;
                                 _tourCamera.PtzActiveTourType = _tourType;
                                 _dataStore.UpdateCustomField(_tourCamera);
-                                Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, true);
+                                VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.EnableAutoPTZ, true);
                                 VideoCore.Device.IVCPPtzGotoPresetTouring(_tourCamera.DeviceID, _tourNumber);
                             }
                             // The IVCP tour runs on the camera, so this thread only serves to
@@ -168,7 +154,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                     Global.WriteLog("Run Software PresetTour START (Camera={0}) ", _tourCamera.Device.DeviceName);
                     // Each pass either waits out a pause or runs the whole preset list once. The
                     // tour repeats until the type changes or the thread is aborted.
-                    while (_tourType == TourType.PresetTour)
+                    while (_tourType == TourType.Software)
                     {
                         try
                         {
@@ -192,7 +178,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                             }
                             else
                             {
-                                SortedBindingList<PresetTour> sbl = _dataStore.GetEntityList<PresetTour>().Filter(PresetTour.FK_TOUR_ID_FIELD, _activeTourID);
+                                SortedBindingList<PresetTour> sbl = _dataStore.GetEntityList<PresetTour>().Filter(EntityField.PresetTour_TourID, _activeTourID);
 
                                 // An empty preset list ends the thread. The finally block below
                                 // then clears the tour and camera state.
@@ -204,7 +190,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                                 else
                                 {
                                     // Presets are visited in ascending item order.
-                                    sbl = sbl.Sort(PresetTour.ITEM_ORDER_FIELD);
+                                    sbl = sbl.Sort(EntityField.PresetTour_Sequence);
                                     foreach (PresetTour presetTour in sbl)
                                     {
                                         try
@@ -303,29 +289,29 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                 StopTour(tourType);
                 try
                 {
-                    _tourCamera = _dataStore.GetEntityList<Camera>().Find(Camera.DEVICE_ID_FIELD, deviceID);
+                    _tourCamera = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_DeviceID, deviceID);
                     try
                     {
                         if (_tourCamera != null)
                         {
                             //start
-                            if (tourType == TourType.PresetTour)
+                            if (tourType == TourType.Software)
                             {
                                 // A preset tour driven in software needs the camera's own IVCP
                                 // control off, so the two do not move the camera at the same time.
                                 if (_tourCamera.CheckSupportIVCP())
                                 {
-                                    Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, false);
+                                    VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.EnableAutoPTZ, false);
                                     LogWriter.WriteLogEntry("쿠도 투어 소프트웨어 중지");
                                 }
-                                SortedBindingList<Tour> sbl = _dataStore.GetEntityList<Tour>().Filter(Tour.FK_CAMERA_ID_FIELD, _tourCamera.CameraID);
+                                SortedBindingList<Tour> sbl = _dataStore.GetEntityList<Tour>().Filter(EntityField.Tour_CameraID, _tourCamera.CameraID);
                                 if (sbl != null)
                                 {
-                                    sbl = sbl.Filter(Tour.TYPE_FIELD, TourType.PresetTour);
-                                    Tour activeTour = sbl.Find(Tour.NUMBER_FIELD, tourNumber);
+                                    sbl = sbl.Filter(EntityField.Tour_TourType, TourType.Software);
+                                    Tour activeTour = sbl.Find(EntityField.Tour_TourNumber, tourNumber);
                                     if (activeTour != null)
                                     {
-                                        SortedBindingList<PresetTour> presetTours = _dataStore.GetEntityList<PresetTour>().Filter(PresetTour.FK_TOUR_ID_FIELD, activeTour.TourID);
+                                        SortedBindingList<PresetTour> presetTours = _dataStore.GetEntityList<PresetTour>().Filter(EntityField.PresetTour_TourID, activeTour.TourID);
                                         if (presetTours.Count > 0)
                                         {
                                             // _activeTourID must be set before the thread starts,
@@ -346,9 +332,9 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                                         Global.WriteLog("StartTour FAIL : Can not found ActiveTour (DeviceID={0}, TourNumber={1})", deviceID, tourNumber);
                                 }
                             }
-                            else if (tourType == TourType.IVcpTour)
+                            else if (tourType == TourType.Other)
                             {
-                                Device.IVCPDeviceSetting(deviceID, IVCPSettingFlag.ControlAndQuery, true);
+                                VideoCore.Device.IVCPDeviceSetting(deviceID, IVCPSettingFlag.EnableAutoPTZ, true);
                                 // An IVCP tour needs no thread. Success depends only on the device
                                 // accepting the command.
                                 result = VideoCore.Device.IVCPPtzGotoPresetTouring(deviceID, tourNumber).Context.IsSucceed();
@@ -419,19 +405,19 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                         // IVCP control is turned off only on a full stop. StopTour() passes
                         // TourType.None, while a restart as PresetTour or IVcpTour leaves the
                         // setting alone.
-                        if (_tourType == TourType.IVcpTour && !(tourType == TourType.PresetTour || tourType == TourType.IVcpTour))
+                        if (_tourType == TourType.Other && !(tourType == TourType.Software || tourType == TourType.Other))
                         {
                             if (_tourCamera.CheckSupportIVCP())
                             {
-                                Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.ControlAndQuery, false);
+                                VideoCore.Device.IVCPDeviceSetting(_tourCamera.DeviceID, IVCPSettingFlag.EnableAutoPTZ, false);
                                 LogWriter.WriteLogEntry("쿠도 투어 중지");
                             }
                         }
-                        else if (_tourType != TourType.PresetTour)
+                        else if (_tourType != TourType.Software)
                         {
                             try
                             {
-                                Device.PanTiltStopTour(0, _tourCamera.DeviceID);
+                                VideoCore.Device.PanTiltStopTour(0, _tourCamera.DeviceID);
                             }
                             catch { }
                         }
@@ -460,7 +446,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
             {
                 if (IsTourStarted())
                 {
-                    if (_tourType == TourType.IVcpTour)
+                    if (_tourType == TourType.Other)
                     {
                         if (_tourCamera.CheckSupportIVCP())
                         {
