@@ -74,7 +74,7 @@ namespace Teldalia.Watchdog
 
 		private void ConnectServiceProc(object obj)
 		{
-			TeldaliaProcess mainService = this.localServiceManager.MonitorService.FindProcess(WatchableServiceType.Service);
+			TeldaliaProcess mainService = this.localServiceManager.MonitorService.FindProcess(WatchableServiceType.MediaControlServer);
 
 			// With no installed, enabled main service, the watchdog drops the connection and stops
 			// gateway services instead of retrying; a later BranelorStarted or data change queues the
@@ -242,7 +242,7 @@ namespace Teldalia.Watchdog
 
 					// Stops scanning once this server's entry is found without a gateway flag
 					// change.
-					if (!e.UpdateChanges[id].ContainsKey(Utilities.GetPropertyNameFromEntityField(EntityField.TeldaliaServer_IsGatewayBRANELOR))) break;
+					if (!e.UpdateChanges[id].ContainsKey(Utilities.GetPropertyNameFromEntityField(EntityField.Server_IsGatewayBRANELOR))) break;
 
 					//	IN_GATEWAY_MCS标志被改变,必须进行重启动作
 					this.threadPool.QueueUserWorkItem(ConnectServiceProc, this, this.workKeys[0]);

@@ -6,6 +6,7 @@ namespace Teldalia.Common.Generic
 	public enum RemotingChannelType
 	{
 		TCP,
+		Default = TCP,
 		UDP,
 		Http,
 		SharedMemory

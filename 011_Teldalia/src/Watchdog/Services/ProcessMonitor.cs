@@ -36,8 +36,8 @@ namespace Teldalia.Watchdog.Services
 		private Dictionary<string, DateTime> procFailStartTimes = new Dictionary<string, DateTime>();
 
 		/// <summary>
-		/// The restart trigger compares this against the count of all failing processes in
-		/// procFailStartTimes, not against failures of one process.
+		/// Seconds a process must have been failing, counted from its entry in procFailStartTimes,
+		/// before it is restarted.
 		/// </summary>
 		const int SERVICE_STOP_COUNTS = 30;
 
@@ -225,9 +225,9 @@ namespace Teldalia.Watchdog.Services
 		{
 			switch (process.ProcessType)
 			{
-				case WatchedProcessType.Teldalia :
+				case WatchedProcessType.WatchableService :
 					return WatchdogUtil.GetServiceExecutablePath(((TeldaliaProcess)process).WatchableServiceType);
-				case WatchedProcessType.External :
+				case WatchedProcessType.ExternalExecutable :
 					return ((ExternalProcess)process).ExecutablePath;
 				default :
 					return string.Empty;
@@ -244,13 +244,13 @@ namespace Teldalia.Watchdog.Services
 
 			switch (process.ProcessType)
 			{
-				case WatchedProcessType.Teldalia:
+				case WatchedProcessType.WatchableService:
 				{
 					if (process.ServiceStartMode == ServiceStartMode.Automatic)
 						status = this.LoadServerStatus(((TeldaliaProcess)process).WatchableServiceType);
 				}
 				break;
-				case WatchedProcessType.External:
+				case WatchedProcessType.ExternalExecutable:
 				{
 					status = new ProcessStatusInfo(ProcessStatus.Running);
 
@@ -293,17 +293,17 @@ namespace Teldalia.Watchdog.Services
 			{
 				switch (serviceType)
 				{
-					case WatchableServiceType.GateApcdService:
-						serverStatus = LocalServerProcessStatus.LoadServerStatus(ServerType.GateMag);
+					case WatchableServiceType.MediaControlServer:
+						serverStatus = LocalServerProcessStatus.LoadServerStatus(ServerType.MediaControlServer);
 						break;
-					case WatchableServiceType.SignalTapService:
-						serverStatus = LocalServerProcessStatus.LoadServerStatus(ServerType.SignalTap);
+					case WatchableServiceType.StorageServer:
+						serverStatus = LocalServerProcessStatus.LoadServerStatus(ServerType.StorageServer);
 						break;
-					case WatchableServiceType.GatherService:
-						serverStatus = LocalServerProcessStatus.LoadServerStatus(ServerType.GatherSvr);
+					case WatchableServiceType.InteropServer:
+						serverStatus = LocalServerProcessStatus.LoadServerStatus(ServerType.InteropServer);
 						break;
-					case WatchableServiceType.ServerService:
-						serverStatus = LocalServerProcessStatus.LoadServerStatus(ServerType.Data);
+					case WatchableServiceType.LPRServer:
+						serverStatus = LocalServerProcessStatus.LoadServerStatus(ServerType.LPRServer);
 						break;
 				}
 
@@ -335,8 +335,7 @@ namespace Teldalia.Watchdog.Services
 		}
 
 		/// <summary>
-		/// Returns true once 30 or more processes are failing at once, counting all tracked IDs,
-		/// not this process alone.
+		/// Returns true once this process has been failing for 30 seconds or more.
 		/// </summary>
 		private bool IsNeedProcessRestart(WatchedProcess watchedProc)
 		{
@@ -346,7 +345,7 @@ namespace Teldalia.Watchdog.Services
 				if ( !this.procFailStartTimes.ContainsKey ( watchedProc.ProcessID ) )
 					this.procFailStartTimes.Add ( watchedProc.ProcessID, DateTime.Now );
 
-				iBadProcCnt = this.procFailStartTimes.Count;
+				iBadProcCnt = (int)DateTime.Now.Subtract(this.procFailStartTimes[watchedProc.ProcessID]).TotalSeconds;
 			}
 			return (iBadProcCnt >= Watchdog.Services.ProcessMonitor.SERVICE_STOP_COUNTS);
 		}
@@ -480,13 +479,13 @@ namespace Teldalia.Watchdog.Services
 					string exeFilePath = "";
 					string cmdLineArg = "";
 
-					if (process.ProcessType == WatchedProcessType.External)
+					if (process.ProcessType == WatchedProcessType.ExternalExecutable)
 					{
 						ExternalProcess exProcess = ((ExternalProcess)process);
 						exeFilePath = exProcess.ExecutablePath;
 						cmdLineArg = exProcess.CmdLineArgs;
 					}
-					else if (process.ProcessType == WatchedProcessType.Teldalia)
+					else if (process.ProcessType == WatchedProcessType.WatchableService)
 					{
 						TeldaliaProcess spProcess = ((TeldaliaProcess)process);
 						exeFilePath = WatchdogUtil.GetServiceExecutablePath(spProcess.WatchableServiceType);
@@ -540,7 +539,7 @@ namespace Teldalia.Watchdog.Services
 				}
 				else
 				{
-					if (process.ProcessType == WatchedProcessType.Teldalia)
+					if (process.ProcessType == WatchedProcessType.WatchableService)
 					{
 						try
 						{

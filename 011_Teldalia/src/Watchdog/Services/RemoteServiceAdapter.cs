@@ -9,6 +9,7 @@ using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
 using Teldalia.Common.Data;
 using Teldalia.Watchdog.DataObjects;
+using Teldalia.Watchdog.Properties;
 using Teldalia.Servers.Common.Interfaces;
 
 namespace Teldalia.Watchdog.Services
@@ -176,7 +177,7 @@ namespace Teldalia.Watchdog.Services
 					GenuineGlobalEventProvider.GenuineChannelsGlobalEvent += new GenuineChannelsGlobalEventHandler(GenuineGlobalEventProvider_GenuineChannelsGlobalEvent);
 
 					this.securityService = this.ConnectService<ISecurityService > ( "SecurityService.rem" );
-					string passwd = TeldaliaEncryption.GetMd5Hash("<APP_PASSWORD>");
+					string passwd = TeldaliaEncryption.GetMd5Hash(Settings.Default.SystemLoginPassword);
 					if ( !this.securityService.LoginApplication( Teldalia.Common.Client.ClientApplicationType.Watchdog, passwd ) )
 						throw new Exception ( "Login failed" );
 

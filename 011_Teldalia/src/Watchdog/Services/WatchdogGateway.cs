@@ -6,11 +6,9 @@ using Belikov.GenuineChannels.TransportContext;
 
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Data.Stores;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
 using Teldalia.Common.Watchdog;
-using Teldalia.Common.Data.StoreExceptions;
 using Belikov.GenuineChannels.DotNetRemotingLayer;
 using System.Runtime.Remoting.Lifetime;
 using Teldalia.Common.Exceptions;
@@ -22,7 +20,6 @@ using System.Runtime.CompilerServices;
 using System.Security.Principal;
 using System.ServiceProcess;
 using Teldalia.Watchdog.Services;
-using Teldalia.Watchdog.Forms.GUIComponent;
 using Teldalia.Watchdog.DataObjects;
 using Teldalia.Common.Net;
 using Teldalia.Common;
@@ -66,7 +63,7 @@ namespace Teldalia.Watchdog.Services
             {
                 try
                 {
-                    return Teldalia.Watchdog.Services.WatchdogSettings.Default.SmtpSettings;
+                    return Teldalia.Watchdog.WatchdogSettings.Default.SmtpSettings;
                 }
                 catch
                 {
@@ -77,7 +74,7 @@ namespace Teldalia.Watchdog.Services
             {
                 try
                 {
-                    Teldalia.Watchdog.Services.WatchdogSettings.Default.SmtpSettings = value;
+                    Teldalia.Watchdog.WatchdogSettings.Default.SmtpSettings = value;
                 }
                 catch
                 {
@@ -182,7 +179,7 @@ namespace Teldalia.Watchdog.Services
                             // IPAddress.Parse throws on a malformed IP; the outer catch then
                             // abandons the whole reload and returns false, so one bad entry blocks
                             // every later server from being added.
-                            isLocalMachine = Utilities.IsLocalAddress(IPAddress.Parse(ipaddress));
+                            isLocalMachine = NetUtilities.IsLocalAddress(IPAddress.Parse(ipaddress).ToString());
                             // All local addresses are folded onto the loopback key so the local
                             // machine is stored once, and FindWatchedMachine applies the same
                             // mapping so lookups by any local IP land on this entry.
@@ -442,7 +439,7 @@ namespace Teldalia.Watchdog.Services
         {
             lock (watchedMachines)
             {
-                if (Utilities.IsLocalAddress(IPAddress.Parse(ip)))
+                if (NetUtilities.IsLocalAddress(IPAddress.Parse(ip).ToString()))
                 {
                     ip = IPAddress.Loopback.ToString();
                 }

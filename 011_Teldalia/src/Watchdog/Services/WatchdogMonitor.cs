@@ -798,7 +798,7 @@ namespace Teldalia.Watchdog.Services
 
 				foreach (WatchedProcess watchedProcess in watchedMachine.GetWatchedProcesses())
 				{
-					if (watchedProcess.ProcessType == WatchedProcessType.TeldaliaProcess)
+					if (watchedProcess.ProcessType == WatchedProcessType.WatchableService)
 					{
 						var type = ((TeldaliaProcess)watchedProcess).WatchableServiceType;
 						var serviceApp = WatchdogUtil.GetServiceAppName(type);
@@ -950,7 +950,7 @@ namespace Teldalia.Watchdog.Services
 		{
 			foreach (WatchedProcess process in watchedMachine.GetWatchedProcesses())
 			{
-				if ((process.ProcessType == WatchedProcessType.TeldaliaProcess
+				if ((process.ProcessType == WatchedProcessType.WatchableService
 						&& ((TeldaliaProcess)process).WatchableServiceType == type))
 				{
 					return process as TeldaliaProcess;
