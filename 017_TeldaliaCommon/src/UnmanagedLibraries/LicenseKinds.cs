@@ -1,0 +1,73 @@
+using System.Runtime.InteropServices;
+
+namespace Teldalia.Common.UnmanagedLibraries
+{
+    /// <summary>
+    /// Kinds of licence. A licence key's first character is read as its kind, and the capacity
+    /// class of a kind is named after it ("{kind}LicenseCapacity").
+    /// </summary>
+    public enum LicenseKinds
+    {
+        None,
+        Undefined,
+        NotDefined,
+        OldGeneral,
+        General,
+        Core,
+        NVR,
+        NVRA,
+        NVRECms,
+        Npvr,
+        LPR,
+        Recognition,
+        Failover,
+        FailoverBRANELOR,
+        GIS,
+        IMS,
+        Imagis,
+        Health_and_Message,
+        RASS,
+        DRASS,
+        Triumph,
+        Tsl,
+        kLicenseKindsAll
+    }
+
+    /// <summary>
+    /// Level of a licence.
+    /// </summary>
+    public enum LicenseLevelType
+    {
+        LITE,
+        Full,
+        ENTERPRISE
+    }
+
+    /// <summary>
+    /// The functions a licence key grants, as the licence library reads them from the key: its
+    /// kind and level and the numbers of its code fields (counts such as servers or cameras).
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct LicenseFunction
+    {
+        public LicenseKinds Kind;
+        public LicenseLevelType LevelType;
+        public int BBField;
+        public int CCCCField;
+        public int DDField;
+        public int EEEEField;
+
+        /// <summary>
+        /// Clears every function, as for a key that grants nothing.
+        /// </summary>
+        public void Reset()
+        {
+            Kind = LicenseKinds.None;
+            LevelType = LicenseLevelType.LITE;
+            BBField = 0;
+            CCCCField = 0;
+            DDField = 0;
+            EEEEField = 0;
+        }
+    }
+}
