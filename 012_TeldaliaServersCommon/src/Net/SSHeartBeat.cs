@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Entities;
-using Teldalia.Common.General;
 
 namespace Teldalia.Servers.Common.Net
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Exceptions;
-using Teldalia.Common.General;
 using Belikov.GenuineChannels;
 using Belikov.GenuineChannels.Messaging;
 

@@ -15,27 +15,4 @@ namespace Teldalia.Common.Interfaces
         bool IsAlive();
         double GetVersion();
     }
-
-    /// <summary>
-    /// A service whose state the watchdog polls.
-    /// </summary>
-    public interface IWatchableService
-    {
-        ProcessStatusInfo GetServiceStatus();
-    }
-
-    /// <summary>
-    /// Security service of the Media Control Server (SecurityService.rem): logins, server
-    /// tokens and sessions.
-    /// </summary>
-    public interface ISecurityService
-    {
-        string SecurityKey { get; }
-        string GetSessionID();
-        List<Session> GetSessions();
-        SecurityToken ConnectServer(int serverID, string _securityKey);
-        bool LoginApplication(ClientApplicationType appType, string passHash);
-        User GetUser(SecurityToken token);
-        Server GetServer(SecurityToken token);
-    }
 }
