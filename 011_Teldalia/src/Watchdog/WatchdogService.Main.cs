@@ -211,7 +211,7 @@ namespace Teldalia.Watchdog
 
 			if (entityType.Name != "Server") return;
 
-			if (e.DataChangeType != TypeOfDataChange.Update) return;
+			if (e.DataChangeType != TypeOfDataChange.DataUpdated) return;
 
 			if (e.ChangedEntities != null)
 			{

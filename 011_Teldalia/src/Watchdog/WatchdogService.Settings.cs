@@ -46,7 +46,7 @@ namespace Teldalia.Watchdog
 		{
 			get
 			{
-				string valueText = this._settings.GetSettingValue("SmtpSettings", "General");
+				string valueText = this._settings.GetSettingValue("SmtpSettings", "General", null);
 
 				SmtpInfo smtpInfo = null;
 
@@ -68,7 +68,7 @@ namespace Teldalia.Watchdog
 					return;
 				}
 
-				this._settings.SetSettingValue("SmtpSettings", "General", valueText);
+				this._settings.SetSettingValue("SmtpSettings", "General", valueText, null);
 			}
 		}
 
@@ -76,12 +76,12 @@ namespace Teldalia.Watchdog
 		{
 			get
 			{
-				string valueText = this._settings.GetSettingValue("IPSettings", "General");
+				string valueText = this._settings.GetSettingValue("IPSettings", "General", null);
 				return valueText;
 			}
 			set
 			{
-				this._settings.SetSettingValue("IPSettings", "General", value);
+				this._settings.SetSettingValue("IPSettings", "General", value, null);
 			}
 		}
 

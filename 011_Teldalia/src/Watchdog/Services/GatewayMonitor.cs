@@ -71,7 +71,7 @@ namespace Teldalia.Watchdog.Services
             }
             catch (Exception e)
             {
-                WatchdogLogWriter.LogWriter("Unable to contact the Gateway on port " + 8738, e);
+                WatchdogLogWriter.LogWriter("Unable to contact the Gateway on port " + 8738, e, LogType.Error);
             }
 
             return false;

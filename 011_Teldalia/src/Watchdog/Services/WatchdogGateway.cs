@@ -770,7 +770,7 @@ namespace Teldalia.Watchdog.Services
                 return;
             }
 
-            if (e.DataChangeType == TypeOfDataChange.Modified && e.UpdateChanges != null && e.UpdateChanges.IsStateChangeOnly)
+            if (e.DataChangeType == TypeOfDataChange.DataUpdated && e.UpdateChanges != null && e.UpdateChanges.IsStateChangeOnly)
             {
                 return;  // state change only.
             }
