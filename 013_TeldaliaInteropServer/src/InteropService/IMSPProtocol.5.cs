@@ -3,7 +3,6 @@ using System.Data;
 using System.Xml.Serialization;
 
 using Teldalia.Common.Entities;
-using Teldalia.Common.Frames;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Actions;
 using Teldalia.Common.Data;
@@ -12,13 +11,13 @@ using Teldalia.Common.VideoSystem;
 using Teldalia.Common.VideoSystem.Types;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.InteropServer.Interfaces;
-using Teldalia.InteropServer.Config;
 using Teldalia.InteropServer.Services;
 using Teldalia.InteropServer.Data;
 using Teldalia.Common.Client;
 using Teldalia.Common.Security;
 using Teldalia.Common.Protocols.SmartCenter.IMSP;
 using Teldalia.Common.Protocols.SmartCenter.Recognition;
+using Teldalia.InteropServer.Security;
 
 namespace Teldalia.InteropServer.InteropService
 {
@@ -86,7 +85,7 @@ namespace Teldalia.InteropServer.InteropService
                     case IMSPRequestSmartAlarm.RequestCommandType.Complete:
                         {
                             //EventLog
-                            EventService.ReportEvent(EventTypeEnum.SYS_SMART_POLICE_COMPLETE, EventSourceType.User, this.LoginUser.UserID, content, DateTime.Now);
+                            EventService.ReportEvent(EventTypeEnum.CompletedMobileAlarm, EventSourceType.User, this.LoginUser.UserID, content, DateTime.Now);
                             OnDataSend(command, IMSPErrorCode.OK);
                             return true;
                         }
@@ -205,7 +204,7 @@ namespace Teldalia.InteropServer.InteropService
                                 user.EventLogID = -1;
                                 user.DeviceID = -1;
                                 user.AlarmCheckID = -1;
-                                user.EventType = EventTypeEnum.Reserved;
+                                user.EventType = EventTypeEnum.Unknown;
                                 if (DataStore is ServerDataStore) (DataStore as ServerDataStore).UpdateCustomField(user);
 
                                 if (EventService != null)
@@ -289,7 +288,7 @@ namespace Teldalia.InteropServer.InteropService
                                 user.EventLogID = -1;
                                 user.DeviceID = -1;
                                 user.AlarmCheckID = -1;
-                                user.EventType = EventTypeEnum.Reserved;
+                                user.EventType = EventTypeEnum.Unknown;
                                 if (DataStore is ServerDataStore) (DataStore as ServerDataStore).UpdateCustomField(user);
 
                                 if (EventService != null)
@@ -362,7 +361,7 @@ namespace Teldalia.InteropServer.InteropService
                 response.AlarmCategory = alarmCategoryName;
                 response.AllowDisplay = true;
 
-                if (response.AlarmType == (Int32)EventTypeEnum.SmartAlarm || response.AlarmType == (Int32)EventTypeEnum.Alarm || response.AlarmType == (Int32)EventTypeEnum.FaceRecognizeAlarm)
+                if (response.AlarmType == (Int32)EventTypeEnum.SmartAlarm || response.AlarmType == (Int32)EventTypeEnum.AlarmTriggered || response.AlarmType == (Int32)EventTypeEnum.FaceRecognitionDetected)
                 {
                     DownloadImage downloadImage = new DownloadImage(remoteAdapter.DataServiceAdapter, response.EventLogID);
                     response.ImageURL = downloadImage.ImageURL;
@@ -545,7 +544,7 @@ namespace Teldalia.InteropServer.InteropService
                         return false;
                     }
                     userPermissionManager = null;
-                    if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.PanTiltMove)
+                    if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.Move)
                     {
                         remoteAdapter.VideoManager.RemoteDeviceService.PanTiltMove(0, device.DeviceID, (int)GetPTZDegree(PTZcommandSmartAlarm.CommandParam), PTZcommandSmartAlarm.CommandParam2);
                     }
@@ -553,11 +552,11 @@ namespace Teldalia.InteropServer.InteropService
                     {
                         remoteAdapter.VideoManager.RemoteDeviceService.PanTiltStop(0, device.DeviceID);
                     }
-                    else if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.PanTiltZoomIn)
+                    else if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.ZoomIn)
                     {
                         remoteAdapter.VideoManager.RemoteDeviceService.PanTiltZoomIn(0, device.DeviceID, (int)PTZcommandSmartAlarm.CommandParam2);
                     }
-                    else if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.PanTiltZoomOut)
+                    else if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.ZoomOut)
                     {
                         remoteAdapter.VideoManager.RemoteDeviceService.PanTiltZoomOut(0, device.DeviceID, (int)PTZcommandSmartAlarm.CommandParam2);
                     }

@@ -15,6 +15,7 @@ using Teldalia.Common.Data;
 using Teldalia.Common.VideoSystem;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.Client;
+using Teldalia.Common.Protocols.SmartCenter.IMSP;
 using Teldalia.InteropServer.Interfaces;
 using Teldalia.InteropServer.Services;
 using Teldalia.InteropServer.Streams;
@@ -168,17 +169,17 @@ namespace Teldalia.InteropServer.InteropService
 					tempDp = dataStore.FindEntityByID<DevicePermission>(item.DevicePermissionID);
                     if (tempDp == null)
                         continue;
-					if (tempDp.PermissionID != (int)PermissionsEnum.Video_NetworkDeviceSetting || !ipDeviceDic.ContainsKey(tempDp.DeviceID))
+					if (tempDp.PermissionID != (int)PermissionsEnum.NetworkDevice_EndPointLogin || !ipDeviceDic.ContainsKey(tempDp.DeviceID))
 						continue;
 
                     if (tempDp.RoleID > 0)
                     {
-                        if (loginUser.UserRoles.Find(User.Comparison_RoleID, tempDp.RoleID) == null)
+                        if (loginUser.UserRoles.Find(EntityField.UserRole_RoleID, tempDp.RoleID) == null)
                         {
                             continue;
                         }
 
-                        if (item.Attribute == DevicePermissionSettingsManager.GetAttributeName(NetDevicePermSettings.NetDevicePermSettings_SettingsLoginID, DevicePermSettingKeys.DevicePermSettingKeys_LoginID))
+                        if (item.Attribute == DevicePermissionSettingsManager.GetAttributeName(NetDevicePermSettings.LoginID, DevicePermSettingKeys.NetworkDevice))
                         {
                             ipDeviceDic[tempDp.DeviceID].LoginName = item.Value;
                         }
@@ -201,12 +202,12 @@ namespace Teldalia.InteropServer.InteropService
                         continue;
                     if (tempDp.UserID <= 0)
                         continue;
-                    if (tempDp.PermissionID != (int)PermissionsEnum.Video_NetworkDeviceSetting || !ipDeviceDic.ContainsKey(tempDp.DeviceID))
+                    if (tempDp.PermissionID != (int)PermissionsEnum.NetworkDevice_EndPointLogin || !ipDeviceDic.ContainsKey(tempDp.DeviceID))
                         continue;
 
                     if (loginUser.ID != tempDp.UserID)
                         continue;
-                    if (item.Attribute == DevicePermissionSettingsManager.GetAttributeName(NetDevicePermSettings.NetDevicePermSettings_SettingsLoginID, DevicePermSettingKeys.DevicePermSettingKeys_LoginID))
+                    if (item.Attribute == DevicePermissionSettingsManager.GetAttributeName(NetDevicePermSettings.LoginID, DevicePermSettingKeys.NetworkDevice))
                     {
                         ipDeviceDic[tempDp.DeviceID].LoginName = item.Value;
                     }
@@ -256,7 +257,7 @@ namespace Teldalia.InteropServer.InteropService
 			{
 				UserPermissionManager pManager = new UserPermissionManager(loginUser, dataStore);
 
-                foreach (Device device in dataStore.GetEntityList<Device>().Filter(Device.Comparison_DeviceAddress, targetDevice.Address))
+                foreach (Device device in dataStore.GetEntityList<Device>().Filter(EntityField.Device_NetAddress, targetDevice.Address))
 				{
 					if ((device.InteropServerID > 0) && device.IsIPDevice)
 					{
@@ -264,12 +265,12 @@ namespace Teldalia.InteropServer.InteropService
 						{
 							ipDevice = new IMSPDevice(device);
 
-							if (!dataStore.PermissionManager.IsAllowed(loginUser, PermissionsEnum.Video_NetworkDeviceSetting, device.ID))
+							if (!dataStore.PermissionManager.IsAllowed(loginUser, PermissionsEnum.NetworkDevice_EndPointLogin, device.ID))
 							{
 								break;
 							}
 
-							DevicePermission permission = dataStore.GetEntityList<DevicePermission>().Filter(DevicePermission.Comparison_DeviceID, device.ID).Find(DevicePermission.Comparison_PermissionID, (int)PermissionsEnum.Video_NetworkDeviceSetting);
+							DevicePermission permission = dataStore.GetEntityList<DevicePermission>().Filter(EntityField.DevicePermission_DeviceID, device.ID).Find(EntityField.DevicePermission_PermissionID, (int)PermissionsEnum.NetworkDevice_EndPointLogin);
 
 							if (permission != null)
 							{
@@ -632,7 +633,7 @@ namespace Teldalia.InteropServer.InteropService
 					}
 
 					user = User.CreateSystemUser(loginInfo.Password);
-					Role systemRole = dataStore.GetEntityList<Role>().Find(Role.Comparison_Name, "Administrators");
+					Role systemRole = dataStore.GetEntityList<Role>().Find(EntityField.Role_RoleName, "Administrators");
 					UserRole userRole = new UserRole();
 					userRole.User = user;
 					userRole.Role = systemRole;
@@ -642,7 +643,7 @@ namespace Teldalia.InteropServer.InteropService
 			}
 			else
 			{
-				user = dataStore.FindEntity<User>(Utilities.GetPropertyNameFromEntityField(User.Comparison_UserName), loginInfo.Name);
+				user = dataStore.FindEntity<User>(Utilities.GetPropertyNameFromEntityField(EntityField.User_UserName), loginInfo.Name);
 				if (user == null)
 				{
 					ErrorWrite(command, "The '{0}' user not found.", loginInfo.Name);
@@ -671,7 +672,7 @@ namespace Teldalia.InteropServer.InteropService
 
 			string netAddress = NetUtilities.IsLocalAddress(endPoint.Address.ToString()) ? "127.0.0.1" : endPoint.Address.ToString();
 
-			SortedBindingList<Host> netResult = dataStore.GetEntityList<Host>().Filter(Host.Comparison_NetAddress, netAddress);
+			SortedBindingList<Host> netResult = dataStore.GetEntityList<Host>().Filter(EntityField.Host_NetAddress, netAddress);
 			Host host = null;
 
             if (user.IsSystemUser || (!String.IsNullOrEmpty(loginInfo.HostType) && loginInfo.HostType.IndexOf('@') == 0))
@@ -689,7 +690,7 @@ namespace Teldalia.InteropServer.InteropService
                     return false;
                 }
 
-                HostType foundHostType = dataStore.GetEntityList<HostType>().Find(HostType.Comparison_Name, loginInfo.HostType);
+                HostType foundHostType = dataStore.GetEntityList<HostType>().Find(EntityField.HostType_Name, loginInfo.HostType);
 				if (foundHostType == null)
 				{
 					ErrorWrite(command, "The '{0}' host is unknown.", loginInfo.HostType);
@@ -698,7 +699,7 @@ namespace Teldalia.InteropServer.InteropService
 					return false;
 				}
 			
-				host = netResult.Find(Host.Comparison_HostTypeID, foundHostType.ID);
+				host = netResult.Find(EntityField.Host_HostTypeID, foundHostType.ID);
 				if (host == null)
 				{
 					host = new Host();
@@ -729,9 +730,9 @@ namespace Teldalia.InteropServer.InteropService
 
 				(dataStore as ServerDataStore)?.UpdateCustomField(CurrentHost);
 
-				ReportEvent(EventTypeEnum.Event_User_Login);
+				ReportEvent(EventTypeEnum.UserLoggedIn);
 				EndPointLog login = new EndPointLog();
-				login.EventTypeID = (int)EventTypeEnum.Event_User_Login;
+				login.EventTypeID = (int)EventTypeEnum.UserLoggedIn;
 				login.HostID = CurrentHost.ID;
 				login.UserID = loginUser.ID;
 				login.EventDateTime = DateTime.UtcNow;
@@ -747,25 +748,25 @@ namespace Teldalia.InteropServer.InteropService
 				requestEvents.UseChildSession = true;
 
 				var eventConnectLost = new IMSPRequestEvent();
-				eventConnectLost.Category = EventGroupEnum.EventGroup_Connection.ToString();
-				eventConnectLost.EventType = EventTypeEnum.Event_Connection_Connect_Lost.ToString();
+				eventConnectLost.Category = EventGroupEnum.NetworkDevice.ToString();
+				eventConnectLost.EventType = EventTypeEnum.DeviceConnectionLoss.ToString();
 
 				var eventDiskFailed = new IMSPRequestEvent();
-				eventDiskFailed.Category = EventGroupEnum.EventGroup_StorageManager.ToString();
+				eventDiskFailed.Category = EventGroupEnum.Recording.ToString();
 
 				var eventNetworkAttack = new IMSPRequestEvent();
-				eventNetworkAttack.Category = EventGroupEnum.EventGroup_UserLogon.ToString();
+				eventNetworkAttack.Category = EventGroupEnum.User.ToString();
 
 				var eventMessageChange = new IMSPRequestEvent();
-				eventMessageChange.Category = EventGroupEnum.EventGroup_Message.ToString();
+				eventMessageChange.Category = EventGroupEnum.System.ToString();
 				eventMessageChange.EventType = EventTypeEnum.Event_Message_Change.ToString();
 
 				var eventRecordChange = new IMSPRequestEvent();
-				eventRecordChange.Category = EventGroupEnum.EventGroup_Device.ToString();
+				eventRecordChange.Category = EventGroupEnum.NetworkDevice.ToString();
 				eventRecordChange.EventType = EventTypeEnum.Event_Control_Start.ToString();
 
 				var eventRecordStop = new IMSPRequestEvent();
-				eventRecordStop.Category = EventGroupEnum.EventGroup_Device.ToString();
+				eventRecordStop.Category = EventGroupEnum.NetworkDevice.ToString();
 				eventRecordStop.EventType = EventTypeEnum.Event_Control_Stop.ToString();
 
 				requestEvents.Events.Add(eventConnectLost);

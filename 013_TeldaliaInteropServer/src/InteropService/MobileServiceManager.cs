@@ -9,7 +9,6 @@ using Teldalia.Common.Entities;
 using Teldalia.InteropServer.Services;
 using Teldalia.InteropServer;
 using Teldalia.Common.Protocols.SmartCenter.IMSP;
-using Teldalia.InteropServer.Messages;
 using Teldalia.InteropServer.Data;
 using Teldalia.InteropServer.Interfaces;
 using Teldalia.Common.Data;
@@ -23,6 +22,7 @@ using System.Security.Cryptography.X509Certificates;
 using Teldalia.Stream.Rtsp.Server;
 using Teldalia.Common.Client;
 using Teldalia.InteropServer.Properties;
+using Teldalia.InteropServer.Security;
 
 namespace Teldalia.InteropServer.InteropService
 {
@@ -611,7 +611,7 @@ namespace Teldalia.InteropServer.InteropService
                     if (session.Protocol.CurrentHost == null) continue;
 
                     if ((user.UserID == session.Protocol.LoginUser.ID) &&
-                    (session.Protocol.CurrentHost.HostTypeName == ClientApplicationType.smartPolice.ToString()))
+                    (session.Protocol.CurrentHost.HostTypeName == ClientApplicationType.SmartPolice.ToString()))
                     {
                         if (user.IsConnected == false)
                         {
@@ -681,7 +681,7 @@ namespace Teldalia.InteropServer.InteropService
                         if (session.Protocol.LoginUser == null) continue;
                         if (session.Protocol.CurrentHost == null) continue;
 
-                        if (session.Protocol.CurrentHost.HostTypeName != ClientApplicationType.smartPolice.ToString()) continue;
+                        if (session.Protocol.CurrentHost.HostTypeName != ClientApplicationType.SmartPolice.ToString()) continue;
                         #endregion
 
                         if (session.Protocol.LoginUser.UserID == info.ActionItem.UserID)
@@ -828,7 +828,7 @@ namespace Teldalia.InteropServer.InteropService
                         if (session.Protocol.LoginUser == null) continue;
                         if (session.Protocol.CurrentHost == null) continue;
 
-                        if (session.Protocol.CurrentHost.HostTypeName != ClientApplicationType.smartPolice.ToString()) continue;
+                        if (session.Protocol.CurrentHost.HostTypeName != ClientApplicationType.SmartPolice.ToString()) continue;
                         #endregion
 
                         if (session.Protocol.LoginUser.UserID == info.EventInstance.UserID)
@@ -866,7 +866,7 @@ namespace Teldalia.InteropServer.InteropService
         /// </summary>
         private string MakeContentsCommand(ActionFiredArgs e, ref string targetAddress, ref IMSPCommandType cmdType, SessionInfo session)
         {
-            if ((e.ActionItem.ActionTypeEnum != ActionType.AssignAlarm) || (_remoteAdapter.IsConnected == false))
+            if ((e.ActionItem.ActionTypeEnum != ActionTypeEnum.AssignAlarm) || (_remoteAdapter.IsConnected == false))
                 return string.Empty;
 
             try
@@ -881,16 +881,16 @@ namespace Teldalia.InteropServer.InteropService
                     return string.Empty;
 
                 LogWriter.WriteLogEntry(string.Format("RemoteAdapter_ActionFired = {0}", assignAlarm.CommandType.ToString()));
-                if (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.Send)
+                if (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.AssignAlarm)
                 {
                     return MakeContentsCommandAssignAlarm(e, assignAlarm, ref targetAddress, ref cmdType);
                 }
-                else if ((assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.Resolve) ||
+                else if ((assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.ResolveAlarm) ||
                     (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.SolveWithoutAssign))
                 {
                     return MakeContentsCommandResolveUnsolveAlarm(e, assignAlarm, ref targetAddress, ref cmdType);
                 }
-                else if (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.Ignore)
+                else if (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.IgnoreAlarm)
                 {
                     return MakeContentsCommandIgnoreAlarm(e, assignAlarm, ref targetAddress, ref cmdType);
                 }
@@ -1066,7 +1066,7 @@ namespace Teldalia.InteropServer.InteropService
                         // OBSTACLE_DETECTION, and only when both event log IDs are positive. A
                         // failure is logged and leaves the URL empty, so the alarm is still sent
                         // without an image.
-                        if ((e.ActionMessage.SourceEventMessage.EventType == EventTypeEnum.LPR_ALARM) ||
+                        if ((e.ActionMessage.SourceEventMessage.EventType == EventTypeEnum.LPRDetection) ||
                             (e.ActionMessage.SourceEventMessage.EventType == EventTypeEnum.ALPR_WHITE_LIST) ||
                             (e.ActionMessage.SourceEventMessage.EventType == EventTypeEnum.OBSTACLE_DETECTION))
                         {
@@ -1147,7 +1147,7 @@ namespace Teldalia.InteropServer.InteropService
                 _polUser.EventLogID = -1;
                 _polUser.DeviceID = -1;
                 _polUser.AlarmCheckID = -1;
-                _polUser.EventType = EventTypeEnum.UNDEFINED;
+                _polUser.EventType = EventTypeEnum.Unknown;
                 
                 ((ServerDataStore)DataStore).UpdateCustomField(_polUser);
 
@@ -1188,12 +1188,12 @@ namespace Teldalia.InteropServer.InteropService
                     imspRes.ResolveType = SmartPoliceResolveType.SolveUnAssign;
                 }
                 else if ((_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.eResolve) &&
-                    (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.Resolve))
+                    (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.ResolveAlarm))
                 {
                     imspRes.ResolveType = SmartPoliceResolveType.ResolveAssign;
                 }
                 else if ((_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.eSolve) &&
-                   (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.Resolve))
+                   (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.ResolveAlarm))
                 {
                     imspRes.ResolveType = SmartPoliceResolveType.SolveAssign;
                 }
@@ -1204,7 +1204,7 @@ namespace Teldalia.InteropServer.InteropService
                 _polUser.EventLogID = -1;
                 _polUser.DeviceID = -1;
                 _polUser.AlarmCheckID = -1;
-                _polUser.EventType = EventTypeEnum.UNDEFINED;
+                _polUser.EventType = EventTypeEnum.Unknown;
                 _polUser.ProgressType = SmartPolice.SmartPoliceProgressType.eNormal;
                 ((ServerDataStore)DataStore).UpdateCustomField(_polUser);
 
@@ -1289,14 +1289,14 @@ namespace Teldalia.InteropServer.InteropService
             ServicePointManager.ServerCertificateValidationCallback += new RemoteCertificateValidationCallback(ValidateServerCertificate);
             byte[] byteArray = Encoding.UTF8.GetBytes(postData);
 
-            HttpWebRequest connectionRequest = (HttpWebRequest)WebRequest.Create("https://android.googleapis.com/gcm/send");
+            HttpWebRequest connectionRequest = (HttpWebRequest)WebRequest.Create(Settings.Default.PushNotifyUrl);
             connectionRequest.Method = "POST";
             connectionRequest.KeepAlive = false;
             connectionRequest.ContentType = contentType;
             connectionRequest.Headers.Add(string.Format("Authorization: key={0}", apiKey));
             connectionRequest.ContentLength = byteArray.Length;
 
-            Stream dataStream = connectionRequest.GetRequestStream();
+            System.IO.Stream dataStream = connectionRequest.GetRequestStream();
             dataStream.Write(byteArray, 0, byteArray.Length);
             dataStream.Close();
 
@@ -1318,7 +1318,7 @@ namespace Teldalia.InteropServer.InteropService
         }
         private DateTime GetEventTime(int eventLogID)
         {
-            EventLog eventLog = DataStore.FindEntityInDB<EventLog>(eventLogID);
+            Teldalia.Common.Entities.EventLog eventLog = DataStore.FindEntityInDB<Teldalia.Common.Entities.EventLog>(eventLogID);
             if (eventLog != null)
             {
                 return eventLog.LogDateTime.ToLocalTime();
@@ -1375,7 +1375,7 @@ namespace Teldalia.InteropServer.InteropService
         /// </summary>
         private void actionHandler_ActionFired(object sender, ActionFiredArgs e)
         {
-            if ((e.ActionItem.ActionTypeEnum != ActionType.AssignAlarm) || (_remoteAdapter.IsConnected == false))
+            if ((e.ActionItem.ActionTypeEnum != ActionTypeEnum.AssignAlarm) || (_remoteAdapter.IsConnected == false))
                 return;
             if (string.IsNullOrEmpty(e.ActionItem.ActionBehaviorXml)) return;
 
