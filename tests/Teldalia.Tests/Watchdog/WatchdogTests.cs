@@ -40,7 +40,16 @@ namespace Teldalia.Tests.Watchdog
         private static void EndAll(string path)
         {
             foreach (Process p in Process.GetProcessesByName(Path.GetFileName(path)))
-                p.Kill();
+            {
+                try
+                {
+                    p.Kill();
+                }
+                catch (InvalidOperationException)
+                {
+                    // it ended meanwhile
+                }
+            }
             File.Delete(path);
         }
 
@@ -152,7 +161,7 @@ namespace Teldalia.Tests.Watchdog
         public void ResourceMonitorRecordsCpuAndNetwork()
         {
             string exe = CopySleeper();
-            Process sleeper = Process.Start(exe, "600");
+            Process.Start(exe, "600");
             var machine = new WatchedMachine("127.0.0.1", Environment.MachineName);
             var process = new ExternalProcess { ExecutablePath = exe };
             machine.AddWatchedProcess(process);
@@ -173,7 +182,6 @@ namespace Teldalia.Tests.Watchdog
             finally
             {
                 monitor.Stop();
-                sleeper.Kill();
                 EndAll(exe);
             }
         }
