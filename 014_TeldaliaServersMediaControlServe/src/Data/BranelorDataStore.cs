@@ -800,13 +800,13 @@ namespace Teldalia.Servers.MediaControlServer.Data
                 SortedBindingList<EventType> result = null;
                 // The view is used when the database supports it, and the stored procedure
                 // otherwise. On error the list returned is empty.
-                if (dbData.IsViewSupported(ViewNames.AvailableEventTypes))
+                if (dbData.IsViewSupported(ViewNames.viewEventLogTypes))
                 {
-                    result = dbData.GetEntityListFromDB<EventType>(ViewNames.AvailableEventTypes);
+                    result = dbData.GetEntityListFromDB<EventType>(ViewNames.viewEventLogTypes);
                 }
                 else
                 {
-                    result = dbData.GetEntityListByStoredProc<EventType>(StoredProcName.GetAvailableEventTypes);
+                    result = dbData.GetEntityListByStoredProc<EventType>(StoredProcName.spGetEventLogTypes);
                 }
 
                 if (result != null)
@@ -858,9 +858,9 @@ namespace Teldalia.Servers.MediaControlServer.Data
                     {
                         ListLoadState grs = (ListLoadState)stateInfo;
                         LogWriter.WriteLogEntry("Loading data for " + grs.entityType.Name, LogType.Debug);
-                        MethodInfo mi = GetGenericMethod(GenericMethod.LoadEntityList, grs.entityType);
-                        // LoadEntityList<T> is found and invoked by reflection for the type in the
-                        // state object. Convert.ToBoolean turns a null result into false.
+                        MethodInfo mi = GetGenericMethod(GenericMethod.LoadEntityListServerStyle, grs.entityType);
+                        // LoadEntityListServerStyle<T> is found and invoked by reflection for the
+                        // type in the state object. Convert.ToBoolean turns a null result into false.
                         bool ret = Convert.ToBoolean(mi.Invoke(this, null));
                         if (ret)
                             LogWriter.DebugWrite("Finished Loading data for {0}", grs.entityType.Name);
@@ -1196,7 +1196,7 @@ namespace Teldalia.Servers.MediaControlServer.Data
                             {
                                 if (healthCheckCount <= 0)
                                 {
-                                    ts.UpdateEntityField<Device>(dev.ID, EntityField.DeviceHealthChekInterval, 0);
+                                    ts.UpdateEntityField<Device>(dev.ID, EntityField.Device_HealthCheckInterval, 0);
                                 }
                                 else
                                 {

@@ -10,18 +10,16 @@ using System.Security.Cryptography.X509Certificates;
 using Teldalia.Common;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Streaming;
-using Teldalia.Common.Messaging;
 using Teldalia.Common.VideoSystem;
 using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Common.VideoSystem.Events;
-using Teldalia.Common.VideoSystem.Events.EventOfDevice;
+using static Teldalia.Common.VideoSystem.Events.EventOfDevice;
+using Relay = Teldalia.Common.Entities.Relay;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.Actions;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Servers.StorageServer.Interfaces;
-using Teldalia.Servers.StorageServer.Managers;
 using Teldalia.Servers.StorageServer.Generic;
 
 
@@ -33,11 +31,6 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 	/// </summary>
 	internal partial class SSHardwareSubSystem : ISSHardwareSubSystem
     {
-        private class LPREventInfo
-        {
-            public DateTime LastDetectTime;
-        }
-
         #region public method
         /// <summary>
         /// 按滚轮数值进行PTZ移动（正数为放大，负数为缩小）
@@ -75,7 +68,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             // commands cause no update.
             if (res.Context.IsSucceed())
             {
-                Relay relay = this._dataStore.GetEntityList<Relay>().Find(Camera.EntFieldDeviceID, deviceID);
+                Relay relay = this._dataStore.GetEntityList<Relay>().Find(EntityField.Camera_DeviceID, deviceID);
                 if (relay != null && !relay.IsRelayOn)
                 {
                     relay.IsRelayOn = true;
@@ -97,7 +90,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             // and notifies.
             if (res.Context.IsSucceed())
             {
-                Relay relay = this._dataStore.GetEntityList<Relay>().Find(Camera.EntFieldDeviceID, deviceID);
+                Relay relay = this._dataStore.GetEntityList<Relay>().Find(EntityField.Camera_DeviceID, deviceID);
                 if (relay != null && relay.IsRelayOn == true)
                 {
                     relay.IsRelayOn = false;
@@ -168,7 +161,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     case ActionTypeEnum.PTZStartTour:
                         // Defaults, used when neither a tour entity nor behavior data supplies
                         // values: a continuous tour numbered 0.
-                        TourType tourType = TourType.Continuous;
+                        TourType tourType = TourType.None;
                         int tourNumber = 0;
 
                         // A positive TourID takes its type and number from the stored Tour. If
@@ -273,7 +266,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     // seconds becomes 5000 ms. A setting of 0 turns suppression off.
                     EventIgnoreTime = Device.Camera.MotionIgnoreSeconds * 1000;
                     break;
-                case (EventTypeEnum.SensorChanged):
+                case (EventTypeEnum.SensorAck):
                     if (Device.Sensor == null) return false;
                     EventIgnoreTime = Device.Sensor.SensorIgnoreSeconds * 1000;
                     break;
@@ -395,9 +388,9 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             #region Video Event Logger
             switch (EventID)
             {
-                case (int)EventIDs.Connected:
-                case (int)EventIDs.ConnectionLost:
-                case (int)EventIDs.ConnectFail:
+                case (int)EventIDs.SourceConnected:
+                case (int)EventIDs.SourceDisconnected:
+                case (int)EventIDs.SourceConnectFail:
                 case (int)EventIDs.NotSupport:
                     {
                         BaseSourceEvent eventInfo = new BaseSourceEvent(InputParameters);
@@ -407,16 +400,16 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         {
                             switch (EventID)
                             {
-                                case (int)EventIDs.ConnectFail:
+                                case (int)EventIDs.SourceConnectFail:
                                     SourceConnectFail connectFailInfo = new SourceConnectFail(InputParameters);
                                     // Network-level failure reasons go to the main log. Every
                                     // other reason is written only to the debug output.
                                     switch (connectFailInfo.Reason)
                                     {
-                                        case (SourceConnectFail.ReasonCode.DestinationNotAvailable):
-                                        case (SourceConnectFail.ReasonCode.UnknownDestinationOrIP):
-                                        case (SourceConnectFail.ReasonCode.NetworksIsUnreachable):
-                                        case (SourceConnectFail.ReasonCode.UnreachableNetwork_unreachableHost):
+                                        case (SourceConnectFail.ReasonCode.PingTimeout):
+                                        case (SourceConnectFail.ReasonCode.PingFail):
+                                        case (SourceConnectFail.ReasonCode.PingUnreachable):
+                                        case (SourceConnectFail.ReasonCode.PingTTLExceeded):
                                             Global.WriteLog("{0} : SourceID={1}, Name={2}, Network Address={3}, Port={4}, Reason={5}, Description={6}", "IP device connect fail", connectFailInfo.SourceID, device.DeviceName, device.NetAddress, device.Port, connectFailInfo.Reason.ToString(), connectFailInfo.ErrorDescription);
                                             break;
                                         default:
@@ -424,10 +417,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                             break;
                                     }
                                     break;
-                                case (int)EventIDs.Connected:
+                                case (int)EventIDs.SourceConnected:
                                     Global.WriteLog("{0} : SourceID={1}, Name={2},  Network Address={3}, Port={4}", "Connected to IP device", eventInfo.SourceID, device.DeviceName, device.NetAddress, device.Port);
                                     break;
-                                case (int)EventIDs.ConnectionLost:
+                                case (int)EventIDs.SourceDisconnected:
                                     Global.WriteLog("{0} : SourceID={1}, Name={2},  Network Address={3}, Port={4}", "IP device connection be lost", eventInfo.SourceID, device.DeviceName, device.NetAddress, device.Port);
                                     break;
                                 default:
@@ -437,20 +430,20 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                     }
                     break;
-                case (int)EventIDs.DeviceStateChanged:
+                case (int)EventIDs.DeviceStateChange:
                     {
                         Teldalia.Common.VideoSystem.Events.EventOfDevice.DeviceStateChange eventInfo = new Teldalia.Common.VideoSystem.Events.EventOfDevice.DeviceStateChange(InputParameters);
                         switch (eventInfo.State)
                         {
-                            case Teldalia.Common.VideoSystem.Types.BasicTypes.DeviceStateEnum.ConnectFail:
+                            case Teldalia.Common.VideoSystem.Types.BasicTypes.DeviceStateEnum.NotConnected:
                                 Console.WriteLine(string.Format("Connect Fail : ErrorCode={0}", eventInfo.StatusCode));
                                 break;
                         }
                     }
                     break;
-                case (int)EventIDs.MotionDetected:
+                case (int)EventIDs.Motion:
                 case (int)EventIDs.MotionLost:
-                case (int)EventIDs.SensorChanged:
+                case (int)EventIDs.Sensor:
                     {
                         Teldalia.Common.VideoSystem.Events.EventOfDevice.BaseDeventAlarrmEvent eventInfo = new Teldalia.Common.VideoSystem.Events.EventOfDevice.BaseDeventAlarrmEvent(InputParameters);
 
@@ -464,13 +457,13 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 case (int)EventIDs.Wiper_Started:
                 case (int)EventIDs.Wiper_Stopped:
                 case (int)EventIDs.Lamp_Changed:
-                case (int)EventIDs.Relay_Changed:
+                case (int)EventIDs.Relay:
                     {
                         Teldalia.Common.VideoSystem.Events.EventOfDevice.BaseDeviceEvent eventInfo = new Teldalia.Common.VideoSystem.Events.EventOfDevice.BaseDeviceEvent(InputParameters);
                         Global.DebugWrite("{0}={1}", ((EventIDs)EventID).ToString(), eventInfo.DeviceID);
                     }
                     break;
-                case (int)EventIDs.PTZ_Controlled:
+                case (int)EventIDs.PTZControlled:
                     {
                         Teldalia.Common.VideoSystem.Events.EventOfDevice.PTZControlled eventInfo = new Teldalia.Common.VideoSystem.Events.EventOfDevice.PTZControlled(InputParameters);
                         Global.DebugWrite(string.Format("PTZ Controlled DeviceID={0}, Command={1}", eventInfo.DeviceID, eventInfo.Command));
@@ -492,24 +485,24 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         Global.WriteLog(string.Format("IP Device module unloaded : {0}", fileInfo.Name));
                     }
                     break;
-                case (int)EventIDs.DeviceEvent:
+                case (int)EventIDs.Event:
                     {
                         Teldalia.Common.VideoSystem.Events.EventOfDevice.Event eventInfo = new Teldalia.Common.VideoSystem.Events.EventOfDevice.Event(InputParameters);
                         switch (eventInfo.EventClass)
                         {
                             // device event
-                            case (Teldalia.Common.VideoSystem.Events.EventOfDevice.Event.EventClassEnum.DeviceEvent):
+                            case (Teldalia.Common.VideoSystem.Events.EventOfDevice.Event.EventClassEnum.Hardware):
                                 {
                                     Device device = _dataStore.FindEntityByID<Device>(eventInfo.DeviceID);
                                     if (device != null)
                                     {
                                         switch (eventInfo.EventType)
                                         {
-                                            case Teldalia.Common.Entities.EventTypeEnum.RecorderSignalLoss:
+                                            case Teldalia.Common.Entities.EventTypeEnum.RecordingSignalLoss:
                                                 Global.DebugWrite(string.Format("Recording Signal Loss : DeviceID={0}, DeviceName={1}", eventInfo.DeviceID, device.DeviceName));
                                                 break;
 
-                                            case Teldalia.Common.Entities.EventTypeEnum.RecorderSignalResume:
+                                            case Teldalia.Common.Entities.EventTypeEnum.RecordingSignalOK:
                                                 Global.WriteLog(string.Format("Recording Signal OK : DeviceID={0}, DeviceName={1}", eventInfo.DeviceID, device.DeviceName));
                                                 break;
                                             default:
@@ -710,8 +703,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 Teldalia.Common.Generic.Utilities.SerializeXml<PTZActionRecord>(ptzActionRecord, out srcEventMessage);
 
                 _serverProxy.ProcessEvent(
-                       EventTypeEnum.CameraPTZAction,
-                       EventSourceType.Unknown,
+                       EventTypeEnum.PTZActionRecord,
+                       EventSourceType.Device,
                        _cameraPTZActionRecords[cameraID].Camera.DeviceID,
                        srcEventMessage,
                        DateTime.Now);

@@ -2,21 +2,11 @@ using System;
 using System.Collections.Concurrent;
 using System.Drawing.Imaging;
 using System.ServiceProcess;
-using Teldalia.Common.Data.Remoting.Database;
-using Teldalia.Common.Data.Remoting.Event;
-using Teldalia.Common.Data.Remoting.StorageServer;
-using Teldalia.Common.Data.Remoting.VideoAnalitics;
-using Teldalia.Common.Data.Remoting.Vms;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Events;
-using Teldalia.Common.LPR;
-using Teldalia.Common.VideoSystem.Library.Analitics;
-using Teldalia.Common.VideoSystem.Library.VideoCore;
-using Teldalia.Common.VideoSystem.Library.VideoNetCore;
+using Teldalia.Common.VideoSystem.Library;
 using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Servers.StorageServer.Interfaces;
-using DataTypeConvert = Teldalia.Servers.StorageServer.Generic.DataTypeConvert;
 
 namespace Teldalia.Servers.StorageServer.SubSystems
 {
@@ -72,27 +62,27 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             switch (dataChangeType)
             {
-                case TypeOfDataChange.Add:
+                case TypeOfDataChange.DataAdded:
                     Global.WriteLog("IVCPServer Added : ServerID={0}, IP={1}, PORT={2}",
                         server.ServerID, server.ServerIP, server.ServerPort);
                     // Add both creates the source and starts it; Update only recreates it, so a
                     // source that was stopped before an update stays stopped unless
                     // IVCPCreateSource starts it.
-                    Device.IVCPCreateSource(server.ServerID, server.ServerIP, server.ServerPort, server.UserID, server.Password);
-                    Device.IVCPStartSource(server.ServerID);
+                    VideoCore.Device.IVCPCreateSource(server.ServerID, server.ServerIP, server.ServerPort, server.UserID, server.Password);
+                    VideoCore.Device.IVCPStartSource(server.ServerID);
                     break;
-                case TypeOfDataChange.Update:
+                case TypeOfDataChange.DataUpdated:
                     Global.WriteLog("IVCPServer Updated : ServerID={0}, IP={1}, PORT={2}",
                         server.ServerID, server.ServerIP, server.ServerPort);
                     // Update passes the full current settings to IVCPCreateSource again rather
                     // than changing single fields, so the call has to accept a ServerID that
                     // already exists.
-                    Device.IVCPCreateSource(server.ServerID, server.ServerIP, server.ServerPort, server.UserID, server.Password);
+                    VideoCore.Device.IVCPCreateSource(server.ServerID, server.ServerIP, server.ServerPort, server.UserID, server.Password);
                     break;
-                case TypeOfDataChange.Delete:
+                case TypeOfDataChange.DataDeleted:
                     Global.WriteLog("IVCPServer Deleted : ServerID={0}, IP={1}, PORT={2}",
                         server.ServerID, server.ServerIP, server.ServerPort);
-                    Device.IVCPDeleteSource(server.ServerID);
+                    VideoCore.Device.IVCPDeleteSource(server.ServerID);
                     break;
             }            
         }
@@ -105,28 +95,28 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             switch (dataChangeType)
             {
-                case TypeOfDataChange.Add:
+                case TypeOfDataChange.DataAdded:
                     Global.WriteLog("IVCPDevice Added : ServerID={0}, CameraID={1}, DeviceID={2}",
                         server.ServerID, camera.CameraUID, camera.DeviceID);
                     // Order matters on Add: the device must be created under its server before it
                     // is opened, and opened before metadata is enabled for it.
-                    Device.IVCPCreateDevice(server.ServerID, camera.CameraUID, camera.DeviceID);
-                    Device.IVCPOpenDevice(camera.DeviceID);
-                    Device.IVCPEnableMetaData(camera.DeviceID, true);
+                    VideoCore.Device.IVCPCreateDevice(server.ServerID, camera.CameraUID, camera.DeviceID);
+                    VideoCore.Device.IVCPOpenDevice(camera.DeviceID);
+                    VideoCore.Device.IVCPEnableMetaData(camera.DeviceID, true);
                     break;
-                case TypeOfDataChange.Update:
+                case TypeOfDataChange.DataUpdated:
                     Global.WriteLog("IVCPDevice Updated : ServerID={0}, CameraID={1}, DeviceID={2}",
                         server.ServerID, camera.CameraUID, camera.DeviceID);
                     // Update only recreates the device mapping. It does not reopen the device or
                     // re-enable metadata, so these stay as they were before the update.
-                    Device.IVCPCreateDevice(server.ServerID, camera.CameraUID, camera.DeviceID);
+                    VideoCore.Device.IVCPCreateDevice(server.ServerID, camera.CameraUID, camera.DeviceID);
                     break;
-                case TypeOfDataChange.Delete:
+                case TypeOfDataChange.DataDeleted:
                     Global.WriteLog("IVCPDevice Deleted : ServerID={0}, CameraID={1}, DeviceID={2}",
                         server.ServerID, camera.CameraUID, camera.DeviceID);
                     // Removal is by DeviceID alone; the server and camera values are used only for
                     // the log line.
-                    Device.IVCPDeleteDevice(camera.DeviceID);
+                    VideoCore.Device.IVCPDeleteDevice(camera.DeviceID);
                     break;  
             }
         }

@@ -15,10 +15,10 @@ using System.Threading;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.Generic;
 
-using Teldalia.Common.VideoSystem.Types.StorageInformations;
+using static Teldalia.Common.VideoSystem.Types.StorageInformations;
 using Teldalia.Common.EventSystem;
 
-using Teldalia.Common.VideoSystem.Events.EventOfRecord;
+using static Teldalia.Common.VideoSystem.Events.EventOfRecord;
 using Teldalia.Common.Data;
 
 namespace Teldalia.Servers.StorageServer.SubSystems
@@ -112,7 +112,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
             switch (actionItem.ActionTypeEnum)
             {
-                case ActionTypeEnum.RecordStart:
+                case ActionTypeEnum.StartRecording:
                     {
                         Camera camera = actionItem.TargetCamera;
 
@@ -134,7 +134,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             {
                                 if (actionItem.RecordingScheduleID != 0)
                                 {
-                                    if (actionMessage.SourceEventMessage.EventType == EventTypeEnum.EVENTLOG_RECORD_MGR_START_SCHEDULED_RECORD)
+                                    if (actionMessage.SourceEventMessage.EventType == EventTypeEnum.ScheduleRecordingStarted)
                                     {
                                         result = StartNormalRecording(camera.DeviceID, actionItem.RecordingScheduleID);
                                     }
@@ -150,19 +150,19 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                     }
                     break;
-                case ActionTypeEnum.RecordStop:
+                case ActionTypeEnum.StopRecording:
                     {
                         Camera camera = actionItem.TargetCamera;
 
                         // RecordStop reads SourceEventMessage without a null check, unlike
                         // RecordStart.
-                        if ((camera != null) && (actionItem.RecordingScheduleID != 0) && (actionMessage.SourceEventMessage.EventType == EventTypeEnum.EVENTLOG_RECORD_MGR_STOP_SCHEDULED_RECORD))
+                        if ((camera != null) && (actionItem.RecordingScheduleID != 0) && (actionMessage.SourceEventMessage.EventType == EventTypeEnum.ScheduleRecordingStopped))
                         {
                             result = StopNormalRecording(camera.DeviceID, actionItem.RecordingScheduleID);
                         }
                     }
                     break;
-                case ActionTypeEnum.InstantRecordOn:
+                case ActionTypeEnum.StartInstantRecording:
                     {
                         Camera camera = actionItem.TargetCamera;
 
@@ -174,7 +174,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                     }
                     break;
-                case ActionTypeEnum.InstantRecordOff:
+                case ActionTypeEnum.StopInstantRecording:
                     {
                         Camera camera = actionItem.TargetCamera;
 
@@ -532,7 +532,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             switch (typeOfChange)
             {
-                case TypeOfDataChange.TypeOfDataChange_Deleted:
+                case TypeOfDataChange.DataDeleted:
                     {
                         switch (oldData.EntityType)
                         {
@@ -569,7 +569,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             switch (typeOfChange)
             {
-                case TypeOfDataChange.TypeOfDataChange_Added:
+                case TypeOfDataChange.DataAdded:
                     {
                         switch (newData.EntityType)
                         {
@@ -613,7 +613,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                     }
                     break;
-                case TypeOfDataChange.TypeOfDataChange_Changed:
+                case TypeOfDataChange.DataUpdated:
                     {
                         switch (newData.EntityType)
                         {
@@ -632,7 +632,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                     }
                     break;
-                case TypeOfDataChange.TypeOfDataChange_Deleted:
+                case TypeOfDataChange.DataDeleted:
                     {
                     }
                     break;
@@ -768,7 +768,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                     }
                     break;
-                case EntityType.LicenseCounter:
+                case EntityType.License:
                     // When the trial has ended and the licence is no longer a trial, every local
                     // camera is re-checked, user instant recordings are force-stopped and
                     // retention is applied again, since licence limits may change the days.
@@ -805,7 +805,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     break;
                 case EntityType.Audio:
                     break;
-                case EntityType.OnvifDevice:
+                case EntityType.StorageServer:
                     if (fieldChanges.ContainsKey("MaximumRecordDays"))
                     {
                         _dataStore.EnumChildDevice(delegate(EntityType entityType, TeldaliaBase childDevice)
@@ -950,11 +950,11 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             switch (ServiceID)
             {
-                case CoreServiceFileSystem.ID:
+                case CoreServiceFileSystem.ServiceID:
                     {
                         switch (EventID)
                         {
-                            case CoreServiceFileSystem.RecordEvent.RecordingStatusChanged:
+                            case (int)Teldalia.Common.VideoSystem.Events.EventOfRecord.EventIDs.RecordingStatusChanged:
                                 {
                                     RecordingStatusChanged evt = new RecordingStatusChanged(InputParameters);
 
@@ -969,7 +969,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     // The active instant list follows the recorder's reported save
                                     // mode. It is kept separate from _instantRecordingCameraList,
                                     // which holds the host that requested the recording.
-                                    if (evt.SaveMode == RecordSaveMode.InstantRecord)
+                                    if (evt.SaveMode == RecordSaveMode.Manual)
                                     {
                                         lock (_activeInstantRecordingCameraList)
                                         {
@@ -1011,7 +1011,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                                         camera.ResetInstantRecordCustomFields();
                                                         _dataStore.UpdateCustomField(camera);
 
-                                                        _serverProxy.ProcessEvent(EventTypeEnum.EVENTLOG_RECORD_MGR_INSTANT_RECORD_OFF, EventSourceType.EventSource_Camera, evt.DeviceID, "");
+                                                        _serverProxy.ProcessEvent(EventTypeEnum.InstantRecordingStopped, EventSourceType.Device, evt.DeviceID, "");
                                                     }
                                                 }
                                             }
@@ -1019,12 +1019,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     }
                                 }
                                 break;
-                            case CoreServiceFileSystem.RecordEvent.RecordingDriveChanged:
+                            case (int)Teldalia.Common.VideoSystem.Events.EventOfRecord.EventIDs.RecordingDriveChanged:
                                 {
                                     RecordingDriveChanged evt = new RecordingDriveChanged(InputParameters);
                                 }
                                 break;
-                            case CoreServiceFileSystem.FileEvent.FileAdded:
+                            case (int)Teldalia.Common.VideoSystem.Events.EventOfRecord.EventIDs.FileAdded:
                                 {
                                     FileAdded evt = new FileAdded(InputParameters);
 
@@ -1036,13 +1036,13 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     UpdateCurrentRecordDrive(evt.Filename);
 
                                     this._serverProxy.ProcessEvent(
-                                        EventTypeEnum.EVENTLOG_RECORD_MGR_FILE_ADD,
-                                        EventSourceType.EventSource_Server,
+                                        EventTypeEnum.RecordingFileAdded,
+                                        EventSourceType.Server,
                                         this._dataStore.GetCurrentServer().ServerID, evt.Filename);
 
                                 }
                                 break;
-                            case CoreServiceFileSystem.FileEvent.FileDeleted:
+                            case (int)Teldalia.Common.VideoSystem.Events.EventOfRecord.EventIDs.FileDeleted:
                                 {
                                     FileDeleted evt = new FileDeleted(InputParameters);
 
@@ -1052,12 +1052,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     }
 
                                     this._serverProxy.ProcessEvent(
-                                        EventTypeEnum.EVENTLOG_RECORD_MGR_FILE_DELETE,
-                                        EventSourceType.EventSource_Server,
+                                        EventTypeEnum.RecordingFileDeleted,
+                                        EventSourceType.Server,
                                         this._dataStore.GetCurrentServer().ServerID, evt.Filename);
                                 }
                                 break;
-                            case CoreServiceFileSystem.FileEvent.DirectoryAdded:
+                            case (int)Teldalia.Common.VideoSystem.Events.EventOfRecord.EventIDs.DirectoryAdded:
                                 {
                                     DirectoryAdded evt = new DirectoryAdded(InputParameters);
 
@@ -1067,12 +1067,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     }
 
                                     this._serverProxy.ProcessEvent(
-                                        EventTypeEnum.EVENTLOG_RECORD_MGR_DIRECTORY_ADD,
-                                        EventSourceType.EventSource_Server,
+                                        EventTypeEnum.RecordingFolderCreated,
+                                        EventSourceType.Server,
                                         this._dataStore.GetCurrentServer().ServerID, evt.Directoryname);
                                 }
                                 break;
-                            case CoreServiceFileSystem.FileEvent.DirectoryDeleted:
+                            case (int)Teldalia.Common.VideoSystem.Events.EventOfRecord.EventIDs.DirectoryDeleted:
                                 {
                                     DirectoryDeleted evt = new DirectoryDeleted(InputParameters);
 
@@ -1082,19 +1082,19 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     }
 
                                     this._serverProxy.ProcessEvent(
-                                        EventTypeEnum.EVENTLOG_RECORD_MGR_DIRECTORY_DELETE,
-                                        EventSourceType.EventSource_Server,
+                                        EventTypeEnum.RecordingFolderRemoved,
+                                        EventSourceType.Server,
                                         this._dataStore.GetCurrentServer().ServerID, evt.Directoryname);
                                 }
                                 break;
-                            case CoreServiceFileSystem.FileEvent.loadingStorage:
+                            case (int)Teldalia.Common.VideoSystem.Events.EventOfRecord.EventIDs.StorageLoading:
                                 {
                                     StorageLoading evt = new StorageLoading(InputParameters);
 
                                     Global.WriteLog("[FileSystem] Storage Loading({0}) : StorageID={1}, Directory={2}", evt.ScanMode, evt.StorageID, evt.RootPath);
                                 }
                                 break;
-                            case CoreServiceFileSystem.FileEvent.loadedStorage:
+                            case (int)Teldalia.Common.VideoSystem.Events.EventOfRecord.EventIDs.StorageLoaded:
                                 // Building StorageLoaded throws when no storage space has been
                                 // saved, so the exception is swallowed and the event is only
                                 // logged.
@@ -1182,7 +1182,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         #region Recording Storage management
         private void DisplayStorageInformation(RecordingStorage recordingStorage)
         {
-            RecordingSpaceCollection recordSpaces = _dataStore.GetEntityList<RecordingSpace>().Filter(RecordingSpace.FIELD_RecordingStorage_ID, recordingStorage.RecordingStorageID);
+            SortedBindingList<RecordingSpace> recordSpaces = _dataStore.GetEntityList<RecordingSpace>().Filter(EntityField.RecordingSpace_RecordingStorageID, recordingStorage.RecordingStorageID);
 
             Global.WriteLog("=============================================================");
             Global.WriteLog(" Storage Path : {0}", recordingStorage.RootPath);
@@ -1320,7 +1320,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         // devices and set pre-recording, then load, then open the recorder.
                         // _isFileSystemLoaded is set only at the very end, so device add and
                         // delete events that arrive earlier are ignored.
-                        _recordingService.OpenFileSystem(0, CoreServiceFileSystem.FileSystemOpenMode.Fresh);
+                        _recordingService.OpenFileSystem(0, CoreServiceFileSystem.FileSystemOpenMode.Recording);
                         Global.WriteLog("Open File System Success!");
 
                     }
@@ -1606,7 +1606,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         public bool DeleteDevice(int deviceID)
         {
             //Device 객체가 넘어오지 않기 때문에 GetEntityList 로 찾아오는것으로 변경
-            Camera camera = _dataStore.GetEntityList<Camera>().Find(Device.FIELD_CameraDeviceID, deviceID);
+            Camera camera = _dataStore.GetEntityList<Camera>().Find(EntityField.Camera_DeviceID, deviceID);
 
             if (camera != null)
             {
@@ -1759,7 +1759,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     // has gone up.
                                     _actionRecordingSchedules.Add(recordingScheduleID, recordingSchedule.Clone());
 
-                                    this._serverProxy.ProcessEvent(EventTypeEnum.EVENTLOG_RECORD_MGR_RUN_CONTINUOUS, EventSourceType.EventSource_Camera, deviceID, "");
+                                    this._serverProxy.ProcessEvent(EventTypeEnum.ScheduleRecordingStarted, EventSourceType.Device, deviceID, "");
 
                                     Global.WriteLog("Started continuous recording [ DeviceID={0}, Name={1} ]", deviceID, device.DeviceName);
 
@@ -1829,7 +1829,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 _actionRecordingSchedules.Remove(recordingScheduleID);
                             }
 
-                            this._serverProxy.ProcessEvent(EventTypeEnum.EVENTLOG_RECORD_MGR_STOP_CONTINUOUS, EventSourceType.EventSource_Camera, deviceID, "");
+                            this._serverProxy.ProcessEvent(EventTypeEnum.ScheduleRecordingStopped, EventSourceType.Device, deviceID, "");
                         }
                     }
                     else
@@ -1862,12 +1862,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             {
                 // Both start and stop check for the VIEW_LIVE permission, while the exception
                 // reports RECORD_START.
-                if ((remoteHost != null) && (remoteHost.HasDevicePermission(PermissionsEnum.VIEW_LIVE, deviceID) == false))
+                if ((remoteHost != null) && (remoteHost.HasDevicePermission(PermissionsEnum.Device_AccessDevice, deviceID) == false))
                 {
                     throw new VideoSystemException(
-                            VideoSystemExceptionCode.NoAccessRights
+                            VideoSystemExceptionCode.PermissionDenind
                             , "Can't start instant recording because no permitted.",
-                            4, (int)PermissionsEnum.RECORD_START);
+                            4, (int)PermissionsEnum.Device_InstantRecording);
                 }
 
                 // username or Channel 정보가 중간에 null 이거나 empty 로 바뀔수 있으므로 lock에 의존하지 않는 변수 선정 필요함
@@ -1891,9 +1891,9 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             else if (oldRemoteHost.HostID != remoteHost.HostID && oldRemoteHost.GetInstantRecordAccessLevel(deviceID) <= remoteHost.GetInstantRecordAccessLevel(deviceID))
                             {
                                 throw new VideoSystemException(
-                                    VideoSystemExceptionCode.AlreadyWorking
+                                    VideoSystemExceptionCode.GeneralCommandFail
                                     , "Can't start instant recording because already started by anoher user",
-                                    4, (int)PermissionsEnum.RECORD_START);
+                                    4, (int)PermissionsEnum.Device_InstantRecording);
                             }
                         }
                     }
@@ -1945,32 +1945,32 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     _dataStore.UpdateCustomField(camera);
                                 }
 
-                                this._serverProxy.ProcessEvent(EventTypeEnum.EVENTLOG_RECORD_MGR_INSTANT_RECORD_ON, EventSourceType.EventSource_Camera, deviceID, "");
+                                this._serverProxy.ProcessEvent(EventTypeEnum.InstantRecordingStarted, EventSourceType.Device, deviceID, "");
 
                                 return true;
                             }
                             else
                             {
                                 throw new VideoSystemException(
-                                VideoSystemExceptionCode.Failed
+                                VideoSystemExceptionCode.GeneralCommandFail
                                 , "Does started instant recording on library.",
-                                4, (int)PermissionsEnum.RECORD_STOP);
+                                4, (int)PermissionsEnum.Device_InstantRecording);
                             }
                         }
                         else
                         {
                             throw new VideoSystemException(
-                                VideoSystemExceptionCode.InvalidParameter
+                                VideoSystemExceptionCode.InvalidParamter
                                 , "Can't start instant recording because camera is invalid.",
-                                4, (int)PermissionsEnum.RECORD_START);
+                                4, (int)PermissionsEnum.Device_InstantRecording);
                         }
                     }
                     else
                     {
                         throw new VideoSystemException(
-                            VideoSystemExceptionCode.InvalidParameter
+                            VideoSystemExceptionCode.InvalidParamter
                             , "Can't start instant recording because device is invalid.",
-                            4, (int)PermissionsEnum.RECORD_START);
+                            4, (int)PermissionsEnum.Device_InstantRecording);
                     }
                 }
             }
@@ -2002,12 +2002,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             try
             {
-                if ((remoteHost != null) && (forceStop == false) && (remoteHost.HasDevicePermission(PermissionsEnum.VIEW_LIVE, deviceID) == false))
+                if ((remoteHost != null) && (forceStop == false) && (remoteHost.HasDevicePermission(PermissionsEnum.Device_AccessDevice, deviceID) == false))
                 {
                     throw new VideoSystemException(
-                        VideoSystemExceptionCode.NoAccessRights
+                        VideoSystemExceptionCode.PermissionDenind
                         , "Can't stop instant recording because no permitted.",
-                        4, (int)PermissionsEnum.RECORD_STOP);
+                        4, (int)PermissionsEnum.Device_InstantRecording);
                 }
 
                 lock (_instantRecordingCameraList)
@@ -2025,9 +2025,9 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         if (forceStop == false)
                         {
                             throw new VideoSystemException(
-                                    VideoSystemExceptionCode.Failed,
+                                    VideoSystemExceptionCode.GeneralCommandFail,
                                     "Camera was not started instant recording.",
-                                    4, (int)PermissionsEnum.RECORD_STOP);
+                                    4, (int)PermissionsEnum.Device_InstantRecording);
                         }
 
                     }
@@ -2044,16 +2044,16 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         {
                             // 원격에서 시작 됬으면 로컬에서 끌 수 없다.
                             throw new VideoSystemException(
-                            VideoSystemExceptionCode.AlreadyWorking
+                            VideoSystemExceptionCode.GeneralCommandFail
                             , "Can't stop instant recording because system request is low priority then started user.",
-                            4, (int)PermissionsEnum.RECORD_STOP);
+                            4, (int)PermissionsEnum.Device_InstantRecording);
                         }
                         else if (oldRemoteHost.HostID != remoteHost.HostID && oldRemoteHost.GetInstantRecordAccessLevel(deviceID) <= remoteHost.GetInstantRecordAccessLevel(deviceID))
                         {
                             throw new VideoSystemException(
-                            VideoSystemExceptionCode.AlreadyWorking
+                            VideoSystemExceptionCode.GeneralCommandFail
                             , "Can't stop instant recording because user level is low then started user",
-                            4, (int)PermissionsEnum.RECORD_STOP);
+                            4, (int)PermissionsEnum.Device_InstantRecording);
                         }
                     }
 
@@ -2065,7 +2065,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         {
                             UpdateCustromFieldForInstantStop(deviceID);
 
-                            this._serverProxy.ProcessEvent(EventTypeEnum.EVENTLOG_RECORD_MGR_INSTANT_RECORD_OFF, EventSourceType.EventSource_Camera, deviceID, "");
+                            this._serverProxy.ProcessEvent(EventTypeEnum.InstantRecordingStopped, EventSourceType.Device, deviceID, "");
 
                             // The entry is removed only after the recorder reports success. If the
                             // stop fails, the host stays the owner.
@@ -2076,17 +2076,17 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         else
                         {
                             throw new VideoSystemException(
-                            VideoSystemExceptionCode.Failed
+                            VideoSystemExceptionCode.GeneralCommandFail
                             , "Does stopped instant recording on library.",
-                            4, (int)PermissionsEnum.RECORD_STOP);
+                            4, (int)PermissionsEnum.Device_InstantRecording);
                         }
                     }
                     else
                     {
                         throw new VideoSystemException(
-                        VideoSystemExceptionCode.InvalidParameter
+                        VideoSystemExceptionCode.InvalidParamter
                         , "Can't stop instant recording because device is invalid.",
-                        4, (int)PermissionsEnum.RECORD_STOP);
+                        4, (int)PermissionsEnum.Device_InstantRecording);
                     }
                 }
             }

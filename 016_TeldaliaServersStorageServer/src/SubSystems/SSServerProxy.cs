@@ -332,8 +332,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                     // Turns on the DataRead and DataWrite callbacks once all the core services
                     // above are running.
-                    VideoCore.Core.EnableCallback(CallbackType.DataRead, true);
-                    VideoCore.Core.EnableCallback(CallbackType.DataWrite, true);
+                    VideoCore.Core.EnableCallback(CallbackType.FireEvent, true);
+                    VideoCore.Core.EnableCallback(CallbackType.AsyncResult, true);
 
                     Global.WriteLog("StorageServerPath=" + GlobalProperties.StorageServerPath);
 
@@ -580,7 +580,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             }
             catch (Exception e)
             {
-                LogWriter.WriteLogEntry(e, LogType.FileSystemOnly);
+                LogWriter.WriteLogEntry(e, LogType.File);
             }
         }
 
@@ -1087,7 +1087,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             // IDs of storage servers whose IP devices this server covers through a failover
             // record. Their devices, cameras and relays are treated as local during the sync.
             List<int> failoverSStoCurrentSS = new List<int>();
-            SortedBindingList<SSFailover> failoverEntities = _dataStore.GetEntityList<SSFailover>().Filter(SSFailover.FN_STORAGESERVERID, thisServer.StorageServerID);
+            SortedBindingList<SSFailover> failoverEntities = _dataStore.GetEntityList<SSFailover>().Filter(EntityField.SSFailover_StorageServerID, thisServer.StorageServerID);
             foreach (SSFailover failover in failoverEntities)
             {
                 // An entry is added only when its ID already equals this server's own ID, so the
@@ -1669,7 +1669,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             }
             catch (Exception e)
             {
-                LogWriter.WriteLogEntry("  SSMonitorProxy.GetServiceStatus", "", e, LogType.FileSystemOnly);
+                LogWriter.WriteLogEntry("  SSMonitorProxy.GetServiceStatus", "", e, LogType.File, false, false);
                 string ip = NetUtilities.GetFirstIPv4AddressString(string.Empty);
                 // If the error path cannot find a usable address, it reports "UNKNOWN IP" instead
                 // of an empty or loopback one.
@@ -1983,7 +1983,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             {
                 switch (actionItem.ActionTypeEnum)
                 {
-                    case ActionTypeEnum.PlayAlarmSoundOnServer:
+                    case ActionTypeEnum.PlaySoundtoServer:
                         // Plays only when the action targets this server. GetCurrentServer
                         // returning null throws here, and the outer catch turns that into false.
                         if (actionItem.ServerID > 0 && actionItem.ServerID == _dataStore.GetCurrentServer().ID)
@@ -2009,7 +2009,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                         break;
 
-                    case ActionTypeEnum.PlayAlarmSoundOnDevice:
+                    case ActionTypeEnum.PlaySoundtoDevice:
                         if (actionItem.DeviceID > 0)
                         {
                             Device device = _dataStore.FindEntityByID<Device>(actionItem.DeviceID);
@@ -2401,7 +2401,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         server.StorageServer.StorageServerInfo = _storageServerInfo.SerializeXml;
                         _dataStore.UpdateCustomField(server.StorageServer);
                         _isUpdateLocalInfo = true;
-                        LogWriter.WriteLogEntry("Update Storage Server Local Information", LogType.FileSystemOnly);
+                        LogWriter.WriteLogEntry("Update Storage Server Local Information", LogType.File);
                     }
 
                     ProcessStatusInfo ret = GetServiceStatus();
@@ -2462,14 +2462,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             currentProc.PagedSystemMemorySize64,
                             currentProc.PeakPagedMemorySize64,
                             currentProc.PeakVirtualMemorySize64),
-                            LogType.FileSystemOnly);
+                            LogType.File);
                     }
                 }
                 catch (Exception e)
                 {
                     if (!(e is ThreadAbortException))
                     {
-                        LogWriter.WriteLogEntry(e, LogType.FileSystemOnly);
+                        LogWriter.WriteLogEntry(e, LogType.File);
                     }
                 }
 
@@ -2537,7 +2537,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 {
                     switch (evtArgs.ChangeType)
                     {
-                        case TypeOfDataChange.Addition:
+                        case TypeOfDataChange.DataAdded:
                             if (evtArgs.Entity != null)
                             {
                                 resetStandBySystem = true;
@@ -2557,7 +2557,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 EnumSubSystems(deviceAddingHandler);
                             }
                             break;
-                        case TypeOfDataChange.Update:
+                        case TypeOfDataChange.DataUpdated:
                             try
                             {
                                 // Changes to custom fields only, and alarm inputs or outputs, skip
@@ -2565,7 +2565,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 // still notified.
                                 if (!evtArgs.ChangeSet.IsCustomFieldChangeOnly)
                                 {
-                                    if (evtArgs.EntityType != EntityType.AlarmInput && evtArgs.EntityType != EntityType.AlarmOutput)
+                                    if (evtArgs.EntityType != EntityType.Sensor && evtArgs.EntityType != EntityType.Relay)
                                     {
                                         resetStandBySystem = true;
                                         ProcessEntityUpdate(evtArgs.Entity, evtArgs.ChangeSet);
@@ -2593,7 +2593,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             }
 
                             break;
-                        case TypeOfDataChange.Deletion:
+                        case TypeOfDataChange.DataDeleted:
                             resetStandBySystem = true;
                             ProcessEntityDeleted(evtArgs.EntityType, evtArgs.EntityID);
                             if (deviceDeletedHandler == null)
@@ -2644,7 +2644,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         StreamingRelayServer relayServer = (StreamingRelayServer)entity;
                         if (relayServer.StorageServerID == _dataStore.GetCurrentStorageServer().StorageServerID)
                         {
-                            RetCode ret = VideoCore.Server.AddStreamingRelaySetting(relayServer.StreamingRelayServerID,
+                            CommandResult ret = VideoCore.Server.AddStreamingRelaySetting(relayServer.StreamingRelayServerID,
                                 relayServer.RelayServerLocalAdress, relayServer.RelayServerPublicAddress, relayServer.RelayServerPort);
                             if (ret.Context.IsSucceed())
                             {
@@ -2672,8 +2672,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                     // Either of the two attribute names for the health-check interval triggers a
                     // restart. Any other setting is ignored.
-                    if (setting.Attribute != ServerSettingsManagerBase<ServerSetting>.GetAttributeName(StorageServerSettingNames.StorageServer, ServerSettingKeys.HealthCheckInterval) &&
-                        setting.Attribute != ServerSettingsManagerBase<ServerSetting>.GetAttributeName(StorageServerSettingNames.HealthCheck, ServerSettingKeys.HealthCheckInterval))
+                    if (setting.Attribute != ServerSettingsManagerBase<ServerSetting>.GetAttributeName(StorageServerSettingNames.HealthCheckInterval, ServerSettingKeys.StorageServer) &&
+                        setting.Attribute != ServerSettingsManagerBase<ServerSetting>.GetAttributeName(StorageServerSettingNames.HealthCheckInterval, ServerSettingKeys.General))
                     {
                         return;
                     }
@@ -2776,8 +2776,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         return;
                     }
 
-                    if (setting.Attribute != ServerSettingsManagerBase<ServerSetting>.GetAttributeName(StorageServerSettingNames.StorageServer, ServerSettingKeys.HealthCheckInterval) &&
-                        setting.Attribute != ServerSettingsManagerBase<ServerSetting>.GetAttributeName(StorageServerSettingNames.HealthCheck, ServerSettingKeys.HealthCheckInterval))
+                    if (setting.Attribute != ServerSettingsManagerBase<ServerSetting>.GetAttributeName(StorageServerSettingNames.HealthCheckInterval, ServerSettingKeys.StorageServer) &&
+                        setting.Attribute != ServerSettingsManagerBase<ServerSetting>.GetAttributeName(StorageServerSettingNames.HealthCheckInterval, ServerSettingKeys.General))
                     {
                         return;
                     }
@@ -2801,7 +2801,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             {
                 switch (eventArg.DataChangeType)
                 {
-                    case TypeOfDataChange.Addition:
+                    case TypeOfDataChange.DataAdded:
                         if (eventArg.ChangedEntities == null)
                         {
                             return;
@@ -2821,7 +2821,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                         break;
 
-                    case TypeOfDataChange.Update:
+                    case TypeOfDataChange.DataUpdated:
                         if (eventArg.UpdateChanges == null)
                         {
                             return;
@@ -2844,7 +2844,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
 
                         break;
-                    case TypeOfDataChange.Deletion:
+                    case TypeOfDataChange.DataDeleted:
                         if (eventArg.DeletedEntities == null)
                         {
                             return;
@@ -2941,7 +2941,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             switch (typeOfChange)
             {
-                case TypeOfDataChange.Addition:
+                case TypeOfDataChange.DataAdded:
                     switch(newData.EntityType)
                     {
                         case EntityType.Audio:
@@ -2953,7 +2953,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     }                    
                     break;
 
-                case TypeOfDataChange.Update:
+                case TypeOfDataChange.DataUpdated:
                     switch (newData.EntityType)
                     {
                         case EntityType.Audio:
@@ -3016,7 +3016,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 {
                     scheduleChangedHandle = delegate(ISSBaseSubSystem subSystem)
                     {
-                        subSystem.OnScheduleChanged(schedule, (int)e.EventType == (int)EventTypeEnum.ScheduleBegin, e.TimeZoneID);
+                        subSystem.OnScheduleChanged(schedule, (int)e.EventType == (int)EventTypeEnum.ScheduleRise, e.TimeZoneID);
                         return true;
                     };
                 }
@@ -3156,15 +3156,15 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             try
             {
-                if (command.ServiceID == (int)ServiceType.AVDevice)
+                if (command.ServiceID == CoreServiceDevice.ServiceID)
                 {
-                    if (command.CommandID == (int)CommandType.AVDevice_PTZControl)
+                    if (command.CommandID == (int)CoreServiceDevice.CommandIDs.ControlPanTilt)
                     {
                         int deviceID = command.InputParameters.GetAsInteger("DeviceID");
                         string cmd = command.InputParameters.GetAsString("Command");
                         // An unknown command name throws, and the catch below logs it.
                         PTZCommand c = (PTZCommand)Enum.Parse(typeof(PTZCommand), cmd, true);
-                        if (c == PTZCommand.GetCurrentPosition)
+                        if (c == PTZCommand.GetPosXY)
                         {
                             sAbsCurrentPositionInfo position = new sAbsCurrentPositionInfo();
                             position.nPan = resultParameters.AsInteger("AbsoluteX", -1);

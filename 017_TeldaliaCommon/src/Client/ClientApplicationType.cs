@@ -24,6 +24,8 @@ namespace Teldalia.Common.Client
 		BackupViewer,
 		SimpleViewer,
 		SmartPolice,
+		Gis,
+		ArchiveWatchdog,
 		/// <summary>
 		/// Mobile and ExternalClient have fixed values. New members added after SimpleViewer
 		/// continue from 21.

@@ -8,13 +8,11 @@ using Teldalia.Common.Generic;
 using Teldalia.Common.Data;
 using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Common.VideoSystem.Services;
-using Teldalia.Common.VideoSystem.Library.VideoCore;
+using Teldalia.Common.VideoSystem.Library;
 using Teldalia.Common.VideoSystem.Interfaces;
 
-using Teldalia.Servers.Common.Library.Services;
 using Teldalia.Servers.StorageServer.Services.VideoService;
 using Teldalia.Servers.StorageServer.Interfaces;
-using Teldalia.Servers.StorageServer.Library.VideoStorage;
 
 namespace Teldalia.Servers.StorageServer.Services.VideoService
 {
@@ -54,8 +52,8 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 
                     switch (StorageInfoKind)
                     {
-                        case CoreServiceVideoSystem.StorageInfoEnum.LocalDrive:
-                        case CoreServiceVideoSystem.StorageInfoEnum.NetworkDrive:
+                        case CoreServiceVideoSystem.StorageInfoEnum.LocalDiskInfo:
+                        case CoreServiceVideoSystem.StorageInfoEnum.NetworkDriveInfo:
 
                             VideoCore.Core.LogonToLocalSystem();
 
@@ -63,11 +61,11 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 
                             Teldalia.Common.Entities.StorageServer rtnCurrentStorageServer = _dataStore.GetCurrentStorageServer();
 
-                            if (StorageInfoKind == CoreServiceVideoSystem.StorageInfoEnum.LocalDrive)
+                            if (StorageInfoKind == CoreServiceVideoSystem.StorageInfoEnum.LocalDiskInfo)
                             {
                                 theStorageInformations.BuildLocalStorages(new DriveType[] { DriveType.Fixed, DriveType.Removable });
                             }
-                            else if (StorageInfoKind == CoreServiceVideoSystem.StorageInfoEnum.NetworkDrive)
+                            else if (StorageInfoKind == CoreServiceVideoSystem.StorageInfoEnum.NetworkDriveInfo)
                             {
                                 theStorageInformations.BuildLocalStorages(new DriveType[] { DriveType.Network });
                             }
@@ -83,7 +81,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
                                 }
                             }
 
-                            if (StorageInfoKind == CoreServiceVideoSystem.StorageInfoEnum.NetworkDrive)
+                            if (StorageInfoKind == CoreServiceVideoSystem.StorageInfoEnum.NetworkDriveInfo)
                             {
                                 if (InputParameters.IsContainValue("NetworkPath"))
                                 {
@@ -185,7 +183,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 
                     if (findDevice == null)
                     {
-                        LogWriter.WriteLogEntry(string.Format("FindRecordData ERROR : Device not found! [DeviceID={0}]", findDevID), LogType.FILE);
+                        LogWriter.WriteLogEntry(string.Format("FindRecordData ERROR : Device not found! [DeviceID={0}]", findDevID), LogType.File);
                         rtnResult.Context = CommandContext.NewErrorContext(255, CommandID);
                         return rtnResult;
                     }
@@ -194,7 +192,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
                     DateTime EndTime = BasicTypes.StringToDateTime(InputParameters.GetAsString("EndTime"));
                     BasicTypes.RecordFileType recordFileType = (BasicTypes.RecordFileType)InputParameters.GetAsInteger("RecordFileType");
 
-                    LogWriter.WriteLogEntry(string.Format("FindRecordData START : [DeviceID={0}, DeviceName={1}, StartTime={2}, EndTime={3}]", findDevID, findDevice.DeviceName, StartTime.ToLocalTime(), EndTime.ToLocalTime()), LogType.FILE);
+                    LogWriter.WriteLogEntry(string.Format("FindRecordData START : [DeviceID={0}, DeviceName={1}, StartTime={2}, EndTime={3}]", findDevID, findDevice.DeviceName, StartTime.ToLocalTime(), EndTime.ToLocalTime()), LogType.File);
 
                     VideoCore.Core.LogonToLocalSystem();
 
@@ -204,7 +202,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
                     retrunFileInfoList.FileInformations = new List<FileInformation>();
                     ulong detailFileSize = 0;
 
-                    if (recordFileType == BasicTypes.RecordFileType.RECORD_FILE)
+                    if (recordFileType == BasicTypes.RecordFileType.Video)
                     {
                         VideoCore.FileSystem.QueryRecordFileList(0, findDevID, StartTime, EndTime, out rtnFilePathList);
 
@@ -221,13 +219,13 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
                             }
                             catch (Exception ex)
                             {
-                                LogWriter.WriteLogEntry(strFilePath, ex, LogType.FILE);
+                                LogWriter.WriteLogEntry(strFilePath, ex, LogType.File);
                             }
                         }
 
-                        LogWriter.WriteLogEntry(string.Format("FindRecordData END : [DeviceID={0}, DeviceName={1}, StartTime={2}, EndTime={3}, File Count={4}, File Size={5}]", findDevID, findDevice.DeviceName, StartTime.ToLocalTime(), EndTime.ToLocalTime(), retrunFileInfoList.FileInformations.Count, detailFileSize), LogType.FILE);
+                        LogWriter.WriteLogEntry(string.Format("FindRecordData END : [DeviceID={0}, DeviceName={1}, StartTime={2}, EndTime={3}, File Count={4}, File Size={5}]", findDevID, findDevice.DeviceName, StartTime.ToLocalTime(), EndTime.ToLocalTime(), retrunFileInfoList.FileInformations.Count, detailFileSize), LogType.File);
                     }
-                    else if (recordFileType == BasicTypes.RecordFileType.BUFFER_FILE)
+                    else if (recordFileType == BasicTypes.RecordFileType.Image)
                     {
                         string relativeFolderPath = InputParameters.GetAsString("RelativeFolderPath");
                         BasicTypes.PictureType pictureType = (BasicTypes.PictureType)InputParameters.GetAsInteger("PictureType");
@@ -250,7 +248,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 
                                     for (DateTime dt = StartTime; dt <= EndTime; dt += TimeSpan.FromSeconds(1))
                                     {
-                                        combinePath = System.IO.Path.Combine(folderPath, string.Format("{0}.{1}", dt.ToString("yyyyMMddHHmmss"), pictureType == BasicTypes.PictureType.BITMAP ? "bmp" : "jpg"));
+                                        combinePath = System.IO.Path.Combine(folderPath, string.Format("{0}.{1}", dt.ToString("yyyyMMddHHmmss"), pictureType == BasicTypes.PictureType.Bitmap ? "bmp" : "jpg"));
 
                                         if (System.IO.File.Exists(combinePath))
                                         {

@@ -5,8 +5,7 @@ using System.Collections.Generic;
 using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using Teldalia.Common.VideoSystem.Events.EventOfDevice;
-using Teldalia.Servers.StorageServer.Library.VideoAnalysis;
+using Event = Teldalia.Common.VideoSystem.Events.EventOfDevice.Event;
 using Teldalia.Common.Generic;
 namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
 {
@@ -114,7 +113,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                 }
 
 
-                if (evt.Event.Status == Teldalia.Common.VideoSystem.Library.VideoAnalysis.UDPVCA5.VCAStatusEnum.DATA_OBJECT_ACTIVE)
+                if (evt.Event.Status == Teldalia.Common.VideoSystem.Library.VideoAnalysis.UDPVCA5.VCAStatusEnum.Start)
                 {
                     if (CheckIgnoreObject(anEvent.VCAClass.VCA.Object))
                     {
