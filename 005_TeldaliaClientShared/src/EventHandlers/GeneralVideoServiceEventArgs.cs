@@ -7,6 +7,8 @@ using Teldalia.Common.VideoSystem.Types;
 
 namespace Teldalia.Client.Shared.EventHandlers
 {
+    public delegate void GeneralVideoServiceEventHandler(object sender, GeneralVideoServiceEventArgs e);
+
     /// <summary>
     /// Exposes the outcome of a video service command from its CommandContext.
     /// </summary>
@@ -35,8 +37,8 @@ namespace Teldalia.Client.Shared.EventHandlers
         {
             get
             {
-                // Only ContextState.OK counts as success; every other state reports failure.
-                if (this._commandContext.State == CommandContext.ContextState.OK)
+                // Only ContextState.Success counts as success; every other state reports failure.
+                if (this._commandContext.State == CommandContext.ContextState.Success)
                 {
                     return true;
                 }

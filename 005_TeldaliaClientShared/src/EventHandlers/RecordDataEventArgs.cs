@@ -4,6 +4,8 @@ using System.Collections.Generic;
 
 namespace Teldalia.Client.Shared.EventHandlers
 {
+    public delegate void RecordDataEventHandler(object sender, RecordDataEventArgs e);
+
     /// <summary>
     /// Result of a recording lookup for one context and device. IsSucceed shows which constructor
     /// built it.

@@ -1,10 +1,12 @@
 using System;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Events.ResultOfStreaming;
+using static Teldalia.Common.VideoSystem.Events.ResultOfStreaming;
 using Teldalia.Common.Entities;
 
 namespace Teldalia.Client.Shared.EventHandlers
 {
+    public delegate void SeekEventEventHandler(object sender, SeekEventEventArgs e);
+
     /// <summary>
     /// Wraps a seek command and its result. Every result getter copes with a null seekResult by
     /// returning a default value.
@@ -41,15 +43,15 @@ namespace Teldalia.Client.Shared.EventHandlers
         # region Public Properties
         
         /// <summary>
-        /// Cancelled counts as an error just like Failed. The context state is read on every call,
+        /// Timeout counts as an error just like Error. The context state is read on every call,
         /// not captured at construction.
         /// </summary>
         public bool IsError
         {
             get
             {
-                if (_command.Context.State == CommandContext.ContextState.Failed ||
-                    _command.Context.State == CommandContext.ContextState.Cancelled)
+                if (_command.Context.State == CommandContext.ContextState.Error ||
+                    _command.Context.State == CommandContext.ContextState.Timeout)
                 {
                     return true;
                 }
@@ -68,7 +70,7 @@ namespace Teldalia.Client.Shared.EventHandlers
             {
                 // The raw ID is cast without a range check, so an ID outside the enum yields an
                 // unnamed enum value.
-                if (_seekResult == null) return EventTypeEnum.UnDefined;
+                if (_seekResult == null) return EventTypeEnum.Undefined;
                 return (EventTypeEnum)_seekResult.EventTypeID;
             }
         }

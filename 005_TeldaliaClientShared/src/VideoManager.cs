@@ -1,0 +1,1191 @@
+using System;
+using System.Collections.Generic;
+
+using Teldalia.Common.Data;
+using Teldalia.Common.Entities;
+using Teldalia.Common.Generic;
+using Teldalia.Common.Interfaces;
+using Teldalia.Common.VideoSystem;
+using Teldalia.Common.VideoSystem.Events;
+using Teldalia.Common.VideoSystem.Interfaces;
+using Teldalia.Common.VideoSystem.Services;
+using Teldalia.Common.VideoSystem.Types;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
+
+using Teldalia.Client.Shared.EventHandlers;
+
+namespace Teldalia.Client.Shared
+{
+    /// <summary>
+    /// The client's video manager. The local services drive the video engine of this process
+    /// (VideoAdapterCOM); the remote services go through the Media Control Server's video service
+    /// when one is given, and to the local engine otherwise. Sessions and devices are opened on the
+    /// remote side first and then mirrored locally, the way SessionDataSource does it.
+    /// </summary>
+    public class VideoManager : VideoManagerBase
+    {
+        #region Fields
+
+        /// <summary>
+        /// Lifetime in milliseconds of the commands sent to the remote video service.
+        /// </summary>
+        private const int RemoteLifeTime = 5000;
+
+        private IDataStore dataStore;
+        private IVideoService videoService;
+        private IBranelorEventService eventService;
+        private VideoAdapterNETClient remoteVideoAdapter;
+
+        private CoreService localCoreService = new CoreService();
+        private CoreServiceDevice localDeviceService = new CoreServiceDevice();
+        private CoreServiceStreaming localStreamService = new CoreServiceStreaming();
+        private CoreServiceDisplay localDisplayService = new CoreServiceDisplay();
+        private CoreServiceFileSystem localFileService = new CoreServiceFileSystem();
+        private CoreServiceDevice remoteDeviceService = new CoreServiceDevice();
+        private CoreServiceStreaming remoteStreamService = new CoreServiceStreaming();
+
+        private bool isLocalServiceStarted = false;
+        private bool isDisplayServiceStarted = false;
+        private bool isRemoteServiceStarted = false;
+        private bool autoSelectHighResolution = false;
+
+        private object lockObject = new object();
+        private int liveSessionID = -1;
+        private Dictionary<int, SessionType> sessionTypes = new Dictionary<int, SessionType>();
+        // sessionID -> source IDs started for that session
+        private Dictionary<int, List<int>> sessionSources = new Dictionary<int, List<int>>();
+        // audio device ID -> session ID
+        private Dictionary<int, int> audioInSessions = new Dictionary<int, int>();
+        private Dictionary<int, int> audioOutSessions = new Dictionary<int, int>();
+
+        private VideoAdapterBase.OnFiredEventHandler onFireEventHandler;
+        private VideoAdapterBase.OnAsyncResultHandler onResultHandler;
+
+        #endregion
+
+        #region Events
+
+        public event StreamStatusEventHandler StreamStatusChanged;
+        public event SeekEventEventHandler SeekEventResultReceived;
+        public event TalkListenEventHandler TalkListenErrorEvent;
+        public event StartAudioEventHandler StartAudioErrorEvent;
+        public event StreamAudioDataEventHandler StreamAudioDataCaptured;
+        public event EventHandler<GeneralStreamEventArgs> StopAllSourceRequested;
+
+        #endregion
+
+        #region Constructors
+
+        public VideoManager()
+            : this(null, null, null)
+        {
+        }
+
+        /// <summary>
+        /// videoService is the Media Control Server's video service; without it the remote
+        /// services use the local engine as well.
+        /// </summary>
+        public VideoManager(IDataStore dataStore, IVideoService videoService, IBranelorEventService eventService)
+        {
+            this.dataStore = dataStore;
+            this.videoService = videoService;
+            this.eventService = eventService;
+
+            VideoAdapterBase localAdapter = VideoAdapterCOM.Instance;
+            localCoreService.teldaliaCore = localAdapter;
+            localDeviceService.teldaliaCore = localAdapter;
+            localStreamService.teldaliaCore = localAdapter;
+            localDisplayService.teldaliaCore = localAdapter;
+            localFileService.teldaliaCore = localAdapter;
+
+            onFireEventHandler = new VideoAdapterBase.OnFiredEventHandler(Adapter_OnFireEvent);
+            onResultHandler = new VideoAdapterBase.OnAsyncResultHandler(Adapter_OnResult);
+            localAdapter.OnFireEvent += onFireEventHandler;
+            localAdapter.OnResult += onResultHandler;
+
+            if (videoService != null)
+            {
+                remoteVideoAdapter = new VideoAdapterNETClient();
+                remoteVideoAdapter.Initialize(videoService);
+                remoteVideoAdapter.OnFireEvent += onFireEventHandler;
+                remoteVideoAdapter.OnResult += onResultHandler;
+
+                remoteDeviceService.teldaliaCore = remoteVideoAdapter;
+                remoteStreamService.teldaliaCore = remoteVideoAdapter;
+                remoteDeviceService.DefaultLifeTime = RemoteLifeTime;
+                remoteStreamService.DefaultLifeTime = RemoteLifeTime;
+            }
+            else
+            {
+                remoteDeviceService.teldaliaCore = localAdapter;
+                remoteStreamService.teldaliaCore = localAdapter;
+            }
+        }
+
+        #endregion
+
+        #region Properties
+
+        public IDataStore DataStore { get { return dataStore; } }
+
+        public IBranelorEventService EventService
+        {
+            get { return eventService; }
+            set { eventService = value; }
+        }
+
+        public VideoAdapterBase LocalVideoAdapter { get { return VideoAdapterCOM.Instance; } }
+
+        /// <summary>
+        /// The adapter of the Media Control Server's video service, or the local one when there is
+        /// none.
+        /// </summary>
+        public VideoAdapterBase RemoteVideoAdapter
+        {
+            get { return remoteVideoAdapter != null ? (VideoAdapterBase)remoteVideoAdapter : VideoAdapterCOM.Instance; }
+        }
+
+        public CoreServiceDevice LocalDeviceService { get { return localDeviceService; } }
+        public CoreServiceStreaming LocalStreamService { get { return localStreamService; } }
+        public CoreServiceDisplay LocalDisplayService { get { return localDisplayService; } }
+        public CoreServiceFileSystem LocalFileService { get { return localFileService; } }
+        public CoreServiceDevice RemoteDeviceService { get { return remoteDeviceService; } }
+        public CoreServiceStreaming RemoteStreamService { get { return remoteStreamService; } }
+
+        public bool IsVideoServicesIntialized
+        {
+            get { return isLocalServiceStarted; }
+        }
+
+        public bool AutoSelectHighResolution
+        {
+            get { return autoSelectHighResolution; }
+            set { autoSelectHighResolution = value; }
+        }
+
+        private bool HasRemote { get { return remoteVideoAdapter != null; } }
+
+        #endregion
+
+        #region Services
+
+        public void StartLocalService()
+        {
+            StartLocalService(false, false);
+        }
+
+        private void StartLocalService(bool withDisplay, bool threadDisplay)
+        {
+            lock (lockObject)
+            {
+                if (!isLocalServiceStarted)
+                {
+                    localCoreService.StartService(null);
+                    localCoreService.LogonToLocalSystem();
+                    localDeviceService.StartService();
+                    localStreamService.StartService();
+                    localFileService.StartService();
+                    localCoreService.EnableCallback(CallbackType.FireEvent, true);
+                    localCoreService.EnableCallback(CallbackType.AsyncResult, true);
+                    isLocalServiceStarted = true;
+                }
+                if (withDisplay && !isDisplayServiceStarted)
+                {
+                    localDisplayService.StartService(threadDisplay);
+                    isDisplayServiceStarted = true;
+                }
+            }
+        }
+
+        public void StopLocalService()
+        {
+            lock (lockObject)
+            {
+                if (!isLocalServiceStarted) return;
+
+                CloseAllSessions();
+                if (isDisplayServiceStarted)
+                {
+                    localDisplayService.StopService();
+                    isDisplayServiceStarted = false;
+                }
+                localFileService.StopService();
+                localStreamService.StopService();
+                localDeviceService.StopService();
+                // Stopping the core stops every service of the engine.
+                localCoreService.StopService();
+                isLocalServiceStarted = false;
+            }
+        }
+
+        /// <summary>
+        /// Registers the callback with the Media Control Server's video service again, so results
+        /// and events reach this manager after a reconnect; without a video service it does
+        /// nothing.
+        /// </summary>
+        public void StartRemoteService()
+        {
+            lock (lockObject)
+            {
+                if (isRemoteServiceStarted || !HasRemote) return;
+                remoteVideoAdapter.Initialize(videoService);
+                isRemoteServiceStarted = true;
+            }
+        }
+
+        public void StopRemoteService()
+        {
+            lock (lockObject)
+            {
+                if (!isRemoteServiceStarted) return;
+                foreach (int sessionID in new List<int>(sessionTypes.Keys))
+                {
+                    try { remoteStreamService.CloseSession(sessionID); }
+                    catch (Exception ex) { LogWriter.WriteLogEntry(ex); }
+                }
+                isRemoteServiceStarted = false;
+            }
+        }
+
+        public void StartVideoServices(int multiDecodingThreadCount, bool withDisplay, IntPtr mainWindow)
+        {
+            // Decoding threads are handed to the display, which decodes on its own threads when
+            // more than one is asked for.
+            StartLocalService(withDisplay, multiDecodingThreadCount > 1);
+            StartRemoteService();
+        }
+
+        public void StartVideoServices(int multiDecodingThreadCount, bool withDisplay)
+        {
+            StartVideoServices(multiDecodingThreadCount, withDisplay, IntPtr.Zero);
+        }
+
+        public void StartVideoServices(int multiDecodingThreadCount, IntPtr mainWindow)
+        {
+            StartVideoServices(multiDecodingThreadCount, true, mainWindow);
+        }
+
+        public void StartVideoServices(int multiDecodingThreadCount)
+        {
+            StartVideoServices(multiDecodingThreadCount, true, IntPtr.Zero);
+        }
+
+        public void StartVideoServices(bool withDisplay)
+        {
+            StartVideoServices(0, withDisplay, IntPtr.Zero);
+        }
+
+        public void StartVideoServices()
+        {
+            StartVideoServices(0, true, IntPtr.Zero);
+        }
+
+        public void StopVideoServices()
+        {
+            StopRemoteService();
+            StopLocalService();
+        }
+
+        public void EnableCoreMemoryMonitor(int monitorFreq, string logFilename)
+        {
+            localCoreService.EnableMemoryMonitor(monitorFreq, logFilename);
+        }
+
+        public void EnableDebugLibrary(bool isEnable)
+        {
+            localCoreService.EnableLibraryDebug(isEnable);
+        }
+
+        public void EnableCoreExceptionTracking(string logFilename)
+        {
+            localCoreService.EnableExceptionTracking(logFilename);
+        }
+
+        #endregion
+
+        #region Sessions
+
+        private int OpenSession(int sessionID, SessionType sessionType, bool loadFirstFrame, int fileSystemID)
+        {
+            if (sessionID < 0) sessionID = GetNextSessionID();
+
+            bool remoteSuccess = true;
+            if (HasRemote)
+                remoteSuccess = remoteStreamService.OpenSession(sessionID, 0, sessionType, loadFirstFrame, fileSystemID).Context.IsSucceed();
+            bool localSuccess = remoteSuccess &&
+                localStreamService.OpenSession(sessionID, 0, sessionType, loadFirstFrame, fileSystemID).Context.IsSucceed();
+
+            if (!localSuccess)
+            {
+                // A half-opened session is closed again so neither side keeps it.
+                if (HasRemote && remoteSuccess)
+                {
+                    try { remoteStreamService.CloseSession(sessionID); }
+                    catch (Exception ex) { LogWriter.WriteLogEntry(ex); }
+                }
+                return -1;
+            }
+
+            lock (lockObject) { sessionTypes[sessionID] = sessionType; }
+            AddSession(sessionID);
+            return sessionID;
+        }
+
+        /// <summary>
+        /// The live session is shared: the first call opens it and later calls return it.
+        /// </summary>
+        public int OpenSessionForLive()
+        {
+            lock (lockObject)
+            {
+                if (liveSessionID < 0)
+                    liveSessionID = OpenSession(-1, SessionType.Live, true, 0);
+                return liveSessionID;
+            }
+        }
+
+        public int GetLiveSessionID()
+        {
+            return liveSessionID;
+        }
+
+        public int OpenSessionForTalk()
+        {
+            return OpenSession(-1, SessionType.Talk, false, 0);
+        }
+
+        public int OpenSessionForSearch()
+        {
+            return OpenSessionForSearch(-1);
+        }
+
+        /// <summary>
+        /// A negative sessionID takes the next free one.
+        /// </summary>
+        public int OpenSessionForSearch(int sessionID)
+        {
+            return OpenSessionForSearch(sessionID, true);
+        }
+
+        public int OpenSessionForSearch(int sessionID, bool loadFirstFrameWhenStartVideo)
+        {
+            return OpenSessionForSearch(sessionID, loadFirstFrameWhenStartVideo, 0);
+        }
+
+        public int OpenSessionForSearch(int sessionID, bool loadFirstFrameWhenStartVideo, int fileSystemID)
+        {
+            return OpenSession(sessionID, SessionType.Playback, loadFirstFrameWhenStartVideo, fileSystemID);
+        }
+
+        public void CloseSession(int sessionID)
+        {
+            StopSource(sessionID);
+            if (HasRemote)
+            {
+                try { remoteStreamService.CloseSession(sessionID); }
+                catch (Exception ex) { LogWriter.WriteLogEntry(ex); }
+            }
+            try { localStreamService.CloseSession(sessionID); }
+            catch (Exception ex) { LogWriter.WriteLogEntry(ex); }
+
+            lock (lockObject)
+            {
+                sessionTypes.Remove(sessionID);
+                if (liveSessionID == sessionID) liveSessionID = -1;
+            }
+            RemoveSession(sessionID);
+        }
+
+        private void CloseAllSessions()
+        {
+            List<int> sessions;
+            lock (lockObject) { sessions = new List<int>(sessionTypes.Keys); }
+            foreach (int sessionID in sessions)
+                CloseSession(sessionID);
+        }
+
+        public bool IsLiveSession(int sessionID)
+        {
+            lock (lockObject)
+            {
+                SessionType type;
+                return sessionTypes.TryGetValue(sessionID, out type) && type == SessionType.Live;
+            }
+        }
+
+        public bool IsPlaybackSession(int sessionID)
+        {
+            lock (lockObject)
+            {
+                SessionType type;
+                return sessionTypes.TryGetValue(sessionID, out type) && type == SessionType.Playback;
+            }
+        }
+
+        #endregion
+
+        #region Devices and sources
+
+        private static DeviceTypeIDs GetDeviceType(Device device)
+        {
+            if (device.IsAudioIn) return DeviceTypeIDs.Audio;
+            if (device.IsAudioOut) return DeviceTypeIDs.Speaker;
+            if (device.IsSensor) return DeviceTypeIDs.Sensor;
+            if (device.IsRelay) return DeviceTypeIDs.Relay;
+            return DeviceTypeIDs.Camera;
+        }
+
+        public void CreateDevice(int sessionID, Device device)
+        {
+            CreateDevice(sessionID, device, GetDeviceType(device));
+        }
+
+        public void CreateDevice(int sessionID, Device device, DeviceTypeIDs deviceType)
+        {
+            if (HasRemote)
+                remoteDeviceService.CreateDevice(sessionID, device.DeviceID, deviceType, device.DeviceName);
+            localDeviceService.CreateDevice(sessionID, device.DeviceID, deviceType, device.DeviceName);
+            AddDeviceInfo(sessionID, device);
+        }
+
+        public void DeleteDevice(int sessionID, int deviceID)
+        {
+            if (HasRemote)
+                remoteDeviceService.DeleteDevice(sessionID, deviceID);
+            localDeviceService.DeleteDevice(sessionID, deviceID);
+            RemoveDeviceInfo(sessionID, deviceID);
+        }
+
+        public void CreateSource(Device networkDevice)
+        {
+            CreateSource(networkDevice, networkDevice.NetAddress, networkDevice.Port, networkDevice.LoginName, networkDevice.Password);
+        }
+
+        /// <summary>
+        /// Creates a direct connection of the local engine to the network device, with the DSI
+        /// type and model of the device's network model.
+        /// </summary>
+        public void CreateSource(Device networkDevice, String address, int port, String loginName, String password)
+        {
+            NetworkDeviceModel model = networkDevice.NetworkDeviceModel;
+            if (model == null)
+                throw new Exception("Network device model not found: DeviceID=" + networkDevice.DeviceID);
+
+            localDeviceService.CreateSource(networkDevice.DeviceID, model.DSIDeviceTypeID, model.DSIDeviceModelID,
+                address, port, loginName, password, model.MaxStreamCount, 120);
+        }
+
+        public void DeleteSource(int deviceID)
+        {
+            localDeviceService.DeleteSource(deviceID);
+        }
+
+        public bool StartSource(int sessionID, Device networkDevice, bool isLive)
+        {
+            return StartSource(sessionID, networkDevice, isLive, true);
+        }
+
+        public bool StartSource(int sessionID, Device networkDevice, bool isLive, bool createSource)
+        {
+            if (createSource)
+                CreateSource(networkDevice);
+
+            bool result = localDeviceService.StartSource(networkDevice.DeviceID).Context.IsSucceed();
+            if (result)
+            {
+                lock (lockObject)
+                {
+                    if (!sessionSources.ContainsKey(sessionID))
+                        sessionSources.Add(sessionID, new List<int>());
+                    if (!sessionSources[sessionID].Contains(networkDevice.DeviceID))
+                        sessionSources[sessionID].Add(networkDevice.DeviceID);
+                }
+            }
+            return result;
+        }
+
+        public bool StartLiveSource(Device device)
+        {
+            return StartSource(OpenSessionForLive(), device.GetNetworkDevice(), true);
+        }
+
+        public void StopLiveSource(Device device)
+        {
+            StopSource(GetLiveSessionID(), device.GetNetworkDevice().DeviceID, true);
+        }
+
+        public void StopSource(int sessionID, int deviceID)
+        {
+            StopSource(sessionID, deviceID, false);
+        }
+
+        public void StopSource(int sessionID, int deviceID, bool deleteSource)
+        {
+            lock (lockObject)
+            {
+                List<int> sources;
+                if (sessionSources.TryGetValue(sessionID, out sources))
+                    sources.Remove(deviceID);
+            }
+            localDeviceService.StopSource(deviceID);
+            if (deleteSource)
+                localDeviceService.DeleteSource(deviceID);
+        }
+
+        /// <summary>
+        /// Stops and deletes every source started for the session.
+        /// </summary>
+        public void StopSource(int sessionID)
+        {
+            List<int> sources;
+            lock (lockObject)
+            {
+                if (!sessionSources.TryGetValue(sessionID, out sources)) return;
+                sessionSources.Remove(sessionID);
+            }
+            foreach (int sourceID in sources)
+            {
+                localDeviceService.StopSource(sourceID);
+                localDeviceService.DeleteSource(sourceID);
+            }
+        }
+
+        public void StopAllSource(int sessionID, Device device)
+        {
+            StopSource(sessionID, device.DeviceID, true);
+            if (StopAllSourceRequested != null)
+                StopAllSourceRequested(this, new GeneralStreamEventArgs(sessionID, device.DeviceID));
+        }
+
+        public void StopAllSources()
+        {
+            List<int> sessions;
+            lock (lockObject) { sessions = new List<int>(sessionSources.Keys); }
+            foreach (int sessionID in sessions)
+                StopSource(sessionID);
+        }
+
+        /// <summary>
+        /// sessionID 0 asks whether any session started the source.
+        /// </summary>
+        public bool IsStreamSourceStarted(int sessionID, Device networkDevice)
+        {
+            lock (lockObject)
+            {
+                foreach (KeyValuePair<int, List<int>> pair in sessionSources)
+                {
+                    if ((sessionID == 0 || pair.Key == sessionID) && pair.Value.Contains(networkDevice.DeviceID))
+                        return true;
+                }
+            }
+            return false;
+        }
+
+        public void ControlOutput(int deviceID, bool isOn)
+        {
+            remoteDeviceService.ControlOutput(0, deviceID, isOn ? "On" : "Off");
+        }
+
+        public void ReadDSI(bool disableDPL)
+        {
+            localDeviceService.ReadDSIFiles(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DSI"), true, disableDPL);
+        }
+
+        #endregion
+
+        #region Health check
+
+        /// <summary>
+        /// Creates the source of the recorder and opens its health check on the given port.
+        /// </summary>
+        public bool OpenHealthCheck(Device device, int port, string user, string password)
+        {
+            Device networkDevice = device.GetNetworkDevice();
+            CreateSource(networkDevice, networkDevice.NetAddress, networkDevice.Port, user, password);
+            return localDeviceService.OpenHealthCheck(networkDevice.DeviceID, port, user, password, 0, true).Context.IsSucceed();
+        }
+
+        public void CloseHealthCheck(int deviceID)
+        {
+            localDeviceService.CloseHealthCheck(deviceID);
+            localDeviceService.DeleteSource(deviceID);
+        }
+
+        public bool GetHealthCheck(Device device, DateTime checkFrom, DateTime checkTo, out string resultXML)
+        {
+            return localDeviceService.RunHealthCheck(device.GetNetworkDevice().DeviceID, checkFrom, checkTo, out resultXML).Context.IsSucceed();
+        }
+
+        #endregion
+
+        #region Video streams
+
+        public bool StartVideo(int sessionID, Device device)
+        {
+            return StartVideo(sessionID, device, -1);
+        }
+
+        public bool StartVideo(int sessionID, Device device, int streamNo)
+        {
+            DeviceInfo info = AddDeviceInfo(sessionID, device);
+            bool result = remoteStreamService.StartVideo(sessionID, device.DeviceID, streamNo).Context.IsSucceed();
+            if (result) info.State |= DeviceState.StreamStarted;
+            return result;
+        }
+
+        public void StopVideo(int sessionID)
+        {
+            remoteStreamService.StopAllVideo(sessionID);
+            foreach (DeviceInfo info in GetDeviceInfos(sessionID))
+                info.State &= ~DeviceState.StreamStarted;
+        }
+
+        public void StopVideo(int sessionID, Device device)
+        {
+            StopVideo(sessionID, device.DeviceID, -1);
+        }
+
+        public void StopVideo(int sessionID, int deviceID)
+        {
+            StopVideo(sessionID, deviceID, -1);
+        }
+
+        public void StopVideo(int sessionID, int deviceID, int streamNo)
+        {
+            remoteStreamService.StopVideo(sessionID, deviceID, streamNo);
+            DeviceInfo info = FindDeviceInfo(sessionID, deviceID);
+            if (info != null) info.State &= ~DeviceState.StreamStarted;
+        }
+
+        public bool IsVideoStreamStarted(int sessionID, Device device)
+        {
+            DeviceInfo info = FindDeviceInfo(sessionID, device.DeviceID);
+            return info != null && (info.State & DeviceState.StreamStarted) == DeviceState.StreamStarted;
+        }
+
+        public bool StartCaptureStream(int sessionID, Device device, StreamType streamType)
+        {
+            DeviceInfo info = AddDeviceInfo(sessionID, device);
+            bool result = localStreamService.OpenStream(sessionID, device.DeviceID, streamType).Context.IsSucceed();
+            if (result) info.IncreaseRefCount(DeviceRefCountType.CaptureStream);
+            return result;
+        }
+
+        public bool StartCaptureStream(int sessionID, Device device, int streamNo, StreamType streamType)
+        {
+            DeviceInfo info = AddDeviceInfo(sessionID, device);
+            bool result = localStreamService.OpenStream(sessionID, device.DeviceID, streamNo, streamType).Context.IsSucceed();
+            if (result) info.IncreaseRefCount(DeviceRefCountType.CaptureStream);
+            return result;
+        }
+
+        public void StopCaptureStream(int sessionID, Device device, StreamType streamType)
+        {
+            StopCaptureStream(sessionID, device.DeviceID, streamType);
+        }
+
+        public void StopCaptureStream(int sessionID, int deviceID, StreamType streamType)
+        {
+            localStreamService.CloseStream(sessionID, deviceID, streamType);
+            DeviceInfo info = FindDeviceInfo(sessionID, deviceID);
+            if (info != null) info.DecreaseRefCount(DeviceRefCountType.CaptureStream);
+        }
+
+        public void StopCaptureStream(int sessionID, int deviceID, int streamNo, StreamType streamType)
+        {
+            localStreamService.CloseStream(sessionID, deviceID, streamNo, streamType);
+            DeviceInfo info = FindDeviceInfo(sessionID, deviceID);
+            if (info != null) info.DecreaseRefCount(DeviceRefCountType.CaptureStream);
+        }
+
+        /// <summary>
+        /// Creates the transcoding profile of the device's stream once; later calls for the same
+        /// stream and profile are kept as they are.
+        /// </summary>
+        public bool CreateTransCodingStreamProfile(int sessionID, Device device, int streamNo, int profileID, VideoStreamProfile profile)
+        {
+            DeviceInfo info = AddDeviceInfo(sessionID, device);
+            if (info.IsCreateTransCodingStreamProfile(streamNo, profileID, profile)) return true;
+
+            bool result = localStreamService.CreateStreamProfile(sessionID, device.DeviceID, streamNo, profileID, profile).Context.IsSucceed();
+            if (result) info.AddTransCodingStreamProfile(streamNo, profileID, profile);
+            return result;
+        }
+
+        /// <summary>
+        /// The transcoded stream is opened for the first user of the device's stream; later users
+        /// only count.
+        /// </summary>
+        public bool StartTransCodingCaptureStream(int sessionID, Device device, int streamNo, int profileID)
+        {
+            DeviceInfo info = AddDeviceInfo(sessionID, device);
+            if (info.IncreaseTransCodingCount(streamNo, profileID) == 0)
+                return localStreamService.OpenStream(sessionID, device.DeviceID, streamNo, profileID).Context.IsSucceed();
+            return true;
+        }
+
+        /// <summary>
+        /// The transcoded stream is closed when no user is left.
+        /// </summary>
+        public void StopTransCodingCaptureStream(int sessionID, int deviceID, int streamNo, int profileID)
+        {
+            DeviceInfo info = FindDeviceInfo(sessionID, deviceID);
+            if (info == null) return;
+
+            info.DecreaseTransCodingCount(streamNo, profileID);
+            if (info.GetTransCodingReferenceCount(streamNo, profileID) <= 0)
+                localStreamService.CloseStream(sessionID, deviceID, streamNo, profileID);
+        }
+
+        #endregion
+
+        #region Audio
+
+        public bool IsExistAudioIn
+        {
+            get { lock (lockObject) { return audioInSessions.Count > 0; } }
+        }
+
+        public bool IsExistAudioOut
+        {
+            get { lock (lockObject) { return audioOutSessions.Count > 0; } }
+        }
+
+        /// <summary>
+        /// Listens to the audio device in the live session; returns the session, or -1 when the
+        /// engine refused.
+        /// </summary>
+        public int StartAudioIn(Device audioDevice)
+        {
+            int sessionID = OpenSessionForLive();
+            return StartAudioIn(sessionID, audioDevice) ? sessionID : -1;
+        }
+
+        public bool StartAudioIn(int sessionID, Device audioDevice)
+        {
+            AddDeviceInfo(sessionID, audioDevice);
+            CommandResult result = remoteStreamService.StartAudio(sessionID, audioDevice.DeviceID);
+            if (result.Context.IsFailed())
+            {
+                OnStartAudioError(sessionID, audioDevice.DeviceID, result);
+                return false;
+            }
+            localStreamService.StartAudioListen(sessionID, audioDevice.DeviceID);
+
+            DeviceInfo info = FindDeviceInfo(sessionID, audioDevice.DeviceID);
+            if (info != null) info.State |= DeviceState.AudioPlayStarted;
+            lock (lockObject) { audioInSessions[audioDevice.DeviceID] = sessionID; }
+            return true;
+        }
+
+        public void StopAudioIn(Device audioDevice)
+        {
+            int sessionID = GetAudioInSessionID(audioDevice);
+            if (sessionID < 0) return;
+            StopAudioIn(sessionID, audioDevice);
+        }
+
+        public void StopAudioIn(int sessionID, Device audioDevice)
+        {
+            localStreamService.StopAudioListen(sessionID, audioDevice.DeviceID);
+            remoteStreamService.StopAudio(sessionID, audioDevice.DeviceID);
+
+            DeviceInfo info = FindDeviceInfo(sessionID, audioDevice.DeviceID);
+            if (info != null) info.State &= ~DeviceState.AudioPlayStarted;
+            lock (lockObject) { audioInSessions.Remove(audioDevice.DeviceID); }
+        }
+
+        public void StopAllAudioIn()
+        {
+            List<KeyValuePair<int, int>> list;
+            lock (lockObject) { list = new List<KeyValuePair<int, int>>(audioInSessions); }
+            foreach (KeyValuePair<int, int> pair in list)
+            {
+                localStreamService.StopAudioListen(pair.Value, pair.Key);
+                remoteStreamService.StopAudio(pair.Value, pair.Key);
+            }
+            RemoveAllAudioInSessionID();
+        }
+
+        public bool IsExistAudioInDevice(Device audioDevice)
+        {
+            lock (lockObject) { return audioInSessions.ContainsKey(audioDevice.DeviceID); }
+        }
+
+        public int GetAudioInSessionID(Device audioDevice)
+        {
+            lock (lockObject)
+            {
+                int sessionID;
+                return audioInSessions.TryGetValue(audioDevice.DeviceID, out sessionID) ? sessionID : -1;
+            }
+        }
+
+        public void RemoveAllAudioInSessionID()
+        {
+            lock (lockObject) { audioInSessions.Clear(); }
+        }
+
+        public void SetVolume(int sessionID, int deviceID, int percent)
+        {
+            localStreamService.SetVolume(sessionID, deviceID, percent);
+        }
+
+        /// <summary>
+        /// Talks to the device's speaker from this PC's microphone in a talk session of its own;
+        /// returns the session, or -1 when the engine refused.
+        /// </summary>
+        public int StartAudioOut(Device mikeDevice)
+        {
+            int sessionID = OpenSessionForTalk();
+            if (sessionID < 0) return -1;
+
+            CreateDevice(sessionID, mikeDevice, DeviceTypeIDs.Speaker);
+            CommandResult result = localStreamService.StartTalkListen(sessionID, mikeDevice.DeviceID);
+            if (result.Context.IsFailed())
+            {
+                OnTalkListenError(sessionID, mikeDevice.DeviceID, result);
+                CloseSession(sessionID);
+                return -1;
+            }
+
+            DeviceInfo info = FindDeviceInfo(sessionID, mikeDevice.DeviceID);
+            if (info != null) info.State |= DeviceState.AudioCaptureStarted;
+            lock (lockObject) { audioOutSessions[mikeDevice.DeviceID] = sessionID; }
+            return sessionID;
+        }
+
+        public void StopAudioOut(Device mikeDevice)
+        {
+            int sessionID = GetAudioOutSessionID(mikeDevice);
+            if (sessionID < 0) return;
+
+            localStreamService.StopTalkListen(sessionID, mikeDevice.DeviceID);
+            lock (lockObject) { audioOutSessions.Remove(mikeDevice.DeviceID); }
+            CloseSession(sessionID);
+        }
+
+        public void StopAllAudioOut()
+        {
+            List<int> devices;
+            lock (lockObject) { devices = new List<int>(audioOutSessions.Keys); }
+            foreach (int deviceID in devices)
+            {
+                int sessionID;
+                lock (lockObject)
+                {
+                    if (!audioOutSessions.TryGetValue(deviceID, out sessionID)) continue;
+                    audioOutSessions.Remove(deviceID);
+                }
+                localStreamService.StopTalkListen(sessionID, deviceID);
+                CloseSession(sessionID);
+            }
+        }
+
+        public bool IsExistAudioOutDevice(Device mikeDevice)
+        {
+            lock (lockObject) { return audioOutSessions.ContainsKey(mikeDevice.DeviceID); }
+        }
+
+        public int GetAudioOutSessionID(Device mikeDevice)
+        {
+            lock (lockObject)
+            {
+                int sessionID;
+                return audioOutSessions.TryGetValue(mikeDevice.DeviceID, out sessionID) ? sessionID : -1;
+            }
+        }
+
+        public void RemoveAllAudioOutSessionID()
+        {
+            lock (lockObject) { audioOutSessions.Clear(); }
+        }
+
+        #endregion
+
+        #region Playback
+
+        public void PlayForward(int sessionID)
+        {
+            remoteStreamService.PlayForward(sessionID);
+        }
+
+        public void PlayForward(int sessionID, DateTime limitTime)
+        {
+            remoteStreamService.PlayForward(sessionID, limitTime);
+        }
+
+        /// <summary>
+        /// Plays with the sound of the audio device.
+        /// </summary>
+        public void PlayForward(int sessionID, Device audioDevice)
+        {
+            StartAudioIn(sessionID, audioDevice);
+            remoteStreamService.PlayForward(sessionID);
+        }
+
+        public void PlayForward(int sessionID, DateTime limitTime, Device audioDevice)
+        {
+            StartAudioIn(sessionID, audioDevice);
+            remoteStreamService.PlayForward(sessionID, limitTime);
+        }
+
+        public void PlayBackward(int sessionID)
+        {
+            remoteStreamService.PlayBackward(sessionID);
+        }
+
+        public void PlayBackward(int sessionID, DateTime limitTime)
+        {
+            remoteStreamService.PlayBackward(sessionID, limitTime);
+        }
+
+        public void StopPlay(int sessionID)
+        {
+            remoteStreamService.Stop(sessionID);
+        }
+
+        public void NextFrame(int sessionID)
+        {
+            remoteStreamService.Skip(sessionID, 1, SkipMode.Frame);
+        }
+
+        public void PreviousFrame(int sessionID)
+        {
+            remoteStreamService.Skip(sessionID, -1, SkipMode.Frame);
+        }
+
+        public void Skip(int sessionID, int skipCount, SkipMode skipMode, DateTime toTime)
+        {
+            remoteStreamService.Skip(sessionID, skipCount, skipMode, toTime);
+        }
+
+        public void Skip(int sessionID, int skipCount, SkipMode skipMode)
+        {
+            remoteStreamService.Skip(sessionID, skipCount, skipMode);
+        }
+
+        public void SetSpeed(int sessionID, int percent)
+        {
+            remoteStreamService.SetSpeed(sessionID, percent);
+        }
+
+        public void SetMotionThresholds(int sessionID, Dictionary<int, byte> thresholds)
+        {
+            remoteStreamService.SetMotionThreshold(sessionID, thresholds);
+        }
+
+        /// <summary>
+        /// The seek commands return the context ID of the command, which the result events carry,
+        /// or 0 when the command failed.
+        /// </summary>
+        private static int ContextIDOf(CommandResult result)
+        {
+            return result.Context.IsSucceed() ? result.Context.ContextID : 0;
+        }
+
+        public int SeekEvent(int sessionID, int deviceID, DateTime eventTime, DateTime timeFrom, DateTime timeTo, EventTypeEnum eventType, int eventDeviceID, SeekEventPosition seekEventPosition, SeekOption seekEventOption)
+        {
+            return ContextIDOf(remoteStreamService.SeekEvent(sessionID, deviceID, eventTime, timeFrom, timeTo, eventType, eventDeviceID, seekEventPosition, seekEventOption));
+        }
+
+        public int SeekTime(int sessionID, DateTime time, bool isSeekForward)
+        {
+            return ContextIDOf(remoteStreamService.SeekTime(sessionID, time, isSeekForward));
+        }
+
+        public int SeekTime(int sessionID, DateTime time, bool isSeekForward, bool cancelPrevious)
+        {
+            return ContextIDOf(remoteStreamService.SeekTime(sessionID, time, isSeekForward, cancelPrevious));
+        }
+
+        public int SeekTime(int sessionID, DateTime tiem, bool isSeekForward, bool cancelPrevious, int seekTimeOut)
+        {
+            return ContextIDOf(remoteStreamService.SeekTime(sessionID, tiem, isSeekForward, cancelPrevious, seekTimeOut));
+        }
+
+        public int SeekTime(int sessionID, DateTime time, SeekOption seekOption, bool cancelPrevious)
+        {
+            return ContextIDOf(remoteStreamService.SeekTime(sessionID, time, seekOption, cancelPrevious, 200));
+        }
+
+        public int SeekTimeRange(int sessionID, DateTime startTime, DateTime endTime)
+        {
+            return SeekTimeRange(sessionID, startTime, endTime, SeekOption.ForwardNearstTime);
+        }
+
+        public int SeekTimeRange(int sessionID, DateTime startTime, DateTime endTime, SeekOption seekOption)
+        {
+            return ContextIDOf(remoteStreamService.SeekTimeRange(sessionID, startTime, startTime, endTime, seekOption));
+        }
+
+        /// <summary>
+        /// commandGroupID (from GetNextCommandGroupID) names the caller's group of seeks; with
+        /// cancelPrevious the engine drops the seeks still pending.
+        /// </summary>
+        public int SeekTimeRange(int sessionID, int commandGroupID, DateTime startTime, DateTime endTime, SeekOption seekOption, bool cancelPrevious)
+        {
+            return ContextIDOf(remoteStreamService.SeekTimeRange(sessionID, startTime, startTime, endTime, seekOption, cancelPrevious));
+        }
+
+        public int SeekTimeRange(int sessionID, int commandGroupID, DateTime startTime, DateTime endTime, SeekOption seekOption)
+        {
+            return SeekTimeRange(sessionID, commandGroupID, startTime, endTime, seekOption, false);
+        }
+
+        #endregion
+
+        #region Engine events and results
+
+        private void Adapter_OnFireEvent(int ProxyID, int ServiceID, int EventID, IVideoParameters InputParameters, IVideoParameters OutputParameters)
+        {
+            if (ServiceID != CoreServiceStreaming.ServiceID || InputParameters == null) return;
+
+            try
+            {
+                switch ((EventOfStreaming.EventIDs)EventID)
+                {
+                    case EventOfStreaming.EventIDs.StreamingStarted:
+                        {
+                            EventOfStreaming.StreamingStarted started = new EventOfStreaming.StreamingStarted(InputParameters);
+                            OnStreamStatusChanged(new StreamStatusEventArgs(started.SessionID, StreamStatus.Started));
+                        }
+                        break;
+                    case EventOfStreaming.EventIDs.StreamingStopped:
+                        {
+                            EventOfStreaming.StreamingStopped stopped = new EventOfStreaming.StreamingStopped(InputParameters);
+                            OnStreamStatusChanged(new StreamStatusEventArgs(stopped.SessionID, StreamStatus.Stopped, PlayCommand.Stop, DateTime.MinValue, stopped.StopReason));
+                        }
+                        break;
+                    case EventOfStreaming.EventIDs.StreamTimeChanged:
+                        {
+                            EventOfStreaming.StreamTimeChanged changed = new EventOfStreaming.StreamTimeChanged(InputParameters);
+                            OnStreamStatusChanged(new StreamStatusEventArgs(changed.SessionID, StreamStatus.ChangedTime, changed.PlayCommand, changed.StreamTime, PlayStopReason.PlayStopReason_Unknown));
+                        }
+                        break;
+                    case EventOfStreaming.EventIDs.StreamPlayError:
+                        {
+                            EventOfStreaming.StreamPlayError error = new EventOfStreaming.StreamPlayError(InputParameters);
+                            OnStreamStatusChanged(new StreamStatusEventArgs(error.SessionID, StreamStatus.RaisedPlayError));
+                        }
+                        break;
+                    case EventOfStreaming.EventIDs.AudioStream:
+                        if (StreamAudioDataCaptured != null)
+                        {
+                            EventOfStreaming.AudioStream audio = new EventOfStreaming.AudioStream(InputParameters);
+                            StreamAudioDataCaptured(this, new StreamAudioDataEventArgs(audio.SessionID, audio.DeviceID, audio.StreamTime, audio.FrameData, audio.wavefmt));
+                        }
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogWriter.WriteLogEntry(ex);
+            }
+        }
+
+        private void Adapter_OnResult(CommandItem command, IVideoParameters resultParameters)
+        {
+            if (command == null || command.ServiceID != CoreServiceStreaming.ServiceID) return;
+
+            try
+            {
+                switch ((CoreServiceStreaming.CommandIDs)command.CommandID)
+                {
+                    case CoreServiceStreaming.CommandIDs.SeekEvent:
+                        if (SeekEventResultReceived != null)
+                        {
+                            ResultOfStreaming.SeekEvent seekResult = resultParameters != null ? new ResultOfStreaming.SeekEvent(resultParameters) : null;
+                            SeekEventResultReceived(this, new SeekEventEventArgs(command, seekResult));
+                        }
+                        break;
+                    case CoreServiceStreaming.CommandIDs.StartAudio:
+                        if (command.Context.IsFailed())
+                            OnStartAudioError(command.InputParameters.GetAsInteger("SessionID"), command.InputParameters.GetAsInteger("DeviceID"), ErrorCodeOf(resultParameters));
+                        break;
+                    case CoreServiceStreaming.CommandIDs.StartTalkListen:
+                        if (command.Context.IsFailed())
+                            OnTalkListenError(command.InputParameters.GetAsInteger("SessionID"), command.InputParameters.GetAsInteger("DeviceID"), ErrorCodeOf(resultParameters));
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogWriter.WriteLogEntry(ex);
+            }
+        }
+
+        private static Errors.Code ErrorCodeOf(IVideoParameters parameters)
+        {
+            if (parameters != null && parameters.IsContainValue("@ErrorCode"))
+                return (Errors.Code)(uint)parameters.GetAsInteger("@ErrorCode");
+            return Errors.Code.ERR_FAIL;
+        }
+
+        private static Errors.Code ErrorCodeOf(CommandResult result)
+        {
+            return ErrorCodeOf(result.ResultParameters);
+        }
+
+        private void OnStreamStatusChanged(StreamStatusEventArgs e)
+        {
+            if (StreamStatusChanged != null)
+                StreamStatusChanged(this, e);
+        }
+
+        private void OnStartAudioError(int sessionID, int deviceID, CommandResult result)
+        {
+            OnStartAudioError(sessionID, deviceID, ErrorCodeOf(result));
+        }
+
+        private void OnStartAudioError(int sessionID, int deviceID, Errors.Code errorCode)
+        {
+            if (StartAudioErrorEvent != null)
+                StartAudioErrorEvent(this, new TalkListenEventAgrs(sessionID, deviceID, errorCode));
+        }
+
+        private void OnTalkListenError(int sessionID, int deviceID, CommandResult result)
+        {
+            OnTalkListenError(sessionID, deviceID, ErrorCodeOf(result));
+        }
+
+        private void OnTalkListenError(int sessionID, int deviceID, Errors.Code errorCode)
+        {
+            if (TalkListenErrorEvent != null)
+                TalkListenErrorEvent(this, new TalkListenEventAgrs(sessionID, deviceID, errorCode));
+        }
+
+        #endregion
+
+        #region Dispose
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    StopAllAudioOut();
+                    StopAllAudioIn();
+                    StopAllSources();
+                    CloseAllSessions();
+                }
+                catch (Exception ex)
+                {
+                    LogWriter.WriteLogEntry(ex);
+                }
+
+                VideoAdapterCOM.Instance.OnFireEvent -= onFireEventHandler;
+                VideoAdapterCOM.Instance.OnResult -= onResultHandler;
+                if (remoteVideoAdapter != null)
+                {
+                    remoteVideoAdapter.OnFireEvent -= onFireEventHandler;
+                    remoteVideoAdapter.OnResult -= onResultHandler;
+                }
+            }
+            base.Dispose(disposing);
+        }
+
+        #endregion
+    }
+}
