@@ -43,6 +43,7 @@ namespace Teldalia.Client.Shared
         private CoreServiceFileSystem localFileService = new CoreServiceFileSystem();
         private CoreServiceDevice remoteDeviceService = new CoreServiceDevice();
         private CoreServiceStreaming remoteStreamService = new CoreServiceStreaming();
+        private CoreServiceVideoSystem remoteVideoSystemService = new CoreServiceVideoSystem();
 
         private bool isLocalServiceStarted = false;
         private bool isDisplayServiceStarted = false;
@@ -71,6 +72,8 @@ namespace Teldalia.Client.Shared
         public event StartAudioEventHandler StartAudioErrorEvent;
         public event StreamAudioDataEventHandler StreamAudioDataCaptured;
         public event EventHandler<GeneralStreamEventArgs> StopAllSourceRequested;
+        public event RecordDataEventHandler FindRecordDataFinished;
+        public event GeneralVideoServiceEventHandler ReadyExportFinished;
 
         #endregion
 
@@ -112,13 +115,16 @@ namespace Teldalia.Client.Shared
 
                 remoteDeviceService.teldaliaCore = remoteVideoAdapter;
                 remoteStreamService.teldaliaCore = remoteVideoAdapter;
+                remoteVideoSystemService.teldaliaCore = remoteVideoAdapter;
                 remoteDeviceService.DefaultLifeTime = RemoteLifeTime;
                 remoteStreamService.DefaultLifeTime = RemoteLifeTime;
+                remoteVideoSystemService.DefaultLifeTime = RemoteLifeTime;
             }
             else
             {
                 remoteDeviceService.teldaliaCore = localAdapter;
                 remoteStreamService.teldaliaCore = localAdapter;
+                remoteVideoSystemService.teldaliaCore = localAdapter;
             }
         }
 
@@ -930,6 +936,26 @@ namespace Teldalia.Client.Shared
             remoteStreamService.PlayForward(sessionID, limitTime);
         }
 
+        /// <summary>
+        /// Plays the sound of the audio device with the session's video.
+        /// </summary>
+        public void PlayAudio(int sessionID, Device audioDevice)
+        {
+            StartAudioIn(sessionID, audioDevice);
+        }
+
+        /// <summary>
+        /// Stops the sound of every audio device playing in the session.
+        /// </summary>
+        public void StopAudio(int sessionID)
+        {
+            foreach (DeviceInfo info in GetDeviceInfos(sessionID))
+            {
+                if ((info.State & DeviceState.AudioPlayStarted) == DeviceState.AudioPlayStarted)
+                    StopAudioIn(sessionID, info.Device);
+            }
+        }
+
         public void PlayBackward(int sessionID)
         {
             remoteStreamService.PlayBackward(sessionID);
@@ -1035,6 +1061,144 @@ namespace Teldalia.Client.Shared
 
         #endregion
 
+        #region PTZ
+
+        /// <summary>
+        /// Sends a PTZ command to the camera through the remote device service. args by command:
+        /// Move (degree[, speed]); GotoPreset, SetPreset, ClearPreset (preset number); ZoomIn,
+        /// ZoomOut ([speed]); AuxOn, AuxOff (aux number); AutoFocus (PTZFocusMode); Menu
+        /// (PTZMenuControlType); StartTour (TourType, tour number); AbsoluteMove
+        /// (PTZAbsoluteMoveType, base image Size, Point); SetPosXY (Point); SetAbsZoom (zoom level);
+        /// InstantMove (display Size, first Point, last Point, render Size, zoom in);
+        /// InstantZoom (wheel delta); SetAreaZoomMove (the nine ints of PanTiltAreaZoomMove after
+        /// the device); the others take none.
+        /// </summary>
+        public CommandResult ExecutePTZCommand(int deviceID, PTZCommand command, params object[] args)
+        {
+            CoreServiceDevice service = remoteDeviceService;
+            switch (command)
+            {
+                case PTZCommand.Lock: return service.PanTiltLock(0, deviceID);
+                case PTZCommand.Unlock: return service.PanTiltUnlock(0, deviceID);
+                case PTZCommand.Move:
+                    if (args.Length > 1)
+                        return service.PanTiltMove(0, deviceID, Convert.ToInt32(args[0]), Convert.ToInt32(args[1]));
+                    return service.PanTiltMove(0, deviceID, Convert.ToInt32(args[0]));
+                case PTZCommand.Stop: return service.PanTiltStop(0, deviceID);
+                case PTZCommand.GotoPreset: return service.PanTiltGotoPreset(0, deviceID, Convert.ToInt32(args[0]));
+                case PTZCommand.SetPreset: return service.PanTiltSetPreset(0, deviceID, Convert.ToInt32(args[0]));
+                case PTZCommand.ClearPreset: return service.PanTiltClearPreset(0, deviceID, Convert.ToInt32(args[0]));
+                case PTZCommand.ZoomIn:
+                    if (args.Length > 0)
+                        return service.PanTiltZoomIn(0, deviceID, Convert.ToInt32(args[args.Length - 1]));
+                    return service.PanTiltZoomIn(0, deviceID);
+                case PTZCommand.ZoomOut:
+                    if (args.Length > 0)
+                        return service.PanTiltZoomOut(0, deviceID, Convert.ToInt32(args[args.Length - 1]));
+                    return service.PanTiltZoomOut(0, deviceID);
+                case PTZCommand.FocusIn: return service.PanTiltFocusIn(0, deviceID);
+                case PTZCommand.FocusOut: return service.PanTiltFocusOut(0, deviceID);
+                case PTZCommand.IrisOpen: return service.PanTiltIrisOpen(0, deviceID);
+                case PTZCommand.IrisClose: return service.PanTiltIrisClose(0, deviceID);
+                case PTZCommand.WiperOn: return service.PanTiltWiperOn(0, deviceID);
+                case PTZCommand.WiperOff: return service.PanTiltWiperOff(0, deviceID);
+                case PTZCommand.LightOn: return service.PanTiltLightOn(0, deviceID);
+                case PTZCommand.LightOff: return service.PanTiltLightOff(0, deviceID);
+                case PTZCommand.AuxOn: return service.PanTiltAuxOn(0, deviceID, Convert.ToInt32(args[0]));
+                case PTZCommand.AuxOff: return service.PanTiltAuxOff(0, deviceID, Convert.ToInt32(args[0]));
+                case PTZCommand.AutoFocus: return service.PanTiltAutoFocus(0, deviceID, (PTZFocusMode)args[0]);
+                case PTZCommand.Menu: return service.PanTiltOnScreenMenu(0, deviceID, (PTZMenuControlType)args[0]);
+                case PTZCommand.StartTour: return service.PanTiltStartTour(0, deviceID, (TourType)args[0], Convert.ToInt32(args[1]));
+                case PTZCommand.StopTour: return service.PanTiltStopTour(0, deviceID);
+                case PTZCommand.AbsoluteMove:
+                    return service.PanTiltAbsoluteMove(0, deviceID, (PTZAbsoluteMoveType)args[0], (System.Drawing.Size)args[1], (System.Drawing.Point)args[2]);
+                case PTZCommand.SetPosXY: return service.PanTiltAbsoluteMoveTo(0, deviceID, (System.Drawing.Point)args[0]);
+                case PTZCommand.SetAbsZoom: return service.PanTiltAbsoluteZoomTo(0, deviceID, Convert.ToInt32(args[0]));
+                case PTZCommand.GetPosXY: return service.PanTiltAbsoluteGetPos(0, deviceID);
+                case PTZCommand.StartObjectTracking: return service.PanTiltStartObjectTracking(0, deviceID);
+                case PTZCommand.StopObjectTracking: return service.PanTiltStopObjectTracking(0, deviceID);
+                case PTZCommand.InstantMove:
+                    return service.InstantMove(0, deviceID, (System.Drawing.Size)args[0], (System.Drawing.Point)args[1], (System.Drawing.Point)args[2], (System.Drawing.Size)args[3], (bool)args[4]);
+                case PTZCommand.InstantZoom: return service.InstantZoom(0, deviceID, Convert.ToInt32(args[0]));
+                case PTZCommand.SetAreaZoomMove:
+                    return service.PanTiltAreaZoomMove(0, deviceID, Convert.ToInt32(args[0]), Convert.ToInt32(args[1]), Convert.ToInt32(args[2]),
+                        Convert.ToInt32(args[3]), Convert.ToInt32(args[4]), Convert.ToInt32(args[5]), Convert.ToInt32(args[6]),
+                        Convert.ToInt32(args[7]), Convert.ToInt32(args[8]));
+                default:
+                    throw new NotSupportedException("PTZ command " + command);
+            }
+        }
+
+        public void ExecutePTZAbsoluteMoveTo(int deviceID, int panPos, int tiltPos, int zoomPos, int focusPos)
+        {
+            remoteDeviceService.PanTiltAbsoluteMoveTo(0, deviceID, panPos, tiltPos, zoomPos, focusPos);
+        }
+
+        public void InstantMove(int deviceID, System.Drawing.Size displaySize, System.Drawing.Point firstMousePoint, System.Drawing.Point lastMousePoint, System.Drawing.Size renderSize, bool isZoomIn)
+        {
+            remoteDeviceService.InstantMove(0, deviceID, displaySize, firstMousePoint, lastMousePoint, renderSize, isZoomIn);
+        }
+
+        public void InstantZoom(int deviceID, int wheelDeltaValue)
+        {
+            remoteDeviceService.InstantZoom(0, deviceID, wheelDeltaValue);
+        }
+
+        public void PanTiltAreaZoomMove(int ProxyID, int DeviceID, int ZoomType,
+                               int SPointX1, int SPointY1, int EPointX2, int EPointY2,
+                               int TileWidth, int TileHeight, int ImageWidth, int ImageHeight)
+        {
+            remoteDeviceService.PanTiltAreaZoomMove(ProxyID, DeviceID, ZoomType, SPointX1, SPointY1, EPointX2, EPointY2,
+                TileWidth, TileHeight, ImageWidth, ImageHeight);
+        }
+
+        public void PanTiltAreaZoomMove(int ProxyID, int DeviceID, int ZoomType,
+                               int SPointX1, int SPointY1, int EPointX2, int EPointY2,
+                               int TileWidth, int TileHeight, int ImageWidth, int ImageHeight,
+                               int UseCorrectValue, int ObjectWidth, int ObjectHeight,
+                               int CorrectPixelX, int CorrectPixelY, int PanPosition, int TiltPosition, int ZoomPosition, int ObjectExpansion)
+        {
+            remoteDeviceService.PanTiltAreaZoomMove(ProxyID, DeviceID, ZoomType, SPointX1, SPointY1, EPointX2, EPointY2,
+                TileWidth, TileHeight, ImageWidth, ImageHeight, UseCorrectValue, ObjectWidth, ObjectHeight,
+                CorrectPixelX, CorrectPixelY, PanPosition, TiltPosition, ZoomPosition, ObjectExpansion);
+        }
+
+        /// <summary>
+        /// The PTZ state text drawn by the local display for the device.
+        /// </summary>
+        public void SetPanTiltState(int deviceID, string stateText)
+        {
+            localDeviceService.SetPanTiltState(deviceID, stateText);
+        }
+
+        #endregion
+
+        #region Recorded data and export
+
+        /// <summary>
+        /// Asks the servers for the recorded files of the device; the answer comes with
+        /// FindRecordDataFinished under the returned context ID (0 when the request failed).
+        /// </summary>
+        public int FindRecordData(int deviceID, DateTime startTime, DateTime endTime)
+        {
+            return ContextIDOf(remoteVideoSystemService.FindRecordData(deviceID, startTime, endTime));
+        }
+
+        public int FindImageData(int deviceID, DateTime startTime, DateTime endTime, PictureType type)
+        {
+            return ContextIDOf(remoteVideoSystemService.FindImageData(deviceID, startTime, endTime, type));
+        }
+
+        /// <summary>
+        /// Asks the storage server to prepare the export task; ReadyExportFinished reports it.
+        /// </summary>
+        public int ReadyExport(int serverID, Guid exportTaskID)
+        {
+            return ContextIDOf(remoteVideoSystemService.ReadyExport(serverID, exportTaskID));
+        }
+
+        #endregion
+
         #region Engine events and results
 
         private void Adapter_OnFireEvent(int ProxyID, int ServiceID, int EventID, IVideoParameters InputParameters, IVideoParameters OutputParameters)
@@ -1086,7 +1250,13 @@ namespace Teldalia.Client.Shared
 
         private void Adapter_OnResult(CommandItem command, IVideoParameters resultParameters)
         {
-            if (command == null || command.ServiceID != CoreServiceStreaming.ServiceID) return;
+            if (command == null) return;
+            if (command.ServiceID == CoreServiceVideoSystem.ServiceID)
+            {
+                OnVideoSystemResult(command, resultParameters);
+                return;
+            }
+            if (command.ServiceID != CoreServiceStreaming.ServiceID) return;
 
             try
             {
@@ -1106,6 +1276,36 @@ namespace Teldalia.Client.Shared
                     case CoreServiceStreaming.CommandIDs.StartTalkListen:
                         if (command.Context.IsFailed())
                             OnTalkListenError(command.InputParameters.GetAsInteger("SessionID"), command.InputParameters.GetAsInteger("DeviceID"), ErrorCodeOf(resultParameters));
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogWriter.WriteLogEntry(ex);
+            }
+        }
+
+        private void OnVideoSystemResult(CommandItem command, IVideoParameters resultParameters)
+        {
+            try
+            {
+                switch ((CoreServiceVideoSystem.CommandIDs)command.CommandID)
+                {
+                    case CoreServiceVideoSystem.CommandIDs.FindRecordData:
+                        if (FindRecordDataFinished != null)
+                        {
+                            int deviceID = command.InputParameters.GetAsInteger("DeviceID");
+                            RecordDataEventArgs e;
+                            if (command.Context.IsFailed() || resultParameters == null)
+                                e = new RecordDataEventArgs(command.Context.ContextID, deviceID);
+                            else
+                                e = new RecordDataEventArgs(command.Context.ContextID, deviceID, new ResultOfVideoSystem.FindRecordData(resultParameters).FileInformations);
+                            FindRecordDataFinished(this, e);
+                        }
+                        break;
+                    case CoreServiceVideoSystem.CommandIDs.ReadyExport:
+                        if (ReadyExportFinished != null)
+                            ReadyExportFinished(this, new GeneralVideoServiceEventArgs(command.Context));
                         break;
                 }
             }
