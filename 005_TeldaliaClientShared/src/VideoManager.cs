@@ -44,6 +44,7 @@ namespace Teldalia.Client.Shared
         private CoreServiceDevice remoteDeviceService = new CoreServiceDevice();
         private CoreServiceStreaming remoteStreamService = new CoreServiceStreaming();
         private CoreServiceVideoSystem remoteVideoSystemService = new CoreServiceVideoSystem();
+        private CoreServiceFileSystem remoteFileService = new CoreServiceFileSystem();
 
         private bool isLocalServiceStarted = false;
         private bool isDisplayServiceStarted = false;
@@ -55,6 +56,8 @@ namespace Teldalia.Client.Shared
         private Dictionary<int, SessionType> sessionTypes = new Dictionary<int, SessionType>();
         // sessionID -> source IDs started for that session
         private Dictionary<int, List<int>> sessionSources = new Dictionary<int, List<int>>();
+        // camera device ID -> stream selected for it
+        private Dictionary<int, int> selectedVideoStreams = new Dictionary<int, int>();
         // audio device ID -> session ID
         private Dictionary<int, int> audioInSessions = new Dictionary<int, int>();
         private Dictionary<int, int> audioOutSessions = new Dictionary<int, int>();
@@ -116,6 +119,8 @@ namespace Teldalia.Client.Shared
                 remoteDeviceService.teldaliaCore = remoteVideoAdapter;
                 remoteStreamService.teldaliaCore = remoteVideoAdapter;
                 remoteVideoSystemService.teldaliaCore = remoteVideoAdapter;
+                remoteFileService.teldaliaCore = remoteVideoAdapter;
+                remoteFileService.DefaultLifeTime = RemoteLifeTime;
                 remoteDeviceService.DefaultLifeTime = RemoteLifeTime;
                 remoteStreamService.DefaultLifeTime = RemoteLifeTime;
                 remoteVideoSystemService.DefaultLifeTime = RemoteLifeTime;
@@ -125,6 +130,7 @@ namespace Teldalia.Client.Shared
                 remoteDeviceService.teldaliaCore = localAdapter;
                 remoteStreamService.teldaliaCore = localAdapter;
                 remoteVideoSystemService.teldaliaCore = localAdapter;
+                remoteFileService.teldaliaCore = localAdapter;
             }
         }
 
@@ -1169,6 +1175,172 @@ namespace Teldalia.Client.Shared
         public void SetPanTiltState(int deviceID, string stateText)
         {
             localDeviceService.SetPanTiltState(deviceID, stateText);
+        }
+
+        #endregion
+
+        #region Display
+
+        public CommandResult EnableOSD(int DisplayID, bool IsEnable)
+        {
+            return localDisplayService.EnableOSD(DisplayID, IsEnable);
+        }
+
+        public void EnableRenderEvent(int displayID, bool enable)
+        {
+            localDisplayService.EnableRenderEvent(displayID, enable);
+        }
+
+        public CommandResult GetChannelInfo(int displayID, int channelNo, ref ChannelInfo channelinfo)
+        {
+            return localDisplayService.GetChannelInfo(displayID, channelNo, ref channelinfo);
+        }
+
+        public CommandResult SetOSDFont(int DisplayID, System.Drawing.Font font)
+        {
+            return localDisplayService.SetOSDFont(DisplayID, font);
+        }
+
+        public CommandResult SetOSDVisible(OSDDisplayKind displayType, OSDKind visibleOSDMask)
+        {
+            return localDisplayService.SetOSDVisible(displayType, visibleOSDMask);
+        }
+
+        public CommandResult SetOSDVisible(OSDDisplayKind displayType, OSDKind visibleOSDMask, System.Drawing.Color color)
+        {
+            return localDisplayService.SetOSDVisible(displayType, visibleOSDMask, color);
+        }
+
+        public void SetOSDLanguage(LangaugeID languageID)
+        {
+            localCoreService.SelectLanguage(languageID);
+        }
+
+        /// <summary>
+        /// Korean cultures select the engine's Korean texts, English ones its English texts, and
+        /// any other culture the language of the OS.
+        /// </summary>
+        public void SetOSDLanguage(System.Globalization.CultureInfo languageInfo)
+        {
+            switch (languageInfo.TwoLetterISOLanguageName)
+            {
+                case "ko": SetOSDLanguage(LangaugeID.Korean); break;
+                case "en": SetOSDLanguage(LangaugeID.English); break;
+                default: SetOSDLanguage(LangaugeID.OSLanguage); break;
+            }
+        }
+
+        public void SetOSDLanguage(string langaugeText)
+        {
+            localCoreService.LoadLanguageFromText(langaugeText);
+        }
+
+        /// <summary>
+        /// displayID -1 sets every display.
+        /// </summary>
+        public CommandResult SetUseDirectDraw(int displayID, bool useDirectDraw)
+        {
+            if (displayID == -1)
+                return localDisplayService.SetUseDirectDrawForAllDisplay(useDirectDraw);
+            return localDisplayService.SetUseDirectDraw(displayID, useDirectDraw);
+        }
+
+        public CommandResult SetUseDirectDraw(int displayID, bool useDirectDraw, bool hideGdiState)
+        {
+            if (displayID == -1)
+                return localDisplayService.SetUseDirectDrawForAllDisplay(useDirectDraw, hideGdiState);
+            return localDisplayService.SetUseDirectDraw(displayID, useDirectDraw, hideGdiState);
+        }
+
+        public CommandResult SetUseDirectDrawForAllDisplay(bool useDirectDraw)
+        {
+            return localDisplayService.SetUseDirectDrawForAllDisplay(useDirectDraw);
+        }
+
+        /// <summary>
+        /// Each display shows one camera on channel 0; the zoom centres on the given point.
+        /// </summary>
+        public void SetDigitalZoom(int displayID, int percent, int centerX, int centerY)
+        {
+            localDisplayService.SetDigitalZoomEx(displayID, 0, percent, centerX, centerY);
+        }
+
+        public void ResetDigitalZoom(int displayID)
+        {
+            localDisplayService.ResetDigitalZoom(displayID);
+        }
+
+        #endregion
+
+        #region Device streams and recording
+
+        public DeviceVideoStreams QueryVideoStreams(int deviceID)
+        {
+            DeviceVideoStreams streams = new DeviceVideoStreams();
+            remoteDeviceService.QueryVideoStreams(0, deviceID, streams);
+            return streams;
+        }
+
+        public void SelectVideoStream(int deviceID, int streamNo)
+        {
+            if (remoteDeviceService.SelectVideoStream(0, deviceID, streamNo).Context.IsSucceed())
+            {
+                lock (lockObject) { selectedVideoStreams[deviceID] = streamNo; }
+            }
+        }
+
+        /// <summary>
+        /// The stream selected for the camera, or -1 for the camera's default.
+        /// </summary>
+        public int GetVideoStreamNumber(int deviceID)
+        {
+            lock (lockObject)
+            {
+                int streamNo;
+                return selectedVideoStreams.TryGetValue(deviceID, out streamNo) ? streamNo : -1;
+            }
+        }
+
+        /// <summary>
+        /// Back to the camera's default stream.
+        /// </summary>
+        public void ResetSelectVideoStream(int deviceID)
+        {
+            lock (lockObject) { selectedVideoStreams.Remove(deviceID); }
+            remoteDeviceService.SelectVideoStream(0, deviceID, -1);
+        }
+
+        public void ResetSelectVideoStream()
+        {
+            List<int> devices;
+            lock (lockObject) { devices = new List<int>(selectedVideoStreams.Keys); }
+            foreach (int deviceID in devices)
+                ResetSelectVideoStream(deviceID);
+        }
+
+        /// <summary>
+        /// Opens the device's own setup dialog; returns the setup URL the engine gives back for
+        /// devices that are set up in a web page.
+        /// </summary>
+        public string RunSetupDialog(Device networkDevice, IntPtr hwndParent)
+        {
+            string setupURL = string.Empty;
+            localDeviceService.RunSetupDialog(networkDevice.DeviceID, hwndParent, ref setupURL);
+            return setupURL;
+        }
+
+        /// <summary>
+        /// Manual recording on the camera's storage server, with the server's default length and
+        /// frame rate.
+        /// </summary>
+        public bool StartManualRecording(int deviceID)
+        {
+            return remoteFileService.StartManualRecording(0, deviceID, -1, 0, 0).Context.IsSucceed();
+        }
+
+        public bool StopManualRecording(int deviceID)
+        {
+            return remoteFileService.StopManualRecording(0, deviceID).Context.IsSucceed();
         }
 
         #endregion
