@@ -8,6 +8,7 @@ using Teldalia.Common.Interfaces;
 using Teldalia.Common.VideoSystem;
 using Teldalia.Common.VideoSystem.Events;
 using Teldalia.Common.VideoSystem.Interfaces;
+using Teldalia.Common.VideoSystem.Library;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.VideoSystem.Types;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
@@ -50,6 +51,12 @@ namespace Teldalia.Client.Shared
         private bool isDisplayServiceStarted = false;
         private bool isRemoteServiceStarted = false;
         private bool autoSelectHighResolution = false;
+        private bool refreshPreviewImages = false;
+        private bool isFailoverSearchMode = false;
+        private int targetFailoverStorageServerID = 0;
+        private RecordStatusDataSource statusDataSource = null;
+        // session of the status data source opened here when there is no remote video service
+        private int statusSessionID = -1;
 
         private object lockObject = new object();
         private int liveSessionID = -1;
@@ -77,6 +84,8 @@ namespace Teldalia.Client.Shared
         public event EventHandler<GeneralStreamEventArgs> StopAllSourceRequested;
         public event RecordDataEventHandler FindRecordDataFinished;
         public event GeneralVideoServiceEventHandler ReadyExportFinished;
+        public event DeviceStatusEventHandler DeviceStreamStateChanged;
+        public event EventHandler<DeviceStatusChangedEventArgs> LocalDeviceStatusChanged;
 
         #endregion
 
@@ -173,6 +182,58 @@ namespace Teldalia.Client.Shared
         {
             get { return autoSelectHighResolution; }
             set { autoSelectHighResolution = value; }
+        }
+
+        public bool RefreshPreviewImages
+        {
+            get { return refreshPreviewImages; }
+            set { refreshPreviewImages = value; }
+        }
+
+        /// <summary>
+        /// In failover search mode playback video comes from TargetFailoverStorageServerID.
+        /// </summary>
+        public bool IsFailoverSearchMode
+        {
+            get { return isFailoverSearchMode; }
+            set { isFailoverSearchMode = value; }
+        }
+
+        public int TargetFailoverStorageServerID
+        {
+            get { return targetFailoverStorageServerID; }
+            set { targetFailoverStorageServerID = value; }
+        }
+
+        /// <summary>
+        /// Record status (summary and detail) of the devices, read through a task session of its
+        /// own that is opened on first use.
+        /// </summary>
+        public RecordStatusDataSource StatusDataSource
+        {
+            get
+            {
+                lock (lockObject)
+                {
+                    if (statusDataSource == null)
+                    {
+                        RecordStatusDataSource dataSource = new RecordStatusDataSource();
+                        int sessionID = GetNextSessionID();
+                        if (HasRemote)
+                        {
+                            dataSource.Open(sessionID, true, remoteVideoAdapter);
+                        }
+                        else
+                        {
+                            localStreamService.OpenSession(sessionID, 0, SessionType.Task);
+                            statusSessionID = sessionID;
+                            dataSource.Open(sessionID, false, null);
+                        }
+                        statusDataSource = dataSource;
+                    }
+                    return statusDataSource;
+                }
+            }
         }
 
         private bool HasRemote { get { return remoteVideoAdapter != null; } }
@@ -640,16 +701,33 @@ namespace Teldalia.Client.Shared
         public bool StartVideo(int sessionID, Device device, int streamNo)
         {
             DeviceInfo info = AddDeviceInfo(sessionID, device);
-            bool result = remoteStreamService.StartVideo(sessionID, device.DeviceID, streamNo).Context.IsSucceed();
-            if (result) info.State |= DeviceState.StreamStarted;
-            return result;
+            CommandResult result;
+            if (isFailoverSearchMode && targetFailoverStorageServerID != 0 && IsPlaybackSession(sessionID))
+                result = remoteStreamService.StartVideoToSpecificStorageServer(sessionID, device.DeviceID, targetFailoverStorageServerID);
+            else
+                result = remoteStreamService.StartVideo(sessionID, device.DeviceID, streamNo);
+            if (!result.Context.IsSucceed()) return false;
+            ChangeDeviceState(info, info.State | DeviceState.StreamStarted);
+            return true;
         }
 
         public void StopVideo(int sessionID)
         {
             remoteStreamService.StopAllVideo(sessionID);
             foreach (DeviceInfo info in GetDeviceInfos(sessionID))
-                info.State &= ~DeviceState.StreamStarted;
+                ChangeDeviceState(info, info.State & ~DeviceState.StreamStarted);
+        }
+
+        /// <summary>
+        /// Sets the device's state and reports a change with DeviceStreamStateChanged.
+        /// </summary>
+        private void ChangeDeviceState(DeviceInfo info, DeviceState newState)
+        {
+            DeviceState oldState = info.State;
+            if (oldState == newState) return;
+            info.State = newState;
+            if (DeviceStreamStateChanged != null)
+                DeviceStreamStateChanged(this, new DeviceStatusEventArgs(info.DeviceID, oldState, newState));
         }
 
         public void StopVideo(int sessionID, Device device)
@@ -666,7 +744,7 @@ namespace Teldalia.Client.Shared
         {
             remoteStreamService.StopVideo(sessionID, deviceID, streamNo);
             DeviceInfo info = FindDeviceInfo(sessionID, deviceID);
-            if (info != null) info.State &= ~DeviceState.StreamStarted;
+            if (info != null) ChangeDeviceState(info, info.State & ~DeviceState.StreamStarted);
         }
 
         public bool IsVideoStreamStarted(int sessionID, Device device)
@@ -785,7 +863,7 @@ namespace Teldalia.Client.Shared
             localStreamService.StartAudioListen(sessionID, audioDevice.DeviceID);
 
             DeviceInfo info = FindDeviceInfo(sessionID, audioDevice.DeviceID);
-            if (info != null) info.State |= DeviceState.AudioPlayStarted;
+            if (info != null) ChangeDeviceState(info, info.State | DeviceState.AudioPlayStarted);
             lock (lockObject) { audioInSessions[audioDevice.DeviceID] = sessionID; }
             return true;
         }
@@ -803,7 +881,7 @@ namespace Teldalia.Client.Shared
             remoteStreamService.StopAudio(sessionID, audioDevice.DeviceID);
 
             DeviceInfo info = FindDeviceInfo(sessionID, audioDevice.DeviceID);
-            if (info != null) info.State &= ~DeviceState.AudioPlayStarted;
+            if (info != null) ChangeDeviceState(info, info.State & ~DeviceState.AudioPlayStarted);
             lock (lockObject) { audioInSessions.Remove(audioDevice.DeviceID); }
         }
 
@@ -838,6 +916,22 @@ namespace Teldalia.Client.Shared
             lock (lockObject) { audioInSessions.Clear(); }
         }
 
+        /// <summary>
+        /// True while any session plays the sound of an audio device.
+        /// </summary>
+        public bool IsExistPlayingAudio()
+        {
+            foreach (int sessionID in GetSessionIDs())
+            {
+                foreach (DeviceInfo info in GetDeviceInfos(sessionID))
+                {
+                    if ((info.State & DeviceState.AudioPlayStarted) == DeviceState.AudioPlayStarted)
+                        return true;
+                }
+            }
+            return false;
+        }
+
         public void SetVolume(int sessionID, int deviceID, int percent)
         {
             localStreamService.SetVolume(sessionID, deviceID, percent);
@@ -862,7 +956,7 @@ namespace Teldalia.Client.Shared
             }
 
             DeviceInfo info = FindDeviceInfo(sessionID, mikeDevice.DeviceID);
-            if (info != null) info.State |= DeviceState.AudioCaptureStarted;
+            if (info != null) ChangeDeviceState(info, info.State | DeviceState.AudioCaptureStarted);
             lock (lockObject) { audioOutSessions[mikeDevice.DeviceID] = sessionID; }
             return sessionID;
         }
@@ -1375,7 +1469,13 @@ namespace Teldalia.Client.Shared
 
         private void Adapter_OnFireEvent(int ProxyID, int ServiceID, int EventID, IVideoParameters InputParameters, IVideoParameters OutputParameters)
         {
-            if (ServiceID != CoreServiceStreaming.ServiceID || InputParameters == null) return;
+            if (InputParameters == null) return;
+            if (ServiceID == CoreServiceDevice.ServiceID)
+            {
+                OnDeviceEvent(EventID, InputParameters);
+                return;
+            }
+            if (ServiceID != CoreServiceStreaming.ServiceID) return;
 
             try
             {
@@ -1413,6 +1513,44 @@ namespace Teldalia.Client.Shared
                         }
                         break;
                 }
+            }
+            catch (Exception ex)
+            {
+                LogWriter.WriteLogEntry(ex);
+            }
+        }
+
+        /// <summary>
+        /// A source that connects or disconnects changes the availability of every device of it
+        /// in the sessions; the devices that changed are reported with LocalDeviceStatusChanged.
+        /// </summary>
+        private void OnDeviceEvent(int EventID, IVideoParameters InputParameters)
+        {
+            bool connected;
+            switch ((EventOfDevice.EventIDs)EventID)
+            {
+                case EventOfDevice.EventIDs.SourceConnected: connected = true; break;
+                case EventOfDevice.EventIDs.SourceDisconnected: connected = false; break;
+                default: return;
+            }
+
+            try
+            {
+                int sourceID = new EventOfDevice.BaseSourceEvent(InputParameters).SourceID;
+                List<Device> changed = new List<Device>();
+                foreach (int sessionID in GetSessionIDs())
+                {
+                    foreach (DeviceInfo info in GetDeviceInfos(sessionID))
+                    {
+                        if (info.Device.GetNetworkDevice().DeviceID != sourceID) continue;
+                        DeviceState newState = connected ? info.State & ~DeviceState.NotAvaliable : info.State | DeviceState.NotAvaliable;
+                        if (newState == info.State) continue;
+                        ChangeDeviceState(info, newState);
+                        if (!changed.Contains(info.Device)) changed.Add(info.Device);
+                    }
+                }
+                if (changed.Count > 0 && LocalDeviceStatusChanged != null)
+                    LocalDeviceStatusChanged(this, new DeviceStatusChangedEventArgs(changed));
             }
             catch (Exception ex)
             {
@@ -1537,6 +1675,12 @@ namespace Teldalia.Client.Shared
             {
                 try
                 {
+                    if (statusDataSource != null)
+                    {
+                        statusDataSource.Dispose();
+                        statusDataSource = null;
+                        if (statusSessionID >= 0) localStreamService.CloseSession(statusSessionID);
+                    }
                     StopAllAudioOut();
                     StopAllAudioIn();
                     StopAllSources();

@@ -2,6 +2,8 @@ using System;
 
 namespace Teldalia.Client.Shared.EventHandlers
 {
+    public delegate void DeviceStatusEventHandler(object sender, DeviceStatusEventArgs e);
+
     /// <summary>
     /// Values are fixed at construction, since the properties only have getters.
     /// </summary>
