@@ -32,12 +32,12 @@ namespace Teldalia.Common.VideoSystem
       private string currentPanTiltState;
       private bool currentEnablePTZ;
 
+      /// <summary>
+      /// The caches start empty, so the first GetChangedDeviceProperty reports every value set.
+      /// </summary>
       public DeviceInfo(Device device)
       {
         sessionDevice = device;
-        // The caches start from the device as created, so the first compare reports only later
-        // changes.
-        GetChangedDeviceProperty(device.DeviceName);
       }
 
       public Device Device
