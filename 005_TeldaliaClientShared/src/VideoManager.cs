@@ -85,6 +85,7 @@ namespace Teldalia.Client.Shared
         public event RecordDataEventHandler FindRecordDataFinished;
         public event GeneralVideoServiceEventHandler ReadyExportFinished;
         public event DeviceStatusEventHandler DeviceStreamStateChanged;
+        public event StorageConfigurationEventHandler StorageConfigurationReceived;
         public event EventHandler<DeviceStatusChangedEventArgs> LocalDeviceStatusChanged;
 
         #endregion
@@ -1463,6 +1464,23 @@ namespace Teldalia.Client.Shared
             return ContextIDOf(remoteVideoSystemService.ReadyExport(serverID, exportTaskID));
         }
 
+        /// <summary>
+        /// Asks the storage server for its disks; StorageConfigurationReceived answers under the
+        /// returned context ID.
+        /// </summary>
+        public int RequestStorageDiskInformations(int storageServerID, CoreServiceVideoSystem.StorageInfoEnum storageInfoKind)
+        {
+            return ContextIDOf(remoteVideoSystemService.GetStorageConfiguration(storageServerID, storageInfoKind));
+        }
+
+        /// <summary>
+        /// Asks the storage server about a network folder, reached with the given login.
+        /// </summary>
+        public int RequestNetworkStroageInformation(int storageServerID, string networkPath, string networkLogin, string networkPassword)
+        {
+            return ContextIDOf(remoteVideoSystemService.GetStorageConfiguration(storageServerID, networkPath, networkLogin, networkPassword));
+        }
+
         #endregion
 
         #region Engine events and results
@@ -1611,6 +1629,15 @@ namespace Teldalia.Client.Shared
                             else
                                 e = new RecordDataEventArgs(command.Context.ContextID, deviceID, new ResultOfVideoSystem.FindRecordData(resultParameters).FileInformations);
                             FindRecordDataFinished(this, e);
+                        }
+                        break;
+                    case CoreServiceVideoSystem.CommandIDs.GetStorageConfiguration:
+                        if (StorageConfigurationReceived != null)
+                        {
+                            StorageInformations storageInformations = (command.Context.IsFailed() || resultParameters == null)
+                                ? new StorageInformations()
+                                : new ResultOfVideoSystem.GetStorageConfiguration(resultParameters).StorageInformations;
+                            StorageConfigurationReceived(this, new StorageConfigurationEventArgs(command.Context, storageInformations));
                         }
                         break;
                     case CoreServiceVideoSystem.CommandIDs.ReadyExport:
