@@ -86,6 +86,7 @@ namespace Teldalia.Client.Shared
         public event GeneralVideoServiceEventHandler ReadyExportFinished;
         public event DeviceStatusEventHandler DeviceStreamStateChanged;
         public event StorageConfigurationEventHandler StorageConfigurationReceived;
+        public event AbsolutePTZCommandEventHandler AbsolutePTZCommandEvent;
         public event EventHandler<DeviceStatusChangedEventArgs> LocalDeviceStatusChanged;
 
         #endregion
@@ -1215,7 +1216,15 @@ namespace Teldalia.Client.Shared
                     return service.PanTiltAbsoluteMove(0, deviceID, (PTZAbsoluteMoveType)args[0], (System.Drawing.Size)args[1], (System.Drawing.Point)args[2]);
                 case PTZCommand.SetPosXY: return service.PanTiltAbsoluteMoveTo(0, deviceID, (System.Drawing.Point)args[0]);
                 case PTZCommand.SetAbsZoom: return service.PanTiltAbsoluteZoomTo(0, deviceID, Convert.ToInt32(args[0]));
-                case PTZCommand.GetPosXY: return service.PanTiltAbsoluteGetPos(0, deviceID);
+                case PTZCommand.GetPosXY:
+                    {
+                        // A position answered at once is reported here; a later answer comes
+                        // through the adapter's results.
+                        CommandResult result = service.PanTiltAbsoluteGetPos(0, deviceID);
+                        if (result.Context.State == CommandContext.ContextState.Success && result.Context.ContextID == 0)
+                            OnAbsolutePTZCommand(deviceID, result.ResultParameters);
+                        return result;
+                    }
                 case PTZCommand.StartObjectTracking: return service.PanTiltStartObjectTracking(0, deviceID);
                 case PTZCommand.StopObjectTracking: return service.PanTiltStopObjectTracking(0, deviceID);
                 case PTZCommand.InstantMove:
@@ -1584,6 +1593,13 @@ namespace Teldalia.Client.Shared
                 OnVideoSystemResult(command, resultParameters);
                 return;
             }
+            if (command.ServiceID == CoreServiceDevice.ServiceID)
+            {
+                if (command.CommandID == (int)CoreServiceDevice.CommandIDs.ControlPanTilt && command.Context.IsSucceed() &&
+                    command.InputParameters.GetAsString("Command") == PTZCommand.GetPosXY.ToString())
+                    OnAbsolutePTZCommand(command.InputParameters.GetAsInteger("DeviceID"), resultParameters);
+                return;
+            }
             if (command.ServiceID != CoreServiceStreaming.ServiceID) return;
 
             try
@@ -1662,6 +1678,12 @@ namespace Teldalia.Client.Shared
         private static Errors.Code ErrorCodeOf(CommandResult result)
         {
             return ErrorCodeOf(result.ResultParameters);
+        }
+
+        private void OnAbsolutePTZCommand(int deviceID, IVideoParameters resultParameters)
+        {
+            if (AbsolutePTZCommandEvent != null)
+                AbsolutePTZCommandEvent(this, new AbsolutePTZCommandEventArgs(deviceID, resultParameters));
         }
 
         private void OnStreamStatusChanged(StreamStatusEventArgs e)
