@@ -63,6 +63,7 @@ namespace Teldalia.Client.Shared
         private Dictionary<int, SessionType> sessionTypes = new Dictionary<int, SessionType>();
         // sessionID -> source IDs started for that session
         private Dictionary<int, List<int>> sessionSources = new Dictionary<int, List<int>>();
+        private List<int> pausedDisplays = new List<int>();
         // camera device ID -> stream selected for it
         private Dictionary<int, int> selectedVideoStreams = new Dictionary<int, int>();
         // audio device ID -> session ID
@@ -732,6 +733,19 @@ namespace Teldalia.Client.Shared
                 DeviceStreamStateChanged(this, new DeviceStatusEventArgs(info.DeviceID, oldState, newState));
         }
 
+        /// <summary>
+        /// Stops and starts again every video running in the session.
+        /// </summary>
+        public void RestartStreams(int sessionID)
+        {
+            foreach (DeviceInfo info in GetDeviceInfos(sessionID))
+            {
+                if ((info.State & DeviceState.StreamStarted) != DeviceState.StreamStarted) continue;
+                StopVideo(sessionID, info.DeviceID);
+                StartVideo(sessionID, info.Device);
+            }
+        }
+
         public void StopVideo(int sessionID, Device device)
         {
             StopVideo(sessionID, device.DeviceID, -1);
@@ -1372,6 +1386,31 @@ namespace Teldalia.Client.Shared
         public void ResetDigitalZoom(int displayID)
         {
             localDisplayService.ResetDigitalZoom(displayID);
+        }
+
+        /// <summary>
+        /// Freezes the live picture of the display (its channel 0) until ResumeLiveDisplay.
+        /// </summary>
+        public void PauseLiveDisplay(int displayID)
+        {
+            if (localDisplayService.PauseVideo(displayID, 0).Context.IsSucceed())
+            {
+                lock (lockObject)
+                {
+                    if (!pausedDisplays.Contains(displayID)) pausedDisplays.Add(displayID);
+                }
+            }
+        }
+
+        public void ResumeLiveDisplay(int displayID)
+        {
+            localDisplayService.RestartVideo(displayID, 0);
+            lock (lockObject) { pausedDisplays.Remove(displayID); }
+        }
+
+        public bool IsLiveDisplayPaused(int displayID)
+        {
+            lock (lockObject) { return pausedDisplays.Contains(displayID); }
         }
 
         #endregion
