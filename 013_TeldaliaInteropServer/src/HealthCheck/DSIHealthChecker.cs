@@ -399,7 +399,7 @@ namespace Teldalia.InteropServer.HealthCheck
 
             foreach (StorageStatus status in healthCheckData.StorageStatuses)
             {
-                if (status.StatusType == StorageStatusType.Server)
+                if (status.StatusType == StorageStatusType.Normal)
                 {
                     oldStatuses[status.Path] = status;
                 }
@@ -422,7 +422,7 @@ namespace Teldalia.InteropServer.HealthCheck
                 {
                     status = new StorageStatus();
                     status.Path = storage.Path;
-                    status.StatusType = StorageStatusType.Server;
+                    status.StatusType = StorageStatusType.Normal;
                     foreach (DSIError error in storage.StorageErrors)
                     {
                         status.AddFailure(error.DateTime);

@@ -63,7 +63,7 @@ namespace Teldalia.InteropServer.InteropService
                     dbServerChNo = serverChNo + 1;
                     dbServerCh = this.GetServerChannelByChannelNo(RemoteAdapter.ServerID, dbServerChNo);
                     if(dbServerCh != null)
-                        OpenAPIServiceManager.Instance.StartSearch(this.SessionID, IMSPChildSessionType.PlayBackSession, message.StreamSessionID, dbServerCh.DeviceID, 0, dbServerCh.ChannelNo, SeekOption.Faster );
+                        OpenAPIServiceManager.Instance.StartSearch(this.SessionID, IMSPChildSessionType.PlayBackSession, message.StreamSessionID, dbServerCh.DeviceID, 0, dbServerCh.ChannelNo, SeekOption.ForwardNearstTime );
                 }
 
                 OnDataSend(command, IMSPErrorCode.OK);

@@ -89,7 +89,7 @@ namespace Teldalia.InteropServer.InteropService
                             OnDataSend(command, IMSPErrorCode.OK);
                             return true;
                         }
-                    case IMSPRequestSmartAlarm.RequestCommandType.GetStream:
+                    case IMSPRequestSmartAlarm.RequestCommandType.RequestLiveVideo:
                         {
                             if (this.loginUser != null && !this.loginUser.HasSystemPermission(PermissionsEnum.ReadLiveVideo))
                             {
@@ -151,7 +151,7 @@ namespace Teldalia.InteropServer.InteropService
                                 return false;
                             }
                         }
-                    case IMSPRequestSmartAlarm.RequestCommandType.StopUploadStream:
+                    case IMSPRequestSmartAlarm.RequestCommandType.UploadStreamStop:
                         {
                             if (user.Camera is null)
                             {
@@ -167,7 +167,7 @@ namespace Teldalia.InteropServer.InteropService
                                 Comment = requestSmartAlarm.Comment,
                                 EventKind = requestSmartAlarm.EventKind
                             }, out content);
-                            user.ProgressType = SmartPolice.SmartPoliceProgressType.Stop;
+                            user.ProgressType = SmartPolice.SmartPoliceProgressType.UploadStreamStop;
                             (DataStore as ServerDataStore).UpdateCustomField(user);
                             EventService.ReportEvent(EventTypeEnum.SysSmartPoliceStop, EventSourceType.User, this.LoginUser.UserID, content, DateTime.Now);
                             OnDataSend(command, IMSPErrorCode.OK);
@@ -188,7 +188,7 @@ namespace Teldalia.InteropServer.InteropService
                                 actionAssignAlarm.FromUser.SessionID = string.Empty;
                                 actionAssignAlarm.FromUser.Address = Utilities.GetLocalAddress();
                                 actionAssignAlarm.FromUser.UserID = this.LoginUser.UserID;
-                                actionAssignAlarm.FromUser.UserType = ActionAssignAlarm.ActionAssignUserType.System;
+                                actionAssignAlarm.FromUser.UserType = ActionAssignAlarm.ActionAssignUserType.Server;
                                 actionAssignAlarm.ToUser = new ActionAssignUser();
                                 actionAssignAlarm.ToUser.UserType = ActionAssignAlarm.ActionAssignUserType.SmartPolice;
                                 actionAssignAlarm.AlarmUser = new ActionAssignUser();
@@ -200,7 +200,7 @@ namespace Teldalia.InteropServer.InteropService
                                 eventMessage.EventLogID = user.EventLogID;
                                 eventMessage.EventType = EventTypeEnum.SysSmartPoliceStop;
 
-                                user.ProgressType = SmartPolice.SmartPoliceProgressType.SNoParticipation;
+                                user.ProgressType = SmartPolice.SmartPoliceProgressType.Unassigned;
                                 user.EventLogID = -1;
                                 user.DeviceID = -1;
                                 user.AlarmCheckID = -1;
@@ -255,11 +255,11 @@ namespace Teldalia.InteropServer.InteropService
                                 ActionAssignAlarm actionAssignAlarm = new ActionAssignAlarm();
                                 if (completedSmartAlarm.ResolveType == SmartPoliceResolveType.False)
                                 {
-                                    actionAssignAlarm.CommandType = ActionAssignAlarm.SendCommandType.ReturnAssignAlarm;
+                                    actionAssignAlarm.CommandType = ActionAssignAlarm.SendCommandType.UnsolveAlarm;
                                 }
                                 else if (completedSmartAlarm.ResolveType == SmartPoliceResolveType.Ignore)
                                 {
-                                    actionAssignAlarm.CommandType = ActionAssignAlarm.SendCommandType.Invoke;
+                                    actionAssignAlarm.CommandType = ActionAssignAlarm.SendCommandType.IgnoreAlarm;
                                 }
                                 else if (completedSmartAlarm.ResolveType == SmartPoliceResolveType.Wait)
                                 {
@@ -269,12 +269,12 @@ namespace Teldalia.InteropServer.InteropService
                                 actionAssignAlarm.FromUser.SessionID = string.Empty;
                                 actionAssignAlarm.FromUser.Address = Utilities.GetLocalAddress();
                                 actionAssignAlarm.FromUser.UserID = this.LoginUser.UserID;
-                                actionAssignAlarm.FromUser.UserType = ActionAssignAlarm.ActionAssignUserType.System;
+                                actionAssignAlarm.FromUser.UserType = ActionAssignAlarm.ActionAssignUserType.Server;
                                 actionAssignAlarm.ToUser = new ActionAssignUser();
                                 actionAssignAlarm.ToUser.SessionID = session.SessionID;
                                 actionAssignAlarm.ToUser.Address = session.Address;
                                 actionAssignAlarm.ToUser.UserID = (session as ClientSession).User.UserID;
-                                actionAssignAlarm.ToUser.UserType = ActionAssignAlarm.ActionAssignUserType.User;
+                                actionAssignAlarm.ToUser.UserType = ActionAssignAlarm.ActionAssignUserType.RemoteClient;
                                 actionAssignAlarm.AlarmUser = new ActionAssignUser();
                                 actionAssignAlarm.AssignEventInformation = new AssignEventInformation();
                                 actionAssignAlarm.AssignEventInformation.EventLogID = completedSmartAlarm.EventLogID;
@@ -386,10 +386,10 @@ namespace Teldalia.InteropServer.InteropService
             AlarmCheck alarmCheck = DataStore.FindEntityInDB<AlarmCheck>(alarmCheckID);
             if (alarmCheck != null && alarmCheck.AlarmCategory != null)
             {
-                SortedBindingList<ResourceText> resourceValues = DataStore.GetEntityList<ResourceText>().Filter(ResourceText.ResourceIDEntityField, alarmCheck.AlarmCategory.CategoryNameResID);
+                SortedBindingList<ResourceText> resourceValues = DataStore.GetEntityList<ResourceText>().Filter(EntityField.ResourceText_ResourceID, alarmCheck.AlarmCategory.CategoryNameResID);
                 if (resourceValues != null && resourceValues.Count > 0)
                 {
-                    ResourceText resourceText = resourceValues.Find(ResourceText.LanguageIDEntityField, (Int32)LanguageType.Korean);
+                    ResourceText resourceText = resourceValues.Find(EntityField.ResourceText_LanguageID, 2);        // 2:ko-KR
                     if (resourceText != null)
                     {
                         return resourceText.Text;

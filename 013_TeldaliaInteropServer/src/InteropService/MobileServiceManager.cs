@@ -573,7 +573,7 @@ namespace Teldalia.InteropServer.InteropService
                     {
                         if (_smartPolice.IsConnected == false)
                         {
-                            _smartPolice.ProgressType = SmartPolice.SmartPoliceProgressType.eLogout;
+                            _smartPolice.ProgressType = SmartPolice.SmartPoliceProgressType.None;
                         }
                         ((ServerDataStore)DataStore).UpdateCustomField(_smartPolice);
                     }
@@ -630,7 +630,7 @@ namespace Teldalia.InteropServer.InteropService
 
                     if (DataStore is ServerDataStore)
                     {
-                        user.ProgressType = SmartPolice.SmartPoliceProgressType.eLogout;
+                        user.ProgressType = SmartPolice.SmartPoliceProgressType.None;
                         if (user.Camera != null)
                         {
                             RTSPServerManager.Instance.RemoveDeviceID(0, user.Camera.DeviceID);
@@ -732,7 +732,7 @@ namespace Teldalia.InteropServer.InteropService
                     // Send and SolveWithAssign, and then only when the officer is in eEmergency or
                     // eResolve, because the assign builder returns an empty string in every other
                     // state.
-                    if (_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.eNormal) return;
+                    if (_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.None) return;
 
                     // The push type passes through only for OBSTACLE_DETECTION and ROAMING_ALARM;
                     // any other event type, such as LPR_ALARM, is sent as ACTION_LOG.
@@ -1043,7 +1043,7 @@ namespace Teldalia.InteropServer.InteropService
             }
             else
             {
-                _lstActionLog = DataStore.GetFilteredEntityList<ActionLog>(new EntityFilterCriteria(ActionLog.EntityField.ID, e.ActionMessage.ActionLogID));
+                _lstActionLog = DataStore.GetFilteredEntityList<ActionLog>(new EntityFilterCriteria[] { new EntityFilterCriteria(EntityField.ActionLog_ActionLogID, e.ActionMessage.ActionLogID) }, null, null);
                 if (_lstActionLog.Count > 0)
                 {
                     alarmTime = _lstActionLog[0].LogDateTime.ToLocalTime();
@@ -1082,7 +1082,7 @@ namespace Teldalia.InteropServer.InteropService
                 }
             }
 
-            if (_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.eEmergency)
+            if (_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.Assigned)
             {
                 IMSPResponseSmartAlarm imspRes = new IMSPResponseSmartAlarm();
                 string strStreamLink = string.Empty;
@@ -1131,7 +1131,7 @@ namespace Teldalia.InteropServer.InteropService
 
                 return MakeContentsNotificationMessage(imspRes, IMSPCommandType.ResponseSmartAlarm);
             }
-            else if (_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.eResolve)
+            else if (_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.Complete)
             {
                 IMSPCompletedSmartAlarm imspCmp = new IMSPCompletedSmartAlarm();
                 imspCmp.Comment = assignAlarm.Message;
@@ -1175,8 +1175,8 @@ namespace Teldalia.InteropServer.InteropService
                 AddDeleteImage(assignAlarm.AssignEventInformation.EventLogID);
             }
 
-           if ((_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.eResolve) ||
-               (_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.eSolve))
+           if ((_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.Complete) ||
+               (_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.Solve))
             {
                 IMSPCloseSmartAlarm imspRes = new IMSPCloseSmartAlarm();
                 // Only Resolve and SolveWithoutAssign are routed here. The three branches
@@ -1187,12 +1187,12 @@ namespace Teldalia.InteropServer.InteropService
                 {
                     imspRes.ResolveType = SmartPoliceResolveType.SolveUnAssign;
                 }
-                else if ((_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.eResolve) &&
+                else if ((_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.Complete) &&
                     (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.ResolveAlarm))
                 {
                     imspRes.ResolveType = SmartPoliceResolveType.ResolveAssign;
                 }
-                else if ((_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.eSolve) &&
+                else if ((_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.Solve) &&
                    (assignAlarm.CommandType == ActionAssignAlarm.SendCommandType.ResolveAlarm))
                 {
                     imspRes.ResolveType = SmartPoliceResolveType.SolveAssign;
@@ -1205,7 +1205,7 @@ namespace Teldalia.InteropServer.InteropService
                 _polUser.DeviceID = -1;
                 _polUser.AlarmCheckID = -1;
                 _polUser.EventType = EventTypeEnum.Unknown;
-                _polUser.ProgressType = SmartPolice.SmartPoliceProgressType.eNormal;
+                _polUser.ProgressType = SmartPolice.SmartPoliceProgressType.None;
                 ((ServerDataStore)DataStore).UpdateCustomField(_polUser);
 
                 return MakeContentsNotificationMessage(imspRes, IMSPCommandType.CloseSmartAlarm);
@@ -1226,7 +1226,7 @@ namespace Teldalia.InteropServer.InteropService
 
             IMSPIgnoreAlarm imspRes = new IMSPIgnoreAlarm();
             imspRes.MobileRegisterKey = _polUser.MobileRegisterKey;
-            _polUser.ProgressType = SmartPolice.SmartPoliceProgressType.eNormal;
+            _polUser.ProgressType = SmartPolice.SmartPoliceProgressType.None;
 
             ((ServerDataStore)DataStore).UpdateCustomField(_polUser);
 
@@ -1339,12 +1339,12 @@ namespace Teldalia.InteropServer.InteropService
                 if (sourceCheck.AlarmCategory != null)
                 {
                     SortedBindingList<ResourceText> _lstText;
-                    _lstText = DataStore.GetEntityList<ResourceText>().Filter(ResourceText.EntityField.Key, sourceCheck.AlarmCategory.CategoryNameResID);
+                    _lstText = DataStore.GetEntityList<ResourceText>().Filter(EntityField.ResourceText_ResourceID, sourceCheck.AlarmCategory.CategoryNameResID);
                     if ((_lstText != null) &&
                         (_lstText.Count > 0))
                     {
 
-                        ResourceText _textKorean = _lstText.Find(ResourceText.EntityField.LanguageID, 2);        // 2:ko-KR
+                        ResourceText _textKorean = _lstText.Find(EntityField.ResourceText_LanguageID, 2);        // 2:ko-KR
                         if (_textKorean != null)
                         {
                             return _textKorean.Text;

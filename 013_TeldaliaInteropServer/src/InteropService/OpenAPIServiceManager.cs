@@ -552,7 +552,7 @@ namespace Teldalia.InteropServer.InteropService
                 // The order matters: the device is registered with the session, then capture
                 // starts, then the video starts.
                 VideoManager.CreateDevice(streamSessionID, device);
-                VideoManager.StartCaptureStream(streamSessionID, device, streamNo, StreamType.RTP);
+                VideoManager.StartCaptureStream(streamSessionID, device, streamNo, StreamType.RAWEx);
 				VideoManager.StartVideo(streamSessionID, device, streamNo);
             }
             catch (Exception ex)
@@ -577,7 +577,7 @@ namespace Teldalia.InteropServer.InteropService
                     return false;
                 }
                 VideoManager.CreateDevice(streamSessionID, device);
-                VideoManager.StartCaptureStream(streamSessionID, device, StreamType.RTP);
+                VideoManager.StartCaptureStream(streamSessionID, device, StreamType.RAWEx);
                 VideoManager.StartVideo(streamSessionID, device);
             }
             catch (Exception ex)
@@ -600,7 +600,7 @@ namespace Teldalia.InteropServer.InteropService
             try
             {
                 VideoManager.CreateDevice(streamSessionID, device);
-                VideoManager.StartCaptureStream(streamSessionID, device, StreamType.AUDIO);
+                VideoManager.StartCaptureStream(streamSessionID, device, StreamType.Audio);
                 VideoManager.StartAudioIn(streamSessionID, device);
             }
             catch (Exception ex)
@@ -612,7 +612,7 @@ namespace Teldalia.InteropServer.InteropService
         }
         private void StopStreamLive(int streamSessionID, int deviceID, int streamNo)
         {
-            VideoManager.StopCaptureStream(streamSessionID, deviceID, streamNo, StreamType.RTP);
+            VideoManager.StopCaptureStream(streamSessionID, deviceID, streamNo, StreamType.RAWEx);
             VideoManager.StopVideo(streamSessionID, deviceID, streamNo);
             if (RemoveQuque != null)
             {
@@ -621,7 +621,7 @@ namespace Teldalia.InteropServer.InteropService
         }
         private void StopAudioInStream(int streamSessionID, Device device)
         {
-            VideoManager.StopCaptureStream(streamSessionID, device, StreamType.AUDIO);
+            VideoManager.StopCaptureStream(streamSessionID, device, StreamType.Audio);
             VideoManager.StopAudioIn(device);
             VideoManager.DeleteDevice(streamSessionID, device.DeviceID);
         }
@@ -635,7 +635,7 @@ namespace Teldalia.InteropServer.InteropService
             // The session is not torn down for a device that is missing from the store.
             Device device = this.RemoteServiceAdapter.DataStore.FindEntityByID<Device>(deviceID);
             if (device == null) return;
-            VideoManager.StopCaptureStream(streamSessionID, deviceID, StreamType.RTP);
+            VideoManager.StopCaptureStream(streamSessionID, deviceID, StreamType.RAWEx);
             VideoManager.StopVideo(streamSessionID);
             VideoManager.DeleteDevice(streamSessionID, deviceID);
             // The source is stopped after the device is deleted, which ends the search session's
@@ -804,9 +804,9 @@ namespace Teldalia.InteropServer.InteropService
                 }
             }
             // The option passed in is not forwarded. The search always starts and seeks with
-            // SeekOption.None.
-            StartSearchStream(streamSessionID, deviceID, SeekOption.None);
-            VideoManager.SeekTime(streamSessionID, seekedTime, SeekOption.None, true);
+            // SeekOption.MatchedTime.
+            StartSearchStream(streamSessionID, deviceID, SeekOption.MatchedTime);
+            VideoManager.SeekTime(streamSessionID, seekedTime, SeekOption.MatchedTime, true);
         }
 
         public void SeekTime(Guid masterSessionID, IMSPChildSessionType sessionType, int streamSessionID, int speed, DateTime seekTime, SeekOption option)
@@ -1001,15 +1001,15 @@ namespace Teldalia.InteropServer.InteropService
             CommandResult result = new CommandResult();
             // Month resolution runs a summary query that covers whole months. Other resolutions
             // run a detail query over the exact range.
-            if (resolution == TimeResolution.Month)
+            if (resolution == TimeResolution.RecordSummary)
             {
                 var rule = MakeQueryRecordSummaryCondition(streamSessionID, startTime, endTime, deviceID, resolution);
-                result = VideoManager.RemoteStreamService.StartRecordSummaryTask(streamSessionID, task.StreamSessionID, rule, TaskPriority.Dummy, Guid.NewGuid());
+                result = VideoManager.RemoteStreamService.StartRecordSummaryTask(streamSessionID, task.StreamSessionID, rule, TaskPriority.Lowest, Guid.NewGuid());
             }
             else
             { 
                 var rule=MakeQueryRecordDetailCondition(streamSessionID, startTime, endTime, deviceID, resolution);
-                result = VideoManager.RemoteStreamService.StartRecordDetailTask(streamSessionID, task.StreamSessionID, rule, TaskPriority.Dummy, Guid.NewGuid());
+                result = VideoManager.RemoteStreamService.StartRecordDetailTask(streamSessionID, task.StreamSessionID, rule, TaskPriority.Lowest, Guid.NewGuid());
             }
             if (result.Context.IsFailed())
             {
@@ -1330,9 +1330,9 @@ namespace Teldalia.InteropServer.InteropService
             // Detail queries use exact times converted to UTC.
             condition.StartOfTimeValue = startTime.ToUniversalTime();
             condition.EndOfTimeValue = endTime.ToUniversalTime();
-            condition.SortOrder = RecordDetailSortOrder.End_Time_Ascend;
-            condition.MergeType = RecordDetailMergeType.MergeToOne;
-            condition.ResultFormatter = TaskResultFormatter.DATA_SET;
+            condition.SortOrder = RecordDetailSortOrder.Hour;
+            condition.MergeType = RecordDetailMergeType.Hour;
+            condition.ResultFormatter = TaskResultFormatter.Binary;
 
             return condition;
         }
@@ -1352,7 +1352,7 @@ namespace Teldalia.InteropServer.InteropService
             // May. The end is midnight of the last day, and no UTC conversion is done.
             condition.StartOfTimeValue = new DateTime(startTime.Year, startTime.Month, 1);
             condition.EndOfTimeValue = new DateTime(endTime.Year, endTime.Month, DateTime.DaysInMonth(endTime.Year, endTime.Month));
-            condition.SummaryType = SummaryType.MonthlyRecordSummary;
+            condition.SummaryType = SummaryType.ByDay;
 
             return condition;
         }
@@ -1382,17 +1382,17 @@ namespace Teldalia.InteropServer.InteropService
         {
             switch ((StreamType)StreamType)
             {
-                case Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.VIDEO_PACKET:
+                case Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.RAW:
                     if (this.StreamHandler != null)
                     this.StreamHandler(ProxyID, SessionID, DeviceID, Width, Height, StreamTime, StreamType, StreamSize, StreamData, PlayCommand);
                     break;
 
-                case Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.ONE_VIDEO_FRAME:
-                case Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.RTP:
+                case Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.JPEG:
+                case Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.RAWEx:
                     if (this.StreamHandler != null)
                     this.StreamHandler(ProxyID, SessionID, DeviceID, Width, Height, StreamTime, StreamType, StreamSize, StreamData, PlayCommand);
                     break;
-                case Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.AUDIO_PACKET:
+                case Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.Audio:
                     if (this.StreamHandler != null)
                     this.StreamHandler(ProxyID, SessionID, DeviceID, Width, Height, StreamTime, StreamType, StreamSize, StreamData, PlayCommand);
                     break;

@@ -527,7 +527,7 @@ namespace Teldalia.InteropServer.InteropService
 
         VideoManager.CreateDevice(0, device);
         if(profile.Resolution == VideoResolution.None)
-          VideoManager.StartCaptureStream(0, device, StreamType.ChannelVideoStream);
+          VideoManager.StartCaptureStream(0, device, StreamType.RAW);
         else
         {
           VideoManager.CreateTransCodingStreamProfile(0, device, 0, 1, profile);
@@ -558,7 +558,7 @@ namespace Teldalia.InteropServer.InteropService
 
         VideoManager.CreateDevice(0, device);
         if (profile.Resolution == VideoResolution.None)
-          VideoManager.StartCaptureStream(0, device, stream_no, StreamType.ChannelVideoStream2);
+          VideoManager.StartCaptureStream(0, device, stream_no, StreamType.RAW);
         else
         {
           VideoManager.CreateTransCodingStreamProfile(0, device, stream_no, 1, profile);
@@ -576,7 +576,7 @@ namespace Teldalia.InteropServer.InteropService
     }
     private void StopStreamLive(int deviceID, int streamNo)
     {
-      VideoManager.StopCaptureStream(0, deviceID, streamNo, StreamType.ChannelVideoStream);
+      VideoManager.StopCaptureStream(0, deviceID, streamNo, StreamType.RAW);
       VideoManager.StopTransCodingCaptureStream(0, deviceID, streamNo, 1);
       VideoManager.StopVideo(0, deviceID, streamNo);
     }
@@ -600,7 +600,7 @@ namespace Teldalia.InteropServer.InteropService
       try
       {
         VideoManager.CreateDevice(session_id, dev);
-        VideoManager.StartCaptureStream(session_id, dev, StreamType.ChannelPreviewImageStream);
+        VideoManager.StartCaptureStream(session_id, dev, StreamType.JPEG);
         VideoManager.StartVideo(session_id, dev);
 
         OnStream +=  this.MakeImagePreviewFie;
@@ -665,7 +665,7 @@ namespace Teldalia.InteropServer.InteropService
           VideoStreamProfile profile = GetProfileInfo();
 
           VideoManager.CreateDevice(session_id, device);
-          VideoManager.StartCaptureStream(session_id, device, StreamType.ChannelVideoStream);  // raw data
+          VideoManager.StartCaptureStream(session_id, device, StreamType.RAW);  // raw data
           VideoManager.StartVideo(session_id, device);
 
           if(seekEndTime == string.Empty)
@@ -729,7 +729,7 @@ namespace Teldalia.InteropServer.InteropService
                 LogWriter.InfoWrite("[SearchCommand] Local SeekTime:[{0}]", tmpTime.ToLocalTime());
                 if(VideoManager.SeekTime(searchCommand.SearchSessionID, tmpTime, true) != 0)
                 {
-                  if(strInfo.SearchStatus == StreamStatus.PlayEOF)
+                  if(strInfo.SearchStatus == StreamStatus.Stopped)
                   {
                     VideoManager.StopPlay(searchCommand.SearchSessionID);
                     VideoManager.SetSpeed(searchCommand.SearchSessionID, searchCommand.PlaySpeed);
@@ -769,7 +769,7 @@ namespace Teldalia.InteropServer.InteropService
           {
             VideoManager.StopPlay(searchCommand.SearchSessionID);
           }
-          if(searchCommand.Status == StreamStatus.PlayEOF)
+          if(searchCommand.Status == StreamStatus.Stopped)
           {
             // 자동 Stop시에는 리모브 해준다.. 그렇지 아니하면.. 재사용 될떄 살아있지 아니해..
             this.RemoveDeviceID(searchCommand.SearchSessionID, searchCommand.DeviceID);
@@ -781,7 +781,7 @@ namespace Teldalia.InteropServer.InteropService
     }
     private void StopStreamSearch(int sessionID, int deviceID)
     {
-      VideoManager.StopCaptureStream(sessionID, deviceID, StreamType.ChannelVideoStream);
+      VideoManager.StopCaptureStream(sessionID, deviceID, StreamType.RAW);
       VideoManager.StopTransCodingCaptureStream(sessionID, deviceID, 0, 1);
       VideoManager.StopVideo(sessionID, deviceID);
     }
@@ -820,7 +820,7 @@ namespace Teldalia.InteropServer.InteropService
         profile.Bitrate    = 0;
 	}
 
-      profile.Codec    = StreamType.Mpeg4;
+      profile.Codec    = StreamType.MPEG4;
       profile.Bitrate  = 0;
       profile.Quality  = VideoQuality.Normal;
       profile.GOP      = 30;
@@ -837,7 +837,7 @@ namespace Teldalia.InteropServer.InteropService
     {
       TypeOfDataChange changeType = e.DataChangeType;
 
-      if (changeType != TypeOfDataChange.AllChanged)
+      if (changeType != TypeOfDataChange.StateChanged)
         return ;
 
       //All 이벤트는 로딩-로그인-로그아웃등의 상황에서 사용됨.
@@ -1156,7 +1156,7 @@ namespace Teldalia.InteropServer.InteropService
         {
           if(strInfo.PreviewImageURL == string.Empty)
           {
-            if((StreamType)streamType == StreamType.ChannelPreviewImageStream)
+            if((StreamType)streamType == StreamType.JPEG)
             {
               byte[] data = new byte[streamSize];
               System.Runtime.InteropServices.Marshal.Copy(streamData, data, 0, streamSize);
@@ -1198,10 +1198,10 @@ namespace Teldalia.InteropServer.InteropService
 
       switch ((Common.VideoSystem.Types.BasicTypes.StreamType)StreamType)
       {
-          case Common.VideoSystem.Types.BasicTypes.StreamType.ChannelPreviewImageStream:
+          case Common.VideoSystem.Types.BasicTypes.StreamType.JPEG:
             OnStream(SessionID, DeviceID, 0, Width, Height, StreamTime, StreamType, StreamSize, StreamData, true);
             break;
-        case Common.VideoSystem.Types.BasicTypes.StreamType.ChannelVideoStream2:
+        case Common.VideoSystem.Types.BasicTypes.StreamType.RAW:
           {
             TRawVideoStream FRawVideoStream = (TRawVideoStream)System.Runtime.InteropServices.Marshal.PtrToStructure(StreamData, typeof(TRawVideoStream));
             TRawVideoHeader FRawVideoHeader = (TRawVideoHeader)Marshal.PtrToStructure(FRawVideoStream.VideoData, typeof(TRawVideoHeader));
@@ -1214,7 +1214,7 @@ namespace Teldalia.InteropServer.InteropService
               OnStream(SessionID, DeviceID, FRawVideoStream.StreamNo, Width, Height, StreamTime, StreamType, (int)FRawVideoHeader.FrameSize, ptr, false);
           }
           break;
-        case Common.VideoSystem.Types.BasicTypes.StreamType.Mpeg4:
+        case Common.VideoSystem.Types.BasicTypes.StreamType.MPEG4:
           {
             TRawVideoHeader FRawVideoHeader = (TRawVideoHeader)System.Runtime.InteropServices.Marshal.PtrToStructure(StreamData, typeof(TRawVideoHeader));
             int nsize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(TRawVideoHeader));
@@ -1223,15 +1223,15 @@ namespace Teldalia.InteropServer.InteropService
           }
           break;
 
-        case Common.VideoSystem.Types.BasicTypes.StreamType.AudioVideoStream:
+        case Common.VideoSystem.Types.BasicTypes.StreamType.Custom:
           try
           {
             TTranscodingHeader header = (TTranscodingHeader)Marshal.PtrToStructure(StreamData, typeof(TTranscodingHeader));
 
             switch (header.Video.Codec)
             {
-              case Common.VideoSystem.Types.BasicTypes.StreamType.Mpeg4:
-                OnStream(SessionID, DeviceID, 0, header.Video.Width, header.Video.Height, StreamTime, (int)Common.VideoSystem.Types.BasicTypes.StreamType.Mpeg4, header.Video.FrameSize, header.Video.FrameBuffer, (header.Video.IsKeyFrame == true) ? true : false);
+              case Common.VideoSystem.Types.BasicTypes.StreamType.MPEG4:
+                OnStream(SessionID, DeviceID, 0, header.Video.Width, header.Video.Height, StreamTime, (int)Common.VideoSystem.Types.BasicTypes.StreamType.MPEG4, header.Video.FrameSize, header.Video.FrameBuffer, (header.Video.IsKeyFrame == true) ? true : false);
                 break;
               default:
                 break;
@@ -1287,7 +1287,7 @@ namespace Teldalia.InteropServer.InteropService
       }
       else
       {
-        if (e.Status == StreamStatus.PlayEOF && e.StopReason == Teldalia.Common.VideoSystem.Types.BasicTypes.PlayStopReason.Eof)
+        if (e.Status == StreamStatus.Stopped && e.StopReason == Teldalia.Common.VideoSystem.Types.BasicTypes.PlayStopReason.PlayStopReason_NoMoreData)
         {
           // done.. 하지만.. 여기서는 preview session만 가능한 부분이당....
           strInfo = _rtspStreamManager.FindPreviewInfo(e.SessionID, 0);
@@ -1303,21 +1303,21 @@ namespace Teldalia.InteropServer.InteropService
     {
       switch (ServiceID)
       {
-        case (int)EventServiceType.Video:
+        case CoreServiceDevice.ServiceID:
           switch (EventID)
           {
-            case (int)VideoEvents.eManualRecording:
-            case (int)VideoEvents.eAlarmRecording:
-            case (int)VideoEvents.eScheduleRecording:
+            case (int)EventOfDevice.EventIDs.Event:
+            case (int)EventOfDevice.EventIDs.Sensor:
+            case (int)EventOfDevice.EventIDs.Motion:
               new EventOfDevice.BaseDeventAlarrmEvent(InputParameters);
               break;
-            case (int)VideoEvents.DBServerConnected:
-            case (int)VideoEvents.DBServerDisconnected:
-            case (int)VideoEvents.StreamServerConnected:
-            case (int)VideoEvents.StreamServerDisconnected:
+            case (int)EventOfDevice.EventIDs.SourceConnected:
+            case (int)EventOfDevice.EventIDs.SourceDisconnected:
+            case (int)EventOfDevice.EventIDs.IVCPSourceConnected:
+            case (int)EventOfDevice.EventIDs.IVCPSourceDisconnected:
               new EventOfDevice.BaseDeviceEvent(InputParameters);
               break;
-            case (int)VideoEvents.ePTZControl:
+            case (int)EventOfDevice.EventIDs.PTZControlled:
               new EventOfDevice.PTZControlled(InputParameters);
               break;
           }

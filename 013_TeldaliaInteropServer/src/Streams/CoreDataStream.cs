@@ -95,7 +95,7 @@ namespace Teldalia.InteropServer.Streams
             switch ((StreamType)StreamType)
 
             {
-                case (Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.STREAM_VIDEO_RTSP):
+                case (Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.RAWEx):
 
                     #region 비디오유형일 경우
 
@@ -108,7 +108,7 @@ namespace Teldalia.InteropServer.Streams
                     //although client sets I-frame mode, the play manager doesn't set to I-frame mode, so this codes arranges the packet I-frame mode before to send.
 
 
-                    if (PlayCommand == PlayCommand.FORWARD_PLAY)
+                    if (PlayCommand == PlayCommand.PlayFWD)
                     {
                         // During forward play after a seek, frames stamped before the seek time
                         // are dropped, so the client resumes exactly at the seek point. This same
@@ -124,7 +124,7 @@ namespace Teldalia.InteropServer.Streams
                         // not switch to I-frame mode by itself, so the filtering happens here.
                         if (SetSpeed == 100)
                         {
-                            if (recordRawVideo.FrameType != CODECFrameType.CODEC_ONLY_I_FRAME && recordRawVideo.FrameType != CODECFrameType.CODEC_IDR_I_FRAME)
+                            if (recordRawVideo.FrameType != CODECFrameType.KeyFrame && recordRawVideo.FrameType != CODECFrameType.DummyKeyFrame)
                                 return;
                         }
                     }
@@ -148,7 +148,7 @@ namespace Teldalia.InteropServer.Streams
                     stream.StreamNo = recordRawData.StreamNo;
 
                     // 4x forward play is sent as PreView packets. All other commands send Video.
-                    if (PlayCommand == PlayCommand.FORWARD_PLAY_4x)
+                    if (PlayCommand == PlayCommand.SkipFWD)
                     {
                         stream.PacketType = PacketType.PreView;
                     }
@@ -162,13 +162,13 @@ namespace Teldalia.InteropServer.Streams
                     // 0x65 gives 0x02, 0x1f5 gives 0x03, and anything else gives 0xFF.
                     switch (recordRawVideo.SaveMode)
                     {
-                        case RecordSaveMode.RSM_NORMAL:
+                        case RecordSaveMode.Normal:
                             stream.FrameInfo.currentRecordingMode = (byte)0xFF;
                             break;
-                        case RecordSaveMode.RSM_PREEVENT:
+                        case RecordSaveMode.PreEvent:
                             stream.FrameInfo.currentRecordingMode = (byte)0x01;
                             break;
-                        case RecordSaveMode.RSM_FORCE:
+                        case RecordSaveMode.Manual:
                             stream.FrameInfo.currentRecordingMode = (byte)0x04;
                             break;                      
                         default:
@@ -187,7 +187,7 @@ namespace Teldalia.InteropServer.Streams
                             }
                             break;
                     }
-                    if (recordRawVideo.FrameType == CODECFrameType.CODEC_ONLY_I_FRAME || recordRawVideo.FrameType == CODECFrameType.CODEC_IDR_I_FRAME)
+                    if (recordRawVideo.FrameType == CODECFrameType.KeyFrame || recordRawVideo.FrameType == CODECFrameType.DummyKeyFrame)
                     {
                         stream.FrameInfo.frameType = StreamPacket.FrameType.FrameType_I;
                         stream.IsIFrame = true;
@@ -209,13 +209,13 @@ namespace Teldalia.InteropServer.Streams
                 #endregion
 
                 #region  오디오일 경우
-                case (Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.STREAM_AUDIO_RTSP):
+                case (Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.Audio):
 
                     //RTSP 오디오 유형의 경우.
 
                     TRawVideoHeader rawData = (TRawVideoHeader)Marshal.PtrToStructure(StreamData, typeof(TRawVideoHeader));
 
-                    if (PlayCommand == PlayCommand.FORWARD_PLAY && SeekedTime != DateTime.MinValue)
+                    if (PlayCommand == PlayCommand.PlayFWD && SeekedTime != DateTime.MinValue)
                     {
                         var seektime = SeekedTime;
                         if (DateTime.Compare(seektime.ToLocalTime(), dt.ToLocalTime()) > 0)
@@ -237,7 +237,7 @@ namespace Teldalia.InteropServer.Streams
 
                     RtspStream.DeviceID = DeviceID;
 
-                    if (rawData.FrameType == CODECFrameType.CODEC_ONLY_I_FRAME || rawData.FrameType == CODECFrameType.CODEC_IDR_I_FRAME)
+                    if (rawData.FrameType == CODECFrameType.KeyFrame || rawData.FrameType == CODECFrameType.DummyKeyFrame)
                     {
                         RtspStream.FrameInfo.frameType = StreamPacket.FrameType.FrameType_I;
 
@@ -254,13 +254,13 @@ namespace Teldalia.InteropServer.Streams
                 #endregion
 
                 #region Normal JPEG 일 경우
-                case (Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.STREAM_NORMAL_JPEG):
+                case (Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.JPEG):
 
                     //Normal-JPEG
 
                     TRawVideoHeader normalData = (TRawVideoHeader)Marshal.PtrToStructure(StreamData, typeof(TRawVideoHeader));
 
-                    if (PlayCommand == PlayCommand.FORWARD_PLAY && SeekedTime != DateTime.MinValue)
+                    if (PlayCommand == PlayCommand.PlayFWD && SeekedTime != DateTime.MinValue)
                     {
                         var seektime = SeekedTime;
                         if (DateTime.Compare(seektime.ToLocalTime(), dt.ToLocalTime()) > 0)
@@ -283,7 +283,7 @@ namespace Teldalia.InteropServer.Streams
                     jpegStream.DeviceID = DeviceID;
                     jpegStream.StreamNo = 0;
 
-                    if (normalData.FrameType == CODECFrameType.CODEC_ONLY_I_FRAME || normalData.FrameType == CODECFrameType.CODEC_IDR_I_FRAME)
+                    if (normalData.FrameType == CODECFrameType.KeyFrame || normalData.FrameType == CODECFrameType.DummyKeyFrame)
                     {
                         jpegStream.FrameInfo.frameType = StreamPacket.FrameType.FrameType_I;
 
@@ -300,13 +300,13 @@ namespace Teldalia.InteropServer.Streams
                 #endregion
 
                 #region Standart JPEG 일 경우
-                case (Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.STREAM_STANDARD_JPEG):
+                case (Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.StandardJPEG):
 
                     //Standard-JPEG
 
                     TRawVideoHeader standardData = (TRawVideoHeader)Marshal.PtrToStructure(StreamData, typeof(TRawVideoHeader));
 
-                    if (PlayCommand == PlayCommand.FORWARD_PLAY)
+                    if (PlayCommand == PlayCommand.PlayFWD)
                     {
                         if (SeekedTime != DateTime.MinValue)
                         {
@@ -332,7 +332,7 @@ namespace Teldalia.InteropServer.Streams
                     sdStream.DeviceID = DeviceID;
                     sdStream.StreamNo = 0;
 
-                    if (standardData.FrameType == CODECFrameType.CODEC_ONLY_I_FRAME || standardData.FrameType == CODECFrameType.CODEC_IDR_I_FRAME)
+                    if (standardData.FrameType == CODECFrameType.KeyFrame || standardData.FrameType == CODECFrameType.DummyKeyFrame)
                     {
                         sdStream.FrameInfo.frameType = StreamPacket.FrameType.FrameType_I;
 
@@ -413,8 +413,8 @@ namespace Teldalia.InteropServer.Streams
         /// </summary>
         public void Instance_OnEventFired(int ProxyID, int ServiceID, int EventID, IVideoParameters InputParameters, IVideoParameters OutputParameters)
         {
-            if ((int)ServiceID == (int)ServiceType.RecordService &&
-                (int)EventID == (int)RecordServiceEventType.RecordServiceEvent_TaskResult)
+            if ((int)ServiceID == Teldalia.Common.VideoSystem.Services.CoreServiceStreaming.ServiceID &&
+                (int)EventID == (int)Teldalia.Common.VideoSystem.Events.EventOfStreaming.EventIDs.TaskResult)
             {
                 TaskResult result = new TaskResult(InputParameters);
 
@@ -424,7 +424,7 @@ namespace Teldalia.InteropServer.Streams
                 {
                     switch (result.TaskCommandID)
                     {
-                        case TaskCommandID.GetRecordStatus:
+                        case TaskCommandID.QueryRecordSummary:
                             // WorkIndex equal to WorkCount, or a null result pointer, means there
                             // is no data left. The empty PER_SECOND packet is sent only when
                             // WorkIndex is 0, so a query that found nothing still gets one
@@ -845,7 +845,7 @@ namespace Teldalia.InteropServer.Streams
                                 OnTimeLineReceived(TimelineData);
                             }
                             break;
-                        case TaskCommandID.GetRecordsTime:
+                        case TaskCommandID.QueryRecordDetail:
                             if ((result.WorkCount == result.WorkIndex || result.TaskResultPtr == IntPtr.Zero))
                             {
                                 if (result.WorkIndex == 0)

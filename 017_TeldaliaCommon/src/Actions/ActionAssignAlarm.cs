@@ -42,7 +42,10 @@ namespace Teldalia.Common.Actions
             IgnoreAlarm,
             EmergencyNotification,
             RequestSearchVideo,
-            RelayStop
+            RelayStop,
+            SolveWithAssign,
+            SolveWithoutAssign,
+            Wait
         }
         #endregion
 

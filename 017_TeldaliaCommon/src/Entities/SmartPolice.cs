@@ -89,7 +89,7 @@ namespace Teldalia.Common.Entities
 		public enum SmartPoliceProgressType
 		{
 			None, RequestLiveVideo, RequestSearchVideo, UploadStreamStart, UploadStreamStop, Assigned, Unassigned,
-			Complete, TimeConfirmed
+			Complete, TimeConfirmed, Solve
 		}
 		private SmartPoliceProgressType _ProgressType = SmartPoliceProgressType.None;
 

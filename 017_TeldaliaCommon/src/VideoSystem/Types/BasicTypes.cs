@@ -1339,7 +1339,9 @@ namespace Teldalia.Common.VideoSystem.Types
             Custom = 0x20,
             RAW = 0x40,
             MetaData = 0x80,
-            RAWEx = 0x100
+            RAWEx = 0x100,
+            Audio = 0x200,
+            StandardJPEG = 0x400
         }
 
         public enum SummaryType

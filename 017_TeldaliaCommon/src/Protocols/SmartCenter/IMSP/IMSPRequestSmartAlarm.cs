@@ -92,6 +92,7 @@ namespace Teldalia.Common.Protocols.SmartCenter.IMSP
         {
             RequestLiveVideo, RequestSearchVideo, UploadStreamStart, 
             UploadStreamStop,
+            Complete, SNoParticipation,
         }
     }
 }
