@@ -5,7 +5,7 @@ namespace Teldalia.Common.Watchdog
     /// <summary>
     /// The watchdog gateway that gathers every server's watchdog (WatchdogGateway.rem).
     /// </summary>
-    public interface IWatchdogGateway
+    public interface IWatchdogGateway : IRemoteService
     {
         WatchedMachine GetWatchedMachineByIP(string ip);
     }
