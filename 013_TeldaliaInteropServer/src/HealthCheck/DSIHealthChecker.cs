@@ -472,7 +472,7 @@ namespace Teldalia.InteropServer.HealthCheck
                 bool ret = false;
                 try
                 {
-                    ret = videoManager.OpenHealthCheck(targetDevice, port, user, password);
+                    ret = DeviceService.OpenHealthCheck(targetDevice.ID, port, user, password, 0, false).Context.IsSucceed();
                 }
                 catch
                 {
@@ -503,7 +503,7 @@ namespace Teldalia.InteropServer.HealthCheck
                 {
                     return;
                 }
-                videoManager.CloseHealthCheck(targetDevice.ID);
+                DeviceService.CloseHealthCheck(targetDevice.ID);
                 ChangeConnectionStatus(HCConnectionStatus.Disconnected);
                 OnMessageRaised(HealthCheckMessage.Disconnected);
             }
@@ -552,7 +552,7 @@ namespace Teldalia.InteropServer.HealthCheck
                 return;
 
             string data = string.Empty;
-            bool ret = videoManager.GetHealthCheck(targetDevice, checkFrom, checkTo, out data);
+            bool ret = DeviceService.RunHealthCheck(targetDevice.ID, checkFrom, checkTo, out data).Context.IsSucceed();
             if (ret == false)
                 return;
 
