@@ -13,8 +13,8 @@ using Teldalia.Tests.MediaControlServer;
 namespace Teldalia.Tests.InteropServer
 {
     // Starts the real InteropServer.exe in console mode (-c) under Mono beside the Media Control
-    // Server of McsServerFixture, once for all Interop tests: an Interop Server record at
-    // 127.0.0.1:8746 is added and the gateway is asked to register with its CaptainService.rem,
+    // Server of McsServerFixture, once for all Interop tests: the gateway is asked to register with
+    // the CaptainService.rem of the Interop Server record at 127.0.0.1:8746,
     // after which the Interop Server connects back and opens its IMSP port (8747 by default).
     public static class InteropServerProcess
     {
@@ -58,15 +58,16 @@ namespace Teldalia.Tests.InteropServer
                 WaitForPort(RemotingPort);
 
                 mcs.Connect<ISecurityService>("SecurityService.rem").Login(ClientApplicationType.AdminTool, McsServerFixture.AdminName, McsServerFixture.PasswordHash(""), false);
+                // Adding a server is a data change, which the MCS refuses without a licence: the
+                // Interop Server record (127.0.0.1:8746) comes with the database the MCS loaded.
                 IBranelorDataService data = mcs.Connect<IBranelorDataService>("DataService.rem");
-                Server interop = new Server();
-                interop.ServerType = ServerType.InteropServer;
-                interop.HostName = "localhost";
-                interop.IP = Host;
-                interop.Port = RemotingPort;
-                interop.Enabled = true;
-                int id = data.AddEntity(interop);
-                mcs.Connect<IBranelorCaptainService>("CaptainService.rem").RequestGatewayRegistration(id);
+                Server interop = null;
+                foreach (Server server in data.GetEntityList<Server>())
+                    if (server.ServerType == ServerType.InteropServer && server.IP == Host && server.Port == RemotingPort)
+                        interop = server;
+                if (interop == null)
+                    throw new InvalidOperationException("The database holds no Interop Server record at " + Host + ":" + RemotingPort);
+                mcs.Connect<IBranelorCaptainService>("CaptainService.rem").RequestGatewayRegistration(interop.ID);
 
                 WaitForPort(ImspPort);
             }
