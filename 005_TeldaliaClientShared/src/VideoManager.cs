@@ -63,6 +63,7 @@ namespace Teldalia.Client.Shared
         private Dictionary<int, SessionType> sessionTypes = new Dictionary<int, SessionType>();
         // sessionID -> source IDs started for that session
         private Dictionary<int, List<int>> sessionSources = new Dictionary<int, List<int>>();
+        private List<int> pausedDisplays = new List<int>();
         // camera device ID -> stream selected for it
         private Dictionary<int, int> selectedVideoStreams = new Dictionary<int, int>();
         // audio device ID -> session ID
@@ -86,6 +87,7 @@ namespace Teldalia.Client.Shared
         public event GeneralVideoServiceEventHandler ReadyExportFinished;
         public event DeviceStatusEventHandler DeviceStreamStateChanged;
         public event StorageConfigurationEventHandler StorageConfigurationReceived;
+        public event AbsolutePTZCommandEventHandler AbsolutePTZCommandEvent;
         public event EventHandler<DeviceStatusChangedEventArgs> LocalDeviceStatusChanged;
 
         #endregion
@@ -731,6 +733,19 @@ namespace Teldalia.Client.Shared
                 DeviceStreamStateChanged(this, new DeviceStatusEventArgs(info.DeviceID, oldState, newState));
         }
 
+        /// <summary>
+        /// Stops and starts again every video running in the session.
+        /// </summary>
+        public void RestartStreams(int sessionID)
+        {
+            foreach (DeviceInfo info in GetDeviceInfos(sessionID))
+            {
+                if ((info.State & DeviceState.StreamStarted) != DeviceState.StreamStarted) continue;
+                StopVideo(sessionID, info.DeviceID);
+                StartVideo(sessionID, info.Device);
+            }
+        }
+
         public void StopVideo(int sessionID, Device device)
         {
             StopVideo(sessionID, device.DeviceID, -1);
@@ -1215,7 +1230,15 @@ namespace Teldalia.Client.Shared
                     return service.PanTiltAbsoluteMove(0, deviceID, (PTZAbsoluteMoveType)args[0], (System.Drawing.Size)args[1], (System.Drawing.Point)args[2]);
                 case PTZCommand.SetPosXY: return service.PanTiltAbsoluteMoveTo(0, deviceID, (System.Drawing.Point)args[0]);
                 case PTZCommand.SetAbsZoom: return service.PanTiltAbsoluteZoomTo(0, deviceID, Convert.ToInt32(args[0]));
-                case PTZCommand.GetPosXY: return service.PanTiltAbsoluteGetPos(0, deviceID);
+                case PTZCommand.GetPosXY:
+                    {
+                        // A position answered at once is reported here; a later answer comes
+                        // through the adapter's results.
+                        CommandResult result = service.PanTiltAbsoluteGetPos(0, deviceID);
+                        if (result.Context.State == CommandContext.ContextState.Success && result.Context.ContextID == 0)
+                            OnAbsolutePTZCommand(deviceID, result.ResultParameters);
+                        return result;
+                    }
                 case PTZCommand.StartObjectTracking: return service.PanTiltStartObjectTracking(0, deviceID);
                 case PTZCommand.StopObjectTracking: return service.PanTiltStopObjectTracking(0, deviceID);
                 case PTZCommand.InstantMove:
@@ -1363,6 +1386,31 @@ namespace Teldalia.Client.Shared
         public void ResetDigitalZoom(int displayID)
         {
             localDisplayService.ResetDigitalZoom(displayID);
+        }
+
+        /// <summary>
+        /// Freezes the live picture of the display (its channel 0) until ResumeLiveDisplay.
+        /// </summary>
+        public void PauseLiveDisplay(int displayID)
+        {
+            if (localDisplayService.PauseVideo(displayID, 0).Context.IsSucceed())
+            {
+                lock (lockObject)
+                {
+                    if (!pausedDisplays.Contains(displayID)) pausedDisplays.Add(displayID);
+                }
+            }
+        }
+
+        public void ResumeLiveDisplay(int displayID)
+        {
+            localDisplayService.RestartVideo(displayID, 0);
+            lock (lockObject) { pausedDisplays.Remove(displayID); }
+        }
+
+        public bool IsLiveDisplayPaused(int displayID)
+        {
+            lock (lockObject) { return pausedDisplays.Contains(displayID); }
         }
 
         #endregion
@@ -1584,6 +1632,13 @@ namespace Teldalia.Client.Shared
                 OnVideoSystemResult(command, resultParameters);
                 return;
             }
+            if (command.ServiceID == CoreServiceDevice.ServiceID)
+            {
+                if (command.CommandID == (int)CoreServiceDevice.CommandIDs.ControlPanTilt && command.Context.IsSucceed() &&
+                    command.InputParameters.GetAsString("Command") == PTZCommand.GetPosXY.ToString())
+                    OnAbsolutePTZCommand(command.InputParameters.GetAsInteger("DeviceID"), resultParameters);
+                return;
+            }
             if (command.ServiceID != CoreServiceStreaming.ServiceID) return;
 
             try
@@ -1662,6 +1717,12 @@ namespace Teldalia.Client.Shared
         private static Errors.Code ErrorCodeOf(CommandResult result)
         {
             return ErrorCodeOf(result.ResultParameters);
+        }
+
+        private void OnAbsolutePTZCommand(int deviceID, IVideoParameters resultParameters)
+        {
+            if (AbsolutePTZCommandEvent != null)
+                AbsolutePTZCommandEvent(this, new AbsolutePTZCommandEventArgs(deviceID, resultParameters));
         }
 
         private void OnStreamStatusChanged(StreamStatusEventArgs e)
