@@ -53,6 +53,8 @@ namespace Teldalia.Tests.InteropServer
                 process.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
                 process.BeginOutputReadLine();
                 process.BeginErrorReadLine();
+                // The runner unloads the tests' application domain, where ProcessExit does not fire.
+                AppDomain.CurrentDomain.DomainUnload += (s, e) => Stop();
                 AppDomain.CurrentDomain.ProcessExit += (s, e) => Stop();
 
                 WaitForPort(RemotingPort);
