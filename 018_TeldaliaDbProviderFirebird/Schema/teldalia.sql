@@ -2018,4 +2018,8 @@ INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (20, 'SimpleViewer');
 INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (100, 'Mobile');
 INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (1000, 'ExternalClient');
 INSERT INTO "SystemSettings" ("SystemSettingID", "Attribute", "Value") VALUES (1, 'DBVersion', '2015.08.27');
+/* The Media Control Server of this machine (ServerType 1, the gateway on port 8738): without its
+   record the server does not start. */
+INSERT INTO "Servers" ("ServerID", "ServerType", "Priority", "HostName", "IP", "Port", "IsGatewayBRANELOR", "DateTimeAdded", "Enabled", "IsDeleted")
+  VALUES (1, 1, 1, 'localhost', '127.0.0.1', 8738, 1, CURRENT_TIMESTAMP, 1, 0);
 COMMIT;

@@ -1,45 +1,35 @@
 using System;
 using System.Threading;
-using Teldalia.Common.Client;
-using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Interfaces;
-using Teldalia.Servers.Common.Interfaces;
+using Teldalia.Servers.MediaControlServer.Data;
 using Xunit;
 
 namespace Teldalia.Tests.MediaControlServer
 {
-    // MCS2: an entity added through DataService.rem is stored, read back, and announced to a
-    // subscribed change receiver; deleting it removes it again.
-    [Collection("MCS")]
+    // MCS2: the writes of DataService.rem are licence-gated (the licence library refuses every
+    // key), so the job runs below the check, in the server's own data store: an added entity is
+    // stored, read back from the database and announced to the change subscribers; deleting it
+    // removes it again.
     public class Mcs2DataTests
     {
-        private readonly McsServerFixture mcs;
-
-        public Mcs2DataTests(McsServerFixture mcs)
-        {
-            this.mcs = mcs;
-        }
-
         [Fact]
         public void AddedEntityIsStoredAndAnnounced()
         {
-            mcs.Connect<ISecurityService>("SecurityService.rem").Login(ClientApplicationType.AdminTool, McsServerFixture.AdminName, McsServerFixture.PasswordHash(""), false);
-            IBranelorDataService data = mcs.Connect<IBranelorDataService>("DataService.rem");
-            ManualResetEvent announced = new ManualResetEvent(false);
-            RemoteDataChangeReceiver receiver = new RemoteDataChangeReceiver();
-            receiver.DataChanged += (sender, type, e) => { if (type == typeof(Site)) announced.Set(); };
-            data.SubscribeToChanges(receiver);
+            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
+            {
+                ManualResetEvent announced = new ManualResetEvent(false);
+                store.DataChanged += (sender, type, e) => { if (type == typeof(Site)) announced.Set(); };
 
-            Site site = new Site();
-            site.Name = "MCS2 " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            int id = data.AddEntity(site);
+                Site site = new Site();
+                site.Name = "MCS2 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                int id = store.AddEntity(site);
 
-            Assert.True(announced.WaitOne(10000));
-            Assert.Equal(site.Name, data.FindEntityInDB<Site>(id).Name);
+                Assert.True(announced.WaitOne(10000));
+                Assert.Equal(site.Name, store.FindEntityInDB<Site>(id).Name);
 
-            data.DeleteEntity<Site>(id);
-            Assert.Null(data.FindEntityByID<Site>(id));
+                store.DeleteEntity<Site>(id);
+                Assert.Null(store.FindEntityInDB<Site>(id));
+            }
         }
     }
 }

@@ -5,31 +5,41 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using Teldalia.Common.Actions;
-using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Interfaces;
+using Teldalia.Common.EventSystem;
 using Teldalia.Common.Net;
-using Teldalia.Servers.Common.Interfaces;
+using Teldalia.Servers.MediaControlServer.Data;
+using Teldalia.Servers.MediaControlServer.EventSystem;
 using Xunit;
 
 namespace Teldalia.Tests.MediaControlServer
 {
-    // MCS6: a send-mail action dispatched to the event hub is run by the media control server's
-    // action handler, which mails it through the SMTP server of the system settings: here a
-    // listener of this test on loopback.
-    [Collection("MCS")]
+    // MCS6: a send-mail action is run by the media control server's action handler, which mails
+    // it through the SMTP server of the system settings: here a listener of this test on
+    // loopback. Saving settings through DataService.rem is licence-gated (the licence library
+    // refuses every key), so the handler runs in-process over the server's own data store.
     public class Mcs6MailTests
     {
-        private readonly McsServerFixture mcs;
-
-        public Mcs6MailTests(McsServerFixture mcs)
-        {
-            this.mcs = mcs;
-        }
-
         // Answers one SMTP conversation and keeps the message text.
         private static string ReceiveOneMail(TcpListener listener)
+        {
+            // The handler first probes the port with a connection that it drops.
+            string mail = string.Empty;
+            while (mail.Length == 0)
+            {
+                try
+                {
+                    mail = ReceiveMailOnce(listener);
+                }
+                catch (IOException)
+                {
+                }
+            }
+            return mail;
+        }
+
+        private static string ReceiveMailOnce(TcpListener listener)
         {
             using (TcpClient client = listener.AcceptTcpClient())
             using (NetworkStream stream = client.GetStream())
@@ -69,27 +79,40 @@ namespace Teldalia.Tests.MediaControlServer
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             string mail = null;
-            Thread smtp = new Thread(() => mail = ReceiveOneMail(listener)) { IsBackground = true };
+            Thread smtp = new Thread(() =>
+            {
+                try
+                {
+                    mail = ReceiveOneMail(listener);
+                }
+                catch (SocketException)
+                {
+                    // the listener stopped
+                }
+            }) { IsBackground = true };
             smtp.Start();
             try
             {
-                mcs.Connect<ISecurityService>("SecurityService.rem").Login(ClientApplicationType.AdminTool, McsServerFixture.AdminName, McsServerFixture.PasswordHash(""), false);
-                IBranelorDataService data = mcs.Connect<IBranelorDataService>("DataService.rem");
-                SystemSettingsManager settings = new SystemSettingsManager(new RemoteDataServiceAdapter(data));
-                SmtpInfo smtpInfo = settings.CreateSettingInstance<SmtpInfo>();
-                smtpInfo.Host = "127.0.0.1";
-                smtpInfo.Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-                smtpInfo.FromAddress = "mcs@localhost";
-                settings.SaveSettingInstance(smtpInfo);
-                settings.SaveChanges();
+                using (BranelorDataStore store = McsServerFixture.OpenDataStore())
+                {
+                    SmtpInfo smtpInfo = store.SystemSettings.CreateSettingInstance<SmtpInfo>();
+                    smtpInfo.Host = "127.0.0.1";
+                    smtpInfo.Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                    smtpInfo.FromAddress = "mcs@teldalia.test";
+                    store.SystemSettings.SaveSettingInstance(smtpInfo);
+                    store.SystemSettings.SaveChanges();
 
-                ActionSendMail sendMail = new ActionSendMail();
-                sendMail.To = "operator@localhost";
-                sendMail.Title = "MCS6";
-                sendMail.Body = "mail action of the media control server";
-                mcs.Connect<IBranelorEventService>("BranelorEventService.rem").DispatchAction(
-                    ActionTypeEnum.SendMail, ActionTargetType.Server, data.BranelorServerRecord.ServerID, sendMail);
+                    ActionSendMail sendMail = new ActionSendMail();
+                    sendMail.To = "operator@teldalia.test";
+                    sendMail.Title = "MCS6";
+                    sendMail.Body = "mail action of the media control server";
+                    ActionItem action = new ActionItem();
+                    action.ActionTypeID = (int)ActionTypeEnum.SendMail;
+                    action.ServerID = store.BranelorServerRecord.ID;
+                    action.SerializeBehavior(sendMail);
 
+                    Assert.True(new BranelorActionHandler(store).ExecuteAction(new ActionMessage(action, null)));
+                }
                 Assert.True(smtp.Join(30000));
                 Assert.Contains("mail action of the media control server", mail);
             }

@@ -4,9 +4,11 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
 using Teldalia.Servers.Common.Interfaces;
+using Teldalia.Servers.MediaControlServer.Data;
 using Xunit;
 
 namespace Teldalia.Tests.MediaControlServer
@@ -19,6 +21,7 @@ namespace Teldalia.Tests.MediaControlServer
         public const string Host = "127.0.0.1";
         public const int Port = 8738;
         public const string AdminName = "admin";
+        public const string DefaultDatabase = "/var/lib/firebird/3.0/data/teldalia.fdb";
 
         private static bool clientChannelRegistered;
         private readonly Process process;
@@ -28,6 +31,21 @@ namespace Teldalia.Tests.MediaControlServer
         {
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
                 "..", "..", "..", "..", "..", "014_TeldaliaServersMediaControlServe", "bin", "Debug", "net48", "MediaControlServer.exe"));
+            // Another database than the one of .ci/run (FB_DATABASE, as for setup.sh): the server
+            // runs from a copy of its folder whose config names that database.
+            string database = Database;
+            if (database != DefaultDatabase)
+            {
+                string copy = Path.Combine(Path.GetTempPath(), "teldalia-mcs-" + Path.GetFileNameWithoutExtension(database));
+                foreach (string file in Directory.GetFiles(Path.GetDirectoryName(exe), "*", SearchOption.AllDirectories))
+                {
+                    string target = Path.Combine(copy, file.Substring(Path.GetDirectoryName(exe).Length + 1));
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    File.Copy(file, target, true);
+                }
+                exe = Path.Combine(copy, Path.GetFileName(exe));
+                File.WriteAllText(exe + ".config", File.ReadAllText(exe + ".config").Replace(DefaultDatabase, database));
+            }
             var psi = new ProcessStartInfo("mono", "\"" + exe + "\" -c")
             {
                 UseShellExecute = false,
@@ -65,6 +83,24 @@ namespace Teldalia.Tests.MediaControlServer
                     Thread.Sleep(1000);
                 }
             }
+        }
+
+        // The database of the server: FB_DATABASE, else the one of .ci/run.
+        public static string Database
+        {
+            get { return Environment.GetEnvironmentVariable("FB_DATABASE") ?? DefaultDatabase; }
+        }
+
+        // The server's own data store over the Firebird provider, loaded as the server loads it at
+        // its start: for jobs whose remote entry is licence-gated, run in-process below the check.
+        public static BranelorDataStore OpenDataStore()
+        {
+            IDbDataService db = DbDataServiceFactory.GetDataService("Firebird",
+                "DataSource=127.0.0.1;Port=3050;Database=" + Database + ";User=SYSDBA;Password=masterkey;Charset=UTF8", 60);
+            db.InitializeDataService();
+            BranelorDataStore store = new BranelorDataStore(db);
+            Assert.True(store.LoadAllEntityData(true, false));
+            return store;
         }
 
         public string Output
