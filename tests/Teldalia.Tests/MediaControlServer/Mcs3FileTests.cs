@@ -9,7 +9,8 @@ using Xunit;
 namespace Teldalia.Tests.MediaControlServer
 {
     // MCS3: a shared file is uploaded through the data service's file writer and downloaded
-    // again through its file reader.
+    // again through its file reader (its record is stored by the fixture: adding it through
+    // DataService.rem is licence-gated).
     [Collection("MCS")]
     public class Mcs3FileTests
     {
@@ -23,10 +24,10 @@ namespace Teldalia.Tests.MediaControlServer
         [Fact]
         public void SharedFileUploadsAndDownloads()
         {
-            User user = mcs.Connect<ISecurityService>("SecurityService.rem").Login(ClientApplicationType.AdminTool, McsServerFixture.AdminName, McsServerFixture.PasswordHash(""), false);
+            mcs.Connect<ISecurityService>("SecurityService.rem").Login(ClientApplicationType.AdminTool, McsServerFixture.AdminName, McsServerFixture.PasswordHash(""), false);
             IBranelorDataService data = mcs.Connect<IBranelorDataService>("DataService.rem");
             byte[] content = Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray();
-            int id = data.AddEntity(new SharedFile(user.UserID, SharedTypeEnum.User, "mcs3.bin", "mcs3.bin", "mcs3", FileType.Unknown, content.Length, ""));
+            int id = mcs.SharedFileID;
 
             int writer = data.OpenSharedFileWriter(id);
             data.WriteSharedFileData(writer, content.Take(3000).ToArray());

@@ -11,8 +11,8 @@ using Xunit;
 namespace Teldalia.Tests.MediaControlServer
 {
     // MCS8: the gateway registers with a storage server's CaptainService.rem (here one of this
-    // test on loopback port 8734) when asked through its own CaptainService.rem, handing over
-    // its server record and security key.
+    // test, on the loopback port of the fixture's storage server record) when asked through its
+    // own CaptainService.rem, handing over its server record and security key.
     [Collection("MCS")]
     public class Mcs8CaptainTests
     {
@@ -48,26 +48,17 @@ namespace Teldalia.Tests.MediaControlServer
         public void GatewayRegistersWithStorageServerCaptain()
         {
             StorageCaptain captain = new StorageCaptain();
-            var channel = Remoting.RegisterServerChannel(8734, "Mcs8StorageServer");
+            var channel = Remoting.RegisterServerChannel(mcs.StoragePort, "Mcs8StorageServer");
             RemotingServices.Marshal(captain, "CaptainService.rem");
             try
             {
                 mcs.Connect<ISecurityService>("SecurityService.rem").Login(ClientApplicationType.AdminTool, McsServerFixture.AdminName, McsServerFixture.PasswordHash(""), false);
                 IBranelorDataService data = mcs.Connect<IBranelorDataService>("DataService.rem");
-                Server storage = new Server();
-                storage.ServerType = ServerType.StorageServer;
-                storage.HostName = "localhost";
-                storage.IP = "127.0.0.1";
-                storage.Port = 8734;
-                storage.Enabled = true;
-                int id = data.AddEntity(storage);
-
-                mcs.Connect<IBranelorCaptainService>("CaptainService.rem").RequestGatewayRegistration(id);
+                mcs.Connect<IBranelorCaptainService>("CaptainService.rem").RequestGatewayRegistration(mcs.StorageServerID);
 
                 Assert.True(captain.Registered.WaitOne(30000));
                 Assert.Equal(data.BranelorServerRecord.ServerID, captain.Gateway.ServerID);
                 Assert.False(string.IsNullOrEmpty(captain.SecurityKey));
-                data.DeleteEntity<Server>(id);
             }
             finally
             {

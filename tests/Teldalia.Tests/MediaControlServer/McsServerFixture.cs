@@ -1,10 +1,13 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using Teldalia.Common.Data;
+using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
 using Teldalia.Servers.Common.Interfaces;
@@ -29,6 +32,18 @@ namespace Teldalia.Tests.MediaControlServer
 
         public McsServerFixture()
         {
+            // The server's port is fixed: a server already on it would answer in its place.
+            try
+            {
+                TcpListener probe = new TcpListener(IPAddress.Any, Port);
+                probe.Start();
+                probe.Stop();
+            }
+            catch (SocketException)
+            {
+                throw new InvalidOperationException("Port " + Port + " is in use: stop the server on it before the MCS tests.");
+            }
+
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
                 "..", "..", "..", "..", "..", "014_TeldaliaServersMediaControlServe", "bin", "Debug", "net48", "MediaControlServer.exe"));
             // Another database than the one of .ci/run (FB_DATABASE, as for setup.sh): the server
@@ -46,6 +61,26 @@ namespace Teldalia.Tests.MediaControlServer
                 exe = Path.Combine(copy, Path.GetFileName(exe));
                 File.WriteAllText(exe + ".config", File.ReadAllText(exe + ".config").Replace(DefaultDatabase, database));
             }
+            // MCS3 uploads into a shared-file record. Adding one through DataService.rem is
+            // licence-gated, so it is stored before the start through the Firebird provider.
+            using (IDbDataService db = OpenDbDataService())
+            {
+                SharedFileID = db.AddEntity(new SharedFile(1, SharedTypeEnum.User, "mcs3.bin", "mcs3.bin", "mcs3", FileType.Unknown, 5000, ""));
+                // MCS8: a storage server on a free loopback port, whose captain service the test
+                // plays (adding a server through DataService.rem is licence-gated too).
+                TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+                free.Start();
+                StoragePort = ((IPEndPoint)free.LocalEndpoint).Port;
+                free.Stop();
+                Server storage = new Server();
+                storage.ServerType = ServerType.StorageServer;
+                storage.HostName = "localhost";
+                storage.IP = Host;
+                storage.Port = StoragePort;
+                storage.Enabled = true;
+                StorageServerID = db.AddEntity(storage);
+            }
+
             var psi = new ProcessStartInfo("mono", "\"" + exe + "\" -c")
             {
                 UseShellExecute = false,
@@ -91,14 +126,23 @@ namespace Teldalia.Tests.MediaControlServer
             get { return Environment.GetEnvironmentVariable("FB_DATABASE") ?? DefaultDatabase; }
         }
 
-        // The server's own data store over the Firebird provider, loaded as the server loads it at
-        // its start: for jobs whose remote entry is licence-gated, run in-process below the check.
-        public static BranelorDataStore OpenDataStore()
+        public readonly int SharedFileID;
+        public readonly int StorageServerID;
+        public readonly int StoragePort;
+
+        private static IDbDataService OpenDbDataService()
         {
             IDbDataService db = DbDataServiceFactory.GetDataService("Firebird",
                 "DataSource=127.0.0.1;Port=3050;Database=" + Database + ";User=SYSDBA;Password=masterkey;Charset=UTF8", 60);
             db.InitializeDataService();
-            BranelorDataStore store = new BranelorDataStore(db);
+            return db;
+        }
+
+        // The server's own data store over the Firebird provider, loaded as the server loads it at
+        // its start: for jobs whose remote entry is licence-gated, run in-process below the check.
+        public static BranelorDataStore OpenDataStore()
+        {
+            BranelorDataStore store = new BranelorDataStore(OpenDbDataService());
             Assert.True(store.LoadAllEntityData(true, false));
             return store;
         }
@@ -137,6 +181,11 @@ namespace Teldalia.Tests.MediaControlServer
             }
             catch (InvalidOperationException)
             {
+            }
+            using (IDbDataService db = OpenDbDataService())
+            {
+                db.DeleteEntity<SharedFile>(SharedFileID);
+                db.DeleteEntity<Server>(StorageServerID);
             }
         }
     }
