@@ -41,7 +41,7 @@ namespace Teldalia.Tests.MediaControlServer
                 found = events.PerformSystemLogSearch(criteria);
             }
 
-            Assert.Contains(found, e => e.UserID == user.UserID);
+            Assert.Contains(found, e => e.EventLog.UserID == user.UserID && e.EventLog.EventTypeID == (int)EventTypeEnum.UserLoggedIn);
         }
     }
 }

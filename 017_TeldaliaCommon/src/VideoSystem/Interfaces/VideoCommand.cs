@@ -4,6 +4,7 @@ namespace Teldalia.Common.VideoSystem.Interfaces
     /// A command of the video system: the service it goes to, its command ID and the names of its
     /// parameters, as ControlService takes them.
     /// </summary>
+    [System.Serializable]
     public class VideoCommand
     {
         public static class ServiceType
