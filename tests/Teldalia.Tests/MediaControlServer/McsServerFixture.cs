@@ -14,6 +14,10 @@ using Teldalia.Servers.Common.Interfaces;
 using Teldalia.Servers.MediaControlServer.Data;
 using Xunit;
 
+// The servers of the tests listen on fixed ports and number new rows of the one database from
+// their own counters: test collections run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Teldalia.Tests.MediaControlServer
 {
     // Starts the real MediaControlServer.exe in console mode (-c) under Mono, against the
@@ -103,7 +107,7 @@ namespace Teldalia.Tests.MediaControlServer
 
             // The data service is marshalled once the database is loaded; the gateway services
             // follow it in the same start.
-            DateTime until = DateTime.Now.AddSeconds(90);
+            DateTime until = DateTime.Now.AddSeconds(120);
             while (true)
             {
                 try
@@ -114,7 +118,10 @@ namespace Teldalia.Tests.MediaControlServer
                 catch (Exception)
                 {
                     if (process.HasExited || DateTime.Now > until)
+                    {
+                        Dispose();
                         throw new InvalidOperationException("MediaControlServer did not start:\n" + Output);
+                    }
                     Thread.Sleep(1000);
                 }
             }
