@@ -2022,4 +2022,8 @@ INSERT INTO "SystemSettings" ("SystemSettingID", "Attribute", "Value") VALUES (1
    record the server does not start. */
 INSERT INTO "Servers" ("ServerID", "ServerType", "Priority", "HostName", "IP", "Port", "IsGatewayBRANELOR", "DateTimeAdded", "Enabled", "IsDeleted")
   VALUES (1, 1, 1, 'localhost', '127.0.0.1', 8738, 1, CURRENT_TIMESTAMP, 1, 0);
+/* The Interop Server of this machine (ServerType 4, port 8746): the Media Control Server registers
+   with it. */
+INSERT INTO "Servers" ("ServerID", "ServerType", "Priority", "HostName", "IP", "Port", "IsGatewayBRANELOR", "DateTimeAdded", "Enabled", "IsDeleted")
+  VALUES (3, 4, 1, 'localhost', '127.0.0.1', 8746, 0, CURRENT_TIMESTAMP, 1, 0);
 COMMIT;
