@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 
 using Teldalia.Common.Entities;
-using Teldalia.Common.Enums;
 using Teldalia.Common.Interfaces;
 
 using Teldalia.Client.Shared.Interfaces;

@@ -1,5 +1,5 @@
 using System;
-using Teldalia.Common.VideoSystem.Events.EventOfDisplay;
+using static Teldalia.Common.VideoSystem.Events.EventOfDisplay;
 using System.Drawing;
 
 namespace Teldalia.Client.Shared.EventHandlers 

@@ -4,7 +4,6 @@ namespace Teldalia.Client.Shared.KeyMaps
     using System.Windows.Forms;
     using Client.Shared;
     using Teldalia.Common.Data;
-    using Teldalia.Common.Enums;
 
     public class PTZKeyMapSetting : KeyMapSettingBase<PTZKeyCommands>
     {

@@ -10,7 +10,6 @@ using DevExpress.XtraEditors;
 
 using Teldalia.Common;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Enums;
 using Teldalia.Common.Client;
 using Teldalia.Common.Common;
 using Teldalia.Common.Events;

@@ -9,7 +9,6 @@ using Teldalia.Common.Global;
 using Teldalia.Common.BLL;
 using Teldalia.Common.Infos;
 using Teldalia.Common.Attributes;
-using Teldalia.Common.Enums;
 using Teldalia.Common.Methods;
 using Teldalia.Common.UI.Wait;
 using Teldalia.Client.Shared.Controls.Maps.Common;

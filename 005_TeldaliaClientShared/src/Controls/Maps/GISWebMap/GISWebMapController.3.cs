@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Resources;
-using Teldalia.Common.Enums;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Utility;
 using Teldalia.Common.UserMessage;

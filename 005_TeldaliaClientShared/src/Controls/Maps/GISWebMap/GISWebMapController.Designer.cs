@@ -8,7 +8,6 @@ using Emgu.Util;
 
 using Teldalia.Common;
 using Teldalia.Common.Forms;
-using Teldalia.Common.Enums;
 using Teldalia.Common.Models;
 using Teldalia.Common.XmlSerializer;
 using Teldalia.Common.Controls;

@@ -1,0 +1,87 @@
+using System;
+using System.Drawing;
+using Teldalia.Common.VideoSystem.Events;
+
+namespace Teldalia.Client.Shared.EventHandlers
+{
+    public delegate void StreamDisplayEventHandler(object sender, StreamDisplayEventArgs e);
+    public delegate void BeforeStreamDisplayEventHandler(object sender, BeforeStreamDisplayEventArgs e);
+    public delegate void StreamVideoDataEventHandler(object sender, StreamVideoDataEventArgs e);
+    public delegate void DisplayZoomRateEventHandler(object sender, DisplayZoomRateEventArgs e);
+
+    /// <summary>
+    /// A frame about to be shown on a display: handlers draw overlays on its device context
+    /// (DCHandle). DateTime is the time of the frame.
+    /// </summary>
+    public class StreamDisplayEventArgs : EventArgs
+    {
+        readonly EventOfDisplay.RenderDisplay data;
+
+        public StreamDisplayEventArgs(EventOfDisplay.RenderDisplay data, DateTime dateTime)
+        {
+            this.data = data;
+            DateTime = dateTime;
+        }
+
+        public int DisplayID { get { return data.DisplayID; } }
+        public int ChannelNo { get { return data.ChannelNo; } }
+        public IntPtr DCHandle { get { return new IntPtr(data.DC); } }
+        public Size ImageSize { get { return data.ImageSize; } }
+        public Size RenderSize { get { return data.RenderSize; } }
+        public DateTime DateTime { get; private set; }
+    }
+
+    /// <summary>
+    /// Asked before a display renders: a handler sets Redraw to have the renderer redraw the
+    /// overlay of the whole display.
+    /// </summary>
+    public class BeforeStreamDisplayEventArgs : EventArgs
+    {
+        readonly EventOfDisplay.BeforeRenderDisplay data;
+
+        public BeforeStreamDisplayEventArgs(EventOfDisplay.BeforeRenderDisplay data)
+        {
+            this.data = data;
+            Redraw = data.ReadrawAll;
+        }
+
+        public int DisplayID { get { return data.DisplayID; } }
+        public int ChannelNo { get { return data.ChannelNo; } }
+        public bool Redraw { get; set; }
+    }
+
+    /// <summary>
+    /// A decoded frame of a stream session: StreamData points at StreamDataSize bytes of a
+    /// Width x Height picture in the StreamDataType format, taken at StreamTime.
+    /// </summary>
+    public class StreamVideoDataEventArgs : EventArgs
+    {
+        public enum StreamDataTypeEnum { YUV422, RGB24, RGB, UYUY }
+
+        public StreamVideoDataEventArgs(object videoManager, int sessionID, int deviceID, int width, int height,
+            DateTime streamTime, int streamDataType, int streamDataSize, IntPtr streamData, Teldalia.Common.VideoSystem.Types.BasicTypes.PlayCommand command)
+        {
+            VideoManager = videoManager;
+            SessionID = sessionID;
+            DeviceID = deviceID;
+            Width = width;
+            Height = height;
+            StreamTime = streamTime;
+            StreamDataType = (StreamDataTypeEnum)streamDataType;
+            StreamDataSize = streamDataSize;
+            StreamData = streamData;
+            Command = command;
+        }
+
+        public object VideoManager { get; private set; }
+        public int SessionID { get; private set; }
+        public int DeviceID { get; private set; }
+        public int Width { get; private set; }
+        public int Height { get; private set; }
+        public DateTime StreamTime { get; private set; }
+        public StreamDataTypeEnum StreamDataType { get; private set; }
+        public int StreamDataSize { get; private set; }
+        public IntPtr StreamData { get; private set; }
+        public Teldalia.Common.VideoSystem.Types.BasicTypes.PlayCommand Command { get; private set; }
+    }
+}
