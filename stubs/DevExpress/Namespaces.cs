@@ -3,7 +3,6 @@
 namespace DevExpress.Data.Filtering { internal class NamespaceMarker { } }
 namespace DevExpress.Data.Helpers { internal class NamespaceMarker { } }
 namespace DevExpress.Skins { internal class NamespaceMarker { } }
-namespace DevExpress.Skins.XtraForm { internal class NamespaceMarker { } }
 namespace DevExpress.Tutorials { internal class NamespaceMarker { } }
 namespace DevExpress.Utils.Controls { internal class NamespaceMarker { } }
 namespace DevExpress.Utils.Localization { internal class NamespaceMarker { } }

@@ -26,7 +26,17 @@ namespace DevExpress.XtraEditors
     public class XtraForm : Form
     {
         readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
+        DevExpress.Skins.XtraForm.FormPainter borderPainter;
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+
+        // The painter of the form's border, made once the window exists.
+        protected virtual DevExpress.Skins.XtraForm.FormPainter CreateFormBorderPainter() { return new DevExpress.Skins.XtraForm.FormPainter(this, lookAndFeel); }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            if (borderPainter == null) borderPainter = CreateFormBorderPainter();
+            base.OnHandleCreated(e);
+        }
     }
 
     public class XtraUserControl : UserControl
