@@ -1,46 +1,46 @@
 /* Input for a local run of the Storage Server: the Media Control Server and one storage server on
    127.0.0.1, one network video encoder with one camera channel, a recording volume and an
-   always-on recording schedule for the camera. Load it into the database made by
+   always-on recording schedule for the camera. Loaded again without harm (each row is matched on its key). Load it into the database made by
    018_TeldaliaDbProviderFirebird/Schema/setup.sh:
      isql-fb -user SYSDBA -password masterkey localhost:/var/lib/firebird/3.0/data/teldalia.fdb -i storage-server.sql */
 
 /* Servers: ServerType 1 = MediaControlServer (port 8738), 2 = StorageServer (port 8734) */
-INSERT INTO "Servers" ("ServerID", "ServerType", "Priority", "HostName", "IP", "Port", "IsGatewayBRANELOR", "DateTimeAdded", "Enabled", "IsDeleted")
-  VALUES (1, 1, 1, 'localhost', '127.0.0.1', 8738, 1, CURRENT_TIMESTAMP, 1, 0);
-INSERT INTO "Servers" ("ServerID", "ServerType", "Priority", "HostName", "IP", "Port", "IsGatewayBRANELOR", "DateTimeAdded", "Enabled", "IsDeleted")
-  VALUES (2, 2, 1, 'localhost', '127.0.0.1', 8734, 0, CURRENT_TIMESTAMP, 1, 0);
-INSERT INTO "StorageServers" ("StorageServerID", "ServerID", "Name", "StreamingAddress", "TCPLivePort", "TCPPlaybackPort", "MaximumRecordDays", "RecompressDays", "RecompressFrameRate", "IsRemoteServer", "IsDeleted")
-  VALUES (1, 2, 'Storage Server 1', '127.0.0.1', 8740, 8741, 30, 0, 0, 0, 0);
+UPDATE OR INSERT INTO "Servers" ("ServerID", "ServerType", "Priority", "HostName", "IP", "Port", "IsGatewayBRANELOR", "DateTimeAdded", "Enabled", "IsDeleted")
+  VALUES (1, 1, 1, 'localhost', '127.0.0.1', 8738, 1, CURRENT_TIMESTAMP, 1, 0) MATCHING ("ServerID");
+UPDATE OR INSERT INTO "Servers" ("ServerID", "ServerType", "Priority", "HostName", "IP", "Port", "IsGatewayBRANELOR", "DateTimeAdded", "Enabled", "IsDeleted")
+  VALUES (2, 2, 1, 'localhost', '127.0.0.1', 8734, 0, CURRENT_TIMESTAMP, 1, 0) MATCHING ("ServerID");
+UPDATE OR INSERT INTO "StorageServers" ("StorageServerID", "ServerID", "Name", "StreamingAddress", "TCPLivePort", "TCPPlaybackPort", "MaximumRecordDays", "RecompressDays", "RecompressFrameRate", "IsRemoteServer", "IsDeleted")
+  VALUES (1, 2, 'Storage Server 1', '127.0.0.1', 8740, 8741, 30, 0, 0, 0, 0) MATCHING ("StorageServerID");
 
 /* Device models: an encoder (DeviceTypeID 3) reached over the network, and its camera channels (1) */
-INSERT INTO "DeviceModels" ("DeviceModelID", "DeviceTypeID", "ModelName", "IsDeleted") VALUES (100, 3, 'Encoder', 0);
-INSERT INTO "DeviceModels" ("DeviceModelID", "DeviceTypeID", "ModelName", "IsDeleted") VALUES (101, 1, 'Camera', 0);
-INSERT INTO "NetworkDeviceModels" ("NetworkDeviceModelID", "DeviceModelID", "DSIDeviceTypeID", "DSIDeviceModelID", "DefaultPort",
+UPDATE OR INSERT INTO "DeviceModels" ("DeviceModelID", "DeviceTypeID", "ModelName", "IsDeleted") VALUES (100, 3, 'Encoder', 0) MATCHING ("DeviceModelID");
+UPDATE OR INSERT INTO "DeviceModels" ("DeviceModelID", "DeviceTypeID", "ModelName", "IsDeleted") VALUES (101, 1, 'Camera', 0) MATCHING ("DeviceModelID");
+UPDATE OR INSERT INTO "NetworkDeviceModels" ("NetworkDeviceModelID", "DeviceModelID", "DSIDeviceTypeID", "DSIDeviceModelID", "DefaultPort",
   "MaxCameraCount", "MaxAudioInCount", "MaxAudioOutCount", "MaxSensorCount", "MaxRelayCount", "SupportsAbsolutePosition", "SupportsMotionDetection",
   "SupportsControlFrameRate", "SupportsControlResolution", "MaxPresetCount", "SupportsMenu", "SupportsPTZ", "MaxAuxiliaryCount", "SupportsLight",
   "SupportsWiper", "MaxPresetTourCount", "MaxPatternTourCount", "MaxSwingCount", "MaxOtherTourCount", "MaxStreamCount", "SupportDualLiveStream",
   "SingleLiveStreamNo", "DivisionLiveStreamNo", "SupportVideoAnalysis", "SupportPTZSpeed", "IsVariableUnitCount", "SupportSearchPort")
-  VALUES (100, 100, 1, 1, 80, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 0, 1, 1, 0, 0, 0, 0);
+  VALUES (100, 100, 1, 1, 80, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 0, 1, 1, 0, 0, 0, 0) MATCHING ("NetworkDeviceModelID");
 
 /* The encoder (a source of this storage server) and its camera channel */
-INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "StorageServerID", "Enabled", "NetAddress", "Port", "LoginName", "Password", "DateTimeAdded", "IsDeleted")
-  VALUES (1, 100, 'Encoder 1', 1, 1, '127.0.0.1', 80, 'admin', '', CURRENT_TIMESTAMP, 0);
-INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
-  VALUES (2, 101, 'Camera 1', 1, 1, 1, 1, '', CURRENT_TIMESTAMP, 0);
-INSERT INTO "Cameras" ("CameraID", "DeviceID", "PreEventRecording", "PostEventRecording", "ManualRecordingLength", "PTZEnabled", "EnableTourTypes",
+UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "StorageServerID", "Enabled", "NetAddress", "Port", "LoginName", "Password", "DateTimeAdded", "IsDeleted")
+  VALUES (1, 100, 'Encoder 1', 1, 1, '127.0.0.1', 80, 'admin', '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
+  VALUES (2, 101, 'Camera 1', 1, 1, 1, 1, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+UPDATE OR INSERT INTO "Cameras" ("CameraID", "DeviceID", "PreEventRecording", "PostEventRecording", "ManualRecordingLength", "PTZEnabled", "EnableTourTypes",
   "IsRecordDayOverride", "MaximumRecordDays", "UseRecompress", "LiveStreamNo", "RecordStreamNo", "IsDeleted")
-  VALUES (1, 2, 5, 10, 60, 0, 0, 0, 30, 0, 1, 1, 0);
+  VALUES (1, 2, 5, 10, 60, 0, 0, 0, 30, 0, 1, 1, 0) MATCHING ("CameraID");
 
 /* Recording volume of the storage server */
-INSERT INTO "RecordingStorages" ("RecordingStorageID", "StorageServerID", "RootPath", "MaximumRecordSpace", "MaximumRecordUnit", "MinimumFreeSpace", "MinimumFreeUnit")
-  VALUES (1, 1, '/tmp/teldalia/recording', 10, 2, 1, 2);
+UPDATE OR INSERT INTO "RecordingStorages" ("RecordingStorageID", "StorageServerID", "RootPath", "MaximumRecordSpace", "MaximumRecordUnit", "MinimumFreeSpace", "MinimumFreeUnit")
+  VALUES (1, 1, '/tmp/teldalia/recording', 10, 2, 1, 2) MATCHING ("RecordingStorageID");
 
 /* An always-on schedule and continuous recording of the camera on it */
-INSERT INTO "Schedules" ("ScheduleID", "ScheduleName", "ScheduleType", "IsAdvanced", "UseRecurrence", "RecurrencePattern", "DateCoveragePeriod",
+UPDATE OR INSERT INTO "Schedules" ("ScheduleID", "ScheduleName", "ScheduleType", "IsAdvanced", "UseRecurrence", "RecurrencePattern", "DateCoveragePeriod",
   "TimeCoveragePeriod", "MonthNumber", "UseSunriseToSunset", "CalendarType", "DateTimeAdded", "IsDefault", "IsUserDefined", "IsDeleted")
-  VALUES (1, 'Always', 0, 0, 0, 0, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1, 0, 0);
-INSERT INTO "RecordingSchedules" ("RecordingScheduleID", "CameraID", "ScheduleID", "IsContinuousRecord", "IsAudioRecord", "IsVCAMetaRecord",
+  VALUES (1, 'Always', 0, 0, 0, 0, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1, 0, 0) MATCHING ("ScheduleID");
+UPDATE OR INSERT INTO "RecordingSchedules" ("RecordingScheduleID", "CameraID", "ScheduleID", "IsContinuousRecord", "IsAudioRecord", "IsVCAMetaRecord",
   "ConserveSpaceContinuous", "FrameRateMJPEG", "HasMotionInput", "HasSensorInput", "HasOtherCameraInput", "HasMetadataInput", "ConserveSpaceEvent",
   "RaiseAlarm", "PreRecord", "PostRecord", "Priority", "IsDefault", "IsDeleted")
-  VALUES (1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 5, 10, 1, 1, 0);
+  VALUES (1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 5, 10, 1, 1, 0) MATCHING ("RecordingScheduleID");
 COMMIT;

@@ -4,8 +4,8 @@ using Xunit;
 
 namespace Teldalia.Tests.StorageServer
 {
-    // SS10: the watchdog reads the storage server's status from Watcher.rem. Until a Media
-    // Control Server has registered it, the server reports that its record is not known yet.
+    // SS10: the watchdog reads the storage server's status from Watcher.rem: the server is up
+    // and lists what it still waits for (the licence keeps it from loading its cameras).
     [Collection("SS")]
     public class Ss10WatcherTests
     {
@@ -24,7 +24,7 @@ namespace Teldalia.Tests.StorageServer
             ProcessStatusInfo status = watcher.GetServiceStatus();
 
             Assert.Equal(ProcessStatus.OK, status.Status);
-            Assert.Contains("An entry for this Storage Server was not found in the database", status.StatusMessage);
+            Assert.Contains("Local system has not been initialized yet", status.StatusMessage);
         }
     }
 }

@@ -5,27 +5,94 @@ using System.Text;
 using System.Threading;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
+using Teldalia.Common.Data;
 using Teldalia.Servers.Common.Interfaces;
 using Xunit;
 
+// The server fixtures (MCS, SS, Interop) listen on the same fixed loopback ports, so the
+// collections run one after the other.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Teldalia.Tests.StorageServer
 {
-    // Starts the real StorageServer.exe in console mode (-c) under Mono once for all SS tests and
-    // reaches its .rem services as the Media Control Server and the watchdog do: through the
-    // GenuineChannels client channel on loopback port 8734.
+    // Loads the Storage Server sample rows (016 Sample/storage-server.sql) into the setup
+    // script's database (FB_DATABASE, default the one .ci/run creates), starts the real
+    // MediaControlServer.exe and StorageServer.exe in console mode (-c) under Mono once for all
+    // SS tests, waits for the Media Control Server to register the storage server, and reaches
+    // the storage server's .rem services as the Media Control Server and the watchdog do:
+    // through the GenuineChannels client channel on loopback port 8734.
     public class SsServerFixture : IDisposable
     {
         public const string Host = "127.0.0.1";
         public const int Port = 8734;
 
         private static bool clientChannelRegistered;
+        private readonly Process mcsProcess;
         private readonly Process process;
         private readonly StringBuilder output = new StringBuilder();
 
+        public static string RepoPath(params string[] parts)
+        {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..");
+            foreach (string part in parts)
+                path = Path.Combine(path, part);
+            return Path.GetFullPath(path);
+        }
+
         public SsServerFixture()
         {
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                "..", "..", "..", "..", "..", "016_TeldaliaServersStorageServer", "bin", "Debug", "net48", "StorageServer.exe"));
+            LoadSampleRows();
+
+            if (!clientChannelRegistered)
+            {
+                Remoting.RegisterClientChannel();
+                clientChannelRegistered = true;
+            }
+
+            mcsProcess = StartServer(RepoPath("014_TeldaliaServersMediaControlServe", "bin", "Debug", "net48", "MediaControlServer.exe"));
+            WaitFor("MediaControlServer", mcsProcess, 90,
+                () => Remoting.ActivateRemotedService<IBranelorDataService>(Host, 8738, "DataService.rem").IsAlive());
+
+            process = StartServer(RepoPath("016_TeldaliaServersStorageServer", "bin", "Debug", "net48", "StorageServer.exe"));
+            WaitFor("StorageServer", process, 60, () => Connect<ISSCaptainService>("CaptainService.rem").IsAlive());
+
+            // The Media Control Server registers the storage server on its next pass (about 10
+            // seconds); the storage server then mirrors the configuration. A registration that
+            // does not come is left to the SS2 test to report.
+            DateTime until = DateTime.Now.AddSeconds(60);
+            while (!IsRegistered() && DateTime.Now < until)
+                Thread.Sleep(1000);
+        }
+
+        // The watchdog status lists what the storage server still waits for.
+        public bool IsRegistered()
+        {
+            string status = Connect<ISSMonitorProxy>("Watcher.rem").GetServiceStatus().StatusMessage;
+            return !status.Contains("The connection to the Gateway BRANELOR has not been established")
+                && !status.Contains("Data not synchronized with the Gateway BRANELOR");
+        }
+
+        private static void LoadSampleRows()
+        {
+            string db = Environment.GetEnvironmentVariable("FB_DATABASE") ?? "/var/lib/firebird/3.0/data/teldalia.fdb";
+            string password = Environment.GetEnvironmentVariable("FB_PASSWORD") ?? "masterkey";
+            var psi = new ProcessStartInfo("isql-fb", string.Format("-q -bail -user SYSDBA -password {0} localhost:{1} -i \"{2}\"",
+                password, db, RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql")))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            using (Process isql = Process.Start(psi))
+            {
+                string error = isql.StandardError.ReadToEnd();
+                if (!isql.WaitForExit(30000) || isql.ExitCode != 0)
+                    throw new InvalidOperationException("Cannot load the storage server sample rows:\n" + error);
+            }
+        }
+
+        private Process StartServer(string exe)
+        {
             var psi = new ProcessStartInfo("mono", "\"" + exe + "\" -c")
             {
                 UseShellExecute = false,
@@ -34,33 +101,33 @@ namespace Teldalia.Tests.StorageServer
                 RedirectStandardError = true
             };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            process = Process.Start(psi);
-            process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            process.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            process.BeginOutputReadLine();
-            process.BeginErrorReadLine();
+            Process started = Process.Start(psi);
+            started.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+            started.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+            started.BeginOutputReadLine();
+            started.BeginErrorReadLine();
+            return started;
+        }
 
-            if (!clientChannelRegistered)
-            {
-                Remoting.RegisterClientChannel();
-                clientChannelRegistered = true;
-            }
-
-            // The captain service is published once the server channel is up.
-            DateTime until = DateTime.Now.AddSeconds(60);
+        private void WaitFor(string name, Process started, int seconds, Func<bool> isAlive)
+        {
+            DateTime until = DateTime.Now.AddSeconds(seconds);
             while (true)
             {
                 try
                 {
-                    if (Connect<ISSCaptainService>("CaptainService.rem").IsAlive())
-                        break;
+                    if (isAlive())
+                        return;
                 }
                 catch (Exception)
                 {
-                    if (process.HasExited || DateTime.Now > until)
-                        throw new InvalidOperationException("StorageServer did not start:\n" + Output);
-                    Thread.Sleep(1000);
                 }
+                if (started.HasExited || DateTime.Now > until)
+                {
+                    Dispose();
+                    throw new InvalidOperationException(name + " did not start:\n" + Output);
+                }
+                Thread.Sleep(1000);
             }
         }
 
@@ -76,12 +143,18 @@ namespace Teldalia.Tests.StorageServer
 
         public void Dispose()
         {
+            Stop(process);
+            Stop(mcsProcess);
+        }
+
+        private static void Stop(Process started)
+        {
             try
             {
-                if (!process.HasExited)
+                if (started != null && !started.HasExited)
                 {
-                    process.Kill();
-                    process.WaitForExit(10000);
+                    started.Kill();
+                    started.WaitForExit(10000);
                 }
             }
             catch (InvalidOperationException)
