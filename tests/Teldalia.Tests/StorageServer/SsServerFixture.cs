@@ -6,7 +6,12 @@ using System.Threading;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
 using Teldalia.Common.Data;
+using Teldalia.Common.VideoSystem.Library;
+using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Servers.Common.Interfaces;
+using Teldalia.Servers.StorageServer.DataObjects;
+using Teldalia.Servers.StorageServer.Generic;
+using Teldalia.Servers.StorageServer.SubSystems;
 using Xunit;
 
 // The server fixtures (MCS, SS, Interop) listen on the same fixed loopback ports, so the
@@ -30,6 +35,7 @@ namespace Teldalia.Tests.StorageServer
         private readonly Process mcsProcess;
         private readonly Process process;
         private readonly StringBuilder output = new StringBuilder();
+        private readonly byte[] mirrorCache;
 
         public static string RepoPath(params string[] parts)
         {
@@ -62,6 +68,51 @@ namespace Teldalia.Tests.StorageServer
             DateTime until = DateTime.Now.AddSeconds(60);
             while (!IsRegistered() && DateTime.Now < until)
                 Thread.Sleep(1000);
+            if (File.Exists(Global.StorageLocalCacheFilename))
+                mirrorCache = File.ReadAllBytes(Global.StorageLocalCacheFilename);
+        }
+
+        // The configuration the storage server mirrored from the Media Control Server at
+        // registration, read back through its offline cache into a store of the test's own: the
+        // jobs behind the licence check are driven with it in-process.
+        public SSDataStore LoadMirror()
+        {
+            Assert.True(mirrorCache != null, "The storage server saved no mirrored configuration:\n" + Output);
+            File.WriteAllBytes(Global.StorageLocalCacheFilename, mirrorCache);
+            var store = new SSDataStore(new SSDataService(new SSLocalDataStore()));
+            // As SSServerProxy.StartServer does: the cache fills the local store, from which the
+            // store then loads with its relations.
+            Assert.True(store.LoadFromFileCache());
+            Assert.True(store.LoadAllData());
+            return store;
+        }
+
+        // The server proxy the sub systems are handed; it is not initialized (that would start a
+        // second export server on 8736), so its finalizer, which stops what Initialize started,
+        // is not run.
+        public static SSServerProxy ServerProxy()
+        {
+            StartVideoCore();
+            var proxy = new SSServerProxy();
+            GC.SuppressFinalize(proxy);
+            return proxy;
+        }
+
+        private static bool videoCoreStarted;
+
+        // Starts the video engine (the TeldaliaCoreLibrary stand-in) in the test process as
+        // SSServerProxy.Initialize does.
+        private static void StartVideoCore()
+        {
+            if (videoCoreStarted)
+                return;
+            VideoCore.SetAdpater(VideoAdapterCOM.Instance);
+            VideoCore.Core.StartService(null);
+            VideoCore.Device.StartService();
+            VideoCore.Streaming.StartService();
+            VideoCore.Server.StartService();
+            VideoCore.FileSystem.StartService();
+            videoCoreStarted = true;
         }
 
         // The watchdog status lists what the storage server still waits for.
