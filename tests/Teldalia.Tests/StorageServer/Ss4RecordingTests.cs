@@ -1,0 +1,43 @@
+using Teldalia.Common.Exceptions;
+using Teldalia.Servers.StorageServer.DataObjects;
+using Teldalia.Servers.StorageServer.SubSystems;
+using Xunit;
+
+namespace Teldalia.Tests.StorageServer
+{
+    // SS4: with the mirrored configuration the recording sub system opens the volume of the
+    // sample (/tmp/teldalia/recording) in the video engine and records camera 1 (device 2) on its
+    // always-on recording schedule, keeping it the sample's 30 days; recording by hand sits behind
+    // the licence check.
+    [Collection("SS")]
+    public class Ss4RecordingTests
+    {
+        private readonly SsServerFixture ss;
+
+        public Ss4RecordingTests(SsServerFixture ss)
+        {
+            this.ss = ss;
+        }
+
+        [Fact]
+        public void ScheduledAndManualRecordingOfTheCamera()
+        {
+            SSDataStore store = ss.LoadMirror();
+            SSServerProxy proxy = SsServerFixture.ServerProxy();
+            var hardware = new SSHardwareSubSystem();
+            var recording = new SSRecordingSubSystem();
+            Assert.True(hardware.Initialize(proxy, store));
+            Assert.True(recording.Initialize(proxy, store));
+            hardware.LoadDevices(store.GetCurrentStorageServer());
+
+            Assert.True(recording.InitializeFileSystem());
+
+            Assert.True(recording.StartNormalRecording(2, 1));
+            Assert.True(recording.IsNormalRecordStarted(2, 1));
+            // Manual recording asks the licence first, which refuses the camera.
+            Assert.Throws<LicenseException>(() => recording.StartManualRecording(2, 60, 0));
+            recording.StopNormalRecording(2, 1);
+            Assert.False(recording.IsNormalRecordStarted(2, 1));
+        }
+    }
+}
