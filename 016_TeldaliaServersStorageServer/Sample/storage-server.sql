@@ -1,6 +1,7 @@
 /* Input for a local run of the Storage Server: the Media Control Server and one storage server on
-   127.0.0.1, one network video encoder with one camera channel, a recording volume and an
-   always-on recording schedule for the camera. Loaded again without harm (each row is matched on its key). Load it into the database made by
+   127.0.0.1, one network video encoder with one camera channel, a recording volume, an
+   always-on recording schedule for the camera and a software tour of two of its presets. Each row
+   is matched on its key, so the file loads again without harm. Load it into the database made by
    018_TeldaliaDbProviderFirebird/Schema/setup.sh:
      isql-fb -user SYSDBA -password masterkey localhost:/var/lib/firebird/3.0/data/teldalia.fdb -i storage-server.sql */
 
@@ -43,4 +44,11 @@ UPDATE OR INSERT INTO "RecordingSchedules" ("RecordingScheduleID", "CameraID", "
   "ConserveSpaceContinuous", "FrameRateMJPEG", "HasMotionInput", "HasSensorInput", "HasOtherCameraInput", "HasMetadataInput", "ConserveSpaceEvent",
   "RaiseAlarm", "PreRecord", "PostRecord", "Priority", "IsDefault", "IsDeleted")
   VALUES (1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 5, 10, 1, 1, 0) MATCHING ("RecordingScheduleID");
+
+/* Two presets of the camera and a software tour through them (5 seconds at each) */
+UPDATE OR INSERT INTO "CameraItems" ("CameraItemID", "CameraID", "Name", "Number", "Sequence", "ItemType") VALUES (1, 1, 'Preset 1', 1, 1, 0) MATCHING ("CameraItemID");
+UPDATE OR INSERT INTO "CameraItems" ("CameraItemID", "CameraID", "Name", "Number", "Sequence", "ItemType") VALUES (2, 1, 'Preset 2', 2, 2, 0) MATCHING ("CameraItemID");
+UPDATE OR INSERT INTO "Tours" ("TourID", "CameraID", "TourName", "TourType", "TourNumber", "TourOrder") VALUES (1, 1, 'Tour 1', 0, 1, 1) MATCHING ("TourID");
+UPDATE OR INSERT INTO "PresetTours" ("PresetTourID", "CameraItemID", "TourID", "DwellTime", "Sequence") VALUES (1, 1, 1, 5, 1) MATCHING ("PresetTourID");
+UPDATE OR INSERT INTO "PresetTours" ("PresetTourID", "CameraItemID", "TourID", "DwellTime", "Sequence") VALUES (2, 2, 1, 5, 2) MATCHING ("PresetTourID");
 COMMIT;

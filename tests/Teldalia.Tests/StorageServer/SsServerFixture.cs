@@ -102,7 +102,7 @@ namespace Teldalia.Tests.StorageServer
 
         // Starts the video engine (the TeldaliaCoreLibrary stand-in) in the test process as
         // SSServerProxy.Initialize does.
-        private static void StartVideoCore()
+        public static void StartVideoCore()
         {
             if (videoCoreStarted)
                 return;
