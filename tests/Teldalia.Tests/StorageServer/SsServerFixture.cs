@@ -5,7 +5,6 @@ using System.Text;
 using System.Threading;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
-using Teldalia.Common.Data;
 using Teldalia.Common.VideoSystem.Library;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Servers.Common.Interfaces;
