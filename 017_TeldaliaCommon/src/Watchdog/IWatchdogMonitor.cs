@@ -13,9 +13,23 @@ namespace Teldalia.Common.Watchdog
 
         SmtpInfo SmtpSettings { get; }
 
+        bool StartProcess(WatchedProcess process);
+
         bool StartProcess(WatchedProcess process, string processIP);
 
+        bool StopProcess(WatchedProcess process);
+
         bool StopProcess(WatchedProcess process, string processIP);
+
+        void SetAutoRestart(bool isAutoStart, WatchedProcess process);
+
+        void ReBootServer();
+
+        void PowerOffServer();
+
+        void LogOffServer();
+
+        void RestartMachine();
 
         ReportResult CreateSystemReport();
 

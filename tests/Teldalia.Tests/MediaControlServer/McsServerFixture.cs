@@ -1,13 +1,22 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using Teldalia.Common.Data;
+using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
 using Teldalia.Servers.Common.Interfaces;
+using Teldalia.Servers.MediaControlServer.Data;
 using Xunit;
+
+// The servers of the tests listen on fixed ports and number new rows of the one database from
+// their own counters: test collections run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Teldalia.Tests.MediaControlServer
 {
@@ -19,6 +28,7 @@ namespace Teldalia.Tests.MediaControlServer
         public const string Host = "127.0.0.1";
         public const int Port = 8738;
         public const string AdminName = "admin";
+        public const string DefaultDatabase = "/var/lib/firebird/3.0/data/teldalia.fdb";
 
         private static bool clientChannelRegistered;
         private readonly Process process;
@@ -26,8 +36,55 @@ namespace Teldalia.Tests.MediaControlServer
 
         public McsServerFixture()
         {
+            // The server's port is fixed: a server already on it would answer in its place.
+            try
+            {
+                TcpListener probe = new TcpListener(IPAddress.Any, Port);
+                probe.Start();
+                probe.Stop();
+            }
+            catch (SocketException)
+            {
+                throw new InvalidOperationException("Port " + Port + " is in use: stop the server on it before the MCS tests.");
+            }
+
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
                 "..", "..", "..", "..", "..", "014_TeldaliaServersMediaControlServe", "bin", "Debug", "net48", "MediaControlServer.exe"));
+            // Another database than the one of .ci/run (FB_DATABASE, as for setup.sh): the server
+            // runs from a copy of its folder whose config names that database.
+            string database = Database;
+            if (database != DefaultDatabase)
+            {
+                string copy = Path.Combine(Path.GetTempPath(), "teldalia-mcs-" + Path.GetFileNameWithoutExtension(database));
+                foreach (string file in Directory.GetFiles(Path.GetDirectoryName(exe), "*", SearchOption.AllDirectories))
+                {
+                    string target = Path.Combine(copy, file.Substring(Path.GetDirectoryName(exe).Length + 1));
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    File.Copy(file, target, true);
+                }
+                exe = Path.Combine(copy, Path.GetFileName(exe));
+                File.WriteAllText(exe + ".config", File.ReadAllText(exe + ".config").Replace(DefaultDatabase, database));
+            }
+            // MCS3 uploads into a shared-file record. Adding one through DataService.rem is
+            // licence-gated, so it is stored before the start through the Firebird provider.
+            using (IDbDataService db = OpenDbDataService())
+            {
+                SharedFileID = db.AddEntity(new SharedFile(1, SharedTypeEnum.User, "mcs3.bin", "mcs3.bin", "mcs3", FileType.Unknown, 5000, ""));
+                // MCS8: a storage server on a free loopback port, whose captain service the test
+                // plays (adding a server through DataService.rem is licence-gated too).
+                TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+                free.Start();
+                StoragePort = ((IPEndPoint)free.LocalEndpoint).Port;
+                free.Stop();
+                Server storage = new Server();
+                storage.ServerType = ServerType.StorageServer;
+                storage.HostName = "localhost";
+                storage.IP = Host;
+                storage.Port = StoragePort;
+                storage.Enabled = true;
+                StorageServerID = db.AddEntity(storage);
+            }
+
             var psi = new ProcessStartInfo("mono", "\"" + exe + "\" -c")
             {
                 UseShellExecute = false,
@@ -50,7 +107,7 @@ namespace Teldalia.Tests.MediaControlServer
 
             // The data service is marshalled once the database is loaded; the gateway services
             // follow it in the same start.
-            DateTime until = DateTime.Now.AddSeconds(90);
+            DateTime until = DateTime.Now.AddSeconds(120);
             while (true)
             {
                 try
@@ -61,10 +118,40 @@ namespace Teldalia.Tests.MediaControlServer
                 catch (Exception)
                 {
                     if (process.HasExited || DateTime.Now > until)
+                    {
+                        Dispose();
                         throw new InvalidOperationException("MediaControlServer did not start:\n" + Output);
+                    }
                     Thread.Sleep(1000);
                 }
             }
+        }
+
+        // The database of the server: FB_DATABASE, else the one of .ci/run.
+        public static string Database
+        {
+            get { return Environment.GetEnvironmentVariable("FB_DATABASE") ?? DefaultDatabase; }
+        }
+
+        public readonly int SharedFileID;
+        public readonly int StorageServerID;
+        public readonly int StoragePort;
+
+        private static IDbDataService OpenDbDataService()
+        {
+            IDbDataService db = DbDataServiceFactory.GetDataService("Firebird",
+                "DataSource=127.0.0.1;Port=3050;Database=" + Database + ";User=SYSDBA;Password=masterkey;Charset=UTF8", 60);
+            db.InitializeDataService();
+            return db;
+        }
+
+        // The server's own data store over the Firebird provider, loaded as the server loads it at
+        // its start: for jobs whose remote entry is licence-gated, run in-process below the check.
+        public static BranelorDataStore OpenDataStore()
+        {
+            BranelorDataStore store = new BranelorDataStore(OpenDbDataService());
+            Assert.True(store.LoadAllEntityData(true, false));
+            return store;
         }
 
         public string Output
@@ -101,6 +188,11 @@ namespace Teldalia.Tests.MediaControlServer
             }
             catch (InvalidOperationException)
             {
+            }
+            using (IDbDataService db = OpenDbDataService())
+            {
+                db.DeleteEntity<SharedFile>(SharedFileID);
+                db.DeleteEntity<Server>(StorageServerID);
             }
         }
     }
