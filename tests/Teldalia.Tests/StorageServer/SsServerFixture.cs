@@ -13,10 +13,6 @@ using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Servers.StorageServer.SubSystems;
 using Xunit;
 
-// The server fixtures (MCS, SS, Interop) listen on the same fixed loopback ports, so the
-// collections run one after the other.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Teldalia.Tests.StorageServer
 {
     // Loads the Storage Server sample rows (016 Sample/storage-server.sql) into the setup
@@ -54,7 +50,7 @@ namespace Teldalia.Tests.StorageServer
                 clientChannelRegistered = true;
             }
 
-            mcsProcess = StartServer(RepoPath("014_TeldaliaServersMediaControlServe", "bin", "Debug", "net48", "MediaControlServer.exe"));
+            mcsProcess = StartServer(McsExe());
             WaitFor("MediaControlServer", mcsProcess, 90,
                 () => Remoting.ActivateRemotedService<IBranelorDataService>(Host, 8738, "DataService.rem").IsAlive());
 
@@ -122,9 +118,36 @@ namespace Teldalia.Tests.StorageServer
                 && !status.Contains("Data not synchronized with the Gateway BRANELOR");
         }
 
+        private const string DefaultDatabase = "/var/lib/firebird/3.0/data/teldalia.fdb";
+
+        private static string Database
+        {
+            get { return Environment.GetEnvironmentVariable("FB_DATABASE") ?? DefaultDatabase; }
+        }
+
+        // With another database than the one of .ci/run, the Media Control Server runs from a copy
+        // of its folder whose config names that database (as in the MCS tests).
+        private static string McsExe()
+        {
+            string exe = RepoPath("014_TeldaliaServersMediaControlServe", "bin", "Debug", "net48", "MediaControlServer.exe");
+            if (Database == DefaultDatabase)
+                return exe;
+            string folder = Path.GetDirectoryName(exe);
+            string copy = Path.Combine(Path.GetTempPath(), "teldalia-ss-mcs-" + Path.GetFileNameWithoutExtension(Database));
+            foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(copy, file.Substring(folder.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target, true);
+            }
+            string copied = Path.Combine(copy, Path.GetFileName(exe));
+            File.WriteAllText(copied + ".config", File.ReadAllText(copied + ".config").Replace(DefaultDatabase, Database));
+            return copied;
+        }
+
         private static void LoadSampleRows()
         {
-            string db = Environment.GetEnvironmentVariable("FB_DATABASE") ?? "/var/lib/firebird/3.0/data/teldalia.fdb";
+            string db = Database;
             string password = Environment.GetEnvironmentVariable("FB_PASSWORD") ?? "masterkey";
             var psi = new ProcessStartInfo("isql-fb", string.Format("-q -bail -user SYSDBA -password {0} localhost:{1} -i \"{2}\"",
                 password, db, RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql")))
