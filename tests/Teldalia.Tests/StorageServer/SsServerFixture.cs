@@ -5,27 +5,167 @@ using System.Text;
 using System.Threading;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
+using Teldalia.Common.VideoSystem.Library;
+using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Servers.Common.Interfaces;
+using Teldalia.Servers.StorageServer.DataObjects;
+using Teldalia.Servers.StorageServer.Generic;
+using Teldalia.Servers.StorageServer.SubSystems;
 using Xunit;
 
 namespace Teldalia.Tests.StorageServer
 {
-    // Starts the real StorageServer.exe in console mode (-c) under Mono once for all SS tests and
-    // reaches its .rem services as the Media Control Server and the watchdog do: through the
-    // GenuineChannels client channel on loopback port 8734.
+    // Loads the Storage Server sample rows (016 Sample/storage-server.sql) into the setup
+    // script's database (FB_DATABASE, default the one .ci/run creates), starts the real
+    // MediaControlServer.exe and StorageServer.exe in console mode (-c) under Mono once for all
+    // SS tests, waits for the Media Control Server to register the storage server, and reaches
+    // the storage server's .rem services as the Media Control Server and the watchdog do:
+    // through the GenuineChannels client channel on loopback port 8734.
     public class SsServerFixture : IDisposable
     {
         public const string Host = "127.0.0.1";
         public const int Port = 8734;
 
         private static bool clientChannelRegistered;
+        private readonly Process mcsProcess;
         private readonly Process process;
         private readonly StringBuilder output = new StringBuilder();
+        private readonly byte[] mirrorCache;
+
+        public static string RepoPath(params string[] parts)
+        {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..");
+            foreach (string part in parts)
+                path = Path.Combine(path, part);
+            return Path.GetFullPath(path);
+        }
 
         public SsServerFixture()
         {
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                "..", "..", "..", "..", "..", "016_TeldaliaServersStorageServer", "bin", "Debug", "net48", "StorageServer.exe"));
+            LoadSampleRows();
+
+            if (!clientChannelRegistered)
+            {
+                Remoting.RegisterClientChannel();
+                clientChannelRegistered = true;
+            }
+
+            mcsProcess = StartServer(McsExe());
+            WaitFor("MediaControlServer", mcsProcess, 90,
+                () => Remoting.ActivateRemotedService<IBranelorDataService>(Host, 8738, "DataService.rem").IsAlive());
+
+            process = StartServer(RepoPath("016_TeldaliaServersStorageServer", "bin", "Debug", "net48", "StorageServer.exe"));
+            WaitFor("StorageServer", process, 60, () => Connect<ISSCaptainService>("CaptainService.rem").IsAlive());
+
+            // The Media Control Server registers the storage server on its next pass (about 10
+            // seconds); the storage server then mirrors the configuration. A registration that
+            // does not come is left to the SS2 test to report.
+            DateTime until = DateTime.Now.AddSeconds(60);
+            while (!IsRegistered() && DateTime.Now < until)
+                Thread.Sleep(1000);
+            if (File.Exists(Global.StorageLocalCacheFilename))
+                mirrorCache = File.ReadAllBytes(Global.StorageLocalCacheFilename);
+        }
+
+        // The configuration the storage server mirrored from the Media Control Server at
+        // registration, read back through its offline cache into a store of the test's own: the
+        // jobs behind the licence check are driven with it in-process.
+        public SSDataStore LoadMirror()
+        {
+            Assert.True(mirrorCache != null, "The storage server saved no mirrored configuration:\n" + Output);
+            File.WriteAllBytes(Global.StorageLocalCacheFilename, mirrorCache);
+            var store = new SSDataStore(new SSDataService(new SSLocalDataStore()));
+            // As SSServerProxy.StartServer does: the cache fills the local store, from which the
+            // store then loads with its relations.
+            Assert.True(store.LoadFromFileCache());
+            Assert.True(store.LoadAllData());
+            return store;
+        }
+
+        // The server proxy the sub systems are handed; it is not initialized (that would start a
+        // second export server on 8736), so its finalizer, which stops what Initialize started,
+        // is not run.
+        public static SSServerProxy ServerProxy()
+        {
+            StartVideoCore();
+            var proxy = new SSServerProxy();
+            GC.SuppressFinalize(proxy);
+            return proxy;
+        }
+
+        private static bool videoCoreStarted;
+
+        // Starts the video engine (the TeldaliaCoreLibrary stand-in) in the test process as
+        // SSServerProxy.Initialize does.
+        public static void StartVideoCore()
+        {
+            if (videoCoreStarted)
+                return;
+            VideoCore.SetAdpater(VideoAdapterCOM.Instance);
+            VideoCore.Core.StartService(null);
+            VideoCore.Device.StartService();
+            VideoCore.Streaming.StartService();
+            VideoCore.Server.StartService();
+            VideoCore.FileSystem.StartService();
+            videoCoreStarted = true;
+        }
+
+        // The watchdog status lists what the storage server still waits for.
+        public bool IsRegistered()
+        {
+            string status = Connect<ISSMonitorProxy>("Watcher.rem").GetServiceStatus().StatusMessage;
+            return !status.Contains("The connection to the Gateway BRANELOR has not been established")
+                && !status.Contains("Data not synchronized with the Gateway BRANELOR");
+        }
+
+        private const string DefaultDatabase = "/var/lib/firebird/3.0/data/teldalia.fdb";
+
+        private static string Database
+        {
+            get { return Environment.GetEnvironmentVariable("FB_DATABASE") ?? DefaultDatabase; }
+        }
+
+        // With another database than the one of .ci/run, the Media Control Server runs from a copy
+        // of its folder whose config names that database (as in the MCS tests).
+        private static string McsExe()
+        {
+            string exe = RepoPath("014_TeldaliaServersMediaControlServe", "bin", "Debug", "net48", "MediaControlServer.exe");
+            if (Database == DefaultDatabase)
+                return exe;
+            string folder = Path.GetDirectoryName(exe);
+            string copy = Path.Combine(Path.GetTempPath(), "teldalia-ss-mcs-" + Path.GetFileNameWithoutExtension(Database));
+            foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(copy, file.Substring(folder.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target, true);
+            }
+            string copied = Path.Combine(copy, Path.GetFileName(exe));
+            File.WriteAllText(copied + ".config", File.ReadAllText(copied + ".config").Replace(DefaultDatabase, Database));
+            return copied;
+        }
+
+        private static void LoadSampleRows()
+        {
+            string db = Database;
+            string password = Environment.GetEnvironmentVariable("FB_PASSWORD") ?? "masterkey";
+            var psi = new ProcessStartInfo("isql-fb", string.Format("-q -bail -user SYSDBA -password {0} localhost:{1} -i \"{2}\"",
+                password, db, RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql")))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            using (Process isql = Process.Start(psi))
+            {
+                string error = isql.StandardError.ReadToEnd();
+                if (!isql.WaitForExit(30000) || isql.ExitCode != 0)
+                    throw new InvalidOperationException("Cannot load the storage server sample rows:\n" + error);
+            }
+        }
+
+        private Process StartServer(string exe)
+        {
             var psi = new ProcessStartInfo("mono", "\"" + exe + "\" -c")
             {
                 UseShellExecute = false,
@@ -34,33 +174,33 @@ namespace Teldalia.Tests.StorageServer
                 RedirectStandardError = true
             };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            process = Process.Start(psi);
-            process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            process.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            process.BeginOutputReadLine();
-            process.BeginErrorReadLine();
+            Process started = Process.Start(psi);
+            started.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+            started.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+            started.BeginOutputReadLine();
+            started.BeginErrorReadLine();
+            return started;
+        }
 
-            if (!clientChannelRegistered)
-            {
-                Remoting.RegisterClientChannel();
-                clientChannelRegistered = true;
-            }
-
-            // The captain service is published once the server channel is up.
-            DateTime until = DateTime.Now.AddSeconds(60);
+        private void WaitFor(string name, Process started, int seconds, Func<bool> isAlive)
+        {
+            DateTime until = DateTime.Now.AddSeconds(seconds);
             while (true)
             {
                 try
                 {
-                    if (Connect<ISSCaptainService>("CaptainService.rem").IsAlive())
-                        break;
+                    if (isAlive())
+                        return;
                 }
                 catch (Exception)
                 {
-                    if (process.HasExited || DateTime.Now > until)
-                        throw new InvalidOperationException("StorageServer did not start:\n" + Output);
-                    Thread.Sleep(1000);
                 }
+                if (started.HasExited || DateTime.Now > until)
+                {
+                    Dispose();
+                    throw new InvalidOperationException(name + " did not start:\n" + Output);
+                }
+                Thread.Sleep(1000);
             }
         }
 
@@ -76,12 +216,18 @@ namespace Teldalia.Tests.StorageServer
 
         public void Dispose()
         {
+            Stop(process);
+            Stop(mcsProcess);
+        }
+
+        private static void Stop(Process started)
+        {
             try
             {
-                if (!process.HasExited)
+                if (started != null && !started.HasExited)
                 {
-                    process.Kill();
-                    process.WaitForExit(10000);
+                    started.Kill();
+                    started.WaitForExit(10000);
                 }
             }
             catch (InvalidOperationException)
