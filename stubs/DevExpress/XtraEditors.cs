@@ -26,8 +26,10 @@ namespace DevExpress.XtraEditors
     public class XtraForm : Form
     {
         readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
+        readonly AppearanceObject appearance = new AppearanceObject();
         DevExpress.Skins.XtraForm.FormPainter borderPainter;
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+        public AppearanceObject Appearance { get { return appearance; } }
 
         // The painter of the form's border, made once the window exists.
         protected virtual DevExpress.Skins.XtraForm.FormPainter CreateFormBorderPainter() { return new DevExpress.Skins.XtraForm.FormPainter(this, lookAndFeel); }

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Teldalia.Client.Shared.Controls;
+using Teldalia.Client.Shared.Controls.ResourceControl;
 using Teldalia.Client.Shared.Interfaces;
 using DevExpress.XtraEditors;
 
