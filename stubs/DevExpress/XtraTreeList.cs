@@ -43,6 +43,7 @@ namespace DevExpress.XtraTreeList
         public bool DragNodes { get; set; }
         public bool AllowExpandOnDblClick { get; set; }
         public bool PopulateServiceColumns { get; set; }
+        public bool ResizeNodes { get; set; }
     }
 
     public class TreeListOptionsSelection
@@ -549,7 +550,9 @@ namespace DevExpress.XtraTreeList
 
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)
         {
-            TreeListNode node = new TreeListNode(this, nextId++, nodeData as object[], null);
+            // nodeData is the node's cell values, or else the record the node stands for.
+            object[] values = nodeData as object[];
+            TreeListNode node = new TreeListNode(this, nextId++, values, values == null ? nodeData : null);
             (parentNode == null ? nodes : parentNode.Nodes).Add(node);
             return node;
         }
