@@ -16,7 +16,8 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
     /// leaving out the types not in AllowedDisplayTypes (when that list is not empty) and those in
     /// ExcludedDisplayTypes. Nodes of a type in DeniedFocusTypes cannot take the focus. With
     /// ShowCheckBoxes each node has a check box; CheckedItems are the records whose boxes are set.
-    /// A right click on a node asks PopupHandler for its context menu.
+    /// A right click on a node asks PopupHandler for its context menu. VirtualTreeGetCustomChildData
+    /// lets a handler leave out the child nodes of a record.
     /// </summary>
     public class TeldaliaTreeList : TreeList
     {
@@ -28,6 +29,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
 
         public event TreeNodeEventHandler TreeNodeClicked;
         public event TreeNodeEventHandler TreeNodeDoubleClicked;
+        public event VirtualTreeGetCustomChildDataEventHandler VirtualTreeGetCustomChildData;
 
         public TeldaliaTreeList()
         {
@@ -153,7 +155,9 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
                 return;
             TreeListNode node = AppendNode(record, parent);
             node.Text = record.DisplayText;
-            if (record.ChildNodes != null)
+            VirtualTreeGetCustomChildDataEventArgs e = new VirtualTreeGetCustomChildDataEventArgs(record);
+            if (VirtualTreeGetCustomChildData != null) VirtualTreeGetCustomChildData(this, e);
+            if (e.UseDefaultNodes && record.ChildNodes != null)
                 foreach (ITeldaliaTreeNode child in record.ChildNodes)
                     AppendRecord(child, node);
         }

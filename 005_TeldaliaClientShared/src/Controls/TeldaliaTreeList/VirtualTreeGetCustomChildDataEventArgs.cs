@@ -1,0 +1,20 @@
+using System;
+
+namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
+{
+    /// <summary>
+    /// Asked before the tree shows the children of a record: a handler clears UseDefaultNodes to
+    /// leave out the record's own child nodes.
+    /// </summary>
+    public class VirtualTreeGetCustomChildDataEventArgs : EventArgs
+    {
+        public VirtualTreeGetCustomChildDataEventArgs(object parentNodeData)
+        {
+            ParentNodeData = parentNodeData;
+            UseDefaultNodes = true;
+        }
+
+        public object ParentNodeData { get; private set; }
+        public bool UseDefaultNodes { get; set; }
+    }
+}
