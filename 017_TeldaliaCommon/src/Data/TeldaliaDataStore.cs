@@ -713,10 +713,14 @@ namespace Teldalia.Common.Data
                     }
                     theList.DataStore = this;
 
-                    this[typeof(T)] = theList;  
+                    // The server style loads every type on its own thread without the data lock.
+                    lock (this.lstListChangeTracking)
+                    {
+                        this[typeof(T)] = theList;  
 
-                    this.EnableListChangeTracking<T>(enableListChangeTracking);
-                    this.EnableChangeNotification<T>(enableChangeNotification);
+                        this.EnableListChangeTracking<T>(enableListChangeTracking);
+                        this.EnableChangeNotification<T>(enableChangeNotification);
+                    }
 
                     UpdateLastChangedTime<T>();
 

@@ -112,7 +112,8 @@ namespace Teldalia.Tests.MediaControlServer
             {
                 try
                 {
-                    if (Connect<IBranelorDataService>("DataService.rem").IsAlive())
+                    if (Connect<IBranelorDataService>("DataService.rem").IsAlive()
+                        && Connect<ISecurityService>("SecurityService.rem").IsAlive())
                         break;
                 }
                 catch (Exception)

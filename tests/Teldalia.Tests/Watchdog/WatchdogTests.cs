@@ -73,7 +73,9 @@ namespace Teldalia.Tests.Watchdog
             {
                 try
                 {
-                    IWatchdogMonitor monitor = Remoting.ActivateRemotedService<IWatchdogMonitor>("127.0.0.1", 8735, "WatchdogMonitor.rem");
+                    // "localhost", not 127.0.0.1: the gateway test (WD4) hosts 8735 in this process,
+                    // and the remoting pool keeps its connections to 127.0.0.1:8735.
+                    IWatchdogMonitor monitor = Remoting.ActivateRemotedService<IWatchdogMonitor>("localhost", 8735, "WatchdogMonitor.rem");
                     if (monitor.IsAlive())
                         return monitor;
                 }
