@@ -40,19 +40,7 @@ namespace Teldalia.Tests.InteropServer
 
                 string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
                     "..", "..", "..", "..", "..", "013_TeldaliaInteropServer", "bin", "Debug", "net48", "InteropServer.exe"));
-                var psi = new ProcessStartInfo("mono", "\"" + exe + "\" -c")
-                {
-                    UseShellExecute = false,
-                    WorkingDirectory = Path.GetDirectoryName(exe),
-                    RedirectStandardOutput = true,
-                    RedirectStandardError = true
-                };
-                psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-                process = Process.Start(psi);
-                process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-                process.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-                process.BeginOutputReadLine();
-                process.BeginErrorReadLine();
+                process = ConsoleServer.Start(exe, output);
                 // The runner unloads the tests' application domain, where ProcessExit does not fire.
                 AppDomain.CurrentDomain.DomainUnload += (s, e) => Stop();
                 AppDomain.CurrentDomain.ProcessExit += (s, e) => Stop();

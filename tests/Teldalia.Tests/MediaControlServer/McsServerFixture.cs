@@ -85,19 +85,7 @@ namespace Teldalia.Tests.MediaControlServer
                 StorageServerID = db.AddEntity(storage);
             }
 
-            var psi = new ProcessStartInfo("mono", "\"" + exe + "\" -c")
-            {
-                UseShellExecute = false,
-                WorkingDirectory = Path.GetDirectoryName(exe),
-                RedirectStandardOutput = true,
-                RedirectStandardError = true
-            };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            process = Process.Start(psi);
-            process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            process.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            process.BeginOutputReadLine();
-            process.BeginErrorReadLine();
+            process = ConsoleServer.Start(exe, output);
 
             if (!clientChannelRegistered)
             {

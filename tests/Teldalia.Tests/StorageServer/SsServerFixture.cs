@@ -166,20 +166,7 @@ namespace Teldalia.Tests.StorageServer
 
         private Process StartServer(string exe)
         {
-            var psi = new ProcessStartInfo("mono", "\"" + exe + "\" -c")
-            {
-                UseShellExecute = false,
-                WorkingDirectory = Path.GetDirectoryName(exe),
-                RedirectStandardOutput = true,
-                RedirectStandardError = true
-            };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            Process started = Process.Start(psi);
-            started.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            started.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            started.BeginOutputReadLine();
-            started.BeginErrorReadLine();
-            return started;
+            return ConsoleServer.Start(exe, output);
         }
 
         private void WaitFor(string name, Process started, int seconds, Func<bool> isAlive)
