@@ -1,0 +1,202 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Text;
+using System.Threading;
+using Teldalia.Common.Data;
+using Teldalia.Common.Entities;
+using Teldalia.Common.Generic;
+using Teldalia.Common.Interfaces;
+using Teldalia.Servers.Common.Interfaces;
+using Teldalia.Servers.MediaControlServer.Properties;
+using Teldalia.Servers.MediaControlServer.Services;
+using Teldalia.Tests.StorageServer;
+using Xunit;
+
+namespace Teldalia.Tests.MediaControlServer
+{
+    // Rows of 014 Sample/ and the database of the MCS tests.
+    internal static class Mcs8Rows
+    {
+        public static void Load(params string[] sqlFiles)
+        {
+            foreach (string file in sqlFiles)
+            {
+                var psi = new ProcessStartInfo("isql-fb", string.Format("-q -bail -user SYSDBA -password {0} localhost:{1} -i \"{2}\"",
+                    Environment.GetEnvironmentVariable("FB_PASSWORD") ?? "masterkey", McsServerFixture.Database, file))
+                {
+                    UseShellExecute = false,
+                    RedirectStandardError = true
+                };
+                using (Process isql = Process.Start(psi))
+                {
+                    string error = isql.StandardError.ReadToEnd();
+                    if (!isql.WaitForExit(30000) || isql.ExitCode != 0)
+                        throw new InvalidOperationException("Cannot load " + file + ":\n" + error);
+                }
+            }
+        }
+
+        public static IDbDataService Open()
+        {
+            IDbDataService db = DbDataServiceFactory.GetDataService("Firebird",
+                "DataSource=127.0.0.1;Port=3050;Database=" + McsServerFixture.Database + ";User=SYSDBA;Password=masterkey;Charset=UTF8", 60);
+            db.InitializeDataService();
+            return db;
+        }
+    }
+
+    // The storage server sample (a running storage server 1) with 014 Sample/ss-failover.sql: a
+    // storage server 80 that is down, backed up by storage server 1.
+    public class Mcs8SsFailoverFixture : IDisposable
+    {
+        public readonly SsServerFixture Servers;
+
+        public Mcs8SsFailoverFixture()
+        {
+            Mcs8Rows.Load(SsServerFixture.RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql"),
+                SsServerFixture.RepoPath("014_TeldaliaServersMediaControlServe", "Sample", "ss-failover.sql"));
+            Servers = new SsServerFixture();
+        }
+
+        public void Dispose()
+        {
+            Servers.Dispose();
+            using (IDbDataService db = Mcs8Rows.Open())
+            {
+                foreach (FailoverHistory history in db.GetSafeEntityList<FailoverHistory>(false).Where(h => h.FailedSSID == 80).ToList())
+                {
+                    foreach (FailoverDevice device in db.GetSafeEntityList<FailoverDevice>(false).Where(d => d.FailoverHistoryID == history.ID).ToList())
+                        db.DeleteEntity<FailoverDevice>(device.ID);
+                    db.DeleteEntity<FailoverHistory>(history.ID);
+                }
+                db.DeleteEntity<Server>(80);
+            }
+        }
+    }
+
+    [CollectionDefinition("MCS8 storage failover")]
+    public class Mcs8SsFailoverCollection : ICollectionFixture<Mcs8SsFailoverFixture>
+    {
+    }
+
+    // MCS8: the gateway fails to register storage server 80; once it has been down longer than
+    // its check duration (one minute), the gateway has the backup of its failover order (the
+    // running storage server) take over its cameras through the backup's CaptainService.rem and
+    // logs the failover with the devices taken over.
+    [Collection("MCS8 storage failover")]
+    public class Mcs8SsFailoverTests
+    {
+        private readonly Mcs8SsFailoverFixture fixture;
+
+        public Mcs8SsFailoverTests(Mcs8SsFailoverFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void BackupStorageServerTakesOverTheCamerasOfAServerThatIsDown()
+        {
+            FailoverHistory history = null;
+            DateTime until = DateTime.Now.AddSeconds(180);
+            using (IDbDataService db = Mcs8Rows.Open())
+            {
+                while (history == null && DateTime.Now < until)
+                {
+                    Thread.Sleep(2000);
+                    history = db.GetSafeEntityList<FailoverHistory>(false).FirstOrDefault(h => h.FailedSSID == 80);
+                }
+                Assert.True(history != null, "No failover of storage server 80 was logged:\n" + fixture.Servers.Output);
+                Assert.Equal(1, history.FailoverSSID);
+                Assert.Contains(db.GetSafeEntityList<FailoverDevice>(false), d => d.FailoverHistoryID == history.ID && d.DeviceID == 80);
+            }
+            Assert.Contains("Start Failover : Target Server ID=80", fixture.Servers.Output);
+        }
+    }
+
+    // The Media Control Server's service manager started in-process as a standby (014
+    // Sample/standby.sql: this machine's record is no gateway, the gateway is record 81 whose ports
+    // nothing answers) on port 8738. Its gateway watch, which would take over, waits behind the
+    // FailoverBRANELOR licence check; the test calls the takeover in-process as the watch does.
+    public class Mcs8StandbyFixture : IDisposable
+    {
+        public readonly BranelorServiceManager Manager = new BranelorServiceManager();
+
+        public Mcs8StandbyFixture()
+        {
+            Mcs8Rows.Load(SsServerFixture.RepoPath("014_TeldaliaServersMediaControlServe", "Sample", "standby.sql"));
+            Settings.Default["TeldaliaConnectionString"] = ((string)Settings.Default["TeldaliaConnectionString"]).Replace(McsServerFixture.DefaultDatabase, McsServerFixture.Database);
+            Manager.StartServices();
+        }
+
+        public T Connect<T>(string serviceName) where T : IRemoteService
+        {
+            return Remoting.ActivateRemotedService<T>(McsServerFixture.Host, McsServerFixture.Port, serviceName);
+        }
+
+        public bool IsServed<T>(string serviceName) where T : IRemoteService
+        {
+            try
+            {
+                return Connect<T>(serviceName).IsAlive();
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public void Dispose()
+        {
+            Manager.StopGatewayServices();
+            RemotingServices.Disconnect(Manager.CaptainService);
+            RemotingServices.Disconnect(Manager.DataService);
+            IChannel channel = ChannelServices.GetChannel("MediaControlServerFailover");
+            if (channel != null)
+                ChannelServices.UnregisterChannel(channel);
+            using (IDbDataService db = Mcs8Rows.Open())
+            {
+                db.UpdateEntityField<Server>(1, EntityField.Server_IsGatewayBRANELOR, true);
+                db.DeleteEntity<Server>(81);
+            }
+        }
+    }
+
+    [CollectionDefinition("MCS8 standby")]
+    public class Mcs8StandbyCollection : ICollectionFixture<Mcs8StandbyFixture>
+    {
+    }
+
+    // MCS8: a standby serves no gateway services; when it takes over as the gateway it serves
+    // them, and a gateway registering with its CaptainService.rem makes it give them up again.
+    [Collection("MCS8 standby")]
+    public class Mcs8StandbyTests
+    {
+        private readonly Mcs8StandbyFixture standby;
+
+        public Mcs8StandbyTests(Mcs8StandbyFixture standby)
+        {
+            this.standby = standby;
+        }
+
+        [Fact]
+        public void StandbyTakesOverAsGatewayAndHandsBack()
+        {
+            Assert.False(standby.IsServed<ISecurityService>("SecurityService.rem"));
+
+            standby.Manager.CaptainService.StartBranelorFailover();
+            Assert.True(standby.IsServed<ISecurityService>("SecurityService.rem"), "No gateway services after the takeover");
+            Assert.True(standby.IsServed<IBranelorEventService>("BranelorEventService.rem"));
+
+            Server own = standby.Connect<IBranelorDataService>("DataService.rem").BranelorServerRecord;
+            Server gateway;
+            using (IDbDataService db = Mcs8Rows.Open())
+                gateway = db.GetSafeEntityList<Server>(false).First(s => s.ID == 81);
+            standby.Connect<IBranelorCaptainService>("CaptainService.rem").RegisterGatewayBRANELOR(gateway, own, "key");
+            Assert.False(standby.IsServed<ISecurityService>("SecurityService.rem"));
+        }
+    }
+}
