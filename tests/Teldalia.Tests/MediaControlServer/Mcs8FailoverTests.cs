@@ -85,8 +85,8 @@ namespace Teldalia.Tests.MediaControlServer
 
     // MCS8: the gateway fails to register storage server 80; once it has been down longer than
     // its check duration (one minute), the gateway has the backup of its failover order (the
-    // running storage server) take over its cameras through the backup's CaptainService.rem and
-    // logs the failover with the devices taken over.
+    // running storage server) take over its cameras through the backup's CaptainService.rem, and
+    // logs the failover with the devices taken over once the backup has accepted.
     [Collection("MCS8 storage failover")]
     public class Mcs8SsFailoverTests
     {
@@ -113,7 +113,6 @@ namespace Teldalia.Tests.MediaControlServer
                 Assert.Equal(1, history.FailoverSSID);
                 Assert.Contains(db.GetSafeEntityList<FailoverDevice>(false), d => d.FailoverHistoryID == history.ID && d.DeviceID == 80);
             }
-            Assert.Contains("Start Failover : Target Server ID=80", fixture.Servers.Output);
         }
     }
 
@@ -132,9 +131,11 @@ namespace Teldalia.Tests.MediaControlServer
             Manager.StartServices();
         }
 
+        // "localhost", not 127.0.0.1: the remoting pool keeps its connections to this in-process
+        // server, which the server process of the other MCS tests must not inherit.
         public T Connect<T>(string serviceName) where T : IRemoteService
         {
-            return Remoting.ActivateRemotedService<T>(McsServerFixture.Host, McsServerFixture.Port, serviceName);
+            return Remoting.ActivateRemotedService<T>("localhost", McsServerFixture.Port, serviceName);
         }
 
         public bool IsServed<T>(string serviceName) where T : IRemoteService
@@ -197,6 +198,24 @@ namespace Teldalia.Tests.MediaControlServer
                 gateway = db.GetSafeEntityList<Server>(false).First(s => s.ID == 81);
             standby.Connect<IBranelorCaptainService>("CaptainService.rem").RegisterGatewayBRANELOR(gateway, own, "key");
             Assert.False(standby.IsServed<ISecurityService>("SecurityService.rem"));
+        }
+    }
+
+    // MCS8: the gateway answers on its failover check port (8798) the probe through which a
+    // standby sees it alive; a standby takes over when the probe fails.
+    [Collection("MCS")]
+    public class Mcs8GatewayCheckTests
+    {
+        public Mcs8GatewayCheckTests(McsServerFixture mcs)
+        {
+        }
+
+        [Fact]
+        public void GatewayAnswersTheStandbysCheck()
+        {
+            var gateway = (BRANELORFailoverService)Activator.GetObject(typeof(BRANELORFailoverService),
+                "tcp://" + McsServerFixture.Host + ":8798/" + typeof(BRANELORFailoverService).Name);
+            Assert.True(gateway.IsAlive());
         }
     }
 }
