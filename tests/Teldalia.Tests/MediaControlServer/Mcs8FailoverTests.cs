@@ -1,10 +1,8 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
-using System.Text;
 using System.Threading;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
@@ -128,7 +126,15 @@ namespace Teldalia.Tests.MediaControlServer
         {
             Mcs8Rows.Load(SsServerFixture.RepoPath("014_TeldaliaServersMediaControlServe", "Sample", "standby.sql"));
             Settings.Default["TeldaliaConnectionString"] = ((string)Settings.Default["TeldaliaConnectionString"]).Replace(McsServerFixture.DefaultDatabase, McsServerFixture.Database);
-            Manager.StartServices();
+            try
+            {
+                Manager.StartServices();
+            }
+            catch (Exception)
+            {
+                RestoreRows();
+                throw;
+            }
         }
 
         // "localhost", not 127.0.0.1: the remoting pool keeps its connections to this in-process
@@ -158,6 +164,12 @@ namespace Teldalia.Tests.MediaControlServer
             IChannel channel = ChannelServices.GetChannel("MediaControlServerFailover");
             if (channel != null)
                 ChannelServices.UnregisterChannel(channel);
+            RestoreRows();
+        }
+
+        // This machine's record is the gateway again, as the other MCS tests need it.
+        private static void RestoreRows()
+        {
             using (IDbDataService db = Mcs8Rows.Open())
             {
                 db.UpdateEntityField<Server>(1, EntityField.Server_IsGatewayBRANELOR, true);
