@@ -1,10 +1,13 @@
 // Stands in for TeldaliaCoreLibrary.TeldaliaCoreClass, the COM video engine (cameras, codecs,
 // recorder, renderer). No camera or codec is here: the engine keeps the state that the commands
 // set (services started, sources connected, devices mapped, sessions opened, recordings started,
-// record files written), answers from that state and fires the events that follow from it.
+// record files written), answers from that state and fires the events that follow from it. The
+// streams of a session are plain generated RGB frames: live ones while the device's source is
+// connected, playback ones at the times that its record files cover.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 
@@ -20,14 +23,19 @@ namespace TeldaliaCoreLibrary
                   IsSourceConnected = 205, GetSourceInfo = 207, RestartSource = 208,
                   CreateDevice = 301, DeleteDevice = 302, MapDevice = 303, DeleteAllDevices = 304,
                   SetProperty = 1001, GetProperty = 1002;
-        const int OpenSession = 101, CloseSession = 102, StartVideo = 201, StopVideo = 202;
+        const int OpenSession = 101, CloseSession = 102, StartVideo = 201, StopVideo = 202,
+                  SeekTime = 301, PlayFWD = 311, StopPlay = 313, SetSpeed = 320;
         const int OpenFileSystem = 101, CloseFileSystem = 102, LoadFileSystem = 103, AddStorage = 104, DeleteStorage = 105,
                   AddFileSystemDevice = 108, DeleteFileSystemDevice = 109,
                   SetStorageOption = 122, OpenRecorder = 201, CloseRecorder = 202,
                   StartNormalRecording = 204, StopNormalRecording = 205, BeginEventRecording = 206,
                   StartManualRecording = 207, StopManualRecording = 208, QueryRecordFileList = 300,
                   QueryStorageInformation = 301, GetRecordingStatistics = 302;
-        const int StartServer = 1, StopServer = 2;
+        const int StartServer = 1, StopServer = 2, AttachRemoteSession = 4, DetachSession = 5,
+                  AddStreamingRelay = 6, DeleteStreamingRelay = 7;
+        // session types, play commands and the stream type of the frames (RGB24) as the adapters know them
+        const int LiveSession = 0, PlaybackSession = 1, PlayLive = 0, PlayForward = 1, PlaySeek = 3, RGB24 = 0;
+        const int FrameInterval = 200, FrameWidth = 320, FrameHeight = 240;
         // event IDs
         const int SourceConnected = 0, SourceDisconnected = 1, RecordingStatusChanged = 0;
 
@@ -46,6 +54,16 @@ namespace TeldaliaCoreLibrary
             public long MaxRecordingSpace, MinimumFreeSpace;
         }
 
+        class Session
+        {
+            public int Type;
+            public string PeerIP;
+            public readonly Dictionary<int, int> Devices = new Dictionary<int, int>();
+            public DateTime Position, PlayTo = DateTime.MaxValue;
+            public bool Playing;
+            public int Speed = 1;
+        }
+
         class RecordFile
         {
             public int DeviceID;
@@ -62,7 +80,9 @@ namespace TeldaliaCoreLibrary
         readonly HashSet<int> _connected = new HashSet<int>();
         readonly Dictionary<int, Dictionary<string, object>> _devices = new Dictionary<int, Dictionary<string, object>>();
         readonly Dictionary<string, object> _properties = new Dictionary<string, object>();
-        readonly Dictionary<int, Dictionary<int, int>> _sessions = new Dictionary<int, Dictionary<int, int>>();
+        readonly Dictionary<int, Session> _sessions = new Dictionary<int, Session>();
+        readonly Dictionary<int, Dictionary<string, object>> _relays = new Dictionary<int, Dictionary<string, object>>();
+        Timer _framePump;
         readonly Dictionary<int, Storage> _storages = new Dictionary<int, Storage>();
         readonly HashSet<int> _recordingDevices = new HashSet<int>();
         readonly List<string> _dsiFiles = new List<string>();
@@ -113,11 +133,7 @@ namespace TeldaliaCoreLibrary
                     case Device: return DeviceCommand(Command, input, output);
                     case Streaming: return StreamingCommand(Command, input, output);
                     case FileSystem: return FileSystemCommand(Command, input, output);
-                    case Server:
-                        if (Command == StartServer) _serverStarted = true;
-                        else if (Command == StopServer) _serverStarted = false;
-                        output.SetValue("IsStarted", _serverStarted);
-                        return 0;
+                    case Server: return ServerCommand(Command, input, output);
                 }
                 return 0;
             }
@@ -203,29 +219,142 @@ namespace TeldaliaCoreLibrary
             return 0;
         }
 
-        int StreamingCommand(int command, TeldaliaParameters input, TeldaliaParameters output)
+        /// <summary>
+        /// The streaming server: remote sessions attach to it while it runs; relay settings are
+        /// kept by their ID.
+        /// </summary>
+        int ServerCommand(int command, TeldaliaParameters input, TeldaliaParameters output)
         {
-            int session = input.IsContainValue("SessionID") ? input.GetAsInteger("SessionID") : 0;
             switch (command)
             {
-                case OpenSession:
-                    _sessions[session] = new Dictionary<int, int>();
+                case StartServer:
+                case StopServer:
+                    _serverStarted = command == StartServer;
+                    output.SetValue("IsStarted", _serverStarted);
                     return 0;
-                case CloseSession:
-                    return _sessions.Remove(session) ? 0 : -1;
-                case StartVideo:
-                    if (!_sessions.ContainsKey(session)) return -1;
-                    _sessions[session][input.GetAsInteger("DeviceID")] = input.IsContainValue("StreamNo") ? input.GetAsInteger("StreamNo") : 0;
+                case AttachRemoteSession:
+                    if (!_serverStarted) return -1;
+                    _sessions[input.GetAsInteger("SessionID")] = new Session { Type = input.GetAsInteger("SessionType"), PeerIP = input.GetAsString("PeerIP") };
                     return 0;
-                case StopVideo:
-                    if (!_sessions.ContainsKey(session)) return -1;
-                    _sessions[session].Remove(input.GetAsInteger("DeviceID"));
+                case DetachSession:
+                    return _sessions.Remove(input.GetAsInteger("SessionID")) ? 0 : -1;
+                case AddStreamingRelay:
+                    _relays[input.GetAsInteger("RelayServerID")] = ToDictionary(input);
                     return 0;
-                case SetProperty:
-                case GetProperty:
-                    return Property(command, Streaming, input, output);
+                case DeleteStreamingRelay:
+                    return _relays.Remove(input.GetAsInteger("RelayServerID")) ? 0 : -1;
             }
             return 0;
+        }
+
+        int StreamingCommand(int command, TeldaliaParameters input, TeldaliaParameters output)
+        {
+            int id = input.IsContainValue("SessionID") ? input.GetAsInteger("SessionID") : 0;
+            Session session;
+            if (command == OpenSession)
+            {
+                _sessions[id] = new Session { Type = input.IsContainValue("SessionType") ? input.GetAsInteger("SessionType") : LiveSession };
+                return 0;
+            }
+            if (command == CloseSession)
+                return _sessions.Remove(id) ? 0 : -1;
+            if (command == SetProperty || command == GetProperty)
+                return Property(command, Streaming, input, output);
+            if (!_sessions.TryGetValue(id, out session)) return -1;
+            switch (command)
+            {
+                case StartVideo:
+                    session.Devices[input.GetAsInteger("DeviceID")] = input.IsContainValue("StreamNo") ? input.GetAsInteger("StreamNo") : 0;
+                    if (_framePump == null) _framePump = new Timer(PumpFrames, null, FrameInterval, FrameInterval);
+                    return 0;
+                case StopVideo:
+                    session.Devices.Remove(input.GetAsInteger("DeviceID"));
+                    return 0;
+                case SeekTime:
+                    if (session.Type != PlaybackSession) return -1;
+                    session.Position = ParseUtc(input.GetAsString("TimeOfSeek"));
+                    List<object[]> frames = new List<object[]>();
+                    foreach (int device in session.Devices.Keys)
+                        if (RecordAt(device, session.Position)) frames.Add(new object[] { id, device, session.Position, PlaySeek });
+                    ThreadPool.QueueUserWorkItem(delegate { RaiseFrames(frames); });
+                    return 0;
+                case PlayFWD:
+                    if (session.Type != PlaybackSession) return -1;
+                    session.PlayTo = input.IsContainValue("ToTime") ? ParseUtc(input.GetAsString("ToTime")) : DateTime.MaxValue;
+                    session.Playing = true;
+                    return 0;
+                case StopPlay:
+                    session.Playing = false;
+                    return 0;
+                case SetSpeed:
+                    session.Speed = input.GetAsInteger("Speed");
+                    return 0;
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Every frame interval: a frame of each device of each session that has one now, live
+        /// while its source is connected, playback at the play position while a record file of the
+        /// device covers it; playing ends past the last record or the requested end.
+        /// </summary>
+        void PumpFrames(object state)
+        {
+            List<object[]> frames = new List<object[]>();
+            lock (_sync)
+            {
+                foreach (KeyValuePair<int, Session> pair in _sessions)
+                {
+                    Session session = pair.Value;
+                    if (session.Type == LiveSession)
+                    {
+                        foreach (int device in session.Devices.Keys)
+                            if (IsDeviceConnected(device)) frames.Add(new object[] { pair.Key, device, DateTime.UtcNow, PlayLive });
+                    }
+                    else if (session.Type == PlaybackSession && session.Playing)
+                    {
+                        session.Position = session.Position.AddMilliseconds(FrameInterval * Math.Max(1, session.Speed));
+                        bool more = false;
+                        foreach (int device in session.Devices.Keys)
+                        {
+                            if (RecordAt(device, session.Position)) frames.Add(new object[] { pair.Key, device, session.Position, PlayForward });
+                            more |= _files.Exists(f => f.DeviceID == device && f.To >= session.Position);
+                        }
+                        if (!more || session.Position >= session.PlayTo) session.Playing = false;
+                    }
+                }
+            }
+            RaiseFrames(frames);
+        }
+
+        bool RecordAt(int device, DateTime time)
+        {
+            return _files.Exists(f => f.DeviceID == device && f.From <= time && f.To >= time);
+        }
+
+        /// <summary>
+        /// Hands each frame (session, device, time, play command) to OnStream: a plain RGB24
+        /// picture whose grey level follows the frame time, pinned for the call.
+        /// </summary>
+        void RaiseFrames(List<object[]> frames)
+        {
+            ITeldaliaCallback callback = _callback;
+            if (callback == null) return;
+            byte[] data = new byte[FrameWidth * FrameHeight * 3];
+            foreach (object[] frame in frames)
+            {
+                DateTime time = (DateTime)frame[2];
+                for (int i = 0; i < data.Length; i++) data[i] = (byte)(time.Ticks / TimeSpan.TicksPerSecond);
+                GCHandle pin = GCHandle.Alloc(data, GCHandleType.Pinned);
+                try
+                {
+                    long address = pin.AddrOfPinnedObject().ToInt64();
+                    callback.OnStream((int)frame[0], (int)frame[1], FrameWidth, FrameHeight, TimeText(time), RGB24, data.Length,
+                        address <= int.MaxValue ? (int)address : 0, (int)frame[3]);
+                }
+                catch (Exception) { }
+                finally { pin.Free(); }
+            }
         }
 
         int Property(int command, int service, TeldaliaParameters input, TeldaliaParameters output)
