@@ -52,3 +52,10 @@ UPDATE OR INSERT INTO "Tours" ("TourID", "CameraID", "TourName", "TourType", "To
 UPDATE OR INSERT INTO "PresetTours" ("PresetTourID", "CameraItemID", "TourID", "DwellTime", "Sequence") VALUES (1, 1, 1, 5, 1) MATCHING ("PresetTourID");
 UPDATE OR INSERT INTO "PresetTours" ("PresetTourID", "CameraItemID", "TourID", "DwellTime", "Sequence") VALUES (2, 2, 1, 5, 2) MATCHING ("PresetTourID");
 COMMIT;
+-- SS5/SS6
+/* A relay output (DeviceTypeID 6) on the encoder's first output */
+UPDATE OR INSERT INTO "DeviceModels" ("DeviceModelID", "DeviceTypeID", "ModelName", "IsDeleted") VALUES (50, 6, 'Relay', 0) MATCHING ("DeviceModelID");
+UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
+  VALUES (50, 50, 'Relay 1', 1, 1, 1, 1, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+UPDATE OR INSERT INTO "Relays" ("RelayID", "DeviceID", "IsDeleted") VALUES (50, 50, 0) MATCHING ("RelayID");
+COMMIT;

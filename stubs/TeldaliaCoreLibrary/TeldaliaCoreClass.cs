@@ -21,7 +21,7 @@ namespace TeldaliaCoreLibrary
         const int ReadDSIFiles = 101, AddDSIFile = 102, GetSupportedDeviceModelCount = 103;
         const int CreateSource = 201, DeleteSource = 202, StartSource = 203, StopSource = 204,
                   IsSourceConnected = 205, GetSourceInfo = 207, RestartSource = 208,
-                  CreateDevice = 301, DeleteDevice = 302, MapDevice = 303, DeleteAllDevices = 304,
+                  CreateDevice = 301, DeleteDevice = 302, MapDevice = 303, DeleteAllDevices = 304, ControlOutput = 401,
                   SetProperty = 1001, GetProperty = 1002;
         const int OpenSession = 101, CloseSession = 102, StartVideo = 201, StopVideo = 202,
                   SeekTime = 301, PlayFWD = 311, StopPlay = 313, SetSpeed = 320;
@@ -34,10 +34,11 @@ namespace TeldaliaCoreLibrary
         const int StartServer = 1, StopServer = 2, AttachRemoteSession = 4, DetachSession = 5,
                   AddStreamingRelay = 6, DeleteStreamingRelay = 7;
         // session types, play commands and the stream type of the frames (RGB24) as the adapters know them
+        const int RelayDevice = 3;
         const int LiveSession = 0, PlaybackSession = 1, PlayLive = 0, PlayForward = 1, PlaySeek = 3, RGB24 = 0;
         const int FrameInterval = 200, FrameWidth = 320, FrameHeight = 240;
         // event IDs
-        const int SourceConnected = 0, SourceDisconnected = 1, RecordingStatusChanged = 0;
+        const int SourceConnected = 0, SourceDisconnected = 1, RecordingStatusChanged = 0, SessionOpened = 15, SessionClosed = 16;
 
         class Recording
         {
@@ -58,6 +59,7 @@ namespace TeldaliaCoreLibrary
         {
             public int Type;
             public string PeerIP;
+            public Guid Guid = Guid.NewGuid();
             public readonly Dictionary<int, int> Devices = new Dictionary<int, int>();
             public DateTime Position, PlayTo = DateTime.MaxValue;
             public bool Playing;
@@ -89,6 +91,8 @@ namespace TeldaliaCoreLibrary
         readonly Dictionary<int, Recording> _recordings = new Dictionary<int, Recording>();
         readonly List<RecordFile> _files = new List<RecordFile>();
         bool _fileSystemOpen, _recorderOpen, _serverStarted;
+        string _serverAddress;
+        int _serverPort;
         int _lastToken;
 
         public void RegisterCallback(ITeldaliaCallback callback)
@@ -205,7 +209,17 @@ namespace TeldaliaCoreLibrary
                     return 0;
                 case CreateDevice:
                 case MapDevice:
-                    _devices[input.GetAsInteger("DeviceID")] = ToDictionary(input);
+                    id = input.GetAsInteger("DeviceID");
+                    Dictionary<string, object> known;
+                    if (!_devices.TryGetValue(id, out known)) _devices[id] = known = new Dictionary<string, object>();
+                    foreach (KeyValuePair<string, object> kv in ToDictionary(input)) known[kv.Key] = kv.Value;
+                    return 0;
+                case ControlOutput:
+                    // an output (relay) device that was created keeps the state it is switched to
+                    Dictionary<string, object> relay;
+                    if (!_devices.TryGetValue(input.GetAsInteger("DeviceID"), out relay) || !relay.ContainsKey("DeviceType")
+                        || Convert.ToInt32(relay["DeviceType"]) != RelayDevice) return -1;
+                    relay["State"] = input.GetAsString("State");
                     return 0;
                 case DeleteDevice:
                     return _devices.Remove(input.GetAsInteger("DeviceID")) ? 0 : -1;
@@ -220,8 +234,9 @@ namespace TeldaliaCoreLibrary
         }
 
         /// <summary>
-        /// The streaming server: remote sessions attach to it while it runs; relay settings are
-        /// kept by their ID.
+        /// The streaming server: remote sessions attach to it while it runs, each opened (and
+        /// closed) with an event that tells the client where to fetch it; relay settings are kept
+        /// by their ID.
         /// </summary>
         int ServerCommand(int command, TeldaliaParameters input, TeldaliaParameters output)
         {
@@ -230,14 +245,27 @@ namespace TeldaliaCoreLibrary
                 case StartServer:
                 case StopServer:
                     _serverStarted = command == StartServer;
+                    if (_serverStarted)
+                    {
+                        _serverAddress = input.GetAsString("ServerAddress");
+                        _serverPort = input.GetAsInteger("TCPStreamPort");
+                    }
                     output.SetValue("IsStarted", _serverStarted);
                     return 0;
                 case AttachRemoteSession:
                     if (!_serverStarted) return -1;
-                    _sessions[input.GetAsInteger("SessionID")] = new Session { Type = input.GetAsInteger("SessionType"), PeerIP = input.GetAsString("PeerIP") };
+                    int id = input.GetAsInteger("SessionID");
+                    Session session = new Session { Type = input.GetAsInteger("SessionType"), PeerIP = input.GetAsString("PeerIP") };
+                    _sessions[id] = session;
+                    Fire(Streaming, SessionOpened, "SessionGUID", session.Guid.ToString("B"), "SessionID", id,
+                         "IPAddress", _serverAddress, "Port", _serverPort);
                     return 0;
                 case DetachSession:
-                    return _sessions.Remove(input.GetAsInteger("SessionID")) ? 0 : -1;
+                    Session closed;
+                    if (!_sessions.TryGetValue(input.GetAsInteger("SessionID"), out closed)) return -1;
+                    _sessions.Remove(input.GetAsInteger("SessionID"));
+                    Fire(Streaming, SessionClosed, "SessionGUID", closed.Guid.ToString("B"), "SessionID", input.GetAsInteger("SessionID"));
+                    return 0;
                 case AddStreamingRelay:
                     _relays[input.GetAsInteger("RelayServerID")] = ToDictionary(input);
                     return 0;

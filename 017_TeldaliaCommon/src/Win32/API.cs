@@ -107,8 +107,21 @@ namespace Teldalia.Common.Generic
         [DllImport("mpr.dll", CharSet = CharSet.Auto)]
         public static extern int WNetCancelConnection2(string lpName, int dwFlags, bool fForce);
 
-        [DllImport("shell32.dll", CharSet = CharSet.Auto)]
-        public static extern int SHGetFolderPath(IntPtr hwndOwner, CSIDL nFolder, IntPtr hToken, SHGFP dwFlags, StringBuilder pszPath);
+        [DllImport("shell32.dll", CharSet = CharSet.Auto, EntryPoint = "SHGetFolderPath")]
+        private static extern int SHGetFolderPathNative(IntPtr hwndOwner, CSIDL nFolder, IntPtr hToken, SHGFP dwFlags, StringBuilder pszPath);
+
+        /// <summary>
+        /// shell32 is on Windows only: elsewhere the system's folders lie under the root directory,
+        /// which then stands for the Windows folder.
+        /// </summary>
+        public static int SHGetFolderPath(IntPtr hwndOwner, CSIDL nFolder, IntPtr hToken, SHGFP dwFlags, StringBuilder pszPath)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                return SHGetFolderPathNative(hwndOwner, nFolder, hToken, dwFlags, pszPath);
+            pszPath.Length = 0;
+            pszPath.Append(System.IO.Path.DirectorySeparatorChar);
+            return 0;
+        }
 
         [DllImport("shell32.dll", CharSet = CharSet.Auto)]
         public static extern IntPtr SHGetFileInfo(IntPtr pszPath, uint dwFileAttributes, ref Microsoft.API.SHFILEINFO psfi, int cbFileInfo, Microsoft.API.SHGetFileInfoFlags uFlags);

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using Teldalia.Common.Generic;
@@ -63,8 +64,20 @@ namespace Teldalia.Tests.StorageServer
             DateTime until = DateTime.Now.AddSeconds(60);
             while (!IsRegistered() && DateTime.Now < until)
                 Thread.Sleep(1000);
-            if (File.Exists(Global.StorageLocalCacheFilename))
-                mirrorCache = File.ReadAllBytes(Global.StorageLocalCacheFilename);
+            // The storage server may still be writing its cache: it is taken once two reads a
+            // second apart agree.
+            byte[] read = null;
+            while (File.Exists(Global.StorageLocalCacheFilename) && mirrorCache == null && DateTime.Now < until.AddSeconds(10))
+            {
+                byte[] previous = read;
+                read = File.ReadAllBytes(Global.StorageLocalCacheFilename);
+                if (previous != null && previous.SequenceEqual(read))
+                    mirrorCache = read;
+                else
+                    Thread.Sleep(1000);
+            }
+            if (mirrorCache == null)
+                mirrorCache = read;
         }
 
         // The configuration the storage server mirrored from the Media Control Server at

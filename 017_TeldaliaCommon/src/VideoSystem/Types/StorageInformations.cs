@@ -75,7 +75,7 @@ namespace Teldalia.Common.VideoSystem.Types
 			foreach (DriveInfo driveInfo in driveInfos)
 			{
 				//Проверка типов дисковых накопителей
-				if ((driveInfo.Name.Substring(0, 2) == "A:") || (driveInfo.Name.Substring(0, 2) == "B:"))
+				if (driveInfo.Name.StartsWith("A:") || driveInfo.Name.StartsWith("B:"))
 				{
 					continue;
 				}
