@@ -59,3 +59,9 @@ UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "Par
   VALUES (50, 50, 'Relay 1', 1, 1, 1, 1, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
 UPDATE OR INSERT INTO "Relays" ("RelayID", "DeviceID", "IsDeleted") VALUES (50, 50, 0) MATCHING ("RelayID");
 COMMIT;
+/* A speaker (audio out, DeviceTypeID 10) on the encoder's first audio output, for talk-back */
+UPDATE OR INSERT INTO "DeviceModels" ("DeviceModelID", "DeviceTypeID", "ModelName", "IsDeleted") VALUES (51, 10, 'Speaker', 0) MATCHING ("DeviceModelID");
+UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
+  VALUES (51, 51, 'Speaker 1', 1, 1, 1, 1, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+UPDATE OR INSERT INTO "Audios" ("AudioID", "DeviceID", "IsDeleted") VALUES (51, 51, 0) MATCHING ("AudioID");
+COMMIT;

@@ -21,7 +21,7 @@ namespace TeldaliaCoreLibrary
         const int ReadDSIFiles = 101, AddDSIFile = 102, GetSupportedDeviceModelCount = 103;
         const int CreateSource = 201, DeleteSource = 202, StartSource = 203, StopSource = 204,
                   IsSourceConnected = 205, GetSourceInfo = 207, RestartSource = 208,
-                  CreateDevice = 301, DeleteDevice = 302, MapDevice = 303, DeleteAllDevices = 304, ControlOutput = 401,
+                  CreateDevice = 301, DeleteDevice = 302, MapDevice = 303, DeleteAllDevices = 304, ControlOutput = 401, StartTalkListen = 601, StopTalkListen = 602,
                   SetProperty = 1001, GetProperty = 1002;
         const int OpenSession = 101, CloseSession = 102, StartVideo = 201, StopVideo = 202,
                   SeekTime = 301, PlayFWD = 311, StopPlay = 313, SetSpeed = 320;
@@ -34,7 +34,7 @@ namespace TeldaliaCoreLibrary
         const int StartServer = 1, StopServer = 2, AttachRemoteSession = 4, DetachSession = 5,
                   AddStreamingRelay = 6, DeleteStreamingRelay = 7;
         // session types, play commands and the stream type of the frames (RGB24) as the adapters know them
-        const int RelayDevice = 3;
+        const int RelayDevice = 3, SpeakerDevice = 4;
         const int LiveSession = 0, PlaybackSession = 1, PlayLive = 0, PlayForward = 1, PlaySeek = 3, RGB24 = 0;
         const int FrameInterval = 200, FrameWidth = 320, FrameHeight = 240;
         // event IDs
@@ -220,6 +220,19 @@ namespace TeldaliaCoreLibrary
                     if (!_devices.TryGetValue(input.GetAsInteger("DeviceID"), out relay) || !relay.ContainsKey("DeviceType")
                         || Convert.ToInt32(relay["DeviceType"]) != RelayDevice) return -1;
                     relay["State"] = input.GetAsString("State");
+                    return 0;
+                case StartTalkListen:
+                case StopTalkListen:
+                    // a speaker that was created talks with one session at a time
+                    Dictionary<string, object> speaker;
+                    int session = input.GetAsInteger("SessionID");
+                    if (!_devices.TryGetValue(input.GetAsInteger("DeviceID"), out speaker) || !speaker.ContainsKey("DeviceType")
+                        || Convert.ToInt32(speaker["DeviceType"]) != SpeakerDevice) return -1;
+                    object talking;
+                    speaker.TryGetValue("TalkSessionID", out talking);
+                    if (command == StopTalkListen) return speaker.Remove("TalkSessionID") ? 0 : -1;
+                    if (!_sessions.ContainsKey(session) || (talking != null && (int)talking != session)) return -1;
+                    speaker["TalkSessionID"] = session;
                     return 0;
                 case DeleteDevice:
                     return _devices.Remove(input.GetAsInteger("DeviceID")) ? 0 : -1;

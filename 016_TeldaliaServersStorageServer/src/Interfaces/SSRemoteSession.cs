@@ -36,6 +36,7 @@ namespace Teldalia.Servers.StorageServer.Interfaces
 				{
 					SSRemoteSession._sessionIDMap.Add(ServerSessionID, new SessionMap(sessionID, remoteHostID));
 				}
+				SSRemoteSession._sessionIDs.Add(ServerSessionID);
 			}
 
 			this.HostID = remoteHostID;

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
+using Teldalia.Common.Entities;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Library;
 using Teldalia.Common.VideoSystem.Services;
@@ -10,9 +12,15 @@ using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.Services.VideoService;
 using Teldalia.Servers.StorageServer.SubSystems;
 using Xunit;
+using StorageServerEntity = Teldalia.Common.Entities.StorageServer;
 
 namespace Teldalia.Tests.StorageServer
 {
+    // SS5: once the streaming server runs on the storage server's streaming address and port, a
+    // remote client's playback session (the command handler of the storage server's video
+    // service) plays back the recording of camera 1 (device 2): its frames reach the session from
+    // the sought time on, and talk-back opens on the encoder's speaker (device 51) for a talk
+    // session.
     [Collection("SS")]
     public class Ss5StreamTests
     {
@@ -23,8 +31,17 @@ namespace Teldalia.Tests.StorageServer
             this.ss = ss;
         }
 
+        private static CommandContext Execute(SSCommandHandler handler, SSRemoteBRANELOR branelor, SSRemoteHost host,
+            CoreService.StreamingCommands command, IVideoParameters output, params object[] values)
+        {
+            IVideoParameters input = new VideoParametersNET();
+            for (int i = 0; i < values.Length; i += 2)
+                input.SetValue((string)values[i], values[i + 1]);
+            return handler.ExecuteCommand(branelor, host, (int)CoreService.Services.CONTROL_STREAMING, (int)command, input, ref output);
+        }
+
         [Fact]
-        public void PlaybackOfTheRecordedCamera()
+        public void RecordedCameraPlaysBackToTheRemoteSession()
         {
             SSDataStore store = ss.LoadMirror();
             SSServerProxy proxy = SsServerFixture.ServerProxy();
@@ -36,42 +53,51 @@ namespace Teldalia.Tests.StorageServer
             proxy.AddSubSystem(recording);
             hardware.LoadDevices(store.GetCurrentStorageServer());
             Assert.True(recording.InitializeFileSystem());
-            DateTime from = DateTime.UtcNow;
+            DateTime recorded = DateTime.UtcNow;
             Assert.True(recording.StartNormalRecording(2, 1));
-            Thread.Sleep(3000);
+            Thread.Sleep(2000);
             recording.StopNormalRecording(2, 1);
 
-            var st = store.GetCurrentStorageServer();
-            VideoCore.Server.StartTCPServer(st.StreamingAddress, st.TCPLivePort);
+            // As SSServerProxy.StartStreamingServer does once the server services run.
+            StorageServerEntity storageServer = store.GetCurrentStorageServer();
+            Assert.True(VideoCore.Server.StartTCPServer(storageServer.StreamingAddress, storageServer.TCPLivePort).Context.IsSucceed());
 
             var handler = new SSCommandHandler(proxy, null, store);
             var branelor = new SSRemoteBRANELOR(store);
-            SSRemoteHost host = proxy.RegisterRemoteHost(null, "client-1", "127.0.0.1");
-
-            var frames = new List<string>();
-            VideoAdapterBase.OnStreamHandler onStream = (p, s, d, w, h, t, ty, sz, data, pc) => { lock (frames) frames.Add(s + "/" + d + "/" + t + "/" + pc); };
+            SSRemoteHost host = proxy.RegisterRemoteHost(null, "ss5-client", "127.0.0.1");
+            var frames = new List<Tuple<int, DateTime, BasicTypes.PlayCommand>>();
+            VideoAdapterBase.OnStreamHandler onStream = (proxyID, session, device, width, height, time, type, size, data, play) =>
+            {
+                if (device == 2)
+                    lock (frames) frames.Add(Tuple.Create(session, BasicTypes.StringToDateTime(time), play));
+            };
             VideoAdapterCOM.Instance.OnStream += onStream;
             try
             {
-                IVideoParameters input = new VideoParametersNET();
-                input.SetValue("SessionID", 7);
-                input.SetValue("SessionType", (int)BasicTypes.SessionType.Playback);
                 IVideoParameters output = new VideoParametersNET();
-                CommandContext c = handler.ExecuteCommand(branelor, host, 2, (int)CoreService.StreamingCommands.CreateSession, input, ref output);
-                Console.WriteLine("create " + c.State + " " + output.GetAsInteger("StreamSessionID"));
+                Assert.True(Execute(handler, branelor, host, CoreService.StreamingCommands.CreateSession, output,
+                    "SessionID", 5, "SessionType", (int)BasicTypes.SessionType.Playback).IsSucceed());
+                int streamSessionID = output.GetAsInteger("StreamSessionID");
+                Assert.True(Execute(handler, branelor, host, CoreService.StreamingCommands.AddChannel, output, "SessionID", 5, "DeviceID", 2).IsSucceed());
+                Assert.True(Execute(handler, branelor, host, CoreService.StreamingCommands.SeekPlayback, output,
+                    "SessionID", 5, "TimeOfSeek", BasicTypes.DateTimeToString(recorded.AddSeconds(0.5))).IsSucceed());
+                Assert.True(Execute(handler, branelor, host, CoreService.StreamingCommands.StartPlayback, output, "SessionID", 5).IsSucceed());
+                Thread.Sleep(1500);
 
-                input = new VideoParametersNET(); input.SetValue("SessionID", 7); input.SetValue("DeviceID", 2);
-                output = new VideoParametersNET();
-                c = handler.ExecuteCommand(branelor, host, 2, (int)CoreService.StreamingCommands.AddChannel, input, ref output);
-                Console.WriteLine("add " + c.State);
-                input = new VideoParametersNET(); input.SetValue("SessionID", 7); input.SetValue("TimeOfSeek", BasicTypes.DateTimeToString(from.AddSeconds(1)));
-                c = handler.ExecuteCommand(branelor, host, 2, (int)CoreService.StreamingCommands.SeekPlayback, input, ref output);
-                Console.WriteLine("seek " + c.State);
-                input = new VideoParametersNET(); input.SetValue("SessionID", 7);
-                c = handler.ExecuteCommand(branelor, host, 2, (int)CoreService.StreamingCommands.StartPlayback, input, ref output);
-                Console.WriteLine("play " + c.State);
-                Thread.Sleep(3000);
-                lock (frames) foreach (var f in frames) Console.WriteLine(f);
+                lock (frames)
+                {
+                    Assert.Contains(frames, f => f.Item1 == streamSessionID && f.Item3 == BasicTypes.PlayCommand.SeekTime);
+                    var played = frames.Where(f => f.Item1 == streamSessionID && f.Item3 == BasicTypes.PlayCommand.PlayFWD).ToList();
+                    Assert.NotEmpty(played);
+                    Assert.All(played, f => Assert.InRange(f.Item2, recorded, recorded.AddSeconds(3)));
+                }
+                Assert.True(Execute(handler, branelor, host, CoreService.StreamingCommands.DeleteSession, output, "SessionID", 5).IsSucceed());
+
+                Assert.True(Execute(handler, branelor, host, CoreService.StreamingCommands.CreateSession, output,
+                    "SessionID", 6, "SessionType", (int)BasicTypes.SessionType.Talk).IsSucceed());
+                Assert.True(Execute(handler, branelor, host, CoreService.StreamingCommands.StartTalkListener, output, "SessionID", 6, "DeviceID", 51).IsSucceed());
+                Assert.Equal("ss5-client", store.GetEntityList<Audio>().Find(EntityField.Audio_DeviceID, 51).TalkSessionID);
+                Assert.True(Execute(handler, branelor, host, CoreService.StreamingCommands.StopTalkListener, output, "SessionID", 6, "DeviceID", 51).IsSucceed());
             }
             finally
             {
