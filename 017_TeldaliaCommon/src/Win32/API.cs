@@ -123,8 +123,19 @@ namespace Teldalia.Common.Generic
             return 0;
         }
 
-        [DllImport("shell32.dll", CharSet = CharSet.Auto)]
-        public static extern IntPtr SHGetFileInfo(IntPtr pszPath, uint dwFileAttributes, ref Microsoft.API.SHFILEINFO psfi, int cbFileInfo, Microsoft.API.SHGetFileInfoFlags uFlags);
+        [DllImport("shell32.dll", CharSet = CharSet.Auto, EntryPoint = "SHGetFileInfo")]
+        private static extern IntPtr SHGetFileInfoNative(IntPtr pszPath, uint dwFileAttributes, ref Microsoft.API.SHFILEINFO psfi, int cbFileInfo, Microsoft.API.SHGetFileInfoFlags uFlags);
+
+        /// <summary>
+        /// Off Windows (no shell32) an item is shown under its own path.
+        /// </summary>
+        public static IntPtr SHGetFileInfo(IntPtr pszPath, uint dwFileAttributes, ref Microsoft.API.SHFILEINFO psfi, int cbFileInfo, Microsoft.API.SHGetFileInfoFlags uFlags)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                return SHGetFileInfoNative(pszPath, dwFileAttributes, ref psfi, cbFileInfo, uFlags);
+            psfi.szDisplayName = Marshal.PtrToStringAuto(pszPath);
+            return new IntPtr(1);
+        }
 
         [DllImport("user32.dll")]
         public static extern int SendMessage(IntPtr hWnd, WindowsMessages msg, long wParam, long lParam);
