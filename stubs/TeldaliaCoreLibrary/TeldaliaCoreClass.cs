@@ -33,7 +33,8 @@ namespace TeldaliaCoreLibrary
                   QueryStorageInformation = 301, GetRecordingStatistics = 302;
         const int StartServer = 1, StopServer = 2, AttachRemoteSession = 4, DetachSession = 5,
                   AddStreamingRelay = 6, DeleteStreamingRelay = 7;
-        // session types, play commands and the stream type of the frames (RGB24) as the adapters know them
+        // device types, session types, play commands and the stream type of the frames (RGB24) as
+        // the adapters send them
         const int RelayDevice = 3, SpeakerDevice = 4;
         const int LiveSession = 0, PlaybackSession = 1, PlayLive = 0, PlayForward = 1, PlaySeek = 3, RGB24 = 0;
         const int FrameInterval = 200, FrameWidth = 320, FrameHeight = 240;
@@ -301,6 +302,9 @@ namespace TeldaliaCoreLibrary
                 return _sessions.Remove(id) ? 0 : -1;
             if (command == SetProperty || command == GetProperty)
                 return Property(command, Streaming, input, output);
+            if (command != StartVideo && command != StopVideo && command != SeekTime && command != PlayFWD
+                && command != StopPlay && command != SetSpeed)
+                return 0;
             if (!_sessions.TryGetValue(id, out session)) return -1;
             switch (command)
             {
