@@ -168,7 +168,7 @@ namespace Teldalia.InteropServer.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1/gcm/send")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8748/gcm/send")]
         public string PushNotifyUrl {
             get {
                 return ((string)(this["PushNotifyUrl"]));

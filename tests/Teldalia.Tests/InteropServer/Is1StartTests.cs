@@ -6,14 +6,14 @@ namespace Teldalia.Tests.InteropServer
 {
     // IS1: InteropServer.exe -c starts beside the Media Control Server, serves CaptainService.rem,
     // registers with the gateway and opens its IMSP port.
-    [Collection("MCS")]
+    [Collection("Interop")]
     public class Is1StartTests
     {
         private readonly McsServerFixture mcs;
 
-        public Is1StartTests(McsServerFixture mcs)
+        public Is1StartTests(InteropServerFixture fixture)
         {
-            this.mcs = mcs;
+            this.mcs = fixture.Mcs;
         }
 
         [Fact]

@@ -6,14 +6,14 @@ namespace Teldalia.Tests.InteropServer
 {
     // IS2: an IMSP client on loopback logs in, lists cameras and keeps the session alive; a wrong
     // password is refused.
-    [Collection("MCS")]
+    [Collection("Interop")]
     public class Is2ImspTests
     {
         private readonly McsServerFixture mcs;
 
-        public Is2ImspTests(McsServerFixture mcs)
+        public Is2ImspTests(InteropServerFixture fixture)
         {
-            this.mcs = mcs;
+            this.mcs = fixture.Mcs;
         }
 
         [Fact]

@@ -7,14 +7,14 @@ namespace Teldalia.Tests.InteropServer
 {
     // IS5: an OpenAPI client logs in (master session), then joins a live stream session on a
     // second connection (LoginSession) and gets its stream session.
-    [Collection("MCS")]
+    [Collection("Interop")]
     public class Is5OpenApiSessionTests
     {
         private readonly McsServerFixture mcs;
 
-        public Is5OpenApiSessionTests(McsServerFixture mcs)
+        public Is5OpenApiSessionTests(InteropServerFixture fixture)
         {
-            this.mcs = mcs;
+            this.mcs = fixture.Mcs;
         }
 
         [Fact]

@@ -8,14 +8,14 @@ namespace Teldalia.Tests.InteropServer
 {
     // IS9: the watchdog's view of the Interop Server: Watcher.rem reports its status and the
     // device health data of its health-check manager.
-    [Collection("MCS")]
+    [Collection("Interop")]
     public class Is9WatcherTests
     {
         private readonly McsServerFixture mcs;
 
-        public Is9WatcherTests(McsServerFixture mcs)
+        public Is9WatcherTests(InteropServerFixture fixture)
         {
-            this.mcs = mcs;
+            this.mcs = fixture.Mcs;
         }
 
         [Fact]

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using Teldalia.Tests.MediaControlServer;
+using Teldalia.Tests.StorageServer;
+
+namespace Teldalia.Tests.InteropServer
+{
+    // Loads the Interop Server sample rows (013 Sample/interop-server.sql) before the Media Control
+    // Server starts, opens the HTTP listener that the sample's failure-report URL and the Interop
+    // Server's PushNotifyUrl name (127.0.0.1:8748), starts the watchdog whose WatchdogMonitor.rem
+    // (8735) the Interop Server connects at registration, then the Media Control Server and the
+    // Interop Server, once for all Interop tests.
+    public class InteropServerFixture : IDisposable
+    {
+        public const string UploadPath = "/tmp/teldalia/interop-upload";
+        public const string StorePath = "/tmp/teldalia/interop-store";
+
+        private readonly HttpListener listener = new HttpListener();
+        private readonly List<KeyValuePair<string, string>> requests = new List<KeyValuePair<string, string>>();
+        private readonly StringBuilder watchdogOutput = new StringBuilder();
+        private readonly Process watchdog;
+
+        public InteropServerFixture()
+        {
+            foreach (string path in new[] { UploadPath, StorePath })
+            {
+                if (Directory.Exists(path))
+                    Directory.Delete(path, true);
+                Directory.CreateDirectory(path);
+            }
+            LoadSampleRows();
+
+            listener.Prefixes.Add("http://127.0.0.1:8748/");
+            listener.Start();
+            new Thread(Listen) { IsBackground = true }.Start();
+
+            watchdog = ConsoleServer.Start(SsServerFixture.RepoPath("011_Teldalia", "bin", "Debug", "net48", "Watchdog.exe"), watchdogOutput);
+            Mcs = new McsServerFixture();
+            InteropServerProcess.Ensure(Mcs);
+        }
+
+        public McsServerFixture Mcs { get; private set; }
+
+        // Waits for a request to the listener whose path and body match, and returns its body.
+        public string WaitForRequest(string path, Predicate<string> match, int seconds)
+        {
+            for (DateTime until = DateTime.Now.AddSeconds(seconds); DateTime.Now < until; Thread.Sleep(500))
+            {
+                lock (requests)
+                    foreach (KeyValuePair<string, string> request in requests)
+                        if (request.Key == path && match(request.Value))
+                            return request.Value;
+            }
+            return null;
+        }
+
+        private void Listen()
+        {
+            while (listener.IsListening)
+            {
+                try
+                {
+                    HttpListenerContext context = listener.GetContext();
+                    string body;
+                    using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                        body = reader.ReadToEnd();
+                    lock (requests)
+                        requests.Add(new KeyValuePair<string, string>(context.Request.Url.AbsolutePath, body));
+                    byte[] reply = Encoding.UTF8.GetBytes("OK");
+                    context.Response.ContentLength64 = reply.Length;
+                    context.Response.OutputStream.Write(reply, 0, reply.Length);
+                    context.Response.Close();
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
+        private static void LoadSampleRows()
+        {
+            string password = Environment.GetEnvironmentVariable("FB_PASSWORD") ?? "masterkey";
+            var psi = new ProcessStartInfo("isql-fb", string.Format("-q -bail -user SYSDBA -password {0} localhost:{1} -i \"{2}\"",
+                password, McsServerFixture.Database, SsServerFixture.RepoPath("013_TeldaliaInteropServer", "Sample", "interop-server.sql")))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            using (Process isql = Process.Start(psi))
+            {
+                string error = isql.StandardError.ReadToEnd();
+                if (!isql.WaitForExit(30000) || isql.ExitCode != 0)
+                    throw new InvalidOperationException("Cannot load the interop server sample rows:\n" + error);
+            }
+        }
+
+        public void Dispose()
+        {
+            InteropServerProcess.Stop();
+            if (Mcs != null)
+                Mcs.Dispose();
+            try
+            {
+                if (!watchdog.HasExited)
+                {
+                    watchdog.Kill();
+                    watchdog.WaitForExit(10000);
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            listener.Close();
+        }
+    }
+
+    [Xunit.CollectionDefinition("Interop")]
+    public class InteropCollection : Xunit.ICollectionFixture<InteropServerFixture>
+    {
+    }
+}
