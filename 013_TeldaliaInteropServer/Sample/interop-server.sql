@@ -1,7 +1,8 @@
 /* Input for a local run of the Interop Server beside the Media Control Server (the Interop Server
    record, ServerID 3 on 127.0.0.1:8746, comes with the schema): SmartPolice use switched on, one
    SmartPolice officer with a mobile key, one network device whose log files are collected from
-   the upload folder, and the Interop Server's settings for log collection and failure reports.
+   the upload folder, one recorder whose health this server checks, and the Interop Server's
+   settings for log collection and failure reports.
    Failure reports go to http://127.0.0.1:8748/failure; mobile pushes go to the PushNotifyUrl of
    InteropServer.exe.config. Each row is matched on its key, so the file loads again without harm.
    Load it into the database made by 018_TeldaliaDbProviderFirebird/Schema/setup.sh before the
@@ -10,6 +11,9 @@
 
 /* SmartPolice alarms and mobile pushes (IS3) */
 UPDATE OR INSERT INTO "SystemSettings" ("SystemSettingID", "Attribute", "Value") VALUES (90, 'General.UseSmartPolice', 'True') MATCHING ("SystemSettingID");
+/* The event type of obstacle detections (EventTypeEnum.OBSTACLE_DETECTION), logged like the others of the Interop Server group */
+UPDATE OR INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog")
+  VALUES (1706, 15, 0, 1, 1, 0, 1, 0) MATCHING ("EventTypeID");
 UPDATE OR INSERT INTO "SmartPolices" ("SmartPoliceID", "MobileProjectKey", "MobileRegisterKey", "MobileName", "DateTimeAdded")
   VALUES (90, 'officer90-project-key', 'officer90-register-key', 'Officer 90', CURRENT_TIMESTAMP) MATCHING ("SmartPoliceID");
 UPDATE OR INSERT INTO "Users" ("UserID", "UserName", "Password", "ActiveDirectoryLogin", "DateTimeAdded", "IsDeleted", "UserKind", "SmartPoliceID")
@@ -25,6 +29,19 @@ UPDATE OR INSERT INTO "NetworkDeviceModels" ("NetworkDeviceModelID", "DeviceMode
   VALUES (90, 90, 0, 0, 80, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 0, 1, 1, 0, 0, 0, 0) MATCHING ("NetworkDeviceModelID");
 UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "Enabled", "NetAddress", "Port", "LoginName", "Password", "DeviceCode", "DateTimeAdded", "IsDeleted")
   VALUES (90, 90, 'Interop Encoder 90', 1, '127.0.0.1', 80, 'admin', '', 'dev90', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+
+/* Device health checks (IS7): a recorder checked over DSI by this Interop Server; nothing answers on its port */
+UPDATE OR INSERT INTO "SystemSettings" ("SystemSettingID", "Attribute", "Value") VALUES (91, 'HealthCheckSetting.UseDeviceHealthCheck', 'True') MATCHING ("SystemSettingID");
+UPDATE OR INSERT INTO "SystemSettings" ("SystemSettingID", "Attribute", "Value") VALUES (92, 'HealthCheckSetting.UseDSI', 'True') MATCHING ("SystemSettingID");
+UPDATE OR INSERT INTO "DeviceModels" ("DeviceModelID", "DeviceTypeID", "ModelName", "IsDeleted") VALUES (91, 4, 'DSI Recorder', 0) MATCHING ("DeviceModelID");
+UPDATE OR INSERT INTO "NetworkDeviceModels" ("NetworkDeviceModelID", "DeviceModelID", "DSIDeviceTypeID", "DSIDeviceModelID", "DefaultPort",
+  "MaxCameraCount", "MaxAudioInCount", "MaxAudioOutCount", "MaxSensorCount", "MaxRelayCount", "SupportsAbsolutePosition", "SupportsMotionDetection",
+  "SupportsControlFrameRate", "SupportsControlResolution", "MaxPresetCount", "SupportsMenu", "SupportsPTZ", "MaxAuxiliaryCount", "SupportsLight",
+  "SupportsWiper", "MaxPresetTourCount", "MaxPatternTourCount", "MaxSwingCount", "MaxOtherTourCount", "MaxStreamCount", "SupportDualLiveStream",
+  "SingleLiveStreamNo", "DivisionLiveStreamNo", "SupportVideoAnalysis", "SupportPTZSpeed", "IsVariableUnitCount", "SupportSearchPort")
+  VALUES (91, 91, 1, 1, 80, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 0, 1, 1, 0, 0, 0, 0) MATCHING ("NetworkDeviceModelID");
+UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "InteropServerID", "Enabled", "NetAddress", "Port", "LoginName", "Password", "DateTimeAdded", "IsDeleted")
+  VALUES (91, 91, 'DSI Recorder 91', 3, 1, '127.0.0.1', 8749, 'admin', '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
 
 /* Settings of the Interop Server (ServerID 3): log collection from /tmp/teldalia/interop-upload/<device code>/
    into /tmp/teldalia/interop-store (IS6), failure reports of the servers every 5 seconds (IS8) */
