@@ -196,6 +196,12 @@ namespace Teldalia.InteropServer.InteropService
             _remoteAdapter.EventFired -= new EventHandler<EventFiredArgs>(eventReceiver_EventFired);
             _remoteAdapter.EventFired += new EventHandler<EventFiredArgs>(eventReceiver_EventFired);
 
+            // An earlier Uninit left the terminate events set; new workers would end at once.
+            _actionFiredTerminate.Reset();
+            _eventFiredTerminate.Reset();
+            _loginCheckTerminate.Reset();
+            _DeleteImageFileTerminate.Reset();
+
             StartThreadActionFired();
             StartEventFireThread();
             StartThreadLoginCheck();
