@@ -1,13 +1,18 @@
+using Teldalia.Common.Actions;
+using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Interfaces;
+using Teldalia.Servers.Common.Interfaces;
+using Teldalia.Tests.MediaControlServer;
 using Xunit;
 
 namespace Teldalia.Tests.InteropServer
 {
-    // IS3: an obstacle detection reported to the Media Control Server reaches the Interop Server's
-    // mobile service, which pushes a notification for each SmartPolice officer with a mobile key
-    // to the push service (PushNotifyUrl, the test's listener).
+    // IS3: the Interop Server's mobile service pushes notifications to the SmartPolice officers'
+    // mobiles through the push service (PushNotifyUrl, the test's listener): an obstacle detection
+    // reported to the Media Control Server goes to every officer with a mobile key, and an alarm
+    // assigned to an officer who has no IMSP session open goes to that officer.
     [Collection("Interop")]
     public class Is3PushTests
     {
@@ -24,9 +29,41 @@ namespace Teldalia.Tests.InteropServer
             fixture.Mcs.Connect<IBranelorEventService>("BranelorEventService.rem")
                 .ReportEvent(EventTypeEnum.OBSTACLE_DETECTION, EventSourceType.Device, 90, "IS3 obstacle", null);
 
-            string push = fixture.WaitForRequest("/gcm/send", body => body.Contains("officer90-project-key"), 60);
+            string push = fixture.WaitForRequest("/gcm/send", body => body.Contains("officer90-project-key") && body.Contains("OBSTACLE_DETECTION"), 60);
             Assert.True(push != null, "No push reached the listener:\n" + InteropServerProcess.Output);
             Assert.Contains("\"Noti_Type\": \"OBSTACLE_DETECTION\"", push);
+        }
+
+        // As the operator's client assigns an alarm: the officer's record is marked assigned, and
+        // an AssignAlarm action for the officer is dispatched to the Interop Server.
+        [Fact]
+        public void AssignedAlarmIsPushedToAnOfflineOfficer()
+        {
+            ISecurityService security = fixture.Mcs.Connect<ISecurityService>("SecurityService.rem");
+            User admin = security.Login(ClientApplicationType.AdminTool, McsServerFixture.AdminName, McsServerFixture.PasswordHash(""), false);
+            IBranelorDataService data = fixture.Mcs.Connect<IBranelorDataService>("DataService.rem");
+
+            SmartPolice officer = data.FindEntityByID<SmartPolice>(90);
+            officer.ProgressType = SmartPolice.SmartPoliceProgressType.Assigned;
+            data.UpdateCustomField(officer);
+
+            ActionAssignAlarm assign = new ActionAssignAlarm();
+            assign.CommandType = ActionAssignAlarm.SendCommandType.AssignAlarm;
+            assign.NewFromUser(string.Empty, "127.0.0.1", admin.UserID, ActionAssignAlarm.ActionAssignUserType.RemoteClient);
+            assign.NewToUser(string.Empty, string.Empty, 90, ActionAssignAlarm.ActionAssignUserType.SmartPolice);
+            assign.Message = "IS3 alarm";
+            ActionItem action = new ActionItem();
+            action.ActionTypeID = (int)ActionTypeEnum.AssignAlarm;
+            action.UserID = 90;
+            action.ServerID = 3;
+            action.SerializeBehavior(assign);
+            EventMessage source = new EventMessage();
+            source.EventType = EventTypeEnum.MotionDetected;
+            fixture.Mcs.Connect<IBranelorEventService>("BranelorEventService.rem").DispatchAction(action, source);
+
+            // Any event type but obstacle detection and roaming alarms is pushed as an action log.
+            string push = fixture.WaitForRequest("/gcm/send", body => body.Contains("officer90-project-key") && body.Contains("ACTION_LOG"), 60);
+            Assert.True(push != null, "No push reached the listener:\n" + InteropServerProcess.Output);
         }
     }
 }
