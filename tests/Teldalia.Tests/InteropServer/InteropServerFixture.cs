@@ -59,6 +59,17 @@ namespace Teldalia.Tests.InteropServer
             return null;
         }
 
+        // The number of requests to the listener so far whose path and body match.
+        public int CountRequests(string path, Predicate<string> match)
+        {
+            int count = 0;
+            lock (requests)
+                foreach (KeyValuePair<string, string> request in requests)
+                    if (request.Key == path && match(request.Value))
+                        count++;
+            return count;
+        }
+
         private void Listen()
         {
             while (listener.IsListening)
