@@ -24,6 +24,7 @@ namespace Teldalia.Tests.InteropServer
         private readonly List<KeyValuePair<string, string>> requests = new List<KeyValuePair<string, string>>();
         private readonly StringBuilder watchdogOutput = new StringBuilder();
         private readonly Process watchdog;
+        private readonly Thread listenThread;
 
         public InteropServerFixture()
         {
@@ -37,7 +38,8 @@ namespace Teldalia.Tests.InteropServer
 
             listener.Prefixes.Add("http://127.0.0.1:8748/");
             listener.Start();
-            new Thread(Listen) { IsBackground = true }.Start();
+            listenThread = new Thread(Listen) { IsBackground = true };
+            listenThread.Start();
 
             watchdog = ConsoleServer.Start(SsServerFixture.RepoPath("011_Teldalia", "bin", "Debug", "net48", "Watchdog.exe"), watchdogOutput);
             Mcs = new McsServerFixture();
@@ -128,6 +130,7 @@ namespace Teldalia.Tests.InteropServer
             {
             }
             listener.Close();
+            listenThread.Join(5000);
         }
     }
 
