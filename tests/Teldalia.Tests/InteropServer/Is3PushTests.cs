@@ -1,0 +1,103 @@
+using System;
+using System.Net.Sockets;
+using System.Threading;
+using Teldalia.Common.Actions;
+using Teldalia.Common.Client;
+using Teldalia.Common.Entities;
+using Teldalia.Common.EventSystem;
+using Teldalia.Common.Interfaces;
+using Teldalia.Servers.Common.Interfaces;
+using Teldalia.Tests.MediaControlServer;
+using Xunit;
+
+namespace Teldalia.Tests.InteropServer
+{
+    // IS3: the Interop Server's mobile service pushes notifications to the SmartPolice officers'
+    // mobiles through the push service (PushNotifyUrl, the test's listener): an obstacle detection
+    // reported to the Media Control Server goes to every officer with a mobile key, and an alarm
+    // assigned to an officer who has no IMSP session open goes to that officer.
+    [Collection("Interop")]
+    public class Is3PushTests
+    {
+        private readonly InteropServerFixture fixture;
+
+        public Is3PushTests(InteropServerFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void ObstacleDetectionIsPushedToTheOfficersMobile()
+        {
+            fixture.Mcs.Connect<IBranelorEventService>("BranelorEventService.rem")
+                .ReportEvent(EventTypeEnum.OBSTACLE_DETECTION, EventSourceType.Device, 90, "IS3 obstacle", null);
+
+            string push = fixture.WaitForRequest("/gcm/send", body => body.Contains("officer90-project-key") && body.Contains("OBSTACLE_DETECTION"), 60);
+            Assert.True(push != null, "No push reached the listener:\n" + InteropServerProcess.Output);
+            Assert.Contains("\"Noti_Type\": \"OBSTACLE_DETECTION\"", push);
+        }
+
+        // A server restart (asked for over IMSP) stops and starts the mobile service again; its
+        // workers must take events again afterwards.
+        [Fact]
+        public void ObstacleDetectionIsPushedAfterARestart()
+        {
+            using (TcpClient client = new TcpClient(InteropServerProcess.Host, InteropServerProcess.ImspPort))
+            {
+                NetworkStream net = client.GetStream();
+                net.ReadTimeout = 30000;
+                Assert.StartsWith("IMSP/1.0 200", InteropServerProcess.Imsp(net, "Login",
+                    "<?xml version=\"1.0\"?><LoginInfo><Name>admin</Name><Password></Password><HostType>@test</HostType></LoginInfo>"));
+                Assert.StartsWith("IMSP/1.0 200", InteropServerProcess.Imsp(net, "RestartServer",
+                    "<?xml version=\"1.0\"?><RestartServer><UserID>1</UserID><UserName>admin</UserName><UserPassword></UserPassword></RestartServer>"));
+            }
+            // The server stops, waits 5 seconds and starts again; the gateway then registers it anew.
+            Thread.Sleep(10000);
+            InteropServerProcess.Register(fixture.Mcs);
+
+            Predicate<string> obstaclePush = body => body.Contains("officer90-project-key") && body.Contains("OBSTACLE_DETECTION");
+            int before = fixture.CountRequests("/gcm/send", obstaclePush);
+            IBranelorEventService events = fixture.Mcs.Connect<IBranelorEventService>("BranelorEventService.rem");
+            // Reported again until pushed: the mobile service joins a moment after the IMSP port opens.
+            for (int i = 0; i < 6 && fixture.CountRequests("/gcm/send", obstaclePush) == before; i++)
+            {
+                events.ReportEvent(EventTypeEnum.OBSTACLE_DETECTION, EventSourceType.Device, 90, "IS3 obstacle after restart", null);
+                for (DateTime until = DateTime.Now.AddSeconds(10); DateTime.Now < until && fixture.CountRequests("/gcm/send", obstaclePush) == before; )
+                    Thread.Sleep(500);
+            }
+            Assert.True(fixture.CountRequests("/gcm/send", obstaclePush) > before, "No push after the restart:\n" + InteropServerProcess.Output);
+        }
+
+        // As the operator's client assigns an alarm: the officer's record is marked assigned, and
+        // an AssignAlarm action for the officer is dispatched to the Interop Server.
+        [Fact]
+        public void AssignedAlarmIsPushedToAnOfflineOfficer()
+        {
+            ISecurityService security = fixture.Mcs.Connect<ISecurityService>("SecurityService.rem");
+            User admin = security.Login(ClientApplicationType.AdminTool, McsServerFixture.AdminName, McsServerFixture.PasswordHash(""), false);
+            IBranelorDataService data = fixture.Mcs.Connect<IBranelorDataService>("DataService.rem");
+
+            SmartPolice officer = data.FindEntityByID<SmartPolice>(90);
+            officer.ProgressType = SmartPolice.SmartPoliceProgressType.Assigned;
+            data.UpdateCustomField(officer);
+
+            ActionAssignAlarm assign = new ActionAssignAlarm();
+            assign.CommandType = ActionAssignAlarm.SendCommandType.AssignAlarm;
+            assign.NewFromUser(string.Empty, "127.0.0.1", admin.UserID, ActionAssignAlarm.ActionAssignUserType.RemoteClient);
+            assign.NewToUser(string.Empty, string.Empty, 90, ActionAssignAlarm.ActionAssignUserType.SmartPolice);
+            assign.Message = "IS3 alarm";
+            ActionItem action = new ActionItem();
+            action.ActionTypeID = (int)ActionTypeEnum.AssignAlarm;
+            action.UserID = 90;
+            action.ServerID = 3;
+            action.SerializeBehavior(assign);
+            EventMessage source = new EventMessage();
+            source.EventType = EventTypeEnum.MotionDetected;
+            fixture.Mcs.Connect<IBranelorEventService>("BranelorEventService.rem").DispatchAction(action, source);
+
+            // Any event type but obstacle detection and roaming alarms is pushed as an action log.
+            string push = fixture.WaitForRequest("/gcm/send", body => body.Contains("officer90-project-key") && body.Contains("ACTION_LOG"), 60);
+            Assert.True(push != null, "No push reached the listener:\n" + InteropServerProcess.Output);
+        }
+    }
+}
