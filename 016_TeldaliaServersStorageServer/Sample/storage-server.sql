@@ -52,3 +52,33 @@ UPDATE OR INSERT INTO "Tours" ("TourID", "CameraID", "TourName", "TourType", "To
 UPDATE OR INSERT INTO "PresetTours" ("PresetTourID", "CameraItemID", "TourID", "DwellTime", "Sequence") VALUES (1, 1, 1, 5, 1) MATCHING ("PresetTourID");
 UPDATE OR INSERT INTO "PresetTours" ("PresetTourID", "CameraItemID", "TourID", "DwellTime", "Sequence") VALUES (2, 2, 1, 5, 2) MATCHING ("PresetTourID");
 COMMIT;
+
+-- SS7/SS13
+/* SS7: a relay output of the encoder (device 70), and motion of camera 1 (device 2) switching it on:
+   the event of the camera, the relay action (ActionTypeEnum.RelayOn = 301) and the link between them */
+UPDATE OR INSERT INTO "DeviceModels" ("DeviceModelID", "DeviceTypeID", "ModelName", "IsDeleted") VALUES (70, 6, 'Relay', 0) MATCHING ("DeviceModelID");
+UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
+  VALUES (70, 70, 'Relay 1', 1, 1, 1, 1, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+UPDATE OR INSERT INTO "Relays" ("RelayID", "DeviceID", "IsDeleted") VALUES (70, 70, 0) MATCHING ("RelayID");
+UPDATE OR INSERT INTO "Events" ("EventID", "EventTypeID", "DeviceID", "IsDeleted") VALUES (70, 101, 2, 0) MATCHING ("EventID");
+UPDATE OR INSERT INTO "ActionItems" ("ActionItemID", "ActionTypeID", "ActionDescription", "DeviceID", "ActionEnabled", "Priority", "Sequence", "Duration", "IsDeleted")
+  VALUES (70, 301, 'Relay 1 on', 70, 1, 0, 1, 0, 0) MATCHING ("ActionItemID");
+UPDATE OR INSERT INTO "EventActions" ("EventActionID", "EventID", "ActionItemID") VALUES (70, 70, 70) MATCHING ("EventActionID");
+
+/* SS13: a PTZ camera (device 71) that tracks the objects a second, fixed camera (device 72) finds
+   with its video analysis (AnalysisSettingType 3 = VADetectType.UDPVCAPCOpen), and one tracking
+   position of the fixed camera */
+UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
+  VALUES (71, 101, 'PTZ Camera', 1, 1, 1, 2, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+UPDATE OR INSERT INTO "Cameras" ("CameraID", "DeviceID", "PreEventRecording", "PostEventRecording", "ManualRecordingLength", "PTZEnabled", "EnableTourTypes",
+  "IsRecordDayOverride", "MaximumRecordDays", "UseRecompress", "LiveStreamNo", "RecordStreamNo", "IsDeleted")
+  VALUES (71, 71, 5, 10, 60, 1, 0, 0, 30, 0, 1, 1, 0) MATCHING ("CameraID");
+UPDATE OR INSERT INTO "VideoAnalysisSettings" ("VideoAnalysisSettingID", "AlarmFilter", "UseSignalPosition", "AnalysisSettingType") VALUES (70, 0, 0, 3) MATCHING ("VideoAnalysisSettingID");
+UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
+  VALUES (72, 101, 'Fixed Camera', 1, 1, 1, 3, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+UPDATE OR INSERT INTO "Cameras" ("CameraID", "DeviceID", "VideoAnalysisSettingID", "TrackingPTZCameraID", "PreEventRecording", "PostEventRecording", "ManualRecordingLength",
+  "PTZEnabled", "EnableTourTypes", "IsRecordDayOverride", "MaximumRecordDays", "UseRecompress", "LiveStreamNo", "RecordStreamNo", "IsDeleted")
+  VALUES (72, 72, 70, 71, 5, 10, 60, 0, 0, 0, 30, 0, 1, 1, 0) MATCHING ("CameraID");
+UPDATE OR INSERT INTO "TrackingCoordinatesSettings" ("TrackingCoordinatesSettingID", "CameraID", "PositionNumber", "AbsolutePan", "AbsoluteTilt", "AbsoluteZoom", "AbsoluteFocus", "PresetNo", "TolerancePan", "ToleranceTilt")
+  VALUES (70, 72, 1, 0, 0, 0, 0, 1, 10, 10) MATCHING ("TrackingCoordinatesSettingID");
+COMMIT;

@@ -2018,6 +2018,27 @@ INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (20, 'SimpleViewer');
 INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (100, 'Mobile');
 INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (1000, 'ExternalClient');
 INSERT INTO "SystemSettings" ("SystemSettingID", "Attribute", "Value") VALUES (1, 'DBVersion', '2015.08.27');
+/* Action groups (ActionGroupEnum) and the action types a storage server runs (ActionTypeEnum of
+   the camera, recording and relay groups; ActionHandlerType 1 = SS). */
+INSERT INTO "ActionGroups" ("ActionGroupID", "ActionGroupNameResID", "IsDeleted") VALUES (1, 0, 0); /* Camera */
+INSERT INTO "ActionGroups" ("ActionGroupID", "ActionGroupNameResID", "IsDeleted") VALUES (2, 0, 0); /* Recording */
+INSERT INTO "ActionGroups" ("ActionGroupID", "ActionGroupNameResID", "IsDeleted") VALUES (3, 0, 0); /* Relay */
+INSERT INTO "ActionGroups" ("ActionGroupID", "ActionGroupNameResID", "IsDeleted") VALUES (4, 0, 0); /* System */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (101, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZGotoPreset */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (102, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZStartTour */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (103, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZStopTour */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (104, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZLightOn */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (105, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZLightOff */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (106, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZWiperOn */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (107, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZWiperOff */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (108, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZAuxOn */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (109, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZAuxOff */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (201, 0, 2, 1, 1, 1, 0, 0, 0); /* StartRecording */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (202, 0, 2, 1, 1, 1, 0, 0, 0); /* StopRecording */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (203, 0, 2, 1, 1, 1, 0, 0, 0); /* StartInstantRecording */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (204, 0, 2, 1, 1, 1, 0, 0, 0); /* StopInstantRecording */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (301, 0, 3, 1, 1, 1, 0, 0, 0); /* RelayOn */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (302, 0, 3, 1, 1, 1, 0, 0, 0); /* RelayOff */
 /* The Media Control Server of this machine (ServerType 1, the gateway on port 8738): without its
    record the server does not start. */
 INSERT INTO "Servers" ("ServerID", "ServerType", "Priority", "HostName", "IP", "Port", "IsGatewayBRANELOR", "DateTimeAdded", "Enabled", "IsDeleted")

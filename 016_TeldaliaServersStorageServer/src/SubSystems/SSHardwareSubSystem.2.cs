@@ -89,7 +89,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 // before the licence and child updates.
                                 connectDevice.IsConnected = true;
                                 NotifyOfDataChange(connectDevice);
-                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceConnectionOK, EventSourceType.Server, sourceConnectedEvent.SourceID);
+                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceConnectionOK, EventSourceType.Device, sourceConnectedEvent.SourceID);
 
                                 bool supportAbsoluteGetPosition = connectDevice.NetworkDeviceModel.SupportsAbsolutePosition;
                                 List<Device> deviceList = new List<Device>();
@@ -154,7 +154,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             {
                                 disconnectDevice.IsConnected = false;
                                 NotifyOfDataChange(disconnectDevice);
-                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceConnectionLoss, EventSourceType.Server, sourceDisconnectedEvent.SourceID);
+                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceConnectionLoss, EventSourceType.Device, sourceDisconnectedEvent.SourceID);
 
                                 // Child devices are found by their NetworkDeviceId, which matches
                                 // the parent's DeviceID and not its entity ID.
@@ -181,14 +181,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                         {
                                             childDevice.Camera.HasVideoSignal = false;
                                             NotifyOfDataChange(childDevice.Camera);
-                                            _serverProxy.ProcessEvent(EventTypeEnum.DeviceSignalLoss, EventSourceType.Server, childDevice.DeviceID);
+                                            _serverProxy.ProcessEvent(EventTypeEnum.DeviceSignalLoss, EventSourceType.Device, childDevice.DeviceID);
                                         }
                                     }
                                     else if (childDevice.Relay != null && childDevice.Relay.IsRelayOn)
                                     {
                                         childDevice.Relay.IsRelayOn = false;
                                         NotifyOfDataChange(childDevice.Relay);
-                                        _serverProxy.ProcessEvent(EventTypeEnum.RelayOff, EventSourceType.Server, childDevice.DeviceID);
+                                        _serverProxy.ProcessEvent(EventTypeEnum.RelayOff, EventSourceType.Device, childDevice.DeviceID);
                                     }
                                 }
                             }
@@ -223,7 +223,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                         return;
                                     }
                                 }
-                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceConnectionWarning, EventSourceType.Server, device.DeviceID);
+                                _serverProxy.ProcessEvent(EventTypeEnum.DeviceConnectionWarning, EventSourceType.Device, device.DeviceID);
                             }
                             break;
                         #region IVCP Event
@@ -301,7 +301,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                 // The disk and RAID numbers are passed to ProcessEvent as a text
                                 // parameter.
                                 string param = string.Format("DiskNo={0}, RaidNo={1}", recordingLossEvent.DiskNo, recordingLossEvent.RaidNo);
-                                _serverProxy.ProcessEvent(EventTypeEnum.RecordingDriveUnplugged, EventSourceType.Server, recordLossDevice.DeviceID, param);
+                                _serverProxy.ProcessEvent(EventTypeEnum.RecordingDriveUnplugged, EventSourceType.Device, recordLossDevice.DeviceID, param);
                             }
                             break;
 
@@ -311,7 +311,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             if (recordRecoveredDevice != null)
                             {
                                 string param = string.Format("DiskNo={0}, RaidNo={1}", recordingRecoveredEvent.DiskNo, recordingRecoveredEvent.RaidNo);
-                                _serverProxy.ProcessEvent(EventTypeEnum.RecordingDriveRecovered, EventSourceType.Server, recordRecoveredDevice.DeviceID);
+                                _serverProxy.ProcessEvent(EventTypeEnum.RecordingDriveRecovered, EventSourceType.Device, recordRecoveredDevice.DeviceID);
                             }
                             break;
 
@@ -328,7 +328,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     bool isVideoSignal = lossDevice.Camera.HasVideoSignal;
                                 }
 
-                                _serverProxy.ProcessEvent(videolossEnded ? EventTypeEnum.DeviceSignalOK : EventTypeEnum.DeviceSignalLoss, EventSourceType.Server, videoLossEvent.DeviceID);
+                                _serverProxy.ProcessEvent(videolossEnded ? EventTypeEnum.DeviceSignalOK : EventTypeEnum.DeviceSignalLoss, EventSourceType.Device, videoLossEvent.DeviceID);
+                                _trafficAnalyzer.UpdateTrafficFlow(videoLossEvent.DeviceID, videolossEnded ? EventTypeEnum.DeviceSignalOK : EventTypeEnum.DeviceSignalLoss);
                             }
                             break;
                         case (int)EventOfDevice.EventIDs.Relay:
@@ -347,7 +348,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                     }
                                 }
 
-                                _serverProxy.ProcessEvent(relayEvent.State == AlarmState.On ? EventTypeEnum.RelayOn : EventTypeEnum.RelayOff, EventSourceType.Server, relayEvent.DeviceID);
+                                _serverProxy.ProcessEvent(relayEvent.State == AlarmState.On ? EventTypeEnum.RelayOn : EventTypeEnum.RelayOff, EventSourceType.Device, relayEvent.DeviceID);
                             }
                             break;
 
@@ -357,7 +358,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             // Motion inside the device's ignore window is dropped, and unknown
                             // devices are dropped too.
                             if (motionDevice != null && !CheckDeviceEventIgnoneTime(motionEvent.DeviceID, EventTypeEnum.MotionDetected))
-                                _serverProxy.ProcessEvent(EventTypeEnum.MotionDetected, EventSourceType.Server, motionEvent.DeviceID);
+                                _serverProxy.ProcessEvent(EventTypeEnum.MotionDetected, EventSourceType.Device, motionEvent.DeviceID);
                             break;
 
                         case (int)EventOfDevice.EventIDs.Sensor:
@@ -367,7 +368,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             {
                                 Device sensorDevice = _dataStore.FindEntityByID<Device>(sensorEvent.DeviceID);
                                 if (sensorDevice != null && !CheckDeviceEventIgnoneTime(sensorEvent.DeviceID, EventTypeEnum.SensorAck))
-                                    _serverProxy.ProcessEvent(EventTypeEnum.SensorAck, EventSourceType.Server, sensorEvent.DeviceID);
+                                    _serverProxy.ProcessEvent(EventTypeEnum.SensorAck, EventSourceType.Device, sensorEvent.DeviceID);
                             }
                             break;
 
@@ -431,7 +432,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                                 // Each fetched result forwards the same event type
                                                 // and the same serialized VCA payload. Only the
                                                 // console line uses the result's description.
-                                                _serverProxy.ProcessEvent(evt.EventType, EventSourceType.Server, evt.DeviceID, param);
+                                                _serverProxy.ProcessEvent(evt.EventType, EventSourceType.Device, evt.DeviceID, param);
                                             }
                                         }
 
@@ -462,7 +463,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                         if (evt.IVCPClass.EventStatus == 0)
                                         {
                                             // Ended 인것만 추가
-                                            _serverProxy.ProcessEvent(evt.EventType, EventSourceType.Server, ivcpDevice.ID);
+                                            _serverProxy.ProcessEvent(evt.EventType, EventSourceType.Device, ivcpDevice.ID);
                                         }
                                     }
                                     break;
@@ -477,7 +478,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                         case EventTypeEnum.TamperingEnd:
                                         case EventTypeEnum.SimpleMotionVisibleStart:
                                         case EventTypeEnum.SimpleMotionVisibleEnd:
-                                            _serverProxy.ProcessEvent(evt.EventType, EventSourceType.Server, evt.DeviceID);
+                                            _serverProxy.ProcessEvent(evt.EventType, EventSourceType.Device, evt.DeviceID);
                                             break;
 
                                         // The ONVIF loss and restore events act only on a real
@@ -493,7 +494,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                                 break;
                                             videoLossDevice.Camera.HasVideoSignal = false;
                                             NotifyOfDataChange(videoLossDevice.Camera);
-                                            _serverProxy.ProcessEvent(evt.EventType, EventSourceType.Server, evt.DeviceID);
+                                            _serverProxy.ProcessEvent(evt.EventType, EventSourceType.Device, evt.DeviceID);
                                             break;
 
                                         case EventTypeEnum.OnvifVideolossEnd:
@@ -506,7 +507,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                                 break;
                                             videoLossDevice2.Camera.HasVideoSignal = true;
                                             NotifyOfDataChange(videoLossDevice2.Camera);
-                                            _serverProxy.ProcessEvent(evt.EventType, EventSourceType.Server, evt.DeviceID);
+                                            _serverProxy.ProcessEvent(evt.EventType, EventSourceType.Device, evt.DeviceID);
                                             break;
 
                                     }
@@ -536,7 +537,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                         // The plate data goes to ProcessEvent as an XML string
                                         // parameter.
                                         string param = XmlUtilites.SerializeToString(_lprEvent);
-                                        _serverProxy.ProcessEvent(evt.EventType, EventSourceType.Server, evt.DeviceID, param);
+                                        _serverProxy.ProcessEvent(evt.EventType, EventSourceType.Device, evt.DeviceID, param);
                                     }
                                     break;
                             }

@@ -1,15 +1,20 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using Teldalia.Common.Entities;
+using Teldalia.Common.EventSystem;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
+using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Library;
 using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Servers.Common.Interfaces;
 using Teldalia.Servers.StorageServer.DataObjects;
 using Teldalia.Servers.StorageServer.Generic;
+using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.SubSystems;
 using Xunit;
 
@@ -91,6 +96,79 @@ namespace Teldalia.Tests.StorageServer
             var proxy = new SSServerProxy();
             GC.SuppressFinalize(proxy);
             return proxy;
+        }
+
+        private static SSServerProxy localSystem;
+        private static SSDataStore localStore;
+
+        // The storage server's local system (devices, file system, scheduler, event service) on
+        // the mirrored configuration, started in the test process once for all tests: the server
+        // proxy is initialized as the program's start does and StartLocalSystems, which the
+        // program runs once its licence check passes, is run below that check. The proxy forwards
+        // events through a gateway proxy of its own, registered with the Media Control Server as
+        // SSCaptainService.RegisterGatewayBRANELOR does. Its export server cannot open 8736, which
+        // the storage server process holds.
+        public SSServerProxy LocalSystem(out SSDataStore store)
+        {
+            if (localSystem == null)
+            {
+                SSDataStore mirror = LoadMirror();
+                var gateway = new SSGatewayProxy(mirror);
+                gateway.RunGatewayRegistration(mirror.FindEntityByID<Server>(1), mirror.GetCurrentServer(), "test");
+                DateTime until = DateTime.Now.AddSeconds(30);
+                while (!gateway.IsGatewayConnected && DateTime.Now < until)
+                    Thread.Sleep(200);
+                Assert.True(gateway.IsGatewayConnected, "No connection to the Media Control Server:\n" + Output);
+
+                // The device modules folder the program's start reads, under the name it reads
+                // (the runner's process does not map the backslash).
+                Directory.CreateDirectory(Path.Combine(Global.StartFolder, "DSI\\"));
+                var proxy = new SSServerProxy();
+                GC.SuppressFinalize(proxy);
+                Assert.True(proxy.Initialize(mirror, gateway));
+                videoCoreStarted = true;
+                Assert.True((bool)typeof(SSServerProxy).GetMethod("StartLocalSystems", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(proxy, null));
+                localSystem = proxy;
+                localStore = mirror;
+            }
+            store = localStore;
+            return localSystem;
+        }
+
+        // A device event of the video engine (the device service's event ID with the device and
+        // its state), handed to every sub system of the server proxy as the proxy does with the
+        // engine's events.
+        public static void FireDeviceEvent(SSServerProxy proxy, int eventID, int deviceID, int state)
+        {
+            IVideoParameters input = VideoAdapterCOM.Instance.CreateParameter();
+            input.SetValue("DeviceID", deviceID);
+            input.SetValue("State", state);
+            proxy.EnumSubSystems(delegate (ISSBaseSubSystem subSystem)
+            {
+                subSystem.OnCoreEvent(CoreServiceDevice.ServiceID, eventID, input, null);
+                return true;
+            });
+        }
+
+        // The events of a device of the given type the Media Control Server logged since the time
+        // given, searched through BranelorEventService.rem as the clients do; waits up to 20 s for
+        // the first.
+        public SortedBindingList<SystemEvent> McsLog(EventTypeEnum eventType, int deviceID, DateTime since)
+        {
+            IBranelorEventService events = Remoting.ActivateRemotedService<IBranelorEventService>(Host, 8738, "BranelorEventService.rem");
+            LogSearchCriteria criteria = new LogSearchCriteria();
+            criteria.MaxResultCount = 100;
+            criteria.EventStartDay = since;
+            criteria.EventTypeIDs = new[] { (int)eventType };
+            var found = new SortedBindingList<SystemEvent>();
+            for (int i = 0; i < 40 && found.Count == 0; i++)
+            {
+                Thread.Sleep(500);
+                foreach (SystemEvent e in events.PerformSystemLogSearch(criteria))
+                    if (e.EventLog.DeviceID == deviceID && e.EventLog.LogDateTime >= since)
+                        found.Add(e);
+            }
+            return found;
         }
 
         private static bool videoCoreStarted;
