@@ -30,7 +30,7 @@ namespace Teldalia.Tests.StorageServer
             relay.IsRelayOn = false;
             DateTime since = DateTime.UtcNow.AddSeconds(-5);
 
-            SsServerFixture.FireDeviceEvent(proxy, (int)EventOfDevice.EventIDs.Motion, 2, 1);
+            SsServerFixture.FireDeviceEvent(proxy, (int)EventOfDevice.EventIDs.Motion, "DeviceID", 2, "State", 1);
 
             for (int i = 0; i < 50 && !relay.IsRelayOn; i++)
                 Thread.Sleep(200);
@@ -49,7 +49,7 @@ namespace Teldalia.Tests.StorageServer
             relay.IsRelayOn = false;
             DateTime since = DateTime.UtcNow.AddSeconds(-5);
 
-            SsServerFixture.FireDeviceEvent(proxy, (int)EventOfDevice.EventIDs.Motion, 72, 1);
+            SsServerFixture.FireDeviceEvent(proxy, (int)EventOfDevice.EventIDs.Motion, "DeviceID", 72, "State", 1);
 
             Assert.NotEmpty(ss.McsLog(EventTypeEnum.MotionDetected, 72, since));
             Thread.Sleep(1000);

@@ -135,14 +135,14 @@ namespace Teldalia.Tests.StorageServer
             return localSystem;
         }
 
-        // A device event of the video engine (the device service's event ID with the device and
-        // its state), handed to every sub system of the server proxy as the proxy does with the
+        // An event of the video engine's device service (its event ID with parameter names and
+        // values), handed to every sub system of the server proxy as the proxy does with the
         // engine's events.
-        public static void FireDeviceEvent(SSServerProxy proxy, int eventID, int deviceID, int state)
+        public static void FireDeviceEvent(SSServerProxy proxy, int eventID, params object[] namesAndValues)
         {
             IVideoParameters input = VideoAdapterCOM.Instance.CreateParameter();
-            input.SetValue("DeviceID", deviceID);
-            input.SetValue("State", state);
+            for (int i = 0; i < namesAndValues.Length; i += 2)
+                input.SetValue((string)namesAndValues[i], namesAndValues[i + 1]);
             proxy.EnumSubSystems(delegate (ISSBaseSubSystem subSystem)
             {
                 subSystem.OnCoreEvent(CoreServiceDevice.ServiceID, eventID, input, null);

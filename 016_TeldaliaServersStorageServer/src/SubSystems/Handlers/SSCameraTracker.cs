@@ -76,10 +76,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
         /// </summary>
         public void StopThread()
         {
-            if ((TrackingThread != null) && (TrackingThread.IsAlive == true))
+            // The aborted thread clears TrackingThread in its finally, so the thread is held here.
+            Thread trackingThread = TrackingThread;
+            if ((trackingThread != null) && (trackingThread.IsAlive == true))
             {
-                TrackingThread.Abort();
-                TrackingThread.Join();
+                trackingThread.Abort();
+                trackingThread.Join();
             }
         }
 
