@@ -91,6 +91,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             if (_isInitialized == true)
             {
+                StopRefreshScheduleThread();
                 _isInitialized = false;
             }
         }

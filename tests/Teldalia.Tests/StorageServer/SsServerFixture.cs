@@ -69,7 +69,16 @@ namespace Teldalia.Tests.StorageServer
             while (!IsRegistered() && DateTime.Now < until)
                 Thread.Sleep(1000);
             if (File.Exists(Global.StorageLocalCacheFilename))
-                mirrorCache = File.ReadAllBytes(Global.StorageLocalCacheFilename);
+            {
+                // Read once the storage server has finished writing it (it saves right as the
+                // registration completes).
+                do
+                {
+                    mirrorCache = File.ReadAllBytes(Global.StorageLocalCacheFilename);
+                    Thread.Sleep(1000);
+                }
+                while (DateTime.Now < until && !System.Linq.Enumerable.SequenceEqual(mirrorCache, File.ReadAllBytes(Global.StorageLocalCacheFilename)));
+            }
         }
 
         // The configuration the storage server mirrored from the Media Control Server at
@@ -281,6 +290,10 @@ namespace Teldalia.Tests.StorageServer
 
         public void Dispose()
         {
+            // The local system's threads (the recording schedule refresh among them) would keep
+            // the test process alive.
+            if (localSystem != null)
+                localSystem.Uninitialize();
             Stop(process);
             Stop(mcsProcess);
         }
