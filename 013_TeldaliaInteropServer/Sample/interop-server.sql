@@ -11,12 +11,6 @@
 
 /* SmartPolice alarms and mobile pushes (IS3) */
 UPDATE OR INSERT INTO "SystemSettings" ("SystemSettingID", "Attribute", "Value") VALUES (90, 'General.UseSmartPolice', 'True') MATCHING ("SystemSettingID");
-/* The event type of obstacle detections (EventTypeEnum.OBSTACLE_DETECTION), logged like the others of the Interop Server group */
-UPDATE OR INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog")
-  VALUES (1706, 15, 0, 1, 1, 0, 1, 0) MATCHING ("EventTypeID");
-/* The alarm assignment action (ActionTypeEnum.AssignAlarm), handled by the Interop Server (ActionHandlerType 5) with an ActionAssignAlarm behaviour (10) */
-UPDATE OR INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted")
-  VALUES (411, 0, 5, 10, 1, 1, 0, 0, 0) MATCHING ("ActionTypeID");
 UPDATE OR INSERT INTO "SmartPolices" ("SmartPoliceID", "MobileProjectKey", "MobileRegisterKey", "MobileName", "DateTimeAdded")
   VALUES (90, 'officer90-project-key', 'officer90-register-key', 'Officer 90', CURRENT_TIMESTAMP) MATCHING ("SmartPoliceID");
 UPDATE OR INSERT INTO "Users" ("UserID", "UserName", "Password", "ActiveDirectoryLogin", "DateTimeAdded", "IsDeleted", "UserKind", "SmartPoliceID")

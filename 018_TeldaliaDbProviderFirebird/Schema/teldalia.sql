@@ -1995,6 +1995,7 @@ INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "
 INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1502, 15, 0, 1, 1, 0, 1, 0); /* CompletedMobileAlarm */
 INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1503, 15, 0, 1, 1, 0, 1, 0); /* MobileEmergencyNotification */
 INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1504, 15, 0, 1, 1, 0, 1, 0); /* MobileRequestSearchVideo */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1706, 15, 0, 1, 1, 0, 1, 0); /* OBSTACLE_DETECTION */
 INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (1, 'ConfigManager');
 INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (2, 'RemoteClient');
 INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (3, 'BackupClient');
@@ -2039,6 +2040,7 @@ INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (204, 0, 2, 1, 1, 1, 0, 0, 0); /* StopInstantRecording */
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (301, 0, 3, 1, 1, 1, 0, 0, 0); /* RelayOn */
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (302, 0, 3, 1, 1, 1, 0, 0, 0); /* RelayOff */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (411, 0, 5, 10, 1, 1, 0, 0, 0); /* AssignAlarm, handled by the Interop Server */
 /* The Media Control Server of this machine (ServerType 1, the gateway on port 8738): without its
    record the server does not start. */
 INSERT INTO "Servers" ("ServerID", "ServerType", "Priority", "HostName", "IP", "Port", "IsGatewayBRANELOR", "DateTimeAdded", "Enabled", "IsDeleted")
