@@ -21,7 +21,7 @@ namespace TeldaliaCoreLibrary
         const int ReadDSIFiles = 101, AddDSIFile = 102, GetSupportedDeviceModelCount = 103;
         const int CreateSource = 201, DeleteSource = 202, StartSource = 203, StopSource = 204,
                   IsSourceConnected = 205, GetSourceInfo = 207, RestartSource = 208,
-                  CreateDevice = 301, DeleteDevice = 302, MapDevice = 303, DeleteAllDevices = 304, ControlOutput = 401, StartTalkListen = 601, StopTalkListen = 602,
+                  RunHealthCheck = 231, CreateDevice = 301, DeleteDevice = 302, MapDevice = 303, DeleteAllDevices = 304, ControlOutput = 401, StartTalkListen = 601, StopTalkListen = 602,
                   SetProperty = 1001, GetProperty = 1002;
         const int OpenSession = 101, CloseSession = 102, StartVideo = 201, StopVideo = 202,
                   SeekTime = 301, PlayFWD = 311, StopPlay = 313, SetSpeed = 320;
@@ -36,6 +36,7 @@ namespace TeldaliaCoreLibrary
         // device types, session types, play commands and the stream type of the frames (RGB24) as
         // the adapters send them
         const int RelayDevice = 3, SpeakerDevice = 4;
+        const int CheckNormal = 0, CheckOpen = 1, CheckClose = 2;
         const int LiveSession = 0, PlaybackSession = 1, PlayLive = 0, PlayForward = 1, PlaySeek = 3, RGB24 = 0;
         const int FrameInterval = 200, FrameWidth = 320, FrameHeight = 240;
         // event IDs
@@ -81,6 +82,7 @@ namespace TeldaliaCoreLibrary
         readonly HashSet<string> _disabledEvents = new HashSet<string>();
         readonly Dictionary<int, Dictionary<string, object>> _sources = new Dictionary<int, Dictionary<string, object>>();
         readonly HashSet<int> _connected = new HashSet<int>();
+        readonly HashSet<int> _healthChecks = new HashSet<int>();
         readonly Dictionary<int, Dictionary<string, object>> _devices = new Dictionary<int, Dictionary<string, object>>();
         readonly Dictionary<string, object> _properties = new Dictionary<string, object>();
         readonly Dictionary<int, Session> _sessions = new Dictionary<int, Session>();
@@ -243,8 +245,81 @@ namespace TeldaliaCoreLibrary
                 case SetProperty:
                 case GetProperty:
                     return Property(command, Device, input, output);
+                case RunHealthCheck:
+                    // a health check reaches only a source that is connected; Run answers while
+                    // it is open, Normal opens and runs at once
+                    id = input.GetAsInteger("SourceID");
+                    int mode = input.GetAsInteger("CheckMode");
+                    if (mode == CheckClose) return _healthChecks.Remove(id) ? 0 : -1;
+                    if (mode == CheckOpen || mode == CheckNormal)
+                    {
+                        if (!_connected.Contains(id)) return -1;
+                        if (mode == CheckOpen) { _healthChecks.Add(id); return 0; }
+                    }
+                    else if (!_healthChecks.Contains(id)) return -1;
+                    output.SetValue("ResultXML", HealthCheckXml(id, input));
+                    return 0;
             }
             return 0;
+        }
+
+        /// <summary>
+        /// The report of a health check of a source, as the engine knows it now: a video for each
+        /// device mapped onto the source (zero-based channel, signal while the source is
+        /// connected, its recording kinds, the range of its record files) and each storage with
+        /// its drive's space; a lost signal or a drive that is not ready is an error at the end of
+        /// the check.
+        /// </summary>
+        string HealthCheckXml(int source, TeldaliaParameters input)
+        {
+            DateTime to = input.IsContainValue("CheckTo") ? ParseUtc(input.GetAsString("CheckTo")) : DateTime.UtcNow;
+            string from = input.IsContainValue("CheckFrom") ? input.GetAsString("CheckFrom") : "";
+            string error = "<Error><Time>" + TimeText(to) + "</Time></Error>";
+            bool signal = _connected.Contains(source);
+            StringBuilder videos = new StringBuilder();
+            DateTime first = DateTime.MaxValue, last = DateTime.MinValue;
+            int channels = 0;
+            foreach (KeyValuePair<int, Dictionary<string, object>> device in _devices)
+            {
+                if (!device.Value.ContainsKey("SourceID") || Convert.ToInt32(device.Value["SourceID"]) != source) continue;
+                channels++;
+                int channel = device.Value.ContainsKey("SourceChannelNo") ? Convert.ToInt32(device.Value["SourceChannelNo"]) : 1;
+                Recording rec;
+                bool recording = _recordings.TryGetValue(device.Key, out rec);
+                foreach (RecordFile f in _files)
+                {
+                    if (f.DeviceID != device.Key) continue;
+                    if (f.From < first) first = f.From;
+                    if (f.To > last) last = f.To;
+                }
+                if (recording) { if (rec.Started < first) first = rec.Started; last = DateTime.UtcNow; }
+                videos.AppendFormat("<Video><ChannelNo>{0}</ChannelNo><Signal>{1}</Signal><RecordMethod><Continuous>{2}</Continuous>"
+                    + "<EtcEvent>{3}</EtcEvent></RecordMethod><VideoErrors>{4}</VideoErrors><RecordErrors /></Video>",
+                    channel - 1, signal ? "true" : "false", recording && rec.Normal ? "true" : "false",
+                    recording && (rec.Event || rec.Manual) ? "true" : "false", signal ? "" : error);
+            }
+            StringBuilder storages = new StringBuilder();
+            long totalSpace = 0, freeSpace = 0;
+            string workingPath = "";
+            foreach (Storage storage in _storages.Values)
+            {
+                DriveInfo drive = null;
+                try { drive = new DriveInfo(Path.GetFullPath(storage.Path)); }
+                catch (ArgumentException) { }
+                bool ready = drive != null && drive.IsReady;
+                if (workingPath.Length == 0) workingPath = storage.Path;
+                if (ready) { totalSpace += drive.TotalSize; freeSpace += drive.AvailableFreeSpace; }
+                storages.AppendFormat("<Storage><Path>{0}</Path><TotalSpace>{1}</TotalSpace><FreeSpace>{2}</FreeSpace><StorageErrors>{3}</StorageErrors></Storage>",
+                    System.Security.SecurityElement.Escape(storage.Path), ready ? drive.TotalSize : 0L, ready ? drive.AvailableFreeSpace : 0L, ready ? "" : error);
+            }
+            bool recorded = first != DateTime.MaxValue;
+            return string.Format("<?xml version=\"1.0\"?><HealthCheck><CheckFrom>{0}</CheckFrom><CheckTo>{1}</CheckTo><Result>true</Result>"
+                + "<Channel>{2}</Channel><StorageStatus><WorkingPath>{3}</WorkingPath><TotalSpace>{4}</TotalSpace><FreeSpace>{5}</FreeSpace>"
+                + "<RecordDays>{6}</RecordDays><RecordFrom>{7}</RecordFrom><RecordTo>{8}</RecordTo><Storages>{9}</Storages></StorageStatus>"
+                + "<VideoStatus><Videos>{10}</Videos></VideoStatus></HealthCheck>",
+                from, TimeText(to), channels, System.Security.SecurityElement.Escape(workingPath), totalSpace, freeSpace,
+                recorded ? (int)Math.Ceiling((last - first).TotalDays) : 0, recorded ? TimeText(first) : "", recorded ? TimeText(last) : "",
+                storages, videos);
         }
 
         /// <summary>

@@ -183,6 +183,7 @@ public class RemoteServiceAdapter : IDisposable {
 
                 if(this.videoManager == null) {
                     this.videoManager = new VideoManager();
+                    this.videoManager.StartLocalService();
                 }
 
                 this.hostInformation = GenuineUtility.FetchHostInformationFromMbr((MarshalByRefObject)this.securityService);
@@ -275,6 +276,7 @@ public class RemoteServiceAdapter : IDisposable {
             this.Disconnect(true);
 
             if(this.videoManager != null) {
+                this.videoManager.StopLocalService();
                 this.videoManager.Dispose();
                 this.videoManager = null;
             }
