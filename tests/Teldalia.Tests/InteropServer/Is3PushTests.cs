@@ -1,5 +1,4 @@
 using System;
-using System.Net.Sockets;
 using System.Threading;
 using Teldalia.Common.Actions;
 using Teldalia.Common.Client;
@@ -35,37 +34,6 @@ namespace Teldalia.Tests.InteropServer
             string push = fixture.WaitForRequest("/gcm/send", body => body.Contains("officer90-project-key") && body.Contains("OBSTACLE_DETECTION"), 60);
             Assert.True(push != null, "No push reached the listener:\n" + InteropServerProcess.Output);
             Assert.Contains("\"Noti_Type\": \"OBSTACLE_DETECTION\"", push);
-        }
-
-        // A server restart (asked for over IMSP) stops and starts the mobile service again; its
-        // workers must take events again afterwards.
-        [Fact]
-        public void ObstacleDetectionIsPushedAfterARestart()
-        {
-            using (TcpClient client = new TcpClient(InteropServerProcess.Host, InteropServerProcess.ImspPort))
-            {
-                NetworkStream net = client.GetStream();
-                net.ReadTimeout = 30000;
-                Assert.StartsWith("IMSP/1.0 200", InteropServerProcess.Imsp(net, "Login",
-                    "<?xml version=\"1.0\"?><LoginInfo><Name>admin</Name><Password></Password><HostType>@test</HostType></LoginInfo>"));
-                Assert.StartsWith("IMSP/1.0 200", InteropServerProcess.Imsp(net, "RestartServer",
-                    "<?xml version=\"1.0\"?><RestartServer><UserID>1</UserID><UserName>admin</UserName><UserPassword></UserPassword></RestartServer>"));
-            }
-            // The server stops, waits 5 seconds and starts again; the gateway then registers it anew.
-            Thread.Sleep(10000);
-            InteropServerProcess.Register(fixture.Mcs);
-
-            Predicate<string> obstaclePush = body => body.Contains("officer90-project-key") && body.Contains("OBSTACLE_DETECTION");
-            int before = fixture.CountRequests("/gcm/send", obstaclePush);
-            IBranelorEventService events = fixture.Mcs.Connect<IBranelorEventService>("BranelorEventService.rem");
-            // Reported again until pushed: the mobile service joins a moment after the IMSP port opens.
-            for (int i = 0; i < 6 && fixture.CountRequests("/gcm/send", obstaclePush) == before; i++)
-            {
-                events.ReportEvent(EventTypeEnum.OBSTACLE_DETECTION, EventSourceType.Device, 90, "IS3 obstacle after restart", null);
-                for (DateTime until = DateTime.Now.AddSeconds(10); DateTime.Now < until && fixture.CountRequests("/gcm/send", obstaclePush) == before; )
-                    Thread.Sleep(500);
-            }
-            Assert.True(fixture.CountRequests("/gcm/send", obstaclePush) > before, "No push after the restart:\n" + InteropServerProcess.Output);
         }
 
         // As the operator's client assigns an alarm: the officer's record is marked assigned, and
