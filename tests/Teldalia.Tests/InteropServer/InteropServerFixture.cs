@@ -34,7 +34,7 @@ namespace Teldalia.Tests.InteropServer
                     Directory.Delete(path, true);
                 Directory.CreateDirectory(path);
             }
-            LoadSampleRows();
+            SampleRows.Load(SsServerFixture.RepoPath("013_TeldaliaInteropServer", "Sample", "interop-server.sql"));
 
             listener.Prefixes.Add("http://127.0.0.1:8748/");
             listener.Start();
@@ -92,24 +92,6 @@ namespace Teldalia.Tests.InteropServer
                 catch (Exception)
                 {
                 }
-            }
-        }
-
-        private static void LoadSampleRows()
-        {
-            string password = Environment.GetEnvironmentVariable("FB_PASSWORD") ?? "masterkey";
-            var psi = new ProcessStartInfo("isql-fb", string.Format("-q -bail -user SYSDBA -password {0} localhost:{1} -i \"{2}\"",
-                password, McsServerFixture.Database, SsServerFixture.RepoPath("013_TeldaliaInteropServer", "Sample", "interop-server.sql")))
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true
-            };
-            using (Process isql = Process.Start(psi))
-            {
-                string error = isql.StandardError.ReadToEnd();
-                if (!isql.WaitForExit(30000) || isql.ExitCode != 0)
-                    throw new InvalidOperationException("Cannot load the interop server sample rows:\n" + error);
             }
         }
 

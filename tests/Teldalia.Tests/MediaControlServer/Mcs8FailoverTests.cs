@@ -16,37 +16,6 @@ using Xunit;
 
 namespace Teldalia.Tests.MediaControlServer
 {
-    // Rows of 014 Sample/ and the database of the MCS tests.
-    internal static class Mcs8Rows
-    {
-        public static void Load(params string[] sqlFiles)
-        {
-            foreach (string file in sqlFiles)
-            {
-                var psi = new ProcessStartInfo("isql-fb", string.Format("-q -bail -user SYSDBA -password {0} localhost:{1} -i \"{2}\"",
-                    Environment.GetEnvironmentVariable("FB_PASSWORD") ?? "masterkey", McsServerFixture.Database, file))
-                {
-                    UseShellExecute = false,
-                    RedirectStandardError = true
-                };
-                using (Process isql = Process.Start(psi))
-                {
-                    string error = isql.StandardError.ReadToEnd();
-                    if (!isql.WaitForExit(30000) || isql.ExitCode != 0)
-                        throw new InvalidOperationException("Cannot load " + file + ":\n" + error);
-                }
-            }
-        }
-
-        public static IDbDataService Open()
-        {
-            IDbDataService db = DbDataServiceFactory.GetDataService("Firebird",
-                "DataSource=127.0.0.1;Port=3050;Database=" + McsServerFixture.Database + ";User=SYSDBA;Password=masterkey;Charset=UTF8", 60);
-            db.InitializeDataService();
-            return db;
-        }
-    }
-
     // The storage server sample (a running storage server 1) with 014 Sample/ss-failover.sql: a
     // storage server 80 that is down, backed up by storage server 1.
     public class Mcs8SsFailoverFixture : IDisposable
@@ -55,7 +24,7 @@ namespace Teldalia.Tests.MediaControlServer
 
         public Mcs8SsFailoverFixture()
         {
-            Mcs8Rows.Load(SsServerFixture.RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql"),
+            SampleRows.Load(SsServerFixture.RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql"),
                 SsServerFixture.RepoPath("014_TeldaliaServersMediaControlServe", "Sample", "ss-failover.sql"));
             Servers = new SsServerFixture();
         }
@@ -63,7 +32,7 @@ namespace Teldalia.Tests.MediaControlServer
         public void Dispose()
         {
             Servers.Dispose();
-            using (IDbDataService db = Mcs8Rows.Open())
+            using (IDbDataService db = McsServerFixture.OpenDbDataService())
             {
                 foreach (FailoverHistory history in db.GetSafeEntityList<FailoverHistory>(false).Where(h => h.FailedSSID == 80).ToList())
                 {
@@ -100,7 +69,7 @@ namespace Teldalia.Tests.MediaControlServer
         {
             FailoverHistory history = null;
             DateTime until = DateTime.Now.AddSeconds(180);
-            using (IDbDataService db = Mcs8Rows.Open())
+            using (IDbDataService db = McsServerFixture.OpenDbDataService())
             {
                 while (history == null && DateTime.Now < until)
                 {
@@ -124,7 +93,7 @@ namespace Teldalia.Tests.MediaControlServer
 
         public Mcs8StandbyFixture()
         {
-            Mcs8Rows.Load(SsServerFixture.RepoPath("014_TeldaliaServersMediaControlServe", "Sample", "standby.sql"));
+            SampleRows.Load(SsServerFixture.RepoPath("014_TeldaliaServersMediaControlServe", "Sample", "standby.sql"));
             Settings.Default["TeldaliaConnectionString"] = ((string)Settings.Default["TeldaliaConnectionString"]).Replace(McsServerFixture.DefaultDatabase, McsServerFixture.Database);
             try
             {
@@ -170,7 +139,7 @@ namespace Teldalia.Tests.MediaControlServer
         // This machine's record is the gateway again, as the other MCS tests need it.
         private static void RestoreRows()
         {
-            using (IDbDataService db = Mcs8Rows.Open())
+            using (IDbDataService db = McsServerFixture.OpenDbDataService())
             {
                 db.UpdateEntityField<Server>(1, EntityField.Server_IsGatewayBRANELOR, true);
                 db.DeleteEntity<Server>(81);
@@ -206,7 +175,7 @@ namespace Teldalia.Tests.MediaControlServer
 
             Server own = standby.Connect<IBranelorDataService>("DataService.rem").BranelorServerRecord;
             Server gateway;
-            using (IDbDataService db = Mcs8Rows.Open())
+            using (IDbDataService db = McsServerFixture.OpenDbDataService())
                 gateway = db.GetSafeEntityList<Server>(false).First(s => s.ID == 81);
             standby.Connect<IBranelorCaptainService>("CaptainService.rem").RegisterGatewayBRANELOR(gateway, own, "key");
             Assert.False(standby.IsServed<ISecurityService>("SecurityService.rem"));

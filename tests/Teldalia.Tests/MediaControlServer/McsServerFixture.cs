@@ -126,7 +126,7 @@ namespace Teldalia.Tests.MediaControlServer
         public readonly int StorageServerID;
         public readonly int StoragePort;
 
-        private static IDbDataService OpenDbDataService()
+        internal static IDbDataService OpenDbDataService()
         {
             IDbDataService db = DbDataServiceFactory.GetDataService("Firebird",
                 "DataSource=127.0.0.1;Port=3050;Database=" + Database + ";User=SYSDBA;Password=masterkey;Charset=UTF8", 60);

@@ -59,20 +59,9 @@ namespace Teldalia.Tests.StorageServer
         [Fact]
         public void RecordedCameraPlaysBackToTheRemoteSession()
         {
-            SSDataStore store = ss.LoadMirror();
-            SSServerProxy proxy = SsServerFixture.ServerProxy();
-            var hardware = new SSHardwareSubSystem();
-            var recording = new SSRecordingSubSystem();
-            Assert.True(hardware.Initialize(proxy, store));
-            Assert.True(recording.Initialize(proxy, store));
-            proxy.AddSubSystem(hardware);
-            proxy.AddSubSystem(recording);
-            hardware.LoadDevices(store.GetCurrentStorageServer());
-            Assert.True(recording.InitializeFileSystem());
-            DateTime recorded = DateTime.UtcNow;
-            Assert.True(recording.StartNormalRecording(2, 1));
-            Thread.Sleep(2000);
-            recording.StopNormalRecording(2, 1);
+            SSDataStore store;
+            SSServerProxy proxy;
+            DateTime recorded = ss.RecordCamera(out store, out proxy);
 
             // As SSServerProxy.StartStreamingServer does once the server services run.
             StorageServerEntity storageServer = store.GetCurrentStorageServer();

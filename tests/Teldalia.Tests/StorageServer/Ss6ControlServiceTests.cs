@@ -51,20 +51,9 @@ namespace Teldalia.Tests.StorageServer
         [Fact]
         public void RemoteCallsReachTheStorageServer()
         {
-            SSDataStore store = ss.LoadMirror();
-            SSServerProxy proxy = SsServerFixture.ServerProxy();
-            var hardware = new SSHardwareSubSystem();
-            var recording = new SSRecordingSubSystem();
-            Assert.True(hardware.Initialize(proxy, store));
-            Assert.True(recording.Initialize(proxy, store));
-            proxy.AddSubSystem(hardware);
-            proxy.AddSubSystem(recording);
-            hardware.LoadDevices(store.GetCurrentStorageServer());
-            Assert.True(recording.InitializeFileSystem());
-            DateTime recorded = DateTime.UtcNow;
-            Assert.True(recording.StartNormalRecording(2, 1));
-            Thread.Sleep(1500);
-            recording.StopNormalRecording(2, 1);
+            SSDataStore store;
+            SSServerProxy proxy;
+            DateTime recorded = ss.RecordCamera(out store, out proxy);
             // What SSServerProxy.Initialize sets up for its video service (the proxy is not
             // initialized here; see SsServerFixture.ServerProxy).
             typeof(SSServerProxy).GetField("_remoteBRANELOR", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(proxy, new SSRemoteBRANELOR(store));

@@ -48,7 +48,7 @@ namespace Teldalia.Tests.StorageServer
 
         public SsServerFixture()
         {
-            LoadSampleRows();
+            SampleRows.Load(RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql"));
 
             if (!clientChannelRegistered)
             {
@@ -83,6 +83,28 @@ namespace Teldalia.Tests.StorageServer
             }
             if (mirrorCache == null)
                 mirrorCache = read;
+        }
+
+        // A proxy of the test's own on the mirrored configuration with its hardware and recording
+        // sub systems joined, as the proxy joins them, after camera 1 (device 2) has been recorded
+        // for two seconds; returns when the recording began.
+        public DateTime RecordCamera(out SSDataStore store, out SSServerProxy proxy)
+        {
+            store = LoadMirror();
+            proxy = ServerProxy();
+            var hardware = new SSHardwareSubSystem();
+            var recording = new SSRecordingSubSystem();
+            Assert.True(hardware.Initialize(proxy, store));
+            Assert.True(recording.Initialize(proxy, store));
+            proxy.AddSubSystem(hardware);
+            proxy.AddSubSystem(recording);
+            hardware.LoadDevices(store.GetCurrentStorageServer());
+            Assert.True(recording.InitializeFileSystem());
+            DateTime recorded = DateTime.UtcNow;
+            Assert.True(recording.StartNormalRecording(2, 1));
+            Thread.Sleep(2000);
+            recording.StopNormalRecording(2, 1);
+            return recorded;
         }
 
         // The configuration the storage server mirrored from the Media Control Server at
@@ -234,25 +256,6 @@ namespace Teldalia.Tests.StorageServer
             string copied = Path.Combine(copy, Path.GetFileName(exe));
             File.WriteAllText(copied + ".config", File.ReadAllText(copied + ".config").Replace(DefaultDatabase, Database));
             return copied;
-        }
-
-        private static void LoadSampleRows()
-        {
-            string db = Database;
-            string password = Environment.GetEnvironmentVariable("FB_PASSWORD") ?? "masterkey";
-            var psi = new ProcessStartInfo("isql-fb", string.Format("-q -bail -user SYSDBA -password {0} localhost:{1} -i \"{2}\"",
-                password, db, RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql")))
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true
-            };
-            using (Process isql = Process.Start(psi))
-            {
-                string error = isql.StandardError.ReadToEnd();
-                if (!isql.WaitForExit(30000) || isql.ExitCode != 0)
-                    throw new InvalidOperationException("Cannot load the storage server sample rows:\n" + error);
-            }
         }
 
         private Process StartServer(string exe)
