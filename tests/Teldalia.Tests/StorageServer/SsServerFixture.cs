@@ -135,6 +135,7 @@ namespace Teldalia.Tests.StorageServer
 
         private static SSServerProxy localSystem;
         private static SSDataStore localStore;
+        private static SSGatewayProxy localGateway;
 
         // The storage server's local system (devices, file system, scheduler, event service) on
         // the mirrored configuration, started in the test process once for all tests: the server
@@ -165,6 +166,7 @@ namespace Teldalia.Tests.StorageServer
                 Assert.True((bool)typeof(SSServerProxy).GetMethod("StartLocalSystems", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(proxy, null));
                 localSystem = proxy;
                 localStore = mirror;
+                localGateway = gateway;
             }
             store = localStore;
             return localSystem;
@@ -301,6 +303,11 @@ namespace Teldalia.Tests.StorageServer
             // the test process alive.
             if (localSystem != null)
                 localSystem.Uninitialize();
+            // Its gateway proxy would otherwise log in again to the next Media Control Server of
+            // the tests, as a storage server from this process: with an empty key it makes no
+            // attempt.
+            if (localGateway != null)
+                localGateway.RunGatewayRegistration(localStore.FindEntityByID<Server>(1), localStore.GetCurrentServer(), string.Empty);
             Stop(process);
             Stop(mcsProcess);
         }
