@@ -219,18 +219,16 @@ namespace TeldaliaCoreLibrary
                     return 0;
                 case ControlOutput:
                     // an output (relay) device that was created keeps the state it is switched to
-                    Dictionary<string, object> relay;
-                    if (!_devices.TryGetValue(input.GetAsInteger("DeviceID"), out relay) || !relay.ContainsKey("DeviceType")
-                        || Convert.ToInt32(relay["DeviceType"]) != RelayDevice) return -1;
+                    Dictionary<string, object> relay = DeviceOfType(input.GetAsInteger("DeviceID"), RelayDevice);
+                    if (relay == null) return -1;
                     relay["State"] = input.GetAsString("State");
                     return 0;
                 case StartTalkListen:
                 case StopTalkListen:
                     // a speaker that was created talks with one session at a time
-                    Dictionary<string, object> speaker;
+                    Dictionary<string, object> speaker = DeviceOfType(input.GetAsInteger("DeviceID"), SpeakerDevice);
                     int session = input.GetAsInteger("SessionID");
-                    if (!_devices.TryGetValue(input.GetAsInteger("DeviceID"), out speaker) || !speaker.ContainsKey("DeviceType")
-                        || Convert.ToInt32(speaker["DeviceType"]) != SpeakerDevice) return -1;
+                    if (speaker == null) return -1;
                     object talking;
                     speaker.TryGetValue("TalkSessionID", out talking);
                     if (command == StopTalkListen) return speaker.Remove("TalkSessionID") ? 0 : -1;
@@ -261,6 +259,14 @@ namespace TeldaliaCoreLibrary
                     return 0;
             }
             return 0;
+        }
+
+        /// <summary>A device that was created with the given device type, or null.</summary>
+        Dictionary<string, object> DeviceOfType(int id, int type)
+        {
+            Dictionary<string, object> device;
+            return _devices.TryGetValue(id, out device) && device.ContainsKey("DeviceType")
+                && Convert.ToInt32(device["DeviceType"]) == type ? device : null;
         }
 
         /// <summary>

@@ -46,16 +46,7 @@ namespace Teldalia.Tests.InteropServer
                 AppDomain.CurrentDomain.ProcessExit += (s, e) => Stop();
 
                 WaitForPort(RemotingPort);
-                Register(mcs);
-            }
-        }
 
-        // Asks the gateway to register the Interop Server, and waits until it has connected back
-        // and opened its IMSP port.
-        public static void Register(McsServerFixture mcs)
-        {
-            lock (sync)
-            {
                 mcs.Connect<ISecurityService>("SecurityService.rem").Login(ClientApplicationType.AdminTool, McsServerFixture.AdminName, McsServerFixture.PasswordHash(""), false);
                 // Adding a server is a data change, which the MCS refuses without a licence: the
                 // Interop Server record (127.0.0.1:8746) comes with the database the MCS loaded.

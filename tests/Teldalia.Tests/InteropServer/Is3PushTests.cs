@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using Teldalia.Common.Actions;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;

@@ -31,15 +31,6 @@ namespace Teldalia.Tests.InteropServer
             return fixture.WaitForRequest("/failure", body => body.StartsWith("IsError=" + isError + "&") && body.Contains(device), 150);
         }
 
-        [Fact]
-        public void DisconnectedStorageServerIsReported()
-        {
-            string report = WaitForReport(true);
-            Assert.True(report != null, "No failure report reached the listener:\n" + InteropServerProcess.Output);
-            Assert.StartsWith("IsError=True&ErrorType=StorageServer", report);
-            Assert.Contains("&ErrorCode=Connection", report);
-        }
-
         // The storage server's captain service, played here on the port of its record.
         private class StorageCaptain : MarshalByRefObject, ISSCaptainService
         {
@@ -54,9 +45,12 @@ namespace Teldalia.Tests.InteropServer
         }
 
         [Fact]
-        public void ConnectedStorageServerIsReportedRecovered()
+        public void DisconnectedStorageServerIsReportedThenRecovered()
         {
-            Assert.True(WaitForReport(true) != null, "No failure report reached the listener:\n" + InteropServerProcess.Output);
+            string failure = WaitForReport(true);
+            Assert.True(failure != null, "No failure report reached the listener:\n" + InteropServerProcess.Output);
+            Assert.StartsWith("IsError=True&ErrorType=StorageServer", failure);
+            Assert.Contains("&ErrorCode=Connection", failure);
 
             StorageCaptain captain = new StorageCaptain();
             var channel = Remoting.RegisterServerChannel(fixture.Mcs.StoragePort, "Is8StorageServer");

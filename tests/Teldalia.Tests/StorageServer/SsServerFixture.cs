@@ -308,6 +308,8 @@ namespace Teldalia.Tests.StorageServer
             // attempt.
             if (localGateway != null)
                 localGateway.RunGatewayRegistration(localStore.FindEntityByID<Server>(1), localStore.GetCurrentServer(), string.Empty);
+            localSystem = null;
+            localGateway = null;
             Stop(process);
             Stop(mcsProcess);
         }
