@@ -347,10 +347,10 @@ namespace Teldalia.Client.Shared
 				{
 					// Falls back to the language matching the current thread culture, then to
 					// "en-US".
-					Language defaultCulture = branelorConnection.DataService.FindEntity<Language>(Utilities.GetPropertyNameFromEntityField(EntityField.CultureName), Thread.CurrentThread.CurrentCulture.Name);
+					Language defaultCulture = branelorConnection.DataService.FindEntity<Language>(Utilities.GetPropertyNameFromEntityField(EntityField.Language_CultureName), Thread.CurrentThread.CurrentCulture.Name);
 					if (defaultCulture == null)
 					{
-						defaultCulture = branelorConnection.DataService.FindEntity<Language>(Utilities.GetPropertyNameFromEntityField(EntityField.CultureName), "en-US");
+						defaultCulture = branelorConnection.DataService.FindEntity<Language>(Utilities.GetPropertyNameFromEntityField(EntityField.Language_CultureName), "en-US");
 					}
 
 					if (defaultCulture != null)
@@ -386,7 +386,7 @@ namespace Teldalia.Client.Shared
 			try
 			{
 				// Login details are remembered only for normal users.
-				if (branelor.User.UserKind != UserKindEnum.NORMAL) return;
+				if (branelor.User.UserKind != UserKindEnum.Normal) return;
 
 				StringCollection lBRANELORList = this.ClientSettings.Login_BranelorServers;
 				if (lBRANELORList == null)
@@ -467,13 +467,13 @@ namespace Teldalia.Client.Shared
 		{
 			switch (clientType)
 			{
-				case ClientApplicationType.Configuration:
+				case ClientApplicationType.ConfigManager:
 					return "91AEEBE4-2AB8-403f-96CF-9262CF306EA5";
-				case ClientApplicationType.Administrator:
+				case ClientApplicationType.AdminTool:
 					return "89AEEBE4-2AB8-403f-96CF-9262CF306EA5";
-				case ClientApplicationType.System:
+				case ClientApplicationType.SystemEventMonitor:
 					return "78AEEBE4-2AB8-403f-96CF-9262CF306EA5";
-				case ClientApplicationType.ClientPC:
+				case ClientApplicationType.RemoteClient:
 					return "DAA5271A-57A0-4099-B379-C8752E93AE1A";
 				case ClientApplicationType.FAI:
 					return "E0E86BD9-42A1-4a98-820B-1C6E8A87C7E7";

@@ -46,8 +46,8 @@ namespace Teldalia.Client.Shared
 
 
             // Auto log-off is set up only for the monitoring and SMS clients. The handler is
-            // attached only when the user's log-off type is not Disable.
-            if (_app.ApplicationType == ClientApplicationType.ClientMonitoring || _app.ApplicationType == ClientApplicationType.ClientSms)
+            // attached only when the user's log-off type is not None.
+            if (_app.ApplicationType == ClientApplicationType.RemoteClient || _app.ApplicationType == ClientApplicationType.ClientSms)
             {
                 _autoLogOffSetting = new AutoLogOffSetting();
 
@@ -57,7 +57,7 @@ namespace Teldalia.Client.Shared
                 _autoLogOffSetting.DayOfPeriod = branelorConnection.Data.UserSettings.DayOfPeriod;
                 _autoLogOffSetting.HourOfPeriod = branelorConnection.Data.UserSettings.HourOfPeriod;
 
-                if (_autoLogOffSetting.LogOffType != Teldalia.Common.Entities.AutoLogOffType.Disable)
+                if (_autoLogOffSetting.LogOffType != Teldalia.Common.Entities.AutoLogOffType.None)
                 {
                     _autoLogOffSetting.Enable = true;
                     _autoLogOffSetting.AutoLogOffHandlerEvent += new AutoLogOffHandler(autoLogOffSetting_AutoLogOffHandlerEvent);
@@ -342,14 +342,14 @@ namespace Teldalia.Client.Shared
         #region AutoLogOffSetting_AutoLogOffHandlerEvent
 
         /// <summary>
-        /// Only TimerInterval is handled. Yes postpones the log-off time; any other answer disables
+        /// Only DateSetting (log-off after a period) is handled. Yes postpones the log-off time; any other answer disables
         /// the timer, detaches the handler and logs off. Exceptions are logged, not rethrown.
         /// </summary>
         void autoLogOffSetting_AutoLogOffHandlerEvent(object sender, AutoLogOffHandlerArgs e)
         {
             try
             {
-                if (e.AutoLogOffType == AutoLogOffType.TimerInterval)
+                if (e.AutoLogOffType == Teldalia.Common.Entities.AutoLogOffType.DateSetting)
                 {
                     int periodTimeout = 120;
                     

@@ -14,6 +14,8 @@ using Teldalia.Common.VideoSystem.Types;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 using Teldalia.Client.Shared.EventHandlers;
+using Teldalia.Client.Shared.Interfaces;
+using PTZCommand = Teldalia.Common.VideoSystem.Types.BasicTypes.PTZCommand;
 
 namespace Teldalia.Client.Shared
 {
@@ -23,7 +25,7 @@ namespace Teldalia.Client.Shared
     /// when one is given, and to the local engine otherwise. Sessions and devices are opened on the
     /// remote side first and then mirrored locally, the way SessionDataSource does it.
     /// </summary>
-    public class VideoManager : VideoManagerBase
+    public class VideoManager : VideoManagerBase, IVideoManager
     {
         #region Fields
 
@@ -89,6 +91,10 @@ namespace Teldalia.Client.Shared
         public event StorageConfigurationEventHandler StorageConfigurationReceived;
         public event AbsolutePTZCommandEventHandler AbsolutePTZCommandEvent;
         public event EventHandler<DeviceStatusChangedEventArgs> LocalDeviceStatusChanged;
+        public event StreamDisplayEventHandler BeforeDisplayStream;
+        public event BeforeStreamDisplayEventHandler PrepareDisplayStream;
+        public event DisplayZoomRateEventHandler DisplayZoomRateChanged;
+        public event StreamVideoDataEventHandler StreamVideoDataCaptured;
 
         #endregion
 
@@ -120,6 +126,7 @@ namespace Teldalia.Client.Shared
             onResultHandler = new VideoAdapterBase.OnAsyncResultHandler(Adapter_OnResult);
             localAdapter.OnFireEvent += onFireEventHandler;
             localAdapter.OnResult += onResultHandler;
+            localAdapter.OnStream += Adapter_OnStream;
 
             if (videoService != null)
             {
@@ -1415,6 +1422,324 @@ namespace Teldalia.Client.Shared
 
         #endregion
 
+        #region Display handler
+
+        // displayID -> session and device assigned to it
+        private Dictionary<int, KeyValuePair<int, int>> displayChannels = new Dictionary<int, KeyValuePair<int, int>>();
+        // displayID -> session it was opened for
+        private Dictionary<int, int> displaySessions = new Dictionary<int, int>();
+        // displayID -> digital zoom percent and centre
+        private Dictionary<int, KeyValuePair<int, System.Drawing.Point>> displayZooms = new Dictionary<int, KeyValuePair<int, System.Drawing.Point>>();
+        private Dictionary<VideoManagerBackgroundImage, System.Drawing.Image> pictures = new Dictionary<VideoManagerBackgroundImage, System.Drawing.Image>();
+        private int lastDisplayID = 0;
+
+        /// <summary>
+        /// Opens a display of the local engine on the window; it shows the given picture while it
+        /// has no video.
+        /// </summary>
+        public int OpenDisplay(int sessionID, IntPtr wndHandle, bool renderEvent, int imageFileID)
+        {
+            return OpenDisplay(sessionID, wndHandle, renderEvent, imageFileID, imageFileID, imageFileID);
+        }
+
+        public int OpenDisplay(int sessionID, IntPtr wndHandle, bool renderEvent, VideoManagerBackgroundImage closedImageFile, VideoManagerBackgroundImage noSignalImageFile, VideoManagerBackgroundImage hiddenImageFile)
+        {
+            return OpenDisplay(sessionID, wndHandle, renderEvent, (int)closedImageFile, (int)noSignalImageFile, (int)hiddenImageFile);
+        }
+
+        /// <summary>
+        /// Returns the display's ID, or 0 when the engine refused it.
+        /// </summary>
+        public int OpenDisplay(int sessionID, IntPtr wndHandle, bool renderEvent, int closedImageFile, int noSignalImageFile, int hiddenImageFile)
+        {
+            int displayID;
+            lock (lockObject) { displayID = ++lastDisplayID; }
+
+            if (!localDisplayService.OpenDisplay(displayID).Context.IsSucceed())
+                return 0;
+            localDisplayService.SetWindow(displayID, wndHandle);
+            localDisplayService.EnableRenderEvent(displayID, renderEvent);
+            localDisplayService.SetPicture(displayID, DisplayBackgroundImageType.Closed, closedImageFile);
+            localDisplayService.SetPicture(displayID, DisplayBackgroundImageType.NoSignal, noSignalImageFile);
+            localDisplayService.SetPicture(displayID, DisplayBackgroundImageType.Hidden, hiddenImageFile);
+            lock (lockObject) { displaySessions[displayID] = sessionID; }
+            return displayID;
+        }
+
+        public void CloseDisplay(int displayID)
+        {
+            localDisplayService.CloseDisplay(displayID);
+            lock (lockObject)
+            {
+                displaySessions.Remove(displayID);
+                displayChannels.Remove(displayID);
+                displayZooms.Remove(displayID);
+                pausedDisplays.Remove(displayID);
+            }
+        }
+
+        /// <summary>
+        /// Closes every display opened for the session.
+        /// </summary>
+        public void AllCloseDisplay(int sessionID)
+        {
+            List<int> displays = new List<int>();
+            lock (lockObject)
+            {
+                foreach (KeyValuePair<int, int> display in displaySessions)
+                    if (display.Value == sessionID) displays.Add(display.Key);
+            }
+            foreach (int displayID in displays)
+                CloseDisplay(displayID);
+        }
+
+        public void AssignChannelToDisplay(int sessionID, int displayID, int deviceID)
+        {
+            AssignChannelToDisplay(sessionID, displayID, deviceID, false);
+        }
+
+        /// <summary>
+        /// Shows the session's video of the device in the display (its channel 0); with
+        /// useOverlay the display also gets an overlay to draw on.
+        /// </summary>
+        public void AssignChannelToDisplay(int sessionID, int displayID, int deviceID, bool useOverlay)
+        {
+            localDisplayService.AssignChannel(displayID, 0, sessionID, deviceID);
+            if (useOverlay)
+            {
+                localDisplayService.CreateOverlay(displayID, 0);
+                localDisplayService.ShowOverlay(displayID, 0, true);
+            }
+            lock (lockObject) { displayChannels[displayID] = new KeyValuePair<int, int>(sessionID, deviceID); }
+        }
+
+        public void UnassignChannelFromDisplay(int displayID)
+        {
+            localDisplayService.UnassignChannel(displayID, 0);
+            lock (lockObject) { displayChannels.Remove(displayID); }
+        }
+
+        /// <summary>
+        /// Takes the session's video of the device off every display showing it.
+        /// </summary>
+        public void UnassignChannelFromDisplay(int sessionID, int deviceID)
+        {
+            List<int> displays = new List<int>();
+            lock (lockObject)
+            {
+                foreach (KeyValuePair<int, KeyValuePair<int, int>> channel in displayChannels)
+                    if (channel.Value.Key == sessionID && channel.Value.Value == deviceID) displays.Add(channel.Key);
+            }
+            foreach (int displayID in displays)
+                UnassignChannelFromDisplay(displayID);
+        }
+
+        /// <summary>
+        /// Switches the camera shown in the display to its first (High) or second (Low) stream, or
+        /// back to the automatic choice (Default).
+        /// </summary>
+        public bool ChangeVideoResolution(int displayID, StreamResolution resolution)
+        {
+            KeyValuePair<int, int> channel;
+            lock (lockObject)
+            {
+                if (!displayChannels.TryGetValue(displayID, out channel))
+                    return false;
+            }
+            int deviceID = channel.Value;
+            switch (resolution)
+            {
+                case StreamResolution.High: SelectVideoStream(deviceID, 0); break;
+                case StreamResolution.Low: SelectVideoStream(deviceID, 1); break;
+                default: ResetSelectVideoStream(deviceID); break;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Pictures larger than the screen are scaled down before a display shows them.
+        /// </summary>
+        public bool NeedResizeImageForDisplay(System.Drawing.Bitmap srcImage)
+        {
+            System.Drawing.Rectangle screen = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
+            return srcImage.Width > screen.Width || srcImage.Height > screen.Height;
+        }
+
+        public System.Drawing.Bitmap ResizeImageForDisplay(System.Drawing.Bitmap srcBitmap)
+        {
+            System.Drawing.Rectangle screen = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
+            double scale = Math.Min((double)screen.Width / srcBitmap.Width, (double)screen.Height / srcBitmap.Height);
+            if (scale >= 1)
+                return new System.Drawing.Bitmap(srcBitmap);
+            return new System.Drawing.Bitmap(srcBitmap, Math.Max(1, (int)(srcBitmap.Width * scale)), Math.Max(1, (int)(srcBitmap.Height * scale)));
+        }
+
+        /// <summary>
+        /// The picture the engine shows for the background (the same for Hidden and Normal).
+        /// </summary>
+        public System.Drawing.Image GetPicture(VideoManagerBackgroundImage type)
+        {
+            lock (lockObject)
+            {
+                System.Drawing.Image picture;
+                if (!pictures.TryGetValue(type, out picture))
+                {
+                    picture = new System.Drawing.Bitmap(320, 240);
+                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(picture))
+                        g.Clear(type == VideoManagerBackgroundImage.NoSignal ? System.Drawing.Color.DimGray : System.Drawing.Color.Black);
+                    pictures[type] = picture;
+                }
+                return picture;
+            }
+        }
+
+        public CommandResult ZoomToActualSize(int displayID, int channelNo)
+        {
+            return localDisplayService.ZoomToActualSize(displayID, channelNo);
+        }
+
+        public CommandResult ZoomToPercent(int displayID, int channelNo, int ZoomPercent)
+        {
+            return localDisplayService.ZoomToPercent(displayID, channelNo, ZoomPercent);
+        }
+
+        /// <summary>
+        /// The digital zoom last set on the display (100 when none).
+        /// </summary>
+        public int GetDigitalZoomPercent(int displayID)
+        {
+            lock (lockObject)
+            {
+                KeyValuePair<int, System.Drawing.Point> zoom;
+                return displayZooms.TryGetValue(displayID, out zoom) ? zoom.Key : 100;
+            }
+        }
+
+        public System.Drawing.Point GetDisplayZoomCenterPoint(int displayID)
+        {
+            lock (lockObject)
+            {
+                KeyValuePair<int, System.Drawing.Point> zoom;
+                return displayZooms.TryGetValue(displayID, out zoom) ? zoom.Value : System.Drawing.Point.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Gives the destination display the digital zoom of the source display.
+        /// </summary>
+        public void ChangeDigitalZoomTo(int srcDisplayID, int dstDisplayID)
+        {
+            KeyValuePair<int, System.Drawing.Point> zoom;
+            lock (lockObject)
+            {
+                if (!displayZooms.TryGetValue(srcDisplayID, out zoom))
+                    zoom = new KeyValuePair<int, System.Drawing.Point>(100, System.Drawing.Point.Empty);
+            }
+            if (zoom.Key == 100)
+                ResetDigitalZoom(dstDisplayID);
+            else
+                SetDigitalZoom(dstDisplayID, zoom.Key, zoom.Value.X, zoom.Value.Y);
+        }
+
+        public CommandResult SetCustomOSD(int displayID, int channelNo, OSDKind osdKind, CustomOSDProperty osdProperty)
+        {
+            return localDisplayService.SetCustomOSD(displayID, channelNo, osdKind, osdProperty);
+        }
+
+        public CommandResult ResetCustomOSD(int displayID, int channelNo)
+        {
+            return localDisplayService.ResetCustomOSD(displayID, channelNo);
+        }
+
+        public void EnableMetaRender(int displayID, bool enable, MetaRenderFlags flags)
+        {
+            localDisplayService.EnableMetaRender(displayID, 0, enable, flags);
+        }
+
+        /// <summary>
+        /// The engine's display events: the rendering of a frame, the moment before it, and a
+        /// changed zoom.
+        /// </summary>
+        private void OnDisplayEvent(int EventID, IVideoParameters InputParameters)
+        {
+            switch ((EventOfDisplay.EventIDs)EventID)
+            {
+                case EventOfDisplay.EventIDs.RenderDisplay:
+                    if (BeforeDisplayStream != null)
+                        BeforeDisplayStream(this, new StreamDisplayEventArgs(new EventOfDisplay.RenderDisplay(InputParameters), DateTime.Now));
+                    break;
+                case EventOfDisplay.EventIDs.BeforeRenderDisplay:
+                    if (PrepareDisplayStream != null)
+                        PrepareDisplayStream(this, new BeforeStreamDisplayEventArgs(new EventOfDisplay.BeforeRenderDisplay(InputParameters)));
+                    break;
+                case EventOfDisplay.EventIDs.ZoomRateChanged:
+                    if (DisplayZoomRateChanged != null)
+                        DisplayZoomRateChanged(this, new DisplayZoomRateEventArgs(new EventOfDisplay.ZoomRateChanged(InputParameters)));
+                    break;
+            }
+        }
+
+        #endregion
+
+        #region Stream capture
+
+        /// <summary>
+        /// The last frame of the session's device as a 24-bit bitmap, or null.
+        /// </summary>
+        public System.Drawing.Bitmap CaptureToBitmap(int sessionID, int deviceID)
+        {
+            StreamInformation info = new StreamInformation();
+            if (!localStreamService.GetStreamInformation(sessionID, deviceID, ref info).Context.IsSucceed() || info.Width <= 0 || info.Height <= 0)
+                return null;
+            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(info.Width, info.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            if (localStreamService.CaptureToBitmap(sessionID, deviceID, bitmap).Context.IsSucceed())
+                return bitmap;
+            bitmap.Dispose();
+            return null;
+        }
+
+        public bool CaptureToGCHandle(Int32 SessionID, Int32 DeviceID, Int32 ColorFormat, ref Int32 SourceWidth, ref Int32 SourceHeight, out System.Runtime.InteropServices.GCHandle gcHandle)
+        {
+            return localStreamService.CaptureToGCHandle(SessionID, DeviceID, ColorFormat, ref SourceWidth, ref SourceHeight, out gcHandle).Context.IsSucceed();
+        }
+
+        /// <summary>
+        /// Captures at the stream's own size.
+        /// </summary>
+        public bool CaptureToGCHandle(Int32 SessionID, Int32 DeviceID, Int32 ColorFormat, out System.Runtime.InteropServices.GCHandle gcHandle)
+        {
+            StreamInformation info = new StreamInformation();
+            localStreamService.GetStreamInformation(SessionID, DeviceID, ref info);
+            int width = info.Width;
+            int height = info.Height;
+            return CaptureToGCHandle(SessionID, DeviceID, ColorFormat, ref width, ref height, out gcHandle);
+        }
+
+        public bool CaptureToGCHandle(Int32 SessionID, Device device, Int32 ColorFormat, out System.Runtime.InteropServices.GCHandle gcHandle)
+        {
+            return CaptureToGCHandle(SessionID, device.DeviceID, ColorFormat, out gcHandle);
+        }
+
+        /// <summary>
+        /// The stream time of the session's device, or null when the engine has no stream of it.
+        /// </summary>
+        public VideoInformation GetVideoInformation(int sessionID, int deviceID)
+        {
+            StreamInformation info = new StreamInformation();
+            if (!localStreamService.GetStreamInformation(sessionID, deviceID, ref info).Context.IsSucceed())
+                return null;
+            return new VideoInformation(info.StreamTime);
+        }
+
+        private void Adapter_OnStream(int ProxyID, int SessionID, int DeviceID, int Width, int Height, string StreamTime, int StreamType, int StreamSize, IntPtr StreamData, PlayCommand PlayCommand)
+        {
+            StreamVideoDataEventHandler handler = StreamVideoDataCaptured;
+            if (handler != null)
+                handler(this, new StreamVideoDataEventArgs(this, SessionID, DeviceID, Width, Height, StringToDateTime(StreamTime), StreamType, StreamSize, StreamData, PlayCommand));
+        }
+
+        #endregion
+
         #region Device streams and recording
 
         public DeviceVideoStreams QueryVideoStreams(int deviceID)
@@ -1539,6 +1864,11 @@ namespace Teldalia.Client.Shared
             if (ServiceID == CoreServiceDevice.ServiceID)
             {
                 OnDeviceEvent(EventID, InputParameters);
+                return;
+            }
+            if (ServiceID == CoreServiceDisplay.ServiceID)
+            {
+                OnDisplayEvent(EventID, InputParameters);
                 return;
             }
             if (ServiceID != CoreServiceStreaming.ServiceID) return;
@@ -1781,6 +2111,7 @@ namespace Teldalia.Client.Shared
 
                 VideoAdapterCOM.Instance.OnFireEvent -= onFireEventHandler;
                 VideoAdapterCOM.Instance.OnResult -= onResultHandler;
+                VideoAdapterCOM.Instance.OnStream -= Adapter_OnStream;
                 if (remoteVideoAdapter != null)
                 {
                     remoteVideoAdapter.OnFireEvent -= onFireEventHandler;

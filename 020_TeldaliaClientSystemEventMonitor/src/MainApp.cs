@@ -130,7 +130,7 @@ namespace Teldalia.Client.SystemEventMonitor
             Utilities.SetCenterLocation(frm as Form,
                 Settings.Default.UseStartUpMonitor
                         ? ClientSettings.Login_StartUpMonitor
-                        : ClientSettings.Login_Default);
+                        : 1);
            
             return frm;
         }

@@ -291,6 +291,13 @@ namespace DevExpress.XtraTreeList
         int updating;
         Control activeEditor;
 
+        // DevExpress's border styles; NoBorder shows none, the others the single border.
+        public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle
+        {
+            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder : DevExpress.XtraEditors.Controls.BorderStyles.Default; }
+            set { base.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
+
         public TreeList()
         {
             HideSelection = false;

@@ -5,6 +5,8 @@ using Teldalia.Common.Client;
 
 namespace Teldalia.Client.Shared.EventHandlers
 {
+    public delegate void ViewListChangedEventHandler(object sender, ViewListChangedEventArgs e);
+
     /// <summary>
     /// EventArgs class that contains user data list information after a data list changed (inserted,deleted,etc.)
     /// </summary>

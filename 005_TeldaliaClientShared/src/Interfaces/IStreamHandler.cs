@@ -7,16 +7,11 @@ using Teldalia.Common.VideoSystem.Services;
 
 using Teldalia.Common.VideoSystem;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
-using Teldalia.Common.VideoSystem.ObjectModel;
 
-using Teldalia.Common.GraphicsEntities;
-using Teldalia.Common.Services;
 
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.EventHandlers;
 
-using Emgu.CV;
-using Emgu.CV.Structure;
 
 namespace Teldalia.Client.Shared.Interfaces
 {

@@ -26,6 +26,8 @@ namespace Teldalia.Common.Client
 		SmartPolice,
 		Gis,
 		ArchiveWatchdog,
+		FAI,
+		ClientSms,
 		/// <summary>
 		/// Mobile and ExternalClient have fixed values. New members added after SimpleViewer
 		/// continue from 21.

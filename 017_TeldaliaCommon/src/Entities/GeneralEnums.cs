@@ -288,6 +288,8 @@ namespace Teldalia.Common.Entities
         ICO = 5,
         MPG = 6,
         HTML = 7,
+        EXE = 8,
+        XLS = 9,
         DSK = 10,
         WAV = 100
 

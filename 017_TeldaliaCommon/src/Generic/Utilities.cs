@@ -926,14 +926,14 @@ namespace Teldalia.Common.Generic
 			return bounds;
 		}
 
-		public static void SetCenterLocation(Form form, int monitorIndex)
+		public static void SetCenterLocation(this Form form, int monitorIndex)
 		{
 			Rectangle bounds = GetMonitorBounds(monitorIndex);
 			form.StartPosition = FormStartPosition.Manual;
 			form.Location = new Point(bounds.X + (bounds.Width - form.Width) / 2, bounds.Y + (bounds.Height - form.Height) / 2);
 		}
 
-		public static int GetScreenNumber(Control control)
+		public static int GetScreenNumber(this Control control)
 		{
 			Screen current = Screen.FromControl(control);
 			int index = 0;

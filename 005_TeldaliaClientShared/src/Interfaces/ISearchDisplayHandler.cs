@@ -1,0 +1,9 @@
+namespace Teldalia.Client.Shared.Interfaces
+{
+    /// <summary>
+    /// The display calls of recorded video.
+    /// </summary>
+    public interface ISearchDisplayHandler : IDisplayHandler
+    {
+    }
+}
