@@ -1,0 +1,39 @@
+using System;
+using Teldalia.Client.Shared;
+using Teldalia.Common.Client;
+using Teldalia.Tests.MediaControlServer;
+using Teldalia.Tests.StorageServer;
+using Xunit;
+
+namespace Teldalia.Tests.Client
+{
+    // The Media Control Server of the client tests, started (as McsServerFixture does) once the
+    // sample storage server with its devices is in the database, so that the server loads it.
+    public class ClientServerFixture : IDisposable
+    {
+        public readonly McsServerFixture Mcs;
+
+        public ClientServerFixture()
+        {
+            SampleRows.Load(SsServerFixture.RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql"));
+            Mcs = new McsServerFixture();
+        }
+
+        // A client connection as ClientApplicationBase opens it from session arguments.
+        public BRANELORConnection Connect(ClientApplicationType appType)
+        {
+            return BRANELORConnection.GetBRANELORConnection(appType, McsServerFixture.Host, McsServerFixture.Port,
+                McsServerFixture.AdminName, "", McsServerFixture.PasswordHash(""), false);
+        }
+
+        public void Dispose()
+        {
+            Mcs.Dispose();
+        }
+    }
+
+    [CollectionDefinition("Client")]
+    public class ClientCollection : ICollectionFixture<ClientServerFixture>
+    {
+    }
+}
