@@ -13,10 +13,10 @@ using System.Threading;
 
 namespace TeldaliaCoreLibrary
 {
-    public class TeldaliaCoreClass
+    public partial class TeldaliaCoreClass
     {
         // service IDs and command IDs as the adapters send them
-        const int Core = 0, Device = 1, Streaming = 2, FileSystem = 4, Server = 6;
+        const int Core = 0, Device = 1, Streaming = 2, FileSystem = 4, Display = 5, Server = 6;
         const int EnableEvent = 4, LogonToLocalSystem = 9;
         const int ReadDSIFiles = 101, AddDSIFile = 102, GetSupportedDeviceModelCount = 103;
         const int CreateSource = 201, DeleteSource = 202, StartSource = 203, StopSource = 204,
@@ -24,7 +24,7 @@ namespace TeldaliaCoreLibrary
                   RunHealthCheck = 231, CreateDevice = 301, DeleteDevice = 302, MapDevice = 303, DeleteAllDevices = 304, ControlOutput = 401, StartTalkListen = 601, StopTalkListen = 602,
                   SetProperty = 1001, GetProperty = 1002;
         const int OpenSession = 101, CloseSession = 102, StartVideo = 201, StopVideo = 202,
-                  SeekTime = 301, PlayFWD = 311, StopPlay = 313, SetSpeed = 320;
+                  SeekTime = 301, PlayFWD = 311, StopPlay = 313, SetSpeed = 320, CaptureToFile = 512;
         const int OpenFileSystem = 101, CloseFileSystem = 102, LoadFileSystem = 103, AddStorage = 104, DeleteStorage = 105,
                   AddFileSystemDevice = 108, DeleteFileSystemDevice = 109,
                   SetStorageOption = 122, OpenRecorder = 201, CloseRecorder = 202,
@@ -141,6 +141,7 @@ namespace TeldaliaCoreLibrary
                     case Streaming: return StreamingCommand(Command, input, output);
                     case FileSystem: return FileSystemCommand(Command, input, output);
                     case Server: return ServerCommand(Command, input, output);
+                    case Display: return DisplayCommand(Command, input, output);
                 }
                 return 0;
             }
@@ -383,6 +384,8 @@ namespace TeldaliaCoreLibrary
                 return _sessions.Remove(id) ? 0 : -1;
             if (command == SetProperty || command == GetProperty)
                 return Property(command, Streaming, input, output);
+            if (command == CaptureToFile)
+                return CaptureFrame(id, input.GetAsInteger("DeviceID"), input.GetAsString("Filename"), input.GetAsInteger("PictureType")) ? 0 : -1;
             if (command != StartVideo && command != StopVideo && command != SeekTime && command != PlayFWD
                 && command != StopPlay && command != SetSpeed)
                 return 0;
@@ -471,6 +474,7 @@ namespace TeldaliaCoreLibrary
             {
                 DateTime time = (DateTime)frame[2];
                 for (int i = 0; i < data.Length; i++) data[i] = (byte)(time.Ticks / TimeSpan.TicksPerSecond);
+                ShowFrame((int)frame[0], (int)frame[1], FrameWidth, FrameHeight, data);
                 GCHandle pin = GCHandle.Alloc(data, GCHandleType.Pinned);
                 try
                 {
