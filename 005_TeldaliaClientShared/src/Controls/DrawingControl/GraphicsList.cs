@@ -100,7 +100,7 @@ namespace Teldalia.Client.Shared.Controls.DrawingControl
             XmlElement objectNode = (XmlElement)childNodeList.Item(0);
             string typeName = objectNode.GetAttribute(entryType);
             // Loop through and create the new objects
-            string typePrefix = "DrawTools.Draw";
+            string typePrefix = typeof(DrawObject).Namespace + ".Draw";
             // The type is resolved from this prefix plus the Type attribute, searched in the
             // executing assembly only.
             string typeString = typePrefix + typeName;
