@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Teldalia.Common.Client.Interfaces;
 using Teldalia.Common.Entities;
 using Teldalia.SharedResources;
 using Teldalia.Common.Generic;

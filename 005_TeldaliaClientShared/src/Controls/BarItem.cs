@@ -12,9 +12,6 @@ namespace Teldalia.Client.Shared.Controls
     Finally = 6
     };
 
-    public delegate void ChangedSeekTimeHandler(
-       TileForPreview tile);
-
     /// <summary>
     /// levelUp tells whether to move up a preview level.
     /// </summary>

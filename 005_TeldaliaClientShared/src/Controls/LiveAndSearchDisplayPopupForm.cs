@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using Teldalia.Client.Shared.Localization;
 using DevExpress.Tutorials;
 using System.Data.SqlClient;
 using DevExpress.Data.Filtering;

@@ -8,8 +8,6 @@ using Teldalia.Client.Shared;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Client;
-using Teldalia.Common.EventArguments;
-using Teldalia.Common.Common;
 
 namespace Teldalia.Client.Shared.Controls
 {

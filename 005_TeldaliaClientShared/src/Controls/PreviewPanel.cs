@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Teldalia.Client.Shared.Forms;
-using Teldalia.Client.Shared.Events;
 using Teldalia.Client.Shared.Interfaces.PresentationModel;
 using Teldalia.Common.Entities;
 

@@ -5,8 +5,6 @@ using System.Windows;
 using Teldalia.Common.Generic;
 using System.Drawing;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Server;
-using Teldalia.Common.Functions;
 using System.Windows.Forms;
 
 namespace Teldalia.Client.Shared.Controls.ArchiveControl

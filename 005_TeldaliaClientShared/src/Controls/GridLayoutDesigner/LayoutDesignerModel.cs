@@ -1,7 +1,6 @@
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Exceptions;
-using Teldalia.Common.Utilities;
 
 namespace Teldalia.Client.Shared.Controls.GridLayoutDesigner
 {

@@ -1,4 +1,4 @@
-using Teldalia.Client.Shared.Controls.ScheduleViewControl.Cells;
+using Teldalia.Client.Shared.Controls.HorzBarControl.Cells;
 using System;
 
 namespace Teldalia.Client.Shared.Controls.ScheduleViewControl

@@ -10,9 +10,6 @@ using DevExpress.Utils;
 using DevExpress.Utils.Paint;
 
 using System.Drawing.Drawing2D;
-using Teldalia.Client.Client.Shared.Resources;
-using Teldalia.Client.Client.Shared.Resources.Colors;
-using Teldalia.Client.Client.Shared.Resources.Icons;
 
 #endregion
 
