@@ -19,6 +19,8 @@ namespace DevExpress.XtraBars.Ribbon
     {
         public RibbonControl Ribbon { get; set; }
         public RibbonStatusBar StatusBar { get; set; }
+        // Glass frames are a Windows Aero look; the value is only held.
+        public DefaultBoolean AllowFormGlass { get; set; }
     }
 
     public class RibbonPageGroup : Component

@@ -135,7 +135,9 @@ namespace DevExpress.XtraEditors
     // A push button that stays down; buttons of one GroupIndex act like radio buttons.
     public class CheckButton : CheckBox
     {
-        public CheckButton() { Appearance = System.Windows.Forms.Appearance.Button; }
+        readonly AppearanceObject appearance = new AppearanceObject();
+        public CheckButton() { base.Appearance = System.Windows.Forms.Appearance.Button; }
+        public new AppearanceObject Appearance { get { return appearance; } }
         public int GroupIndex { get; set; }
 
         protected override void OnCheckedChanged(EventArgs e)
@@ -191,6 +193,8 @@ namespace DevExpress.XtraEditors
         public new SplitGroupPanel Panel2 { get { return panel2; } }
         public AppearanceObject Appearance { get { return appearance; } }
         public AppearanceObject AppearanceCaption { get { return appearanceCaption; } }
+        readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
+        public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
 
         public new BorderStyles BorderStyle
         {

@@ -107,6 +107,7 @@ namespace DevExpress.XtraTab
     {
         readonly XtraTabPageCollection pages;
         readonly AppearanceCollection appearancePage = new AppearanceCollection();
+        readonly AppearanceObject appearance = new AppearanceObject();
         readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
         XtraTabPage selected;
         DefaultBoolean showTabHeader = DefaultBoolean.Default;
@@ -117,6 +118,8 @@ namespace DevExpress.XtraTab
 
         public new XtraTabPageCollection TabPages { get { return pages; } }
         public AppearanceCollection AppearancePage { get { return appearancePage; } }
+        // The control's appearance object; the tab control's own appearance (tabs or buttons) is set by ShowTabHeader.
+        public new AppearanceObject Appearance { get { return appearance; } }
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
@@ -130,8 +133,8 @@ namespace DevExpress.XtraTab
             set
             {
                 showTabHeader = value;
-                if (value == DefaultBoolean.False) { Appearance = TabAppearance.FlatButtons; ItemSize = new Size(0, 1); SizeMode = TabSizeMode.Fixed; }
-                else { Appearance = TabAppearance.Normal; SizeMode = TabSizeMode.Normal; }
+                if (value == DefaultBoolean.False) { base.Appearance = TabAppearance.FlatButtons; ItemSize = new Size(0, 1); SizeMode = TabSizeMode.Fixed; }
+                else { base.Appearance = TabAppearance.Normal; SizeMode = TabSizeMode.Normal; }
             }
         }
 

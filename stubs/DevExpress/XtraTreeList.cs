@@ -33,6 +33,8 @@ namespace DevExpress.XtraTreeList
         public bool ShowFocusedFrame { get; set; }
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
+        public bool AutoWidth { get; set; }
+        public bool AutoCalcPreviewLineCount { get; set; }
         internal TreeList Owner { get; set; }
         public bool ShowCheckBoxes { get { return Owner.CheckBoxes; } set { Owner.CheckBoxes = value; } }
     }
@@ -44,6 +46,21 @@ namespace DevExpress.XtraTreeList
         public bool AllowExpandOnDblClick { get; set; }
         public bool PopulateServiceColumns { get; set; }
         public bool ResizeNodes { get; set; }
+        public bool ImmediateEditor { get; set; }
+        public bool AutoSelectAllInEditor { get; set; }
+        public bool AutoNodeHeight { get; set; }
+        public bool KeepSelectedOnClick { get; set; }
+        public bool CloseEditorOnLostFocus { get; set; }
+        public bool AutoChangeParent { get; set; }
+        public bool AutoFocusNewNode { get; set; }
+        public bool AutoMoveRowFocus { get; set; }
+        public bool ExpandNodeOnDrag { get; set; }
+        public bool AutoPopulateColumns { get; set; }
+        public bool UseTabKey { get; set; }
+        public bool MoveOnEdit { get; set; }
+        internal TreeList Owner { get; set; }
+        // The nodes' tool tips are the tree view's.
+        public bool ShowToolTips { get { return Owner.ShowNodeToolTips; } set { Owner.ShowNodeToolTips = value; } }
     }
 
     public class TreeListOptionsSelection
@@ -58,6 +75,7 @@ namespace DevExpress.XtraTreeList
     {
         public bool EnableColumnMenu { get; set; }
         public bool EnableFooterMenu { get; set; }
+        public bool ShowAutoFilterRowItem { get; set; }
     }
 
     public class TreeListColumnCollection : Collection<TreeListColumn>
@@ -299,6 +317,7 @@ namespace DevExpress.XtraTreeList
             columns.TreeList = this;
             selection.TreeList = this;
             optionsView.Owner = this;
+            optionsBehavior.Owner = this;
         }
 
         public TreeListColumnCollection Columns { get { return columns; } }
@@ -312,9 +331,19 @@ namespace DevExpress.XtraTreeList
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
         public DevExpress.XtraBars.RepositoryItemCollection RepositoryItems { get { return repositoryItems; } }
         public DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection FormatConditions { get { return formatConditions; } }
-        // Records nest by these fields when they have them, as the tree list does by default.
-        const string KeyFieldName = "ID";
-        const string ParentFieldName = "ParentID";
+        // Records nest by these fields when they have them; "ID" and "ParentID" by default, as the tree list has them.
+        string keyFieldName = "ID";
+        string parentFieldName = "ParentID";
+        public string KeyFieldName { get { return keyFieldName; } set { keyFieldName = value; } }
+        public string ParentFieldName { get { return parentFieldName; } set { parentFieldName = value; } }
+        public int VisibleColumnCount { get { return VisibleColumns.Count; } }
+
+        // The tree list's border kinds over the tree view's three.
+        public new BorderStyles BorderStyle
+        {
+            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : base.BorderStyle == System.Windows.Forms.BorderStyle.FixedSingle ? BorderStyles.Simple : BorderStyles.Default; }
+            set { base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Simple || value == BorderStyles.Flat || value == BorderStyles.HotFlat || value == BorderStyles.UltraFlat ? System.Windows.Forms.BorderStyle.FixedSingle : System.Windows.Forms.BorderStyle.Fixed3D; }
+        }
         public TreeListColumn FocusedColumn { get; set; }
         public Control ActiveEditor { get { return activeEditor; } }
         public DevExpress.XtraTreeList.ViewInfo.TreeListViewInfo ViewInfo { get { return new DevExpress.XtraTreeList.ViewInfo.TreeListViewInfo(this); } }
@@ -455,7 +484,7 @@ namespace DevExpress.XtraTreeList
         public void InvalidateNodes() { RefreshTexts(); Invalidate(); }
         public void InvalidateCell(TreeListNode node, TreeListColumn column) { InvalidateNode(node); }
         public void ForceInitialize() { CreateControl(); }
-        public void ClearSorting() { foreach (TreeListColumn c in columns) c.SortOrder = DevExpress.Data.ColumnSortOrder.None; }
+        public void ClearSorting() { foreach (TreeListColumn c in columns) c.SortOrder = SortOrder.None; }
         public void BestFitColumns() { BestFitColumns(false); }
         public void BestFitColumns(bool applyAutoWidth) { foreach (TreeListColumn c in columns) c.Width = Math.Max(c.MinWidth, 75); RefreshTexts(); }
         public void EndCurrentEdit() { PostEditor(); }
@@ -947,7 +976,7 @@ namespace DevExpress.XtraTreeList.Columns
         public object Tag { get; set; }
         public int MinWidth { get; set; }
         public RepositoryItem ColumnEdit { get; set; }
-        public DevExpress.Data.ColumnSortOrder SortOrder { get; set; }
+        public SortOrder SortOrder { get; set; }
         public DevExpress.XtraTreeList.Data.UnboundColumnType UnboundType { get; set; }
         public TreeListOptionsColumn OptionsColumn { get { return optionsColumn; } }
         public AppearanceObject AppearanceCell { get { return appearanceCell; } }
