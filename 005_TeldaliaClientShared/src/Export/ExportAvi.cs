@@ -6,11 +6,9 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 using Teldalia.Client.Shared.Export.AVI;
-using Teldalia.Client.Shared.Export.AVI.DirectShowLib;
 
 using Teldalia.Common.Generic;
 
-using Teldalia.Client.Shared.Vnc;
 
 namespace Teldalia.Client.Shared.Export
 {

@@ -3,18 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace Teldalia.Client.Shared.Export
 {
-    /// <summary>
-    /// Field order and layout match the Win32 RECT: left, top, right and bottom as 32-bit integers.
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential)]
-    struct RECT
-    {
-        public int Left;             
-        public int Top;             
-        public int Right;            
-        public int Bottom;           
-    }
-
     class User32
     {
         [ DllImport( "user32.dll" ) ] 		
