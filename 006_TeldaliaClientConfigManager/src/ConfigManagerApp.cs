@@ -48,7 +48,7 @@ namespace Teldalia.Client.ConfigManager
             // the full ex.ToString() goes into the details.
             if ( ex != null )
             {
-                CustomMessageBoxOptions msgOptions = new CustomMessageBoxOptions(null, ex.Message, true, ex.ToString(), "Error", PageButtonsType.Ok, MessageBoxIcon.Error, false, ex.ToString(), 0, CustomDialogResult.None, true, true);
+                CustomMessageBoxOptions msgOptions = new CustomMessageBoxOptions(null, ex.Message, true, ex.ToString(), "Error", PageButtonsType.OK, MessageBoxIcon.Error, false, ex.ToString(), 0, CustomDialogResult.None, true, true);
 
                 CustomMessageBox.Show(msgOptions);
             }

@@ -1062,7 +1062,7 @@ namespace Teldalia.Client.RemoteClient
 				CustomMessageBox.Hide("DB_CONNECTION_RESTORED");
 				CustomDialogResult result = CustomMessageBox.Show(new CustomMessageBoxOptions(MainWindows[0] as IWin32Window, 
 					Properties.Resources.DBConnectionLostWithBRANELOR, false, string.Empty, Properties.Resources.ConnectionLost, 
-                    PageButtonsType.Retry_Cancel, MessageBoxIcon.Error, false, "DB_CONNECTION_LOST", 60, CustomDialogResult.Retry, false));
+                    PageButtonsType.RetryCancel, MessageBoxIcon.Error, false, "DB_CONNECTION_LOST", 60, CustomDialogResult.Retry, false));
                 if (result == CustomDialogResult.Cancel)
                 {
                     LogOff();
@@ -1093,7 +1093,7 @@ namespace Teldalia.Client.RemoteClient
 					if (!CustomMessageBox.IsShowing("TRIAL_LICENSE_EXPIRED"))
 					{
 						CustomDialogResult result = CustomMessageBox.Show(new CustomMessageBoxOptions(MainWindows[0] as IWin32Window,
-							Properties.Resources.ExpiredTrialLicense, false, string.Empty, Properties.Resources.LicenseRestriction, PageButtonsType.Yes_No, MessageBoxIcon.Warning, false, 
+							Properties.Resources.ExpiredTrialLicense, false, string.Empty, Properties.Resources.LicenseRestriction, PageButtonsType.YesNo, MessageBoxIcon.Warning, false, 
 							"TRIAL_LICENSE_EXPIRED", 300, CustomDialogResult.Yes, false));
 
 						if (result == CustomDialogResult.Yes)

@@ -89,10 +89,10 @@ namespace Teldalia.Client.SystemEventMonitor
                     var optionsError = new CustomMessageBoxOptions(null, 
                     ex.Message, true, 
                     ex.ToString(), "Error",
-                    PageButtonsType.OkOnly, 
+                    PageButtonsType.OK, 
                     MessageBoxIcon.Error, 
                     false, ex.ToString(), 0, 
-                    CustomDialogResult.Ok, true, true );
+                    CustomDialogResult.OK, true, true );
                 CustomMessageBox.Show(optionsError);
             }
 

@@ -435,22 +435,22 @@ namespace Teldalia.Client.SystemEventMonitor
                 CustomMessageBox.Hide("DB_CONNECTION_RESTORED");
 
                 // Expects at least one main window; the arguments set a 60 second timeout that
-                // falls back to LogOut.
+                // falls back to LogOff.
                 CustomDialogResult cdRet = CustomMessageBox.Show(new CustomMessageBoxOptions(mainWindows[0] as IWin32Window,
                     Teldalia.SharedResources.SharedResources.DBConnectionLostWithBRANELOR,
                     false,
                     string.Empty,
                     Teldalia.SharedResources.SharedResources.ConnectionLost,
-                    PageButtonsType.OkLoggingOut,
+                    PageButtonsType.LogOff,
                     MessageBoxIcon.Error,
                     false,
                     "DB_CONNECTION_LOST",
                     60,
-                    CustomDialogResult.LogOut,
+                    CustomDialogResult.LogOff,
                     false));
 
-                // LogOff runs only on a LogIn result.
-                if (cdRet == CustomDialogResult.LogIn)
+                // LogOff runs on a LogOff result (the button or the timeout).
+                if (cdRet == CustomDialogResult.LogOff)
                     LogOff();
             }
         }
@@ -468,7 +468,7 @@ namespace Teldalia.Client.SystemEventMonitor
                     false,
                     string.Empty,
                     Teldalia.SharedResources.SharedResources.ConnectionRestored,
-                    PageButtonsType.OkOnly,
+                    PageButtonsType.OK,
                     MessageBoxIcon.Information,
                     false,
                     "DB_CONNECTION_RESTORED",
@@ -496,7 +496,7 @@ namespace Teldalia.Client.SystemEventMonitor
                         false,
                         string.Empty,
                         Teldalia.SharedResources.SharedResources.LicenseRestriction,
-                        PageButtonsType.OkOnly,
+                        PageButtonsType.OK,
                         MessageBoxIcon.Warning,
                         false,
                         "TRIAL_LICENSE_EXPIRED",

@@ -39,5 +39,6 @@ namespace Teldalia.Client.Shared.Pages
         YesNoCancel = PageButton.Yes | PageButton.No | PageButton.Cancel,
         YesNo = PageButton.Yes | PageButton.No,
         Cancel = PageButton.Cancel,
+        Apply = PageButton.Apply,
     }
 }

@@ -51,11 +51,11 @@ namespace Teldalia.Client.Shared.Pages
 
         public void EnableButton(PageButton button, bool enable)
         {
-            TeldaliaButton b = FindButton(button);
+            TeldaliaButton b = GetButton(button);
             if (b != null) b.Enabled = enable;
         }
 
-        TeldaliaButton FindButton(PageButton button)
+        public TeldaliaButton GetButton(PageButton button)
         {
             foreach (Control c in Controls)
                 if (c is TeldaliaButton && (PageButton)c.Tag == button) return (TeldaliaButton)c;
@@ -113,8 +113,8 @@ namespace Teldalia.Client.Shared.Pages
         {
             if (UseKeyStroke && (keyData == Keys.Enter || keyData == Keys.Escape))
             {
-                TeldaliaButton b = keyData == Keys.Enter ? (FindButton(PageButton.OK) ?? FindButton(PageButton.Yes))
-                    : (FindButton(PageButton.Cancel) ?? FindButton(PageButton.No));
+                TeldaliaButton b = keyData == Keys.Enter ? (GetButton(PageButton.OK) ?? GetButton(PageButton.Yes))
+                    : (GetButton(PageButton.Cancel) ?? GetButton(PageButton.No));
                 if (b != null && b.Enabled) { b.PerformClick(); return true; }
             }
             return base.ProcessDialogKey(keyData);

@@ -212,7 +212,7 @@ namespace Teldalia.Client.ConfigManager.Forms
 		{
 			// The typed values are copied into the user before IsSaveOK so that validation sees
 			// them; a failed check leaves the dialog open with the error label shown.
-			if(e.ClickedButtonType == PageButton.Update)
+			if(e.ClickedButtonType == PageButton.OK)
 			{
 				this.PresentationModel.SelectedUser.Password = this.txtNewPassword.Text;
 				this.PresentationModel.SelectedUser.ConfirmPassword = this.txtConfirmPassword.Text;
@@ -279,7 +279,7 @@ namespace Teldalia.Client.ConfigManager.Forms
 			this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
 			this.tableLayoutPanel1.SetColumnSpan(this.pageButtons1, 4);
 			this.pageButtons1.Name = "pageButtons1";
-			this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Ok_Cancel;
+			this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.OKCancel;
 			this.pageButtons1.ShowHorzBar = true;
 			this.pageButtons1.UseKeyStroke = true;
 			this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);

@@ -254,7 +254,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
             this.pageButtons2.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons2, "pageButtons2");
             this.pageButtons2.Name = "pageButtons2";
-            this.pageButtons2.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.OkApplyCancel;
+            this.pageButtons2.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.OKCancelApply;
             this.pageButtons2.ShowHorzBar = true;
             this.pageButtons2.UseKeyStroke = true;
             this.pageButtons2.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);

@@ -200,7 +200,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
                 return;
             }
-            this.pageButtons2.EnableButton(PageButton.Ok, enableOK);
+            this.pageButtons2.EnableButton(PageButton.OK, enableOK);
             this.pageButtons2.EnableButton(PageButton.Apply, enableApply);
             this.pageButtons2.EnableButton(PageButton.Cancel, enableCancel);
         }
@@ -436,7 +436,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
                 // DialogResult is set after SaveOk, even when SaveOk returned early on the user
                 // page. Setting it on a modal form closes the dialog in that case too.
-                case Teldalia.Client.Shared.Pages.PageButton.Ok:
+                case Teldalia.Client.Shared.Pages.PageButton.OK:
                     this.SaveOk();
                     this.DialogResult = DialogResult.OK;
                     break;

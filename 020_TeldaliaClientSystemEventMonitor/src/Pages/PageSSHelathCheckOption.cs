@@ -820,8 +820,8 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
             this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons1, "pageButtons1");
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = ((Teldalia.Client.Shared.Pages.PageButtonsType)(((Teldalia.Client.Shared.Pages.PageButtonsType.Revert | Teldalia.Client.Shared.Pages.PageButtonsType.Apply) 
-            | Teldalia.Client.Shared.Pages.PageButtonsType.Exit)));
+            this.pageButtons1.PageButtonsType = ((Teldalia.Client.Shared.Pages.PageButtonsType)(((Teldalia.Client.Shared.Pages.PageButtonsType.Cancel | Teldalia.Client.Shared.Pages.PageButtonsType.Apply) 
+            | Teldalia.Client.Shared.Pages.PageButtonsType.Cancel)));
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);

@@ -114,7 +114,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
 			switch (e.ClickedButtonType)
 			{
-				case PageButton.Ok:
+				case PageButton.OK:
 					__parent.DialogResult = System.Windows.Forms.DialogResult.OK;
 					break;
 				case PageButton.Cancel:

@@ -289,7 +289,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             switch (e.ClickedButtonType)
             {
-                case Shared.Pages.PageButton.Ok:                    
+                case Shared.Pages.PageButton.OK:                    
                     if (!IsSaveOK()) return;
                     Event pEvent = new Event();
                     pEvent.SetRelatedEntity(SelectedOwner); 

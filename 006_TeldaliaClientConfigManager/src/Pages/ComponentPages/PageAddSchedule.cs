@@ -139,7 +139,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 		{
 			switch (e.ClickedButtonType)
 			{
-				case PageButton.Save:
+				case PageButton.Apply:
 					{
 						IPopupForm popupForm = FindForm() as IPopupForm;
 

@@ -65,8 +65,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             else
             {
-                pageButtons1.EnableButton(PageButton.BUTTON_APPLY, enableApply);
-                pageButtons1.EnableButton(PageButton.BUTTON_CANCEL, enableCancel);
+                pageButtons1.EnableButton(PageButton.Apply, enableApply);
+                pageButtons1.EnableButton(PageButton.Cancel, enableCancel);
             }
         }
         private void SaveChanges() {
@@ -216,7 +216,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.BUTTON_APPLY:
+                case PageButton.Apply:
                     // When validation fails the change stays pending and the buttons keep their
                     // state.
                     if (!PresentationModel.IsSaveOK())
@@ -226,7 +226,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     SaveChanges();
                     break;
 
-                case PageButton.BUTTON_CANCEL:
+                case PageButton.Cancel:
                     CancelChanges();
                     break;
             }

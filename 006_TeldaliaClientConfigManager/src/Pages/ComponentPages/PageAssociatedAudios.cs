@@ -462,7 +462,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             else
             {
-                this.pageButtons1.EnableButton(PageButton.Homing, enableApply);
+                this.pageButtons1.EnableButton(PageButton.Apply, enableApply);
                 this.pageButtons1.EnableButton(PageButton.Cancel, enableCancel);
             }
         }
@@ -797,7 +797,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.Homing:
+                case PageButton.Apply:
                     if (!this.PresentationModel.IsSaveOK())
                     {
                         break;
@@ -1420,7 +1420,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1.ButtonsAlignment = HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons1, "pageButtons1");
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = PageButtonsType.Homing | PageButtonsType.Cancel;
+            this.pageButtons1.PageButtonsType = PageButtonsType.Apply | PageButtonsType.Cancel;
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new ButtonEventHandler(this.pageButtons1_ButtonClick);

@@ -114,8 +114,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             else
             {
-                pageButtons1.EnableButton(PageButton.APPLY, enableApply);
-                pageButtons1.EnableButton(PageButton.CANCEL, enableCancel);
+                pageButtons1.EnableButton(PageButton.Apply, enableApply);
+                pageButtons1.EnableButton(PageButton.Cancel, enableCancel);
             }
         }
 
@@ -329,7 +329,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             // NO is the default so that while a new server is being added no prompt appears and
             // leaving the page falls through to CancelChanges, which discards the new entry.
-            CustomDialogResult result = CustomDialogResult.NO;
+            CustomDialogResult result = CustomDialogResult.No;
             if (!PresentationModel.IsAddingNew)
             {
                 result = CustomMessageBox.Show(Resources.ChangedPropertySaveIt, Resources.MsgTitleSave
@@ -338,7 +338,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             switch (result)
             {
-                case CustomDialogResult.YES:
+                case CustomDialogResult.Yes:
                     // The page is only left after a successful save. A failed check sets e.Cancel
                     // so focus stays here with the edits intact.
                     if (!PresentationModel.IsSaveOK())
@@ -350,11 +350,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     SaveChanges();
                     break;
 
-                case CustomDialogResult.NO:
+                case CustomDialogResult.No:
                     CancelChanges();
                     break;
 
-                case CustomDialogResult.CANCEL:
+                case CustomDialogResult.Cancel:
                     e.Cancel = true;
                     break;
             }
@@ -425,13 +425,13 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case Shared.Pages.PageButton.APPLY:
+                case Shared.Pages.PageButton.Apply:
                     if (!PresentationModel.IsSaveOK())
                         return;
 
                     SaveChanges();
                     break;
-                case Shared.Pages.PageButton.CANCEL:
+                case Shared.Pages.PageButton.Cancel:
                     CancelChanges();
                     break;
             }
@@ -640,7 +640,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons1, "pageButtons1");
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = ((Teldalia.Client.Shared.Pages.PageButtonsType)((Teldalia.Client.Shared.Pages.PageButtonsType.APPLY | Teldalia.Client.Shared.Pages.PageButtonsType.CANCEL)));
+            this.pageButtons1.PageButtonsType = ((Teldalia.Client.Shared.Pages.PageButtonsType)((Teldalia.Client.Shared.Pages.PageButtonsType.Apply | Teldalia.Client.Shared.Pages.PageButtonsType.Cancel)));
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);

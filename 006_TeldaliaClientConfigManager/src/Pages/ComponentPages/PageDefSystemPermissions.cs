@@ -81,7 +81,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             
             // A freshly bound list matches the model, so there is nothing to save or cancel until
             // an edit arrives.
-            pageButtons1.EnableButton(PageButton.Save, false);
+            pageButtons1.EnableButton(PageButton.Apply, false);
             pageButtons1.EnableButton(PageButton.Cancel, false);
         }        
 
@@ -148,7 +148,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             else
             {
-                this.pageButtons1.EnableButton(PageButton.Save, enableApply);
+                this.pageButtons1.EnableButton(PageButton.Apply, enableApply);
                 this.pageButtons1.EnableButton(PageButton.Cancel, enableCancel);
             }
         }
@@ -389,7 +389,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.Save:
+                case PageButton.Apply:
 
                     //detect if the value is valid before save.
                     if (!PresentationModel.IsSaveOK())

@@ -849,7 +849,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons, "pageButtons");
             this.pageButtons.Name = "pageButtons";
-            this.pageButtons.PageButtonsType = ((Teldalia.Client.Shared.Pages.PageButtonsType)((Teldalia.Client.Shared.Pages.PageButtonsType.ButtonApply | Teldalia.Client.Shared.Pages.PageButtonsType.ButtonCancel)));
+            this.pageButtons.PageButtonsType = ((Teldalia.Client.Shared.Pages.PageButtonsType)((Teldalia.Client.Shared.Pages.PageButtonsType.Apply | Teldalia.Client.Shared.Pages.PageButtonsType.Cancel)));
             this.pageButtons.ShowHorzBar = true;
             this.pageButtons.UseKeyStroke = true;
             // 

@@ -257,8 +257,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             else
             {
-                pageButtons.EnableButton(PageButton.ButtonApply, enableApply);
-                pageButtons.EnableButton(PageButton.ButtonCancel, enableCancel);
+                pageButtons.EnableButton(PageButton.Apply, enableApply);
+                pageButtons.EnableButton(PageButton.Cancel, enableCancel);
             }
         }
         private void UpdateCustomGroupData()
@@ -1108,14 +1108,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.ButtonApply:
+                case PageButton.Apply:
                     // Apply does nothing when the data is not valid for saving.
                     if (!PresentationModel.IsSaveOK())
                         return;
                     
                     SaveChanges();
                     break;
-                case PageButton.ButtonCancel:
+                case PageButton.Cancel:
                     CancelChanges();
                     break;
                 default:

@@ -711,7 +711,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             // When no dialog is shown (adding new without both buttons enabled), this default
             // makes the switch below discard the changes.
-            CustomDialogResult result = CustomDialogResult.CustomNo;
+            CustomDialogResult result = CustomDialogResult.No;
 
             if (false == this.PresentationModel.IsAddingNew)
             {
@@ -733,7 +733,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             switch (result)
             {
-                case CustomDialogResult.CustomYes:
+                case CustomDialogResult.Yes:
                     // Keep focus on the page when the data does not pass IsSaveOK, so the input
                     // can be corrected.
                     if (!this.PresentationModel.IsSaveOK())
@@ -743,7 +743,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     }
                     this.SaveChanges();
                     break;
-                case CustomDialogResult.CustomNo:
+                case CustomDialogResult.No:
                     this.CancelChanges();
                     break;
                 case CustomDialogResult.Cancel:
@@ -1840,7 +1840,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons1, "pageButtons1");
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Reset;
+            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.CancelApply;
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);

@@ -343,7 +343,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
             }
 
-            pageButtons1.EnableButton(PageButton.Save, enableApply);
+            pageButtons1.EnableButton(PageButton.Apply, enableApply);
             pageButtons1.EnableButton(PageButton.Cancel, enableCancel);
         }
         
@@ -595,7 +595,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.Save:
+                case PageButton.Apply:
                     // Nothing is saved unless the model accepts the current data.
                     if (!PresentationModel.IsSaveOK())
                         return;

@@ -151,8 +151,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			}
 			else
 			{
-                this.pageButtons1.EnableButton(PageButton.SaveAll, enableApply);
-                this.pageButtons1.EnableButton(PageButton.CancelAll, enableCancel);
+                this.pageButtons1.EnableButton(PageButton.Apply, enableApply);
+                this.pageButtons1.EnableButton(PageButton.Cancel, enableCancel);
 			}
 		}
 
@@ -446,10 +446,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 		{
 			switch (e.ClickedButtonType)
 			{
-                case PageButton.SaveAll:
+                case PageButton.Apply:
 					this.SaveChanges();
 					break;
-                case PageButton.CancelAll:
+                case PageButton.Cancel:
 					this.CancelChanges();
 					break;
 			}

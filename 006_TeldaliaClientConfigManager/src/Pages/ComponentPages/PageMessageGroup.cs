@@ -149,7 +149,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
             }
 
-            pageButtons1.EnableButton(PageButton.Save, enableApply);
+            pageButtons1.EnableButton(PageButton.Apply, enableApply);
             pageButtons1.EnableButton(PageButton.Cancel, enableCancel);
 
         }
@@ -435,7 +435,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.Save:
+                case PageButton.Apply:
                     // If validation fails, nothing is saved and the buttons stay as they are.
                     if (!this.PresentationModel.IsSaveOK())
                     {

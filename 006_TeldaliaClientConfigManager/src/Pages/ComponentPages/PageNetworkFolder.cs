@@ -112,8 +112,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             else
             {
-                pageButtons1.GetButton(PageButton.B_Apply).Enabled = enableApply;
-                pageButtons1.GetButton(PageButton.B_Cancel).Enabled = enableCancel;
+                pageButtons1.GetButton(PageButton.Apply).Enabled = enableApply;
+                pageButtons1.GetButton(PageButton.Cancel).Enabled = enableCancel;
             }
         }
 
@@ -401,10 +401,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.B_Cancel:
+                case PageButton.Cancel:
                     CancelChanges();
                     break;
-                case PageButton.B_Apply:
+                case PageButton.Apply:
                     // Validation failure leaves the edits in place and buttons unchanged.
                     if (!PresentationModel.IsSaveOK())
                         return;

@@ -265,7 +265,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
             }
 
-            pageButtons1.EnableButton(PageButton.Save, enableApply);
+            pageButtons1.EnableButton(PageButton.Apply, enableApply);
             pageButtons1.EnableButton(PageButton.Cancel, enableCancel);
         }
 
@@ -863,7 +863,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.Save:
+                case PageButton.Apply:
                     // A failed check leaves the edits in place and the buttons unchanged.
                     if (!PresentationModel.IsSaveOK())
                     {
@@ -1539,7 +1539,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons1, "pageButtons1");
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Save | Teldalia.Client.Shared.Pages.PageButtonsType.Cancel;
+            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Apply | Teldalia.Client.Shared.Pages.PageButtonsType.Cancel;
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);

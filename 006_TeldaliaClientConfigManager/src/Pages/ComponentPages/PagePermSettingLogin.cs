@@ -107,7 +107,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             IPopupForm winForm = this.FindForm() as IPopupForm;
             switch (e.ClickedButtonType)
             {
-                case PageButton.Save: // save
+                case PageButton.Apply: // save
                     {
                         // With no login name, Save returns before the Dispose below, so the page
                         // stays open.
@@ -195,7 +195,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons1, "pageButtons1");
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.SaveCancel;
+            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.CancelApply;
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);

@@ -232,8 +232,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 this.Invoke(d, new object[] { enableApply, enableCancel });
                 return;
             }
-            pageButtons1.EnableButton(Pages.PageButton.btnSave, enableApply);
-            pageButtons1.EnableButton(Pages.PageButton.btnCancel, enableCancel);
+            pageButtons1.EnableButton(Pages.PageButton.Apply, enableApply);
+            pageButtons1.EnableButton(Pages.PageButton.Cancel, enableCancel);
         }
 
         /// <summary>
@@ -440,7 +440,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case Pages.PageButton.btnSave:
+                case Pages.PageButton.Apply:
                     // Save runs only after the model's checks pass. If they fail, the buttons stay
                     // enabled so the user can correct the values.
                     if (!this.PresentationModel.IsSaveOK())
@@ -448,7 +448,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
                     this.SaveChanges();
                     break;
-                case Pages.PageButton.btnCancel:
+                case Pages.PageButton.Cancel:
                     this.CancelChanges();
                     break;
                 default: break;

@@ -189,7 +189,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     this.waitingForm.Close();
                 }
                 waitingForm = new WaitingForm();
-                this.waitingForm.ButtonsType = PageButtonsType.BtnCancel_Default;
+                this.waitingForm.ButtonsType = PageButtonsType.Cancel;
                 this.waitingForm.VisibleButtons = true;
                 this.waitingForm.CaptionText = Properties.Resources.PleaseWait;
                 this.waitingForm.DefaultResult = DialogResult.Cancel;

@@ -146,8 +146,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             else
             {
-                this.pageButtons1.EnableButton(PageButton.ApplyOnly, enableApply);
-                this.pageButtons1.EnableButton(PageButton.CancelOnly, enableCancel);
+                this.pageButtons1.EnableButton(PageButton.Apply, enableApply);
+                this.pageButtons1.EnableButton(PageButton.Cancel, enableCancel);
             }
         }
 
@@ -489,12 +489,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.ApplyOnly:
+                case PageButton.Apply:
                     if (!this.PresentationModel.IsSaveOK())
                         return;
                     SaveChanges();
                     break;
-                case PageButton.CancelOnly:
+                case PageButton.Cancel:
                     CancelChanges();
                     break;
             }
@@ -578,7 +578,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons1, "pageButtons1");
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.ApplyCancelResetReturn;
+            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.CancelApply;
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);

@@ -173,8 +173,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
             }
 
-            pageButtons1.EnableButton(PageButton.SaveChanges, enableApply);
-            pageButtons1.EnableButton(PageButton.CancelChanges, enableCancel);
+            pageButtons1.EnableButton(PageButton.Apply, enableApply);
+            pageButtons1.EnableButton(PageButton.Cancel, enableCancel);
         }
 
         /// <summary>
@@ -492,7 +492,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.SaveChanges:
+                case PageButton.Apply:
                     // When validation fails, nothing is saved and the buttons remain as they are.
                     if (!PresentationModel.IsSaveOK())
                     {
@@ -500,7 +500,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     }
                     SaveChanges();
                     break;
-                case PageButton.CancelChanges:
+                case PageButton.Cancel:
                     CancelChanges();
                     break;
                 default:
@@ -616,7 +616,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons1, "pageButtons1");
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Default;
+            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.CancelApply;
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);

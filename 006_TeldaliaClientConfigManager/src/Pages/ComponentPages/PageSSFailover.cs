@@ -123,8 +123,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             else
             {
-                pageButtons1.EnableButton(PageButton.ApplyButton, enableApply);
-                pageButtons1.EnableButton(PageButton.CancelButton, enableCancel);
+                pageButtons1.EnableButton(PageButton.Apply, enableApply);
+                pageButtons1.EnableButton(PageButton.Cancel, enableCancel);
             }
         }
 
@@ -264,7 +264,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.ApplyButton:
+                case PageButton.Apply:
                     // Validate data before saving
                     if (!PresentationModel.IsSaveOK())
                     {
@@ -272,7 +272,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     }
                     SaveChanges();
                     break;
-                case PageButton.CancelButton:
+                case PageButton.Cancel:
                     CancelChanges();
                     break;
 

@@ -176,8 +176,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages {
                 DevExpress.Utils.HorzAlignment.Default;
             this.pageButtons1.Name = "pageButtons1";
             this.pageButtons1.PageButtonsType = 
-                (Teldalia.Client.Shared.Pages.PageButtonsType)((Teldalia.Client.Shared.Pages.PageButton.BtnOk | 
-                    Teldalia.Client.Shared.Pages.PageButton.BtnCancel));
+                (Teldalia.Client.Shared.Pages.PageButtonsType)((Teldalia.Client.Shared.Pages.PageButton.OK | 
+                    Teldalia.Client.Shared.Pages.PageButton.Cancel));
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += 
@@ -209,7 +209,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages {
 
         private void pageButtons1_ButtonClick(object sender, ButtonEventArgs e) {
             switch (e.ClickedButtonType) {
-                case PageButton.BtnOk:
+                case PageButton.OK:
                     IPopupForm iPopupForm = this.FindForm() as IPopupForm;
                     if (iPopupForm != null) {
                         iPopupForm.DialogResult = DialogResult.OK;
@@ -221,7 +221,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages {
                     // read DialogValue without touching this page again.
                     this.Dispose();
                     break;
-                case PageButton.BtnCancel:
+                case PageButton.Cancel:
                     iPopupForm = this.FindForm() as IPopupForm;
                     if (iPopupForm != null) {
                         iPopupForm.DialogResult = DialogResult.Cancel;

@@ -145,7 +145,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.Save:
+                case PageButton.Apply:
                     if (!IsSaveOK()) return;
 
                     IPopupForm popupForm = FindForm() as IPopupForm;
@@ -258,7 +258,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             pageButtons1.BackgroundImage = null;
             pageButtons1.ButtonsAlignment = HorzAlignment.Default;
             pageButtons1.Name = "pageButtons1";
-            pageButtons1.PageButtonsType = PageButtonsType.Save;
+            pageButtons1.PageButtonsType = PageButtonsType.Apply;
             pageButtons1.ShowHorzBar = true;
             pageButtons1.UseKeyStroke = true;
             pageButtons1.ButtonClick += new ButtonEventHandler(pageButtons1_ButtonClick);

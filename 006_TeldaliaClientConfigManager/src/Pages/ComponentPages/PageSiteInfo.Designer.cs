@@ -247,7 +247,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1.AutoSizeToText = false;
             this.pageButtons1.ButtonsAlignment = HorzAlignment.Default;
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = PageButtonsType.ApplyChanges | PageButtonsType.Cancel;
+            this.pageButtons1.PageButtonsType = PageButtonsType.Apply | PageButtonsType.Cancel;
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new ButtonEventHandler(this.pageButtons1_ButtonClick);

@@ -239,7 +239,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             else
             {
-                pageButtons1.EnableButton(PageButton.ApplyChanges, enableApply);
+                pageButtons1.EnableButton(PageButton.Apply, enableApply);
                 pageButtons1.EnableButton(PageButton.Cancel, enableCancel);
             }
         }
@@ -627,7 +627,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.ApplyChanges:
+                case PageButton.Apply:
                     // An invalid save returns before closePage is set, so the page stays open.
                     if (this.PresentationModel.IsSaveOK() == false)
                         return;

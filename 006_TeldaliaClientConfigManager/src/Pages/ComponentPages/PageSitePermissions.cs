@@ -192,8 +192,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             else
             {
-                pageButtons1.EnableButton(PageButton.ApplyButton, enableApply);
-                pageButtons1.EnableButton(PageButton.ResetButton, enableCancel);
+                pageButtons1.EnableButton(PageButton.Apply, enableApply);
+                pageButtons1.EnableButton(PageButton.Cancel, enableCancel);
             }
         }    
 
@@ -391,7 +391,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             // If both Apply and Reset are disabled, no prompt is shown, even though the model
             // reports unsaved changes.
-            if (!pageButtons1.GetButton(PageButton.ApplyButton).Enabled && !pageButtons1.GetButton(PageButton.ResetButton).Enabled)
+            if (!pageButtons1.GetButton(PageButton.Apply).Enabled && !pageButtons1.GetButton(PageButton.Cancel).Enabled)
             {
                 // Buttons are disabled
                 return;
@@ -409,7 +409,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     MessageBoxButtons.YesNoCancel,
                     MessageBoxIcon.Question);
             }
-            else if (pageButtons1.GetButton(PageButton.ApplyButton).Enabled && pageButtons1.GetButton(PageButton.ResetButton).Enabled)
+            else if (pageButtons1.GetButton(PageButton.Apply).Enabled && pageButtons1.GetButton(PageButton.Cancel).Enabled)
             {
                 result = CustomMessageBox.Show(
                     Properties.Resources.ChangedPropertySaveIt,
@@ -551,7 +551,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.ApplyButton:
+                case PageButton.Apply:
 
                     // If the save check fails, the page stays dirty and the buttons keep their
                     // state.
@@ -562,7 +562,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     SaveChanges();
                     break;
 
-                case PageButton.ResetButton:
+                case PageButton.Cancel:
 
                     CancelChanges();
                     break;

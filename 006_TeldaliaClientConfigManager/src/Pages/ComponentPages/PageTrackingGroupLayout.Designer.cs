@@ -334,7 +334,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.pageButtons1.Location = new System.Drawing.Point(2, 595);
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = ((Teldalia.Client.Shared.Pages.PageButtonsType)((Teldalia.Client.Shared.Pages.PageButtonsType.Save | Teldalia.Client.Shared.Pages.PageButtonsType.Cancel)));
+            this.pageButtons1.PageButtonsType = ((Teldalia.Client.Shared.Pages.PageButtonsType)((Teldalia.Client.Shared.Pages.PageButtonsType.Apply | Teldalia.Client.Shared.Pages.PageButtonsType.Cancel)));
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.Size = new System.Drawing.Size(776, 37);
             this.pageButtons1.TabIndex = 8;

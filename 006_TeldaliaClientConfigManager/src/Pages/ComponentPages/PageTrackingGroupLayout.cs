@@ -331,7 +331,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             else
             {
-                pageButtons1.EnableButton(PageButton.Save, enableApply);
+                pageButtons1.EnableButton(PageButton.Apply, enableApply);
                 pageButtons1.EnableButton(PageButton.Cancel, enableCancel);
             }
         }
@@ -547,7 +547,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.Save:
+                case PageButton.Apply:
                     {
                         if (!PresentationModel.IsSaveOK()) return;
                         SaveChanges();

@@ -344,9 +344,9 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         {
             PopupForm popupForm = new PopupForm();
             var pageControl = new PageSiteInfo();
-            // The page shows both OK and OK-and-next buttons, and either one closes the page.
-            pageControl.PageButtonsType = PageButtonsType.Both;
-            pageControl.PageButtonsForClosePage.AddRange(new List<PageButton>() { PageButton.OK, PageButton.OKNext });
+            // The page shows both its Apply and Cancel buttons, and either one closes the page.
+            pageControl.PageButtonsType = PageButtonsType.CancelApply;
+            pageControl.PageButtonsForClosePage.AddRange(new List<PageButton>() { PageButton.Apply, PageButton.Cancel });
             pageControl.LoadNewData(this.ConfigManager, siteGroup);
             popupForm.Text = OEMResourcesEx.GetString("AddSite", Properties.Resources.AddNewSite);
             popupForm.LoadConfigPage(pageControl);

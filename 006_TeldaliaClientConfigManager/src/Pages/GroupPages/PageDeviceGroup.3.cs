@@ -486,7 +486,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 					CustomMessageBox.Show(this, sbItems.ToString(), 
 						string.Empty,
 						Client.ConfigManager.Properties.Resources.Delete, 
-						PageButtonsType.Ok, 
+						PageButtonsType.OK, 
 						MessageBoxIcon.Error);
 				}
 				return;
@@ -502,7 +502,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 						string.Format("{0}\r\n\r\n{1}", Teldalia.Client.ConfigManager.Properties.Resources.ConfirmRemoveItem, Teldalia.Client.ConfigManager.Properties.Resources.ConfirmRemoveRecord),
 						sbItems.ToString(), 
 						Client.ConfigManager.Properties.Resources.Delete, 
-						PageButtonsType.YesAllNo, 
+						PageButtonsType.YesNoCancel, 
 						MessageBoxIcon.Question);
 				}
 				else
@@ -511,7 +511,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 						string.Format("{0} ({1})\r\n\r\n{2}", Teldalia.Client.ConfigManager.Properties.Resources.ConfirmRemoveItem, sbItems.ToString(), Teldalia.Client.ConfigManager.Properties.Resources.ConfirmRemoveRecord), 
 						string.Empty,
 						Client.ConfigManager.Properties.Resources.Delete, 
-						PageButtonsType.YesAllNo, 
+						PageButtonsType.YesNoCancel, 
 						MessageBoxIcon.Question);
 				}
 				// Yes deletes everything, including the recordable devices. No keeps those devices

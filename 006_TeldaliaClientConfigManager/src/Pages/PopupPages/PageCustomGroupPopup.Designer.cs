@@ -253,7 +253,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             this.pageCustomGroup1.Appearance.Options.UseFont = true;
             resources.ApplyResources(this.pageCustomGroup1, "pageCustomGroup1");
             this.pageCustomGroup1.Name = "pageCustomGroup1";
-            this.pageCustomGroup1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.SaveCancel;
+            this.pageCustomGroup1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.CancelApply;
             // 
             // panTitle
             // 
@@ -275,7 +275,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons1, "pageButtons1");
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Save;
+            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Apply;
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);

@@ -112,7 +112,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             //  Modify the layout of the custom groups sync.
             panTitle.Visible = true;
             topCustomGroupPage.PageButtonsForClosePage.AddRange(
-                new List<PageButton> { PageButton.Save, PageButton.Cancel });
+                new List<PageButton> { PageButton.Apply, PageButton.Cancel });
             
             // Validation is not run on the new page when it is created.
             topCustomGroupPage.CheckValidation = false;
@@ -198,7 +198,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             buttonEdit1.Properties.Buttons[1].Enabled = selectedTopic != null && !lockCustomGroups.Contains(selectedTopic);
 
             // Save stays disabled when nothing is focused.
-            pageButtons1.EnableButton(PageButton.Save, selectedTopic != null);
+            pageButtons1.EnableButton(PageButton.Apply, selectedTopic != null);
         }
 
         protected override void OnParentChanged(EventArgs e)

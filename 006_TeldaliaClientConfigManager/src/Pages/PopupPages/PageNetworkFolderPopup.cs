@@ -137,7 +137,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             }
 
             this.lstBoxFolder.Enabled = enable;
-            this.pageButtons1.GetButton(Teldalia.Client.Shared.Pages.PageButton.PrimaryButton).Enabled = enable;
+            this.pageButtons1.GetButton(Teldalia.Client.Shared.Pages.PageButton.OK).Enabled = enable;
         }
 
         protected override bool AfterProcessDialogKey(Keys keyData)
@@ -247,11 +247,11 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
                                                                   String.Format(messageFormat, Teldalia.Client.ConfigManager.Properties.Resources.ConfirmRemoveItem, oldFolder.DisplayText),
                                                                   String.Empty,
                                                                   Teldalia.Client.ConfigManager.Properties.Resources.Delete,
-                                                                  PageButtonsType.OkCancelButton,
+                                                                  PageButtonsType.OKCancel,
                                                                   MessageBoxIcon.Question);
 
                 // Anything other than Ok, including closing the box, cancels the delete.
-                if (result != CustomDialogResult.Ok)
+                if (result != CustomDialogResult.OK)
                 {
                     return;
                 }

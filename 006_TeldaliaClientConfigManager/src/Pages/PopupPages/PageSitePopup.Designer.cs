@@ -282,7 +282,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             this.pageCustomGroup1.Appearance.Options.UseFont = true;
             resources.ApplyResources(this.pageCustomGroup1, "pageCustomGroup1");
             this.pageCustomGroup1.Name = "pageCustomGroup1";
-            this.pageCustomGroup1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Save | Teldalia.Client.Shared.Pages.PageButtonsType.Cancel;
+            this.pageCustomGroup1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Apply | Teldalia.Client.Shared.Pages.PageButtonsType.Cancel;
             // 
             // wpSite
             // 
@@ -296,7 +296,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             this.pageSiteInfo1.Appearance.Options.UseFont = true;
             resources.ApplyResources(this.pageSiteInfo1, "pageSiteInfo1");
             this.pageSiteInfo1.Name = "pageSiteInfo1";
-            this.pageSiteInfo1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Save | Teldalia.Client.Shared.Pages.PageButtonsType.Cancel;
+            this.pageSiteInfo1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Apply | Teldalia.Client.Shared.Pages.PageButtonsType.Cancel;
             // 
             // panTitle
             // 
@@ -318,7 +318,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons1, "pageButtons1");
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Save;
+            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Apply;
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);

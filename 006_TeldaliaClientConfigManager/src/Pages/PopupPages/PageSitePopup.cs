@@ -118,7 +118,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             EnableEditControls(false);
 
             pageTopSite = new PageSiteInfo();
-            pageTopSite.PageButtonsForClosePage.AddRange(new List<PageButton> { PageButton.Save, PageButton.Cancel });
+            pageTopSite.PageButtonsForClosePage.AddRange(new List<PageButton> { PageButton.Apply, PageButton.Cancel });
 
             pageTopSite.CheckValidation = false;
             // The focused record is passed as the parent group; it is null when the focus is on a
@@ -144,10 +144,10 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             EnableEditControls(false);
             // The dialog's own Save button stays off while a new group is being edited;
             // pageNewCustomGroup_Disposed turns it back on.
-            pageButtons1.EnableButton(PageButton.Save, false);
+            pageButtons1.EnableButton(PageButton.Apply, false);
 
             pageTopCustomGroup = new PageCustomGroup();
-            pageTopCustomGroup.PageButtonsForClosePage.AddRange(new List<PageButton> { PageButton.Save, PageButton.Cancel });
+            pageTopCustomGroup.PageButtonsForClosePage.AddRange(new List<PageButton> { PageButton.Apply, PageButton.Cancel });
 
             pageTopCustomGroup.CheckValidation = false;
             pageTopCustomGroup.LoadNewData(this.ConfigManager, parentGroup, TeldaliaNodeType.Site);
@@ -256,7 +256,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
 
             // The dialog's Save button is on only while a site is focused, and off for groups or
             // an empty selection.
-            pageButtons1.EnableButton(PageButton.Save, site != null);
+            pageButtons1.EnableButton(PageButton.Apply, site != null);
         }
 
         protected override void OnParentChanged(EventArgs e)
@@ -297,7 +297,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             {
                 if (CustomMessageBox.Show(this,
                     String.Format("{0} ({1})", Resources.ConfirmRemoveItem, item.DisplayText),
-                        String.Empty, Resources.Delete, PageButtonsType.Yes | PageButtonsType.No, MessageBoxIcon.Question)
+                        String.Empty, Resources.Delete, PageButtonsType.YesNo, MessageBoxIcon.Question)
                         != CustomDialogResult.Yes)
                 {
                     return;
@@ -459,7 +459,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             pageContent.PresentationModel.SaveChangesFinished -= pageTopCustomGroup_SaveChangesFinished;
 
             EnableEditControls(true);
-            pageButtons1.EnableButton(PageButton.Save, true);
+            pageButtons1.EnableButton(PageButton.Apply, true);
         }
 
         private void pageButtons1_ButtonClick(object sender, ButtonEventArgs e)

@@ -224,7 +224,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             this.pageCustomGroup1.BackgroundImage = null;
             this.pageCustomGroup1.CheckValidation = false;
             this.pageCustomGroup1.Name = "pageCustomGroup1";
-            this.pageCustomGroup1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.ClosePage;
+            this.pageCustomGroup1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.CancelApply;
             // 
             // pageButtons1
             // 
@@ -236,7 +236,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             this.pageButtons1.BackgroundImage = null;
             this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Ok;
+            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.OK;
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);
