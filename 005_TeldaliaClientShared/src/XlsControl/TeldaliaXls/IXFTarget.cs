@@ -1,4 +1,3 @@
-using XlsControl.COM;
 using XlsControl.MyOle2;
 
 namespace XlsControl.TeldaliaXls
