@@ -1,5 +1,4 @@
 using Teldalia.Common;
-using Teldalia.Common.Product;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Client;
 

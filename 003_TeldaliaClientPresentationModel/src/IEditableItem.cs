@@ -1,6 +1,5 @@
 using System;
 using Teldalia.Common;
-using Teldalia.Common.Product;
 using Teldalia.Common.Entities;
 
 namespace Teldalia.Client.PresentationModel

@@ -4,7 +4,6 @@ using Teldalia.Common;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.DataAccess;
 
 namespace Teldalia.Client.PresentationModel
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Teldalia.Client.Shared;
-using Teldalia.Client.Shared.Viewer;
 using Teldalia.Client.PresentationModel.Search;
 using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.Interfaces;

@@ -1,8 +1,6 @@
 using Teldalia.Common.EventSystem;
 using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.EventHandlers;
-using Teldalia.Client.Shared.Reports;
-using Teldalia.Client.Shared.Reports.Interfaces;
 using Teldalia.Common.Generic;
 
 namespace Teldalia.Client.PresentationModel.AlarmManager

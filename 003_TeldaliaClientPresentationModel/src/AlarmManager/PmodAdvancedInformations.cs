@@ -3,8 +3,6 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Maps;
-using Teldalia.Client.Shared.Delegates;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.HelperClass;
 using Teldalia.Client.Shared.HelperClass.Entities;

@@ -9,7 +9,6 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using System.Windows.Forms;
 using Teldalia.Client.Shared.Commands;
-using Teldalia.Common.Collections;
 using Teldalia.Common;
 
 

@@ -5,11 +5,9 @@ using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.Properties;
 using Teldalia.Common.VideoSystem;
 using System.Collections.Generic;
-using Teldalia.Client.PresentationModel.Extensions;
 using DevExpress.XtraGrid.Columns;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Data;
-using Teldalia.Common.Enums;
 
 namespace Teldalia.Client.PresentationModel.AlarmManager
 {

@@ -3,9 +3,7 @@ using System.ComponentModel;
 
 using Teldalia.Common.EventSystem;
 using Teldalia.Common;
-using Teldalia.Common.Constants;
 using Teldalia.Common.Data;
-using Teldalia.Common.EventSystem.BRANELORPackets;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Interfaces;
 

@@ -5,7 +5,6 @@ using DevExpress.XtraTreeList.Nodes;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Controls.AlarmManager.FilterControl;
-using Teldalia.Client.Shared.Delegates;
 using Teldalia.Client.PresentationModel.Properties;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common;
@@ -13,7 +12,6 @@ using Teldalia.Common.Entities;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Structures;
 
 
 namespace Teldalia.Client.PresentationModel.AlarmManager

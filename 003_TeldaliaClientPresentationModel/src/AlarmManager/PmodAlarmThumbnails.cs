@@ -1,7 +1,6 @@
 using System;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Enumerations;
 using Teldalia.Common.EventSystem;
 
 namespace Teldalia.Client.PresentationModel.AlarmManager

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Controls.AlarmManager.FilterControl;
-using Teldalia.Client.Shared.Delegates;
 using Teldalia.Client.PresentationModel.Properties;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.TreeNodes;
-using Teldalia.Client.PresentationModel.Utils;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Entities;

@@ -5,7 +5,6 @@ using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Data;
 using Teldalia.Client.Shared;
-using Teldalia.Client.Common;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common.Client;

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.IO;
 
 using Teldalia.Client.PresentationModel.CommandModel;
-using Teldalia.Client.PresentationModel.Common;
-using Teldalia.Client.PresentationModel.DashBoard;
 using Teldalia.Client.PresentationModel.Properties;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Commands;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Teldalia.Common.Entities;
-using Teldalia.Client.Common;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.EventHandlers;
 using System.ComponentModel;

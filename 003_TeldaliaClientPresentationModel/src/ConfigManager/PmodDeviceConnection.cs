@@ -9,7 +9,6 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Data.Licenses;
 using Teldalia.Common.Entities;
-using Teldalia.Common.EventHandlers;
 using Teldalia.Common.Generic;
 using Teldalia.Common.UnmanagedLibraries;
 using Teldalia.Client.Shared.EventHandlers;

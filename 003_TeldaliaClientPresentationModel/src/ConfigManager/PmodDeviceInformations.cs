@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Teldalia.Common.Entities;
-using Teldalia.Common.Network;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Events;

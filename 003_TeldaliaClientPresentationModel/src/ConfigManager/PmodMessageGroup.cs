@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.TreeNodes;
-using Teldalia.Client.PresentationModel.Utils;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;

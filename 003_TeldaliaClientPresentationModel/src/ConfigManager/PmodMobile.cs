@@ -3,7 +3,6 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
     using System;
 	using System.ComponentModel;
 	using Teldalia.Common.Client;
-	using Teldalia.Common.Constants;
 	using Teldalia.Common.Data;
 	using Teldalia.Common.Entities;
     using Teldalia.Common.Generic;

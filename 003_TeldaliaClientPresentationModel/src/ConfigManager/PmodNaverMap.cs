@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using Teldalia.Client.PresentationModel.Properties;
 using Teldalia.Common.Client;
-using Teldalia.Common.Constants;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Data;
-using Teldalia.Common.Widgets;
 using Teldalia.Client.PresentationModel.Properties;
 using Teldalia.Client.Shared.EventHandlers;
 

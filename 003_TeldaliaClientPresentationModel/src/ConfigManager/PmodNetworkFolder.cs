@@ -11,7 +11,6 @@ using Teldalia.Client.PresentationModel.CommandModel;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.PresentationModel.Properties;
 using Teldalia.Client.Shared;
-using Teldalia.Client.PresentationModel.Common;
 
 namespace Teldalia.Client.PresentationModel.ConfigManager
 {

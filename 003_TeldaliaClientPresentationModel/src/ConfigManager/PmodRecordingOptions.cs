@@ -5,7 +5,6 @@ using System.ComponentModel;
 
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Network;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Events;
 using Teldalia.Common.Client;

@@ -8,7 +8,6 @@ using System.IO;
 
 using Teldalia.Common.Generic;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Enumerations;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Client;
 using Teldalia.Common.Data;

@@ -6,7 +6,6 @@ using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Data;
 using Teldalia.Client.Shared.EventHandlers;
-using Teldalia.Client.Shared.PresentationModel;
 using Teldalia.Client.PresentationModel.Properties;
 
 namespace Teldalia.Client.PresentationModel.ConfigManager

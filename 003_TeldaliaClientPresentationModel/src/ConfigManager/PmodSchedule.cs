@@ -9,7 +9,6 @@ using Teldalia.Common.Generic;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 
-using Teldalia.Client.PresentationModel.Interface;
 using Teldalia.Client.Shared.Controls.ScheduleViewControl;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.PresentationModel.Properties;

@@ -9,8 +9,6 @@ using Teldalia.Client.PresentationModel.Properties;
 using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Enums;
-using Teldalia.Common.Extensions;
 using Teldalia.Common.Generic;
 
 namespace Teldalia.Client.PresentationModel.ConfigManager

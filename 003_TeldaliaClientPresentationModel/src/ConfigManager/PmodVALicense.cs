@@ -5,11 +5,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.EventHandlers;
-using Teldalia.Client.Shared.ServiceLocators;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Generic.Configuration;
 using Teldalia.Client.PresentationModel.Properties;
 using Teldalia.Common.Data.Licenses;
 

@@ -15,7 +15,6 @@ using Teldalia.Common;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Logic;
 using Teldalia.Client.Shared.Interfaces.PresentationModel;
 using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Common.Client;

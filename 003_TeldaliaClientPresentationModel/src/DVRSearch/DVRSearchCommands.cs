@@ -2,7 +2,6 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Event;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Logic;
 using Teldalia.Client.Shared.Interfaces.PresentationModel;
 using Teldalia.Common;
 using Teldalia.Client.PresentationModel.CommandModel;

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Xml.Serialization;
 using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.Shared;
-using Teldalia.Client.Shared.Controls.DVR.DVRPlayer;
 using Teldalia.Client.Shared.Controls.TimeLine;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common;

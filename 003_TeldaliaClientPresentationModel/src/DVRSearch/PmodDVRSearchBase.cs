@@ -6,7 +6,6 @@ using Teldalia.SharedResources;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Controls;
-using Teldalia.Common.EntityModel;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Common.Arguments;
 using Teldalia.Client.Shared.Arguments;

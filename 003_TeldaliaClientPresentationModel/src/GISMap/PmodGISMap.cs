@@ -1,7 +1,6 @@
 using System;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Interfaces;
-using Teldalia.Client.Shared.Messages;
 using Teldalia.Common.Entities;
 using System.Windows.Forms;
 using System.IO;

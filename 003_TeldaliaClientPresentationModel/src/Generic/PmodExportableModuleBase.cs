@@ -15,14 +15,12 @@ using Teldalia.Client.Shared.Interfaces;
 using CLIENT_SHARED = Teldalia.Client.Shared;
 
 using Teldalia.Client.Shared.Controls;
-using Teldalia.Client.PresentationModel.Tabs;
 
 using Teldalia.Client.PresentationModel.Properties;
 
 using System.Windows.Forms;
 using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.PresentationModel.GISClient;
-using Teldalia.Common.Entities.DetectionEvent;
 using GISSHARED = Teldalia.Client.PresentationModel.GISModule;
 
 namespace Teldalia.Client.PresentationModel.Generic

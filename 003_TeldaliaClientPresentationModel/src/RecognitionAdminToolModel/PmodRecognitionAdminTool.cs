@@ -9,7 +9,6 @@ using Teldalia.Common.VideoSystem;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.HelperClass;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Enums;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common.Data;
 using Teldalia.Client.Shared.Controls;

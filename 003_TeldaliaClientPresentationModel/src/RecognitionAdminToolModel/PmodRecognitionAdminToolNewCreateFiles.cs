@@ -2,16 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Teldalia.Client.Shared;
-using Teldalia.Common.ClientEntities;
 using Teldalia.Common.Client;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Entities;
-using Teldalia.Client.Shared.CommonWindowsControl.ViewModel;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
-using Teldalia.Client.Shared.TeldaliaMessageBox;
 using Teldalia.Client.Shared.HelperClass;
-using Teldalia.Client.Shared.Dispatcher_;
 using Teldalia.Common.SharedResources;
 
 namespace Teldalia.Client.PresentationModel.RecognitionAdminToolModel

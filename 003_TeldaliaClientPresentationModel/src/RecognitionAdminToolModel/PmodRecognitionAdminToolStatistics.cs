@@ -1,12 +1,9 @@
 using System;
 using System.ComponentModel;
 using Teldalia.Client.Shared;
-using Teldalia.Common.ClientEntities;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Data;
-using Teldalia.Client.Shared.CommonWindowsControl.ViewModel;
-using Teldalia.Client.Shared.TeldaliaMessageBox;
 
 namespace Teldalia.Client.PresentationModel.RecognitionAdminToolModel
 {

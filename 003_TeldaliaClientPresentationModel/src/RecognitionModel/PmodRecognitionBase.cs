@@ -9,11 +9,7 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Grid;
 
 using Teldalia.Client.Shared;
-using Teldalia.Client.Shared.ClientCommands;
-using Teldalia.Client.Shared.CommonCommands;
 using Teldalia.Client.Shared.Interfaces;
-using Teldalia.Client.Shared.DataModelClientEvents;
-using Teldalia.Client.Shared.DataModelCommonEvents;
 using Teldalia.Common.Generic;
 
 

@@ -9,15 +9,12 @@ using System.Windows.Forms;
 
 using Teldalia.Common.Entities;
 using Teldalia.Common.Client;
-using Teldalia.Common.Client.Interfaces;
 using Teldalia.Common.Protocols.SmartCenter.Recognition;
 
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.HelperClass;
 using Teldalia.Client.Shared.HelperClass.Recognition;
-using Teldalia.Client.Shared.HelperClass.Recognition.ParkingViolationClient;
 using Teldalia.Client.Shared.HelperClass.Entities;
-using Teldalia.Client.Shared.HelperClass.Ves;
 using Teldalia.Client.PresentationModel.Properties;
 
 using Teldalia.Common;

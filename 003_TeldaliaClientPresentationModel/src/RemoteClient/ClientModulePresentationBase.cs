@@ -8,7 +8,6 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
 	using Teldalia.Client.Shared;
 	using Teldalia.Client.Shared.Interfaces;
 	using Teldalia.Client.Shared.EventHandlers;
-	using Teldalia.Client.Shared.VideoRoom;
 
 	using Teldalia.Common.Entities;
 

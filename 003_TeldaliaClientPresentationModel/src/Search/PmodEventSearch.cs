@@ -8,14 +8,12 @@ namespace Teldalia.Client.PresentationModel.Search
 
     using Teldalia.Common;
     using Teldalia.Common.Entities;    
-    using Teldalia.Common.Methods;
     using Teldalia.Common.Generic;
     using Teldalia.Client.Shared;
     using Teldalia.Client.Shared.Controls;
     using Teldalia.Client.Shared.Controls.DisplayControl;    
     using Teldalia.Client.Shared.EventHandlers;
     using Teldalia.Common.VideoSystem;
-    using Teldalia.Common.Entities.Branelor;
 
 
     /// <summary>

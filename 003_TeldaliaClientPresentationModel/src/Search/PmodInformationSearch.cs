@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Teldalia.Common.System.Runtime.CompilerServices;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared;

@@ -1,6 +1,5 @@
 using Teldalia.Client.Shared;
 using System.ComponentModel;
-using Teldalia.Common.System.Runtime.CompilerServices;
 using Teldalia.Common.Entities;
 
 namespace Teldalia.Client.PresentationModel.Search

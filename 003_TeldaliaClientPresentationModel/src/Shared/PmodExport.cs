@@ -12,7 +12,6 @@ using Teldalia.Client.Shared.Export;
 using Teldalia.Client.Shared.Export.AVI;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Interfaces.PresentationModel;
-using Teldalia.Client.Shared.Export.AVI.Avi;
 
 namespace Teldalia.Client.PresentationModel.Shared
 {

@@ -12,8 +12,6 @@ using Teldalia.Client.Shared.Interfaces.PresentationModel;
 using Teldalia.Common;
 using Teldalia.Common.Client;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Exception;
-using Teldalia.Common.Core;
 using Teldalia.Common.Entities;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;

@@ -6,8 +6,6 @@ using Teldalia.Client.PresentationModel.CommandModel;
 using Teldalia.Common;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Client;
-using Teldalia.Common.Core;
-using Teldalia.Common.Exception;
 
 namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Teldalia.Client.PresentationModel.CommandModel;
 using Teldalia.Common;
-using Teldalia.Common.Exception;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;

@@ -1,12 +1,8 @@
 using System.Windows.Forms;
 using Teldalia.Client.PresentationModel.CommandModel;
-using Teldalia.Client.PresentationModel.PropertyForms;
-using Teldalia.Client.PresentationModel.SystemEventMonitor.Properties;
-using Teldalia.Client.PresentationModel.QueryForms;
 using Teldalia.Client.Shared.Interfaces.PresentationModel;
 using Teldalia.Common;
 using Teldalia.Common.Client;
-using Teldalia.Common.Exception;
 using Teldalia.Common.Generic;
 
 namespace Teldalia.Client.PresentationModel.SystemEventMonitor

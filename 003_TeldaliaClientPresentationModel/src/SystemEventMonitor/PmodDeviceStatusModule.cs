@@ -22,7 +22,6 @@ using Teldalia.SharedResources;
 
 using Teldalia.Client.Shared.Generic;
 using Teldalia.Client.Shared.Interfaces;
-using Teldalia.Client.Shared.Security;
 using Teldalia.Client.PresentationModel.SystemEventMonitor.Events;
 using Teldalia.Client.PresentationModel.Generic;
 

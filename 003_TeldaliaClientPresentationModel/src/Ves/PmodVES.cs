@@ -15,14 +15,12 @@ using Teldalia.Client.Shared.Export;
 using Teldalia.Client.Shared.Generic;
 using Teldalia.Client.Shared.HelperClass;
 using Teldalia.Client.Shared.HelperClass.Entities;
-using Teldalia.Client.Shared.HelperClass.Ves;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common;
 using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Search;
 
 namespace Teldalia.Client.PresentationModel.Ves
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.EventHandlers;
-using Teldalia.Common.Commands;
 using Teldalia.SharedResources;
 
 namespace Teldalia.Client.PresentationModel.Ves

@@ -2,7 +2,6 @@ using System;
 
 using Teldalia.Common.Entities;
 using Teldalia.Common.Client;
-using Teldalia.Common.Commands;
 using Teldalia.Common.Generic;
 
 namespace Teldalia.Client.SystemEventMonitor
