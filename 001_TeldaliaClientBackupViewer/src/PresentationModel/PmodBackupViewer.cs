@@ -22,6 +22,8 @@ namespace Teldalia.Client.BackupViewer.PresentationModel
         }
     }
 
+    public delegate void VerifyDataEventHandler(object sender, VerifyDataEventArgs e);
+
     public class PmodBackupViewer : PmodBase, IPModBackupViewer, IPmodBase, IDisposable
 	{
 		IMainContext mainContext;

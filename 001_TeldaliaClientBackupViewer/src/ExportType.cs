@@ -1,0 +1,8 @@
+namespace Teldalia.Client.BackupViewer
+{
+    public enum ExportType
+    {
+        etAvi,
+        etExe
+    }
+}
