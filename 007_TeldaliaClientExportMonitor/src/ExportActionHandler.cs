@@ -279,7 +279,7 @@ namespace Teldalia.Client.ExportMonitor
                     // loaded from the server. It is cloned with DataStore cleared so the shared
                     // entity is left unchanged. If the parent is not found, the first device
                     // itself is used.
-                    if (taskItem.ExportFormat == ExportFormat.EXE)
+                    if (taskItem.ExportFormat == ExportFormat.Exe)
                     {
                         devs = new List<Device>(); //한대의 카메라의 정보를 전달
                         if (taskItem.ExportOption.GetAllDevices().Count > 0)
@@ -303,7 +303,7 @@ namespace Teldalia.Client.ExportMonitor
                     }
                     // An archive export is split by camera when the option has any cameras.
                     // Otherwise the full device list from above is kept.
-                    if (taskItem.ExportFormat == ExportFormat.ARCHIVE)
+                    if (taskItem.ExportFormat == ExportFormat.Archive)
                     {
                         if (taskItem.ExportOption.GetAllCamera().Count > 0)
                         {
@@ -380,7 +380,7 @@ namespace Teldalia.Client.ExportMonitor
                         dItem = new ExportTaskStatusDetailItem(drift[drift.Count - 1], theDev);
                         dItems.Add(dItem);
                     }
-                });
+                }, null);
 
                 // Queues only rows not already queued (reference comparison) that have not
                 // started, so earlier rows of the same owner are not queued twice.
@@ -414,11 +414,11 @@ namespace Teldalia.Client.ExportMonitor
                 if (vesitem.IsLastFile)
                 {
                     // The last-file status is sent once and then retried at most 3 more times
-                    // while it returns Error, so there are at most 4 calls. vesftpEndTaskItem is
+                    // while it returns Fail, so there are at most 4 calls. vesftpEndTaskItem is
                     // cleared afterwards, whatever the outcome.
                     VESResponse res = veshttp.SetVesStatus(vesftpEndTaskItem, vesitem, VESStatus.Upload);
                     int count = 0;
-                    while (res == VESResponse.Error)
+                    while (res == VESResponse.Fail)
                     {
                         if (count >= 3)
                             break;
@@ -448,7 +448,7 @@ namespace Teldalia.Client.ExportMonitor
                     {
                         dicExportTaskStatusDetailItems.Remove(item.OwnerName);
                     }
-                });
+                }, null);
             }
         }
 
@@ -476,7 +476,7 @@ namespace Teldalia.Client.ExportMonitor
                     {
                         dicExportTaskStatusDetailItems.Remove(item.OwnerName);
                     }
-                });
+                }, null);
             }
         }
 
@@ -564,7 +564,7 @@ namespace Teldalia.Client.ExportMonitor
 
             // An archive from a recording server is exported as one AVI stream download per
             // camera. An archive under a storage server is fetched whole by FileDownloader.
-            if (taskItem.ExportFormat == ExportFormat.ARCHIVE)
+            if (taskItem.ExportFormat == ExportFormat.Archive)
             {
                 LogWriter.WriteLogEntry("ExportActionHandler", "Start download for archive export.");
                 if (!taskItem.IsUnderStorageServer)
@@ -678,13 +678,13 @@ namespace Teldalia.Client.ExportMonitor
                     // For archives fetched by FileDownloader, the result is the export folder name
                     // plus the archive's base directory. Otherwise it is the file's folder name
                     // plus its file name.
-                    if (sender is FileDownloader && downloadTaskStatusDetailItem.ExportFormat == ExportFormat.ARCHIVE)
+                    if (sender is FileDownloader && downloadTaskStatusDetailItem.ExportFormat == ExportFormat.Archive)
                         downloadTaskStatusDetailItem.ResultPath = Path.Combine(Path.GetFileName(downloadTaskStatusDetailItem.ExportPath), e.DownloadFileInformations[i][0].GetBaseDirectoryName());
                     else
                         downloadTaskStatusDetailItem.ResultPath = Path.Combine(Path.GetFileName(e.DownloadFileInformations[i][0].DirectoryName), e.DownloadFileInformations[i][0].FileNameWithExtension);
                     break;
                 }
-            });
+            }, null);
         }
 
         private void fileDownloader_DownloadCompleted(object sender, DownloadCompleteEventArgs e)
@@ -774,7 +774,7 @@ namespace Teldalia.Client.ExportMonitor
                             break;
                     }
                 }
-            });
+            }, null);
             // A null or empty StopReason is passed on as string.Empty.
             if(string.IsNullOrEmpty(e.StopReason))
                 this.OnExportDownloadChanged(exporttaskresult, string.Empty);
@@ -837,7 +837,7 @@ namespace Teldalia.Client.ExportMonitor
                     downloadTaskStatusDetailItem.TaskResult = fileDownloader.TaskResult;
                     this.OnExportDownloadChanged(downloadTaskStatusDetailItem.TaskResult, string.Empty);
                 }
-            });
+            }, null);
         }
 
         private void fileDownloader_EncryptionCompleted(bool Result, int ItemSerial, string OriginFileName, string EncryptedFileName)
@@ -893,7 +893,7 @@ namespace Teldalia.Client.ExportMonitor
                         break;
                     }
                 }
-            });
+            }, null);
         }
 
         /// <summary>

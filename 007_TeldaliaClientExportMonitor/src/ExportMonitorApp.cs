@@ -133,17 +133,8 @@ namespace Teldalia.Client.ExportMonitor
 			BinaryServerFormatterSinkProvider serverProvider = new BinaryServerFormatterSinkProvider();
 			serverProvider.TypeFilterLevel = TypeFilterLevel.Full;
 
-			//Allow only processes of the current user to connect to the port
-			SecurityIdentifier currentUser = WindowsIdentity.GetCurrent().User;
-			DiscretionaryAcl dacl = new DiscretionaryAcl(false, false, 1);
-			dacl.AddAccess(AccessControlType.Allow, currentUser, -1, InheritanceFlags.None, PropagationFlags.None);
-			CommonSecurityDescriptor securityDescriptor = new CommonSecurityDescriptor(false, false,
-				ControlFlags.GroupDefaulted | ControlFlags.OwnerDefaulted | ControlFlags.DiscretionaryAclPresent,
-				null, null, null, dacl);
-
-			serverChannel = new IpcChannel(props, new BinaryClientFormatterSinkProvider(), serverProvider, securityDescriptor);
+			serverChannel = new IpcChannel(props, new BinaryClientFormatterSinkProvider(), serverProvider);
 			ChannelServices.RegisterChannel(serverChannel, false);
-			RemotingConfiguration.RegisterWellKnownServiceType(typeof(ExportMonitorService), "ExportMonitorService.rem", WellKnownObjectMode.Singleton);
 			objrefMonitorService = RemotingServices.Marshal(exportMonitorService, "ExportMonitorService.rem");
 			LogWriter.WriteLogEntry(string.Format("Server channel registered : {0}", IpcPortName));
 		}
@@ -170,7 +161,7 @@ namespace Teldalia.Client.ExportMonitor
 			{
 				Items =
 				{
-					new AppInteropRemoting("ExportMonitorService", AppInteropType.Service, string.Format("ipc://{0}/{1}", IpcPortName, "ExportMonitorService.rem"))
+					new AppInteropRemoting("ExportMonitorService", AppInteropType.IpcChannel, string.Format("ipc://{0}/{1}", IpcPortName, "ExportMonitorService.rem"))
 				}
 			};
 			interopInfo.Save(GlobalProperties.ProcFolder, Common.Client.ClientApplicationType.ExportMonitor);

@@ -13,7 +13,7 @@ using DevExpress.XtraBars;
 using Teldalia.Common;
 using Teldalia.Common.Generic;
 using Teldalia.SharedResources;
-using Teldalia.Client.Shared.CacheService;
+
 using Teldalia.Client.Shared.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;

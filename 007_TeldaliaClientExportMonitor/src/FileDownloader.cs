@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Teldalia.Common.Protocols;
 using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Common.Entities;
 using Teldalia.Client.ExportMonitor.EventHandlers;
@@ -201,7 +202,7 @@ namespace Teldalia.Client.ExportMonitor
                         list = ExportOption_Avi.GetAllDevices();
                         break;
 
-                    case ExportFormat.Backup:
+                    case ExportFormat.Archive:
                         list = ExportOption.GetAllDevices();
                         break;
                 }
@@ -494,13 +495,13 @@ namespace Teldalia.Client.ExportMonitor
                         }
                     }
                     syncTCPClient.Disconnect();
-                    WriteLogEntry("StopDownloadCore() - syncTCPClient.Disconnect()", LogType.Normal);
+                    WriteLogEntry("StopDownloadCore() - syncTCPClient.Disconnect()", LogType.Info);
                     if (downloadWorker.IsBusy)
                         downloadWorker.CancelAsync();
                     continueWorkEvent.Set();
                     fileTransferEvent.Set();
                     contextIDs.Clear();
-                    WriteLogEntry("continueWorkEvent.Set() StopDownloadCore()", LogType.Normal);
+                    WriteLogEntry("continueWorkEvent.Set() StopDownloadCore()", LogType.Info);
                     if (disposeBRANELOR && branelorConnection != null)
                     {
                         VideoManager.FindRecordDataFinished -= new Teldalia.Client.Shared.EventHandlers.RecordDataEventHandler(VideoManager_FindRecordDataFinished);
@@ -734,7 +735,7 @@ namespace Teldalia.Client.ExportMonitor
             downloadFailCount = 0;
             ExportVf12Avi exportVf12Avi = null;
 
-            this.WriteLogEntry("FileDownloader.downloadWorker_DoWork start", LogType.Normal);
+            this.WriteLogEntry("FileDownloader.downloadWorker_DoWork start", LogType.Info);
 
             if (branelorConnection == null)
             {
@@ -772,13 +773,13 @@ namespace Teldalia.Client.ExportMonitor
                     return;
                 }
             }
-            this.WriteLogEntry("FileDownloader.downloadWorker_DoWork(BRANELOR Connect Success.)", LogType.Normal);
+            this.WriteLogEntry("FileDownloader.downloadWorker_DoWork(BRANELOR Connect Success.)", LogType.Info);
             foreach (Device findDevice in DownloadDevices)
             {
                 Device device = findDevice;
                 device.DeviceModel = DataService.FindEntityByID<DeviceModel>(device.DeviceModelID);
 
-                this.WriteLogEntry(String.Format("Find record data : DeviceID = {0}", device.ID), LogType.Normal);
+                this.WriteLogEntry(String.Format("Find record data : DeviceID = {0}", device.ID), LogType.Info);
                 if (device.ParentDeviceID > 0)
                 {
                     device.ParentDevice = DataService.FindEntityByID<Device>(device.ParentDeviceID);
@@ -793,7 +794,7 @@ namespace Teldalia.Client.ExportMonitor
                     if (contextID != 0) contextIDs.Add(contextID);
                 }
             }
-            this.WriteLogEntry("Find record data wait from video manager", LogType.Normal);
+            this.WriteLogEntry("Find record data wait from video manager", LogType.Info);
             // Waits until every FindRecordData context has reported back, or until a stop sets the
             // event; the search results fill dicDownloadFilesForServer meanwhile.
             continueWorkEvent.WaitOne();
@@ -805,7 +806,7 @@ namespace Teldalia.Client.ExportMonitor
             else
             {
                 int serverIndex = 0;
-                this.WriteLogEntry(String.Format("Find record data wait from video manager(FileCount = {0})", dicDownloadFilesForServer.Count), LogType.Normal);
+                this.WriteLogEntry(String.Format("Find record data wait from video manager(FileCount = {0})", dicDownloadFilesForServer.Count), LogType.Info);
                 while (downloadWorker.CancellationPending == false)
                 {
                     // Servers are taken in the order their first results arrived; downloadServers
@@ -819,7 +820,7 @@ namespace Teldalia.Client.ExportMonitor
 
                     if (downloadServer == null)
                     {
-                        this.WriteLogEntry("serverIndex=" + serverIndex + " / downloadServer == null", LogType.Normal);
+                        this.WriteLogEntry("serverIndex=" + serverIndex + " / downloadServer == null", LogType.Info);
                         serverIndex++;
                         e.Result = false;
                         continue;
@@ -827,7 +828,7 @@ namespace Teldalia.Client.ExportMonitor
                     downloadStorageServer = DataService.FindEntity<StorageServer>(Utilities.GetPropertyNameFromEntityField(EntityField.ServerID), downloadServer.ID);
                     if (downloadStorageServer == null)
                     {
-                        this.WriteLogEntry("serverIndex=" + serverIndex + " / downloadStorageServer == null", LogType.Normal);
+                        this.WriteLogEntry("serverIndex=" + serverIndex + " / downloadStorageServer == null", LogType.Info);
                         serverIndex++;
                         e.Result = false;
                         continue;
@@ -840,7 +841,7 @@ namespace Teldalia.Client.ExportMonitor
                         : downloadStorageServer.StreamingAddress;
                     int port = downloadServer.Port;
 
-                    this.WriteLogEntry(string.Format("Send ready command : {0}, {1}", address, port), LogType.Normal);
+                    this.WriteLogEntry(string.Format("Send ready command : {0}, {1}", address, port), LogType.Info);
                     // ReadyExport must finish before connecting; its reply releases
                     // continueWorkEvent through VideoManager_ReadyExportFinished.
                     contextIDs.Add(VideoManager.ReadyExport(downloadServer.ServerID, this.TaskID));
@@ -850,7 +851,7 @@ namespace Teldalia.Client.ExportMonitor
                         exportTaskResult = ExportTaskResult.Canceled; e.Result = false; break;
                     }
 
-                    this.WriteLogEntry(String.Format("Connect to server : {0}, {1}", address, port), LogType.Normal);
+                    this.WriteLogEntry(String.Format("Connect to server : {0}, {1}", address, port), LogType.Info);
                     // The transfer port is fixed at 8736; the server's own Port is only logged.
                     if (!syncTCPClient.Connect(Utilities.GetIpFromHost(address), 8736, typeof(ExportClientProtocol)))
                     {
@@ -951,7 +952,7 @@ namespace Teldalia.Client.ExportMonitor
                                 // files are saved in place by the protocol's save thread.
                                 newProtocol.UseSaveThread = false;
                                 break;
-                            case ExportFormat.Backup:
+                            case ExportFormat.Archive:
                                 filePath = info.GetSaveFullPath(this.TargetPath, device.DeviceName, timeZoneInfo);
                                 newProtocol.UseSaveThread = true;
                                 break;
@@ -968,7 +969,7 @@ namespace Teldalia.Client.ExportMonitor
                         // by the executable name.
                         if (!File.Exists(tempFolderName + "BackupViewer.exe"))
                         {
-                            if (exportTaskItem.ExportFormat == ExportFormat.Backup && this.IncludeViewer == true)
+                            if (exportTaskItem.ExportFormat == ExportFormat.Archive && this.IncludeViewer == true)
                             {
                                 try
                                 {
@@ -1062,7 +1063,7 @@ namespace Teldalia.Client.ExportMonitor
                                 }
                                 catch
                                 {
-                                    this.WriteLogEntry("Can not copy BackupViewer", LogType.Normal);
+                                    this.WriteLogEntry("Can not copy BackupViewer", LogType.Info);
                                 }
 
                             }
@@ -1160,24 +1161,24 @@ namespace Teldalia.Client.ExportMonitor
                                     // the protocol callbacks that read this map from other
                                     // threads.
                                     if (dicDownloadingFiles.ContainsKey(requestID) == false) dicDownloadingFiles.Add(requestID, info);
-                                    WriteLogEntry(String.Format(" dicDownloadingFiles.Add  requestID={0}", requestID), LogType.Normal);
+                                    WriteLogEntry(String.Format(" dicDownloadingFiles.Add  requestID={0}", requestID), LogType.Info);
                                 }
                                 info.DownloadStatus = FileDownloadStatus.Ready;
                                 newProtocol.RequestFile(info.FullPath, 0, tempFileInfo.DirectoryName);
-                                this.WriteLogEntry(String.Format("ServerIndex={0} - RequestID({1}) Download : {2} ({3}/{4}) / {5}", serverIndex, requestID, info.FullPath, requestID, dicDownloadFilesForServer[downloadServers[serverIndex]].Count, DateTime.Now.ToString()), LogType.Normal);
+                                this.WriteLogEntry(String.Format("ServerIndex={0} - RequestID({1}) Download : {2} ({3}/{4}) / {5}", serverIndex, requestID, info.FullPath, requestID, dicDownloadFilesForServer[downloadServers[serverIndex]].Count, DateTime.Now.ToString()), LogType.Info);
                                 i++;
 
                             }
                             catch (Exception exception)
                             {
-                                WriteLogEntry("Exception- / " + exception.Message, LogType.Normal);
+                                WriteLogEntry("Exception- / " + exception.Message, LogType.Info);
                                 info.DownloadStatus = FileDownloadStatus.Failed;
                                 lock (dicDownloadingFiles)
                                 {
                                     if (dicDownloadingFiles.ContainsKey(requestID))
                                     {
                                         dicDownloadingFiles.Remove(requestID);
-                                        WriteLogEntry(String.Format("----------------- Remove requestID({0})", requestID), LogType.Normal);
+                                        WriteLogEntry(String.Format("----------------- Remove requestID({0})", requestID), LogType.Info);
                                     }
                                 }
                                 e.Result = false;
@@ -1213,11 +1214,11 @@ namespace Teldalia.Client.ExportMonitor
                         // Waits for ClientDisconnected before moving to the next server so the
                         // next connect does not take a stale signal.
                         continueWorkEvent.WaitOne();
-                        WriteLogEntry("downloadWorker_DoWork() - syncTCPClient.Disconnect()", LogType.Normal);
+                        WriteLogEntry("downloadWorker_DoWork() - syncTCPClient.Disconnect()", LogType.Info);
                     }
                     catch (Exception ex)
                     {
-                        WriteLogEntry("downloadWorker_DoWork() - syncTCPClient.Disconnect() : " + ex.Message, LogType.Normal);
+                        WriteLogEntry("downloadWorker_DoWork() - syncTCPClient.Disconnect() : " + ex.Message, LogType.Info);
                     }
                     serverIndex++;
                 }
@@ -1422,19 +1423,19 @@ namespace Teldalia.Client.ExportMonitor
         private void syncTCPClient_ClientConnected(object sender, EventArgs e)
         {
             continueWorkEvent.Set();
-            WriteLogEntry("Connected to server continueWorkEvent.Set() syncTCPClient_ClientConnected()", LogType.Normal);
+            WriteLogEntry("Connected to server continueWorkEvent.Set() syncTCPClient_ClientConnected()", LogType.Info);
         }
 
         private void syncTCPClient_ClientConnectFail(object sender, EventArgs e)
         {
             continueWorkEvent.Set();
-            WriteLogEntry(string.Format("Fail connect to server : {0} continueWorkEvent.Set()", syncTCPClient.ServerIP.ToString()), LogType.Normal);
+            WriteLogEntry(string.Format("Fail connect to server : {0} continueWorkEvent.Set()", syncTCPClient.ServerIP.ToString()), LogType.Info);
         }
 
         private void syncTCPClient_ClientDisconnected(object sender, EventArgs e)
         {
             continueWorkEvent.Set();
-            WriteLogEntry(string.Format("Disconnected from server : {0}", syncTCPClient.ServerIP.ToString()), LogType.Normal);
+            WriteLogEntry(string.Format("Disconnected from server : {0}", syncTCPClient.ServerIP.ToString()), LogType.Info);
         }
 
         /// <summary>
@@ -1447,12 +1448,12 @@ namespace Teldalia.Client.ExportMonitor
             lock (dicDownloadingFiles)
             {
                 info = dicDownloadingFiles[e.RequestID];
-                WriteLogEntry(string.Format("Request transmission failed : {0}", info.FileName), LogType.Normal);
+                WriteLogEntry(string.Format("Request transmission failed : {0}", info.FileName), LogType.Info);
                 info.DownloadStatus = FileDownloadStatus.Failed;
-                WriteLogEntry(String.Format("newProtocol_RequestTransmissionFailed dicDownloadingFiles.Remove : {0}", e.RequestID), LogType.Normal);
+                WriteLogEntry(String.Format("newProtocol_RequestTransmissionFailed dicDownloadingFiles.Remove : {0}", e.RequestID), LogType.Info);
             }
             fileTransferEvent.Set();
-            WriteLogEntry("newProtocol_RequestTransmissionFailed fileTransferEvent.Set()", LogType.Normal);
+            WriteLogEntry("newProtocol_RequestTransmissionFailed fileTransferEvent.Set()", LogType.Info);
         }
 
         /// <summary>
@@ -1476,14 +1477,14 @@ namespace Teldalia.Client.ExportMonitor
 
             if (info == null)
             {
-                WriteLogEntry(String.Format("-------------------- continueWorkEvent.Set() Transmission completed : Error!! FileInfo is null!!!! requestID={0}", e.RequestID), LogType.Normal);
+                WriteLogEntry(String.Format("-------------------- continueWorkEvent.Set() Transmission completed : Error!! FileInfo is null!!!! requestID={0}", e.RequestID), LogType.Info);
                 fileTransferEvent.Set();
                 return;
             }
             ReportProgress(info.DeviceID);
-            WriteLogEntry(String.Format("--------- Transmission completed : {0}, {1} - dicDownloadingFilesCount={2} / DownloadFileCount={3} / FailCount={4} requestID={5} ", e.Result == true ? "Success" : "Fail", info.FileName, dicDownloadingFiles.Count, downloadFileCount, downloadFailCount, e.RequestID), LogType.Normal);
+            WriteLogEntry(String.Format("--------- Transmission completed : {0}, {1} - dicDownloadingFilesCount={2} / DownloadFileCount={3} / FailCount={4} requestID={5} ", e.Result == true ? "Success" : "Fail", info.FileName, dicDownloadingFiles.Count, downloadFileCount, downloadFailCount, e.RequestID), LogType.Info);
             fileTransferEvent.Set();
-            WriteLogEntry("newProtocol_FileTransmissionCompleted fileTransferEvent.Set()", LogType.Normal);
+            WriteLogEntry("newProtocol_FileTransmissionCompleted fileTransferEvent.Set()", LogType.Info);
         }
 
         /// <summary>
@@ -1534,7 +1535,7 @@ namespace Teldalia.Client.ExportMonitor
                 if (contextIDs.Contains(e.ContextID) == false)
                 {
                     continueWorkEvent.Set();
-                    this.WriteLogEntry("continueWorkEvent.Set() VideoManager_FindRecordDataFinished contextIDs.Contains(e.ContextID) == false", LogType.Normal);
+                    this.WriteLogEntry("continueWorkEvent.Set() VideoManager_FindRecordDataFinished contextIDs.Contains(e.ContextID) == false", LogType.Info);
                     return;
                 }
 
@@ -1578,25 +1579,25 @@ namespace Teldalia.Client.ExportMonitor
                             }
                         }
 
-                        this.WriteLogEntry("VideoManager_FindRecordDataFinished \n\n ServerID : " + recordFileInformations.ServerID + " : Download Total Count : " + recordFileInformations.FileInformations.Count + "\n\n", LogType.Normal);
-                        this.WriteLogEntry("ServerID : " + recordFileInformations.ServerID + " : Download Total Count : " + recordFileInformations.FileInformations.Count, LogType.Normal);
+                        this.WriteLogEntry("VideoManager_FindRecordDataFinished \n\n ServerID : " + recordFileInformations.ServerID + " : Download Total Count : " + recordFileInformations.FileInformations.Count + "\n\n", LogType.Info);
+                        this.WriteLogEntry("ServerID : " + recordFileInformations.ServerID + " : Download Total Count : " + recordFileInformations.FileInformations.Count, LogType.Info);
                     }
                 }
                 else
                 {
-                    this.WriteLogEntry("FAIL to FindRecordData", LogType.Normal);
+                    this.WriteLogEntry("FAIL to FindRecordData", LogType.Info);
                     // A failed search cancels the worker; the set below still lets it leave the
                     // wait once all contexts reply.
                     downloadWorker.CancelAsync();
                 }
 
                 contextIDs.Remove(e.ContextID);
-                WriteLogEntry("contextIDs : " + contextIDs.Count, LogType.Normal);
+                WriteLogEntry("contextIDs : " + contextIDs.Count, LogType.Info);
                 if (contextIDs.Count <= 0)
                 {
                     dicDownloadFilesForDevice = ConvertToFileInformationsForDevice();
                     continueWorkEvent.Set();
-                    WriteLogEntry("continueWorkEvent.Set() VideoManager_FindRecordDataFinished contextIDs.Count <= 0", LogType.Normal);
+                    WriteLogEntry("continueWorkEvent.Set() VideoManager_FindRecordDataFinished contextIDs.Count <= 0", LogType.Info);
                 }
             }
         }
@@ -1612,7 +1613,7 @@ namespace Teldalia.Client.ExportMonitor
                 if (contextIDs.Contains(e.ContextID) == false)
                 {
                     continueWorkEvent.Set();
-                    WriteLogEntry("continueWorkEvent.Set() VideoManager_ReadyExportFinished contextIDscontextIDs.Contains(e.ContextID) == false", LogType.Normal);
+                    WriteLogEntry("continueWorkEvent.Set() VideoManager_ReadyExportFinished contextIDscontextIDs.Contains(e.ContextID) == false", LogType.Info);
                     return;
                 }
 
@@ -1620,7 +1621,7 @@ namespace Teldalia.Client.ExportMonitor
                 if (contextIDs.Count <= 0)
                 {
                     continueWorkEvent.Set();
-                    WriteLogEntry("continueWorkEvent.Set() VideoManager_ReadyExportFinished contextIDs.Count <= 0", LogType.Normal);
+                    WriteLogEntry("continueWorkEvent.Set() VideoManager_ReadyExportFinished contextIDs.Count <= 0", LogType.Info);
                 }
             }
         }
@@ -1631,7 +1632,7 @@ namespace Teldalia.Client.ExportMonitor
         /// </summary>
         private void branelorConnection_ConnectionLost(object sender, Belikov.GenuineChannels.DotNetRemotingLayer.GenuineEventArgs e)
         {
-            WriteLogEntry("Connection lost with branelor", LogType.Normal);
+            WriteLogEntry("Connection lost with branelor", LogType.Info);
             TaskResult = ExportTaskResult.Failed;
             StopDownloadCore(true);
         }

@@ -22,16 +22,16 @@ namespace Teldalia.Client.ExportMonitor
 
             switch (status)
             {
-                case VESStatus.절단대기:
+                case VESStatus.Wait:
                     req_status = "0";
                     break;
-                case VESStatus.요청받음:
+                case VESStatus.Processing:
                     req_status = "1";
                     break;
-                case VESStatus.영상제작중:
+                case VESStatus.Complete:
                     req_status = "2" + "&limitdate=" + DateTime.Now.AddDays(14).ToString() + "&playlimitdate= " + DateTime.Now.AddDays(14).ToString();
                     break;
-                case VESStatus.요청거부됨:
+                case VESStatus.Reject:
                     req_status = "3" + "&req_reject=" + taskItem.EncryptItem.RejectReason;
                     break;
             }
@@ -54,18 +54,18 @@ namespace Teldalia.Client.ExportMonitor
                 LogWriter.WriteLogEntry("[VES]" + s);
                 if (s.IndexOf("OK", StringComparison.Ordinal) >= 0)
                 {
-                    return VESResponse.OK;
+                    return VESResponse.Sucess;
                 }
                 else
                 {
-                    return VESResponse.NG;
+                    return VESResponse.Fail;
                 }
 
             }
             catch (Exception ex)
             {
                 LogWriter.WriteLogEntry(s, ex);
-                return VESResponse.NG;
+                return VESResponse.Fail;
             }
 
         }
@@ -83,16 +83,16 @@ namespace Teldalia.Client.ExportMonitor
 
             switch (status)
             {
-                case VESStatus.절단대기:
+                case VESStatus.Wait:
                     req_status = "0";
                     break;
-                case VESStatus.요청받음:
+                case VESStatus.Processing:
                     req_status = "1";
                     break;
-                case VESStatus.영상제작중:
+                case VESStatus.Complete:
                     req_status = "2" + "&limitdate=" + DateTime.Now.AddDays(14).ToString() + "&playlimitdate= " + DateTime.Now.AddDays(14).ToString();
                     break;
-                case VESStatus.요청거부됨:
+                case VESStatus.Reject:
                     req_status = "3" + "&req_reject=" + taskItem.EncryptItem.RejectReason;
                     break;
             }
@@ -112,18 +112,18 @@ namespace Teldalia.Client.ExportMonitor
                 LogWriter.WriteLogEntry("[VES]" + s);
                 if (s.IndexOf("OK", StringComparison.Ordinal) >= 0)
                 {
-                    return VESResponse.OK;
+                    return VESResponse.Sucess;
                 }
                 else
                 {
-                    return VESResponse.NG;
+                    return VESResponse.Fail;
                 }
 
             }
             catch (Exception ex)
             {
                 LogWriter.WriteLogEntry(s, ex);
-                return VESResponse.NG;
+                return VESResponse.Fail;
             }
 
         }

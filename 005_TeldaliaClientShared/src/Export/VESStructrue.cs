@@ -74,5 +74,7 @@ namespace Teldalia.Client.Shared.Export
         Processing,
         Complete,
         Reject,
+        StartDownload,
+        Upload,
     }
 }
