@@ -16,15 +16,10 @@ using Teldalia.SharedResources;
 using Teldalia.Common;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Entities.SerializeEntities;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Generic;
 using Teldalia.Common.IPFinder;
 using Teldalia.Common.Logs;
-using Teldalia.Common.Recognitions;
-using Teldalia.Common.TeldaliaCoders;
-using Teldalia.Common.FTP;
-using Teldalia.Common.Server;
 using Teldalia.Common.VideoSystem;
 
 using Teldalia.Client.Shared;
@@ -44,7 +39,6 @@ using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.LiveViewer.Pages;
 using Teldalia.Client.LiveViewer.Properties;
 using Teldalia.Client.LiveViewer.TreeViewHandlers;
-using Teldalia.Common.ExternalInterface.Delegates;
 
 namespace Teldalia.Client.LiveViewer {
     public partial class LiveViewerModule : TeldaliaPageBase, IClientModule, ISupportsSimpleDisplay, IFullScreenable {

@@ -40,11 +40,6 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Common.IPFinder;
-using Teldalia.Common.VideoSearch.Generic;
-using Teldalia.Common.VideoSearch.Generic.Direction;
-using Teldalia.Common.VideoSearch.Generic.Media;
-using Teldalia.Common.VideoSearch.Generic.Media.Result;
-using Teldalia.Common.VideoSearch.Generic.Media.Search;
 
 namespace Teldalia.Client.LiveViewer
 {

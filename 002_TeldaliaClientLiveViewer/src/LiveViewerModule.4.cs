@@ -13,15 +13,9 @@ using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.Shared.SharedDataProvider;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Events;
 using Teldalia.Common.Client;
-using Teldalia.Common.PacketCommands.Interfaces;
-using Teldalia.Common.TeldaliaReportDef;
 using Teldalia.Common.Generic;
 using Teldalia.Common;
-using Teldalia.Common.Entities.TeldaliaEventLogging;
-using Teldalia.Common.TeldaliaReportDef.DataSets;
-using Teldalia.Common.PackageLibrary;
 
 namespace Teldalia.Client.LiveViewer
 {

@@ -19,8 +19,6 @@ namespace Teldalia.Client.Search
     using Teldalia.Client.Shared.Controls.TeldaliaControl;
     using Teldalia.Client.Shared.PropertyID;
 
-    using Teldalia.Common.Model;
-    using Teldalia.Common.Protocol;
     using Teldalia.Client.Shared.Model;
     using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 

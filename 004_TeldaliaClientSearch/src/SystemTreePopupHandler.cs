@@ -7,7 +7,6 @@ using Teldalia.Client.Shared.Interfaces;
 using DevExpress.XtraTreeList.Nodes;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Client.Entities;
 using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.Commands;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
-using Teldalia.Common.Licenses.LicenseFormType;
 using Teldalia.Client.ConfigManager.Properties;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Generic;
@@ -316,7 +315,7 @@ namespace Teldalia.Client.ConfigManager
             splash.SetCenterLocation(StartUpMonitor);
             splash.ShowStatusLabel = true;
             splash.ShowProgressBar = true;
-            splash.Show(SharedResources.SharedResources.ResourceManager, "ConfigManagerSplashScreen_Top", "ConfigManagerSplashScreen_Bottom");
+            splash.Show(Teldalia.SharedResources.SharedResources.ResourceManager, "ConfigManagerSplashScreen_Top", "ConfigManagerSplashScreen_Bottom");
             // Blocks until the splash form closes; the field is then cleared so the steps stop
             // marshalling to it.
             Application.Run(splash);
@@ -433,7 +432,7 @@ namespace Teldalia.Client.ConfigManager
         {
             SkinManager.SetSkin(ClientApplication.ClientSettings.General_SkinName);
             CustomMessageBox message = new CustomMessageBox();
-            message.Icon = SharedResources.SharedResources.ConfigManager;
+            message.Icon = Teldalia.SharedResources.SharedResources.ConfigManager;
             message.StartPosition = FormStartPosition.CenterParent;
             message.ShowIconInSwitchingWindow = true;
             message.LoadOptions(new CustomMessageBoxOptions(
@@ -464,7 +463,7 @@ namespace Teldalia.Client.ConfigManager
             popup.LoadConfigPage(pageLicensePopup);
 
             popup.StartPosition = FormStartPosition.CenterParent;
-            popup.Icon = SharedResources.SharedResources.License;
+            popup.Icon = Teldalia.SharedResources.SharedResources.License;
             popup.ShowIcon = true;
             popup.ShowInTaskbar = true;
             popup.ShowDialog(owner);

@@ -19,7 +19,6 @@ using System.Drawing;
 using Teldalia.Common.Entities;
 
 
-using Teldalia.Client.Precenter;
 
 
 using Teldalia.Client.Shared;
@@ -80,7 +79,7 @@ namespace Teldalia.Client.ConfigManager
             // 다국어 변화에 적용되지 않도록 본 시스템 만의 XtraLocalizer를 만들어 사용
             DevExpress.XtraTreeList.Localization.TreeListLocalizer.Active = new DevTreeListLocalizer();
 
-            this.Icon = SharedResources.SharedResources.ConfigManager;
+            this.Icon = Teldalia.SharedResources.SharedResources.ConfigManager;
 
             this.PresentationModel = model;
             this.PresentationModel.NavGroupSelected += new NavGroupSelectedHandler(PresentationModel_NavGroupSelected);
@@ -120,7 +119,7 @@ namespace Teldalia.Client.ConfigManager
             }
 
             // The device group model is built with the nav group selected at construction time,
-            // which is before OnShown sets Device.
+            // which is before OnShown sets SystemOrganization.
             pModDeviceGroup = new PmodDeviceGroup(model, PresentationModel.SelectedNavGroup);
 
             // OSD settings are pushed after video services have started, because they go through
@@ -347,7 +346,7 @@ namespace Teldalia.Client.ConfigManager
             // ActiveGroupChanged. SelectedNavGroup is therefore set explicitly so the Device page
             // gets created and loaded on first show.
             navBarMain.ActiveGroup = navBarGroupSystemOrganization;
-            this.PresentationModel.SelectedNavGroup = ConfigManagerNavGroup.Device;
+            this.PresentationModel.SelectedNavGroup = ConfigManagerNavGroup.SystemOrganization;
 
             iCurrentUser.Caption = string.Format("{0} {1} / {2}", Properties.Resources.CurrentUser, this.PresentationModel.Connection.BranelorServerRecord.RealIP,
                             this.PresentationModel.Connection.User.UserName);
@@ -404,7 +403,7 @@ namespace Teldalia.Client.ConfigManager
             UserControl targetPage = null;
             switch (groupType)
             {
-                case ConfigManagerNavGroup.Device:
+                case ConfigManagerNavGroup.SystemOrganization:
 
                     targetPage = new Pages.GroupPages.PageDeviceGroup();
                     this.navBarGroupControlContainer2.Controls.Add(targetPage);
@@ -413,7 +412,7 @@ namespace Teldalia.Client.ConfigManager
 
                     break;
 
-                case ConfigManagerNavGroup.User:
+                case ConfigManagerNavGroup.UsersAndGroups:
 
                     targetPage = new Pages.GroupPages.PageUserGroup();
                     this.navBarGroupControlContainer3.Controls.Add(targetPage);
@@ -431,7 +430,7 @@ namespace Teldalia.Client.ConfigManager
                     this.navBarGroupControlContainer6.Controls.Add(targetPage);
                     break;
 
-                case ConfigManagerNavGroup.System:
+                case ConfigManagerNavGroup.SystemSettings:
 
                     targetPage = new Pages.GroupPages.PageSystemGroup();
                     this.navBarGroupControlContainer4.Controls.Add(targetPage);
@@ -592,7 +591,7 @@ namespace Teldalia.Client.ConfigManager
             // A press on the application button switches to the clicked icon. Move and leave
             // events keep that icon while the menu is open, and CloseUp resets it.
             if (ribbon.CalcHitInfo(new Point(e.X, e.Y)).HitTest == DevExpress.XtraBars.Ribbon.ViewInfo.RibbonHitTest.ApplicationButton)
-                this.ribbon.ApplicationIcon = SharedResources.SharedResources.ApplicationIcon_Click;
+                this.ribbon.ApplicationIcon = Teldalia.SharedResources.SharedResources.ApplicationIcon_Click;
         }
 
         private void ribbon_MouseMove(object sender, MouseEventArgs e)
@@ -601,34 +600,34 @@ namespace Teldalia.Client.ConfigManager
             // button.
             if (appMenuMain.Opened)
             {
-                this.ribbon.ApplicationIcon = SharedResources.SharedResources.ApplicationIcon_Click;
+                this.ribbon.ApplicationIcon = Teldalia.SharedResources.SharedResources.ApplicationIcon_Click;
                 return;
             }
 
             if (ribbon.CalcHitInfo(new Point(e.X, e.Y)).HitTest == DevExpress.XtraBars.Ribbon.ViewInfo.RibbonHitTest.ApplicationButton)
-                this.ribbon.ApplicationIcon = SharedResources.SharedResources.ApplicationIcon_Hover;
+                this.ribbon.ApplicationIcon = Teldalia.SharedResources.SharedResources.ApplicationIcon_Hover;
             else
-                this.ribbon.ApplicationIcon = SharedResources.SharedResources.ApplicationIcon;
+                this.ribbon.ApplicationIcon = Teldalia.SharedResources.SharedResources.ApplicationIcon;
         }
 
         private void ribbon_MouseLeave(object sender, EventArgs e)
         {
             if (appMenuMain.Opened)
             {
-                this.ribbon.ApplicationIcon = SharedResources.SharedResources.ApplicationIcon_Click;
+                this.ribbon.ApplicationIcon = Teldalia.SharedResources.SharedResources.ApplicationIcon_Click;
                 return;
             }
-            this.ribbon.ApplicationIcon = SharedResources.SharedResources.ApplicationIcon;
+            this.ribbon.ApplicationIcon = Teldalia.SharedResources.SharedResources.ApplicationIcon;
         }
 
         private void appMenuMain_CloseUp(object sender, EventArgs e)
         {
-            this.ribbon.ApplicationIcon = SharedResources.SharedResources.ApplicationIcon;
+            this.ribbon.ApplicationIcon = Teldalia.SharedResources.SharedResources.ApplicationIcon;
         }
 
         private void appMenuMain_Popup(object sender, EventArgs e)
         {
-            this.ribbon.ApplicationIcon = SharedResources.SharedResources.ApplicationIcon_Click;
+            this.ribbon.ApplicationIcon = Teldalia.SharedResources.SharedResources.ApplicationIcon_Click;
             // Visibility is re-evaluated every time the menu opens, so changes to permissions or
             // settings take effect without a restart.
             iRemoteClient.Visibility = this.PresentationModel.CanExecuteRemoteClient() ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
@@ -837,7 +836,7 @@ namespace Teldalia.Client.ConfigManager
             // 
             this.ribbon.ApplicationButtonDropDownControl = this.appMenuMain;
             this.ribbon.ApplicationButtonKeyTip = "M";
-            this.ribbon.ApplicationIcon = SharedResources.SharedResources.ApplicationIcon;
+            this.ribbon.ApplicationIcon = Teldalia.SharedResources.SharedResources.ApplicationIcon;
             this.ribbon.ExpandCollapseItem.Id = 0;
             this.ribbon.Images = this.imageCollection2;
             this.ribbon.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
@@ -1089,43 +1088,43 @@ namespace Teldalia.Client.ConfigManager
             // 
             this.resourceProvider1.ImageCollection = this.imageCollection1;
             this.resourceProvider1.ImageList = null;
-            resourceImageItem1.Icon = SharedResources.SharedResources.Exit;
+            resourceImageItem1.Icon = Teldalia.SharedResources.SharedResources.Exit;
             resourceImageItem1.Image = null;
             resourceImageItem1.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem2.Icon = SharedResources.SharedResources.LogOff;
+            resourceImageItem2.Icon = Teldalia.SharedResources.SharedResources.LogOff;
             resourceImageItem2.Image = null;
             resourceImageItem2.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem3.Icon = SharedResources.SharedResources.RemoteClient;
+            resourceImageItem3.Icon = Teldalia.SharedResources.SharedResources.RemoteClient;
             resourceImageItem3.Image = null;
             resourceImageItem3.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem4.Icon = SharedResources.SharedResources.Media_Control_Server;
+            resourceImageItem4.Icon = Teldalia.SharedResources.SharedResources.Media_Control_Server;
             resourceImageItem4.Image = null;
             resourceImageItem4.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem5.Icon = SharedResources.SharedResources.User_group;
+            resourceImageItem5.Icon = Teldalia.SharedResources.SharedResources.User_group;
             resourceImageItem5.Image = null;
             resourceImageItem5.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem6.Icon = SharedResources.SharedResources.Schedule;
+            resourceImageItem6.Icon = Teldalia.SharedResources.SharedResources.Schedule;
             resourceImageItem6.Image = null;
             resourceImageItem6.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem7.Icon = SharedResources.SharedResources.Settings;
+            resourceImageItem7.Icon = Teldalia.SharedResources.SharedResources.Settings;
             resourceImageItem7.Image = null;
             resourceImageItem7.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem8.Icon = SharedResources.SharedResources.MapViewer;
+            resourceImageItem8.Icon = Teldalia.SharedResources.SharedResources.MapViewer;
             resourceImageItem8.Image = null;
             resourceImageItem8.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem9.Icon = SharedResources.SharedResources.IntegratedControl;
+            resourceImageItem9.Icon = Teldalia.SharedResources.SharedResources.IntegratedControl;
             resourceImageItem9.Image = null;
             resourceImageItem9.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem10.Icon = SharedResources.SharedResources.AdminTool;
+            resourceImageItem10.Icon = Teldalia.SharedResources.SharedResources.AdminTool;
             resourceImageItem10.Image = null;
             resourceImageItem10.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem11.Icon = SharedResources.SharedResources.Refresh;
+            resourceImageItem11.Icon = Teldalia.SharedResources.SharedResources.Refresh;
             resourceImageItem11.Image = null;
             resourceImageItem11.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem12.Icon = SharedResources.SharedResources.SystemEventMonitor;
+            resourceImageItem12.Icon = Teldalia.SharedResources.SharedResources.SystemEventMonitor;
             resourceImageItem12.Image = null;
             resourceImageItem12.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem13.Icon = SharedResources.SharedResources.ExportVideo;
+            resourceImageItem13.Icon = Teldalia.SharedResources.SharedResources.ExportVideo;
             resourceImageItem13.Image = null;
             resourceImageItem13.ResourceType = typeof(SharedResources.SharedResources);
             this.resourceProvider1.ResourceImages.Add(resourceImageItem1);
@@ -1146,43 +1145,43 @@ namespace Teldalia.Client.ConfigManager
             // 
             this.resourceProvider2.ImageCollection = this.imageCollection2;
             this.resourceProvider2.ImageList = null;
-            resourceImageItem14.Icon = SharedResources.SharedResources.Exit;
+            resourceImageItem14.Icon = Teldalia.SharedResources.SharedResources.Exit;
             resourceImageItem14.Image = null;
             resourceImageItem14.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem15.Icon = SharedResources.SharedResources.LogOff;
+            resourceImageItem15.Icon = Teldalia.SharedResources.SharedResources.LogOff;
             resourceImageItem15.Image = null;
             resourceImageItem15.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem16.Icon = SharedResources.SharedResources.RemoteClient;
+            resourceImageItem16.Icon = Teldalia.SharedResources.SharedResources.RemoteClient;
             resourceImageItem16.Image = null;
             resourceImageItem16.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem17.Icon = SharedResources.SharedResources.Media_Control_Server;
+            resourceImageItem17.Icon = Teldalia.SharedResources.SharedResources.Media_Control_Server;
             resourceImageItem17.Image = null;
             resourceImageItem17.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem18.Icon = SharedResources.SharedResources.User_group;
+            resourceImageItem18.Icon = Teldalia.SharedResources.SharedResources.User_group;
             resourceImageItem18.Image = null;
             resourceImageItem18.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem19.Icon = SharedResources.SharedResources.Schedule;
+            resourceImageItem19.Icon = Teldalia.SharedResources.SharedResources.Schedule;
             resourceImageItem19.Image = null;
             resourceImageItem19.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem20.Icon = SharedResources.SharedResources.Settings;
+            resourceImageItem20.Icon = Teldalia.SharedResources.SharedResources.Settings;
             resourceImageItem20.Image = null;
             resourceImageItem20.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem21.Icon = SharedResources.SharedResources.MapViewer;
+            resourceImageItem21.Icon = Teldalia.SharedResources.SharedResources.MapViewer;
             resourceImageItem21.Image = null;
             resourceImageItem21.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem22.Icon = SharedResources.SharedResources.IntegratedControl;
+            resourceImageItem22.Icon = Teldalia.SharedResources.SharedResources.IntegratedControl;
             resourceImageItem22.Image = null;
             resourceImageItem22.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem23.Icon = SharedResources.SharedResources.AdminTool;
+            resourceImageItem23.Icon = Teldalia.SharedResources.SharedResources.AdminTool;
             resourceImageItem23.Image = null;
             resourceImageItem23.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem24.Icon = SharedResources.SharedResources.Refresh;
+            resourceImageItem24.Icon = Teldalia.SharedResources.SharedResources.Refresh;
             resourceImageItem24.Image = null;
             resourceImageItem24.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem25.Icon = SharedResources.SharedResources.SystemEventMonitor;
+            resourceImageItem25.Icon = Teldalia.SharedResources.SharedResources.SystemEventMonitor;
             resourceImageItem25.Image = null;
             resourceImageItem25.ResourceType = typeof(SharedResources.SharedResources);
-            resourceImageItem26.Icon = SharedResources.SharedResources.ExportVideo;
+            resourceImageItem26.Icon = Teldalia.SharedResources.SharedResources.ExportVideo;
             resourceImageItem26.Image = null;
             resourceImageItem26.ResourceType = typeof(SharedResources.SharedResources);
             this.resourceProvider2.ResourceImages.Add(resourceImageItem14);

@@ -49,9 +49,9 @@ namespace Teldalia.Client.ConfigManager
 		/// </summary>
 		private void InitConfigPanes()
 		{
-			this.configGroupPanes[ConfigManagerNavGroup.ConnectionSettings] = panGroupSystemOrganization;
+			this.configGroupPanes[ConfigManagerNavGroup.SystemOrganization] = panGroupSystemOrganization;
 			this.configGroupPanes[ConfigManagerNavGroup.UsersAndGroups] = panGroupUsersAndGroups;
-			this.configGroupPanes[ConfigManagerNavGroup.EventConfiguration] = panGroupSchedule;
+			this.configGroupPanes[ConfigManagerNavGroup.Schedule] = panGroupSchedule;
 			this.configGroupPanes[ConfigManagerNavGroup.SystemSettings] = panGroupSystemSettings;
 			this.configGroupPanes[ConfigManagerNavGroup.MapSettings] = panGroupMapSettings;
 		}

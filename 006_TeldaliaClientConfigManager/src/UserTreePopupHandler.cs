@@ -2,7 +2,6 @@ using System;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Interfaces;
-using Teldalia.Client.Shared.Entities;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Common.Data;
 using DevExpress.XtraBars;

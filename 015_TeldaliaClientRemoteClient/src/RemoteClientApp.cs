@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Permissions;
 using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared;
@@ -23,7 +22,6 @@ using Login = Teldalia.Client.Login;
 using Teldalia.Client.Shared.Pages.Settings;
 using Teldalia.Client.Shared.Pages.DeviceTree;
 using Teldalia.Client.Shared.Controls.DevicesTreeControl;
-using Teldalia.Client.LiveViewerControl;
 using DevExpress.XtraEditors;
 using Teldalia.Client.Shared.Dialogs;
 
@@ -185,7 +183,7 @@ namespace Teldalia.Client.RemoteClient
             ILoginForm frm = base.CreateLoginForm();
 
             //2007/12/21: 改變更Icon與標題
-            frm.Icon = SharedResources.SharedResources.RemoteClient;
+            frm.Icon = Teldalia.SharedResources.SharedResources.RemoteClient;
 
             if (Settings.Default.UseVESOnly)
                 frm.Title = Resources.LoginVesManager;

@@ -10,7 +10,7 @@ using Teldalia.Common.EventSystem;
 using Teldalia.Common.Entities;
 using Teldalia.Common.VideoSystem.Interfaces;
 using Teldalia.Common.VideoSystem.Services;
-using Teldalia.Common.VideoSystem.Events.EventOfDevice;
+using static Teldalia.Common.VideoSystem.Events.EventOfDevice;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Pages;
@@ -31,7 +31,6 @@ using Teldalia.Common.Protocols.Keyboard;
 using Teldalia.Common.Interfaces;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.SharedResources;
-using Teldalia.Common.VideoSystem.Types.Settings;
 
 namespace Teldalia.Client.RemoteClient
 {
@@ -258,7 +257,7 @@ namespace Teldalia.Client.RemoteClient
             popupform.Text = Properties.Resources.LicenseRegistration;
             popupform.LoadConfigPage(page);
             popupform.StartPosition = FormStartPosition.CenterParent;
-            popupform.Icon = SharedResources.SharedResources.License;
+            popupform.Icon = Teldalia.SharedResources.SharedResources.License;
             popupform.ShowIcon = true;
             popupform.ShowInTaskbar = true;
             popupform.ShowDialog(owner);
@@ -268,7 +267,7 @@ namespace Teldalia.Client.RemoteClient
             SkinManager.SetSkin(ClientApplication.ClientSettings.General_SkinName);
 
             CustomMessageBox messageBox = new CustomMessageBox();
-            messageBox.Icon = SharedResources.SharedResources.ConfigManager;
+            messageBox.Icon = Teldalia.SharedResources.SharedResources.ConfigManager;
             messageBox.StartPosition = FormStartPosition.CenterParent;
             messageBox.ShowIconInSwitchingWindow = true;
 			messageBox.LoadOptions(new CustomMessageBoxOptions(null, Properties.Resources.NotifyLicenseRegistration, false, 
@@ -1026,7 +1025,7 @@ namespace Teldalia.Client.RemoteClient
             splash.ShowStatusLabel = true;
             splash.ShowProgressBar = true;
             splash.TopMost = true;
-            splash.Show(SharedResources.SharedResources.ResourceManager, "RemoteClientSplashScreen_Top", "RemoteClientSplashScreen_Bottom");
+            splash.Show(Teldalia.SharedResources.SharedResources.ResourceManager, "RemoteClientSplashScreen_Top", "RemoteClientSplashScreen_Bottom");
             Application.Run(splash);
             // Application.Run returns once the splash closes. Clearing the field makes
             // CheckLicense show its dialogs on the calling thread instead.

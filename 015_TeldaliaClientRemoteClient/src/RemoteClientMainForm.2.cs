@@ -18,21 +18,11 @@ using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.PresentationModel.RemoteClient.DevExpress;
 using Teldalia.Client.PresentationModel.RemoteClient;
-using Teldalia.Client.WindowsFramework;
 using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.LiveViewer;
-using Teldalia.Client.LiveViewer.Commands;
 using Teldalia.Client.Shared.DataAccess;
-using Teldalia.Client.LiveViewer.DataModel;
 using Teldalia.Client.Shared.UserControls;
-using Teldalia.Client.PlaybackViewer;
-using Teldalia.Client.PlaybackViewer.DataModel;
-using Teldalia.Client.PlaybackViewer.UserControls;
-using Teldalia.Client.SmartReport;
-using Teldalia.Client.SearchViewer;
-using Teldalia.Common.Enumerations;
-using Teldalia.Client.AlarmViewer;
 using Teldalia.Common.Generic;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -41,10 +31,8 @@ using DevExpress.XtraTab;
 using DevExpress.LookAndFeel;
 using System.ServiceModel;
 
-using Teldalia.Client.DataMarkerViewer;
 using Teldalia.Client.RemoteClient.HelperClasses;
 using Teldalia.Client.RemoteClient.ClientOptions;
-using Teldalia.Client.SmartSurfCommon.FilterReport.Report;
 using Teldalia.Client.RemoteClient.UC;
 
 namespace Teldalia.Client.RemoteClient

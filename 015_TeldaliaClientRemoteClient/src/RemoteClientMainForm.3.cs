@@ -20,16 +20,12 @@ using DevExpress.XtraTreeList.Localization;
 using Teldalia.Client.Shared;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.SwapFile;
-using Teldalia.Common.Playback;
-using Teldalia.ALPR.Protocol.ALPRRpt;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Controls.Ribbon;
 using Teldalia.Client.Shared.Controls.Layouts;
 using Teldalia.Client.Shared.Generic;
 using Teldalia.Client.RemoteClient.ContextMenu;
-using Teldalia.Common.VideoClip;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.PresentationModel.RemoteClient;
 
@@ -48,9 +44,9 @@ namespace Teldalia.Client.RemoteClient
             : this()
         {
             DevTreeListLocalizer.Active = new DevTreeListLocalizer();
-            ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(SharedResources.SharedResources.ResourceManager, Thread.CurrentThread.CurrentUICulture, "ApplicationIcon");
+            ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(Teldalia.SharedResources.SharedResources.ResourceManager, Thread.CurrentThread.CurrentUICulture, "ApplicationIcon");
             this.panelClientArea.Visible = false;
-            this.Icon = SharedResources.SharedResources.RemoteClient;
+            this.Icon = Teldalia.SharedResources.SharedResources.RemoteClient;
             // In video-export-only mode, the title, the Application and Windows pages and the
             // application menu are removed, and the requested client type is ignored.
             if (Settings.Default.UseVESOnly)
@@ -87,7 +83,7 @@ namespace Teldalia.Client.RemoteClient
             currentTime.Tick += new EventHandler(currentTime_Tick);
             currentTime.Start();
 
-            iShowResourse.Glyph = iShowResourse.Down ? SharedResources.SharedResources.Information_Clicked : SharedResources.SharedResources.Information_Normal;
+            iShowResourse.Glyph = iShowResourse.Down ? Teldalia.SharedResources.SharedResources.Information_Clicked : Teldalia.SharedResources.SharedResources.Information_Normal;
             iVersionInfo.Caption = "1.5.0.34566";
 
             ShowFailoverStatus();

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Client.Shared;
+using Teldalia.Client.Shared;
 using DevExpress.XtraTab;
 using System.Collections.Generic;
 
@@ -17,7 +17,6 @@ using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Configuration;
 using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.PresentationModel.Interfaces;
 using Teldalia.Client.Shared.Generic;
@@ -30,7 +29,7 @@ using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Docking2010.Views;
 using DevExpress.XtraBars.Docking2010;
 using System.Runtime.CompilerServices;
-using Client.LiveViewer;
+using Teldalia.Client.LiveViewer;
 
 
 namespace Teldalia.Client.RemoteClient

@@ -28,16 +28,11 @@ using Teldalia.Client.PresentationModel.Map;
 using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Client.PresentationModel.ViewEvent;
 using Teldalia.Common.VideoSystem;
-using Teldalia.SharedResources.Properties;
-using Teldalia.Common.VideoSystem.HardwareCapacity;
 using Teldalia.Common;
-using Teldalia.Common.VideoSystem.Licenses;
 using Teldalia.Client.PresentationModel.Recognition;
 using Teldalia.Client.Shared.Types;
 using Teldalia.Client.RemoteClient.Events;
 using Teldalia.Client.PresentationModel.Statistic;
-using Views.GisSoft;
-using Client.Decryption;
 using DevExpress.XtraLayout;
 using Teldalia.Client.PresentationModel.ViewEvent.Statistic;
 

@@ -13,7 +13,6 @@ using Teldalia.Common;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Communications;
 
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Commands;
@@ -654,7 +653,7 @@ namespace Teldalia.Client.RemoteClient
                 else
                 {
                     UpdateFormTitle(Teldalia.Client.RemoteClient.Properties.Resources.FailoverConnectMessage);
-                    this.iCurrentAlarmCheck.Glyph = SharedResources.SharedResources.DisplayControl_PageButton_Click;
+                    this.iCurrentAlarmCheck.Glyph = Teldalia.SharedResources.SharedResources.DisplayControl_PageButton_Click;
                 }
             }
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Teldalia.Client.LiveViewer.GISInfo;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Controls;

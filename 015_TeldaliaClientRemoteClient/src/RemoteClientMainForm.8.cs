@@ -9,7 +9,6 @@ using Teldalia.Client.Shared;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Client.Shared.Controls;
-using Teldalia.Common.Permissions;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.SharedResources;

@@ -16,15 +16,11 @@ using Teldalia.Common;
 using Teldalia.Common.Data;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Reports;
-using Teldalia.Common.TransferObject;
 using Teldalia.SharedResources;
 using Teldalia.Common.Client;
-using Teldalia.Common.Utils;
 using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.Controls;
 using DevExpress.XtraBars;
-using Teldalia.Client.LiveViewer.Subtitles;
 
 namespace Teldalia.Client.RemoteClient
 {
@@ -49,7 +45,7 @@ namespace Teldalia.Client.RemoteClient
 			}
 			else
 			{
-				this.iCurrentAlarmCheck.Glyph = SharedResources.SharedResources.DisplayControl_PageButton_Click;
+				this.iCurrentAlarmCheck.Glyph = Teldalia.SharedResources.SharedResources.DisplayControl_PageButton_Click;
 			}
 
 			++iconBlinkCount;
@@ -106,7 +102,7 @@ namespace Teldalia.Client.RemoteClient
 		{
 			this.pageResourceView1.ShowWindow(this.iShowResourse.Down);
 			this.pageResourceView1.Visible = this.iShowResourse.Down;
-			this.iShowResourse.Glyph = (this.iShowResourse.Down ? SharedResources.SharedResources.Information_Clicked : SharedResources.SharedResources.Information_Normal);
+			this.iShowResourse.Glyph = (this.iShowResourse.Down ? Teldalia.SharedResources.SharedResources.Information_Clicked : Teldalia.SharedResources.SharedResources.Information_Normal);
 		}
 
 		/// <summary>
@@ -147,11 +143,11 @@ namespace Teldalia.Client.RemoteClient
 			DevExpress.XtraBars.Ribbon.Drawing.RibbonHitInfo info = this.ribbonMain.CalcHitInfo(new System.Drawing.Point(e.X, e.Y));
 			if (info.HitTest == DevExpress.XtraBars.Ribbon.ViewInfo.RibbonHitTest.ApplicationButton)
 			{
-				this.ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon_Click");
+				this.ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(Teldalia.SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon_Click");
 			}
 			else
 			{
-				this.ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon");
+				this.ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(Teldalia.SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon");
 			}
 		}
 
@@ -159,18 +155,18 @@ namespace Teldalia.Client.RemoteClient
 		{
 			if (appMenuMain.Opened == true)
 			{
-				this.ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon_Click");
+				this.ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(Teldalia.SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon_Click");
 			}
 			else
 			{
 				DevExpress.XtraBars.Ribbon.Drawing.RibbonHitInfo info = this.ribbonMain.CalcHitInfo(new System.Drawing.Point(e.X, e.Y));
 				if (info.HitTest == DevExpress.XtraBars.Ribbon.ViewInfo.RibbonHitTest.ApplicationButton)
 				{
-					this.ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon_Hover");
+					this.ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(Teldalia.SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon_Hover");
 				}
 				else
 				{
-					this.ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon");
+					this.ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(Teldalia.SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon");
 				}
 			}
 		}
@@ -179,17 +175,17 @@ namespace Teldalia.Client.RemoteClient
 		{
 			if (appMenuMain.Opened == true)
 			{
-				this.ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon_Click");
+				this.ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(Teldalia.SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon_Click");
 			}
 			else
 			{
-				this.ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon");
+				this.ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(Teldalia.SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon");
 			}
 		}
         
 		private void appMenuMain_CloseUp(object sender, System.EventArgs e)
 		{
-			this.ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon");
+			this.ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(Teldalia.SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon");
 		}
 
 		private void appMenuMain_BeforePopup(object sender, System.ComponentModel.CancelEventArgs e)
@@ -215,7 +211,7 @@ namespace Teldalia.Client.RemoteClient
 
 		private void appMenuMain_Popup(object sender, System.EventArgs e)
 		{
-			ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon_Click");
+			ribbonMain.ApplicationIcon = Utilities.GetImageBitMap(Teldalia.SharedResources.SharedResources.ResourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon_Click");
 			EnableModuleMenu();
 			this.iConfigManager.Visibility = pmodRemoteClient.CanExecuteConfigManager() ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
 			this.iAdminTool.Visibility = pmodRemoteClient.CanExecuteAdminTool() ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;

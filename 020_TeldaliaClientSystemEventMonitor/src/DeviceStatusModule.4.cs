@@ -25,10 +25,8 @@ using Teldalia.Client.SystemEventMonitor.Properties;
 using Teldalia.Common;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Enums;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
-using Teldalia.Common.Utils;
 
 namespace Teldalia.Client.SystemEventMonitor
 {

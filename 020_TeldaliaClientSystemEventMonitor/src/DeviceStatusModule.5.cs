@@ -24,12 +24,8 @@ using Teldalia.Client.Shared.Misc;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Common;
 using Teldalia.Common.Client;
-using Teldalia.Common.Collections;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Interfaces;
-using Teldalia.Common.TeldaliaConfiguration;
-using Teldalia.Common.TeldaliaConfiguration.Chunks;
-using Teldalia.Common.Util;
 
 namespace Teldalia.Client.SystemEventMonitor
 {

@@ -15,7 +15,6 @@ using Teldalia.Client.Shared.Controls.KeyValueEditor;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
-using TeldaliaDevX.Chart;
 using DevExpress.XtraTreeList.ViewInfo;
 
 using Teldalia.Common.Entities;
@@ -24,7 +23,6 @@ using DevExpress.Utils;
 using Teldalia.Common.Client;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Common;
-using Teldalia.Common.CommandLine;
 using DevExpress.XtraGrid.Views.Grid;
 
 using Teldalia.Client.Shared.Controls.TeldaliaGrid;

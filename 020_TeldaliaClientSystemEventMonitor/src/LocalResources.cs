@@ -5,7 +5,6 @@ using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.SystemEventMonitor.Properties;
 using Teldalia.Client.SystemEventMonitorResources;
 using Teldalia.Common.Client;
-using Teldalia.Common.Constant;
 
 namespace Teldalia.Client.SystemEventMonitor
 {

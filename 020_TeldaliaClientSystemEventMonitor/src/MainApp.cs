@@ -123,7 +123,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
 
             // Set application icon for Login form
-            frm.Icon = SharedResources.SharedResources.SystemEventMonitor;
+            frm.Icon = Teldalia.SharedResources.SharedResources.SystemEventMonitor;
 
             
             // Reset Login window position

@@ -5,9 +5,7 @@ using System.Windows.Forms;
 
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Entities.ServerCommands;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Internet.Messages;
 using Teldalia.Client.PresentationModel.Generic;
 using Teldalia.Client.PresentationModel.SystemEventMonitor;
 using Teldalia.Client.Shared;

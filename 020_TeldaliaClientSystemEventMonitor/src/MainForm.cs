@@ -19,7 +19,6 @@ using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Entities;        
 using Teldalia.Common.Generic;
-using Teldalia.Common.Schema;
 using Teldalia.SharedResources;
 using Teldalia.Client.PresentationModel.Generic;
 using DevExpress.XtraBars.Ribbon.ViewInfo;
@@ -48,13 +47,13 @@ namespace Teldalia.Client.SystemEventMonitor
         {
             InitializeComponent();
             DevTreeListLocalizer.Active = new DevTreeListLocalizer();
-            ribbon.ApplicationIcon = Utilities.GetImageBitMap(SharedResources.SharedResources.ResourceManager,
+            ribbon.ApplicationIcon = Utilities.GetImageBitMap(Teldalia.SharedResources.SharedResources.ResourceManager,
                                       System.Threading.Thread.CurrentThread.CurrentUICulture, "ApplicationIcon");
             // Removes the designer's placeholder page, whose Tag holds no module.
             tabControlModules.TabPages.Clear();
             ribbon.SelectedPage = this.ribPageMonitoring;
 
-            this.Icon = SharedResources.SharedResources.SystemEventMonitor;
+            this.Icon = Teldalia.SharedResources.SharedResources.SystemEventMonitor;
             startUpModuleType = clientType;
             Initialize(model as PmodSystemEventMonitor);
                         
@@ -66,7 +65,7 @@ namespace Teldalia.Client.SystemEventMonitor
                 this.barItemSetting.LargeImageIndex = 28;
                 this.barItemSetting.ImageIndex = 28;
             }
-            this.barItemCurrentUser.Caption = string.Format("{0} : {1} / {2}", SharedResources.SharedResources.CurrentUser, this.PresentationModel.Connection.BranelorServerRecord.RealIP, this.PresentationModel.CurrentUser.DisplayText);
+            this.barItemCurrentUser.Caption = string.Format("{0} : {1} / {2}", Teldalia.SharedResources.SharedResources.CurrentUser, this.PresentationModel.Connection.BranelorServerRecord.RealIP, this.PresentationModel.CurrentUser.DisplayText);
             this.dragHighlight = new HighlightBorder(Color.Yellow, 4, this, this.tabControlModules);
         }
 

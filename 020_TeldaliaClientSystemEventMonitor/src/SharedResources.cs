@@ -1,5 +1,3 @@
-using Teldalia.Common.Entities.ServerCommands;
-using Teldalia.Common.Internet;
 using Teldalia.SharedResources;
 using System.Windows.Forms;
 

@@ -10,7 +10,6 @@ using Teldalia.Common;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.EventSystem;
-using Teldalia.Common.Events;
 using Teldalia.Common.Generic;
 using Teldalia.Common.VideoSystem.Types;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;

@@ -17,7 +17,6 @@ using Teldalia.Client.PresentationModel;
 using Teldalia.Client.LiveViewer.TreeViewHandlers;
 using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.TreeNodes;
-using Teldalia.Common.Messages;
 using Teldalia.Client.Shared.Statics;
 using Teldalia.Client.Shared.Forms;
 

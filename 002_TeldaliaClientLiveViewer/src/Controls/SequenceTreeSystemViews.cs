@@ -13,7 +13,6 @@ using Teldalia.Client.PresentationModel;
 using Teldalia.Client.LiveViewer.TreeViewHandlers;
 using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.TreeNodes;
-using Teldalia.Common.Messages;
 using Teldalia.Client.Shared.Statics;
 
 namespace Teldalia.Client.LiveViewer.Controls

@@ -6,10 +6,8 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraEditors;
 using Teldalia.Client.Shared.Utils;
 
-using Teldalia.Common.DataAccess;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Client;
-using Teldalia.Common.Code;
 using Teldalia.Common.Generic;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Forms;

@@ -11,7 +11,6 @@ using Teldalia.Common.Entities;
 using Teldalia.Common.VideoSystem.Library;
 using Teldalia.Common.VideoSystem.Library.VideoAnalysis;
 using Teldalia.Common.VideoSystem.Types;
-using VideoSystemGeneralNetFrameworkWrapper;
 using Teldalia.Client.Search.Pages;
 using Teldalia.Common.Generic;
 

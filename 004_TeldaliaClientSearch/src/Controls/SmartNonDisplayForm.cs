@@ -11,7 +11,6 @@ using DevExpress.XtraBars;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Common.Generic;
 using Teldalia.Client.Shared.Generic;
-using VideoSystemGeneralNetFrameworkWrapper;
 using Teldalia.Client.Shared.Controls.DrawingControl;
 using Teldalia.Common.VideoSystem.Library;
 using Teldalia.Common.VideoSystem.Types;

@@ -9,7 +9,6 @@ using Teldalia.Common.Client;
 using Teldalia.Common.VideoSystem;
 using Teldalia.Common.Entities;
 using Teldalia.Client.PresentationModel.RemoteClient;
-using Teldalia.Common.Commands.Client;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Teldalia.Common.Data;

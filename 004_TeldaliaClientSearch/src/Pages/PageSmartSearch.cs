@@ -21,7 +21,7 @@ namespace Teldalia.Client.Search.Pages
     using Teldalia.Client.Shared.Interfaces;
     using Teldalia.Client.Search.Controls;
     using Teldalia.Client.Shared.EventHandlers;
-    using Teldalia.Common.VideoSystem.Types.BasicTypes;
+    using static Teldalia.Common.VideoSystem.Types.BasicTypes;
     using Teldalia.Client.Shared.Controls.DrawingControl.DrawShapes;
     using Teldalia.Client.Shared.Controls.DrawingControl;
     using Teldalia.Client.PresentationModel.Interfaces;

@@ -28,7 +28,7 @@ namespace Teldalia.Client.Search.Pages
     using Teldalia.Common.EventSystem;
     using Teldalia.Common.Generic;
     using Teldalia.Common.Logs;
-    using Teldalia.Common.VideoSystem.Types.BasicTypes;
+    using static Teldalia.Common.VideoSystem.Types.BasicTypes;
     using Teldalia.SharedResources;
 
     public partial class PageStatusSearch : PageSearchModuleBase, IDisplayControlPopupHandler, ISearchModule, IDisposable

@@ -36,7 +36,7 @@ namespace Teldalia.Client.ConfigManager.Forms
 		public ChangePasswordForm()
 		{
 			InitializeComponent();
-			this.Icon = SharedResources.SharedResources.ConfigManager;
+			this.Icon = Teldalia.SharedResources.SharedResources.ConfigManager;
 		}
 		
 		protected PmodUser PresentationModel

@@ -14,7 +14,6 @@ using Teldalia.Client.PresentationModel.ConfigManager;
 
 using Teldalia.Common.Entities;
 using Teldalia.Common.Security;
-using Teldalia.Common.Events;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Client;
 

@@ -7,7 +7,7 @@ using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using Teldalia.Common.VideoSystem.Events.EventOfDevice;
+using static Teldalia.Common.VideoSystem.Events.EventOfDevice;
 
 namespace Teldalia.Client.ConfigManager.Forms
 {

@@ -18,7 +18,6 @@ using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Data;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Util;
 using Teldalia.Client.Shared.Forms;
 
 namespace Teldalia.Client.RemoteClient.ClientOptions

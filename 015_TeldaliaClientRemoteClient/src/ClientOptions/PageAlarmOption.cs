@@ -12,7 +12,6 @@ using Teldalia.Client.Shared.Forms;
 
 using ClientDataModel = Teldalia.Common.Data.TeldaliaDataStore;
 using ClientResource = Teldalia.Client.RemoteClient.Properties.Resources;
-using CommonResource = Teldalia.SharedResources.Properties.Resources;
 using Teldalia.Common.Data;
 
 namespace Teldalia.Client.RemoteClient.ClientOptions

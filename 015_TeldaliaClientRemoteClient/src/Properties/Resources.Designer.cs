@@ -263,6 +263,15 @@ namespace Teldalia.Client.RemoteClient.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Error.
+        /// </summary>
+        internal static string ErrorTitle {
+            get {
+                return ResourceManager.GetString("ErrorTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Exit Application Tool Tip.
         /// </summary>
         internal static string ExitApplicationToolTip {
@@ -646,6 +655,15 @@ namespace Teldalia.Client.RemoteClient.Properties {
         internal static string MapToolTip {
             get {
                 return ResourceManager.GetString("MapToolTip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Max Wave Size Warning.
+        /// </summary>
+        internal static string MaxWaveSizeWarning {
+            get {
+                return ResourceManager.GetString("MaxWaveSizeWarning", resourceCulture);
             }
         }
         

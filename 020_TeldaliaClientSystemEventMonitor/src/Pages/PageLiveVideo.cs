@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using Teldalia.Common.Entities;
-using Teldalia.Common.IO;
-using Teldalia.Common.Video;
 using Teldalia.Client.PresentationModel.SystemEventMonitor;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;
@@ -17,12 +15,10 @@ using System.Reflection;
 using DevExpress.XtraNavBar.ViewInfo;
 using DevExpress.XtraNavBar.Painter;
 using Teldalia.Common.VideoSystem;
-using Teldalia.Common.Player;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.Shared.Controls.PTZControl;
 using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Client.Shared.Controls;
-using Teldalia.Common.ProtocolMessages.DeviceService;
 
 namespace Teldalia.Client.SystemEventMonitor.Pages
 {

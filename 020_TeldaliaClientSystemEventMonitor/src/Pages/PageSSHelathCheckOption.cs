@@ -13,7 +13,6 @@ using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.SystemEventMonitor.Properties;
 using Teldalia.Common.Entities;
-using Teldalia.Common.SharedResources;
 using Teldalia.Client.Shared.Forms;
 
 namespace Teldalia.Client.SystemEventMonitor.Pages

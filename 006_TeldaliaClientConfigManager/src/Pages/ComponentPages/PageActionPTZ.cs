@@ -6,7 +6,6 @@ using System.Data;
 using System.Windows.Forms;
 using Teldalia.Client.Shared;
 using Teldalia.Client.PresentationModel.ConfigManager;
-using Teldalia.Common.Enums;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Actions;

@@ -3,7 +3,6 @@ using System.Drawing;
 using DevExpress.XtraEditors.Controls;
 using Teldalia.Client.Shared.Interfaces;
 using System.Windows.Forms;
-using Teldalia.Client.PM.Pages.ComponentPages;
 
 
 namespace Teldalia.Client.ConfigManager.Pages.ComponentPages

@@ -18,7 +18,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
     /// <summary>
     /// Auto recognition schedule page
     /// </summary>
-    public partial class PageAutoRedcognitionSchedule : Teldalia.Client.ConfigManager.Pages.ConfigPageBase, IUnloadable
+    public partial class PageAutoRedcognitionSchedule : Teldalia.Client.ConfigManager.ConfigPageBase, IUnloadable
     {
         private PmodAutoRedcognitionSchedule _pmodAutoRedcognitionSchedule;
 

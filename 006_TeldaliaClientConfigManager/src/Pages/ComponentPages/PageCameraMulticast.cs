@@ -431,7 +431,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
             this.txtMulticastIP = new Teldalia.Client.Shared.Controls.IPController(this.components);
-            this.configPagePanel1 = new Teldalia.Client.ConfigManager.Pages.ComponentPages.ConfigPagePanel();
+            this.configPagePanel1 = new Teldalia.Client.ConfigManager.ConfigPagePanel();
             ((System.ComponentModel.ISupportInitialize)(this.groupControl1)).BeginInit();
             this.groupControl1.SuspendLayout();
             this.tableLayoutPanel3.SuspendLayout();

@@ -10,7 +10,6 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraEditors;
 
-using Teldalia.Common.DTOs.Server;
 using Teldalia.Client.Shared;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.Shared.EventHandlers;

@@ -1379,7 +1379,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1 = new Teldalia.Client.Shared.Pages.PageButtons();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.imageListCheckboxes = new System.Windows.Forms.ImageList(this.components);
-            this.panelContainer = new Teldalia.Client.ConfigManager.Pages.ComponentPages.ConfigPagePanel();
+            this.panelContainer = new Teldalia.Client.ConfigManager.ConfigPagePanel();
             this.chkDefaultAccess = new DevExpress.XtraEditors.CheckEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.resourceProvider1 = new Teldalia.Client.Shared.Controls.ResourceProvider.ResourceProvider(this.components);

@@ -31,7 +31,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.spinEditTourPeriodTime = new DevExpress.XtraEditors.SpinEdit();
             this.checkEditRestartTour = new DevExpress.XtraEditors.CheckEdit();
-            this.configPagePanel1 = new Teldalia.Client.ConfigManager.Pages.ConfigPagePanel();
+            this.configPagePanel1 = new Teldalia.Client.ConfigManager.ConfigPagePanel();
             this.groupControl1 = new DevExpress.XtraEditors.GroupControl();
             this.teldaliaTableLayoutPanel1 = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.panelTourPeriodTime.SuspendLayout();

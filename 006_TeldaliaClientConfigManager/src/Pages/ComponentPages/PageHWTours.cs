@@ -20,11 +20,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
     using Teldalia.Client.Shared.Interfaces;
     using Teldalia.Client.Shared.Pages;
     using Teldalia.Common.Entities;
-    using Teldalia.Common.Enums;
 
     using SettingsResources = Teldalia.Client.ConfigManager.Properties.Resources;
-    using SharedSettingsResources = Teldalia.Client.Shared.Properties.Resources;
-    using TeldaliaResources = Teldalia.SharedResources.Properties.Resources;
 
     /// <summary>
     /// Settings page that edits the tours of one device: it lists tour number and name, starts or

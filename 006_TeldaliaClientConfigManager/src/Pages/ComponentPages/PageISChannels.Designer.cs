@@ -35,7 +35,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             Teldalia.Client.Shared.Controls.ResourceProvider.ResourceImageItem resourceImageItem2 = new Teldalia.Client.Shared.Controls.ResourceProvider.ResourceImageItem();
             Teldalia.Client.Shared.Controls.ResourceProvider.ResourceImageItem resourceImageItem3 = new Teldalia.Client.Shared.Controls.ResourceProvider.ResourceImageItem();
             Teldalia.Client.Shared.Controls.ResourceProvider.ResourceImageItem resourceImageItem4 = new Teldalia.Client.Shared.Controls.ResourceProvider.ResourceImageItem();
-            this.panContainer = new Teldalia.Client.Shared.Controls.ConfigPagePanel();
+            this.panContainer = new Teldalia.Client.ConfigManager.ConfigPagePanel();
             this.teldaliaTableLayoutPanel2 = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.panel1 = new System.Windows.Forms.Panel();
             this.butUnassign = new DevExpress.XtraEditors.SimpleButton();
@@ -536,7 +536,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         #endregion
 
-        private Teldalia.Client.Shared.Controls.ConfigPagePanel panContainer;
+        private Teldalia.Client.ConfigManager.ConfigPagePanel panContainer;
         private PmodISChannels pmodChannels;
         private Teldalia.Client.Shared.Pages.PageButtons pageButtons1;
         private Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel layoutChannelKind;

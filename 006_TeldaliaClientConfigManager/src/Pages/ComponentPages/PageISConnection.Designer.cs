@@ -28,7 +28,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PageISConnection));
             DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject1 = new DevExpress.Utils.SerializableAppearanceObject();
             this.pmodBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.configPagePanel1 = new Teldalia.Client.ConfigManager.Pages.ConfigPagePanel();
+            this.configPagePanel1 = new Teldalia.Client.ConfigManager.ConfigPagePanel();
             this.teldaliaTableLayoutPanel1 = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.tblLayoutFileWatcher = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.txtFtpPassword = new DevExpress.XtraEditors.TextEdit();

@@ -16,7 +16,7 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.VideoSystem.Events.EventOfDevice;
+using static Teldalia.Common.VideoSystem.Events.EventOfDevice;
 
 namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 {

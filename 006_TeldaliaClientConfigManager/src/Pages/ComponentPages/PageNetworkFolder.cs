@@ -10,7 +10,6 @@ using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using ConfigManagerProp = Teldalia.Client.ConfigManager.Properties;
-using Resource = Teldalia.SharedResources.Properties.Resources;
 
 namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 {

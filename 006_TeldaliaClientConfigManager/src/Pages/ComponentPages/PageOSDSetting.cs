@@ -9,7 +9,6 @@ using DevExpress.XtraEditors;
 
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.ConfigManager;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 using Teldalia.Client.Shared;

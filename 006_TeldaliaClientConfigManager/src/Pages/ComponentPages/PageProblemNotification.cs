@@ -9,13 +9,12 @@ using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Forms;
-using Teldalia.Common.Configurations;
 using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.Pages;
 
 namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 {
-    public partial class PageProblemNotification : Teldalia.Client.ConfigManager.Pages.ConfigPageBase, IConfigPage
+    public partial class PageProblemNotification : Teldalia.Client.ConfigManager.ConfigPageBase, IConfigPage
     {
         private PmodProblemNotification pmodProblemNotification;
 

@@ -23,7 +23,6 @@ using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.Shared.Services;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.ConfigManager.Properties;
-using Client.PresentationModel.Services;
 using Teldalia.Client.Shared;
 
 

@@ -20,16 +20,12 @@ using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Enums;
 using Teldalia.Common.Exceptions;
-using Teldalia.Common.Validation;
-using Teldalia.SharedResources.Extensions;
-using Teldalia.SharedResources.Utilities;
 using Teldalia.Client.ConfigManager.Properties;
 
 namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 {
-    public class PageRole : Teldalia.Client.ConfigManager.Pages.ConfigPageBase, IConfigPage
+    public class PageRole : Teldalia.Client.ConfigManager.ConfigPageBase, IConfigPage
     {
         private PmodRole pmodRole;
 
@@ -548,7 +544,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1 = new Teldalia.Client.Shared.Pages.PageButtons();
             this.tableLayoutPanel1 = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.pagePasswordPolicy1 = new Teldalia.Client.ConfigManager.Pages.ComponentPages.PagePasswordPolicy();
-            this.panContainer = new Teldalia.Client.ConfigManager.Pages.ConfigPagePanel();
+            this.panContainer = new Teldalia.Client.ConfigManager.ConfigPagePanel();
             ((System.ComponentModel.ISupportInitialize)(this.txtDesc.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.roleBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtRoleName.Properties)).BeginInit();

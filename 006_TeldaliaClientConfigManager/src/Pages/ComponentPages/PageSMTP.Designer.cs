@@ -49,7 +49,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.tableLayoutPanel1 = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.tableLayoutPanel2 = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.chkSSL = new DevExpress.XtraEditors.CheckEdit();
-            this.configPagePanel1 = new Teldalia.Client.ConfigManager.Pages.ComponentPages.ConfigPagePanel();
+            this.configPagePanel1 = new Teldalia.Client.ConfigManager.ConfigPagePanel();
             ((System.ComponentModel.ISupportInitialize)(this.txtSMTPServer.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.settingsBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.spinPort.Properties)).BeginInit();

@@ -435,7 +435,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages {
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
             this.tableLayoutPanel1 = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.butSaveAsTemplate = new DevExpress.XtraEditors.SimpleButton();
-            this.configPagePanel1 = new Teldalia.Client.ConfigManager.Pages.ComponentPages.ConfigPagePanel();
+            this.configPagePanel1 = new Teldalia.Client.ConfigManager.ConfigPagePanel();
             this.wizard1 = new Teldalia.Client.Shared.Controls.Wizard.Wizard();
             this.wpStandard = new Teldalia.Client.Shared.Controls.Wizard.WizardPage();
             this.wpAdvanced = new Teldalia.Client.Shared.Controls.Wizard.WizardPage();

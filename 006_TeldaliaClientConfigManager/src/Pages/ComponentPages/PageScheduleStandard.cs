@@ -6,8 +6,6 @@ using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Controls.ScheduleViewControl;
 using Teldalia.Client.Shared.Extensions;
-using Teldalia.Common.CoreManager;
-using Teldalia.Common.Services;
 using ScheduleViewControl = Teldalia.Client.Shared.Controls.ScheduleViewControl.ScheduleViewControl;
 
 

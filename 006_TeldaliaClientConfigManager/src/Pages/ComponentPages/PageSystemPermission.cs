@@ -551,7 +551,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.colDescription = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.toolTipController1 = new DevExpress.Utils.ToolTipController(this.components);
             this.pageButtons1 = new Teldalia.Client.Shared.Pages.PageButtons();
-            this.configPagePanel1 = new Teldalia.Client.ConfigManager.Pages.ComponentPages.ConfigPagePanel();
+            this.configPagePanel1 = new Teldalia.Client.ConfigManager.ConfigPagePanel();
             this.teldaliaTableLayoutPanel1 = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.butAllDeny = new Teldalia.Client.Shared.Controls.TeldaliaButton();
             this.butAllAllow = new Teldalia.Client.Shared.Controls.TeldaliaButton();

@@ -11,7 +11,6 @@ using System.ComponentModel;
 using System.Linq;
 using Teldalia.Common;
 using Teldalia.Client.PresentationModel;
-using Teldalia.Common.Enums;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.ConfigManager.Properties;
 using Teldalia.Client.Shared.Controls.PTZControl;

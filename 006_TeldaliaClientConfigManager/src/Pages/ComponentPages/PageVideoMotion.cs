@@ -15,7 +15,6 @@ using Teldalia.Client.Shared.Controls.DrawingControl.DrawingObject;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Common;
-using Teldalia.Common.Constants;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Common.VideoSystem.Library.VideoAnalysis;

@@ -566,7 +566,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PageVideoNew));
             this.panMotion = new DevExpress.XtraEditors.PanelControl();
             this.tableLayoutPanel3 = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
-            this.panContainer = new Teldalia.Client.ConfigManager.Pages.ComponentPages.ConfigPagePanel();
+            this.panContainer = new Teldalia.Client.ConfigManager.ConfigPagePanel();
             this.pnlSettingPage = new System.Windows.Forms.Panel();
             this.panelMotion = new DevExpress.XtraEditors.PanelControl();
             this.cmbVideoAnalytics = new DevExpress.XtraEditors.ComboBoxEdit();

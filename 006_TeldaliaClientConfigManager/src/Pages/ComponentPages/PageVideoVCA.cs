@@ -20,14 +20,13 @@ using Teldalia.Client.Shared.Controls.KeyMaps;
 using Teldalia.Client.Shared.Interfaces;
 using DevExpress.XtraTab;
 using DevExpress.XtraEditors;
-using Teldalia.Common.Enums;
 using DevExpress.LookAndFeel;
 using System.Runtime.InteropServices;
 
 
 namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 {
-    public partial class PageVideoVCA : ConfigPageBase, IConfigSubPage, Interfaces.IUnloadable
+    public partial class PageVideoVCA : ConfigPageBase, IConfigSubPage, IUnloadable
     {
         private UDPAnalysisModule udpModule;
         private PmodVideo pmodVideo;

@@ -20,7 +20,6 @@ using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.ConfigManager.Pages.ComponentPages;
 using Teldalia.Common.Generic;
 using Teldalia.SharedResources;
-using Teldalia.Common.UI;
 using Teldalia.Common.IPFinder;
 
 namespace Teldalia.Client.ConfigManager.Pages.GroupPages

@@ -25,18 +25,11 @@ using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Messages;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Common.Client;
-using Teldalia.Common.DeviceBases;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Events;
 using Teldalia.Common.Generic;
 using Teldalia.Common.VideoSystem;
-using Teldalia.Common.PackageSystem;
-using Teldalia.Common.StorageSystem;
-using Teldalia.Common.Validation;
-using Teldalia.Common.Helper;
 using Teldalia.Common.Security;
 using Teldalia.Common.IPFinder;
-using Teldalia.Common.DeviceBases.Onvif;
 using DevExpress.XtraEditors.Controls;
 using System.Diagnostics;
 

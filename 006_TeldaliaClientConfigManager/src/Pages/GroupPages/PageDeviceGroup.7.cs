@@ -12,7 +12,6 @@ using Teldalia.Client.Shared.Generics;
 using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Enumerates;
 using Teldalia.Common.Generic;
 using Teldalia.Client.ConfigManager.Properties;
 using Teldalia.Client.Shared.Appearances;

@@ -17,12 +17,7 @@ using Teldalia.Client.Shared;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraGrid.Columns;
-using Teldalia.Common.Security.Admin;
-using Teldalia.Common.Client.Events;
-using Teldalia.Common.Tasks;
-using Teldalia.Common.Crypto;
 using Teldalia.Common.IPFinder;
-using Teldalia.Common.Entities.UserSecurity;
 
 namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 {

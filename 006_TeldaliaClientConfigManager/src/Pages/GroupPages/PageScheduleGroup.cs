@@ -29,15 +29,15 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
     {
         #region Fields
 
-        private object? selectedObject;
-        private PmodScheduleGroup? pmodScheduleGroup;
-        private ScheduleTreePopupHandler? schedulePopupHandler;
+        private object selectedObject;
+        private PmodScheduleGroup pmodScheduleGroup;
+        private ScheduleTreePopupHandler schedulePopupHandler;
 
         #endregion
 
         #region Event
 
-        public event EventHandler? SelectedObjectChanged;
+        public event EventHandler SelectedObjectChanged;
 
         private void OnSelectedObjectChanged()
         {
@@ -75,7 +75,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             get { return PresentationModel.ConfigManager; }
         }
 
-        private PmodScheduleGroup? PresentationModel
+        private PmodScheduleGroup PresentationModel
         {
             get { return pmodScheduleGroup; }
             set { pmodScheduleGroup = value; }
@@ -98,7 +98,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         [Browsable(false)]
-        public object? SelectedObject
+        public object SelectedObject
         {
             get { return selectedObject; }
             protected set
@@ -125,15 +125,15 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
         #region Private Method
 
-        private void OnTreeNodeSelected(TreeListNode? node)
+        private void OnTreeNodeSelected(TreeListNode node)
         {
             if (node == null) return;
 
             // ActiveTreeList is the tree that holds the focused node, so the node must belong to
             // it. If it belongs to the other tree, nodeData ends up null and the page falls back
             // to PageEmpty.
-            ITeldaliaTreeNode? nodeData = ActiveTreeList.GetDataRecordByNode(node) as ITeldaliaTreeNode;
-            IConfigNodePage? nodeControl = null;
+            ITeldaliaTreeNode nodeData = ActiveTreeList.GetDataRecordByNode(node) as ITeldaliaTreeNode;
+            IConfigNodePage nodeControl = null;
             // Zero is used as "no node type". It is only replaced when the node carries
             // ITeldaliaTreeNode data, and otherwise it leads to the default branch.
             TeldaliaNodeType nodeType = 0;
@@ -176,12 +176,12 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             }
         }
 
-        private Schedule? AddNewMasterSchedule(bool isAdvanced)
+        private Schedule AddNewMasterSchedule(bool isAdvanced)
         {
             PopupForm newForm = new PopupForm();
             PageAddSchedule pageAdd = new PageAddSchedule();
-            Schedule? newMasterSchedule;
-            Schedule? newSchedule = null;
+            Schedule newMasterSchedule;
+            Schedule newSchedule = null;
 
             // The Schedule from this first dialog, or null if its DialogValue is not a Schedule,
             // is handed to the second dialog as its starting data.
@@ -231,11 +231,11 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             return newSchedule;
         }
 
-        private Schedule? AddNewTemplateSchedule(bool isAdvanced)
+        private Schedule AddNewTemplateSchedule(bool isAdvanced)
         {
-            PopupForm? newForm = new PopupForm();
+            PopupForm newForm = new PopupForm();
             PageSchedule pageSchedule = new PageSchedule();
-            Schedule? newSchedule = null;
+            Schedule newSchedule = null;
             
             // A template schedule has no first step, so null is passed in place of a master
             // schedule.
@@ -255,7 +255,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
         private void AddNewSchedule(TeldaliaNodeType nodeType)
         {
-            ITeldaliaTreeNode? newNode = null;
+            ITeldaliaTreeNode newNode = null;
 
             switch (nodeType)
             {
@@ -287,13 +287,13 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
         private void UpdateEditControls(TreeListNode node)
         {
-            ITeldaliaTreeNode? scheduleNode = ActiveTreeList.GetDataRecordByNode(node) as ITeldaliaTreeNode;
+            ITeldaliaTreeNode scheduleNode = ActiveTreeList.GetDataRecordByNode(node) as ITeldaliaTreeNode;
 
-            ITeldaliaTreeNode? parentNode = null;
+            ITeldaliaTreeNode parentNode = null;
             if (node.ParentNode != null) parentNode = ActiveTreeList.GetDataRecordByNode(node.ParentNode) as ITeldaliaTreeNode;
 
             // No schedule or default schedule => delete disabled
-            Schedule? schedule = scheduleNode as Schedule;
+            Schedule schedule = scheduleNode as Schedule;
             if (schedule == null || schedule.IsDefault)
             {
                 barButtonDeleteItem.Enabled = false;
@@ -364,7 +364,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         {
             // The expanded and focused state is saved before the data is swapped and restored
             // afterwards, so a refresh does not collapse the tree or lose the selection.
-            TreeStatusData? savedStatusData = lstSchedule.SaveTreeStatus();
+            TreeStatusData savedStatusData = lstSchedule.SaveTreeStatus();
 
             // Change Schedule
             lstSchedule.FocusedNodeChanged -= lstSchedule_FocusedNodeChanged;
@@ -386,7 +386,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
         private void RefreshTemplateTreeList()
         {
-            TreeStatusData? savedStatusData = lstTemplateSchedule.SaveTreeStatus();
+            TreeStatusData savedStatusData = lstTemplateSchedule.SaveTreeStatus();
 
             // Change Template Schedule
             lstTemplateSchedule.FocusedNodeChanged -= lstTemplateSchedule_FocusedNodeChanged;
@@ -413,7 +413,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
         private void DeleteSchedule(ITeldaliaTreeNode scheduleNode)
         {
-            Schedule? schedule = scheduleNode as Schedule;
+            Schedule schedule = scheduleNode as Schedule;
 
             // A default schedule is refused before any confirmation is asked. The delete button is
             // also disabled for it in UpdateEditControls, and this check covers the key press and
@@ -438,13 +438,13 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
             // This cast throws if the record is not an ITeldaliaTreeNode. An 'as' cast would
             // return null instead.
-            ITeldaliaTreeNode? scheduleNode = (ITeldaliaTreeNode?)ActiveTreeList.GetDataRecordByNode(ActiveTreeList.FocusedNode);
+            ITeldaliaTreeNode scheduleNode = (ITeldaliaTreeNode)ActiveTreeList.GetDataRecordByNode(ActiveTreeList.FocusedNode);
             if (scheduleNode == null) return;
 
             DeleteSchedule(scheduleNode);
         }
 
-        private void SelectTreeNode(ITeldaliaTreeNode? treeNode)
+        private void SelectTreeNode(ITeldaliaTreeNode treeNode)
         {
             lstSchedule.FocusNodeByData(treeNode);
         }
@@ -548,12 +548,12 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                 barButtonAddItem.ImageIndex = -1;
                 barButtonAddItem.LargeImageIndex = -1;
                 barButtonAddItem.ShowCaptionOnBar = true;
-                barButtonAddItem.Caption = SharedResources.OEMResourcesEx.GetString("AddNewSchedule", barButtonAddItem.Caption);
+                barButtonAddItem.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("AddNewSchedule", barButtonAddItem.Caption);
 
                 barButtonDeleteItem.ImageIndex = -1;
                 barButtonDeleteItem.LargeImageIndex = -1;
                 barButtonDeleteItem.ShowCaptionOnBar = true;
-                barButtonDeleteItem.Caption = SharedResources.OEMResourcesEx.GetString("DeleteSchedule", barButtonDeleteItem.Caption);
+                barButtonDeleteItem.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("DeleteSchedule", barButtonDeleteItem.Caption);
             }
         }
 
@@ -653,7 +653,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     {
                         foreach (object data in e.ChangedItems)
                         {
-                            TreeListNode? node = lstSchedule.FindNodeByData(data);
+                            TreeListNode node = lstSchedule.FindNodeByData(data);
                             // Skips items that are not in this tree.
                             if (node == null) continue;
 
@@ -672,7 +672,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     {
                         foreach (object data in e.ChangedItems)
                         {
-                            TreeListNode? node = lstTemplateSchedule.FindNodeByData(data);
+                            TreeListNode node = lstTemplateSchedule.FindNodeByData(data);
                             if (node == null) continue;
 
                             lstTemplateSchedule.InvalidateNode(node);
@@ -776,7 +776,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             DeleteSelectedNode();
         }
 
-        void schedulePopupHandler_PopupMenuOpened(object? sender, System.EventArgs e)
+        void schedulePopupHandler_PopupMenuOpened(object sender, System.EventArgs e)
         {
         }
 

@@ -12,10 +12,7 @@ using Teldalia.Common.Entities;
 using Teldalia.Client.PresentationModel.Infrastructre.Types;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Common.Client;
-using Teldalia.Common.Configuration;
-using Teldalia.Common.Entities.TeldaliaCaptionProvider;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Types;
 using Teldalia.Client.ConfigManager.Pages;
 
 using Common = Teldalia.Client.Shared;

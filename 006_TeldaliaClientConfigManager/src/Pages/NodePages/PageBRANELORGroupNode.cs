@@ -2,9 +2,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Client.Shared;
-using Client.Shared.Commands;
-using Client.Model;
+using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraEditors;
@@ -17,7 +16,6 @@ using Teldalia.Client.Shared.Controls.SubForms;
 using Teldalia.Common.Client;
 using Teldalia.Client.Shared.TreeNodes.GroupNodes;
 using Teldalia.Client.ConfigManager.Pages.ComponentPages;
-using Teldalia.Common.Constants;
 
 namespace Teldalia.Client.ConfigManager.Pages.NodePages
 {

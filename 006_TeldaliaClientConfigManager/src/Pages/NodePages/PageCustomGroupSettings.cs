@@ -198,7 +198,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
         {
             if (this.ControlDisposing)
                 return;
-            if (newNavGroup != Teldalia.Client.Shared.ConfigManagerNavGroup.CustomGroupSettings)
+            if (newNavGroup != Teldalia.Client.Shared.ConfigManagerNavGroup.SystemOrganization)
             {
                 this.UnloadActivedPage();
             }

@@ -146,7 +146,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
         {
             if (this.ControlDisposing)
                 return;
-            if (newNavGroup != Teldalia.Client.Shared.ConfigManagerNavGroup.DefaultPermissions)
+            if (newNavGroup != Teldalia.Client.Shared.ConfigManagerNavGroup.UsersAndGroups)
             {
                 this.UnloadActivedPage();
             }

@@ -148,7 +148,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
         {
             if (this.ControlDisposing)
                 return;
-            if (newNavGroup != ConfigManagerNavGroup.Dashboard)
+            if (newNavGroup != ConfigManagerNavGroup.MapSettings)
             {
                 UnloadActivedPage();
             }

@@ -163,7 +163,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
             if (ControlDisposing) 
                 return;
 
-            if (newNavGroup != ConfigManagerNavGroup.Dashboard)
+            if (newNavGroup != ConfigManagerNavGroup.MapSettings)
             {
                 UnloadActivedPage();
             }

@@ -1,9 +1,8 @@
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Client.Shared;
-using Client.Shared.Commands;
-using Client.Model;
+using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraEditors;

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Client.Shared;
-using Client.Shared.Commands;
-using Client.Model;
+using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraEditors;
@@ -20,7 +19,6 @@ using Teldalia.Client.Shared.TreeNodes.GroupNodes;
 using Teldalia.Client.ConfigManager.Pages.ComponentPages;
 using Teldalia.Client.PresentationModel.CommandModel;
 using DevExpress.XtraTab;
-using Teldalia.Common.Entities.Gateway;
 
 namespace Teldalia.Client.ConfigManager.Pages.NodePages
 {
@@ -231,9 +229,9 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                 return;
             }
 
-            // Switching to another navigation group unloads the current page; selecting Other
+            // Switching to another navigation group unloads the current page; selecting SystemOrganization
             // keeps its data.
-            if (newNavGroup != ConfigManagerNavGroup.Other)
+            if (newNavGroup != ConfigManagerNavGroup.SystemOrganization)
             {
                 UnloadActivedPage();
             }

@@ -295,7 +295,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                 return;
             }
 
-            if (newNavGroup != ConfigManagerNavGroup.Devices)
+            if (newNavGroup != ConfigManagerNavGroup.UsersAndGroups)
             {
                 this.UnloadActivedPage();
             }

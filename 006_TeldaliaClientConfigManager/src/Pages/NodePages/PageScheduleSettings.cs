@@ -219,9 +219,9 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                 return;
             }
 
-            // Data stays loaded while the Schedules group is selected; any other group unloads the
+            // Data stays loaded while the Schedule group is selected; any other group unloads the
             // active page.
-            if (newNavGroup != ConfigManagerNavGroup.Schedules)
+            if (newNavGroup != ConfigManagerNavGroup.Schedule)
             {
                 this.UnloadActivedPage();
             }

@@ -415,7 +415,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
         {
             if (this.ControlDisposing) return;
 
-            if (newNavGroup != ConfigManagerNavGroup.ConfigManager)
+            if (newNavGroup != ConfigManagerNavGroup.SystemOrganization)
             {
                 this.UnloadActivedPage();
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Teldalia.Common.Log;
 using System.Windows.Forms;
 using Teldalia.Common;
 using Teldalia.Common.Client;

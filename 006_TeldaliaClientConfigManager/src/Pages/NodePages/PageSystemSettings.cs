@@ -517,7 +517,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
 			}
 
 			// 退出该界面的Group, 除非是另外一个节点
-			if (newNavGroup != Teldalia.Client.Shared.ConfigManagerNavGroup.ConfigNode)
+			if (newNavGroup != Teldalia.Client.Shared.ConfigManagerNavGroup.SystemSettings)
 			{
 				this.UnloadActivedPage();
 			}

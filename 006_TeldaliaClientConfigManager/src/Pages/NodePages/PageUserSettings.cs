@@ -229,9 +229,9 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
         /// </summary>
         private void UnloadActivedPage()
         {
-            if (activedPage != null && activedPage is Teldalia.Client.Shared.IUnloadable)
+            if (activedPage != null && activedPage is Teldalia.Client.ConfigManager.IUnloadable)
             {
-                ((Teldalia.Client.Shared.IUnloadable)activedPage).UnloadData();
+                ((Teldalia.Client.ConfigManager.IUnloadable)activedPage).UnloadData();
             }
         }
 
@@ -306,8 +306,8 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                 return;
             }
 
-            // Leaving the settings group unloads the open sub-page; returning does not reload it.
-            if (newNavGroup != ConfigManagerNavGroup.Setting)
+            // Leaving the UsersAndGroups group unloads the open sub-page; returning does not reload it.
+            if (newNavGroup != ConfigManagerNavGroup.UsersAndGroups)
             {
                 UnloadActivedPage();
             }

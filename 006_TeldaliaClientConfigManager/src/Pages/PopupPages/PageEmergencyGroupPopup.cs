@@ -16,7 +16,6 @@ using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.ConfigManager.Pages.ComponentPages;
-using TeldaliaPerformance;
 using ConfigManager = Teldalia.Client.PresentationModel.ConfigManager.PmodConfigManager;
 using DataModel = Teldalia.Client.Shared.DataModel;
 

@@ -12,7 +12,6 @@ using Teldalia.Common;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Templates;
 using Teldalia.Client.ConfigManager.Properties;
 
 namespace Teldalia.Client.ConfigManager.Pages.PopupPages
@@ -20,7 +19,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
 	/// <summary>
 	/// Summary description for PageMessageGroupPopup.
 	/// </summary>
-	public class PageMessageGroupPopup : Teldalia.Client.Shared.Pages.ConfigPageBase, Teldalia.Client.Shared.Pages.IConfigPage
+	public class PageMessageGroupPopup : Teldalia.Client.ConfigManager.ConfigPageBase, Teldalia.Client.ConfigManager.IConfigPage
 	{
 		/// <summary>
 		/// Values are used directly as SelectedTabPageIndex, so they must match the order of
