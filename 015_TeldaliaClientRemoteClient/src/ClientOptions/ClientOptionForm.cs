@@ -18,7 +18,6 @@ using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Data;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Util;
 using Teldalia.Client.Shared.Forms;
 
 namespace Teldalia.Client.RemoteClient.ClientOptions
@@ -200,7 +199,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
                 return;
             }
-            this.pageButtons2.EnableButton(PageButton.Ok, enableOK);
+            this.pageButtons2.EnableButton(PageButton.OK, enableOK);
             this.pageButtons2.EnableButton(PageButton.Apply, enableApply);
             this.pageButtons2.EnableButton(PageButton.Cancel, enableCancel);
         }
@@ -436,7 +435,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
                 // DialogResult is set after SaveOk, even when SaveOk returned early on the user
                 // page. Setting it on a modal form closes the dialog in that case too.
-                case Teldalia.Client.Shared.Pages.PageButton.Ok:
+                case Teldalia.Client.Shared.Pages.PageButton.OK:
                     this.SaveOk();
                     this.DialogResult = DialogResult.OK;
                     break;

@@ -20,11 +20,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
     using Teldalia.Client.Shared.Interfaces;
     using Teldalia.Client.Shared.Pages;
     using Teldalia.Common.Entities;
-    using Teldalia.Common.Enums;
 
     using SettingsResources = Teldalia.Client.ConfigManager.Properties.Resources;
-    using SharedSettingsResources = Teldalia.Client.Shared.Properties.Resources;
-    using TeldaliaResources = Teldalia.SharedResources.Properties.Resources;
 
     /// <summary>
     /// Settings page that edits the tours of one device: it lists tour number and name, starts or
@@ -717,7 +714,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons1, "pageButtons1");
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.ApplyCancel;
+            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.CancelApply;
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);

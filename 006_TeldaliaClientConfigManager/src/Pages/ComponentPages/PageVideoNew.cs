@@ -566,7 +566,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PageVideoNew));
             this.panMotion = new DevExpress.XtraEditors.PanelControl();
             this.tableLayoutPanel3 = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
-            this.panContainer = new Teldalia.Client.ConfigManager.Pages.ComponentPages.ConfigPagePanel();
+            this.panContainer = new Teldalia.Client.ConfigManager.ConfigPagePanel();
             this.pnlSettingPage = new System.Windows.Forms.Panel();
             this.panelMotion = new DevExpress.XtraEditors.PanelControl();
             this.cmbVideoAnalytics = new DevExpress.XtraEditors.ComboBoxEdit();
@@ -693,7 +693,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons1, "pageButtons1");
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Apply_Cancel;
+            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.CancelApply;
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);
