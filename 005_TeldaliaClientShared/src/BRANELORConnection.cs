@@ -59,6 +59,13 @@ namespace Teldalia.Client.Shared
         private RemoteLogSearchReceiver logSearchReceiver;
         private Guid logSearchSubscription = Guid.Empty;
 
+        private string loginDomain;
+        private string loginPassword;
+        private List<int> listenEvents;
+        private bool listenAlarm;
+        private bool listenGIS;
+        private List<int> listenActions;
+
         private bool useGhostConnection;
         private bool isConnectionGhost;
         private bool isConnectionLost;
@@ -115,10 +122,12 @@ namespace Teldalia.Client.Shared
             RegisterClientChannel();
 
             securityService = Remoting.ActivateRemotedService<ISecurityService>(host, port, SecurityServiceName, out securityInfo);
+            loginDomain = domain;
+            loginPassword = password ?? "";
             if (!String.IsNullOrEmpty(domain))
                 user = securityService.Login(domain + "\\" + userName);
             else
-                user = securityService.Login(appType, userName, password ?? "", false);
+                user = securityService.Login(appType, userName, loginPassword, false);
 
             remoteDataService = Remoting.ActivateRemotedService<IRemoteDataService>(host, port, DataServiceName);
             dataService = new RemoteDataServiceAdapter(remoteDataService);
@@ -273,6 +282,9 @@ namespace Teldalia.Client.Shared
             if (eventSubscription != Guid.Empty)
                 eventService.UnsubscribeFromEvents(eventSubscription);
             eventSubscription = eventService.SubscribeToEvents(eventReceiver, events, listenAlarm, listenGIS);
+            this.listenEvents = events;
+            this.listenAlarm = listenAlarm;
+            this.listenGIS = listenGIS;
         }
 
         public void DefaultSubscribeToEvents(List<int> events, bool listenGIS)
@@ -318,6 +330,7 @@ namespace Teldalia.Client.Shared
             if (actionSubscription != Guid.Empty)
                 eventService.UnsubscribeActionHandler(actionSubscription);
             actionSubscription = eventService.SubscribeActionHandler(actionHandler, actions);
+            listenActions = actions;
         }
 
         /// <summary>
@@ -436,12 +449,12 @@ namespace Teldalia.Client.Shared
         public event EventHandler SubDatabaseMirroringError;
 
         /// <summary>
-        /// The channel to the server dropped, or came back (after a server restart the session
-        /// is logged in and subscribed again).
+        /// The channel to the server dropped, or came back (to the same server address, maybe a
+        /// restarted server process).
         /// </summary>
         private void GenuineChannelsGlobalEvent(object sender, GenuineEventArgs e)
         {
-            if (disposed || securityInfo == null || e.HostInformation == null || !Utilities.IsSameHostConnection(e.HostInformation, securityInfo.HostInformation))
+            if (disposed || securityInfo == null || e.HostInformation == null || e.HostInformation.Uri != securityInfo.HostInformation.Uri)
                 return;
 
             switch (e.EventType)
@@ -457,10 +470,8 @@ namespace Teldalia.Client.Shared
                         Raise(ConnectionLost, e);
                     }
                     break;
-                case GenuineEventType.ServerRestart:
                 case GenuineEventType.ConnectionEstablished:
-                case GenuineEventType.ConnectionAndProtocolReadyForUse:
-                    if (isConnectionLost || e.EventType == GenuineEventType.ServerRestart)
+                    if (isConnectionLost)
                     {
                         isConnectionLost = false;
                         ThreadPool.QueueUserWorkItem(state => Reestablish(e));
@@ -470,32 +481,36 @@ namespace Teldalia.Client.Shared
         }
 
         /// <summary>
-        /// A restarted server knows no session of this client: it logs in again with the same
-        /// user and renews its subscriptions before telling the listeners.
+        /// The server may have lost this client's session (a restarted server knows none): the
+        /// connection logs in again as the same user and renews its subscriptions before telling
+        /// the listeners.
         /// </summary>
         private void Reestablish(GenuineEventArgs e)
         {
             try
             {
-                if (user != null)
-                    user = securityService.Login(appType, user.UserName, user.Password, false);
-            }
-            catch (Exception ex)
-            {
-                LogWriter.WriteLogEntry(ex);
-            }
-            try
-            {
+                if (!String.IsNullOrEmpty(loginDomain))
+                    user = securityService.Login(loginDomain + "\\" + user.UserName);
+                else
+                    user = securityService.Login(appType, user.UserName, loginPassword, false);
+                securityInfo = new RemotingInfo((MarshalByRefObject)securityService);
+
                 dataService.Connect();
                 if (eventSubscription != Guid.Empty)
                 {
                     eventSubscription = Guid.Empty;
-                    DefaultSubscribeToEvents(GetListenEvents(), true, true);
+                    DefaultSubscribeToEvents(listenEvents, listenAlarm, listenGIS);
                 }
                 if (actionSubscription != Guid.Empty)
-                    actionSubscription = eventService.SubscribeActionHandler(actionHandler, null);
+                {
+                    actionSubscription = Guid.Empty;
+                    DefaultSubscribeActionHandler(listenActions);
+                }
                 if (logSearchSubscription != Guid.Empty)
-                    logSearchSubscription = eventService.SubscribeToLogSearch(logSearchReceiver);
+                {
+                    logSearchSubscription = Guid.Empty;
+                    DefaultSubscribeToLogSearch();
+                }
             }
             catch (Exception ex)
             {
