@@ -9,6 +9,7 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
+using Teldalia.Common.IPFinder;
 
 namespace Teldalia.Client.Shared
 {
@@ -398,6 +399,304 @@ namespace Teldalia.Client.Shared
         public void RegisterLicense(int serverID, string systemKey, string license)
         {
             ((IRemoteDataServiceAdapter)DataService).RegisterLicense(serverID, systemKey, license);
+        }
+
+        #endregion
+
+        #region Configuration edits
+
+        /// <summary>
+        /// Priorities of Media Control Servers: the gateway group counts from 0x100 | 1 (257), the
+        /// other servers from 1. The next one of a group follows its highest.
+        /// </summary>
+        public int GetNextBRANELORPriority(bool isGateway)
+        {
+            int priority = isGateway ? 0x100 : 0;
+            foreach (Server server in Servers)
+            {
+                if (server.ServerType == ServerType.MediaControlServer && server.IsGatewayBRANELOR == isGateway && server.Priority > priority)
+                    priority = server.Priority;
+            }
+            return priority + 1;
+        }
+
+        /// <summary>
+        /// Numbers the servers' priorities in list order from firstPriority.
+        /// </summary>
+        public void RearrangeServerPriority(ref SortedBindingList<Server> servers, int firstPriority)
+        {
+            RearrangeServerPriority(ref servers, firstPriority, null);
+        }
+
+        /// <summary>
+        /// Numbers the servers' priorities in list order from firstPriority; with a transaction
+        /// each changed server is written in it.
+        /// </summary>
+        public void RearrangeServerPriority(ref SortedBindingList<Server> servers, int firstPriority, TransactionTask transaction)
+        {
+            int priority = firstPriority;
+            foreach (Server server in servers)
+            {
+                if (server.Priority != priority)
+                {
+                    server.Priority = priority;
+                    if (transaction != null)
+                        transaction.UpdateEntity<Server>(server);
+                }
+                priority++;
+            }
+        }
+
+        /// <summary>
+        /// Makes the server the gateway Media Control Server: the former gateway joins the other
+        /// servers.
+        /// </summary>
+        public void UpdateGatewayBRANELOR(Server gatewayBRANELOR, TransactionTask transaction)
+        {
+            foreach (Server server in Servers.FilterByMethod(s => s.ServerType == gatewayBRANELOR.ServerType && s.IsGatewayBRANELOR && s.ID != gatewayBRANELOR.ID))
+            {
+                Server former = server.Clone();
+                former.IsGatewayBRANELOR = false;
+                former.Priority = GetNextBRANELORPriority(false);
+                transaction.UpdateEntity<Server>(former);
+            }
+            Server gateway = gatewayBRANELOR.Clone();
+            gateway.IsGatewayBRANELOR = true;
+            gateway.Priority = GetNextBRANELORPriority(true);
+            transaction.UpdateEntity<Server>(gateway);
+        }
+
+        /// <summary>
+        /// Deletes the entity by its own type.
+        /// </summary>
+        public void DeleteEntityBy(TransactionTask transaction, TeldaliaBase entity)
+        {
+            transaction.DeleteEntityBy(entity);
+        }
+
+        /// <summary>
+        /// A device model of the manufacturer for a device the IP finder found.
+        /// </summary>
+        public DeviceModel CreateDeviceModel(Manufacturer manufacturer, NetworkDeviceInformation deviceInfo)
+        {
+            DeviceModel deviceModel = new DeviceModel();
+            deviceModel.Manufacturer = manufacturer;
+            deviceModel.ManufacturerID = manufacturer.ID;
+            deviceModel.ModelName = deviceInfo.DeviceModelName;
+            deviceModel.DeviceTypeID = (int)(deviceInfo.MaxCameraCount > 1 ? DeviceTypeEnum.Encoder : DeviceTypeEnum.Camera);
+            return deviceModel;
+        }
+
+        /// <summary>
+        /// The network part of that model: how the device is reached and what it holds.
+        /// </summary>
+        public NetworkDeviceModel CreateNetworkDeviceModel(DeviceModel deviceModel, NetworkDeviceInformation deviceInfo)
+        {
+            NetworkDeviceModel networkModel = new NetworkDeviceModel();
+            networkModel.DeviceModel = deviceModel;
+            networkModel.DeviceModelID = deviceModel.ID;
+            networkModel.DSIDeviceTypeID = deviceInfo.DSIDeviceType;
+            networkModel.DSIDeviceModelID = deviceInfo.DSIDeviceModel;
+            networkModel.DefaultPort = deviceInfo.CommandPort;
+            networkModel.DefaultLoginName = deviceInfo.LoginName;
+            networkModel.MaxCameraCount = deviceInfo.MaxCameraCount;
+            networkModel.MaxAudioInCount = deviceInfo.MaxAudioInCount;
+            networkModel.MaxAudioOutCount = deviceInfo.MaxAudioOutCount;
+            networkModel.MaxSensorCount = deviceInfo.MaxSensorCount;
+            networkModel.MaxRelayCount = deviceInfo.MaxRelayCount;
+            networkModel.MaxStreamCount = 1;
+            networkModel.SupportsPTZ = deviceInfo.IsSupportingPTZ;
+            return networkModel;
+        }
+
+        /// <summary>
+        /// Adds the devices the IP finder found to the storage server (with their own camera,
+        /// audio, sensor or relay record); their channels are added separately.
+        /// </summary>
+        public List<Device> AddDiscoverredDevices(int storageServerID, List<NetworkDeviceInformation> deviceInformations)
+        {
+            List<Device> devices = new List<Device>();
+            using (TransactionTask transaction = new TransactionTask(this))
+            {
+                foreach (NetworkDeviceInformation info in deviceInformations)
+                {
+                    if (info.DeviceModel == null)
+                        continue;
+                    Device device = new Device();
+                    device.DeviceModelID = info.DeviceModel.ID;
+                    device.DeviceModel = info.DeviceModel;
+                    device.DeviceName = String.IsNullOrEmpty(info.DeviceName) ? info.IPAddress : info.DeviceName;
+                    device.NetAddress = info.IPAddress;
+                    device.Port = info.CommandPort;
+                    device.LoginName = info.LoginName;
+                    device.Password = info.LoginPassword;
+                    device.StorageServerID = storageServerID;
+                    device.DateTimeInstalled = DateTime.UtcNow.Date;
+                    device.Enabled = !device.IsCamera || storageServerID <= 0 || LicenseManager.CanMakeEnableCamera;
+                    transaction.AddEntity<Device>(device);
+                    AddRelatedEntityForDevice(device, device, transaction);
+                    devices.Add(device);
+                }
+                transaction.Commit();
+            }
+            return devices;
+        }
+
+        /// <summary>
+        /// Gives the device the record of its kind: a camera its camera (with the default
+        /// recording schedules), audio its audio, a sensor or relay its own. The root is the IP
+        /// device the device belongs to.
+        /// </summary>
+        public void AddRelatedEntityForDevice(Device rootDevice, Device device, TransactionTask transaction)
+        {
+            DeviceModel model = device.DeviceModel ?? FindEntityByID<DeviceModel>(device.DeviceModelID);
+            if (model == null)
+                return;
+            switch (DeviceType.GetNodeTypeFromDeviceType(model.DeviceTypeEnum, device.ID == rootDevice.ID && device.ParentDeviceID <= 0))
+            {
+                case TeldaliaNodeType.IPCamera:
+                case TeldaliaNodeType.AnalogCamera:
+                    Camera camera = new Camera();
+                    camera.DeviceID = device.ID;
+                    transaction.AddEntity<Camera>(camera);
+                    AddDefaultRecordingSchedules(camera, transaction);
+                    break;
+                case TeldaliaNodeType.AudioIn:
+                case TeldaliaNodeType.AudioOut:
+                    Audio audio = new Audio();
+                    audio.DeviceID = device.ID;
+                    transaction.AddEntity<Audio>(audio);
+                    break;
+                case TeldaliaNodeType.Sensor:
+                    Sensor sensor = new Sensor();
+                    sensor.DeviceID = device.ID;
+                    transaction.AddEntity<Sensor>(sensor);
+                    break;
+                case TeldaliaNodeType.Relay:
+                    Relay relay = new Relay();
+                    relay.DeviceID = device.ID;
+                    transaction.AddEntity<Relay>(relay);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Records the camera by every default schedule: the first at priority 100, each next one
+        /// below it.
+        /// </summary>
+        public void AddDefaultRecordingSchedules(Camera camera, TransactionTask transaction)
+        {
+            int priority = 100;
+            foreach (Schedule schedule in Schedules.FilterByMethod(s => s.IsDefault))
+            {
+                RecordingSchedule recordingSchedule = new RecordingSchedule();
+                recordingSchedule.CameraID = camera.ID;
+                recordingSchedule.ScheduleID = schedule.ID;
+                recordingSchedule.FrameRateMJPEG = 10;
+                recordingSchedule.PostRecord = 10;
+                recordingSchedule.PreRecord = 0;
+                recordingSchedule.IsDefault = true;
+                recordingSchedule.Priority = priority--;
+                transaction.AddEntity<RecordingSchedule>(recordingSchedule);
+            }
+        }
+
+        /// <summary>
+        /// Adds every channel the IP device's model holds and it does not have yet.
+        /// </summary>
+        public List<Device> AddAllChildDevices(Device parentDevice, TransactionTask transaction)
+        {
+            List<Device> added = new List<Device>();
+            foreach (TeldaliaNodeType nodeType in new[] { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.AudioIn, TeldaliaNodeType.AudioOut, TeldaliaNodeType.Sensor, TeldaliaNodeType.Relay })
+                added.AddRange(AddChildDevices(parentDevice, nodeType, transaction));
+            return added;
+        }
+
+        public List<Device> AddChildDevices(Device parentDevice, TeldaliaNodeType nodeType, TransactionTask transaction)
+        {
+            return AddChildDevices(parentDevice, nodeType, transaction, int.MaxValue);
+        }
+
+        /// <summary>
+        /// Adds the channels of one kind (camera, audio in or out, sensor, relay) that the IP
+        /// device's model holds and the device lacks, at most maxCount, numbered by channel.
+        /// </summary>
+        public List<Device> AddChildDevices(Device parentDevice, TeldaliaNodeType nodeType, TransactionTask transaction, int maxCount)
+        {
+            List<Device> added = new List<Device>();
+            NetworkDeviceModel networkModel = parentDevice.NetworkDeviceModel;
+            if (networkModel == null)
+                return added;
+
+            int channelCount;
+            switch (nodeType)
+            {
+                case TeldaliaNodeType.AnalogCamera: channelCount = networkModel.MaxCameraCount; break;
+                case TeldaliaNodeType.AudioIn: channelCount = networkModel.MaxAudioInCount; break;
+                case TeldaliaNodeType.AudioOut: channelCount = networkModel.MaxAudioOutCount; break;
+                case TeldaliaNodeType.Sensor: channelCount = networkModel.MaxSensorCount; break;
+                case TeldaliaNodeType.Relay: channelCount = networkModel.MaxRelayCount; break;
+                default: return added;
+            }
+
+            // The model of such a channel: of the parent's manufacturer where it has one.
+            int manufacturerID = parentDevice.DeviceModel != null ? parentDevice.DeviceModel.ManufacturerID : 0;
+            DeviceModel childModel = null;
+            foreach (DeviceModel model in DeviceModels)
+            {
+                if (DeviceType.GetNodeTypeFromDeviceType(model.DeviceTypeEnum, false) != nodeType)
+                    continue;
+                if (childModel == null || (model.ManufacturerID == manufacturerID && childModel.ManufacturerID != manufacturerID))
+                    childModel = model;
+            }
+            if (childModel == null)
+                return added;
+
+            List<int> usedChannels = new List<int>();
+            foreach (Device child in Devices.Filter(EntityField.Device_ParentDeviceID, parentDevice.ID))
+            {
+                if (child.GetNodeType() == nodeType)
+                    usedChannels.Add(child.ChannelNo);
+            }
+
+            for (int channel = 1; channel <= channelCount && added.Count < maxCount; channel++)
+            {
+                if (usedChannels.Contains(channel))
+                    continue;
+                Device device = new Device();
+                device.ParentDeviceID = parentDevice.ID;
+                device.DeviceModelID = childModel.ID;
+                device.DeviceModel = childModel;
+                device.DeviceName = String.Format("{0} - {1} {2}", parentDevice.DeviceName, childModel.ModelName, channel);
+                device.ChannelNo = channel;
+                device.StorageServerID = parentDevice.StorageServerID;
+                device.InteropServerID = parentDevice.InteropServerID;
+                device.SiteID = parentDevice.SiteID;
+                device.DateTimeInstalled = DateTime.UtcNow.Date;
+                device.Enabled = nodeType != TeldaliaNodeType.AnalogCamera || device.StorageServerID <= 0 || LicenseManager.CanMakeEnableCamera;
+                transaction.AddEntity<Device>(device);
+                AddRelatedEntityForDevice(parentDevice, device, transaction);
+                added.Add(device);
+            }
+            return added;
+        }
+
+        /// <summary>
+        /// Sets each device's tree children: its channels.
+        /// </summary>
+        public void UpdateDeviceChildNodes()
+        {
+            foreach (Device device in Devices)
+                device.ChildNodes = Devices.Filter(EntityField.Device_ParentDeviceID, device.ID).ConvertItemType<ITeldaliaTreeNode>();
+        }
+
+        /// <summary>
+        /// Sets each site's tree children: its devices.
+        /// </summary>
+        public void UpdateSiteChildNodes()
+        {
+            foreach (Site site in Sites)
+                site.ChildNodes = Devices.FilterByMethod(d => d.SiteID == site.ID && Device.CanDeviceHaveSite(d)).ConvertItemType<ITeldaliaTreeNode>();
         }
 
         #endregion
