@@ -35,7 +35,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             Teldalia.Client.Shared.Controls.ResourceProvider.ResourceImageItem resourceImageItem2 = new Teldalia.Client.Shared.Controls.ResourceProvider.ResourceImageItem();
             Teldalia.Client.Shared.Controls.ResourceProvider.ResourceImageItem resourceImageItem3 = new Teldalia.Client.Shared.Controls.ResourceProvider.ResourceImageItem();
             Teldalia.Client.Shared.Controls.ResourceProvider.ResourceImageItem resourceImageItem4 = new Teldalia.Client.Shared.Controls.ResourceProvider.ResourceImageItem();
-            this.panContainer = new Teldalia.Client.Shared.Controls.ConfigPagePanel();
+            this.panContainer = new Teldalia.Client.ConfigManager.ConfigPagePanel();
             this.teldaliaTableLayoutPanel2 = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.panel1 = new System.Windows.Forms.Panel();
             this.butUnassign = new DevExpress.XtraEditors.SimpleButton();
@@ -470,7 +470,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons1, "pageButtons1");
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Saving;
+            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.CancelApply;
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);
@@ -536,7 +536,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         #endregion
 
-        private Teldalia.Client.Shared.Controls.ConfigPagePanel panContainer;
+        private Teldalia.Client.ConfigManager.ConfigPagePanel panContainer;
         private PmodISChannels pmodChannels;
         private Teldalia.Client.Shared.Pages.PageButtons pageButtons1;
         private Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel layoutChannelKind;
