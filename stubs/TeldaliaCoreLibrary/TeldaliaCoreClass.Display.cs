@@ -2,7 +2,8 @@
 // display service. A display is opened under an ID and given a window; a channel of it shows the
 // frames one session raises for one device. Each frame is drawn into the display's window (on the
 // window's own thread) unless the channel is paused, and the last frame a session raised for a
-// device can be written to a picture file (CaptureToFile of the streaming service).
+// device can be written to a picture file (CaptureToFile of the streaming service), its size
+// and time told (GetStreamInformation).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -36,6 +37,7 @@ namespace TeldaliaCoreLibrary
         class Frame
         {
             public int Width, Height;
+            public DateTime Time;
             public byte[] Data;
         }
 
@@ -122,12 +124,12 @@ namespace TeldaliaCoreLibrary
         /// Keeps the frame as the last of its session and device and draws it, stretched, into
         /// the window of every display channel that shows them and is not paused.
         /// </summary>
-        void ShowFrame(int session, int device, int width, int height, byte[] data)
+        void ShowFrame(int session, int device, int width, int height, DateTime time, byte[] data)
         {
             List<Control> windows = new List<Control>();
             lock (_sync)
             {
-                _lastFrames[FrameKey(session, device)] = new Frame { Width = width, Height = height, Data = (byte[])data.Clone() };
+                _lastFrames[FrameKey(session, device)] = new Frame { Width = width, Height = height, Time = time, Data = (byte[])data.Clone() };
                 foreach (DisplayWindow display in _displays.Values)
                     foreach (Channel channel in display.Channels.Values)
                     {
@@ -165,6 +167,20 @@ namespace TeldaliaCoreLibrary
             if (!_lastFrames.TryGetValue(FrameKey(session, device), out frame)) return false;
             using (Bitmap picture = ToBitmap(frame.Width, frame.Height, frame.Data))
                 picture.Save(filename, pictureType == JpegPicture ? ImageFormat.Jpeg : ImageFormat.Bmp);
+            return true;
+        }
+
+        /// <summary>
+        /// Size and time of the last frame of the session's device; false when it raised none.
+        /// </summary>
+        bool StreamInformation(int session, int device, TeldaliaParameters output)
+        {
+            Frame frame;
+            if (!_lastFrames.TryGetValue(FrameKey(session, device), out frame)) return false;
+            output.SetValue("Width", frame.Width);
+            output.SetValue("Height", frame.Height);
+            output.SetValue("StreamTime", TimeText(frame.Time));
+            output.SetValue("DeviceTime", TimeText(frame.Time));
             return true;
         }
 

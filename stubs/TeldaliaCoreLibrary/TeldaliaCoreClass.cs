@@ -21,10 +21,10 @@ namespace TeldaliaCoreLibrary
         const int ReadDSIFiles = 101, AddDSIFile = 102, GetSupportedDeviceModelCount = 103;
         const int CreateSource = 201, DeleteSource = 202, StartSource = 203, StopSource = 204,
                   IsSourceConnected = 205, GetSourceInfo = 207, RestartSource = 208,
-                  RunHealthCheck = 231, CreateDevice = 301, DeleteDevice = 302, MapDevice = 303, DeleteAllDevices = 304, ControlOutput = 401, StartTalkListen = 601, StopTalkListen = 602,
+                  RunHealthCheck = 231, CreateDevice = 301, DeleteDevice = 302, MapDevice = 303, DeleteAllDevices = 304, ControlOutput = 401, ControlPanTilt = 402, StartTalkListen = 601, StopTalkListen = 602,
                   SetProperty = 1001, GetProperty = 1002;
         const int OpenSession = 101, CloseSession = 102, StartVideo = 201, StopVideo = 202,
-                  SeekTime = 301, PlayFWD = 311, StopPlay = 313, SetSpeed = 320, CaptureToFile = 512;
+                  SeekTime = 301, PlayFWD = 311, StopPlay = 313, SetSpeed = 320, CaptureToFile = 512, GetStreamInformation = 521;
         const int OpenFileSystem = 101, CloseFileSystem = 102, LoadFileSystem = 103, AddStorage = 104, DeleteStorage = 105,
                   AddFileSystemDevice = 108, DeleteFileSystemDevice = 109,
                   SetStorageOption = 122, OpenRecorder = 201, CloseRecorder = 202,
@@ -224,6 +224,15 @@ namespace TeldaliaCoreLibrary
                     if (relay == null) return -1;
                     relay["State"] = input.GetAsString("State");
                     return 0;
+                case ControlPanTilt:
+                    // a PTZ command reaches the connected source of the device, which keeps the
+                    // last one of each of its devices
+                    Dictionary<string, object> ptz;
+                    id = input.GetAsInteger("DeviceID");
+                    if (!_devices.TryGetValue(id, out ptz) || !ptz.ContainsKey("SourceID") || !_connected.Contains(Convert.ToInt32(ptz["SourceID"])))
+                        return -1;
+                    _sources[Convert.ToInt32(ptz["SourceID"])]["PTZ[" + id + "]"] = input.GetAsString("Command");
+                    return 0;
                 case StartTalkListen:
                 case StopTalkListen:
                     // a speaker that was created talks with one session at a time
@@ -384,6 +393,8 @@ namespace TeldaliaCoreLibrary
                 return _sessions.Remove(id) ? 0 : -1;
             if (command == SetProperty || command == GetProperty)
                 return Property(command, Streaming, input, output);
+            if (command == GetStreamInformation)
+                return StreamInformation(id, input.GetAsInteger("DeviceID"), output) ? 0 : -1;
             if (command == CaptureToFile)
                 return CaptureFrame(id, input.GetAsInteger("DeviceID"), input.GetAsString("Filename"), input.GetAsInteger("PictureType")) ? 0 : -1;
             if (command != StartVideo && command != StopVideo && command != SeekTime && command != PlayFWD
@@ -474,7 +485,7 @@ namespace TeldaliaCoreLibrary
             {
                 DateTime time = (DateTime)frame[2];
                 for (int i = 0; i < data.Length; i++) data[i] = (byte)(time.Ticks / TimeSpan.TicksPerSecond);
-                ShowFrame((int)frame[0], (int)frame[1], FrameWidth, FrameHeight, data);
+                ShowFrame((int)frame[0], (int)frame[1], FrameWidth, FrameHeight, time, data);
                 GCHandle pin = GCHandle.Alloc(data, GCHandleType.Pinned);
                 try
                 {
