@@ -489,8 +489,49 @@ namespace DevExpress.XtraBars
 
     public class BarAndDockingController : Component, ISupportInitialize
     {
+        readonly BarAndDockingControllerAppearancesBar appearancesBar = new BarAndDockingControllerAppearancesBar();
+        readonly BarAndDockingControllerAppearancesDocking appearancesDocking = new BarAndDockingControllerAppearancesDocking();
+        readonly BarManagerProperties propertiesBar = new BarManagerProperties();
+        public BarAndDockingControllerAppearancesBar AppearancesBar { get { return appearancesBar; } }
+        public BarAndDockingControllerAppearancesDocking AppearancesDocking { get { return appearancesDocking; } }
+        public BarManagerProperties PropertiesBar { get { return propertiesBar; } }
         public void BeginInit() { }
         public void EndInit() { }
+    }
+
+    // The appearances a controller holds for the bars and dock panels it serves.
+    public class StateAppearances
+    {
+        readonly AppearanceObject normal = new AppearanceObject();
+        public AppearanceObject Normal { get { return normal; } }
+    }
+
+    public class BarAndDockingControllerAppearancesBar
+    {
+        readonly StateAppearances barAppearance = new StateAppearances();
+        public StateAppearances BarAppearance { get { return barAppearance; } }
+    }
+
+    public class BarAndDockingControllerAppearancesDocking
+    {
+        readonly AppearanceObject activeTab = new AppearanceObject(), floatFormCaption = new AppearanceObject(), floatFormCaptionActive = new AppearanceObject(),
+            hideContainer = new AppearanceObject(), hidePanelButton = new AppearanceObject(), hidePanelButtonActive = new AppearanceObject(),
+            panel = new AppearanceObject(), panelCaption = new AppearanceObject(), panelCaptionActive = new AppearanceObject(), tabs = new AppearanceObject();
+        public AppearanceObject ActiveTab { get { return activeTab; } }
+        public AppearanceObject FloatFormCaption { get { return floatFormCaption; } }
+        public AppearanceObject FloatFormCaptionActive { get { return floatFormCaptionActive; } }
+        public AppearanceObject HideContainer { get { return hideContainer; } }
+        public AppearanceObject HidePanelButton { get { return hidePanelButton; } }
+        public AppearanceObject HidePanelButtonActive { get { return hidePanelButtonActive; } }
+        public AppearanceObject Panel { get { return panel; } }
+        public AppearanceObject PanelCaption { get { return panelCaption; } }
+        public AppearanceObject PanelCaptionActive { get { return panelCaptionActive; } }
+        public AppearanceObject Tabs { get { return tabs; } }
+    }
+
+    public class BarManagerProperties
+    {
+        public bool AllowLinkLighting { get; set; }
     }
 
     // Holds the bars and items of a form; at EndInit each bar is built into its dock control.
