@@ -679,6 +679,7 @@ namespace DevExpress.XtraBars
         }
 
         public void HidePopup() { if (dropDown != null) dropDown.Close(); }
+        internal bool IsPopupOpen { get { return dropDown != null && dropDown.Visible; } }
 
         public void BeginInit() { }
         public void EndInit() { }

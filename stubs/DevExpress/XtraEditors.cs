@@ -132,6 +132,29 @@ namespace DevExpress.XtraEditors
         public string ToolTip { get; set; }
     }
 
+    // A button that drops its DropDownControl down below itself when clicked.
+    public class DropDownButton : SimpleButton
+    {
+        public DevExpress.XtraBars.PopupControlContainer DropDownControl { get; set; }
+        public bool IsOpened { get { return DropDownControl != null && DropDownControl.IsPopupOpen; } }
+        public event ShowDropDownControlEventHandler ShowDropDownControl;
+
+        public void ShowDropDown()
+        {
+            if (DropDownControl == null) return;
+            if (ShowDropDownControl != null) ShowDropDownControl(this, new ShowDropDownControlEventArgs());
+            DropDownControl.ShowPopup(PointToScreen(new Point(0, Height)));
+        }
+
+        public void HideDropDown() { if (DropDownControl != null) DropDownControl.HidePopup(); }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (DropDownControl != null && !IsOpened) ShowDropDown();
+        }
+    }
+
     // A push button that stays down; buttons of one GroupIndex act like radio buttons.
     public class CheckButton : CheckBox
     {

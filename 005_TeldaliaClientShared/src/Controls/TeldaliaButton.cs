@@ -27,19 +27,24 @@ namespace Teldalia.Client.Shared.Controls
     using System;
     using System.Drawing;
     using System.Windows.Forms;
+    using Teldalia.Client.Shared.EventHandlers;
 
     /// <summary>
     /// Image button: draws ButtonImage, or the over, click and disabled images for those states,
     /// with its text placed by TextStyle. A Check button keeps its Checked state and shows the
-    /// click image while checked; ButtonImage_Region is held as given.
+    /// click image while checked; ButtonImage_Region is held as given. Check buttons of one
+    /// GroupIndex above zero act as radio buttons; BeforeCheckedChanged may cancel a change. A
+    /// DropDown button drops its DropDownControl down. The text takes the font and colour of
+    /// Appearance where its options say so; a Custom TextStyle draws it at TextPosition.
     /// </summary>
-    public class TeldaliaButton : Button
+    public class TeldaliaButton : DevExpress.XtraEditors.DropDownButton
     {
         Image buttonImage, imageOver, imageClick, imageDisabled, imageRegion;
         bool over, pressed, isChecked, autoSizeToImage = true;
         TeldaliaButtonTextStyle textStyle = TeldaliaButtonTextStyle.Center;
 
         public event EventHandler CheckedChanged;
+        public event BeforeEventHandler BeforeCheckedChanged;
 
         public TeldaliaButton()
         {
@@ -58,6 +63,8 @@ namespace Teldalia.Client.Shared.Controls
 
         public bool AutoSizeToImage { get { return autoSizeToImage; } set { autoSizeToImage = value; FitToImage(); } }
         public TeldaliaButtonTextStyle TextStyle { get { return textStyle; } set { textStyle = value; Invalidate(); } }
+        public Point TextPosition { get; set; }
+        public int GroupIndex { get; set; }
 
         public bool Checked
         {
@@ -65,7 +72,19 @@ namespace Teldalia.Client.Shared.Controls
             set
             {
                 if (isChecked == value) return;
+                if (BeforeCheckedChanged != null)
+                {
+                    BeforeEventArgs before = new BeforeEventArgs();
+                    BeforeCheckedChanged(this, before);
+                    if (before.IsCancel) return;
+                }
                 isChecked = value;
+                if (isChecked && GroupIndex > 0 && Parent != null)
+                    foreach (Control control in Parent.Controls)
+                    {
+                        TeldaliaButton other = control as TeldaliaButton;
+                        if (other != null && other != this && other.GroupIndex == GroupIndex) other.Checked = false;
+                    }
                 Invalidate();
                 if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
             }
@@ -78,7 +97,8 @@ namespace Teldalia.Client.Shared.Controls
 
         protected override void OnClick(EventArgs e)
         {
-            if (ButtonType == TeldaliaButtonTypeEnum.Check) Checked = !Checked;
+            // A checked button of a group stays down until another of the group is checked.
+            if (ButtonType == TeldaliaButtonTypeEnum.Check && !(isChecked && GroupIndex > 0)) Checked = !Checked;
             base.OnClick(e);
         }
 
@@ -109,7 +129,12 @@ namespace Teldalia.Client.Shared.Controls
                 case TeldaliaButtonTextStyle.Top: flags = TextFormatFlags.Top | TextFormatFlags.HorizontalCenter; break;
                 case TeldaliaButtonTextStyle.Bottom: flags = TextFormatFlags.Bottom | TextFormatFlags.HorizontalCenter; break;
             }
-            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, flags);
+            Font font = Appearance.Options.UseFont ? Appearance.Font : Font;
+            Color color = Enabled ? (Appearance.Options.UseForeColor ? Appearance.ForeColor : ForeColor) : SystemColors.GrayText;
+            if (textStyle == TeldaliaButtonTextStyle.Custom)
+                TextRenderer.DrawText(e.Graphics, Text, font, TextPosition, color);
+            else
+                TextRenderer.DrawText(e.Graphics, Text, font, ClientRectangle, color, flags);
         }
     }
 }
