@@ -793,6 +793,10 @@ namespace DevExpress.XtraTreeList
             if (FocusedNodeChanged != null) FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(previousFocused, e.Node as TreeListNode));
         }
 
+        // What a cell of a record's node holds and shows; a derived tree may supply its own.
+        protected internal virtual object GetCellValue(TreeListNode node, TreeListColumn column, object value) { return value; }
+        protected internal virtual string GetCellDisplayText(TreeListNode node, TreeListColumn column, string text) { return text; }
+
         internal void RefreshTexts()
         {
             if (updating > 0) return;
@@ -852,7 +856,7 @@ namespace DevExpress.XtraTreeList.Nodes
             if (c == null) return null;
             object value;
             if (values.TryGetValue(c, out value)) return value;
-            if (DataRecord != null) return TreeList.ReadField(DataRecord, c.FieldName);
+            if (DataRecord != null) return Owner.GetCellValue(this, c, TreeList.ReadField(DataRecord, c.FieldName));
             int index = c.AbsoluteIndex;
             return initialValues != null && index >= 0 && index < initialValues.Length ? initialValues[index] : null;
         }
@@ -892,7 +896,7 @@ namespace DevExpress.XtraTreeList.Nodes
             List<string> parts = new List<string>();
             foreach (TreeListColumn c in Owner.VisibleColumns)
             {
-                string text = GetDisplayText(c);
+                string text = Owner.GetCellDisplayText(this, c, GetDisplayText(c));
                 if (!string.IsNullOrEmpty(text)) parts.Add(text);
             }
             string joined = string.Join("   ", parts.ToArray());

@@ -1,9 +1,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common.Client;
@@ -18,6 +20,12 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
     /// ShowCheckBoxes each node has a check box; CheckedItems are the records whose boxes are set.
     /// A right click on a node asks PopupHandler for its context menu. VirtualTreeGetCustomChildData
     /// lets a handler leave out the child nodes of a record.
+    /// A filter text (from a TreeListController) keeps the records whose text holds it: with
+    /// FilterSettings.PreserveTreeStructure their parents stay, otherwise they are listed flat;
+    /// with ShowMatchChildren the children of a match stay too. With EnableFilteredNodes only
+    /// AllowedFilterNodes (and their parents) show; DeniedFilterNodes never show, nor the children
+    /// of DeniedDisplayChildNodes types. Node types given to AddAllowedDragDropTypes can be dragged
+    /// onto other nodes (NodeDragDropped).
     /// </summary>
     public class TeldaliaTreeList : TreeList
     {
@@ -25,15 +33,45 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         readonly List<TeldaliaNodeType> excludedDisplayTypes = new List<TeldaliaNodeType>();
         readonly List<TeldaliaNodeType> deniedFocusTypes = new List<TeldaliaNodeType>();
         readonly FilterSettings filterSettings = new FilterSettings();
+        readonly List<TeldaliaNodeType> allowedFocusTypes = new List<TeldaliaNodeType>();
+        readonly List<TeldaliaNodeType> allowedSelectionTypes = new List<TeldaliaNodeType>();
+        readonly List<TeldaliaNodeType> allowedCheckNodeTypes = new List<TeldaliaNodeType>();
+        readonly List<TeldaliaNodeType> enabledCheckNodeTypes = new List<TeldaliaNodeType>();
+        readonly List<TeldaliaNodeType> deniedDisplayChildNodes = new List<TeldaliaNodeType>();
+        readonly List<TeldaliaNodeType> allowedDragDropTypes = new List<TeldaliaNodeType>();
+        readonly List<ITeldaliaTreeNode> allowedFilterNodes = new List<ITeldaliaTreeNode>();
+        readonly List<ITeldaliaTreeNode> deniedFilterNodes = new List<ITeldaliaTreeNode>();
+        readonly List<object> deniedFocusNodes = new List<object>();
+        readonly ImageList nodeImages = new ImageList();
+        readonly ImageList stateImages = new ImageList();
         IList treeData;
+        string filterText;
+        int reloadLocks;
+        bool reloadPending;
 
         public event TreeNodeEventHandler TreeNodeClicked;
         public event TreeNodeEventHandler TreeNodeDoubleClicked;
+        public event TreeNodeEventHandler TreeNodeSelected;
         public event VirtualTreeGetCustomChildDataEventHandler VirtualTreeGetCustomChildData;
+        public event EventHandler<VirtualTreeGetCustomCellValueInfo> VirtualTreeGetCustomCellValue;
+        public event QueryNodeCellTextEventHandler QueryNodeCellText;
+        public event QueryNodeImageEventHandler QueryNodeSelectImage;
+        public event QueryNodeImageEventHandler QueryNodeConnectionStateImage;
+        public event GetNodeBoolValueHandler GetNodeDefaultValue;
+        public event GetNodeBoolValueHandler GetNodeInitialValue;
+        public event TreeNodeDragDropHandler NodeDragDropped;
+        public event NodeEventHandler NodeDoubleClicked;
+        public event EventHandler CheckedChanged;
+        public event EventHandler NodesReloaded;
+        public event EventHandler LayoutUpdated;
 
         public TeldaliaTreeList()
         {
             BeforeFocusNode += TeldaliaTreeList_BeforeFocusNode;
+            FocusedNodeChanged += TeldaliaTreeList_FocusedNodeChanged;
+            ColumnChanged += TeldaliaTreeList_ColumnChanged;
+            nodeImages.ColorDepth = ColorDepth.Depth32Bit;
+            stateImages.ColorDepth = ColorDepth.Depth32Bit;
         }
 
         public IList TreeData
@@ -46,6 +84,21 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         public List<TeldaliaNodeType> ExcludedDisplayTypes { get { return excludedDisplayTypes; } }
         public List<TeldaliaNodeType> DeniedFocusTypes { get { return deniedFocusTypes; } }
         public FilterSettings FilterSettings { get { return filterSettings; } }
+        public List<TeldaliaNodeType> AllowedFocusTypes { get { return allowedFocusTypes; } }
+        public List<TeldaliaNodeType> AllowedSelectionTypes { get { return allowedSelectionTypes; } }
+        public List<TeldaliaNodeType> AllowedCheckNodeTypes { get { return allowedCheckNodeTypes; } }
+        public List<TeldaliaNodeType> EnabledCheckNodeTypes { get { return enabledCheckNodeTypes; } }
+        public List<TeldaliaNodeType> DeniedDisplayChildNodes { get { return deniedDisplayChildNodes; } }
+        public List<ITeldaliaTreeNode> AllowedFilterNodes { get { return allowedFilterNodes; } }
+        public List<ITeldaliaTreeNode> DeniedFilterNodes { get { return deniedFilterNodes; } }
+        public List<object> DeniedFocusNodes { get { return deniedFocusNodes; } }
+        public bool EnableFilteredNodes { get; set; }
+        public bool ShowConnectionStatus { get; set; }
+        public bool UseThreeStateCheckboxes { get; set; }
+        public bool UseDefaultSettings { get; set; }
+        public bool UseDefaultTeldaliaSkin { get; set; }
+        public bool UseFindFilterAttribute { get; set; }
+        public TreeListDragNodesMode DragNodesMode { get; set; }
 
         public string CheckboxColumn { get; set; }
         public bool AllowCopyByDragDrop { get; set; }
@@ -74,6 +127,16 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             get { return GetDataRecordByNode(FocusedNode); }
         }
 
+        public int FocusedNodeID
+        {
+            get { return FocusedNode == null ? -1 : FocusedNode.Id; }
+        }
+
+        public ITeldaliaTreeNode FocusedParentTeldaliaTreeNode
+        {
+            get { return FocusedNode == null ? null : GetDataRecordByNode(FocusedNode.ParentNode) as ITeldaliaTreeNode; }
+        }
+
         /// <summary>
         /// Records of the checked nodes; setting it checks exactly the nodes of the given records.
         /// </summary>
@@ -97,6 +160,132 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         /// <summary>
         /// Focuses the node of the given record; false when no node stands for it.
         /// </summary>
+        public TreeListNode FindNodeByData(object data)
+        {
+            foreach (TreeListNode node in EveryNode(Nodes))
+                if (Equals(GetDataRecordByNode(node), data))
+                    return node;
+            return null;
+        }
+
+        public void FocusFirstNode()
+        {
+            if (Nodes.Count > 0) FocusedNode = Nodes[0];
+        }
+
+        public void ExpandByLevel(int level)
+        {
+            foreach (TreeListNode node in EveryNode(Nodes))
+                if (node.Level < level) node.Expanded = true;
+        }
+
+        public void ExpandNodeByTeldaliaTreeNode(ITeldaliaTreeNode record)
+        {
+            TreeListNode node = FindNodeByData(record);
+            if (node == null) return;
+            for (TreeListNode parent = node.ParentNode; parent != null; parent = parent.ParentNode) parent.Expanded = true;
+            node.Expanded = true;
+        }
+
+        /// <summary>
+        /// Shows the record's node anew: its text and images.
+        /// </summary>
+        public void InvalidateNodeByData(object data)
+        {
+            TreeListNode node = FindNodeByData(data);
+            if (node != null) ShowNode(node, data as ITeldaliaTreeNode);
+        }
+
+        public void AddAllowedDragDropTypes(List<TeldaliaNodeType> types)
+        {
+            allowedDragDropTypes.AddRange(types);
+            AllowDrop = allowedDragDropTypes.Count > 0;
+        }
+
+        public void ClearAllowedDragDropTypes()
+        {
+            allowedDragDropTypes.Clear();
+            AllowDrop = false;
+        }
+
+        public void AllCheckItems()
+        {
+            foreach (TreeListNode node in EveryNode(Nodes)) node.Checked = true;
+        }
+
+        public void AllUncheckItems()
+        {
+            foreach (TreeListNode node in EveryNode(Nodes)) node.Checked = false;
+        }
+
+        /// <summary>
+        /// Checks each node as GetNodeInitialValue (else GetNodeDefaultValue) gives it; unchecked
+        /// when neither gives a value.
+        /// </summary>
+        public void ResetCheckedStatus()
+        {
+            foreach (TreeListNode node in EveryNode(Nodes))
+            {
+                ITeldaliaTreeNode record = GetDataRecordByNode(node) as ITeldaliaTreeNode;
+                bool? value = null;
+                if (record != null && GetNodeInitialValue != null) GetNodeInitialValue(record, out value);
+                if (value == null && record != null && GetNodeDefaultValue != null) GetNodeDefaultValue(record, out value);
+                node.Checked = value == true;
+            }
+        }
+
+        /// <summary>
+        /// Sets the check of the top-level node at index (the record at that index of TreeData).
+        /// </summary>
+        public void UpdateCheck(int index, CheckState state)
+        {
+            if (index >= 0 && index < Nodes.Count) Nodes[index].Checked = state == CheckState.Checked;
+        }
+
+        public TreeStatusData SaveTreeStatus()
+        {
+            List<object> expanded = new List<object>();
+            foreach (TreeListNode node in EveryNode(Nodes))
+                if (node.Expanded) expanded.Add(GetDataRecordByNode(node));
+            return new TreeStatusData(expanded, FocusedDataRecord);
+        }
+
+        public void RestoreTreeStatus(TreeStatusData? data)
+        {
+            RestoreTreeStatus(data, true, true);
+        }
+
+        public void RestoreTreeStatus(TreeStatusData? data, bool restoreExpansion, bool restoreFocus)
+        {
+            if (data == null) return;
+            if (restoreExpansion && data.Value.ExpandedRecords != null)
+                foreach (TreeListNode node in EveryNode(Nodes))
+                    node.Expanded = data.Value.ExpandedRecords.Contains(GetDataRecordByNode(node));
+            if (restoreFocus && data.Value.FocusedRecord != null) FocusNodeByData(data.Value.FocusedRecord);
+        }
+
+        /// <summary>
+        /// While locked, CustomRefreshDataSource waits; the last unlock rebuilds once if asked.
+        /// </summary>
+        public void LockReloadNodes()
+        {
+            reloadLocks++;
+        }
+
+        public void UnlockReloadNodes()
+        {
+            if (reloadLocks > 0) reloadLocks--;
+            if (reloadLocks == 0 && reloadPending) CustomRefreshDataSource(true);
+        }
+
+        internal void ApplyFilter(string text)
+        {
+            text = string.IsNullOrEmpty(text) ? null : text;
+            if (text == filterText) return;
+            filterText = text;
+            CustomRefreshDataSource(true);
+        }
+
         public bool FocusNodeByData(object data)
         {
             foreach (TreeListNode node in EveryNode(Nodes))
@@ -115,6 +304,12 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         /// </summary>
         public void CustomRefreshDataSource(bool keepStatus)
         {
+            if (reloadLocks > 0)
+            {
+                reloadPending = true;
+                return;
+            }
+            reloadPending = false;
             List<object> expanded = new List<object>();
             List<ITeldaliaTreeNode> checkedItems = null;
             object focused = null;
@@ -132,7 +327,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
                 Nodes.Clear();
                 if (treeData != null)
                     foreach (object record in treeData)
-                        AppendRecord(record as ITeldaliaTreeNode, null);
+                        AppendRecord(record as ITeldaliaTreeNode, null, false);
                 if (keepStatus)
                 {
                     foreach (TreeListNode node in EveryNode(Nodes))
@@ -145,21 +340,98 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             {
                 EndUpdate();
             }
+            if (NodesReloaded != null) NodesReloaded(this, EventArgs.Empty);
         }
 
-        void AppendRecord(ITeldaliaTreeNode record, TreeListNode parent)
+        /// <summary>
+        /// Appends the record's node under parent, then its children; false when the record and
+        /// all its children were left out. showAll keeps the children of a filter match.
+        /// </summary>
+        bool AppendRecord(ITeldaliaTreeNode record, TreeListNode parent, bool showAll)
         {
-            if (record == null) return;
+            if (record == null || deniedFilterNodes.Contains(record)) return false;
             TeldaliaNodeType type = record.GetNodeType();
             if ((allowedDisplayTypes.Count > 0 && !allowedDisplayTypes.Contains(type)) || excludedDisplayTypes.Contains(type))
-                return;
-            TreeListNode node = AppendNode(record, parent);
-            node.Text = record.DisplayText;
+                return false;
+            bool filtering = !showAll && (filterText != null || EnableFilteredNodes);
+            bool matched = !filtering || Matches(record);
+            bool flat = filtering && filterText != null && !filterSettings.PreserveTreeStructure;
+            TreeListNode node = null;
+            if (!flat || matched)
+            {
+                node = AppendNode(record, flat ? null : parent);
+                ShowNode(node, record);
+            }
+            bool anyChild = false;
             VirtualTreeGetCustomChildDataEventArgs e = new VirtualTreeGetCustomChildDataEventArgs(record);
             if (VirtualTreeGetCustomChildData != null) VirtualTreeGetCustomChildData(this, e);
-            if (e.UseDefaultNodes && record.ChildNodes != null)
+            if (e.UseDefaultNodes && record.ChildNodes != null && !deniedDisplayChildNodes.Contains(type))
                 foreach (ITeldaliaTreeNode child in record.ChildNodes)
-                    AppendRecord(child, node);
+                    anyChild |= AppendRecord(child, flat ? null : node, showAll || (filtering && matched && filterSettings.ShowMatchChildren));
+            if (filtering && !matched && !anyChild && node != null)
+            {
+                DeleteNode(node);
+                return false;
+            }
+            return matched || anyChild;
+        }
+
+        bool Matches(ITeldaliaTreeNode record)
+        {
+            if (EnableFilteredNodes && !allowedFilterNodes.Contains(record)) return false;
+            return filterText == null || (record.DisplayText != null && record.DisplayText.IndexOf(filterText, StringComparison.CurrentCultureIgnoreCase) >= 0);
+        }
+
+        /// <summary>
+        /// Gives the node its text and the images the handlers of QueryNodeSelectImage and, with
+        /// ShowConnectionStatus, QueryNodeConnectionStateImage give.
+        /// </summary>
+        void ShowNode(TreeListNode node, ITeldaliaTreeNode record)
+        {
+            if (record != null) node.Text = record.DisplayText;
+            if (QueryNodeSelectImage != null)
+            {
+                QueryNodeImageEventArgs image = new QueryNodeImageEventArgs(node.Bounds, node);
+                QueryNodeSelectImage(this, image);
+                if (image.Image != null)
+                {
+                    ImageList = nodeImages;
+                    node.ImageKey = node.SelectedImageKey = KeyOf(nodeImages, image.Image);
+                }
+            }
+            if (ShowConnectionStatus && QueryNodeConnectionStateImage != null)
+            {
+                QueryNodeImageEventArgs state = new QueryNodeImageEventArgs(node.Bounds, node);
+                QueryNodeConnectionStateImage(this, state);
+                if (state.Image != null)
+                {
+                    StateImageList = stateImages;
+                    node.StateImageKey = KeyOf(stateImages, state.Image);
+                }
+            }
+        }
+
+        static string KeyOf(ImageList list, Image image)
+        {
+            string key = image.GetHashCode().ToString();
+            if (!list.Images.ContainsKey(key)) list.Images.Add(key, image);
+            return key;
+        }
+
+        protected override object GetCellValue(TreeListNode node, TreeListColumn column, object value)
+        {
+            if (VirtualTreeGetCustomCellValue == null) return value;
+            VirtualTreeGetCustomCellValueInfo e = new VirtualTreeGetCustomCellValueInfo(GetDataRecordByNode(node), column, value);
+            VirtualTreeGetCustomCellValue(this, e);
+            return e.IsHandled ? e.CellData : value;
+        }
+
+        protected override string GetCellDisplayText(TreeListNode node, TreeListColumn column, string text)
+        {
+            if (QueryNodeCellText == null) return text;
+            QueryNodeCellTextEventArgs e = new QueryNodeCellTextEventArgs(node, column, text);
+            QueryNodeCellText(this, e);
+            return e.CellText;
         }
 
         static IEnumerable<TreeListNode> EveryNode(TreeListNodes level)
@@ -175,8 +447,68 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         void TeldaliaTreeList_BeforeFocusNode(object sender, BeforeFocusNodeEventArgs e)
         {
             ITeldaliaTreeNode record = GetDataRecordByNode(e.Node) as ITeldaliaTreeNode;
-            if (record != null && deniedFocusTypes.Contains(record.GetNodeType()))
+            if (record != null && (deniedFocusTypes.Contains(record.GetNodeType())
+                || (allowedFocusTypes.Count > 0 && !allowedFocusTypes.Contains(record.GetNodeType()))
+                || (allowedSelectionTypes.Count > 0 && !allowedSelectionTypes.Contains(record.GetNodeType()))))
                 e.CanFocus = false;
+            if (deniedFocusNodes.Contains(GetDataRecordByNode(e.Node)))
+                e.CanFocus = false;
+        }
+
+        void TeldaliaTreeList_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
+        {
+            ITeldaliaTreeNode record = GetDataRecordByNode(e.Node) as ITeldaliaTreeNode;
+            if (record != null && TreeNodeSelected != null) TreeNodeSelected(record);
+        }
+
+        void TeldaliaTreeList_ColumnChanged(object sender, ColumnChangedEventArgs e)
+        {
+            if (LayoutUpdated != null) LayoutUpdated(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Only nodes of AllowedCheckNodeTypes and EnabledCheckNodeTypes (where given) take a
+        /// check; a read-only tree takes none.
+        /// </summary>
+        protected override void OnBeforeCheck(TreeViewCancelEventArgs e)
+        {
+            ITeldaliaTreeNode record = GetDataRecordByNode(e.Node as TreeListNode) as ITeldaliaTreeNode;
+            if (ReadOnly || (record != null && ((allowedCheckNodeTypes.Count > 0 && !allowedCheckNodeTypes.Contains(record.GetNodeType()))
+                || (enabledCheckNodeTypes.Count > 0 && !enabledCheckNodeTypes.Contains(record.GetNodeType())))))
+                e.Cancel = true;
+            base.OnBeforeCheck(e);
+        }
+
+        protected override void OnAfterCheck(TreeViewEventArgs e)
+        {
+            base.OnAfterCheck(e);
+            if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
+        }
+
+        protected override void OnItemDrag(ItemDragEventArgs e)
+        {
+            base.OnItemDrag(e);
+            ITeldaliaTreeNode record = GetDataRecordByNode(e.Item as TreeListNode) as ITeldaliaTreeNode;
+            if (record != null && allowedDragDropTypes.Contains(record.GetNodeType()))
+                DoDragDrop(e.Item, AllowCopyByDragDrop ? DragDropEffects.Move | DragDropEffects.Copy : DragDropEffects.Move);
+        }
+
+        protected override void OnDragOver(DragEventArgs e)
+        {
+            base.OnDragOver(e);
+            if (!e.Data.GetDataPresent(typeof(TreeListNode))) return;
+            e.Effect = AllowCopyByDragDrop && (e.KeyState & 8) != 0 ? DragDropEffects.Copy : DragDropEffects.Move;
+        }
+
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            base.OnDragDrop(e);
+            TreeListNode source = e.Data.GetData(typeof(TreeListNode)) as TreeListNode;
+            if (source == null) return;
+            TreeListNode target = GetNodeAt(PointToClient(new Point(e.X, e.Y))) as TreeListNode;
+            if (target == source) return;
+            if (NodeDragDropped != null)
+                NodeDragDropped(GetDataRecordByNode(source) as ITeldaliaTreeNode, GetDataRecordByNode(target) as ITeldaliaTreeNode, e.Effect);
         }
 
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
@@ -197,6 +529,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         protected override void OnNodeMouseDoubleClick(TreeNodeMouseClickEventArgs e)
         {
             base.OnNodeMouseDoubleClick(e);
+            if (NodeDoubleClicked != null) NodeDoubleClicked(this, new NodeEventArgs(e.Node as TreeListNode));
             ITeldaliaTreeNode record = GetDataRecordByNode(e.Node as TreeListNode) as ITeldaliaTreeNode;
             if (record != null && TreeNodeDoubleClicked != null) TreeNodeDoubleClicked(record);
         }
