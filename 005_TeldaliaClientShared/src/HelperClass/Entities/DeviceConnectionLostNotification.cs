@@ -17,7 +17,7 @@ namespace Teldalia.Client.Shared.HelperClass.Entities
 
         protected override NotificationTypes NotificationType
         {
-            get { return NotificationTypes.DeviceConnectionLost; }
+            get { return NotificationTypes.DeviceConnectionLostNotification; }
         }
 
         public int Period
