@@ -338,7 +338,7 @@ namespace Teldalia.Client.RemoteClient
 
         private void RibbonManager_RibbonStatusChanged(object sender, RibbonStatusEventArgs<ClientModuleType> e)
         {
-            if (e.ChangedType != RibbonChangeType.ItemStatusChanged)
+            if (e.ChangedType != RibbonChangeType.Update)
             {
                 return;
             }

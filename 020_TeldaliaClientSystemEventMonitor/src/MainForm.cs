@@ -532,7 +532,7 @@ namespace Teldalia.Client.SystemEventMonitor
         /// </summary>
         private void RibbonManager_RibbonStatusChanged(object sender, RibbonStatusEventArgs<ClientModuleType> e)
         {
-            if (e.ChangedType != RibbonChangeType.Item || PresentationModel.ActiveModule == null || PresentationModel.ActiveModule.ClientModuleType != e.ModuleType)
+            if (e.ChangedType != RibbonChangeType.Update || PresentationModel.ActiveModule == null || PresentationModel.ActiveModule.ClientModuleType != e.ModuleType)
                 return;
             RibbonStatus<RibbonItemEnum> ribbonStatus = e.ChangedStatus as RibbonStatus<RibbonItemEnum>;
             RibbonItemStatus<RibbonItemEnum> itemStatusEx = ribbonStatus.Items[(RibbonItemEnum)e.ChangedItemKey];
