@@ -17,10 +17,8 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.StyleFormatConditions;
 
 using Teldalia.Common.Data;
-using Teldalia.Common.UserProperties;
 using Teldalia.Common.IPFinder;
 
-using Teldalia.Client.Shared.CommonEventTasks;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Entities;

@@ -7,6 +7,10 @@ namespace Teldalia.Common.Client
 		/// </summary>
 		Live,
 		Search,
-		Normal
+		Normal,
+		/// <summary>
+		/// No connection: a tree list shows no connection state.
+		/// </summary>
+		None
 	}
 }
