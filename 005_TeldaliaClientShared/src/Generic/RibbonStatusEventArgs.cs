@@ -4,39 +4,35 @@ using Teldalia.Client.Shared.Interfaces;
 namespace Teldalia.Client.Shared.Generic
 {
     /// <summary>
-    /// A change of one item of a ribbon status: its key and the property that changed.
-    /// </summary>
-    public class RibbonItemStatusEventArgs : EventArgs
-    {
-        public RibbonItemStatusEventArgs(object changedItemKey, string changedPropertyName)
-        {
-            ChangedItemKey = changedItemKey;
-            ChangedPropertyName = changedPropertyName;
-        }
-
-        public object ChangedItemKey { get; private set; }
-        public string ChangedPropertyName { get; private set; }
-    }
-
-    /// <summary>
-    /// A change in a ribbon status manager: a module's status added or removed, or one item of it
-    /// updated (ChangedItemKey and ChangedPropertyName then name the item and its property).
+    /// A module's ribbon status was added or removed, or one of its items changed (Update, with the
+    /// item's key and property name).
     /// </summary>
     public class RibbonStatusEventArgs<TModuleType> : EventArgs
     {
-        public RibbonStatusEventArgs(RibbonChangeType changedType, TModuleType moduleType, IRibbonStatus changedStatus, object changedItemKey, string changedPropertyName)
+        private RibbonChangeType changedType;
+        private TModuleType moduleType;
+        private IRibbonStatus changedStatus;
+        private object changedItemKey;
+        private string changedPropertyName;
+
+        public RibbonStatusEventArgs(RibbonChangeType changedType, TModuleType moduleType, IRibbonStatus changedStatus)
+            : this(changedType, moduleType, changedStatus, null, null)
         {
-            ChangedType = changedType;
-            ModuleType = moduleType;
-            ChangedStatus = changedStatus;
-            ChangedItemKey = changedItemKey;
-            ChangedPropertyName = changedPropertyName;
         }
 
-        public RibbonChangeType ChangedType { get; private set; }
-        public TModuleType ModuleType { get; private set; }
-        public IRibbonStatus ChangedStatus { get; private set; }
-        public object ChangedItemKey { get; private set; }
-        public string ChangedPropertyName { get; private set; }
+        public RibbonStatusEventArgs(RibbonChangeType changedType, TModuleType moduleType, IRibbonStatus changedStatus, object changedItemKey, string changedPropertyName)
+        {
+            this.changedType = changedType;
+            this.moduleType = moduleType;
+            this.changedStatus = changedStatus;
+            this.changedItemKey = changedItemKey;
+            this.changedPropertyName = changedPropertyName;
+        }
+
+        public RibbonChangeType ChangedType { get { return changedType; } }
+        public TModuleType ModuleType { get { return moduleType; } }
+        public IRibbonStatus ChangedStatus { get { return changedStatus; } }
+        public object ChangedItemKey { get { return changedItemKey; } }
+        public string ChangedPropertyName { get { return changedPropertyName; } }
     }
 }

@@ -4,23 +4,29 @@ using Teldalia.Client.Shared.Interfaces;
 namespace Teldalia.Client.Shared.Generic
 {
     /// <summary>
-    /// The ribbon statuses of the open modules, listed per module type. RibbonStatusChanged tells
-    /// of a status added or removed, and of every item change of a status it holds.
+    /// The ribbon statuses of every open module, listed per module type; raises RibbonStatusChanged
+    /// when a status is added or removed and when an item of one changes.
     /// </summary>
     public class RibbonStatusManager<TModuleType> : IRibbonStatusManager<TModuleType>
     {
-        readonly Dictionary<TModuleType, List<IRibbonStatus>> moduleStatuses = new Dictionary<TModuleType, List<IRibbonStatus>>();
-        readonly Dictionary<IRibbonStatus, RibbonItemStatusEventHandler> itemHandlers = new Dictionary<IRibbonStatus, RibbonItemStatusEventHandler>();
-
         public event RibbonStatusEventHandler<TModuleType> RibbonStatusChanged;
 
-        public Dictionary<TModuleType, List<IRibbonStatus>> ModuleStatuses { get { return moduleStatuses; } }
+        private Dictionary<TModuleType, List<IRibbonStatus>> moduleStatuses = new Dictionary<TModuleType, List<IRibbonStatus>>();
+        private Dictionary<IRibbonStatus, RibbonItemStatusEventHandler> itemHandlers = new Dictionary<IRibbonStatus, RibbonItemStatusEventHandler>();
+
+        public Dictionary<TModuleType, List<IRibbonStatus>> ModuleStatuses
+        {
+            get { return moduleStatuses; }
+        }
 
         public IRibbonStatus GetRibbonStatus(TModuleType type, int moduleCount)
         {
             List<IRibbonStatus> list;
-            if (!moduleStatuses.TryGetValue(type, out list)) return null;
-            return list.Find(s => s.ModuleCount == moduleCount);
+            if (!moduleStatuses.TryGetValue(type, out list))
+            {
+                return null;
+            }
+            return list.Find(status => status.ModuleCount == moduleCount);
         }
 
         public List<IRibbonStatus> GetRibbonStatusList(TModuleType clientType)
@@ -32,39 +38,50 @@ namespace Teldalia.Client.Shared.Generic
         public IRibbonStatus AddClient(TModuleType clientType, IRibbonStatus ribbonStatus)
         {
             List<IRibbonStatus> list;
-            if (!moduleStatuses.TryGetValue(clientType, out list)) moduleStatuses[clientType] = list = new List<IRibbonStatus>();
-            list.Add(ribbonStatus);
-            if (!itemHandlers.ContainsKey(ribbonStatus))
+            if (!moduleStatuses.TryGetValue(clientType, out list))
             {
-                RibbonItemStatusEventHandler handler = delegate(object sender, RibbonItemStatusEventArgs e)
-                {
-                    OnRibbonStatusChanged(RibbonChangeType.Update, clientType, ribbonStatus, e.ChangedItemKey, e.ChangedPropertyName);
-                };
-                itemHandlers[ribbonStatus] = handler;
-                ribbonStatus.ItemStatusChanged += handler;
+                list = new List<IRibbonStatus>();
+                moduleStatuses.Add(clientType, list);
             }
-            OnRibbonStatusChanged(RibbonChangeType.Add, clientType, ribbonStatus, null, null);
+            list.Add(ribbonStatus);
+
+            RibbonItemStatusEventHandler handler = delegate(object sender, RibbonItemStatusEventArgs e)
+            {
+                OnRibbonStatusChanged(new RibbonStatusEventArgs<TModuleType>(RibbonChangeType.Update, clientType, ribbonStatus, e.ItemKey, e.PropertyName));
+            };
+            itemHandlers[ribbonStatus] = handler;
+            ribbonStatus.ItemStatusChanged += handler;
+
+            OnRibbonStatusChanged(new RibbonStatusEventArgs<TModuleType>(RibbonChangeType.Add, clientType, ribbonStatus));
             return ribbonStatus;
         }
 
         public void RemoveClient(TModuleType clientType, int moduleCount)
         {
             IRibbonStatus status = GetRibbonStatus(clientType, moduleCount);
-            if (status == null) return;
+            if (status == null)
+            {
+                return;
+            }
             moduleStatuses[clientType].Remove(status);
+
             RibbonItemStatusEventHandler handler;
             if (itemHandlers.TryGetValue(status, out handler))
             {
                 status.ItemStatusChanged -= handler;
                 itemHandlers.Remove(status);
             }
-            OnRibbonStatusChanged(RibbonChangeType.Remove, clientType, status, null, null);
+
+            OnRibbonStatusChanged(new RibbonStatusEventArgs<TModuleType>(RibbonChangeType.Remove, clientType, status));
         }
 
-        void OnRibbonStatusChanged(RibbonChangeType type, TModuleType moduleType, IRibbonStatus status, object itemKey, string propertyName)
+        private void OnRibbonStatusChanged(RibbonStatusEventArgs<TModuleType> e)
         {
-            if (RibbonStatusChanged != null)
-                RibbonStatusChanged(this, new RibbonStatusEventArgs<TModuleType>(type, moduleType, status, itemKey, propertyName));
+            RibbonStatusEventHandler<TModuleType> handler = RibbonStatusChanged;
+            if (handler != null)
+            {
+                handler(this, e);
+            }
         }
     }
 }

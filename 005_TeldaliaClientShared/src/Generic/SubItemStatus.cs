@@ -1,8 +1,8 @@
 namespace Teldalia.Client.Shared.Generic
 {
     /// <summary>
-    /// The status of a ribbon sub item (a drop-down such as the layout list); what it shows goes
-    /// in the base's keyed values (e.g. "CurrentLayout").
+    /// Status of a ribbon item that opens a sub menu (the layout list); its extra state, such as
+    /// "CurrentLayout", goes through the indexer.
     /// </summary>
     public class SubItemStatus<TItemKey> : RibbonItemStatus<TItemKey>
     {
