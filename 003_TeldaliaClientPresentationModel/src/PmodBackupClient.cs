@@ -15,11 +15,11 @@ namespace Teldalia.Client.PresentationModel
     public class PmodBackupClient
     {
         #region 内存对象
-        private Shared.Interfaces.IBackupClientContext context;
+        private Client.Shared.Interfaces.IBackupClientContext context;
         /// <summary>
         /// 当前客户端连接MCS服务器的连接对象
         /// </summary>
-        private Shared.BRANELORConnection branelor;
+        private Client.Shared.BRANELORConnection branelor;
         #endregion
 
         #region 变量
@@ -27,12 +27,12 @@ namespace Teldalia.Client.PresentationModel
         #endregion
 
         #region 构造函数
-        public PmodBackupClient(Shared.Interfaces.IBackupClientContext clientContext)
+        public PmodBackupClient(Client.Shared.Interfaces.IBackupClientContext clientContext)
         {
             context = clientContext;
             // Is null if the context's connection is not an BRANELORConnection, and Data would then
             // throw.
-            branelor = context.Connection as Shared.BRANELORConnection;
+            branelor = context.Connection as Client.Shared.BRANELORConnection;
         }
         #endregion
 
@@ -40,14 +40,14 @@ namespace Teldalia.Client.PresentationModel
         /// <summary>
         /// 获取当前的运行上下文，里面包含当前连通的实体模型层和连接
         /// </summary>
-        public Shared.Interfaces.IBackupClientContext Context
+        public Client.Shared.Interfaces.IBackupClientContext Context
         {
             get { return context; }
         }
         /// <summary>
         /// 当前客户端连接MCS服务器的连接对象
         /// </summary>
-        public Shared.BRANELORConnection Connection
+        public Client.Shared.BRANELORConnection Connection
         {
             get { return branelor; }
         }

@@ -8,7 +8,6 @@ using Teldalia.Common.Generic;
 using Teldalia.Common.Data;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.EventHandlers;
-using Teldalia.Client.Shared.Utilities;
 using Teldalia.Client.Shared.TreeNodes;
 using Teldalia.Client.Shared.Interfaces.PresentationModel;
 
@@ -384,12 +383,12 @@ namespace Teldalia.Client.PresentationModel
 
         #region Add New
 
-		public object AddNew(DateTime startedTime, DateTime endedTime, Shared.Controls.DisplayControl.IDisplayControl displayControl)
+		public object AddNew(DateTime startedTime, DateTime endedTime, Client.Shared.Controls.DisplayControl.IDisplayControl displayControl)
 		{
 			SelectedViewLayout = new ViewLayout();
             SelectedViewLayout.LayoutID = displayControl.Layout.ID;
 
-			foreach (Shared.Controls.DisplayControl.TileBinding binding in displayControl.TileBindings)
+			foreach (Client.Shared.Controls.DisplayControl.TileBinding binding in displayControl.TileBindings)
 			{
 				// Tiles with no assignment or with camera ID 0 are skipped, so only tiles showing
 				// a camera are saved.

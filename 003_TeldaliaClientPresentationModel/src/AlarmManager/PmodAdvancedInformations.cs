@@ -153,7 +153,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
       }
     }
     
-    public Shared.Interfaces.PresentationModel.IWebMapSetting IPmodWebMapSetting
+    public Client.Shared.Interfaces.PresentationModel.IWebMapSetting IPmodWebMapSetting
     {
       // Each read creates a new settings instance from the system settings.
       get { return DataModel.SystemSettings.CreateSettingInstance<YahooMapSetting>(); }

@@ -9,6 +9,7 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Data.Licenses;
 using Teldalia.Common.Entities;
+using License = Teldalia.Common.Entities.License;
 using Teldalia.Common.Generic;
 using Teldalia.Common.UnmanagedLibraries;
 using Teldalia.Client.Shared.EventHandlers;

@@ -8,6 +8,7 @@ using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
+using License = Teldalia.Common.Entities.License;
 using Teldalia.Common.Generic;
 using Teldalia.Common.IPFinder;
 using Teldalia.Common.Data;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Events;
+using Teldalia.Common.VideoSystem.Events;
 using Teldalia.Common.Client;
 
 using Teldalia.Client.Shared;

@@ -11,7 +11,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
     using System.Collections.Generic;
     using System.Linq;
     using Teldalia.Client.Shared;
-    using Shared.EventHandlers;
+    using Client.Shared.EventHandlers;
 
     #endregion
 

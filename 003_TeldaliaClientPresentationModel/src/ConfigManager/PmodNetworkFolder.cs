@@ -220,7 +220,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public bool IsSaveOK()
         {
-            List<Shared.EventHandlers.ValidationError> ValidataionList = new List<Shared.EventHandlers.ValidationError>();
+            List<Client.Shared.EventHandlers.ValidationError> ValidataionList = new List<Client.Shared.EventHandlers.ValidationError>();
 
             // The trimmed path is written back to the entity, so the checks and the saved value
             // see the same text.
@@ -228,11 +228,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // Only the first failing check is reported: empty path, then not UNC, then already on
             // this server.
             if (string.IsNullOrEmpty(SelectedNetworkDrive.NetworkPath))
-                ValidataionList.Add(new Shared.EventHandlers.ValidationError("NetworkPath", Resources.MsgEmptyNetFolderPath));
+                ValidataionList.Add(new Client.Shared.EventHandlers.ValidationError("NetworkPath", Resources.MsgEmptyNetFolderPath));
             else if (!IsUncPath(SelectedNetworkDrive.NetworkPath))
-                ValidataionList.Add(new Shared.EventHandlers.ValidationError("NetworkPath", Resources.MsgInvalidUncPath));
+                ValidataionList.Add(new Client.Shared.EventHandlers.ValidationError("NetworkPath", Resources.MsgInvalidUncPath));
             else if (FindNetworkDrive(SelectedNetworkDrive.NetworkPath) != null)
-                ValidataionList.Add(new Shared.EventHandlers.ValidationError("NetworkPath", Resources.MsgAlreadyExistNetFolder));
+                ValidataionList.Add(new Client.Shared.EventHandlers.ValidationError("NetworkPath", Resources.MsgAlreadyExistNetFolder));
 
             if (ValidataionList.Count > 0)
             {

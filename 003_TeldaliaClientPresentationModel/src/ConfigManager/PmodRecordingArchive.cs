@@ -147,7 +147,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         public PmodRecordingArchive(PmodConfigManager model)
         {
             this.ConfigManager = model;
-            this.VideoManager.StorageConfigurationReceived += new Shared.EventHandlers.StorageConfigurationEventHandler(VideoManager_StorageConfigurationReceived);
+            this.VideoManager.StorageConfigurationReceived += new Client.Shared.EventHandlers.StorageConfigurationEventHandler(VideoManager_StorageConfigurationReceived);
         }
         #endregion Constructor.
 
@@ -404,7 +404,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         public void Dispose()
         {
-            this.VideoManager.StorageConfigurationReceived -= new Shared.EventHandlers.StorageConfigurationEventHandler(VideoManager_StorageConfigurationReceived);
+            this.VideoManager.StorageConfigurationReceived -= new Client.Shared.EventHandlers.StorageConfigurationEventHandler(VideoManager_StorageConfigurationReceived);
         }
         /// <summary>
         /// CMU에 최신 정보를 요청합니다.
@@ -512,7 +512,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void VideoManager_StorageConfigurationReceived(object sender, Shared.EventHandlers.StorageConfigurationEventArgs e)
+        private void VideoManager_StorageConfigurationReceived(object sender, Client.Shared.EventHandlers.StorageConfigurationEventArgs e)
         {
             string networkpath = string.Empty;
             // Replies may come on another thread, so the ID lookup and removal are done under the

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Common.Data;
-using Teldalia.Client.Shared.Utilities;
 using Teldalia.Common.Client;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;

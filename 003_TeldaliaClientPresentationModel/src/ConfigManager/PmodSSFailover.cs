@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using Teldalia.Common.Entities;
+using License = Teldalia.Common.Entities.License;
 
 namespace Teldalia.Client.PresentationModel.ConfigManager
 {
@@ -14,7 +15,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
     using CEH = Teldalia.Client.Shared.EventHandlers;
     using BL = Teldalia.Common.UnmanagedLibraries;
 
-    using Shared.HelperClass.Entities;
+    using Client.Shared.HelperClass.Entities;
 
     /// <summary>
     /// Screen model for backup storage server assignment. Edits go to cloned failover rows and a

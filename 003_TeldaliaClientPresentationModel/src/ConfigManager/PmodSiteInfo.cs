@@ -9,7 +9,7 @@ using Teldalia.Common.Entities;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 using Teldalia.Client.PresentationModel.Properties;
-using TimeZoneInfo = Teldalia.Common.Generic.TimeZoneInfo;
+using TimeZoneInfo = System.TimeZoneInfo;
 
 namespace Teldalia.Client.PresentationModel.ConfigManager
 {

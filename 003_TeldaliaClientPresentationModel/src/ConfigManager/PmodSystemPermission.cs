@@ -12,7 +12,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
-using Teldalia.Client.PresentationModel.Code;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Common.Client;
 

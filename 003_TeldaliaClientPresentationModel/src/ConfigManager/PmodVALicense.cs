@@ -7,6 +7,7 @@ using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
+using License = Teldalia.Common.Entities.License;
 using Teldalia.Common.Generic;
 using Teldalia.Client.PresentationModel.Properties;
 using Teldalia.Common.Data.Licenses;

@@ -1,6 +1,5 @@
 using Teldalia.Common.Client;
 using Teldalia.Common.Data;
-using Teldalia.Common.Event;
 using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.Interfaces.PresentationModel;
 using Teldalia.Common;

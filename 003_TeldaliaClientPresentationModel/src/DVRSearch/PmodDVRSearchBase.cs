@@ -7,8 +7,6 @@ using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.EventHandlers;
-using Teldalia.Common.Arguments;
-using Teldalia.Client.Shared.Arguments;
 
 namespace Teldalia.Client.PresentationModel.DVRSearch
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using System.Windows.Forms;
-using Teldalia.Common.Events;
+using Teldalia.Common.VideoSystem.Events;
 using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared;

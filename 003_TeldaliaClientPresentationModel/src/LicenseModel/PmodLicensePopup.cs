@@ -6,6 +6,7 @@ using Teldalia.Client.Shared.Interfaces.PresentationModel;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Common.Entities;
+using License = Teldalia.Common.Entities.License;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Data;
 using Teldalia.Common.Security;

@@ -76,7 +76,7 @@ namespace Teldalia.Client.PresentationModel.RecognitionModel
         public void RecentLogSearch(int totalCount)
         {
             var recognitionLogcriteria = new RecognitionSearchCriteria();
-            recognitionLogcriteria.TimeZone = Teldalia.Common.Generic.TimeZoneInfo.Local.Id;
+            recognitionLogcriteria.TimeZone = System.TimeZoneInfo.Local.Id;
             recognitionLogcriteria.MaxResultCount = totalCount;
             recognitionLogcriteria.UserIDs = new[] { this.Connection.User.UserID };
 

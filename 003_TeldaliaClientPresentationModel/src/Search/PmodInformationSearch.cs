@@ -35,7 +35,7 @@ namespace Teldalia.Client.PresentationModel.Search
 			}
 		}
 
-		public Shared.Interfaces.ICommandsModel CommandModels {
+		public Client.Shared.Interfaces.ICommandsModel CommandModels {
 			get { return pmodParent.CommandsModel; }
 		}
 		public DateTime StatusSearchTime

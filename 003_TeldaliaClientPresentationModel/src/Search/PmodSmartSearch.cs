@@ -50,28 +50,28 @@ namespace Teldalia.Client.PresentationModel.Search
     /// <summary>
     /// Each ribbon accessor returns null if the item under that key is not of the cast type.
     /// </summary>
-    public Shared.Generic.ButtonItemStatus<RemoteClient.RibbonItemEnum> RibbonExportImage
+    public Client.Shared.Generic.ButtonItemStatus<RemoteClient.RibbonItemEnum> RibbonExportImage
     {
       get
       {
         return RibbonStatus.Items[RemoteClient.RibbonItemEnum.ButtonItem_ExportImage] as ButtonItemStatus<RemoteClient.RibbonItemEnum>;
       }
     }
-    public Shared.Generic.ButtonItemStatus<RemoteClient.RibbonItemEnum> RibbonPrint
+    public Client.Shared.Generic.ButtonItemStatus<RemoteClient.RibbonItemEnum> RibbonPrint
     {
       get
       {
         return RibbonStatus.Items[RemoteClient.RibbonItemEnum.ButtonItem_Print] as ButtonItemStatus<RemoteClient.RibbonItemEnum>;
       }
     }
-    public Shared.Generic.ButtonItemStatus<RemoteClient.RibbonItemEnum> RibbonExportVideo
+    public Client.Shared.Generic.ButtonItemStatus<RemoteClient.RibbonItemEnum> RibbonExportVideo
     {
       get
       {
         return RibbonStatus.Items[RemoteClient.RibbonItemEnum.ButtonItem_ExportVideo] as ButtonItemStatus<RemoteClient.RibbonItemEnum>;
       }
     }
-    public Shared.Generic.SubItemStatus<RemoteClient.RibbonItemEnum> RibbonLayout
+    public Client.Shared.Generic.SubItemStatus<RemoteClient.RibbonItemEnum> RibbonLayout
     {
       get
       {
@@ -143,7 +143,7 @@ namespace Teldalia.Client.PresentationModel.Search
     {
       get { return pmodNormalSearch.DataModel; }
     }
-    public Shared.Interfaces.ICommandsModel CommandsModel
+    public Client.Shared.Interfaces.ICommandsModel CommandsModel
     {
         get { return pmodNormalSearch.CommandsModel; }
     }

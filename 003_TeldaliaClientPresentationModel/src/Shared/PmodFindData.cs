@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using Teldalia.Common.Data;
 using Teldalia.Client.Shared.Interfaces;
-using Teldalia.Client.Shared.Interfaces.Server;
 using Teldalia.Client.Shared.Interfaces.PresentationModel;
 using Teldalia.Common;
 using Teldalia.Common.Client;

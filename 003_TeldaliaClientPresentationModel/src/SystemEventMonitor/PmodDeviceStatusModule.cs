@@ -2195,7 +2195,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 					devNames += device.DeviceName;
 				}
 
-				OnMessageRaised(new Shared.EventHandlers.MessageInformation(Shared.EventHandlers.MessageType.DisplayMessage, Teldalia.Client.PresentationModel.Properties.Resources.Reconnect, Teldalia.Client.PresentationModel.Properties.Resources.MsgReconnectFailure + "\r\n" + devNames, MessageBoxButtons.OK));
+				OnMessageRaised(new Client.Shared.EventHandlers.MessageInformation(Client.Shared.EventHandlers.MessageType.DisplayMessage, Teldalia.Client.PresentationModel.Properties.Resources.Reconnect, Teldalia.Client.PresentationModel.Properties.Resources.MsgReconnectFailure + "\r\n" + devNames, MessageBoxButtons.OK));
 			}
 		}
 
