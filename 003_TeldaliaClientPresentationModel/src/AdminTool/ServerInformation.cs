@@ -113,7 +113,7 @@ namespace Teldalia.Client.PresentationModel.AdminTool
         }
       }
 
-      return TeldaliaNodeType.Server;
+      return TeldaliaNodeType.ServerMachine;
     }
 
     public TeldaliaNodeType GetImageType()

@@ -72,7 +72,7 @@ namespace Teldalia.Client.PresentationModel.GISModule
             {
                 // Only the Alarm command type counts; other command types of an assigned action,
                 // and mobile requests, give false.
-                if (_actionAssignAlarm != null &&_actionAssignAlarm.CommandType == ActionAssignAlarm.SendCommandType.Alarm)
+                if (_actionAssignAlarm != null &&_actionAssignAlarm.CommandType == ActionAssignAlarm.SendCommandType.AssignAlarm)
                 {
                     return true;
                 }

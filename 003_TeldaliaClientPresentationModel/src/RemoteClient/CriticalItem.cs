@@ -67,7 +67,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
             {
                 if (this.camera != null)
                 {
-                    if (this.camera.CameraStatus == ConnectionStatus.Connected)
+                    if (this.camera.CameraStatus == ConnectionStatus.OK)
                         return false;
                     return true;
                 }
@@ -108,7 +108,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                 }
                 if (!this.server.IsConnected)
                     return "Server Disconnected";
-                return this.server.GetConnectionStatus(ConnectionType.BRANELORClientConnection).ToString();
+                return this.server.GetConnectionStatus(ConnectionType.Normal).ToString();
             }
         }
 

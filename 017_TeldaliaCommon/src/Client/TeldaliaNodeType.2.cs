@@ -196,6 +196,8 @@ namespace Teldalia.Common.Client
 		/// <summary>
 		/// Add any new node type after this member so existing values keep their numbers.
 		/// </summary>
-		ServerChannel           // server channel type
+		ServerChannel,           // server channel type
+		ProcessInformation,
+		SundataBase
     }
 }

@@ -274,7 +274,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
         public TeldaliaNodeType GetNodeType()
         {
-            return TeldaliaNodeType.SiteInfo;
+            return TeldaliaNodeType.Site;
         }
 
         /// <summary>
@@ -282,7 +282,7 @@ namespace Teldalia.Client.SystemEventMonitor
         /// </summary>
         public TeldaliaNodeType GetImageType()
         {
-            return TeldaliaNodeType.SiteInfo;
+            return TeldaliaNodeType.Site;
         }
 
         /// <summary>
