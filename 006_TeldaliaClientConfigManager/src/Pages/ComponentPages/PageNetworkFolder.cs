@@ -10,7 +10,6 @@ using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using ConfigManagerProp = Teldalia.Client.ConfigManager.Properties;
-using Resource = Teldalia.SharedResources.Properties.Resources;
 
 namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 {
@@ -112,8 +111,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             else
             {
-                pageButtons1.GetButton(PageButton.B_Apply).Enabled = enableApply;
-                pageButtons1.GetButton(PageButton.B_Cancel).Enabled = enableCancel;
+                pageButtons1.GetButton(PageButton.Apply).Enabled = enableApply;
+                pageButtons1.GetButton(PageButton.Cancel).Enabled = enableCancel;
             }
         }
 
@@ -401,10 +400,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.B_Cancel:
+                case PageButton.Cancel:
                     CancelChanges();
                     break;
-                case PageButton.B_Apply:
+                case PageButton.Apply:
                     // Validation failure leaves the edits in place and buttons unchanged.
                     if (!PresentationModel.IsSaveOK())
                         return;

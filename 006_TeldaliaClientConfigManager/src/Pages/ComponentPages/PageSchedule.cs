@@ -435,7 +435,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages {
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
             this.tableLayoutPanel1 = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.butSaveAsTemplate = new DevExpress.XtraEditors.SimpleButton();
-            this.configPagePanel1 = new Teldalia.Client.ConfigManager.Pages.ComponentPages.ConfigPagePanel();
+            this.configPagePanel1 = new Teldalia.Client.ConfigManager.ConfigPagePanel();
             this.wizard1 = new Teldalia.Client.Shared.Controls.Wizard.Wizard();
             this.wpStandard = new Teldalia.Client.Shared.Controls.Wizard.WizardPage();
             this.wpAdvanced = new Teldalia.Client.Shared.Controls.Wizard.WizardPage();
@@ -484,7 +484,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages {
             this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons1, "pageButtons1");
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.AllButtons;
+            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.CancelApply;
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);
