@@ -80,7 +80,7 @@ namespace Teldalia.Client.BackupViewer.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to The password needs at least 6 characters with letters and digits..
+        ///   Looks up a localized string similar to The password is not valid..
         /// </summary>
         internal static string MSG_Error_Password_Valid {
             get {
