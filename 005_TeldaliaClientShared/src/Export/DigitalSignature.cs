@@ -2,88 +2,78 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
-
 using Teldalia.Common.Generic;
 
 namespace Teldalia.Client.Shared.Export
 {
     /// <summary>
-    /// The digital signature of an exported AVI: a 'DSIG' chunk after the file's RIFF data that
-    /// holds an HMAC-SHA256 of the file made with the signature key.
+    /// Marks an exported AVI with the user's signature key: the copy gets one more RIFF chunk
+    /// ("dsig") holding the HMAC-SHA256 of the original file under that key.
     /// </summary>
     public static class DigitalSignature
     {
-        private static readonly byte[] ChunkID = Encoding.ASCII.GetBytes("DSIG");
-        private const int MarkSize = 32;
+        private const string MarkChunkId = "dsig";
 
         /// <summary>
-        /// Writes dstFile as srcFile with its mark. Nonzero when the marked file is written.
+        /// Writes the marked copy of srcPath to dstPath; 0 on success, -1 on failure.
         /// </summary>
-        public static int AddMarkToAvi(string key, string srcFile, string dstFile)
+        public static int AddMarkToAvi(string key, string srcPath, string dstPath)
         {
             try
             {
                 byte[] mark;
-                using (FileStream src = File.OpenRead(srcFile))
+                using (HMACSHA256 hmac = new HMACSHA256(Encoding.UTF8.GetBytes(key ?? string.Empty)))
+                using (FileStream src = File.OpenRead(srcPath))
                 {
-                    mark = ComputeMark(key, src, src.Length);
+                    mark = hmac.ComputeHash(src);
                 }
-                File.Copy(srcFile, dstFile, true);
-                using (FileStream dst = new FileStream(dstFile, FileMode.Append, FileAccess.Write))
+
+                File.Copy(srcPath, dstPath, true);
+                using (FileStream dst = File.Open(dstPath, FileMode.Open, FileAccess.ReadWrite))
+                using (BinaryWriter writer = new BinaryWriter(dst))
+                using (BinaryReader reader = new BinaryReader(dst))
                 {
-                    dst.Write(ChunkID, 0, ChunkID.Length);
-                    dst.Write(BitConverter.GetBytes(MarkSize), 0, 4);
-                    dst.Write(mark, 0, mark.Length);
+                    dst.Position = 4;
+                    int riffSize = reader.ReadInt32();
+
+                    dst.Seek(0, SeekOrigin.End);
+                    writer.Write(Encoding.ASCII.GetBytes(MarkChunkId));
+                    writer.Write(mark.Length);
+                    writer.Write(mark);
+
+                    dst.Position = 4;
+                    writer.Write(riffSize + 8 + mark.Length);
                 }
-                return 1;
+
+                return 0;
             }
             catch (Exception ex)
             {
                 LogWriter.WriteLogEntry(ex);
-                return 0;
+                return -1;
             }
         }
 
         /// <summary>
-        /// True when the file carries a mark made with this key over its present content.
+        /// True when the file's last chunk is a mark made with this key over the file as it was
+        /// before marking (its RIFF size less the mark chunk).
         /// </summary>
-        public static bool VerifyMarkOfAvi(string key, string file)
+        public static bool VerifyMarkOfAvi(string key, string path)
         {
-            using (FileStream stream = File.OpenRead(file))
+            byte[] data = File.ReadAllBytes(path);
+            int markOffset = data.Length - 8 - 32;
+            if (markOffset < 8 || Encoding.ASCII.GetString(data, markOffset, 4) != MarkChunkId)
+                return false;
+
+            Array.Copy(BitConverter.GetBytes(BitConverter.ToInt32(data, 4) - 8 - 32), 0, data, 4, 4);
+            byte[] mark;
+            using (HMACSHA256 hmac = new HMACSHA256(Encoding.UTF8.GetBytes(key ?? string.Empty)))
             {
-                long dataLength = stream.Length - ChunkID.Length - 4 - MarkSize;
-                if (dataLength < 0)
-                    return false;
-
-                byte[] chunk = new byte[ChunkID.Length + 4 + MarkSize];
-                stream.Position = dataLength;
-                stream.Read(chunk, 0, chunk.Length);
-                for (int i = 0; i < ChunkID.Length; i++)
-                    if (chunk[i] != ChunkID[i]) return false;
-
-                byte[] mark = ComputeMark(key, stream, dataLength);
-                for (int i = 0; i < MarkSize; i++)
-                    if (mark[i] != chunk[ChunkID.Length + 4 + i]) return false;
-                return true;
+                mark = hmac.ComputeHash(data, 0, markOffset);
             }
-        }
-
-        private static byte[] ComputeMark(string key, Stream stream, long length)
-        {
-            using (HMACSHA256 hmac = new HMACSHA256(Encoding.UTF8.GetBytes(key)))
-            {
-                byte[] buffer = new byte[64 * 1024];
-                stream.Position = 0;
-                while (length > 0)
-                {
-                    int read = stream.Read(buffer, 0, (int)Math.Min(buffer.Length, length));
-                    if (read <= 0) break;
-                    hmac.TransformBlock(buffer, 0, read, null, 0);
-                    length -= read;
-                }
-                hmac.TransformFinalBlock(buffer, 0, 0);
-                return hmac.Hash;
-            }
+            for (int i = 0; i < mark.Length; i++)
+                if (mark[i] != data[markOffset + 8 + i]) return false;
+            return true;
         }
     }
 }

@@ -31,7 +31,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.spinEditTourPeriodTime = new DevExpress.XtraEditors.SpinEdit();
             this.checkEditRestartTour = new DevExpress.XtraEditors.CheckEdit();
-            this.configPagePanel1 = new Teldalia.Client.ConfigManager.Pages.ConfigPagePanel();
+            this.configPagePanel1 = new Teldalia.Client.ConfigManager.ConfigPagePanel();
             this.groupControl1 = new DevExpress.XtraEditors.GroupControl();
             this.teldaliaTableLayoutPanel1 = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.panelTourPeriodTime.SuspendLayout();
@@ -56,7 +56,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1.BackgroundImage = null;
             this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.ApplyCancel;
+            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.CancelApply;
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);

@@ -20,7 +20,6 @@ using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.ConfigManager.Pages.ComponentPages;
 using Teldalia.Common.Generic;
 using Teldalia.SharedResources;
-using Teldalia.Common.UI;
 using Teldalia.Common.IPFinder;
 
 namespace Teldalia.Client.ConfigManager.Pages.GroupPages
@@ -344,9 +343,9 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         {
             PopupForm popupForm = new PopupForm();
             var pageControl = new PageSiteInfo();
-            // The page shows both OK and OK-and-next buttons, and either one closes the page.
-            pageControl.PageButtonsType = PageButtonsType.Both;
-            pageControl.PageButtonsForClosePage.AddRange(new List<PageButton>() { PageButton.OK, PageButton.OKNext });
+            // The page shows both its Apply and Cancel buttons, and either one closes the page.
+            pageControl.PageButtonsType = PageButtonsType.CancelApply;
+            pageControl.PageButtonsForClosePage.AddRange(new List<PageButton>() { PageButton.Apply, PageButton.Cancel });
             pageControl.LoadNewData(this.ConfigManager, siteGroup);
             popupForm.Text = OEMResourcesEx.GetString("AddSite", Properties.Resources.AddNewSite);
             popupForm.LoadConfigPage(pageControl);
