@@ -46,6 +46,8 @@ namespace Teldalia.Client.Shared
         FailoverSearch = 4096,
         VesSearch = 8192,
         DetailInfo = 16384,
+        LiveEvent = 32768,
+        LiveVideo = 65536,
     }
 
     public enum Entities

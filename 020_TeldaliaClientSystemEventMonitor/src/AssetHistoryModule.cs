@@ -39,7 +39,7 @@ namespace Teldalia.Client.SystemEventMonitor
         PmodAssetHistoryModule pmodAssetHistory = null;
 
         public AssetHistoryModule()
-            : this(null, ClientModuleType.AssetHistoryModule)
+            : this(null, ClientModuleType.AssetHistory)
         {
         }
         public AssetHistoryModule(IClientModuleModelEx model, ClientModuleType clientType)
@@ -147,13 +147,13 @@ namespace Teldalia.Client.SystemEventMonitor
 
             switch (cmd.GetValueOrDefault())
             {
-                case AssetHistoryCommandEnum.ShowFullScreen:
+                case AssetHistoryCommandEnum.FullScreen:
                     ShowFullScreen();
                     break;
-                case AssetHistoryCommandEnum.PrintList:
+                case AssetHistoryCommandEnum.Print:
                     PrintList();
                     break;
-                case AssetHistoryCommandEnum.SaveList:
+                case AssetHistoryCommandEnum.Save:
                     SaveList();
                     break;
                 case AssetHistoryCommandEnum.ShowDetailInfo:
@@ -167,10 +167,10 @@ namespace Teldalia.Client.SystemEventMonitor
 
                     UpdateRibbonControl();
                     break;
-                case AssetHistoryCommandEnum.SaveInfo:
+                case AssetHistoryCommandEnum.SaveAseetHistory:
                     SaveAssetHistory();
                     break;
-                case AssetHistoryCommandEnum.PrintInfo:
+                case AssetHistoryCommandEnum.PrintAssetHistory:
                     PrintAssetHistory();
                     break;
             }

@@ -40,9 +40,9 @@ namespace Teldalia.Client.SystemEventMonitor
         {
             if (pmodDeviceStatus == null) return;
 
-            pmodDeviceStatus.RibbonNormalView.Checked = (curView == DeviceStatusViewType.System);
+            pmodDeviceStatus.RibbonNormalView.Checked = (curView == DeviceStatusViewType.Device);
             pmodDeviceStatus.RibbonGroupView.Enabled = true;
-            pmodDeviceStatus.RibbonGroupView.Checked = (curView == DeviceStatusViewType.Site);
+            pmodDeviceStatus.RibbonGroupView.Checked = (curView == DeviceStatusViewType.DeviceGroup);
 
             pmodDeviceStatus.RibbonHostLogSearch.Visible = false;
             pmodDeviceStatus.RibbonDeviceLogSearch.Visible = MainContext.UseDeviceLogSearch;
@@ -192,7 +192,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
         protected bool IsOpenableLogSearch()
         {
-            if (!pmodDeviceStatus.AppPresentationModel.IsOpenableNewModule(ClientModuleType.DEV_LogSearch)) return false;
+            if (!pmodDeviceStatus.AppPresentationModel.IsOpenableNewModule(ClientModuleType.DeviceLogSearch)) return false;
 
             return (treeDevice.FocusedDataRecord != null 
                 && treeDevice.FocusedDataRecord is Device);
@@ -200,7 +200,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
         protected bool IsOpenableHealthCheck()
         {
-            if (!pmodDeviceStatus.AppPresentationModel.IsOpenableNewModule(ClientModuleType.DEV_HealthCheckLog)) return false;
+            if (!pmodDeviceStatus.AppPresentationModel.IsOpenableNewModule(ClientModuleType.HealthCheckSearch)) return false;
 
             return (treeDevice.FocusedDataRecord != null
                 && treeDevice.FocusedDataRecord is Device);
@@ -208,7 +208,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
         protected bool IsOpenableFailureSearch()
         {
-            if (!pmodDeviceStatus.AppPresentationModel.IsOpenableNewModule(ClientModuleType.DEV_FailureLog)) return false;
+            if (!pmodDeviceStatus.AppPresentationModel.IsOpenableNewModule(ClientModuleType.FailureSearch)) return false;
 
             return (treeDevice.FocusedDataRecord != null
                 && treeDevice.FocusedDataRecord is Device);
@@ -220,7 +220,7 @@ namespace Teldalia.Client.SystemEventMonitor
             if (!MainContext.UseDeviceLogSearch) return;
 
             PmodLogSearchModule module
-                = PresentationModel.AppPresentationModel.OpenNewClientModule(ClientModuleType.DEV_LogSearch, null)
+                = PresentationModel.AppPresentationModel.OpenNewClientModule(ClientModuleType.DeviceLogSearch, null)
                 as PmodLogSearchModule;
 
             if (module == null) return;
@@ -234,7 +234,7 @@ namespace Teldalia.Client.SystemEventMonitor
             if (!pmodDeviceStatus.UseHealthCheck) return;
 
             PmodLogSearchModule module
-                = PresentationModel.AppPresentationModel.OpenNewClientModule(ClientModuleType.DEV_HealthCheckLog, null) 
+                = PresentationModel.AppPresentationModel.OpenNewClientModule(ClientModuleType.HealthCheckSearch, null) 
                 as PmodLogSearchModule;
 
             if (module == null) return;
@@ -248,7 +248,7 @@ namespace Teldalia.Client.SystemEventMonitor
             if (!pmodDeviceStatus.UseHealthCheck) return;
 
             PmodLogSearchModule module
-                = PresentationModel.AppPresentationModel.OpenNewClientModule(ClientModuleType.DEV_FailureLog, null) 
+                = PresentationModel.AppPresentationModel.OpenNewClientModule(ClientModuleType.FailureSearch, null) 
                 as PmodLogSearchModule;
 
             if (module == null) return;
@@ -315,7 +315,7 @@ namespace Teldalia.Client.SystemEventMonitor
                 string tmp = string.Empty;
                 switch (curView)
                 {
-                    case DeviceStatusViewType.Site:
+                    case DeviceStatusViewType.DeviceGroup:
                         text += string.Format("{0}",
                             (device.Site == null) ? string.Empty : device.Site.FullPath);
                             // The comma after the site path is added only when at least one column
@@ -396,16 +396,16 @@ namespace Teldalia.Client.SystemEventMonitor
             {
                 switch (curView)
                 {
-                    case DeviceStatusViewType.System:
+                    case DeviceStatusViewType.Device:
                         treeDevice.TreeData = pmodDeviceStatus.DeviceView;
                         break;
-                    case DeviceStatusViewType.Site:
+                    case DeviceStatusViewType.DeviceGroup:
                         treeDevice.TreeData = pmodDeviceStatus.DeviceGroupView;
                         break;
                 }
             }
             // Runs for both kinds of refresh. With updateData false it re-reads the current
-            // TreeData, and with a view other than System or Site the TreeData is left unchanged.
+            // TreeData, and with a view other than Device or DeviceGroup the TreeData is left unchanged.
             treeDevice.RefreshDataSource();
             treeDevice.FocusedNodeChanged += treeDevice_FocusedNodeChanged;
 
@@ -532,7 +532,7 @@ namespace Teldalia.Client.SystemEventMonitor
             if (selectedDev == null) return;
 
             PageDeviceDetailInfo page 
-                = dockToolManager1.GetDockPage(ClientDockPanelType.DeviceDetailInfo) as PageDeviceDetailInfo;
+                = dockToolManager1.GetDockPage(ClientDockPanelType.DetailInfo) as PageDeviceDetailInfo;
 
             if (page == null) return;
             // The page must be bound to the entity before health checking starts, so the status
@@ -550,7 +550,7 @@ namespace Teldalia.Client.SystemEventMonitor
             pmodDeviceStatus.HealthCheckUsed = pmodDeviceStatus.UseHealthCheck;
 
             PageDeviceDetailInfo page 
-                = dockToolManager1.GetDockPage(ClientDockPanelType.DeviceDetailInfo) as PageDeviceDetailInfo;
+                = dockToolManager1.GetDockPage(ClientDockPanelType.DetailInfo) as PageDeviceDetailInfo;
             pmodDeviceStatus.History_DetailInfoShowed = (page != null);
 
             pmodDeviceStatus.History_FailuresExpanded = layoutFailuresGroup.Expanded;
@@ -672,7 +672,7 @@ namespace Teldalia.Client.SystemEventMonitor
             // the last session.
             if (pmodDeviceStatus.History_DetailInfoShowed)
             {
-                pmodDeviceStatus.CommandsModel.ExecuteCommand(this, DeviceStatusCommandEnum.Detailed, null);
+                pmodDeviceStatus.CommandsModel.ExecuteCommand(this, DeviceStatusCommandEnum.ShowDetailInfo, null);
             }
 
             layoutFailuresGroup.Expanded = pmodDeviceStatus.History_FailuresExpanded;

@@ -140,8 +140,8 @@ namespace Teldalia.Client.SystemEventMonitor
             Dictionary<DeviceStatusType, int> countMap = pmodDeviceStatus.GetDeviceStatusCount();
             // The indexer throws if the map lacks a Setup or Recovery entry, so
             // GetDeviceStatusCount must always return both keys.
-            lblInstallingDevices.Text = countMap[DeviceStatusType.Setup].ToString();
-            lblRecoveringDevices.Text = countMap[DeviceStatusType.Recovery].ToString();
+            lblInstallingDevices.Text = countMap[DeviceStatusType.Installing].ToString();
+            lblRecoveringDevices.Text = countMap[DeviceStatusType.Recovering].ToString();
         }
 
         private List<Device> GetSelectedDevices()
@@ -249,9 +249,9 @@ namespace Teldalia.Client.SystemEventMonitor
                     Image image = null;
                     switch (device.DeviceStatus)
                     {
-                        case DeviceStatusType.Default: image = StatusImages.Images[7]; break;
-                        case DeviceStatusType.Setup: image = StatusImages.Images[4]; break;
-                        case DeviceStatusType.Recovery: image = StatusImages.Images[5]; break;
+                        case DeviceStatusType.None: image = StatusImages.Images[7]; break;
+                        case DeviceStatusType.Installing: image = StatusImages.Images[4]; break;
+                        case DeviceStatusType.Recovering: image = StatusImages.Images[5]; break;
                     }
                     // The 16x16 icon is centred in the cell by offsetting 8 pixels left and up
                     // from the cell's midpoint.
@@ -496,9 +496,9 @@ namespace Teldalia.Client.SystemEventMonitor
                     Image deviceStatusImage = null;
                     switch (device.DeviceStatus)
                     {
-                        case DeviceStatusType.Default: deviceStatusImage = StatusImages.Images[7]; break;
-                        case DeviceStatusType.Setup: deviceStatusImage = StatusImages.Images[4]; break;
-                        case DeviceStatusType.Recovery: deviceStatusImage = StatusImages.Images[5]; break;
+                        case DeviceStatusType.None: deviceStatusImage = StatusImages.Images[7]; break;
+                        case DeviceStatusType.Installing: deviceStatusImage = StatusImages.Images[4]; break;
+                        case DeviceStatusType.Recovering: deviceStatusImage = StatusImages.Images[5]; break;
                     }
                     e.Graphics.DrawImage(deviceStatusImage, new Rectangle(e.Bounds.Left + e.Bounds.Width / 2 - 8, e.Bounds.Top + e.Bounds.Height / 2 - 8, 16, 16), 0, 0, 16, 16, GraphicsUnit.Pixel);
                     e.Handled = true;

@@ -257,7 +257,7 @@ namespace Teldalia.Client.SystemEventMonitor
             }
 
             //장비를 서비스 제공자별로 보여 주도록 수정
-            if (curView != DeviceStatusViewType.ServiceProvider)
+            if (curView != DeviceStatusViewType.Device)
             {
                 return;
             }
@@ -425,39 +425,39 @@ namespace Teldalia.Client.SystemEventMonitor
                     ShowFullScreen();
                     break;
 
-                case DeviceStatusCommandEnum.ServiceProviderView:
-                    CurrentView = DeviceStatusViewType.ServiceProvider;
+                case DeviceStatusCommandEnum.ShowNormalView:
+                    CurrentView = DeviceStatusViewType.Device;
                     break;
 
-                case DeviceStatusCommandEnum.DeviceGroupView:
+                case DeviceStatusCommandEnum.ShowGroupView:
                     CurrentView = DeviceStatusViewType.DeviceGroup;
                     break;
 
-                case DeviceStatusCommandEnum.DeviceLogSearch:
+                case DeviceStatusCommandEnum.OpenLogSearch:
                     OpenLogSearch();
                     break;
 
-                case DeviceStatusCommandEnum.FailureLog:
+                case DeviceStatusCommandEnum.OpenFailureLog:
                     OpenFailureLog();
                     break;
 
-                case DeviceStatusCommandEnum.HealthCheckLog:
+                case DeviceStatusCommandEnum.OpenHealthCheckLog:
                     OpenHealthCheckLog();
                     break;
 
-                case DeviceStatusCommandEnum.DetailInfo:
+                case DeviceStatusCommandEnum.ShowDetailInfo:
                     // The panel is shown before the checker starts. The results handler drops data
                     // when the detail page is absent.
-                    dockToolManager1.ShowDockingTool(ClientDockPanelType.DeviceDetailInfo, DockingStyle.Right);
+                    dockToolManager1.ShowDockingTool(ClientDockPanelType.DetailInfo, DockingStyle.Right);
 
                     StartHealthChecker();
                     break;
 
-                case DeviceStatusCommandEnum.Clipboard:
-                    dockToolManager1.ShowDockingTool(ClientDockPanelType.Clipboard, DockingStyle.Right);
+                case DeviceStatusCommandEnum.ShowLiveEvent:
+                    dockToolManager1.ShowDockingTool(ClientDockPanelType.LiveEvent, DockingStyle.Right);
                     break;
 
-                case DeviceStatusCommandEnum.MasterPassword:
+                case DeviceStatusCommandEnum.RunMasterPassword:
                     {
                         // Only device nodes qualify; group nodes give null and the command does
                         // nothing.
@@ -471,7 +471,7 @@ namespace Teldalia.Client.SystemEventMonitor
                     }
                     break;
 
-                case DeviceStatusCommandEnum.LiveVideo:
+                case DeviceStatusCommandEnum.ShowLiveVideo:
                     {
                         Device device = treeDevice.FocusedDataRecord as Device;
                         if (device == null)
@@ -490,16 +490,16 @@ namespace Teldalia.Client.SystemEventMonitor
                         // A non-camera device that the CMS does not accept gets no video.
                         if (device.IsCamera)
                         {
-                            dockToolManager1.ShowDockingTool(ClientDockPanelType.VideoPlayer, DockingStyle.Right);
+                            dockToolManager1.ShowDockingTool(ClientDockPanelType.LiveVideo, DockingStyle.Right);
                             StartLiveVideo();
                         }
                     }
                     break;
 
-                case DeviceStatusCommandEnum.Setting:
+                case DeviceStatusCommandEnum.ShowSetting:
                     ShowSetting();
                     break;
-                case DeviceStatusCommandEnum.SaveList:
+                case DeviceStatusCommandEnum.Save:
                     SaveList();
                     break;
                 case DeviceStatusCommandEnum.Refresh:
@@ -566,7 +566,7 @@ namespace Teldalia.Client.SystemEventMonitor
                 return;
             }
 
-            PageDeviceDetailInfo page = dockToolManager1.GetDockPage(ClientDockPanelType.DeviceDetailInfo) as PageDeviceDetailInfo;
+            PageDeviceDetailInfo page = dockToolManager1.GetDockPage(ClientDockPanelType.DetailInfo) as PageDeviceDetailInfo;
             if (page == null)
             {
                 return;
@@ -688,17 +688,17 @@ namespace Teldalia.Client.SystemEventMonitor
             //Device Log
             switch (e.ClientModuleType)
             {
-                case ClientModuleType.DeviceLog:
+                case ClientModuleType.DeviceLogSearch:
                     // Opening and closing a log module run the same recalculation, so the button
                     // reflects the state after the change. Other module types are ignored.
                     pmodDeviceStatus.RibbonDeviceLogSearch.Enabled = IsOpenableLogSearch();
                     break;
 
-                case ClientModuleType.HealthLog:
+                case ClientModuleType.HealthCheckSearch:
                     pmodDeviceStatus.RibbonHealthCheck.Enabled = IsOpenableHealthCheck();
                     break;
 
-                case ClientModuleType.FailureLog:
+                case ClientModuleType.FailureSearch:
                     pmodDeviceStatus.RibbonFailureLog.Enabled = IsOpenableFailureSearch();
                     break;
             }
@@ -708,15 +708,15 @@ namespace Teldalia.Client.SystemEventMonitor
         {
             switch (e.ClientModuleType)
             {
-                case ClientModuleType.DeviceLog:
+                case ClientModuleType.DeviceLogSearch:
                     pmodDeviceStatus.RibbonDeviceLogSearch.Enabled = IsOpenableLogSearch();
                     break;
 
-                case ClientModuleType.HealthLog:
+                case ClientModuleType.HealthCheckSearch:
                     pmodDeviceStatus.RibbonHealthCheck.Enabled = IsOpenableHealthCheck();
                     break;
 
-                case ClientModuleType.FailureLog:
+                case ClientModuleType.FailureSearch:
                     pmodDeviceStatus.RibbonFailureLog.Enabled = IsOpenableFailureSearch();
                     break;
             }

@@ -43,7 +43,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
             switch (panelType)
             {
-                case ClientDockPanelType.LiveView:                // 실시간 이벤트
+                case ClientDockPanelType.LiveEvent:                // 실시간 이벤트
                     e.Panel.Text = Properties.Resources.LiveEvent;
                     e.Panel.TabText = Properties.Resources.LiveEvent;
                     e.Panel.ImageIndex = 2;                       // 알람 모니터링 Tap의  Image Index
@@ -54,7 +54,7 @@ namespace Teldalia.Client.SystemEventMonitor
                     desktopControl = new Pages.PageLiveEvent(pmodDeviceStatus.AppPresentationModel as PmodSystemEventMonitor);
                     break;
 
-                case ClientDockPanelType.AlarmMonitoring_Detail:  // 세부정보
+                case ClientDockPanelType.DetailInfo:  // 세부정보
                     e.Panel.Text = Properties.Resources.DetailInformation;
                     e.Panel.TabText = Properties.Resources.DetailInformation;
                     e.Panel.ImageIndex = 1;
@@ -103,7 +103,7 @@ namespace Teldalia.Client.SystemEventMonitor
             {
                 // Closing the detail panel stops the health checker. Other panel types leave it
                 // running.
-                case ClientDockPanelType.AlarmMonitoring_Detail:  // 세부정보
+                case ClientDockPanelType.DetailInfo:  // 세부정보
                     this.pmodDeviceStatus.StopHealthChecker();
                     break;
             }
@@ -139,7 +139,7 @@ namespace Teldalia.Client.SystemEventMonitor
             this.miServerList.Visibility = this.ConvertVisibility(this.curView == DeviceStatusViewType.Device);
 
             // 확장 버튼들
-            bool flag = this.curView == DeviceStatusViewType.Server || this.curView == DeviceStatusViewType.Device && this.miServerList.Down;
+            bool flag = this.curView == DeviceStatusViewType.DeviceGroup || this.curView == DeviceStatusViewType.Device && this.miServerList.Down;
             
             this.miExpandAll.Visibility = this.ConvertVisibility(flag);
             this.miCollapseAll.Visibility = this.ConvertVisibility(flag);

@@ -196,10 +196,10 @@ namespace Teldalia.Client.SystemEventMonitor
                         // text.
                         switch (device.DeviceStatus)
                         {
-                            case DeviceStatusType.BeingInstalled:
+                            case DeviceStatusType.Installing:
                                 e.Info = new ToolTipControlInfo(new TreeListCellToolTipInfo(hitInfo.Node, hitInfo.Column, null), Properties.Resources.DeviceStatusInstalling);
                                 break;
-                            case DeviceStatusType.BeingRecovered:
+                            case DeviceStatusType.Recovering:
                                 e.Info = new ToolTipControlInfo(new TreeListCellToolTipInfo(hitInfo.Node, hitInfo.Column, null), Properties.Resources.DeviceStatusRecovering);
                                 break;
                             default:

@@ -237,7 +237,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
         public IClientModuleModelEx PresentationModel { get { return pmodDeviceStatus; } }
 
-        public ClientModuleType ClientModuleType { get { return ClientModuleType.DeviceStatusModule; } }
+        public ClientModuleType ClientModuleType { get { return ClientModuleType.DeviceStatus; } }
 
         #endregion
 
@@ -534,14 +534,14 @@ namespace Teldalia.Client.SystemEventMonitor
             treeDevice.AllowedDisplayTypes.Clear();
             treeDevice.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType> { TeldaliaNodeType.Location, TeldaliaNodeType.Device, TeldaliaNodeType.Server, TeldaliaNodeType.Camera, TeldaliaNodeType.Video, TeldaliaNodeType.Audio, TeldaliaNodeType.Sensor, TeldaliaNodeType.Display });
 
-            // Only DeviceView and DeviceGroupView assign tree data. Any other value keeps the
+            // Only Device and DeviceGroup assign tree data. Any other value keeps the
             // previous data but still refreshes it.
             switch (CurrentView)
             {
-                case DeviceStatusViewType.DeviceView:
+                case DeviceStatusViewType.Device:
                     treeDevice.TreeData = pmodDeviceStatus.DeviceView;
                     break;
-                case DeviceStatusViewType.DeviceGroupView:
+                case DeviceStatusViewType.DeviceGroup:
                     treeDevice.TreeData = pmodDeviceStatus.DeviceGroupView;
                     break;
                 default:
@@ -551,13 +551,13 @@ namespace Teldalia.Client.SystemEventMonitor
             treeDevice.RefreshDataSource();
             switch (CurrentView)
             {
-                case DeviceStatusViewType.DeviceView:
+                case DeviceStatusViewType.Device:
                     // In the device view, the tree is expanded one level only when the saved
                     // history says the server list was shown.
                     if (pmodDeviceStatus.History_ListWithServerShowed)
                         treeDevice.ExpandByLevel(1);
                     break;
-                case DeviceStatusViewType.DeviceGroupView:
+                case DeviceStatusViewType.DeviceGroup:
                     break;
                 default:
                     break;

@@ -339,7 +339,7 @@ namespace Teldalia.Client.SystemEventMonitor
         {
             // The application can refuse to open another log search module. In that case the
             // button stays disabled whatever is focused.
-            if (this.pmodHostStatus.AppPresentationModel.IsOpenableNewModule(Shared.Interfaces.ClientModuleType.LogSearch) == false)
+            if (this.pmodHostStatus.AppPresentationModel.IsOpenableNewModule(Shared.Interfaces.ClientModuleType.HostLogSearch) == false)
             {
                 return false;
             }
@@ -453,7 +453,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
             // OpenNewClientModule can return no module, for example when no more modules can be
             // opened. In that case nothing is selected.
-            PmodLogSearchModule pmodLogSearch = this.PresentationModel.AppPresentationModel.OpenNewClientModule(Shared.Interfaces.ClientModuleType.LogSearch, null) as PmodLogSearchModule;
+            PmodLogSearchModule pmodLogSearch = this.PresentationModel.AppPresentationModel.OpenNewClientModule(Shared.Interfaces.ClientModuleType.HostLogSearch, null) as PmodLogSearchModule;
             if (pmodLogSearch == null)
             {
                 return;
@@ -770,21 +770,21 @@ namespace Teldalia.Client.SystemEventMonitor
 
             HostStatusCommandEnum? executeCommand = e.GetCommandAs<HostStatusCommandEnum>();
 
-            switch (executeCommand ?? HostStatusCommandEnum.None)
+            switch (executeCommand.Value)
             {
                 case HostStatusCommandEnum.FullScreen:
                     this.ShowFullScreen();
                     break;
-                case HostStatusCommandEnum.NormalView:
+                case HostStatusCommandEnum.ShowNormalView:
                     this.CurrentView = HostStatusViewType.Host;
                     break;
-                case HostStatusCommandEnum.GroupView:
+                case HostStatusCommandEnum.ShowGroupView:
                     this.CurrentView = HostStatusViewType.HostGroup;
                     break;
-                case HostStatusCommandEnum.Log:
+                case HostStatusCommandEnum.OpenLogSearch:
                     this.OpenLogSearch();
                     break;
-                case HostStatusCommandEnum.LiveEvent:
+                case HostStatusCommandEnum.ShowLiveEvent:
                     // The live event panel opens docked on the right.
                     this.dockToolManager1.ShowDockingTool(ClientDockPanelType.LiveEvent, DockingStyle.Right);
 

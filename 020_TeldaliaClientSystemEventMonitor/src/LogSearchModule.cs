@@ -181,7 +181,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
 		private XtraScrollableControl xtraScrollableControl2;
 
-		public LogSearchModule() : this((IClientModuleModelEx)null, ClientModuleType.DeviceSearch)
+		public LogSearchModule() : this((IClientModuleModelEx)null, ClientModuleType.DeviceLogSearch)
 		{
 		}
 
@@ -207,7 +207,7 @@ namespace Teldalia.Client.SystemEventMonitor
 			clientModuleType = clientType;
 			switch (clientType)
 			{
-				case ClientModuleType.DeviceSearch:
+				case ClientModuleType.DeviceLogSearch:
 				{
 					lblDaySearch.Text = string.Format("{0} : ", Resources.Device);
 					lblRangeSearch.Text = string.Format("{0} : ", Resources.Device);
@@ -222,7 +222,7 @@ namespace Teldalia.Client.SystemEventMonitor
 					txtSearchKeyword.Visible = true;
 					break;
 				}
-				case ClientModuleType.DeviceAndUserSearch:
+				case ClientModuleType.FailureSearch:
 				{
 					lblDaySearch.Text = string.Format("{0} : ", Resources.Device);
 					lblRangeSearch.Text = string.Format("{0} : ", Resources.Device);
@@ -237,9 +237,9 @@ namespace Teldalia.Client.SystemEventMonitor
 					txtSearchKeyword.Visible = true;
 					break;
 				}
-				case ClientModuleType.HealthCheckView:
+				case ClientModuleType.HealthCheckSearch:
 				{
-					// HealthCheckView has no range search group.
+					// HealthCheckSearch has no range search group.
 					navBarGroup2.Visible = false;
 
 					lblDaySearch.Text = string.Format("{0} : ", Resources.Device);
@@ -255,7 +255,7 @@ namespace Teldalia.Client.SystemEventMonitor
 					txtSearchKeyword.Visible = true;
 					break;
 				}
-				case ClientModuleType.UserSearch:
+				case ClientModuleType.HostLogSearch:
 				{
 					lblDaySearch.Text = string.Format("{0} : ", Resources.Host);
 					lblRangeSearch.Text = string.Format("{0} : ", Resources.Host);
@@ -270,8 +270,8 @@ namespace Teldalia.Client.SystemEventMonitor
 					txtSearchKeyword.Visible = false;
 					break;
 				}
-				// SystemSearch keeps the designer's labels and visibility.
-				case ClientModuleType.SystemSearch:
+				// SystemLogSearch keeps the designer's labels and visibility.
+				case ClientModuleType.SystemLogSearch:
 				{
 					break;
 				}
@@ -492,8 +492,8 @@ namespace Teldalia.Client.SystemEventMonitor
 
 			switch (clientModuleType)
 			{
-				case ClientModuleType.DeviceSearch:
-				case ClientModuleType.UserSearch:
+				case ClientModuleType.DeviceLogSearch:
+				case ClientModuleType.HostLogSearch:
 				{
 					List<EndPointLog> logs = new List<EndPointLog>();
 					// Only root-level nodes are collected, in tree order. The header date range
@@ -510,7 +510,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
 					return CreateReport(logs);
 				}
-				case ClientModuleType.SystemSearch:
+				case ClientModuleType.SystemLogSearch:
 				{
 					List<EventLog> logs = new List<EventLog>();
 					foreach (TreeListNode node in view.TreeList.Nodes)
@@ -550,7 +550,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
 			switch (clientModuleType)
 			{
-				case ClientModuleType.DeviceSearch:
+				case ClientModuleType.DeviceLogSearch:
 				{
 					// A specific entity picks the day template; otherwise the range template is
 					// used.
@@ -564,7 +564,7 @@ namespace Teldalia.Client.SystemEventMonitor
 					}
 					break;
 				}
-				case ClientModuleType.UserSearch:
+				case ClientModuleType.HostLogSearch:
 				{
 					if (pmodLogSearch.IsSpecificEntity)
 					{
@@ -621,9 +621,9 @@ namespace Teldalia.Client.SystemEventMonitor
 						control = band.FindControl("lblName", true);
 						if (control != null)
 						{
-							if (clientModuleType == ClientModuleType.UserSearch)
+							if (clientModuleType == ClientModuleType.HostLogSearch)
 							{
-								// In UserSearch the selected entity is treated as a Host.
+								// In HostLogSearch the selected entity is treated as a Host.
 								Host host = pmodLogSearch.SelectedEntity as Host;
 
 								control.Text = string.Format("{0} ({1})", host.DisplayText, host.HostTypeName);
@@ -949,29 +949,29 @@ namespace Teldalia.Client.SystemEventMonitor
 
 		/// <summary>
 		/// A condition can be added only if at least one field shown for this module type has a
-		/// value. Types not listed, such as HealthCheckView, never allow it.
+		/// value. Types not listed, such as HealthCheckSearch, never allow it.
 		/// </summary>
 		protected bool IsAddtionable()
 		{
 			switch (clientModuleType)
 			{
-				case ClientModuleType.DeviceSearch :
+				case ClientModuleType.DeviceLogSearch :
 				{
 					return lookUpDevice.EditValue != null || !string.IsNullOrEmpty(txtSearchKeyword.Text);
 				}
-				case ClientModuleType.DeviceAndUserSearch:
+				case ClientModuleType.FailureSearch:
 				{
 					return lookUpDevice.EditValue != null 
 						|| lookUpUser.EditValue != null 
 						|| !string.IsNullOrEmpty(txtSearchKeyword.Text);
 				}
-				case ClientModuleType.UserSearch:
+				case ClientModuleType.HostLogSearch:
 				{
 					return lookUpEventType.EditValue != null 
 							|| lookUpDevice.EditValue != null 
 							|| lookUpUser.EditValue != null;
 				}
-				case ClientModuleType.SystemSearch:
+				case ClientModuleType.SystemLogSearch:
 				{
 					return lookUpEventType.EditValue != null 
 						|| lookUpDevice.EditValue != null 
@@ -989,7 +989,7 @@ namespace Teldalia.Client.SystemEventMonitor
 			ILogView view = null;
 			switch (clientModuleType)
 			{
-				case ClientModuleType.SystemSearch:
+				case ClientModuleType.SystemLogSearch:
 					{
 						view = new PageSystemLogView
 							   {
@@ -997,7 +997,7 @@ namespace Teldalia.Client.SystemEventMonitor
 							   };
 						break;
 					}
-				case ClientModuleType.HealthCheckView:
+				case ClientModuleType.HealthCheckSearch:
 					{
 						// IP devices get PageHealthCheckView and others get PageVideoStatusView.
 						// The cast throws if the selection is not a Device.
@@ -1031,7 +1031,7 @@ namespace Teldalia.Client.SystemEventMonitor
 						};
 						break;
 					}
-				case ClientModuleType.DeviceAndUserSearch:
+				case ClientModuleType.FailureSearch:
 					{
 						view = new PageFailureView
 						{
@@ -1041,16 +1041,16 @@ namespace Teldalia.Client.SystemEventMonitor
 					}
 				default:
 					{
-						// Example: UserSearch on a specific host shows event type, device and
+						// Example: HostLogSearch on a specific host shows event type, device and
 						// user, but not host.
 						view = new PageLogView
 						{
-							ShowEventType = clientModuleType == ClientModuleType.UserSearch,
-							ShowRelatedDevice = clientModuleType == ClientModuleType.UserSearch
+							ShowEventType = clientModuleType == ClientModuleType.HostLogSearch,
+							ShowRelatedDevice = clientModuleType == ClientModuleType.HostLogSearch
 								   || !pmodLogSearch.IsSpecificEntity,
-							ShowRelatedHost = clientModuleType == ClientModuleType.UserSearch
+							ShowRelatedHost = clientModuleType == ClientModuleType.HostLogSearch
 								   && !pmodLogSearch.IsSpecificEntity,
-							ShowRelatedUser = clientModuleType == ClientModuleType.UserSearch,
+							ShowRelatedUser = clientModuleType == ClientModuleType.HostLogSearch,
 							UseLongDateTime = useLongDateTime
 						};
 						break;
@@ -1289,17 +1289,17 @@ namespace Teldalia.Client.SystemEventMonitor
 
 			switch (e.GetCommandAs<LogSearchCommandEnum>())
 			{
-				case LogSearchCommandEnum.ToggleFullScreen:
+				case LogSearchCommandEnum.FullScreen:
 				{
 					ShowFullScreen();
 					break;
 				}
-				case LogSearchCommandEnum.SaveLog:
+				case LogSearchCommandEnum.Save:
 				{
 					SaveLog();
 					break;
 				}
-				case LogSearchCommandEnum.PrintLog:
+				case LogSearchCommandEnum.Print:
 				{
 					PrintLog();
 					break;
@@ -1348,7 +1348,7 @@ namespace Teldalia.Client.SystemEventMonitor
 		{
 			switch (ClientModuleType)
 			{
-				case ClientModuleType.UserSearch:
+				case ClientModuleType.HostLogSearch:
 				{
 					string name = string.Empty;
 					if (pmodLogSearch.IsSpecificEntity)

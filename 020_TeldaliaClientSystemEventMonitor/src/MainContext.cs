@@ -289,8 +289,8 @@ namespace Teldalia.Client.SystemEventMonitor
         private MainForm OpenNewMainForm(ClientModuleType clientType)
         {
             PmodSystemEventMonitor pmodSystemEventMonitor = new PmodSystemEventMonitor(this);
-            // Blank start module opens the device status page.
-            MainForm frmMain = new MainForm(pmodSystemEventMonitor, (clientType == ClientModuleType.Blank) ? ClientModuleType.DeviceStatus : clientType);
+            // None as start module opens the device status page.
+            MainForm frmMain = new MainForm(pmodSystemEventMonitor, (clientType == ClientModuleType.None) ? ClientModuleType.DeviceStatus : clientType);
             frmMain.SetCenterLocation(StartUpMonitor);
             frmMain.WindowState = FormWindowState.Maximized;
             AddMainWindow(frmMain);
@@ -305,7 +305,7 @@ namespace Teldalia.Client.SystemEventMonitor
         private MainForm OpenNewMainForm(IClientModuleEx clientModule)
         {
             PmodSystemEventMonitor pmodSystemEventMonitor = new PmodSystemEventMonitor(this);
-            MainForm frmMain = new MainForm(pmodSystemEventMonitor, ClientModuleType.Blank);
+            MainForm frmMain = new MainForm(pmodSystemEventMonitor, ClientModuleType.None);
             Form activeForm = Form.ActiveForm;
             if (activeForm != null)
             {

@@ -383,10 +383,10 @@ namespace Teldalia.Client.SystemEventMonitor
 
             this.InitRibbonControl();
 
-            if (startUpModuleType != ClientModuleType.System)
+            if (startUpModuleType != ClientModuleType.None)
             {
                 // Queued with BeginInvoke so the startup module opens after OnLoad returns.
-                // ClientModuleType.System means no module opens at startup.
+                // ClientModuleType.None means no module opens at startup.
                 this.BeginInvoke(new VoidDelegate(() =>
                 {
                     PresentationModel.OpenNewClientModule(startUpModuleType);
