@@ -254,7 +254,7 @@ namespace Teldalia.Client.LiveViewer {
                         // PTZ is denied, the PTZ dock tool is hidden too.
                         this.PresentationModel.RibbonLivePTZ.IsAllowed = PresentationModel.Connection.User.CanExecutePTZ(SelectedCamera.DeviceID);
                         if(!PresentationModel.RibbonLivePTZ.IsAllowed) {
-                            dockToolManager1.HideDockingTool(ClientDockPanelType.PTZTool);
+                            dockToolManager1.HideDockingTool(ClientDockPanelType.PTZ);
                         }
                     }
                     PresentationModel.RibbonExportViewImage.IsAllowed = PresentationModel.Connection.User.HasSystemPermission(PermissionsEnum.ExportViewImages);

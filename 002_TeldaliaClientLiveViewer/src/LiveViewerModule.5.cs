@@ -188,7 +188,7 @@ namespace Teldalia.Client.LiveViewer
                                         //don't show album to left
                                         return;
                                     }
-                                case ClientDockPanelType.Bookmark:
+                                case ClientDockPanelType.Bookmarks:
                                 case ClientDockPanelType.CustomGroup:
                                 case ClientDockPanelType.ImageList:
                                 case ClientDockPanelType.SystemView:
@@ -197,7 +197,7 @@ namespace Teldalia.Client.LiveViewer
                                         dockToolManager1.ShowDockingTool(args.ClientDockPanelType, DevExpress.XtraBars.Docking.DockingStyle.Right);
                                         return;
                                     }
-                                case ClientDockPanelType.PTZController:
+                                case ClientDockPanelType.PTZ:
                                     {
                                         // The PTZ controller is docked along the bottom.
                                         dockToolManager1.ShowDockingTool(args.ClientDockPanelType, DevExpress.XtraBars.Docking.DockingStyle.Bottom);

@@ -324,11 +324,11 @@ namespace Teldalia.Client.LiveViewer
             }
 
             // DetectionCameraDokc에 Camera생성
-            if (dockToolManager1.HaveDockPanel(ClientDockPanelType.DetectionCameraDock))
+            if (dockToolManager1.HaveDockPanel(ClientDockPanelType.DetectionCamera))
             {
                 // If the dock page is not a DetectionCameraDockPanel, the `as` cast gives null,
                 // and the LoadData call on the next line would throw.
-                DetectionCameraDockPanel dockPanel = dockToolManager1.GetDockPage(ClientDockPanelType.DetectionCameraDock) as DetectionCameraDockPanel;
+                DetectionCameraDockPanel dockPanel = dockToolManager1.GetDockPage(ClientDockPanelType.DetectionCamera) as DetectionCameraDockPanel;
                 dockPanel.LoadData(this.PresentationModel, SelectedCamera);
             }
 
@@ -344,9 +344,9 @@ namespace Teldalia.Client.LiveViewer
                 // This loads the dock with SelectedCamera before it is reassigned below. The panel
                 // is loaded again through OnSelectedCameraChanged when the selection actually
                 // changes.
-                if (dockToolManager1.HaveDockPanel(ClientDockPanelType.DetectionCameraDock))
+                if (dockToolManager1.HaveDockPanel(ClientDockPanelType.DetectionCamera))
                 {
-                    DetectionCameraDockPanel dockPanel = dockToolManager1.GetDockPage(ClientDockPanelType.DetectionCameraDock) as DetectionCameraDockPanel;
+                    DetectionCameraDockPanel dockPanel = dockToolManager1.GetDockPage(ClientDockPanelType.DetectionCamera) as DetectionCameraDockPanel;
                     dockPanel.LoadData(this.PresentationModel, SelectedCamera);
                 }
 

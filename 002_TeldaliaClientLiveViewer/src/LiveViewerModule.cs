@@ -336,7 +336,7 @@ namespace Teldalia.Client.LiveViewer
     #region IClientModule
     public partial class LiveViewerModule : TeldaliaPageBase, IClientModule
     {
-        public ClientModuleType ClientModuleType { get { return ClientModuleType.LiveViewer; } }
+        public ClientModuleType ClientModuleType { get { return ClientModuleType.Live; } }
         public IClientModulePM ModulePresentationModel {get{return PresentationModel;}}
     }
     #endregion
@@ -365,7 +365,7 @@ namespace Teldalia.Client.LiveViewer
             {
                 // This returns null when no hotspot page is docked. A page of another type at that
                 // slot makes the cast throw.
-                Control hotspotPanel = dockToolManager1.GetDockPage(ClientDockPanelType.HotspotPanel);
+                Control hotspotPanel = dockToolManager1.GetDockPage(ClientDockPanelType.Hotspot);
                 if (hotspotPanel == null)
                     return null;
                 return ((HotspotDockPanel)hotspotPanel).HotspotControl;

@@ -113,7 +113,7 @@ namespace Teldalia.Client.Search
 
         public ClientModuleType ClientModuleType
         {
-            get { return ClientModuleType.SmartSearch; }
+            get { return ClientModuleType.Search; }
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace Teldalia.Client.Search
 
             switch (type)
             {
-                case ClientDockPanelType.HotSpot:
+                case ClientDockPanelType.Hotspot:
                     panel.Text = Properties.Resources.Hotspot;
                     panel.TabText = Properties.Resources.Hotspot;
                     panel.ImageIndex = 1;
@@ -245,7 +245,7 @@ namespace Teldalia.Client.Search
                         page = hotspotDockPanel;
                     }
                     break;
-                case ClientDockPanelType.Bookmark:
+                case ClientDockPanelType.Bookmarks:
                     panel.Text = Properties.Resources.Bookmark;
                     panel.TabText = Properties.Resources.Bookmark;
                     panel.ImageIndex = 0;
@@ -260,7 +260,7 @@ namespace Teldalia.Client.Search
                         page = bookmarkDockPanel;
                     }
                     break;
-                case ClientDockPanelType.SmartResult:
+                case ClientDockPanelType.SmartSearch:
                     panel.Text = Properties.Resources.SmartResult;
                     panel.TabText = Properties.Resources.SmartResult;
                     panel.Options.AllowDockBottom = false;
@@ -273,7 +273,7 @@ namespace Teldalia.Client.Search
                         page = pageSmartResult;
                     }
                     break;
-                case ClientDockPanelType.FailoverHistory:
+                case ClientDockPanelType.FailoverSearch:
                     panel.Text = Properties.Resources.FailoverHistory;
                     panel.TabText = Properties.Resources.FailoverHistory;
                     panel.ImageIndex = 2;
@@ -339,15 +339,15 @@ namespace Teldalia.Client.Search
 
             switch (type)
             {
-                case ClientDockPanelType.Bookmark:
+                case ClientDockPanelType.Bookmarks:
                     BookmarkDockPanel bookmarkDockPanel = page as BookmarkDockPanel;
                     bookmarkDockPanel.BookmarkSelected -= this.bookmarkDockPanel1_BookmarkSelected;
                     break;
-                case ClientDockPanelType.SmartResult:
+                case ClientDockPanelType.SmartSearch:
                     PageSmartResult pageSmartResult = page as PageSmartResult;
                     pageSmartResult.SelectedDateTime -= this.pageSmartResult1_SelectedDateTime;
                     break;
-                case ClientDockPanelType.FailoverHistory:
+                case ClientDockPanelType.FailoverSearch:
                     {
                         if (this.failoverViewer != null)
                         {
@@ -355,7 +355,7 @@ namespace Teldalia.Client.Search
                         }
                     }
                     break;
-                case ClientDockPanelType.HotSpot:
+                case ClientDockPanelType.Hotspot:
                     break;
             }
 
@@ -766,11 +766,11 @@ namespace Teldalia.Client.Search
         {
             foreach (DockPanel panel in this.GetDockPanels())
             {
-                if (this.dicDockPanels.ContainsKey(ClientDockPanelType.FailoverHistory))
+                if (this.dicDockPanels.ContainsKey(ClientDockPanelType.FailoverSearch))
                 {
                     // Panels are matched by window handle. The failover history panel stays open
                     // while failover search mode is on.
-                    if (this.dicDockPanels[ClientDockPanelType.FailoverHistory].Handle == panel.Handle && 
+                    if (this.dicDockPanels[ClientDockPanelType.FailoverSearch].Handle == panel.Handle && 
                         ((ClientModulePresentationBase)this.PresentationModel).VideoManager.IsFailoverSearchMode)
                     {
                         continue;
@@ -1146,23 +1146,23 @@ namespace Teldalia.Client.Search
                         ShowDockPanelEventArgs args = (ShowDockPanelEventArgs)e.Value;
                         switch (args.ClientDockPanelType)
                         {
-                            case Teldalia.Client.Shared.ClientDockPanelType.HotSpot:
-                            case Teldalia.Client.Shared.ClientDockPanelType.Bookmark:
+                            case Teldalia.Client.Shared.ClientDockPanelType.Hotspot:
+                            case Teldalia.Client.Shared.ClientDockPanelType.Bookmarks:
                                 if (args.IsShow)
                                     this.ShowDockingTool(args.ClientDockPanelType);
                                 else
                                     this.HideDockingTool(args.ClientDockPanelType);
                                 break;
-                            case Teldalia.Client.Shared.ClientDockPanelType.SmartResult:
+                            case Teldalia.Client.Shared.ClientDockPanelType.SmartSearch:
                                 if (args.IsShow)
                                 {
                                     PageSmartResult smartResultPage = this.ShowDockingTool(args.ClientDockPanelType) as PageSmartResult;
                                     // ShowDockingTool returns the panel, not the page, when the
                                     // tool is already open. In that case the page is taken from
                                     // dicDockPages.
-                                    if (smartResultPage == null && this.dicDockPages.ContainsKey(ClientDockPanelType.SmartResult))
+                                    if (smartResultPage == null && this.dicDockPages.ContainsKey(ClientDockPanelType.SmartSearch))
                                     {
-                                        smartResultPage = this.dicDockPages[ClientDockPanelType.SmartResult] as PageSmartResult;
+                                        smartResultPage = this.dicDockPages[ClientDockPanelType.SmartSearch] as PageSmartResult;
                                     }
 
                                     //SmartResult 데이터
@@ -1282,7 +1282,7 @@ namespace Teldalia.Client.Search
 
                         if (onFailover)
                         {
-                            this.ShowDockingTool(ClientDockPanelType.FailoverHistory);
+                            this.ShowDockingTool(ClientDockPanelType.FailoverSearch);
                             this.failoverDeviceDatas.Clear();
                             // Starts a new server-side search and keeps its ID.
                             // Connection_LogSearchResult accepts only results carrying this ID.
@@ -1305,7 +1305,7 @@ namespace Teldalia.Client.Search
                         }
                         else
                         {
-                            this.HideDockingTool(ClientDockPanelType.FailoverHistory);
+                            this.HideDockingTool(ClientDockPanelType.FailoverSearch);
                             if (displayControl != null)
                             {
                                 displayControl.SelectedTileChanged -= new TileChangeHandler(this.activeDisplayControl_SelectedTileChanged);
@@ -1940,7 +1940,7 @@ namespace Teldalia.Client.Search
                 {
                     // The indexer throws if the failover history panel is closed. That case is
                     // caught and only logged.
-                    Control page = this.dicDockPages[ClientDockPanelType.FailoverHistory];
+                    Control page = this.dicDockPages[ClientDockPanelType.FailoverSearch];
                     if (page != null && page is PageFailoverHistory)
                     {
                         (page as PageFailoverHistory).SetSelectedDevice(displayControl.SelectedTile.AssignedCamera.Device);

@@ -1319,8 +1319,8 @@ namespace Teldalia.Client.RemoteClient
                 case ClientModuleType.Live: return Properties.Settings.Default.LiveModuleCount;
                 case ClientModuleType.Playback: return Properties.Settings.Default.SearchModuleCount;
                 case ClientModuleType.AlarmGeneral: return Properties.Settings.Default.AlarmGeneralModuleCount;
-                case ClientModuleType.AlarmDetail: return Properties.Settings.Default.AlarmDetailModuleCount;
-                case ClientModuleType.Map: return Properties.Settings.Default.MapModuleCount;
+                case ClientModuleType.AlarmDetails: return Properties.Settings.Default.AlarmDetailModuleCount;
+                case ClientModuleType.Maps: return Properties.Settings.Default.MapModuleCount;
                 default: return 1;
             }
         }

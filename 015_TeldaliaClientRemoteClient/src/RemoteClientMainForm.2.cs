@@ -137,7 +137,7 @@ namespace Teldalia.Client.RemoteClient
                             // so all live views reflect the new display options. This expects each
                             // module's presentation model to be a PmodLiveViewer; any other type
                             // gives null from the "as" cast and the call throws.
-                            modules = PresentationModel.FindAllClientModules(Shared.Interfaces.ClientModuleType.LiveViewer);
+                            modules = PresentationModel.FindAllClientModules(Shared.Interfaces.ClientModuleType.Live);
                             foreach (IClientModule module in modules)
                             {
                                 (module.ModulePresentationModel as PmodLiveViewer).CommandsModel.ExecuteCommand(this, CommandEnum.ShowLPRLeftFrameMode, null);

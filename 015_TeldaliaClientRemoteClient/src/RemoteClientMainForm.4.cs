@@ -302,7 +302,7 @@ namespace Teldalia.Client.RemoteClient
                 {
                     return;
                 }
-                if (module.ClientModuleType == ClientModuleType.LiveViewer)
+                if (module.ClientModuleType == ClientModuleType.Live)
                 {
                     if ((module.ModulePresentationModel as PmodLiveViewer).SelectedCamera == null)
                     {
@@ -448,7 +448,7 @@ namespace Teldalia.Client.RemoteClient
 
                     switch (clientModule.ClientModuleType)
                     {
-                        case ClientModuleType.LiveViewer:
+                        case ClientModuleType.Live:
                             {
                                 // Fixed image indexes are used here, while other cases borrow the
                                 // index of an existing ribbon item.
@@ -471,14 +471,14 @@ namespace Teldalia.Client.RemoteClient
                                 toolTipItem.Text = Properties.Resources.OpenAlarmManagerTipText;
                                 break;
                             }
-                        case ClientModuleType.AlarmDetail:
+                        case ClientModuleType.AlarmDetails:
                             {
                                 button.LargeImageIndex = 49;
                                 button.ImageIndex = 49;
                                 toolTipItem.Text = Properties.Resources.AlarmDetailToolTip;
                                 break;
                             }
-                        case ClientModuleType.Map:
+                        case ClientModuleType.Maps:
                             {
                                 button.LargeImageIndex = iMap.ImageIndex;
                                 button.ImageIndex = iMap.ImageIndex;

@@ -89,7 +89,7 @@ namespace Teldalia.Client.RemoteClient
             // handling runs.
             switch (clientType)
             {
-                case ClientModuleType.LiveView:
+                case ClientModuleType.Live:
                     // This null branch cannot be reached, because the guard above has already
                     // returned for null; as written, LiveView therefore always takes the else
                     // branch.
@@ -114,7 +114,7 @@ namespace Teldalia.Client.RemoteClient
                     moudleLoadingComplete = false;
                     break;
                 
-                case ClientModuleType.Map:
+                case ClientModuleType.Maps:
                     iMap.Enabled = false;
                     moudleLoadingComplete = false;
                     break;
@@ -124,7 +124,7 @@ namespace Teldalia.Client.RemoteClient
                     moudleLoadingComplete = false;
                     break;
                 
-                case ClientModuleType.DvrSearch:
+                case ClientModuleType.DVRSearch:
                     iDVRSearch.Enabled = false;
                     moudleLoadingComplete = false;
                     break;
@@ -396,7 +396,7 @@ namespace Teldalia.Client.RemoteClient
         /// </summary>
         private void UpdatePermissionLiveViewModule(ClientDockPanelType dockPanelType, bool isShow)
         {
-            foreach (IClientModule item in pmodRemoteClient.FindAllClientModules(ClientModuleType.LiveView))
+            foreach (IClientModule item in pmodRemoteClient.FindAllClientModules(ClientModuleType.Live))
             {
                 item.ModulePresentationModel.CommandsModel.ExecuteCommand(this, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(dockPanelType, isShow));
             }
@@ -426,7 +426,7 @@ namespace Teldalia.Client.RemoteClient
                         }
                         break;
                     case ClientModuleType.Search:
-                    case ClientModuleType.DvrSearch:
+                    case ClientModuleType.DVRSearch:
                         if (Connection.Data.PermissionManager.GetPrivilegeLevel(Connection.User, PermissionsEnum.SearchPanelAccess) != PrivilegeLevel.Allowed)
                         {
                             lock (permissionDenyList)
@@ -435,7 +435,7 @@ namespace Teldalia.Client.RemoteClient
                             }
                         }
                         break;
-                    case ClientModuleType.Map:
+                    case ClientModuleType.Maps:
                         if (Connection.Data.PermissionManager.GetPrivilegeLevel(Connection.User, PermissionsEnum.MapViewAccess) != PrivilegeLevel.Allowed)
                         {
                             lock (permissionDenyList)
@@ -505,7 +505,7 @@ namespace Teldalia.Client.RemoteClient
         /// </summary>
         private void UpdateLayoutControls(int maxTiles)
         {
-            if (this.PresentationModel.ActiveModule.ClientModuleType == ClientModuleType.DvrSearch)
+            if (this.PresentationModel.ActiveModule.ClientModuleType == ClientModuleType.DVRSearch)
             {
                 miDiv6.Visibility = BarItemVisibility.Never;
                 miDiv7.Visibility = BarItemVisibility.Never;
@@ -544,7 +544,7 @@ namespace Teldalia.Client.RemoteClient
         {
             switch (pmodRemoteClient.ActiveModule.ClientModuleType)
             {
-                case ClientModuleType.LiveView:
+                case ClientModuleType.Live:
                     UpdateLayoutControls(this.PresentationModel.GetMaxDisplayTileCount());
                     ribbonPageGroupStreams.Visible = this.PresentationModel.DataModel.SystemSettings.Live_UseAutoSelectStream;
                     break;
@@ -564,7 +564,7 @@ namespace Teldalia.Client.RemoteClient
                         }
                     }
                     break;
-                case ClientModuleType.Map:
+                case ClientModuleType.Maps:
                     PmodLiveViewMap map = pmodRemoteClient.ActivePresentationModel as PmodLiveViewMap;
                     if (map != null)
                     {
@@ -597,7 +597,7 @@ namespace Teldalia.Client.RemoteClient
                    
                     iSmartAlarmStatisticReport.Visibility = BarItemVisibility.Never;
                     break;
-                case ClientModuleType.DvrSearch:
+                case ClientModuleType.DVRSearch:
                     // Passing zero relies on the DVR branch inside UpdateLayoutControls; maxTiles
                     // itself is not used there.
                     UpdateLayoutControls(0);

@@ -67,7 +67,7 @@ namespace Teldalia.Client.RemoteClient
                 pageResourceView1.ColorSettingsChanged += pageResourceView1_ColorSettingsChanged;
 
                 //20130821修改:在actice以后再进行相关模块的启动
-                if (this.defaultClientType != ClientModuleType.Invalid)
+                if (this.defaultClientType != ClientModuleType.None)
                 {
                     pmodRemoteClient.OpenNewClientModule(this.defaultClientType);
                 }
@@ -104,7 +104,7 @@ namespace Teldalia.Client.RemoteClient
                 //设置开启第二个Moudle
                 if ((this.PresentationModel.DataModel.UserSettings as RemoteClientSettings).SecondViewerMoudle)
                 {
-                    ClientModuleType startClientModuleType = ClientModuleType.Invalid;
+                    ClientModuleType startClientModuleType = ClientModuleType.None;
 
                     // The saved module type is a string compared with the enum name, so renaming a
                     // ClientModuleType member stops that saved module from reopening. Each branch
@@ -131,11 +131,11 @@ namespace Teldalia.Client.RemoteClient
                             startClientModuleType = ClientModuleType.AlarmManager;
                         }
                     }
-                    else if ((this.PresentationModel.DataModel.UserSettings as RemoteClientSettings).SecondViewerMoudleType == ClientModuleType.Map.ToString())
+                    else if ((this.PresentationModel.DataModel.UserSettings as RemoteClientSettings).SecondViewerMoudleType == ClientModuleType.Maps.ToString())
                     {
                         if (pmodRemoteClient.Connection.User.HasSystemPermission(PermissionsEnum.UserInterface_Map))
                         {
-                            startClientModuleType = ClientModuleType.Map;
+                            startClientModuleType = ClientModuleType.Maps;
                         }
                     }
                     else if ((this.PresentationModel.DataModel.UserSettings as RemoteClientSettings).SecondViewerMoudleType == ClientModuleType.Recognition.ToString())
@@ -171,7 +171,7 @@ namespace Teldalia.Client.RemoteClient
                         }
                     }
 
-                    if (startClientModuleType != ClientModuleType.Invalid)
+                    if (startClientModuleType != ClientModuleType.None)
                     {
                         pmodRemoteClient.OpenNewClientModule(startClientModuleType);
                     }
@@ -256,7 +256,7 @@ namespace Teldalia.Client.RemoteClient
 
             if (this.iMap.Visibility == BarItemVisibility.Always)
             {
-                this.iMap.Enabled = pmodRemoteClient.CheckModuleCount(ClientModuleType.Map);
+                this.iMap.Enabled = pmodRemoteClient.CheckModuleCount(ClientModuleType.Maps);
             }
 
             if (this.iRecognition.Visibility == BarItemVisibility.Always)
@@ -331,7 +331,7 @@ namespace Teldalia.Client.RemoteClient
                     ribbonMain.SelectedPage = ribbonPageAlarms;
                     break;
 
-                case ClientModuleType.Map:
+                case ClientModuleType.Maps:
                     ribbonPageMap.Visible = true;
                     ribbonPageGroupMapToolbars.Visible = true;
                     ribbonMain.SelectedPage = ribbonPageMap;
@@ -454,6 +454,47 @@ namespace Teldalia.Client.RemoteClient
         }
 
         /// <summary>
+        /// Builds the module control for a module model that the presentation model has opened.
+        /// The Live Viewer is referenced by this program and is created directly; every other
+        /// module is loaded from the assembly and class that GlobalProperties pairs for its type.
+        /// Types without a module, or whose assembly is absent, give null.
+        /// </summary>
+        private IClientModule GetNewClientModule(IClientModulePM moduleModel, ClientModuleType clientType)
+        {
+            IPresentationModel pmod = moduleModel as IPresentationModel;
+
+            switch (clientType)
+            {
+                case ClientModuleType.Live:
+                    return new LiveViewerModule((PmodLiveViewer)moduleModel);
+                case ClientModuleType.Search:
+                    return CreateAssemblyMoudle(GlobalProperties.SearchMoudlePath, GlobalProperties.SearchMoudleNameSpace, pmod);
+                case ClientModuleType.AlarmManager:
+                    if (this.PresentationModel.SystemSettings.General_UseNewAlarmManager)
+                    {
+                        return CreateAssemblyMoudle(GlobalProperties.NewAlarmManagerMoudlePath, GlobalProperties.NewAlarmManagerMoudleNameSpace, pmod);
+                    }
+                    return CreateAssemblyMoudle(GlobalProperties.AlarmManagerMoudlePath, GlobalProperties.AlarmManagerMoudleNameSpace, pmod);
+                case ClientModuleType.LPRAlarm:
+                    return CreateAssemblyMoudle(GlobalProperties.AlarmManagerMoudlePath, GlobalProperties.AlarmManagerMoudleNameSpace, pmod);
+                case ClientModuleType.AlarmDetails:
+                    return CreateAssemblyMoudle(GlobalProperties.AlarmManagerMoudlePath, GlobalProperties.AlarmDetailMoudleNameSpace, pmod);
+                case ClientModuleType.Maps:
+                    return CreateAssemblyMoudle(GlobalProperties.MapMoudlePath, GlobalProperties.MapMoudleNameSpace, pmod);
+                case ClientModuleType.Recognition:
+                    return CreateAssemblyMoudle(GlobalProperties.RecognitionMoudlePath, GlobalProperties.RecognitionMoudleNameSpace, pmod);
+                case ClientModuleType.DVRSearch:
+                    return CreateAssemblyMoudle(GlobalProperties.DVRSearchMoudlePath, GlobalProperties.DVRSearchMoudleNameSpace, pmod);
+                case ClientModuleType.VES:
+                    return CreateAssemblyMoudle(GlobalProperties.VesMoudlePath, GlobalProperties.VesMoudleNameSpace, pmod);
+                case ClientModuleType.RiverEye:
+                    return CreateAssemblyMoudle(GlobalProperties.RiverEyeMoudlePath, GlobalProperties.RiverEyeMoudleNameSpace, pmod);
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
         /// The order matters. The tab page and the module map entry are added before the module
         /// becomes active, so handlers fired by ActivateClientModule can find the page.
         /// </summary>
@@ -496,6 +537,9 @@ namespace Teldalia.Client.RemoteClient
             {
                 iLockTiles.Down = false;
             }
+
+            // The module is in place: the module buttons of the ribbon open modules again.
+            clientModule.ModulePresentationModel.CommandsModel.ExecuteCommand(this.PresentationModel, CommandEnum.MoudleLoadingComplete, null);
         }
 
         /// <summary>

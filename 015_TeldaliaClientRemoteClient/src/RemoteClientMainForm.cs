@@ -408,13 +408,13 @@ namespace Teldalia.Client.RemoteClient
 
 		private void iMap_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (CheckMoudleLoadingStatus(ClientModuleType.Map) == false)
+			if (CheckMoudleLoadingStatus(ClientModuleType.Maps) == false)
 			{
 				return;
 			}
 
 			Utilities.Delay(500);
-			pmodRemoteClient.OpenNewClientModule(ClientModuleType.Map);
+			pmodRemoteClient.OpenNewClientModule(ClientModuleType.Maps);
 		}
 
 		private void iRecognition_ItemClick(object sender, ItemClickEventArgs e)
@@ -558,7 +558,7 @@ namespace Teldalia.Client.RemoteClient
 		protected void iShowLiveAlarmToolbar_ItemClick(object sender, ItemClickEventArgs e)
 		{
 			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.CommandShowDockPanel
-				, new ShowDockPanelEventArgs(ClientDockPanelType.Alarm, true));
+				, new ShowDockPanelEventArgs(ClientDockPanelType.Alarms, true));
 		}
 
 		protected void iShowLiveMetadataToolbar_ItemClick(object sender, ItemClickEventArgs e)
@@ -584,7 +584,7 @@ namespace Teldalia.Client.RemoteClient
 		protected void iShowSearchBookmarkToolbar_ItemClick(object sender, ItemClickEventArgs e)
 		{
 			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.CommandShowDockPanel
-				, new ShowDockPanelEventArgs(ClientDockPanelType.Bookmark, true));
+				, new ShowDockPanelEventArgs(ClientDockPanelType.Bookmarks, true));
 		}
 
 		private void iFailoverSearch_ItemClick(object sender, ItemClickEventArgs e)
@@ -597,7 +597,7 @@ namespace Teldalia.Client.RemoteClient
 		private void iVideoDetection_ItemClick(object sender, ItemClickEventArgs e)
 		{
 			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.CommandShowDockPanel
-				, new ShowDockPanelEventArgs(ClientDockPanelType.VideoDetection, true));
+				, new ShowDockPanelEventArgs(ClientDockPanelType.DetectionCamera, true));
 		}
 
 		#endregion Dock Panel Toolbars

@@ -228,7 +228,7 @@ namespace Teldalia.Client.RemoteClient
 				e.Result = true;
 				HelpForm.Show(GlobalProperties.GetHelpFilePath(ClientApplicationType.RemoteClient));
 				break;
-				case CommandEnum.LoadModuleComplete:
+				case CommandEnum.MoudleLoadingComplete:
 				EnableModuleMenu();
 				moudleLoadingComplete = true;
 				WaitingFormCreater.Close(waitForm);

@@ -719,7 +719,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
         /// <param name="e">The <see cref="DevExpress.XtraBars.ItemClickEventArgs"/> instance containing the event data.</param>
         private void bmiHotspot_ItemClick(object sender, ItemClickEventArgs e)
         {
-            this.CommandModel.ExecuteCommand(this, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.HotSpot, true));
+            this.CommandModel.ExecuteCommand(this, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.Hotspot, true));
         }
 
         /// <summary>

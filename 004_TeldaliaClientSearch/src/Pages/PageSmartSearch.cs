@@ -375,7 +375,7 @@ namespace Teldalia.Client.Search.Pages
             {
                 //메인화면에서 히스토그램을 사라지게함.
                 this.PresentationModel.CommandsModel.ExecuteCommand(
-                    this.PresentationModel.MotionResult, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.SmartSearchHistogram, false));
+                    this.PresentationModel.MotionResult, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.SmartSearch, false));
 
                 this.PresentationModel.ChangedSelectedCamera -= new EventHandler(this.PresentationModel_ChangedSelectedDevice);
                 this.PresentationModel.ChangedSearchDateTime -= new EventHandler(this.PresentationModel_ChangedSearchDateTime);
@@ -778,7 +778,7 @@ namespace Teldalia.Client.Search.Pages
 
             //메인화면에서 히스토그램을 보여지게함.
             this.PresentationModel.CommandsModel.ExecuteCommand(
-                this, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.SmartSearchHistogram, true, this.PresentationModel.MotionResult));
+                this, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.SmartSearch, true, this.PresentationModel.MotionResult));
 
 
             // The motion overlay is dropped and the timeline is expanded so the user can see the
@@ -807,7 +807,7 @@ namespace Teldalia.Client.Search.Pages
                     if (this.PresentationModel.MotionResult.Count > 0)
                     {
                         this.PresentationModel.CommandsModel.ExecuteCommand(this, 
-                            CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.SmartSearchHistogram, true, level));
+                            CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.SmartSearch, true, level));
                         break;
                     }
                 }
@@ -875,7 +875,7 @@ namespace Teldalia.Client.Search.Pages
                         if (level >= threshold)
                         {
                             this.PresentationModel.CommandsModel.ExecuteCommand(this,
-                                CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.SmartSearchHistogram, true, key));
+                                CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.SmartSearch, true, key));
                             return;
                         }
                     }
@@ -893,7 +893,7 @@ namespace Teldalia.Client.Search.Pages
                             this.searchView.SeekTime(key, true);
                             this.forwordSeekDateTime = key;
                             this.PresentationModel.CommandsModel.ExecuteCommand(this,
-                                CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.SmartSearchHistogram, true, key));
+                                CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.SmartSearch, true, key));
                             return;
                         }
                     }
@@ -920,7 +920,7 @@ namespace Teldalia.Client.Search.Pages
                             this.forwordSeekDateTime = key;
                             this.searchView.SeekTime(key, true);
                             this.PresentationModel.CommandsModel.ExecuteCommand(this,
-                                CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.SmartSearchHistogram, true, key));
+                                CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.SmartSearch, true, key));
                             return;
                         }
                     }

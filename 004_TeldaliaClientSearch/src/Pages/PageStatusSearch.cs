@@ -1274,7 +1274,7 @@ namespace Teldalia.Client.Search.Pages
         {
             // The hotspot panel opens for the tile that is currently selected.
             this.PresentationModel.ExecuteCommand(this, CommandEnum.ShowSearchHostpotPanel,
-                new ShowDockPanelEventArgs(ClientDockPanelType.SearchHotspotPanel, true, this.searchView.SelectedTile));
+                new ShowDockPanelEventArgs(ClientDockPanelType.Hotspot, true, this.searchView.SelectedTile));
         }
 
         private void miUnassign_Click(object sender, EventArgs e)

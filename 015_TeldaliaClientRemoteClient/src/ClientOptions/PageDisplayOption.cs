@@ -704,8 +704,8 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 			if (File.Exists(GlobalProperties.MapMoudlePath) && Manager.Connect.User.HasSystemPermission(PermissionsEnum.MapFunctionality))
 			{
 				num++;
-				comboBoxEditSecondMoudle.Properties.Items.Add(ClientModuleType.Map);
-				if (Manager.ClientConfig.SecondViewerMoudleType == ClientModuleType.Map.ToString())
+				comboBoxEditSecondMoudle.Properties.Items.Add(ClientModuleType.Maps);
+				if (Manager.ClientConfig.SecondViewerMoudleType == ClientModuleType.Maps.ToString())
 				{
 					comboBoxEditSecondMoudle.SelectedIndex = num;
 				}
