@@ -1,7 +1,7 @@
 namespace Teldalia.Client.Shared.EventHandlers
 {
     /// <summary>
-    /// Raised when a command model has executed a command.
+    /// Handler of a command model's CommandExecuted event.
     /// </summary>
     public delegate void CommandEventHandler(object sender, CommandEventArgs e);
 }

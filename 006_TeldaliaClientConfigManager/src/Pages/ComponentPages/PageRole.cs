@@ -20,16 +20,12 @@ using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Enums;
 using Teldalia.Common.Exceptions;
-using Teldalia.Common.Validation;
-using Teldalia.SharedResources.Extensions;
-using Teldalia.SharedResources.Utilities;
 using Teldalia.Client.ConfigManager.Properties;
 
 namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 {
-    public class PageRole : Teldalia.Client.ConfigManager.Pages.ConfigPageBase, IConfigPage
+    public class PageRole : Teldalia.Client.ConfigManager.ConfigPageBase, IConfigPage
     {
         private PmodRole pmodRole;
 
@@ -173,8 +169,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
             }
 
-            pageButtons1.EnableButton(PageButton.SaveChanges, enableApply);
-            pageButtons1.EnableButton(PageButton.CancelChanges, enableCancel);
+            pageButtons1.EnableButton(PageButton.Apply, enableApply);
+            pageButtons1.EnableButton(PageButton.Cancel, enableCancel);
         }
 
         /// <summary>
@@ -492,7 +488,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case PageButton.SaveChanges:
+                case PageButton.Apply:
                     // When validation fails, nothing is saved and the buttons remain as they are.
                     if (!PresentationModel.IsSaveOK())
                     {
@@ -500,7 +496,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     }
                     SaveChanges();
                     break;
-                case PageButton.CancelChanges:
+                case PageButton.Cancel:
                     CancelChanges();
                     break;
                 default:
@@ -548,7 +544,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1 = new Teldalia.Client.Shared.Pages.PageButtons();
             this.tableLayoutPanel1 = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.pagePasswordPolicy1 = new Teldalia.Client.ConfigManager.Pages.ComponentPages.PagePasswordPolicy();
-            this.panContainer = new Teldalia.Client.ConfigManager.Pages.ConfigPagePanel();
+            this.panContainer = new Teldalia.Client.ConfigManager.ConfigPagePanel();
             ((System.ComponentModel.ISupportInitialize)(this.txtDesc.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.roleBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtRoleName.Properties)).BeginInit();
@@ -616,7 +612,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageButtons1.ButtonsAlignment = DevExpress.Utils.HorzAlignment.Default;
             resources.ApplyResources(this.pageButtons1, "pageButtons1");
             this.pageButtons1.Name = "pageButtons1";
-            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.Default;
+            this.pageButtons1.PageButtonsType = Teldalia.Client.Shared.Pages.PageButtonsType.CancelApply;
             this.pageButtons1.ShowHorzBar = true;
             this.pageButtons1.UseKeyStroke = true;
             this.pageButtons1.ButtonClick += new Teldalia.Client.Shared.Pages.ButtonEventHandler(this.pageButtons1_ButtonClick);
