@@ -32,7 +32,7 @@ namespace Teldalia.Client.Shared.Controls.ImageButtonSlider
 
         public event ShowToolTipEventHandler BeforeShowToolTip;
 
-        private void OnBeforeShowToolTip(ShowToolTipEentArgs e)
+        private void OnBeforeShowToolTip(ShowToolTipEventArgs e)
         {
             if (BeforeShowToolTip == null)
                 return;
@@ -310,7 +310,7 @@ namespace Teldalia.Client.Shared.Controls.ImageButtonSlider
             OnButtonClick(e);
         }
 
-        private void imageButtonSlider1_BeforeShowToolTip(object sender, ShowToolTipEentArgs e)
+        private void imageButtonSlider1_BeforeShowToolTip(object sender, ShowToolTipEventArgs e)
         {
             OnBeforeShowToolTip(e);
         }
