@@ -340,13 +340,8 @@ namespace DevExpress.XtraEditors.Repository
         // Both bounds zero means no limit, as in the editor this stands in for.
         internal void ApplyRange()
         {
-            NumericUpDown spin = Owner as NumericUpDown;
-            if (spin == null) return;
-            bool unlimited = minValue == 0 && maxValue == 0;
-            spin.Minimum = unlimited ? int.MinValue : minValue;
-            spin.Maximum = unlimited ? int.MaxValue : maxValue;
-            spin.Increment = increment;
-            spin.DecimalPlaces = isFloatValue && increment != decimal.Truncate(increment) ? 2 : 0;
+            SpinEdit spin = Owner as SpinEdit;
+            if (spin != null) spin.Value = spin.Clamp(spin.Value);
         }
     }
 

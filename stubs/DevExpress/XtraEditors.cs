@@ -340,9 +340,30 @@ namespace DevExpress.XtraEditors
         public void EndInit() { }
     }
 
+    // The text box an editor types into when it makes one (CreateMaskBoxInstance): it fills the
+    // editor, and its text goes to the editor through RaiseEditTextChanged.
     public class TextBoxMaskBox : TextBox
     {
-        public void RaiseEditTextChanged() { OnTextChanged(EventArgs.Empty); }
+        readonly TextEdit ownerEdit;
+        public TextBoxMaskBox(TextEdit ownerEdit) { this.ownerEdit = ownerEdit; BorderStyle = System.Windows.Forms.BorderStyle.None; }
+        public TextEdit OwnerEdit { get { return ownerEdit; } }
+        public string EditText { get { return Text; } }
+        public int MaskBoxSelectionLength { get { return SelectionLength; } }
+        // The value the typed text stands for, or the editor's value when it stands for none.
+        public object EditValue
+        {
+            get { return ownerEdit == null ? Text : ownerEdit.ParseEditText(Text); }
+            set { if (ownerEdit != null) { ownerEdit.EditValue = value; Text = ownerEdit.Text; } }
+        }
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            RaiseEditTextChanged();
+        }
+        protected virtual void RaiseEditTextChanged()
+        {
+            if (ownerEdit != null && ownerEdit.Text != Text) ownerEdit.Text = Text;
+        }
     }
 
     // A text editor over the WinForms TextBox.
@@ -352,11 +373,23 @@ namespace DevExpress.XtraEditors
         object editValue;
         bool settingValue;
 
+        readonly TextBoxMaskBox maskBox;
+
         public TextEdit()
         {
             properties = CreateProperties();
             properties.Owner = this;
+            maskBox = CreateMaskBoxInstance();
+            if (maskBox != null)
+            {
+                maskBox.Dock = DockStyle.Fill;
+                Controls.Add(maskBox);
+            }
         }
+
+        // No mask box by default: the editor takes the typing itself.
+        protected virtual TextBoxMaskBox CreateMaskBoxInstance() { return null; }
+        internal virtual object ParseEditText(string text) { return text; }
 
         internal virtual RepositoryItem CreateProperties() { return new RepositoryItemTextEdit(); }
         internal RepositoryItem PropertiesItem { get { return properties; } }
@@ -382,19 +415,24 @@ namespace DevExpress.XtraEditors
             set
             {
                 object old = EditValue;
-                if (EditValueChanging != null)
-                {
-                    ChangingEventArgs e = new ChangingEventArgs(old, value);
-                    EditValueChanging(this, e);
-                    if (e.Cancel) return;
-                    value = e.NewValue;
-                }
+                if (!RaiseEditValueChanging(old, ref value)) return;
                 editValue = value;
                 settingValue = true;
                 try { Text = DisplayTextOf(value); }
                 finally { settingValue = false; }
                 if (!Equals(old, value)) RaiseEditValueChanged();
             }
+        }
+
+        // False when a handler cancels the change; a handler may change the new value.
+        internal bool RaiseEditValueChanging(object oldValue, ref object newValue)
+        {
+            if (EditValueChanging == null) return true;
+            ChangingEventArgs e = new ChangingEventArgs(oldValue, newValue);
+            EditValueChanging(this, e);
+            if (e.Cancel) return false;
+            newValue = e.NewValue;
+            return true;
         }
 
         string DisplayTextOf(object value)
@@ -412,6 +450,7 @@ namespace DevExpress.XtraEditors
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
+            if (maskBox != null && maskBox.Text != Text) maskBox.Text = Text;
             if (!settingValue)
             {
                 editValue = null;
@@ -545,46 +584,96 @@ namespace DevExpress.XtraEditors
         public Size CalcBestSize() { return GetPreferredSize(Size.Empty); }
     }
 
-    // A number editor over the WinForms NumericUpDown.
-    public class SpinEdit : NumericUpDown
+    // A number editor: a text editor holding a decimal Value within Properties.MinValue..MaxValue
+    // (both zero: no limit), stepped by Properties.Increment with the arrow keys and the wheel.
+    public class SpinEdit : TextEdit
     {
-        readonly RepositoryItemSpinEdit properties = new RepositoryItemSpinEdit();
+        decimal value;
+        bool settingValue;
 
         public SpinEdit()
         {
-            properties.Owner = this;
-            properties.ApplyRange();
+            Properties.ApplyRange();
+            ShowValue();
         }
 
-        public RepositoryItemSpinEdit Properties { get { return properties; } }
-        public string ToolTip { get; set; }
-        public IStyleController StyleController { get; set; }
+        internal override RepositoryItem CreateProperties() { return new RepositoryItemSpinEdit(); }
+        public new RepositoryItemSpinEdit Properties { get { return (RepositoryItemSpinEdit)PropertiesItem; } }
 
-        public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
-
-        public object EditValue
+        public decimal Value
         {
-            get { return Value; }
+            get { return value; }
             set
             {
-                decimal v = value == null ? 0 : Convert.ToDecimal(value);
-                if (EditValueChanging != null)
-                {
-                    ChangingEventArgs e = new ChangingEventArgs(Value, v);
-                    EditValueChanging(this, e);
-                    if (e.Cancel) return;
-                }
-                Value = Math.Max(Minimum, Math.Min(Maximum, v));
+                decimal v = Clamp(value);
+                if (v == this.value && Text == Format(v)) return;
+                this.value = v;
+                // The new text raises EditValueChanged.
+                ShowValue();
+                Properties.RaiseValueChanged(this);
             }
         }
 
-        protected override void OnValueChanged(EventArgs e)
+        public override object EditValue
         {
-            base.OnValueChanged(e);
-            if (EditValueChanged != null) EditValueChanged(this, e);
-            properties.RaiseEditValueChanged(this);
-            properties.RaiseValueChanged(this);
+            get { return value; }
+            set
+            {
+                object v = value == null ? 0m : Convert.ToDecimal(value);
+                if (!RaiseEditValueChanging(this.value, ref v)) return;
+                Value = Convert.ToDecimal(v);
+            }
+        }
+
+        internal override object ParseEditText(string text)
+        {
+            decimal v;
+            return decimal.TryParse(text, out v) ? v : value;
+        }
+
+        internal decimal Clamp(decimal v)
+        {
+            RepositoryItemSpinEdit p = Properties;
+            if (p == null || (p.MinValue == 0 && p.MaxValue == 0)) return v;
+            return Math.Max(p.MinValue, Math.Min(p.MaxValue, v));
+        }
+
+        string Format(decimal v) { return Properties.IsFloatValue ? v.ToString() : decimal.Truncate(v).ToString(); }
+
+        void ShowValue()
+        {
+            settingValue = true;
+            try { Text = Format(value); }
+            finally { settingValue = false; }
+        }
+
+        // Typed text within the range becomes the value before EditValueChanged is raised.
+        protected override void OnTextChanged(EventArgs e)
+        {
+            decimal v;
+            bool typed = !settingValue && decimal.TryParse(Text, out v) && v == Clamp(v) && v != value;
+            if (typed) value = decimal.Parse(Text);
+            base.OnTextChanged(e);
+            if (typed) Properties.RaiseValueChanged(this);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.KeyCode == Keys.Up) { Value += Properties.Increment; e.Handled = true; }
+            else if (e.KeyCode == Keys.Down) { Value -= Properties.Increment; e.Handled = true; }
+        }
+
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            base.OnMouseWheel(e);
+            Value += e.Delta > 0 ? Properties.Increment : -Properties.Increment;
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            base.OnLeave(e);
+            ShowValue();
         }
     }
 
