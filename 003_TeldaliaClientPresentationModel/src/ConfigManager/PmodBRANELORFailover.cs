@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.TreeNodes;
+using Teldalia.Client.Shared.TreeNodes.GroupNodes;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Entities;
