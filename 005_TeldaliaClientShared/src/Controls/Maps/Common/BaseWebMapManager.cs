@@ -5,7 +5,6 @@ using System.Security.Permissions;
 
 
 using Teldalia.Common.Generic;
-using Teldalia.Client.BasicObjects;
 using Teldalia.Common.Client;
 
 using Teldalia.Client.Shared.Controls.Maps.EventHandlers;

@@ -290,16 +290,16 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             var url = string.Empty;
             switch (type)
             {
-                case GISClientMapType.Naver:
+                case GISClientMapType.NaverMap:
                     url = GetBasicURL("NaverMap.html", option);
                     break;
-                case GISClientMapType.Daum:
+                case GISClientMapType.DaumMap:
                     url = GetBasicURL("DaumMap.html", option);
                     break;
                 case GISClientMapType.GoogleMap:
                     url = GetBasicURL("GoogleMap.html", option);
                     break;
-                case GISClientMapType.VWorld:
+                case GISClientMapType.VWorld3DMap:
                     url = GetBasicURL("VWorldMap.html", option);
                     break;
                 case GISClientMapType.GoogleEarth:
@@ -395,35 +395,35 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             {
                 switch (marker.MarkerType)
                 {
-                    case MarkerType.Recognition:
+                    case MarkerType.GIS_IllegalParking:
                         imageURL = "gis_Recognition.png";
                         break;
-                    case MarkerType.Tracking:
+                    case MarkerType.GIS_Tracking:
                         imageURL = "gis_Tracking.png";
                         break;
-                    case MarkerType.Waste:
+                    case MarkerType.GIS_IllegalTrash:
                         imageURL = "gis_Waste.png";
                         break;
-                    case MarkerType.ChildrenProtection:
+                    case MarkerType.GIS_ChildrenProtection:
                         imageURL = "gis_Children_Protection.png";
                         break;
-                    case MarkerType.Fire:
+                    case MarkerType.GIS_Fire:
                         imageURL = "gis_Fire.png";
                         break;
-                    case MarkerType.ForestFire:
+                    case MarkerType.GIS_ForestFire:
                         imageURL = "gis_Forest_Fire.png";
                         break;
-                    case MarkerType.Load:
+                    case MarkerType.GIS_LoadCCTV:
                         imageURL = "gis_Load.png";
                         break;
-                    case MarkerType.Park:
+                    case MarkerType.GIS_ParkCCTV:
                         imageURL = "gis_Park.png";
                         break;
-                    case MarkerType.MultiPurpose:
+                    case MarkerType.GIS_MultiPurpose:
                         imageURL = "gis_Multi_Purpose.png";
                         break;
-                    case MarkerType.Facility:
-                        if (marker.MarkerType == MarkerType.Facility && marker.FacilityType != null)
+                    case MarkerType.GIS_Facility:
+                        if (marker.MarkerType == MarkerType.GIS_Facility && marker.FacilityType != null)
                         {
                             return marker.FacilityType.FacilityIconUrl;
                         }
@@ -521,7 +521,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             var markerName = marker.DisplayText;
             try
             {
-                if (marker.MarkerType == MarkerType.Facility)
+                if (marker.MarkerType == MarkerType.GIS_Facility)
                 {
                     var ff = marker.FacilityValues[0];
                     var ga = ff.FacilityAttributes;
@@ -562,43 +562,43 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
         /// </summary>
         public static string GetRelayImageURL(MarkerType markerType)
         {
-            if (markerType == MarkerType.CCTV)
+            if (markerType == MarkerType.GIS_CCTV)
             {
                 return string.Format(@"{0}\{1}\{2}.gif", BasicLocalPath, ImageFolderName, RelayImageKind.gis_CCTV_Relay);
             }
-            if (markerType == MarkerType.Recognition)
+            if (markerType == MarkerType.GIS_IllegalParking)
             {
                 return string.Format(@"{0}\{1}\{2}.gif", BasicLocalPath, ImageFolderName, RelayImageKind.gis_Recognition_Relay);
             }
-            if (markerType == MarkerType.Tracking)
+            if (markerType == MarkerType.GIS_Tracking)
             {
                 return string.Format(@"{0}\{1}\{2}.gif", BasicLocalPath, ImageFolderName, RelayImageKind.gis_Tracking_Relay);
             }
-            if (markerType == MarkerType.Waste)
+            if (markerType == MarkerType.GIS_IllegalTrash)
             {
                 return string.Format(@"{0}\{1}\{2}.gif", BasicLocalPath, ImageFolderName, RelayImageKind.gis_Waste_Relay);
             }
-            if (markerType == MarkerType.ChildrenProtection)
+            if (markerType == MarkerType.GIS_ChildrenProtection)
             {
                 return string.Format(@"{0}\{1}\{2}.gif", BasicLocalPath, ImageFolderName, RelayImageKind.gis_Children_Protection_Relay);
             }
-            if (markerType == MarkerType.Fire)
+            if (markerType == MarkerType.GIS_Fire)
             {
                 return string.Format(@"{0}\{1}\{2}.gif", BasicLocalPath, ImageFolderName, RelayImageKind.gis_Fire_Relay);
             }
-            if (markerType == MarkerType.ForestFire)
+            if (markerType == MarkerType.GIS_ForestFire)
             {
                 return string.Format(@"{0}\{1}\{2}.gif", BasicLocalPath, ImageFolderName, RelayImageKind.gis_Forest_Fire_Relay);
             }
-            if (markerType == MarkerType.Load)
+            if (markerType == MarkerType.GIS_LoadCCTV)
             {
                 return string.Format(@"{0}\{1}\{2}.gif", BasicLocalPath, ImageFolderName, RelayImageKind.gis_Load_Relay);
             }
-            if (markerType == MarkerType.Park)
+            if (markerType == MarkerType.GIS_ParkCCTV)
             {
                 return string.Format(@"{0}\{1}\{2}.gif", BasicLocalPath, ImageFolderName, RelayImageKind.gis_Park_Relay);
             }
-            if (markerType == MarkerType.MultiPurpose)
+            if (markerType == MarkerType.GIS_MultiPurpose)
             {
                 return string.Format(@"{0}\{1}\{2}.gif", BasicLocalPath, ImageFolderName, RelayImageKind.gis_Multi_Purpose_Relay);
             }
@@ -614,46 +614,46 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
         {
             if (markerTypeName == Resources.GISTypeCamera)
             {
-                return MarkerType.CCTV;
+                return MarkerType.GIS_CCTV;
             }
             if (markerTypeName == Resources.GISTypeRecognition)
             {
-                return MarkerType.Recognition;
+                return MarkerType.GIS_IllegalParking;
             }
             if (markerTypeName == Resources.GISTypeTracking)
             {
-                return MarkerType.Tracking;
+                return MarkerType.GIS_Tracking;
             }
             if (markerTypeName == Resources.GISTypeWaste)
             {
-                return MarkerType.Waste;
+                return MarkerType.GIS_IllegalTrash;
             }
             if (markerTypeName == Resources.GISTypeChildrenProtection)
             {
-                return MarkerType.ChildrenProtection;
+                return MarkerType.GIS_ChildrenProtection;
             }
             if (markerTypeName == Resources.GISTypeFire)
             {
-                return MarkerType.Fire;
+                return MarkerType.GIS_Fire;
             }
             if (markerTypeName == Resources.GISTypeForestFire)
             {
-                return MarkerType.ForestFire;
+                return MarkerType.GIS_ForestFire;
             }
             if (markerTypeName == Resources.GISTypeLoad)
             {
-                return MarkerType.Load;
+                return MarkerType.GIS_LoadCCTV;
             }
             if (markerTypeName == Resources.GISTypePark)
             {
-                return MarkerType.Park;
+                return MarkerType.GIS_ParkCCTV;
             }
             if (markerTypeName == Resources.GISTypeMultiPurpose)
             {
-                return MarkerType.MultiPurpose;
+                return MarkerType.GIS_MultiPurpose;
             }
 
-            return MarkerType.CCTV;
+            return MarkerType.GIS_CCTV;
         }
 
         /// <summary>
@@ -662,43 +662,43 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
         /// </summary>
         public static string GetMarkerTypeName(MarkerType markerType)
         {
-            if (markerType == MarkerType.CCTV)
+            if (markerType == MarkerType.GIS_CCTV)
             {
                 return Resources.GISTypeCamera;
             }
-            if (markerType == MarkerType.Recognition)
+            if (markerType == MarkerType.GIS_IllegalParking)
             {
                 return Resources.GISTypeRecognition;
             }
-            if (markerType == MarkerType.Tracking)
+            if (markerType == MarkerType.GIS_Tracking)
             {
                 return Resources.GISTypeTracking;
             }
-            if (markerType == MarkerType.Waste)
+            if (markerType == MarkerType.GIS_IllegalTrash)
             {
                 return Resources.GISTypeWaste;
             }
-            if (markerType == MarkerType.ChildrenProtection)
+            if (markerType == MarkerType.GIS_ChildrenProtection)
             {
                 return Resources.GISTypeChildrenProtection;
             }
-            if (markerType == MarkerType.Fire)
+            if (markerType == MarkerType.GIS_Fire)
             {
                 return Resources.GISTypeFire;
             }
-            if (markerType == MarkerType.ForestFire)
+            if (markerType == MarkerType.GIS_ForestFire)
             {
                 return Resources.GISTypeForestFire;
             }
-            if (markerType == MarkerType.Load)
+            if (markerType == MarkerType.GIS_LoadCCTV)
             {
                 return Resources.GISTypeLoad;
             }
-            if (markerType == MarkerType.Park)
+            if (markerType == MarkerType.GIS_ParkCCTV)
             {
                 return Resources.GISTypePark;
             }
-            if (markerType == MarkerType.MultiPurpose)
+            if (markerType == MarkerType.GIS_MultiPurpose)
             {
                 return Resources.GISTypeMultiPurpose;
             }
@@ -711,43 +711,43 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
         /// </summary>
         public static int GetVESMarkerType(Marker marker)
         {
-            if (marker.MarkerType == MarkerType.CCTV)
+            if (marker.MarkerType == MarkerType.GIS_CCTV)
             {
                 return 0;
             }
-            if (marker.MarkerType == MarkerType.Recognition)
+            if (marker.MarkerType == MarkerType.GIS_IllegalParking)
             {
                 return 1;
             }
-            if (marker.MarkerType == MarkerType.Tracking)
+            if (marker.MarkerType == MarkerType.GIS_Tracking)
             {
                 return 2;
             }
-            if (marker.MarkerType == MarkerType.Waste)
+            if (marker.MarkerType == MarkerType.GIS_IllegalTrash)
             {
                 return 3;
             }
-            if (marker.MarkerType == MarkerType.ChildrenProtection)
+            if (marker.MarkerType == MarkerType.GIS_ChildrenProtection)
             {
                 return 4;
             }
-            if (marker.MarkerType == MarkerType.Fire)
+            if (marker.MarkerType == MarkerType.GIS_Fire)
             {
                 return 5;
             }
-            if (marker.MarkerType == MarkerType.ForestFire)
+            if (marker.MarkerType == MarkerType.GIS_ForestFire)
             {
                 return 6;
             }
-            if (marker.MarkerType == MarkerType.Load)
+            if (marker.MarkerType == MarkerType.GIS_LoadCCTV)
             {
                 return 7;
             }
-            if (marker.MarkerType == MarkerType.Park)
+            if (marker.MarkerType == MarkerType.GIS_ParkCCTV)
             {
                 return 8;
             }
-            if (marker.MarkerType == MarkerType.MultiPurpose)
+            if (marker.MarkerType == MarkerType.GIS_MultiPurpose)
             {
                 return 9;
             }
@@ -1174,7 +1174,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             var key = @"YOUR_NAVER_SEARCH_KEY";
             key = NaverSearchKey;
             var url = string.Format(@"http://openapi.naver.com/search?key={0}&query={1}&target=local&start=1&display=10", key, query);
-            return GetWebPOSTRequest(url, GISClientMapType.Naver, GISWebSearch.GISWebSearchType.NameSearch);
+            return GetWebPOSTRequest(url, GISClientMapType.NaverMap, GISWebSearch.GISWebSearchType.NameSearch);
         }
 
         public static List<GISWebSearch> DaumAddressSearch(string addressName)
@@ -1188,7 +1188,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             var key = @"YOUR_DAUM_SEARCH_KEY";
             key = DaumSearchKey;
             var url = string.Format(@"http://apis.daum.net/local/geo/addr2coord?apikey={0}&q={1}&output=xml", key, query);
-            return GetWebPOSTRequest(url, GISClientMapType.Daum, GISWebSearch.GISWebSearchType.AddressSearch);
+            return GetWebPOSTRequest(url, GISClientMapType.DaumMap, GISWebSearch.GISWebSearchType.AddressSearch);
         }
 
         /// <summary>
@@ -1200,7 +1200,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                                                            GISWebSearch.GISWebSearchType searchType)
         {
             string content;
-            if (mapType == GISClientMapType.Daum)
+            if (mapType == GISClientMapType.DaumMap)
             {
                 var getRequest = (HttpWebRequest)WebRequest.Create(searchRequest);
                 getRequest.Method = "GET";

@@ -14,18 +14,8 @@ using Teldalia.Common.Generic;
 
 namespace Teldalia.Client.Shared.Controls.Maps.GISWeb3DMap
 {
-    /// <summary>
-    /// These delegates put the key before the coordinates, while the ScriptCallback_ methods
-    /// receive it after the longitude, so each callback reorders its arguments before raising its
-    /// event.
-    /// </summary>
-    public delegate void MapClick(string eventObject, string key, double latitude, double longitude, double altitude);
-    public delegate void MapDblClick(string eventObject, string key, double latitude, double longitude, double altitude);
-    public delegate void MapMouseMove(string eventObject, string key, double latitude, double longitude, double altitude);
-    public delegate void MapContextMenu(string eventObject, string key, double latitude, double longitude, double altitude);
-    public delegate void MapMouseUp(string eventObject, string key, double latitude, double longitude, double altitude);
-    public delegate void MapMouseOver(string eventObject, string key, double latitude, double longitude);
-    public delegate void MapMouseOut(string eventObject, string key, double latitude, double longitude);
+    using WebBrowser = System.Windows.Forms.WebBrowser;
+
 
     /// <summary>
     /// The instance is assigned to WebBrowser.ObjectForScripting, which accepts only COM-visible

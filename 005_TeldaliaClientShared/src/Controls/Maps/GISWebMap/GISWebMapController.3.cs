@@ -337,7 +337,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
 
                 if (_mapManager != null)
                 {
-                    if (_mapManager.WebMapType == GISClientMapType.Daum)
+                    if (_mapManager.WebMapType == GISClientMapType.DaumMap)
                     {
                         if (webBrowser1.Document != null && webBrowser1.Document.ActiveElement != null)
                         {
@@ -719,7 +719,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                     {
                         // Daum shows labels as separate text markers that must be created and
                         // deleted. Other map types toggle the marker's own label.
-                        if (MapManager.WebMapType == GISClientMapType.Daum)
+                        if (MapManager.WebMapType == GISClientMapType.DaumMap)
                         {
                             this.MapManager.SetDaumSimpleTextMarker(
                                 markerName,
@@ -736,7 +736,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                 }
                 else
                 {
-                    if (MapManager.WebMapType == GISClientMapType.Daum)
+                    if (MapManager.WebMapType == GISClientMapType.DaumMap)
                     {
                         this.MapManager.DelTextMarker(markerName);
                     }
@@ -958,7 +958,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
 
                         string alpha = string.Empty;
                         // The opacity filter is added only for the Daum map.
-                        if (this.MapManager.WebMapType == GISClientMapType.Daum)
+                        if (this.MapManager.WebMapType == GISClientMapType.DaumMap)
                         {
                             alpha = "filter:alpha(opacity=50);";
                         }

@@ -10,19 +10,10 @@ using Teldalia.Common.Generic;
 
 namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
 {
+    using WebBrowser = System.Windows.Forms.WebBrowser;
+
     #region delegates
 
-    /// <summary>
-    /// All seven map event delegates share one signature. Altitude arrives from script as a double
-    /// and is truncated to int before it reaches handlers, so 12.9 becomes 12.
-    /// </summary>
-    public delegate void MapClick(string eventObject, string eventKey, float latitude, float longitude, int altitude);
-    public delegate void MapDblClick(string eventObject, string eventKey, float latitude, float longitude, int altitude);
-    public delegate void MapMouseMove(string eventObject, string eventKey, float latitude, float longitude, int altitude);
-    public delegate void MapContextMenu(string eventObject, string eventKey, float latitude, float longitude, int altitude);
-    public delegate void MapMouseWheel(string eventObject, string eventKey, float latitude, float longitude, int altitude);
-    public delegate void MapMouseDown(string eventObject, string eventKey, float latitude, float longitude, int altitude);
-    public delegate void MapMouseUp(string eventObject, string eventKey, float latitude, float longitude, int altitude);
     #endregion
 
     /// <summary>
@@ -109,7 +100,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         #endregion
 
         /// <summary>웹맵의 타입을 가지고 있는 변수</summary>
-        private GISClientMapType _webMapType = GISClientMapType.GOOGLEMAP;
+        private GISClientMapType _webMapType = GISClientMapType.GoogleMap;
 
         /// <summary>최초로 맵을 생성하는 경우 필요한 기본경로값을 가지고 있는 변수</summary>
         string _basicURL = string.Empty;

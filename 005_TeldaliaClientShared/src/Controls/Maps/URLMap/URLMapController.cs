@@ -8,6 +8,8 @@ using Teldalia.Client.Shared.Controls.Maps.Common;
 
 namespace Teldalia.Client.Shared.Controls.Maps.URLMap
 {
+    using WebBrowser = System.Windows.Forms.WebBrowser;
+
     /// <summary>URLMapController 컨트롤</summary>
     public class URLMapController : UserControl
     {
