@@ -53,5 +53,27 @@ namespace Teldalia.Client.Shared.Export
                 return -1;
             }
         }
+
+        /// <summary>
+        /// True when the file's last chunk is a mark made with this key over the file as it was
+        /// before marking (its RIFF size less the mark chunk).
+        /// </summary>
+        public static bool VerifyMarkOfAvi(string key, string path)
+        {
+            byte[] data = File.ReadAllBytes(path);
+            int markOffset = data.Length - 8 - 32;
+            if (markOffset < 8 || Encoding.ASCII.GetString(data, markOffset, 4) != MarkChunkId)
+                return false;
+
+            Array.Copy(BitConverter.GetBytes(BitConverter.ToInt32(data, 4) - 8 - 32), 0, data, 4, 4);
+            byte[] mark;
+            using (HMACSHA256 hmac = new HMACSHA256(Encoding.UTF8.GetBytes(key ?? string.Empty)))
+            {
+                mark = hmac.ComputeHash(data, 0, markOffset);
+            }
+            for (int i = 0; i < mark.Length; i++)
+                if (mark[i] != data[markOffset + 8 + i]) return false;
+            return true;
+        }
     }
 }
