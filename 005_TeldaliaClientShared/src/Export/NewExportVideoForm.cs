@@ -10,15 +10,12 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Common.VideoSystem.Interface;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Data.Definitions;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Forms;
-using Teldalia.Client.Shared.Forms.ClientOptions;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.Shared.HelperClass;
 using Teldalia.Client.Shared.HelperClass.Entities;

@@ -6,13 +6,9 @@ using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Data;
-using Teldalia.Client.Shared.Organizer;
 using Teldalia.Client.Shared.HelperClass.Entities;
-using Teldalia.Client.Shared.Organizer.FindNode;
 using Teldalia.Common.Client;
-using Teldalia.Client.Shared.Configuration;
 using Teldalia.Client.Shared.Pages;
-using Teldalia.Client.Shared.Helper;
 using Teldalia.Client.Shared.Interfaces.PresentationModel;
 using System.Reflection;
 namespace Teldalia.Client.Shared.Export
