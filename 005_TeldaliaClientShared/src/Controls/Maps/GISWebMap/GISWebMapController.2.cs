@@ -11,19 +11,9 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Teldalia.Client.Shared.Controls.Maps.Common;
 using Teldalia.Client.Shared.Controls.Maps.ImageMap;
-using Teldalia.Client.Shared.Controls.Maps.SVRClientPlayer;
-using Teldalia.Client.Shared.Models;
-using Teldalia.Client.Shared.Models.DeviceModels;
 using Teldalia.Client.Shared.Properties;
-using Teldalia.Client.Shared.Services;
 using Teldalia.Common.Client;
-using Teldalia.Common.Client.OpenAPI;
-using Teldalia.Common.Client.OpenAPI.Admin;
-using Teldalia.Common.Client.OpenAPI.Common;
-using Teldalia.Common.Client.OpenAPI.Device;
-using Teldalia.Common.Client.OpenAPI.Log;
 using Teldalia.SharedResources;
-using ControlResources = Teldalia.Client.Shared.Controls.Maps.Properties.Resources;
 
 namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
     public partial class GISWebMapController : UserControl {

@@ -4,26 +4,17 @@ using System.Windows.Forms;
 
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Resources;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Utility;
-using Teldalia.Common.UserMessage;
 using Teldalia.Common.EventSystem;
 
-using Teldalia.Client.Shared.UserMessage;
 
 using Teldalia.Client.Shared.Controls.Maps.Common;
-using Teldalia.Client.Shared.Controls.Maps.Interface;
 using Teldalia.Client.Shared.Controls.Maps.ImageMap;
 using Teldalia.Client.Shared.Controls.Maps.EventHandlers;
 using Teldalia.Client.Shared.EventSystem;
-using Teldalia.Common.Messaging;
-using Teldalia.Common.Client.Commands;
 using Teldalia.Common.Data;
-using Teldalia.Client.Shared.Controls.Maps.EventSystem;
 using System.Threading;
 using DevExpress.XtraNavBar;
-using Teldalia.Common.Models;
 
 
 namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap

@@ -4,17 +4,8 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Emgu.CV;
-using Emgu.Util;
 
 using Teldalia.Common;
-using Teldalia.Common.Forms;
-using Teldalia.Common.Models;
-using Teldalia.Common.XmlSerializer;
-using Teldalia.Common.Controls;
-using Teldalia.Common.Controls.GISMap;
-using Teldalia.Controls.RTSP;
-using Teldalia.Common.Controls.AxisCamera;
-using Teldalia.Client.Shared.Controls.Maps.OpenStreetMap;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 

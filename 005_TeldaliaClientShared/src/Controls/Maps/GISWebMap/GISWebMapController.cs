@@ -16,25 +16,18 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
     using Teldalia.Client.Shared.Controls.Maps.Common;
     using Teldalia.Client.Shared.Controls.Maps.EventHandlers;
     using Teldalia.Client.Shared.Controls.Maps.ImageMap;
-    using Teldalia.Client.Shared.Controls.Maps.ClientObject;
     using Teldalia.Client.Shared.HelperClass;
     using Teldalia.Client.Shared.HelperClass.JSon;
     using Teldalia.Common;
     using Teldalia.Common.Client;
-    using Teldalia.Common.Commands;
     using Teldalia.Common.Entities;
     using Teldalia.Common.Generic;
-    using Teldalia.Common.EventObjects;
-    using Teldalia.Common.NotificationMessages;
-    using Teldalia.CommonPTZ;
-    using Teldalia.DataAccess;
     using Teldalia.SharedResources;
 
     using DevExpress.XtraGrid.Views.Layout;
 
-    using WindowsNative;
-    using Entities;
     using WebBrowser = System.Windows.Forms.WebBrowser;
+    using JSonWebAlarm = Teldalia.Client.Shared.HelperClass.JSon.JSonWebAlarm.JSonWebAlarm;
 
     public partial class GISWebMapController : UserControl
     {
@@ -103,7 +96,6 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
 
         private bool _isDel_MouseMoveFlag;
 
-        private IContainer components;
         private WebBrowser webBrowser1;
         private ContextMenuStrip contextMenu;
         private ToolStripMenuItem miAddMarker;

@@ -72,7 +72,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
         private SolidBrush alarmFillColor2 = new SolidBrush(Color.FromArgb(100, Color.DarkRed));
         private SolidBrush mouseOverFillColor = new SolidBrush(Color.FromArgb(100, Color.Gold));
         private SolidBrush selectPanColor = new SolidBrush(Color.Blue);
-        private List<PopUpLivePlayEX> popupForms = new List<PopUpLivePlayEX>();
+        private List<PopUpLivePlay> popupForms = new List<PopUpLivePlay>();
 
         #endregion
 
@@ -2011,7 +2011,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
         {
             if (device == null) return;
 
-            foreach (PopUpLivePlayEX form in this.popupForms)
+            foreach (PopUpLivePlay form in this.popupForms)
             {
                 if (form.SelectedDevice.DeviceID == device.DeviceID)
                 {
@@ -2019,7 +2019,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
                     return;
                 }
             }
-            PopUpLivePlayEX popupform = new PopUpLivePlayEX(branelorConnecter, device);
+            PopUpLivePlay popupform = new PopUpLivePlay(branelorConnecter, device);
             this.popupForms.Add(popupform);
             popupform.Disposed += new EventHandler(liveplay_Disposed);
             popupform.Focus();
@@ -2034,11 +2034,11 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
         /// </summary>
         void liveplay_Disposed(object sender, EventArgs e)
         {
-            PopUpLivePlayEX popup = sender as PopUpLivePlayEX;
+            PopUpLivePlay popup = sender as PopUpLivePlay;
             if (popup.SelectedDevice == null)
                 return;
 
-            foreach (PopUpLivePlayEX form in this.popupForms)
+            foreach (PopUpLivePlay form in this.popupForms)
             {
                 if (form.SelectedDevice.DeviceID == popup.SelectedDevice.DeviceID)
                 {
