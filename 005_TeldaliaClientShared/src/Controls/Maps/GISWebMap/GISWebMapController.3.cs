@@ -4,26 +4,17 @@ using System.Windows.Forms;
 
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Resources;
 using Teldalia.Common.Generic;
-using Teldalia.Common.Utility;
-using Teldalia.Common.UserMessage;
 using Teldalia.Common.EventSystem;
 
-using Teldalia.Client.Shared.UserMessage;
 
 using Teldalia.Client.Shared.Controls.Maps.Common;
-using Teldalia.Client.Shared.Controls.Maps.Interface;
 using Teldalia.Client.Shared.Controls.Maps.ImageMap;
 using Teldalia.Client.Shared.Controls.Maps.EventHandlers;
 using Teldalia.Client.Shared.EventSystem;
-using Teldalia.Common.Messaging;
-using Teldalia.Common.Client.Commands;
 using Teldalia.Common.Data;
-using Teldalia.Client.Shared.Controls.Maps.EventSystem;
 using System.Threading;
 using DevExpress.XtraNavBar;
-using Teldalia.Common.Models;
 
 
 namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
@@ -337,7 +328,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
 
                 if (_mapManager != null)
                 {
-                    if (_mapManager.WebMapType == GISClientMapType.Daum)
+                    if (_mapManager.WebMapType == GISClientMapType.DaumMap)
                     {
                         if (webBrowser1.Document != null && webBrowser1.Document.ActiveElement != null)
                         {
@@ -719,7 +710,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                     {
                         // Daum shows labels as separate text markers that must be created and
                         // deleted. Other map types toggle the marker's own label.
-                        if (MapManager.WebMapType == GISClientMapType.Daum)
+                        if (MapManager.WebMapType == GISClientMapType.DaumMap)
                         {
                             this.MapManager.SetDaumSimpleTextMarker(
                                 markerName,
@@ -736,7 +727,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                 }
                 else
                 {
-                    if (MapManager.WebMapType == GISClientMapType.Daum)
+                    if (MapManager.WebMapType == GISClientMapType.DaumMap)
                     {
                         this.MapManager.DelTextMarker(markerName);
                     }
@@ -958,7 +949,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
 
                         string alpha = string.Empty;
                         // The opacity filter is added only for the Daum map.
-                        if (this.MapManager.WebMapType == GISClientMapType.Daum)
+                        if (this.MapManager.WebMapType == GISClientMapType.DaumMap)
                         {
                             alpha = "filter:alpha(opacity=50);";
                         }
