@@ -7,7 +7,6 @@ using Teldalia.Common.Client;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Properties;
-using Teldalia.Common.EventArguments;
 
 namespace Teldalia.Client.Shared.Forms
 {

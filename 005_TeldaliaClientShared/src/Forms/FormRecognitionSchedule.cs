@@ -5,7 +5,6 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Resources.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -6,16 +6,12 @@ using System.IO;
 using System.Xml.Serialization;
 
 using Teldalia.Client.Shared.Generic;
-using Teldalia.Client.Shared.Helper;
-using Teldalia.Client.Shared.Widgets;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.HelperClass.Print;
 using Teldalia.Client.Shared.Properties;
-using Teldalia.Client.Shared.Forms.ClientOptions;
 
 using Teldalia.Common.Entities;
 using Teldalia.SharedResources;
-using Teldalia.SharedResources.SharedWidget;
 
 using DevExpress.Utils;
 using DevExpress.LookAndFeel;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common.Client;
-using Teldalia.Common.Client.ValueChecking;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using IDataStore = Teldalia.Common.Data.IDataStore;

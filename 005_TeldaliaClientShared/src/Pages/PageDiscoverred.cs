@@ -14,7 +14,6 @@ using DevExpress.XtraTreeList.Columns;
 
 using Teldalia.Common;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Enumerations;
 using Teldalia.Common.IPFinder;
 using Teldalia.Common.Properties;
 using Teldalia.Common.Protocols;
@@ -24,7 +23,6 @@ using Teldalia.Common.Generic;
 using Teldalia.SharedResources;
 
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
-using Teldalia.Client.Shared.Controls.TeldaliaTreeList.Formatting;
 
 namespace Teldalia.Client.Shared.Pages
 {

@@ -11,7 +11,6 @@ using DevExpress.XtraDataLayout;
 
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Export.AVI;
-using Teldalia.Client.Shared.Prints;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Export;

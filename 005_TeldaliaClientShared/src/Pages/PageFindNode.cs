@@ -8,10 +8,8 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Nodes.Operations;
 
-using Teldalia.Utils.Exceptions;
 using Teldalia.Common.Client;
 using Teldalia.Common.Data;
-using Teldalia.Common.Data.Entities;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Generic;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Properties;
-using Teldalia.Client.Shared.Utils;
 
 namespace Teldalia.Client.Shared.Pages {
   public partial class PageLicensePopup : global::Teldalia.Client.Shared.Pages.BindingPageBase {
