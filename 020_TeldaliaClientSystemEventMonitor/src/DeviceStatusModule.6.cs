@@ -279,7 +279,7 @@ namespace Teldalia.Client.SystemEventMonitor
             FilterItem item = new FilterItem();
             item.FilterKind = this.colRecordEndTime.FieldName;
             item.FilterKindText = this.colRecordEndTime.Caption;
-            item.FilterComparison = DbComparison.LessThanOrEqualTo;
+            item.FilterComparison = DbComparison.LessOrEquals;
 
             // The format is 24-hour and zero-padded, so the cutoff is unambiguous.
             item.FilterDisplayValue = this.pmodDeviceStatus.LastHealthDataUpdated.Subtract(TimeSpan.FromMinutes(Properties.Settings.Default.RecordingWarningThreshold)).ToString("yyyy-MM-dd HH:mm:ss");

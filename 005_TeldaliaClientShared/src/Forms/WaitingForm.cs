@@ -9,12 +9,26 @@ namespace Teldalia.Client.Shared.Forms
     /// <summary>
     /// Borderless "please wait" box: a caption, a title line, a running progress bar and, when
     /// VisibleButtons is set, a row of ButtonsType buttons. A button click raises ButtonClicked,
-    /// sets DialogResult (DefaultResult for Cancel) and closes the box. With UseFadeIn the box
+    /// sets DialogResult (DefaultResult for Cancel) and closes the box, unless a handler cleared
+    /// CloseForm. With UseFadeIn the box
     /// fades in when shown. An exclusive box counts for HaveVisibleForm while it is visible.
     /// </summary>
     public class WaitingForm : Form
     {
-        public delegate void ButtonClickedEventHandler(object sender, ButtonEventArgs e);
+        public delegate void ButtonClickedEventHandler(object sender, ButtonClickedEventArgs e);
+
+        /// <summary>
+        /// The button clicked; CloseForm (set at first) tells whether the box closes after the click.
+        /// </summary>
+        public class ButtonClickedEventArgs : ButtonEventArgs
+        {
+            public ButtonClickedEventArgs(ButtonEventArgs e) : base(e.ClickedButtonType, e.Button)
+            {
+                CloseForm = true;
+            }
+
+            public bool CloseForm { get; set; }
+        }
 
         static readonly List<WaitingForm> exclusiveForms = new List<WaitingForm>();
 
@@ -113,7 +127,9 @@ namespace Teldalia.Client.Shared.Forms
 
         void pageButtons_ButtonClick(object sender, ButtonEventArgs e)
         {
-            if (ButtonClicked != null) ButtonClicked(this, e);
+            ButtonClickedEventArgs args = new ButtonClickedEventArgs(e);
+            if (ButtonClicked != null) ButtonClicked(this, args);
+            if (!args.CloseForm) return;
             DialogResult = e.ClickedButtonType == PageButton.Cancel ? DefaultResult
                 : e.ClickedButtonType == PageButton.OK || e.ClickedButtonType == PageButton.Yes ? DialogResult.OK : DialogResult.No;
             Close();

@@ -121,15 +121,15 @@ namespace Teldalia.Client.Shared.Pages
             {
                 switch (filterComparison)
                 {
-                    case DbComparison.GreaterThanOrEqual:
+                    case DbComparison.GreaterOrEquals:
                         return ">=";
                     case DbComparison.GreaterThan:
                         return ">";
-                    case DbComparison.Equal:
+                    case DbComparison.Equals:
                         return "=";
                     case DbComparison.LessThan:
                         return "<";
-                    case DbComparison.LessThanOrEqual:
+                    case DbComparison.LessOrEquals:
                         return "<=";
                     default:
                         return string.Empty;

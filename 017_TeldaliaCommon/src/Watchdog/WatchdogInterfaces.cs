@@ -1,3 +1,4 @@
+using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
 
 namespace Teldalia.Common.Watchdog
@@ -8,6 +9,7 @@ namespace Teldalia.Common.Watchdog
     public interface IWatchdogGateway : IRemoteService
     {
         WatchedMachine GetWatchedMachineByIP(string ip);
+        SortedBindingList<WatchedMachine> GetWatchedMachines();
     }
 
     /// <summary>
