@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Windows.Forms;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common.Data;
@@ -7,21 +6,20 @@ using Teldalia.Common.Data;
 namespace Teldalia.Client.Shared.Pages
 {
     /// <summary>
-    /// Base of the context-menu handlers: an invisible control that holds the presentation model,
-    /// the command model and the data service its menus work on, and tells when its menu opens
-    /// and closes.
+    /// Base of the context-menu handlers: it holds the presentation model, the commands and the
+    /// data the menu works on, and reports when its menu opens and closes.
     /// </summary>
-    [ToolboxItem(false)]
     public class PopupHandlerBase : UserControl
     {
-        readonly object presentationModel;
-        readonly ICommandsModel commandModel;
-        readonly IDataService dataService;
+        private readonly object presentationModel;
+        private readonly ICommandsModel commandModel;
+        private readonly IDataService dataService;
 
         public event EventHandler PopupMenuOpened;
         public event EventHandler PopupMenuClosed;
 
-        public PopupHandlerBase() : this(null, null, null)
+        public PopupHandlerBase()
+            : this(null, null, null)
         {
         }
 
