@@ -9,8 +9,7 @@ using Teldalia.Common.VideoSystem.Library;
 using Teldalia.Client.Shared.Export;
 using Teldalia.Common;
 using Teldalia.Client.Shared.HelperClass.Entities;
-using Teldalia.Client.Shared.Export.AVI.Avi;
-using Teldalia.Client.Shared.HelperClass.Dialogs;
+using static Teldalia.Client.Shared.Export.AVI.Avi;
 
 namespace Teldalia.Client.Shared.Interfaces.PresentationModel
 {    
