@@ -252,9 +252,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 // The server asks whether logoff may proceed, and the command's answer goes back
                 // in e.Result. ExecuteCommand must return a bool here, or the cast throws. Other
                 // notify types are ignored.
-                case NotifyEventType.LogOff:
+                case NotifyEventType.RequestLogoff:
                     {
-                        e.Result = (bool)CommandModel.ExecuteCommand(this, CommandEnum.RequestLogOff, null);
+                        e.Result = (bool)CommandModel.ExecuteCommand(this, CommandEnum.RequestLogoff, null);
                     }
                     break;
             }
