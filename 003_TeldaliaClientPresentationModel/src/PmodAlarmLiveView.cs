@@ -189,7 +189,7 @@ namespace Teldalia.Client.PresentationModel
             SortedBindingList<Device> deviceList = new SortedBindingList<Device>();
             foreach (DeviceModel model in deviceModelList)
             {
-                deviceList.AddRange(DataModel.Devices.Filter(DeviceFields.DeviceModelID, model.ID));
+                deviceList.AddRange(DataModel.Devices.Filter(EntityField.Device_DeviceModelID, model.ID));
             }
 
             SortedBindingList<StorageServer> serverList = new SortedBindingList<StorageServer>();
@@ -338,7 +338,7 @@ namespace Teldalia.Client.PresentationModel
                             }
 
                             StorageServer server = DataModel.StorageServers.Find(
-                                StorageServerFields.ServerID, currentRequestFile.ServerID);
+                                EntityField.StorageServer_ServerID, currentRequestFile.ServerID);
 
                             // Requests for servers that are unknown or not connected are dropped,
                             // not requeued. A later DownloadImage call can ask again.
@@ -513,7 +513,7 @@ namespace Teldalia.Client.PresentationModel
         {
             GeneralFilters = Connection.Data.GetEntityList<Filter>().Filter("IsUserFilter", false, 
                 FilterType.AND);
-            UserFilters = Connection.Data.GetEntityList<Filter>().Filter(FilterFields.UserID, 
+            UserFilters = Connection.Data.GetEntityList<Filter>().Filter(EntityField.Filter_UserID, 
                 Connection.User.UserID);
 
             Connection.Data.GetEntityList<Filter>().SubscribeToListChangeNotification(
@@ -524,7 +524,7 @@ namespace Teldalia.Client.PresentationModel
         private void FilterListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
         {
             GeneralFilters = Connection.Data.GetEntityList<Filter>().Filter("IsUserFilter", false, FilterType.AND);
-            UserFilters = Connection.Data.GetEntityList<Filter>().Filter(FilterFields.UserID, Connection.User.UserID);
+            UserFilters = Connection.Data.GetEntityList<Filter>().Filter(EntityField.Filter_UserID, Connection.User.UserID);
 
             this.OnFilterDataChanged();
         }

@@ -411,7 +411,7 @@ namespace Teldalia.Client.PresentationModel
 		{
 			SelectedViewLayout = new ViewLayout();
 			// One tile at (1,1) on page 0, in the layout whose Columns is 1.
-			SelectedViewLayout.LayoutID = Layouts.Find(LayoutFields.Columns, 1).ID;
+			SelectedViewLayout.LayoutID = Layouts.Find(EntityField.Layout_BaseSize, 1).ID;
 
 			TileAssignment tileAssignment = new TileAssignment();
 			tileAssignment.LocationX = 1;
@@ -583,8 +583,8 @@ namespace Teldalia.Client.PresentationModel
 
             GroupNode bookmarkByDayNode = null;
 
-            SortedBindingList<Bookmark> descSortedList = Bookmarks.Filter(BookmarkFields.UserId, CurrentUser.ID)
-                .Sort(BookmarkFields.StartTime, System.ComponentModel.ListSortDirection.Ascending);
+            SortedBindingList<Bookmark> descSortedList = Bookmarks.Filter(EntityField.Bookmark_UserID, CurrentUser.ID)
+                .Sort(EntityField.Bookmark_StartTime, System.ComponentModel.ListSortDirection.Ascending);
 
             personalBookmarks = new SortedBindingList<ITeldaliaTreeNode>();
 
@@ -636,7 +636,7 @@ namespace Teldalia.Client.PresentationModel
 
             GroupNode bookmarkByDayNode = null;
 
-            SortedBindingList<Bookmark> ascSortedList = Bookmarks.Sort(BookmarkFields.StartTime, System.ComponentModel.ListSortDirection.Ascending);
+            SortedBindingList<Bookmark> ascSortedList = Bookmarks.Sort(EntityField.Bookmark_StartTime, System.ComponentModel.ListSortDirection.Ascending);
 
             allBookmarks = new SortedBindingList<ITeldaliaTreeNode>();
 
@@ -701,11 +701,11 @@ namespace Teldalia.Client.PresentationModel
 
         private void selectedBookmark_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(BookmarkFields.StartTime))
+            if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(EntityField.Bookmark_StartTime))
             {
                 OnBookmarkStartTimeChanged();
             }
-            else if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(BookmarkFields.EndTime))
+            else if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(EntityField.Bookmark_EndTime))
             {
                 OnBookmarkEndTimeChanged();
             }

@@ -586,7 +586,7 @@ namespace Teldalia.Client.PresentationModel
                 throw new InvalidOperationException("Cannot change layout while LockTiles is enabled.");
 
             string description = Layout.GetLayoutDescription(layoutEnum);
-            Layout selected = this.DataModel.Layouts.Find(LayoutField.Description, description);
+            Layout selected = this.DataModel.Layouts.Find(EntityField.Layout_Description, description);
 
             if (selected == null)
                 return null;

@@ -304,8 +304,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     // The first BRANELOR server saved while no BRANELOR server is marked as gateway becomes
                     // the gateway. Its priority comes from GetNextBRANELORPriority(true); every other
                     // server uses GetNextBRANELORPriority(false).
-                    SortedBindingList<Server> serverList = this.Servers.Filter(ServerField.ServerType, ServerType.MCServer);
-                    Server gatewayServer = serverList.Find(ServerField.IsGatewayBRANELOR, true);
+                    SortedBindingList<Server> serverList = this.Servers.Filter(EntityField.Server_ServerType, ServerType.MCServer);
+                    Server gatewayServer = serverList.Find(EntityField.Server_IsGatewayBRANELOR, true);
                     if (gatewayServer == null)
                     {
                         SelectedServer.IsGatewayBRANELOR = true;
@@ -369,7 +369,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 if (string.IsNullOrEmpty(SelectedServer.HostName))
                 {
-                    errors.Add(new ValidationError(ServerField.HostName, Resources.MsgEmptyHostName));
+                    errors.Add(new ValidationError(EntityField.Server_HostName, Resources.MsgEmptyHostName));
                 }
             }
             else
@@ -378,12 +378,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 // is ever added.
                 if (SelectedServer.IP == null || SelectedServer.IP.Length <= 0)
                 {
-                    errors.Add(new ValidationError(ServerField.IP, Resources.MsgEmptyIP));
+                    errors.Add(new ValidationError(EntityField.Server_IP, Resources.MsgEmptyIP));
                 }
                 else if (SelectedServer.IP.Length > 0 &&
                          !NetUtilities.IsIPAddress(SelectedServer.IP))
                 {
-                    errors.Add(new ValidationError(ServerField.IP, Resources.MsgInvalidIP));
+                    errors.Add(new ValidationError(EntityField.Server_IP, Resources.MsgInvalidIP));
                 }
             }
             
@@ -407,7 +407,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                             continue;
                         }
                         
-                        errors.Add(new ValidationError(ServerField.HostName, Resources.MsgAlreadyExistHostName));
+                        errors.Add(new ValidationError(EntityField.Server_HostName, Resources.MsgAlreadyExistHostName));
                         break;
                     }
                     else
@@ -417,7 +417,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                             continue;
                         }
 
-                        errors.Add(new ValidationError(ServerField.IP, Resources.MsgAlreadyExistIP));
+                        errors.Add(new ValidationError(EntityField.Server_IP, Resources.MsgAlreadyExistIP));
                         break;
                     }
                 }
@@ -427,7 +427,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // stopping at the first.
             if (!NetUtilities.IsValidPortAddress(SelectedServer.Port))
             {
-                errors.Add(new ValidationError(ServerField.Port, Resources.MsgInvalidPort));
+                errors.Add(new ValidationError(EntityField.Server_Port, Resources.MsgInvalidPort));
             }
 
             if (errors.Count > 0)
@@ -478,7 +478,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public Site GetSiteByID(int id)
         {
-            return Sites.Find(SiteField.SiteID, id);
+            return Sites.Find(EntityField.Site_SiteID, id);
         }
 
         /// <summary>

@@ -116,7 +116,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             copiedBRANELORServers = new SortedBindingList<Server>();
             copiedBRANELORServers.DataStore = DataModel;
-            foreach (Server obj in DataModel.Servers.Filter(ServerField.ServerType, ServerType.BRANELOR).Sort(ServerField.Priority))
+            foreach (Server obj in DataModel.Servers.Filter(EntityField.Server_ServerType, ServerType.BRANELOR).Sort(EntityField.Server_Priority))
             {
                 copiedBRANELORServers.Add(obj.Clone());
             }
@@ -130,7 +130,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private void MakeGWServers(bool raiseEvent)
         {
             // Filtered from the copies, so MakeBRANELORServers must run first.
-            gwServers = copiedBRANELORServers.Filter(ServerField.IsGatewayBRANELOR, true).Sort(ServerField.Priority);
+            gwServers = copiedBRANELORServers.Filter(EntityField.Server_IsGatewayBRANELOR, true).Sort(EntityField.Server_Priority);
 
             if(raiseEvent)
                 OnGatewayServersReloaded();
@@ -138,7 +138,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         private void MakeNotGWServers(bool raiseEvent)
         {
-            notGWServers = copiedBRANELORServers.Filter(ServerField.IsGatewayBRANELOR, false).Sort(ServerField.Priority);
+            notGWServers = copiedBRANELORServers.Filter(EntityField.Server_IsGatewayBRANELOR, false).Sort(EntityField.Server_Priority);
 
             if(raiseEvent)
                 OnNotGatewayServersReloaded();
@@ -165,7 +165,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             server.Priority = notGWServers[selectedIndex + 1].Priority;
             notGWServers[selectedIndex + 1].Priority = priority;
 
-            notGWServers.Sort(ServerField.Priority);
+            notGWServers.Sort(EntityField.Server_Priority);
         }
 
         /// <summary>
@@ -185,7 +185,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             server.Priority = notGWServers[selectedIndex - 1].Priority;
             notGWServers[selectedIndex - 1].Priority = priority;
 
-            notGWServers.Sort(ServerField.Priority);
+            notGWServers.Sort(EntityField.Server_Priority);
         }
 
         #region public_methods

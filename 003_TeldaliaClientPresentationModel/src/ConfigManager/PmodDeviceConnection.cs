@@ -726,7 +726,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 return;
             }
-            Device parent = Devices.Find(DeviceFields.DeviceID, device.ParentDeviceID);
+            Device parent = Devices.Find(EntityField.Device_DeviceID, device.ParentDeviceID);
 
             if (parent == null)
             {
@@ -734,11 +734,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
 
             SortedBindingList<Device> deviceList = parent.ChildNodes.ConvertItemType<Device>();
-            deviceList = deviceList.Filter(DeviceFields.DeviceModelID, device.DeviceModelID);
+            deviceList = deviceList.Filter(EntityField.Device_DeviceModelID, device.DeviceModelID);
 
             for (int i = 0; i < GetMaxSiblingCount(device); ++i)
             {
-                if (device.ChannelNo == i + 1 || deviceList.Find(DeviceFields.ChannelNo, i + 1) == null)
+                if (device.ChannelNo == i + 1 || deviceList.Find(EntityField.Device_ChannelNo, i + 1) == null)
                 {
                     customChannels.Add(new GenericListItem(Convert.ToString(i + 1), i + 1));
                 }
@@ -780,7 +780,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     customManufacturers.Add(manufactuer);
                 }
             }
-            customManufacturers.Sort(ManufacturerFields.Name);
+            customManufacturers.Sort(EntityField.Manufacturer_Name);
         }
         /// <summary>
         /// 自定义组
@@ -1022,7 +1022,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             // Adds a counter prefix until no device has the name, and the prefixes stack. If "Cam"
             // is taken the result is "(1) Cam"; if that is taken too, "(2) (1) Cam".
-            if (this.Devices.Find(DeviceFields.DeviceName, deviceName) != null)
+            if (this.Devices.Find(EntityField.Device_DeviceName, deviceName) != null)
             {
                 count++;
                 string newName = string.Format("({0}) {1}", count, deviceName);
@@ -1042,7 +1042,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             // Returns an empty list when the device's model ID matches no known model. Siblings
             // are matched by device type, not by model.
-            DeviceModel selectedDeviceModel = DeviceModels.Find(DeviceModelFields.DeviceModelID, device.DeviceModelID);
+            DeviceModel selectedDeviceModel = DeviceModels.Find(EntityField.DeviceModel_DeviceModelID, device.DeviceModelID);
 
             if (selectedDeviceModel != null)
             {
@@ -1121,8 +1121,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                             // storage server as primary for this device are deleted.
                             if (SelectedDevice.StorageServerIDChanged() && originalDevice.StorageServer != null)
                             {
-                                SortedBindingList<SSFailover> efList = DataModel.SSFailovers.Filter(SSFailoverFields.PrimaryStorageServerID,
-                                    originalDevice.StorageServer.ID).Filter(SSFailoverFields.DeviceID, SelectedDevice.DeviceID);
+                                SortedBindingList<SSFailover> efList = DataModel.SSFailovers.Filter(EntityField.SSFailover_StorageServerID,
+                                    originalDevice.StorageServer.ID).Filter(EntityField.SSFailover_DeviceID, SelectedDevice.DeviceID);
                                 foreach (SSFailover ef in efList)
                                 {
                                     task.DeleteEntity<SSFailover>(ef.ID);
@@ -1132,7 +1132,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                             // StorageServerID is matched here against the storage servers'
                             // ServerID. Each child then receives that storage server's own ID, or
                             // 0 when nothing matches, together with the parent's site.
-                            StorageServer ss = DataModel.StorageServers.Find(StorageServerFields.ServerID, SelectedDevice.StorageServerID);
+                            StorageServer ss = DataModel.StorageServers.Find(EntityField.StorageServer_ServerID, SelectedDevice.StorageServerID);
                             foreach (Device camera in SelectedDevice.Children)
                             {
                                 Device clone = camera.Clone();
@@ -1284,45 +1284,45 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             // Tracking group and camera service node types get the manufacturer's models without
             // filtering by type.
-            SortedBindingList<DeviceModel> result = DeviceModels.Filter(DeviceModelFields.ManufacturerID, manufacturer.ManufacturerID);
+            SortedBindingList<DeviceModel> result = DeviceModels.Filter(EntityField.DeviceModel_ManufacturerID, manufacturer.ManufacturerID);
 
             //过滤设备类型信息
             switch (SelectedNodeType)
             {
                 case TeldaliaNodeType.UnknownOnvifDevice:
-                    result = result.Filter(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.UnknownOnvif);
+                    result = result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.UnknownOnvif);
                     break;
                 case TeldaliaNodeType.MetaDevice:
-                    result = result.Filter(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.Metadata);
+                    result = result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Metadata);
                     break;
                 case TeldaliaNodeType.CameraDevice:
                     if (manufacturer.Name == "Movable Device")
                     {
-                        result.AddList(result.Filter(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.GenericMovableDevice));
+                        result.AddList(result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.GenericMovableDevice));
                     }
                     else
                     {
-                        result = result.Filter(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.Camera);
+                        result = result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Camera);
 
-                        result.AddList(result.Filter(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.MultiSensorCamera));
-                        result.AddList(result.Filter(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.CameraService));
-                        result.AddList(result.Filter(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.MultiSensorCameraService));
+                        result.AddList(result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.MultiSensorCamera));
+                        result.AddList(result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.CameraService));
+                        result.AddList(result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.MultiSensorCameraService));
                     }
                     break;
                 case TeldaliaNodeType.SensorDevice:
-                    result = result.Filter(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.Sensor);
+                    result = result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Sensor);
                     break;
                 case TeldaliaNodeType.AudioInDevice:
-                    result = result.Filter(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.AudioIn);
+                    result = result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.AudioIn);
                     break;
                 case TeldaliaNodeType.AudioOutDevice:
-                    result = result.Filter(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.AudioOut);
+                    result = result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.AudioOut);
                     break;
                 case TeldaliaNodeType.RelayDevice:
-                    result = result.Filter(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.Relay);
+                    result = result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Relay);
                     break;
                 case TeldaliaNodeType.InteropServerDevice:
-                    result = result.Filter(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.Transcoder);
+                    result = result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Transcoder);
                     break;
             }
 
@@ -1341,7 +1341,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 result = deviceModelList;
             }
             // The result is sorted by model name.
-            return result.Sort(DeviceModelFields.ModelName);
+            return result.Sort(EntityField.DeviceModel_ModelName);
         }
         /// <summary>
         /// 是否初始化
@@ -1463,28 +1463,28 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     }
                 }
 
-                SortedBindingList<DeviceModel> deviceModelList = DeviceModels.Filter(DeviceModelFields.ManufacturerID, 1);
+                SortedBindingList<DeviceModel> deviceModelList = DeviceModels.Filter(EntityField.DeviceModel_ManufacturerID, 1);
 
                 DeviceModel dm = null;
                 switch (SelectedNodeType)
                 {
                     case TeldaliaNodeType.CameraServiceDevice:
-                        dm = deviceModelList.Find(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.Camera);
+                        dm = deviceModelList.Find(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Camera);
                         break;
                     case TeldaliaNodeType.AudioInDevice:
-                        dm = deviceModelList.Find(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.AudioIn);
+                        dm = deviceModelList.Find(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.AudioIn);
                         break;
                     case TeldaliaNodeType.AudioOutDevice:
-                        dm = deviceModelList.Find(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.AudioOut);
+                        dm = deviceModelList.Find(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.AudioOut);
                         break;
                     case TeldaliaNodeType.SensorDevice:
-                        dm = deviceModelList.Find(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.Sensor);
+                        dm = deviceModelList.Find(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Sensor);
                         break;
                     case TeldaliaNodeType.RelayDevice:
-                        dm = deviceModelList.Find(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.Relay);
+                        dm = deviceModelList.Find(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Relay);
                         break;
                     case TeldaliaNodeType.TrackingGroupDevice:
-                        dm = deviceModelList.Find(DeviceModelFields.DeviceTypeID, (int)DeviceTypeEnum.TrackingGroup);
+                        dm = deviceModelList.Find(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.TrackingGroup);
                         break;
                 }
                 device.DeviceModel = dm;
@@ -1674,7 +1674,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 if ((SystemSettings.Config_ShowInteropServers == false) && ( SystemSettings.HealthCheck_UseDeviceHealthCheck == true ))
                 {
                     //只有一个服务器应用在硬件设备健康检查管理中
-                    var iss = DataModel.GetEntityList<Server>().Find(ServerFields.ServerType, ServerType.Interop);
+                    var iss = DataModel.GetEntityList<Server>().Find(EntityField.Server_ServerType, ServerType.Interop);
 
                     if (iss != null)
                     {
@@ -1718,7 +1718,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                             device = (Device)SelectedDevice.Clone();
                             device.DataStore = SelectedDevice.DataStore;
                             device.DeviceID = TeldaliaBase.GetNextTempID();
-                            device.DeviceModel = DeviceModels.Find(DeviceModelFields.DeviceModelID, device.DeviceModelID);
+                            device.DeviceModel = DeviceModels.Find(EntityField.DeviceModel_DeviceModelID, device.DeviceModelID);
                             device.NetAddress = new IPAddress(LongToBackward(i)).ToString();
                             device.DeviceName = MakeUniqueDeviceName(string.Format("{0} ({1})", device.DeviceModel.ModelName, device.NetAddress));
 
@@ -1927,7 +1927,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     {
                         // Names must be unique only among devices of the same device type, and the
                         // device itself is excluded by ID.
-                        foreach (Device device in Devices.Filter(DeviceFields.DeviceName, SelectedDevice.DeviceName))
+                        foreach (Device device in Devices.Filter(EntityField.Device_DeviceName, SelectedDevice.DeviceName))
                         {
                             if (SelectedDevice.DeviceModel != null && device.DeviceModel.DeviceTypeEnum == SelectedDevice.DeviceModel.DeviceTypeEnum && device.ID != SelectedDevice.ID)
                             {
@@ -1961,7 +1961,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         errorList.Add(new ValidationError("ChannelNo", Resources.MsgEmptyChannel));
                     }
                     // A channel already used by a sibling of the same device type is rejected.
-                    if (GetSiblingDevicesOfSameType(SelectedDevice).Find(DeviceFields.ChannelNo, SelectedDevice.ChannelNo) != null)
+                    if (GetSiblingDevicesOfSameType(SelectedDevice).Find(EntityField.Device_ChannelNo, SelectedDevice.ChannelNo) != null)
                     {
                         errorList.Add(new ValidationError("ChannelNo", Resources.MsgAlreadyUseChannel));
                     }
@@ -1975,7 +1975,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // Device codes must be unique across all devices, whatever their type.
             if (!string.IsNullOrEmpty(SelectedDevice.DeviceCode))
             {
-                foreach (Device device in Devices.Filter(DeviceFields.DeviceCode, SelectedDevice.DeviceCode))
+                foreach (Device device in Devices.Filter(EntityField.Device_DeviceCode, SelectedDevice.DeviceCode))
                 {
                     if (device.ID != SelectedDevice.DeviceID)
                     {
@@ -2039,7 +2039,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <returns></returns>
         public CustomGroup GetCustomGroupByID(int id)
         {
-            return CustomGroups.Find(CustomGroupFields.CustomGroupID, id);
+            return CustomGroups.Find(EntityField.CustomGroup_CustomGroupID, id);
         }
         /// <summary>
         /// 获取站点
@@ -2060,7 +2060,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <returns></returns>
         public Site GetSiteByID(int id)
         {
-            return Sites.Find(SiteFields.SiteID, id);
+            return Sites.Find(EntityField.Site_SiteID, id);
         }
         /// <summary>
         /// 通过ID查产品厂家
@@ -2069,7 +2069,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <returns></returns>
         public Manufacturer FindManufacturerByID(int id)
         {
-            return Manufacturers.Find(ManufacturerFields.ManufacturerID, id);
+            return Manufacturers.Find(EntityField.Manufacturer_ManufacturerID, id);
         }
         /// <summary>
         /// 通过名称查产品厂家
@@ -2432,7 +2432,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         void SelectedDevice_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Typing an address rewrites the host in ConfigURL.
-            if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(DeviceFields.NetAddress))
+            if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_NetAddress))
             {
                 UpdateConfigURL(SelectedDevice);
             }

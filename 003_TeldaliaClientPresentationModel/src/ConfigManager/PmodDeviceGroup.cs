@@ -185,8 +185,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             string newDeviceName = string.Empty;
             // Only root devices (ParentDeviceID 0) are checked for name clashes, so a child
             // channel with the same name does not block the source name.
-            SortedBindingList<Device> items = this.DataModel.Devices.Filter(DeviceField.ParentDeviceID, 0);
-            if (items.Find(DeviceField.DeviceName, sourceName) == null)
+            SortedBindingList<Device> items = this.DataModel.Devices.Filter(EntityField.Device_ParentDeviceID, 0);
+            if (items.Find(EntityField.Device_DeviceName, sourceName) == null)
             {
                 return sourceName;
             }
@@ -202,7 +202,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 else
                     appendedTemp = string.Format("({0}{1})", appendString, i);
                 newDeviceName = Device.AppendDeviceName(sourceName, appendedTemp);
-                if (items.Find(DeviceField.DeviceName, newDeviceName) == null)
+                if (items.Find(EntityField.Device_DeviceName, newDeviceName) == null)
                     return newDeviceName;
             }
             // Used only when all 60000 suffixed names are taken; the GUID in "N" format (32 hex
@@ -217,8 +217,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         protected void DeleteServer(Server server, TransactionTask transaction)
         {
-            SortedBindingList<Server> items = this.DataModel.Servers.Filter(ServerField.ServerType, ServerType.EdgeStorageServer);
-            SortedBindingList<Server> activeItems = items.Filter(ServerField.DefunctYN, false);
+            SortedBindingList<Server> items = this.DataModel.Servers.Filter(EntityField.Server_ServerType, ServerType.EdgeStorageServer);
+            SortedBindingList<Server> activeItems = items.Filter(EntityField.Server_Enabled, true);
             int inActiveItemCount = items.Count - activeItems.Count;
             if (server.IsGatewayBRANELOR && inActiveItemCount == 1)
             {
@@ -289,7 +289,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 items.Add(parentID);
             }
-            var childGroups = DataModel.GetEntityList<CustomGroup>().Filter(CustomGroupField.ParentCustomGroupID, parentID);
+            var childGroups = DataModel.GetEntityList<CustomGroup>().Filter(EntityField.CustomGroup_ParentCustomGroupID, parentID);
             foreach (CustomGroup group in childGroups)
             {
                 // Child IDs are appended without the duplicate check used for parentID, so the
@@ -338,7 +338,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                             if (customGroup.ID != parentID && customGroup.ParentCustomGroupID != parentID
                                 && !customGroup.IsChildrenCustomGroup(customGroup, parentID))
                             {
-                                transaction.UpdateEntityField<CustomGroup>(customGroup.ID, CustomGroupField.ParentCustomGroupID,
+                                transaction.UpdateEntityField<CustomGroup>(customGroup.ID, EntityField.CustomGroup_ParentCustomGroupID,
                                     parentID > 0 ? parentID : 0);
                             }
                         }
@@ -377,7 +377,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         {
                             if (device.CustomGroupID != customGroupID)
                             {
-                                transaction.UpdateEntityField<Device>(device.ID, DeviceField.CustomGroupID, customGroupID > 0 ? customGroupID : 0);
+                                transaction.UpdateEntityField<Device>(device.ID, EntityField.Device_CustomGroupID, customGroupID > 0 ? customGroupID : 0);
                             }
                         }
                         transaction.Commit();
@@ -425,14 +425,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                     {
                                         if (!Device.CanDeviceHaveSite(child))
                                         {
-                                            transaction.UpdateEntityField<Device>(child.ID, DeviceField.SiteID,
+                                            transaction.UpdateEntityField<Device>(child.ID, EntityField.Device_SiteID,
                                                 siteID > 0 ? siteID : 0);
                                         }
                                     }
                                 }
 
                                 //update sites of selected device
-                                transaction.UpdateEntityField<Device>(device.ID, DeviceField.SiteID, siteID > 0 ? siteID : 0);
+                                transaction.UpdateEntityField<Device>(device.ID, EntityField.Device_SiteID, siteID > 0 ? siteID : 0);
                             }
                         }
                         transaction.Commit();
@@ -469,7 +469,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         {
                             if (server.SiteID != siteID)
                             {
-                                transaction.UpdateEntityField<Server>(server.ID, ServerField.SiteID, siteID > 0 ? siteID : 0);
+                                transaction.UpdateEntityField<Server>(server.ID, EntityField.Server_SiteID, siteID > 0 ? siteID : 0);
                             }
                         }
                         transaction.Commit();
@@ -507,7 +507,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         {
                             if (site.CustomGroupID != customGroupID)
                             {
-                                transaction.UpdateEntityField<Site>(site.ID, SiteField.CustomGroupID, customGroupID > 0 ? customGroupID : 0);
+                                transaction.UpdateEntityField<Site>(site.ID, EntityField.Site_CustomGroupID, customGroupID > 0 ? customGroupID : 0);
                             }
                         }
                         transaction.Commit();
@@ -545,7 +545,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         {
                             if (customGroup.ParentCustomGroupID != customGroupID)
                             {
-                                transaction.UpdateEntityField<CustomGroup>(customGroup.ID, CustomGroupField.ParentCustomGroupID, customGroupID > 0 ? customGroupID : 0);
+                                transaction.UpdateEntityField<CustomGroup>(customGroup.ID, EntityField.CustomGroup_ParentCustomGroupID, customGroupID > 0 ? customGroupID : 0);
                             }
                         }
                         transaction.Commit();
@@ -586,19 +586,19 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     {
                         // Only failover rows whose Server is the target are loaded, so failovers
                         // on other servers are not deleted.
-                        sSFailovers = DataModel.SSFailovers.Filter(SSFailoverField.Server, serverID);
+                        sSFailovers = DataModel.SSFailovers.Filter(EntityField.SSFailover_StorageServerID, serverID);
                         foreach (Device device in devices)
                         {
                             if (device.IsIPDevice)
                             {
-                                transaction.UpdateEntityField<Device>(device.ID, DeviceField.StorageServerID, serverID);
+                                transaction.UpdateEntityField<Device>(device.ID, EntityField.Device_StorageServerID, serverID);
                                 //update storage server of all children like cameras
                                 foreach (Device childDevice in device.Children)
                                 {
-                                    transaction.UpdateEntityField<Device>(childDevice.ID, DeviceField.StorageServerID, serverID);
+                                    transaction.UpdateEntityField<Device>(childDevice.ID, EntityField.Device_StorageServerID, serverID);
                                 }
                                 //remove failover servers of the device, because single device should belong to 1 server.
-                                foreach (SSFailover failoverServer in sSFailovers.Filter(SSFailoverField.DeviceID, device.ID))
+                                foreach (SSFailover failoverServer in sSFailovers.Filter(EntityField.SSFailover_DeviceID, device.ID))
                                 {
                                     transaction.DeleteEntity<SSFailover>(failoverServer.ID);
                                 }
@@ -677,9 +677,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                             {
                                 foreach (Device child in device.Children)
                                 {
-                                    transaction.UpdateEntityField<Device>(child.ID, DeviceField.InteropServerID, destServer.ID);
+                                    transaction.UpdateEntityField<Device>(child.ID, EntityField.Device_InteropServerID, destServer.ID);
                                 }
-                                transaction.UpdateEntityField<Device>(device.ID, DeviceField.InteropServerID, destServer.ID);
+                                transaction.UpdateEntityField<Device>(device.ID, EntityField.Device_InteropServerID, destServer.ID);
 
                                 // The health-check warning is shown once when any IP device was
                                 // moved and the Triumph licence is missing or does not allow
@@ -721,7 +721,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 try
                 {
-                    Server gBRANELOR = DataModel.Servers.Find(ServerField.ID, branelorID);//get center branelor
+                    Server gBRANELOR = DataModel.Servers.Find(EntityField.Server_ServerID, branelorID);//get center branelor
                     if (gBRANELOR == null)//not correct
                     {
                         throw new Exception("Invalid Parameters");
@@ -730,7 +730,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     TransactionTask transaction = new TransactionTask(DataModel);
                     using (transaction)
                     {
-                        SortedBindingList<Server> branelorList = DataModel.Servers.Filter(ServerField.ServerType, ServerType.EdgeStorageServer);
+                        SortedBindingList<Server> branelorList = DataModel.Servers.Filter(EntityField.Server_ServerType, ServerType.EdgeStorageServer);
 
                         //get previous center branelor and set it as normal branelor
                         foreach (Server branelor in branelorList)
@@ -751,8 +751,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         transaction.UpdateEntity<Server>(gBRANELOR);
 
                         //rearrange priorities
-                        SortedBindingList<Server> activeServers = branelorList.Filter(ServerField.DefunctYN, true).Sort(ServerField.Name);
-                        SortedBindingList<Server> inactiveServers = branelorList.Filter(ServerField.DefunctYN, false).Sort(ServerField.Name);
+                        SortedBindingList<Server> activeServers = branelorList.Filter(EntityField.Server_Enabled, false).Sort(EntityField.Server_HostName);
+                        SortedBindingList<Server> inactiveServers = branelorList.Filter(EntityField.Server_Enabled, true).Sort(EntityField.Server_HostName);
                         DataModel.RearrangeServerPriority(ref activeServers, 257, transaction);
                         DataModel.RearrangeServerPriority(ref inactiveServers, 1, transaction);
 
@@ -814,7 +814,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                         licenseKind = this.DataModel.LicenseManager.GetRequiredRecordLicense(device);
                                     }
                                 }
-                                transaction.UpdateEntityField<Device>(device.ID, DeviceField.Enabled, enable);
+                                transaction.UpdateEntityField<Device>(device.ID, EntityField.Device_Enabled, enable);
                             }
                         }
                         transaction.Commit();
@@ -865,7 +865,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         {
                             if (server.ServerType == ServerType.SecondaryStorageServer)
                             {
-                                transaction.UpdateEntityField<Server>(server.ID, ServerField.Enabled, enable);
+                                transaction.UpdateEntityField<Server>(server.ID, EntityField.Server_Enabled, enable);
                             }
                         }
                         transaction.Commit();
@@ -936,7 +936,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                 // is the root of the copy.
                                 DataModel.AddRelatedEntityForDevice(newDevice, newDevice, transaction);
 
-                                SortedBindingList<Device> relatedChildDevices = DataModel.Devices.Filter(DeviceField.ParentDeviceID, device.ID);
+                                SortedBindingList<Device> relatedChildDevices = DataModel.Devices.Filter(EntityField.Device_ParentDeviceID, device.ID);
                                 foreach (Device childDevice in relatedChildDevices)
                                 {
                                     Device newChildDevice = childDevice.Clone();

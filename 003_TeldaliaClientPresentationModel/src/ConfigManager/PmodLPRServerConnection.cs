@@ -471,10 +471,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 if (string.IsNullOrEmpty(SelectedServer.HostName))
                     validationResult.Add(new ValidationError(SelectedServer.HostName.ToString(), Resources.MsgEmptyHostName));
                 else
-                    if (Servers.Filter(ServerFields.ServerType, ServerType.Proxy)
-                        .Filter(ServerFields.HostName, SelectedServer.HostName).Count() > 1)
+                    if (Servers.Filter(EntityField.Server_ServerType, ServerType.Proxy)
+                        .Filter(EntityField.Server_HostName, SelectedServer.HostName).Count() > 1)
                         validationResult.Add(new ValidationError(
-                            ServerFields.HostName
+                            EntityField.Server_HostName
                             , Resources.MsgAlreadyExistHostName));
             }
             // Validata Host name or IP  
@@ -488,21 +488,21 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 // IP is valid form?
                 else
                     if (SelectedServer.IP.Length > 0 && !NetUtilities.IsIPAddress(SelectedServer.IP))
-                        validationResult.Add(new ValidationError(ServerFields.IP, Resources.MsgInvalidIP));
+                        validationResult.Add(new ValidationError(EntityField.Server_IP, Resources.MsgInvalidIP));
                 // IP Unique check
                 if (SelectedServer.IP != null && SelectedServer.IP.Length > 0)
                     /// filter가 Proxy Home에서만 적용되도록 - ServerType.Home필터 추가
                     /// 와치독,와치캣,GWA4U,X-프로토콜 커넥터서버의 IP는 상관 없도록, 프락시서버(홈)의 IP만 중복 되지 않도록
-                    if (Servers.Filter(ServerFields.ServerType, ServerType.Home)
-                                .Filter(ServerFields.IP, SelectedServer.IP).Count() > 1)
+                    if (Servers.Filter(EntityField.Server_ServerType, ServerType.Home)
+                                .Filter(EntityField.Server_IP, SelectedServer.IP).Count() > 1)
                         validationResult.Add(new ValidationError(
-                            ServerFields.IP, Resources.MsgAlreadyExistIP));
+                            EntityField.Server_IP, Resources.MsgAlreadyExistIP));
             }
 
             // Validate port  
             if (!NetUtilities.IsValidPortAddress(SelectedServer.Port))
                 validationResult.Add(new ValidationError(
-                        ServerFields.Port, Resources.MsgInvalidPort));
+                        EntityField.Server_Port, Resources.MsgInvalidPort));
 
             // All errors are collected first and reported in one OnValidationError call, so the
             // user sees every problem at once.
@@ -544,7 +544,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         public Site GetSiteByID(int id)
         {
-            return Sites.Find(SiteFields.ID, id);
+            return Sites.Find(EntityField.Site_SiteID, id);
         }
 
         #endregion

@@ -149,7 +149,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             switch (nodeType)
             {
                 case TeldaliaNodeType.MapNode:
-                    node = DataModel.Maps.Find(MapField.MapID, id);
+                    node = DataModel.Maps.Find(EntityField.Map_MapID, id);
                     break;
             }
 

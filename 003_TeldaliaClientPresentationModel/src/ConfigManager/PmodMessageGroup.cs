@@ -202,12 +202,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             // Check state comes from the data model's stored assignments, not from the copied
             // list. Roles are listed before users.
-            SortedBindingList<SendGroupAssignment> sendGroups = DataModel.SendGroupAssignments.Filter( SendGroupAssignmentField.ID, msgGroup.ID );
+            SortedBindingList<SendGroupAssignment> sendGroups = DataModel.SendGroupAssignments.Filter( EntityField.SendGroupAssignment_SendGroupAssignmentID, msgGroup.ID );
             this.views = new List<ListCheckItem>();
             foreach (Role r in DataModel.Roles)
             {
                 // Checked when any stored assignment names this role.
-                if( sendGroups.Find(SendGroupAssignmentField.RoleID, r.ID) != null )
+                if( sendGroups.Find(EntityField.SendGroupAssignment_RoleID, r.ID) != null )
                 {
                     views.Add( new ListCheckItem(true, r) );
                 }
@@ -219,7 +219,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             foreach (User u in DataModel.Users)
             {
-                if (sendGroups.Find(SendGroupAssignmentField.UserID, u.ID) != null)
+                if (sendGroups.Find(EntityField.SendGroupAssignment_UserID, u.ID) != null)
                 {
                     views.Add(new ListCheckItem(true, u));
                 }
@@ -424,7 +424,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             // Removes the single entry Find returns. Nothing happens when no copied assignment
             // names this user.
-            SendGroupAssignment sga = customSendGroupAssignments.Find(SendGroupAssignmentField.UserID, userID);
+            SendGroupAssignment sga = customSendGroupAssignments.Find(EntityField.SendGroupAssignment_UserID, userID);
             if (sga == null)
                 return;
 
@@ -433,7 +433,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public void DelRoleFromMessageGroup(int roleID)
         {
-            SendGroupAssignment sga = customSendGroupAssignments.Find(SendGroupAssignmentField.RoleID, roleID);
+            SendGroupAssignment sga = customSendGroupAssignments.Find(EntityField.SendGroupAssignment_RoleID, roleID);
             if (sga == null)
                 return;
 

@@ -491,7 +491,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <returns></returns>
         private RecordingStorage GetRelatedRecordingStorage(string rootPath, StorageServer storageServer)
         {
-            SortedBindingList<RecordingStorage> recordingStorageList = RecordingStorages.Filter(RecordingStorageFields.StorageServerID, storageServer.ID);
+            SortedBindingList<RecordingStorage> recordingStorageList = RecordingStorages.Filter(EntityField.RecordingStorage_StorageServerID, storageServer.ID);
 
             RecordingStorage recordingStorage = null;
 
@@ -511,7 +511,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
             else
             {
-                recordingStorage = recordingStorageList.Find(RecordingStorageFields.RootPath, rootPath);
+                recordingStorage = recordingStorageList.Find(EntityField.RecordingStorage_RootPath, rootPath);
             }
 
             return recordingStorage;
@@ -575,7 +575,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 // drive matches, NetworkDriveID is left unset.
                 recordingStorage.RootPath = "";
 
-                NetworkDrive networkDrive = NetworkDrives.Find(NetworkDriveFields.Caption, volumeInfo.Name);
+                NetworkDrive networkDrive = NetworkDrives.Find(EntityField.NetworkDrive_Description, volumeInfo.Name);
 
                 if (networkDrive != null)
                     recordingStorage.NetworkDriveID = networkDrive.ID;
@@ -627,7 +627,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             if (recordingStorage != null)
             {
 
-                SortedBindingList<RecordingSpace> filteredList = RecordingSpaces.Filter(RecordingSpaceFields.RecordingStorageID, recordingStorage.ID);
+                SortedBindingList<RecordingSpace> filteredList = RecordingSpaces.Filter(EntityField.RecordingSpace_RecordingStorageID, recordingStorage.ID);
 
                 RecordingSpace recordingSpaceItem;
 
@@ -659,7 +659,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
                 // The quotas are ordered by SortOrder, which decides which quota counts as last
                 // when rearranging.
-                customRecordingSpaces.Sort(RecordingSpaceFields.SortOrder, System.ComponentModel.ListSortDirection.Ascending);
+                customRecordingSpaces.Sort(EntityField.RecordingSpace_RecordingSpaceID, System.ComponentModel.ListSortDirection.Ascending);
             }
 
             // The lists are filled with events muted and tracking cleared, so a freshly loaded set
@@ -1105,9 +1105,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
                 foreach (RecordingSpace firstRS in customRecordingSpaces)
                 {
-                    SortedBindingList<RecordingDevice> sortedRDs = RecordingDevices.Filter(RecordingDeviceFields.RecordingSpaceID, firstRS.ID);
+                    SortedBindingList<RecordingDevice> sortedRDs = RecordingDevices.Filter(EntityField.RecordingDevice_RecordingSpaceID, firstRS.ID);
 
-                    if (sortedRDs.Find(RecordingDeviceFields.DeviceID, device.ID) != null)
+                    if (sortedRDs.Find(EntityField.RecordingDevice_DeviceID, device.ID) != null)
                         continue;
                 }
 
@@ -1123,7 +1123,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             // ChildNodes is rebuilt from the edit list, so it holds every device whose
             // RecordingSpaceID matches, not only the devices just added.
-            recordingSpace.ChildNodes = customRecordingDevices.Filter(RecordingDeviceFields.RecordingSpaceID, recordingSpace.ID).ConvertItemType<ITeldaliaTreeNode>();
+            recordingSpace.ChildNodes = customRecordingDevices.Filter(EntityField.RecordingDevice_RecordingSpaceID, recordingSpace.ID).ConvertItemType<ITeldaliaTreeNode>();
 
             return assignedDevices;
         }
@@ -1139,7 +1139,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             customRecordingDevices.Remove(recordingDevice);
 
             // ChildNodes is rebuilt so the tree no longer shows the removed device.
-            recordingSpace.ChildNodes = customRecordingDevices.Filter(RecordingDeviceFields.RecordingSpaceID, recordingSpace.ID).ConvertItemType<ITeldaliaTreeNode>();
+            recordingSpace.ChildNodes = customRecordingDevices.Filter(EntityField.RecordingDevice_RecordingSpaceID, recordingSpace.ID).ConvertItemType<ITeldaliaTreeNode>();
         }
 
         #region Event Handlers
@@ -1168,7 +1168,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // the data as changed.
             if (e.ListChangedType == ListChangedType.ItemChanged &&
                 e.PropertyDescriptor != null &&
-                e.PropertyDescriptor.Name == Utilities.GetPropertyNameFromEntityField(RecordingSpaceFields.RecordingQuota))
+                e.PropertyDescriptor.Name == Utilities.GetPropertyNameFromEntityField(EntityField.RecordingSpace_RecordingQuota))
             {
                 RearrangeRecordingSpaces();
 

@@ -109,7 +109,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             get
             {
                 // Only client-kind users can be offered for membership.
-                return this.DataModel.Users.Filter(UserFieldIndex.KindID, UserKindEnum.Client);
+                return this.DataModel.Users.Filter(EntityField.User_UserKind, UserKindEnum.Client);
             }
         }
 
@@ -140,7 +140,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             this.relatedUserRoles.RaiseListChangedEvents = false;
 
             this.relatedUserRoles.Clear();
-            foreach(UserRole user_role in this.UserRoles.Filter(UserRoleFieldIndex.RoleID, role.ID))
+            foreach(UserRole user_role in this.UserRoles.Filter(EntityField.UserRole_RoleID, role.ID))
             {
                 // Rows are cloned so that membership edits leave the shared UserRoles list
                 // untouched until saved.
@@ -335,7 +335,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             this.SelectedRole.RoleName = this.SelectedRole.RoleName.Trim();
 
             if (string.IsNullOrEmpty(this.SelectedRole.RoleName))
-                errors.Add(new ValidationError(RoleFieldIndex.RoleName, Resources.MsgEmptyRoleName));
+                errors.Add(new ValidationError(EntityField.Role_RoleName, Resources.MsgEmptyRoleName));
             else
             {
                 foreach (Role role in this.DataModel.Roles)
@@ -345,7 +345,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     // error.
                     if (role.ID != this.SelectedRole.ID && string.Equals(role.RoleName, this.SelectedRole.RoleName, StringComparison.OrdinalIgnoreCase))
                     {
-                        errors.Add(new ValidationError(RoleFieldIndex.RoleName, Resources.MsgDuplicateRoleName));
+                        errors.Add(new ValidationError(EntityField.Role_RoleName, Resources.MsgDuplicateRoleName));
                         break;
                     }
                 }
@@ -413,7 +413,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         public void DeleteUserRole(int userID)
         {
             // Removes every row for this user.
-            this.relatedUserRoles.RemoveItems(UserRoleFieldIndex.UserID, userID);
+            this.relatedUserRoles.RemoveItems(EntityField.UserRole_UserID, userID);
         }
 
         #region IDispose
@@ -424,7 +424,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public bool IsMember(User user)
         {
-            return this.relatedUserRoles.Find(UserRoleFieldIndex.UserID, user.ID) != null;
+            return this.relatedUserRoles.Find(EntityField.UserRole_UserID, user.ID) != null;
         }
 
         /// <summary>

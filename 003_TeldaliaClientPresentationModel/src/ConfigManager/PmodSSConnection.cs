@@ -249,7 +249,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             streamingRelayServers.RaiseListChangedEvents = false;
             streamingRelayServers.Clear();
             SortedBindingList<StreamingRelayServer> addedStreamingRelayServers
-                = DataModel.GetEntityList<StreamingRelayServer>().Filter(StreamingRelayServerField.StorageServerID, SelectedStorageServer.ID);
+                = DataModel.GetEntityList<StreamingRelayServer>().Filter(EntityField.StreamingRelayServer_StorageServerID, SelectedStorageServer.ID);
             if (addedStreamingRelayServers != null && addedStreamingRelayServers.Count > 0)
             {
                 foreach (StreamingRelayServer stream in addedStreamingRelayServers)
@@ -470,23 +470,23 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 if (DataModel.LicenseManager.CanMakeEnableSS == false && SelectedServer.Enabled)
                 {
-                    errors.Add(new ValidationError(ServerField.Enabled,
+                    errors.Add(new ValidationError(EntityField.Server_Enabled,
                         Properties.Resources.Error_CannotMakeEnableBecauseOfLicense));
                 }
             }
 
             if (string.IsNullOrEmpty(SelectedStorageServer.Name))
             {
-                errors.Add(new ValidationError(StorageServerField.Name, Properties.Resources.MsgEmptyServerName));
+                errors.Add(new ValidationError(EntityField.StorageServer_Name, Properties.Resources.MsgEmptyServerName));
             }
             else
             {
-                foreach (StorageServer item in StorageServers.Filter(StorageServerField.Name,
+                foreach (StorageServer item in StorageServers.Filter(EntityField.StorageServer_Name,
                     SelectedStorageServer.Name))
                 {
                     if (item.ID != SelectedStorageServer.ID)
                     {
-                        errors.Add(new ValidationError(StorageServerField.Name,
+                        errors.Add(new ValidationError(EntityField.StorageServer_Name,
                             Properties.Resources.MsgDuplicateServerName));
                     }
                 }
@@ -496,7 +496,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 if (string.IsNullOrEmpty(SelectedServer.HostName))
                 {
-                    errors.Add(new ValidationError(ServerField.HostName,
+                    errors.Add(new ValidationError(EntityField.Server_HostName,
                         Properties.Resources.MsgEmptyHostName));
                 }
             }
@@ -504,14 +504,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 if (string.IsNullOrEmpty(SelectedServer.IP))
                 {
-                    errors.Add(new ValidationError(ServerField.IP,
+                    errors.Add(new ValidationError(EntityField.Server_IP,
                         Properties.Resources.MsgEmptyIP));
                 }
 
                 if (!string.IsNullOrEmpty(SelectedServer.IP) &&
                     !NetUtilities.IsIPAddress(SelectedServer.IP))
                 {
-                    errors.Add(new ValidationError(ServerField.IP,
+                    errors.Add(new ValidationError(EntityField.Server_IP,
                         Properties.Resources.MsgInvalidIP));
                 }
             }
@@ -535,7 +535,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         {
                             continue;
                         }
-                        errors.Add(new ValidationError(ServerField.HostName,
+                        errors.Add(new ValidationError(EntityField.Server_HostName,
                             Properties.Resources.MsgAlreadyExistHostName));
                     }
                     else
@@ -544,7 +544,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         {
                             continue;
                         }
-                        errors.Add(new ValidationError(ServerField.IP,
+                        errors.Add(new ValidationError(EntityField.Server_IP,
                             Properties.Resources.MsgAlreadyExistIP));
                     }
                     break;
@@ -553,26 +553,26 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             if (UseStreamingAddress && !NetUtilities.IsIPAddress(SelectedStorageServer.StreamingAddress))
             {
-                errors.Add(new ValidationError(StorageServerField.StreamingAddress,
+                errors.Add(new ValidationError(EntityField.StorageServer_StreamingAddress,
                     Properties.Resources.MsgInvalidStreamingAddress));
             }
             if (!NetUtilities.IsValidPortAddress(SelectedServer.Port))
             {
-                errors.Add(new ValidationError(ServerField.Port, Properties.Resources.MsgInvalidPort));
+                errors.Add(new ValidationError(EntityField.Server_Port, Properties.Resources.MsgInvalidPort));
             }
             if (!NetUtilities.IsValidPortAddress(SelectedStorageServer.TCPLivePort))
             {
-                errors.Add(new ValidationError(StorageServerField.TCPLivePort, Properties.Resources.MsgInvalidPort));
+                errors.Add(new ValidationError(EntityField.StorageServer_TCPLivePort, Properties.Resources.MsgInvalidPort));
             }
             if (!NetUtilities.IsValidPortAddress(SelectedStorageServer.TCPPlaybackPort))
             {
-                errors.Add(new ValidationError(StorageServerField.TCPPlaybackPort, Properties.Resources.MsgInvalidPort));
+                errors.Add(new ValidationError(EntityField.StorageServer_TCPPlaybackPort, Properties.Resources.MsgInvalidPort));
             }
             if (SelectedNodeType == TeldaliaNodeType.Remote)
             {
                 if (SelectedStorageServer.RemoteLogin == null || SelectedStorageServer.RemoteLogin.Length <= 0)
                 {
-                    errors.Add(new ValidationError(StorageServerField.RemoteLogin, "Please enter remote user id."));
+                    errors.Add(new ValidationError(EntityField.StorageServer_RemoteLogin, "Please enter remote user id."));
                 }
             }
 
@@ -625,7 +625,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public Site GetSiteByID(int id)
         {
-            return Sites.Find(SiteField.SiteID, id);
+            return Sites.Find(EntityField.Site_SiteID, id);
         }
 
         private void SelectedServer_PropertyChanged(Object sender, PropertyChangedEventArgs e)

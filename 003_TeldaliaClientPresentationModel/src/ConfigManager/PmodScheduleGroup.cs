@@ -62,7 +62,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             ITeldaliaTreeNode iteldaliaTreeNodeTSchedule = null;
             // Null when no schedule has this ID.
-            iteldaliaTreeNodeTSchedule = this.DataModel.Schedules.Find(ScheduleFieldIndex.ScheduleID, id);
+            iteldaliaTreeNodeTSchedule = this.DataModel.Schedules.Find(EntityField.Schedule_ScheduleID, id);
             return iteldaliaTreeNodeTSchedule;
         }
 

@@ -187,7 +187,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             get
             {
-                return DataModel.CustomGroups.Filter(CustomGroupField.GroupType, CustomGroupType.Sites);
+                return DataModel.CustomGroups.Filter(EntityField.CustomGroup_GroupType, CustomGroupType.Sites);
             }
         }
 
@@ -395,7 +395,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             if (string.IsNullOrEmpty(SelectedSite.Name))
             {
-                errors.Add(new ValidationError(SiteField.Name, Resources.MsgEmptySiteName));
+                errors.Add(new ValidationError(EntityField.Site_Name, Resources.MsgEmptySiteName));
             }
             
             // OnValidationError is raised only when at least one error was found.
@@ -454,7 +454,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             // CustomGroupChanged is raised only for the CustomGroupID property, and before the
             // general data-changed notification.
-            if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(SiteField.CustomGroupID))
+            if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(EntityField.Site_CustomGroupID))
             {
                 OnCustomGroupChanged();
             }

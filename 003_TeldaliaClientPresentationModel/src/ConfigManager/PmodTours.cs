@@ -160,8 +160,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             get
             {
                 return this.SelectedCamera.CameraItems
-                    .Filter(CameraItemField.ItemType, CameraItemType.Preset)
-                    .Sort(CameraItemField.ItemName);
+                    .Filter(EntityField.CameraItem_ItemType, CameraItemType.Preset)
+                    .Sort(EntityField.CameraItem_Name);
             }
         }
 
@@ -334,7 +334,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             customTours = new SortedBindingList<Tour>();
 
-            foreach (Tour tour in this.GetToursFromCamera(camera).Sort(TourField.TourID))
+            foreach (Tour tour in this.GetToursFromCamera(camera).Sort(EntityField.Tour_TourID))
             {
                 // Clones are edited, so the DataModel entities stay untouched until SaveChanges
                 // commits.
@@ -376,7 +376,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             customTours = new SortedBindingList<Tour>();
 
             // Sorted by TourNumber so CreateTour can take the last entry as the highest number.
-            foreach (Tour tour in this.GetToursForType(type, camera).Sort(TourField.TourNumber))
+            foreach (Tour tour in this.GetToursForType(type, camera).Sort(EntityField.Tour_TourNumber))
             {
                 if (type == tour.TourType)
                 {
@@ -687,19 +687,19 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             if ((tourItem.TourName == null)
                 || (tourItem.TourName.Trim() == string.Empty))
             {
-                validationErrors.Add(new ValidationError(TourField.TourName, Teldalia.Client.PresentationModel.Properties.Resources.MsgNameisempty));
+                validationErrors.Add(new ValidationError(EntityField.Tour_TourName, Teldalia.Client.PresentationModel.Properties.Resources.MsgNameisempty));
             }
 
             if (tourItem.TourNumber < 0)
             {
-                validationErrors.Add(new ValidationError(TourField.TourNumber, Teldalia.Client.PresentationModel.Properties.Resources.MsgThenumberisinvalid));
+                validationErrors.Add(new ValidationError(EntityField.Tour_TourNumber, Teldalia.Client.PresentationModel.Properties.Resources.MsgThenumberisinvalid));
             }
              
             // The tour itself is counted once, so two or more matches mean another tour shares its
             // number, e.g. numbers 1, 2, 2 fail both tours numbered 2.
-            if (customTours.Filter(TourField.TourNumber, tourItem.TourNumber).Count >= 2)
+            if (customTours.Filter(EntityField.Tour_TourNumber, tourItem.TourNumber).Count >= 2)
             {
-                validationErrors.Add(new ValidationError(TourField.TourNumber, string.Format(Teldalia.Client.PresentationModel.Properties.Resources.MsgThisnumberisalreadyused, tourItem.TourNumber)));
+                validationErrors.Add(new ValidationError(EntityField.Tour_TourNumber, string.Format(Teldalia.Client.PresentationModel.Properties.Resources.MsgThisnumberisalreadyused, tourItem.TourNumber)));
             }
 
             if (validationErrors.Count > 0)
@@ -731,22 +731,22 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             if ((tourItem.TourName == null)
                 || (tourItem.TourName.Trim() == string.Empty))
             {
-                validationErrors.Add(new ValidationError(TourField.TourName, Teldalia.Client.PresentationModel.Properties.Resources.MsgNameisempty));
+                validationErrors.Add(new ValidationError(EntityField.Tour_TourName, Teldalia.Client.PresentationModel.Properties.Resources.MsgNameisempty));
             }
 
             if (tourItem.TourNumber < 0)
             {
-                validationErrors.Add(new ValidationError(TourField.TourNumber, Teldalia.Client.PresentationModel.Properties.Resources.MsgThenumberisinvalid));
+                validationErrors.Add(new ValidationError(EntityField.Tour_TourNumber, Teldalia.Client.PresentationModel.Properties.Resources.MsgThenumberisinvalid));
             }
 
             // Numbers need only be unique within one tour type, so a Software tour 1 and a Pattern
             // tour 1 both pass.
-            var presetTourList = customTours.Filter(TourField.TourType, tourItem.TourType);
-            presetTourList.Sort(TourField.TourNumber);
+            var presetTourList = customTours.Filter(EntityField.Tour_TourType, tourItem.TourType);
+            presetTourList.Sort(EntityField.Tour_TourNumber);
 
-            if (presetTourList.Filter(TourField.TourNumber, tourItem.TourNumber).Count > 1)
+            if (presetTourList.Filter(EntityField.Tour_TourNumber, tourItem.TourNumber).Count > 1)
             {
-                validationErrors.Add(new ValidationError(TourField.TourNumber, Teldalia.Client.PresentationModel.Properties.Resources.MsgThenumberisinvalid));
+                validationErrors.Add(new ValidationError(EntityField.Tour_TourNumber, Teldalia.Client.PresentationModel.Properties.Resources.MsgThenumberisinvalid));
             }
 
             if (validationErrors.Count > 0)
@@ -806,8 +806,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             SortedBindingList<PresetTour> presetTours = new SortedBindingList<PresetTour>();
             presetTours.AddRange(cameraPresetTours
-                .Filter(PresetTourField.TourID, tour.ID)
-                .Sort(PresetTourField.Sequence));
+                .Filter(EntityField.PresetTour_TourID, tour.ID)
+                .Sort(EntityField.PresetTour_Sequence));
 
             return presetTours;
         }
@@ -1021,7 +1021,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             if (e.ListChangedType == ListChangedType.ItemChanged
                 && e.PropertyDescriptor != null
-                && e.PropertyDescriptor.Name == Utilities.GetPropertyNameFromEntityField(TourField.TourNumber))
+                && e.PropertyDescriptor.Name == Utilities.GetPropertyNameFromEntityField(EntityField.Tour_TourNumber))
             {
                 // A TourNumber of zero or less is reset to 1; the reset raises ItemChanged again,
                 // but the value is then 1, so it stops there.

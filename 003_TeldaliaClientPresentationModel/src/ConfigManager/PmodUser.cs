@@ -301,7 +301,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             relatedUserRoles.RaiseListChangedEvents = false;
 
             relatedUserRoles.Clear();
-            foreach (UserRole item in UserRoles.Filter(UserRoleField.UserID, user.ID))
+            foreach (UserRole item in UserRoles.Filter(EntityField.UserRole_UserID, user.ID))
             {
                 relatedUserRoles.Add(item.Clone());
             }
@@ -558,7 +558,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         public object AddNew(object objParam)
         {
             User tempUser = new User();
-            tempUser.LanguageID = Languages.Find(LanguageField.Culture, GlobalProperties.CurrentLanguageCode).ID;
+            tempUser.LanguageID = Languages.Find(EntityField.Language_CultureName, GlobalProperties.CurrentLanguageCode).ID;
 
             isAddingNew = true;
             MakeRelatedUserRoles(tempUser);
@@ -734,7 +734,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         
         public void DeleteUserRole(int roleID)
         {
-            relatedUserRoles.RemoveItems(UserRoleField.RoleID, roleID);
+            relatedUserRoles.RemoveItems(EntityField.UserRole_RoleID, roleID);
         }
 
         public override void Dispose()
@@ -743,7 +743,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public bool IsMemberOf(Role role)
         {
-            return relatedUserRoles.Find(UserRoleField.RoleID, role.ID) != null;
+            return relatedUserRoles.Find(EntityField.UserRole_RoleID, role.ID) != null;
         }
 
         public bool IsEditableMembership(Role role)
@@ -763,7 +763,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public CustomGroup GetCustomGroupByID(int id)
         {
-            return CustomUserGroups.Find(CustomGroupField.ID, id);
+            return CustomUserGroups.Find(EntityField.CustomGroup_CustomGroupID, id);
         }
 
         public void UpdateCustomCustomGroupView()
@@ -778,7 +778,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private void SelectedUser_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             //clear confirm password only when user click other item, not when fired by add new
-            if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(UserField.Password))
+            if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(EntityField.User_Password))
             {
                 if (!confirmPasswordReseted)
                 {

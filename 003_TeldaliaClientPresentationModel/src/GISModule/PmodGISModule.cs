@@ -142,7 +142,7 @@ namespace Teldalia.Client.PresentationModel.GISModule
         public SortedBindingList<Marker> Markers
         {
             // Filtered view of the camera markers only. Each get builds a new list.
-            get { return this.DataModel.GetEntityList<Marker>().Filter(MarkerField.MarkerType, (int)MarkerType.Camera); }
+            get { return this.DataModel.GetEntityList<Marker>().Filter(EntityField.Marker_MarkerType, (int)MarkerType.Camera); }
         }
         public GISPageMode CurrentPageMode { get; set; }
         /// <summary>

@@ -336,7 +336,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 		{
 			get
 			{
-				return DataModel.Servers.Find(ServerFields.ServerType, ServerType.RecordingServer) != null;
+				return DataModel.Servers.Find(EntityField.Server_ServerType, ServerType.RecordingServer) != null;
 			}
 		}
 
@@ -2292,7 +2292,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 			string loginPw = reqDevice.Password;
 
 			User user = CurrentUser.IsAdministrator ?
-				DataModel.FindEntity<User>(Utilities.GetPropertyNameFromEntityField(UserFields.LoginName), cmsLoginUser) : CurrentUser;
+				DataModel.FindEntity<User>(Utilities.GetPropertyNameFromEntityField(EntityField.User_UserName), cmsLoginUser) : CurrentUser;
 
 			if (user == null) return;
 
@@ -2420,7 +2420,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 				// active.
 				if (failure.Device != null && HaveFailure(failure.Device) && failure.Device.DeviceStatus == DeviceStatusType.Active)
 				{
-					transTask.UpdateEntityField<Device>(failure.DeviceID, DeviceFields.DeviceStatus, DeviceStatusType.HiddenFailure);
+					transTask.UpdateEntityField<Device>(failure.DeviceID, EntityField.Device_DeviceStatus, DeviceStatusType.HiddenFailure);
 				}
 
 				transTask.Commit();
@@ -2450,12 +2450,12 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 				failureCheck.DateTimeAdded = DateTime.UtcNow;
 				transTask.AddEntity<FailureCheck>(failureCheck);
 
-				transTask.UpdateEntityField<Failure>(failure.ID, FailureFields.DateTimeClosed, failureCheck.DateTimeAdded);
+				transTask.UpdateEntityField<Failure>(failure.ID, EntityField.Failure_DateTimeCompleted, failureCheck.DateTimeAdded);
 
 				// A device hidden by confirmation returns to active when its failure is closed.
 				if (failure.Device != null && failure.Device.DeviceStatus == DeviceStatusType.HiddenFailure)
 				{
-					transTask.UpdateEntityField<Device>(failure.DeviceID, DeviceFields.DeviceStatus, DeviceStatusType.Active);
+					transTask.UpdateEntityField<Device>(failure.DeviceID, EntityField.Device_DeviceStatus, DeviceStatusType.Active);
 				}
 
 				transTask.Commit();
@@ -2477,7 +2477,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 		public void UpdateFailureComment(FailureCheck failureCheck, string comment)
 		{
 			if (failureCheck.Notes == comment) return;
-			DataModel.UpdateEntityField<FailureCheck>(failureCheck.ID, FailureCheckFields.Notes, comment);
+			DataModel.UpdateEntityField<FailureCheck>(failureCheck.ID, EntityField.FailureCheck_Notes, comment);
 		}
 
 		public RecordingMethod GetDeviceRecordingMethod(Device device)

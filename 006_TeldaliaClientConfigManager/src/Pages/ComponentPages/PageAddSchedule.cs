@@ -63,7 +63,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			{
 				if (DataModel == null)
 					return new SortedBindingList<Schedule>();
-				return DataModel.Schedules.Filter(ScheduleFields.ScheduleType, ScheduleType.Template);
+				return DataModel.Schedules.Filter(EntityField.Schedule_ScheduleType, ScheduleType.Template);
 			}
 		}
 		#endregion

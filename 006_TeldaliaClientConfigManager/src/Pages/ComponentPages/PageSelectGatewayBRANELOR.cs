@@ -62,7 +62,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private SortedBindingList<Server> MakeBRANELORServers()
         {
             branelorServers = new SortedBindingList<Server>();
-            var gatewayBranelorServers = DataModel.Servers.Filter(ServerField.ServerType, ServerType.BRANELOR);
+            var gatewayBranelorServers = DataModel.Servers.Filter(EntityField.Server_ServerType, ServerType.BRANELOR);
             var branelorList = gatewayBranelorServers.Sort(ServerField.Name);
             foreach (var server in branelorList)
             {
