@@ -26,6 +26,8 @@ namespace Teldalia.Common.Net.FtpClient
 			client.Config.ReadTimeout = timeOutSecond * 1000;
 			client.Config.DataConnectionConnectTimeout = timeOutSecond * 1000;
 			client.Config.DataConnectionReadTimeout = timeOutSecond * 1000;
+			// callers climb back with ChangeDir("..")
+			client.Config.SanitizeTraversal = false;
 		}
 
 		public void SetEncoder(string encodingName)
