@@ -285,7 +285,7 @@ namespace Teldalia.Client.ExportMonitor
                         if (taskItem.ExportOption.GetAllDevices().Count > 0)
                         {
                             Device srcDev = taskItem.ExportOption.GetAllDevices()[0];
-                            using (BRANELORConnection conn = BRANELORConnection.GetBRANELORConnection(Common.Client.ClientApplicationType.BRANELOR, taskItem.ServerAddress, taskItem.ServerPort, taskItem.TaskOwner.UserName, "", taskItem.TaskOwner.Password, false))
+                            using (BRANELORConnection conn = BRANELORConnection.GetBRANELORConnection(Common.Client.ClientApplicationType.ExportMonitor, taskItem.ServerAddress, taskItem.ServerPort, taskItem.TaskOwner.UserName, "", taskItem.TaskOwner.Password, false))
                             {
                                 srcDev = conn.DataService.FindEntityByID<Device>(srcDev.ParentDeviceID);
                                 if (srcDev != null)

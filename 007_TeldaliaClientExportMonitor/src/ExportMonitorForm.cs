@@ -98,9 +98,9 @@ namespace Teldalia.Client.ExportMonitor
             // Designer tabs are cleared so that tabs appear only for owners with tasks.
             this.tabControl.TabPages.Clear();
 
-            this.Icon = SharedResources.SharedResources.ExportMonitor;
+            this.Icon = Teldalia.SharedResources.SharedResources.ExportMonitor;
 
-            notifyIcon1.Icon = SharedResources.SharedResources.ExportMonitor;
+            notifyIcon1.Icon = Teldalia.SharedResources.SharedResources.ExportMonitor;
             // The tray icon is shown from the start so the app stays reachable while the form is
             // hidden.
             notifyIcon1.Visible = true;
@@ -1943,7 +1943,7 @@ namespace Teldalia.Client.ExportMonitor
             this.resourceProvider1.ImageList = null;
             resourceImageItem1.Icon = Teldalia.SharedResources.SharedResources.Download;
             resourceImageItem1.Image = null;
-            resourceImageItem1.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem1.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             this.resourceProvider1.ResourceImages.Add(resourceImageItem1);
             // 
             // resourceProvider2
@@ -1952,19 +1952,19 @@ namespace Teldalia.Client.ExportMonitor
             this.resourceProvider2.ImageList = null;
             resourceImageItem2.Icon = Teldalia.SharedResources.SharedResources.CancelDownload;
             resourceImageItem2.Image = null;
-            resourceImageItem2.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem2.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem3.Icon = Teldalia.SharedResources.SharedResources.OpenFolder;
             resourceImageItem3.Image = null;
-            resourceImageItem3.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem3.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem4.Icon = Teldalia.SharedResources.SharedResources.Remove;
             resourceImageItem4.Image = null;
-            resourceImageItem4.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem4.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem5.Icon = Teldalia.SharedResources.SharedResources.RemoveAll;
             resourceImageItem5.Image = null;
-            resourceImageItem5.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem5.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem6.Icon = Teldalia.SharedResources.SharedResources.Refresh;
             resourceImageItem6.Image = null;
-            resourceImageItem6.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem6.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             this.resourceProvider2.ResourceImages.Add(resourceImageItem2);
             this.resourceProvider2.ResourceImages.Add(resourceImageItem3);
             this.resourceProvider2.ResourceImages.Add(resourceImageItem4);

@@ -457,7 +457,7 @@ namespace Teldalia.Client.ExportMonitor
             try
             {
                 if (branelorConnection == null || branelorConnection.EventReporter == null) return;
-                branelorConnection.EventReporter.ReportEvent(new Teldalia.Common.EventSystem.EventMessage((EventTypeEnum)701, EventSourceType.ClientByHuman, Owner.ID
+                branelorConnection.EventReporter.ReportEvent(new Teldalia.Common.EventSystem.EventMessage((EventTypeEnum)701, EventSourceType.User, Owner.ID
                                                                    , LogDescriptionFormat.DataExported(result.ToString(), DownloadDevices, ExportStartTime, ExportEndTime), string.Empty, null
                                                                    , branelorConnection.GetSession()));
             }
@@ -825,7 +825,7 @@ namespace Teldalia.Client.ExportMonitor
                         e.Result = false;
                         continue;
                     }
-                    downloadStorageServer = DataService.FindEntity<StorageServer>(Utilities.GetPropertyNameFromEntityField(EntityField.ServerID), downloadServer.ID);
+                    downloadStorageServer = DataService.FindEntity<StorageServer>(Utilities.GetPropertyNameFromEntityField(EntityField.StorageServer_ServerID), downloadServer.ID);
                     if (downloadStorageServer == null)
                     {
                         this.WriteLogEntry("serverIndex=" + serverIndex + " / downloadStorageServer == null", LogType.Info);
@@ -933,12 +933,12 @@ namespace Teldalia.Client.ExportMonitor
                                 }
                             }
                         }
-                        Teldalia.Common.Generic.TimeZoneInfo timeZoneInfo = null;
+                        System.TimeZoneInfo timeZoneInfo = null;
                         if (!string.IsNullOrEmpty(siteTimeZone))
                         {
                             try
                             {
-                                timeZoneInfo = Teldalia.Common.Generic.TimeZoneInfo.FindSystemTimeZoneById(siteTimeZone);
+                                timeZoneInfo = System.TimeZoneInfo.FindSystemTimeZoneById(siteTimeZone);
                             }
                             catch { }
                         }

@@ -4,6 +4,7 @@ namespace Teldalia.Common.Data
     public enum NotifyEventType
     {
         Undefined,
-        RequestLogoff
+        RequestLogoff,
+        Peek
     }
 }
