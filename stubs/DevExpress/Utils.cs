@@ -111,7 +111,7 @@ namespace DevExpress.Utils
     }
 
     // A list of images indexed like an ImageList.
-    public class ImageCollection : Component
+    public class ImageCollection : Component, ISupportInitialize
     {
         readonly ImageList list = new ImageList();
         public ImageCollection() { list.ColorDepth = ColorDepth.Depth32Bit; }
@@ -123,6 +123,8 @@ namespace DevExpress.Utils
             set { if (value != null) foreach (Image image in value.Images) list.Images.Add(image); }
         }
         internal ImageList List { get { return list; } }
+        public void BeginInit() { }
+        public void EndInit() { }
 
         // Where a WinForms ImageList is expected (tree, list), the collection's images serve.
         public static implicit operator ImageList(ImageCollection collection) { return collection == null ? null : collection.list; }
