@@ -33,7 +33,6 @@ using System.ServiceModel;
 
 using Teldalia.Client.RemoteClient.HelperClasses;
 using Teldalia.Client.RemoteClient.ClientOptions;
-using Teldalia.Client.RemoteClient.UC;
 
 namespace Teldalia.Client.RemoteClient
 {

@@ -25,14 +25,11 @@ using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Controls.Ribbon;
 using Teldalia.Client.Shared.Controls.Layouts;
 using Teldalia.Client.Shared.Generic;
-using Teldalia.Client.RemoteClient.ContextMenu;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.PresentationModel.RemoteClient;
 
 using Teldalia.SharedResources;
 using Teldalia.Client.LiveViewer;
-using Teldalia.Client.RemoteClient.Controls;
-using Teldalia.Client.RemoteClient.ViewModels;
 using Teldalia.Client.RemoteClient.Properties;
 using DevExpress.XtraBars.Docking;
 

@@ -21,7 +21,6 @@ using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.PresentationModel.Interfaces;
 using Teldalia.Client.Shared.Generic;
 using Teldalia.Client.PresentationModel;
-using Teldalia.Client.RemoteClient.Menus;
 using DevExpress.XtraBars.Ribbon.Helpers.ViewInfo;
 using DevExpress.XtraEditors.ButtonPanel;
 using System.Reflection;

@@ -31,7 +31,6 @@ using Teldalia.Common.VideoSystem;
 using Teldalia.Common;
 using Teldalia.Client.PresentationModel.Recognition;
 using Teldalia.Client.Shared.Types;
-using Teldalia.Client.RemoteClient.Events;
 using Teldalia.Client.PresentationModel.Statistic;
 using DevExpress.XtraLayout;
 using Teldalia.Client.PresentationModel.ViewEvent.Statistic;

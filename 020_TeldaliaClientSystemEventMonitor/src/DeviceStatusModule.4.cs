@@ -19,7 +19,6 @@ using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;
-using Teldalia.Client.SystemEventMonitor.Forms;
 using Teldalia.Client.SystemEventMonitor.Pages;
 using Teldalia.Client.SystemEventMonitor.Properties;
 using Teldalia.Common;

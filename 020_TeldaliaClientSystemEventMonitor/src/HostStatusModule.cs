@@ -20,7 +20,6 @@ using Teldalia.Client.Shared.Pages.Controls;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Common.Generic;
 using Teldalia.Client.Shared;
-using Teldalia.Client.SystemEventMonitor.Elements.CommandHandlers;
 using Teldalia.Client.PresentationModel.SystemEventMonitor.Events;
 using TeldaliaCommon = Teldalia.Common.Generic;
 using DataItems = Teldalia.Common.OperationDataItems;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Teldalia.Client.LiveViewer.Presenters;
 using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.Shared.Presenters;

@@ -8,7 +8,6 @@ using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Docking2010.Themes;
 
 using Teldalia.Client.Shared.Common;
-using Teldalia.Client.LiveViewer.Presenters;
 using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;

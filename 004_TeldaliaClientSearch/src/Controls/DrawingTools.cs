@@ -13,7 +13,6 @@ using Teldalia.Client.Shared.Domain;
 using Teldalia.Client.Shared.Library.Context;
 using Teldalia.Client.Shared.Configuration;
 using Teldalia.Client.Shared.Controls.DrawingControl;
-using Teldalia.Client.Search.Library.SmartSearch;
 using Teldalia.Client.Shared;
 using Microsoft.Win32;
 using Teldalia.Client.Shared.Pages;

@@ -28,7 +28,6 @@ using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.PresentationModel.Reports;
 using Teldalia.Client.PresentationModel.Search;
 using Teldalia.Client.PresentationModel.RemoteClient;
-using Teldalia.Client.Search.UserControls;
 using Teldalia.Client.Shared.Controls.TimeLine;
 
 namespace Teldalia.Client.Search.Pages

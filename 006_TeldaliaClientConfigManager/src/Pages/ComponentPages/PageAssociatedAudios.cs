@@ -17,7 +17,6 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
     using DevExpress.XtraTreeList.Columns;
     using DevExpress.XtraTreeList.Nodes;
 
-    using Teldalia.Client.ConfigManager.Controls.SpeakerPages;
     using Teldalia.Client.ConfigManager.Properties;
     using Teldalia.Client.PresentationModel.ConfigManager;
     using Teldalia.Client.PresentationModel.Shared;

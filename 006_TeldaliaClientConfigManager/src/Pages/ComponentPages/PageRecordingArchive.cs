@@ -8,7 +8,6 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Common.Generic;
-using Teldalia.Client.ConfigManager.Pages.ComponentDialogs;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;

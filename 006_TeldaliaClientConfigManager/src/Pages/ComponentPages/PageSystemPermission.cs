@@ -14,7 +14,6 @@ using Teldalia.Client.Shared.Forms;
 using System.Windows.Forms;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Pages;
-using Teldalia.Client.ConfigManager.Interfaces;
 using Teldalia.Client.ConfigManager.Properties;
 using DevExpress.XtraTab.ViewInfo;
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Teldalia.Client.ConfigManager.Dialogs;
-using Teldalia.Client.ConfigManager.Dialogs.MapSettingDialogs;
 using Teldalia.Client.Gis;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;

@@ -15,7 +15,6 @@ using DevExpress.XtraNavBar;
 using DevExpress.XtraEditors;
 
 using Teldalia.Client.ConfigManager.Pages.ComponentPages;
-using Teldalia.Client.ConfigManager.TeldaliaViewServices;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;

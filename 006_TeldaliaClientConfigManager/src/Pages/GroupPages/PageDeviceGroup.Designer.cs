@@ -8,8 +8,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
-using Teldalia.Client.ConfigManager.Pages.DevicePages;
-using Teldalia.Client.ConfigManager.Pages.SitePages;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Controls.ResourceProvider;

@@ -18,7 +18,6 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraCharts;
-using Teldalia.Client.ConfigManager.Pages.Main.DispatchingRule;
 
 namespace Teldalia.Client.ConfigManager.Pages.PopupPages
 {
