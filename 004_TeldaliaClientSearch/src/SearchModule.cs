@@ -585,7 +585,7 @@ namespace Teldalia.Client.Search
             this.PresentationModel.RibbonStatus.Items[RibbonItemEnum.StatusSearch].IsAllowed = true;
             // The failover history button is shown only when failover settings exist. Motion
             // search requires a license with at least one SS count.
-            this.PresentationModel.RibbonStatus.Items[RibbonItemEnum.DockFailoverHistory].Visible = this.PresentationModel.HasFailoverSettings();
+            this.PresentationModel.RibbonStatus.Items[RibbonItemEnum.CheckItem_FailoverSearch].Visible = this.PresentationModel.HasFailoverSettings();
             this.panSearchPage.Controls.Clear();
 
             if (((ClientModulePresentationBase)this.PresentationModel).DataModel.LicenseManager.CurrentLicense != null)

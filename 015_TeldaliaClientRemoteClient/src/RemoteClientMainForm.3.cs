@@ -392,117 +392,117 @@ namespace Teldalia.Client.RemoteClient
         {
             switch (type)
             {
-                case RibbonItemEnum.Layout:
+                case RibbonItemEnum.SubItem_Layout:
                     return iLayout;
-                case RibbonItemEnum.FullScreen:
+                case RibbonItemEnum.ButtonItem_FullScreen:
                     return iFullScreen;
-                case RibbonItemEnum.AllowStretching:
+                case RibbonItemEnum.CheckItem_Stretching:
                     return iAllowStretching;
-                case RibbonItemEnum.FixedLayout:
+                case RibbonItemEnum.CheckItem_FixedLayout:
                     return iFixedLayout;
-                case RibbonItemEnum.ClearAll:
+                case RibbonItemEnum.ButtonItem_ClearAll:
                     return iClearAll;
-                case RibbonItemEnum.Print:
+                case RibbonItemEnum.ButtonItem_Print:
                     return iPrint;
-                case RibbonItemEnum.ExportImage:
+                case RibbonItemEnum.ButtonItem_ExportImage:
                     return iExportImage;
-                case RibbonItemEnum.ExporViewImage:
+                case RibbonItemEnum.ButtonItem_ExportViewImage:
                     return iExporViewImage;
-                case RibbonItemEnum.ShowLivePTZToolbar:
+                case RibbonItemEnum.ButtonItem_LivePTZ:
                     return iShowLivePTZToolbar;
-                case RibbonItemEnum.ShowLiveHotspotToolbar:
+                case RibbonItemEnum.ButtonItem_Hotspot:
                     return iShowLiveHotspotToolbar;
-                case RibbonItemEnum.Search:
+                case RibbonItemEnum.ButtonItem_Search:
                     return iSearch;
-                case RibbonItemEnum.DVRSearch:
+                case RibbonItemEnum.ButtonItem_DVRSearch:
                     return iDVRSearch;
-                case RibbonItemEnum.ShowLiveSearchToolbar:
+                case RibbonItemEnum.ButtonItem_LiveSearch:
                     return iShowLiveSearchToolbar;
-                case RibbonItemEnum.ShowLiveAlarmToolbar:
+                case RibbonItemEnum.ButtonItem_LiveAlarm:
                     return iShowLiveAlarmToolbar;
-                case RibbonItemEnum.UndockToNewWindow:
+                case RibbonItemEnum.ButtonItem_UndockModule:
                     return iUndockToNewWindow;
-                case RibbonItemEnum.SearchEffects:
+                case RibbonItemEnum.ButtonItem_Effects:
                     return iSearchEffects;
-                case RibbonItemEnum.VideoClip:
+                case RibbonItemEnum.ButtonItem_ExportVideo:
                     return iVideoClip;
-                case RibbonItemEnum.ShowSearchBookmarkToolbar:
+                case RibbonItemEnum.ButtonItem_Bookmark:
                     return iShowSearchBookmarkToolbar;
-                case RibbonItemEnum.Alarms:
+                case RibbonItemEnum.ButtonItem_Alarm:
                     return iAlarms;
-                case RibbonItemEnum.RemoteSetup:
+                case RibbonItemEnum.ButtonItem_RemoteSetup:
                     return iRemoteSetup;
-                case RibbonItemEnum.Map:
+                case RibbonItemEnum.ButtonItem_Map:
                     return iMap;
-                case RibbonItemEnum.YahooMapLock:
+                case RibbonItemEnum.CheckItem_LockYahooMap:
                     return iYahooMapLock;
-                case RibbonItemEnum.LayoutSave:
+                case RibbonItemEnum.ButtonItem_SaveLayout:
                     return iLayoutSave;
-                case RibbonItemEnum.ConfigManager:
+                case RibbonItemEnum.ButtonItem_ConfigManager:
                     return iConfigManager;
-                case RibbonItemEnum.AdminTool:
+                case RibbonItemEnum.ButtonItem_AdminTool:
                     return iAdminTool;
-                case RibbonItemEnum.Recognition:
+                case RibbonItemEnum.ButtonItem_Recognition:
                     return iRecognition;
-                case RibbonItemEnum.MapDivisionViewer:
+                case RibbonItemEnum.ButtonItem_MapDivisionViewer:
                     return iMapDivisionViewer;
-                case RibbonItemEnum.LockTiles:
+                case RibbonItemEnum.CheckItem_LockTile:
                     return iLockTiles;
-                case RibbonItemEnum.VideoDetection:
+                case RibbonItemEnum.ButtonItem_VideoDetection:
                     return iVideoDetection;
-                case RibbonItemEnum.LiveRecognition:
+                case RibbonItemEnum.ButtonItem_LiveRecognition:
                     return iLiveRecognition;
-                case RibbonItemEnum.TrackingAutoMode:
+                case RibbonItemEnum.ButtonItem_AutoTracking:
                     return iTrackingAutoMode;
-                case RibbonItemEnum.TrackingManualMode:
+                case RibbonItemEnum.ButtonItem_ManualTracking:
                     return iTrackingManualMode;
-                case RibbonItemEnum.YahooMapSearch:
+                case RibbonItemEnum.ButtonItem_YahooMapSearch:
                     return iYahooMapSearch;
-                case RibbonItemEnum.VideoExportViewer:
+                case RibbonItemEnum.ButtonItem_Ves:
                     return iVes;
-                case RibbonItemEnum.MoveChannel:
+                case RibbonItemEnum.CheckItem_MoveChannel:
                     return miMoveChannel;
-                case RibbonItemEnum.MoveClick:
+                case RibbonItemEnum.CheckItem_MoveClick:
                     return miMoveClick;
-                case RibbonItemEnum.Recognitions:
+                case RibbonItemEnum.ButtonItem_Recognitions:
                     return iRecognitions;
-                case RibbonItemEnum.DirectLPR:
+                case RibbonItemEnum.ButtonItem_DirectLPR:
                     return miDirectLPR;
-                case RibbonItemEnum.LPRServer:
+                case RibbonItemEnum.ButtonItem_LPRServer:
                     return miLPRServer;
-                case RibbonItemEnum.FaceRecognition:
+                case RibbonItemEnum.ButtonItem_FaceRecognition:
                     return miFaceRecognition;
-                case RibbonItemEnum.LPRTarget:
+                case RibbonItemEnum.CheckItem_LPRTarget:
                     return miLPRTarget;
-                case RibbonItemEnum.Failover:
+                case RibbonItemEnum.CheckItem_FailoverSearch:
                     return iFailoverSearch;
-                case RibbonItemEnum.SystemEventMonitor:
+                case RibbonItemEnum.ButtonItem_SystemEventMonitor:
                      return iSystemEventMonitor;
-                case RibbonItemEnum.AutoRecognitionSetting:
+                case RibbonItemEnum.ButtonItem_AutoRecognitionSetting:
                     return iAutoRecognitionSetting;
-                case RibbonItemEnum.SearchMotion:
+                case RibbonItemEnum.CheckItem_SearchMotion:
                     return iSearchMotion;
-                case RibbonItemEnum.SearchPreview:
+                case RibbonItemEnum.CheckItem_SearchPreview:
                     return iSearchPreview;
-                case RibbonItemEnum.SearchSmart:
+                case RibbonItemEnum.CheckItem_SearchSmart:
                     return iSearchSmart;
-                case RibbonItemEnum.SearchTimeLine:
+                case RibbonItemEnum.CheckItem_SearchTimeLine:
                     return iSearchTimeLine;
-                case RibbonItemEnum.ZoomIn:
+                case RibbonItemEnum.ButtonItem_MapZoomIn:
                     return iZoomIn;
-                case RibbonItemEnum.ZoomOut:
+                case RibbonItemEnum.ButtonItem_MapZoomOut:
                     return iZoomOut;
-                case RibbonItemEnum.FitTheMap:
+                case RibbonItemEnum.ButtonItem_FitTheMap:
                     return iFitTheMap;
-                case RibbonItemEnum.Synchronization:
+                case RibbonItemEnum.ButtonItem_Synchornization:
                     return iSynchronization;
-                case RibbonItemEnum.DefaultStream:
+                case RibbonItemEnum.CheckItem_DefaultStream:
                     return iDefaultStream;
-                case RibbonItemEnum.Stream1:
+                case RibbonItemEnum.CheckItem_Stream1:
                     return iStream1;
-                case RibbonItemEnum.Stream2:
+                case RibbonItemEnum.CheckItem_Stream2:
                     return iStream2;
-                case RibbonItemEnum.AllDefaultStream:
+                case RibbonItemEnum.ButtonItem_AllDefaultStream:
                     return iAllDefaultStream;
 
                 default:
@@ -554,7 +554,7 @@ namespace Teldalia.Client.RemoteClient
 
                     switch (item)
                     {
-                        case RibbonItemEnum.Layout:
+                        case RibbonItemEnum.SubItem_Layout:
                             // The "CurrentLayout" value is cast straight to Layout, so the Layout
                             // entry must carry a Layout under that key. The small icon then copies
                             // the large index so both sizes show the same layout image.
@@ -562,7 +562,7 @@ namespace Teldalia.Client.RemoteClient
                             barItem.ImageIndex = barItem.LargeImageIndex;
                             break;
 
-                        case RibbonItemEnum.YahooMapLock:
+                        case RibbonItemEnum.CheckItem_LockYahooMap:
                             // This continue only skips the rest of the current pass of the for
                             // loop, and nothing follows the switch, so YahooMapLock still gets its
                             // Enabled and Visibility set above.

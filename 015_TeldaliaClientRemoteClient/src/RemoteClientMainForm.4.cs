@@ -85,57 +85,57 @@ namespace Teldalia.Client.RemoteClient
 		{
 			switch (itemType)
 			{
-				case RibbonItemEnum.PrintImage :
+				case RibbonItemEnum.ButtonItem_Print :
 					SetRibbonItemSupperToolTip(iPrint,
 						Properties.Resources.PrintImageToolbar,
-						!ribbonStatus.Items[RibbonItemEnum.PrintImage].IsAllowed ? Properties.Resources.InadequatePermssion :
-						ribbonStatus.Items[RibbonItemEnum.PrintImage].Enabled ? Properties.Resources.PrintImageToolTip : Properties.Resources.UnAssignedDevice);
+						!ribbonStatus.Items[RibbonItemEnum.ButtonItem_Print].IsAllowed ? Properties.Resources.InadequatePermssion :
+						ribbonStatus.Items[RibbonItemEnum.ButtonItem_Print].Enabled ? Properties.Resources.PrintImageToolTip : Properties.Resources.UnAssignedDevice);
 					break;
-				case RibbonItemEnum.ExportImage:
+				case RibbonItemEnum.ButtonItem_ExportImage:
 					SetRibbonItemSupperToolTip(iExportImage,
 						Properties.Resources.ExportImageToolbar,
-						!ribbonStatus.Items[RibbonItemEnum.ExportImage].IsAllowed ? Properties.Resources.InadequatePermssion :
-						ribbonStatus.Items[RibbonItemEnum.ExportImage].Enabled ? Properties.Resources.ExportImageToolTip : Properties.Resources.UnAssignedDevice);
+						!ribbonStatus.Items[RibbonItemEnum.ButtonItem_ExportImage].IsAllowed ? Properties.Resources.InadequatePermssion :
+						ribbonStatus.Items[RibbonItemEnum.ButtonItem_ExportImage].Enabled ? Properties.Resources.ExportImageToolTip : Properties.Resources.UnAssignedDevice);
 					break;
 
-				case RibbonItemEnum.ShowLiveSearch:
+				case RibbonItemEnum.ButtonItem_LiveSearch:
 					SetRibbonItemSupperToolTip(iShowLiveSearchToolbar,
 						Properties.Resources.ShowLiveSearchToolbar,
-						!ribbonStatus.Items[RibbonItemEnum.ShowLiveSearch].IsAllowed ? Properties.Resources.InadequatePermssion : Properties.Resources.LiveSearchToolTip);
+						!ribbonStatus.Items[RibbonItemEnum.ButtonItem_LiveSearch].IsAllowed ? Properties.Resources.InadequatePermssion : Properties.Resources.LiveSearchToolTip);
 					break;
-				case RibbonItemEnum.ShowAlarmViewer:
+				case RibbonItemEnum.ButtonItem_LiveAlarm:
 					SetRibbonItemSupperToolTip(iShowLiveAlarmToolbar,
 						Properties.Resources.ShowLiveAlarmToolbar,
-						!ribbonStatus.Items[RibbonItemEnum.ShowAlarmViewer].IsAllowed ? Properties.Resources.InadequatePermssion : Properties.Resources.LiveAlarmToolTip);
+						!ribbonStatus.Items[RibbonItemEnum.ButtonItem_LiveAlarm].IsAllowed ? Properties.Resources.InadequatePermssion : Properties.Resources.LiveAlarmToolTip);
 					break;
-				case RibbonItemEnum.ShowHotspot:
+				case RibbonItemEnum.ButtonItem_Hotspot:
 					SetRibbonItemSupperToolTip(iShowLiveHotspotToolbar,
 						Properties.Resources.ShowHotspotToolbar,
-						!ribbonStatus.Items[RibbonItemEnum.ShowHotspot].IsAllowed ? Properties.Resources.InadequatePermssion :
-						ribbonStatus.Items[RibbonItemEnum.ShowHotspot].Enabled ? Properties.Resources.LiveHotspotToolTip : Properties.Resources.UnAssignedDevice);
+						!ribbonStatus.Items[RibbonItemEnum.ButtonItem_Hotspot].IsAllowed ? Properties.Resources.InadequatePermssion :
+						ribbonStatus.Items[RibbonItemEnum.ButtonItem_Hotspot].Enabled ? Properties.Resources.LiveHotspotToolTip : Properties.Resources.UnAssignedDevice);
 					break;
-				case RibbonItemEnum.VideoClip:
+				case RibbonItemEnum.ButtonItem_ExportVideo:
 					SetRibbonItemSupperToolTip(iVideoClip,
 						Properties.Resources.VideoClipToolbar,
-						!ribbonStatus.Items[RibbonItemEnum.VideoClip].IsAllowed ? Properties.Resources.InadequatePermssion :
-						ribbonStatus.Items[RibbonItemEnum.VideoClip].Enabled ? Properties.Resources.VideoClipToolTip : Properties.Resources.UnAssignedDevice);
+						!ribbonStatus.Items[RibbonItemEnum.ButtonItem_ExportVideo].IsAllowed ? Properties.Resources.InadequatePermssion :
+						ribbonStatus.Items[RibbonItemEnum.ButtonItem_ExportVideo].Enabled ? Properties.Resources.VideoClipToolTip : Properties.Resources.UnAssignedDevice);
 					break;
-				case RibbonItemEnum.LayoutSave :
+				case RibbonItemEnum.ButtonItem_SaveLayout :
 					SetRibbonItemSupperToolTip(iLayoutSave,
 						Properties.Resources.LayoutSaveToolbar,
-						!ribbonStatus.Items[RibbonItemEnum.LayoutSave].IsAllowed ? Properties.Resources.InadequatePermssion : Properties.Resources.LayoutSaveToolTip);
+						!ribbonStatus.Items[RibbonItemEnum.ButtonItem_SaveLayout].IsAllowed ? Properties.Resources.InadequatePermssion : Properties.Resources.LayoutSaveToolTip);
 					break;
-				case RibbonItemEnum.ShowPTZ:
+				case RibbonItemEnum.ButtonItem_LivePTZ:
 					SetRibbonItemSupperToolTip(iShowLivePTZToolbar,
 						Properties.Resources.ShowLivePTZToolbar,
-						!ribbonStatus.Items[RibbonItemEnum.ShowPTZ].IsAllowed ? Properties.Resources.InadequatePermssion :
-						ribbonStatus.Items[RibbonItemEnum.ShowPTZ].Enabled ? Properties.Resources.LivePTZToolTip : Properties.Resources.UnAssignedDevice);
+						!ribbonStatus.Items[RibbonItemEnum.ButtonItem_LivePTZ].IsAllowed ? Properties.Resources.InadequatePermssion :
+						ribbonStatus.Items[RibbonItemEnum.ButtonItem_LivePTZ].Enabled ? Properties.Resources.LivePTZToolTip : Properties.Resources.UnAssignedDevice);
 					break;
 
-				case RibbonItemEnum.Layout :
+				case RibbonItemEnum.SubItem_Layout :
 					SetRibbonItemSupperToolTip(iLayout,
 						Properties.Resources.LayoutToolbar,
-						!ribbonStatus.Items[RibbonItemEnum.Layout].IsAllowed ? Properties.Resources.InadequatePermssion : Properties.Resources.LayoutToolTip);
+						!ribbonStatus.Items[RibbonItemEnum.SubItem_Layout].IsAllowed ? Properties.Resources.InadequatePermssion : Properties.Resources.LayoutToolTip);
 					break;
 			}
 		}
@@ -191,36 +191,36 @@ namespace Teldalia.Client.RemoteClient
                 bool permission = false;
                 if (HaveSearchMoudle)
                 {
-                    ribStatus.Items[RibbonItemEnum.ShowSearch].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.Search);
-                    ribStatus.Items[RibbonItemEnum.ShowSearch].Visible = permission;
-                    ribStatus.Items[RibbonItemEnum.ShowLiveSearch].IsAllowed = permission;
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_Search].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.Search);
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_Search].Visible = permission;
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_LiveSearch].IsAllowed = permission;
                 }
 
                 if (HaveAlarmManagerMoudle)
                 {
-                    ribStatus.Items[RibbonItemEnum.ShowAlarmManager].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.AlarmManager);
-                    ribStatus.Items[RibbonItemEnum.ShowAlarmManager].Visible = permission;
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_Alarm].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.AlarmManager);
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_Alarm].Visible = permission;
                 }
-                // ShowAlarmViewer is gated on the AlarmManager permission whether or not that
+                // ButtonItem_LiveAlarm is gated on the AlarmManager permission whether or not that
                 // module is present, so the alarm viewer can be allowed without the manager.
-                ribStatus.Items[RibbonItemEnum.ShowAlarmViewer].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.AlarmManager);
+                ribStatus.Items[RibbonItemEnum.ButtonItem_LiveAlarm].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.AlarmManager);
 
                 if (this.HaveMapMoudle)
                 {
-                    ribStatus.Items[RibbonItemEnum.ShowMap].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.Map);
-                    ribStatus.Items[RibbonItemEnum.ShowMap].Visible = permission;
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_Map].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.Map);
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_Map].Visible = permission;
                 }
 
                 if (this.HaveRecognitionMoudle)
                 {
-                    ribStatus.Items[RibbonItemEnum.ShowRecognition].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.Recognition);
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_Recognition].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.Recognition);
                     // The recognition items need both the permission and the settings flags.
                     // IsAllowed can be true while the button stays hidden.
-                    ribStatus.Items[RibbonItemEnum.ShowRecognition].Visible = permission && PresentationModel.SystemSettings.UsePlatesRecognition;
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_Recognition].Visible = permission && PresentationModel.SystemSettings.UsePlatesRecognition;
                     ribStatus.Items[RibbonItemEnum.PlatePushMode].Visible = permission && PresentationModel.SystemSettings.UsePlatesRecognition &&
                         (PresentationModel.DataModel.UserSettings as RemoteClientSettings).UseRecognitionInLiveViewer;
                     ribStatus.Items[RibbonItemEnum.PlateRecognition].Visible = permission && (PresentationModel.DataModel.UserSettings as RemoteClientSettings).UseLPRServerInLiveViewer;
-                    ribStatus.Items[RibbonItemEnum.FaceRecognition].Visible = permission && (PresentationModel.DataModel.UserSettings as RemoteClientSettings).UseFaceRecognitionServerInLiveViewer;
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_FaceRecognition].Visible = permission && (PresentationModel.DataModel.UserSettings as RemoteClientSettings).UseFaceRecognitionServerInLiveViewer;
                 }
 
                 ribStatus.Items[RibbonItemEnum.AirSyncUpload].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.UploadToAirSync);
@@ -232,8 +232,8 @@ namespace Teldalia.Client.RemoteClient
 
                 // Saving and choosing layouts both require ManageUsers, not a layout-specific
                 // permission.
-                ribStatus.Items[RibbonItemEnum.LayoutSave].IsAllowed = Connection.User.HasSystemPermission(PermissionsEnum.ManageUsers);
-                ribStatus.Items[RibbonItemEnum.Layout].IsAllowed = Connection.User.HasSystemPermission(PermissionsEnum.ManageUsers);
+                ribStatus.Items[RibbonItemEnum.ButtonItem_SaveLayout].IsAllowed = Connection.User.HasSystemPermission(PermissionsEnum.ManageUsers);
+                ribStatus.Items[RibbonItemEnum.SubItem_Layout].IsAllowed = Connection.User.HasSystemPermission(PermissionsEnum.ManageUsers);
                 ribStatus.Items[RibbonItemEnum.AutoDetection].Visible = PresentationModel.SystemSettings.UseAutoDetectionMove;
 
                 ribStatus.Items[RibbonItemEnum.ShowMobileVideo].Visible = false; // UI精简，隐藏手机模式按钮
@@ -242,7 +242,7 @@ namespace Teldalia.Client.RemoteClient
                 // recognition is visible. This must run after the recognition block above, because
                 // it reads the Visible values that block set. If that block is skipped, it reads
                 // whatever values the status already held.
-                if (!ribStatus.Items[RibbonItemEnum.PlatePushMode].Visible && !ribStatus.Items[RibbonItemEnum.PlateRecognition].Visible && !ribStatus.Items[RibbonItemEnum.FaceRecognition].Visible)
+                if (!ribStatus.Items[RibbonItemEnum.PlatePushMode].Visible && !ribStatus.Items[RibbonItemEnum.PlateRecognition].Visible && !ribStatus.Items[RibbonItemEnum.ButtonItem_FaceRecognition].Visible)
                 {
                     ribStatus.Items[RibbonItemEnum.RecognitionService].Visible = false;
                 }
@@ -265,8 +265,8 @@ namespace Teldalia.Client.RemoteClient
                 if (HaveDVRSearchMoudle)
                 {
 
-                    ribStatus.Items[RibbonItemEnum.ShowDVRSearch].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.Search);
-                    ribStatus.Items[RibbonItemEnum.ShowDVRSearch].Visible = permission;
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_DVRSearch].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.Search);
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_DVRSearch].Visible = permission;
                 }
 
             }
