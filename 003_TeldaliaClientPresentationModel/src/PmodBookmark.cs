@@ -8,7 +8,6 @@ using Teldalia.Common.Generic;
 using Teldalia.Common.Data;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.EventHandlers;
-using Teldalia.Client.Shared.Utilities;
 using Teldalia.Client.Shared.TreeNodes;
 using Teldalia.Client.Shared.Interfaces.PresentationModel;
 
@@ -384,12 +383,12 @@ namespace Teldalia.Client.PresentationModel
 
         #region Add New
 
-		public object AddNew(DateTime startedTime, DateTime endedTime, Shared.Controls.DisplayControl.IDisplayControl displayControl)
+		public object AddNew(DateTime startedTime, DateTime endedTime, Client.Shared.Controls.DisplayControl.IDisplayControl displayControl)
 		{
 			SelectedViewLayout = new ViewLayout();
             SelectedViewLayout.LayoutID = displayControl.Layout.ID;
 
-			foreach (Shared.Controls.DisplayControl.TileBinding binding in displayControl.TileBindings)
+			foreach (Client.Shared.Controls.DisplayControl.TileBinding binding in displayControl.TileBindings)
 			{
 				// Tiles with no assignment or with camera ID 0 are skipped, so only tiles showing
 				// a camera are saved.
@@ -412,7 +411,7 @@ namespace Teldalia.Client.PresentationModel
 		{
 			SelectedViewLayout = new ViewLayout();
 			// One tile at (1,1) on page 0, in the layout whose Columns is 1.
-			SelectedViewLayout.LayoutID = Layouts.Find(LayoutFields.Columns, 1).ID;
+			SelectedViewLayout.LayoutID = Layouts.Find(EntityField.Layout_BaseSize, 1).ID;
 
 			TileAssignment tileAssignment = new TileAssignment();
 			tileAssignment.LocationX = 1;
@@ -584,8 +583,8 @@ namespace Teldalia.Client.PresentationModel
 
             GroupNode bookmarkByDayNode = null;
 
-            SortedBindingList<Bookmark> descSortedList = Bookmarks.Filter(BookmarkFields.UserId, CurrentUser.ID)
-                .Sort(BookmarkFields.StartTime, System.ComponentModel.ListSortDirection.Ascending);
+            SortedBindingList<Bookmark> descSortedList = Bookmarks.Filter(EntityField.Bookmark_UserID, CurrentUser.ID)
+                .Sort(EntityField.Bookmark_StartTime, System.ComponentModel.ListSortDirection.Ascending);
 
             personalBookmarks = new SortedBindingList<ITeldaliaTreeNode>();
 
@@ -637,7 +636,7 @@ namespace Teldalia.Client.PresentationModel
 
             GroupNode bookmarkByDayNode = null;
 
-            SortedBindingList<Bookmark> ascSortedList = Bookmarks.Sort(BookmarkFields.StartTime, System.ComponentModel.ListSortDirection.Ascending);
+            SortedBindingList<Bookmark> ascSortedList = Bookmarks.Sort(EntityField.Bookmark_StartTime, System.ComponentModel.ListSortDirection.Ascending);
 
             allBookmarks = new SortedBindingList<ITeldaliaTreeNode>();
 
@@ -702,11 +701,11 @@ namespace Teldalia.Client.PresentationModel
 
         private void selectedBookmark_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(BookmarkFields.StartTime))
+            if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(EntityField.Bookmark_StartTime))
             {
                 OnBookmarkStartTimeChanged();
             }
-            else if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(BookmarkFields.EndTime))
+            else if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(EntityField.Bookmark_EndTime))
             {
                 OnBookmarkEndTimeChanged();
             }
