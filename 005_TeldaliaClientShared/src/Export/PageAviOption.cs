@@ -21,8 +21,8 @@ namespace Teldalia.Client.Shared.Export
         {
             lblCodec.Text = "Codec";
             lblQuality.Text = Properties.Resources.ExportQuality;
-            spinQuality.Minimum = 0;
-            spinQuality.Maximum = 100;
+            spinQuality.Properties.MinValue = 0;
+            spinQuality.Properties.MaxValue = 100;
             foreach (string name in codecList.Keys)
                 cmbCodec.Items.Add(name);
 
