@@ -7,7 +7,6 @@ namespace DevExpress.Tutorials { internal class NamespaceMarker { } }
 namespace DevExpress.Utils.Controls { internal class NamespaceMarker { } }
 namespace DevExpress.Utils.Localization { internal class NamespaceMarker { } }
 namespace DevExpress.Utils.Paint { internal class NamespaceMarker { } }
-namespace DevExpress.Utils.Win { internal class NamespaceMarker { } }
 namespace DevExpress.XtraBars.Docking2010 { internal class NamespaceMarker { } }
 namespace DevExpress.XtraBars.Docking2010.Themes { internal class NamespaceMarker { } }
 namespace DevExpress.XtraBars.Docking2010.Views { internal class NamespaceMarker { } }
@@ -16,7 +15,6 @@ namespace DevExpress.XtraBars.Ribbon.Helpers.ViewInfo { internal class Namespace
 namespace DevExpress.XtraCharts.Native { internal class NamespaceMarker { } }
 namespace DevExpress.XtraEditors.ButtonPanel { internal class NamespaceMarker { } }
 namespace DevExpress.XtraEditors.Container { internal class NamespaceMarker { } }
-namespace DevExpress.XtraEditors.Popup { internal class NamespaceMarker { } }
 namespace DevExpress.XtraGrid.Views.Layout { internal class NamespaceMarker { } }
 namespace DevExpress.XtraNavBar.Painter { internal class NamespaceMarker { } }
 namespace DevExpress.XtraPrintingLinks { internal class NamespaceMarker { } }

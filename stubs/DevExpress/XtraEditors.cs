@@ -874,10 +874,47 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    // A date editor over the WinForms DateTimePicker.
-    public class DateEdit : DateTimePicker
+    // A date editor over the WinForms DateTimePicker; ShowPopup drops down the stand-in's own calendar,
+    // whose day cells DrawItem may draw.
+    public class DateEdit : DateTimePicker, DevExpress.Utils.Win.IPopupControl
     {
         readonly RepositoryItemDateEdit properties = new RepositoryItemDateEdit();
+        DevExpress.XtraEditors.Popup.PopupDateEditForm popup;
+
+        public event DevExpress.XtraEditors.Calendar.CustomDrawDayNumberCellEventHandler DrawItem;
+        public event CloseUpEventHandler CloseUp;
+        public event ClosedEventHandler Closed;
+
+        public bool IsPopupOpen { get { return popup != null && popup.Visible; } }
+        Form DevExpress.Utils.Win.IPopupControl.PopupWindow { get { return popup; } }
+
+        public void ShowPopup()
+        {
+            if (popup == null) popup = new DevExpress.XtraEditors.Popup.VistaPopupDateEditForm(this);
+            popup.Calendar.ShowMonthOf(DateTime);
+            Point offset = properties.PopupOffset;
+            popup.Location = PointToScreen(new Point(offset.X, Height + offset.Y));
+            popup.Show(FindForm());
+        }
+
+        internal void RaiseDrawItem(DevExpress.XtraEditors.Calendar.CustomDrawDayNumberCellEventArgs e)
+        {
+            if (DrawItem != null) DrawItem(this, e);
+        }
+
+        // A picked day closes the calendar normally; the editor takes the day unless CloseUp refuses it.
+        internal void ClosePopup(DateTime date) { EndPopup(PopupCloseMode.Normal, date.Date + DateTime.TimeOfDay); }
+        internal void CancelPopup() { EndPopup(PopupCloseMode.Cancel, DateTime); }
+
+        void EndPopup(PopupCloseMode mode, DateTime value)
+        {
+            popup.Hide();
+            CloseUpEventArgs e = new CloseUpEventArgs(value);
+            e.CloseMode = mode;
+            if (CloseUp != null) CloseUp(this, e);
+            if (mode == PopupCloseMode.Normal && e.AcceptValue) EditValue = e.Value;
+            if (Closed != null) Closed(this, new ClosedEventArgs(mode));
+        }
 
         public DateEdit() { properties.Owner = this; Format = DateTimePickerFormat.Short; }
 
