@@ -44,6 +44,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         readonly List<object> deniedFocusNodes = new List<object>();
         readonly ImageList nodeImages = new ImageList();
         readonly ImageList stateImages = new ImageList();
+        readonly Dictionary<ConnectionStatus, Image> statusImages = new Dictionary<ConnectionStatus, Image>();
         IList treeData;
         string filterText;
         int reloadLocks;
@@ -409,6 +410,29 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
                     node.StateImageKey = KeyOf(stateImages, state.Image);
                 }
             }
+        }
+
+        /// <summary>
+        /// The state image of a node's connection status: a dot, green when OK, red when
+        /// disconnected, orange on a problem, grey while connecting (one image per status).
+        /// </summary>
+        public Image GetNodeStateImage(ITeldaliaTreeNode node, ConnectionStatus status)
+        {
+            Image image;
+            if (!statusImages.TryGetValue(status, out image))
+            {
+                Color color = status == ConnectionStatus.OK ? Color.LimeGreen : status == ConnectionStatus.Disconnected ? Color.Red
+                    : status == ConnectionStatus.Problem ? Color.Orange : Color.Gray;
+                Bitmap bitmap = new Bitmap(16, 16);
+                using (Graphics g = Graphics.FromImage(bitmap))
+                using (Brush brush = new SolidBrush(color))
+                {
+                    g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                    g.FillEllipse(brush, 4, 4, 8, 8);
+                }
+                statusImages.Add(status, image = bitmap);
+            }
+            return image;
         }
 
         static string KeyOf(ImageList list, Image image)
