@@ -27,6 +27,7 @@ namespace Teldalia.Common.Actions
             SmartPolice,
             Server,
             LPRServer,
+            Partner,
         }
 
         /// <summary>

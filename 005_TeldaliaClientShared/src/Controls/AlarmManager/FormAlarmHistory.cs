@@ -198,7 +198,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager
                             {
                                 commandTypeName = Properties.Resources.UnsolveAlarm;
                             }
-                            else if (action.CommandType == ActionAssignAlarm.SendCommandType.Ignore)
+                            else if (action.CommandType == ActionAssignAlarm.SendCommandType.IgnoreAlarm)
                             {
                                 commandTypeName = Properties.Resources.IgnoreAlarm;
                             }
@@ -257,11 +257,11 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager
             IClientDataService data = _connection.Data;
             EntityFilterCriteria[] filters =
                 new EntityFilterCriteria[] {
-                    new EntityFilterCriteria(EntityField.EventLogID, eventLogID)
+                    new EntityFilterCriteria(EntityField.ActionLog_EventLogID, eventLogID)
                 };
             // Fetches every action log entry tied to this event log ID.
             SortedBindingList<ActionLog> actionLogs =
-                _connection.Data.GetFilteredEntityList<ActionLog>(filters);
+                _connection.Data.GetFilteredEntityList<ActionLog>(filters, null, null);
 
             return actionLogs;
         }

@@ -131,7 +131,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.RecordFields
 
         public TeldaliaNodeType GetNodeType()
         {
-            return TeldaliaNodeType.Empty_Empty;
+            return TeldaliaNodeType.Undefined;
         }
 
         public TeldaliaNodeType GetImageType()

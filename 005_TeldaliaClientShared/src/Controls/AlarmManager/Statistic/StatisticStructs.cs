@@ -157,10 +157,10 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
                VAFire++;
             else if (alarmType == EventTypeEnum.SensorAck)
                SensorAck++;
-            else if (alarmType == EventTypeEnum.VALineCounterA)
+            else if (alarmType == EventTypeEnum.VALineCounterDirectionIN)
                 VALineCounterA++;
 
-            else if (alarmType == EventTypeEnum.VALineCounterB)
+            else if (alarmType == EventTypeEnum.VALineCounterDirectionOUT)
                 VALineCounterB++;
 
             else if (alarmType == EventTypeEnum.VAFalling)
