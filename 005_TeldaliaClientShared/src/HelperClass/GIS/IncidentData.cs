@@ -76,7 +76,7 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
                 {
                     _alarmType = IncidentDataAlarmType.UploadStreamStart;
                 }
-                else if (imspRequestSmartAlarm.CommandType == IMSPRequestSmartAlarm.RequestCommandType.SearchVideo)
+                else if (imspRequestSmartAlarm.CommandType == IMSPRequestSmartAlarm.RequestCommandType.RequestSearchVideo)
                 {
                     _alarmType = IncidentDataAlarmType.RequestSearchVideo;
                 }
@@ -108,13 +108,13 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
             }
             else
             {
-                if (actionAssignAlarm.CommandType == ActionAssignAlarm.SendCommandType.Command)
+                if (actionAssignAlarm.CommandType == ActionAssignAlarm.SendCommandType.AssignAlarm)
                 {
-                    if (eventInstance.EventType == EventType.EventCarsStop)
+                    if (eventInstance.EventType == EventTypeEnum.LPRDetection)
                     {
                         _alarmType = IncidentDataAlarmType.AssignLPRServer;
                     }
-                    else if (eventInstance.EventType == EventType.EventWaterLevel) //Water Level
+                    else if (eventInstance.EventType == EventTypeEnum.WaterLevel) //Water Level
                     {
                         _alarmType = IncidentDataAlarmType.WaterLevel;
                     }
@@ -125,13 +125,13 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
                     _device = eventInstance.Device;
                     _updateDeviceTime = DateTime.Now;
                 }
-                else if (actionAssignAlarm.CommandType == ActionAssignAlarm.SendCommandType.CompleteFromStop || actionAssignAlarm.CommandType == ActionAssignAlarm.SendCommandType.CompleteFromClose)
+                else if (actionAssignAlarm.CommandType == ActionAssignAlarm.SendCommandType.ResolveAlarm || actionAssignAlarm.CommandType == ActionAssignAlarm.SendCommandType.SolveWithoutAssign)
                 {
-                    if (actionAssignAlarm.FromUser.UserType == ActionAssignAlarm.ActionAssignUserType.Mobile)
+                    if (actionAssignAlarm.FromUser.UserType == ActionAssignAlarm.ActionAssignUserType.SmartPolice)
                     {
                         _alarmType = IncidentDataAlarmType.CompleteAlarmFromMobile;
                     }
-                    else if (actionAssignAlarm.FromUser.UserType == ActionAssignAlarm.ActionAssignUserType.Client)
+                    else if (actionAssignAlarm.FromUser.UserType == ActionAssignAlarm.ActionAssignUserType.RemoteClient)
                     {
                         _alarmType = IncidentDataAlarmType.CompleteAlarmFromClient;
                     }
