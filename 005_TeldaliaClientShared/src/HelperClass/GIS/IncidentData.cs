@@ -110,7 +110,7 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
             {
                 if (actionAssignAlarm.CommandType == ActionAssignAlarm.SendCommandType.AssignAlarm)
                 {
-                    if (eventInstance.EventType == EventTypeEnum.LPRDetection)
+                    if (eventInstance.EventType == EventTypeEnum.LPRServerDetected)
                     {
                         _alarmType = IncidentDataAlarmType.AssignLPRServer;
                     }
@@ -125,7 +125,7 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
                     _device = eventInstance.Device;
                     _updateDeviceTime = DateTime.Now;
                 }
-                else if (actionAssignAlarm.CommandType == ActionAssignAlarm.SendCommandType.ResolveAlarm || actionAssignAlarm.CommandType == ActionAssignAlarm.SendCommandType.SolveWithoutAssign)
+                else if (actionAssignAlarm.CommandType == ActionAssignAlarm.SendCommandType.SolveWithAssign || actionAssignAlarm.CommandType == ActionAssignAlarm.SendCommandType.SolveWithoutAssign)
                 {
                     if (actionAssignAlarm.FromUser.UserType == ActionAssignAlarm.ActionAssignUserType.SmartPolice)
                     {
