@@ -12,6 +12,24 @@ namespace Teldalia.Client.Shared.Forms
         /// A Windows Forms timer ticks on the UI thread, so OnTimer can change Opacity directly.
         /// </summary>
         private Timer timer = new Timer();
+        /// <summary>
+        /// The exclusive forms now shown (HaveVisibleForm); an exclusive form joins it while it is
+        /// shown.
+        /// </summary>
+        private static readonly System.Collections.Generic.List<CircleLoadingForm> exclusiveForms = new System.Collections.Generic.List<CircleLoadingForm>();
+        private readonly bool exclusive;
+
+        public CircleLoadingForm(bool exclusive) : this()
+        {
+            this.exclusive = exclusive;
+        }
+
+        public static bool HaveVisibleForm()
+        {
+            lock (exclusiveForms)
+                return exclusiveForms.Exists(f => f.Visible);
+        }
+
         public CircleLoadingForm()
         {
             InitializeComponent();
@@ -113,11 +131,13 @@ namespace Teldalia.Client.Shared.Forms
             // Opacity after closing begins.
             this.loadingCircle1.Active = true;
             this.timer.Start();
+            if (exclusive) lock (exclusiveForms) exclusiveForms.Add(this);
         }
 
         private void CircleLoadingForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             this.timer.Stop();
+            lock (exclusiveForms) exclusiveForms.Remove(this);
         }
     }
 }

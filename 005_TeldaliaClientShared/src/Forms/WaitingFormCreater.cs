@@ -338,7 +338,7 @@ namespace Teldalia.Client.Shared.Forms
                 case WaitingFormStyle.Progress:
                     return WaitingForm.HaveVisibleForm();
                 case WaitingFormStyle.Circle:
-                    return CircleWaitingForm.HaveVisibleForm();
+                    return CircleLoadingForm.HaveVisibleForm();
                 default:
                     break;
             }
@@ -382,7 +382,7 @@ namespace Teldalia.Client.Shared.Forms
                     waitingForm = progressWaitingForm;
                     break;
                 case WaitingFormStyle.Circle:
-                    waitingForm = new CircleWaitingForm(exclusive) { Title = caption, Contents = contents };
+                    waitingForm = new CircleLoadingForm(exclusive) { Title = caption, Contents = contents };
                     break;
                 default:
                     break;
