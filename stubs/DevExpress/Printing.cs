@@ -145,12 +145,30 @@ namespace DevExpress.XtraPrinting
     }
 
     // A printable document: CreateDocument has the link draw each area into the printing system.
+    // The left, center and right texts of a page header or footer.
+    public class PageHeaderArea
+    {
+        public System.Collections.Specialized.StringCollection Content { get; } = new System.Collections.Specialized.StringCollection();
+    }
+
+    public class PageHeaderFooter
+    {
+        public PageHeaderArea Header { get; } = new PageHeaderArea();
+        public PageHeaderArea Footer { get; } = new PageHeaderArea();
+    }
+
     public class Link : Component
     {
         public Link() { }
         public Link(PrintingSystem printingSystem) { PrintingSystem = printingSystem; }
 
         public PrintingSystem PrintingSystem { get; set; }
+
+        // The texts of the page header and footer (a PageHeaderFooter).
+        public object PageHeaderFooter { get; set; } = new PageHeaderFooter();
+
+        // Hands the link's page settings to its printing system; the stand-in's link has none.
+        protected void UpdatePageSettings() { }
 
         public void CreateDocument() { CreateDocument(PrintingSystem ?? (PrintingSystem = new PrintingSystem())); }
 
