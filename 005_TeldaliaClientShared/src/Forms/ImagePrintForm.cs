@@ -115,7 +115,7 @@ namespace Teldalia.Client.Shared.Forms
 			// The permission check runs only when a device is set; the title-only LoadData
 			// overload leaves the device null, so those prints skip it.
 			if (this.selectedDevice != null
-				&& !this.branelorConnect.User.HasDevicePermission(PermissionsEnum.Print, this.selectedDevice.DeviceID))
+				&& !this.branelorConnect.User.HasDevicePermission(PermissionsEnum.Device_PrintImages, this.selectedDevice.DeviceID))
 			{
 				ErrorForm form = new ErrorForm(Resources.PermissionProblem, Resources.PrintImagePermissionDeny);
 
