@@ -286,16 +286,16 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             CustomRefreshDataSource(true);
         }
 
-        public bool FocusNodeByData(object data)
+        public TreeListNode FocusNodeByData(object data)
         {
             foreach (TreeListNode node in EveryNode(Nodes))
                 if (Equals(GetDataRecordByNode(node), data))
                 {
                     FocusedNode = node;
                     node.EnsureVisible();
-                    return true;
+                    return node;
                 }
-            return false;
+            return null;
         }
 
         /// <summary>
