@@ -597,7 +597,7 @@ namespace Teldalia.Client.PresentationModel
             {
                 if (bookmarkByDayNode == null)
                 {
-                    bookmarkByDayNode = new GroupNode(b.LocalStartTime.ToShortDateString(), TeldaliaNodeType.CommonGroup);
+                    bookmarkByDayNode = new GroupNode(b.LocalStartTime.ToShortDateString(), TeldaliaNodeType.BookmarkGroup);
                     bookmarkByDayNode.ChildNodes = new SortedBindingList<ITeldaliaTreeNode>() { b };
                 }
                 else
@@ -607,7 +607,7 @@ namespace Teldalia.Client.PresentationModel
                     {
                         personalBookmarks.Add(bookmarkByDayNode);
 
-                        bookmarkByDayNode = new GroupNode(b.LocalStartTime.ToShortDateString(), TeldaliaNodeType.CommonGroup);
+                        bookmarkByDayNode = new GroupNode(b.LocalStartTime.ToShortDateString(), TeldaliaNodeType.BookmarkGroup);
                         bookmarkByDayNode.ChildNodes = new SortedBindingList<ITeldaliaTreeNode>() { b };
                     }
                     else
@@ -650,7 +650,7 @@ namespace Teldalia.Client.PresentationModel
                 {
                     if (bookmarkByDayNode == null)
                     {
-                        bookmarkByDayNode = new GroupNode(b.LocalStartTime.ToShortDateString(), TeldaliaNodeType.CommonGroup);
+                        bookmarkByDayNode = new GroupNode(b.LocalStartTime.ToShortDateString(), TeldaliaNodeType.BookmarkGroup);
                         bookmarkByDayNode.ChildNodes = new SortedBindingList<ITeldaliaTreeNode>() { b };
                     }
                     else
@@ -660,7 +660,7 @@ namespace Teldalia.Client.PresentationModel
                         {
                             allBookmarks.Add(bookmarkByDayNode);
 
-                            bookmarkByDayNode = new GroupNode(b.LocalStartTime.ToShortDateString(), TeldaliaNodeType.CommonGroup);
+                            bookmarkByDayNode = new GroupNode(b.LocalStartTime.ToShortDateString(), TeldaliaNodeType.BookmarkGroup);
                             bookmarkByDayNode.ChildNodes = new SortedBindingList<ITeldaliaTreeNode>() { b };
                         }
                         else

@@ -85,7 +85,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 SortedBindingList<CustomGroup> customGroups = new SortedBindingList<CustomGroup>();
                 foreach (var userGroup in DataModel.CustomGroups)
                 {
-                    if (userGroup.GroupType == CustomGroupType.User)
+                    if (userGroup.GroupType == CustomGroupType.UserGroup)
                     {
                         customGroups.Add(userGroup);
                     }
@@ -133,7 +133,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             _customCustomGroupView.Clear();
 
-            var oRootNode = new GroupNode(Resources.Role, TeldaliaNodeType.s_Root);
+            var oRootNode = new GroupNode(Resources.Role, TeldaliaNodeType.RoleGroup);
             _customCustomGroupView.Add(oRootNode);
             // The root node always comes first. Only top-level user groups follow, sorted by
             // DisplayText.
@@ -179,7 +179,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public void Load()
         {
-            Load(TeldaliaNodeType.s_None);
+            Load(TeldaliaNodeType.Undefined);
         }
 
         public void Load(object objEntity)

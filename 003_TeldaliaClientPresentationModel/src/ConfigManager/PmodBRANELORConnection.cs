@@ -169,7 +169,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             foreach (Site baseSite in Sites)
             {   
-                if ((baseSite.CustomGroup == null) || (baseSite.CustomGroup.GroupType != CustomGroupType.RepeaterSites))
+                if ((baseSite.CustomGroup == null) || (baseSite.CustomGroup.GroupType != CustomGroupType.SiteGroup))
                 {
                     customSites.Add(baseSite);
                 }
@@ -272,7 +272,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             isAddingNew = true;
 
             newServer.Enabled = true;
-            newServer.ServerType = ServerType.MCServer;
+            newServer.ServerType = ServerType.MediaControlServer;
             newServer.Port = Convert.ToInt32(8738);
             newServer.FailoverCheckDuration = 1;
 
@@ -304,7 +304,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     // The first BRANELOR server saved while no BRANELOR server is marked as gateway becomes
                     // the gateway. Its priority comes from GetNextBRANELORPriority(true); every other
                     // server uses GetNextBRANELORPriority(false).
-                    SortedBindingList<Server> serverList = this.Servers.Filter(EntityField.Server_ServerType, ServerType.MCServer);
+                    SortedBindingList<Server> serverList = this.Servers.Filter(EntityField.Server_ServerType, ServerType.MediaControlServer);
                     Server gatewayServer = serverList.Find(EntityField.Server_IsGatewayBRANELOR, true);
                     if (gatewayServer == null)
                     {
@@ -395,7 +395,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 foreach (Server server in Servers)
                 {
-                    if (server.ServerType != ServerType.MCServer || server.ID == SelectedServer.ID)
+                    if (server.ServerType != ServerType.MediaControlServer || server.ID == SelectedServer.ID)
                     {
                         continue;
                     }

@@ -116,7 +116,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             copiedBRANELORServers = new SortedBindingList<Server>();
             copiedBRANELORServers.DataStore = DataModel;
-            foreach (Server obj in DataModel.Servers.Filter(EntityField.Server_ServerType, ServerType.BRANELOR).Sort(EntityField.Server_Priority))
+            foreach (Server obj in DataModel.Servers.Filter(EntityField.Server_ServerType, ServerType.MediaControlServer).Sort(EntityField.Server_Priority))
             {
                 copiedBRANELORServers.Add(obj.Clone());
             }
@@ -316,8 +316,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             // Passed by ref, so the call may replace gwServers and notGWServers. The two lists get
             // different type arguments.
-            DataModel.RearrangeServerPriority(ref gwServers, (int)ServerType.BRANELOR | 0x100);
-            DataModel.RearrangeServerPriority(ref notGWServers, (int)ServerType.BRANELOR);
+            DataModel.RearrangeServerPriority(ref gwServers, (int)ServerType.MediaControlServer | 0x100);
+            DataModel.RearrangeServerPriority(ref notGWServers, (int)ServerType.MediaControlServer);
         }
         #endregion public_methods_for_branelor_priority
 

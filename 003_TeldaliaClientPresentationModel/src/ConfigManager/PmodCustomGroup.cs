@@ -147,7 +147,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 				{
 					// The group being edited is left out so it cannot be offered as its own
 					// parent.
-					if (cg.GroupType == CustomGroupType.Site && cg.ID != SelectedCustomGroup.ID)
+					if (cg.GroupType == CustomGroupType.SiteGroup && cg.ID != SelectedCustomGroup.ID)
 					{
 						siteGroups.Add(cg);
 					}
@@ -166,7 +166,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 				foreach (CustomGroup cg in CustomGroups)
 				{
 					// Everything that is not a Site group, so Folder groups appear here too.
-					if (cg.GroupType != CustomGroupType.Site && cg.ID != SelectedCustomGroup.ID)
+					if (cg.GroupType != CustomGroupType.SiteGroup && cg.ID != SelectedCustomGroup.ID)
 					{
 						groups.Add(cg);
 					}
@@ -188,7 +188,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 				gView.Add(unassinged);
 
 				SortedBindingList<CustomGroup> docs = null; ;
-				if (SelectedCustomGroup.GroupType == CustomGroupType.Site)
+				if (SelectedCustomGroup.GroupType == CustomGroupType.SiteGroup)
 				{
 					// Only top-level groups are offered, and only those of the same kind as the
 					// group being edited.
@@ -337,12 +337,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 				cg.ParentCustomGroupID = info.ParentGroup.CustomGroupID;
 			}
 			
-			if( info.TeldaliaNodeType == TeldaliaNodeType.SiteCustomGroup )
-				cg.GroupType = CustomGroupType.Site;
+			if( info.TeldaliaNodeType == TeldaliaNodeType.SiteGroup )
+				cg.GroupType = CustomGroupType.SiteGroup;
 			else if (info.TeldaliaNodeType == TeldaliaNodeType.SearchFolderCustomGroup )
-				cg.GroupType = CustomGroupType.Folder;
+				cg.GroupType = CustomGroupType.CustomGroup;
 			else
-				cg.GroupType = CustomGroupType.Normal;
+				cg.GroupType = CustomGroupType.CustomGroup;
 			
 			isAddingNew = true;
 
@@ -426,7 +426,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 			if (string.IsNullOrEmpty(SelectedCustomGroup.Name))
 			{
 				// Every type other than Normal, Folder included, gets the site-group message.
-				if (SelectedCustomGroup.GroupType == CustomGroupType.Normal)
+				if (SelectedCustomGroup.GroupType == CustomGroupType.CustomGroup)
 					errors.Add(new ValidationError("Name", Properties.Resources.MsgEmptyCustomGroupName));
 				else
 					errors.Add(new ValidationError("Name", Properties.Resources.MsgEmptySiteGroupName));

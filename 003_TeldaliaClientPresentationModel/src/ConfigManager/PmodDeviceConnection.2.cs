@@ -90,7 +90,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 get
                 {
                     // Only an Unknown node type is rejected; no other argument is checked.
-                    if (_nodeType == TeldaliaNodeType.Unknown)
+                    if (_nodeType == TeldaliaNodeType.Undefined)
                     {
                         return false;
                     }

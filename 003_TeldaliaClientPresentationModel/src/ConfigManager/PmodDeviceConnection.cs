@@ -343,7 +343,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             get
             {
-                return (SelectedNodeType == TeldaliaNodeType.InteropServerDevice);
+                return (SelectedNodeType == TeldaliaNodeType.InteropServer);
             }
         }
 
@@ -517,7 +517,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 // Only camera services and relays may have a custom group here, a different rule
                 // from SupportCustomGroup.
-                if ((SelectedNodeType != TeldaliaNodeType.CameraServiceDevice) && (SelectedNodeType != TeldaliaNodeType.RelayDevice))
+                if ((SelectedNodeType != TeldaliaNodeType.AnalogCamera) && (SelectedNodeType != TeldaliaNodeType.Relay))
                 {
                     return false;
                 }
@@ -617,11 +617,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 switch (DataModel.SystemSettings.General_CustomGroupUsage)
                 {
                     case CustomGroupUsageType.Hide:
-                        return selectedNodeType == TeldaliaNodeType.CameraDevice;
+                        return selectedNodeType == TeldaliaNodeType.IPCamera;
                     case CustomGroupUsageType.CameraAndVP:
-                        return selectedNodeType == TeldaliaNodeType.CameraDevice
+                        return selectedNodeType == TeldaliaNodeType.IPCamera
                                || selectedNodeType == TeldaliaNodeType.MetaDevice
-                               || selectedNodeType == TeldaliaNodeType.InteropServerDevice;
+                               || selectedNodeType == TeldaliaNodeType.InteropServer;
                     default:
                         return true;
                 }
@@ -693,17 +693,17 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // entity.
             switch (selectedNodeType)
             {
-                case TeldaliaNodeType.CameraDevice:
-                case TeldaliaNodeType.CameraServiceDevice:
+                case TeldaliaNodeType.IPCamera:
+                case TeldaliaNodeType.AnalogCamera:
                     return device.Camera;
-                case TeldaliaNodeType.SensorDevice:
+                case TeldaliaNodeType.Sensor:
                     return device.Sensor;
-                case TeldaliaNodeType.RelayDevice:
+                case TeldaliaNodeType.Relay:
                     return device.Relay;
-                case TeldaliaNodeType.AudioInDevice:
-                case TeldaliaNodeType.AudioOutDevice:
+                case TeldaliaNodeType.AudioIn:
+                case TeldaliaNodeType.AudioOut:
                     return device.Audio;
-                case TeldaliaNodeType.InteropServerDevice:
+                case TeldaliaNodeType.InteropServer:
                     return null;
                 case TeldaliaNodeType.UnknownOnvifDevice:
                     return null;
@@ -868,7 +868,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             customInteropServers.Clear();
             // Only interop servers are offered.
-            customInteropServers.AddRange(this.Servers.Filter("ServerType", ServerType.Interop));
+            customInteropServers.AddRange(this.Servers.Filter("ServerType", ServerType.InteropServer));
         }
 
         protected override void InitPmod()
@@ -891,37 +891,37 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
             switch (deviceNodeType)
             {
-                case TeldaliaNodeType.CameraServiceDevice:
+                case TeldaliaNodeType.AnalogCamera:
                     if (device.ParentDevice.NetworkDeviceModel != null)
                     {
                         maxCount = device.ParentDevice.NetworkDeviceModel.MaxCameraCount;
                     }
                     break;
-                case TeldaliaNodeType.AudioInDevice:
+                case TeldaliaNodeType.AudioIn:
                     if (device.ParentDevice.NetworkDeviceModel != null)
                     {
                         maxCount = device.ParentDevice.NetworkDeviceModel.MaxAudioInCount;
                     }
                     break;
-                case TeldaliaNodeType.AudioOutDevice:
+                case TeldaliaNodeType.AudioOut:
                     if (device.ParentDevice.NetworkDeviceModel != null)
                     {
                         maxCount = device.ParentDevice.NetworkDeviceModel.MaxAudioOutCount;
                     }
                     break;
-                case TeldaliaNodeType.SensorDevice:
+                case TeldaliaNodeType.Sensor:
                     if (device.ParentDevice.NetworkDeviceModel != null)
                     {
                         maxCount = device.ParentDevice.NetworkDeviceModel.MaxSensorCount;
                     }
                     break;
-                case TeldaliaNodeType.RelayDevice:
+                case TeldaliaNodeType.Relay:
                     if (device.ParentDevice.NetworkDeviceModel != null)
                     {
                         maxCount = device.ParentDevice.NetworkDeviceModel.MaxRelayCount;
                     }
                     break;
-                case TeldaliaNodeType.TrackingGroupDevice:
+                case TeldaliaNodeType.TrackingGroup:
                     if (device.ParentDevice.MetadataDeviceModel != null)
                     {
                         maxCount = device.ParentDevice.MetadataDeviceModel.TrackingModelSetting.MaxTrackingGroupCount;
@@ -938,24 +938,24 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             TeldaliaBase relatedEntity = null;
             switch (selectedNodeType)
             {
-                case TeldaliaNodeType.CameraDevice:
-                case TeldaliaNodeType.CameraServiceDevice:
+                case TeldaliaNodeType.IPCamera:
+                case TeldaliaNodeType.AnalogCamera:
                     Camera camera = new Camera();
                     camera.Device = device;
                     camera.LoadDefaultDatas();
                     relatedEntity = camera;
                     break;
-                case TeldaliaNodeType.SensorDevice:
+                case TeldaliaNodeType.Sensor:
                     relatedEntity = new Sensor() { Device = device, SensorIgnoreSeconds = DefaultSensorIgnoreSeconds };
                     break;
-                case TeldaliaNodeType.RelayDevice:
+                case TeldaliaNodeType.Relay:
                     relatedEntity = new Relay() { Device = device };
                     break;
-                case TeldaliaNodeType.AudioInDevice:
-                case TeldaliaNodeType.AudioOutDevice:
+                case TeldaliaNodeType.AudioIn:
+                case TeldaliaNodeType.AudioOut:
                     relatedEntity = new Audio() { Device = device };
                     break;
-                case TeldaliaNodeType.InteropServerDevice:
+                case TeldaliaNodeType.InteropServer:
                     //there is no other related entity need to be created
                     break;
                 case TeldaliaNodeType.UnknownOnvifDevice:
@@ -1295,7 +1295,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 case TeldaliaNodeType.MetaDevice:
                     result = result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Metadata);
                     break;
-                case TeldaliaNodeType.CameraDevice:
+                case TeldaliaNodeType.IPCamera:
                     if (manufacturer.Name == "Movable Device")
                     {
                         result.AddList(result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.GenericMovableDevice));
@@ -1309,19 +1309,19 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         result.AddList(result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.MultiSensorCameraService));
                     }
                     break;
-                case TeldaliaNodeType.SensorDevice:
+                case TeldaliaNodeType.Sensor:
                     result = result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Sensor);
                     break;
-                case TeldaliaNodeType.AudioInDevice:
+                case TeldaliaNodeType.AudioIn:
                     result = result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.AudioIn);
                     break;
-                case TeldaliaNodeType.AudioOutDevice:
+                case TeldaliaNodeType.AudioOut:
                     result = result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.AudioOut);
                     break;
-                case TeldaliaNodeType.RelayDevice:
+                case TeldaliaNodeType.Relay:
                     result = result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Relay);
                     break;
-                case TeldaliaNodeType.InteropServerDevice:
+                case TeldaliaNodeType.InteropServer:
                     result = result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Transcoder);
                     break;
             }
@@ -1349,7 +1349,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <returns></returns>
         public bool IsInitialized()
         {
-            if (SelectedNodeType == TeldaliaNodeType.Unknown)
+            if (SelectedNodeType == TeldaliaNodeType.Undefined)
             {
                 return false;
             }
@@ -1468,22 +1468,22 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 DeviceModel dm = null;
                 switch (SelectedNodeType)
                 {
-                    case TeldaliaNodeType.CameraServiceDevice:
+                    case TeldaliaNodeType.AnalogCamera:
                         dm = deviceModelList.Find(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Camera);
                         break;
-                    case TeldaliaNodeType.AudioInDevice:
+                    case TeldaliaNodeType.AudioIn:
                         dm = deviceModelList.Find(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.AudioIn);
                         break;
-                    case TeldaliaNodeType.AudioOutDevice:
+                    case TeldaliaNodeType.AudioOut:
                         dm = deviceModelList.Find(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.AudioOut);
                         break;
-                    case TeldaliaNodeType.SensorDevice:
+                    case TeldaliaNodeType.Sensor:
                         dm = deviceModelList.Find(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Sensor);
                         break;
-                    case TeldaliaNodeType.RelayDevice:
+                    case TeldaliaNodeType.Relay:
                         dm = deviceModelList.Find(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Relay);
                         break;
-                    case TeldaliaNodeType.TrackingGroupDevice:
+                    case TeldaliaNodeType.TrackingGroup:
                         dm = deviceModelList.Find(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.TrackingGroup);
                         break;
                 }
@@ -1507,10 +1507,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 // server, and the licence cannot enable another camera.
                 switch (parms.Server.ServerType)
                 {
-                    case ServerType.Storage:
+                    case ServerType.StorageServer:
                         device.StorageServerID = parms.Server.StorageServer.ID;
                         break;
-                    case ServerType.Interop: //interop server
+                    case ServerType.InteropServer: //interop server
                         device.InteropServerID = parms.Server.ID;
                         break;
                     default:
@@ -1518,7 +1518,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 }
             }
             //Camera that has storage server is disable
-            device.Enabled = device.StorageServerID <= 0 || (SelectedNodeType != TeldaliaNodeType.CameraDevice && SelectedNodeType != TeldaliaNodeType.CameraServiceDevice) || DataModel.LicenseManager.CanMakeEnableCamera;
+            device.Enabled = device.StorageServerID <= 0 || (SelectedNodeType != TeldaliaNodeType.IPCamera && SelectedNodeType != TeldaliaNodeType.AnalogCamera) || DataModel.LicenseManager.CanMakeEnableCamera;
 
             // An explicit custom group or site overrides what was set above, including a site
             // inherited from the parent.
@@ -1674,7 +1674,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 if ((SystemSettings.Config_ShowInteropServers == false) && ( SystemSettings.HealthCheck_UseDeviceHealthCheck == true ))
                 {
                     //只有一个服务器应用在硬件设备健康检查管理中
-                    var iss = DataModel.GetEntityList<Server>().Find(EntityField.Server_ServerType, ServerType.Interop);
+                    var iss = DataModel.GetEntityList<Server>().Find(EntityField.Server_ServerType, ServerType.InteropServer);
 
                     if (iss != null)
                     {
@@ -1873,8 +1873,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             SelectedDevice.IP = SelectedDevice.NetAddress.Trim();
             SelectedDevice.ConfigURL = SelectedDevice.ConfigURL.Trim();
 
-            if (SelectedNodeType == TeldaliaNodeType.CameraDevice
-                || SelectedNodeType == TeldaliaNodeType.CameraServiceDevice)
+            if (SelectedNodeType == TeldaliaNodeType.IPCamera
+                || SelectedNodeType == TeldaliaNodeType.AnalogCamera)
             {
                 // The licence check applies when adding, or when the stored device was disabled.
                 // An already enabled camera is not checked again.
@@ -1891,10 +1891,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
 
             //其它类型还验证设备厂商
-            if (SelectedNodeType != TeldaliaNodeType.AudioInDevice 
-                && SelectedNodeType != TeldaliaNodeType.AudioOutDevice
-                && SelectedNodeType != TeldaliaNodeType.SensorDevice 
-                && SelectedNodeType != TeldaliaNodeType.RelayDevice)
+            if (SelectedNodeType != TeldaliaNodeType.AudioIn 
+                && SelectedNodeType != TeldaliaNodeType.AudioOut
+                && SelectedNodeType != TeldaliaNodeType.Sensor 
+                && SelectedNodeType != TeldaliaNodeType.Relay)
             {
                 // Audio, sensor and relay devices need no manufacturer or model.
                 if (selectedManufactuer == null || selectedDeviceModel == null)
@@ -1904,8 +1904,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
             switch (SelectedNodeType)
             {
-                case TeldaliaNodeType.CameraDevice:
-                case TeldaliaNodeType.InteropServerDevice:
+                case TeldaliaNodeType.IPCamera:
+                case TeldaliaNodeType.InteropServer:
                 case TeldaliaNodeType.MetaDevice:
                 case TeldaliaNodeType.UnknownOnvifDevice:
                     // In range mode the address and the name come from the range, so they are not
@@ -1949,12 +1949,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     }
 
                     break;
-                case TeldaliaNodeType.CameraServiceDevice:
-                case TeldaliaNodeType.TrackingGroupDevice:
-                case TeldaliaNodeType.SensorDevice:
-                case TeldaliaNodeType.AudioInDevice:
-                case TeldaliaNodeType.AudioOutDevice:
-                case TeldaliaNodeType.RelayDevice:
+                case TeldaliaNodeType.AnalogCamera:
+                case TeldaliaNodeType.TrackingGroup:
+                case TeldaliaNodeType.Sensor:
+                case TeldaliaNodeType.AudioIn:
+                case TeldaliaNodeType.AudioOut:
+                case TeldaliaNodeType.Relay:
                     // ChannelNo 0 means no channel has been chosen.
                     if (SelectedDevice.ChannelNo == 0)
                     {
@@ -2175,13 +2175,13 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 switch (deviceModel.DeviceTypeEnum)
                 {
                     case DeviceTypeEnum.Transcoder:
-                        SelectedNodeType = TeldaliaNodeType.InteropServerDevice;
+                        SelectedNodeType = TeldaliaNodeType.InteropServer;
                         break;
                     case DeviceTypeEnum.Metadata:
                         SelectedNodeType = TeldaliaNodeType.MetaDevice;
                         break;
                     case DeviceTypeEnum.Camera:
-                        SelectedNodeType = TeldaliaNodeType.CameraDevice;
+                        SelectedNodeType = TeldaliaNodeType.IPCamera;
                         break;
                 }
 

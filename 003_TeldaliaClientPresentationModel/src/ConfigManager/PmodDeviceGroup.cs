@@ -155,22 +155,22 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             viewTypes.Clear();
             if (this.DataModel.SystemSettings.General_IsPackageType)
             {
-                viewTypes.Add(new GenericListItem(Resources.DeviceView, TeldaliaViewType.DeviceCategoryView));
-                viewTypes.Add(new GenericListItem(Resources.ControlServerView, TeldaliaViewType.MSCView));
+                viewTypes.Add(new GenericListItem(Resources.DeviceView, TeldaliaViewType.DeviceModelView));
+                viewTypes.Add(new GenericListItem(Resources.ControlServerView, TeldaliaViewType.ControlServerView));
                 if (this.DataModel.SystemSettings.General_UseInteropServer
                     && this.DataModel.SystemSettings.Config_ShowInteropServers)
                 {
                     viewTypes.Add(new GenericListItem(Resources.InteropServerView, TeldaliaViewType.InteropServerView));
                 }
-                viewTypes.Add(new GenericListItem(Resources.CustomGroupViewWithDevices, TeldaliaViewType.CustomGroupDeviceView));
-                viewTypes.Add(new GenericListItem(OEMResourcesEx.GetString("Sites", Resources.SiteViewWithDevices), TeldaliaViewType.SiteDeviceView));
+                viewTypes.Add(new GenericListItem(Resources.CustomGroupViewWithDevices, TeldaliaViewType.SystemCustomGroupView));
+                viewTypes.Add(new GenericListItem(OEMResourcesEx.GetString("Sites", Resources.SiteViewWithDevices), TeldaliaViewType.SystemSiteView));
             }
             else
             {
                 viewTypes.Add(new GenericListItem(Resources.SystemView, TeldaliaViewType.SystemView));
-                viewTypes.Add(new GenericListItem(Resources.CustomGroupViewWithDevices, TeldaliaViewType.CustomGroupDeviceView));
-                viewTypes.Add(new GenericListItem(Resources.SiteViewWithDevices, TeldaliaViewType.SiteDeviceView));
-                viewTypes.Add(new GenericListItem(Resources.NameViewWithDevices, TeldaliaViewType.NameDeviceView));
+                viewTypes.Add(new GenericListItem(Resources.CustomGroupViewWithDevices, TeldaliaViewType.SystemCustomGroupView));
+                viewTypes.Add(new GenericListItem(Resources.SiteViewWithDevices, TeldaliaViewType.SystemSiteView));
+                viewTypes.Add(new GenericListItem(Resources.NameViewWithDevices, TeldaliaViewType.DeviceNameView));
             }
         }
 
@@ -626,14 +626,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     switch (requiredLicense)
                     {
                         case LicenseKinds.Npvr:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgNVRALicense
                                 , MessageBoxButtons.OK));
                             break;
 
                         case LicenseKinds.General:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgGeneralLicenseDevice
                                 , MessageBoxButtons.OK));
@@ -696,7 +696,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
                     if (showHealthNotAssigned)
                     {
-                        OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                        OnMessageRaised(new MessageInformation(MessageType.Error
                             , Resources.DeviceConnectionSetup
                             , Resources.MsgIMSLicenseHealthCheck
                             , MessageBoxButtons.OK));
@@ -825,14 +825,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     switch (licenseKind)
                     {
                         case LicenseKinds.Npvr:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgNVRALicense
                                 , MessageBoxButtons.OK));
                             break;
 
                         case LicenseKinds.General:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgGeneralLicenseDevice
                                 , MessageBoxButtons.OK));
@@ -974,14 +974,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     switch (alertLicense)
                     {
                         case LicenseKinds.Npvr:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgNVRALicense
                                 , MessageBoxButtons.OK));
                             break;
 
                         case LicenseKinds.General:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgGeneralLicenseDevice
                                 , MessageBoxButtons.OK));
@@ -1058,14 +1058,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     switch (alertLicense)
                     {
                         case LicenseKinds.Npvr:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgNVRALicense
                                 , MessageBoxButtons.OK));
                             break;
 
                         case LicenseKinds.General:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgGeneralLicenseDevice
                                 , MessageBoxButtons.OK));
@@ -1115,14 +1115,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     switch (alertLicense)
                     {
                         case LicenseKinds.Npvr:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgNVRALicense
                                 , MessageBoxButtons.OK));
                             break;
 
                         case LicenseKinds.General:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgGeneralLicenseDevice
                                 , MessageBoxButtons.OK));
@@ -1180,14 +1180,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     switch (alertLicense)
                     {
                         case LicenseKinds.Npvr:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgNVRALicense
                                 , MessageBoxButtons.OK));
                             break;
 
                         case LicenseKinds.General:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgGeneralLicenseDevice
                                 , MessageBoxButtons.OK));
@@ -1241,14 +1241,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     switch (alertLicense)
                     {
                         case LicenseKinds.Npvr:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgNVRALicense
                                 , MessageBoxButtons.OK));
                             break;
 
                         case LicenseKinds.General:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgGeneralLicenseDevice
                                 , MessageBoxButtons.OK));
@@ -1320,14 +1320,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     switch (alertLicense)
                     {
                         case LicenseKinds.Npvr:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgNVRALicense
                                 , MessageBoxButtons.OK));
                             break;
 
                         case LicenseKinds.General:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgGeneralLicenseDevice
                                 , MessageBoxButtons.OK));
@@ -1377,7 +1377,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                             // Camera-device nodes also get a copy of their camera row. Links to
                             // recognition, tracking PTZ and analysis settings are cleared, and the
                             // default recording schedules are added.
-                            if(newDevice.GetNodeType().Equals(TeldaliaNodeType.CameraDevice))
+                            if(newDevice.GetNodeType().Equals(TeldaliaNodeType.IPCamera))
                             {
                                 newCamera = new Camera();
                                 newCamera.CopyValues(device.Camera, true);
@@ -1402,14 +1402,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     switch (alertLicense)
                     {
                         case LicenseKinds.Npvr:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgNVRALicense
                                 , MessageBoxButtons.OK));
                             break;
 
                         case LicenseKinds.General:
-                            OnMessageRaised(new MessageInformation(MessageType.ErrorMessage
+                            OnMessageRaised(new MessageInformation(MessageType.Error
                                 , Resources.DeviceConnectionSetup
                                 , Resources.MsgGeneralLicenseDevice
                                 , MessageBoxButtons.OK));
@@ -1538,7 +1538,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         private void CommandModel_CommandExecuted(object sender, CommandEventArgs e)
         {
-            if (this.ConfigManager.SelectedNavGroup == ConfigManagerNavGroup.DeviceGroup)
+            if (this.ConfigManager.SelectedNavGroup == ConfigManagerNavGroup.SystemOrganization)
             {
                 OnCommandExecuted(e);
             }

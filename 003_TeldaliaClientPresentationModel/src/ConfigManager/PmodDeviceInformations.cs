@@ -67,7 +67,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
 		public SortedBindingList<CustomGroup> CustomGroups
 		{
-			get { return DataModel.CustomGroups.Filter(EntityField.CustomGroup_Type, CustomGroupType.Devices); }
+			get { return DataModel.CustomGroups.Filter(EntityField.CustomGroup_Type, CustomGroupType.CustomGroup); }
 		}
 
 		public List<GenericListItem> CustomManufacturers

@@ -444,7 +444,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             this.findViewTypes.Clear();
 
-            this.findViewTypes.Add(new GenericListItem(Properties.Resources.SiteViewWithDevices, TeldaliaViewType.SiteView));
+            this.findViewTypes.Add(new GenericListItem(Properties.Resources.SiteViewWithDevices, TeldaliaViewType.SystemSiteView));
             this.findViewTypes.Add(new GenericListItem(Properties.Resources.SystemView, TeldaliaViewType.SystemView));
             this.findViewTypes.Add(new GenericListItem(Properties.Resources.CustomGroupView, TeldaliaViewType.CustomGroupView));
         }

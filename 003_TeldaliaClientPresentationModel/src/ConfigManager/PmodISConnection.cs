@@ -603,7 +603,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             isAddingNew = true;
 
             server.Enabled = true;
-            server.ServerType = ServerType.InteroperabilityServer;
+            server.ServerType = ServerType.InteropServer;
             // New servers start on port 8746 and are enabled as interoperability servers before
             // the settings manager is built for them.
             server.Port = Convert.ToInt32(8746);
@@ -707,7 +707,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 foreach (Server server in Servers)
                 {
-                    if (server.ServerType != ServerType.InteroperabilityServer || server.ID == SelectedServer.ID)
+                    if (server.ServerType != ServerType.InteropServer || server.ID == SelectedServer.ID)
                         continue;
 
                     if (!String.IsNullOrEmpty(SelectedServer.HostName))

@@ -172,7 +172,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     {
                         switch (changedItem.ChangedType)
                         {
-                            case ChangedTypeEnum.AddNew:
+                            case ChangedTypeEnum.Added:
                                 if (changedItem.ChangedItem.UserIcon != null && changedItem.ChangedItem.UserIcon.HasChanged())
                                     SaveUserIcon(transaction, changedItem.ChangedItem);
 
@@ -184,11 +184,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                 transaction.AddEntity<Marker>(changedItem.ChangedItem);
                                 break;
 
-                            case ChangedTypeEnum.Modified:
+                            case ChangedTypeEnum.Updated:
                                 // A marker edited and then deleted is only deleted. Contains
                                 // relies on ChangedStackItem equality matching on both change type
                                 // and item.
-                                ChangedStackItem<Marker> removeItem = new ChangedStackItem<Marker>(ChangedTypeEnum.Delete, changedItem.ChangedItem);
+                                ChangedStackItem<Marker> removeItem = new ChangedStackItem<Marker>(ChangedTypeEnum.Deleted, changedItem.ChangedItem);
                                 if (!customMarkers.ChangedStack.Contains(removeItem))
                                 {
                                     if (changedItem.ChangedItem.UserIcon != null && changedItem.ChangedItem.UserIcon.HasChanged())
@@ -198,7 +198,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                 }
                                 break;
 
-                            case ChangedTypeEnum.Delete:
+                            case ChangedTypeEnum.Deleted:
                                 transaction.DeleteEntity<Marker>(changedItem.ChangedItem.ID);
                                 break;
                         }

@@ -272,7 +272,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 // Sites that belong to a custom group of type Site are left out of the selectable
                 // list.
-                if (site.CustomGroup == null || site.CustomGroup.GroupType != CustomGroupType.Site)
+                if (site.CustomGroup == null || site.CustomGroup.GroupType != CustomGroupType.SiteGroup)
                     customSites.Add(site);
             }
             // The Unassigned entry is inserted after sorting so it always stays first. For
@@ -386,7 +386,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // The defaults give a new server the enabled state, the Proxy type and an initial
             // port.
             newServer.Enabled = true;
-            newServer.ServerType = ServerType.Proxy;
+            newServer.ServerType = ServerType.RemoteGateway;
             newServer.Port = 8750;
 
             newServer.PropertyChanged += SelectedServer_PropertyChanged;
@@ -471,7 +471,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 if (string.IsNullOrEmpty(SelectedServer.HostName))
                     validationResult.Add(new ValidationError(SelectedServer.HostName.ToString(), Resources.MsgEmptyHostName));
                 else
-                    if (Servers.Filter(EntityField.Server_ServerType, ServerType.Proxy)
+                    if (Servers.Filter(EntityField.Server_ServerType, ServerType.RemoteGateway)
                         .Filter(EntityField.Server_HostName, SelectedServer.HostName).Count() > 1)
                         validationResult.Add(new ValidationError(
                             EntityField.Server_HostName
@@ -493,7 +493,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 if (SelectedServer.IP != null && SelectedServer.IP.Length > 0)
                     /// filter가 Proxy Home에서만 적용되도록 - ServerType.Home필터 추가
                     /// 와치독,와치캣,GWA4U,X-프로토콜 커넥터서버의 IP는 상관 없도록, 프락시서버(홈)의 IP만 중복 되지 않도록
-                    if (Servers.Filter(EntityField.Server_ServerType, ServerType.Home)
+                    if (Servers.Filter(EntityField.Server_ServerType, ServerType.MediaControlServer)
                                 .Filter(EntityField.Server_IP, SelectedServer.IP).Count() > 1)
                         validationResult.Add(new ValidationError(
                             EntityField.Server_IP, Resources.MsgAlreadyExistIP));

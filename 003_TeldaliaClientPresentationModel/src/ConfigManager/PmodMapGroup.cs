@@ -70,8 +70,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             viewTypes.Clear();
 
-            viewTypes.Add(new GenericListItem("Map Type View", TeldaliaViewType.MapType));
-            viewTypes.Add(new GenericListItem("Group View", TeldaliaViewType.GroupView));
+            viewTypes.Add(new GenericListItem("Map Type View", TeldaliaViewType.MapView));
+            viewTypes.Add(new GenericListItem("Group View", TeldaliaViewType.MapOrgGroupView));
         }
 
         public void DeleteMap(Map map)
@@ -148,7 +148,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // Only MapNode is looked up. Every other node type returns null.
             switch (nodeType)
             {
-                case TeldaliaNodeType.MapNode:
+                case TeldaliaNodeType.Map:
                     node = DataModel.Maps.Find(EntityField.Map_MapID, id);
                     break;
             }
@@ -169,7 +169,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private void DataModel_ViewListChanged(object sender, ViewListChangedEventArgs e)
         {
             // Only MapType view changes are forwarded; group-view changes are dropped here.
-            if (e.ViewType != TeldaliaViewType.MapType)
+            if (e.ViewType != TeldaliaViewType.MapView)
             {
                 return;
             }
@@ -181,7 +181,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             // Commands are forwarded only while the MapAndGroup navigation group is selected, so
             // other pages' commands do not reach this page's listeners.
-            if (this.ConfigManager.SelectedNavGroup != ConfigManagerNavGroup.MapAndGroup)
+            if (this.ConfigManager.SelectedNavGroup != ConfigManagerNavGroup.MapSettings)
             {
                 return;
             }

@@ -54,7 +54,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <summary>
         /// Stays Maps until Load or AddNew sets the type from the selected node.
         /// </summary>
-        private TeldaliaNodeType selectedNodeType = TeldaliaNodeType.Maps;
+        private TeldaliaNodeType selectedNodeType = TeldaliaNodeType.Map;
         private SortedBindingList<Marker> customMarkers = new SortedBindingList<Marker>();
         #endregion Private Member Variables
 
@@ -246,7 +246,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     {
                         switch (item.ChangedType)
                         {
-                            case ChangedTypeEnum.Add:
+                            case ChangedTypeEnum.Added:
                                 // The icon is saved first because SaveUserIcon sets the marker's
                                 // UserIconID, which the marker row then carries.
                                 if (item.ChangedItem.UserIcon != null && item.ChangedItem.UserIcon.HasChanged())
@@ -263,11 +263,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                 transaction.AddEntity(item.ChangedItem);
                                 
                                 break;
-                            case ChangedTypeEnum.Change:
+                            case ChangedTypeEnum.Updated:
                                 // A marker that was changed and then removed in the same session
                                 // is only deleted. The Delete entry is looked up using the stack
                                 // item's own equality.
-                                ChangedStackItem<Marker> deleteItem = new ChangedStackItem<Marker>(ChangedTypeEnum.Delete, item.ChangedItem);
+                                ChangedStackItem<Marker> deleteItem = new ChangedStackItem<Marker>(ChangedTypeEnum.Deleted, item.ChangedItem);
                                 if (!this.customMarkers.ChangedStack.Contains(deleteItem))
                                 {
                                     if (item.ChangedItem.UserIcon != null && item.ChangedItem.UserIcon.HasChanged())
@@ -277,7 +277,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                     transaction.UpdateEntity(item.ChangedItem);
                                 }
                                 break;
-                            case ChangedTypeEnum.Delete:
+                            case ChangedTypeEnum.Deleted:
                                 transaction.DeleteEntity<Marker>(item.ChangedItem.ID);
                                 break;
                         }
@@ -397,7 +397,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // The node type is stored before the None check, so a rejected call still leaves None
             // selected.
             this.selectedNodeType = (TeldaliaNodeType)objParam;
-            if (this.SelectedNodeType == TeldaliaNodeType.None)
+            if (this.SelectedNodeType == TeldaliaNodeType.Undefined)
             {
                 throw new Exception("Not selected node type");
             }
@@ -516,7 +516,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         void customMarkers_ListChanged(object sender, ListChangedEventArgs e)
         {
             // Changes to the marker list count as edits only while a Maps node is selected.
-            if (this.selectedNodeType == TeldaliaNodeType.Maps)
+            if (this.selectedNodeType == TeldaliaNodeType.Map)
             {
                 if (this.IsUnsavedChanges)
                 {

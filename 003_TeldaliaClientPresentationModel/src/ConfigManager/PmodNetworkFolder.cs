@@ -153,7 +153,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         public object AddNew(object objParam)
         {
             Server server = objParam as Server;
-            if (server == null || server.ServerType != ServerType.Storage)
+            if (server == null || server.ServerType != ServerType.StorageServer)
                 throw new Exception("Invalid Parameters");
 
             this.selectedServer = server;

@@ -303,10 +303,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
 
             SortedBindingList<RecordingStorage> rss = RecordingStorages.Filter(EntityField.RecordingStorageStorageServerID, storageServer.ID);
-            GroupNode allMedia = new GroupNode(Properties.Resources.AllMedias, TeldaliaNodeType.TypeAllMedias);
-            GroupNode normalMedias = new GroupNode(Properties.Resources.NormalMedias, TeldaliaNodeType.TypeMedias);
-            GroupNode ghostMedias = new GroupNode(Properties.Resources.GhostMedias, TeldaliaNodeType.TypeGhostMedias);
-            GroupNode networkMediaNode = new GroupNode(Properties.Resources.NetworkMedias, TeldaliaNodeType.TypeNetworkMedias);
+            GroupNode allMedia = new GroupNode(Properties.Resources.AllMedias, TeldaliaNodeType.AllMediaGroup);
+            GroupNode normalMedias = new GroupNode(Properties.Resources.NormalMedias, TeldaliaNodeType.NormalMediaGroup);
+            GroupNode ghostMedias = new GroupNode(Properties.Resources.GhostMedias, TeldaliaNodeType.GhostMediaGroup);
+            GroupNode networkMediaNode = new GroupNode(Properties.Resources.NetworkMedias, TeldaliaNodeType.NetworkMediaGroup);
 
             ghostStorages.Clear();
             SortedBindingList<VolumeInformation> vi = new SortedBindingList<VolumeInformation>();
@@ -357,7 +357,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     continue;
                 }
                 ghostStorages.Add(tRs);
-                newChildNode = new GroupNode(tRs.RootPath, TeldaliaNodeType.TypeGhostMedia, tRs.RootPath);
+                newChildNode = new GroupNode(tRs.RootPath, TeldaliaNodeType.GhostVolumeInformation, tRs.RootPath);
                 ghostMedias.ChildNodes.Add(newChildNode);                
             }            
             // A new list object is assigned rather than cleared, so a consumer holding the

@@ -686,7 +686,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // less.
             recordingSpace.RecordingStorageID = SelectedRecordingStorage.ID;
             recordingSpace.Description = Resources.NewRecordingQuota;
-            recordingSpace.Usage = RecordingSpaceUsage.Normal;
+            recordingSpace.Usage = RecordingSpaceUsage.Recording;
             recordingSpace.DeviceSelectionType = DeviceSelectionType.AllDevices;
             recordingSpace.RecordingStorage = SelectedRecordingStorage;
             recordingSpace.RecordingQuota = spacePercent;
@@ -743,7 +743,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             deviceSelectionTypes.Add(new GenericListItem(Resources.SelectionType_AllDevices, DeviceSelectionType.AllDevices));
             deviceSelectionTypes.Add(new GenericListItem(Resources.SelectionType_AllExceptSelected, DeviceSelectionType.AllExceptSelected));
-            deviceSelectionTypes.Add(new GenericListItem(Resources.SelectionType_Selected, DeviceSelectionType.Selected));
+            deviceSelectionTypes.Add(new GenericListItem(Resources.SelectionType_Selected, DeviceSelectionType.SelectedDevicesOnly));
         }
 
 
@@ -855,7 +855,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             string serializedXml = string.Empty;
             Utilities.SerializeXml<ConfigurationChangedRecord>(spaceChanged, out serializedXml);
 
-            this.ConfigManager.Connection.EventReporter.ReportEvent(EventTypeEnum.RecordSpaceChange, EventSourceType.TeldaliaServer, this.ConfigManager.Connection.User.UserID, serializedXml, DateTime.Now);
+            this.ConfigManager.Connection.EventReporter.ReportEvent(EventTypeEnum.RecordSpaceChange, EventSourceType.Server, this.ConfigManager.Connection.User.UserID, serializedXml, DateTime.Now);
         }
 
         #endregion

@@ -619,16 +619,16 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             switch (nodeType)
             { 
-                case TeldaliaNodeType.AlarmCategories:
+                case TeldaliaNodeType.AlarmCategory:
                     MakeClonedDatasCategory();
                     break;
-                case TeldaliaNodeType.AlarmPriorities:
+                case TeldaliaNodeType.AlarmPriority:
                     MakeClonedDatasForAlarmPriority();
                     break;
-                case TeldaliaNodeType.AlarmStatuses:
+                case TeldaliaNodeType.AlarmStatus:
                     MakeClonedDatasForAlarmStatus();
                     break;
-                case TeldaliaNodeType.ActionTakens:
+                case TeldaliaNodeType.ActionTaken:
                     MakeClonedDataForActionTaken();
                     break;
                 // Any other node type, including Unknown from the parameterless Load, clones all
@@ -708,16 +708,16 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             switch (nodeType)
             { 
-                case TeldaliaNodeType.AlarmPriorities:
+                case TeldaliaNodeType.AlarmPriority:
                     MakeAlarmPriorityResourceItems();
                     break;
-                case TeldaliaNodeType.AlarmCategories:
+                case TeldaliaNodeType.AlarmCategory:
                     MakeAlarmCategoryResourceItems();
                     break;
-                case TeldaliaNodeType.AlarmStatuses:
+                case TeldaliaNodeType.AlarmStatus:
                     MakeAlarmStatusResourceItems();
                     break;
-                case TeldaliaNodeType.ActionTakens:
+                case TeldaliaNodeType.ActionTaken:
                     MakeActionTakenResourceItems();
                     break;
                 default:
@@ -748,7 +748,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             int resourceID = 0;
             switch (nodeType)
             { 
-                case TeldaliaNodeType.AlarmCategories:
+                case TeldaliaNodeType.AlarmCategory:
                     resourceID = 81501;
                     foreach (AlarmCategory category in customAlarmCategories)
                     {
@@ -761,7 +761,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         }
                     }
                     break;
-                case TeldaliaNodeType.ActionTakens:
+                case TeldaliaNodeType.ActionTaken:
                     resourceID = 83501;
                     foreach (ActionTaken actionTaken in customActionTakens)
                     {
@@ -789,7 +789,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // The default-language name counts the saved source list, not the working copy. With 3
             // saved categories the name is "User Defined 4".
             string newName = string.Format("User Defined {0}", AlarmCategories.Count + 1);
-            newResource.ResourceID = GetNextResourceID(TeldaliaNodeType.AlarmCategories);
+            newResource.ResourceID = GetNextResourceID(TeldaliaNodeType.AlarmCategory);
             newResource.Description = string.Format("{0} (Alarm Category)", newName);
 
             ResourceText newResourceText = new ResourceText();
@@ -834,7 +834,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             #region Prepare Resource
             string newName = string.Format("User Defined {0}", ActionTakens.Count + 1);
-            newResource.ResourceID = GetNextResourceID(TeldaliaNodeType.ActionTakens);
+            newResource.ResourceID = GetNextResourceID(TeldaliaNodeType.ActionTaken);
             newResource.Description = string.Format("{0} (Action Taken)", newName);
 
             ResourceText newResourceText = new ResourceText();
@@ -935,7 +935,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public void Load()
         {
-            Load(TeldaliaNodeType.Unknown);
+            Load(TeldaliaNodeType.Undefined);
         }
 
         public bool IsSaveOK()
@@ -978,9 +978,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             switch (nodeType)
             { 
-                case TeldaliaNodeType.AlarmCategories:
+                case TeldaliaNodeType.AlarmCategory:
                     return AddNewAlarmCategory();
-                case TeldaliaNodeType.ActionTakens:
+                case TeldaliaNodeType.ActionTaken:
                     return AddNewActionTaken();
                 default:
                     return null; // No New 
@@ -1035,13 +1035,13 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             switch (nodeType)
             { 
-                case TeldaliaNodeType.AlarmCategories:
+                case TeldaliaNodeType.AlarmCategory:
                     return alarmCategoryResourceItems;
-                case TeldaliaNodeType.AlarmPriorities:
+                case TeldaliaNodeType.AlarmPriority:
                     return alarmPriorityResourceItems;
-                case TeldaliaNodeType.AlarmStatuses:
+                case TeldaliaNodeType.AlarmStatus:
                     return alarmStatusResourceItems;
-                case TeldaliaNodeType.ActionTakens:
+                case TeldaliaNodeType.ActionTaken:
                     return actionTakenResourceItems;
                 default:
                     return new List<ResourceItem>();

@@ -109,7 +109,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             get
             {
                 // Only client-kind users can be offered for membership.
-                return this.DataModel.Users.Filter(EntityField.User_UserKind, UserKindEnum.Client);
+                return this.DataModel.Users.Filter(EntityField.User_UserKind, UserKindEnum.Normal);
             }
         }
 
@@ -287,7 +287,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 {
                     // Unlike SaveChanges, a new role stores its rule only when an expiration
                     // method other than None is chosen.
-                    if (Capability.IsSupportPasswordRule && selectedPasswordRule.ExpirationMethodEnum != ExpirationMethodType.None)
+                    if (Capability.IsSupportPasswordRule && selectedPasswordRule.ExpirationMethodEnum != ExpirationMethodType.NotUse)
                     {
                         this.selectedPasswordRule.LastUpdated = DateTime.UtcNow;
                         this.SelectedRole.PasswordRuleID = transaction.AddEntity<PasswordRule>(selectedPasswordRule);
@@ -357,7 +357,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 {
                     // With new-rule support, the duration must be above zero. Otherwise only a
                     // changed expiration date is checked, and it must not be in the past.
-                    case ExpirationMethodType.Duration:
+                    case ExpirationMethodType.ValidDate:
                         if (Capability.IsSupportNewPasswordRule)
                         {
                             if (this.selectedPasswordRule.ExpirationDuration <= 0)
@@ -374,7 +374,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                             }
                         }
                         break;
-                    case ExpirationMethodType.Date:
+                    case ExpirationMethodType.ExpireDate:
                         // A date expiry must be strictly in the future. Both checks compare
                         // against UTC now.
                         if (this.selectedPasswordRule.ExpirationDate <= DateTime.UtcNow)

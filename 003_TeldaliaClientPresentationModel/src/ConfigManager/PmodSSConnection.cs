@@ -235,7 +235,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             foreach (Site site in Sites)
             {
                 if (site.CustomGroup == null ||
-                    site.CustomGroup.GroupType != CustomGroupType.Server)
+                    site.CustomGroup.GroupType != CustomGroupType.CustomGroup)
                 {
                     customSites.Add(site);
                 }
@@ -371,9 +371,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             isAddingNew = true;
             newServer.Enabled = true;
-            if (SelectedNodeType == TeldaliaNodeType.Remote)
+            if (SelectedNodeType == TeldaliaNodeType.RemoteGateway)
             {
-                newServer.ServerType = ServerType.Remote;
+                newServer.ServerType = ServerType.RemoteGateway;
                 storageServer.IsRemoteServer = true;
             }
             else
@@ -568,7 +568,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 errors.Add(new ValidationError(EntityField.StorageServer_TCPPlaybackPort, Properties.Resources.MsgInvalidPort));
             }
-            if (SelectedNodeType == TeldaliaNodeType.Remote)
+            if (SelectedNodeType == TeldaliaNodeType.RemoteGateway)
             {
                 if (SelectedStorageServer.RemoteLogin == null || SelectedStorageServer.RemoteLogin.Length <= 0)
                 {

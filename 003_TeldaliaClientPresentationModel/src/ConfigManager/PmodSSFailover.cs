@@ -244,8 +244,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             this.failoverStartOnTypes = new CG.SortedBindingList<CC.GenericListItem>();
             this.failoverStartOnTypes.Clear();
             this.failoverStartOnTypes.Add(new CC.GenericListItem(Resources.DisableFault, FailStartReasonType.None));
-            this.failoverStartOnTypes.Add(new CC.GenericListItem(Resources.SoftwareFault, FailStartReasonType.SoftwareError));
-            this.failoverStartOnTypes.Add(new CC.GenericListItem(Resources.HardwareFault, FailStartReasonType.HardwareError));
+            this.failoverStartOnTypes.Add(new CC.GenericListItem(Resources.SoftwareFault, FailStartReasonType.Software));
+            this.failoverStartOnTypes.Add(new CC.GenericListItem(Resources.HardwareFault, FailStartReasonType.Hardware));
         }
 
         protected override void InitPmod()

@@ -84,7 +84,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private void DataModel_ViewListChanged(object sender, ViewListChangedEventArgs e)
         {
             // Only changes to the ManageSchedule view are passed on.
-            if (e.ViewType != TeldaliaViewType.ManageSchedule)
+            if (e.ViewType != TeldaliaViewType.ScheduleView)
                 return;
 
             this.OnViewListChanged(e);
@@ -93,7 +93,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private void CommandModel_CommandExecuted(object sender, CommandEventArgs e)
         {
             // Commands are passed on only while the job schedule group is selected.
-            if (this.ConfigManager.SelectedNavGroup == ConfigManagerNavGroup.ManageJobSchedule)
+            if (this.ConfigManager.SelectedNavGroup == ConfigManagerNavGroup.Schedule)
             {
                 this.OnCommandExecuted(e);
             }

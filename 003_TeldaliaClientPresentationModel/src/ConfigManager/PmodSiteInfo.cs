@@ -172,7 +172,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 List<ITeldaliaTreeNode> viewList = new List<ITeldaliaTreeNode>();
                 
-                GroupNode unassignedNode = new GroupNode(string.Format("[{0}]", Resources.Unassigned), TeldaliaNodeType.Unknown);
+                GroupNode unassignedNode = new GroupNode(string.Format("[{0}]", Resources.Unassigned), TeldaliaNodeType.Undefined);
                 viewList.Add(unassignedNode);
 
                 SortedBindingList<CustomGroup> topLevelSiteGroups = SiteGroups.Filter("IsTopLevelCustomGroup", true);
@@ -187,7 +187,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             get
             {
-                return DataModel.CustomGroups.Filter(EntityField.CustomGroup_GroupType, CustomGroupType.Sites);
+                return DataModel.CustomGroups.Filter(EntityField.CustomGroup_GroupType, CustomGroupType.SiteGroup);
             }
         }
 

@@ -258,7 +258,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 var customGroups = new SortedBindingList<CustomGroup>();
                 foreach (var customGroup in DataModel.CustomGroups)
                 {
-                    if (customGroup.GroupType == CustomGroupType.User)
+                    if (customGroup.GroupType == CustomGroupType.UserGroup)
                     {
                         customGroups.Add(customGroup);
                     }
@@ -394,7 +394,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             _customCustomGroupView.Clear();
 
             // Unassigned node
-            var unassignedNode = new GroupNode(string.Format("[{0}]", Resources.Unassigned), TeldaliaNodeType.Unknown);
+            var unassignedNode = new GroupNode(string.Format("[{0}]", Resources.Unassigned), TeldaliaNodeType.Undefined);
             _customCustomGroupView.Add(unassignedNode);
 
             _customCustomGroupView.AddRange(CustomUserGroups.Filter("IsTopLevelCustomGroup", true).Sort("DisplayText").ConvertItemType<ITeldaliaTreeNode>());
@@ -426,7 +426,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
                 if (IsAdministrator)
                 {
-                    selectedPasswordRule.ExpirationMethodEnum = ExpirationMethodType.DonotExpire;
+                    selectedPasswordRule.ExpirationMethodEnum = ExpirationMethodType.NotUse;
                 }
 
                 using (TransactionTask transaction = new TransactionTask(DataModel))
@@ -591,7 +591,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
                 using (TransactionTask transaction = new TransactionTask(DataModel))
                 {
-                    if (Capability.IsSupportPasswordRule && selectedPasswordRule.ExpirationMethodEnum != ExpirationMethodType.DonotExpire)
+                    if (Capability.IsSupportPasswordRule && selectedPasswordRule.ExpirationMethodEnum != ExpirationMethodType.NotUse)
                     {
                         selectedPasswordRule.LastUpdated = DateTime.UtcNow;
                         SelectedUser.PasswordRuleID = transaction.AddEntity(selectedPasswordRule);
@@ -684,7 +684,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 switch (selectedPasswordRule.ExpirationMethodEnum)
                 {
-                    case ExpirationMethodType.PeriodicExpiration:
+                    case ExpirationMethodType.ValidDate:
                         
                         if (Capability.IsSupportNewPasswordRule)
                         {
@@ -705,7 +705,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         
                         break;
 
-                    case ExpirationMethodType.ExpirationByDate:
+                    case ExpirationMethodType.ExpireDate:
                         if (selectedPasswordRule.ExpirationDate <= DateTime.UtcNow) //important: convert utc time
                         {
                             errors.Add(new ValidationError("PasswordRule_InvalidExpirationDate",

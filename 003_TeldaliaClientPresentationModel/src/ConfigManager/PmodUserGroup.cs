@@ -164,14 +164,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private void DataModel_ViewListChanged(object sender, ViewListChangedEventArgs e)
         {
             //Only latch here if this privilege group is selected
-            if (e.ViewType != TeldaliaViewType.UserGroup) return;
+            if (e.ViewType != TeldaliaViewType.UserRoleView) return;
             OnViewListChanged(e);
         }
 
         private void CommandModel_CommandExecuted(object sender, CommandEventArgs e)
         {
             // Commands are forwarded only while the user group is the selected navigation entry.
-            if (ConfigManager.SelectedNavGroup == ConfigManagerNavGroup.UserGroup) OnCommandExecuted(e);
+            if (ConfigManager.SelectedNavGroup == ConfigManagerNavGroup.UsersAndGroups) OnCommandExecuted(e);
         }
 
         #endregion

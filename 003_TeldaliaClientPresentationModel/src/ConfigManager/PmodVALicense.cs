@@ -100,7 +100,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         protected override void InitPmod()
         {
             customStorageServers.Clear();
-            customStorageServers.AddRange(DataModel.Servers.Filter("ServerType", ServerType.CustomStorage));
+            customStorageServers.AddRange(DataModel.Servers.Filter("ServerType", ServerType.StorageServer));
             DataModel.GetDataChangeByEntity<License>().DataChanged += new EntityListChangeHandler(PmodLicensePopup_DataChanged);
         }
 

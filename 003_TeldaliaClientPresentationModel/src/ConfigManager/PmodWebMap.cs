@@ -50,7 +50,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         }
 
         #region Member Variable
-        TeldaliaNodeType selectedNodeType = TeldaliaNodeType.GeoMapNode;
+        TeldaliaNodeType selectedNodeType = TeldaliaNodeType.Map;
         SortedBindingList<Marker> customMarkers = new SortedBindingList<Marker>();
         IWebMapSetting webMapSetting = null;
         #endregion
@@ -174,10 +174,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             switch (nodeType)
             {
-                case TeldaliaNodeType.GeoMapNode:
+                case TeldaliaNodeType.Map:
                     webMapSetting = this.DataModel.SystemSettings.CreateSettingInstance<YahooMapSetting>();
                     break;
-                case TeldaliaNodeType.NaverMapNode:
+                case TeldaliaNodeType.NaverMap:
                     webMapSetting = null;
                     break;
             }
@@ -226,7 +226,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     {
                         switch (tmpMarker.ChangedType)
                         {
-                            case ChangedTypeEnum.AddNew:
+                            case ChangedTypeEnum.Added:
                                 // The icon is saved before the marker, so a newly added icon's ID
                                 // is already on the marker when the marker is queued.
                                 if (tmpMarker.ChangedItem.UserIcon != null && tmpMarker.ChangedItem.UserIcon.HasChanged())
@@ -240,11 +240,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                 }
                                 transaction.AddEntity<Marker>(tmpMarker.ChangedItem);
                                 break;
-                            case ChangedTypeEnum.Update:
+                            case ChangedTypeEnum.Updated:
                                 // A marker that was edited and then deleted is skipped here. Its
                                 // Delete entry removes it. This check depends on how
                                 // ChangedStackItem defines equality.
-                                ChangedStackItem<Marker> tmpItem = new ChangedStackItem<Marker>(ChangedTypeEnum.Delete, tmpMarker.ChangedItem);
+                                ChangedStackItem<Marker> tmpItem = new ChangedStackItem<Marker>(ChangedTypeEnum.Deleted, tmpMarker.ChangedItem);
                                 if (!customMarkers.ChangedStack.Contains(tmpItem))
                                 {
                                     if (tmpMarker.ChangedItem.UserIcon != null && tmpMarker.ChangedItem.UserIcon.HasChanged())
@@ -254,7 +254,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                     transaction.UpdateEntity<Marker>(tmpMarker.ChangedItem);
                                 }
                                 break;
-                            case ChangedTypeEnum.Delete:
+                            case ChangedTypeEnum.Deleted:
                                 transaction.DeleteEntity<Marker>(tmpMarker.ChangedItem.ID);
                                 break;
                         }
@@ -338,7 +338,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
 
             SelectedNodeType = (TeldaliaNodeType)objParam;
-            if (SelectedNodeType == TeldaliaNodeType.UnDefinedNode)
+            if (SelectedNodeType == TeldaliaNodeType.Undefined)
             {
                 throw new Exception("Not selected node type");
             }
@@ -494,7 +494,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             // Marker list changes are reported only for GeoMapNode maps, and only while there are
             // unsaved changes.
-            if (selectedNodeType == TeldaliaNodeType.GeoMapNode && IsUnsavedChanges)
+            if (selectedNodeType == TeldaliaNodeType.Map && IsUnsavedChanges)
             {
                 OnEditableDataChanged();
             }

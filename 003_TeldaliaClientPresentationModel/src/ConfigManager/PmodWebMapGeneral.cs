@@ -157,7 +157,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public bool IsInitialized()
         {
-            if (SelectedNodeType == TeldaliaNodeType.UnDefinedNode)
+            if (SelectedNodeType == TeldaliaNodeType.Undefined)
             {
                 return false;
             }
@@ -200,7 +200,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // setting null, and Load then throws.
             switch (nodeType)
             {
-                case TeldaliaNodeType.YahooMapNode:
+                case TeldaliaNodeType.YahooMap:
                     newMapSetting = SystemSettings.CreateSettingInstance<Teldalia.Client.Shared.HelperClass.Entities.YahooMapSetting>();
                     break;
                 case TeldaliaNodeType.GoogleMapNode:

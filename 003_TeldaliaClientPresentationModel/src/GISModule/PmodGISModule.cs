@@ -1072,7 +1072,7 @@ namespace Teldalia.Client.PresentationModel.GISModule
                 {
                     foreach (Server server in DataModel.GetEntityList<Server>())
                     {
-                        if (server.ServerType == ServerType.Mobile)
+                        if (server.ServerType == ServerType.MobileServer)
                         {
                             _IMSPClient.LoadData(Connection, _configuration, _smartCenterLocalData, server.Address, 8747);
                             return;

@@ -551,19 +551,19 @@ namespace Teldalia.Client.PresentationModel.Shared
                     return DataService.GetView(TeldaliaViewType.SystemView);
 
                 case FindViewType.CustomGroupViewWithDevice:
-                    return DataService.GetView(TeldaliaViewType.CustomGroupViewWithDevices);
+                    return DataService.GetView(TeldaliaViewType.SystemCustomGroupView);
 
                 case FindViewType.CustomGroupView:
                     return DataService.GetView(TeldaliaViewType.CustomGroupView);
 
                 case FindViewType.UserManagement:
-                    return DataService.GetView(TeldaliaViewType.UserManagement);
+                    return DataService.GetView(TeldaliaViewType.UserRoleView);
 
                 case FindViewType.Schedule:
-                    return DataService.GetView(TeldaliaViewType.Schedule);
+                    return DataService.GetView(TeldaliaViewType.ScheduleView);
 
                 case FindViewType.MacroAlarm:
-                    return DataService.GetView(TeldaliaViewType.MacroAlarm);
+                    return DataService.GetView(TeldaliaViewType.MacroAlarmView);
             }
             return null;
         }

@@ -336,7 +336,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 		{
 			get
 			{
-				return DataModel.Servers.Find(EntityField.Server_ServerType, ServerType.RecordingServer) != null;
+				return DataModel.Servers.Find(EntityField.Server_ServerType, ServerType.StorageServer) != null;
 			}
 		}
 
@@ -756,7 +756,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 		private IHealthData GetHealthDataProc(IWatchdogGateway watchdog, string category, Server server)
 		{
 			if (watchdog == null) return null;
-			if (server.ServerType != ServerType.RecordingServer && server.ServerType != ServerType.InteropServer) return null;
+			if (server.ServerType != ServerType.StorageServer && server.ServerType != ServerType.InteropServer) return null;
 
 			try
 			{
@@ -767,7 +767,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 
 				switch (server.ServerType)
 				{
-					case ServerType.RecordingServer:
+					case ServerType.StorageServer:
 						return wMonitor.GetHealthData(WatchableServiceType.RecordingServer, category, server.IP);
 					case ServerType.InteropServer:
 						return wMonitor.GetHealthData(WatchableServiceType.InteropServer, category, server.IP);
@@ -816,7 +816,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 					// Dispose end the loop.
 					if (!asyncWorks.IsStarted) break;
 
-					if (server.ServerType == ServerType.RecordingServer)
+					if (server.ServerType == ServerType.StorageServer)
 					{
 						IHealthData recordingStatistics = null;
 
@@ -908,7 +908,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 
 				switch (server.ServerType)
 				{
-					case ServerType.RecordingServer:
+					case ServerType.StorageServer:
 						IHealthData healthDatas = GetHealthDataProc(wdMonitor, server);
 						if (healthDatas == null) return;
 
@@ -997,7 +997,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 					{
 						switch (server.ServerType)
 						{
-							case ServerType.RecordingServer:
+							case ServerType.StorageServer:
 								// Recording server samples are stored under the empty-string
 								// category, matching the overloads of GetHealthDataProc and
 								// AddHealthData that take no category.
@@ -1196,7 +1196,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 		{
 			switch (server.ServerType)
 			{
-				case ServerType.RecordingServer:
+				case ServerType.StorageServer:
 					RecordingStatistics recordingStatistics = healthData as RecordingStatistics;
 
 					DateTime firstRecordTime = DateTime.MaxValue;
@@ -1617,7 +1617,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 
 			switch (server.ServerType)
 			{
-				case ServerType.RecordingServer:
+				case ServerType.StorageServer:
 					switch (type)
 					{
 						case FailureType.RecordingServerFileWriteError:
@@ -1803,7 +1803,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 
 				switch (server.ServerType)
 				{
-					case ServerType.RecordingServer:
+					case ServerType.StorageServer:
 						return GetSpecificHealthDatas();
 					case ServerType.InteropServer:
 						return GetSpecificHealthDatas(ISHealthCategory.Recording);
@@ -1824,7 +1824,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 
 			switch (server.ServerType)
 			{
-				case ServerType.RecordingServer:
+				case ServerType.StorageServer:
 					HealthData healthData = GetLastHealthData(server);
 					if (healthData == null) return days;
 
@@ -1854,7 +1854,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 
 			switch (server.ServerType)
 			{
-				case ServerType.RecordingServer:
+				case ServerType.StorageServer:
 					HealthData healthData = GetLastHealthData(server);
 					if (healthData == null) return dateTimes;
 

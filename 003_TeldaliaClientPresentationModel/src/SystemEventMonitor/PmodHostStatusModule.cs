@@ -432,8 +432,8 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
         {
             foreach (var node in this.ChildNodes)
             {
-                if ((node as ITeldaliaConnectStateNode) != null && ((ITeldaliaConnectStateNode)node).GetConnectionStatus(type) == ConnectionStatus.Connected)
-                    return ConnectionStatus.Connected;
+                if ((node as ITeldaliaConnectStateNode) != null && ((ITeldaliaConnectStateNode)node).GetConnectionStatus(type) == ConnectionStatus.OK)
+                    return ConnectionStatus.OK;
             }
             return ConnectionStatus.Disconnected;
         }
@@ -444,7 +444,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
             {
                 case ConnectionStatus.Disconnected:
                     return Resources.ConnectionStatus_Disconnected;
-                case ConnectionStatus.Connected:
+                case ConnectionStatus.OK:
                     return Resources.ConnectionStatus_Connected;
             }
             // Unreachable while GetConnectionStatus returns only the two values handled above.
