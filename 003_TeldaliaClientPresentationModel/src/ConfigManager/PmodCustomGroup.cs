@@ -459,7 +459,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 		{
 			// Only a Name change raises CustomGroupChanged. Every property change marks the
 			// editable data as changed.
-			if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(CustomGroup.EntityFields.Name))
+			if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(EntityField.CustomGroup_Name))
 			{
 				OnCustomGroupChanged();
 			}

@@ -196,12 +196,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         void MakeViews(EmergencyGroup emergencyGroup)
         {
-			SortedBindingList<EmergencyGroupAgent> emergencyGroupAgents = this.DataModel.EmergencyGroupAgents.Filter(EmergencyGroupAgent.Fields.EmergencyGroupID, emergencyGroup.ID);
+			SortedBindingList<EmergencyGroupAgent> emergencyGroupAgents = this.DataModel.EmergencyGroupAgents.Filter(EntityField.EmergencyGroupAgent_EmergencyGroupID, emergencyGroup.ID);
             views = new List<ListCheckItem>();
 			
             foreach (EmergencyAgent emergencyAgent in DataModel.EmergencyAgents)
             {
-                if (emergencyGroupAgents.Find(EmergencyGroupAgent.Fields.EmergencyAgentID, emergencyAgent.ID) != null)
+                if (emergencyGroupAgents.Find(EntityField.EmergencyGroupAgent_EmergencyAgentID, emergencyAgent.ID) != null)
                 {
                     views.Add(new ListCheckItem(true, emergencyAgent));
                 }
@@ -380,9 +380,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             // Only the first link between the selected group and this agent is removed; nothing
             // happens if none exists.
-            SortedBindingList<EmergencyGroupAgent> emergencyGroupAgents = this.DataModel.EmergencyGroupAgents.Filter(EmergencyGroupAgent.Fields.EmergencyGroupID, SelectedEmergencyGroup.ID);
+            SortedBindingList<EmergencyGroupAgent> emergencyGroupAgents = this.DataModel.EmergencyGroupAgents.Filter(EntityField.EmergencyGroupAgent_EmergencyGroupID, SelectedEmergencyGroup.ID);
 
-            EmergencyGroupAgent egAgent = emergencyGroupAgents.Find(EmergencyGroupAgent.Fields.EmergencyAgentID, emergencyAgent.ID);
+            EmergencyGroupAgent egAgent = emergencyGroupAgents.Find(EntityField.EmergencyGroupAgent_EmergencyAgentID, emergencyAgent.ID);
 
             if (egAgent == null)
                 return;

@@ -230,8 +230,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         #region Additied methods
         private ActionGroup GetActionGroupByActionType(int actionTypeID)
         {
-            ActionType at = ActionTypes.Find(ActionType.FLD_ActionTypeID, actionTypeID);
-            ActionGroup ag = ActionGroups.Find(ActionGroup.FLD_ActionGroupID, at.ActionGroupID) as ActionGroup;
+            ActionType at = ActionTypes.Find(EntityField.ActionType_ActionTypeID, actionTypeID);
+            ActionGroup ag = ActionGroups.Find(EntityField.ActionGroup_ActionGroupID, at.ActionGroupID) as ActionGroup;
 
             return ag;
         }
@@ -244,9 +244,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private void MakeActionTypeViewList(ActionItem actionItem)
         {
             if(actionItem.ParentAlarm != null)
-                actionTypeViewList = ActionTypes.Filter(ActionType.FLD_IsShowalarmAction, true).ConvertItemType<ITeldaliaTreeNode>();
+                actionTypeViewList = ActionTypes.Filter(EntityField.ActionType_IsAlarmAction, true).ConvertItemType<ITeldaliaTreeNode>();
             else 
-                actionTypeViewList = ActionTypes.Filter(ActionType.FLD_IsShowAction, true).ConvertItemType<ITeldaliaTreeNode>();
+                actionTypeViewList = ActionTypes.Filter(EntityField.ActionType_IsMacroAction, true).ConvertItemType<ITeldaliaTreeNode>();
         }
 
         /// <summary>
@@ -389,7 +389,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             else
             {
                 Alarm alarm = objParent as Alarm;
-                relatedActions = ActionItems.Filter(ActionItem.FLD_AlarmID, alarm.ID);
+                relatedActions = ActionItems.Filter(EntityField.ActionItem_AlarmID, alarm.ID);
             }
 
             return relatedActions;
@@ -465,21 +465,21 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     ActionCamera moveToPresetCamera = SelectedActionItem.ActionBehavior as ActionCamera;
                     // A negative number is rejected; zero passes.
                     if (moveToPresetCamera != null && moveToPresetCamera.Number < 0)
-                        errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(ActionItem.FLD_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgInvalidPresetNumber));
+                        errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(EntityField.ActionItem_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgInvalidPresetNumber));
                     break;
 
                 case ActionTypeEnum.DoAutoScan:
                 case ActionTypeEnum.DoAutoTour:
                     ActionCamera autoScanCamera = SelectedActionItem.ActionBehavior as ActionCamera;
                     if (autoScanCamera != null && autoScanCamera.Number < 0)
-                        errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(ActionItem.FLD_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgInvalidTourNumber));
+                        errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(EntityField.ActionItem_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgInvalidTourNumber));
                     break;
 
                 case ActionTypeEnum.ActiveCameraAux:
                 case ActionTypeEnum.InActiveCameraAux:
                     ActionCamera auxCamera = SelectedActionItem.ActionBehavior as ActionCamera;
                     if (auxCamera != null && auxCamera.Number < 0)
-                        errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(ActionItem.FLD_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgInvalidAuxNumber));
+                        errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(EntityField.ActionItem_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgInvalidAuxNumber));
                     break;
                 #endregion
 
@@ -491,11 +491,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         // Mail needs either a send group or a To address, plus a non-blank title
                         // and body.
                         if (SelectedActionItem.MessageSendGroupID <= 0 && string.IsNullOrEmpty(sendMail.To))
-                            errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(ActionItem.FLD_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgEmptyRecipient));
+                            errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(EntityField.ActionItem_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgEmptyRecipient));
                         if (string.IsNullOrEmpty(sendMail.Title.Trim()))
-                            errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(ActionItem.FLD_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgEmptyTitle));
+                            errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(EntityField.ActionItem_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgEmptyTitle));
                         if (string.IsNullOrEmpty(sendMail.Body.Trim()))
-                            errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(ActionItem.FLD_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgEmptyContents));
+                            errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(EntityField.ActionItem_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgEmptyContents));
                     }
                     break;
                 case ActionTypeEnum.SendMessage:
@@ -505,11 +505,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         // A message counts only a send group as its recipient; there is no address
                         // fallback.
                         if (SelectedActionItem.MessageSendGroupID <= 0)
-                            errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(ActionItem.FLD_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgEmptyRecipient));
+                            errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(EntityField.ActionItem_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgEmptyRecipient));
                         if (string.IsNullOrEmpty(sendMessage.Title.Trim()))
-                            errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(ActionItem.FLD_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgEmptyTitle));
+                            errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(EntityField.ActionItem_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgEmptyTitle));
                         if (string.IsNullOrEmpty(sendMessage.Contents.Trim()))
-                            errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(ActionItem.FLD_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgEmptyContents));
+                            errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(EntityField.ActionItem_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgEmptyContents));
                     }
                     break;
                 #endregion
@@ -520,7 +520,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 case ActionTypeEnum.PlayMusic:
                     // Every sound kind needs a shared file with an ID above zero.
                     if (SelectedActionItem.SharedFileID <= 0)
-                        errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(ActionItem.FLD_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgNotSelectedSoundFile));
+                        errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(EntityField.ActionItem_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgNotSelectedSoundFile));
                     break;
                 #endregion
 

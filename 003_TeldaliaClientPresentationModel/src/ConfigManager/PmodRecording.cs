@@ -424,7 +424,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             this.relatedRecordingSchedules.RaiseListChangedEvents = false;
             this.relatedRecordingSchedules.Clear();
-            this.relatedRecordingSchedules.AddRange(this.clonedRecordingSchedules.Filter(RecordingSchedule.EntityFields.CameraID, camera.ID));
+            this.relatedRecordingSchedules.AddRange(this.clonedRecordingSchedules.Filter(EntityField.RecordingSchedule_CameraID, camera.ID));
             this.relatedRecordingSchedules.RaiseListChangedEvents = true;
         }
 
@@ -440,7 +440,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             foreach (RecordingSchedule recordingSchedule in recordingSchedules)
                 this.recordingScheduleView.Add(recordingSchedule);
 
-            recordingScheduleView.Sort(RecordingSchedule.EntityFields.Priority);
+            recordingScheduleView.Sort(EntityField.RecordingSchedule_Priority);
             recordingScheduleView.ClearChangeTrackingLists();
             this.recordingScheduleView.RaiseListChangedEvents = true;
 
@@ -637,11 +637,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             switch (eventRelatedEntity.EntityType)
             {
                 case EntityType.Device:
-                    candidateList = clonedEvents.Filter(Event.EntityFields.DeviceID, eventRelatedEntity.ID);
+                    candidateList = clonedEvents.Filter(EntityField.Event_DeviceID, eventRelatedEntity.ID);
                     break;
 
                 case EntityType.Schedule:
-                    candidateList = clonedEvents.Filter(Event.EntityFields.ScheduleID, eventRelatedEntity.ID);
+                    candidateList = clonedEvents.Filter(EntityField.Event_ScheduleID, eventRelatedEntity.ID);
                     break;
             }
 
@@ -690,7 +690,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             bool needRemoveEvent = true;
 
-            if (this.clonedEventActions.Filter(EventAction.EntityFields.EventID, eventAction.EventID).Count > 1)
+            if (this.clonedEventActions.Filter(EntityField.EventAction_EventID, eventAction.EventID).Count > 1)
             {
                 needRemoveEvent = false;
             }
@@ -740,7 +740,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private List<EventAction> GetEventActionsBy(RecordingSchedule recordingSchedule, List<EventTypeEnum> eventTypes, List<ActionTypeEnum> actionTypes)
         {
             List<EventAction> resultEventActions = new List<EventAction>();
-            foreach (EventAction tempEventAction in this.clonedEventActions.Filter(EventAction.EntityFields.RecordingScheduleID, recordingSchedule.ID))
+            foreach (EventAction tempEventAction in this.clonedEventActions.Filter(EntityField.EventAction_RecordingScheduleID, recordingSchedule.ID))
             {
                 if (tempEventAction.ActionItem == null)
                     continue;
@@ -770,8 +770,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         private Alarm GetAssociateAlarmForRecordingSchedule(RecordingSchedule recordingSchedule)
         {
-            SortedBindingList<ActionItem> actionItems = clonedActionItems.Filter(ActionItem.EntityFields.RecordingScheduleID, recordingSchedule.ID);
-            ActionItem alarmActionItem = actionItems.Find(ActionItem.EntityFields.ActionTypeID, (int)ActionTypeEnum.RaiseAlarm);
+            SortedBindingList<ActionItem> actionItems = clonedActionItems.Filter(EntityField.ActionItem_RecordingScheduleID, recordingSchedule.ID);
+            ActionItem alarmActionItem = actionItems.Find(EntityField.ActionItem_ActionTypeID, (int)ActionTypeEnum.RaiseAlarm);
             if (alarmActionItem != null)
             {
                 return clonedAlarms.FindByID(alarmActionItem.AlarmID);
@@ -812,9 +812,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         private RecordingSchedule AddNewRecordingScheduleBy(RecordingSchedule sourceRecordingSchedule, Device targetDevice, CopyScheduleOption copyOption)
         {
-            SortedBindingList<RecordingSchedule> relatedRecordingSchedules = clonedRecordingSchedules.Filter(RecordingSchedule.EntityFields.CameraID, targetDevice.Camera.ID);
-            relatedRecordingSchedules.Sort(RecordingSchedule.EntityFields.Priority, ListSortDirection.Ascending);
-            if (relatedRecordingSchedules.Find(RecordingSchedule.EntityFields.ScheduleID, sourceRecordingSchedule.ScheduleID) != null)
+            SortedBindingList<RecordingSchedule> relatedRecordingSchedules = clonedRecordingSchedules.Filter(EntityField.RecordingSchedule_CameraID, targetDevice.Camera.ID);
+            relatedRecordingSchedules.Sort(EntityField.RecordingSchedule_Priority, ListSortDirection.Ascending);
+            if (relatedRecordingSchedules.Find(EntityField.RecordingSchedule_ScheduleID, sourceRecordingSchedule.ScheduleID) != null)
                 return null;
 
             int nextPrioriy = GetNextPriorityOfRecordingSchedule(relatedRecordingSchedules, sourceRecordingSchedule.Schedule);
@@ -938,7 +938,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             if (isMetadataInput)
             {
                 // Metadata triggers come from the metadata group members of the source camera.
-                foreach (MetadataGroupMember metadataGroupMember in this.DataModel.MetadataGroupMembers.Filter(MetadataGroupMember.EntityFields.CameraID, sourceSchedule.CameraID))
+                foreach (MetadataGroupMember metadataGroupMember in this.DataModel.MetadataGroupMembers.Filter(EntityField.MetadataGroupMember_CameraID, sourceSchedule.CameraID))
                 {
                     AddEventActionsForMetadataRecording(targetSchedule, targetSchedule.Camera.Device, metadataGroupMember.Device, targetAlarm);
                 }
@@ -979,7 +979,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             if (relatedAlarm != null)
                 RemoveAlarmCore(relatedAlarm);
 
-            SortedBindingList<EventAction> relatedActions = clonedEventActions.Filter(EventAction.EntityFields.RecordingScheduleID, removeRecordingSchedule.ID);
+            SortedBindingList<EventAction> relatedActions = clonedEventActions.Filter(EntityField.EventAction_RecordingScheduleID, removeRecordingSchedule.ID);
             foreach (EventAction eventAction in relatedActions)
             {
                 RemoveEventActionsCore(removeRecordingSchedule, eventAction);
@@ -1148,7 +1148,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         private EventAction GetExistRelatedEventAction(RecordingSchedule recordingSchedule, TeldaliaBase eventOwner, EventTypeEnum eventType, ActionTypeEnum actionType)
         {
-            SortedBindingList<EventAction> relatedEventActions = this.clonedEventActions.Filter(EventAction.EntityFields.RecordingScheduleID, recordingSchedule.ID);
+            SortedBindingList<EventAction> relatedEventActions = this.clonedEventActions.Filter(EntityField.EventAction_RecordingScheduleID, recordingSchedule.ID);
 
             foreach (EventAction eventAction in relatedEventActions)
             {
@@ -1188,7 +1188,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             Alarm alarm = new Alarm();
             alarm.AlarmID = TeldaliaBase.GetNextTempID();
 
-            Language lang = this.DataModel.Languages.Find(Language.EntityFields.CultureName, GlobalProperties.CurrentLanguageCode);
+            Language lang = this.DataModel.Languages.Find(EntityField.Language_CultureName, GlobalProperties.CurrentLanguageCode);
             //우선은 한국어만.
             if (lang != null && lang.CultureName == "ko-KR")
                 alarm.AlarmName = string.Format("{0} 알람", device.DeviceName);
@@ -1316,7 +1316,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 if (schedule.IsDefault)
                 {
-                    SortedBindingList<RecordingSchedule> typedRecordingSchedules = recordingSchedules.Filter(RecordingSchedule.EntityFields.IsDefault, true);
+                    SortedBindingList<RecordingSchedule> typedRecordingSchedules = recordingSchedules.Filter(EntityField.RecordingSchedule_IsDefault, true);
 
                     if (typedRecordingSchedules.Count <= 0)
                         nextPriority = 100;
@@ -1325,7 +1325,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 }
                 else
                 {
-                    SortedBindingList<RecordingSchedule> typedRecordingSchedules = recordingSchedules.Filter(RecordingSchedule.EntityFields.IsDefault, false);
+                    SortedBindingList<RecordingSchedule> typedRecordingSchedules = recordingSchedules.Filter(EntityField.RecordingSchedule_IsDefault, false);
 
                     if (typedRecordingSchedules.Count <= 0)
                         nextPriority = 50;
@@ -1367,7 +1367,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             SortedBindingList<EventAction> relatedEventActions;
             if (eventActionSet == null)
             {
-                relatedEventActions = clonedEventActions.Filter(EventAction.EntityFields.RecordingScheduleID, recordingSchedule.ID);
+                relatedEventActions = clonedEventActions.Filter(EntityField.EventAction_RecordingScheduleID, recordingSchedule.ID);
             }
             else
             {
@@ -1416,7 +1416,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             SortedBindingList<EventAction> relatedEventActions;
             if (eventActionSet == null)
             {
-                relatedEventActions = clonedEventActions.Filter(EventAction.EntityFields.RecordingScheduleID, recordingSchedule.ID);
+                relatedEventActions = clonedEventActions.Filter(EntityField.EventAction_RecordingScheduleID, recordingSchedule.ID);
             }
             else
             {
@@ -1466,7 +1466,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             SortedBindingList<EventAction> relatedEventActions;
             if (eventActionSet == null)
             {
-                relatedEventActions = clonedEventActions.Filter(EventAction.EntityFields.RecordingScheduleID, recordingSchedule.ID);
+                relatedEventActions = clonedEventActions.Filter(EntityField.EventAction_RecordingScheduleID, recordingSchedule.ID);
             }
             else
             {
@@ -1624,7 +1624,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             this.currentRecoringSchedule = recordingSchedule;
 
-            SortedBindingList<EventAction> relatedEventActions = this.clonedEventActions.Filter(EventAction.EntityFields.RecordingScheduleID, recordingSchedule.ID);
+            SortedBindingList<EventAction> relatedEventActions = this.clonedEventActions.Filter(EntityField.EventAction_RecordingScheduleID, recordingSchedule.ID);
             Device device = recordingSchedule.Camera.Device;
 
             // init motion cameras
@@ -1668,7 +1668,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     }
                 }
 
-                this.actionItemsForCurrentRecordingSchedule.Sort(ActionItem.EntityFields.Sequence);
+                this.actionItemsForCurrentRecordingSchedule.Sort(EntityField.ActionItem_Sequence);
             }
         }
 
@@ -1693,10 +1693,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 {
                     anyChanged = true;
                     eventType.IsAllowAlarm = isAllowAlarm;
-                    this.UpdateRecordingSchedule(this.currentRecoringSchedule, RecordingSchedule.EntityFields.HasMotionInput, eventType);
+                    this.UpdateRecordingSchedule(this.currentRecoringSchedule, EntityField.RecordingSchedule_HasMotionInput, eventType);
 
                     if (this.currentRecoringSchedule.RaiseAlarm)
-                        this.UpdateRecordingSchedule(this.currentRecoringSchedule, RecordingSchedule.EntityFields.RaiseAlarm, eventType);
+                        this.UpdateRecordingSchedule(this.currentRecoringSchedule, EntityField.RecordingSchedule_RaiseAlarm, eventType);
                 }
             }
 
@@ -1717,10 +1717,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     anyChanged = true;
                     eventType.IsAllowAlarm = true;
 
-                    this.UpdateRecordingSchedule(this.currentRecoringSchedule, RecordingSchedule.EntityFields.HasMotionInput, eventType);
+                    this.UpdateRecordingSchedule(this.currentRecoringSchedule, EntityField.RecordingSchedule_HasMotionInput, eventType);
 
                     if (this.currentRecoringSchedule.RaiseAlarm)
-                        this.UpdateRecordingSchedule(this.currentRecoringSchedule, RecordingSchedule.EntityFields.RaiseAlarm, eventType);
+                        this.UpdateRecordingSchedule(this.currentRecoringSchedule, EntityField.RecordingSchedule_RaiseAlarm, eventType);
                 }
             }
 
@@ -1741,10 +1741,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     anyChanged = true;
                     eventType.IsAllowAlarm = false;
 
-                    this.UpdateRecordingSchedule(this.currentRecoringSchedule, RecordingSchedule.EntityFields.HasMotionInput, eventType);
+                    this.UpdateRecordingSchedule(this.currentRecoringSchedule, EntityField.RecordingSchedule_HasMotionInput, eventType);
 
                     if (this.currentRecoringSchedule.RaiseAlarm)
-                        this.UpdateRecordingSchedule(this.currentRecoringSchedule, RecordingSchedule.EntityFields.RaiseAlarm, eventType);
+                        this.UpdateRecordingSchedule(this.currentRecoringSchedule, EntityField.RecordingSchedule_RaiseAlarm, eventType);
                 }
             }
 
@@ -1969,12 +1969,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         public SortedBindingList<Schedule> GetAssignableSchedules()
         {
-            SortedBindingList<Schedule> schedules = this.DataModel.Schedules.Filter(Schedule.EntityFields.ScheduleTypeID, ScheduleType.Regular);
+            SortedBindingList<Schedule> schedules = this.DataModel.Schedules.Filter(EntityField.Schedule_ScheduleType, ScheduleType.Regular);
 
             Schedule schedule;
             foreach (RecordingSchedule recordingSchedule in RelatedRecordingSchedules)
             {
-                schedule = schedules.Find(Schedule.EntityFields.ScheduleID, recordingSchedule.ScheduleID);
+                schedule = schedules.Find(EntityField.Schedule_ScheduleID, recordingSchedule.ScheduleID);
                 if (schedule != null)
                     schedules.Remove(schedule);
             }
@@ -1987,7 +1987,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         public RecordingSchedule AddNewRecordingSchedule(Schedule masterSchedule)
         {
-            if (this.RelatedRecordingSchedules.Find(RecordingSchedule.EntityFields.ScheduleID, masterSchedule.ID) != null)
+            if (this.RelatedRecordingSchedules.Find(EntityField.RecordingSchedule_ScheduleID, masterSchedule.ID) != null)
                 return null;
 
             int nextPrioriy = GetNextPriorityOfRecordingSchedule(this.RecordingScheduleView, masterSchedule);
@@ -2208,7 +2208,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             switch (entityField)
             {
-                case RecordingSchedule.EntityFields.RaiseAlarm:
+                case EntityField.RecordingSchedule_RaiseAlarm:
                     // Turning the alarm on creates it when missing and adds a RaiseAlarm action
                     // for every current trigger; AddEventActionsCore skips the ones that already
                     // exist.
@@ -2241,7 +2241,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
                         if (recordingSchedule.HasMetadataInput)
                         {
-                            foreach (MetadataGroupMember metadataInput in this.DataModel.MetadataGroupMembers.Filter(MetadataGroupMember.EntityFields.CameraID, device.Camera.ID))
+                            foreach (MetadataGroupMember metadataInput in this.DataModel.MetadataGroupMembers.Filter(EntityField.MetadataGroupMember_CameraID, device.Camera.ID))
                             {
                                 AddEventActionsCore(recordingSchedule, EventTypeEnum.MetadataObjectAppeared, metadataInput.Camera.Device, ActionTypeEnum.RaiseAlarm, alarm);
                             }
@@ -2283,7 +2283,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     }
 
                     break;
-                case RecordingSchedule.EntityFields.IsContinuousRecord:
+                case EntityField.RecordingSchedule_IsContinuousRecord:
                     // Continuous recording clears ConserveSpaceEvent when it is turned on and
                     // ConserveSpaceContinuous when it is turned off.
                     if (recordingSchedule.IsContinuousRecord)
@@ -2298,7 +2298,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     }
 
                     break;
-                case RecordingSchedule.EntityFields.HasMotionInput:
+                case EntityField.RecordingSchedule_HasMotionInput:
                     {
                         // Without an event type this is the master motion switch: switching it off
                         // removes the actions of every selected type and deselects them. With an
@@ -2354,7 +2354,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         break;
                     }
 
-                case RecordingSchedule.EntityFields.HasSensorInput:
+                case EntityField.RecordingSchedule_HasSensorInput:
                     {
                         if (recordingSchedule.HasSensorInput == false)
                         {
@@ -2375,7 +2375,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         break;
                     }
 
-                case RecordingSchedule.EntityFields.HasMetadataInput:
+                case EntityField.RecordingSchedule_HasMetadataInput:
                     {
                         if (recordingSchedule.HasMetadataInput == false)
                         {
@@ -2397,7 +2397,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         break;
                     }
 
-                case RecordingSchedule.EntityFields.HasOtherCameraInput:
+                case EntityField.RecordingSchedule_HasOtherCameraInput:
                     {
                         if (recordingSchedule.HasOtherCameraInput == false)
                         {
@@ -2461,7 +2461,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     if (targetDevice.Camera == null)
                         continue;
 
-                    SortedBindingList<RecordingSchedule> currentRecordingSchedules = clonedRecordingSchedules.Filter(RecordingSchedule.EntityFields.CameraID, targetDevice.Camera.ID);
+                    SortedBindingList<RecordingSchedule> currentRecordingSchedules = clonedRecordingSchedules.Filter(EntityField.RecordingSchedule_CameraID, targetDevice.Camera.ID);
 
                     foreach (RecordingSchedule recordingSchedule in currentRecordingSchedules)
                     {
@@ -2475,15 +2475,15 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 if (targetDevice.Camera == null)
                     continue;
 
-                SortedBindingList<RecordingSchedule> targetRecordingSchedules = clonedRecordingSchedules.Filter(RecordingSchedule.EntityFields.CameraID, targetDevice.Camera.ID);
+                SortedBindingList<RecordingSchedule> targetRecordingSchedules = clonedRecordingSchedules.Filter(EntityField.RecordingSchedule_CameraID, targetDevice.Camera.ID);
 
-                targetRecordingSchedules.Sort(RecordingSchedule.EntityFields.Priority, ListSortDirection.Ascending);
+                targetRecordingSchedules.Sort(EntityField.RecordingSchedule_Priority, ListSortDirection.Ascending);
 
                 foreach (Schedule schedule in relatedSchedules)
                 {
 
-                    RecordingSchedule sourceRecordingSchedule = RelatedRecordingSchedules.Find(RecordingSchedule.EntityFields.ScheduleID, schedule.ID);
-                    RecordingSchedule targetRecordingSchedule = targetRecordingSchedules.Find(RecordingSchedule.EntityFields.ScheduleID, schedule.ID);
+                    RecordingSchedule sourceRecordingSchedule = RelatedRecordingSchedules.Find(EntityField.RecordingSchedule_ScheduleID, schedule.ID);
+                    RecordingSchedule targetRecordingSchedule = targetRecordingSchedules.Find(EntityField.RecordingSchedule_ScheduleID, schedule.ID);
 
                     if (targetRecordingSchedule == null)
                     {

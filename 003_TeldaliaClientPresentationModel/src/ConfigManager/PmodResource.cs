@@ -171,7 +171,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             ResourceText GetLocalizedResourceText(int languageID)
             {
-                return PresentationModel.customResourceTexts.Filter(ResourceText.Fields.ResourceID, CurrentResource.ID).Find(ResourceText.Fields.LanguageID, languageID);
+                return PresentationModel.customResourceTexts.Filter(EntityField.ResourceText_ResourceID, CurrentResource.ID).Find(EntityField.ResourceText_LanguageID, languageID);
             }
 
             /// <summary>
@@ -180,8 +180,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             /// </summary>
             string GetDefaultResourceText()
             {
-                SortedBindingList<ResourceText> resourceTexts = PresentationModel.customResourceTexts.Filter(ResourceText.Fields.ResourceID, CurrentResource.ID);
-                ResourceText resourceText = resourceTexts.Find(ResourceText.Fields.LanguageID, PresentationModel.DefaultLanguage.ID);
+                SortedBindingList<ResourceText> resourceTexts = PresentationModel.customResourceTexts.Filter(EntityField.ResourceText_ResourceID, CurrentResource.ID);
+                ResourceText resourceText = resourceTexts.Find(EntityField.ResourceText_LanguageID, PresentationModel.DefaultLanguage.ID);
                 if (resourceText == null)
                 {
                     if (resourceTexts.Count > 0)
@@ -281,8 +281,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             // Both lookups match on LanguageName. If no "en-US" row exists, the current language
             // also serves as the default, so fallbacks and new-name texts use it.
-            currentLanguage = DataModel.Languages.Find(Language.Fields.LanguageName, GlobalProperties.CurrentLanguageCode);
-            defaultLanguage = DataModel.Languages.Find(Language.Fields.LanguageName, "en-US");
+            currentLanguage = DataModel.Languages.Find(EntityField.Language_LanguageNameResID, GlobalProperties.CurrentLanguageCode);
+            defaultLanguage = DataModel.Languages.Find(EntityField.Language_LanguageNameResID, "en-US");
             if (defaultLanguage == null)
                 defaultLanguage = currentLanguage;
         }
@@ -516,11 +516,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     customAlarmCategories.Add(alarmCategory);
                     customResources.Add(alarmCategory.Resource);
 
-                    foreach (ResourceText resourceText in ResourceTexts.Filter(ResourceText.Fields.ResourceID, dataSource.CategoryNameResID))
+                    foreach (ResourceText resourceText in ResourceTexts.Filter(EntityField.ResourceText_ResourceID, dataSource.CategoryNameResID))
                         customResourceTexts.Add(resourceText.Clone());
                 }
             }
-            customAlarmCategories.Sort(AlarmCategory.Fields.GroupName);
+            customAlarmCategories.Sort(EntityField.AlarmCategory_GroupName);
             // Tracking is cleared after the sort, so the sort itself is not recorded as a change.
             customAlarmCategories.ClearChangeTrackingLists();
             customAlarmCategories.RaiseListChangedEvents = true;
@@ -541,11 +541,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     customAlarmPriorities.Add(alarmPriority);
                     customResources.Add(alarmPriority.Resource);
 
-                    foreach (ResourceText resourceText in ResourceTexts.Filter(ResourceText.Fields.ResourceID, dataSource.AlarmPriorityNameResID))
+                    foreach (ResourceText resourceText in ResourceTexts.Filter(EntityField.ResourceText_ResourceID, dataSource.AlarmPriorityNameResID))
                         customResourceTexts.Add(resourceText.Clone());
                 }
             }
-            customAlarmPriorities.Sort(AlarmPriority.Fields.PriorityLevel);
+            customAlarmPriorities.Sort(EntityField.AlarmPriority_AlarmPriorityID);
             customAlarmPriorities.ClearChangeTrackingLists();
             customAlarmPriorities.RaiseListChangedEvents = true;
         }
@@ -566,11 +566,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     customAlarmStatuses.Add(alarmStaatuses);
                     customResources.Add(alarmStaatuses.Resource);
 
-                    foreach (ResourceText resourceText in ResourceTexts.Filter(ResourceText.Fields.ResourceID, dataSource.AlarmStatusNameResID))
+                    foreach (ResourceText resourceText in ResourceTexts.Filter(EntityField.ResourceText_ResourceID, dataSource.AlarmStatusNameResID))
                         customResourceTexts.Add(resourceText.Clone());
                 }
             }
-            customAlarmStatuses.Sort(AlarmStatus.Fields.StatusLevel);
+            customAlarmStatuses.Sort(EntityField.AlarmStatus_AlarmStatusID);
             customAlarmStatuses.ClearChangeTrackingLists();
             customAlarmStatuses.RaiseListChangedEvents = true;
         }
@@ -591,11 +591,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     customActionTakens.Add(category);
                     customResources.Add(category.Resource);
 
-                    foreach (ResourceText resourceText in ResourceTexts.Filter(ResourceText.Fields.ResourceID, dataSource.ActionTakenNameResID))
+                    foreach (ResourceText resourceText in ResourceTexts.Filter(EntityField.ResourceText_ResourceID, dataSource.ActionTakenNameResID))
                         customResourceTexts.Add(resourceText.Clone());
                 }
             }
-            customActionTakens.Sort(ActionTaken.Fields.TakenType);
+            customActionTakens.Sort(EntityField.ActionTaken_TakenType);
             customActionTakens.ClearChangeTrackingLists();
             customActionTakens.RaiseListChangedEvents = true;
         }
@@ -1010,7 +1010,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
 
             // Resource Texts
-            foreach (ResourceText resourceText in customResourceTexts.Filter(ResourceText.Fields.ResourceID, removeItem.CurrentResource.ID))
+            foreach (ResourceText resourceText in customResourceTexts.Filter(EntityField.ResourceText_ResourceID, removeItem.CurrentResource.ID))
                 customResourceTexts.Remove(resourceText);
 
             // Remove Resources

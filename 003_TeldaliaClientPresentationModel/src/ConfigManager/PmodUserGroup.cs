@@ -86,7 +86,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public void DeleteRoleByID(int id)
         {
-            Role role = DataModel.Roles.Find(Role.FIELD_ID, id);
+            Role role = DataModel.Roles.Find(EntityField.Role_RoleID, id);
 
             // An unknown id is ignored without any message.
             if (role == null) return;
@@ -136,11 +136,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             switch (nodeType)
             {
                 case TeldaliaNodeType.User:
-                    node = DataModel.Users.Find(User.FIELD_ID, id);
+                    node = DataModel.Users.Find(EntityField.User_UserID, id);
                     break;
 
                 case TeldaliaNodeType.Role:
-                    node = DataModel.Roles.Find(Role.FIELD_ID, id);
+                    node = DataModel.Roles.Find(EntityField.Role_RoleID, id);
                     break;                
             }
 

@@ -214,7 +214,7 @@ namespace Teldalia.Client.PresentationModel.LicenseModel
             // Lists only BLK licenses that are not bundles and whose system key is one of the
             // server's keys. Example: server keys {A, B} and licenses on A and C list only the one
             // on A.
-            SortedBindingList<License> licenses = DataModel.GetEntityList<License>().Filter(License.Fields.LicenseType, LicenseType.BLK);
+            SortedBindingList<License> licenses = DataModel.GetEntityList<License>().Filter(EntityField.License_LicenseType, LicenseType.BLK);
 
             licenses = licenses.FilterByMethod(delegate(License license)
             {

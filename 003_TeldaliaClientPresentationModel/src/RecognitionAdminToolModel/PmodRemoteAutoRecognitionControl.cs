@@ -106,7 +106,7 @@ namespace Teldalia.Client.PresentationModel.RecognitionAdminToolModel
 
           // Sorting by service code ID fixes the order in which matching layouts appear under the
           // group.
-          foreach (ViewLayout viewLayout in DataModel.GetEntityList<ViewLayout>().Sort(ViewLayout.FIELD_SERVICECODEID))
+          foreach (ViewLayout viewLayout in DataModel.GetEntityList<ViewLayout>().Sort(EntityField.ViewLayout_ServicesCodeID))
           {
             // Only layouts with a loaded service code and ServicesCodeID 2 are grouped; the rest
             // are skipped.
@@ -144,7 +144,7 @@ namespace Teldalia.Client.PresentationModel.RecognitionAdminToolModel
         // A device is listed only if it has a camera whose recognition setting ID is at least 1,
         // resolves to an existing setting, and has UseAutoMode set; devices appear in device-name
         // order.
-        foreach (Device device in DataModel.GetEntityList<Device>().Sort(Device.FIELD_DEVICENAME))
+        foreach (Device device in DataModel.GetEntityList<Device>().Sort(EntityField.Device_DeviceName))
           if (device.Camera != null
             && device.Camera.RecognitionSettingID >= 1
             && GetRecognitionSetting(device.Camera.RecognitionSettingID) != null
