@@ -120,8 +120,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         protected override void InitPmod()
         {
-            _customAlarmOrgGroups.EnableChangeNotification();
-            _customAlarmOrgGroups.EnableListChangeTracking();
+            _customAlarmOrgGroups.EnableChangeNotification(true);
+            _customAlarmOrgGroups.EnableListChangeTracking(true);
             _customAlarmOrgGroups.ListChanged += CustomAlarmOrgGroups_ListChanged;
 
             MakeCustomCustomGroupView();

@@ -122,8 +122,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 siteAssetHistorys.Add(assetHistory);
             }
-            siteAssetHistorys.EnableChangeNotification();
-            siteAssetHistorys.EnableListChangeTracking();
+            siteAssetHistorys.EnableChangeNotification(true);
+            siteAssetHistorys.EnableListChangeTracking(true);
             siteAssetHistorys.ListChanged += new System.ComponentModel.ListChangedEventHandler(siteAssetHistorys_ListChanged);
             if (raiseEvent == false)
             {
@@ -157,7 +157,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 case System.ComponentModel.ListChangedType.ItemChanged:
                     if (e.PropertyDescriptor != null)
                     {
-                        if (e.PropertyDescriptor.Name == Utilities.GetPropertyNameFromEntityField(EntityField.DateTimeChanged))
+                        if (e.PropertyDescriptor.Name == Utilities.GetPropertyNameFromEntityField(EntityField.AssetHistory_DateTimeChanged))
                         {
                             // This only fills in a date left at MinValue. IsSaveOK rejects a
                             // MinValue DateTimeChanged.
@@ -166,7 +166,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                 siteAssetHistorys[e.NewIndex].LocalDateTimeChanged = DateTime.Now;
                             }
                         }
-                        else if (e.PropertyDescriptor.Name == Utilities.GetPropertyNameFromEntityField(EntityField.DeviceID))
+                        else if (e.PropertyDescriptor.Name == Utilities.GetPropertyNameFromEntityField(EntityField.AssetHistory_DeviceID))
                         {
                             // A cleared device falls back the same way a new row does. Otherwise
                             // DeviceID is brought in line with Device.ID. Once the two match, a
@@ -260,13 +260,13 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             var oValidationError = new System.Collections.Generic.List<ValidationError>();
             if (item.DateTimeChanged == DateTime.MinValue)
             {
-                oValidationError.Add(new ValidationError(EntityField.DateTimeChanged, "Please set changed date."));
+                oValidationError.Add(new ValidationError(EntityField.AssetHistory_DateTimeChanged, "Please set changed date."));
             }
 
             // A DeviceID of zero or less counts as no device.
             if (item.DeviceID <= 0)
             {
-                oValidationError.Add(new ValidationError(EntityField.DeviceID, "Please set device."));
+                oValidationError.Add(new ValidationError(EntityField.AssetHistory_DeviceID, "Please set device."));
             }
 
             if (oValidationError.Count > 0)

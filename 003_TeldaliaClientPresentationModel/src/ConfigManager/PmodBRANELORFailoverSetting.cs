@@ -52,9 +52,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             failoverStartOnTypes = new SortedBindingList<GenericListItem>();
             this.failoverStartOnTypes.Clear();
-            this.failoverStartOnTypes.Add(new GenericListItem(Resources.DisableFault, Teldalia.Common.Entities.FailStartReasonType.DisableFault));
-            this.failoverStartOnTypes.Add(new GenericListItem(Resources.SoftwareFault, Teldalia.Common.Entities.FailStartReasonType.SoftwareFault));
-            this.failoverStartOnTypes.Add(new GenericListItem(Resources.HardwareFault, Teldalia.Common.Entities.FailStartReasonType.HardwareFault));            
+            this.failoverStartOnTypes.Add(new GenericListItem(Resources.DisableFault, Teldalia.Common.Entities.FailStartReasonType.None));
+            this.failoverStartOnTypes.Add(new GenericListItem(Resources.SoftwareFault, Teldalia.Common.Entities.FailStartReasonType.Software));
+            this.failoverStartOnTypes.Add(new GenericListItem(Resources.HardwareFault, Teldalia.Common.Entities.FailStartReasonType.Hardware));            
         }
 
         protected override void InitPmod()

@@ -339,7 +339,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 			
 			if( info.TeldaliaNodeType == TeldaliaNodeType.SiteGroup )
 				cg.GroupType = CustomGroupType.SiteGroup;
-			else if (info.TeldaliaNodeType == TeldaliaNodeType.SearchFolderCustomGroup )
+			else if (info.TeldaliaNodeType == TeldaliaNodeType.CustomGroup )
 				cg.GroupType = CustomGroupType.CustomGroup;
 			else
 				cg.GroupType = CustomGroupType.CustomGroup;

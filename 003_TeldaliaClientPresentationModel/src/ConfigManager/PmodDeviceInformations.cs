@@ -67,7 +67,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
 		public SortedBindingList<CustomGroup> CustomGroups
 		{
-			get { return DataModel.CustomGroups.Filter(EntityField.CustomGroup_Type, CustomGroupType.CustomGroup); }
+			get { return DataModel.CustomGroups.Filter(EntityField.CustomGroup_GroupType, CustomGroupType.CustomGroup); }
 		}
 
 		public List<GenericListItem> CustomManufacturers
@@ -220,7 +220,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 				if (pName.IndexOf("Device_", StringComparison.Ordinal) == 0)
 				{
 					EntityField field = (EntityField)Enum.Parse(typeof(EntityField), pName);
-					object val = Utilities.GetProperty(device.GetType(), field.GetPropertyNameFromEntityField()).GetValue(device, null);
+					object val = Utilities.GetProperty(device.GetType(), Utilities.GetPropertyNameFromEntityField(field)).GetValue(device, null);
 					string temp = this.ValidateData(field, device, ref val);
 					if (!string.IsNullOrEmpty(temp))
 					{
@@ -237,7 +237,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 		{
 			switch (field)
 			{
-				case EntityField.Device_Name:
+				case EntityField.Device_DeviceName:
 					if (newValue == null)
 						return Resources.MsgEmptyDeviceName;
 					else

@@ -697,7 +697,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 if (SelectedServer.IP == null || SelectedServer.IP.Length <= 0)
                     errors.Add(new ValidationError(String.Empty, Resources.MsgEmptyIP));
                 else if (SelectedServer.IP.Length > 0 && !NetUtilities.IsIPAddress(SelectedServer.IP))
-                    errors.Add(new ValidationError(EntityField.IP, Resources.MsgInvalidIP));
+                    errors.Add(new ValidationError(EntityField.Server_IP, Resources.MsgInvalidIP));
             }
 
             // Only other interoperability servers with a different ID are compared. A non-empty
@@ -715,14 +715,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         if (SelectedServer.HostName != server.HostName)
                             continue;
 
-                        errors.Add(new ValidationError(EntityField.HostName, Resources.MsgAlreadyExistHostName));
+                        errors.Add(new ValidationError(EntityField.Server_HostName, Resources.MsgAlreadyExistHostName));
                     }
                     else
                     {
                         if (SelectedServer.IP != server.IP)
                             continue;
 
-                        errors.Add(new ValidationError(EntityField.IP, Resources.MsgAlreadyExistIP));
+                        errors.Add(new ValidationError(EntityField.Server_IP, Resources.MsgAlreadyExistIP));
                     }
 
                     // The loop stops at the first match, so at most one duplicate error is
@@ -733,7 +733,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             //Check port
             if (!NetUtilities.IsValidPortAddress(SelectedServer.Port))
-                errors.Add(new ValidationError(EntityField.Port, Resources.MsgInvalidPort));
+                errors.Add(new ValidationError(EntityField.Server_Port, Resources.MsgInvalidPort));
 
             // All collected errors are raised in one OnValidationError call before false is
             // returned.
@@ -785,7 +785,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public Site GetSiteByID(int id)
         {
-            return Sites.Find(EntityField.ID, id);
+            return Sites.Find(EntityField.Site_SiteID, id);
         }
         #endregion
 

@@ -345,7 +345,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager {
 				if (IsExistInterLockingData(GetInterLockingData, selectedDeviceType))
 				{
 					SortedBindingList<DeviceSetting> lstAvailDeviceSettings =
-									DataModel.GetEntityList<DeviceSetting>().Filter(EntityField.DeviceID,
+									DataModel.GetEntityList<DeviceSetting>().Filter(EntityField.DeviceSetting_DeviceID,
 									SelectedDevice.DeviceID);
 
 					using (TransactionTask trans = new TransactionTask(DataModel))
@@ -368,7 +368,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager {
 					// keys.
 					using (TransactionTask trans = new TransactionTask(DataModel))
 					{
-						foreach (DeviceSetting item in DataModel.GetEntityList<DeviceSetting>().Filter(EntityField.DeviceID,
+						foreach (DeviceSetting item in DataModel.GetEntityList<DeviceSetting>().Filter(EntityField.DeviceSetting_DeviceID,
 																						SelectedDevice.DeviceID))
 						{
 							trans.DeleteEntity<DeviceSetting>(item.ID);

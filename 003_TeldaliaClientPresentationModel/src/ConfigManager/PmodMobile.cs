@@ -221,7 +221,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                        // The alarm is added first because the action item takes alarm.ID. Priority
                        // 1 and category 0 are the same for every assignment alarm.
                        Alarm alarm = new Alarm();
-                        alarm.AlarmName = ActionTypeEnum.AssignMobile.ToString();
+                        alarm.AlarmName = ActionTypeEnum.AssignAlarm.ToString();
                         alarm.AlarmPriorityID = 1;
                         alarm.AlarmCategoryID = 0;
                         transaction.AddEntity(alarm);
@@ -256,7 +256,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 // Matches on the SmartPolice's UserID and returns the first AssignMobile task, or
                 // null when there is none.
-                if (task.ActionTypeEnum== ActionTypeEnum.AssignMobile && task.UserID==this.SelectedSmartPolice.UserID)
+                if (task.ActionTypeEnum== ActionTypeEnum.AssignAlarm && task.UserID==this.SelectedSmartPolice.UserID)
                 {
                     return task;
                 }
@@ -268,7 +268,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             foreach (ActionType type in this.DataModel.GetEntityList<ActionType>())
             {
-                if (type.ActionTypeEnum==ActionTypeEnum.AssignMobile)
+                if (type.ActionTypeEnum==ActionTypeEnum.AssignAlarm)
                 {
                     // Returns 0 when no AssignMobile action type exists.
                     return type.ActionTypeID;

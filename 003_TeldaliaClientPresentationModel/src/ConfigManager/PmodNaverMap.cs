@@ -406,7 +406,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             // Add a new map with data store.
             adding.DataStore = this.DataModel;
-            adding.MapTypeEnum = MapTypeEnum.User;
+            adding.MapTypeEnum = MapTypeEnum.NaverMap;
 
             this.isAddingNew = true;
 

@@ -293,10 +293,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 // Only one local connect test per path may run at a time. OpenSessionResult
                 // receives the outcome.
-                if (networkFolder.IsRunningAsyncCommand(NetworkFolder.ExecuteCommand.Connect, folderPath))
+                if (networkFolder.IsRunningAsyncCommand(NetworkFolder.ExecuteCommand.OpenSession, folderPath))
                     throw new Exception("Already running connection test");
 
-                this.networkFolder.ExecuteAsyncCommand(NetworkFolder.ExecuteCommand.Connect,
+                this.networkFolder.ExecuteAsyncCommand(NetworkFolder.ExecuteCommand.OpenSession,
                     folderPath, loginName, loginPassword, OpenSessionResult);
             }
         }

@@ -855,7 +855,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             string serializedXml = string.Empty;
             Utilities.SerializeXml<ConfigurationChangedRecord>(spaceChanged, out serializedXml);
 
-            this.ConfigManager.Connection.EventReporter.ReportEvent(EventTypeEnum.RecordSpaceChange, EventSourceType.Server, this.ConfigManager.Connection.User.UserID, serializedXml, DateTime.Now);
+            this.ConfigManager.Connection.EventReporter.ReportEvent(EventTypeEnum.ConfigurationChanged, EventSourceType.Server, this.ConfigManager.Connection.User.UserID, serializedXml, DateTime.Now);
         }
 
         #endregion

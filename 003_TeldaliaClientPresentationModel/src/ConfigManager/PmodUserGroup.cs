@@ -95,7 +95,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // instead.
             if (role.Administrator)
             {
-                OnErrorMessageRaised(Resources.MsgCantDeleteAdministratorRole, Resources.Save);
+                OnErrorMessageRaised(Resources.MsgCantDeleteAdministratorRole, Resources.Save, null);
                 return;
             }
 

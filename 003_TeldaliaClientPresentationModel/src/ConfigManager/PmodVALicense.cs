@@ -86,7 +86,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             foreach (License license in selectedStorageServer.Licenses)
             {
                 ((UDPVCALicenseCapacity)(license.Capacity)).Initialize();
-                if (license.LicenseType == LicenseType.VirtualCPort) storageServerLicenses.Add(license);
+                if (license.LicenseType == LicenseType.UDPVCAPCOpen) storageServerLicenses.Add(license);
             }           
              
             // Tracking is reset after the list is filled, so licenses that were just loaded do not
@@ -139,7 +139,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
             License newLicense = new License();
             newLicense.ServerID = selectedStorageServer.ID;
-            newLicense.LicenseType = LicenseType.VirtualCPort;
+            newLicense.LicenseType = LicenseType.UDPVCAPCOpen;
             newLicense.SystemKey = _systemID;
             newLicense.LicenseKey = licenseKey;
             storageServerLicenses.Add(newLicense);

@@ -345,7 +345,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             Map newMap = new Map();
             newMap.DataStore = this.DataModel;
-            newMap.MapTypeEnum = MapTypeEnum.UserMap;
+            newMap.MapTypeEnum = MapTypeEnum.URLMap;
             isAddingNew = true;
 
             MakeWebMapSetting(SelectedNodeType);

@@ -49,7 +49,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
         public PmodAssetHistoryModule(int moduleCount, IMultiModuleAppModel model, string title)
             : base(moduleCount, model, title, new AssetHistoryCommands())
         {
-            settings = new SystemEventMonitorSettings(ClientApplicationType.SEM, this.Connection.User, this.DataModel);
+            settings = new SystemEventMonitorSettings(ClientApplicationType.SystemEventMonitor, this.Connection.User, this.DataModel);
         }
 
         public event AssetHistoryChangeEventHandler AssetHistoryListViewChanged;

@@ -68,7 +68,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
         public PmodHostStatusModule(int moduleCount, IMultiModuleAppModel model, string title)
             : base(moduleCount, model, title, new HostStatusCommands())
         {
-            this.appSettings = new SystemEventMonitorSettings(ClientApplicationType.SEM, this.Connection.User, this.DataModel);
+            this.appSettings = new SystemEventMonitorSettings(ClientApplicationType.SystemEventMonitor, this.Connection.User, this.DataModel);
         }
 
         #region Ribbon Control

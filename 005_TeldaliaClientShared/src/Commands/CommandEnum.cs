@@ -280,6 +280,7 @@ namespace Teldalia.Client.Shared.Commands
         /// <summary>
         /// Adding a new member after this one keeps all existing values unchanged.
         /// </summary>
-        Synchronization
+        Synchronization,
+        ConfigurationChanged
     }
 }
