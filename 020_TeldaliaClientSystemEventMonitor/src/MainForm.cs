@@ -383,10 +383,10 @@ namespace Teldalia.Client.SystemEventMonitor
 
             this.InitRibbonControl();
 
-            if (startUpModuleType != ClientModuleType.System)
+            if (startUpModuleType != ClientModuleType.None)
             {
                 // Queued with BeginInvoke so the startup module opens after OnLoad returns.
-                // ClientModuleType.System means no module opens at startup.
+                // ClientModuleType.None means no module opens at startup.
                 this.BeginInvoke(new VoidDelegate(() =>
                 {
                     PresentationModel.OpenNewClientModule(startUpModuleType);
@@ -531,7 +531,7 @@ namespace Teldalia.Client.SystemEventMonitor
         /// </summary>
         private void RibbonManager_RibbonStatusChanged(object sender, RibbonStatusEventArgs<ClientModuleType> e)
         {
-            if (e.ChangedType != RibbonChangeType.Item || PresentationModel.ActiveModule == null || PresentationModel.ActiveModule.ClientModuleType != e.ModuleType)
+            if (e.ChangedType != RibbonChangeType.Update || PresentationModel.ActiveModule == null || PresentationModel.ActiveModule.ClientModuleType != e.ModuleType)
                 return;
             RibbonStatus<RibbonItemEnum> ribbonStatus = e.ChangedStatus as RibbonStatus<RibbonItemEnum>;
             RibbonItemStatus<RibbonItemEnum> itemStatusEx = ribbonStatus.Items[(RibbonItemEnum)e.ChangedItemKey];

@@ -3,15 +3,10 @@ using System;
 namespace Teldalia.Client.Shared.Commands
 {
     /// <summary>
-    /// Value of a ShowDockPanel command: which dock panel to show or hide, with an optional detail
-    /// for the panel (a tile, a histogram level, a time...).
+    /// Shows or hides a docked tool panel; DetailParam is handed to the panel it shows.
     /// </summary>
     public class ShowDockPanelEventArgs : EventArgs
     {
-        private ClientDockPanelType clientDockPanelType;
-        private bool isShow;
-        private object detailParam;
-
         public ShowDockPanelEventArgs(ClientDockPanelType clientDockPanelType, bool isShow)
             : this(clientDockPanelType, isShow, null)
         {
@@ -19,13 +14,20 @@ namespace Teldalia.Client.Shared.Commands
 
         public ShowDockPanelEventArgs(ClientDockPanelType clientDockPanelType, bool isShow, object detailParam)
         {
-            this.clientDockPanelType = clientDockPanelType;
-            this.isShow = isShow;
-            this.detailParam = detailParam;
+            this.ClientDockPanelType = clientDockPanelType;
+            this.IsShow = isShow;
+            this.DetailParam = detailParam;
         }
 
-        public ClientDockPanelType ClientDockPanelType { get { return clientDockPanelType; } }
-        public bool IsShow { get { return isShow; } }
-        public object DetailParam { get { return detailParam; } }
+        public ClientDockPanelType ClientDockPanelType { get; private set; }
+
+        public bool IsShow { get; private set; }
+
+        public object DetailParam { get; private set; }
+
+        /// <summary>
+        /// True when the panel only takes the new DetailParam without being shown.
+        /// </summary>
+        public bool IsOnlyChangeObjectData { get; set; }
     }
 }

@@ -5,52 +5,47 @@ using Teldalia.Common.Generic;
 namespace Teldalia.Client.Shared.TreeNodes
 {
     /// <summary>
-    /// A tree node that only groups other nodes under a caption (a header, the "[Unassigned]"
-    /// bucket, a day of bookmarks...); it stands for no entity, so its ID is 0. Tag holds what the
-    /// caller keys the group by, if anything.
+    /// A node of a client tree that only groups other nodes: it shows Name as its text and the
+    /// given node type, and holds its children in ChildNodes; Tag keeps what the caller gives.
     /// </summary>
-    [Serializable]
-    public class GroupNode : ITeldaliaTreeNode
+    public class GroupNode : ITeldaliaTreeNode, IGroupNode
     {
-        private Guid guid = Guid.NewGuid();
-        private string displayText;
-        private TeldaliaNodeType nodeType;
-        private object tag;
+        private readonly Guid guid = Guid.NewGuid();
+        private readonly TeldaliaNodeType nodeType;
         private SortedBindingList<ITeldaliaTreeNode> childNodes = new SortedBindingList<ITeldaliaTreeNode>();
 
-        public GroupNode(string displayText, TeldaliaNodeType nodeType)
-            : this(displayText, nodeType, null)
+        public GroupNode(string name, TeldaliaNodeType nodeType)
+            : this(name, nodeType, null)
         {
         }
 
-        public GroupNode(string displayText, TeldaliaNodeType nodeType, object tag)
+        public GroupNode(string name, TeldaliaNodeType nodeType, object tag)
         {
-            this.displayText = displayText;
+            this.Name = name;
             this.nodeType = nodeType;
-            this.tag = tag;
+            this.Tag = tag;
         }
 
-        public object Tag
-        {
-            get { return tag; }
-            set { tag = value; }
-        }
+        public string Name { get; set; }
+
+        public object Tag { get; set; }
 
         public TeldaliaNodeType GetNodeType()
         {
-            return nodeType;
+            return this.nodeType;
         }
 
         public TeldaliaNodeType GetImageType()
         {
-            return nodeType;
+            return this.nodeType;
         }
 
         public Guid Guid
         {
-            get { return guid; }
+            get { return this.guid; }
         }
 
+        /// <summary>A group node stands for no entity.</summary>
         public int ID
         {
             get { return 0; }
@@ -58,18 +53,13 @@ namespace Teldalia.Client.Shared.TreeNodes
 
         public string DisplayText
         {
-            get { return displayText; }
+            get { return this.Name; }
         }
 
         public SortedBindingList<ITeldaliaTreeNode> ChildNodes
         {
-            get { return childNodes; }
-            set { childNodes = value; }
-        }
-
-        public override string ToString()
-        {
-            return displayText;
+            get { return this.childNodes; }
+            set { this.childNodes = value; }
         }
     }
 }
