@@ -1355,18 +1355,18 @@ namespace Teldalia.Client.Search
 
                         // 장비 수에 맞는 화면 분할을 선택한다.
                         string layoutDescription = string.Empty;
-                        // The split is chosen by device count: up to 4 gives Split4, 5–6 Split6, 7
-                        // Split7, 8 Split8, and more than 8 Split9. Devices beyond 9 have no tile.
+                        // The split is chosen by device count: up to 4 gives Layout2x2, 5–6 Layout3x3_1Large, 7
+                        // Layout4x4_3Large, 8 Layout4x4_1Large3x3, and more than 8 Layout3x3. Devices beyond 9 have no tile.
                         if (deviceIDTexts.Count <= 4)
-                            layoutDescription = Teldalia.Common.Entities.Layout.GetLayoutDescription(LayoutEnum.Split4);
+                            layoutDescription = Teldalia.Common.Entities.Layout.GetLayoutDescription(LayoutEnum.Layout2x2);
                         else if (deviceIDTexts.Count <= 6)
-                            layoutDescription = Teldalia.Common.Entities.Layout.GetLayoutDescription(LayoutEnum.Split6);
+                            layoutDescription = Teldalia.Common.Entities.Layout.GetLayoutDescription(LayoutEnum.Layout3x3_1Large);
                         else if (deviceIDTexts.Count == 7)
-                            layoutDescription = Teldalia.Common.Entities.Layout.GetLayoutDescription(LayoutEnum.Split7);
+                            layoutDescription = Teldalia.Common.Entities.Layout.GetLayoutDescription(LayoutEnum.Layout4x4_3Large);
                         else if (deviceIDTexts.Count == 8)
-                            layoutDescription = Teldalia.Common.Entities.Layout.GetLayoutDescription(LayoutEnum.Split8);
+                            layoutDescription = Teldalia.Common.Entities.Layout.GetLayoutDescription(LayoutEnum.Layout4x4_1Large3x3);
                         else
-                            layoutDescription = Teldalia.Common.Entities.Layout.GetLayoutDescription(LayoutEnum.Split9);
+                            layoutDescription = Teldalia.Common.Entities.Layout.GetLayoutDescription(LayoutEnum.Layout3x3);
 
                         Teldalia.Common.Entities.Layout layout = ((ClientModulePresentationBase)this.PresentationModel).DataModel.Layouts.Find(EntityField.LayoutDescription, layoutDescription);
                         ((ClientModulePresentationBase)this.PresentationModel).CommandsModel.ExecuteCommand(this, CommandEnum.ChangeLayout, layout);

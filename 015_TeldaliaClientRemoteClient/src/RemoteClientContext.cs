@@ -550,7 +550,7 @@ namespace Teldalia.Client.RemoteClient
                         return;
                     }
                     isLastJoystickStopCommand = true;
-                    OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.Stop));
+                    OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.Stop, new object[] { }));
                     return;
                 }
 
@@ -566,10 +566,10 @@ namespace Teldalia.Client.RemoteClient
                     switch ((JoystickProtocol.PelcoD.Pan)Recev_Data[3])
                     {
                         case JoystickProtocol.PelcoD.Pan.Left:
-                            OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.PtzMove, new object[] { PtzDirection.Left, 0 }));
+                            OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.PtzMove, new object[] { PTZDirection.Left, 0 }));
                             break;
                         case JoystickProtocol.PelcoD.Pan.Right:
-                            OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.PtzMove, new object[] { PtzDirection.Right, 0 }));
+                            OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.PtzMove, new object[] { PTZDirection.Right, 0 }));
                             break;
                     }
                 }
@@ -578,10 +578,10 @@ namespace Teldalia.Client.RemoteClient
                     switch ((JoystickProtocol.PelcoD.Tilt)Recev_Data[3])
                     {
                         case JoystickProtocol.PelcoD.Tilt.Up:
-                            OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.PtzMove, new object[] { PtzDirection.Up, 0 }));
+                            OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.PtzMove, new object[] { PTZDirection.Up, 0 }));
                             break;
                         case JoystickProtocol.PelcoD.Tilt.Down:
-                            OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.PtzMove, new object[] { PtzDirection.Down, 0 }));
+                            OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.PtzMove, new object[] { PTZDirection.Down, 0 }));
                             break;
                     }
                 }
@@ -728,7 +728,7 @@ namespace Teldalia.Client.RemoteClient
                         return;
                     }
                     isLastJoystickStopCommand = true;
-                    OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.Stop));
+                    OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.Stop, new object[] { }));
                     return;
                 }
 
@@ -739,10 +739,10 @@ namespace Teldalia.Client.RemoteClient
                     switch ((JoystickProtocol.PelcoP.Pan)Recev_Data[3])
                     {
                         case JoystickProtocol.PelcoP.Pan.Left:
-                            OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.PtzMove, new object[] { PtzDirection.Left, 0 }));
+                            OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.PtzMove, new object[] { PTZDirection.Left, 0 }));
                             break;
                         case JoystickProtocol.PelcoP.Pan.Right:
-                            OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.PtzMove, new object[] { PtzDirection.Right, 0 }));
+                            OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.PtzMove, new object[] { PTZDirection.Right, 0 }));
                             break;
                     }
                 }
@@ -751,10 +751,10 @@ namespace Teldalia.Client.RemoteClient
                     switch ((JoystickProtocol.PelcoP.Tilt)Recev_Data[3])
                     {
                         case JoystickProtocol.PelcoP.Tilt.Up:
-                            OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.PtzMove, new object[] { PtzDirection.Up, 0 }));
+                            OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.PtzMove, new object[] { PTZDirection.Up, 0 }));
                             break;
                         case JoystickProtocol.PelcoP.Tilt.Down:
-                            OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.PtzMove, new object[] { PtzDirection.Down, 0 }));
+                            OnKeyboardCommandFired(new KeyboardEventArgs(KeyboardPtzCommand.PtzMove, new object[] { PTZDirection.Down, 0 }));
                             break;
                     }
                 }

@@ -442,69 +442,69 @@ namespace Teldalia.Client.RemoteClient
 
         private void miDiv9_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            // miDiv9 maps to LayoutEnum.CiF16; the other miDiv handlers each map to their own
+            // miDiv9 maps to LayoutEnum.Layout3x3; the other miDiv handlers each map to their own
             // LayoutEnum value.
-            SelectLayout(LayoutEnum.CiF16, sender);
+            SelectLayout(LayoutEnum.Layout3x3, sender);
         }
 
         private void miDiv4_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            SelectLayout(LayoutEnum._2X2, sender);
+            SelectLayout(LayoutEnum.Layout2x2, sender);
         }
 
         private void miDiv6_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            SelectLayout(LayoutEnum._2Xn, sender);
+            SelectLayout(LayoutEnum.Layout3x3_1Large, sender);
         }
 
         private void miDiv7_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            SelectLayout(LayoutEnum._1P5x5T, sender);
+            SelectLayout(LayoutEnum.Layout4x4_3Large, sender);
         }
 
         private void miDiv8_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            SelectLayout(LayoutEnum._nP7T, sender);
+            SelectLayout(LayoutEnum.Layout4x4_1Large3x3, sender);
         }
 
         private void miDiv10_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            SelectLayout(LayoutEnum._1P9B, sender);
+            SelectLayout(LayoutEnum.Layout4x4_2Large, sender);
         }
 
         private void miDiv13_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            SelectLayout(LayoutEnum._1P12_zoom, sender);
+            SelectLayout(LayoutEnum.Layout4x4_1Large, sender);
         }
 
         private void miDiv16_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            SelectLayout(LayoutEnum._4X4, sender);
+            SelectLayout(LayoutEnum.Layout4x4, sender);
         }
 
         private void miDiv49_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            SelectLayout(LayoutEnum._7X7, sender);
+            SelectLayout(LayoutEnum.Layout7x7, sender);
         }
 
         private void miDiv64_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            SelectLayout(LayoutEnum._8X8, sender);
+            SelectLayout(LayoutEnum.Layout8x8, sender);
         }
 
         private void miDiv36_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            SelectLayout(LayoutEnum._6X6, sender);
+            SelectLayout(LayoutEnum.Layout6x6, sender);
         }
 
         private void miDiv25_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            SelectLayout(LayoutEnum._5X5, sender);
+            SelectLayout(LayoutEnum.Layout5x5, sender);
         }
 
         private void miDiv12_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            SelectLayout(LayoutEnum._1P11_zoom, sender);
+            SelectLayout(LayoutEnum.Layout4x3, sender);
         }
 
         /// <summary>

@@ -176,7 +176,7 @@ namespace Teldalia.Client.LiveViewer.Pages
                 // A live source session is opened here only for a device with no storage server
                 // (ID of 0 or less) that is not locally connected. Other devices start video in
                 // the tile directly.
-                if (sequence.Camera.Device.StorageServerID <= 0 && !sequence.Camera.Device.IsLocalConnected())
+                if (sequence.Camera.Device.StorageServerID <= 0 && !sequence.Camera.Device.IsLocalConnected(ConnectionType.Live))
                 {
                     PresentationModel.VideoManager.OpenSessionForLive();
                     PresentationModel.VideoManager.StartLiveSource(sequence.Camera.Device);
@@ -209,7 +209,7 @@ namespace Teldalia.Client.LiveViewer.Pages
                 {
                     if (ta.Camera != null)
                     {
-                        if (ta.Camera.Device.StorageServerID <= 0 && !ta.Camera.Device.IsLocalConnected())
+                        if (ta.Camera.Device.StorageServerID <= 0 && !ta.Camera.Device.IsLocalConnected(ConnectionType.Live))
                         {
                             PresentationModel.VideoManager.OpenSessionForLive();
                             PresentationModel.VideoManager.StartLiveSource(ta.Camera.Device);

@@ -196,7 +196,6 @@ namespace Teldalia.Client.Search.Pages
 		}
 
 		// 스마트 시작 이벤트
-		public delegate void SmartSearchStart( SmartSearchStartEventArgs e );
 		public event SmartSearchStart SmartSearchStartEvent;
 		protected void OnSmartSearchStartEvent()
 		{

@@ -201,7 +201,7 @@ namespace Teldalia.Client.Search.Pages
             this.searchView.TileSwitched += new EventHandler(searchView_TileSwitched);
 
             // The view starts with the one-by-one layout found by its description.
-            string layoutDescription = Teldalia.Common.Entities.Layout.GetLayoutDescription(LayoutEnum.OnebyOne);
+            string layoutDescription = Teldalia.Common.Entities.Layout.GetLayoutDescription(LayoutEnum.Layout1x1);
             this.searchView.UpdateDisplayLayout(this.PresentationModel.DataModel.Layouts.Find(EntityField.Description, layoutDescription), false);
 
             // One command group ID is reserved for all seeks from this page and reused for every
