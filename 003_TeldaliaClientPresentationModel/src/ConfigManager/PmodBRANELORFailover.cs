@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.TreeNodes;
+using Teldalia.Client.Shared.TreeNodes.GroupNodes;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Entities;
@@ -116,7 +117,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             copiedBRANELORServers = new SortedBindingList<Server>();
             copiedBRANELORServers.DataStore = DataModel;
-            foreach (Server obj in DataModel.Servers.Filter(ServerField.ServerType, ServerType.BRANELOR).Sort(ServerField.Priority))
+            foreach (Server obj in DataModel.Servers.Filter(EntityField.Server_ServerType, ServerType.BRANELOR).Sort(EntityField.Server_Priority))
             {
                 copiedBRANELORServers.Add(obj.Clone());
             }
@@ -130,7 +131,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private void MakeGWServers(bool raiseEvent)
         {
             // Filtered from the copies, so MakeBRANELORServers must run first.
-            gwServers = copiedBRANELORServers.Filter(ServerField.IsGatewayBRANELOR, true).Sort(ServerField.Priority);
+            gwServers = copiedBRANELORServers.Filter(EntityField.Server_IsGatewayBRANELOR, true).Sort(EntityField.Server_Priority);
 
             if(raiseEvent)
                 OnGatewayServersReloaded();
@@ -138,7 +139,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         private void MakeNotGWServers(bool raiseEvent)
         {
-            notGWServers = copiedBRANELORServers.Filter(ServerField.IsGatewayBRANELOR, false).Sort(ServerField.Priority);
+            notGWServers = copiedBRANELORServers.Filter(EntityField.Server_IsGatewayBRANELOR, false).Sort(EntityField.Server_Priority);
 
             if(raiseEvent)
                 OnNotGatewayServersReloaded();
@@ -165,7 +166,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             server.Priority = notGWServers[selectedIndex + 1].Priority;
             notGWServers[selectedIndex + 1].Priority = priority;
 
-            notGWServers.Sort(ServerField.Priority);
+            notGWServers.Sort(EntityField.Server_Priority);
         }
 
         /// <summary>
@@ -185,7 +186,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             server.Priority = notGWServers[selectedIndex - 1].Priority;
             notGWServers[selectedIndex - 1].Priority = priority;
 
-            notGWServers.Sort(ServerField.Priority);
+            notGWServers.Sort(EntityField.Server_Priority);
         }
 
         #region public_methods
