@@ -66,6 +66,8 @@ namespace Teldalia.Client.Shared
         // sessionID -> source IDs started for that session
         private Dictionary<int, List<int>> sessionSources = new Dictionary<int, List<int>>();
         private List<int> pausedDisplays = new List<int>();
+        // search sessions reading a storage server's file system for a backup
+        private List<int> backupSessions = new List<int>();
         // camera device ID -> stream selected for it
         private Dictionary<int, int> selectedVideoStreams = new Dictionary<int, int>();
         // audio device ID -> session ID
@@ -460,6 +462,22 @@ namespace Teldalia.Client.Shared
             return OpenSession(sessionID, SessionType.Playback, loadFirstFrameWhenStartVideo, fileSystemID);
         }
 
+        /// <summary>
+        /// Marks a search session as one that reads a storage server's file system for a backup.
+        /// </summary>
+        public void SetBackupSession(int sessionID, bool isSet)
+        {
+            lock (lockObject)
+            {
+                if (isSet)
+                {
+                    if (!backupSessions.Contains(sessionID)) backupSessions.Add(sessionID);
+                }
+                else
+                    backupSessions.Remove(sessionID);
+            }
+        }
+
         public void CloseSession(int sessionID)
         {
             StopSource(sessionID);
@@ -475,6 +493,7 @@ namespace Teldalia.Client.Shared
             {
                 sessionTypes.Remove(sessionID);
                 if (liveSessionID == sessionID) liveSessionID = -1;
+                backupSessions.Remove(sessionID);
             }
             RemoveSession(sessionID);
         }
@@ -1263,6 +1282,14 @@ namespace Teldalia.Client.Shared
         public void ExecutePTZAbsoluteMoveTo(int deviceID, int panPos, int tiltPos, int zoomPos, int focusPos)
         {
             remoteDeviceService.PanTiltAbsoluteMoveTo(0, deviceID, panPos, tiltPos, zoomPos, focusPos);
+        }
+
+        /// <summary>
+        /// Whether the database keeps PTZ calibrations, which one-click moves need.
+        /// </summary>
+        public bool IsEnableOneClickMove
+        {
+            get { return TeldaliaSchema.IsEntitySupported(EntityType.PTZCalibrationSetting); }
         }
 
         public void InstantMove(int deviceID, System.Drawing.Size displaySize, System.Drawing.Point firstMousePoint, System.Drawing.Point lastMousePoint, System.Drawing.Size renderSize, bool isZoomIn)
