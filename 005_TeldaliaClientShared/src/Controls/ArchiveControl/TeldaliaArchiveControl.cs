@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Windows;
 using Teldalia.Common.Generic;
 using System.Drawing;
 using Teldalia.Common.Entities;
@@ -612,7 +611,7 @@ namespace Teldalia.Client.Shared.Controls.ArchiveControl
         private void RecordingStorage_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Only a change to the RecordSpace field rebuilds both rows.
-            if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(EntityField.RecordSpace))
+            if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(EntityField.RecordingStorage_MaximumRecordSpace))
             {
                 UpdateRecordingStorageCore();
             }
@@ -660,10 +659,10 @@ namespace Teldalia.Client.Shared.Controls.ArchiveControl
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
-            this.layoutArchive = new Teldalia.Common.Generic.TeldaliaTableLayoutPanel();
+            this.layoutArchive = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.panAvailableSpace = new DevExpress.XtraEditors.PanelControl();
             this.panTotalRecording = new DevExpress.XtraEditors.PanelControl();
-            this.layoutTotalRecording = new Teldalia.Common.Generic.TeldaliaTableLayoutPanel();
+            this.layoutTotalRecording = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.panFixed = new DevExpress.XtraEditors.PanelControl();
             ((System.ComponentModel.ISupportInitialize)(this.panArchive)).BeginInit();
             this.panArchive.SuspendLayout();

@@ -375,11 +375,11 @@ namespace Teldalia.Client.Shared.Controls.ArchiveControl
         /// </summary>
         private void recordingSpace_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(EntityField.RecordingSpaceDescription))
+            if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(EntityField.RecordingSpace_Description))
             {
                 this.Description = this.selectedRecordingSpace.Description;
             }
-            else if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(EntityField.RecordingSpaceRecordingQuota))
+            else if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(EntityField.RecordingSpace_RecordingQuota))
             {
                 this.OnSpaceSizeChanged();
             }
