@@ -19,7 +19,7 @@ namespace Teldalia.Client.Shared.Controls
             this.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
             // valueType still has its default at this point. "d" allows whole numbers only, and
             // "f" allows decimals.
-            this.Properties.Mask.EditMask = (valueType == NumericTextType.Int) ? "d" : "f";
+            this.Properties.Mask.EditMask = (valueType == NumericTextType.Integer) ? "d" : "f";
             // minRange is still 0 here, so the box starts at 0.0.
             this.EditValue = minRange;
         }
@@ -37,7 +37,7 @@ namespace Teldalia.Client.Shared.Controls
                 if (this.valueType == value)
                     return;
                 this.valueType = value;
-                this.Properties.Mask.EditMask = (valueType == NumericTextType.Int) ? "d" : "f";
+                this.Properties.Mask.EditMask = (valueType == NumericTextType.Integer) ? "d" : "f";
             }
         }
 
@@ -117,7 +117,7 @@ namespace Teldalia.Client.Shared.Controls
             if (data == null || data.Equals(DBNull.Value))
                 return EditValue;
 
-            if (valueType == NumericTextType.Int)
+            if (valueType == NumericTextType.Integer)
             {
                 int editValue = 0;
                 if (data is string)
