@@ -32,8 +32,8 @@ namespace Teldalia.Client.Shared.Export
         public PageArchiveFormat()
         {
             chkExpiredDay.Text = "Expired day";
-            spinExpiredDay.Minimum = 1;
-            spinExpiredDay.Maximum = ExportSetting.MaximumExpiredDay;
+            spinExpiredDay.Properties.MinValue = 1;
+            spinExpiredDay.Properties.MaxValue = ExportSetting.MaximumExpiredDay;
             chkIncludeViewer.Text = "Include viewer";
             chkDigitalSignature.Text = Properties.Resources.DigitalSignature;
             txtDigitalSignature.MaxLength = ExportSetting.WatermarkKeyLength;
@@ -51,7 +51,7 @@ namespace Teldalia.Client.Shared.Export
             this.Controls.Add(layout);
 
             chkExpiredDay.CheckedChanged += (s, e) => { archiveFormatOption.UseExpiredDay = chkExpiredDay.Checked; spinExpiredDay.Enabled = chkExpiredDay.Checked; };
-            spinExpiredDay.ValueChanged += (s, e) => archiveFormatOption.ExpiredDay = Convert.ToInt32(spinExpiredDay.Value);
+            spinExpiredDay.EditValueChanged += (s, e) => archiveFormatOption.ExpiredDay = Convert.ToInt32(spinExpiredDay.Value);
             chkIncludeViewer.CheckedChanged += (s, e) => { archiveFormatOption.IncludeViewer = chkIncludeViewer.Checked; OnRefreshDriveInformation(); };
             chkDigitalSignature.CheckedChanged += (s, e) => { archiveFormatOption.UseDigitalSignature = chkDigitalSignature.Checked; txtDigitalSignature.Enabled = chkDigitalSignature.Checked; };
             txtDigitalSignature.TextChanged += (s, e) => archiveFormatOption.DigitalSignature = txtDigitalSignature.Text;
@@ -87,7 +87,7 @@ namespace Teldalia.Client.Shared.Export
             }
 
             chkExpiredDay.Checked = setting.UseExpiredDay;
-            spinExpiredDay.Value = Math.Max(spinExpiredDay.Minimum, Math.Min(spinExpiredDay.Maximum, setting.ExpiredDay));
+            spinExpiredDay.Value = Math.Max(1, Math.Min(ExportSetting.MaximumExpiredDay, setting.ExpiredDay));
             archiveFormatOption.UseExpiredDay = setting.UseExpiredDay;
             archiveFormatOption.ExpiredDay = Convert.ToInt32(spinExpiredDay.Value);
             spinExpiredDay.Enabled = setting.UseExpiredDay;

@@ -358,13 +358,13 @@ namespace Teldalia.Client.Shared.Export
                     PageFindNode pageFindNode = new PageFindNode();
 
                     pmodFindData.SetViewTypes(new List<FindViewType>() { FindViewType.System });
-                    pmodFindData.SetFindNodeTypes(new List<TeldaliaNodeType>() { TeldaliaNodeType.AudioInputConnection });
+                    pmodFindData.SetFindNodeTypes(new List<TeldaliaNodeType>() { TeldaliaNodeType.AudioIn });
                     List<ITeldaliaTreeNode> deniedNodes = new List<ITeldaliaTreeNode>();
                     foreach (Audio a in this.DataService.GetEntityList<Audio>())
                     {
                         // Devices the current user may not export are passed to the finder as
                         // denied nodes.
-                        if (CurrentUser.HasDevicePermission(PermissionsEnum.EXPORT, a.DeviceID) == false)
+                        if (CurrentUser.HasDevicePermission(PermissionsEnum.Device_ExportVideo, a.DeviceID) == false)
                         {
                             deniedNodes.Add(a.Device);
                         }
@@ -440,12 +440,12 @@ namespace Teldalia.Client.Shared.Export
             PageFindNode pageFindNode = new PageFindNode();
 
             pmodFindData.SetViewTypes(new List<FindViewType>() { FindViewType.System, FindViewType.CustomGroup });
-            pmodFindData.SetFindNodeTypes(new List<TeldaliaNodeType>() { TeldaliaNodeType.Channel, TeldaliaNodeType.Camera });
+            pmodFindData.SetFindNodeTypes(new List<TeldaliaNodeType>() { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.IPCamera });
             List<ITeldaliaTreeNode> deniedNodes = new List<ITeldaliaTreeNode>();
             // Cameras without export permission are denied in the finder.
             foreach (Camera c in this.DataService.GetEntityList<Camera>())
             {
-                if (CurrentUser.HasDevicePermission(PermissionsEnum.EXPORT, c.DeviceID) == false)
+                if (CurrentUser.HasDevicePermission(PermissionsEnum.Device_ExportVideo, c.DeviceID) == false)
                 {
                     deniedNodes.Add(c.Device);
                 }

@@ -355,7 +355,7 @@ namespace Teldalia.Client.Shared.Export
             this.lstCameras.UseDefaultImage = true;
             this.lstCameras.UsePreFocus = false;
             this.lstCameras.UseToolTipData = true;
-            this.lstCameras.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Video;
+            this.lstCameras.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Live;
             // 
             // colCameraDisplayText
             // 

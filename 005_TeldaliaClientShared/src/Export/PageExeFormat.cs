@@ -105,14 +105,14 @@ namespace Teldalia.Client.Shared.Export
                             null, new Object[] { this.branelorConnecter }, null, null);
             PageFindNode page = new PageFindNode();
             pmodFindData.SetViewTypes(new List<FindViewType>() { FindViewType.System, FindViewType.CustomGroup });
-            pmodFindData.SetFindNodeTypes(new List<TeldaliaNodeType>() { TeldaliaNodeType.Camera, TeldaliaNodeType.CameraGroup });
+            pmodFindData.SetFindNodeTypes(new List<TeldaliaNodeType>() { TeldaliaNodeType.IPCamera, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.CustomGroup });
 
             // Cameras the user lacks SystemSetup permission for are handed to the find dialog as
             // denied nodes, so only cameras the user may administer can be added.
             List<ITeldaliaTreeNode> deniedNodes = new List<ITeldaliaTreeNode>();
             foreach (Camera camera in DataService.GetEntityList<Camera>())
             {
-                if (!CurrentUser.HasDevicePermission(PermissionsEnum.SystemSetup, camera.DeviceID))
+                if (!CurrentUser.HasDevicePermission(PermissionsEnum.System_ConfigManager, camera.DeviceID))
                 {
                     deniedNodes.Add(camera.Device);
                     continue;
