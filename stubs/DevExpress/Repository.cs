@@ -289,6 +289,8 @@ namespace DevExpress.XtraEditors.Repository
     {
         readonly RepositoryItemTimeEdit vistaTimeProperties = new RepositoryItemTimeEdit();
         public RepositoryItemTimeEdit VistaTimeProperties { get { return vistaTimeProperties; } }
+        public DevExpress.Utils.DefaultBoolean VistaDisplayMode { get; set; }
+        public DevExpress.Utils.DefaultBoolean VistaEditTime { get; set; }
         public bool ShowToday { get; set; }
         public AppearanceObject AppearanceDropDown { get { return Appearance; } }
         public AppearanceObject AppearanceDropDownHeader { get { return Appearance; } }

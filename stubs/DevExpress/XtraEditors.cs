@@ -882,6 +882,7 @@ namespace DevExpress.XtraEditors
         public DateEdit() { properties.Owner = this; Format = DateTimePickerFormat.Short; }
 
         public RepositoryItemDateEdit Properties { get { return properties; } }
+        public string ErrorText { get; set; }
         public DateTime DateTime { get { return Value; } set { Value = value; } }
         public object EditValue
         {

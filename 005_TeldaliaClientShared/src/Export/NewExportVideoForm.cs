@@ -123,9 +123,9 @@ namespace Teldalia.Client.Shared.Export
             InitializeComponent ();
 
             imageCollection1.Images.Clear ();
-            imageCollection1.Images.Add (SharedResourcesEx.GetImage (SharedIcon.Remove16, imageCollection1.ImageSize));
-            imageCollection1.Images.Add (SharedResourcesEx.GetImage (SharedIcon.NewFolder16, imageCollection1.ImageSize));
-            imageCollection1.Images.Add (SharedResourcesEx.GetImage (SharedIcon.Refresh16, imageCollection1.ImageSize));
+            imageCollection1.Images.Add (SharedResourcesEx.GetImage (SharedIcon.Remove, imageCollection1.ImageSize));
+            imageCollection1.Images.Add (SharedResourcesEx.GetImage (SharedIcon.NewFolder, imageCollection1.ImageSize));
+            imageCollection1.Images.Add (SharedResourcesEx.GetImage (SharedIcon.Refresh, imageCollection1.ImageSize));
 
             // The lookup's EditValue is cast to ElapsedTimeType elsewhere, so these values must
             // stay of that type.
