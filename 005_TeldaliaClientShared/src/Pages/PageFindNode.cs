@@ -467,7 +467,7 @@ namespace Teldalia.Client.Shared.Pages
 
 			// In the custom group view, group nodes do not get the tree's default children.
 			if ((FindViewType)selectedFindType == FindViewType.CustomGroup
-				&& teldaliaBase.EntityType == EntityType.Group)
+				&& teldaliaBase.EntityType == EntityType.CustomGroup)
 			{
 				e.UseDefaultNodes = false;
 			}
