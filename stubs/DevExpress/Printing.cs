@@ -118,9 +118,11 @@ namespace DevExpress.XtraPrinting
     {
         readonly Watermark watermark = new Watermark();
         readonly BrickGraphics graph = new BrickGraphics();
+        readonly XtraPageSettings pageSettings = new XtraPageSettings();
         internal readonly List<BrickGraphics> Areas = new List<BrickGraphics>();
 
         public BrickGraphics Graph { get { return graph; } }
+        public XtraPageSettings PageSettings { get { return pageSettings; } }
         public Watermark Watermark { get { return watermark; } }
 
         internal PrintDocument CreatePrintDocument()
@@ -142,6 +144,12 @@ namespace DevExpress.XtraPrinting
             return document;
         }
 
+    }
+
+    // The page settings of a printing system (the paper it prints on).
+    public class XtraPageSettings
+    {
+        public PaperKind PaperKind { get; set; }
     }
 
     // A printable document: CreateDocument has the link draw each area into the printing system.
