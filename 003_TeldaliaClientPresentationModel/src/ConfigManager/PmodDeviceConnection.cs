@@ -1204,13 +1204,13 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 switch (requiredLicenseKind)
                 {
                     case LicenseKinds.NVRA:
-                        OnMessageRaised(new MessageInformation(MessageType.OK,
+                        OnMessageRaised(new MessageInformation(MessageType.Information,
                                                            Resources.DeviceConnectionSetup,
                                                            Resources.MsgNVRALicense,
                                                            System.Windows.Forms.MessageBoxButtons.OK));
                         break;
                     case LicenseKinds.NVRECms:
-                        OnMessageRaised(new MessageInformation(MessageType.OK,
+                        OnMessageRaised(new MessageInformation(MessageType.Information,
                                                            Resources.DeviceConnectionSetup,
                                                            Resources.MsgGeneralLicenseDevice,
                                                            System.Windows.Forms.MessageBoxButtons.OK));
@@ -1796,13 +1796,13 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     switch (requiredLicenseKind)
                     {
                         case LicenseKinds.NVRA:
-                            OnMessageRaised(new MessageInformation(MessageType.OK,
+                            OnMessageRaised(new MessageInformation(MessageType.Information,
                                                                Resources.DeviceConnectionSetup,
                                                                Resources.MsgNVRALicense,
                                                                System.Windows.Forms.MessageBoxButtons.OK));
                             break;
                         case LicenseKinds.NVRECms:
-                            OnMessageRaised(new MessageInformation(MessageType.OK,
+                            OnMessageRaised(new MessageInformation(MessageType.Information,
                                                                Resources.DeviceConnectionSetup,
                                                                Resources.MsgGeneralLicenseDevice,
                                                                System.Windows.Forms.MessageBoxButtons.OK));
@@ -1823,7 +1823,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 LogWriter.WriteLogEntry(ex);
                 // On failure AddedDevices is emptied and SaveChangesFinished is not raised.
                 addedDevices.Clear();
-                OnMessageRaised(new MessageInformation(MessageType.OK,
+                OnMessageRaised(new MessageInformation(MessageType.Information,
                                                        Resources.DeviceConnectionSetup,
                                                        string.Format(Resources.AddFailedWithError, Resources.Device),
                                                        System.Windows.Forms.MessageBoxButtons.OK,

@@ -55,7 +55,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 		public PmodDeviceStatusModule(int moduleCount, IMultiModuleAppModel model, string title)
 			: base(moduleCount, model, title, new DeviceStatusCommands())
 		{
-			appSettings = new SystemEventMonitorSettings(ClientApplicationType.BRANELORClient, Connection.User, DataModel);
+			appSettings = new SystemEventMonitorSettings(ClientApplicationType.RemoteClient, Connection.User, DataModel);
 
 			guidAllHealthData = Guid.NewGuid();
 			guidHealthData = Guid.NewGuid();

@@ -95,14 +95,14 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
                 {
                     switch (clientModule.ClientModuleType)
                     {
-                        case ClientModuleType.LogSearch_Host_Device:
-                        case ClientModuleType.LogSearch_Device:
+                        case ClientModuleType.HostLogSearch:
+                        case ClientModuleType.DeviceLogSearch:
                             logData = new EndPointLogData(this.DataModel, this.Connection.DBProviderType, this.Connection.DBConnectionString);
                             break;
-                        case ClientModuleType.LogSearch_System:
+                        case ClientModuleType.SystemLogSearch:
                             logData = new SystemLogData(this.DataModel, this.Connection.DBProviderType, this.Connection.DBConnectionString);
                             break;
-                        case ClientModuleType.LogSearch_Status:
+                        case ClientModuleType.HealthCheckSearch:
                             if (this.selectedEntity != null)
                             {
                                 // For status logs the selected entity is cast to Device, so this
@@ -116,7 +116,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
                             else
                                 logData = new HealthCheckLogData(this.DataModel, this.Connection.DBProviderType, this.Connection.DBConnectionString);
                             break;
-                        case ClientModuleType.LogSearch_RecoveredEventCount:
+                        case ClientModuleType.FailureSearch:
                             logData = new FailureLogData(this.DataModel, this.Connection.DBProviderType, this.Connection.DBConnectionString);
                             break;
                     }
@@ -141,13 +141,13 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
             {
                 switch (clientModule.ClientModuleType)
                 {
-                    case ClientModuleType.LogSearch_Device:
-                    case ClientModuleType.LogSearch_Status:
-                    case ClientModuleType.LogSearch_RecoveredEventCount:
+                    case ClientModuleType.DeviceLogSearch:
+                    case ClientModuleType.HealthCheckSearch:
+                    case ClientModuleType.FailureSearch:
                         return typeof(Device);
-                    case ClientModuleType.LogSearch_Host_Device:
+                    case ClientModuleType.HostLogSearch:
                         return typeof(Host);
-                    case ClientModuleType.LogSearch_System:
+                    case ClientModuleType.SystemLogSearch:
                         return typeof(Server);
                 }
 
