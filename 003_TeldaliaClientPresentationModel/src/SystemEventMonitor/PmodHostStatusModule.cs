@@ -302,7 +302,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
                 // failed lookup just falls through to marking the views stale.
                 try { host = this.DataModel.GetEntityList<Host>()[e.NewIndex]; }
                 catch { }
-                if (host != null && e.PropertyDescriptor != null && (e.PropertyDescriptor.Name == Utilities.GetPropertyName(EntityField.ConnectionState)))
+                if (host != null && e.PropertyDescriptor != null && (e.PropertyDescriptor.Name == Utilities.GetPropertyName(EntityField.Host_IsConnected)))
                 {
                     this.OnHostStateChanged(host);
                     return;
@@ -335,9 +335,9 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
             catch { }
             if (user != null && e.PropertyDescriptor != null)
             {
-                if (e.PropertyDescriptor.Name == Utilities.GetPropertyName(EntityField.MasterPasswordEnabled) ||
-                    e.PropertyDescriptor.Name == Utilities.GetPropertyName(EntityField.RemoteAccessEnabled) ||
-                    e.PropertyDescriptor.Name == Utilities.GetPropertyName(EntityField.RemoteAccessUserID))
+                if (e.PropertyDescriptor.Name == Utilities.GetPropertyName(EntityField.User_MasterPasswordEnabled) ||
+                    e.PropertyDescriptor.Name == Utilities.GetPropertyName(EntityField.User_RemoteAccessEnabled) ||
+                    e.PropertyDescriptor.Name == Utilities.GetPropertyName(EntityField.User_RemoteAccessUserID))
                 {
                     foreach (ITeldaliaTreeNode item in dicViews[HostStatusViewType.Host])
                     {

@@ -73,13 +73,13 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor {
             int newCount = GetNextCountByClientType(clientType);
 
             switch (clientType) {
-                case ClientModuleType.DeviceStatusMonitor:
+                case ClientModuleType.DeviceStatus:
                     return new PmodDeviceStatusModule(newCount, this, Resources.DeviceStatusMonitor);
                 // Device, host, system, health check and failure searches all share the log search
                 // model and differ only in their resource caption.
                 case ClientModuleType.DeviceLogSearch:
                     return new PmodLogSearchModule(newCount, this, Resources.DeviceLogSearch);
-                case ClientModuleType.HostStatusMonitor:
+                case ClientModuleType.HostStatus:
                     return new PmodHostStatusModule(newCount, this, Resources.HostStatusMonitor);
                 case ClientModuleType.HostLogSearch:
                     return new PmodLogSearchModule(newCount, this, Resources.HostLogSearch);

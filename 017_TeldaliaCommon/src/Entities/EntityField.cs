@@ -1239,10 +1239,13 @@ namespace Teldalia.Common.Entities
 		WeekCoverage_ScheduleID,
 		WeekCoverage_Weekday,
 		/// <summary>
-		/// This is the last member. Its implicit value is 1194, so the defined range is -1 through
-		/// 1194, and there are 1195 real fields besides None. Appending after it keeps every
-		/// existing number unchanged.
+		/// The last column field (1194). The members after it name runtime properties that the
+		/// clients watch for changes; appending keeps every existing number unchanged.
 		/// </summary>
-		WeekCoverage_IsAdvanced
+		WeekCoverage_IsAdvanced,
+		Host_IsConnected,
+		User_MasterPasswordEnabled,
+		User_RemoteAccessEnabled,
+		User_RemoteAccessUserID
 	}
 }
