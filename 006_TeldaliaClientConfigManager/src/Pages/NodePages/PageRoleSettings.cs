@@ -9,7 +9,6 @@ using Teldalia.Common.Client;
 using Teldalia.Client.Shared;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Client.Utilities;
 using Teldalia.Client.ConfigManager.Properties;
 using Teldalia.Client.PresentationModel.ConfigManager;
 

@@ -8,7 +8,6 @@ using Teldalia.Client.Shared.Forms;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Client.Utilities;
 using Teldalia.Client.Shared;
 using Teldalia.Client.ConfigManager.Properties;
 using Teldalia.Client.PresentationModel.ConfigManager;
