@@ -19,7 +19,6 @@ namespace Teldalia.Client.LiveViewer
     using Teldalia.Client.Shared.Controls.ResourceProvider;
     using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
     using Teldalia.Client.Shared.Pages;
-    using Teldalia.Client.Shared.VideoManager;
     using System;
     using System.Drawing;
     using System.Windows.Forms;

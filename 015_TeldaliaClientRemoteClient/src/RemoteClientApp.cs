@@ -18,7 +18,6 @@ using Teldalia.SharedResources;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.RemoteClient.Properties;
-using Login = Teldalia.Client.Login;
 using Teldalia.Client.Shared.Pages.Settings;
 using Teldalia.Client.Shared.Pages.DeviceTree;
 using Teldalia.Client.Shared.Controls.DevicesTreeControl;

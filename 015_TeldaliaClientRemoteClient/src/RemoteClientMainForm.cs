@@ -288,7 +288,6 @@ namespace Teldalia.Client.RemoteClient
         private BarButtonItem iStartAutoRecognition;
         private BarButtonItem iStopAutoRecognition;
         private RibbonPageGroup ribbonPageGroupAutoRecognition;
-        private IContainer components;
         private PopupMenu popupMenu3;
         private PopupMenu popupMenu4;
         private PopupMenu popupMenu5;

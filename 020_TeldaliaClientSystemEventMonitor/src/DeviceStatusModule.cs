@@ -30,7 +30,6 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Generic;
 using Teldalia.Common.VideoSystem;
 
-using Teldalia.Client.Reports;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Export;

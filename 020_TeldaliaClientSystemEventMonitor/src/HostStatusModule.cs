@@ -22,7 +22,6 @@ using Teldalia.Common.Generic;
 using Teldalia.Client.Shared;
 using Teldalia.Client.PresentationModel.SystemEventMonitor.Events;
 using TeldaliaCommon = Teldalia.Common.Generic;
-using DataItems = Teldalia.Common.OperationDataItems;
 using Teldalia.Client.Shared.Faults;
 
 namespace Teldalia.Client.SystemEventMonitor
