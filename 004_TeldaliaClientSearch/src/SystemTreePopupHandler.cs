@@ -115,13 +115,13 @@ namespace Teldalia.Client.Search
 
 		private void InitalizeMemuControlImage()
 		{
-            this.miStartSearch.Image = SharedResources.GetImage(SharedIcon.Camera);
-            this.miStopSearch.Image = SharedResources.GetImage(SharedIcon.Stop);
+            this.miStartSearch.Image = SharedResourcesEx.GetImage(SharedIcon.Camera);
+            this.miStopSearch.Image = SharedResourcesEx.GetImage(SharedIcon.Stop);
 
-            this.miStartGroupSearch.Image = SharedResources.GetImage(SharedIcon.Camera);
-            this.miStopGroupSearch.Image = SharedResources.GetImage(SharedIcon.Stop);
+            this.miStartGroupSearch.Image = SharedResourcesEx.GetImage(SharedIcon.Camera);
+            this.miStopGroupSearch.Image = SharedResourcesEx.GetImage(SharedIcon.Stop);
 
-            this.miProximityCameras.Image = SharedResources.GetImage(SharedIcon.Proximity);
+            this.miProximityCameras.Image = SharedResourcesEx.GetImage(SharedIcon.Proximity);
 		}
 
         /// <summary>
