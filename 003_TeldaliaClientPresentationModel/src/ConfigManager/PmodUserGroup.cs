@@ -86,7 +86,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public void DeleteRoleByID(int id)
         {
-            Role role = DataModel.Roles.Find(Role.FIELD_ID, id);
+            Role role = DataModel.Roles.Find(EntityField.Role_RoleID, id);
 
             // An unknown id is ignored without any message.
             if (role == null) return;
@@ -95,7 +95,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // instead.
             if (role.Administrator)
             {
-                OnErrorMessageRaised(Resources.MsgCantDeleteAdministratorRole, Resources.Save);
+                OnErrorMessageRaised(Resources.MsgCantDeleteAdministratorRole, Resources.Save, null);
                 return;
             }
 
@@ -136,11 +136,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             switch (nodeType)
             {
                 case TeldaliaNodeType.User:
-                    node = DataModel.Users.Find(User.FIELD_ID, id);
+                    node = DataModel.Users.Find(EntityField.User_UserID, id);
                     break;
 
                 case TeldaliaNodeType.Role:
-                    node = DataModel.Roles.Find(Role.FIELD_ID, id);
+                    node = DataModel.Roles.Find(EntityField.Role_RoleID, id);
                     break;                
             }
 
@@ -164,14 +164,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private void DataModel_ViewListChanged(object sender, ViewListChangedEventArgs e)
         {
             //Only latch here if this privilege group is selected
-            if (e.ViewType != TeldaliaViewType.UserGroup) return;
+            if (e.ViewType != TeldaliaViewType.UserRoleView) return;
             OnViewListChanged(e);
         }
 
         private void CommandModel_CommandExecuted(object sender, CommandEventArgs e)
         {
             // Commands are forwarded only while the user group is the selected navigation entry.
-            if (ConfigManager.SelectedNavGroup == ConfigManagerNavGroup.UserGroup) OnCommandExecuted(e);
+            if (ConfigManager.SelectedNavGroup == ConfigManagerNavGroup.UsersAndGroups) OnCommandExecuted(e);
         }
 
         #endregion
