@@ -294,8 +294,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowToday { get; set; }
         // Where the calendar drops down, from the editor's lower left corner.
         public Point PopupOffset { get; set; }
-        public DefaultBoolean VistaDisplayMode { get; set; }
-        public DefaultBoolean VistaEditTime { get; set; }
         public AppearanceObject AppearanceDropDown { get { return Appearance; } }
         public AppearanceObject AppearanceDropDownHeader { get { return Appearance; } }
         public AppearanceObject AppearanceDropDownHeaderHighlight { get { return Appearance; } }
