@@ -32,6 +32,8 @@ namespace Teldalia.Client.Shared
         public const int WatchdogPort = 8735;
 
         private static readonly object channelLock = new object();
+        // server URI -> connections of this process to it, which share the channel's host
+        private static readonly Dictionary<string, int> openConnections = new Dictionary<string, int>();
 
         private readonly ClientApplicationType appType;
         private readonly string host;
@@ -122,6 +124,12 @@ namespace Teldalia.Client.Shared
             RegisterClientChannel();
 
             securityService = Remoting.ActivateRemotedService<ISecurityService>(host, port, SecurityServiceName, out securityInfo);
+            lock (openConnections)
+            {
+                int count;
+                openConnections.TryGetValue(securityInfo.HostInformation.Uri, out count);
+                openConnections[securityInfo.HostInformation.Uri] = count + 1;
+            }
             loginDomain = domain;
             loginPassword = password ?? "";
             if (!String.IsNullOrEmpty(domain))
@@ -594,7 +602,23 @@ namespace Teldalia.Client.Shared
             if (dataService != null)
                 dataService.Disconnect();
 
-            Remoting.DisconnectService(ref securityInfo, new Exception("Manual client disconnection."));
+            // The channel to the server goes with the last connection of the process to it.
+            if (securityInfo != null)
+            {
+                bool last;
+                lock (openConnections)
+                {
+                    int count;
+                    openConnections.TryGetValue(securityInfo.HostInformation.Uri, out count);
+                    last = count <= 1;
+                    if (last)
+                        openConnections.Remove(securityInfo.HostInformation.Uri);
+                    else
+                        openConnections[securityInfo.HostInformation.Uri] = count - 1;
+                }
+                if (last)
+                    Remoting.DisconnectService(ref securityInfo, new Exception("Manual client disconnection."));
+            }
         }
 
         #endregion
