@@ -25,12 +25,6 @@ namespace Teldalia.Client.Shared
     /// </summary>
     public class BRANELORConnection : IMCSConnecter, IDisposable
     {
-        public const string SecurityServiceName = "SecurityService.rem";
-        public const string DataServiceName = "DataService.rem";
-        public const string EventServiceName = "BranelorEventService.rem";
-        public const string VideoServiceName = "BRANELORVideoService.rem";
-        public const int WatchdogPort = 8735;
-
         private static readonly object channelLock = new object();
         // server URI -> connections of this process to it, which share the channel's host
         private static readonly Dictionary<string, int> openConnections = new Dictionary<string, int>();
@@ -79,7 +73,7 @@ namespace Teldalia.Client.Shared
         {
             this.appType = appType;
             this.host = host ?? "";
-            this.port = port > 0 ? port : Remoting.GetPortByServerType(ServerType.MediaControlServer);
+            this.port = port > 0 ? port : KnownServiceNames.BRANELORPort;
         }
 
         /// <summary>
@@ -123,7 +117,7 @@ namespace Teldalia.Client.Shared
         {
             RegisterClientChannel();
 
-            securityService = Remoting.ActivateRemotedService<ISecurityService>(host, port, SecurityServiceName, out securityInfo);
+            securityService = Remoting.ActivateRemotedService<ISecurityService>(host, port, KnownServiceNames.SecurityService, out securityInfo);
             lock (openConnections)
             {
                 int count;
@@ -137,7 +131,7 @@ namespace Teldalia.Client.Shared
             else
                 user = securityService.Login(appType, userName, loginPassword, false);
 
-            remoteDataService = Remoting.ActivateRemotedService<IRemoteDataService>(host, port, DataServiceName);
+            remoteDataService = Remoting.ActivateRemotedService<IRemoteDataService>(host, port, KnownServiceNames.DataService);
             dataService = new RemoteDataServiceAdapter(remoteDataService);
             if (dataService.IsReadOnly && !allowReadOnlyMode)
                 throw new DBIsNotReadyException(SeverityLevel.FYI, LoggingLevel.Audit, "BRANELORConnection", "BRANELOR DataService is started but read only. Possible DB problem on BRANELOR.");
@@ -150,7 +144,7 @@ namespace Teldalia.Client.Shared
             data = new DataModel(dataService, appType, user);
             branelorServerRecord = dataService.FindEntityByID<Server>(remoteDataService.GetBranelorServerID());
 
-            eventService = Remoting.ActivateRemotedService<IBranelorEventService>(host, port, EventServiceName);
+            eventService = Remoting.ActivateRemotedService<IBranelorEventService>(host, port, KnownServiceNames.BranelorEventService);
             eventReporter = eventService.GetEventReporter();
             eventReporter.StartEventReporter(eventService, securityService);
 
@@ -158,7 +152,7 @@ namespace Teldalia.Client.Shared
             eventReceiver.EventFired += eventReceiver_EventFired;
             eventReceiver.RequestRemoteLogOffEvent += eventReceiver_RequestRemoteLogOffEvent;
 
-            videoService = Remoting.ActivateRemotedService<IMCSVideoService>(host, port, VideoServiceName);
+            videoService = Remoting.ActivateRemotedService<IMCSVideoService>(host, port, KnownServiceNames.BRANELORVideoService);
             videoManager = new VideoManager(data, videoService, eventService);
 
             GenuineGlobalEventProvider.GenuineChannelsGlobalEvent += GenuineChannelsGlobalEvent;
@@ -211,19 +205,18 @@ namespace Teldalia.Client.Shared
 
         public RemoteEventReporter EventReporter { get { return eventReporter; } }
 
-        public ISecurityService SecurityService { get { return securityService; } }
-
         public IWatchdogGateway WatchdogService { get { return watchdogService; } }
 
         public string ChannelPrefix { get { return Remoting.GetUriPrefixByPort(port); } }
 
         /// <summary>
         /// Provider and connection string of the server's database, for the log searches that
-        /// read it directly: the program's settings DbProviderType and TeldaliaConnectionString.
+        /// read it directly: the program's settings DbProviderType (Firebird when unset) and
+        /// TeldaliaConnectionString.
         /// </summary>
         public string DBProviderType
         {
-            get { return GlobalProperties.GetApplicationSettingByName("DbProviderType") ?? DbProviderTypeName(); }
+            get { return GlobalProperties.GetApplicationSettingByName("DbProviderType") ?? Teldalia.Common.Data.DbProviderType.Firebird.ToString(); }
         }
 
         public string DBConnectionString
@@ -234,11 +227,6 @@ namespace Teldalia.Client.Shared
         public string ConnectionString
         {
             get { return DBConnectionString; }
-        }
-
-        private static string DbProviderTypeName()
-        {
-            return Teldalia.Common.Data.DbProviderType.Firebird.ToString();
         }
 
         public string GetSessionID()
@@ -426,7 +414,7 @@ namespace Teldalia.Client.Shared
         {
             try
             {
-                watchdogService = Remoting.ActivateRemotedService<IWatchdogGateway>(host, WatchdogPort, KnownServiceNames.WatchdogGateway);
+                watchdogService = Remoting.ActivateRemotedService<IWatchdogGateway>(host, KnownServiceNames.WatchdogPort, KnownServiceNames.WatchdogGateway);
                 if (isConnectionGhost)
                 {
                     isConnectionGhost = false;
