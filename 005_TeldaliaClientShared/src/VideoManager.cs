@@ -25,7 +25,7 @@ namespace Teldalia.Client.Shared
     /// when one is given, and to the local engine otherwise. Sessions and devices are opened on the
     /// remote side first and then mirrored locally, the way SessionDataSource does it.
     /// </summary>
-    public class VideoManager : VideoManagerBase, IVideoManager
+    public partial class VideoManager : VideoManagerBase, IVideoManager
     {
         #region Fields
 
@@ -1715,14 +1715,20 @@ namespace Teldalia.Client.Shared
         /// </summary>
         public System.Drawing.Bitmap CaptureToBitmap(int sessionID, int deviceID)
         {
-            StreamInformation info = new StreamInformation();
-            if (!localStreamService.GetStreamInformation(sessionID, deviceID, ref info).Context.IsSucceed() || info.Width <= 0 || info.Height <= 0)
-                return null;
-            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(info.Width, info.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            if (localStreamService.CaptureToBitmap(sessionID, deviceID, bitmap).Context.IsSucceed())
-                return bitmap;
-            bitmap.Dispose();
-            return null;
+            // The engine writes the frame to a file: a capture to memory hands it a 32-bit
+            // address, which a 64-bit process cannot give.
+            string file = System.IO.Path.GetTempFileName();
+            try
+            {
+                if (!localStreamService.CaptureToFile(sessionID, deviceID, file, PictureType.Bitmap).Context.IsSucceed())
+                    return null;
+                using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(file))
+                    return picture.Clone(new System.Drawing.Rectangle(0, 0, picture.Width, picture.Height), System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
         }
 
         public bool CaptureToGCHandle(Int32 SessionID, Int32 DeviceID, Int32 ColorFormat, ref Int32 SourceWidth, ref Int32 SourceHeight, out System.Runtime.InteropServices.GCHandle gcHandle)

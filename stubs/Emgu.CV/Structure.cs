@@ -1,5 +1,6 @@
-// Stands in for Emgu CV's colour types (Emgu.CV.Structure.Gray and Bgr, Emgu.CV.IColor) and its
-// interpolation kinds (Emgu.CV.CvEnum.INTER): the ones PTZ calibration uses.
+// Stands in for Emgu CV's colour types (Emgu.CV.Structure.Gray and Bgr, Emgu.CV.IColor), its
+// interpolation kinds (Emgu.CV.CvEnum.INTER) and its image window (Emgu.CV.UI.ImageViewer): the
+// ones PTZ calibration uses.
 namespace Emgu.CV
 {
     /// <summary>A colour of an image: its channel values, as doubles.</summary>
@@ -58,5 +59,15 @@ namespace Emgu.CV.CvEnum
         CV_INTER_LINEAR = 1,
         CV_INTER_CUBIC = 2,
         CV_INTER_AREA = 3,
+    }
+}
+
+namespace Emgu.CV.UI
+{
+    /// <summary>
+    /// Stands in for Emgu.CV.UI.ImageViewer: a window to show an image in.
+    /// </summary>
+    public class ImageViewer : System.Windows.Forms.Form
+    {
     }
 }

@@ -23,7 +23,7 @@ namespace Teldalia.Client.Shared.Interfaces
         /// Extra arguments go through params, so the compiler does not check their count or types
         /// for each command.
         /// </summary>
-        CommandResult ExecutePTZCommand(int deviceID, Teldalia.Common.VideoSystem.Types.BasicTypes.PTZCommand command, params object[] args);
+        CommandResult ExecutePTZCommand(int deviceID, PTZCommand command, params object[] args);
 
         //!< PanTilt AreaZoom
         void PanTiltAreaZoomMove(int ProxyID, int DeviceID, int ZoomType,

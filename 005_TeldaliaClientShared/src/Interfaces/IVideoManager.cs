@@ -6,7 +6,7 @@ namespace Teldalia.Client.Shared.Interfaces
     /// ISearchStreamHandler already extends IStreamHandler; listing it again is allowed and changes
     /// nothing.
     /// </summary>
-    public interface IVideoManager : ILiveDisplayHandler, ISearchDisplayHandler, IStreamHandler, IDisplayHandler
+    public interface IVideoManager : ILiveDisplayHandler, ILiveStreamHandler, ISearchDisplayHandler, ISearchStreamHandler, IStreamHandler, IDisplayHandler
     {
         /// <summary>
         /// The overloads let multiDecodingThreadCount, withDisplay and mainWindow each be left out.

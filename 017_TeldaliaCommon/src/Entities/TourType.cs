@@ -18,6 +18,7 @@ namespace Teldalia.Common.Entities
         Pattern = 0x02,
         Swing = 0x03,
         Other = 0x04,
+        ALL = Hardware | Pattern | Swing | Other,
         None = 0x10
     }
 }

@@ -336,6 +336,15 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
         public SortedBindingList<TileBinding> TileBindings { get { return tileBindings; } }
 
         /// <summary>
+        /// The display of the selected tile (0 with none).
+        /// </summary>
+        [Browsable(false)]
+        public int DisplayID
+        {
+            get { return selectedTile != null ? selectedTile.DisplayID : 0; }
+        }
+
+        /// <summary>
         /// The number of tiles that show a camera.
         /// </summary>
         [Browsable(false)]

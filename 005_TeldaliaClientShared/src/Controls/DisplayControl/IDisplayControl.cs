@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Teldalia.Client.Shared;
-using Teldalia.Client.Shared.Callbacks;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Client.Shared.Events;
 using Teldalia.Client.Shared.EventHandlers;
 using System.Drawing;
 using Teldalia.Client.Shared.Interfaces;

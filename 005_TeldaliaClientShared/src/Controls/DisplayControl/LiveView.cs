@@ -2,17 +2,11 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Linq.Expressions;
 using System.Windows.Forms;
-using Teldalia.Common.Constants;
 using Teldalia.Common.Entities;
-using Teldalia.Common.GenuineHelpers;
-using Teldalia.Common.MetaData;
-using Teldalia.Common.OS;
 using Teldalia.Common.VideoSystem;
 using Teldalia.Client.Shared.Controls.KeyMaps;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using Teldalia.Common.Utilities;
-using Teldalia.Common.Geometry.Image;
 
 namespace Teldalia.Client.Shared.Controls.DisplayControl
 {

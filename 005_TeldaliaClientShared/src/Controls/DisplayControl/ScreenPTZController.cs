@@ -9,6 +9,7 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
+using PTZCommand = Teldalia.Client.Shared.Interfaces.PTZCommand;
 using System.Drawing.Drawing2D;
 
 namespace Teldalia.Client.Shared.Controls.DisplayControl
@@ -743,7 +744,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                 return;
 
             Device d = this.SelectedTileBinding.AssignedCamera.Device;
-            if (d.IsConnected == false && d.IsLocalConnected(ConnectionType.Streaming) == false)
+            if (d.IsConnected == false && d.IsLocalConnected(ConnectionType.Live) == false)
                 return;
             
             int centerX = this.SelectedTileBinding.Width / 2;

@@ -171,7 +171,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
         public int SeekTime(DateTime time, bool isSeekForward, bool cancelPrevious)
         {
             // The log shows the seek time in local time; the unconverted value is what is sent.
-            LogWriter.WriteLogEntry("SearchView", string.Format("Change seek time: {0}", time.ToLocalTime()), false);
+            LogWriter.WriteLogEntry("SearchView", string.Format("Change seek time: {0}", time.ToLocalTime()));
             return ((ISearchStreamHandler)VideoManager).SeekTime(StreamSessionID, time, isSeekForward, cancelPrevious);
         }
 
@@ -318,7 +318,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             }
             switch (e.Status)
             {
-                case StreamStatus.TimeChanged:
+                case StreamStatus.ChangedTime:
                     OnStreamTimeChanged(e);
                     break;
                 case StreamStatus.Stopped:
@@ -327,7 +327,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                     PlayMode = PlayModeEnum.None;
                     OnStreamStopped(e);
                     break;
-                case StreamStatus.ErrorRaised:
+                case StreamStatus.RaisedPlayError:
                     // Same order as Stopped: PlayModeChanged fires before StreamErrorRaised.
                     PlayMode = PlayModeEnum.None;
                     OnStreamErrorRaised(e);

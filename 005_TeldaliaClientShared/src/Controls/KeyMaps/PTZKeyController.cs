@@ -9,6 +9,7 @@ using Teldalia.Client.Shared.KeyMaps;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
+using PTZCommand = Teldalia.Client.Shared.Interfaces.PTZCommand;
 
 namespace Teldalia.Client.Shared.Controls.KeyMaps {
 	/// <summary>
@@ -228,7 +229,7 @@ namespace Teldalia.Client.Shared.Controls.KeyMaps {
 				case PTZKeyCommands.PTZStop:		this.VideoManager.ExecutePTZCommand(cameraID, PTZCommand.Stop);
 					this.OnPTZStopEvent();
 					break; 
-				case PTZKeyCommands.PTZAutoFocus:	this.VideoManager.ExecutePTZCommand(cameraID, PTZCommand.AutoFocus, PTZFocusMode.Auto);	break;
+				case PTZKeyCommands.PTZAutoFocus:	this.VideoManager.ExecutePTZCommand(cameraID, PTZCommand.AutoFocus, PTZFocusMode.On);	break;
 				case PTZKeyCommands.TourStart:      this.VideoManager.ExecutePTZCommand(cameraID, PTZCommand.StartSoftwareTour, 1);			break;
 				case PTZKeyCommands.PresetMove1:    this.VideoManager.ExecutePTZCommand(cameraID, PTZCommand.GotoPreset, 1);				break;
 				case PTZKeyCommands.PresetMove2:    this.VideoManager.ExecutePTZCommand(cameraID, PTZCommand.GotoPreset, 2);				break;
@@ -280,7 +281,7 @@ namespace Teldalia.Client.Shared.Controls.KeyMaps {
 				mappingKey = keyData & ~enableKeyValue;
 
 				PTZKeyCommands command = this.PTZKeyMapSetting.GetKeyCommand(mappingKey);
-				if (command == PTZKeyCommands.None) {
+				if (command == PTZKeyCommands.Unknown) {
 					return false; }
 
 				// Process the key repeatedly, do not stop the timer.

@@ -145,7 +145,7 @@ namespace Teldalia.Client.Shared.Controls.KeyMaps {
 				mappingKey = keyData & ~enableKeyValue;
 
 				TileKeyCommands command = this.TileKeyMapSetting.GetKeyCommand(mappingKey);
-				if (command == TileKeyCommands.None) {
+				if (command == TileKeyCommands.Unknown) {
 					return false; }
 
 				if (this.ExecuteCommand(command) == false) {

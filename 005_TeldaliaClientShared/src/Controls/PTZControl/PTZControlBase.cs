@@ -487,18 +487,18 @@ namespace Teldalia.Client.Shared.Controls.PTZControl
 		/// </summary>
 		protected virtual void UpdateCameraItems(Camera camera)
 		{
-			this.presets = camera.CameraItems.Filter(EntityField.CameraItemType, CameraItemType.Preset);
-			this.auxiliaries = camera.CameraItems.Filter(EntityField.CameraItemType, CameraItemType.Aux);
+			this.presets = camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Preset);
+			this.auxiliaries = camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Auxiliary);
 		}
 
 		protected virtual void UpdateTours(Camera camera)
 		{
-			this.hardwareTours = camera.Tours.Filter(EntityField.TourType, TourType.Hardware);
-			this.patternTours = camera.Tours.Filter(EntityField.TourType, TourType.Pattern);
-			this.swings = camera.Tours.Filter(EntityField.TourType, TourType.Swing);
-			this.otherTours = camera.Tours.Filter(EntityField.TourType, TourType.Other);
-			this.softwareTours = camera.Tours.Filter(EntityField.TourType, TourType.Software);
-			this.allTours = camera.Tours.Sort(EntityField.TourName);
+			this.hardwareTours = camera.Tours.Filter(EntityField.Tour_TourType, TourType.Hardware);
+			this.patternTours = camera.Tours.Filter(EntityField.Tour_TourType, TourType.Pattern);
+			this.swings = camera.Tours.Filter(EntityField.Tour_TourType, TourType.Swing);
+			this.otherTours = camera.Tours.Filter(EntityField.Tour_TourType, TourType.Other);
+			this.softwareTours = camera.Tours.Filter(EntityField.Tour_TourType, TourType.Software);
+			this.allTours = camera.Tours.Sort(EntityField.Tour_TourName);
 			this.SupportsSWTour = this.allTours.Count > 0;
 		}
 

@@ -8,7 +8,7 @@ namespace Teldalia.Client.Shared.Controls.PTZControl
 {
     /// <summary>
     /// A pan/tilt dial: pressing it moves the camera towards the pressed side (Move with the angle
-    /// in degrees, 0 to the right, counter-clockwise, 90 up), sent again every PTZCommandInterval
+    /// in degrees clockwise from up: 0 up, 90 right, 180 down, 270 left), sent again every PTZCommandInterval
     /// while held and to where the mouse goes; releasing it sends Stop. The centre does nothing.
     /// </summary>
     public class PTZControlDial : UserControl, IPTZControl
@@ -50,7 +50,7 @@ namespace Teldalia.Client.Shared.Controls.PTZControl
             double dy = Height / 2.0 - point.Y;
             if (Math.Sqrt(dx * dx + dy * dy) < Math.Min(Width, Height) / 10.0)
                 return -1;
-            double angle = Math.Atan2(dy, dx) * 180 / Math.PI;
+            double angle = Math.Atan2(dx, dy) * 180 / Math.PI;
             return (int)Math.Round(angle < 0 ? angle + 360 : angle) % 360;
         }
 

@@ -12,10 +12,10 @@ namespace Teldalia.Client.Shared.Controls.PTZControl
     {
         public PTZControlSmall()
         {
-            AddButton("▲", new Point(30, 2), PTZCommand.Move, true, 90);
-            AddButton("◀", new Point(2, 30), PTZCommand.Move, true, 180);
-            AddButton("▶", new Point(58, 30), PTZCommand.Move, true, 0);
-            AddButton("▼", new Point(30, 58), PTZCommand.Move, true, 270);
+            AddButton("▲", new Point(30, 2), PTZCommand.Move, true, 0);
+            AddButton("◀", new Point(2, 30), PTZCommand.Move, true, 270);
+            AddButton("▶", new Point(58, 30), PTZCommand.Move, true, 90);
+            AddButton("▼", new Point(30, 58), PTZCommand.Move, true, 180);
             AddButton("+", new Point(92, 2), PTZCommand.ZoomIn, false, 4);
             AddButton("-", new Point(92, 58), PTZCommand.ZoomOut, false, 4);
             Size = new Size(122, 86);

@@ -1237,7 +1237,8 @@ namespace Teldalia.Common.VideoSystem.Types
         {
             MatchedTime,
             ForwardNearstTime,
-            BackwordNearstTime
+            BackwordNearstTime,
+            StartPlaying
         }
 
         public enum SessionType
