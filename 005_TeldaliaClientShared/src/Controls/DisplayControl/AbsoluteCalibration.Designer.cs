@@ -45,7 +45,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             this.layoutControlItem2 = new DevExpress.XtraLayout.LayoutControlItem();
             this.teldaliaGroupBox2 = new DevExpress.XtraEditors.GroupControl();
             this.lblPastTime = new DevExpress.XtraEditors.LabelControl();
-            this.loadingCircle = new Teldalia.Client.Shared.Controls.DisplayControl.LoadingCircle(this.components);
+            this.loadingCircle = new Teldalia.Client.Shared.Controls.LoadingCircle(this.components);
             this.label2 = new DevExpress.XtraEditors.LabelControl();
             this.label3 = new DevExpress.XtraEditors.LabelControl();
             this.label1 = new DevExpress.XtraEditors.LabelControl();
@@ -236,7 +236,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             this.loadingCircle.OuterCircleRadius = 7;
             this.loadingCircle.RotationSpeed = 100;
             this.loadingCircle.SpokeThickness = 4;
-            this.loadingCircle.StylePreset = Teldalia.Client.Shared.Controls.DisplayControl.LoadingCircle.StylePresets.Firefox;
+            this.loadingCircle.StylePreset = Teldalia.Client.Shared.Controls.LoadingCircle.StylePresets.Firefox;
             // 
             // label2
             // 
@@ -341,12 +341,12 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             this.liveView1.BaseSize = 1;
             this.liveView1.CameraMenuTranslucentOpacity = 0.4000000059604645;
             this.liveView1.CurrentPage = 1;
-            this.liveView1.HiddenBackgroundImage = Teldalia.Client.Shared.Controls.DisplayControl.VideoManagerBackgroundImage.Normal;
+            this.liveView1.HiddenBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Normal;
             this.liveView1.LayoutString = "1;";
             resources.ApplyResources(this.liveView1, "liveView1");
             this.liveView1.Name = "liveView1";
-            this.liveView1.NormalBackgroundImage = Teldalia.Client.Shared.Controls.DisplayControl.VideoManagerBackgroundImage.Normal;
-            this.liveView1.NoSignalBackgroundImage = Teldalia.Client.Shared.Controls.DisplayControl.VideoManagerBackgroundImage.NoSignal;
+            this.liveView1.NormalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Normal;
+            this.liveView1.NoSignalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.NoSignal;
             this.liveView1.PopupHandler = null;
             this.liveView1.PTZKeyMapEnabled = true;
             this.liveView1.TileKeyMapEnabled = true;
