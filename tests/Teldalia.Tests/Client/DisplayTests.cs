@@ -220,7 +220,7 @@ namespace Teldalia.Tests.Client
                         ptz.LoadData(connection, camera, 500);
                         Pump(300);
 
-                        PTZControlDial dial = ptz.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<PTZControlDial>().Single();
+                        PTZControlDial dial = Descendants(ptz).OfType<PTZControlDial>().Single();
                         MethodInfo press = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
                         MethodInfo release = typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
                         press.Invoke(dial, new object[] { new MouseEventArgs(MouseButtons.Left, 1, dial.Width / 2, 2, 0) });
@@ -238,6 +238,16 @@ namespace Teldalia.Tests.Client
             finally
             {
                 VideoCore.Device.StopSource(1);
+            }
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control descendant in Descendants(child))
+                    yield return descendant;
             }
         }
 
