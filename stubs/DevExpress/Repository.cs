@@ -56,13 +56,20 @@ namespace DevExpress.XtraEditors.Repository
         public bool ReadOnly
         {
             get { return readOnly; }
-            set { readOnly = value; ApplyReadOnly(); }
+            set { readOnly = value; ApplyReadOnly(); OnPropertiesChanged(); }
         }
 
         public bool Enabled
         {
             get { return enabled; }
-            set { enabled = value; if (Owner != null) Owner.Enabled = value; }
+            set { enabled = value; if (Owner != null) Owner.Enabled = value; OnPropertiesChanged(); }
+        }
+
+        // The text editor that owns these properties hears of a change that reaches it.
+        internal void OnPropertiesChanged()
+        {
+            TextEdit edit = Owner as TextEdit;
+            if (edit != null) edit.RaisePropertiesChanged();
         }
 
         internal virtual void ApplyReadOnly()
@@ -87,7 +94,7 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public void BeginInit() { }
-        public void EndInit() { }
+        public void EndInit() { OnPropertiesChanged(); }
     }
 
     public class RepositoryItemTextEdit : RepositoryItem

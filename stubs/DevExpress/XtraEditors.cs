@@ -408,6 +408,15 @@ namespace DevExpress.XtraEditors
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
         public event CustomDisplayTextEventHandler CustomDisplayText;
+        public event EventHandler PropertiesChanged;
+
+        internal void RaisePropertiesChanged()
+        {
+            if (PropertiesChanged != null) PropertiesChanged(this, EventArgs.Empty);
+        }
+
+        // Where the editor draws its text; the stand-in shows no error icon.
+        public TextEditViewInfo ViewInfo { get { return new TextEditViewInfo(ClientRectangle, Rectangle.Empty); } }
 
         public virtual object EditValue
         {
@@ -1224,6 +1233,13 @@ namespace DevExpress.XtraEditors.ViewInfo
     using DevExpress.XtraEditors.Drawing;
 
     // Where the buttons of a ButtonEdit lie, to find the one under a point.
+    public class TextEditViewInfo
+    {
+        internal TextEditViewInfo(Rectangle clientRect, Rectangle errorIconBounds) { ClientRect = clientRect; ErrorIconBounds = errorIconBounds; }
+        public Rectangle ClientRect { get; private set; }
+        public Rectangle ErrorIconBounds { get; private set; }
+    }
+
     public class ButtonEditViewInfo
     {
         readonly ButtonEdit edit;

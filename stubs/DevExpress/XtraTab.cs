@@ -123,6 +123,8 @@ namespace DevExpress.XtraTab
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
+        // Whether the tab headers take the focus: the control's tab stop.
+        public bool AllowTabFocus { get { return TabStop; } set { TabStop = value; } }
         public object Images { get; set; }
         public string PaintStyleName { get; set; }
         public Rectangle PageClientBounds { get { return DisplayRectangle; } }
