@@ -171,7 +171,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             ResourceText GetLocalizedResourceText(int languageID)
             {
-                return PresentationModel.customResourceTexts.Filter(ResourceText.Fields.ResourceID, CurrentResource.ID).Find(ResourceText.Fields.LanguageID, languageID);
+                return PresentationModel.customResourceTexts.Filter(EntityField.ResourceText_ResourceID, CurrentResource.ID).Find(EntityField.ResourceText_LanguageID, languageID);
             }
 
             /// <summary>
@@ -180,8 +180,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             /// </summary>
             string GetDefaultResourceText()
             {
-                SortedBindingList<ResourceText> resourceTexts = PresentationModel.customResourceTexts.Filter(ResourceText.Fields.ResourceID, CurrentResource.ID);
-                ResourceText resourceText = resourceTexts.Find(ResourceText.Fields.LanguageID, PresentationModel.DefaultLanguage.ID);
+                SortedBindingList<ResourceText> resourceTexts = PresentationModel.customResourceTexts.Filter(EntityField.ResourceText_ResourceID, CurrentResource.ID);
+                ResourceText resourceText = resourceTexts.Find(EntityField.ResourceText_LanguageID, PresentationModel.DefaultLanguage.ID);
                 if (resourceText == null)
                 {
                     if (resourceTexts.Count > 0)
@@ -281,8 +281,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             // Both lookups match on LanguageName. If no "en-US" row exists, the current language
             // also serves as the default, so fallbacks and new-name texts use it.
-            currentLanguage = DataModel.Languages.Find(Language.Fields.LanguageName, GlobalProperties.CurrentLanguageCode);
-            defaultLanguage = DataModel.Languages.Find(Language.Fields.LanguageName, "en-US");
+            currentLanguage = DataModel.Languages.Find(EntityField.Language_LanguageNameResID, GlobalProperties.CurrentLanguageCode);
+            defaultLanguage = DataModel.Languages.Find(EntityField.Language_LanguageNameResID, "en-US");
             if (defaultLanguage == null)
                 defaultLanguage = currentLanguage;
         }
@@ -516,11 +516,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     customAlarmCategories.Add(alarmCategory);
                     customResources.Add(alarmCategory.Resource);
 
-                    foreach (ResourceText resourceText in ResourceTexts.Filter(ResourceText.Fields.ResourceID, dataSource.CategoryNameResID))
+                    foreach (ResourceText resourceText in ResourceTexts.Filter(EntityField.ResourceText_ResourceID, dataSource.CategoryNameResID))
                         customResourceTexts.Add(resourceText.Clone());
                 }
             }
-            customAlarmCategories.Sort(AlarmCategory.Fields.GroupName);
+            customAlarmCategories.Sort(EntityField.AlarmCategory_GroupName);
             // Tracking is cleared after the sort, so the sort itself is not recorded as a change.
             customAlarmCategories.ClearChangeTrackingLists();
             customAlarmCategories.RaiseListChangedEvents = true;
@@ -541,11 +541,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     customAlarmPriorities.Add(alarmPriority);
                     customResources.Add(alarmPriority.Resource);
 
-                    foreach (ResourceText resourceText in ResourceTexts.Filter(ResourceText.Fields.ResourceID, dataSource.AlarmPriorityNameResID))
+                    foreach (ResourceText resourceText in ResourceTexts.Filter(EntityField.ResourceText_ResourceID, dataSource.AlarmPriorityNameResID))
                         customResourceTexts.Add(resourceText.Clone());
                 }
             }
-            customAlarmPriorities.Sort(AlarmPriority.Fields.PriorityLevel);
+            customAlarmPriorities.Sort(EntityField.AlarmPriority_AlarmPriorityID);
             customAlarmPriorities.ClearChangeTrackingLists();
             customAlarmPriorities.RaiseListChangedEvents = true;
         }
@@ -566,11 +566,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     customAlarmStatuses.Add(alarmStaatuses);
                     customResources.Add(alarmStaatuses.Resource);
 
-                    foreach (ResourceText resourceText in ResourceTexts.Filter(ResourceText.Fields.ResourceID, dataSource.AlarmStatusNameResID))
+                    foreach (ResourceText resourceText in ResourceTexts.Filter(EntityField.ResourceText_ResourceID, dataSource.AlarmStatusNameResID))
                         customResourceTexts.Add(resourceText.Clone());
                 }
             }
-            customAlarmStatuses.Sort(AlarmStatus.Fields.StatusLevel);
+            customAlarmStatuses.Sort(EntityField.AlarmStatus_AlarmStatusID);
             customAlarmStatuses.ClearChangeTrackingLists();
             customAlarmStatuses.RaiseListChangedEvents = true;
         }
@@ -591,11 +591,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     customActionTakens.Add(category);
                     customResources.Add(category.Resource);
 
-                    foreach (ResourceText resourceText in ResourceTexts.Filter(ResourceText.Fields.ResourceID, dataSource.ActionTakenNameResID))
+                    foreach (ResourceText resourceText in ResourceTexts.Filter(EntityField.ResourceText_ResourceID, dataSource.ActionTakenNameResID))
                         customResourceTexts.Add(resourceText.Clone());
                 }
             }
-            customActionTakens.Sort(ActionTaken.Fields.TakenType);
+            customActionTakens.Sort(EntityField.ActionTaken_TakenType);
             customActionTakens.ClearChangeTrackingLists();
             customActionTakens.RaiseListChangedEvents = true;
         }
@@ -619,16 +619,16 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             switch (nodeType)
             { 
-                case TeldaliaNodeType.AlarmCategories:
+                case TeldaliaNodeType.AlarmCategory:
                     MakeClonedDatasCategory();
                     break;
-                case TeldaliaNodeType.AlarmPriorities:
+                case TeldaliaNodeType.AlarmPriority:
                     MakeClonedDatasForAlarmPriority();
                     break;
-                case TeldaliaNodeType.AlarmStatuses:
+                case TeldaliaNodeType.AlarmStatus:
                     MakeClonedDatasForAlarmStatus();
                     break;
-                case TeldaliaNodeType.ActionTakens:
+                case TeldaliaNodeType.ActionTaken:
                     MakeClonedDataForActionTaken();
                     break;
                 // Any other node type, including Unknown from the parameterless Load, clones all
@@ -708,16 +708,16 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             switch (nodeType)
             { 
-                case TeldaliaNodeType.AlarmPriorities:
+                case TeldaliaNodeType.AlarmPriority:
                     MakeAlarmPriorityResourceItems();
                     break;
-                case TeldaliaNodeType.AlarmCategories:
+                case TeldaliaNodeType.AlarmCategory:
                     MakeAlarmCategoryResourceItems();
                     break;
-                case TeldaliaNodeType.AlarmStatuses:
+                case TeldaliaNodeType.AlarmStatus:
                     MakeAlarmStatusResourceItems();
                     break;
-                case TeldaliaNodeType.ActionTakens:
+                case TeldaliaNodeType.ActionTaken:
                     MakeActionTakenResourceItems();
                     break;
                 default:
@@ -748,7 +748,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             int resourceID = 0;
             switch (nodeType)
             { 
-                case TeldaliaNodeType.AlarmCategories:
+                case TeldaliaNodeType.AlarmCategory:
                     resourceID = 81501;
                     foreach (AlarmCategory category in customAlarmCategories)
                     {
@@ -761,7 +761,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         }
                     }
                     break;
-                case TeldaliaNodeType.ActionTakens:
+                case TeldaliaNodeType.ActionTaken:
                     resourceID = 83501;
                     foreach (ActionTaken actionTaken in customActionTakens)
                     {
@@ -789,7 +789,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // The default-language name counts the saved source list, not the working copy. With 3
             // saved categories the name is "User Defined 4".
             string newName = string.Format("User Defined {0}", AlarmCategories.Count + 1);
-            newResource.ResourceID = GetNextResourceID(TeldaliaNodeType.AlarmCategories);
+            newResource.ResourceID = GetNextResourceID(TeldaliaNodeType.AlarmCategory);
             newResource.Description = string.Format("{0} (Alarm Category)", newName);
 
             ResourceText newResourceText = new ResourceText();
@@ -834,7 +834,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             #region Prepare Resource
             string newName = string.Format("User Defined {0}", ActionTakens.Count + 1);
-            newResource.ResourceID = GetNextResourceID(TeldaliaNodeType.ActionTakens);
+            newResource.ResourceID = GetNextResourceID(TeldaliaNodeType.ActionTaken);
             newResource.Description = string.Format("{0} (Action Taken)", newName);
 
             ResourceText newResourceText = new ResourceText();
@@ -935,7 +935,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public void Load()
         {
-            Load(TeldaliaNodeType.Unknown);
+            Load(TeldaliaNodeType.Undefined);
         }
 
         public bool IsSaveOK()
@@ -978,9 +978,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             switch (nodeType)
             { 
-                case TeldaliaNodeType.AlarmCategories:
+                case TeldaliaNodeType.AlarmCategory:
                     return AddNewAlarmCategory();
-                case TeldaliaNodeType.ActionTakens:
+                case TeldaliaNodeType.ActionTaken:
                     return AddNewActionTaken();
                 default:
                     return null; // No New 
@@ -1010,7 +1010,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
 
             // Resource Texts
-            foreach (ResourceText resourceText in customResourceTexts.Filter(ResourceText.Fields.ResourceID, removeItem.CurrentResource.ID))
+            foreach (ResourceText resourceText in customResourceTexts.Filter(EntityField.ResourceText_ResourceID, removeItem.CurrentResource.ID))
                 customResourceTexts.Remove(resourceText);
 
             // Remove Resources
@@ -1035,13 +1035,13 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             switch (nodeType)
             { 
-                case TeldaliaNodeType.AlarmCategories:
+                case TeldaliaNodeType.AlarmCategory:
                     return alarmCategoryResourceItems;
-                case TeldaliaNodeType.AlarmPriorities:
+                case TeldaliaNodeType.AlarmPriority:
                     return alarmPriorityResourceItems;
-                case TeldaliaNodeType.AlarmStatuses:
+                case TeldaliaNodeType.AlarmStatus:
                     return alarmStatusResourceItems;
-                case TeldaliaNodeType.ActionTakens:
+                case TeldaliaNodeType.ActionTaken:
                     return actionTakenResourceItems;
                 default:
                     return new List<ResourceItem>();

@@ -68,7 +68,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
         public PmodHostStatusModule(int moduleCount, IMultiModuleAppModel model, string title)
             : base(moduleCount, model, title, new HostStatusCommands())
         {
-            this.appSettings = new SystemEventMonitorSettings(ClientApplicationType.SEM, this.Connection.User, this.DataModel);
+            this.appSettings = new SystemEventMonitorSettings(ClientApplicationType.SystemEventMonitor, this.Connection.User, this.DataModel);
         }
 
         #region Ribbon Control
@@ -302,7 +302,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
                 // failed lookup just falls through to marking the views stale.
                 try { host = this.DataModel.GetEntityList<Host>()[e.NewIndex]; }
                 catch { }
-                if (host != null && e.PropertyDescriptor != null && (e.PropertyDescriptor.Name == Utilities.GetPropertyName(EntityField.ConnectionState)))
+                if (host != null && e.PropertyDescriptor != null && (e.PropertyDescriptor.Name == Utilities.GetPropertyName(EntityField.Host_IsConnected)))
                 {
                     this.OnHostStateChanged(host);
                     return;
@@ -335,9 +335,9 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
             catch { }
             if (user != null && e.PropertyDescriptor != null)
             {
-                if (e.PropertyDescriptor.Name == Utilities.GetPropertyName(EntityField.MasterPasswordEnabled) ||
-                    e.PropertyDescriptor.Name == Utilities.GetPropertyName(EntityField.RemoteAccessEnabled) ||
-                    e.PropertyDescriptor.Name == Utilities.GetPropertyName(EntityField.RemoteAccessUserID))
+                if (e.PropertyDescriptor.Name == Utilities.GetPropertyName(EntityField.User_MasterPasswordEnabled) ||
+                    e.PropertyDescriptor.Name == Utilities.GetPropertyName(EntityField.User_RemoteAccessEnabled) ||
+                    e.PropertyDescriptor.Name == Utilities.GetPropertyName(EntityField.User_RemoteAccessUserID))
                 {
                     foreach (ITeldaliaTreeNode item in dicViews[HostStatusViewType.Host])
                     {
@@ -432,8 +432,8 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
         {
             foreach (var node in this.ChildNodes)
             {
-                if ((node as ITeldaliaConnectStateNode) != null && ((ITeldaliaConnectStateNode)node).GetConnectionStatus(type) == ConnectionStatus.Connected)
-                    return ConnectionStatus.Connected;
+                if ((node as ITeldaliaConnectStateNode) != null && ((ITeldaliaConnectStateNode)node).GetConnectionStatus(type) == ConnectionStatus.OK)
+                    return ConnectionStatus.OK;
             }
             return ConnectionStatus.Disconnected;
         }
@@ -444,7 +444,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
             {
                 case ConnectionStatus.Disconnected:
                     return Resources.ConnectionStatus_Disconnected;
-                case ConnectionStatus.Connected:
+                case ConnectionStatus.OK:
                     return Resources.ConnectionStatus_Connected;
             }
             // Unreachable while GetConnectionStatus returns only the two values handled above.
