@@ -7,7 +7,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
-using Teldalia.Client.Shared.Controls.TeldaliaTreeList.TreeListAppearance;
 
 #endregion
 
@@ -85,8 +84,8 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
             this.checkSearchDate = new DevExpress.XtraEditors.CheckEdit();
             this.dateEditEndTime = new DevExpress.XtraEditors.TimeEdit();
             this.dateEditStartTime = new DevExpress.XtraEditors.TimeEdit();
-            this.dateEditEndDate = new Teldalia.Client.Shared.Controls.AlarmManager.Statistic.CustomDateEdit();
-            this.dateEditStartDate = new Teldalia.Client.Shared.Controls.AlarmManager.Statistic.CustomDateEdit();
+            this.dateEditEndDate = new Teldalia.Client.Shared.Controls.CustomDateEdit();
+            this.dateEditStartDate = new Teldalia.Client.Shared.Controls.CustomDateEdit();
             this.treeSystem = new Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList();
             this.colDisplayText = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.colProximity = new DevExpress.XtraTreeList.Columns.TreeListColumn();
@@ -237,7 +236,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
             this.listTraffic.UseDefaultImage = false;
             this.listTraffic.UsePreFocus = false;
             this.listTraffic.UseToolTipData = true;
-            this.listTraffic.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Unknown;
+            this.listTraffic.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.None;
             // 
             // colTrafficNo
             // 
@@ -473,7 +472,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
             this.lstAlarm.UseDefaultImage = false;
             this.lstAlarm.UsePreFocus = false;
             this.lstAlarm.UseToolTipData = true;
-            this.lstAlarm.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Unknown;
+            this.lstAlarm.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.None;
             // 
             // colNo
             // 
@@ -874,7 +873,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
             this.treeSystem.UseDefaultImage = true;
             this.treeSystem.UsePreFocus = false;
             this.treeSystem.UseToolTipData = true;
-            this.treeSystem.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Unknown;
+            this.treeSystem.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.None;
             // 
             // colDisplayText
             // 

@@ -5,14 +5,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
-using Teldalia.Client.Shared.Helper;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Utils.Search;
-using Teldalia.Common.Utils.Search.EntityCriterias;
-using Teldalia.Common.Utils.Search.SearchCriterias;
-using Teldalia.Common.Utils.Search.SearchCriterias.EntitySearchCriterias;
-using Teldalia.Common.Utils.Search.SearchCriterias.PropertySearchCriterias;
 
 #endregion
 
@@ -108,30 +102,30 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
 		private void AddSelColItem()
         {
             List<EventTypeEnum> vaEventTypeList = new List<EventTypeEnum>();
-            vaEventTypeList.Add(EventTypeEnum.MotionChanged);
-            vaEventTypeList.Add(EventTypeEnum.ObjectPresence);                
-            vaEventTypeList.Add(EventTypeEnum.ObjectAppeared); 
-            vaEventTypeList.Add(EventTypeEnum.ObjectEntered);           
-            vaEventTypeList.Add(EventTypeEnum.ObjectExited); 
-            vaEventTypeList.Add(EventTypeEnum.ObjectStopped);
-            vaEventTypeList.Add(EventTypeEnum.ObjectDisappeared);                
-            vaEventTypeList.Add(EventTypeEnum.ObjectRemoved);    
-            vaEventTypeList.Add(EventTypeEnum.ObjectDwell);
-            vaEventTypeList.Add(EventTypeEnum.ObjectTailgating);
-            vaEventTypeList.Add(EventTypeEnum.Tamper);
-            vaEventTypeList.Add(EventTypeEnum.ObjectSpeedViolation);
-            vaEventTypeList.Add(EventTypeEnum.ObjectDirectionViolation);
-            vaEventTypeList.Add(EventTypeEnum.Smoke);
-            vaEventTypeList.Add(EventTypeEnum.Fire);
-            vaEventTypeList.Add(EventTypeEnum.ObjectFalling);
-            vaEventTypeList.Add(EventTypeEnum.ObjectCrashing);
+            vaEventTypeList.Add(EventTypeEnum.MotionDetected);
+            vaEventTypeList.Add(EventTypeEnum.VAObjectPresense);                
+            vaEventTypeList.Add(EventTypeEnum.VAObjectAppear); 
+            vaEventTypeList.Add(EventTypeEnum.VAObjectEntered);           
+            vaEventTypeList.Add(EventTypeEnum.VAObjectExited); 
+            vaEventTypeList.Add(EventTypeEnum.VAObjectStopped);
+            vaEventTypeList.Add(EventTypeEnum.VAObjectDisappear);                
+            vaEventTypeList.Add(EventTypeEnum.VARemoved);    
+            vaEventTypeList.Add(EventTypeEnum.VADwell);
+            vaEventTypeList.Add(EventTypeEnum.VATailgating);
+            vaEventTypeList.Add(EventTypeEnum.VACameraTamper);
+            vaEventTypeList.Add(EventTypeEnum.VASpeedViolation);
+            vaEventTypeList.Add(EventTypeEnum.VADirectionViolation);
+            vaEventTypeList.Add(EventTypeEnum.VASmoke);
+            vaEventTypeList.Add(EventTypeEnum.VAFire);
+            vaEventTypeList.Add(EventTypeEnum.VAFalling);
+            vaEventTypeList.Add(EventTypeEnum.VACrashing);
             vaEventTypeList.Add(EventTypeEnum.SensorAck);
             // The line counter columns are offered only when the connection reports line counter
             // support. SetColumnVisible applies the same condition.
             if (connection.Capabilty.IsSupportVALineCounter)
             {
-                vaEventTypeList.Add(EventTypeEnum.EnterAlarm);
-                vaEventTypeList.Add(EventTypeEnum.ExitAlarm);
+                vaEventTypeList.Add(EventTypeEnum.VALineCounterDirectionIN);
+                vaEventTypeList.Add(EventTypeEnum.VALineCounterDirectionOUT);
             }
 
             // j is the layout column and i is the row. Boxes fill one column top to bottom, then
@@ -147,61 +141,61 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
                 var displayName = string.Empty;
                 switch (vaEventTypeId)
                 {
-                    case EventTypeEnum.MotionChanged:
+                    case EventTypeEnum.MotionDetected:
                         settingName = AlarmStatisticsSettings.ShowMotionDetected.ToString();
                         break;
-                    case EventTypeEnum.ObjectPresence:
+                    case EventTypeEnum.VAObjectPresense:
                         settingName = AlarmStatisticsSettings.ShowObjectPresense.ToString();
                         break;
-                    case EventTypeEnum.ObjectEntered:
+                    case EventTypeEnum.VAObjectEntered:
                         settingName = AlarmStatisticsSettings.ShowObjectEntered.ToString();
                         break;
-                    case EventTypeEnum.ObjectExited:
+                    case EventTypeEnum.VAObjectExited:
                         settingName = AlarmStatisticsSettings.ShowObjectExited.ToString();
                         break;
-                    case EventTypeEnum.ObjectAppeared:
+                    case EventTypeEnum.VAObjectAppear:
                         settingName = AlarmStatisticsSettings.ShowObjectAppear.ToString();
                         break;
-                    case EventTypeEnum.ObjectDisappeared:
+                    case EventTypeEnum.VAObjectDisappear:
                         settingName = AlarmStatisticsSettings.ShowObjectDisappear.ToString();
                         break;
-                    case EventTypeEnum.ObjectStopped:
+                    case EventTypeEnum.VAObjectStopped:
                         settingName = AlarmStatisticsSettings.ShowObjectStopped.ToString();
                         break;
-                    case EventTypeEnum.ObjectDwell:
+                    case EventTypeEnum.VADwell:
                         settingName = AlarmStatisticsSettings.ShowDwell.ToString();
                         break;
-                    case EventTypeEnum.ObjectSpeedViolation:
+                    case EventTypeEnum.VASpeedViolation:
 			            settingName = AlarmStatisticsSettings.ShowSpeedViolation.ToString();
 			            break;
-                    case EventTypeEnum.ObjectDirectionViolation:
+                    case EventTypeEnum.VADirectionViolation:
                         settingName = AlarmStatisticsSettings.ShowDirectionViolation.ToString();
                         break;
-                    case EventTypeEnum.ObjectTailgating:
+                    case EventTypeEnum.VATailgating:
                         settingName = AlarmStatisticsSettings.ShowTailgating.ToString();
                         break;
-                    case EventTypeEnum.Tamper:
+                    case EventTypeEnum.VACameraTamper:
                         settingName = AlarmStatisticsSettings.ShowCameraTamper.ToString();
                         break;
-                    case EventTypeEnum.Smoke:
+                    case EventTypeEnum.VASmoke:
 			            settingName = AlarmStatisticsSettings.ShowSmoke.ToString();
 			            break;
-                    case EventTypeEnum.Fire:
+                    case EventTypeEnum.VAFire:
                         settingName = AlarmStatisticsSettings.ShowFire.ToString();
 			            break;
-                    case EventTypeEnum.ObjectFalling:
+                    case EventTypeEnum.VAFalling:
                         settingName = AlarmStatisticsSettings.ShowFalling.ToString();
                         break;
-                    case EventTypeEnum.ObjectCrashing:
+                    case EventTypeEnum.VACrashing:
                         settingName = AlarmStatisticsSettings.ShowCrashing.ToString();
                         break;
-                    case EventTypeEnum.ObjectRemoved:
+                    case EventTypeEnum.VARemoved:
                         settingName = AlarmStatisticsSettings.ShowRemoved.ToString();
                         break;      
-                    case EventTypeEnum.EnterAlarm:
+                    case EventTypeEnum.VALineCounterDirectionIN:
                         settingName = AlarmStatisticsSettings.ShowLineCounterA.ToString();
                         break;
-                    case EventTypeEnum.ExitAlarm:
+                    case EventTypeEnum.VALineCounterDirectionOUT:
                         settingName = AlarmStatisticsSettings.ShowLineCounterB.ToString();
                         break; 
                     case EventTypeEnum.SensorAck:
