@@ -118,9 +118,11 @@ namespace DevExpress.XtraPrinting
     {
         readonly Watermark watermark = new Watermark();
         readonly BrickGraphics graph = new BrickGraphics();
+        readonly XtraPageSettings pageSettings = new XtraPageSettings();
         internal readonly List<BrickGraphics> Areas = new List<BrickGraphics>();
 
         public BrickGraphics Graph { get { return graph; } }
+        public XtraPageSettings PageSettings { get { return pageSettings; } }
         public Watermark Watermark { get { return watermark; } }
 
         internal PrintDocument CreatePrintDocument()
@@ -144,13 +146,37 @@ namespace DevExpress.XtraPrinting
 
     }
 
+    // The page settings of a printing system (the paper it prints on).
+    public class XtraPageSettings
+    {
+        public PaperKind PaperKind { get; set; }
+    }
+
     // A printable document: CreateDocument has the link draw each area into the printing system.
+    // The left, center and right texts of a page header or footer.
+    public class PageHeaderArea
+    {
+        public System.Collections.Specialized.StringCollection Content { get; } = new System.Collections.Specialized.StringCollection();
+    }
+
+    public class PageHeaderFooter
+    {
+        public PageHeaderArea Header { get; } = new PageHeaderArea();
+        public PageHeaderArea Footer { get; } = new PageHeaderArea();
+    }
+
     public class Link : Component
     {
         public Link() { }
         public Link(PrintingSystem printingSystem) { PrintingSystem = printingSystem; }
 
         public PrintingSystem PrintingSystem { get; set; }
+
+        // The texts of the page header and footer (a PageHeaderFooter).
+        public object PageHeaderFooter { get; set; } = new PageHeaderFooter();
+
+        // Hands the link's page settings to its printing system; the stand-in's link has none.
+        protected void UpdatePageSettings() { }
 
         public void CreateDocument() { CreateDocument(PrintingSystem ?? (PrintingSystem = new PrintingSystem())); }
 
