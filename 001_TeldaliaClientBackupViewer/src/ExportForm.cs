@@ -12,7 +12,6 @@ using DevExpress.XtraEditors.Controls;
 
 using Teldalia.Common;
 using Teldalia.Common.VideoSystem;
-using Teldalia.Common.CodeTable;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Entities;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;

@@ -158,7 +158,7 @@ namespace Teldalia.Client.BackupViewer
             throw new NotImplementedException();
         }
 
-        public LicenseManager LicenseManager
+        public Teldalia.Common.Data.LicenseManager LicenseManager
         {
             get { throw new NotImplementedException(); }
         }

@@ -74,7 +74,7 @@ namespace Teldalia.Client.BackupViewer
                     // Manufacturers are matched here by ID equal to the vendor code, and a new one
                     // takes DeviceVendor as its ID. AddDeviceInfos matches by name instead. Every
                     // model adds a new DeviceModel, even one already present.
-                    Manufacturer manf = Manafactures.Find(EntityField.Manufacturer_ID, modelInfo.DeviceVendor);
+                    Manufacturer manf = Manafactures.Find(EntityField.Manufacturer_ManufacturerID, modelInfo.DeviceVendor);
                     if (manf == null)
                     {
                         manf = new Manufacturer();
@@ -105,17 +105,17 @@ namespace Teldalia.Client.BackupViewer
             switch (entityType)
             {
                 case EntityType.Device:
-                    SortedBindingList<Device> deviceList = GetEntityList<Device>().Sort(EntityField.Device_ID, ListSortDirection.Descending);
+                    SortedBindingList<Device> deviceList = GetEntityList<Device>().Sort(EntityField.Device_DeviceID, ListSortDirection.Descending);
                     if (deviceList.Count > 0)
                         lastID = deviceList[0].DeviceID;
                     break;
                 case EntityType.DeviceSetting:
-                    SortedBindingList<DeviceSetting> deviceSettingList = GetEntityList<DeviceSetting>().Sort(EntityField.DeviceSetting_ID, ListSortDirection.Descending);
+                    SortedBindingList<DeviceSetting> deviceSettingList = GetEntityList<DeviceSetting>().Sort(EntityField.DeviceSetting_DeviceSettingID, ListSortDirection.Descending);
                     if (deviceSettingList.Count > 0)
                         lastID = deviceSettingList[0].DeviceSettingID;
                     break;
                 case EntityType.Camera:
-                    SortedBindingList<Camera> cameraList = GetEntityList<Camera>().Sort(EntityField.Camera_ID, ListSortDirection.Descending);
+                    SortedBindingList<Camera> cameraList = GetEntityList<Camera>().Sort(EntityField.Camera_CameraID, ListSortDirection.Descending);
                     if (cameraList.Count > 0)
                         lastID = cameraList[0].CameraID;
                     break;

@@ -4,7 +4,8 @@ using System.IO;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Common.UnmanagedLibraries;
-using Teldalia.Common.VideoSystem.VideoProperty;
+using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.BackupViewer.Interface;
 
 namespace Teldalia.Client.BackupViewer.PresentationModel
@@ -136,7 +137,7 @@ namespace Teldalia.Client.BackupViewer.PresentationModel
 					// as storage at its data start position, and the file system is loaded.
 					VideoManager.LocalFileService.StartService();
 
-					VideoManager.LocalFileService.OpenFileSystem(MainContext.FileSystemID, Common.VideoSystem.Types.BasicTypes.FileSystemOpenMode.Shared, Common.VideoSystem.Types.BasicTypes.FileSystemFormat.Compact);
+					VideoManager.LocalFileService.OpenFileSystem(MainContext.FileSystemID, Common.VideoSystem.Types.BasicTypes.FileSystemOpenMode.ReadOnly, Common.VideoSystem.Types.BasicTypes.FileSystemFormat.ArchivedFile);
 					VideoManager.LocalFileService.AddStorage(MainContext.FileSystemID, MainContext.StorageServerID, MainContext.DataFilePath, MainContext.DataStartPosition);
 					VideoManager.LocalFileService.LoadFileSystem(MainContext.FileSystemID);
 				}

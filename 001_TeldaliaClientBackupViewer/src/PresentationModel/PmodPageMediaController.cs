@@ -84,7 +84,7 @@ namespace Teldalia.Client.BackupViewer.PresentationModel
 
                 // Reverse play cannot carry audio, so audio is switched off here; its own
                 // UseAudioPlay notice goes out before the PlayMode notice.
-                if (playMode == PlayModeEnum.Reverse && UseAudioPlay == true)
+                if (playMode == PlayModeEnum.Backward && UseAudioPlay == true)
                     UseAudioPlay = false;
 
                 OnPropertyChanged("PlayMode");

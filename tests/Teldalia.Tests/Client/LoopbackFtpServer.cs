@@ -50,7 +50,12 @@ namespace Teldalia.Tests.Client
                 TcpClient client;
                 try { client = listener.AcceptTcpClient(); }
                 catch { return; }
-                new Thread(() => Serve(client)) { IsBackground = true }.Start();
+                new Thread(() =>
+                {
+                    try { Serve(client); }
+                    catch (IOException) { }
+                    catch (ObjectDisposedException) { }
+                }) { IsBackground = true }.Start();
             }
         }
 

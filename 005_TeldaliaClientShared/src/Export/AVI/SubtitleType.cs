@@ -7,6 +7,10 @@ namespace Teldalia.Client.Shared.Export.AVI
         /// </summary>
         stNone,
         stSrt,
-        stSmi
+        stSmi,
+        /// <summary>
+        /// The frame time written into each frame, at its bottom left.
+        /// </summary>
+        BottomLeft
     }
 }

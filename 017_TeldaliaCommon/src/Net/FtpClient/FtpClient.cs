@@ -13,6 +13,8 @@ namespace Teldalia.Common.Net.FtpClient
 	public class FtpClient
 	{
 		private readonly FluentFTP.FtpClient client;
+		// one command at a time: callers log in on one thread and send commands on another
+		private readonly object sync = new object();
 
 		/// <summary>
 		/// 전송 상태 이벤트
@@ -46,7 +48,11 @@ namespace Teldalia.Common.Net.FtpClient
 
 		public void Login()
 		{
-			client.Connect();
+			lock (sync)
+			{
+				if (!client.IsConnected)
+					client.Connect();
+			}
 		}
 
 		/// <summary>
@@ -54,17 +60,17 @@ namespace Teldalia.Common.Net.FtpClient
 		/// </summary>
 		public string RemotePath
 		{
-			get { return client.GetWorkingDirectory(); }
+			get { lock (sync) return client.GetWorkingDirectory(); }
 		}
 
 		public void ChangeDir(string path)
 		{
-			client.SetWorkingDirectory(path);
+			lock (sync) client.SetWorkingDirectory(path);
 		}
 
 		public void MakeDir(string path)
 		{
-			client.CreateDirectory(path);
+			lock (sync) client.CreateDirectory(path);
 		}
 
 		/// <summary>
@@ -72,7 +78,7 @@ namespace Teldalia.Common.Net.FtpClient
 		/// </summary>
 		public void ChangePermission(string permission, string path)
 		{
-			client.Chmod(path, int.Parse(permission));
+			lock (sync) client.Chmod(path, int.Parse(permission));
 		}
 
 		/// <summary>
@@ -80,8 +86,11 @@ namespace Teldalia.Common.Net.FtpClient
 		/// </summary>
 		public void DeleteFile(string path)
 		{
-			if (client.FileExists(path))
-				client.DeleteFile(path);
+			lock (sync)
+			{
+				if (client.FileExists(path))
+					client.DeleteFile(path);
+			}
 		}
 
 		/// <summary>
@@ -90,7 +99,9 @@ namespace Teldalia.Common.Net.FtpClient
 		public void Upload(string localFile)
 		{
 			long totalSize = new FileInfo(localFile).Length;
-			FtpStatus status = client.UploadFile(localFile, Path.GetFileName(localFile), FtpRemoteExists.Overwrite, false, FtpVerify.None,
+			FtpStatus status;
+			lock (sync)
+				status = client.UploadFile(localFile, Path.GetFileName(localFile), FtpRemoteExists.Overwrite, false, FtpVerify.None,
 				progress => OnTransferring(totalSize, progress.TransferredBytes));
 			if (status == FtpStatus.Failed)
 				throw new IOException(string.Format("Can't upload '{0}'.", localFile));
@@ -104,7 +115,7 @@ namespace Teldalia.Common.Net.FtpClient
 
 		public void Close()
 		{
-			client.Disconnect();
+			lock (sync) client.Disconnect();
 		}
 	}
 }
