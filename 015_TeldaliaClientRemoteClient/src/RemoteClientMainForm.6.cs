@@ -376,7 +376,7 @@ namespace Teldalia.Client.RemoteClient
 
         /// <summary>
         /// The item type is taken from the enum member's name: a name containing "CheckItem" wins
-        /// over "SubItem", and any other name is a plain Item.
+        /// over "SubItem", and any other name is a ButtonItem.
         /// </summary>
         private RibbonItemType GetRibbonItemType(RibbonItemEnum item)
         {
@@ -392,7 +392,7 @@ namespace Teldalia.Client.RemoteClient
             }
             else
             {
-                return RibbonItemType.Item;
+                return RibbonItemType.ButtonItem;
             }
         }
 

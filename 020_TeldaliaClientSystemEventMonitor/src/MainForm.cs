@@ -302,9 +302,9 @@ namespace Teldalia.Client.SystemEventMonitor
                 barItem.Visibility = ribbonStatus.Items[itemEnum].Visible ? BarItemVisibility.Always : BarItemVisibility.Never;
                 switch (RibbonUtilities.GetRibbonItemType(itemEnum))
                 {
-                    case RibbonItemType.BarButtonItem:
+                    case RibbonItemType.ButtonItem:
                         break;
-                    case RibbonItemType.BarCheckItem:
+                    case RibbonItemType.CheckItem:
                         RibbonItemStatus<RibbonItemEnum> itemStateEx = ribbonStatus.Items[itemEnum];
                         CheckItemStatus<RibbonItemEnum> checkItemStatus = itemStateEx as CheckItemStatus<RibbonItemEnum>;
                         BarButtonItem barButtonItem = barItem as BarButtonItem;
@@ -312,7 +312,7 @@ namespace Teldalia.Client.SystemEventMonitor
                         // this throws.
                         barButtonItem.Down = checkItemStatus.Checked;
                         break;
-                    case RibbonItemType.BarContainerItem:
+                    case RibbonItemType.SubItem:
                         break;
                 }
             }
