@@ -12,7 +12,6 @@ using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Controls.PTZControl;
-using Teldalia.Client.Shared.DataObjects;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Entities;

@@ -23,7 +23,6 @@ using Teldalia.Common.Logs;
 using Teldalia.Common.VideoSystem;
 
 using Teldalia.Client.Shared;
-using Teldalia.Client.Shared.ClientDevices;
 using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
@@ -33,7 +32,6 @@ using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.Shared.Properties;
-using Teldalia.Client.Shared.RealtimeInfo;
 using Teldalia.Client.PresentationModel.RemoteClient;
 
 using Teldalia.Client.LiveViewer.Pages;

@@ -13,7 +13,6 @@ namespace Teldalia.Client.LiveViewer
     using Teldalia.Client.LiveViewer.Pages;
     using Teldalia.Client.Shared.Controls;
     using Teldalia.Client.Shared.Controls.DisplayControl;
-    using Teldalia.Client.Shared.Controls.HotSpot;
     using Teldalia.Client.Shared.Controls.ImageButtonSlider;
     using Teldalia.Client.Shared.Controls.KeyMaps;
     using Teldalia.Client.Shared.Controls.ResourceProvider;

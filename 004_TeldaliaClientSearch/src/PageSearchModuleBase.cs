@@ -12,14 +12,8 @@ namespace Teldalia.Client.Search
     using Teldalia.Common.Generic;
     using Teldalia.Client.Shared.Pages;
     using Teldalia.Client.Shared.Interfaces;
-    using Teldalia.Client.Shared.Trees;
     using Teldalia.Client.Shared.Commands;
-    using Teldalia.Client.Shared.Commands.NetCommand;
-    using Teldalia.Client.Shared.Messages;
-    using Teldalia.Client.Shared.Controls.TeldaliaControl;
-    using Teldalia.Client.Shared.PropertyID;
 
-    using Teldalia.Client.Shared.Model;
     using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 
     /// <summary>

@@ -11,7 +11,6 @@ using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.Commands;
 using System.ComponentModel;
-using Teldalia.Client.PresentationModel.Commands;
 using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Common.Generic;
 using Teldalia.SharedResources;

@@ -55,7 +55,6 @@ using Teldalia.Client.Shared.Generic;
 
 using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Export;
-using Teldalia.Client.Shared.Delegates;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Common.IPFinder;
 

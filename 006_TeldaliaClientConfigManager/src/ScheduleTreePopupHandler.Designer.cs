@@ -6,10 +6,8 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Commands;
-using Teldalia.Client.Shared.Devices;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;
-using Teldalia.Client.Shared.Views;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.ConfigManager.Properties;
 using Teldalia.Common;
@@ -17,7 +15,6 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
-using Teldalia.Client.Shared.Appearances;
 
 namespace Teldalia.Client.ConfigManager
 {

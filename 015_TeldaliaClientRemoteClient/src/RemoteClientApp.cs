@@ -18,11 +18,7 @@ using Teldalia.SharedResources;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.RemoteClient.Properties;
-using Teldalia.Client.Shared.Pages.Settings;
-using Teldalia.Client.Shared.Pages.DeviceTree;
-using Teldalia.Client.Shared.Controls.DevicesTreeControl;
 using DevExpress.XtraEditors;
-using Teldalia.Client.Shared.Dialogs;
 
 [assembly: System.Security.SecurityRules(System.Security.SecurityRuleSet.Level1, SkipVerificationInFullTrust = true)]
 

@@ -14,7 +14,6 @@ using static Teldalia.Common.VideoSystem.Events.EventOfDevice;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Pages;
-using Teldalia.Client.Shared.Data;
 using Teldalia.Client.Shared.Keyboard;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Export;

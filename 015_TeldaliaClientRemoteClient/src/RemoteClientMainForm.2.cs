@@ -16,13 +16,10 @@ using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Interfaces;
 
 using Teldalia.Client.PresentationModel;
-using Teldalia.Client.PresentationModel.RemoteClient.DevExpress;
 using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.LiveViewer;
-using Teldalia.Client.Shared.DataAccess;
-using Teldalia.Client.Shared.UserControls;
 using Teldalia.Common.Generic;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;

@@ -22,8 +22,6 @@ using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Controls;
-using Teldalia.Client.Shared.Controls.Ribbon;
-using Teldalia.Client.Shared.Controls.Layouts;
 using Teldalia.Client.Shared.Generic;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.PresentationModel.RemoteClient;

@@ -4,10 +4,8 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.Shared.Interfaces;
-using Teldalia.Client.PresentationModel.LiveView;
 using Teldalia.Client.PresentationModel.Shared;
 using Teldalia.Client.PresentationModel.Search;
-using Teldalia.Client.PresentationModel.Alarm;
 using Teldalia.Client.Shared.Controls.DisplayControl;
 
 using Teldalia.Client.Shared;
@@ -18,22 +16,15 @@ using Teldalia.Common.Generic;
 using Teldalia.Client.Shared.Generic;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Commands;
-using Teldalia.Client.Shared.PresentationModelBase;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.RemoteClient.HelperClasses;
 using System.Drawing;
 using Teldalia.Common.Data.Licenses;
-using Teldalia.Client.PresentationModel.Map;
 using Teldalia.Common.VideoSystem.Types;
-using Teldalia.Client.PresentationModel.ViewEvent;
 using Teldalia.Common.VideoSystem;
 using Teldalia.Common;
-using Teldalia.Client.PresentationModel.Recognition;
-using Teldalia.Client.Shared.Types;
-using Teldalia.Client.PresentationModel.Statistic;
 using DevExpress.XtraLayout;
-using Teldalia.Client.PresentationModel.ViewEvent.Statistic;
 
 namespace Teldalia.Client.RemoteClient
 {

@@ -18,7 +18,6 @@ using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Generic;
-using Teldalia.Client.Shared.Generic.TileLayout;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Forms;
 

@@ -16,7 +16,6 @@ using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Export;
 using Teldalia.Client.Shared.Forms;
-using Teldalia.Client.Shared.Forms.ClientOptions;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Controls.ResourceControl;
 using Teldalia.Client.Shared.Controls.ResourceProvider;

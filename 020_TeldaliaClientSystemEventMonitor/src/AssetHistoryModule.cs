@@ -18,7 +18,6 @@ using DevExpress.XtraTreeList.Nodes;
 using Teldalia.Client.PresentationModel.SystemEventMonitor;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls;
-using Teldalia.Client.Shared.Database;
 using Teldalia.Client.Shared.Export.List;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Generic;

@@ -8,10 +8,8 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using Teldalia.Client.PresentationModel.SystemEventMonitor;
 using Teldalia.Common.Generic;
-using Teldalia.Client.Shared.Controls.TeldaliaChart;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Common.Interfaces;
-using Teldalia.Client.Shared.Controls.KeyValueEditor;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
@@ -25,7 +23,6 @@ using Teldalia.Client.Shared.Controls;
 using Teldalia.Common;
 using DevExpress.XtraGrid.Views.Grid;
 
-using Teldalia.Client.Shared.Controls.TeldaliaGrid;
 using Teldalia.Client.Shared.Pages;
 
 using Teldalia.Common.Data;

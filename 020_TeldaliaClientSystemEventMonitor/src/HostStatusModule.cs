@@ -16,13 +16,11 @@ using DevExpress.XtraBars.Ribbon;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.SystemEventMonitor.Pages;
 using DevExpress.XtraTreeList;
-using Teldalia.Client.Shared.Pages.Controls;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Common.Generic;
 using Teldalia.Client.Shared;
 using Teldalia.Client.PresentationModel.SystemEventMonitor.Events;
 using TeldaliaCommon = Teldalia.Common.Generic;
-using Teldalia.Client.Shared.Faults;
 
 namespace Teldalia.Client.SystemEventMonitor
 {

@@ -24,7 +24,6 @@ using Teldalia.Client.PresentationModel.Generic;
 using DevExpress.XtraBars.Ribbon.ViewInfo;
 using Teldalia.Client.Shared.Controls.ResourceProvider;
 using Teldalia.Client.SystemEventMonitorResources;
-using Teldalia.Client.Shared.Generic.Controls;
 
 namespace Teldalia.Client.SystemEventMonitor
 {

@@ -12,12 +12,10 @@ using System.Drawing.Drawing2D;
 using System.Collections.Generic;
 using DevExpress.Utils.Drawing;
 using DevExpress.Utils;
-using Teldalia.Client.Shared.Resources;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.LiveViewer.TreeViewHandlers;
 using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.TreeNodes;
-using Teldalia.Client.Shared.Statics;
 using Teldalia.Client.Shared.Forms;
 
 namespace Teldalia.Client.LiveViewer.Controls

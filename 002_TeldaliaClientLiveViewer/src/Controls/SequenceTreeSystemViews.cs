@@ -8,12 +8,10 @@ using DevExpress.XtraTreeList.Columns;
 using System.Drawing.Drawing2D;
 using DevExpress.Utils.Drawing;
 using DevExpress.Utils;
-using Teldalia.Client.Shared.Resources;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.LiveViewer.TreeViewHandlers;
 using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.TreeNodes;
-using Teldalia.Client.Shared.Statics;
 
 namespace Teldalia.Client.LiveViewer.Controls
 {

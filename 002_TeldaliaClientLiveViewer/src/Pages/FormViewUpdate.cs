@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraLayout;
 using DevExpress.XtraEditors;
-using Teldalia.Client.Shared.Utils;
 
 using Teldalia.Common.Entities;
 using Teldalia.Common.Client;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Docking2010.Themes;
 
-using Teldalia.Client.Shared.Common;
 using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;

@@ -16,7 +16,6 @@ using Teldalia.Client.Shared.Controls.TimeLine;
 using Teldalia.Client.Shared.Generic;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.PresentationModel.Search;
-using Teldalia.Client.Shared.Pages.Events;
 using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;

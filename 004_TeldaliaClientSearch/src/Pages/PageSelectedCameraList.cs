@@ -20,12 +20,9 @@ using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Controls.ResourceProvider;
-using Teldalia.Client.Shared.Controls.TreeList;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
-using Teldalia.Client.Shared.Requests;
 using Teldalia.Client.Shared.Commands;
 
-using Teldalia.Client.PresentationModel.Reports;
 using Teldalia.Client.PresentationModel.Search;
 using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.Shared.Controls.TimeLine;

@@ -16,7 +16,6 @@ namespace Teldalia.Client.Search.Pages
     using Teldalia.Client.Shared.Interfaces;
     using Teldalia.Client.Shared.Commands;
     using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
-    using Teldalia.Client.Shared.Model;
     using DevExpress.XtraTreeList.StyleFormatConditions;
 
 	/// <summary>

@@ -18,7 +18,6 @@ namespace Teldalia.Client.Search.Pages
     using Teldalia.Client.Shared.EventHandlers;
     using Teldalia.Client.Shared.Export;
     using Teldalia.Client.Shared.Forms;
-    using Teldalia.Client.Shared.Forms.ClientOptions;
     using Teldalia.Client.Shared.Generic;
     using Teldalia.Client.Shared.Interfaces;
     using Teldalia.Client.Shared.Pages;

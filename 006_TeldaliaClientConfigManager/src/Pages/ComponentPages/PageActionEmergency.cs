@@ -15,7 +15,6 @@ using Teldalia.Common.Actions;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
-using Teldalia.Client.Shared.Services;
 using Teldalia.Client.ConfigManager.Pages.PopupPages;
 using Teldalia.Client.Shared.Forms;
 

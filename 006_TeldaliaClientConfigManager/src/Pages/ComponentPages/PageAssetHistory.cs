@@ -9,7 +9,6 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Client.Shared.Interfaces.PresentationModel;
-using Teldalia.Client.Shared.Controls.Menus;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.EventHandlers;
 

@@ -22,10 +22,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
     using Teldalia.Client.PresentationModel.Shared;
     using Teldalia.Client.Shared;
     using Teldalia.Client.Shared.Controls;
-    using Teldalia.Client.Shared.Controls.TeldaliaGridControl;
     using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
     using Teldalia.Client.Shared.Controls.ResourceProvider;
-    using Teldalia.Client.Shared.DataEventArgs;
     using Teldalia.Client.Shared.EventHandlers;
     using Teldalia.Client.Shared.Forms;
     using Teldalia.Client.Shared.Interfaces.PresentationModel;

@@ -10,7 +10,6 @@ using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.ConfigManager.Properties;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls;
-using Teldalia.Client.Shared.Controls.Vehicles;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;

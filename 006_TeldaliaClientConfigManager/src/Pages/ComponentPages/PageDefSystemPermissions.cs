@@ -15,7 +15,6 @@ using Teldalia.Client.PresentationModel;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared.Forms;
-using Teldalia.Client.Shared.DisplayBindings;
 using Teldalia.Client.Shared.Pages;
 
 #endregion

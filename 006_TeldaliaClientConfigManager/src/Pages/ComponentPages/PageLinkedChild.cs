@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using Teldalia.Client.Shared.ClientData;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.PresentationModel; 
 using Teldalia.Common;
-using Teldalia.Client.Shared.Data;
 using Teldalia.Client.Shared.Interfaces; 
 
 namespace Teldalia.Client.ConfigManager.Pages.ComponentPages

@@ -5,7 +5,6 @@ using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Pages;
 using System.Drawing;
 using System.Resources;
-using Teldalia.Client.PresentationModel.EventHandlers;
 using Teldalia.Client.Shared.EventHandlers;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;

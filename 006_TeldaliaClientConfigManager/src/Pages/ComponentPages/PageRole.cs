@@ -12,7 +12,6 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 
 using Teldalia.Client.PresentationModel.ConfigManager;
-using Teldalia.Client.PresentationModel.Enums;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.EventHandlers;

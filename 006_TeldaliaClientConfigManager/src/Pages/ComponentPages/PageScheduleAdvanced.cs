@@ -14,7 +14,6 @@ using Teldalia.Client.Shared.Controls.ScheduleViewControl;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Entities;
-using Teldalia.Client.Shared.EventArguments;
 
 namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 {

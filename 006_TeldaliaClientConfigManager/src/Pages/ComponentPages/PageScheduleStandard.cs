@@ -5,7 +5,6 @@ using DevExpress.LookAndFeel;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Controls.ScheduleViewControl;
-using Teldalia.Client.Shared.Extensions;
 using ScheduleViewControl = Teldalia.Client.Shared.Controls.ScheduleViewControl.ScheduleViewControl;
 
 

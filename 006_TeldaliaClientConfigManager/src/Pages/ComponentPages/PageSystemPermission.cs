@@ -9,7 +9,6 @@ using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
-using Teldalia.Client.Shared.Common;
 using Teldalia.Client.Shared.Forms;
 using System.Windows.Forms;
 using Teldalia.Client.Shared.EventHandlers;

@@ -11,7 +11,6 @@ using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Controls.DrawingControl;
-using Teldalia.Client.Shared.Controls.DrawingControl.DrawingObject;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Common;

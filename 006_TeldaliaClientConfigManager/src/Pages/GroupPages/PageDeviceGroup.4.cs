@@ -21,7 +21,6 @@ using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.EventHandlers;
-using Teldalia.Client.Shared.Messages;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;

@@ -8,7 +8,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared.Forms;
-using Teldalia.Client.Shared.GMap;
 using Teldalia.Common;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;

@@ -4,17 +4,12 @@ using DevExpress.XtraEditors.Repository;
 using Teldalia;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Commands;
-using Teldalia.Client.Shared.Devices;
-using Teldalia.Client.Shared.Events;
-using Teldalia.Client.Shared.Events.Args;
 using Teldalia.Client.Shared.Pages;
-using Teldalia.Client.Shared.Generics;
 using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Client.ConfigManager.Properties;
-using Teldalia.Client.Shared.Appearances;
 
 namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 {

@@ -9,7 +9,6 @@ using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Common;
 using Teldalia.Common.Entities;
-using Teldalia.Client.PresentationModel.Infrastructre.Types;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Common.Client;
 using Teldalia.Common.Generic;

@@ -13,7 +13,6 @@ using System.Data.SqlClient;
 using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.TreeNodes;
 using Teldalia.Client.PresentationModel.ConfigManager;
-using Teldalia.Client.Shared.Controls.SubForms;
 using Teldalia.Common.Client;
 using Teldalia.Client.Shared.TreeNodes.GroupNodes;
 using Teldalia.Client.ConfigManager.Pages.ComponentPages;

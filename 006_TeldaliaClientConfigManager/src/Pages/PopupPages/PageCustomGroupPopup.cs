@@ -7,7 +7,6 @@ using Teldalia.Client.ConfigManager.Pages.ComponentPages;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Forms;
-using Teldalia.Client.Shared.Helpers;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Common;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
-using Teldalia.Client.Shared.ConfigManager.PresentationModel.MapConfig;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.Shared.TreeNodes;

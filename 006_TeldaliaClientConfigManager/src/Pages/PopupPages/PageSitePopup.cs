@@ -7,7 +7,6 @@ using Teldalia.Client.ConfigManager.Pages.ComponentPages;
 using Teldalia.Common.Entities;
 using Teldalia.Common;
 using Teldalia.Client.Shared;
-using Teldalia.Client.Shared.Data;
 using Teldalia.Common.Client;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.ConfigManager.Properties;
