@@ -526,7 +526,9 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             {
                 if (tb.HasAssignedCamera) StopVideoInTile(tb, false);
                 CloseTileDisplay(tb);
+                Control tile = tb.DisplayTile;
                 tb.CloseTile();
+                if (tile != null) tile.Dispose();
             }
             tileBindings.Clear();
             selectedTile = null;
