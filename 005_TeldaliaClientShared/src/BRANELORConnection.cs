@@ -205,6 +205,15 @@ namespace Teldalia.Client.Shared
 
         public ISecurityService SecurityService { get { return securityService; } }
 
+        /// <summary>
+        /// The media control server's machine (OS, processors, memory, version), read from the
+        /// server at each call.
+        /// </summary>
+        public ServerLocalInformation BRANELORMachineInformation
+        {
+            get { return ServerLocalInformation.GetServerInformation(securityService.GetBRANELORMachineInformation()); }
+        }
+
         public IWatchdogGateway WatchdogService { get { return watchdogService; } }
 
         public string ChannelPrefix { get { return Remoting.GetUriPrefixByPort(port); } }

@@ -117,7 +117,7 @@ namespace Teldalia.Client.Shared
             InitializeComponent();
             this.lstBookmarks.TreeNodeDoubleClicked += new TreeNodeEventHandler(this.lstBookmarks_TreeNodeDoubleClicked);
             // The client virtual root folder can never receive focus.
-            this.lstBookmarks.DeniedFocusTypes.Add(TeldaliaNodeType.RootVirtualFolderClient);
+            this.lstBookmarks.DeniedFocusTypes.Add(TeldaliaNodeType.BookmarkGroup);
         }
 
         private void OnBookmarkSelected(Bookmark bookmark)
@@ -268,14 +268,14 @@ namespace Teldalia.Client.Shared
                 return;
             }
 
-            // Only ClientBookmarkFolder items in the selection are deleted. Their display texts
+            // Only Bookmark items in the selection are deleted. Their display texts
             // are joined with CRLF for the confirmation.
             List<ITeldaliaTreeNode> deleteItems = new List<ITeldaliaTreeNode>();
             StringBuilder names = new StringBuilder();
             foreach (TreeListNode node in this.lstBookmarks.Selection)
             {
                 ITeldaliaTreeNode item = this.lstBookmarks.GetDataRecordByNode(node) as ITeldaliaTreeNode;
-                if (item != null && item.GetNodeType() == TeldaliaNodeType.ClientBookmarkFolder)
+                if (item != null && item.GetNodeType() == TeldaliaNodeType.Bookmark)
                 {
                     deleteItems.Add(item);
                     if (names.Length > 0)
@@ -438,11 +438,11 @@ namespace Teldalia.Client.Shared
                 return;
             }
             // A direct cast: every data record in this tree must be an ITeldaliaTreeNode. Only
-            // ClientBookmarkFolder nodes may take focus.
+            // Bookmark nodes may take focus.
             ITeldaliaTreeNode item = (ITeldaliaTreeNode)lstBookmarks.GetDataRecordByNode(e.Node);
             if (item != null)
             {
-                if (item.GetNodeType() != TeldaliaNodeType.ClientBookmarkFolder)
+                if (item.GetNodeType() != TeldaliaNodeType.Bookmark)
                 {
                     e.CanFocus = false;
                 }
@@ -452,9 +452,9 @@ namespace Teldalia.Client.Shared
         private void lstBookmarks_TreeNodeDoubleClicked(ITeldaliaTreeNode treeNode)
         {
             // Double-clicks raise BookmarkSelected only for bookmark nodes. The cast relies on
-            // ClientBookmarkFolder nodes being Bookmark instances.
+            // Bookmark nodes being Bookmark instances.
             if (treeNode.GetNodeType() !=
-                TeldaliaNodeType.ClientBookmarkFolder)
+                TeldaliaNodeType.Bookmark)
             {
                 return;
             }
@@ -466,7 +466,7 @@ namespace Teldalia.Client.Shared
             // The node type is checked again here because BeforeFocusNode is detached during
             // refresh, so focus set then is not filtered.
             if (this.lstBookmarks.FocusedTeldaliaTreeNode == null ||
-                this.lstBookmarks.FocusedTeldaliaTreeNode.GetNodeType() != TeldaliaNodeType.ClientBookmarkFolder)
+                this.lstBookmarks.FocusedTeldaliaTreeNode.GetNodeType() != TeldaliaNodeType.Bookmark)
             {
                 return;
             }

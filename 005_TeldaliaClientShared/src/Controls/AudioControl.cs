@@ -213,7 +213,7 @@ namespace Teldalia.Client.Shared.Controls
             {
                 // Matches connections for this camera whose device is an audio input. When several
                 // are default, the last one wins the selection.
-                if (liveDevice.Camera != null && item.CameraID == liveDevice.Camera.CameraID && item.Audio != null && item.Audio.Device.GetNodeType() == TeldaliaNodeType.ShareAudioin)
+                if (liveDevice.Camera != null && item.CameraID == liveDevice.Camera.CameraID && item.Audio != null && item.Audio.Device.GetNodeType() == TeldaliaNodeType.AudioIn)
                 {
                     if (item.IsDefault)
                     {
@@ -232,9 +232,9 @@ namespace Teldalia.Client.Shared.Controls
                 {
                     foreach (var relay in liveDevice.ParentDevice.ChildNodes)
                     {
-                        if (relay.GetNodeType() == TeldaliaNodeType.ShareAudioin)
+                        if (relay.GetNodeType() == TeldaliaNodeType.AudioIn)
                         {
-                            audioDevices.Add(relay);
+                            audioDevices.Add((Device)relay);
                         }
                     }
                 }
@@ -242,9 +242,9 @@ namespace Teldalia.Client.Shared.Controls
                 {
                     foreach (var relay in liveDevice.ChildNodes)
                     {
-                        if (relay.GetNodeType() == TeldaliaNodeType.ShareAudioin)
+                        if (relay.GetNodeType() == TeldaliaNodeType.AudioIn)
                         {
-                            audioDevices.Add(relay);
+                            audioDevices.Add((Device)relay);
                         }
                     }
                 }
@@ -270,7 +270,7 @@ namespace Teldalia.Client.Shared.Controls
 
             foreach (var item in cameraAudios)
             {
-                if (liveDevice.Camera != null && item.CameraID == liveDevice.Camera.CameraID && item.Audio.Device.GetNodeType() == TeldaliaNodeType.ShareAudioout)
+                if (liveDevice.Camera != null && item.CameraID == liveDevice.Camera.CameraID && item.Audio.Device.GetNodeType() == TeldaliaNodeType.AudioOut)
                 {
                     if (item.IsDefault)
                     {
@@ -286,9 +286,9 @@ namespace Teldalia.Client.Shared.Controls
                 {
                     foreach (var relay in liveDevice.ParentDevice.ChildNodes)
                     {
-                        if (relay.GetNodeType() == TeldaliaNodeType.ShareAudioout)
+                        if (relay.GetNodeType() == TeldaliaNodeType.AudioOut)
                         {
-                            mikeDevices.Add(relay);
+                            mikeDevices.Add((Device)relay);
                         }
                     }
                 }
@@ -296,9 +296,9 @@ namespace Teldalia.Client.Shared.Controls
                 {
                     foreach (var relay in liveDevice.ChildNodes)
                     {
-                        if (relay.GetNodeType() == TeldaliaNodeType.ShareAudioout)
+                        if (relay.GetNodeType() == TeldaliaNodeType.AudioOut)
                         {
-                            mikeDevices.Add(relay);
+                            mikeDevices.Add((Device)relay);
                         }
                     }
                 }
@@ -600,8 +600,8 @@ namespace Teldalia.Client.Shared.Controls
                 }
             }
 
-            // Output starts only for a ShareAudioout node; any other state stops it.
-            if (this.btnPushToTalk.Checked && selectedMike.GetNodeType() == TeldaliaNodeType.ShareAudioout)
+            // Output starts only for a AudioOut node; any other state stops it.
+            if (this.btnPushToTalk.Checked && selectedMike.GetNodeType() == TeldaliaNodeType.AudioOut)
             {
                 this.VideoManager.StartAudioOut(selectedMike);
             }

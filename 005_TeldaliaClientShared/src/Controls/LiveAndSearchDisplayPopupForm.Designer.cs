@@ -144,7 +144,7 @@ namespace Teldalia.Client.Shared.Controls
 			liveView.Visible = true;
 			this.liveView.BringToFront();
 
-			if (this.device.GetNodeType() == TeldaliaNodeType.Server)
+			if (this.device.GetNodeType() == TeldaliaNodeType.VideoServer)
 			{
 				for (int i = 0; i < this.device.ChildCameras.Count; i++)
 				{
@@ -216,7 +216,7 @@ namespace Teldalia.Client.Shared.Controls
 			}
 			this.playbackEndTime = DateTime.Now;
 			this.searchView1.StartVideoInSpecifiedTile(this.device.Camera, new Point(1, 1), false);
-			this.searchView1.SeekTimeRange(playbackStartTime, playbackEndTime, SeekOption.SeekForward);
+			this.searchView1.SeekTimeRange(playbackStartTime, playbackEndTime, SeekOption.ForwardNearstTime);
 			UpdateTimeSeekControl();
 			ResetSetVideoControls();
 			UpdatePlayerStats(false);
@@ -629,7 +629,7 @@ namespace Teldalia.Client.Shared.Controls
 
 		private void videoManager_StreamStatusChanged(object sender, EventHandlers.StreamStatusEventArgs e)
 		{
-			if (e.Command == PlayCommand.Seek &&
+			if (e.Command == PlayCommand.SeekTime &&
 				e.SessionID == this.searchView1.StreamSessionID &&
 				device != null)
 			{

@@ -81,7 +81,7 @@ namespace Teldalia.Client.Shared.Controls
             
             device = Device;
 
-            if ( device.GetNodeType() == TeldaliaNodeType.MultiChannelCameraNode )
+            if ( device.GetNodeType() == TeldaliaNodeType.VideoServer )
             {
                 SetLayout((device.ChildCameras).Count);
             }
@@ -158,7 +158,7 @@ namespace Teldalia.Client.Shared.Controls
             this.liveView.Visible = true;
             this.liveView.BringToFront();
 
-           if ( device.GetNodeType() == TeldaliaNodeType.MultiChannelCameraNode )
+           if ( device.GetNodeType() == TeldaliaNodeType.VideoServer )
             {
                 // Tiles fill in channel order, and only the first child camera passes true.
                 for (int i = 0; i < device.ChildCameras.Count; i++)
@@ -203,9 +203,9 @@ namespace Teldalia.Client.Shared.Controls
             {
                 foreach ( var childNode in device.ParentDevice.ChildNodes )
                 {
-                    if ( childNode.GetNodeType () == TeldaliaNodeType.AudioInputNode )
+                    if ( childNode.GetNodeType () == TeldaliaNodeType.AudioIn )
                     {
-                        audioDevices.Add( childNode );
+                        audioDevices.Add( (Device)childNode );
                     }
                 }
             }
@@ -213,9 +213,9 @@ namespace Teldalia.Client.Shared.Controls
             {
                 foreach ( var childNode in device.ChildNodes )
                 {
-                    if ( childNode.GetNodeType () == TeldaliaNodeType.AudioInputNode )
+                    if ( childNode.GetNodeType () == TeldaliaNodeType.AudioIn )
                     {
-                        audioDevices.Add( childNode );
+                        audioDevices.Add( (Device)childNode );
                     }
                 }   
             }

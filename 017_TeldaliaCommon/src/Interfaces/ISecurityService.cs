@@ -33,5 +33,7 @@ namespace Teldalia.Common.Interfaces
         List<Session> GetSessions();
 
         Server GetServer(SecurityToken token);
+
+        string GetBRANELORMachineInformation();
     }
 }

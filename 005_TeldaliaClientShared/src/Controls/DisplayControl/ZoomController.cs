@@ -84,6 +84,12 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             this.videoManager = videoManager;
         }
 
+        public void InitializeController(IVideoManager videoManager, IDisplayControl displayControl)
+        {
+            InitializeController(videoManager);
+            DisplayControl = displayControl;
+        }
+
         public void Uninitialize()
         {
             Unhook();
