@@ -534,7 +534,7 @@ namespace Teldalia.Client.LiveViewer
             this.horzButtonSliderControl1.ButtonImageHeight = 23;
             this.horzButtonSliderControl1.ButtonImageWidth = 23;
             this.horzButtonSliderControl1.ButtonMargin = new System.Windows.Forms.Padding(3, 0, 3, 0);
-            this.horzButtonSliderControl1.ButtonType = Teldalia.Client.Shared.Controls.ImageButtonSlider.ButtonType.ImageButton;
+            this.horzButtonSliderControl1.ButtonType = Teldalia.Client.Shared.Controls.ImageButtonSlider.ButtonType.Button;
             this.horzButtonSliderControl1.MaximumValue = 1;
             this.horzButtonSliderControl1.MinimumValue = 1;
             this.horzButtonSliderControl1.Name = "horzButtonSliderControl1";
