@@ -221,7 +221,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
                 checkEdit.Size = new System.Drawing.Size(this.teldaliaTableLayoutPanel3.Width / 2, checkEdit.Size.Height);
                 // Checked is set from the stored setting value, with the Enable key, after the
                 // binding is added.
-                checkEdit.Checked = connection.UserSettings.GetSettingValue(settingName, UserSettingKeys.Enable.ToString()).ToBool();
+                checkEdit.Checked = SettingConverter.ToBool(connection.UserSettings.GetSettingValue(settingName, UserSettingKeys.ClientOption.ToString()));
                 teldaliaTableLayoutPanel3.Controls.Add(checkEdit, j, i);
 
                 if (i >= teldaliaTableLayoutPanel3.RowCount - 1)
