@@ -67,8 +67,8 @@ namespace Teldalia.Client.Shared.Forms
             _devices = devices;
 
             lstDevices.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>() {
-                TeldaliaNodeType.Device,
-                TeldaliaNodeType.Camera
+                TeldaliaNodeType.AnalogCamera,
+                TeldaliaNodeType.IPCamera
             });
             lstDevices.TreeData = _devices;
             lstDevices.CustomRefreshDataSource(false);
@@ -116,7 +116,7 @@ namespace Teldalia.Client.Shared.Forms
             {
                 using (TransactionTask task = new TransactionTask(DataModel))
                 {
-                    RecognitionSchedule recognitionSchedule = DataModel.FindEntity<RecognitionSchedule>(Utilities.GetPropertyNameFromEntityField(EntityField.CameraID), _selectedDevice.Camera.CameraID);
+                    RecognitionSchedule recognitionSchedule = DataModel.FindEntity<RecognitionSchedule>(Utilities.GetPropertyNameFromEntityField(EntityField.Camera_CameraID), _selectedDevice.Camera.CameraID);
                     if (recognitionSchedule != null)
                         task.DeleteEntity<RecognitionSchedule>(recognitionSchedule.ID);
                     if (SelectedSchedule != null)
@@ -139,7 +139,7 @@ namespace Teldalia.Client.Shared.Forms
         private void FindSchedule(Device device)
         {
             _selectedDevice = device;
-            RecognitionSchedule recognitionSchedule = DataModel.FindEntity<RecognitionSchedule>(Utilities.GetPropertyNameFromEntityField(EntityField.CameraID), device.Camera.CameraID);
+            RecognitionSchedule recognitionSchedule = DataModel.FindEntity<RecognitionSchedule>(Utilities.GetPropertyNameFromEntityField(EntityField.Camera_CameraID), device.Camera.CameraID);
             if (recognitionSchedule != null)
             {
                 var schedule = DataModel.FindEntityByID<Schedule>(recognitionSchedule.ScheduleID);
