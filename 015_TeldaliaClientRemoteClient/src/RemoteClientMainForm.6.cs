@@ -18,7 +18,6 @@ using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Generic;
-using Teldalia.Client.Shared.Generic.TileLayout;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Forms;
 
@@ -376,7 +375,7 @@ namespace Teldalia.Client.RemoteClient
 
         /// <summary>
         /// The item type is taken from the enum member's name: a name containing "CheckItem" wins
-        /// over "SubItem", and any other name is a plain Item.
+        /// over "SubItem", and any other name is a ButtonItem.
         /// </summary>
         private RibbonItemType GetRibbonItemType(RibbonItemEnum item)
         {
@@ -392,7 +391,7 @@ namespace Teldalia.Client.RemoteClient
             }
             else
             {
-                return RibbonItemType.Item;
+                return RibbonItemType.ButtonItem;
             }
         }
 
