@@ -309,9 +309,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 // The first matching device flag decides the type; a device with none of these
                 // flags keeps the default MarkerType.
                 if (relatedDevice.IsSensor) customMarker.MarkerType = MarkerType.Sensor;
-                else if (relatedDevice.IsRelay) customMarker.MarkerType = MarkerType.Output;
-                else if (relatedDevice.IsAudioIn) customMarker.MarkerType = MarkerType.MicIcon;
-                else if (relatedDevice.IsAudioOut) customMarker.MarkerType = MarkerType.SpeakerIcon;
+                else if (relatedDevice.IsRelay) customMarker.MarkerType = MarkerType.Relay;
+                else if (relatedDevice.IsAudioIn) customMarker.MarkerType = MarkerType.AudioIn;
+                else if (relatedDevice.IsAudioOut) customMarker.MarkerType = MarkerType.AudioOut;
             }
 
             //when a marker is modified

@@ -101,7 +101,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // Returns the first group in the list whose MapID equals the selected group's map,
             // which may be another group than the selected one. Throws if the selected group has
             // no Map.
-            return this.MapOrgGroups.Find(Common.Entities.MapOrgGroup.Fields.MapID, SelectedMapOrgGroup.Map.MapID);
+            return this.MapOrgGroups.Find(EntityField.MapOrgGroup_MapID, SelectedMapOrgGroup.Map.MapID);
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 // Failures here are only logged, and CancelChangesFinished is still raised
                 // afterwards.
                 MapOrgGroup dataOld = this.MapOrgGroups.FindByID(this.SelectedMapOrgGroup.ID);
-                List<string> changedFields = SelectedMapOrgGroup.GetChangedFields(dataOld, false);
+                EntityChanges changedFields = SelectedMapOrgGroup.GetChangedFields(dataOld, false);
                 SelectedMapOrgGroup.UpdateChangedFields(changedFields);
             }
             catch (Exception ex)

@@ -302,7 +302,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 Thread.CurrentThread.CurrentCulture = GlobalProperties.CurrentCulture;
             }
 
-            SortedBindingList<RecordingStorage> rss = RecordingStorages.Filter(EntityField.RecordingStorageStorageServerID, storageServer.ID);
+            SortedBindingList<RecordingStorage> rss = RecordingStorages.Filter(EntityField.RecordingStorage_StorageServerID, storageServer.ID);
             GroupNode allMedia = new GroupNode(Properties.Resources.AllMedias, TeldaliaNodeType.AllMediaGroup);
             GroupNode normalMedias = new GroupNode(Properties.Resources.NormalMedias, TeldaliaNodeType.NormalMediaGroup);
             GroupNode ghostMedias = new GroupNode(Properties.Resources.GhostMedias, TeldaliaNodeType.GhostMediaGroup);
@@ -317,7 +317,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // network folder gets ID 4.
             int nextIndex = VolumeInformations.Count + 1;
             VolumeInformation tVol = null;
-            foreach (var drive in this.DataModel.NetworkDrives.Filter(EntityField.NetworkDriveStorageServerID, this.SelectedStorageServer.ID))
+            foreach (var drive in this.DataModel.NetworkDrives.Filter(EntityField.NetworkDrive_StorageServerID, this.SelectedStorageServer.ID))
             {
                 // A known network folder keeps its last received StorageVolume, so a rebuild does
                 // not lose disk details that already arrived. A folder not seen before is listed
@@ -428,7 +428,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 return;
             }
-            int requestID = VideoManager.RequestStorageDiskInformations(SelectedStorageServer.ID, CoreServiceVideoSystem.StorageInfoEnum.LocalStorageInformation);
+            int requestID = VideoManager.RequestStorageDiskInformations(SelectedStorageServer.ID, CoreServiceVideoSystem.StorageInfoEnum.LocalDiskInfo);
             // A request ID of 0 or less is treated as a failed request. It is not tracked, and
             // RequestedStorageInformation is not raised.
             if (requestID > 0)
@@ -442,7 +442,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             if (SupportNetworkFolder)
             {
-                foreach (var item in this.DataModel.NetworkDrives.Filter(EntityField.NetworkDriveStorageServerID, this.SelectedStorageServer.ID))
+                foreach (var item in this.DataModel.NetworkDrives.Filter(EntityField.NetworkDrive_StorageServerID, this.SelectedStorageServer.ID))
                 {
                     // One request is sent for each network folder of the server. Each reply is
                     // matched back to its path through the request ID.

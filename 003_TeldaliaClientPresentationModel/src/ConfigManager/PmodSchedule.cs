@@ -155,7 +155,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 if (SelectedSchedule == null) return false;
 
-                if (SelectedSchedule.ScheduleType != ScheduleType.Master) return false;
+                if (SelectedSchedule.ScheduleType != ScheduleType.Schedule) return false;
 
                 return true;
             }
@@ -270,7 +270,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         public bool IsNoEndDateRangeType
         {
-            get { return IsEqualRecurrenceRangeType(RecurrenceRangeType.NoEndDate); }
+            get { return IsEqualRecurrenceRangeType(RecurrenceRangeType.None); }
         }
 
         /// <summary>
@@ -374,7 +374,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         public bool IsDateCoverageTypeSpecialWeekdayOfSpecialMonth
         {
-            get { return IsEqualDateCoverageType(DateCoverageValue.SpecialWeekdayOfSpecialMonth); }
+            get { return IsEqualDateCoverageType(DateCoverageValue.SpecialWeekdayofSpecialMonth); }
         }
 
         /// <summary>
@@ -490,7 +490,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         public SortedBindingList<Schedule> TemplateSchedules
         {
             // The filter runs on every read.
-            get { return DataModel.Schedules.Filter(EntityField.ScheduleType, ScheduleType.Template); }
+            get { return DataModel.Schedules.Filter(EntityField.Schedule_ScheduleType, ScheduleType.Template); }
         }
 
         /// <summary>
@@ -669,7 +669,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             this.relatedTimeCoverages.RaiseListChangedEvents = false;
             this.relatedTimeCoverages.Clear();
 
-            foreach (TimeCoverage tc in this.TimeCoverages.Filter(EntityField.ScheduleID, schedule.ID))
+            foreach (TimeCoverage tc in this.TimeCoverages.Filter(EntityField.TimeCoverage_ScheduleID, schedule.ID))
             {
                 this.relatedTimeCoverages.Add(tc.Clone());
             }
@@ -690,7 +690,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             this.relatedWeekCoverages.RaiseListChangedEvents = false;
             this.relatedWeekCoverages.Clear();
 
-            foreach (WeekCoverage wc in this.WeekCoverages.Filter(EntityField.ScheduleID, schedule.ID))
+            foreach (WeekCoverage wc in this.WeekCoverages.Filter(EntityField.WeekCoverage_ScheduleID, schedule.ID))
             {
                 this.relatedWeekCoverages.Add(wc.Clone());
             }
@@ -709,7 +709,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             this.relatedSpecificDates.RaiseListChangedEvents = false;
             this.relatedSpecificDates.Clear();
 
-            foreach (SpecificDate sd in this.SpecificDates.Filter(EntityField.SpecificDateScheduleID, schedule.ID))
+            foreach (SpecificDate sd in this.SpecificDates.Filter(EntityField.SpecificDate_ScheduleID, schedule.ID))
             {
                 this.relatedSpecificDates.Add(sd.Clone());
             }
@@ -788,7 +788,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <returns></returns>
         private bool ExistWeekdayInWeeklyPattern(WeekdayEnum weekday)
         {
-            WeekCoverage wc = RelatedWeekCoverages.Find(EntityField.Weekday, weekday);
+            WeekCoverage wc = RelatedWeekCoverages.Find(EntityField.WeekCoverage_Weekday, weekday);
 
             if (wc == null) return false;
 
@@ -853,7 +853,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // produced by the loop above is skipped.
             foreach (WeekCoverage weekCoverage in templateSchedule.WeekCoverages)
             {
-                if (allWeekCoverages.Find(EntityField.Weekday, weekCoverage.Weekday) != null) continue;
+                if (allWeekCoverages.Find(EntityField.WeekCoverage_Weekday, weekCoverage.Weekday) != null) continue;
 
                 newWC = weekCoverage.Clone();
                 newWC.WeekCoverageID = TeldaliaBase.GetNextTempID();
@@ -927,7 +927,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     // copy cause a rewrite.
                     if (RelatedWeekCoverages.IsListChanged)
                     {
-                        SortedBindingList<WeekCoverage> allWeekCoverages = this.WeekCoverages.Filter(EntityField.WeekCoverageScheduleID, SelectedSchedule.ID);
+                        SortedBindingList<WeekCoverage> allWeekCoverages = this.WeekCoverages.Filter(EntityField.WeekCoverage_ScheduleID, SelectedSchedule.ID);
 
                         foreach (WeekCoverage item in allWeekCoverages)
                         {
@@ -962,7 +962,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     {
                         SortedBindingList<TimeCoverage> allTimeCoverages;
 
-                        allTimeCoverages = this.TimeCoverages.Filter(EntityField.TimeCoverageScheduleID, SelectedSchedule.ID);
+                        allTimeCoverages = this.TimeCoverages.Filter(EntityField.TimeCoverage_ScheduleID, SelectedSchedule.ID);
 
                         foreach (TimeCoverage item in allTimeCoverages)
                         {
@@ -1171,7 +1171,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 schedule.RecurrenceStart = DateTime.Now.Date;
                 schedule.RecurrenceEndDate = DateTime.Now.Date;//Today is the default value.
                 schedule.RecurrenceCount = 1;//Once is the default value.
-                schedule.RecurrenceRangeType = RecurrenceRangeType.NoEndDate;
+                schedule.RecurrenceRangeType = RecurrenceRangeType.None;
                 schedule.UseSunriseToSunset = true;
             }
 
@@ -1230,7 +1230,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // The name was trimmed in place above, so a name made only of spaces fails here.
             if (string.IsNullOrEmpty(SelectedSchedule.ScheduleName))
             {
-                errors.Add(new ValidationError(EntityField.ScheduleName, Resources.MsgEmptyScheduleName));
+                errors.Add(new ValidationError(EntityField.Schedule_ScheduleName, Resources.MsgEmptyScheduleName));
             }
 
             //RecurrenceRangeType
@@ -1239,7 +1239,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // pass.
             if (rangeType == RecurrenceRangeType.EndDate && SelectedSchedule.RecurrenceStart > SelectedSchedule.RecurrenceEndDate)
             {
-                errors.Add(new ValidationError(EntityField.RecurrenceEndDate, Resources.MsgInvalidRecurrenceEndDate));
+                errors.Add(new ValidationError(EntityField.Schedule_RecurrenceEndDate, Resources.MsgInvalidRecurrenceEndDate));
             }
 
             if (errors.Count > 0)
@@ -1296,7 +1296,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     newTimeCoverage.Schedule = SelectedSchedule;
                     newTimeCoverage.ScheduleID = SelectedSchedule.ID;
 
-                    WeekCoverage tempWD = temps.Find(EntityField.Weekday, data.WeekDay);
+                    WeekCoverage tempWD = temps.Find(EntityField.WeekCoverage_Weekday, data.WeekDay);
 
                     if (tempWD == null)
                     {
@@ -1395,7 +1395,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
                 // The range is reset to no end date, with start and end today and a count of one.
                 // These are the same values AddNew gives a new schedule.
-                SelectedSchedule.RecurrenceRangeType = RecurrenceRangeType.NoEndDate;
+                SelectedSchedule.RecurrenceRangeType = RecurrenceRangeType.None;
                 SelectedSchedule.RecurrenceStart = DateTime.Now.Date;
                 SelectedSchedule.RecurrenceEndDate = DateTime.Now.Date;
                 SelectedSchedule.RecurrenceCount = 1;
@@ -1491,7 +1491,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // ignored here. A weekday already present is also ignored, keeping one week coverage
             // per weekday.
             if (IsStandardSetup) return;
-            if (RelatedWeekCoverages.Find(EntityField.Weekday, weekDay) != null) return;
+            if (RelatedWeekCoverages.Find(EntityField.WeekCoverage_Weekday, weekDay) != null) return;
 
             WeekCoverage newWC = new WeekCoverage();
             newWC.Schedule = SelectedSchedule;
@@ -1511,13 +1511,13 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             if (IsStandardSetup) return;
 
-            WeekCoverage wc = RelatedWeekCoverages.Find(EntityField.Weekday, weekDay);
+            WeekCoverage wc = RelatedWeekCoverages.Find(EntityField.WeekCoverage_Weekday, weekDay);
 
             if (wc == null) return;
 
             // Time coverages linked to the removed weekday are detached by clearing their
             // WeekCoverageID; they are not removed.
-            foreach (TimeCoverage tc in RelatedTimeCoverages.Filter(EntityField.WeekCoverageID, wc.ID))
+            foreach (TimeCoverage tc in RelatedTimeCoverages.Filter(EntityField.TimeCoverage_WeekCoverageID, wc.ID))
             {
                 tc.WeekCoverageID = 0;
             }
@@ -1575,7 +1575,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         // weekday's week coverage, found by weekday.
                         if (timeCoverage.WeekCoverage != null)
                         {
-                            wc = newWeekCoverages.Find(EntityField.Weekday, timeCoverage.Weekday);
+                            wc = newWeekCoverages.Find(EntityField.WeekCoverage_Weekday, timeCoverage.Weekday);
 
                             newTimeCoverage.WeekCoverageID = wc.ID;
 
@@ -1626,7 +1626,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // Only the date part is kept, and a day already in the list is ignored. Example: 14:30
             // on a date adds that date at midnight, and a later call for 09:00 on the same date
             // does nothing.
-            if (relatedSpecificDates.Find(EntityField.SpecificDay, dateTime.Date) != null) return;
+            if (relatedSpecificDates.Find(EntityField.SpecificDate_SpecificDay, dateTime.Date) != null) return;
 
             SpecificDate specificDate = new SpecificDate();
             specificDate.ScheduleID = SelectedSchedule.ID;
@@ -1653,7 +1653,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <returns></returns>
         public bool IsSpecificDateAdded(DateTime dateTime)
         {
-            if (relatedSpecificDates.Find(EntityField.SpecificDay, dateTime.Date) != null)
+            if (relatedSpecificDates.Find(EntityField.SpecificDate_SpecificDay, dateTime.Date) != null)
             {
                 return true;
             }
@@ -1793,12 +1793,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     switch (this._nodeType)
                     {
                         case TeldaliaNodeType.Schedule:
-                            return ScheduleType.Master;
+                            return ScheduleType.Schedule;
                         case TeldaliaNodeType.TemplateSchedule:
                             return ScheduleType.Template;
                         // Device and any other node type give null; IsValid rejects these before
                         // AddNew uses the value.
-                        case TeldaliaNodeType.Device:
+                        case TeldaliaNodeType.Undefined:
                         default:
                             return null;
                     }

@@ -36,6 +36,14 @@ namespace Teldalia.Common.Entities
       CustomConstructor();
     }
 
+    public WeekCoverage(Int32 __ScheduleID, WeekdayEnum __Weekday, Boolean __IsAdvanced)
+    {
+      CustomConstructor();
+      _ScheduleID = __ScheduleID;
+      _Weekday = __Weekday;
+      _IsAdvanced = __IsAdvanced;
+    }
+
     /// <summary>
     /// A missing or unconvertible value keeps its default. The EntityChanged entry is required.
     /// </summary>
