@@ -20,11 +20,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
    
         public PmodCameraMulticast(PmodConfigManager model) :  base(model)
         {
-            // Each item's value is the ConnectionType member cast to int.
-            connectionTypes.Add(new GenericListItem(Properties.Resources.Auto, (int)ConnectionType.Automatic));
-            connectionTypes.Add(new GenericListItem(Properties.Resources.UDPMulticast, (int)ConnectionType.UDPMulticast));
-            connectionTypes.Add(new GenericListItem(Properties.Resources.UDPUnicast, (int)ConnectionType.UDPUnicast));
-            connectionTypes.Add(new GenericListItem(Properties.Resources.TCPUnicast, (int)ConnectionType.TCPUnicast));
+            // Each item's value is the ConnectionTypeEnum member cast to int.
+            connectionTypes.Add(new GenericListItem(Properties.Resources.Auto, (int)ConnectionTypeEnum.Auto));
+            connectionTypes.Add(new GenericListItem(Properties.Resources.UDPMulticast, (int)ConnectionTypeEnum.UDPMulticast));
+            connectionTypes.Add(new GenericListItem(Properties.Resources.UDPUnicast, (int)ConnectionTypeEnum.UDPUnicast));
+            connectionTypes.Add(new GenericListItem(Properties.Resources.TCPUnicast, (int)ConnectionTypeEnum.TCPUnicast));
         }
 
         #region Properties

@@ -179,11 +179,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // Builds one item per group in EmergencyGroups, checked when a link row for this agent
             // and that group exists. Views gets a new list instance, so anything holding the old
             // reference must re-read Views on ViewsChanged.
-            SortedBindingList<EmergencyGroupAgent> emergencyGroupAgents = this.DataModel.EmergencyGroupAgents.Filter((EntityField)EmergencyGroupAgentEx.EmergencyAgentID, emergencyAgent.ID);
+            SortedBindingList<EmergencyGroupAgent> emergencyGroupAgents = this.DataModel.EmergencyGroupAgents.Filter(EntityField.EmergencyGroupAgent_EmergencyAgentID, emergencyAgent.ID);
             views = new List<ListCheckItem>();
             foreach (EmergencyGroup emergencyGroup in this.DataModel.EmergencyGroups)
             {
-                if (emergencyGroupAgents.Find((EntityField)EmergencyGroupAgentEx.EmergencyGroupID, emergencyGroup.ID) != null)
+                if (emergencyGroupAgents.Find(EntityField.EmergencyGroupAgent_EmergencyGroupID, emergencyGroup.ID) != null)
                 {
                     views.Add(new ListCheckItem(true, emergencyGroup));
                 }
@@ -318,8 +318,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             // Looks only for the link between the selected agent and this group. If there is none,
             // nothing happens.
-            SortedBindingList<EmergencyGroupAgent> emergencyGroupAgents = this.DataModel.EmergencyGroupAgents.Filter((EntityField)EmergencyGroupAgentEx.EmergencyAgentID, SelectedEmergencyAgent.ID);
-            EmergencyGroupAgent emergencyGroupAgent = emergencyGroupAgents.Find((EntityField)EmergencyGroupAgentEx.EmergencyGroupID, emergencyGroup.ID);
+            SortedBindingList<EmergencyGroupAgent> emergencyGroupAgents = this.DataModel.EmergencyGroupAgents.Filter(EntityField.EmergencyGroupAgent_EmergencyAgentID, SelectedEmergencyAgent.ID);
+            EmergencyGroupAgent emergencyGroupAgent = emergencyGroupAgents.Find(EntityField.EmergencyGroupAgent_EmergencyGroupID, emergencyGroup.ID);
             if (emergencyGroupAgent == null)
             {
                 return;

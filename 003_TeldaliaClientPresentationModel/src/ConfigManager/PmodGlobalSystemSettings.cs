@@ -54,8 +54,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             try
             {
-                string isRestartValue = SystemSettings.GetSettingValue(SystemSettingNames.TourSettings_RestartTourAfterIdleTime);
-                string restartTimeValue = SystemSettings.GetSettingValue(SystemSettingNames.TourSettings_RestartIdleTime);
+                string isRestartValue = SystemSettings.GetSettingValue(SystemSettingNames.GlobalSystemSetting_AutoRestartTour);
+                string restartTimeValue = SystemSettings.GetSettingValue(SystemSettingNames.GlobalSystemSetting_AutoRestartTourTime);
                 // An empty stored value keeps the default. An unparsable value makes Convert
                 // throw, and the exception is logged, so both fields keep the values they held, or
                 // only the restart flag is updated if just the time fails.
@@ -152,8 +152,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public void SaveChanges()
         {
-            SystemSettings.SetSettingValue(SystemSettingNames.TourSettings_RestartTourAfterIdleTime, isRestartTour.ToString());
-            SystemSettings.SetSettingValue(SystemSettingNames.TourSettings_RestartIdleTime, restartTourTime.ToString());
+            SystemSettings.SetSettingValue(SystemSettingNames.GlobalSystemSetting_AutoRestartTour, isRestartTour.ToString());
+            SystemSettings.SetSettingValue(SystemSettingNames.GlobalSystemSetting_AutoRestartTourTime, restartTourTime.ToString());
 
             // Reloading after the write makes the fields match what was stored.
             InitPmod();
