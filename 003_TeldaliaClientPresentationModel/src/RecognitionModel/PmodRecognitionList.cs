@@ -87,10 +87,10 @@ namespace Teldalia.Client.PresentationModel.RecognitionModel
                 {
                     SavedFile savedFile = new SavedFile();
                     savedFile.DeviceID = recognition.CameraID;
-                    savedFile.SavedFileType = SavedFileType.Recognition;
+                    savedFile.SavedFileType = SavedFileType.RegistrationNumber;
                     savedFile.FileName = fileName;
                     savedFile.FolderPath = GlobalProperties.RecognitionFolder;
-                    savedFile.FileType = FileType.Image;
+                    savedFile.FileType = FileType.JPG;
                     savedFile.SavedTime = DateTime.UtcNow;
 
                     transactionTask.AddEntity<SavedFile>(savedFile);
