@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -29,7 +28,8 @@ namespace Teldalia.Client.ExportMonitor
     public class StreamDownloader
     {
         private readonly Queue<ExportTaskItem> tasks = new Queue<ExportTaskItem>();
-        private BackgroundWorker downloadWorker = new BackgroundWorker();
+        private Thread downloadThread;
+        private bool running;
         private readonly AutoResetEvent streamStoppedEvent = new AutoResetEvent(false);
         private BRANELORConnection branelorConnection;
         private ExportTaskItem exportTaskItem;
@@ -65,12 +65,6 @@ namespace Teldalia.Client.ExportMonitor
             remove { fileInformationsUpdated -= value; }
         }
 
-        public StreamDownloader()
-        {
-            downloadWorker.WorkerSupportsCancellation = true;
-            downloadWorker.DoWork += new DoWorkEventHandler(downloadWorker_DoWork);
-        }
-
         /// <summary>
         /// Days after which the exported file expires (0: never).
         /// </summary>
@@ -80,7 +74,7 @@ namespace Teldalia.Client.ExportMonitor
 
         public bool IsActive
         {
-            get { return downloadWorker.IsBusy; }
+            get { lock (tasks) return running; }
         }
 
         protected ExportTaskItem ExportTaskItem
@@ -103,11 +97,13 @@ namespace Teldalia.Client.ExportMonitor
             lock (tasks)
             {
                 tasks.Enqueue(taskItem);
-                if (downloadWorker.IsBusy)
+                if (running)
                     return;
+                running = true;
+                canceled = false;
             }
-            canceled = false;
-            downloadWorker.RunWorkerAsync();
+            downloadThread = new Thread(DownloadTasks) { IsBackground = true };
+            downloadThread.Start();
         }
 
         /// <summary>
@@ -126,9 +122,8 @@ namespace Teldalia.Client.ExportMonitor
         public void Dispose()
         {
             StopDownload();
-            while (downloadWorker.IsBusy) Thread.Sleep(1);
-            downloadWorker.DoWork -= new DoWorkEventHandler(downloadWorker_DoWork);
-            downloadWorker.Dispose();
+            if (downloadThread != null)
+                downloadThread.Join();
 
             if (branelorConnection != null)
             {
@@ -138,14 +133,21 @@ namespace Teldalia.Client.ExportMonitor
             }
         }
 
-        private void downloadWorker_DoWork(object sender, DoWorkEventArgs e)
+        /// <summary>
+        /// Runs on its own thread (not a BackgroundWorker, whose end would wait for the UI thread
+        /// that disposes this downloader).
+        /// </summary>
+        private void DownloadTasks()
         {
             while (true)
             {
                 lock (tasks)
                 {
                     if (tasks.Count == 0)
+                    {
+                        running = false;
                         return;
+                    }
                     exportTaskItem = tasks.Dequeue();
                 }
                 RunTask();
