@@ -296,6 +296,8 @@ namespace DevExpress.XtraEditors.Repository
     {
         readonly RepositoryItemTimeEdit vistaTimeProperties = new RepositoryItemTimeEdit();
         public RepositoryItemTimeEdit VistaTimeProperties { get { return vistaTimeProperties; } }
+        public DefaultBoolean VistaDisplayMode { get; set; }
+        public DefaultBoolean VistaEditTime { get; set; }
         public bool ShowToday { get; set; }
         // Where the calendar drops down, from the editor's lower left corner.
         public Point PopupOffset { get; set; }
