@@ -799,7 +799,7 @@ namespace Teldalia.Client.PresentationModel.GISModule
             if (e.EntityType != EntityTypeEnum.SmartPolice)
                 return;
 
-            if (e.DataChangeType != TypeOfDataChange.Modify)
+            if (e.DataChangeType != TypeOfDataChange.DataUpdated)
                 return;
 
             // Lock order is _requestSmartAlarms, then SmartCenterLocalData. Code taking both must

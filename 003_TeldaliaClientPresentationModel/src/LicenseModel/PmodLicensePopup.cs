@@ -211,10 +211,10 @@ namespace Teldalia.Client.PresentationModel.LicenseModel
         private void MakeCustomLicenses()
         {
             Licenses.Clear();
-            // Lists only BLK licenses that are not bundles and whose system key is one of the
+            // Lists only TRIUMi licenses that are not bundles and whose system key is one of the
             // server's keys. Example: server keys {A, B} and licenses on A and C list only the one
             // on A.
-            SortedBindingList<License> licenses = DataModel.GetEntityList<License>().Filter(EntityField.License_LicenseType, LicenseType.BLK);
+            SortedBindingList<License> licenses = DataModel.GetEntityList<License>().Filter(EntityField.License_LicenseType, LicenseType.TRIUMi);
 
             licenses = licenses.FilterByMethod(delegate(License license)
             {
@@ -470,7 +470,7 @@ namespace Teldalia.Client.PresentationModel.LicenseModel
                     Dictionary<string, int> dicSessions = GetSessions();
                     // Usage here is the number of live Administration sessions, not an assigned
                     // count.
-                    t.UsedDDField = dicSessions.ContainsKey(ClientApplicationType.Administration.ToString()) ? dicSessions[ClientApplicationType.Administration.ToString()] : 0;
+                    t.UsedDDField = dicSessions.ContainsKey(ClientApplicationType.AdminTool.ToString()) ? dicSessions[ClientApplicationType.AdminTool.ToString()] : 0;
                     break;
                 case LicenseKinds.DRASS:
                     NVRALicenseCapacity nVRALicense = license.Capacity as NVRALicenseCapacity;
@@ -529,7 +529,7 @@ namespace Teldalia.Client.PresentationModel.LicenseModel
             // Acts only while adding; edits are completed inside SaveChanges.
             if (SelectedLicense == null || isAddingNew == false) return;
 
-            if (e.DataChangeType != TypeOfDataChange.Add || e.ChangedEntities.Count <= 0) return;
+            if (e.DataChangeType != TypeOfDataChange.DataAdded || e.ChangedEntities.Count <= 0) return;
 
             foreach (TeldaliaBase item in e.ChangedEntities)
             {

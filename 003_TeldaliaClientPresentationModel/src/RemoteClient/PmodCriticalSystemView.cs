@@ -211,7 +211,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
             {
                 switch (e.DataChangeType)
                 {
-                    case TypeOfDataChange.Create:
+                    case TypeOfDataChange.DataAdded:
                         {
                             if (e.ChangedEntities == null)
                                 return;
@@ -263,7 +263,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                             }
                             break;
                         }
-                    case TypeOfDataChange.Delete:
+                    case TypeOfDataChange.DataDeleted:
                         {
                             // Deletes carry only IDs, and each ID is passed on as the event
                             // sender.
@@ -292,7 +292,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                             }
                             break;
                         }
-                    case TypeOfDataChange.Modify:
+                    case TypeOfDataChange.DataUpdated:
                         {
                             if (e.UpdateChanges == null)
                                 return;
