@@ -20,6 +20,7 @@ using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Common.Watchdog;
 using Teldalia.SharedResources;
 
+using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Generic;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.PresentationModel.SystemEventMonitor.Events;
@@ -622,7 +623,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 
 			foreach (CustomGroup group in DataModel.CustomGroups)
 			{
-				if (group.GroupType == CustomGroupType.Group) viewNodes.Add(group);
+				if (group.GroupType == CustomGroupType.CustomGroup) viewNodes.Add(group);
 			}
 
 			foreach (Site site in DataModel.Sites)
@@ -713,7 +714,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 				foreach (WatchedProcess wProcess in wMachineLocal.WatchedProcesses)
 				{
 					if (!(wProcess.ProcessType != WatchedProcessType.WatchdogService &&
-						wProcess.WatchableServiceType == WatchdogUtil.GetServiceTypeForServer(server.ServerType)))
+						(wProcess as TeldaliaProcess)?.WatchableServiceType == WatchdogUtil.GetServiceTypeForServer(server.ServerType)))
 						continue;
 					if (wMonitor == null) break;
 					wMonitor.StopProcess(wProcess, ip);
@@ -1012,7 +1013,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 										if (device == null) continue;
 										if (device.StorageServerID != server.StorageServer.ID) continue;
 										if (!device.IsCamera) continue;
-										if (device.DeviceStatus == DeviceStatusType.Inactive) continue;
+										if (device.DeviceStatus == DeviceStatusType.Installing) continue;
 
 										// FailureText is reset before this sample's failures are
 										// appended, so text from a previous pass does not build
@@ -1062,7 +1063,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 
 										if (device == null) continue;
 
-										if (device.DeviceStatus == DeviceStatusType.Inactive) continue;
+										if (device.DeviceStatus == DeviceStatusType.Installing) continue;
 
 										device.FailureText = string.Empty;
 
@@ -1139,7 +1140,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 			foreach (int deviceId in data.GetFailureDevices(type))
 			{
 				childDevice = DataModel.FindEntityByID<Device>(deviceId);
-				if (childDevice.DeviceStatus == DeviceStatusType.Inactive) continue;
+				if (childDevice.DeviceStatus == DeviceStatusType.Installing) continue;
 				dicChildFailures[type][deviceId] = childDevice;
 				updated = true;
 			}
@@ -2162,15 +2163,15 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 				// itself targets the IP device.
 				if (device.StorageServerID > 0)
 				{
-					VideoManager.RestartSourceDevice(targetDevice, RestartSourceCmd.DeviceReconnect);
+					VideoManager.RestartSourceDevice(targetDevice, RestartSourceCmd.Reconnect);
 				}
 				else if (device.InteropServerID > 0)
 				{
 					try
 					{
-						CommandMessage request = new CommandMessage(InteropServerCommand.Reconnect, new GenericParam<int>(device.ID));
+						CommandMessage request = new CommandMessage(InteropServerCommand.ConnectToDevice, new GenericParam<int>(device.ID));
 
-						GenericResult<bool> result = Connection.EventService.DispatchCommand(request, EntityType.InteropServer, device.InteropServerID) as GenericResult<bool>;
+						GenericResult<bool> result = Connection.EventService.DispatchCommand(request, EntityType.Server, device.InteropServerID) as GenericResult<bool>;
 						if (result == null || !result.Value)
 						{
 							LogWriter.ErrorWrite("Can't execute command to '{0}' server for connect to '{1}' device.", device.InteropServer.NetAddress, device.DeviceName);
@@ -2195,7 +2196,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 					devNames += device.DeviceName;
 				}
 
-				OnMessageRaised(new Client.Shared.EventHandlers.MessageInformation(Client.Shared.EventHandlers.MessageType.DisplayMessage, Teldalia.Client.PresentationModel.Properties.Resources.Reconnect, Teldalia.Client.PresentationModel.Properties.Resources.MsgReconnectFailure + "\r\n" + devNames, MessageBoxButtons.OK));
+				OnMessageRaised(new Client.Shared.EventHandlers.MessageInformation(Client.Shared.EventHandlers.MessageType.Information, Teldalia.Client.PresentationModel.Properties.Resources.Reconnect, Teldalia.Client.PresentationModel.Properties.Resources.MsgReconnectFailure + "\r\n" + devNames, MessageBoxButtons.OK));
 			}
 		}
 
@@ -2213,7 +2214,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 				// are not restarted.
 				if (targetDevice == null) return;
 
-				VideoManager.RestartSourceDevice(targetDevice, RestartSourceCmd.DeviceRestartDPlay);
+				VideoManager.RestartSourceDevice(targetDevice, RestartSourceCmd.KillProcess);
 			}
 		}
 
@@ -2258,17 +2259,17 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 			{
 				switch (dev.DeviceStatus)
 				{
-					case DeviceStatusType.Inactive:
+					case DeviceStatusType.Installing:
 						inactives++;
 						break;
-					case DeviceStatusType.HiddenFailure:
+					case DeviceStatusType.Recovering:
 						hiddens++;
 						break;
 				}
 			}
 
-			dic[DeviceStatusType.Inactive] = inactives;
-			dic[DeviceStatusType.HiddenFailure] = hiddens;
+			dic[DeviceStatusType.Installing] = inactives;
+			dic[DeviceStatusType.Recovering] = hiddens;
 
 			return dic;
 		}
@@ -2306,7 +2307,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 					if (role.Role == null) continue;
 					foreach (DevicePermission perm in role.Role.DevicePermissions)
 					{
-						if (perm.PermissionID != (int)Teldalia.Common.Security.Permissions.Redirect || perm.DeviceID != reqDevice.ID) continue;
+						if (perm.PermissionID != (int)PermissionsEnum.NetworkDevice_EndPointLogin || perm.DeviceID != reqDevice.ID) continue;
 						sm.RelatedEntity = perm;
 
 						if (!string.IsNullOrEmpty(sm.NetworkDevice_LoginID))
@@ -2319,7 +2320,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 
 				foreach (DevicePermission perm in user.DevicePermissions)
 				{
-					if (perm.PermissionID != (int)Teldalia.Common.Security.Permissions.Redirect || perm.DeviceID != reqDevice.ID) continue;
+					if (perm.PermissionID != (int)PermissionsEnum.NetworkDevice_EndPointLogin || perm.DeviceID != reqDevice.ID) continue;
 					sm.RelatedEntity = perm;
 
 					if (!string.IsNullOrEmpty(sm.NetworkDevice_LoginID))
@@ -2386,18 +2387,18 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 			{
 				// A disconnected interop server makes every device under it report a connection
 				// error, whatever its last sample says.
-				if (!nDevice.InteropServer.IsConnected) return ConnectionStatus.connectionError;
+				if (!nDevice.InteropServer.IsConnected) return ConnectionStatus.Disconnected;
 
 				HealthCheckData healthCheckData = FindDeviceCheckData(nDevice);
 
-				if (healthCheckData == null) return ConnectionStatus.connectionError;
+				if (healthCheckData == null) return ConnectionStatus.Disconnected;
 
-				if (healthCheckData.HasConnectionFailures) return ConnectionStatus.connectionError;
+				if (healthCheckData.HasConnectionFailures) return ConnectionStatus.Disconnected;
 
-				if (device.IsCamera && healthCheckData.IsVideoLossChannel(device.ChannelNo)) return ConnectionStatus.signalLoss;
+				if (device.IsCamera && healthCheckData.IsVideoLossChannel(device.ChannelNo)) return ConnectionStatus.Problem;
 			}
 
-			return ConnectionStatus.normal;
+			return ConnectionStatus.OK;
 		}
 
 		/// <summary>
@@ -2411,16 +2412,16 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 				FailureCheck failureCheck = new FailureCheck();
 				failureCheck.FailureID = failure.ID;
 				failureCheck.UserID = CurrentUser.ID;
-				failureCheck.AlarmStatusID = ((int)AlarmStatusEnum.CONFIRM);
+				failureCheck.AlarmStatusID = ((int)AlarmStatusEnum.Confirmed);
 				failureCheck.DateTimeAdded = DateTime.UtcNow;
 
 				transTask.AddEntity<FailureCheck>(failureCheck);
 
 				// A confirmed failure hides a device only while it still has a live failure and is
 				// active.
-				if (failure.Device != null && HaveFailure(failure.Device) && failure.Device.DeviceStatus == DeviceStatusType.Active)
+				if (failure.Device != null && HaveFailure(failure.Device) && failure.Device.DeviceStatus == DeviceStatusType.None)
 				{
-					transTask.UpdateEntityField<Device>(failure.DeviceID, EntityField.Device_DeviceStatus, DeviceStatusType.HiddenFailure);
+					transTask.UpdateEntityField<Device>(failure.DeviceID, EntityField.Device_DeviceStatus, DeviceStatusType.Recovering);
 				}
 
 				transTask.Commit();
@@ -2453,9 +2454,9 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 				transTask.UpdateEntityField<Failure>(failure.ID, EntityField.Failure_DateTimeCompleted, failureCheck.DateTimeAdded);
 
 				// A device hidden by confirmation returns to active when its failure is closed.
-				if (failure.Device != null && failure.Device.DeviceStatus == DeviceStatusType.HiddenFailure)
+				if (failure.Device != null && failure.Device.DeviceStatus == DeviceStatusType.Recovering)
 				{
-					transTask.UpdateEntityField<Device>(failure.DeviceID, EntityField.Device_DeviceStatus, DeviceStatusType.Active);
+					transTask.UpdateEntityField<Device>(failure.DeviceID, EntityField.Device_DeviceStatus, DeviceStatusType.None);
 				}
 
 				transTask.Commit();
@@ -2515,7 +2516,9 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 
 		public int GetNetworkDeviceCount()
 		{
-			return DataModel.Devices.Filter(DeviceFields.DeviceType, (int)DeviceType.CameraNetworkDevice).Count;
+			int count = 0;
+			foreach (Device device in DataModel.Devices) if (device.IsIPDevice) count++;
+			return count;
 		}
 
 		#endregion
@@ -2576,7 +2579,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 				switch (entity.EntityType)
 				{
 					case EntityType.Device:
-					case EntityType.InteropServer:
+					case EntityType.Server:
 						esArgs.Entities.Add(entity);
 						break;
 					case EntityType.Camera:
@@ -2595,7 +2598,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 		/// <param name="e">The event arguments</param>
 		private void DataModel_TransactionComplete(object sender, TransactionEventArgs e)
 		{
-			if (e.CompleteType != TransactionCompleteType.Commited) return;
+			if (e.CompleteType != TransactionCompleteType.Commit) return;
 
 			ReloadViews();
 
