@@ -2,23 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using Teldalia.Client.Shared.Generic;
 using Teldalia.Common.Entities;
 
 namespace Teldalia.Client.Shared
 {
     /// <summary>
-    /// The programs that come with a device maker (its setup application, clip player, viewer).
-    /// </summary>
-    public enum DeviceFileTypeEnum
-    {
-        SetupApplication,
-        Clip,
-        Viewer
-    }
-
-    /// <summary>
     /// Finds and runs the device makers' programs kept under the device resource folder, one folder
-    /// per maker holding "&lt;file type&gt;.exe", and ends the processes it started.
+    /// per maker holding "&lt;file type&gt;.exe" (Setup.exe, ClipBackup.exe...), and ends the processes it started.
     /// </summary>
     public class DeviceResourceManager
     {

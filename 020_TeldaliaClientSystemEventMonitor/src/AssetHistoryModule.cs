@@ -55,12 +55,12 @@ namespace Teldalia.Client.SystemEventMonitor
             // Otherwise each optional column is shown only when its kind is listed.
             if (siteInfos != null)
             {
-                colOpenDate.Visible = siteInfos.Contains(SiteInfoKind.OpenDate.ToString());          //설치일자 
-                colAssetOwner.Visible = siteInfos.Contains(SiteInfoKind.AssetOwner.ToString());        //자산소유자 
-                colMaintenanceCo.Visible = siteInfos.Contains(SiteInfoKind.MaintenanceCo.ToString());    //유지보수사 
+                colOpenDate.Visible = siteInfos.Contains(SiteInfoKind.OpenedDate.ToString());          //설치일자 
+                colAssetOwner.Visible = siteInfos.Contains(SiteInfoKind.Owned.ToString());        //자산소유자 
+                colMaintenanceCo.Visible = siteInfos.Contains(SiteInfoKind.Maintenance.ToString());    //유지보수사 
                 colCampany.Visible = siteInfos.Contains(SiteInfoKind.Company.ToString());         //통신사 
-                colReserved1.Visible = siteInfos.Contains(SiteInfoKind.Reserved1.ToString());        //예비1 
-                colReserved2.Visible = siteInfos.Contains(SiteInfoKind.Reserved2.ToString());        //예비2 
+                colReserved1.Visible = siteInfos.Contains(SiteInfoKind.Note1.ToString());        //예비1 
+                colReserved2.Visible = siteInfos.Contains(SiteInfoKind.Note2.ToString());        //예비2 
                 colDescription.Visible = siteInfos.Contains(SiteInfoKind.Description.ToString());     //기타사항 
             }
 
@@ -91,7 +91,7 @@ namespace Teldalia.Client.SystemEventMonitor
         {
             // Captures the tree's view state before the reload so that RestoreTreeStatus can put
             // it back afterwards.
-            TeldaliaTreeList.TreeStatusData data = treeMain.SaveTreeStatus();
+            Teldalia.Client.Shared.Controls.TeldaliaTreeList.TreeStatusData data = treeMain.SaveTreeStatus();
             // Detached while the data source is replaced so that focus moves caused by the reload
             // do not each request a site's history; the single call at the end of this method
             // covers the final focus instead.
@@ -399,6 +399,22 @@ namespace Teldalia.Client.SystemEventMonitor
         /// 전체 사이트 리포트 만들기
         /// </summary>
         /// <returns></returns>
+        /// <summary>
+        /// The report of the selected sites' asset changes, from the report file beside the
+        /// program; null when the file is missing, and the detail list is printed instead.
+        /// </summary>
+        private XtraReport CreateAssetHistoryReport(AssetHistoryDataSet rpData)
+        {
+            string reportFilePath = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), Properties.Settings.Default.AssetHistoryReportFile);
+            if (!File.Exists(reportFilePath))
+                return null;
+
+            XtraReport report = XtraReport.FromFile(reportFilePath, true);
+            report.DataSource = rpData;
+            report.DataMember = "Site";
+            return report;
+        }
+
         private XtraReport CreateReport()
         {
             List<SiteInfo> siteInfos = new List<SiteInfo>();
@@ -623,7 +639,7 @@ namespace Teldalia.Client.SystemEventMonitor
             // Reopens the detail panel if it was open when the module was last closed, as recorded
             // by SaveHistories.
             if (pmodAssetHistory.History_DetailInfoShowed)
-                pmodAssetHistory.CommandsModel.ExecuteCommand(this, AssetHistoryCommandEnum.ShowDetailInfo);
+                pmodAssetHistory.CommandsModel.ExecuteCommand(this, AssetHistoryCommandEnum.ShowDetailInfo, null);
         }
 
         void dockToolManager1_DockPanelAdded(object sender, DockToolEventArgs e)
@@ -804,7 +820,7 @@ namespace Teldalia.Client.SystemEventMonitor
             {
                 // Goes through the command model, so opening the panel by double-click takes the
                 // same path as the ribbon command.
-                this.pmodAssetHistory.CommandsModel.ExecuteCommand(this, AssetHistoryCommandEnum.ShowDetailInfo);
+                this.pmodAssetHistory.CommandsModel.ExecuteCommand(this, AssetHistoryCommandEnum.ShowDetailInfo, null);
             }
         }
         #endregion

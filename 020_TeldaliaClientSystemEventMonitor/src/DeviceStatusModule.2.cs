@@ -62,7 +62,7 @@ namespace Teldalia.Client.SystemEventMonitor
                 && treeDevice.FocusedDataRecord is Device);
 
             pmodDeviceStatus.RibbonMasterPassword.Visible = (pmodDeviceStatus.SystemSettings.HealthCheck_MasterPasswordType
-                != MasterPasswordType.NONE);
+                != MasterPasswordType.None);
             pmodDeviceStatus.RibbonMasterPassword.Enabled = (treeDevice.FocusedDataRecord != null
                 && treeDevice.FocusedDataRecord is Device);
 
@@ -73,7 +73,7 @@ namespace Teldalia.Client.SystemEventMonitor
             // administrators.
             pmodDeviceStatus.RibbonSetting.Enabled = (treeDevice.FocusedDataRecord != null
                     && (treeDevice.FocusedDataRecord is Device
-                    || treeDevice.FocusedDataRecord.GetNodeType() == TeldaliaNodeType.StorageServer));
+                    || treeDevice.FocusedTeldaliaTreeNode.GetNodeType() == TeldaliaNodeType.StorageServer));
 
             pmodDeviceStatus.RibbonRefresh.Visible = true;
         }
@@ -283,9 +283,9 @@ namespace Teldalia.Client.SystemEventMonitor
                         ITeldaliaTreeNode data = treeDevice.GetDataRecordByNode(node) as ITeldaliaTreeNode;
                         switch (data.GetNodeType())
                         {
-                            case TeldaliaNodeType.NetworkDevice:
-                            case TeldaliaNodeType.Device:
-                            case TeldaliaNodeType.Camera:
+                            case TeldaliaNodeType.VideoServer:
+                            case TeldaliaNodeType.DVR:
+                            case TeldaliaNodeType.IPCamera:
                                 fileValue += (data as Device).FailureText;
                                 break;
                             case TeldaliaNodeType.StorageServer:
@@ -344,6 +344,8 @@ namespace Teldalia.Client.SystemEventMonitor
                 Clipboard.SetText(text);
             }
         }
+        private const int WM_KEYDOWN = 0x0100;
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // Handles shortcuts only on key-down. Ctrl+F focuses the find filter, Ctrl+C copies,
@@ -376,7 +378,7 @@ namespace Teldalia.Client.SystemEventMonitor
         {
             // Saves expansion and focus before the data source is replaced, so RestoreTreeStatus
             // can put the user back on the same node afterwards.
-            TeldaliaTreeList.TreeStatusData status = treeDevice.SaveTreeStatus();
+            Teldalia.Client.Shared.Controls.TeldaliaTreeList.TreeStatusData? status = treeDevice.SaveTreeStatus();
 
             treeDevice.SuspendLayout();
 
@@ -425,7 +427,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
         void RefreshFailures()
         {
-            TeldaliaTreeList.TreeStatusData treeStatus = treeFailures.SaveTreeStatus();
+            Teldalia.Client.Shared.Controls.TeldaliaTreeList.TreeStatusData treeStatus = treeFailures.SaveTreeStatus();
             treeFailures.TreeData = pmodDeviceStatus.Failures;
             treeFailures.RefreshDataSource();
             treeFailures.RestoreTreeStatus(treeStatus);

@@ -67,7 +67,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
             switch (treeNode.GetNodeType())
             {
-                case TeldaliaNodeType.Server:
+                case TeldaliaNodeType.StorageServer:
                     Server server = treeNode as Server;
                     switch (fieldName)
                     {
@@ -76,9 +76,9 @@ namespace Teldalia.Client.SystemEventMonitor
                     }
                     break;
 
-                case TeldaliaNodeType.Camera:
-                case TeldaliaNodeType.IOBox:
-                case TeldaliaNodeType.Encoder:
+                case TeldaliaNodeType.IPCamera:
+                case TeldaliaNodeType.Relay:
+                case TeldaliaNodeType.VideoServer:
                     Device device = treeNode as Device;
                     switch (fieldName)
                     {
@@ -320,7 +320,7 @@ namespace Teldalia.Client.SystemEventMonitor
         private void OnCustomDrawServerNode(Server server, CustomDrawNodeCellEventArgs e)
         {
             if (pmodDeviceStatus == null) return;
-            if (server.ServerType != ServerType.StreamingServer) return;
+            if (server.ServerType != ServerType.RemoteGateway) return;
 
             bool haveRecordingWarning = false;
             if (pmodDeviceStatus.HaveFailure(FailureType.Recording, server)) haveRecordingWarning = true;

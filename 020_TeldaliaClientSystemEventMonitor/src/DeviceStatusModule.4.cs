@@ -366,7 +366,7 @@ namespace Teldalia.Client.SystemEventMonitor
                         }
                         break;
 
-                    case EntityType.NetworkDevice:
+                    case EntityType.Server:
                         {
                             TreeListNode nodeNetworkDevice = treeDevice.FindNodeByData(teldaliaBase);
                             if (nodeNetworkDevice != null)
@@ -588,7 +588,7 @@ namespace Teldalia.Client.SystemEventMonitor
             }
 
             #region Connection Failure
-            TreeStatusData data = null;
+            TreeStatusData? data = null;
             // The focus handler is detached while the data is replaced and the layout restored, so
             // these steps do not each fire it. It is reattached and called once explicitly
             // afterwards.
@@ -775,7 +775,7 @@ namespace Teldalia.Client.SystemEventMonitor
             pmodDeviceStatus.RibbonDetailInfo.Enabled = (node != null);
             pmodDeviceStatus.RibbonMasterPassword.Enabled = (device != null);
             // Settings apply to a device or a camera group node, and to nothing else.
-            pmodDeviceStatus.RibbonSetting.Enabled = (node != null && (device != null || node.GetNodeType() == TeldaliaNodeType.CameraGroup));
+            pmodDeviceStatus.RibbonSetting.Enabled = (node != null && (device != null || node.GetNodeType() == TeldaliaNodeType.CustomGroup));
 
             // && binds tighter than ||, so this is enabled for a camera, or whenever CanUseInCMS
             // accepts the value. That value is null when the focused node is not a device. This

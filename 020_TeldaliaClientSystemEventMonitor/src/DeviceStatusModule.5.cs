@@ -171,11 +171,11 @@ namespace Teldalia.Client.SystemEventMonitor
             // Reconnect needs the permission and either a camera assigned to a storage server or
             // an IP device assigned to an interop server. An ID of zero or less means no server is
             // assigned.
-            this.miReconnect.Visibility = ConvertVisibility(isInfoNode && this.pmodDeviceStatus.DataModel.PermissionManager.IsAllowed(this.pmodDeviceStatus.CurrentUser, PermissionsEnum.ChangeDeviceSource_25) &&
+            this.miReconnect.Visibility = ConvertVisibility(isInfoNode && this.pmodDeviceStatus.DataModel.PermissionManager.IsAllowed(this.pmodDeviceStatus.CurrentUser, PermissionsEnum.System_ReconnectNetworkDevice) &&
                                             ((current.IsCamera && current.StorageServerID > 0) || (current.IsIPDevice && current.InteropServerID > 0)));
 
             // Restarting the device process applies only to cameras that have a storage server.
-            this.miRestart.Visibility = ConvertVisibility(isInfoNode && this.pmodDeviceStatus.DataModel.PermissionManager.IsAllowed(this.pmodDeviceStatus.CurrentUser, PermissionsEnum.RestartDeviceProcess_24) &&
+            this.miRestart.Visibility = ConvertVisibility(isInfoNode && this.pmodDeviceStatus.DataModel.PermissionManager.IsAllowed(this.pmodDeviceStatus.CurrentUser, PermissionsEnum.System_RestartNetworkDevice) &&
                                             current.IsCamera && current.StorageServerID > 0);
 
             this.miWebSite.Visibility = ConvertVisibility(isInfoNode);
@@ -364,7 +364,7 @@ namespace Teldalia.Client.SystemEventMonitor
             // therefore leaves no waiting form, and the menu item stays visible.
             this.pmodDeviceStatus.RestartProcess(entity);
 
-            this.waitingForm = WaitingFormCreater.Create(WaitingFormStyle.Style1, Properties.Resources.RestartServer, Properties.Resources.MsgRestartingServer);
+            this.waitingForm = WaitingFormCreater.Create(WaitingFormStyle.Progress, Properties.Resources.RestartServer, Properties.Resources.MsgRestartingServer);
         }
 
         private void miExpandAll_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -139,7 +139,7 @@ namespace Teldalia.Client.SystemEventMonitor
                         }
                         // This test reads the model through GetNetworkDevice(), while the disk and
                         // temperature block below reads device.DeviceModel.
-                        if (device.GetNetworkDevice().DeviceModel.DeviceTypeEnum == DeviceTypeEnum.IPEncoder)
+                        if (device.GetNetworkDevice().DeviceModel.DeviceTypeEnum == DeviceTypeEnum.Encoder)
                         {
                             // Recording Failure
                             if (new Rectangle(hitInfo.Bounds.Left + 20, hitInfo.Bounds.Top + 2, 16, 16).Contains(e.ControlMousePosition))
@@ -154,7 +154,7 @@ namespace Teldalia.Client.SystemEventMonitor
                                 break;
                             }
                         }
-                        if (device.DeviceModel.DeviceTypeEnum == DeviceTypeEnum.IPEncoder)
+                        if (device.DeviceModel.DeviceTypeEnum == DeviceTypeEnum.Encoder)
                         {
                             // Disk Failure
                             if (new Rectangle(hitInfo.Bounds.Left + 56, hitInfo.Bounds.Top + 2, 16, 16).Contains(e.ControlMousePosition))
@@ -174,7 +174,7 @@ namespace Teldalia.Client.SystemEventMonitor
                     {
                         Server server = node as Server;
                         // Only recording servers show an icon here. Returning leaves e.Info unset.
-                        if (server.ServerType != ServerType.Recording)
+                        if (server.ServerType != ServerType.StorageServer)
                         {
                             return;
                         }
@@ -220,7 +220,7 @@ namespace Teldalia.Client.SystemEventMonitor
         private void picConnectionFailures_Click(object sender, EventArgs e)
         {
             string value = Properties.Resources.ConnectionFailure;
-            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Contains, value);
+            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Like, value);
         }
 
         private void picNetworkDevices_Click(object sender, EventArgs e)
@@ -232,37 +232,37 @@ namespace Teldalia.Client.SystemEventMonitor
         private void picVideoLossFailures_Click(object sender, EventArgs e)
         {
             string value = Properties.Resources.VideoLoss;
-            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Contains, value);
+            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Like, value);
         }
 
         private void picRecordingFailures_Click(object sender, EventArgs e)
         {
             string value = Properties.Resources.RecordingFailure;
-            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Contains, value);
+            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Like, value);
         }
 
         private void picDiskFailures_Click(object sender, EventArgs e)
         {
             string value = Properties.Resources.DiskError;
-            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Contains, value);
+            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Like, value);
         }
 
         private void picTemperatureFailures_Click(object sender, EventArgs e)
         {
             string value = Properties.Resources.DiskTemperatureWarning;
-            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Contains, value);
+            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Like, value);
         }
 
         private void picInstalling_Click(object sender, EventArgs e)
         {
             string value = Properties.Resources.DeviceStatusInstalling;
-            this.pageFindFilter1.SetFilter(this.colStatusFlag, DbComparison.Contains, value);
+            this.pageFindFilter1.SetFilter(this.colStatusFlag, DbComparison.Like, value);
         }
 
         private void picRecovering_Click(object sender, EventArgs e)
         {
             string value = Properties.Resources.DeviceStatusRecovering;
-            this.pageFindFilter1.SetFilter(this.colStatusFlag, DbComparison.Contains, value);
+            this.pageFindFilter1.SetFilter(this.colStatusFlag, DbComparison.Like, value);
         }
 
         /// <summary>
@@ -283,16 +283,16 @@ namespace Teldalia.Client.SystemEventMonitor
             kk.Add(item);
 
             item = new FilterItem();
-            item.LogicOperator = LogicOperator.LogicAnd;
+            item.LogicOperator = LogicOperator.And;
             item.FilterKind = this.colRecordEndTime.FieldName;
             item.FilterKindText = this.colRecordEndTime.Caption;
-            item.FilterComparison = DbComparison.NotEqualTo;
+            item.FilterComparison = DbComparison.NotEquals;
 
             item.FilterDisplayValue = string.Empty;
             kk.Add(item);
 
             item = new FilterItem();
-            item.LogicOperator = LogicOperator.LogicAnd;
+            item.LogicOperator = LogicOperator.And;
             item.FilterKind = this.colFailure.FieldName;
             item.FilterKindText = this.colFailure.Caption;
             item.FilterComparison = DbComparison.NotLike;

@@ -409,9 +409,9 @@ namespace Teldalia.Client.SystemEventMonitor
                     // GetNetworkDevice returns, not the focused node itself.
                     Device netDev = dev.GetNetworkDevice();
 
-                    if (deviceResourceManager.HaveFile(netDev, DeviceFileTypeEnum.SetupApplication))
+                    if (deviceResourceManager.HaveFile(netDev, DeviceFileTypeEnum.Setup))
                     {
-                        deviceSetupProcess = deviceResourceManager.Execute(netDev, DeviceFileTypeEnum.SetupApplication,
+                        deviceSetupProcess = deviceResourceManager.Execute(netDev, DeviceFileTypeEnum.Setup,
                             pmodDeviceStatus.DataModel.SystemSettings.General_OEMCode, FindForm().Handle);
 
                         // Execute can return null. The exit handler is attached and setupDevice is
@@ -436,14 +436,14 @@ namespace Teldalia.Client.SystemEventMonitor
                         // recording connection.
                         for (int i = 1; i < 500; i++)
                         {
-                            if (netDev.IsLocalConnected(ConnectionType.Recording)) break;
+                            if (netDev.IsLocalConnected(ConnectionType.Normal)) break;
                             Thread.Sleep(10);
                         }
 
                         // Checked again after the loop because it can end by timing out. The setup
                         // dialog opens only when the connection came up, but the live source and
                         // session are always released afterwards.
-                        if (netDev.IsLocalConnected(ConnectionType.Recording))
+                        if (netDev.IsLocalConnected(ConnectionType.Normal))
                         {
                             pmodDeviceStatus.VideoManager.RunSetupDialog(netDev, FindForm().Handle);
                         }
@@ -466,7 +466,7 @@ namespace Teldalia.Client.SystemEventMonitor
                     setupForm.ShowDialog();
                 }
             }
-            else if (node.GetNodeType() == TeldaliaNodeType.Server)
+            else if (node.GetNodeType() == TeldaliaNodeType.StorageServer)
             {
                 SetupForm setupForm = new SetupForm();
                 setupForm.Text = string.Format("'{0}' {1}", node.DisplayText, Teldalia.Client.SystemEventMonitor.Properties.Resources.Setting);
@@ -531,7 +531,7 @@ namespace Teldalia.Client.SystemEventMonitor
             bool resetCols = treeDevice.TreeData == null;
 
             treeDevice.AllowedDisplayTypes.Clear();
-            treeDevice.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType> { TeldaliaNodeType.Location, TeldaliaNodeType.Device, TeldaliaNodeType.Server, TeldaliaNodeType.Camera, TeldaliaNodeType.Video, TeldaliaNodeType.Audio, TeldaliaNodeType.Sensor, TeldaliaNodeType.Display });
+            treeDevice.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType> { TeldaliaNodeType.Site, TeldaliaNodeType.DVR, TeldaliaNodeType.StorageServer, TeldaliaNodeType.IPCamera, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.AudioIn, TeldaliaNodeType.Sensor, TeldaliaNodeType.VideoServer });
 
             // Only Device and DeviceGroup assign tree data. Any other value keeps the
             // previous data but still refreshes it.
@@ -584,9 +584,9 @@ namespace Teldalia.Client.SystemEventMonitor
 
             // For the Commander product type, the search is always limited to rows where
             // IsIPDevice is true.
-            if (pmodDeviceStatus.DataModel.SystemSettings.General_ProductTypeEnum == ProductTypeEnum.Commander)
+            if (pmodDeviceStatus.DataModel.SystemSettings.General_ProductTypeEnum == ProductTypeEnum.CMS)
             {
-                pageFindFilter1.FindCriterias.Add(new FilterCriteria(DbComparison.AreEqual, "IsIPDevice", true));
+                pageFindFilter1.FindCriterias.Add(new FilterCriteria(DbComparison.Equals, "IsIPDevice", true));
             }
 
             // Column tags act as flags. A tag containing "Virtual" removes the column from the

@@ -1064,7 +1064,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
 		private void OpenNewLogs(DateTime date)
 		{
-			waitingForm = WaitingFormCreater.Create(WaitingFormStyle.Colorful,
+			waitingForm = WaitingFormCreater.Create(WaitingFormStyle.Circle,
 													Resources.LoadingData, Resources.PleaseWait);
 
 			// The module stays disabled until OpenNewLogs(date, logs) runs on the UI thread and
@@ -1178,7 +1178,7 @@ namespace Teldalia.Client.SystemEventMonitor
 			DateTime startTime = dtStartTime.DateTime;
 			DateTime endTime = dtEndTime.DateTime;
 
-			waitingForm = WaitingFormCreater.Create(WaitingFormStyle.Colorful,
+			waitingForm = WaitingFormCreater.Create(WaitingFormStyle.Circle,
 													Resources.LoadingData, Resources.PleaseWait);
 
 			Enabled = false;
@@ -1396,7 +1396,7 @@ namespace Teldalia.Client.SystemEventMonitor
 			// leave the first one without a reference to close it.
 			if (waitingForm == null)
 			{
-				waitingForm = WaitingFormCreater.Create(WaitingFormStyle.Colorful,
+				waitingForm = WaitingFormCreater.Create(WaitingFormStyle.Circle,
 														Resources.LoadingData, Resources.PleaseWait);
 			}
 
@@ -1588,7 +1588,7 @@ namespace Teldalia.Client.SystemEventMonitor
 			// one gets And or Or.
 			searchConditions.Add(new SearchCondition(
 				chkAND.Enabled
-					? chkAND.Checked ? LogicOperator.And : LogicOperator.Or
+					? chkAND.Checked ? LogicOperator.AND : LogicOperator.OR
 					: LogicOperator.NONE,
 				lookUpEventType.EditValue as EventType,
 				lookUpDevice.EditValue as Device,
@@ -2074,7 +2074,7 @@ namespace Teldalia.Client.SystemEventMonitor
 			this.teldaliaTreeList1.UseDefaultImage = false;
 			this.teldaliaTreeList1.UsePreFocus = false;
 			this.teldaliaTreeList1.UseToolTipData = true;
-			this.teldaliaTreeList1.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Server;
+			this.teldaliaTreeList1.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
 			this.teldaliaTreeList1.NodesReloaded += new System.EventHandler(this.teldaliaTreeList1_NodesReloaded);
 			// 
 			// colCondition
@@ -2198,7 +2198,7 @@ namespace Teldalia.Client.SystemEventMonitor
 			this.lstRangeSearchResult.UseDefaultImage = false;
 			this.lstRangeSearchResult.UsePreFocus = false;
 			this.lstRangeSearchResult.UseToolTipData = true;
-			this.lstRangeSearchResult.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Server;
+			this.lstRangeSearchResult.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
 			this.lstRangeSearchResult.NodeDoubleClicked += new DevExpress.XtraTreeList.NodeEventHandler(this.lstRangeSearchResult_NodeDoubleClicked);
 			// 
 			// treeListColumn3

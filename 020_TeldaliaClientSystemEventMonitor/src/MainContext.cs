@@ -480,7 +480,7 @@ namespace Teldalia.Client.SystemEventMonitor
         {
             // Only license inserts are checked, so the expiry test runs once per newly added
             // license.
-            if (e.DataChangeType != TypeOfDataChange.Insert) return;
+            if (e.DataChangeType != TypeOfDataChange.DataAdded) return;
             // The app closes when the capacity is a trial license but the license is no longer in
             // its trial period.
             if (DataModel.LicenseManager.CurrentCapacity.IsTrialLicense && !DataModel.LicenseManager.CurrentLicense.IsTrialPeriod)

@@ -229,6 +229,8 @@ namespace DevExpress.XtraReports.UI
         readonly List<Band> bands = new List<Band>();
 
         public List<Band> Bands { get { return bands; } }
+        public DevExpress.XtraPrinting.PrintingSystem PrintingSystem { get { return printingSystem; } }
+        readonly DevExpress.XtraPrinting.PrintingSystem printingSystem = new DevExpress.XtraPrinting.PrintingSystem();
         public object DataSource { get; set; }
         public string DataMember { get; set; }
 

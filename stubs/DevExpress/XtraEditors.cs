@@ -1088,6 +1088,7 @@ namespace DevExpress.XtraEditors
     // A picture editor over the WinForms PictureBox; EditValue is the image (or its bytes).
     public class PictureEdit : PictureBox
     {
+        public string ToolTip { get; set; }
         readonly RepositoryItemPictureEdit properties = new RepositoryItemPictureEdit();
 
         public PictureEdit() { properties.Owner = this; }

@@ -180,7 +180,7 @@ namespace DevExpress.XtraNavBar
         readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
         readonly AppearanceCollection appearance = new AppearanceCollection();
         // Where each group lies, as its view info; read by name by client code.
-        NavBarViewInfo viewInfo = new NavBarViewInfo();
+        NavBarViewInfo viewInfo = new SkinExplorerBarNavBarViewInfo();
         ExplorerBarNavGroupPainter groupPainter = new ExplorerBarNavGroupPainter();
         NavBarGroup activeGroup;
         NavBarViewKind paintStyleKind = NavBarViewKind.ExplorerBar;
@@ -255,7 +255,7 @@ namespace DevExpress.XtraNavBar
             foreach (Control control in new ArrayList(Controls))
                 if (!(control is NavBarGroupControlContainer)) { Controls.Remove((Control)control); ((Control)control).Dispose(); }
                 else ((Control)control).Visible = false;
-            viewInfo = new NavBarViewInfo();
+            viewInfo = new SkinExplorerBarNavBarViewInfo();
             viewInfo.Client = ClientRectangle;
             if (activeGroup == null || !groups.Contains(activeGroup) || !activeGroup.Visible)
                 foreach (NavBarGroup g in groups) if (g.Visible) { activeGroup = g; break; }
@@ -346,6 +346,13 @@ namespace DevExpress.XtraNavBar.ViewInfo
         readonly List<NavGroupInfoArgs> groups = new List<NavGroupInfoArgs>();
         public Rectangle Client { get; internal set; }
         public List<NavGroupInfoArgs> Groups { get { return groups; } }
+    }
+
+    // The view info of the skinned explorer bar: the skin whose elements (group header...) give the margins.
+    public class SkinExplorerBarNavBarViewInfo : NavBarViewInfo
+    {
+        readonly DevExpress.Skins.Skin skin = new DevExpress.Skins.Skin();
+        public DevExpress.Skins.Skin Skin { get { return skin; } }
     }
 
     // The footer of a group in the explorer view sits under its caption and has no height of its own here.

@@ -44,6 +44,7 @@ namespace DevExpress.XtraTab
         public int Count { get { return pages.Count; } }
         public XtraTabPage this[int index] { get { return pages[index]; } }
 
+        public XtraTabPage Add() { return Add(string.Empty); }
         public XtraTabPage Add(string text)
         {
             XtraTabPage page = new XtraTabPage();

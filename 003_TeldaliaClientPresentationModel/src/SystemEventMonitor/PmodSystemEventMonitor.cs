@@ -12,7 +12,7 @@ using Teldalia.Client.PresentationModel.Properties;
 // This namespace contains the presentation model for the SystemEventMonitor client.
 namespace Teldalia.Client.PresentationModel.SystemEventMonitor {
 
-    public class PmodSystemEventMonitor : PmodExportableModuleBase {
+    public class PmodSystemEventMonitor : PmodExportableModuleBase, IPresentationModel {
         #region Constructors
         public PmodSystemEventMonitor(IExportableClientContext context)
             : base(context) {

@@ -50,6 +50,11 @@ namespace Teldalia.Client.Shared.Forms
             printControl.PrintingSystem = printingSystem;
         }
 
+        public void LoadXtraReport(DevExpress.XtraReports.UI.XtraReport report)
+        {
+            LoadXPrintSystem(report.PrintingSystem);
+        }
+
         void Print()
         {
             if (printControl.Document == null) return;

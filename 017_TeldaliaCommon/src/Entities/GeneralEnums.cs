@@ -732,6 +732,7 @@ namespace Teldalia.Common.Entities
     {
         VMS,
         CMS,
-        NVR
+        NVR,
+        OpenEventAnalyzer
     }
 }

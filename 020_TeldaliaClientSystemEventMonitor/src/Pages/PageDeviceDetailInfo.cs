@@ -186,7 +186,7 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
 			lstInformation.Add(new GenericListItem(string.Format("{0} : ", Properties.Resources.NetAddress), server.IP));
 			// Media servers show their external port and the count of child nodes. All other
 			// server types show Port.
-			if (server.ServerType == ServerType.MediaServer)
+			if (server.ServerType == ServerType.MediaControlServer)
 			{
 				lstInformation.Add(new GenericListItem(string.Format("{0} : ", Properties.Resources.Port), server.ExternalPort));
 				lstInformation.Add(new GenericListItem(string.Format("{0} : ", Properties.Resources.DeviceCount), server.ChildNodes.Count));

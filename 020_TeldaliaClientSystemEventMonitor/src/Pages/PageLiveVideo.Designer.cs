@@ -76,12 +76,12 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
             this.liveView1.BaseSize = 1;
             this.liveView1.CameraMenuTranslucentOpacity = 0.4000000059604645D;
             this.liveView1.CurrentPage = 1;
-            this.liveView1.HiddenBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.TeldaliaBackgroundLarge;
+            this.liveView1.HiddenBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Normal;
             this.liveView1.LayoutString = "1;";
             this.liveView1.Location = new System.Drawing.Point(4, 3);
             this.liveView1.Name = "liveView1";
-            this.liveView1.NormalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.TeldaliaBackgroundLarge;
-            this.liveView1.NoSignalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.CameraIsOffline;
+            this.liveView1.NormalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Normal;
+            this.liveView1.NoSignalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.NoSignal;
             this.liveView1.PopupHandler = null;
             this.liveView1.PTZKeyMapEnabled = true;
             this.liveView1.SelectionColor = System.Drawing.Color.Transparent;

@@ -141,7 +141,7 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
                     }
                     liveView1.StartVideoInNextTile(activeCamera, true);
                     
-                    if (CurrentUser.HasDevicePermission(PermissionsEnum.PTZControl, activeCamera.DeviceID))
+                    if (CurrentUser.HasDevicePermission(PermissionsEnum.Device_PTZControl, activeCamera.DeviceID))
                         ptzController1.LoadData(pmodSystemEventMonitor.Connection, activeCamera, DataModel.SystemSettings.PTZCommandInterval);
                 }
                 else

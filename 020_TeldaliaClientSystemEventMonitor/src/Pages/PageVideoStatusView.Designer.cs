@@ -107,7 +107,7 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
             this.teldaliaTreeList1.UseDefaultImage = false;
             this.teldaliaTreeList1.UsePreFocus = false;
             this.teldaliaTreeList1.UseToolTipData = true;
-            this.teldaliaTreeList1.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Local;
+            this.teldaliaTreeList1.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.teldaliaTreeList1.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.teldaliaTreeList1_CustomDrawNodeCell);
             this.teldaliaTreeList1.SelectionChanged += new System.EventHandler(this.teldaliaTreeList1_SelectionChanged);
             // 
