@@ -212,6 +212,7 @@ namespace DevExpress.XtraTab
             if (now == selected) return;
             XtraTabPage previous = selected;
             selected = now;
+            if (initialSync) return;
             if (SelectedPageChanged != null) SelectedPageChanged(this, new TabPageChangedEventArgs(previous, now));
         }
 
@@ -238,7 +239,9 @@ namespace DevExpress.XtraTab
         public void BeginUpdate() { updating++; SuspendLayout(); }
         public void EndUpdate() { if (updating > 0) updating--; ResumeLayout(); SyncPages(); }
         public void BeginInit() { updating++; }
-        public void EndInit() { if (updating > 0) updating--; SyncPages(); }
+        // The page selected when the designer's set-up ends is the first selection, with no change event.
+        public void EndInit() { if (updating > 0) updating--; initialSync = updating == 0; SyncPages(); initialSync = false; }
+        bool initialSync;
     }
 }
 

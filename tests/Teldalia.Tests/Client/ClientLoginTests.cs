@@ -81,7 +81,7 @@ namespace Teldalia.Tests.Client
         }
 
         // An empty program (its Main returns at once), written once per test run.
-        private static string ProgramPath
+        internal static string ProgramPath
         {
             get
             {
