@@ -48,7 +48,7 @@ namespace Teldalia.Client.Shared.Forms
             this.teldaliaTreeList1.UseDefaultImage = true;
             this.teldaliaTreeList1.UsePreFocus = false;
             this.teldaliaTreeList1.UseToolTipData = true;
-            this.teldaliaTreeList1.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.All;
+            this.teldaliaTreeList1.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.teldaliaTreeList1.CheckedChanged += new System.EventHandler(this.teldaliaTreeList1_CheckedChanged);
             this.teldaliaTreeList1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.teldaliaTreeList1_MouseDoubleClick);
             this.teldaliaTreeList1.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.teldaliaTreeList1_FocusedNodeChanged);

@@ -36,12 +36,12 @@ namespace Teldalia.Client.Shared.Forms
             // Only these node types are displayed in either view.
             this.teldaliaTreeList1.AllowedDisplayTypes.AddRange(new TeldaliaNodeType[]
                 {
-                    TeldaliaNodeType.Device,
-                    TeldaliaNodeType.Transmitter,
-                    TeldaliaNodeType.Encoder
+                    TeldaliaNodeType.IPCamera,
+                    TeldaliaNodeType.DVR,
+                    TeldaliaNodeType.VideoServer
                 });
             
-            this.teldaliaTreeList1.TreeData = connection.Data.GetView(TeldaliaViewType.System);
+            this.teldaliaTreeList1.TreeData = connection.Data.GetView(TeldaliaViewType.SystemView);
             this.treeListController1.SetTreeList(this.teldaliaTreeList1);
 
             // InitCombo subscribes to EditValueChanged before setting EditValue, so the handler
@@ -84,11 +84,11 @@ namespace Teldalia.Client.Shared.Forms
             this.cboViewType.Properties.ValueMember = "Tag";
 
             List<GenericListItem> viewtype = new List<GenericListItem>();
-            viewtype.Add(new GenericListItem(Resources.SystemView, TeldaliaViewType.System));
-            viewtype.Add(new GenericListItem(Resources.OrgView, TeldaliaViewType.Custom));
+            viewtype.Add(new GenericListItem(Resources.SystemView, TeldaliaViewType.SystemView));
+            viewtype.Add(new GenericListItem(Resources.OrgView, TeldaliaViewType.SystemCustomGroupView));
             this.cboViewType.Properties.DataSource = viewtype;
             this.cboViewType.EditValueChanged += new EventHandler(cboViewType_EditValueChanged);
-            this.cboViewType.EditValue = TeldaliaViewType.System;
+            this.cboViewType.EditValue = TeldaliaViewType.SystemView;
         }
 
         public void LoadData(List<Device> devices)
@@ -156,12 +156,12 @@ namespace Teldalia.Client.Shared.Forms
              // expands it.
              if (this.cboViewType.Text == Resources.SystemView)
              {
-                 this.teldaliaTreeList1.TreeData = this.connection.Data.GetView(TeldaliaViewType.System);
+                 this.teldaliaTreeList1.TreeData = this.connection.Data.GetView(TeldaliaViewType.SystemView);
                  this.teldaliaTreeList1.CheckedItems = lastCheckedDevices;
              }
              else if (this.cboViewType.Text == Resources.OrgView)
              {
-                 this.teldaliaTreeList1.TreeData = this.connection.Data.GetView(TeldaliaViewType.Org);
+                 this.teldaliaTreeList1.TreeData = this.connection.Data.GetView(TeldaliaViewType.SystemCustomGroupView);
                  this.teldaliaTreeList1.CheckedItems = lastCheckedDevices;
              }
 

@@ -139,7 +139,7 @@ namespace Teldalia.Client.Shared.Pages
             this.lstDiscoverredDevices.UseDefaultImage = false;
             this.lstDiscoverredDevices.UsePreFocus = false;
             this.lstDiscoverredDevices.UseToolTipData = true;
-            this.lstDiscoverredDevices.VisibleConnectionType = global::Teldalia.Common.Client.ConnectionType.All;
+            this.lstDiscoverredDevices.VisibleConnectionType = global::Teldalia.Common.Client.ConnectionType.Normal;
             this.lstDiscoverredDevices.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lstDiscoverredDevices_MouseDoubleClick);
             // 
             // colManufacturer

@@ -135,7 +135,7 @@ namespace Teldalia.Client.Shared.Pages
             #endregion
 
             #region Win4netDiscovery
-            if (Convert.ToBoolean(methods & DiscoveryMethod.Win4net))
+            if (Convert.ToBoolean(methods & DiscoveryMethod.Win4Net))
             {
                 this.ipFinder = new IPFinder(GlobalProperties.IPFinderFolder);
                 this.ipFinder.DataStore = this.dataModel;
@@ -148,7 +148,7 @@ namespace Teldalia.Client.Shared.Pages
             }
             #endregion
 
-            this.lstDiscoverredDevices.AddAllowedDragDropTypes(new List<TeldaliaNodeType>() { TeldaliaNodeType.Datastore, TeldaliaNodeType.DeviceGroup, TeldaliaNodeType.NetDevice }); ;
+            this.lstDiscoverredDevices.AddAllowedDragDropTypes(new List<TeldaliaNodeType>() { TeldaliaNodeType.StorageServer, TeldaliaNodeType.CustomGroup, TeldaliaNodeType.IPCamera }); ;
             this.foundDevices.EnableChangeNotification(true);
             #region Find할때 Type.
             {
@@ -371,9 +371,9 @@ namespace Teldalia.Client.Shared.Pages
         {
             switch (e.DataChangeType)
             {
-                case TypeOfDataChange.Insert:
+                case TypeOfDataChange.DataAdded:
                     break;
-                case TypeOfDataChange.Delete:
+                case TypeOfDataChange.DataDeleted:
                     // A delete with no entity list removes nothing.
                     if (e.ChangedEntities == null) break;
 
@@ -383,7 +383,7 @@ namespace Teldalia.Client.Shared.Pages
                         this.RemoveFoundDevice(device.NetAddress);
                     }
                     break;
-                case TypeOfDataChange.Update:
+                case TypeOfDataChange.DataUpdated:
                     if (e.UpdateChanges != null)
                     {
                         foreach (int key in e.UpdateChanges.Keys)
@@ -391,9 +391,9 @@ namespace Teldalia.Client.Shared.Pages
                             Device device = this.dataModel.FindEntityByID<Device>(key);
                             if (device == null) continue;
 
-                            // An update that touches DevOEMId leaves the found entry in place. Any
+                            // An update that touches DeviceModelID leaves the found entry in place. Any
                             // other update drops the found entry at the device's address.
-                            if (e.UpdateChanges[key].ContainsKey(Utilities.GetPropertyNameFromEntityField(EntityField.DevOEMId))) continue;
+                            if (e.UpdateChanges[key].ContainsKey(Utilities.GetPropertyNameFromEntityField(EntityField.Device_DeviceModelID))) continue;
 
                             this.RemoveFoundDevice(device.NetAddress);
                         }
