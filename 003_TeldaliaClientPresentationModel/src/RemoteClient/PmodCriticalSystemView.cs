@@ -234,7 +234,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                                         }
                                         break;
                                     }
-                                case EntityType.VirtualDevice:
+                                case EntityType.Device:
                                     {
                                         foreach (TeldaliaBase item in e.ChangedEntities)
                                         {
@@ -273,7 +273,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                             switch (e.EntityType)
                             {
                                 case EntityType.Camera:
-                                case EntityType.VirtualDevice:
+                                case EntityType.Device:
                                     {
                                         foreach (int item in e.DeletedEntities)
                                         {
@@ -319,7 +319,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                                             OnUpdateCameraNodeEvent(chCamera);
                                         }
                                         break;
-                                    case EntityType.VirtualDevice:
+                                    case EntityType.Device:
                                         Device chDevice = Connection.Data.FindEntityByID<Device>(entityId);
                                         {
                                             if (chDevice == null)
