@@ -13,13 +13,11 @@ namespace Teldalia.Client.LiveViewer
     using Teldalia.Client.LiveViewer.Pages;
     using Teldalia.Client.Shared.Controls;
     using Teldalia.Client.Shared.Controls.DisplayControl;
-    using Teldalia.Client.Shared.Controls.HotSpot;
     using Teldalia.Client.Shared.Controls.ImageButtonSlider;
     using Teldalia.Client.Shared.Controls.KeyMaps;
     using Teldalia.Client.Shared.Controls.ResourceProvider;
     using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
     using Teldalia.Client.Shared.Pages;
-    using Teldalia.Client.Shared.VideoManager;
     using System;
     using System.Drawing;
     using System.Windows.Forms;
@@ -536,7 +534,7 @@ namespace Teldalia.Client.LiveViewer
             this.horzButtonSliderControl1.ButtonImageHeight = 23;
             this.horzButtonSliderControl1.ButtonImageWidth = 23;
             this.horzButtonSliderControl1.ButtonMargin = new System.Windows.Forms.Padding(3, 0, 3, 0);
-            this.horzButtonSliderControl1.ButtonType = Teldalia.Client.Shared.Controls.ImageButtonSlider.ButtonType.ImageButton;
+            this.horzButtonSliderControl1.ButtonType = Teldalia.Client.Shared.Controls.ImageButtonSlider.ButtonType.Button;
             this.horzButtonSliderControl1.MaximumValue = 1;
             this.horzButtonSliderControl1.MinimumValue = 1;
             this.horzButtonSliderControl1.Name = "horzButtonSliderControl1";

@@ -11,7 +11,6 @@ using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.Commands;
 using System.ComponentModel;
-using Teldalia.Client.PresentationModel.Commands;
 using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Common.Generic;
 using Teldalia.SharedResources;
@@ -115,13 +114,13 @@ namespace Teldalia.Client.Search
 
 		private void InitalizeMemuControlImage()
 		{
-            this.miStartSearch.Image = SharedResources.GetImage(SharedIcon.Camera);
-            this.miStopSearch.Image = SharedResources.GetImage(SharedIcon.Stop);
+            this.miStartSearch.Image = SharedResourcesEx.GetImage(SharedIcon.Camera);
+            this.miStopSearch.Image = SharedResourcesEx.GetImage(SharedIcon.Stop);
 
-            this.miStartGroupSearch.Image = SharedResources.GetImage(SharedIcon.Camera);
-            this.miStopGroupSearch.Image = SharedResources.GetImage(SharedIcon.Stop);
+            this.miStartGroupSearch.Image = SharedResourcesEx.GetImage(SharedIcon.Camera);
+            this.miStopGroupSearch.Image = SharedResourcesEx.GetImage(SharedIcon.Stop);
 
-            this.miProximityCameras.Image = SharedResources.GetImage(SharedIcon.Proximity);
+            this.miProximityCameras.Image = SharedResourcesEx.GetImage(SharedIcon.Proximity);
 		}
 
         /// <summary>

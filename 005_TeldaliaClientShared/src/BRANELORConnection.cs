@@ -25,13 +25,9 @@ namespace Teldalia.Client.Shared
     /// </summary>
     public class BRANELORConnection : IMCSConnecter, IDisposable
     {
-        public const string SecurityServiceName = "SecurityService.rem";
-        public const string DataServiceName = "DataService.rem";
-        public const string EventServiceName = "BranelorEventService.rem";
-        public const string VideoServiceName = "BRANELORVideoService.rem";
-        public const int WatchdogPort = 8735;
-
         private static readonly object channelLock = new object();
+        // server URI -> connections of this process to it, which share the channel's host
+        private static readonly Dictionary<string, int> openConnections = new Dictionary<string, int>();
 
         private readonly ClientApplicationType appType;
         private readonly string host;
@@ -59,6 +55,13 @@ namespace Teldalia.Client.Shared
         private RemoteLogSearchReceiver logSearchReceiver;
         private Guid logSearchSubscription = Guid.Empty;
 
+        private string loginDomain;
+        private string loginPassword;
+        private List<int> listenEvents;
+        private bool listenAlarm;
+        private bool listenGIS;
+        private List<int> listenActions;
+
         private bool useGhostConnection;
         private bool isConnectionGhost;
         private bool isConnectionLost;
@@ -70,7 +73,7 @@ namespace Teldalia.Client.Shared
         {
             this.appType = appType;
             this.host = host ?? "";
-            this.port = port > 0 ? port : Remoting.GetPortByServerType(ServerType.MediaControlServer);
+            this.port = port > 0 ? port : KnownServiceNames.BRANELORPort;
         }
 
         /// <summary>
@@ -114,13 +117,21 @@ namespace Teldalia.Client.Shared
         {
             RegisterClientChannel();
 
-            securityService = Remoting.ActivateRemotedService<ISecurityService>(host, port, SecurityServiceName, out securityInfo);
+            securityService = Remoting.ActivateRemotedService<ISecurityService>(host, port, KnownServiceNames.SecurityService, out securityInfo);
+            lock (openConnections)
+            {
+                int count;
+                openConnections.TryGetValue(securityInfo.HostInformation.Uri, out count);
+                openConnections[securityInfo.HostInformation.Uri] = count + 1;
+            }
+            loginDomain = domain;
+            loginPassword = password ?? "";
             if (!String.IsNullOrEmpty(domain))
                 user = securityService.Login(domain + "\\" + userName);
             else
-                user = securityService.Login(appType, userName, password ?? "", false);
+                user = securityService.Login(appType, userName, loginPassword, false);
 
-            remoteDataService = Remoting.ActivateRemotedService<IRemoteDataService>(host, port, DataServiceName);
+            remoteDataService = Remoting.ActivateRemotedService<IRemoteDataService>(host, port, KnownServiceNames.DataService);
             dataService = new RemoteDataServiceAdapter(remoteDataService);
             if (dataService.IsReadOnly && !allowReadOnlyMode)
                 throw new DBIsNotReadyException(SeverityLevel.FYI, LoggingLevel.Audit, "BRANELORConnection", "BRANELOR DataService is started but read only. Possible DB problem on BRANELOR.");
@@ -133,7 +144,7 @@ namespace Teldalia.Client.Shared
             data = new DataModel(dataService, appType, user);
             branelorServerRecord = dataService.FindEntityByID<Server>(remoteDataService.GetBranelorServerID());
 
-            eventService = Remoting.ActivateRemotedService<IBranelorEventService>(host, port, EventServiceName);
+            eventService = Remoting.ActivateRemotedService<IBranelorEventService>(host, port, KnownServiceNames.BranelorEventService);
             eventReporter = eventService.GetEventReporter();
             eventReporter.StartEventReporter(eventService, securityService);
 
@@ -141,7 +152,7 @@ namespace Teldalia.Client.Shared
             eventReceiver.EventFired += eventReceiver_EventFired;
             eventReceiver.RequestRemoteLogOffEvent += eventReceiver_RequestRemoteLogOffEvent;
 
-            videoService = Remoting.ActivateRemotedService<IMCSVideoService>(host, port, VideoServiceName);
+            videoService = Remoting.ActivateRemotedService<IMCSVideoService>(host, port, KnownServiceNames.BRANELORVideoService);
             videoManager = new VideoManager(data, videoService, eventService);
 
             GenuineGlobalEventProvider.GenuineChannelsGlobalEvent += GenuineChannelsGlobalEvent;
@@ -196,17 +207,27 @@ namespace Teldalia.Client.Shared
 
         public ISecurityService SecurityService { get { return securityService; } }
 
+        /// <summary>
+        /// The media control server's machine (OS, processors, memory, version), read from the
+        /// server at each call.
+        /// </summary>
+        public ServerLocalInformation BRANELORMachineInformation
+        {
+            get { return ServerLocalInformation.GetServerInformation(securityService.GetBRANELORMachineInformation()); }
+        }
+
         public IWatchdogGateway WatchdogService { get { return watchdogService; } }
 
         public string ChannelPrefix { get { return Remoting.GetUriPrefixByPort(port); } }
 
         /// <summary>
         /// Provider and connection string of the server's database, for the log searches that
-        /// read it directly: the program's settings DbProviderType and TeldaliaConnectionString.
+        /// read it directly: the program's settings DbProviderType (Firebird when unset) and
+        /// TeldaliaConnectionString.
         /// </summary>
         public string DBProviderType
         {
-            get { return GlobalProperties.GetApplicationSettingByName("DbProviderType") ?? DbProviderTypeName(); }
+            get { return GlobalProperties.GetApplicationSettingByName("DbProviderType") ?? Teldalia.Common.Data.DbProviderType.Firebird.ToString(); }
         }
 
         public string DBConnectionString
@@ -217,11 +238,6 @@ namespace Teldalia.Client.Shared
         public string ConnectionString
         {
             get { return DBConnectionString; }
-        }
-
-        private static string DbProviderTypeName()
-        {
-            return Teldalia.Common.Data.DbProviderType.Firebird.ToString();
         }
 
         public string GetSessionID()
@@ -273,6 +289,9 @@ namespace Teldalia.Client.Shared
             if (eventSubscription != Guid.Empty)
                 eventService.UnsubscribeFromEvents(eventSubscription);
             eventSubscription = eventService.SubscribeToEvents(eventReceiver, events, listenAlarm, listenGIS);
+            this.listenEvents = events;
+            this.listenAlarm = listenAlarm;
+            this.listenGIS = listenGIS;
         }
 
         public void DefaultSubscribeToEvents(List<int> events, bool listenGIS)
@@ -318,6 +337,7 @@ namespace Teldalia.Client.Shared
             if (actionSubscription != Guid.Empty)
                 eventService.UnsubscribeActionHandler(actionSubscription);
             actionSubscription = eventService.SubscribeActionHandler(actionHandler, actions);
+            listenActions = actions;
         }
 
         /// <summary>
@@ -405,7 +425,7 @@ namespace Teldalia.Client.Shared
         {
             try
             {
-                watchdogService = Remoting.ActivateRemotedService<IWatchdogGateway>(host, WatchdogPort, KnownServiceNames.WatchdogGateway);
+                watchdogService = Remoting.ActivateRemotedService<IWatchdogGateway>(host, KnownServiceNames.WatchdogPort, KnownServiceNames.WatchdogGateway);
                 if (isConnectionGhost)
                 {
                     isConnectionGhost = false;
@@ -436,12 +456,12 @@ namespace Teldalia.Client.Shared
         public event EventHandler SubDatabaseMirroringError;
 
         /// <summary>
-        /// The channel to the server dropped, or came back (after a server restart the session
-        /// is logged in and subscribed again).
+        /// The channel to the server dropped, or came back (to the same server address, maybe a
+        /// restarted server process).
         /// </summary>
         private void GenuineChannelsGlobalEvent(object sender, GenuineEventArgs e)
         {
-            if (disposed || securityInfo == null || e.HostInformation == null || !Utilities.IsSameHostConnection(e.HostInformation, securityInfo.HostInformation))
+            if (disposed || securityInfo == null || e.HostInformation == null || e.HostInformation.Uri != securityInfo.HostInformation.Uri)
                 return;
 
             switch (e.EventType)
@@ -457,10 +477,8 @@ namespace Teldalia.Client.Shared
                         Raise(ConnectionLost, e);
                     }
                     break;
-                case GenuineEventType.ServerRestart:
                 case GenuineEventType.ConnectionEstablished:
-                case GenuineEventType.ConnectionAndProtocolReadyForUse:
-                    if (isConnectionLost || e.EventType == GenuineEventType.ServerRestart)
+                    if (isConnectionLost)
                     {
                         isConnectionLost = false;
                         ThreadPool.QueueUserWorkItem(state => Reestablish(e));
@@ -470,32 +488,36 @@ namespace Teldalia.Client.Shared
         }
 
         /// <summary>
-        /// A restarted server knows no session of this client: it logs in again with the same
-        /// user and renews its subscriptions before telling the listeners.
+        /// The server may have lost this client's session (a restarted server knows none): the
+        /// connection logs in again as the same user and renews its subscriptions before telling
+        /// the listeners.
         /// </summary>
         private void Reestablish(GenuineEventArgs e)
         {
             try
             {
-                if (user != null)
-                    user = securityService.Login(appType, user.UserName, user.Password, false);
-            }
-            catch (Exception ex)
-            {
-                LogWriter.WriteLogEntry(ex);
-            }
-            try
-            {
+                if (!String.IsNullOrEmpty(loginDomain))
+                    user = securityService.Login(loginDomain + "\\" + user.UserName);
+                else
+                    user = securityService.Login(appType, user.UserName, loginPassword, false);
+                securityInfo = new RemotingInfo((MarshalByRefObject)securityService);
+
                 dataService.Connect();
                 if (eventSubscription != Guid.Empty)
                 {
                     eventSubscription = Guid.Empty;
-                    DefaultSubscribeToEvents(GetListenEvents(), true, true);
+                    DefaultSubscribeToEvents(listenEvents, listenAlarm, listenGIS);
                 }
                 if (actionSubscription != Guid.Empty)
-                    actionSubscription = eventService.SubscribeActionHandler(actionHandler, null);
+                {
+                    actionSubscription = Guid.Empty;
+                    DefaultSubscribeActionHandler(listenActions);
+                }
                 if (logSearchSubscription != Guid.Empty)
-                    logSearchSubscription = eventService.SubscribeToLogSearch(logSearchReceiver);
+                {
+                    logSearchSubscription = Guid.Empty;
+                    DefaultSubscribeToLogSearch();
+                }
             }
             catch (Exception ex)
             {
@@ -579,7 +601,23 @@ namespace Teldalia.Client.Shared
             if (dataService != null)
                 dataService.Disconnect();
 
-            Remoting.DisconnectService(ref securityInfo, new Exception("Manual client disconnection."));
+            // The channel to the server goes with the last connection of the process to it.
+            if (securityInfo != null)
+            {
+                bool last;
+                lock (openConnections)
+                {
+                    int count;
+                    openConnections.TryGetValue(securityInfo.HostInformation.Uri, out count);
+                    last = count <= 1;
+                    if (last)
+                        openConnections.Remove(securityInfo.HostInformation.Uri);
+                    else
+                        openConnections[securityInfo.HostInformation.Uri] = count - 1;
+                }
+                if (last)
+                    Remoting.DisconnectService(ref securityInfo, new Exception("Manual client disconnection."));
+            }
         }
 
         #endregion

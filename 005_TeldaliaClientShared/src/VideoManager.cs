@@ -25,7 +25,7 @@ namespace Teldalia.Client.Shared
     /// when one is given, and to the local engine otherwise. Sessions and devices are opened on the
     /// remote side first and then mirrored locally, the way SessionDataSource does it.
     /// </summary>
-    public class VideoManager : VideoManagerBase, IVideoManager
+    public partial class VideoManager : VideoManagerBase, IVideoManager
     {
         #region Fields
 
@@ -66,6 +66,8 @@ namespace Teldalia.Client.Shared
         // sessionID -> source IDs started for that session
         private Dictionary<int, List<int>> sessionSources = new Dictionary<int, List<int>>();
         private List<int> pausedDisplays = new List<int>();
+        // search sessions reading a storage server's file system for a backup
+        private List<int> backupSessions = new List<int>();
         // camera device ID -> stream selected for it
         private Dictionary<int, int> selectedVideoStreams = new Dictionary<int, int>();
         // audio device ID -> session ID
@@ -460,6 +462,22 @@ namespace Teldalia.Client.Shared
             return OpenSession(sessionID, SessionType.Playback, loadFirstFrameWhenStartVideo, fileSystemID);
         }
 
+        /// <summary>
+        /// Marks a search session as one that reads a storage server's file system for a backup.
+        /// </summary>
+        public void SetBackupSession(int sessionID, bool isSet)
+        {
+            lock (lockObject)
+            {
+                if (isSet)
+                {
+                    if (!backupSessions.Contains(sessionID)) backupSessions.Add(sessionID);
+                }
+                else
+                    backupSessions.Remove(sessionID);
+            }
+        }
+
         public void CloseSession(int sessionID)
         {
             StopSource(sessionID);
@@ -475,6 +493,7 @@ namespace Teldalia.Client.Shared
             {
                 sessionTypes.Remove(sessionID);
                 if (liveSessionID == sessionID) liveSessionID = -1;
+                backupSessions.Remove(sessionID);
             }
             RemoveSession(sessionID);
         }
@@ -1265,6 +1284,14 @@ namespace Teldalia.Client.Shared
             remoteDeviceService.PanTiltAbsoluteMoveTo(0, deviceID, panPos, tiltPos, zoomPos, focusPos);
         }
 
+        /// <summary>
+        /// Whether the database keeps PTZ calibrations, which one-click moves need.
+        /// </summary>
+        public bool IsEnableOneClickMove
+        {
+            get { return TeldaliaSchema.IsEntitySupported(EntityType.PTZCalibrationSetting); }
+        }
+
         public void InstantMove(int deviceID, System.Drawing.Size displaySize, System.Drawing.Point firstMousePoint, System.Drawing.Point lastMousePoint, System.Drawing.Size renderSize, bool isZoomIn)
         {
             remoteDeviceService.InstantMove(0, deviceID, displaySize, firstMousePoint, lastMousePoint, renderSize, isZoomIn);
@@ -1688,14 +1715,20 @@ namespace Teldalia.Client.Shared
         /// </summary>
         public System.Drawing.Bitmap CaptureToBitmap(int sessionID, int deviceID)
         {
-            StreamInformation info = new StreamInformation();
-            if (!localStreamService.GetStreamInformation(sessionID, deviceID, ref info).Context.IsSucceed() || info.Width <= 0 || info.Height <= 0)
-                return null;
-            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(info.Width, info.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            if (localStreamService.CaptureToBitmap(sessionID, deviceID, bitmap).Context.IsSucceed())
-                return bitmap;
-            bitmap.Dispose();
-            return null;
+            // The engine writes the frame to a file: a capture to memory hands it a 32-bit
+            // address, which a 64-bit process cannot give.
+            string file = System.IO.Path.GetTempFileName();
+            try
+            {
+                if (!localStreamService.CaptureToFile(sessionID, deviceID, file, PictureType.Bitmap).Context.IsSucceed())
+                    return null;
+                using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(file))
+                    return picture.Clone(new System.Drawing.Rectangle(0, 0, picture.Width, picture.Height), System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
         }
 
         public bool CaptureToGCHandle(Int32 SessionID, Int32 DeviceID, Int32 ColorFormat, ref Int32 SourceWidth, ref Int32 SourceHeight, out System.Runtime.InteropServices.GCHandle gcHandle)

@@ -16,7 +16,6 @@ using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Export;
 using Teldalia.Client.Shared.Forms;
-using Teldalia.Client.Shared.Forms.ClientOptions;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Controls.ResourceControl;
 using Teldalia.Client.Shared.Controls.ResourceProvider;
@@ -288,7 +287,6 @@ namespace Teldalia.Client.RemoteClient
         private BarButtonItem iStartAutoRecognition;
         private BarButtonItem iStopAutoRecognition;
         private RibbonPageGroup ribbonPageGroupAutoRecognition;
-        private IContainer components;
         private PopupMenu popupMenu3;
         private PopupMenu popupMenu4;
         private PopupMenu popupMenu5;

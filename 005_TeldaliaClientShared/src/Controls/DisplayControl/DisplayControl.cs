@@ -336,6 +336,15 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
         public SortedBindingList<TileBinding> TileBindings { get { return tileBindings; } }
 
         /// <summary>
+        /// The display of the selected tile (0 with none).
+        /// </summary>
+        [Browsable(false)]
+        public int DisplayID
+        {
+            get { return selectedTile != null ? selectedTile.DisplayID : 0; }
+        }
+
+        /// <summary>
         /// The number of tiles that show a camera.
         /// </summary>
         [Browsable(false)]
@@ -517,7 +526,9 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             {
                 if (tb.HasAssignedCamera) StopVideoInTile(tb, false);
                 CloseTileDisplay(tb);
+                Control tile = tb.DisplayTile;
                 tb.CloseTile();
+                if (tile != null) tile.Dispose();
             }
             tileBindings.Clear();
             selectedTile = null;
