@@ -719,7 +719,7 @@ namespace Teldalia.Client.PresentationModel
         {
             // ModifyOnly changes do not rebuild the lists. Other change types rebuild both lists
             // before the event, so listeners read fresh lists.
-            if (e.DataChangeType == TypeOfDataChange.ModifyOnly)
+            if (e.DataChangeType == TypeOfDataChange.DataUpdated)
                 return;
 
             UpdateAllBookmarks();
