@@ -25,13 +25,9 @@ namespace Teldalia.Client.Shared
     /// </summary>
     public class BRANELORConnection : IMCSConnecter, IDisposable
     {
-        public const string SecurityServiceName = "SecurityService.rem";
-        public const string DataServiceName = "DataService.rem";
-        public const string EventServiceName = "BranelorEventService.rem";
-        public const string VideoServiceName = "BRANELORVideoService.rem";
-        public const int WatchdogPort = 8735;
-
         private static readonly object channelLock = new object();
+        // server URI -> connections of this process to it, which share the channel's host
+        private static readonly Dictionary<string, int> openConnections = new Dictionary<string, int>();
 
         private readonly ClientApplicationType appType;
         private readonly string host;
@@ -77,7 +73,7 @@ namespace Teldalia.Client.Shared
         {
             this.appType = appType;
             this.host = host ?? "";
-            this.port = port > 0 ? port : Remoting.GetPortByServerType(ServerType.MediaControlServer);
+            this.port = port > 0 ? port : KnownServiceNames.BRANELORPort;
         }
 
         /// <summary>
@@ -121,7 +117,13 @@ namespace Teldalia.Client.Shared
         {
             RegisterClientChannel();
 
-            securityService = Remoting.ActivateRemotedService<ISecurityService>(host, port, SecurityServiceName, out securityInfo);
+            securityService = Remoting.ActivateRemotedService<ISecurityService>(host, port, KnownServiceNames.SecurityService, out securityInfo);
+            lock (openConnections)
+            {
+                int count;
+                openConnections.TryGetValue(securityInfo.HostInformation.Uri, out count);
+                openConnections[securityInfo.HostInformation.Uri] = count + 1;
+            }
             loginDomain = domain;
             loginPassword = password ?? "";
             if (!String.IsNullOrEmpty(domain))
@@ -129,7 +131,7 @@ namespace Teldalia.Client.Shared
             else
                 user = securityService.Login(appType, userName, loginPassword, false);
 
-            remoteDataService = Remoting.ActivateRemotedService<IRemoteDataService>(host, port, DataServiceName);
+            remoteDataService = Remoting.ActivateRemotedService<IRemoteDataService>(host, port, KnownServiceNames.DataService);
             dataService = new RemoteDataServiceAdapter(remoteDataService);
             if (dataService.IsReadOnly && !allowReadOnlyMode)
                 throw new DBIsNotReadyException(SeverityLevel.FYI, LoggingLevel.Audit, "BRANELORConnection", "BRANELOR DataService is started but read only. Possible DB problem on BRANELOR.");
@@ -142,7 +144,7 @@ namespace Teldalia.Client.Shared
             data = new DataModel(dataService, appType, user);
             branelorServerRecord = dataService.FindEntityByID<Server>(remoteDataService.GetBranelorServerID());
 
-            eventService = Remoting.ActivateRemotedService<IBranelorEventService>(host, port, EventServiceName);
+            eventService = Remoting.ActivateRemotedService<IBranelorEventService>(host, port, KnownServiceNames.BranelorEventService);
             eventReporter = eventService.GetEventReporter();
             eventReporter.StartEventReporter(eventService, securityService);
 
@@ -150,7 +152,7 @@ namespace Teldalia.Client.Shared
             eventReceiver.EventFired += eventReceiver_EventFired;
             eventReceiver.RequestRemoteLogOffEvent += eventReceiver_RequestRemoteLogOffEvent;
 
-            videoService = Remoting.ActivateRemotedService<IMCSVideoService>(host, port, VideoServiceName);
+            videoService = Remoting.ActivateRemotedService<IMCSVideoService>(host, port, KnownServiceNames.BRANELORVideoService);
             videoManager = new VideoManager(data, videoService, eventService);
 
             GenuineGlobalEventProvider.GenuineChannelsGlobalEvent += GenuineChannelsGlobalEvent;
@@ -205,17 +207,27 @@ namespace Teldalia.Client.Shared
 
         public ISecurityService SecurityService { get { return securityService; } }
 
+        /// <summary>
+        /// The media control server's machine (OS, processors, memory, version), read from the
+        /// server at each call.
+        /// </summary>
+        public ServerLocalInformation BRANELORMachineInformation
+        {
+            get { return ServerLocalInformation.GetServerInformation(securityService.GetBRANELORMachineInformation()); }
+        }
+
         public IWatchdogGateway WatchdogService { get { return watchdogService; } }
 
         public string ChannelPrefix { get { return Remoting.GetUriPrefixByPort(port); } }
 
         /// <summary>
         /// Provider and connection string of the server's database, for the log searches that
-        /// read it directly: the program's settings DbProviderType and TeldaliaConnectionString.
+        /// read it directly: the program's settings DbProviderType (Firebird when unset) and
+        /// TeldaliaConnectionString.
         /// </summary>
         public string DBProviderType
         {
-            get { return GlobalProperties.GetApplicationSettingByName("DbProviderType") ?? DbProviderTypeName(); }
+            get { return GlobalProperties.GetApplicationSettingByName("DbProviderType") ?? Teldalia.Common.Data.DbProviderType.Firebird.ToString(); }
         }
 
         public string DBConnectionString
@@ -226,11 +238,6 @@ namespace Teldalia.Client.Shared
         public string ConnectionString
         {
             get { return DBConnectionString; }
-        }
-
-        private static string DbProviderTypeName()
-        {
-            return Teldalia.Common.Data.DbProviderType.Firebird.ToString();
         }
 
         public string GetSessionID()
@@ -418,7 +425,7 @@ namespace Teldalia.Client.Shared
         {
             try
             {
-                watchdogService = Remoting.ActivateRemotedService<IWatchdogGateway>(host, WatchdogPort, KnownServiceNames.WatchdogGateway);
+                watchdogService = Remoting.ActivateRemotedService<IWatchdogGateway>(host, KnownServiceNames.WatchdogPort, KnownServiceNames.WatchdogGateway);
                 if (isConnectionGhost)
                 {
                     isConnectionGhost = false;
@@ -594,7 +601,23 @@ namespace Teldalia.Client.Shared
             if (dataService != null)
                 dataService.Disconnect();
 
-            Remoting.DisconnectService(ref securityInfo, new Exception("Manual client disconnection."));
+            // The channel to the server goes with the last connection of the process to it.
+            if (securityInfo != null)
+            {
+                bool last;
+                lock (openConnections)
+                {
+                    int count;
+                    openConnections.TryGetValue(securityInfo.HostInformation.Uri, out count);
+                    last = count <= 1;
+                    if (last)
+                        openConnections.Remove(securityInfo.HostInformation.Uri);
+                    else
+                        openConnections[securityInfo.HostInformation.Uri] = count - 1;
+                }
+                if (last)
+                    Remoting.DisconnectService(ref securityInfo, new Exception("Manual client disconnection."));
+            }
         }
 
         #endregion
