@@ -3,57 +3,13 @@ using Teldalia.Common.Data;
 namespace Teldalia.Client.Shared.HelperClass.Entities
 {
     /// <summary>
-    /// Notification shown when a camera loses its video. Period starts at PeriodRange.Default,
-    /// which is 10.
+    /// Notification shown when a camera loses its video; its period as the device connection's.
     /// </summary>
-    public class VideoLossNotification : NotificationBase
+    public class VideoLossNotification : DeviceConnectionLostNotification
     {
-        private int notificationPeriod;
-
-        public VideoLossNotification()
-        {
-            notificationPeriod = (int)PeriodRange.Default;
-        }
-
         protected override NotificationTypes NotificationType
         {
             get { return NotificationTypes.VideoLossNotification; }
-        }
-
-        public int Period
-        {
-            get
-            {
-                return notificationPeriod;
-            }
-
-            set
-            {
-                // Assigning the current value returns here, so entityChanged and PropertyChanged
-                // only fire on a real change.
-                if (notificationPeriod == value)
-                    return;
-
-                notificationPeriod = value;
-
-                this.entityChanged = true;
-                OnPropertyChanged("Period");
-            }
-        }
-
-        public override void ResetChangeFlags()
-        {
-            base.ResetChangeFlags();
-        } 
-
-        /// <summary>
-        /// Bounds and starting value for Period. Default 10 lies between Minimum 5 and Maximum 60.
-        /// </summary>
-        public enum PeriodRange
-        {
-            Minimum = 5,
-            Maximum = 60,
-            Default = 10
         }
     }
 }
