@@ -616,9 +616,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 // interop server devices. Any other setting allows every type.
                 switch (DataModel.SystemSettings.General_CustomGroupUsage)
                 {
-                    case CustomGroupUsageType.Hide:
+                    case CustomGroupUsageType.OnlyCamera:
                         return selectedNodeType == TeldaliaNodeType.IPCamera;
-                    case CustomGroupUsageType.CameraAndVP:
+                    case CustomGroupUsageType.CameraAndIPDevice:
                         return selectedNodeType == TeldaliaNodeType.IPCamera
                                || selectedNodeType == TeldaliaNodeType.MetaDevice
                                || selectedNodeType == TeldaliaNodeType.InteropServer;
@@ -674,7 +674,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             get
             {
                 // Having no network model selected counts as ONVIF.
-                return selectedNetworkDeviceModel == null || selectedNetworkDeviceModel.DSIDeviceTypeID == (int)DSITypes.Standard_ONVIF;
+                return selectedNetworkDeviceModel == null || selectedNetworkDeviceModel.DSIDeviceTypeID == (int)NetworkDeviceModel.OnVifDSIType;
             }
         }
 
@@ -791,7 +791,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // The Unassigned entry comes first, followed by top-level groups sorted by display
             // text.
             customCustomGroupView.Clear();
-            GroupNode unassignedNode = new GroupNode(string.Format("[{0}]", Resources.Unassigned),  TeldaliaNodeType.TeldaliaGroup);
+            GroupNode unassignedNode = new GroupNode(string.Format("[{0}]", Resources.Unassigned),  TeldaliaNodeType.Undefined);
             customCustomGroupView.Add(unassignedNode);
             customCustomGroupView.AddRange(CustomGroups.Filter("IsTopLevelCustomGroup", true).Sort("DisplayText").
                 ConvertItemType<ITeldaliaTreeNode>());
@@ -1090,14 +1090,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                             // which IsSaveOK then requires to keep a URL.
                             if (string.IsNullOrEmpty(SelectedDevice.StreamURL))
                             {
-                                selectedNetworkDeviceModel.DSIDeviceTypeID = (int)DSITypes.Standard_ONVIF;
-                                selectedNetworkDeviceModel.DSIDeviceModelID = (int)DSIModels.RadiusProtocol;
+                                selectedNetworkDeviceModel.DSIDeviceTypeID = (int)NetworkDeviceModel.OnVifDSIType;
+                                selectedNetworkDeviceModel.DSIDeviceModelID = (int)NetworkDeviceModel.OnVifDSIModel;
                                 selectedNetworkDeviceModel.SupportsMotionDetection = true;
                             }
                             else
                             {
-                                selectedNetworkDeviceModel.DSIDeviceTypeID = (int)DSITypes.Standard_MULTICAST_STREAMING;
-                                selectedNetworkDeviceModel.DSIDeviceModelID = (int)DSIModels.VanillaRTSP;
+                                selectedNetworkDeviceModel.DSIDeviceTypeID = (int)NetworkDeviceModel.RtspDSIType;
+                                selectedNetworkDeviceModel.DSIDeviceModelID = (int)NetworkDeviceModel.RtspDSIModel;
                             }
 
                             task.AddEntity(selectedNetworkDeviceModel);
@@ -1143,7 +1143,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         }
                     }
 
-                    if (Mobile != null && SelectedDevice.DeviceModel.DeviceTypeEnum == DeviceTypeEnum.GenericMovableDevice)
+                    if (Mobile != null && SelectedDevice.DeviceModel.DeviceTypeEnum == DeviceTypeEnum.MovableDevice)
                     {
                         SmartPolice smartPolice = Mobile.Clone();
                         smartPolice.CameraID = SelectedDevice.Camera.CameraID;
@@ -1298,7 +1298,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 case TeldaliaNodeType.IPCamera:
                     if (manufacturer.Name == "Movable Device")
                     {
-                        result.AddList(result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.GenericMovableDevice));
+                        result.AddList(result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.MovableDevice));
                     }
                     else
                     {
@@ -1651,14 +1651,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                             selectedNetworkDeviceModel.DeviceModelID = selectedDeviceModel.ID;
                             if (string.IsNullOrEmpty(SelectedDevice.StreamURL))
                             {
-                                selectedNetworkDeviceModel.DSIDeviceTypeID = (int)DSITypes.Standard_ONVIF;
-                                selectedNetworkDeviceModel.DSIDeviceModelID = (int)DSIModels.RadiusProtocol;
+                                selectedNetworkDeviceModel.DSIDeviceTypeID = (int)NetworkDeviceModel.OnVifDSIType;
+                                selectedNetworkDeviceModel.DSIDeviceModelID = (int)NetworkDeviceModel.OnVifDSIModel;
                                 selectedNetworkDeviceModel.SupportsMotionDetection = true;
                             }
                             else
                             {
-                                selectedNetworkDeviceModel.DSIDeviceTypeID = (int)DSITypes.Standard_MULTICAST_STREAMING;
-                                selectedNetworkDeviceModel.DSIDeviceModelID = (int)DSIModels.VanillaRTSP;
+                                selectedNetworkDeviceModel.DSIDeviceTypeID = (int)NetworkDeviceModel.RtspDSIType;
+                                selectedNetworkDeviceModel.DSIDeviceModelID = (int)NetworkDeviceModel.RtspDSIModel;
                             }
 
                             task.AddEntity(selectedNetworkDeviceModel);
@@ -1914,11 +1914,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     {
                         errorList.Add(new ValidationError("NetAddress", Resources.MsgEmptyNetAddress));
                     }
-                    if (!SelectedDevice.Port.IsValidPortAddress())
+                    if (!NetUtilities.IsValidPortAddress(SelectedDevice.Port))
                     {
                         errorList.Add(new ValidationError("Port", Resources.MsgInvalidPort));
                     }
-                    if (SelectedDevice.IsSupportSearchPort && !SelectedDevice.SearchPort.IsValidPortAddress())
+                    if (SelectedDevice.IsSupportSearchPort && !NetUtilities.IsValidPortAddress(SelectedDevice.SearchPort))
                     {
                         errorList.Add(new ValidationError("SearchPort", Resources.MsgInvalidPort));
                     }
@@ -1940,8 +1940,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     if (selectedNetworkDeviceModel != null)
                     {
                         //stream url can't be empty while model is standard transparent stream
-                        if (selectedNetworkDeviceModel.DSIDeviceModelID == (int)DSIModels.VanillaRTSP //Standard transparent stream
-                            && selectedNetworkDeviceModel.DSIDeviceTypeID == (int)DSITypes.Standard_MULTICAST_STREAMING //Standard Multicast/Streaming.
+                        if (selectedNetworkDeviceModel.DSIDeviceModelID == (int)NetworkDeviceModel.RtspDSIModel //Standard transparent stream
+                            && selectedNetworkDeviceModel.DSIDeviceTypeID == (int)NetworkDeviceModel.RtspDSIType //Standard Multicast/Streaming.
                             && string.IsNullOrEmpty(SelectedDevice.StreamURL))
                         {
                             errorList.Add(new ValidationError("StreamURL", Resources.MsgInvalidStreamURL));

@@ -198,6 +198,8 @@ namespace Teldalia.Common.Client
 		/// </summary>
 		ServerChannel,           // server channel type
 		ProcessInformation,
-		SundataBase
+		SundataBase,
+		MetaDevice,
+		UnknownOnvifDevice
     }
 }

@@ -8,6 +8,7 @@ namespace Teldalia.Common.Entities
         CustomGroup = 0,
         SiteGroup = 1,
         SMSGroup = 2,
-        UserGroup = 3
+        UserGroup = 3,
+        VideoPresenter = 4
     }
 }

@@ -21,6 +21,12 @@ namespace Teldalia.Common.Entities
         MovableDevice = 14,
         EDevice = 15,
         VirtualDevice = 16,
-        ManaulIPPhone = 17
+        ManaulIPPhone = 17,
+        MultiSensorCamera = 18,
+        CameraService = 19,
+        MultiSensorCameraService = 20,
+        UnknownOnvif = 21,
+        Metadata = 22,
+        Transcoder = 23
     }
 }
