@@ -119,7 +119,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             SortedBindingList<CameraItem> result;
 
-            result = camera.CameraItems.Filter(EntityField.CameraItemType, type);
+            result = camera.CameraItems.Filter(EntityField.CameraItem_ItemType, type);
 
             return result;
         }
@@ -140,7 +140,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             // The clones are added in ascending Number order, so the last item holds the highest
             // number when CreateCameraItem runs on a freshly built list.
-            foreach (CameraItem item in GetCameraItemsForType(type, camera).Sort(EntityField.Number))
+            foreach (CameraItem item in GetCameraItemsForType(type, camera).Sort(EntityField.CameraItem_Number))
             {
                 customCameraItems.Add(item.Clone());
             }
@@ -302,17 +302,17 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             List<ValidationError> errors = new List<ValidationError>();
 
             if (cameraItem.Name == null || cameraItem.Name.Trim() == string.Empty)
-                errors.Add(new ValidationError(EntityField.Name, Client.PresentationModel.Properties.Resources.MsgNameisempty));
+                errors.Add(new ValidationError(EntityField.CameraItem_Name, Client.PresentationModel.Properties.Resources.MsgNameisempty));
 
             // Zero passes here. The ListChanged handler already raises an edited number of 0 or
             // less to 1.
             if (cameraItem.Number < 0)
-                errors.Add(new ValidationError(EntityField.Number, Client.PresentationModel.Properties.Resources.MsgThenumberisinvalid));
+                errors.Add(new ValidationError(EntityField.CameraItem_Number, Client.PresentationModel.Properties.Resources.MsgThenumberisinvalid));
 
             // The item itself is in the list, so a count of 2 means another item has the same
             // number. Two items numbered 3 both fail.
-            if (customCameraItems.Filter(EntityField.Number, cameraItem.Number).Count >= 2)
-                errors.Add(new ValidationError(EntityField.Number, Client.PresentationModel.Properties.Resources.MsgThisnumberisalreadyused));
+            if (customCameraItems.Filter(EntityField.CameraItem_Number, cameraItem.Number).Count >= 2)
+                errors.Add(new ValidationError(EntityField.CameraItem_Number, Client.PresentationModel.Properties.Resources.MsgThisnumberisalreadyused));
 
             if (errors.Count > 0)
             {
@@ -383,7 +383,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             if (!IsDeviceConnected)
                 return;
 
-            VideoManager.ExecutePTZCommand(SelectedDevice.ID, PTZCommand.PresetSet, new object[] { number });
+            VideoManager.ExecutePTZCommand(SelectedDevice.ID, PTZCommand.SetPreset, new object[] { number });
         }
 
         public void PresetMove(int number)
@@ -391,7 +391,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             if (!IsDeviceConnected)
                 return;
 
-            VideoManager.ExecutePTZCommand(SelectedDevice.ID, PTZCommand.PresetMove, new object[] { number });
+            VideoManager.ExecutePTZCommand(SelectedDevice.ID, PTZCommand.GotoPreset, new object[] { number });
         }
 
         public void AuxOn(int number)
@@ -414,7 +414,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             // A normal connection or a secure local connection both count. SelectedDevice must not
             // be null.
-            get { return this.SelectedDevice.IsConnected || this.SelectedDevice.IsLocalConnected(ConnectionType.Secure); }
+            get { return this.SelectedDevice.IsConnected || this.SelectedDevice.IsLocalConnected(ConnectionType.Normal); }
         }
 
         protected SortedBindingList<CameraItem> CameraItems
@@ -456,7 +456,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // raises one more ItemChanged, but the value is then 1, so it stops there.
             if (e.ListChangedType == ListChangedType.ItemChanged            //Make sure it was "item changed" event
                     && e.PropertyDescriptor != null                         //Make sure event args contains property descriptor
-                    && e.PropertyDescriptor.Name == Utilities.GetPropertyNameFromEntityField(EntityField.Number))           //Just to make sure
+                    && e.PropertyDescriptor.Name == Utilities.GetPropertyNameFromEntityField(EntityField.CameraItem_Number))           //Just to make sure
             {
                 if (customCameraItems[e.NewIndex].Number <= 0)
                     customCameraItems[e.NewIndex].Number = 1;                         //Number must be bigger than zero

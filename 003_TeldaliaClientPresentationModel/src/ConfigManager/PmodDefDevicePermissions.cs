@@ -111,7 +111,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             try
             {
                 // load only Device permissions
-				foreach (Permission item in this.DataModel.Permissions.Filter(EntityField.PermissionType, PermissionTypeEnum.Device))
+				foreach (Permission item in this.DataModel.Permissions.Filter(EntityField.Permission_PermissionType, PermissionTypeEnum.Device))
                 {
                     // Only named Device permissions that are editable by default are offered for
                     // editing.
@@ -121,7 +121,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         {
                             // The BasicDVR edition hides the privacy and mask permissions. Here
                             // continue skips to the next permission, not out of the switch.
-                            if (this.DataModel.SystemSettings.General_ProductTypeEnum == ProductTypeEnum.BasicDVR)
+                            if (this.DataModel.SystemSettings.General_ProductTypeEnum == ProductTypeEnum.NVR)
                             {
                                 switch (item.PermissionEnum)
                                 {

@@ -92,7 +92,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             try
             {
                 // load only System permissions
-				foreach (Permission item in this.DataModel.Permissions.Filter(EntityField.PermissionType, PermissionTypeEnum.System))
+				foreach (Permission item in this.DataModel.Permissions.Filter(EntityField.Permission_PermissionType, PermissionTypeEnum.System))
                 {
                     if (!String.IsNullOrEmpty(item.Name))
                     {
@@ -117,7 +117,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 							// The BasicDVR edition also hides the permissions to change default
 							// permissions and the mailbox settings. Here continue skips to the
 							// next permission.
-							if (this.DataModel.SystemSettings.General_ProductTypeEnum == ProductTypeEnum.BasicDVR)
+							if (this.DataModel.SystemSettings.General_ProductTypeEnum == ProductTypeEnum.NVR)
 							{
 								switch (item.PermissionEnum)
 								{

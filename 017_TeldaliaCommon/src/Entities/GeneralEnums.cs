@@ -474,6 +474,14 @@ namespace Teldalia.Common.Entities
         System_DefaultAccessSite = 26,              // 기본 사이트 속성에 따라 사이트에 대한 Site_AccessSite 권한 처리
         System_DefaultAccessDevice = 27,            // 기본 장치 속성에 따라 장치에 대항 Device_AccessDevice 권한 처리
         System_ExportViewImage = 28,                // 화면 반출
+        PlatesAccess = 29,
+        ImageMapCalibration = 30,
+        SystemAllowArchiveRecordings = 31,
+        SystemChangeDefaultDevicePermissions = 32,
+        SystemChangeDefaultSystemPermissions = 33,
+        SystemMailboxChangeSettings = 34,
+        DeviceChangePrivacySettings = 35,
+        DeviceChangeMaskSettings = 36,
         // Interop Server: IMSP clients (OpenAPI events, playback and live video of SmartPolice mobiles)
         General_UseOpenAPI = 101,
         Video_RealtimePlayback = 102,
