@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Teldalia.Client.Shared.Controls.TimeLine;
+using Teldalia.Common.Entities;
+using Xunit;
+
+namespace Teldalia.Tests.Client
+{
+    /// <summary>
+    /// The search timeline (PageVideoInformation): dragging a camera's motion threshold line sets
+    /// the threshold the search page hands to the view (GetThresholds) and tells it when done;
+    /// while the threshold is locked the same drag moves the timeline instead.
+    /// </summary>
+    public class TimeLineTests
+    {
+        private const int RowHeight = 23;
+
+        [Fact]
+        public void ThresholdLineDragSetsTheCameraThresholdUnlessLocked()
+        {
+            using (PageVideoInformation page = new PageVideoInformation())
+            {
+                page.Size = new Size(600, 120);
+                page.TimeLineRowHeight = RowHeight;
+                page.SetAssignedDevices(new List<Device> { new Device { DeviceID = 7, DeviceName = "Camera7" } });
+                Control rows = RowPanel(page);
+                int finished = 0, dragStarted = 0, dragFinished = 0;
+                page.ThresholdChangeFinished += delegate { finished++; };
+                page.TimeLineDragStarted += delegate { dragStarted++; };
+                page.TimeLineDragFinished += delegate { dragFinished++; };
+
+                // The line of the default threshold (50) sits halfway up the first row.
+                int lineY = RowHeight - 1 - (RowHeight - 2) * 50 / 100;
+                Mouse(rows, "OnMouseDown", 300, lineY);
+                Mouse(rows, "OnMouseMove", 300, 2);
+                Mouse(rows, "OnMouseUp", 300, 2);
+
+                Assert.Equal((byte)95, page.GetThresholds()[7]);
+                Assert.Equal(1, finished);
+                Assert.Equal(0, dragStarted);
+
+                page.LockThreshold = true;
+                int lockedLineY = RowHeight - 1 - (RowHeight - 2) * 95 / 100;
+                Mouse(rows, "OnMouseDown", 300, lockedLineY);
+                Assert.True(page.IsDragging);
+                Mouse(rows, "OnMouseMove", 300, RowHeight - 2);
+                Mouse(rows, "OnMouseUp", 300, RowHeight - 2);
+
+                Assert.Equal((byte)95, page.GetThresholds()[7]);
+                Assert.Equal(1, finished);
+                Assert.Equal(1, dragStarted);
+                Assert.Equal(1, dragFinished);
+                Assert.False(page.IsDragging);
+            }
+        }
+
+        private static Control RowPanel(PageVideoInformation page)
+        {
+            return (Control)typeof(PageVideoInformation)
+                .GetField("rowPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+        }
+
+        private static void Mouse(Control control, string method, int x, int y)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+    }
+}
