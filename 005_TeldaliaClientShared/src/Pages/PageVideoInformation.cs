@@ -677,6 +677,10 @@ namespace Teldalia.Client.Shared.Controls.TimeLine
 
         private void statusViewer_RecordSummaryReceived(RecordSummaryTaskResult e)
         {
+            // The data source reports every viewer's summaries; this timeline's task is its session.
+            if (e.TaskID != sessionID)
+                return;
+
             lock (recordSummaryData)
             {
                 recordSummaryData.Clear();
