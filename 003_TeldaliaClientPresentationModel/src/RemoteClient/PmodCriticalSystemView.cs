@@ -211,7 +211,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
             {
                 switch (e.DataChangeType)
                 {
-                    case TypeOfDataChange.Create:
+                    case TypeOfDataChange.DataAdded:
                         {
                             if (e.ChangedEntities == null)
                                 return;
@@ -234,7 +234,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                                         }
                                         break;
                                     }
-                                case EntityType.VirtualDevice:
+                                case EntityType.Device:
                                     {
                                         foreach (TeldaliaBase item in e.ChangedEntities)
                                         {
@@ -263,7 +263,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                             }
                             break;
                         }
-                    case TypeOfDataChange.Delete:
+                    case TypeOfDataChange.DataDeleted:
                         {
                             // Deletes carry only IDs, and each ID is passed on as the event
                             // sender.
@@ -273,7 +273,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                             switch (e.EntityType)
                             {
                                 case EntityType.Camera:
-                                case EntityType.VirtualDevice:
+                                case EntityType.Device:
                                     {
                                         foreach (int item in e.DeletedEntities)
                                         {
@@ -292,7 +292,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                             }
                             break;
                         }
-                    case TypeOfDataChange.Modify:
+                    case TypeOfDataChange.DataUpdated:
                         {
                             if (e.UpdateChanges == null)
                                 return;
@@ -319,7 +319,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                                             OnUpdateCameraNodeEvent(chCamera);
                                         }
                                         break;
-                                    case EntityType.VirtualDevice:
+                                    case EntityType.Device:
                                         Device chDevice = Connection.Data.FindEntityByID<Device>(entityId);
                                         {
                                             if (chDevice == null)
