@@ -217,7 +217,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         protected void DeleteServer(Server server, TransactionTask transaction)
         {
-            SortedBindingList<Server> items = this.DataModel.Servers.Filter(EntityField.Server_ServerType, ServerType.EdgeStorageServer);
+            SortedBindingList<Server> items = this.DataModel.Servers.Filter(EntityField.Server_ServerType, ServerType.MediaControlServer);
             SortedBindingList<Server> activeItems = items.Filter(EntityField.Server_Enabled, true);
             int inActiveItemCount = items.Count - activeItems.Count;
             if (server.IsGatewayBRANELOR && inActiveItemCount == 1)
@@ -730,7 +730,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     TransactionTask transaction = new TransactionTask(DataModel);
                     using (transaction)
                     {
-                        SortedBindingList<Server> branelorList = DataModel.Servers.Filter(EntityField.Server_ServerType, ServerType.EdgeStorageServer);
+                        SortedBindingList<Server> branelorList = DataModel.Servers.Filter(EntityField.Server_ServerType, ServerType.MediaControlServer);
 
                         //get previous center branelor and set it as normal branelor
                         foreach (Server branelor in branelorList)
@@ -863,7 +863,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     {
                         foreach (Server server in servers)
                         {
-                            if (server.ServerType == ServerType.SecondaryStorageServer)
+                            if (server.ServerType == ServerType.StorageServer)
                             {
                                 transaction.UpdateEntityField<Server>(server.ID, EntityField.Server_Enabled, enable);
                             }
@@ -951,7 +951,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                     // Children take the destination's storage server only when it
                                     // is a secondary storage server; otherwise they keep the
                                     // StorageServerID of the cloned source.
-                                    if (destServer.ServerType == ServerType.SecondaryStorageServer)
+                                    if (destServer.ServerType == ServerType.StorageServer)
                                     {
                                         newChildDevice.StorageServerID = destServer.StorageServer.ID;
                                     }
@@ -1228,7 +1228,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                             if (parentDevice.IsIPDevice)
                             {
                                 cameraCount = this.DataModel.AddChildDevices(parentDevice, nodeType, transaction).Count;
-                                if (nodeType == TeldaliaNodeType.Camera && alertLicense == LicenseKinds.None && parentDevice.IsRecordable)
+                                if (nodeType == TeldaliaNodeType.AnalogCamera && alertLicense == LicenseKinds.None && parentDevice.IsRecordable)
                                 {
                                     alertLicense = this.DataModel.LicenseManager.GetRequiredRecordLicense(parentDevice, cameraCount);
                                 }
@@ -1288,15 +1288,15 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                 addedCameraCount = 0;
                                 if (maxCameraCount > 0)
                                 {
-                                    addedCameraCount = this.DataModel.AddChildDevices(parentDevice, TeldaliaNodeType.Camera, transaction, maxCameraCount).Count;
+                                    addedCameraCount = this.DataModel.AddChildDevices(parentDevice, TeldaliaNodeType.AnalogCamera, transaction, maxCameraCount).Count;
                                 }
                                 if (maxAudioCount > 0)
                                 {
-                                    this.DataModel.AddChildDevices(parentDevice, TeldaliaNodeType.MultiChannelInput, transaction, maxAudioCount);
+                                    this.DataModel.AddChildDevices(parentDevice, TeldaliaNodeType.AudioIn, transaction, maxAudioCount);
                                 }
                                 if (maxSpeakerCount > 0)
                                 {
-                                    this.DataModel.AddChildDevices(parentDevice, TeldaliaNodeType.Speaker, transaction, maxSpeakerCount);
+                                    this.DataModel.AddChildDevices(parentDevice, TeldaliaNodeType.AudioOut, transaction, maxSpeakerCount);
                                 }
                                 if (maxSensorCount > 0)
                                 {
@@ -1385,7 +1385,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                 newCamera.RecognitionSettingID = 0;
                                 newCamera.TrackingPTZCameraID = 0;
                                 newCamera.VideoAnalysisSettingID = 0;
-                                newCamera.VADetectType = VADetectType.None;
+                                newCamera.VADetectType = VADetectType.Disable;
                                 transaction.AddEntity<Camera>(newCamera);
                                 DataModel.AddDefaultRecordingSchedules(newCamera, transaction);
                             }
@@ -1452,7 +1452,6 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                     break;
 
                                 case EntityType.Site:
-                                case EntityType.CustomGroupSite:
                                     this.DataModel.DeleteEntityBy(transaction, item);                                    
                                     break;
 
