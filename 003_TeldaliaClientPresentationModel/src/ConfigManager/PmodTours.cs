@@ -241,7 +241,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 // Either a remote connection or a local control connection allows PTZ commands.
                 return this.SelectedDevice.IsConnected
-                    || this.SelectedDevice.IsLocalConnected(ConnectionType.Control);
+                    || this.SelectedDevice.IsLocalConnected(ConnectionType.Normal);
             }
         }
 
@@ -466,15 +466,15 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             switch (type)
             {
                 case TourType.Software:
-                    return PTZCommand.SoftwareTourStart;
+                    return PTZCommand.StartSoftwareTour;
                 case TourType.Pattern:
-                    return PTZCommand.PatternTourStart;
-                case TourType.Auto:
-                    return PTZCommand.AutoTourStart;
-                case TourType.RandomScan:
-                    return PTZCommand.RandomScanTourStart;
-                case TourType.FramingScan:
-                    return PTZCommand.FramingScanTourStart;
+                    return PTZCommand.StartPatternTour;
+                case TourType.Hardware:
+                    return PTZCommand.StartPresetTour;
+                case TourType.Swing:
+                    return PTZCommand.StartSwing;
+                case TourType.Other:
+                    return PTZCommand.StartOtherTour;
                 // Tour types not listed map to PTZCommand.None.
                 default:
                     break;
@@ -789,7 +789,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 return;
             }
 
-            this.VideoManager.ExecutePTZCommand(this.SelectedDevice.ID, PTZCommand.TourStop);
+            this.VideoManager.ExecutePTZCommand(this.SelectedDevice.ID, PTZCommand.StopTour);
         }
 
         /// <summary>
