@@ -265,19 +265,19 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             switch (actionType.ActionBehaviorType)
             {
-                case ActionBehaviorType.ActiveBeep:
+                case ActionBehaviorType.ActionBeep:
                     SelectedActionItem.SerializeBehavior<ActionBeep>(new ActionBeep());
                     break;
-                case ActionBehaviorType.ActiveCamera:
+                case ActionBehaviorType.ActionCamera:
                     SelectedActionItem.SerializeBehavior<ActionCamera>(new ActionCamera());
                     break;
-                case ActionBehaviorType.SendEmergency:
+                case ActionBehaviorType.ActionEmergency:
                     SelectedActionItem.SerializeBehavior<ActionEmergency>(new ActionEmergency());
                     break;
-                case ActionBehaviorType.SendMail:
+                case ActionBehaviorType.ActionSendMail:
                     SelectedActionItem.SerializeBehavior<ActionSendMail>(new ActionSendMail());
                     break;
-                case ActionBehaviorType.SendMessage:
+                case ActionBehaviorType.ActionSendMessage:
                     SelectedActionItem.SerializeBehavior<ActionSendMessage>(new ActionSendMessage());
                     break;
                 default:
@@ -461,7 +461,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             switch (SelectedActionType == null ? default(ActionTypeEnum) : SelectedActionType.ActionTypeEnum)
             {
                 #region Camera
-                case ActionTypeEnum.MoveToPreset:
+                case ActionTypeEnum.PTZGotoPreset:
                     ActionCamera moveToPresetCamera = SelectedActionItem.ActionBehavior as ActionCamera;
                     // A negative number is rejected; zero passes.
                     if (moveToPresetCamera != null && moveToPresetCamera.Number < 0)
@@ -469,14 +469,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     break;
 
                 case ActionTypeEnum.DoAutoScan:
-                case ActionTypeEnum.DoAutoTour:
+                case ActionTypeEnum.PTZStartTour:
                     ActionCamera autoScanCamera = SelectedActionItem.ActionBehavior as ActionCamera;
                     if (autoScanCamera != null && autoScanCamera.Number < 0)
                         errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(EntityField.ActionItem_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgInvalidTourNumber));
                     break;
 
-                case ActionTypeEnum.ActiveCameraAux:
-                case ActionTypeEnum.InActiveCameraAux:
+                case ActionTypeEnum.PTZAuxOn:
+                case ActionTypeEnum.PTZAuxOff:
                     ActionCamera auxCamera = SelectedActionItem.ActionBehavior as ActionCamera;
                     if (auxCamera != null && auxCamera.Number < 0)
                         errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(EntityField.ActionItem_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgInvalidAuxNumber));
@@ -515,9 +515,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 #endregion
 
                 #region Sound
-                case ActionTypeEnum.AnnounceMessage:
-                case ActionTypeEnum.DoSpeechTts:
-                case ActionTypeEnum.PlayMusic:
+                case ActionTypeEnum.PlaySoundtoDevice:
+                case ActionTypeEnum.PlaySoundtoServer:
+                case ActionTypeEnum.PlaySoundtoUser:
                     // Every sound kind needs a shared file with an ID above zero.
                     if (SelectedActionItem.SharedFileID <= 0)
                         errMsgs.Add(new Client.Shared.EventHandlers.ValidationError(EntityField.ActionItem_ActionBehaviorXml, Client.PresentationModel.Properties.Resources.MsgNotSelectedSoundFile));

@@ -8,6 +8,7 @@ namespace Teldalia.Common.Entities
         Camera = 1,
         Recording = 2,
         Relay = 3,
-        System = 4
+        System = 4,
+        Macro = 5
     }
 }

@@ -16,6 +16,7 @@ namespace Teldalia.Common.Entities
         PTZAuxOn = 108,
         PTZAuxOff = 109,
         RemoteIPSControl = 110,
+        DoAutoScan = 111,
         StartRecording = 201,
         StopRecording = 202,
         StartInstantRecording = 203,
