@@ -99,11 +99,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             //filter the customNetAddressFilters based on entity type
             switch (entity.EntityType)
             {
-                case EntityType.AGENT:
-                    collection = NetAddressFilters.Filter(EntityField.AGENTID, entity.ID);
+                case EntityType.User:
+                    collection = NetAddressFilters.Filter(EntityField.NetAddressFilter_UserID, entity.ID);
                     break;
-                case EntityType.PARTICIPANT:
-                    collection = NetAddressFilters.Filter(EntityField.PARTICIPANTID, entity.ID);
+                case EntityType.Role:
+                    collection = NetAddressFilters.Filter(EntityField.NetAddressFilter_RoleID, entity.ID);
                     break;
             }
 
@@ -164,7 +164,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // Renumbers the filters 1..n in ascending LEVEL order. For example, orders 1, 3, 4
             // left after a delete become 1, 2, 3.
             SortedBindingList<NetAddressFilter> newCol = new SortedBindingList<NetAddressFilter>(customNetAddressFilters);
-            foreach (NetAddressFilter filter in newCol.Sort(EntityField.LEVEL, ListSortDirection.Ascending))
+            foreach (NetAddressFilter filter in newCol.Sort(EntityField.NetAddressFilter_Order, ListSortDirection.Ascending))
                 filter.Order = order++;
         }
 
@@ -255,14 +255,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // the begin address only when it parses.
             if (string.IsNullOrEmpty(item.BeginAddress))
             {
-                errors.Add(new ValidationError(EntityField.BEGINADDRESS, Resources.MsgBeginAddressEmpty));
+                errors.Add(new ValidationError(EntityField.NetAddressFilter_BeginAddress, Resources.MsgBeginAddressEmpty));
             }
             else
             {
                 tIP = IPAddress.None;
                 if (!IPAddress.TryParse(item.BeginAddress, out tIP))
                 {
-                    errors.Add(new ValidationError(EntityField.BEGINADDRESS, Resources.MsgInvalidBeginAddress));
+                    errors.Add(new ValidationError(EntityField.NetAddressFilter_BeginAddress, Resources.MsgInvalidBeginAddress));
                 }
             }
 
@@ -271,11 +271,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 tIP = IPAddress.None;
                 if (!IPAddress.TryParse(item.EndAddress, out tIP))
                 {
-                    errors.Add(new ValidationError(EntityField.ENDADDRESS, Resources.MsgInvalidEndAddress));
+                    errors.Add(new ValidationError(EntityField.NetAddressFilter_EndAddress, Resources.MsgInvalidEndAddress));
                 }
                 else if (NetAddressFilter.CompareAddress(item.BeginAddress,item.EndAddress) < 0)
                 {
-                    errors.Add(new ValidationError(EntityField.ENDADDRESS, Resources.MsgEndAddressSmaller));
+                    errors.Add(new ValidationError(EntityField.NetAddressFilter_EndAddress, Resources.MsgEndAddressSmaller));
                 }
             }
 
@@ -343,11 +343,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             // Filters are checked in descending LEVEL order and the first filter that contains the
             // address decides, so a higher entry overrides any lower one.
-            foreach (NetAddressFilter filter in newCol.Sort(EntityField.LEVEL, ListSortDirection.Descending))
+            foreach (NetAddressFilter filter in newCol.Sort(EntityField.NetAddressFilter_Order, ListSortDirection.Descending))
             {
                 if (!filter.Contain(address)) continue;
 
-                return filter.FilterMethod == FilterMethodType.INCLUDE;
+                return filter.FilterMethod == FilterMethodType.Allow;
             }
 
             #endregion
@@ -364,14 +364,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 case ListChangedType.ItemChanged:
                     if (e.PropertyDescriptor != null)
                     {
-                        if (e.PropertyDescriptor.Name == Utilities.GetPropertyNameFromEntityField(EntityField.LEVEL))
+                        if (e.PropertyDescriptor.Name == Utilities.GetPropertyNameFromEntityField(EntityField.NetAddressFilter_Order))
                         {
                             // A filter without a positive Order gets one when its LEVEL is first
                             // set.
                             if (customNetAddressFilters[e.NewIndex].Order <= 0)
                                 customNetAddressFilters[e.NewIndex].Order = GetNextFilterOrder();
                         }
-                        else if (e.PropertyDescriptor.Name == Utilities.GetPropertyNameFromEntityField(EntityField.BEGINADDRESS))
+                        else if (e.PropertyDescriptor.Name == Utilities.GetPropertyNameFromEntityField(EntityField.NetAddressFilter_BeginAddress))
                         {
                             // An empty end address takes the begin address, which makes the range
                             // a single address.
