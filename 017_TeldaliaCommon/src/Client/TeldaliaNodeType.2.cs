@@ -200,6 +200,10 @@ namespace Teldalia.Common.Client
 		ProcessInformation,
 		SundataBase,
 		MetaDevice,
-		UnknownOnvifDevice
+		UnknownOnvifDevice,
+		GoogleMapNode,
+		AtlasMapNode,
+		BingMapNode,
+		OceanMapNode
     }
 }
