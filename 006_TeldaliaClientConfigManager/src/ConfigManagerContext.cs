@@ -186,7 +186,7 @@ namespace Teldalia.Client.ConfigManager
         {
             // Only modifications of License entities can reveal an expired trial; additions and
             // removals are ignored.
-            if (e.DataChangeType != TypeOfDataChange.Modified)
+            if (e.DataChangeType != TypeOfDataChange.DataUpdated)
             {
                 return;
             }

@@ -146,7 +146,7 @@ namespace Teldalia.Client.ConfigManager
         void ConfigManagerMainForm_Move(object sender, EventArgs e)
         {
             // 소유하는 폼 위치가 변경되었으면 자신이 소유한 폼들이 위치 변경에 영향을 받도록 실행하도록 커멘드를 보낸다.
-            CommandModel.ExecuteCommand(this, CommandEnum.Form_OwnedFormLocationChanged, null);
+            CommandModel.ExecuteCommand(this, CommandEnum.FormWindowStateMoved, null);
         }
 
         #region EventHandler
@@ -154,7 +154,7 @@ namespace Teldalia.Client.ConfigManager
         {
             // Only licences being added or removed can change the trial state shown in the title,
             // so other change types are ignored.
-            if (e.DataChangeType == TypeOfDataChange.Add || e.DataChangeType == TypeOfDataChange.Remove)
+            if (e.DataChangeType == TypeOfDataChange.DataAdded || e.DataChangeType == TypeOfDataChange.DataDeleted)
             {
                 if (this.InvokeRequired)
                 {
@@ -366,6 +366,8 @@ namespace Teldalia.Client.ConfigManager
         /// <param name="msg"></param>
         /// <param name="keyData"></param>
         /// <returns></returns>
+        private const int WM_KEYDOWN = 0x0100;
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             switch (msg.Msg)
@@ -377,7 +379,7 @@ namespace Teldalia.Client.ConfigManager
                         case Keys.F1:
                             // F1 is reported as a help command, but the key still goes on to
                             // base.ProcessCmdKey, so other handling is not suppressed.
-                            this.CommandModel.ExecuteCommand(this, CommandEnum.Application_Help, null);
+                            this.CommandModel.ExecuteCommand(this, CommandEnum.ShowHelp, null);
                             break;
                     }
                     break;
@@ -498,14 +500,14 @@ namespace Teldalia.Client.ConfigManager
         {
             switch (e.Command)
             {
-                case CommandEnum.Application_Help:
+                case CommandEnum.ShowHelp:
 
                     // Setting Result to true marks the help command as handled by this form.
                     e.Result = true;
                     HelpForm.Show(GlobalProperties.GetHelpFilePath(ClientApplicationType.ConfigManager));
                     break;
 
-                case CommandEnum.System_Logout:
+                case CommandEnum.RequestLogoff:
                     // The handler is re-entered with Invoke, not BeginInvoke, because the caller
                     // reads e.Result after ExecuteCommand returns. The answer must be set before
                     // this call unwinds.
@@ -1089,43 +1091,43 @@ namespace Teldalia.Client.ConfigManager
             this.resourceProvider1.ImageList = null;
             resourceImageItem1.Icon = Teldalia.SharedResources.SharedResources.Exit;
             resourceImageItem1.Image = null;
-            resourceImageItem1.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem1.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem2.Icon = Teldalia.SharedResources.SharedResources.LogOff;
             resourceImageItem2.Image = null;
-            resourceImageItem2.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem2.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem3.Icon = Teldalia.SharedResources.SharedResources.RemoteClient;
             resourceImageItem3.Image = null;
-            resourceImageItem3.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem3.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem4.Icon = Teldalia.SharedResources.SharedResources.Media_Control_Server;
             resourceImageItem4.Image = null;
-            resourceImageItem4.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem4.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem5.Icon = Teldalia.SharedResources.SharedResources.User_group;
             resourceImageItem5.Image = null;
-            resourceImageItem5.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem5.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem6.Icon = Teldalia.SharedResources.SharedResources.Schedule;
             resourceImageItem6.Image = null;
-            resourceImageItem6.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem6.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem7.Icon = Teldalia.SharedResources.SharedResources.Settings;
             resourceImageItem7.Image = null;
-            resourceImageItem7.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem7.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem8.Icon = Teldalia.SharedResources.SharedResources.MapViewer;
             resourceImageItem8.Image = null;
-            resourceImageItem8.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem8.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem9.Icon = Teldalia.SharedResources.SharedResources.IntegratedControl;
             resourceImageItem9.Image = null;
-            resourceImageItem9.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem9.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem10.Icon = Teldalia.SharedResources.SharedResources.AdminTool;
             resourceImageItem10.Image = null;
-            resourceImageItem10.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem10.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem11.Icon = Teldalia.SharedResources.SharedResources.Refresh;
             resourceImageItem11.Image = null;
-            resourceImageItem11.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem11.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem12.Icon = Teldalia.SharedResources.SharedResources.SystemEventMonitor;
             resourceImageItem12.Image = null;
-            resourceImageItem12.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem12.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem13.Icon = Teldalia.SharedResources.SharedResources.ExportVideo;
             resourceImageItem13.Image = null;
-            resourceImageItem13.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem13.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             this.resourceProvider1.ResourceImages.Add(resourceImageItem1);
             this.resourceProvider1.ResourceImages.Add(resourceImageItem2);
             this.resourceProvider1.ResourceImages.Add(resourceImageItem3);
@@ -1146,43 +1148,43 @@ namespace Teldalia.Client.ConfigManager
             this.resourceProvider2.ImageList = null;
             resourceImageItem14.Icon = Teldalia.SharedResources.SharedResources.Exit;
             resourceImageItem14.Image = null;
-            resourceImageItem14.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem14.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem15.Icon = Teldalia.SharedResources.SharedResources.LogOff;
             resourceImageItem15.Image = null;
-            resourceImageItem15.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem15.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem16.Icon = Teldalia.SharedResources.SharedResources.RemoteClient;
             resourceImageItem16.Image = null;
-            resourceImageItem16.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem16.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem17.Icon = Teldalia.SharedResources.SharedResources.Media_Control_Server;
             resourceImageItem17.Image = null;
-            resourceImageItem17.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem17.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem18.Icon = Teldalia.SharedResources.SharedResources.User_group;
             resourceImageItem18.Image = null;
-            resourceImageItem18.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem18.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem19.Icon = Teldalia.SharedResources.SharedResources.Schedule;
             resourceImageItem19.Image = null;
-            resourceImageItem19.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem19.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem20.Icon = Teldalia.SharedResources.SharedResources.Settings;
             resourceImageItem20.Image = null;
-            resourceImageItem20.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem20.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem21.Icon = Teldalia.SharedResources.SharedResources.MapViewer;
             resourceImageItem21.Image = null;
-            resourceImageItem21.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem21.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem22.Icon = Teldalia.SharedResources.SharedResources.IntegratedControl;
             resourceImageItem22.Image = null;
-            resourceImageItem22.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem22.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem23.Icon = Teldalia.SharedResources.SharedResources.AdminTool;
             resourceImageItem23.Image = null;
-            resourceImageItem23.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem23.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem24.Icon = Teldalia.SharedResources.SharedResources.Refresh;
             resourceImageItem24.Image = null;
-            resourceImageItem24.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem24.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem25.Icon = Teldalia.SharedResources.SharedResources.SystemEventMonitor;
             resourceImageItem25.Image = null;
-            resourceImageItem25.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem25.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             resourceImageItem26.Icon = Teldalia.SharedResources.SharedResources.ExportVideo;
             resourceImageItem26.Image = null;
-            resourceImageItem26.ResourceType = typeof(SharedResources.SharedResources);
+            resourceImageItem26.ResourceType = typeof(Teldalia.SharedResources.SharedResources);
             this.resourceProvider2.ResourceImages.Add(resourceImageItem14);
             this.resourceProvider2.ResourceImages.Add(resourceImageItem15);
             this.resourceProvider2.ResourceImages.Add(resourceImageItem16);

@@ -42,7 +42,8 @@ namespace Teldalia.Client.Shared.Interfaces
         SetAbsZoom = 0x1c,
         GetPosXY = 0x1d,
         StartObjectTracking = 0x1e,
-        StopObjectTracking = 0x1f
+        StopObjectTracking = 0x1f,
+        ManualUnlock = 0x20
     };
 
 

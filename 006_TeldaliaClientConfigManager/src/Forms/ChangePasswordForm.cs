@@ -148,8 +148,8 @@ namespace Teldalia.Client.ConfigManager.Forms
 			this.PresentationModel.LoadData(user);
 
 			// The rule text shown depends on the system's password rule kind: one message for
-			// General, the other for every other kind.
-			multiLineLabel1.Text = (this.PresentationModel.DataModel.SystemSettings.General_PasswordRuleKind == PasswordRuleKind.General)
+			// Kind1, the other for every other kind.
+			multiLineLabel1.Text = (this.PresentationModel.DataModel.SystemSettings.General_PasswordRuleKind == PasswordRuleKind.Kind1)
 
 							? Properties.Resources.MsgPasswordRule1
 							: Properties.Resources.MsgPasswordRule2;

@@ -103,7 +103,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ToolPage
                 this.activeCamera = value;
                 // Video and PTZ controls load only when the user holds ExecutePTZ on this device;
                 // without it the page behaves as if no camera were chosen.
-                if (this.activeCamera != null && this.CurrentUser.HasDevicePermission(PermissionsEnum.ExecutePTZ, this.activeCamera.DeviceID))
+                if (this.activeCamera != null && this.CurrentUser.HasDevicePermission(PermissionsEnum.Device_PTZControl, this.activeCamera.DeviceID))
                 {
                     //Start Video
                     this.liveView1.StartVideoInSpecifiedTile(this.activeCamera, new System.Drawing.Point(1, 1), true);
@@ -264,12 +264,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ToolPage
             this.liveView1.BaseSize = 1;
             this.liveView1.CameraMenuTranslucentOpacity = 0.4000000059604645D;
             this.liveView1.CurrentPage = 1;
-            this.liveView1.HiddenBackgroundImage = VideoManagerBackgroundImage.Default;
+            this.liveView1.HiddenBackgroundImage = VideoManagerBackgroundImage.None;
             this.liveView1.LayoutString = "1;";
             resources.ApplyResources(this.liveView1, "liveView1");
             this.liveView1.Name = "liveView1";
-            this.liveView1.NormalBackgroundImage = VideoManagerBackgroundImage.Default;
-            this.liveView1.NoSignalBackgroundImage = VideoManagerBackgroundImage.Default;
+            this.liveView1.NormalBackgroundImage = VideoManagerBackgroundImage.None;
+            this.liveView1.NoSignalBackgroundImage = VideoManagerBackgroundImage.None;
             this.liveView1.PopupHandler = null;
             this.liveView1.PTZKeyMapEnabled = true;
             this.liveView1.SelectionColor = System.Drawing.Color.Transparent;

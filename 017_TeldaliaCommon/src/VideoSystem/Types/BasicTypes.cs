@@ -783,7 +783,8 @@ namespace Teldalia.Common.VideoSystem.Types
         public enum OSDDisplayKind
         {
             Live,
-            Search
+            Search,
+            None
         }
 
         /// <summary>
