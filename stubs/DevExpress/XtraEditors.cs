@@ -294,6 +294,15 @@ namespace DevExpress.XtraEditors
     public class ImageListBoxControl : ListBoxControl
     {
         public ImageList ImageList { get; set; }
+        public new ImageListBoxItemCollection Items { get { return (ImageListBoxItemCollection)base.Items; } }
+        protected override ObjectCollection CreateItemCollection() { return new ImageListBoxItemCollection(this); }
+    }
+
+    // Items of an ImageListBoxControl; the image index of an item is not drawn.
+    public class ImageListBoxItemCollection : ListBox.ObjectCollection
+    {
+        public ImageListBoxItemCollection(ListBox owner) : base(owner) { }
+        public int Add(object value, int imageIndex) { return Add(value); }
     }
 
     // A checked list; GetItemEnabled lets the owner refuse the check of an item.

@@ -472,11 +472,12 @@ namespace DevExpress.XtraTreeList
         public bool HasColumnErrors { get { return columnErrors.Count > 0; } }
         public void ClearColumnErrors() { columnErrors.Clear(); }
 
-        public void MoveLast()
+        public TreeListNode MoveLast()
         {
             TreeNode last = base.Nodes.Count == 0 ? null : base.Nodes[base.Nodes.Count - 1];
             while (last != null && last.IsExpanded && last.Nodes.Count > 0) last = last.Nodes[last.Nodes.Count - 1];
             if (last != null) SelectedNode = last;
+            return last as TreeListNode;
         }
 
         public int GetNodeIndex(TreeListNode node) { return node == null ? -1 : node.Index; }

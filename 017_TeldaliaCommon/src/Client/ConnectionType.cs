@@ -11,6 +11,7 @@ namespace Teldalia.Common.Client
 		/// <summary>
 		/// No connection: a tree list shows no connection state.
 		/// </summary>
-		None
+		None,
+		All
 	}
 }

@@ -993,7 +993,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages {
             this.lineControl1.FitLineToArea = false;
             this.lineControl1.LineColor = System.Drawing.Color.Gray;
             this.lineControl1.LineDashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
-            this.lineControl1.LineDirection = Teldalia.Client.Shared.Controls.LineDirectionType.Widthway;
+            this.lineControl1.LineDirection = Teldalia.Client.Shared.Controls.LineDirectionType.Horizontal;
             this.lineControl1.LineWidth = 1;
             this.lineControl1.Name = "lineControl1";
             // 

@@ -70,7 +70,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 if (PresentationModel.SelectedOSDSetting.ShowCameraNameOption
                     || PresentationModel.SelectedOSDSetting.ShowDeviceCodeOption)
                 {
-                    openOSDKind |= OSDKind.CameraName;
+                    openOSDKind |= OSDKind.DeviceName;
                 }
 
                 if (m_checkDate.Checked)
@@ -81,12 +81,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
                 if (PresentationModel.SelectedOSDSetting.ShowFPSOption)
                 {
-                    openOSDKind |= OSDKind.FPS;
+                    openOSDKind |= OSDKind.FrameRate;
                 }
 
                 if (PresentationModel.SelectedOSDSetting.ShowBPSOption)
                 {
-                    openOSDKind |= OSDKind.BPS;
+                    openOSDKind |= OSDKind.BitRate;
                 }
 
                 if (PresentationModel.SelectedOSDSetting.ShowResolutionOption)
@@ -580,7 +580,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// </summary>
         private void LoadOSDInfo()
         {
-            PresentationModel.ConfigManager.VideoManager.SetOSDVisible(OSDDisplayKind.Video,
+            PresentationModel.ConfigManager.VideoManager.SetOSDVisible(OSDDisplayKind.Live,
                 GetOSDKind, Color.FromName(PresentationModel.SelectedOSDSetting.OSDFontColorOption));
 
             PresentationModel.ConfigManager.VideoManager.SetOSDFont(-1, PresentationModel.DataModel.UserSettings.DefaultFont);
@@ -604,7 +604,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             // The waiting form is closed after the try/catch, so it closes even when loading fails
             // and the error is only logged.
-            Form waitingForm = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Wait, Properties.Resources.PleaseWaiting,
+            Form waitingForm = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Circle, Properties.Resources.PleaseWaiting,
                 Properties.Resources.LoadingStep_LoadDataFromServer);
 
             try
@@ -669,10 +669,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // Values other than the two listed leave both radio buttons as they were.
             switch ((VisibleDeviceCodeType)PresentationModel.SelectedOSDSetting.DeviceCodeType)
             {
-                case VisibleDeviceCodeType.DeviceCodeType:
+                case VisibleDeviceCodeType.DeviceCode:
                     rdoDeviceCode.Checked = true;
                     break;
-                case VisibleDeviceCodeType.CameraCodeType:
+                case VisibleDeviceCodeType.CameraCode:
                     rdoCameraCode.Checked = true;
                     break;
             }
@@ -891,12 +891,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private void rdoDeviceCode_CheckedChanged(object sender, EventArgs e)
         {
             if (!rdoDeviceCode.Checked) return;
-            PresentationModel.SelectedOSDSetting.DeviceCodeType = (short)VisibleDeviceCodeType.DeviceCodeType;
+            PresentationModel.SelectedOSDSetting.DeviceCodeType = (short)VisibleDeviceCodeType.DeviceCode;
         }
         private void rdoCameraCode_CheckedChanged(object sender, EventArgs e)
         {
             if (!rdoCameraCode.Checked) return;
-            PresentationModel.SelectedOSDSetting.DeviceCodeType = (short)VisibleDeviceCodeType.CameraCodeType;
+            PresentationModel.SelectedOSDSetting.DeviceCodeType = (short)VisibleDeviceCodeType.CameraCode;
         }
         #endregion
         #region Search Device Code
@@ -911,12 +911,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private void rdoSearchDeviceCode_CheckedChanged(object sender, EventArgs e)
         {
             if (!rdoSearchDeviceCode.Checked) return;
-            PresentationModel.SelectedOSDSetting.DeviceCodeType = (short)VisibleDeviceCodeType.DeviceCodeType;
+            PresentationModel.SelectedOSDSetting.DeviceCodeType = (short)VisibleDeviceCodeType.DeviceCode;
         }
         private void rdoSearchCameraCode_CheckedChanged(object sender, EventArgs e)
         {
             if (!rdoSearchCameraCode.Checked) return;
-            PresentationModel.SelectedOSDSetting.DeviceCodeType = (short)VisibleDeviceCodeType.CameraCodeType;
+            PresentationModel.SelectedOSDSetting.DeviceCodeType = (short)VisibleDeviceCodeType.CameraCode;
         }
         #endregion
 

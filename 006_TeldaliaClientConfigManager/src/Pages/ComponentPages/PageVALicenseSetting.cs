@@ -158,7 +158,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 Initialize(model);
 
             txtVALicense.Text = string.Empty;
-            PresentationModel.Load(TeldaliaNodeType.VALicense);
+            PresentationModel.Load(TeldaliaNodeType.License);
             
             // Freshly loaded data has nothing to apply or cancel.
             ChangeButtonStatus(false, false);

@@ -803,7 +803,8 @@ namespace Teldalia.Common.VideoSystem.Types
             RecordingMode = 0x20,
             Resolution = 0x40,
             Time = 4,
-            FirstShow = 0x100
+            FirstShow = 0x100,
+            AnalogFormat = 0x200
         }
 
         /// <summary>
