@@ -79,7 +79,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             this.teldaliaTreeList1.UseDefaultImage = true;
             this.teldaliaTreeList1.UsePreFocus = false;
             this.teldaliaTreeList1.UseToolTipData = true;
-            this.teldaliaTreeList1.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Master;
+            this.teldaliaTreeList1.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.teldaliaTreeList1.Click += new System.EventHandler(this.teldaliaTreeList1_Click);
             this.teldaliaTreeList1.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.teldaliaTreeList1_FocusedNodeChanged);
             // 
@@ -132,10 +132,10 @@ namespace Teldalia.Client.LiveViewer.Pages
             this.btnPushToListen.ButtonImage_Disabled = null;
             this.btnPushToListen.ButtonImage_Over = global::Teldalia.SharedResources.SharedResources.Volume_Normal_Red_icon;
             this.btnPushToListen.ButtonImage_Region = null;
-            this.btnPushToListen.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.CheckButton;
+            this.btnPushToListen.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.Check;
             resources.ApplyResources(this.btnPushToListen, "btnPushToListen");
             this.btnPushToListen.Name = "btnPushToListen";
-            this.btnPushToListen.TextStyle = Teldalia.Client.Shared.Controls.TeldaliaButtonTextStyle.ImageRightText;
+            this.btnPushToListen.TextStyle = Teldalia.Client.Shared.Controls.TeldaliaButtonTextStyle.Right;
             this.btnPushToListen.BeforeCheckedChanged += new Teldalia.Client.Shared.EventHandlers.BeforeEventHandler(this.btnPushToListen_BeforeCheckedChanged);
             this.btnPushToListen.CheckedChanged += new System.EventHandler(this.btnPushToListen_CheckedChanged);
             // 
@@ -150,10 +150,10 @@ namespace Teldalia.Client.LiveViewer.Pages
             this.btnPushToTalk.ButtonImage_Disabled = null;
             this.btnPushToTalk.ButtonImage_Over = global::Teldalia.SharedResources.SharedResources.Microphone_Normal_Red_icon;
             this.btnPushToTalk.ButtonImage_Region = null;
-            this.btnPushToTalk.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.CheckButton;
+            this.btnPushToTalk.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.Check;
             resources.ApplyResources(this.btnPushToTalk, "btnPushToTalk");
             this.btnPushToTalk.Name = "btnPushToTalk";
-            this.btnPushToTalk.TextStyle = Teldalia.Client.Shared.Controls.TeldaliaButtonTextStyle.ImageRightText;
+            this.btnPushToTalk.TextStyle = Teldalia.Client.Shared.Controls.TeldaliaButtonTextStyle.Right;
             this.btnPushToTalk.BeforeCheckedChanged += new Teldalia.Client.Shared.EventHandlers.BeforeEventHandler(this.btnPushToTalk_BeforeCheckedChanged);
             this.btnPushToTalk.CheckedChanged += new System.EventHandler(this.btnPushToTalk_CheckedChanged);
             // 

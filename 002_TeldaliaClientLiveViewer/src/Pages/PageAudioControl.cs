@@ -387,7 +387,7 @@ namespace Teldalia.Client.LiveViewer.Pages
                     if ( audioConnection.Audio == null )
                         continue;
 
-                    if ( TeldaliaNodeType.AudioBoard != audioConnection.Audio.Device.GetNodeType() )
+                    if ( TeldaliaNodeType.AudioIn != audioConnection.Audio.Device.GetNodeType() )
                         continue;
 
                     // select audio when open the page
@@ -406,7 +406,7 @@ namespace Teldalia.Client.LiveViewer.Pages
                 {
                     foreach ( Device device in liveDevice.GetNetworkDevice().ChildNodes )
                     {
-                        if ( TeldaliaNodeType.AudioBoard != device.GetNodeType() )
+                        if ( TeldaliaNodeType.AudioIn != device.GetNodeType() )
                             continue;
 
                         // select audio when open the page
@@ -446,7 +446,7 @@ namespace Teldalia.Client.LiveViewer.Pages
                 if ( audioConnection.Audio == null )
                     continue;
 
-                if ( TeldaliaNodeType.MikeBoard != audioConnection.Audio.Device.GetNodeType() )
+                if ( TeldaliaNodeType.AudioOut != audioConnection.Audio.Device.GetNodeType() )
                     continue;
 
                 // The mike is assigned to the field directly, so no talk session is started or
@@ -463,7 +463,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             {
                 foreach ( Device device in liveDevice.GetNetworkDevice().ChildNodes )
                 {
-                    if ( TeldaliaNodeType.MikeBoard != device.GetNodeType() )
+                    if ( TeldaliaNodeType.AudioOut != device.GetNodeType() )
                         continue;
 
                     if ( selectedMike == null )
@@ -781,7 +781,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             }
             // When the selected device is renamed, the shown name follows it. The event is
             // marshalled first because it may be raised off the UI thread.
-            if ( e.PropertyName == Utilities.GetPropertyNameFromEntityField( EntityField.DeviceName ) )
+            if ( e.PropertyName == Utilities.GetPropertyNameFromEntityField( EntityField.Device_DeviceName ) )
             {
                 popupContainerEdit.Text = selectedAudio.DeviceName;
             }

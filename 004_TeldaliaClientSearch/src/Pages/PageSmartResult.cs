@@ -269,7 +269,7 @@ namespace Teldalia.Client.Search.Pages
 
             // Runs after the fill whether it succeeded or failed, so the progress bar command is
             // always sent once the work ends.
-            this.commandsModel.ExecuteCommand(this, CommandEnum.SetSmartResultProgressBarVisible, null);
+            this.commandsModel.ExecuteCommand(this, CommandEnum.CompletedSmartResult, null);
 
         }
         private void BeforeDisposeComponents(bool disposing)

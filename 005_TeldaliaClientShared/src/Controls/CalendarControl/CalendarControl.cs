@@ -103,6 +103,8 @@ namespace Teldalia.Client.Shared.Controls.CalendarControl
         public bool ShowCursor { get; set; }
         public bool ShowGrid { get; set; }
         public bool ShowMonthTitle { get; set; }
+        public string[] TitleDayFormat { get; set; }
+        public string[] TitleMonthFormat { get; set; }
         public bool ShowPrevNextDayOfMonth { get; set; }
         public bool ShowPrevNextMonth { get; set; }
         public Color SaturdayColor { get; set; }
@@ -159,7 +161,7 @@ namespace Teldalia.Client.Shared.Controls.CalendarControl
             if (ShowMonthTitle)
             {
                 Rectangle title = new Rectangle(0, 0, ClientSize.Width, TitleHeight);
-                DrawText(g, AppearanceTitle, viewDate.ToString("yyyy-MM"), title, AppearanceTitle.ForegroundColor, Color.Empty);
+                DrawText(g, AppearanceTitle, TitleMonthFormat != null ? viewDate.Year + " " + TitleMonthFormat[viewDate.Month - 1] : viewDate.ToString("yyyy-MM"), title, AppearanceTitle.ForegroundColor, Color.Empty);
                 if (ShowPrevNextMonth)
                 {
                     DrawText(g, AppearanceNavigate, "<", new Rectangle(0, 0, 20, TitleHeight), AppearanceNavigate.ForegroundColor, Color.Empty);
@@ -170,7 +172,7 @@ namespace Teldalia.Client.Shared.Controls.CalendarControl
             {
                 Rectangle cell = DayCell(i);
                 cell = new Rectangle(cell.X, TitleHeight, cell.Width, Font.Height + 6);
-                DrawText(g, AppearanceWeeklyCell, ((DayOfWeek)i).ToString().Substring(0, 3), cell, DayColor((DayOfWeek)i, AppearanceWeeklyCell.ForegroundColor), WeeklyCellsBackColor);
+                DrawText(g, AppearanceWeeklyCell, TitleDayFormat != null ? TitleDayFormat[i] : ((DayOfWeek)i).ToString().Substring(0, 3), cell, DayColor((DayOfWeek)i, AppearanceWeeklyCell.ForegroundColor), WeeklyCellsBackColor);
             }
             DateTime date = FirstCellDate;
             for (int i = 0; i < 42; i++, date = date.AddDays(1))
