@@ -43,7 +43,8 @@ namespace Teldalia.Client.Shared.Interfaces
         GetPosXY = 0x1d,
         StartObjectTracking = 0x1e,
         StopObjectTracking = 0x1f,
-        None = 0x20
+        ManualUnlock = 0x20,
+        None = 0x21
     };
 
 
