@@ -189,7 +189,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         private void MakeFailoverServers(StorageServer selectedSS)
         {
-            this.failoverServers = this.DataModel.StorageServers.Filter(StorageServerEntity.Archived, false);
+            this.failoverServers = this.DataModel.StorageServers.Filter("IsDeleted", false);
             // The server being configured is left out so it cannot be picked as its own backup.
             // Archived servers are left out by the filter.
             this.failoverServers.Remove(selectedSS);
@@ -210,7 +210,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             // Only rows keyed by StorageServerID belong to the server node. Device rows are keyed
             // by DeviceID instead.
-            ssNodeFailovers.Add(new NodeFailover(selectedSS, this.customSSFailovers.Filter(this.customSSFailovers.DataStore.Fields.SSFailover.StorageServerID, selectedSS.ID)));
+            ssNodeFailovers.Add(new NodeFailover(selectedSS, this.customSSFailovers.Filter(EntityField.SSFailover_StorageServerID, selectedSS.ID)));
 
             this.ssNodeFailovers.EnableChangeNotification(true);
             this.ssNodeFailovers.EnableListChangeTracking(true);
@@ -228,7 +228,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 // Only IP devices get a node, so other devices cannot be given a backup here.
                 if (device.IsIPDevice)
                 {
-                    this.deviceNodeFailovers.Add(new NodeFailover(device, this.customSSFailovers.Filter(this.customSSFailovers.DataStore.Fields.SSFailover.DeviceID, device.ID)));
+                    this.deviceNodeFailovers.Add(new NodeFailover(device, this.customSSFailovers.Filter(EntityField.SSFailover_DeviceID, device.ID)));
                 }
             }
 
@@ -282,9 +282,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         private void DeleteFailoverForSS(StorageServer storageServer, int sequence)
         {
-            CG::SortedBindingList<SSFailover> failovers = this.customSSFailovers.Filter(this.customSSFailovers.DataStore.Fields.SSFailover.StorageServerID, storageServer.ID);
+            CG::SortedBindingList<SSFailover> failovers = this.customSSFailovers.Filter(EntityField.SSFailover_StorageServerID, storageServer.ID);
 
-            SSFailover failover = failovers.Find(this.customSSFailovers.DataStore.Fields.SSFailover.Sequence, sequence);
+            SSFailover failover = failovers.Find(EntityField.SSFailover_Sequence, sequence);
 
             if (failover == null)
             {
@@ -316,9 +316,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private void DeleteFailoverForDevice(Device device, int sequence)
         {
             CG::SortedBindingList<SSFailover> failovers =
-                this.customSSFailovers.Filter(this.customSSFailovers.DataStore.Fields.SSFailover.DeviceID, device.ID);
+                this.customSSFailovers.Filter(EntityField.SSFailover_DeviceID, device.ID);
 
-            SSFailover failover = failovers.Find(this.customSSFailovers.DataStore.Fields.SSFailover.Sequence, sequence);
+            SSFailover failover = failovers.Find(EntityField.SSFailover_Sequence, sequence);
 
             if (failover == null)
             {
@@ -495,7 +495,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 }
                 // Looked up by TeldaliaStorageServerID. If nothing matches, the existing row for
                 // sequence 1 stays unchanged.
-                StorageServer storageServer = this.DataModel.StorageServers.Find(this.DataModel.StorageServers.DataStore.Fields.StorageServer.TeldaliaStorageServerID, nodeFailover.FirstSSID);
+                StorageServer storageServer = this.DataModel.StorageServers.Find(EntityField.StorageServer_StorageServerID, nodeFailover.FirstSSID);
                 if (storageServer != null)
                 {
                     this.AddFailoverForDevice(nodeFailover.Node as Device, storageServer, 1);
@@ -508,7 +508,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     this.DeleteFailoverForDevice(nodeFailover.Node as Device, 2);
                     return;
                 }
-                StorageServer storageServer = this.DataModel.StorageServers.Find(this.DataModel.StorageServers.DataStore.Fields.StorageServer.TeldaliaStorageServerID, nodeFailover.SecondSSID);
+                StorageServer storageServer = this.DataModel.StorageServers.Find(EntityField.StorageServer_StorageServerID, nodeFailover.SecondSSID);
                 if (storageServer != null)
                 {
                     this.AddFailoverForDevice(nodeFailover.Node as Device, storageServer, 2);
@@ -534,7 +534,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 }
                 // Looked up by TeldaliaStorageServerID. If nothing matches, the existing row for
                 // this sequence stays unchanged.
-                StorageServer storageServer = this.DataModel.StorageServers.Find(this.DataModel.StorageServers.DataStore.Fields.StorageServer.TeldaliaStorageServerID, nodeFailover.FirstSSID);
+                StorageServer storageServer = this.DataModel.StorageServers.Find(EntityField.StorageServer_StorageServerID, nodeFailover.FirstSSID);
                 if (storageServer != null)
                 {
                     this.AddFailoverForSS(nodeFailover.Node as StorageServer, storageServer, 1);
@@ -547,7 +547,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     this.DeleteFailoverForSS(nodeFailover.Node as StorageServer, 2);
                     return;
                 }
-                StorageServer storageServer = this.DataModel.StorageServers.Find(this.DataModel.StorageServers.DataStore.Fields.StorageServer.TeldaliaStorageServerID, nodeFailover.SecondSSID);
+                StorageServer storageServer = this.DataModel.StorageServers.Find(EntityField.StorageServer_StorageServerID, nodeFailover.SecondSSID);
                 if (storageServer != null)
                 {
                     this.AddFailoverForSS(nodeFailover.Node as StorageServer, storageServer, 2);
