@@ -121,29 +121,29 @@ namespace Teldalia.Client.ConfigManager
         /// </summary>
         private void bmiAddSchedule_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.CommitNodeAdd, new AddEntityCommandArgs(typeof(Schedule), TeldaliaNodeType.AddScheduleWeekly));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Schedule), TeldaliaNodeType.Schedule));
         }
 
         private void bmiAddAdvancedSchedule_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.CommitNodeAdd, new AddEntityCommandArgs(typeof(Schedule), TeldaliaNodeType.AddSchedule));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Schedule), TeldaliaNodeType.AdvancedSchedule));
         }
 
         private void bmiAddTemplateSchedule_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.CommitNodeAdd, new AddEntityCommandArgs(typeof(Schedule), TeldaliaNodeType.AddScheduleTemplateWeekly));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Schedule), TeldaliaNodeType.TemplateSchedule));
         }
 
         private void bmiAddAdvancedTemplateSchedule_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.CommitNodeAdd, new AddEntityCommandArgs(typeof(Schedule), TeldaliaNodeType.AddScheduleTemplate));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Schedule), TeldaliaNodeType.AdvancedTemplateSchedule));
         }
         #endregion
 
         private void bmiDeleteItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // Deletes whatever selectedTreeNode holds at click time.
-            ExecuteCommand(CommandEnum.CommitNodeDelete, new DeleteEntityCommandArgs(selectedTreeNode));
+            ExecuteCommand(CommandEnum.DeleteEntity, new DeleteEntityCommandArgs(selectedTreeNode));
         }
 
         #endregion

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common.Data;
 
@@ -35,6 +36,14 @@ namespace Teldalia.Client.Shared.Pages
         protected ICommandsModel CommandModel { get { return commandModel; } }
 
         protected IDataService DataService { get { return dataService; } }
+
+        /// <summary>
+        /// Runs a command of the menu through the handler's command model, with the handler as sender.
+        /// </summary>
+        protected object ExecuteCommand(CommandEnum command, object param)
+        {
+            return CommandModel.ExecuteCommand(this, command, param);
+        }
 
         protected virtual void OnPopupMenuOpened()
         {
