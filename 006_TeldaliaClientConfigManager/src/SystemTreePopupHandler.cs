@@ -173,7 +173,7 @@ namespace Teldalia.Client.ConfigManager
                         break;
                     }
                     case DeviceTypeEnum.IOModule:
-                    case DeviceTypeEnum.Audio:
+                    case DeviceTypeEnum.AudioIn:
                     case DeviceTypeEnum.Encoder:
                     case DeviceTypeEnum.HDMI:
                     {
@@ -211,17 +211,17 @@ namespace Teldalia.Client.ConfigManager
                 {
                     // Configuration to add master device
                     bool AllowNewModelUpdate = DataModel.SystemSettings.General_SupportNewModelOnDiscovery;
-                    bool AllowMasterModel = device.CanAddChildDevice(TeldaliaNodeType.Camera);
+                    bool AllowMasterModel = device.CanAddChildDevice(TeldaliaNodeType.AnalogCamera);
 
                     bmiAddAnalogCamera.Visibility    = ConvertToVisibility(AllowNewModelUpdate || AllowMasterModel);
                     bmiAllAnalogCameras.Visibility   = ConvertToVisibility(AllowMasterModel);
 
                     // Added configuration to add devices
-                    bool AllowIntercom = device.CanAddChildDevice(TeldaliaNodeType.Audio);
+                    bool AllowIntercom = device.CanAddChildDevice(TeldaliaNodeType.AudioIn);
                     bmiAddAudio.Visibility      = ConvertToVisibility(AllowNewModelUpdate || AllowIntercom);
                     bmiAllAudios.Visibility     = ConvertToVisibility(AllowIntercom);
 
-                    bool AllowSpeaker = device.CanAddChildDevice(TeldaliaNodeType.Speaker);
+                    bool AllowSpeaker = device.CanAddChildDevice(TeldaliaNodeType.AudioOut);
                     bmiAddSpeaker.Visibility    = ConvertToVisibility(AllowNewModelUpdate || AllowSpeaker);
                     bmiAllSpeakers.Visibility   = ConvertToVisibility(AllowSpeaker);
 
@@ -249,21 +249,21 @@ namespace Teldalia.Client.ConfigManager
             {
                 // DevicesView falls through so it shares the device menu with ServersView. Any
                 // unlisted view gets no menu.
-                case TeldaliaViewType.DevicesView:
+                case TeldaliaViewType.DeviceView:
 
-                case TeldaliaViewType.ServersView:
+                case TeldaliaViewType.ServerMachineView:
                     return devicePopupMenu;
 
-                case TeldaliaViewType.CustomGroupsView:
+                case TeldaliaViewType.CustomGroupView:
                     return groupPopupMenu;
 
-                case TeldaliaViewType.SitesView:
+                case TeldaliaViewType.SystemSiteView:
                     return sitePopupMenu;
 
-                case TeldaliaViewType.MCSsView:
+                case TeldaliaViewType.ControlServerView:
                     return branelorPopupMenu;
 
-                case TeldaliaViewType.ISsView:
+                case TeldaliaViewType.InteropServerView:
                     return isPopupMenu;
 
                 default:
@@ -286,11 +286,11 @@ namespace Teldalia.Client.ConfigManager
 
             switch (viewType)
             {
-                case TeldaliaViewType.CustomGroupsView:
+                case TeldaliaViewType.CustomGroupView:
                     bmiAddCustomGroup.Visibility = BarItemVisibility.Always;
                     break;
 
-                case TeldaliaViewType.SitesView :
+                case TeldaliaViewType.SystemSiteView :
                     bmiAddSite.Visibility        = BarItemVisibility.Always;
                     bmiAddSiteGroup.Visibility   = BarItemVisibility.Always;
                     break;
@@ -364,7 +364,7 @@ namespace Teldalia.Client.ConfigManager
                         break;
                     }
 
-                    case TeldaliaNodeType.ISServer:
+                    case TeldaliaNodeType.InteropServer:
                     {
                         bmiRemoteDesktop.Visibility = BarItemVisibility.Always;
                         bmiVNCLink.Visibility       = ConvertToVisibility(HasVncViewer());
@@ -373,8 +373,8 @@ namespace Teldalia.Client.ConfigManager
                     }
 
                     case TeldaliaNodeType.IPCamera:
-                    case TeldaliaNodeType.Camera:
-                    case TeldaliaNodeType.Encoder:
+                    case TeldaliaNodeType.AnalogCamera:
+                    case TeldaliaNodeType.VideoServer:
                     case TeldaliaNodeType.DVR:
                     {
                         Device          device      = (Device)treeNode;
@@ -479,7 +479,7 @@ namespace Teldalia.Client.ConfigManager
                     break;
                 }
 
-                case TeldaliaNodeType.ISServer:
+                case TeldaliaNodeType.InteropServer:
                 {
                     // A bundle license keeps its interop server, so removal is hidden.
                     bmiDeleteItem.Visibility = ConvertToVisibility(!DataModel.LicenseManager.IsBundle);
@@ -621,99 +621,99 @@ namespace Teldalia.Client.ConfigManager
         #region bmiAdd
         private void bmiAddMediaControlServer_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(Server), TeldaliaNodeType.MediaControlServer));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Server), TeldaliaNodeType.MediaControlServer));
         }
 
         private void bmiAddStorageServer_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(Server), TeldaliaNodeType.StorageServer));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Server), TeldaliaNodeType.StorageServer));
         }
 
         private void bmiAddInteropServer_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(Server), TeldaliaNodeType.ISServer));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Server), TeldaliaNodeType.InteropServer));
         }
 
         private void bmiAddVideoServer_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.DVR, selectedTreeNode));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.DVR, selectedTreeNode));
         }
 
         private void bmiAddIPCamera_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.IPCamera, selectedTreeNode));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.IPCamera, selectedTreeNode));
         }
 
         private void bmiAddDVR_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.Encoder, selectedTreeNode));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.VideoServer, selectedTreeNode));
         }
 
         private void bmiIPRange_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.GetFromRange, null);
+            ExecuteCommand(CommandEnum.AddIPDeviceByIPRange, null);
         }
 
         private void bmiAddAnalogCamera_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.Camera, selectedTreeNode));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.AnalogCamera, selectedTreeNode));
         }
 
         private void bmiAddSensor_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.Sensor, selectedTreeNode));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.Sensor, selectedTreeNode));
         }
 
         private void bmiAddRelay_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.Relay, selectedTreeNode));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.Relay, selectedTreeNode));
         }
 
         private void bmiAddAudio_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.Audio, selectedTreeNode));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.AudioIn, selectedTreeNode));
         }
 
         private void bmiAddSpeaker_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.Speaker, selectedTreeNode));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.AudioOut, selectedTreeNode));
         }
 
         private void bmiAddMultipleDevices_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.FlowCreateMultiple, selectedTreeNode);
+            ExecuteCommand(CommandEnum.AddMultipleDevices, selectedTreeNode);
         }
         
         private void bmiAllAnalogCameras_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.CreateAll, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.Camera, selectedTreeNode));
+            ExecuteCommand(CommandEnum.AddAllChildDevices, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.AnalogCamera, selectedTreeNode));
         }
 
         private void bmiAllSensors_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.CreateAll, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.Sensor, selectedTreeNode));
+            ExecuteCommand(CommandEnum.AddAllChildDevices, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.Sensor, selectedTreeNode));
         }
 
         private void bmiAllRelays_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.CreateAll, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.Relay, selectedTreeNode));
+            ExecuteCommand(CommandEnum.AddAllChildDevices, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.Relay, selectedTreeNode));
         }
 
         private void bmiAllAudios_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.CreateAll, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.Audio, selectedTreeNode));
+            ExecuteCommand(CommandEnum.AddAllChildDevices, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.AudioIn, selectedTreeNode));
         }
 
         private void bmiAllSpeakers_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.CreateAll, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.Speaker, selectedTreeNode));
+            ExecuteCommand(CommandEnum.AddAllChildDevices, new AddEntityCommandArgs(typeof(Device), TeldaliaNodeType.AudioOut, selectedTreeNode));
         }
         
         private void bmiAddAll_ItemClick(object sender, ItemClickEventArgs e)
         {
             // The type passed is the selected node's own type, so the command creates all children
             // of that device.
-            ExecuteCommand(CommandEnum.CreateAllByType, new AddEntityCommandArgs(typeof(Device), selectedTreeNode.GetNodeType(), selectedTreeNode));
+            ExecuteCommand(CommandEnum.AddSpecificChildDevices, new AddEntityCommandArgs(typeof(Device), selectedTreeNode.GetNodeType(), selectedTreeNode));
         }
 
         private void bmiAddCustomGroup_ItemClick(object sender, ItemClickEventArgs e)
@@ -721,29 +721,29 @@ namespace Teldalia.Client.ConfigManager
             // With no selection, or with an unrelated node, the group is created at the top level.
             // For a selected device, the device's custom group becomes the parent.
             if (selectedTreeNode == null)
-                ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.CustomGroup));
+                ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.CustomGroup));
             else
                 switch (selectedTreeNode.GetNodeType())
                 {
                     case TeldaliaNodeType.CustomGroup:
-                        ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.CustomGroup, selectedTreeNode));
+                        ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.CustomGroup, selectedTreeNode));
                         break;
 
-                    case TeldaliaNodeType.Encoder:
+                    case TeldaliaNodeType.VideoServer:
                     case TeldaliaNodeType.DVR:
                     case TeldaliaNodeType.IPCamera:
-                    case TeldaliaNodeType.Camera:
+                    case TeldaliaNodeType.AnalogCamera:
                     case TeldaliaNodeType.Relay:
                     case TeldaliaNodeType.Sensor:
-                    case TeldaliaNodeType.Audio:
-                    case TeldaliaNodeType.Speaker:
+                    case TeldaliaNodeType.AudioIn:
+                    case TeldaliaNodeType.AudioOut:
                         // We need now to get the Custom Group for selected device
                         Device      device          = selectedTreeNode as Device;
-                        ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.CustomGroup, device.CustomGroup));
+                        ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.CustomGroup, device.CustomGroup));
                         break;
 
                     default:
-                        ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.CustomGroup));
+                        ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.CustomGroup));
                         break;
                 }
         }
@@ -751,38 +751,38 @@ namespace Teldalia.Client.ConfigManager
         private void bmiAddSiteGroup_ItemClick(object sender, ItemClickEventArgs e)
         {
             if (selectedTreeNode == null)
-                ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.SiteGroup));
+                ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.SiteGroup));
             else
                 switch (selectedTreeNode.GetNodeType())
                 {
                     case TeldaliaNodeType.Site:
                         Site        site        = selectedTreeNode as Site;
-                        ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.SiteGroup, site.CustomGroup));
+                        ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.SiteGroup, site.CustomGroup));
                         break;
 
                     case TeldaliaNodeType.SiteGroup:
-                        ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.SiteGroup, selectedTreeNode));
+                        ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.SiteGroup, selectedTreeNode));
                         break;
 
-                    case TeldaliaNodeType.Encoder:
+                    case TeldaliaNodeType.VideoServer:
                     case TeldaliaNodeType.DVR:
                     case TeldaliaNodeType.IPCamera:
-                    case TeldaliaNodeType.Camera:
+                    case TeldaliaNodeType.AnalogCamera:
                     case TeldaliaNodeType.Relay:
                     case TeldaliaNodeType.Sensor:
-                    case TeldaliaNodeType.Audio:
-                    case TeldaliaNodeType.Speaker:
+                    case TeldaliaNodeType.AudioIn:
+                    case TeldaliaNodeType.AudioOut:
                         // We need now to get the Site Group for selected device
                         Device      deviceS     = selectedTreeNode as Device;
                         // A child device has no site of its own here, so its parent device's site
                         // is used. A device without a site yields a null parent, and the new group
                         // is created at the top level.
                         Site        deviceSite  = deviceS.ParentDevice == null ? deviceS.Site : deviceS.ParentDevice.Site;
-                        ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.SiteGroup, deviceSite == null ? null : deviceSite.CustomGroup));
+                        ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.SiteGroup, deviceSite == null ? null : deviceSite.CustomGroup));
                         break;
                     
                     default:
-                        ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.SiteGroup));
+                        ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.SiteGroup));
                         break;
                 }
         }
@@ -790,37 +790,37 @@ namespace Teldalia.Client.ConfigManager
         private void bmiAddSite_ItemClick(object sender, ItemClickEventArgs e)
         {
             if (selectedTreeNode == null)
-                ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(Site), TeldaliaNodeType.Site));
+                ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Site), TeldaliaNodeType.Site));
             else
                 switch (selectedTreeNode.GetNodeType())
                 {
                     case TeldaliaNodeType.Site:
                         Site        site        = selectedTreeNode as Site;
-                        ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(Site), TeldaliaNodeType.Site, site.CustomGroup));
+                        ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Site), TeldaliaNodeType.Site, site.CustomGroup));
                         break;
 
                     case TeldaliaNodeType.SiteGroup:
-                        ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(Site), TeldaliaNodeType.Site, selectedTreeNode));
+                        ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Site), TeldaliaNodeType.Site, selectedTreeNode));
                         break;
 
-                    case TeldaliaNodeType.Encoder:
+                    case TeldaliaNodeType.VideoServer:
                     case TeldaliaNodeType.DVR:
                     case TeldaliaNodeType.IPCamera:
-                    case TeldaliaNodeType.Camera:
+                    case TeldaliaNodeType.AnalogCamera:
                     case TeldaliaNodeType.Relay:
                     case TeldaliaNodeType.Sensor:
-                    case TeldaliaNodeType.Audio:
-                    case TeldaliaNodeType.Speaker:
+                    case TeldaliaNodeType.AudioIn:
+                    case TeldaliaNodeType.AudioOut:
                         // We need now to get the Site Group for selected device
                         Device      deviceS     = selectedTreeNode as Device;
                         // The same site lookup as for site groups: a child device borrows its
                         // parent device's site.
                         Site        deviceSite  = deviceS.ParentDevice == null ? deviceS.Site : deviceS.ParentDevice.Site;
-                        ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(Site), TeldaliaNodeType.Site, deviceSite == null ? null : deviceSite.CustomGroup));
+                        ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Site), TeldaliaNodeType.Site, deviceSite == null ? null : deviceSite.CustomGroup));
                         break;
                     
                     default:
-                        ExecuteCommand(CommandEnum.EntityAdd, new AddEntityCommandArgs(typeof(Site), TeldaliaNodeType.Site));
+                        ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Site), TeldaliaNodeType.Site));
                         break;
                 }
         }
@@ -866,12 +866,12 @@ namespace Teldalia.Client.ConfigManager
         #region Server Info
         private void bmiServerInfo_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.ShowServerInfo, selectedTreeNode);
+            ExecuteCommand(CommandEnum.ServerInfo, selectedTreeNode);
         }
 
         private void bmiAllServerInfo_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.ShowAllServerInfo, selectedTreeNode);
+            ExecuteCommand(CommandEnum.AllServerInfo, selectedTreeNode);
         }
         #endregion Server Info
 
@@ -925,38 +925,38 @@ namespace Teldalia.Client.ConfigManager
         private void bmiEnableItem_ItemClick(object sender, ItemClickEventArgs e)
         {
             if (selectedTreeNode.GetNodeType() == TeldaliaNodeType.StorageServer)
-                ExecuteCommand(CommandEnum.EntityEnable, new EditEntityCommandArgs(selectedTreeNode, true));
+                ExecuteCommand(CommandEnum.EnableSS, new EditEntityCommandArgs(selectedTreeNode, true));
             else
-                ExecuteCommand(CommandEnum.EntityDisable, new EditEntityCommandArgs(selectedTreeNode, true));
+                ExecuteCommand(CommandEnum.EnableDevice, new EditEntityCommandArgs(selectedTreeNode, true));
         }
 
         private void bmiDisableItem_ItemClick(object sender, ItemClickEventArgs e)
         {
             if (selectedTreeNode.GetNodeType() == TeldaliaNodeType.StorageServer)
-                ExecuteCommand(CommandEnum.EntityEnable, new EditEntityCommandArgs(selectedTreeNode, false));
+                ExecuteCommand(CommandEnum.EnableSS, new EditEntityCommandArgs(selectedTreeNode, false));
             else
-                ExecuteCommand(CommandEnum.EntityDisable, new EditEntityCommandArgs(selectedTreeNode, false));
+                ExecuteCommand(CommandEnum.EnableDevice, new EditEntityCommandArgs(selectedTreeNode, false));
         }
         #endregion Enable/Disable
         
         #region KillProcess
         private void bmiKillProcess_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.RequestReconnect, new EditEntityCommandArgs(selectedTreeNode));
+            ExecuteCommand(CommandEnum.RequestKillProcess, new EditEntityCommandArgs(selectedTreeNode));
         }
         #endregion KillProcess
         
         #region Reconnect
         private void bmiReconnect_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.ReconnectRequest, new EditEntityCommandArgs(selectedTreeNode));
+            ExecuteCommand(CommandEnum.RequestDeviceReconnect, new EditEntityCommandArgs(selectedTreeNode));
         }
         #endregion Reconnect
 
         #region DeviceCopy
         private void bmiDeviceCopy_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.FlowCopySelectedDevice, new EditEntityCommandArgs(selectedTreeNode));
+            ExecuteCommand(CommandEnum.DeviceCopy, new EditEntityCommandArgs(selectedTreeNode));
         }
         #endregion DeviceCopy
 
@@ -988,7 +988,7 @@ namespace Teldalia.Client.ConfigManager
         #region CheckPing
         private void bmiCheckPing_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.CheckPing, new EditEntityCommandArgs(selectedTreeNode));
+            ExecuteCommand(CommandEnum.CheckPING, new EditEntityCommandArgs(selectedTreeNode));
         }
         #endregion CheckPing
 
@@ -1022,7 +1022,7 @@ namespace Teldalia.Client.ConfigManager
         #region bmiDelete
         private void bmiDeleteItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ExecuteCommand(CommandEnum.EntityDelete, new DeleteEntityCommandArgs(selectedTreeNode));
+            ExecuteCommand(CommandEnum.DeleteEntity, new DeleteEntityCommandArgs(selectedTreeNode));
         }
         #endregion bmiDelete
 
