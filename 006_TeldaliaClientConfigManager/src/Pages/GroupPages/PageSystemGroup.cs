@@ -117,19 +117,19 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     nodeType = Common.Client.TeldaliaNodeType.ExportSetting;
                     break;
                 case LinkedItemIndex.SMTPSetting:
-                    nodeType = Common.Client.TeldaliaNodeType.MailSetting;
+                    nodeType = Common.Client.TeldaliaNodeType.SMTPSetting;
                     break;
                 case LinkedItemIndex.AlarmResources:
-                    nodeType = Common.Client.TeldaliaNodeType.AlarmResource;
+                    nodeType = Common.Client.TeldaliaNodeType.AlarmResources;
                     break;
                 case LinkedItemIndex.OSDProperties:
-                    nodeType = Common.Client.TeldaliaNodeType.DisplaySetting;
+                    nodeType = Common.Client.TeldaliaNodeType.OSDProperties;
                     break;
                 case LinkedItemIndex.EventTypeSetting:
                     nodeType = Common.Client.TeldaliaNodeType.EventTypeSetting;
                     break;
                 case LinkedItemIndex.GlobalSystemSettings:
-                    nodeType = Common.Client.TeldaliaNodeType.GlobalSetting;
+                    nodeType = Common.Client.TeldaliaNodeType.GlobalSystemSettings;
                     break;
                 case LinkedItemIndex.License:
                     nodeType = Common.Client.TeldaliaNodeType.License;
@@ -158,7 +158,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
         public void LoadData(PmodConfigManager pmodConfMng, Control container, ConfigManagerNavGroup group)
         {
-            Form waitingFrm = WaitingFormCreater.AsyncCreate(WaitingFormStyle.WaitAndProgress,
+            Form waitingFrm = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Progress,
                 Resources.PleaseWaiting, Resources.LoadingStep_LoadDataFromServer);
 
             try
