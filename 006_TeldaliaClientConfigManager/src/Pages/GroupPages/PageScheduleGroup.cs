@@ -144,7 +144,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
             switch (nodeType)
             {
-                case TeldaliaNodeType.MasterSchedule:
+                case TeldaliaNodeType.Schedule:
                 case TeldaliaNodeType.TemplateSchedule:
                     nodeControl = GetConfigNodePage<NodePages.PageScheduleSettings>(ConfigManager, nodeData.GetNodeType(), this);
                     break;
@@ -185,7 +185,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
             // The Schedule from this first dialog, or null if its DialogValue is not a Schedule,
             // is handed to the second dialog as its starting data.
-            pageAdd.LoadData(PresentationModel.ConfigManager, TeldaliaNodeType.MasterSchedule, false, isAdvanced);
+            pageAdd.LoadData(PresentationModel.ConfigManager, TeldaliaNodeType.Schedule, false, isAdvanced);
 
             // Initialize PopupForm start
             newForm.Text = Teldalia.Client.ConfigManager.Properties.Resources.AddNewSchedule;
@@ -211,7 +211,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             newForm = new PopupForm();
             PageSchedule pageSchedule = new PageSchedule();
 
-            pageSchedule.LoadNewData(PresentationModel.ConfigManager, TeldaliaNodeType.MasterSchedule, newMasterSchedule, false, isAdvanced);
+            pageSchedule.LoadNewData(PresentationModel.ConfigManager, TeldaliaNodeType.Schedule, newMasterSchedule, false, isAdvanced);
 
             // Initialize PopupForm start
             newForm.Text = Teldalia.Client.ConfigManager.Properties.Resources.AddNewSchedule;
@@ -259,11 +259,11 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
             switch (nodeType)
             {
-                case TeldaliaNodeType.MasterSchedule:
+                case TeldaliaNodeType.Schedule:
                     newNode = AddNewMasterSchedule(false);
                     break;
 
-                case TeldaliaNodeType.MasterAdvancedSchedule:
+                case TeldaliaNodeType.AdvancedSchedule:
                     newNode = AddNewMasterSchedule(true);
                     break;
 
@@ -271,7 +271,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     newNode = AddNewTemplateSchedule(false);
                     break;
 
-                case TeldaliaNodeType.TemplateAdvancedSchedule:
+                case TeldaliaNodeType.AdvancedTemplateSchedule:
                     newNode = AddNewTemplateSchedule(true);
                     break;
             }
@@ -364,7 +364,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         {
             // The expanded and focused state is saved before the data is swapped and restored
             // afterwards, so a refresh does not collapse the tree or lose the selection.
-            TreeStatusData savedStatusData = lstSchedule.SaveTreeStatus();
+            TreeStatusData? savedStatusData = lstSchedule.SaveTreeStatus();
 
             // Change Schedule
             lstSchedule.FocusedNodeChanged -= lstSchedule_FocusedNodeChanged;
@@ -386,7 +386,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
         private void RefreshTemplateTreeList()
         {
-            TreeStatusData savedStatusData = lstTemplateSchedule.SaveTreeStatus();
+            TreeStatusData? savedStatusData = lstTemplateSchedule.SaveTreeStatus();
 
             // Change Template Schedule
             lstTemplateSchedule.FocusedNodeChanged -= lstTemplateSchedule_FocusedNodeChanged;
@@ -576,10 +576,10 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     AddEntityCommandArgs addEntityArgs = e.Value as AddEntityCommandArgs;
                     switch ((TeldaliaNodeType)addEntityArgs.NodeType)
                     {
-                        case TeldaliaNodeType.MasterSchedule:
-                        case TeldaliaNodeType.MasterAdvancedSchedule:
+                        case TeldaliaNodeType.Schedule:
+                        case TeldaliaNodeType.AdvancedSchedule:
                         case TeldaliaNodeType.TemplateSchedule:
-                        case TeldaliaNodeType.TemplateAdvancedSchedule:
+                        case TeldaliaNodeType.AdvancedTemplateSchedule:
                             // The add command is handled only for the four schedule types.
                             // Commands for other node types are ignored on this page.
                             AddNewSchedule((TeldaliaNodeType)addEntityArgs.NodeType);
@@ -591,7 +591,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     DeleteEntityCommandArgs deleteEntityArgs = e.Value as DeleteEntityCommandArgs;
                     switch ((TeldaliaNodeType)deleteEntityArgs.NodeType)
                     {
-                        case TeldaliaNodeType.MasterSchedule:
+                        case TeldaliaNodeType.Schedule:
                         case TeldaliaNodeType.TemplateSchedule:
                             DeleteSchedule(deleteEntityArgs.Entity as ITeldaliaTreeNode);
                             break;
@@ -602,7 +602,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     EditEntityCommandArgs editEntityArgs = e.Value as EditEntityCommandArgs;
                     switch (editEntityArgs.NodeType)
                     {
-                        case TeldaliaNodeType.MasterSchedule:
+                        case TeldaliaNodeType.Schedule:
                         case TeldaliaNodeType.TemplateSchedule:
                             // Both master and template entities are looked up in the schedule
                             // tree.
@@ -765,7 +765,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         {
             // If no menu opens, the drop-down button is released here. Otherwise it is released
             // when the menu closes.
-            if (!schedulePopupHandler.DisplayContextMenu(null, lstSchedule.FocusedTeldaliaTreeNode, lstSchedule.FocusedParentTeldaliaTreeNode, Control.MousePosition, PopupMenuItemsType.Add))
+            if (!schedulePopupHandler.DisplayContextMenu(null, lstSchedule.FocusedTeldaliaTreeNode, lstSchedule.FocusedParentTeldaliaTreeNode, Control.MousePosition, PopupMenuItemsType.AddItem))
             {
                 barButtonAddItem.Down = false;
             }
