@@ -13,6 +13,8 @@ using Teldalia.Common.VideoSystem.Library.VideoAnalysis;
 using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Client.Search.Pages;
 using Teldalia.Common.Generic;
+using Teldalia.Client.Shared.Controls.DrawingControl.DrawShapes;
+using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 namespace Teldalia.Client.Search.Controls
 {
@@ -127,7 +129,7 @@ namespace Teldalia.Client.Search.Controls
             // list order.
             for (int i = drawingControl1.GraphicsList.Count - 1; i >= 0; i--)
             {
-                DrawShapes.DrawObject drawObject = drawingControl1.GraphicsList[i];
+                DrawObject drawObject = drawingControl1.GraphicsList[i];
                 VASetupItem vaItem = new VASetupItem();
                 vaItem.VAType = VideoAnalysisTypeEnum.MotionDetect;
                 vaItem.ShapeType = ChangeDrawToolTypeToVAShapeType(drawObject.DrawToolType);
@@ -176,9 +178,9 @@ namespace Teldalia.Client.Search.Controls
         {
             switch (toolType)
             {
-                case DrawToolType.Circle:
+                case DrawToolType.Ellipse:
                     return VAShapeType.Ellipse;
-                case DrawToolType.Path:
+                case DrawToolType.Polyline:
                     return VAShapeType.Path;
                 case DrawToolType.Rectangle:
                     return VAShapeType.Rectangle;
@@ -236,7 +238,7 @@ namespace Teldalia.Client.Search.Controls
         {
             this.searchView.InitDisplayControl(this.connection);
             this.searchView.StartVideoInSpecifiedTile(this.selectedCamera, new Point(1, 1), true);
-            searchView.SeekTimeRange(this.startTime, this.endTime, SeekOption.DoNotMergeDataStream);
+            searchView.SeekTimeRange(this.startTime, this.endTime, SeekOption.StartPlaying);
             // Plays at a raised speed, since the frames are only analysed and never watched.
             searchView.SetPlaybackSpeed(100);
             searchView.PlayForward();
@@ -345,10 +347,10 @@ namespace Teldalia.Client.Search.Controls
             switch (e.StreamDataType)
             {
                 case StreamVideoDataEventArgs.StreamDataTypeEnum.YUV422:
-                    result = this.vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.YUY2, e.Width, e.Height, e.StreamData);
+                    result = this.vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.FormatYUV422, e.Width, e.Height, e.StreamData);
                     break;
                 case StreamVideoDataEventArgs.StreamDataTypeEnum.RGB24:
-                    result = this.vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.RGB24, e.Width, e.Height, e.StreamData);
+                    result = this.vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.FormatRGB, e.Width, e.Height, e.StreamData);
                     break;
                 default:                    
                     break;
