@@ -93,7 +93,7 @@ namespace Teldalia.Client.Search.Pages
             // The filter ID greater than zero selects every stored failover record, so this is the
             // unfiltered list shown on open and after reset.
             SortedBindingList<FailoverHistory> data = this._connection.Data.GetFilteredEntityList<FailoverHistory>(
-            new EntityFilterCriteria[] { new EntityFilterCriteria(EntityField.FailoverHistoryID, 0, DbComparison.GreaterThan) });
+            new EntityFilterCriteria[] { new EntityFilterCriteria(EntityField.FailoverHistory_FailoverHistoryID, 0, DbComparison.GreaterThan) }, null, null);
             data.DataStore = this._connection.Data;
             lstFailoverHistory.TreeData = data;
 
@@ -140,7 +140,7 @@ namespace Teldalia.Client.Search.Pages
         }
         private void StartLoadingForm()
         {
-            waitForm = WaitingFormCreater.AsyncCreate(Teldalia.Client.Shared.Forms.WaitingFormStyle.Donut, Resources.LoadingData, Resources.PleaseWait);
+            waitForm = WaitingFormCreater.AsyncCreate(Teldalia.Client.Shared.Forms.WaitingFormStyle.Circle, Resources.LoadingData, Resources.PleaseWait);
         }
 
         /// <summary>
@@ -182,14 +182,14 @@ namespace Teldalia.Client.Search.Pages
             this.treeListController1.SetTreeList(this.lstFailoverHistory);
             this.treeListControllerDevices.SetTreeList(this.lstDevices);
             this.lstDevices.AllowedDisplayTypes.AddRange(new TeldaliaNodeType[] {
-                TeldaliaNodeType.Unit, 
-                TeldaliaNodeType.Device, 
-                TeldaliaNodeType.SiteCamera, 
-                TeldaliaNodeType.SiteContact, 
-                TeldaliaNodeType.SiteAlarm
+                TeldaliaNodeType.Site, 
+                TeldaliaNodeType.VideoServer, 
+                TeldaliaNodeType.AnalogCamera, 
+                TeldaliaNodeType.Sensor, 
+                TeldaliaNodeType.Relay
             });
 
-            this.lstDevices.TreeData = this._connection.Data.GetView(TeldaliaViewType.SiteDevice);
+            this.lstDevices.TreeData = this._connection.Data.GetView(TeldaliaViewType.SystemSiteView);
             this.lstDevices.CustomRefreshDataSource(false);
             this.lstDevices.UseDefaultImage = true;
             this.lstDevices.UseCustomCellDrawing = true;
@@ -549,7 +549,7 @@ namespace Teldalia.Client.Search.Pages
             this.lstFailoverHistory.UseCustomCellDrawing = false;
             this.lstFailoverHistory.UseDefaultImage = false;
             this.lstFailoverHistory.UsePreFocus = false;
-            this.lstFailoverHistory.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.All;
+            this.lstFailoverHistory.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.lstFailoverHistory.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lstFailoverHistory_MouseDoubleClick);
             this.lstFailoverHistory.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.lstFailoverHistory_FocusedNodeChanged);
             // colFailoverStartTime
@@ -939,7 +939,7 @@ namespace Teldalia.Client.Search.Pages
             this.lstDevices.UseCustomCellDrawing = false;
             this.lstDevices.UseDefaultImage = true;
             this.lstDevices.UsePreFocus = false;
-            this.lstDevices.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.All;
+            this.lstDevices.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.lstDevices.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lstDevices_MouseDoubleClick);
             // colDisplayText
             resources.ApplyResources(this.colDisplayText, "colDisplayText");
