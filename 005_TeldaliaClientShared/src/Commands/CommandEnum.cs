@@ -281,6 +281,7 @@ namespace Teldalia.Client.Shared.Commands
         /// Adding a new member after this one keeps all existing values unchanged.
         /// </summary>
         Synchronization,
-        ConfigurationChanged
+        ConfigurationChanged,
+        UnassignSearchingDevice
     }
 }

@@ -70,7 +70,9 @@ namespace Teldalia.Client.Shared.Controls.TimeLine
         Status,
         Motion,
         Preview,
-        Smart
+        Smart,
+        VideoSearch,
+        ManualSearch
     }
 
     /// <summary>
