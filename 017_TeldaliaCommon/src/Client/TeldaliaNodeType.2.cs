@@ -198,6 +198,12 @@ namespace Teldalia.Common.Client
 		/// </summary>
 		ServerChannel,           // server channel type
 		ProcessInformation,
-		SundataBase
+		SundataBase,
+		MetaDevice,
+		UnknownOnvifDevice,
+		GoogleMapNode,
+		AtlasMapNode,
+		BingMapNode,
+		OceanMapNode
     }
 }
