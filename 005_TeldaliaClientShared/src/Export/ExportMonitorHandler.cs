@@ -122,13 +122,13 @@ namespace Teldalia.Client.Shared.Export
         }
 
         /// <summary>
-        /// Sends the task to the Export Monitor; false when it could not be reached.
+        /// Makes the call on the monitor's service; false when it could not be reached.
         /// </summary>
-        public bool AddExportTask(ExportTaskItem taskItem)
+        private bool Call(Action<IExportMonitorService> call)
         {
             try
             {
-                this.Service.AddExportTask(taskItem);
+                call(this.Service);
                 return true;
             }
             catch (Exception ex)
@@ -139,44 +139,28 @@ namespace Teldalia.Client.Shared.Export
             }
         }
 
+        /// <summary>
+        /// Sends the task to the Export Monitor; false when it could not be reached.
+        /// </summary>
+        public bool AddExportTask(ExportTaskItem taskItem)
+        {
+            return Call(s => s.AddExportTask(taskItem));
+        }
+
         public bool HasExportTasks()
         {
-            try
-            {
-                return this.Service.HasExportTasks();
-            }
-            catch (Exception ex)
-            {
-                LogWriter.WriteLogEntry(ex);
-                service = null;
-                return false;
-            }
+            bool hasTasks = false;
+            return Call(s => hasTasks = s.HasExportTasks()) && hasTasks;
         }
 
         public void ExitProgram()
         {
-            try
-            {
-                this.Service.ExitProgram();
-            }
-            catch (Exception ex)
-            {
-                LogWriter.WriteLogEntry(ex);
-                service = null;
-            }
+            Call(s => s.ExitProgram());
         }
 
         public void Show()
         {
-            try
-            {
-                this.Service.Show();
-            }
-            catch (Exception ex)
-            {
-                LogWriter.WriteLogEntry(ex);
-                service = null;
-            }
+            Call(s => s.Show());
         }
 
         public void Dispose()
