@@ -36,7 +36,6 @@ namespace Teldalia.Client.Shared.HelperClass.Entities
         private string dateTimeOfPeriod = DateTime.MinValue.ToString();
         private DateTime logOffTime = DateTime.MaxValue;
         private bool enable;
-        private bool isChanged;
         private Timer timer;
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -87,11 +86,6 @@ namespace Teldalia.Client.Shared.HelperClass.Entities
         public bool InformationDisplayedMessage
         {
             get { return alarmDay > 0 || alarmHour > 0; }
-        }
-
-        public bool IsChanged
-        {
-            get { return isChanged; }
         }
 
         public DateTime LogOffTime
@@ -145,7 +139,6 @@ namespace Teldalia.Client.Shared.HelperClass.Entities
 
         public void ResetChangeFlags()
         {
-            isChanged = false;
         }
 
         private void CheckLogOffTime(object state)
@@ -166,7 +159,6 @@ namespace Teldalia.Client.Shared.HelperClass.Entities
 
         protected void OnPropertyChanged(string propertyName)
         {
-            isChanged = true;
             PropertyChangedEventHandler handler = PropertyChanged;
             if (handler != null)
                 handler(this, new PropertyChangedEventArgs(propertyName));
