@@ -115,10 +115,10 @@ namespace Teldalia.Client.Search
 		private void InitalizeMemuControlImage()
 		{
             this.miStartSearch.Image = SharedResourcesEx.GetImage(SharedIcon.Camera);
-            this.miStopSearch.Image = SharedResourcesEx.GetImage(SharedIcon.Stop);
+            this.miStopSearch.Image = SharedResourcesEx.GetImage(SharedIcon.SequenceStop);
 
             this.miStartGroupSearch.Image = SharedResourcesEx.GetImage(SharedIcon.Camera);
-            this.miStopGroupSearch.Image = SharedResourcesEx.GetImage(SharedIcon.Stop);
+            this.miStopGroupSearch.Image = SharedResourcesEx.GetImage(SharedIcon.SequenceStop);
 
             this.miProximityCameras.Image = SharedResourcesEx.GetImage(SharedIcon.Proximity);
 		}
@@ -130,8 +130,8 @@ namespace Teldalia.Client.Search
         /// </summary>
         private bool HasCameras(ITeldaliaTreeNode treeNode)
         {
-            if ((treeNode.GetNodeType() == TeldaliaNodeType.Camera) || 
-                (treeNode.GetNodeType() == TeldaliaNodeType.PassiveCamera))
+            if ((treeNode.GetNodeType() == TeldaliaNodeType.AnalogCamera) || 
+                (treeNode.GetNodeType() == TeldaliaNodeType.IPCamera))
             {
                 // Camera-typed nodes are expected to be Device instances; any other type throws on
                 // the Enabled read.
@@ -175,7 +175,7 @@ namespace Teldalia.Client.Search
         private void ShowParentDeviceContextMenu(Device device, System.Drawing.Point location, IDisplayControl displayControl)
         {
             bool bAreCamerasConnected = false;
-            Camera[] aryAssignedCameras = displayControl.GetAllAssignedCameras();
+            SortedBindingList<Camera> aryAssignedCameras = displayControl.GetAllAssignedCameras();
             foreach (Camera camera in aryAssignedCameras)
             {
                 if (camera.Device != null && 
@@ -197,7 +197,7 @@ namespace Teldalia.Client.Search
         private void ShowCustomGroupContextMenu(CustomGroup customGroup, System.Drawing.Point location, IDisplayControl displayControl)
         {
             bool bAreCamerasConnected = false;
-            Camera[] aryAssignedCameras = displayControl.GetAllAssignedCameras();
+            SortedBindingList<Camera> aryAssignedCameras = displayControl.GetAllAssignedCameras();
             foreach (Camera camera in aryAssignedCameras)
             {
                 if (camera.Device != null &&
@@ -219,7 +219,7 @@ namespace Teldalia.Client.Search
         private void ShowServerContextMenu(Server server, System.Drawing.Point location, IDisplayControl displayControl)
         {
             bool bAreCamerasConnected = false;
-            Camera[] aryAssignedCameras = displayControl.GetAllAssignedCameras();
+            SortedBindingList<Camera> aryAssignedCameras = displayControl.GetAllAssignedCameras();
             foreach (Camera camera in aryAssignedCameras)
             {
                 if ((camera.Device != null) && 
@@ -247,7 +247,7 @@ namespace Teldalia.Client.Search
                 return false;
             }
 
-            if (this.PresentationModel.ActiveSearchPageType != SearchPageType.PlayerPage)
+            if (this.PresentationModel.ActiveSearchPageType != SearchPageType.Status)
             {
                 // Only show context menu when in player page
                 return false;
@@ -260,13 +260,13 @@ namespace Teldalia.Client.Search
             this.selectedTreeNode = treeNode;
             switch (treeNode.GetNodeType())
             {
-                case TeldaliaNodeType.Camera:
-                case TeldaliaNodeType.PassiveCamera:
+                case TeldaliaNodeType.AnalogCamera:
+                case TeldaliaNodeType.IPCamera:
                     Device device = treeNode as Device;
                     this.ShowCameraContextMenu(device, location, displayCtrl);
                     break;
-                case TeldaliaNodeType.ActiveDeviceGroup:
-                case TeldaliaNodeType.PassiveDeviceGroup:
+                case TeldaliaNodeType.DVR:
+                case TeldaliaNodeType.VideoServer:
                     // A disabled device group or server gets no menu. Its enabled children are not
                     // considered.
                     if ((treeNode is Device) && !(treeNode as Device).Enabled)
@@ -278,7 +278,7 @@ namespace Teldalia.Client.Search
                         this.ShowParentDeviceContextMenu(treeNode as Device, location, displayCtrl);
                     }
                     break;
-                case TeldaliaNodeType.Server:
+                case TeldaliaNodeType.StorageServer:
                     if ((treeNode is Server) && !(treeNode as Server).Enabled)
                     {
                         break;
@@ -323,12 +323,12 @@ namespace Teldalia.Client.Search
 
         private void miStartSearch_Click(object sender, EventArgs e)
         {
-            this.CommandsModel.ExecuteCommand(this, CommandEnum.StartSearch, this.selectedTreeNode);
+            this.CommandsModel.ExecuteCommand(this, CommandEnum.SearchOpenDevices, this.selectedTreeNode);
         }
 
         private void miStopSearch_Click(object sender, EventArgs e)
         {
-            this.CommandsModel.ExecuteCommand(this, CommandEnum.StopSearch, this.selectedTreeNode);
+            this.CommandsModel.ExecuteCommand(this, CommandEnum.SearchCloseDevice, this.selectedTreeNode);
         }
 
         /// <summary>
@@ -355,7 +355,7 @@ namespace Teldalia.Client.Search
                 }
             }
 
-            this.CommandsModel.ExecuteCommand(this, CommandEnum.StartSearch, lstCameras);
+            this.CommandsModel.ExecuteCommand(this, CommandEnum.SearchOpenDevices, lstCameras);
         }
 
         #endregion
@@ -370,21 +370,21 @@ namespace Teldalia.Client.Search
         {
             switch (this.selectedTreeNode.GetNodeType())
             {
-                case TeldaliaNodeType.Server:
+                case TeldaliaNodeType.StorageServer:
 
                     Server server = this.selectedTreeNode as Server;
-                    this.CommandsModel.ExecuteCommand(this, CommandEnum.StartSearch, server.StorageServer.Cameras);
+                    this.CommandsModel.ExecuteCommand(this, CommandEnum.SearchOpenDevices, server.StorageServer.Cameras);
                     break;
 
                 case TeldaliaNodeType.CustomGroup:
 
                     CustomGroup customGroup = this.selectedTreeNode as CustomGroup;
-                    this.CommandsModel.ExecuteCommand(this, CommandEnum.StartSearch, customGroup.GetAllCameras());
+                    this.CommandsModel.ExecuteCommand(this, CommandEnum.SearchOpenDevices, customGroup.GetAllCameras());
                     break;
 
                 default:
                     Device parentDevice = this.selectedTreeNode as Device;
-                    this.CommandsModel.ExecuteCommand(this, CommandEnum.StartSearch, parentDevice.Children);
+                    this.CommandsModel.ExecuteCommand(this, CommandEnum.SearchOpenDevices, parentDevice.Children);
                     break;
             }
         }
@@ -396,21 +396,21 @@ namespace Teldalia.Client.Search
         {
             switch (this.selectedTreeNode.GetNodeType())
             {
-                case TeldaliaNodeType.Server:
+                case TeldaliaNodeType.StorageServer:
 
                     Server server = this.selectedTreeNode as Server;
-                    this.CommandsModel.ExecuteCommand(this, CommandEnum.StopSearch, server.StorageServer.Cameras);
+                    this.CommandsModel.ExecuteCommand(this, CommandEnum.SearchCloseDevice, server.StorageServer.Cameras);
                     break;
 
                 case TeldaliaNodeType.CustomGroup:
 
                     CustomGroup customGroup = this.selectedTreeNode as CustomGroup;
-                    this.CommandsModel.ExecuteCommand(this, CommandEnum.StopSearch, customGroup.GetAllCameras());
+                    this.CommandsModel.ExecuteCommand(this, CommandEnum.SearchCloseDevice, customGroup.GetAllCameras());
                     break;
 
                 default:
                     Device parentDevice = this.selectedTreeNode as Device;
-                    this.CommandsModel.ExecuteCommand(this, CommandEnum.StopSearch, parentDevice.Children);
+                    this.CommandsModel.ExecuteCommand(this, CommandEnum.SearchCloseDevice, parentDevice.Children);
                     break;
             }
         }

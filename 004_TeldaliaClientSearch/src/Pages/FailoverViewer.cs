@@ -97,8 +97,8 @@ namespace Teldalia.Client.Search.Pages
             // the list of entity types this tree will allow
             lstFailover.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>(new TeldaliaNodeType[] 
                                                                         {
-                                                                            TeldaliaNodeType.StorageServer, TeldaliaNodeType.StorageServerCluster,                                                                            
-                                                                            TeldaliaNodeType.Device,
+                                                                            TeldaliaNodeType.StorageServer, TeldaliaNodeType.StorageServerGroup,                                                                            
+                                                                            TeldaliaNodeType.VideoServer,
                                                                             TeldaliaNodeType.Alarm,
                                                                             TeldaliaNodeType.RecordingActionGroup
                                                                         }));
@@ -108,7 +108,7 @@ namespace Teldalia.Client.Search.Pages
                                                 { 
                                                    TeldaliaNodeType.Alarm, // while the alarms shouldn't drag/drop change here someone will run into trouble because of it
                                                    TeldaliaNodeType.RecordingActionGroup,
-                                                   TeldaliaNodeType.Device,
+                                                   TeldaliaNodeType.VideoServer,
                                                    TeldaliaNodeType.ActionGroup,
                                                    TeldaliaNodeType.StealthCommandGroup
                                                 });

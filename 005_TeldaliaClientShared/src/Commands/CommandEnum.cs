@@ -282,6 +282,8 @@ namespace Teldalia.Client.Shared.Commands
         /// </summary>
         Synchronization,
         ConfigurationChanged,
-        UnassignSearchingDevice
+        UnassignSearchingDevice,
+        SearchCloseDevice,
+        ForceNextCameraToFailoverServer
     }
 }

@@ -200,6 +200,7 @@ namespace Teldalia.Common.Client
 		ProcessInformation,
 		SundataBase,
 		MetaDevice,
-		UnknownOnvifDevice
+		UnknownOnvifDevice,
+		StealthCommandGroup
     }
 }
