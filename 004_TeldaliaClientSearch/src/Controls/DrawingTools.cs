@@ -106,7 +106,7 @@ namespace Teldalia.Client.Search.Controls
         /// </summary>
         private void barItemSelect_ItemClick( object sender, ItemClickEventArgs e )
         {
-            OnChangedDrawToolEvent( DrawToolType.Grab );
+            OnChangedDrawToolEvent( DrawToolType.Pointer );
             barItemRectangle.Down = false;
             barItemEllipse.Down = false;
             barItemPolygon.Down = false;
