@@ -201,6 +201,10 @@ namespace Teldalia.Common.Client
 		SundataBase,
 		MetaDevice,
 		UnknownOnvifDevice,
+		GoogleMapNode,
+		AtlasMapNode,
+		BingMapNode,
+		OceanMapNode,
 		StealthCommandGroup
     }
 }
