@@ -204,6 +204,7 @@ namespace Teldalia.Common.Client
 		GoogleMapNode,
 		AtlasMapNode,
 		BingMapNode,
-		OceanMapNode
+		OceanMapNode,
+		StealthCommandGroup
     }
 }
