@@ -5,4 +5,4 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build Teldalia.sln -nologo -v q -clp:NoSummary
 runner="$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48" -name xunit.console.exe | head -1)"
-xvfb-run -a mono "$runner" tests/Teldalia.Tests/bin/Debug/net48/Teldalia.Tests.dll -noshadow
+xvfb-run -a mono "$runner" tests/Teldalia.Tests/bin/Debug/net48/Teldalia.Tests.dll -noshadow -verbose
