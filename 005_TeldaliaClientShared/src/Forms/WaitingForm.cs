@@ -82,6 +82,10 @@ namespace Teldalia.Client.Shared.Forms
         public PageButtonsType ButtonsType { get { return pageButtons.PageButtonsType; } set { pageButtons.PageButtonsType = value; } }
         public DialogResult DefaultResult { get; set; }
         public bool UseFadeIn { get; set; }
+        /// <summary>
+        /// The text of the title line under the caption, as SetTitle writes it.
+        /// </summary>
+        public string ContentsText { get { return lblTitle.Text; } set { lblTitle.Text = value; } }
 
         public void SetTitle(string title)
         {
