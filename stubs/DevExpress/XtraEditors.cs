@@ -56,6 +56,7 @@ namespace DevExpress.XtraEditors
         public XtraScrollableControl() { AutoScroll = true; }
         public AppearanceObject Appearance { get { return appearance; } }
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+        public bool AllowTouchScroll { get; set; }
     }
 
     public class PanelControl : Panel, ISupportInitialize

@@ -106,7 +106,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             this.lstSetting.UseCustomCellDrawing = false;
             this.lstSetting.UseDefaultImage = false;
             this.lstSetting.UsePreFocus = false;
-            this.lstSetting.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.SingleConnection;
+            this.lstSetting.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.None;
             this.lstSetting.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lstSetting_KeyDown);
             // 
             // colCount
@@ -330,7 +330,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             this.lstAutoRadarList.UseCustomCellDrawing = false;
             this.lstAutoRadarList.UseDefaultImage = false;
             this.lstAutoRadarList.UsePreFocus = false;
-            this.lstAutoRadarList.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.SingleConnection;
+            this.lstAutoRadarList.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.None;
             this.lstAutoRadarList.DoubleClick += new System.EventHandler(this.lstAutoRadarList_DoubleClick);
             // 
             // colName
@@ -426,7 +426,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             this.lstSchedules.UseCustomCellDrawing = false;
             this.lstSchedules.UseDefaultImage = false;
             this.lstSchedules.UsePreFocus = false;
-            this.lstSchedules.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.SingleConnection;
+            this.lstSchedules.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.None;
             this.lstSchedules.CheckedChanged += new System.EventHandler(this.lstSchedules_CheckedChanged);
             // 
             // colScheduleID

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Common.Client;
-using Teldalia.Common.Client.CommonControls;
-using Teldalia.Common.Client.Forms;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
@@ -349,7 +347,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             _connection = connection;
             _gisRadarSequenceGroup = gisRadarSequenceGroup;
             this.colDeleteSetting.Visible = false;
-            var sequences = gisRadarSequenceGroup.GISRadarSequences.Sort(GISRadarSequence.FN.Order, System.ComponentModel.ListSortDirection.Ascending);
+            var sequences = gisRadarSequenceGroup.GISRadarSequences.Sort(EntityField.GISRadarSequence_Sequence, System.ComponentModel.ListSortDirection.Ascending);
             for (int i = 0; i < sequences.Count; i++)
             {
                 lstSetting.AppendNode(new object[] 
@@ -364,7 +362,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             lstSchedules.CustomRefreshDataSource(false);
             // A schedule is linked to the group through a GISSchedule that holds the group ID.
             // When none is found, no schedule is checked.
-            var gisSchedule = _connection.Data.FindEntity<GISSchedule>(Utilities.GetPropertyNameFromEntityField(GISSchedule.FN.GISRadarSequenceGroupID), _gisRadarSequenceGroup.GISRadarSequenceGroupID);
+            var gisSchedule = _connection.Data.FindEntity<GISSchedule>(Utilities.GetPropertyNameFromEntityField(EntityField.GISSchedule_GISRadarSequenceGroupID), _gisRadarSequenceGroup.GISRadarSequenceGroupID);
             if (gisSchedule != null)
             {
                 var schedule = _connection.Data.FindEntityByID<Schedule>(gisSchedule.ScheduleID);

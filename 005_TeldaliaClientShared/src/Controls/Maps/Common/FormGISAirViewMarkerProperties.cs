@@ -34,7 +34,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common {
             // Every marker other than third-party goes down this branch. Address, port, model,
             // manufacturer and description come from the parent device when there is one. ID and
             // type still come from the marker.
-            if (marker.MarkerType != MarkerType.ThirdParty) {
+            if (marker.MarkerType != MarkerType.GIS_Facility) {
                 var device = marker.Device;
                 if (marker.Device.ParentDevice != null) {
                     device = marker.Device.ParentDevice;
@@ -52,7 +52,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common {
                 // hidden. SetFacilityDisplay shows each slot again as it fills it.
                 SetVisible(false);
                 int index = 0;
-                var facilityList = _connection.Data.GetEntityList<FacilityValue>().Filter(FacilityValue.FIELD.MARKERID, marker.MarkerID);
+                var facilityList = _connection.Data.GetEntityList<FacilityValue>().Filter(EntityField.FacilityValue_MarkerID, marker.MarkerID);
                 foreach (var facility in facilityList) {
                     // Facilities with no attributes or an empty value are skipped and use no slot,
                     // so index counts only the values actually shown.

@@ -36,7 +36,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             lstSites.FilterSettings.PreserveTreeStructure = false;
             lstSites.FilterSettings.ShowMatchChildren = false;
             lstSites.ForceInitialize();
-            lstSites.TreeData = _connection.Data.GetView(TeldaliaViewType.Sites);
+            lstSites.TreeData = _connection.Data.GetView(TeldaliaViewType.SystemSiteView);
             lstSites.RefreshDataSource();
             lstSites.ExpandAll();
 
@@ -165,7 +165,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                     if (checkBoxAddGroup.Checked)
                     {
                         CustomGroup newGroup = new CustomGroup();
-                        newGroup.GroupType = CustomGroupType.Site;
+                        newGroup.GroupType = CustomGroupType.SiteGroup;
                         newGroup.Name = txtGroupName.Text;
                         // The new group goes under the group focused in lstSites unless top-level
                         // is checked or no group is focused.
@@ -193,7 +193,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
 
         private void RefreshSite()
         {
-            lstSites.TreeData = _connection.Data.GetView(TeldaliaViewType.Sites);
+            lstSites.TreeData = _connection.Data.GetView(TeldaliaViewType.SystemSiteView);
             lstSites.RefreshDataSource();
             lstSites.ExpandAll();
         }
@@ -430,7 +430,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             // The handler is removed before it is added, so reopening the popup never leaves more
             // than one subscription.
             lstSiteGroup.TreeNodeClicked -= TreeList_TreeNodeClicked;
-            lstSiteGroup.TreeData = _connection.Data.GetView(TeldaliaViewType.Sites);
+            lstSiteGroup.TreeData = _connection.Data.GetView(TeldaliaViewType.SystemSiteView);
             lstSiteGroup.RefreshDataSource();
             lstSiteGroup.ExpandAll();
             lstSiteGroup.TreeNodeClicked += TreeList_TreeNodeClicked;

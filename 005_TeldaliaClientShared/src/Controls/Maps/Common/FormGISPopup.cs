@@ -11,7 +11,6 @@ using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.SharedResources;
 using Teldalia.Client.Shared.Controls;
-using Teldalia.Common.Client.Interfaces;
 using System.Net;
 using System.IO;
 
@@ -205,7 +204,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
         {
             // The empty check keeps Convert.ToBoolean away from an empty string, which throws
             // FormatException. Paired with StartSoftwareTour on closing under the same conditions.
-            if (this._isAlarmPopup == true && this._gisConfiguration.IsAlarmPopupTourStop == true && this._connection.Data.SystemSettings.GetSettingValue(SystemSettingNames.SOFTWARE_PTZ_TOUR_ENABLED) != string.Empty && Convert.ToBoolean(_connection.Data.SystemSettings.GetSettingValue(SystemSettingNames.SOFTWARE_PTZ_TOUR_ENABLED)) == true)
+            if (this._isAlarmPopup == true && this._gisConfiguration.IsAlarmPopupTourStop == true && this._connection.Data.SystemSettings.GetSettingValue(SystemSettingNames.GlobalSystemSetting_AutoRestartTour) != string.Empty && Convert.ToBoolean(_connection.Data.SystemSettings.GetSettingValue(SystemSettingNames.GlobalSystemSetting_AutoRestartTour)) == true)
             {
                 this._connection.VideoManager.ExecutePTZCommand(this._device.DeviceID, PTZCommand.StopTour, 1);
             }
@@ -376,7 +375,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
 
             // Resumes the tour stopped in SetConfiguration; the conditions must stay identical to
             // those there.
-            if (this._isAlarmPopup == true && this._gisConfiguration.IsAlarmPopupTourStop == true && this._connection.Data.SystemSettings.GetSettingValue(SystemSettingNames.SOFTWARE_PTZ_TOUR_ENABLED) != string.Empty && Convert.ToBoolean(_connection.Data.SystemSettings.GetSettingValue(SystemSettingNames.SOFTWARE_PTZ_TOUR_ENABLED)) == true)
+            if (this._isAlarmPopup == true && this._gisConfiguration.IsAlarmPopupTourStop == true && this._connection.Data.SystemSettings.GetSettingValue(SystemSettingNames.GlobalSystemSetting_AutoRestartTour) != string.Empty && Convert.ToBoolean(_connection.Data.SystemSettings.GetSettingValue(SystemSettingNames.GlobalSystemSetting_AutoRestartTour)) == true)
             {
                 this._connection.VideoManager.ExecutePTZCommand(this._device.DeviceID, PTZCommand.StartSoftwareTour, 1);
             }

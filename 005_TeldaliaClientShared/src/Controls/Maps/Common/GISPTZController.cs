@@ -11,16 +11,10 @@ using DevExpress.XtraEditors;
 using Teldalia.Common;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Client;
-using Teldalia.Common.Common;
-using Teldalia.Common.Events;
 using Teldalia.Common.Interfaces;
-using Teldalia.Common.Responses;
 using Teldalia.SharedResources;
 using Teldalia.Client.Shared.Controls;
-using Teldalia.Client.Shared.Functions;
 using Teldalia.Client.Shared.Interfaces;
-using Teldalia.Client.Shared.Datasets;
-using Teldalia.Client.Shared.RefreshData;
 
 
 namespace Teldalia.Client.Shared.Controls.Maps.Common

@@ -86,7 +86,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             this.treeMaps.UseDefaultImage = false;
             this.treeMaps.UsePreFocus = false;
             this.treeMaps.UseToolTipData = true;
-            this.treeMaps.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Ethernet;
+            this.treeMaps.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.None;
             // 
             // MapName
             // 

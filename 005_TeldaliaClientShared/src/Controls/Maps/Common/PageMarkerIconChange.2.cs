@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Teldalia.SharedResources;
-using IVCMClient.Common;
 
 namespace Teldalia.Client.Shared.Controls.Maps.Common
 {

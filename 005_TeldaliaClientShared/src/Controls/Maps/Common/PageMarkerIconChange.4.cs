@@ -5,12 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using Teldalia.Common.Global;
-using Teldalia.Common.BLL;
-using Teldalia.Common.Infos;
-using Teldalia.Common.Attributes;
-using Teldalia.Common.Methods;
-using Teldalia.Common.UI.Wait;
 using Teldalia.Client.Shared.Controls.Maps.Common;
 #endregion
 

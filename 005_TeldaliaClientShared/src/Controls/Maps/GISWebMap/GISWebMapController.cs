@@ -31,7 +31,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
 
     public partial class GISWebMapController : UserControl
     {
-        private JSonWebAlarm.List _declareMobileAlarm;
+        private HelperClass.JSon.JSonWebAlarm.List _declareMobileAlarm;
 
         /// <summary>
         /// Its parity decides whether a tick shows or hides the blinking mark. It is reset to 0 by
@@ -85,7 +85,6 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         private GISCommonUtility.GISMeasureMode _isMeasureMode = GISCommonUtility.GISMeasureMode.Move;
 
         private FormDistanceSearchOfMarker _formDistanceSearchOfMarker;
-        private FormGISAddMarker _formAddMarker;
 
         private bool _isViewCameraRange;
         private bool _isViewSmartPolice;
@@ -497,7 +496,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         /// </summary>
         /// <param name="declareAlarm"></param>
         /// <param name="isAlarm"></param>
-        public void ShowDeclareMobileAlarm(List<JSonWebAlarm.List> declareAlarm, bool isAlarm)
+        public void ShowDeclareMobileAlarm(List<HelperClass.JSon.JSonWebAlarm.List> declareAlarm, bool isAlarm)
         {
             try
             {

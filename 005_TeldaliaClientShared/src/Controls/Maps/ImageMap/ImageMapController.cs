@@ -225,7 +225,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
             }
             // In the viewer application the map is always locked here, and LoadData never unlocks
             // it.
-            if (branelorConnecter.ClientApplicationType == ClientApplicationType.ViewerMode)
+            if (branelorConnecter.ClientApplicationType == ClientApplicationType.RemoteClient)
             {
                 this.SetLock(true);
             }
@@ -816,7 +816,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
                 return;
             }
 
-            if (selectedMarker.Marker.MarkerType != MarkerType.Device)
+            if (selectedMarker.Marker.MarkerType != MarkerType.Camera)
                 return;
 
             OnShowDisplayEvent();
@@ -844,7 +844,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
             {
                 strImagePath = Global.ImageFolderPath + "\\" + "Map_Camera.png";
             }
-            else if (nodeObj.GetNodeType() == TeldaliaNodeType.Server)
+            else if (nodeObj.GetNodeType() == TeldaliaNodeType.VideoServer)
             {
                 strImagePath = Global.ImageFolderPath + "\\" + "Map_VideoServer.png";
             }
@@ -855,16 +855,16 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
             {
                 strImagePath = Global.ImageFolderPath + "\\" + "Map_maplink.png";
             }
-            else if (nodeObj.GetNodeType() == TeldaliaNodeType.ASCIISensor)
+            else if (nodeObj.GetNodeType() == TeldaliaNodeType.Sensor)
             {
                 strImagePath = Global.ImageFolderPath + "\\" + "Map_Sensor.png";
             }
-            else if (nodeObj.GetNodeType() == TeldaliaNodeType.GPCUnit ||
-                nodeObj.GetNodeType() == TeldaliaNodeType.ASCIIListener)
+            else if (nodeObj.GetNodeType() == TeldaliaNodeType.AudioIn ||
+                nodeObj.GetNodeType() == TeldaliaNodeType.AudioIn)
             {
                 strImagePath = Global.ImageFolderPath + "\\" + "Map_Audio.png";
             }
-            else if (nodeObj.GetNodeType() == TeldaliaNodeType.ASCIIRelay)
+            else if (nodeObj.GetNodeType() == TeldaliaNodeType.Relay)
             {
                 strImagePath = Global.ImageFolderPath + "\\" + "Map_Relay.png";
             }
@@ -2089,7 +2089,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
         {
             MarkerIconChanged imgForm = sender as MarkerIconChanged;
 
-            SharedFile image = SharedFile.Create(SharedTypeEnum.Image, imgForm.ImagePath);
+            SharedFile image = SharedFile.Create(SharedTypeEnum.Map, imgForm.ImagePath);
             branelorConnecter.Data.UploadSharedFileAsync(image);                
             usericon = new UserIcon(image.SharedFileID, imgForm.ImageType);
             
