@@ -7,7 +7,7 @@ namespace Teldalia.Client.Shared
 {
     /// <summary>
     /// Alarm row for tree and grid controls; columns bind through the NodeColumn names. Every
-    /// instance reports node type Empty_Empty.
+    /// instance reports node type Undefined.
     /// </summary>
     public class AlarmsRecord : ITeldaliaTreeNode
     {
@@ -217,7 +217,7 @@ namespace Teldalia.Client.Shared
         /// </summary>
         public TeldaliaNodeType GetNodeType()
         {
-            return TeldaliaNodeType.Empty_Empty;
+            return TeldaliaNodeType.Undefined;
         }
 
         public TeldaliaNodeType GetImageType()

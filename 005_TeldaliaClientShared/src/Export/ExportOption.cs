@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using Teldalia.Common.Entities;
 
 namespace Teldalia.Client.Shared.Export
@@ -9,7 +10,7 @@ namespace Teldalia.Client.Shared.Export
     /// option crosses IPC to the Export Monitor inside its ExportTaskItem.
     /// </summary>
     [Serializable]
-    public class ExportOption
+    public class ExportOption : INotifyPropertyChanged
     {
         protected List<Device> cameraDevices = new List<Device>();
         protected List<Device> audioDevices = new List<Device>();
@@ -18,6 +19,14 @@ namespace Teldalia.Client.Shared.Export
 
         public ExportOption()
         {
+        }
+
+        [field: NonSerialized]
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void OnPropertyChanged(string propertyName)
+        {
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
         public List<Device> CameraDevices
