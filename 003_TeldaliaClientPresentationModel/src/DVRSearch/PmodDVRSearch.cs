@@ -61,7 +61,7 @@ namespace Teldalia.Client.PresentationModel.DVRSearch
                     devices.Add(camera.Device);
                 }
                 // Sort returns the list that is used, so its result must be assigned back.
-                devices = devices.Sort(EntityField.DeviceID, ListSortDirection.Ascending);
+                devices = devices.Sort(EntityField.Device_DeviceID, ListSortDirection.Ascending);
 
                 foreach (var device in devices)
                 {

@@ -16,7 +16,6 @@ using Teldalia.Client.Shared.EventHandlers;
 using System.ComponentModel;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Client;
-using Teldalia.Client.Shared.CustomMessageBox;
 using Teldalia.Client.Shared.HelperClass.GIS;
 using Teldalia.Common.Protocols.SmartCenter.IMSP;
 using Teldalia.Common.Security;

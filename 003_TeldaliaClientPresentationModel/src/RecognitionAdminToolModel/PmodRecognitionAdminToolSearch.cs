@@ -8,7 +8,6 @@ using Teldalia.Common.Entities;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 using Teldalia.Client.Shared.HelperClass;
-using Teldalia.Common.SharedResources;
 
 namespace Teldalia.Client.PresentationModel.RecognitionAdminToolModel
 {

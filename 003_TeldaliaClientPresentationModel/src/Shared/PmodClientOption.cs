@@ -9,11 +9,13 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.Forms;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Generic;
 using Teldalia.SharedResources;
+using EventInstance = Teldalia.Common.EventSystem.EventInstance;
 
 namespace Teldalia.Client.PresentationModel.Shared
 {
@@ -88,8 +90,8 @@ namespace Teldalia.Client.PresentationModel.Shared
             BranelorConnect = branelorConnect;
             taskPopupForm = new TaskPopupForm(BranelorConnect);
 
-            BackgroundBitmap = SharedResources.DisplayControl_TaskPopupAlarm;
-            closeBitmap = SharedResources.Etc_CloseWindow;
+            BackgroundBitmap = Teldalia.SharedResources.SharedResources.DisplayControl_TaskPopupAlarm;
+            closeBitmap = Teldalia.SharedResources.SharedResources.Etc_CloseWindow;
             // A setting of 0 means the 3-second default.
             if (branelorConnect.Data.UserSettings.AutoCloseSecondOption == 0)
             {

@@ -10,6 +10,7 @@ using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Client.Shared.Export;
 using Teldalia.Client.Shared.Export.AVI;
+using static Teldalia.Client.Shared.Export.AVI.Avi;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Interfaces.PresentationModel;
 
@@ -44,7 +45,7 @@ namespace Teldalia.Client.PresentationModel.Shared
 
 		ExportSetting				exportSetting				= null;
 
-		ExportDataType				exportDataType				= ExportDataType.Search;
+		ExportDataType				exportDataType				= ExportDataType.SearchData;
 
 		ExportAvi					exportMovieRoutine			= null;
 
@@ -193,7 +194,7 @@ namespace Teldalia.Client.PresentationModel.Shared
 		private void Uninitialize()
 		{
 			// Only search sessions are closed here.
-			if(this.exportDataType == ExportDataType.Search && this.VideoManager != null)
+			if(this.exportDataType == ExportDataType.SearchData && this.VideoManager != null)
 				this.VideoManager.CloseSession(this.sessionID);
 
 			if(this.videoOSD != null)
@@ -278,7 +279,7 @@ namespace Teldalia.Client.PresentationModel.Shared
 				// one.
 				if(this.sessionID < 0)
 				{
-					if(this.exportDataType == ExportDataType.Live)
+					if(this.exportDataType == ExportDataType.LiveData)
 						this.sessionID = this.VideoManager.OpenSessionForLive();
 					else
 						this.sessionID = this.VideoManager.OpenSessionForSearch(-1);
@@ -288,17 +289,17 @@ namespace Teldalia.Client.PresentationModel.Shared
 
 				this.VideoManager.CreateDevice(this.sessionID, this.sourceCamera);
 
-				if(!this.VideoManager.StartCaptureStream(this.sessionID, this.sourceCamera, StreamType.None))
+				if(!this.VideoManager.StartCaptureStream(this.sessionID, this.sourceCamera, StreamType.Decompressed))
 					throw new Exception("Can't start capture video stream");
 
 				if(!this.VideoManager.StartVideo(this.sessionID, this.sourceCamera))
 					throw new Exception("Can't start video");
 
 				// Audio is only captured for live exports; search exports are video only.
-				if(this.sourceAudio != null && this.exportDataType == ExportDataType.Live)
+				if(this.sourceAudio != null && this.exportDataType == ExportDataType.LiveData)
 				{
 					VideoManager.CreateDevice(this.sessionID, this.sourceAudio);
-					VideoManager.StartCaptureStream(this.sessionID, this.sourceAudio, StreamType.None);
+					VideoManager.StartCaptureStream(this.sessionID, this.sourceAudio, StreamType.Decompressed);
 					VideoManager.StartAudioIn(this.sessionID, this.sourceAudio);
 				}
 
@@ -307,7 +308,7 @@ namespace Teldalia.Client.PresentationModel.Shared
 				// Buffering starts before search playback is positioned and started.
 				this.exportMovieRoutine.StartMakeBuffer();
 
-				if(this.exportDataType == ExportDataType.Search)
+				if(this.exportDataType == ExportDataType.SearchData)
 				{
 					this.VideoManager.SeekTime(this.sessionID, this.ExportStartTime, true);
 					this.VideoManager.SetSpeed(this.sessionID, 0);
@@ -346,16 +347,16 @@ namespace Teldalia.Client.PresentationModel.Shared
 			if(this.sessionID < 0)
 				return;
 
-			if(this.exportDataType == ExportDataType.Search)
+			if(this.exportDataType == ExportDataType.SearchData)
 				this.VideoManager.StopPlay(this.sessionID);
 
-			if(this.sourceAudio != null && this.exportDataType == ExportDataType.Live)
+			if(this.sourceAudio != null && this.exportDataType == ExportDataType.LiveData)
 			{
-				VideoManager.StopCaptureStream(this.sessionID, this.sourceAudio, StreamType.None);
+				VideoManager.StopCaptureStream(this.sessionID, this.sourceAudio, StreamType.Decompressed);
 				VideoManager.StopAudioIn(this.sessionID, this.sourceAudio);
 			}
 
-			this.VideoManager.StopCaptureStream(this.sessionID, this.sourceCamera, StreamType.None);
+			this.VideoManager.StopCaptureStream(this.sessionID, this.sourceCamera, StreamType.Decompressed);
 			this.VideoManager.StopVideo(this.sessionID, this.sourceCamera);
 
 			if(this.exportMovieRoutine != null)
@@ -497,7 +498,7 @@ namespace Teldalia.Client.PresentationModel.Shared
 
 			switch(e.Status)
 			{
-			case StreamStatus.StreamRecvDone:
+			case StreamStatus.Stopped:
 				// Reports 100 percent and finishes normally when the stream ends before any frame
 				// reaches exportEndTime.
 				this.OnExportStatusChanged(new ExportStatusEventArgs(this.exportMovieRoutine.ExportStatus, 100));

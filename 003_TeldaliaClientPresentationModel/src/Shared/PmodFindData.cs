@@ -174,19 +174,19 @@ namespace Teldalia.Client.PresentationModel.Shared
         {
             switch (viewType)
             {
-                case FindViewType.SystemView:
+                case FindViewType.System:
                     return Properties.Resources.SystemView;
 
-                case FindViewType.CustomGroupViewWithDevice:
+                case FindViewType.CustomGroup:
                     return Properties.Resources.CustomGroupViewWithDevices;
 
-                case FindViewType.CustomGroupView:
+                case FindViewType.OnlyCustomGroup:
                     return Properties.Resources.CustomGroupView;
 
                 case FindViewType.Schedule:
                     return Properties.Resources.Schedule;
 
-                case FindViewType.UserManagement:
+                case FindViewType.User:
                     return Properties.Resources.User;
 
                 case FindViewType.MacroAlarm:
@@ -206,37 +206,37 @@ namespace Teldalia.Client.PresentationModel.Shared
             switch (viewType)
             {
               
-                case FindViewType.SystemView:
+                case FindViewType.System:
                     sam.Add(TeldaliaNodeType.Decoder);
-                    sam.Add(TeldaliaNodeType.Encoder);
-                    sam.Add(TeldaliaNodeType.Camera);
+                    sam.Add(TeldaliaNodeType.VideoServer);
+                    sam.Add(TeldaliaNodeType.IPCamera);
                     sam.Add(TeldaliaNodeType.NVR);
                     sam.Add(TeldaliaNodeType.DVR);
                     sam.Add(TeldaliaNodeType.Video);
                     sam.Add(TeldaliaNodeType.DiscoveryDecoder);
                     sam.Add(TeldaliaNodeType.DiscoveryEncoder);
                     sam.Add(TeldaliaNodeType.UnknownServerOrDevices);
-                    sam.Add(TeldaliaNodeType.Workstation);
-                    sam.Add(TeldaliaNodeType.Server);
+                    sam.Add(TeldaliaNodeType.Host);
+                    sam.Add(TeldaliaNodeType.MediaControlServer);
                     return sam;
 
-                case FindViewType.CustomGroupViewWithDevice:
+                case FindViewType.CustomGroup:
                     sam.Add(TeldaliaNodeType.NVR);
                     sam.Add(TeldaliaNodeType.DVR);
                     sam.Add(TeldaliaNodeType.Video);
                     sam.Add(TeldaliaNodeType.DiscoveryDecoder);
                     sam.Add(TeldaliaNodeType.DiscoveryEncoder);
                     sam.Add(TeldaliaNodeType.UnknownServerOrDevices);
-                    sam.Add(TeldaliaNodeType.Workstation);
-                    sam.Add(TeldaliaNodeType.Server);
-                    sam.Add(TeldaliaNodeType.Group);
+                    sam.Add(TeldaliaNodeType.Host);
+                    sam.Add(TeldaliaNodeType.MediaControlServer);
+                    sam.Add(TeldaliaNodeType.CustomGroup);
                     return sam;
 
-                case FindViewType.CustomGroupView:
-                    sam.Add(TeldaliaNodeType.Group);
+                case FindViewType.OnlyCustomGroup:
+                    sam.Add(TeldaliaNodeType.CustomGroup);
                     return sam;
 
-                case FindViewType.UserManagement:
+                case FindViewType.User:
                     sam.Add(TeldaliaNodeType.User);
                     sam.Add(TeldaliaNodeType.Role);
                     return sam;
@@ -266,7 +266,7 @@ namespace Teldalia.Client.PresentationModel.Shared
             SortedBindingList<ITeldaliaTreeNode> view = null;
 
             MethodInfo miFilter = objList.GetType().GetMethod("Filter", new Type[]{ typeof(string), typeof(object), typeof(FilterType) });
-            object objView = miFilter.Invoke(objList, new object[] { property, objValue, FilterType.Equal });
+            object objView = miFilter.Invoke(objList, new object[] { property, objValue, FilterType.Equals });
             miFilter = objView.GetType().GetMethod("ConvertItemType", BindingFlags.Instance | BindingFlags.Public | BindingFlags.FlattenHierarchy);
             MethodInfo miConvert = miFilter.MakeGenericMethod(typeof(ITeldaliaTreeNode));
             view = (SortedBindingList<ITeldaliaTreeNode>)miConvert.Invoke(objView, null);
@@ -547,16 +547,16 @@ namespace Teldalia.Client.PresentationModel.Shared
         {
             switch (viewType)
             {
-                case FindViewType.SystemView:
+                case FindViewType.System:
                     return DataService.GetView(TeldaliaViewType.SystemView);
 
-                case FindViewType.CustomGroupViewWithDevice:
+                case FindViewType.CustomGroup:
                     return DataService.GetView(TeldaliaViewType.SystemCustomGroupView);
 
-                case FindViewType.CustomGroupView:
+                case FindViewType.OnlyCustomGroup:
                     return DataService.GetView(TeldaliaViewType.CustomGroupView);
 
-                case FindViewType.UserManagement:
+                case FindViewType.User:
                     return DataService.GetView(TeldaliaViewType.UserRoleView);
 
                 case FindViewType.Schedule:

@@ -83,5 +83,30 @@ namespace Teldalia.Client.Shared.EventHandlers
         public int StreamDataSize { get; private set; }
         public IntPtr StreamData { get; private set; }
         public Teldalia.Common.VideoSystem.Types.BasicTypes.PlayCommand Command { get; private set; }
+
+        /// <summary>
+        /// A new bitmap of the frame (the RGB24 picture that the sessions deliver), for drawing on
+        /// or saving; the caller disposes it.
+        /// </summary>
+        public System.Drawing.Bitmap CreateBitmapForDisplay()
+        {
+            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(Width, Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            System.Drawing.Imaging.BitmapData data = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, Width, Height),
+                System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            try
+            {
+                byte[] row = new byte[Width * 3];
+                for (int y = 0; y < Height; y++)
+                {
+                    System.Runtime.InteropServices.Marshal.Copy(new IntPtr(StreamData.ToInt64() + (long)y * row.Length), row, 0, row.Length);
+                    System.Runtime.InteropServices.Marshal.Copy(row, 0, new IntPtr(data.Scan0.ToInt64() + (long)y * data.Stride), row.Length);
+                }
+            }
+            finally
+            {
+                bitmap.UnlockBits(data);
+            }
+            return bitmap;
+        }
     }
 }

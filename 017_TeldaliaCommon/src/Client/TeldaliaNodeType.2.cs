@@ -205,6 +205,14 @@ namespace Teldalia.Common.Client
 		AtlasMapNode,
 		BingMapNode,
 		OceanMapNode,
-		StealthCommandGroup
+		StealthCommandGroup,
+		Decoder,
+		NVR,
+		Video,
+		DiscoveryDecoder,
+		DiscoveryEncoder,
+		UnknownServerOrDevices,
+		External,
+		AlarmDefinition
     }
 }
