@@ -50,14 +50,14 @@ namespace Teldalia.Client.PresentationModel.RecognitionModel
             // saving throws.
             this.OnChannelSizeChanged(tileSize);
 
-            this.DataModel.UserSettings.SetSettingValue(UserSettingNames.RecognitionPreviewSize, tileSize);
+            this.DataModel.UserSettings.SetSettingValue(UserSettingNames.RecognitionChannelSize, tileSize);
         }
 
         public void DivisionMode(bool value)
         {
             this.OnDivisionModeChanged(value);
 
-            this.DataModel.UserSettings.SetSettingValue(UserSettingNames.RecognitionDivisionMode, value.ToString());
+            this.DataModel.UserSettings.SetSettingValue(UserSettingNames.RecognitionChannelMode, value.ToString());
         }
 
         private void OnChannelSizeChanged(string tileSize)
