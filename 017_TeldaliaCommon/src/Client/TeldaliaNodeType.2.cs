@@ -206,6 +206,14 @@ namespace Teldalia.Common.Client
 		BingMapNode,
 		OceanMapNode,
 		StealthCommandGroup,
-		True3DMap
+		True3DMap,
+		Decoder,
+		NVR,
+		Video,
+		DiscoveryDecoder,
+		DiscoveryEncoder,
+		UnknownServerOrDevices,
+		External,
+		AlarmDefinition
     }
 }
