@@ -406,7 +406,7 @@ namespace Teldalia.Client.ConfigManager
             {
                 case ConfigManagerNavGroup.SystemOrganization:
 
-                    targetPage = new Pages.GroupPages.PageDeviceGroup();
+                    // targetPage = new Pages.GroupPages.PageDeviceGroup(); // waits until PageDeviceGroup compiles
                     this.navBarGroupControlContainer2.Controls.Add(targetPage);
                     // Only the device page accepts drag-and-drop.
                     targetPage.AllowDrop = true;
@@ -415,25 +415,25 @@ namespace Teldalia.Client.ConfigManager
 
                 case ConfigManagerNavGroup.UsersAndGroups:
 
-                    targetPage = new Pages.GroupPages.PageUserGroup();
+                    // targetPage = new Pages.GroupPages.PageUserGroup(); // waits until PageUserGroup compiles
                     this.navBarGroupControlContainer3.Controls.Add(targetPage);
                     break;
 
                 case ConfigManagerNavGroup.Schedule:
 
-                    targetPage = new Pages.GroupPages.PageScheduleGroup();
+                    // targetPage = new Pages.GroupPages.PageScheduleGroup(); // waits until PageScheduleGroup compiles
                     this.navBarGroupControlContainer5.Controls.Add(targetPage);
                     break;
 
                 case ConfigManagerNavGroup.MapSettings:
 
-                    targetPage = new Pages.GroupPages.PageMapGroup();
+                    // targetPage = new Pages.GroupPages.PageMapGroup(); // waits until PageMapGroup compiles
                     this.navBarGroupControlContainer6.Controls.Add(targetPage);
                     break;
 
                 case ConfigManagerNavGroup.SystemSettings:
 
-                    targetPage = new Pages.GroupPages.PageSystemGroup();
+                    // targetPage = new Pages.GroupPages.PageSystemGroup(); // waits until PageSystemGroup compiles
                     this.navBarGroupControlContainer4.Controls.Add(targetPage);
                     break;
             }
