@@ -83,16 +83,16 @@ namespace Teldalia.Client.ConfigManager {
         }
 
         private void bmiAddRole_ItemClick(object sender, ItemClickEventArgs e) {
-            ExecuteCommand(CommandEnum.ADD_ENTITY, new AddEntityCommandArgs(typeof(Role), TeldaliaNodeType.Role));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(Role), TeldaliaNodeType.Role));
         }
 
         private void bmiAddUser_ItemClick(object sender, ItemClickEventArgs e) {
-            ExecuteCommand(CommandEnum.ADD_ENTITY, new AddEntityCommandArgs(typeof(User), TeldaliaNodeType.User));
+            ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(User), TeldaliaNodeType.User));
         }
 
         private void bmiDeleteItem_ItemClick(object sender, ItemClickEventArgs e) {
             // Deletes the node the base handler holds as selected.
-            ExecuteCommand(CommandEnum.DELETE_ENTITY, new DeleteEntityCommandArgs(this.selectedTreeNode));
+            ExecuteCommand(CommandEnum.DeleteEntity, new DeleteEntityCommandArgs(this.selectedTreeNode));
         }
     }
 }

@@ -281,6 +281,13 @@ namespace DevExpress.Utils
             shownOn = control;
         }
 
+        public void ShowHint(string text, Control control, ToolTipLocation location)
+        {
+            Point at = location == ToolTipLocation.RightCenter ? new Point(control.Width, control.Height / 2) : new Point(0, control.Height);
+            tip.Show(text, control, at, AutoPopDelay > 0 ? AutoPopDelay : 5000);
+            shownOn = control;
+        }
+
         public void ShowHint(string text, string title, Point screenPoint)
         {
             tip.ToolTipTitle = title ?? "";

@@ -72,8 +72,8 @@ namespace Teldalia.Client.ConfigManager.Forms
 		{
 			foreach(Session session in sessions)
 			{
-				// Only server sessions whose server is of type DB are listed.
-				if(session is ServerSession && (session as ServerSession).Server.ServerType == ServerType.DB)
+				// Only server sessions whose server is the Media Control Server are listed.
+				if(session is ServerSession && (session as ServerSession).Server.ServerType == ServerType.MediaControlServer)
 				{
 					treeListSession.AppendNode(new object[]
 					{
@@ -129,9 +129,9 @@ namespace Teldalia.Client.ConfigManager.Forms
 						_selectedSession = session as Session;
 
 						// The log-off panel is hidden when the row is this machine's own
-						// ConfigurationManager session, so the administrator cannot log off the
+						// ConfigManager session, so the administrator cannot log off the
 						// current tool.
-						if(_clientType == ClientApplicationType.ConfigurationManager && address == Utilities.GetLocalAddress())
+						if(_clientType == ClientApplicationType.ConfigManager && address == Utilities.GetLocalAddress())
 							panelControlLogOff.Visible = false;
 						else
 							panelControlLogOff.Visible = true;

@@ -9,6 +9,7 @@ namespace Teldalia.Common.Entities
         SiteGroup = 1,
         SMSGroup = 2,
         UserGroup = 3,
-        VideoPresenter = 4
+        VideoPresenter = 4,
+        SmartPolice = 5
     }
 }

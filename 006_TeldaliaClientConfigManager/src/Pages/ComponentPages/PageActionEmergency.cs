@@ -125,10 +125,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // after InitTreeViewPage runs again.
             emergencies = new SortedBindingList<ITeldaliaTreeNode>();
 
-            GroupNode emergencyGroupNode = new GroupNode("EmergencyGroups", TeldaliaNodeType.EmergencyGroupNodes);
+            GroupNode emergencyGroupNode = new GroupNode("EmergencyGroups", TeldaliaNodeType.TopEmergencyGroup);
             emergencyGroupNode.ChildNodes = dataModel.EmergencyGroups.ConvertItemType<ITeldaliaTreeNode>();
 
-            GroupNode emergencyHostsGroupNode = new GroupNode("EmergencyAgents", TeldaliaNodeType.EmergencyHostsNodes);
+            GroupNode emergencyHostsGroupNode = new GroupNode("EmergencyAgents", TeldaliaNodeType.EmergencyAgentGroup);
             emergencyHostsGroupNode.ChildNodes = dataModel.EmergencyAgents.ConvertItemType<ITeldaliaTreeNode>();
 
             emergencies.Add(emergencyGroupNode);
@@ -257,8 +257,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             if (pageTreeView.TreeList.FocusedNode != null)
             {
-                if (pageTreeView.TreeList.FocusedTeldaliaTreeNode.GetNodeType() == TeldaliaNodeType.EmergencyGroupNode ||
-                    pageTreeView.TreeList.FocusedTeldaliaTreeNode.GetNodeType() == TeldaliaNodeType.EmergencyHostsNode)
+                if (pageTreeView.TreeList.FocusedTeldaliaTreeNode.GetNodeType() == TeldaliaNodeType.EmergencyGroup ||
+                    pageTreeView.TreeList.FocusedTeldaliaTreeNode.GetNodeType() == TeldaliaNodeType.EmergencyAgent)
                 {
                     selectedActionItem.EmergencyItem = pageTreeView.TreeList.FocusedTeldaliaTreeNode;
                     e.Value = selectedActionItem.EmergencyItemName;

@@ -120,10 +120,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 		{
 			switch (selectedActionType.ActionBehaviorType)
 			{
-				case ActionBehaviorType.Alarm:
+				case ActionBehaviorType.ActionAlarm:
 					macroItems = DataModel.Alarms.ConvertItemType<IMacro>();
 					break;
-				case ActionBehaviorType.Macro:
+				case ActionBehaviorType.ActionMacro:
 					macroItems = DataModel.Macros.ConvertItemType<IMacro>();
 					break;
 				default:
@@ -144,10 +144,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			
 			switch (selectedActionType.ActionBehaviorType)
 			{
-				case ActionBehaviorType.Alarm:
+				case ActionBehaviorType.ActionAlarm:
 					DataModel.GetDataChangeByEntity<Alarm>().DataChanged += new EntityListChangeHandler(Alarms_DataChanged);
 					break;
-				case ActionBehaviorType.Macro:
+				case ActionBehaviorType.ActionMacro:
 					DataModel.GetDataChangeByEntity<Macro>().DataChanged += new EntityListChangeHandler(Macros_DataChanged);
 					break;
 			}
@@ -163,10 +163,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			{
 				switch (selectedActionType.ActionBehaviorType)
 				{
-					case ActionBehaviorType.Alarm:
+					case ActionBehaviorType.ActionAlarm:
 						DataModel.GetDataChangeByEntity<Alarm>().DataChanged -= new EntityListChangeHandler(Alarms_DataChanged);
 						break;
-					case ActionBehaviorType.Macro:
+					case ActionBehaviorType.ActionMacro:
 						DataModel.GetDataChangeByEntity<Macro>().DataChanged -= new EntityListChangeHandler(Macros_DataChanged);
 						break;
 				}
@@ -197,14 +197,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
 			switch (selectedActionType.ActionBehaviorType)
 			{
-				case ActionBehaviorType.Alarm:
+				case ActionBehaviorType.ActionAlarm:
 					// Setting EditValue raises EditValueChanged, which writes the found item's id
 					// back; if no alarm matches, the stored id is reset to 0.
-					cboMacros.EditValue = DataModel.Alarms.Find(Alarm.Field.ID, selectedActionItem.AlarmID);
+					cboMacros.EditValue = DataModel.Alarms.Find(EntityField.Alarm_AlarmID, selectedActionItem.AlarmID);
 					lblName.Text = string.Format("{0} : ", "Alarm");
 					break;
-				case ActionBehaviorType.Macro:
-					cboMacros.EditValue = DataModel.Macros.Find(Macro.Field.ID, selectedActionItem.MacroID);
+				case ActionBehaviorType.ActionMacro:
+					cboMacros.EditValue = DataModel.Macros.Find(EntityField.Macro_MacroID, selectedActionItem.MacroID);
 					lblName.Text = string.Format("{0} : ", "Macro");
 					break;
 			}
@@ -214,10 +214,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 		{
 			switch (selectedActionType.ActionBehaviorType)
 			{
-				case ActionBehaviorType.Alarm:
+				case ActionBehaviorType.ActionAlarm:
 					selectedActionItem.AlarmID = id;
 					break;
-				case ActionBehaviorType.Macro:
+				case ActionBehaviorType.ActionMacro:
 					selectedActionItem.MacroID = id;
 					break;
 			}

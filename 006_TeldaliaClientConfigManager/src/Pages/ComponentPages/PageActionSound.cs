@@ -55,7 +55,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             // Only sound files from the shared library are offered, and the list is kept in
             // soundFiles so that newly added files appear in the drop-down.
-            soundFiles = SharedFiles.Filter(SharedFile.FileTypeField, FileType.Sound);
+            soundFiles = SharedFiles.Filter(EntityField.SharedFile_FileType, FileType.WAV);
             lookUpSoundFiles.Properties.DataSource = soundFiles;
             if (selectedActionItem.SharedFile != null)
             {
@@ -101,7 +101,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             FileStream fs = System.IO.File.Open(openFileDialog1.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             long fileSize = fs.Length;
             fs.Close();
-            if (fileSize > Global.GetMaxSharedFileSize(FileType.Sound))
+            if (fileSize > Global.GetMaxSharedFileSize(FileType.WAV))
             {
                 CustomMessageBox.Show(Resources.MaxWaveSizeWarning, Resources.AddSoundFile, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                 return;
@@ -127,7 +127,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             // The full path is passed so the file can be read from disk, while the clash check
             // above used only the file name.
-            SharedFile soundFile = SharedFile.Create(SharedTypeEnum.File, openFileDialog1.FileName);
+            SharedFile soundFile = SharedFile.Create(SharedTypeEnum.EventAction, openFileDialog1.FileName);
             // The upload is started without being awaited, so the new entry is added to the list
             // and selected before the upload has finished.
             DataModel.UploadSharedFileAsync(soundFile);

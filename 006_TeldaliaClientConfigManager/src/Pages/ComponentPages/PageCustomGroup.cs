@@ -234,9 +234,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             PresentationModel.LoadData(customGroup);
 
-            // System groups never show the type selector. This runs after the model loads because
+            // Site groups never show the type selector. This runs after the model loads because
             // SelectedObjectChanged sets its visibility again from the settings.
-            if (customGroup.GroupType == CustomGroupType.System)
+            if (customGroup.GroupType == CustomGroupType.SiteGroup)
             {
                 this.radioGroupGroupType.Visible = false;
             }
@@ -267,7 +267,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             // SmartPolice groups are created without a type choice, so the selector is hidden
             // after AddNew has set its visibility.
-            if (nodeType == TeldaliaNodeType.SmartPoliceGroup)
+            if (nodeType == TeldaliaNodeType.SmartPolice)
             {
                 this.radioGroupGroupType.Visible = false;
             }
@@ -355,7 +355,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private void PresentationModel_MessageRaised(object sender, Client.Shared.EventHandlers.MessageRaisedEventArgs e)
         {
             // Only the first message is shown; the rest are ignored.
-            BaseMessage baseMessage = e.Messages[0];
+            Client.Shared.EventHandlers.MessageInformation baseMessage = e.Messages[0];
             baseMessage.ShowMessageBox(this);
         }
 
@@ -474,12 +474,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
             }
 
-            PresentationModel.SelectedCustomGroup.GroupType = (radioGroupGroupType.SelectedIndex == 0)? CustomGroupType.Custom : CustomGroupType.SmartPolice;
+            PresentationModel.SelectedCustomGroup.GroupType = (radioGroupGroupType.SelectedIndex == 0)? CustomGroupType.CustomGroup : CustomGroupType.SmartPolice;
         }
 
         /// <summary>
         /// Writes the chosen parent into the model as the popup closes. A node that is not a
-        /// PropertyGroup clears the text and sets ParentCustomGroupID to 0, which the picker uses
+        /// CustomGroup clears the text and sets ParentCustomGroupID to 0, which the picker uses
         /// to mean no parent. A null focused node leaves both the text and the parent unchanged.
         /// </summary>
         private void popupEditGroup_QueryResultValue(object sender, DevExpress.XtraEditors.Controls.QueryResultValueEventArgs e)
@@ -489,7 +489,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
             }
 
-            if (this.pageTreeView.TreeList.FocusedTeldaliaTreeNode.GetNodeType() == TeldaliaNodeType.PropertyGroup)
+            if (this.pageTreeView.TreeList.FocusedTeldaliaTreeNode.GetNodeType() == TeldaliaNodeType.CustomGroup)
             {
                 CustomGroup group = (CustomGroup)this.pageTreeView.TreeList.FocusedTeldaliaTreeNode;
                 e.Value = group.Name;

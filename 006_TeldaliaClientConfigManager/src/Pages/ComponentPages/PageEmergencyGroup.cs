@@ -243,8 +243,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                         i.DialogValue = PresentationModel.SelectedEmergencyGroup;
                     }
 
-                    InternalComponentClosed = true;
-                    ComponentClose();
+                    Dispose();
                 }
                 else
                 {
@@ -282,8 +281,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                         i.DialogResult = DialogResult.Cancel;
                     }
 
-                    InternalComponentClosed = true;
-                    ComponentClose();
+                    Dispose();
                 }
                 else
                 {

@@ -497,7 +497,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lstExceptionVehicle.UseCustomCellDrawing = false;
             this.lstExceptionVehicle.UseDefaultImage = false;
             this.lstExceptionVehicle.UsePreFocus = false;
-            this.lstExceptionVehicle.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.NoConnection;
+            this.lstExceptionVehicle.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.None;
             this.lstExceptionVehicle.FocusedNodeChanged += new FocusedNodeChangedEventHandler(this.lstExceptionVehicle_FocusedNodeChanged);
             this.columnVehicleNumber.AppearanceCell.Options.UseTextOptions = true;
             this.columnVehicleNumber.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Center;

@@ -45,7 +45,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             // Rebinds the controls to the model's currently selected entry each time the selection
             // changes.
-            SafeSetBindingListToBindingSource(this.smartPoliceBindingSource, this.PresentationModel.SelectedSmartPolice.AsBindingList());
+            SafeSetBindingListToBindingSource(this.smartPoliceBindingSource, new System.ComponentModel.BindingList<SmartPolice>() { this.PresentationModel.SelectedSmartPolice });
         }
 
         private void Initialize(PmodConfigManager model)

@@ -230,7 +230,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 // Errors are matched to columns by the entity field name as a string. Errors for
                 // any other property are ignored, and when both addresses fail, the end address
                 // column ends up focused.
-                if (error.PropertyName == EntityField.NetAddressFilterBeginAddress.ToString())
+                if (error.PropertyName == EntityField.NetAddressFilter_BeginAddress.ToString())
                 {
                     lstFilters.SetColumnError(colBeginAddress, error.ErrorMessage);
                     lstFilters.FocusedColumn = colBeginAddress;
@@ -238,7 +238,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     // set.
                     lstFilters.PostEditor();
                 }
-                else if (error.PropertyName == EntityField.NetAddressFilterEndAddress.ToString())
+                else if (error.PropertyName == EntityField.NetAddressFilter_EndAddress.ToString())
                 {
                     lstFilters.SetColumnError(colEndAddress, error.ErrorMessage);
                     lstFilters.FocusedColumn = colEndAddress;

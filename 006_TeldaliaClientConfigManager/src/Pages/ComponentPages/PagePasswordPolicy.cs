@@ -103,10 +103,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 case ExpirationMethodType.NotUse:
                     chkNotUse.Checked = true;
                     break;
-                case ExpirationMethodType.By_Day:
+                case ExpirationMethodType.ValidDate:
                     chkValidDate.Checked = true;
                     break;
-                case ExpirationMethodType.By_Date:
+                case ExpirationMethodType.ExpireDate:
                     chkExpireDate.Checked = true;
                     break;
             }
@@ -182,7 +182,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     }
                 }
 
-                this.selectedRule.ExpirationMethodEnum = ExpirationMethodType.By_Day;
+                this.selectedRule.ExpirationMethodEnum = ExpirationMethodType.ValidDate;
             }
         }
 
@@ -197,7 +197,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     // from today, stored as UTC.
                     this.selectedRule.ExpirationDate = (DateTime.Now.Date + new TimeSpan(30, 23, 59, 59)).ToUniversalTime();
                 }
-                this.selectedRule.ExpirationMethodEnum = ExpirationMethodType.By_Date;
+                this.selectedRule.ExpirationMethodEnum = ExpirationMethodType.ExpireDate;
             }
         }
 

@@ -80,7 +80,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             // The binding source holds a list with only the selected role, so the text boxes bind
             // to that one role.
-            SafeSetBindingListToBindingSource(roleBindingSource, new SafeBindingList<Role>() { PresentationModel.SelectedRole });
+            SafeSetBindingListToBindingSource(roleBindingSource, new BindingList<Role>() { PresentationModel.SelectedRole });
             lstUsers.DataSource = PresentationModel.Users;
             RefreshUserList();
         }

@@ -155,7 +155,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages {
             // The two check boxes share radio group 0, so unchecking also raises CheckedChanged;
             // only the box becoming checked changes the coverage period.
             if (this.chkSpecialDay.Checked) {
-                this.PresentationModel.ChangeDateCoveragePeriod(DateCoverageValue.DateCoverage_Day);
+                this.PresentationModel.ChangeDateCoveragePeriod(DateCoverageValue.DayOfMonth);
             }
         }
 
@@ -165,7 +165,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages {
             }
 
             if (this.chkSpecialWeekday.Checked) {
-                this.PresentationModel.ChangeDateCoveragePeriod(DateCoverageValue.DateCoverage_SpecialWeekday);
+                this.PresentationModel.ChangeDateCoveragePeriod(DateCoverageValue.SpecialWeekdayOfMonth);
             }
         }
 

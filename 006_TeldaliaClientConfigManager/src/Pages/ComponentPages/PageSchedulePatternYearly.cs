@@ -120,7 +120,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             if (ControlDisposing)
                 return;
             if (chkSpecialWeekday.Checked)
-                PresentationModel.ChangeDateCoveragePeriod(DateCoverageValue.SpecialWeekdayOfSpecialMonth);
+                PresentationModel.ChangeDateCoveragePeriod(DateCoverageValue.SpecialWeekdayofSpecialMonth);
         }
 
         #region Dispose

@@ -307,13 +307,13 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 if (this.PresentationModel.LogOffSetting == null) return;
                 switch (this.PresentationModel.LogOffSetting.LogOffType)
                 {
-                    case AutoLogOffType.NotUse:
+                    case AutoLogOffType.None:
                         popupContainerLogOff.Text = Properties.Resources.AutoLogOffNotUse;
                         break;
-                    case AutoLogOffType.ValidDate:
+                    case AutoLogOffType.DateSetting:
                         popupContainerLogOff.Text = Properties.Resources.AutoLogOffValidDate;                        
                         break;
-                    case AutoLogOffType.ExpireDate:
+                    case AutoLogOffType.DateTimeSetting:
                         popupContainerLogOff.Text = Properties.Resources.AutoLogOffExpireDate;
                         break;
                 }                
@@ -360,7 +360,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             if (this.PresentationModel.IsAdministrator) return;
 
             if (this.PresentationModel.SelectedPasswordRule != null &&
-                this.PresentationModel.SelectedPasswordRule.ExpirationMethodEnum != ExpirationMethodType.None)
+                this.PresentationModel.SelectedPasswordRule.ExpirationMethodEnum != ExpirationMethodType.NotUse)
             {
                 // While edits are unsaved, the user's own rule is not evaluated, since the stored
                 // data may no longer match the form.
@@ -726,7 +726,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // Detached before the tree data and focus are set, so that focusing the current group
             // does not close the popup. Reattaching after also keeps it to a single subscription
             // across popups.
-            this.pageTreeView.TreeList.TreeNodeClicked -= new TeldaliaTreeList.TreeNodeEventHandler(TreeList_TreeNodeClicked);
+            this.pageTreeView.TreeList.TreeNodeClicked -= new Teldalia.Client.Shared.Controls.TeldaliaTreeList.TreeNodeEventHandler(TreeList_TreeNodeClicked);
 
             this.pageTreeView.TreeList.TreeData = this.PresentationModel.CustomCustomGroupView;
             this.pageTreeView.TreeList.ExpandAll();
@@ -735,7 +735,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 this.pageTreeView.TreeList.FocusNodeByData(this.PresentationModel.GetCustomGroupBySelectedUser());
             }
 
-            this.pageTreeView.TreeList.TreeNodeClicked += new TeldaliaTreeList.TreeNodeEventHandler(TreeList_TreeNodeClicked);
+            this.pageTreeView.TreeList.TreeNodeClicked += new Teldalia.Client.Shared.Controls.TeldaliaTreeList.TreeNodeEventHandler(TreeList_TreeNodeClicked);
             // The popup is as wide as the editor and 400 pixels high.
             popupControlCustomGroup.Size = new Size(this.popupEditUserGroup.Size.Width, 400);
         }
@@ -749,7 +749,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // Only nodes of the User group type can be picked. Any other node clears the group to
             // 0 and shows an empty text.
             if (this.pageTreeView.TreeList.FocusedTeldaliaTreeNode is CustomGroup &&
-                ((CustomGroup)this.pageTreeView.TreeList.FocusedTeldaliaTreeNode).GroupType == CustomGroupType.User)
+                ((CustomGroup)this.pageTreeView.TreeList.FocusedTeldaliaTreeNode).GroupType == CustomGroupType.UserGroup)
             {
                 CustomGroup customGroup = (CustomGroup)this.pageTreeView.TreeList.FocusedTeldaliaTreeNode;
                 e.Value = customGroup.Name;
@@ -784,13 +784,13 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
             }
             
-            // The hint text depends on the rule kind. Use4Character uses the first message and
+            // The hint text depends on the rule kind. Kind1 uses the first message and
             // every other kind uses the second.
             if (!User.IsValidPassword(this.PresentationModel.DataModel.SystemSettings.General_PasswordRuleKind, txtPassword.Text))
             {
                 DevExpress.Utils.ToolTipControllerShowEventArgs arg = toolTipController1.CreateShowArgs();
 
-                arg.ToolTip = this.PresentationModel.DataModel.SystemSettings.General_PasswordRuleKind == PasswordRuleKind.Use4Character ? Properties.Resources.MsgPasswordRule1 : Properties.Resources.MsgPasswordRule2;
+                arg.ToolTip = this.PresentationModel.DataModel.SystemSettings.General_PasswordRuleKind == PasswordRuleKind.Kind1 ? Properties.Resources.MsgPasswordRule1 : Properties.Resources.MsgPasswordRule2;
                 arg.Title = Properties.Resources.MsgTitleError;
                 arg.ImageIndex = 0;
 
@@ -818,7 +818,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             {
                 DevExpress.Utils.ToolTipControllerShowEventArgs arg = toolTipController1.CreateShowArgs();
 
-                arg.ToolTip = this.PresentationModel.DataModel.SystemSettings.General_PasswordRuleKind == PasswordRuleKind.Use4Character ? Properties.Resources.MsgPasswordRule1 : Properties.Resources.MsgPasswordRule2;
+                arg.ToolTip = this.PresentationModel.DataModel.SystemSettings.General_PasswordRuleKind == PasswordRuleKind.Kind1 ? Properties.Resources.MsgPasswordRule1 : Properties.Resources.MsgPasswordRule2;
                 arg.Title = Properties.Resources.MsgTitleError;
                 arg.ImageIndex = 0;
                 // Kept open while typing so that the rule stays visible until the password becomes

@@ -200,37 +200,37 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
 			this.PresentationModel.LoadData(nodeType);
 
-			if (nodeType == TeldaliaNodeType.YahooMapMapSetting ||
-				nodeType == TeldaliaNodeType.GoogleMapMapSetting)
+			if (nodeType == TeldaliaNodeType.YahooMap ||
+				nodeType == TeldaliaNodeType.GoogleMapNode)
 			{
 				this.wizard1.PageIndex = (int)MapPages.YahooMap;
 				this.panelMapInformation.Visible = true;
 				this.groupControl1.Text = Teldalia.Client.ConfigManager.Properties.Resources.MapAddressType;
 			}
-			else if (nodeType == TeldaliaNodeType.GisImageMapMapSetting ||
-					 nodeType == TeldaliaNodeType.GisImageMapTypes)
+			else if (nodeType == TeldaliaNodeType.ImageMap ||
+					 nodeType == TeldaliaNodeType.ImageMapGroup)
 			{
 				this.pageButtons1.Visible = false;
 				this.wizard1.PageIndex = (int)MapPages.ImageMap;
 				this.panelMapInformation.Visible = false;
 				this.groupControl1.Text = Teldalia.Client.ConfigManager.Properties.Resources.ImageMapPage;
 			}
-			else if (nodeType == TeldaliaNodeType.GisCADMapMapSetting ||
-					 nodeType == TeldaliaNodeType.GisCADMapTypes)
+			else if (nodeType == TeldaliaNodeType.CADMap ||
+					 nodeType == TeldaliaNodeType.CADMapGroup)
 			{
 				this.wizard1.PageIndex = (int)MapPages.CADMap;
 				this.panelMapInformation.Visible = false;
 				this.groupControl1.Text = Teldalia.Client.ConfigManager.Properties.Resources.CADMapPage;
 			}
-			else if (nodeType == TeldaliaNodeType.UrlMapMapSetting ||
-					 nodeType == TeldaliaNodeType.GisUrlMapTypes)
+			else if (nodeType == TeldaliaNodeType.URLMap ||
+					 nodeType == TeldaliaNodeType.URLMapGroup)
 			{
 				this.wizard1.PageIndex = (int)MapPages.URLMap;
 				this.panelMapInformation.Visible = false;
 				this.groupControl1.Text = Teldalia.Client.ConfigManager.Properties.Resources.URLMapPage;
 			}
-			else if (nodeType == TeldaliaNodeType.NaverMapSetting ||
-					 nodeType == TeldaliaNodeType.GisNaverMapTypes)
+			else if (nodeType == TeldaliaNodeType.NaverMap ||
+					 nodeType == TeldaliaNodeType.NaverMapGroup)
 			{
 				this.wizard1.PageIndex = (int)MapPages.NaverMap;
 				this.panelMapInformation.Visible = false;

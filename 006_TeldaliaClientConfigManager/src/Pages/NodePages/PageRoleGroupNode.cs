@@ -108,7 +108,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
         /// </summary>
         private void treeRoles_TreeNodeDoubleClicked(ITeldaliaTreeNode treeNode)
         {
-            CommandModel.ExecuteCommand(this, CommandEnum.EditRole, new EditEntityCommandArgs(treeNode));
+            CommandModel.ExecuteCommand(this, CommandEnum.EditEntity, new EditEntityCommandArgs(treeNode));
         }
         #endregion
         

@@ -50,8 +50,8 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
 
         private void treeUsers_TreeNodeDoubleClicked(ITeldaliaTreeNode treeNode)
         {
-            // Opens the double-clicked user for editing through the shared EditNode command.
-            this.CommandModel.ExecuteCommand(this, CommandEnum.EditNode, new EditEntityCommandArgs(treeNode));
+            // Opens the double-clicked user for editing through the shared EditEntity command.
+            this.CommandModel.ExecuteCommand(this, CommandEnum.EditEntity, new EditEntityCommandArgs(treeNode));
         }
 
 		#endregion

@@ -260,8 +260,8 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
 
             // The two group headers are structural nodes built in MakeViewData; they have no
             // entity behind them and cannot be deleted.
-            if (this.lstEmergencyItems.FocusedTeldaliaTreeNode.GetNodeType() == TeldaliaNodeType.EmergencyGroupType ||
-                this.lstEmergencyItems.FocusedTeldaliaTreeNode.GetNodeType() == TeldaliaNodeType.EmergencyAgentGroupType)
+            if (this.lstEmergencyItems.FocusedTeldaliaTreeNode.GetNodeType() == TeldaliaNodeType.TopEmergencyGroup ||
+                this.lstEmergencyItems.FocusedTeldaliaTreeNode.GetNodeType() == TeldaliaNodeType.EmergencyAgentGroup)
             {
                 return false;
             }
@@ -336,14 +336,14 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
 
             GroupNode groupEmergencyGroup = new GroupNode(
                 "EmergencyGroups",
-                TeldaliaNodeType.EmergencyGroupType);
+                TeldaliaNodeType.TopEmergencyGroup);
             // The two header nodes are always added, even when their child lists are empty, so the
             // tree never has zero roots after a rebuild.
             groupEmergencyGroup.ChildNodes = this.EmergencyGroups.ConvertItemType<ITeldaliaTreeNode>();
 
             GroupNode groupEmergencyAgent = new GroupNode(
                 "EmergencyAgents",
-                TeldaliaNodeType.EmergencyAgentGroupType);
+                TeldaliaNodeType.EmergencyAgentGroup);
             groupEmergencyAgent.ChildNodes = this.EmergencyAgents.ConvertItemType<ITeldaliaTreeNode>();
 
             emergencies.Add(groupEmergencyGroup);
@@ -539,8 +539,8 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             // The record is expected to be an ITeldaliaTreeNode, since TreeData is always a list
             // of them.
             ITeldaliaTreeNode node = (ITeldaliaTreeNode)this.lstEmergencyItems.GetDataRecordByNode(e.Node);
-            if (node.GetNodeType() == TeldaliaNodeType.EmergencyAgentGroupType ||
-                node.GetNodeType() == TeldaliaNodeType.EmergencyGroupType)
+            if (node.GetNodeType() == TeldaliaNodeType.EmergencyAgentGroup ||
+                node.GetNodeType() == TeldaliaNodeType.TopEmergencyGroup)
             {
                 // Header nodes reject focus, so the focused node is normally an actual group or
                 // agent entity.

@@ -191,7 +191,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
 
 			//add tree Org
 			this.lstOrgGroup.UseDefaultSettings = true;
-			this.lstOrgGroup.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>() { TeldaliaNodeType.Branch, TeldaliaNodeType.OrgGroup}); 
+			this.lstOrgGroup.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>() { TeldaliaNodeType.SiteGroup, TeldaliaNodeType.CustomGroup}); 
 			this.lstOrgGroup.FilterSettings.PreserveTreeStructure = false;
 			this.lstOrgGroup.FilterSettings.ShowMatchChildren = false;
 			this.lstOrgGroup.ForceInitialize();

@@ -81,8 +81,8 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             get
             {
                 List<ITeldaliaTreeNode> customGroupViews = new List<ITeldaliaTreeNode>();
-                GroupNode customGroupNode = new GroupNode("UserGroups", TeldaliaNodeType.CustomGroupTopLevel);
-                SortedBindingList<CustomGroup> displayCustomGroups = this.CustomGroups.Filter(CustomGroup.Fields.Type, CustomGroupType.UserGroup);
+                GroupNode customGroupNode = new GroupNode("UserGroups", TeldaliaNodeType.TopCustomGroup);
+                SortedBindingList<CustomGroup> displayCustomGroups = this.CustomGroups.Filter(EntityField.CustomGroup_GroupType, CustomGroupType.UserGroup);
                 customGroupNode.ChildNodes = displayCustomGroups.Filter("IsTopLevelCustomGroup", true).ConvertItemType<ITeldaliaTreeNode>().Sort("DisplayText");
                 customGroupViews.Add(customGroupNode);
                 return customGroupViews;
@@ -129,7 +129,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             // links stay disabled until that page is disposed and pageCustomGroup_Disposed turns
             // them back on.
             topCustomGroupPage = new PageCustomGroup();
-            topCustomGroupPage.LoadNewData(ConfigManager, selectedCustomGroup, TeldaliaNodeType.AreaCustomGroup);
+            topCustomGroupPage.LoadNewData(ConfigManager, selectedCustomGroup, TeldaliaNodeType.CustomGroup);
             topCustomGroupPage.PresentationModel.SaveChangesFinished += new EventHandler(topCustomGroupPage_SaveChangesFinished);
             grpCustomGroupInfo.Text = Resources.NewCustomGroupInformation;
             topCustomGroupPage.PageButtonsForClosePage.AddRange(new List<PageButton> { PageButton.OK, PageButton.Cancel });
@@ -400,7 +400,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
         {
             // Irrelevant view types are filtered out before marshalling, so they cost no
             // cross-thread call.
-            if (e.ViewType != TeldaliaViewType.CustomGroup) return;
+            if (e.ViewType != TeldaliaViewType.CustomGroupView) return;
             
             if (InvokeRequired)
             {
