@@ -70,12 +70,12 @@ namespace Teldalia.Client.LiveViewer {
                 // In package mode the user tree and the service tree get separate node-type lists.
                 // Other modes use one list for every tree and also turn on connection status for
                 // each tree that exists.
-                systemViewer1.SetAllowedNodeTypes(SystemViewerMode.UserTree, SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.MapGroup, TeldaliaNodeType.Microphone, TeldaliaNodeType.LPRMotionData, TeldaliaNodeType.Camera, TeldaliaNodeType.Object, TeldaliaNodeType.View });
-                systemViewer1.SetAllowedNodeTypes(SystemViewerMode.ServiceTree, SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.Camera, TeldaliaNodeType.Object, TeldaliaNodeType.View });
+                systemViewer1.SetAllowedNodeTypes(SystemViewerMode.CustomGroupView, SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.MapGroup, TeldaliaNodeType.Microphone, TeldaliaNodeType.LPRMotionData, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.Object, TeldaliaNodeType.View });
+                systemViewer1.SetAllowedNodeTypes(SystemViewerMode.ServiceTree, SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.Object, TeldaliaNodeType.View });
             }else{
-                systemViewer1.SetAllowedNodeTypes(SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.MapGroup, TeldaliaNodeType.Camera, TeldaliaNodeType.Object, TeldaliaNodeType.View, TeldaliaNodeType.Map, TeldaliaNodeType.VMX });
-				if(systemViewer1.GetTreeListByViewMode(SystemViewerMode.UserTree)!=null){
-					systemViewer1.GetTreeListByViewMode(SystemViewerMode.UserTree).ShowConnectionStatus = true;
+                systemViewer1.SetAllowedNodeTypes(SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.MapGroup, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.Object, TeldaliaNodeType.View, TeldaliaNodeType.Map, TeldaliaNodeType.VMX });
+				if(systemViewer1.GetTreeListByViewMode(SystemViewerMode.CustomGroupView)!=null){
+					systemViewer1.GetTreeListByViewMode(SystemViewerMode.CustomGroupView).ShowConnectionStatus = true;
 				}
 				if(systemViewer1.GetTreeListByViewMode(SystemViewerMode.ServiceTree)!=null){
 					systemViewer1.GetTreeListByViewMode(SystemViewerMode.ServiceTree).ShowConnectionStatus = true;
@@ -89,12 +89,12 @@ namespace Teldalia.Client.LiveViewer {
             // the source types are restricted.
             if(PresentationModel.SupportEditDevices) {
                 systemViewer1.AddAllowedDragDropTypes( new List<TeldaliaNodeType> { TeldaliaNodeType.MapGroup, TeldaliaNodeType.Map });
-                systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.Camera, TeldaliaNodeType.Microphone, TeldaliaNodeType.LPRMotionData }, new List<TeldaliaNodeType> { TeldaliaNodeType.MapGroup, TeldaliaNodeType.View, TeldaliaNodeType.Root });
+                systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.Microphone, TeldaliaNodeType.LPRMotionData }, new List<TeldaliaNodeType> { TeldaliaNodeType.MapGroup, TeldaliaNodeType.View, TeldaliaNodeType.Root });
                 systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.View, TeldaliaNodeType.Object }, new List<TeldaliaNodeType> { TeldaliaNodeType.View });
             }else {
-                systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.Camera, TeldaliaNodeType.LPRMotionData, TeldaliaNodeType.Microphone, TeldaliaNodeType.Object,TeldaliaNodeType.View,TeldaliaNodeType.MapGroup,TeldaliaNodeType.Map });
+                systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.LPRMotionData, TeldaliaNodeType.Microphone, TeldaliaNodeType.Object,TeldaliaNodeType.View,TeldaliaNodeType.MapGroup,TeldaliaNodeType.Map });
             }
-            (systemViewer1.GetTreeListByViewMode(SystemViewerMode.UserTree) as DevExpress.XtraTreeList.TreeList).OptionsSelection.MultiSelect = true;
+            (systemViewer1.GetTreeListByViewMode(SystemViewerMode.CustomGroupView) as DevExpress.XtraTreeList.TreeList).OptionsSelection.MultiSelect = true;
             (systemViewer1.GetTreeListByViewMode(SystemViewerMode.ServiceTree) as DevExpress.XtraTreeList.TreeList).OptionsSelection.MultiSelect = true;
             systemViewer1.ShowStatusImageColumns(new List<SystemViewer.StatusImageColumn> { SystemViewer.StatusImageColumn.LprFlag }, true);
             // The status column is hidden in package mode. The LPR flag column is always shown.
@@ -102,7 +102,7 @@ namespace Teldalia.Client.LiveViewer {
             // Initialize runs after the node types, drag rules and columns are set, and the data
             // source is refreshed only after the popup handlers are attached.
             systemViewer1.Initialize(PresentationModel.DataModel);
-            systemViewer1.SetPopupHandler(SystemViewerMode.UserTree, new SystemTreePopupHandler(this, this.PresentationModel, displayControl1, TeldaliaViewType.Normal));
+            systemViewer1.SetPopupHandler(SystemViewerMode.CustomGroupView, new SystemTreePopupHandler(this, this.PresentationModel, displayControl1, TeldaliaViewType.Normal));
             systemViewer1.SetPopupHandler(SystemViewerMode.ServiceTree, new SystemTreePopupHandler(this, this.PresentationModel, displayControl1, TeldaliaViewType.Service));
             systemViewer1.SetPopupHandler(SystemViewerMode.AllServiceTree, new SystemTreePopupHandler(this, this.PresentationModel, displayControl1, TeldaliaViewType.AllServices));
 

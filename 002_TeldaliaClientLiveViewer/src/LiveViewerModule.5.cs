@@ -62,7 +62,7 @@ namespace Teldalia.Client.LiveViewer
                         e.Result = this;
                         break;
                     }
-                case CommandEnum.ChangeLayout:
+                case CommandEnum.ChangeDisplayLayout:
                     {
                         // A payload that is not a Layout is ignored, so a wrong or null value
                         // changes nothing.
@@ -80,7 +80,7 @@ namespace Teldalia.Client.LiveViewer
 
                         break;
                     }
-                case CommandEnum.AllowStretching:
+                case CommandEnum.ChangeDisplayAllowStretching:
                     {
                         switch (CurrentPage)
                         {
@@ -130,7 +130,7 @@ namespace Teldalia.Client.LiveViewer
                         }
                         break;
                     }
-                case CommandEnum.LockTiles:
+                case CommandEnum.ChangeDisplayLockTiles:
                     {
                         switch (CurrentPage)
                         {
@@ -159,7 +159,7 @@ namespace Teldalia.Client.LiveViewer
                         ShowFullScreen();
                         break;
                     }
-                case CommandEnum.ClearAllTiles:
+                case CommandEnum.ClearAllAssignedCameras:
                     {
                         NewLayout();
                         break;
@@ -230,7 +230,7 @@ namespace Teldalia.Client.LiveViewer
                                        
                                        break;
                                     }
-                                case TeldaliaNodeType.Camera:
+                                case TeldaliaNodeType.AnalogCamera:
                                 case TeldaliaNodeType.AudioCard:
                                     {
                                         // Audio cards are also opened through device.Camera in the
@@ -238,7 +238,7 @@ namespace Teldalia.Client.LiveViewer
                                         this.displayControl1.StartVideoInNextTile(device.Camera, true);
                                         break;
                                     }
-                                case TeldaliaNodeType.Server:
+                                case TeldaliaNodeType.StorageServer:
                                     {
                                         this.displayControl1.OpenCameraGroup(device.GetChildCameras());
                                         break;
@@ -291,7 +291,7 @@ namespace Teldalia.Client.LiveViewer
                    
                         break;
                     }
-                case CommandEnum.StopVideo:
+                case CommandEnum.CloseVideoStream:
                     {
                         // When the payload is a TileBinding, only that tile is stopped. Any other
                         // payload goes to the general StopVideo overload.
@@ -384,7 +384,7 @@ namespace Teldalia.Client.LiveViewer
                         break;
                     }
 
-                case CommandEnum.ProximityCamera:
+                case CommandEnum.ProximityCameras:
                     {
                         TileBinding tile = e.Value as TileBinding;
 
@@ -598,7 +598,7 @@ namespace Teldalia.Client.LiveViewer
 
                         switch(args.NodeType)
                         {
-                            case TeldaliaNodeType.Camera:
+                            case TeldaliaNodeType.AnalogCamera:
                             case TeldaliaNodeType.AudioCard:
                                 {
                                     // Cancelling an edit moves the selected items to a null
@@ -754,7 +754,7 @@ namespace Teldalia.Client.LiveViewer
                         }
                         break;
                     }
-                case CommandEnum.FocusControl:
+                case CommandEnum.PTZFocus:
                     {
                         // Every PTZ command below checks in the same order: a tile is selected, it
                         // has a camera, PTZ is enabled, and the user is an administrator or has
@@ -799,7 +799,7 @@ namespace Teldalia.Client.LiveViewer
                         }
                         break;
                     }
-                case CommandEnum.ZoomControl:
+                case CommandEnum.PTZZoom:
                     {
                         if (this.displayControl1.SelectedTile == null)
                         {
@@ -861,7 +861,7 @@ namespace Teldalia.Client.LiveViewer
                         e.Result = true;
                         break;
                     }
-                case CommandEnum.IrisControl:
+                case CommandEnum.PTZIris:
                     {
                         if (this.displayControl1.SelectedTile == null)
                         {
@@ -923,7 +923,7 @@ namespace Teldalia.Client.LiveViewer
                         break;
                     }
                
-                case CommandEnum.TourControl:
+                case CommandEnum.PTZTour:
                     {
                         if (this.displayControl1.SelectedTile == null)
                         {
@@ -1200,12 +1200,12 @@ namespace Teldalia.Client.LiveViewer
                         this.screenPTZController1.EnabledTarget = (bool)e.Value;
                         break;
                     }
-                case CommandEnum.UpdateMetaRender:
+                case CommandEnum.MetaRenderUpdate:
                     {
                         this.displayControl1.UpdateMetaRender();
                         break;
                     }
-                case CommandEnum.ChangeCameraNameOSDColor:
+                case CommandEnum.ChangedCameraNameOSDColor:
                     {
                         this.displayControl1.UpdateCameraNameOSDColor();
                         break;

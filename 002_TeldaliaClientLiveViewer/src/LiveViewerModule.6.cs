@@ -483,7 +483,7 @@ namespace Teldalia.Client.LiveViewer
         {
             switch (treeNode.GetNodeType())
             {
-                case TeldaliaNodeType.Camera:
+                case TeldaliaNodeType.AnalogCamera:
                 case TeldaliaNodeType.AudioCamera:
                     Device device = treeNode as Device;
                     if (device != null && device.Camera != null)
@@ -499,7 +499,7 @@ namespace Teldalia.Client.LiveViewer
         {
             switch (treeNode.GetNodeType())
             {
-                case TeldaliaNodeType.Camera:
+                case TeldaliaNodeType.AnalogCamera:
                 case TeldaliaNodeType.AudioCamera:
                     Device device = treeNode as Device;
                     if (device != null && device.Camera != null)

@@ -10,8 +10,12 @@ namespace Teldalia.Client.PresentationModel
     using System.Linq;
 
     using Teldalia.Client.PresentationModel.AlarmManager;
+#if ADDON_MODULE_MODELS
     using Teldalia.Client.PresentationModel.DVRSearch;
+#endif
+#if ADDON_MODULE_MODELS
     using Teldalia.Client.PresentationModel.NewAlarmManager;
+#endif
     using Teldalia.Client.PresentationModel.RecognitionModel;
     using Teldalia.Client.PresentationModel.RemoteClient;
     using Teldalia.Client.PresentationModel.Search;
@@ -459,9 +463,11 @@ namespace Teldalia.Client.PresentationModel
             {
                 LogWriter.WriteLogEntry("The maximum number of open modules of the requested type has been reached.");
 
-                if (clientType == ClientModuleType.LiveViewMap)
+                if (clientType == ClientModuleType.Maps)
                 {
+#if ADDON_MODULE_MODELS
                     clientModel = new PmodLiveViewMap(count, this, objParam as MapLinkArgs);
+#endif
                     OnMapModuleOpened(clientModel, clientType);
                 }
 
@@ -475,12 +481,14 @@ namespace Teldalia.Client.PresentationModel
                 case ClientModuleType.AlarmManager:
                     // The alarm manager model depends on the system setting. PlateLogManager
                     // reuses the general alarm model with its own type.
+#if ADDON_MODULE_MODELS
                     if (this.SystemSettings.General_UseNewAlarmManager)                        
                         clientModel = new PmodNewAlarmManager(count, this, ClientModuleType.AlarmManager);
                     else
                         clientModel = new PmodAlarmGeneral(count, this, ClientModuleType.AlarmManager);
+#endif
                     break;
-                case ClientModuleType.LiveViewer:
+                case ClientModuleType.Live:
                     {
                         // Any parameter that is not a string falls back to an empty view type.
                         string viewType = (objParam != null && objParam is string) ? (string)objParam : ""; 
@@ -490,26 +498,38 @@ namespace Teldalia.Client.PresentationModel
                 case ClientModuleType.Search:
                     clientModel = new PmodSearch(count, this);
                     break;
-                case ClientModuleType.LiveViewMap:
+                case ClientModuleType.Maps:
+#if ADDON_MODULE_MODELS
                     clientModel = new PmodLiveViewMap(count, this, objParam as MapLinkArgs);
+#endif
                     break;
-                case ClientModuleType.AlarmDetailView:
+                case ClientModuleType.AlarmDetails:
                     // Alarm detail views open only under the old alarm manager. With the new one,
                     // nothing is opened and null is returned.
+#if ADDON_MODULE_MODELS
                     if(!(this.DataModel.SystemSettings.General_UseNewAlarmManager))
                         clientModel = new PmodAlarmDetail(count, this, objParam as List<EventInstance>);
+#endif
                     break;
                 case ClientModuleType.Recognition:
+#if ADDON_MODULE_MODELS
                     clientModel = new PmodRecognition(count, this);
+#endif
                     break;
                 case ClientModuleType.DVRSearch:
+#if ADDON_MODULE_MODELS
                     clientModel = new PmodDVRSearch(count, this);
+#endif
                     break;
                 case ClientModuleType.VES:
+#if ADDON_MODULE_MODELS
                     clientModel = new PmodVES(count, this);
+#endif
                     break;
                 case ClientModuleType.PlateLogManager:
+#if ADDON_MODULE_MODELS
                     clientModel = new PmodAlarmGeneral(count, this, ClientModuleType.PlateLogManager);
+#endif
                     break;
                 case ClientModuleType.RiverEye:
                     clientModel = new PmodRiverEye(count, this);
@@ -526,7 +546,7 @@ namespace Teldalia.Client.PresentationModel
                     break;
                 case ClientModuleType.Schedule:
                     break;
-                case ClientModuleType.GISClient:
+                case ClientModuleType.GISModule:
                     break;
                 case ClientModuleType.DatabaseAdmin:
                     break;
@@ -593,7 +613,7 @@ namespace Teldalia.Client.PresentationModel
 
             // The command goes to the active module's presentation model. There must be an active
             // module at this point.
-            ExecuteCommandForActiveModule(this, CommandEnum.LayoutUpdated, selected);
+            ExecuteCommandForActiveModule(this, CommandEnum.ChangeDisplayLayout, selected);
             return selected;
         }
 

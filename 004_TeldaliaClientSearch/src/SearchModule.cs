@@ -422,22 +422,22 @@ namespace Teldalia.Client.Search
             this.systemViewer1.SetAllowedNodeTypes(SystemViewer.AllowedType.Main,
                 new List<TeldaliaNodeType>
                     {
-                        TeldaliaNodeType.Server,
-                        TeldaliaNodeType.Encoder,
+                        TeldaliaNodeType.StorageServer,
+                        TeldaliaNodeType.VideoServer,
                         TeldaliaNodeType.IOBoard,
-                        TeldaliaNodeType.Camera,
-                        TeldaliaNodeType.CameraLayout,
-                        TeldaliaNodeType.CameraGroup
+                        TeldaliaNodeType.AnalogCamera,
+                        TeldaliaNodeType.ViewLayout,
+                        TeldaliaNodeType.CustomGroup
                     });
 
             this.systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType>
 			{
-				TeldaliaNodeType.Camera,
-				TeldaliaNodeType.Encoder,
+				TeldaliaNodeType.AnalogCamera,
+				TeldaliaNodeType.VideoServer,
 				TeldaliaNodeType.IOBoard,
-				TeldaliaNodeType.CameraGroup,
+				TeldaliaNodeType.CustomGroup,
 				TeldaliaNodeType.Display,
-				TeldaliaNodeType.CameraLayout
+				TeldaliaNodeType.ViewLayout
 			});
 
             // Check 컬럼 설정
@@ -449,25 +449,25 @@ namespace Teldalia.Client.Search
 			}, true);
 
             // 다중 선택 가능
-            this.systemViewer1.GetTreeListByViewMode(SystemViewerMode.ByServer).OptionsSelection.MultiSelect = true;
-            this.systemViewer1.GetTreeListByViewMode(SystemViewerMode.ByZoneType).OptionsSelection.MultiSelect = true;
+            this.systemViewer1.GetTreeListByViewMode(SystemViewerMode.SystemView).OptionsSelection.MultiSelect = true;
+            this.systemViewer1.GetTreeListByViewMode(SystemViewerMode.SystemSiteView).OptionsSelection.MultiSelect = true;
 
             // 데이터  표시
             this.systemViewer1.Initialize(((ClientModulePresentationBase)PresentationModel).DataModel);
-            this.systemViewer1.SetPopupHandler(SystemViewerMode.ByServer, new SystemTreePopupHandler(this.PresentationModel));
-            this.systemViewer1.SetPopupHandler(SystemViewerMode.ByZoneType, new SystemTreePopupHandler(this.PresentationModel));
+            this.systemViewer1.SetPopupHandler(SystemViewerMode.SystemView, new SystemTreePopupHandler(this.PresentationModel));
+            this.systemViewer1.SetPopupHandler(SystemViewerMode.SystemSiteView, new SystemTreePopupHandler(this.PresentationModel));
             this.systemViewer1.RefreshDataSource();
             if (((ClientModulePresentationBase)this.PresentationModel).DataModel.SystemSettings.General_ProductTypeEnum != ProductTypeEnum.Basic)
                 this.systemViewer1.ExpandByLevel(1);
 
             if (!((ClientModulePresentationBase)this.PresentationModel).DataModel.SystemSettings.General_IsPackageType)
             {
-                TeldaliaTreeList serverTree = systemViewer1.GetTreeListByViewMode(SystemViewerMode.ByServer);
+                TeldaliaTreeList serverTree = systemViewer1.GetTreeListByViewMode(SystemViewerMode.SystemView);
                 if (serverTree != null)
                 {
                     serverTree.ShowConnectionStatus = true;
                 }
-                TeldaliaTreeList zoneTree = systemViewer1.GetTreeListByViewMode(SystemViewerMode.ByZoneType);
+                TeldaliaTreeList zoneTree = systemViewer1.GetTreeListByViewMode(SystemViewerMode.SystemSiteView);
                 if (zoneTree != null)
                 {
                     zoneTree.ShowConnectionStatus = true;
@@ -542,11 +542,11 @@ namespace Teldalia.Client.Search
         {
             switch (pageType)
             {
-                case SearchPageType.StatusSearch:
+                case SearchPageType.Status:
                     return Path.Combine(GlobalProperties.LayoutFolder, "StatusSearch_Layout.xml");
-                case SearchPageType.SmartSearch:
+                case SearchPageType.Smart:
                     return Path.Combine(GlobalProperties.LayoutFolder, "SmartSearch_Layout.xml");
-                case SearchPageType.PreviewSearch:
+                case SearchPageType.Preview:
                     return Path.Combine(GlobalProperties.LayoutFolder, "PreviewSearch_Layout.xml");
             }
             return "";
@@ -556,12 +556,12 @@ namespace Teldalia.Client.Search
         {
             switch (searchType)
             {
-                case SearchTypeEnum.PreviewSearch:
-                    return SearchPageType.PreviewSearch;
-                case SearchTypeEnum.SmartSearch:
-                    return SearchPageType.SmartSearch;
+                case SearchTypeEnum.Preview:
+                    return SearchPageType.Preview;
+                case SearchTypeEnum.Smart:
+                    return SearchPageType.Smart;
                 default:
-                    return SearchPageType.StatusSearch;
+                    return SearchPageType.Status;
             }
         }
 
@@ -603,17 +603,17 @@ namespace Teldalia.Client.Search
 
                 switch (pageType)
                 {
-                    case SearchPageType.StatusSearch:
+                    case SearchPageType.Status:
                         PageStatusSearch pageStatusSearch1 = page as PageStatusSearch;
                         pageStatusSearch1.LoadData(this.PresentationModel.SearchType, oldPage.SearchTime, oldPage.SelectedCamera);
                         this.EnableTreeView(true, true);
                         break;
-                    case SearchPageType.PreviewSearch:
+                    case SearchPageType.Preview:
                         PagePreviewSearch pagePreviewSearch = page as PagePreviewSearch;
 						pagePreviewSearch.LoadData(oldPage.SelectedCamera, oldPage.SearchTime);
                         this.EnableTreeView(true, false);
                         break;
-                    case SearchPageType.SmartSearch:
+                    case SearchPageType.Smart:
                         PageSmartSearch pageSmartSearch = page as PageSmartSearch;
 						pageSmartSearch.LoadData(oldPage.SelectedCamera, oldPage.SearchTime);
                         this.EnableTreeView(false, false);
@@ -638,7 +638,7 @@ namespace Teldalia.Client.Search
 
                 switch (pageType)
                 {
-                    case SearchPageType.StatusSearch:
+                    case SearchPageType.Status:
                         PageStatusSearch pageStatusSearch1 = new PageStatusSearch();
                         pageStatusSearch1.Initialize(this.PresentationModel, dicMediaControllers[pageType]);
                         pageStatusSearch1.LoadData(this.PresentationModel.SearchType, DateTime.Now, null);
@@ -647,11 +647,11 @@ namespace Teldalia.Client.Search
                         this.EnableTreeView(true, true);
                         page = pageStatusSearch1;
                         break;
-                    case SearchPageType.PreviewSearch:
+                    case SearchPageType.Preview:
                         // Preview and smart pages reuse the stream session of the status search
                         // page. Because of that, the status page must already exist before either
                         // of them is created. OnLoad ensures this by starting with status search.
-                        ISearchModule playingModule = this.PresentationModel.GetSearchModule(SearchPageType.StatusSearch);
+                        ISearchModule playingModule = this.PresentationModel.GetSearchModule(SearchPageType.Status);
 
                         PagePreviewSearch pagePreviewSearch = new PagePreviewSearch();
                         pagePreviewSearch.Initialize(this.PresentationModel, dicMediaControllers[pageType], playingModule.DisplayControl.StreamSessionID);
@@ -664,9 +664,9 @@ namespace Teldalia.Client.Search
                         this.EnableTreeView(true, false);
                         page = pagePreviewSearch;
                         break;
-                    case SearchPageType.SmartSearch:
+                    case SearchPageType.Smart:
 
-						ISearchModule playingModule2 = this.PresentationModel.GetSearchModule(SearchPageType.StatusSearch);
+						ISearchModule playingModule2 = this.PresentationModel.GetSearchModule(SearchPageType.Status);
 
                         PageSmartSearch pageSmartSearch = new PageSmartSearch();
                         pageSmartSearch.Initialize(this.PresentationModel, dicMediaControllers[pageType], playingModule2.DisplayControl.StreamSessionID);
@@ -703,10 +703,10 @@ namespace Teldalia.Client.Search
                 IMediaController mediaController = dicMediaControllers[oldPageType];
                 if (mediaController != null)
                 {
-                    mediaController.PlayMode = PlayModeEnum.Stop;
+                    mediaController.PlayMode = PlayModeEnum.None;
                 }
 
-                if (oldPageType == SearchPageType.SmartSearch || oldPageType == SearchPageType.PreviewSearch)
+                if (oldPageType == SearchPageType.Smart || oldPageType == SearchPageType.Preview)
                 {
                     dicMediaControllers.Remove(oldPageType);
                     mediaController.Dispose();
@@ -724,20 +724,20 @@ namespace Teldalia.Client.Search
         /// </summary>
         private bool CanAssignCamera(Device device)
         {
-            if (!this.PresentationModel.HaveSearchModule(SearchPageType.StatusSearch))
+            if (!this.PresentationModel.HaveSearchModule(SearchPageType.Status))
                 return true;
 
-            PageStatusSearch statusSearch = this.PresentationModel.GetSearchModule<PageStatusSearch>(SearchPageType.StatusSearch);
+            PageStatusSearch statusSearch = this.PresentationModel.GetSearchModule<PageStatusSearch>(SearchPageType.Status);
 
             switch (device.GetNodeType())
             {
-                case TeldaliaNodeType.Encoder:
+                case TeldaliaNodeType.VideoServer:
                 case TeldaliaNodeType.IOBoard:
                     if (!statusSearch.GetAssignedDevices().Contains(device))
                         return true;
                     break;
-                case TeldaliaNodeType.Camera:
-                case TeldaliaNodeType.CameraLayout:
+                case TeldaliaNodeType.AnalogCamera:
+                case TeldaliaNodeType.ViewLayout:
                     foreach (Camera camera in device.ChildCameras)
                     {
                         if (!statusSearch.GetAssignedDevices().Contains(camera.Device))
@@ -812,7 +812,7 @@ namespace Teldalia.Client.Search
             this.PresentationModel.RibbonSearchSmart.Visible =
                 ((ClientModulePresentationBase)this.PresentationModel).DataModel.SystemSettings.Search_UseSmartSearch;
 
-            this.PresentationModel.SearchType = SearchTypeEnum.StatusSearch;
+            this.PresentationModel.SearchType = SearchTypeEnum.Status;
             ((ClientModulePresentationBase)this.PresentationModel).CommandsModel.ExecuteAsyncCommand(this, CommandEnum.UpdateStatusSearchResultList, this);
         }
 
@@ -998,10 +998,10 @@ namespace Teldalia.Client.Search
                             // Key-frame seeking works only on the visible status page in status or
                             // normal search. In other cases the key goes to base handling.
                             if (!(this.PresentationModel == null ||
-                                  this.PresentationModel.SearchType != SearchTypeEnum.StatusSearch && this.PresentationModel.SearchType != SearchTypeEnum.NormalSearch))
+                                  this.PresentationModel.SearchType != SearchTypeEnum.Status && this.PresentationModel.SearchType != SearchTypeEnum.Status))
                             {
-                                Teldalia.Client.Search.Pages.PageStatusSearch statusSearch = this.PresentationModel.GetSearchModule<Teldalia.Client.Search.Pages.PageStatusSearch>(SearchPageType.StatusSearch);
-                                if (statusSearch != null && statusSearch.Visible && statusSearch.SearchPageType == SearchPageType.StatusSearch)
+                                Teldalia.Client.Search.Pages.PageStatusSearch statusSearch = this.PresentationModel.GetSearchModule<Teldalia.Client.Search.Pages.PageStatusSearch>(SearchPageType.Status);
+                                if (statusSearch != null && statusSearch.Visible && statusSearch.SearchPageType == SearchPageType.Status)
                                 {
                                     statusSearch.CommandSeekNextKeyFrame();
                                     return true;
@@ -1010,10 +1010,10 @@ namespace Teldalia.Client.Search
                             break;
                         case Keys.Oemcomma:     // '<'
                             if (!(this.PresentationModel == null ||
-                                  this.PresentationModel.SearchType != SearchTypeEnum.StatusSearch && this.PresentationModel.SearchType != SearchTypeEnum.NormalSearch))
+                                  this.PresentationModel.SearchType != SearchTypeEnum.Status && this.PresentationModel.SearchType != SearchTypeEnum.Status))
                             {
-                                Teldalia.Client.Search.Pages.PageStatusSearch statusSearch = this.PresentationModel.GetSearchModule<Teldalia.Client.Search.Pages.PageStatusSearch>(SearchPageType.StatusSearch);
-                                if (statusSearch != null && statusSearch.Visible && statusSearch.SearchPageType == SearchPageType.StatusSearch)
+                                Teldalia.Client.Search.Pages.PageStatusSearch statusSearch = this.PresentationModel.GetSearchModule<Teldalia.Client.Search.Pages.PageStatusSearch>(SearchPageType.Status);
+                                if (statusSearch != null && statusSearch.Visible && statusSearch.SearchPageType == SearchPageType.Status)
                                 {
                                     statusSearch.CommandSeekBackKeyFrame();
                                     return true;
@@ -1092,7 +1092,7 @@ namespace Teldalia.Client.Search
             switch (e.ViewType)
             {
                 case TeldaliaViewType.GlobalServerView:
-                    if (this.systemViewer1.ViewMode != SystemViewerMode.ByServer)
+                    if (this.systemViewer1.ViewMode != SystemViewerMode.SystemView)
                         break;
 
                     // Status-only changes repaint just the changed nodes. Any other change reloads
@@ -1109,8 +1109,8 @@ namespace Teldalia.Client.Search
                         systemViewer1.RefreshDataSource();
                     }
                     break;
-                case TeldaliaViewType.ZoneTypeView:
-                    if (this.systemViewer1.ViewMode != SystemViewerMode.ByZoneType)
+                case TeldaliaViewType.SystemSiteView:
+                    if (this.systemViewer1.ViewMode != SystemViewerMode.SystemSiteView)
                         break;
 
                     if (e.IsChangedStatusData)
@@ -1133,7 +1133,7 @@ namespace Teldalia.Client.Search
         {
             switch (e.Command)
             {
-                case CommandEnum.ShowFullScreen:
+                case CommandEnum.FullScreen:
                     // Floating panels are hidden while the search panel is in full screen.
                     // ShowForm is followed directly by restoring them, which assumes it returns
                     // when full screen ends.
@@ -1250,11 +1250,11 @@ namespace Teldalia.Client.Search
                         // live search, the module returns to status search once.
                         foreach (int deviceid in deviceIDs)
                         {
-                            if (this.PresentationModel.SearchType == SearchTypeEnum.SmartSearch || this.PresentationModel.SearchType == SearchTypeEnum.PreviewSearch)
+                            if (this.PresentationModel.SearchType == SearchTypeEnum.Smart || this.PresentationModel.SearchType == SearchTypeEnum.Preview)
                             {
                                 if (this.PresentationModel.ActiveSearchPage.SelectedCamera.DeviceID == deviceid)
                                 {
-                                    this.PresentationModel.SearchType = SearchTypeEnum.StatusSearch;
+                                    this.PresentationModel.SearchType = SearchTypeEnum.Status;
                                     break;
                                 }
                             }
@@ -1270,10 +1270,10 @@ namespace Teldalia.Client.Search
                 case CommandEnum.KeyboardCommandPerformed:
                     this.panSearchModule.Focus();
                     break;
-                case CommandEnum.ExecuteSmartSearch:
-                    this.PresentationModel.SearchType = SearchTypeEnum.SmartSearch;
+                case CommandEnum.SearchSmart:
+                    this.PresentationModel.SearchType = SearchTypeEnum.Smart;
                     break;
-                case CommandEnum.ShowFailoverSearch:
+                case CommandEnum.FailoverSearchMode:
                     {
                         bool onFailover = (bool)e.Value;
                         IDisplayControl displayControl = this.PresentationModel.ActiveSearchPage.DisplayControl;
@@ -1345,7 +1345,7 @@ namespace Teldalia.Client.Search
                     {
                         // Handled only on the status page. The value holds two entries:
                         // comma-separated device IDs and an optional time in yyyyMMddHHmmss.
-                        if (this.PresentationModel.ActiveSearchPageType != SearchPageType.StatusSearch || e.Value == null)
+                        if (this.PresentationModel.ActiveSearchPageType != SearchPageType.Status || e.Value == null)
                             break;
 
                         List<string> searchParams = e.Value as List<string>;
@@ -1369,7 +1369,7 @@ namespace Teldalia.Client.Search
                             layoutDescription = Teldalia.Common.Entities.Layout.GetLayoutDescription(LayoutEnum.Layout3x3);
 
                         Teldalia.Common.Entities.Layout layout = ((ClientModulePresentationBase)this.PresentationModel).DataModel.Layouts.Find(EntityField.LayoutDescription, layoutDescription);
-                        ((ClientModulePresentationBase)this.PresentationModel).CommandsModel.ExecuteCommand(this, CommandEnum.ChangeLayout, layout);
+                        ((ClientModulePresentationBase)this.PresentationModel).CommandsModel.ExecuteCommand(this, CommandEnum.ChangeDisplayLayout, layout);
 
                         foreach (string deviceIDString in deviceIDTexts)
                         {
@@ -1397,7 +1397,7 @@ namespace Teldalia.Client.Search
                         if (string.IsNullOrEmpty(searchTimeText))
                             break;
 
-                        PageStatusSearch pageStatusSearch = this.PresentationModel.GetSearchModule<PageStatusSearch>(SearchPageType.StatusSearch);
+                        PageStatusSearch pageStatusSearch = this.PresentationModel.GetSearchModule<PageStatusSearch>(SearchPageType.Status);
                         if (pageStatusSearch == null)
                             break;
 
@@ -1467,13 +1467,13 @@ namespace Teldalia.Client.Search
                     }
                     break;
                 case CommandEnum.ShowStatusSearchList:
-                    this.PresentationModel.SearchType = SearchTypeEnum.StatusSearch;
+                    this.PresentationModel.SearchType = SearchTypeEnum.Status;
                     break;
                 case CommandEnum.ShowNormalSearchList:
-                    this.PresentationModel.SearchType = SearchTypeEnum.NormalSearch;
+                    this.PresentationModel.SearchType = SearchTypeEnum.Status;
                     break;
                 case CommandEnum.ShowPreviewSearchList:
-                    this.PresentationModel.SearchType = SearchTypeEnum.PreviewSearch;
+                    this.PresentationModel.SearchType = SearchTypeEnum.Preview;
                     break;
                 // Closes the open records. Each record's end time is extended to the current
                 // search time, then it is serialized to XML. The result is reported twice, as
@@ -1532,7 +1532,7 @@ namespace Teldalia.Client.Search
         /// </summary>
         private void PresentationModel_SearchInLiveEvent(Device searchDevice, DateTime searchTime)
         {
-            this.PresentationModel.SearchType = SearchTypeEnum.StatusSearch;
+            this.PresentationModel.SearchType = SearchTypeEnum.Status;
             ((ClientModulePresentationBase)this.PresentationModel).CommandsModel.ExecuteCommand(this, CommandEnum.RequestUpdateFailoverSearchResult, null);
             ((PageStatusSearch)this.PresentationModel.ActiveSearchPage).DisplayControl.
                 StartVideoInNextTile(searchDevice.Camera, true);
@@ -1623,7 +1623,7 @@ namespace Teldalia.Client.Search
                         }
                         if (!isExisting)
                         {
-                            GroupNode newGroupNode = new GroupNode(storageServer.Name, TeldaliaNodeType.Server);
+                            GroupNode newGroupNode = new GroupNode(storageServer.Name, TeldaliaNodeType.StorageServer);
                             foreach (Device eachDevice in deviceList)
                             {
                                 newGroupNode.ChildNodes.Add(eachDevice);
@@ -1665,7 +1665,7 @@ namespace Teldalia.Client.Search
 
             // Selecting a camera enables the preview and smart search buttons. It also syncs the
             // tree focus and the selected-camera list.
-            if (this.PresentationModel.ActiveSearchPageType != SearchPageType.StatusSearch)
+            if (this.PresentationModel.ActiveSearchPageType != SearchPageType.Status)
                 return;
 
             PageStatusSearch page = sender as PageStatusSearch;
@@ -1704,7 +1704,7 @@ namespace Teldalia.Client.Search
 
             // Motion search needs at least one assigned device that has a storage server. In
             // normal search, the button's state is left unchanged.
-            if (this.PresentationModel.SearchType != SearchTypeEnum.NormalSearch)
+            if (this.PresentationModel.SearchType != SearchTypeEnum.Status)
                 this.PresentationModel.RibbonSearchMotion.Enabled = this.HasStorageServerDevice(page.GetAssignedDevices());
 
             this.systemViewer1.ViewRefresh();
@@ -1720,7 +1720,7 @@ namespace Teldalia.Client.Search
         {
             switch (treeNode.GetNodeType())
             {
-                case TeldaliaNodeType.Encoder:
+                case TeldaliaNodeType.VideoServer:
                 case TeldaliaNodeType.IOBoard:
                     Device device = treeNode as Device;
                     if (device != null && device.Camera != null)
@@ -1801,7 +1801,7 @@ namespace Teldalia.Client.Search
                             if (!this.CanAssignCamera(dataNode as Device))
                             {
                                 // Preview Search나 Smart Search의 경우 화면에 그리는 모든 카메라를 선택가능하도록 한다.
-                                if (this.PresentationModel.SearchType != SearchTypeEnum.PreviewSearch && this.PresentationModel.SearchType != SearchTypeEnum.SmartSearch)
+                                if (this.PresentationModel.SearchType != SearchTypeEnum.Preview && this.PresentationModel.SearchType != SearchTypeEnum.Smart)
                                     e.Graphics.DrawImage(this.imageCollection1.Images[1], x, y,
                                         this.imageCollection1.ImageSize.Width,
                                         this.imageCollection1.ImageSize.Height);
@@ -1811,7 +1811,7 @@ namespace Teldalia.Client.Search
                     case SystemViewer.StatusImageColumn.RecordingSchedule:
                         switch (dataNode.GetNodeType())
                         {
-                            case TeldaliaNodeType.Encoder:
+                            case TeldaliaNodeType.VideoServer:
                             case TeldaliaNodeType.IOBoard:
                                 Device camera = dataNode as Device;
                                 if (camera != null && camera.IsCamera == true && camera.StorageServerID > 0)
@@ -1835,7 +1835,7 @@ namespace Teldalia.Client.Search
                                         e.Graphics.DrawImage(recordingImage, x, y, this.imageCollection1.ImageSize.Width, this.imageCollection1.ImageSize.Height);
                                 }
                                 break;
-                            case TeldaliaNodeType.Server:
+                            case TeldaliaNodeType.StorageServer:
                                 Server server = dataNode as Server;
                                 if (server != null && server.StorageServer != null && !server.StorageServer.HasRecordingStorages)
                                 {
@@ -1873,13 +1873,13 @@ namespace Teldalia.Client.Search
         {
             switch (this.PresentationModel.ActiveSearchPageType)
             {
-                case SearchPageType.PreviewSearch:
+                case SearchPageType.Preview:
                     // Tool panels are hidden while preview is past its first level, and while
                     // smart search is running motion search.
                     if ((this.PresentationModel.ActiveSearchPage as PagePreviewSearch).CurrentLevel != PreviewEnum.Preview)
                         this.HideAllDockToolbars();
                     break;
-                case SearchPageType.SmartSearch:
+                case SearchPageType.Smart:
                     if ((this.PresentationModel.ActiveSearchPage as PageSmartSearch).PresentationModel.MotionSearchStatus)
                         this.HideAllDockToolbars();
                     break;
@@ -1892,7 +1892,7 @@ namespace Teldalia.Client.Search
 
         private void page_ChangedSelectedCamera(object sender, EventArgs e)
         {
-            if (this.PresentationModel.HaveSearchModule(SearchPageType.StatusSearch))
+            if (this.PresentationModel.HaveSearchModule(SearchPageType.Status))
             {
             }
 
@@ -1900,13 +1900,13 @@ namespace Teldalia.Client.Search
 
         private void pageSelectedCameraList1_ChangedSelectedDevice(object sender, EventArgs e)
         {
-            if (!this.PresentationModel.HaveSearchModule(SearchPageType.StatusSearch))
+            if (!this.PresentationModel.HaveSearchModule(SearchPageType.Status))
                 return;
 
             if (this.pageSelectedCameraList1.SelectedDevice == null)
                 return;
 
-            PageStatusSearch pageStatusSearch = this.PresentationModel.GetSearchModule<PageStatusSearch>(SearchPageType.StatusSearch);
+            PageStatusSearch pageStatusSearch = this.PresentationModel.GetSearchModule<PageStatusSearch>(SearchPageType.Status);
             pageStatusSearch.ChangedSelectTile(this.pageSelectedCameraList1.SelectedDevice);
 
         }
@@ -1915,7 +1915,7 @@ namespace Teldalia.Client.Search
         {
             PageSmartResult pageResult = sender as PageSmartResult;
 
-            if (this.PresentationModel.SearchType != SearchTypeEnum.SmartSearch)
+            if (this.PresentationModel.SearchType != SearchTypeEnum.Smart)
                 return;
 
             (this.PresentationModel.ActiveSearchPage as PageSmartSearch).LoadData(pageResult.SelecctedDateTime);
@@ -2034,7 +2034,7 @@ namespace Teldalia.Client.Search
                 case SystemViewer.StatusImageColumn.RecordingSchedule:
                     switch (dataNode.GetNodeType())
                     {
-                        case TeldaliaNodeType.Encoder:
+                        case TeldaliaNodeType.VideoServer:
                         case TeldaliaNodeType.IOBoard:
                             Device device = dataNode as Device;
                             if (device.Camera != null && device.StorageServerID > 0)
@@ -2068,7 +2068,7 @@ namespace Teldalia.Client.Search
                                 isHintHide = false;
                             }
                             break;
-                        case TeldaliaNodeType.Server:
+                        case TeldaliaNodeType.StorageServer:
                             Server server = dataNode as Server;
                             if (server.StorageServer != null && !server.StorageServer.HasRecordingStorages)
                             {

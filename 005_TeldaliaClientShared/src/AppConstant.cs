@@ -79,7 +79,9 @@ namespace Teldalia.Client.Shared
         /// Hidden takes the value of Normal (1), so the two cannot be told apart, and value 3 is
         /// unused.
         /// </summary>
-        None = 0, Normal, NoSignal, Hidden = Normal, Loading = 4
+        None = 0, Normal, NoSignal, Hidden = Normal, Loading = 4,
+        White,
+        Gray
     }
 
     public enum GeneralSettings

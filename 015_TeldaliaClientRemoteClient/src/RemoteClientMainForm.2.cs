@@ -165,13 +165,13 @@ namespace Teldalia.Client.RemoteClient
         {
             // Sends the button's Down state as the command argument instead of the sender, so the
             // module receives the new lock state directly.
-            pmodRemoteClient.ExecuteCommandForActiveModule(iYahooMapLock.Down, CommandEnum.YahooLockMap);
+            pmodRemoteClient.ExecuteCommandForActiveModule(iYahooMapLock.Down, CommandEnum.YahooMapLock);
         }
 
 
         private void iMapDivisionViewer_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(iMapDivisionViewer.Down, CommandEnum.MapDivision);
+            pmodRemoteClient.ExecuteCommandForActiveModule(iMapDivisionViewer.Down, CommandEnum.MapDivisionViewer);
         }
 
         private void iTrackingAutoMode_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -188,7 +188,7 @@ namespace Teldalia.Client.RemoteClient
         {
             // VesData, WebPage and VesStatistics act as one exclusive group. Turning one on clears
             // the other two. Turning it off leaves the others as they are.
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.VesData);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ViewVESData);
             if (iVesData.Down)
             {
                 iWebPage.Down = false;
@@ -198,22 +198,22 @@ namespace Teldalia.Client.RemoteClient
 
         private void iZoomIn_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.YahooMapZoomIn);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.MapZoomIn);
         }
 
         private void iZoomOut_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.YahooMapZoomOut);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.MapZoomOut);
         }
 
         private void iFitTheMap_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.YahooMapFit);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.FittheMap);
         }
 
         private void iSynchronization_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.YahooMapSynchronization);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.Synchronization);
         }
 
         private void iWebPage_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -231,7 +231,7 @@ namespace Teldalia.Client.RemoteClient
         private void iVesStatistics_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // Same exclusive group: turning VesStatistics on clears VesData and WebPage.
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.VesStatistics);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ViewVESStatistics);
             if (iVesStatistics.Down)
             {
                 iVesData.Down = false;
@@ -279,7 +279,7 @@ namespace Teldalia.Client.RemoteClient
 
         private void iDelSequence_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.DeleteSequence);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.DelSequence);
         }
         #endregion
 
@@ -362,12 +362,12 @@ namespace Teldalia.Client.RemoteClient
 
         private void iLiveRecognition_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.Recognition);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.LoadRecognition);
         }
 
         private void miDirectLPR_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.Recognition);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.LoadRecognition);
         }
 
         private void miLPRServer_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -552,22 +552,22 @@ namespace Teldalia.Client.RemoteClient
         {
             // Stream argument: -1 selects the default stream, 0 the first and 1 the second.
             // iAllDefaultStream sends -1 with SwitchAllStreamingMode.
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.SwitchStreamingMode, -1);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ChangeStream, -1);
         }
 
         private void iStream1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.SwitchStreamingMode, 0);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ChangeStream, 0);
         }
 
         private void iStream2_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.SwitchStreamingMode, 1);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ChangeStream, 1);
         }
 
         private void iAllDefaultStream_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.SwitchAllStreamingMode, -1);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ChangeAllStream, -1);
         }
 
         #endregion
@@ -642,7 +642,7 @@ namespace Teldalia.Client.RemoteClient
         /// </param>
         private void iRecognitionSearch_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.RecognitionSearch);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.SearchRecognition);
         }
 
         /// <summary>
@@ -706,7 +706,7 @@ namespace Teldalia.Client.RemoteClient
         /// </param>
         private void iRecognitionExternalProgram_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.RecognitionExternalProgram);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.RecognitionLinkedExternalProgram);
         }
         
         /// <summary>
@@ -720,7 +720,7 @@ namespace Teldalia.Client.RemoteClient
         /// </param>
         private void iStartAutoRecognition_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.StartAutomaticRecognition);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.StartAutoRecognition);
         }
 
         /// <summary>
@@ -734,7 +734,7 @@ namespace Teldalia.Client.RemoteClient
         /// </param>
 		private void iStopAutoRecognition_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.EndAutomaticRecognition);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.StopAutoRecognition);
         }
 
         /// <summary>
@@ -748,7 +748,7 @@ namespace Teldalia.Client.RemoteClient
         /// </param>
         private void iAutoRecognitionSchedule_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.RecognitionAutomaticSettingSchedule);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.AutoRecognitionSchedule);
         }
         #endregion recognition
         #region barbutton "image" event
@@ -770,7 +770,7 @@ namespace Teldalia.Client.RemoteClient
 
         private void iExportEntireImage_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ExportEntireImage);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ExportViewImage);
         }
 
         private void iBackup_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

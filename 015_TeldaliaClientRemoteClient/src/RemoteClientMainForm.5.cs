@@ -48,7 +48,7 @@ namespace Teldalia.Client.RemoteClient
                 {
                     case Keys.F1:   // Function Key F1
                         this.PresentationModel.ActivePresentationModel.CommandsModel
-                            .ExecuteCommand(this, CommandEnum.F1Pressed);
+                            .ExecuteCommand(this, CommandEnum.ShowHelp);
                         break;
                     case Keys.F12:  // Snapshot
                         this.PresentationModel.ActivePresentationModel.CommandsModel

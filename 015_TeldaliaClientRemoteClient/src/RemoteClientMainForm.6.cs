@@ -286,7 +286,7 @@ namespace Teldalia.Client.RemoteClient
             if (pmodRemoteClient.ActiveModule != null && pmodRemoteClient.ActiveModule.ClientModuleType == ClientModuleType.Recognition)
             {
                 //切换的时候recognition需要移除键盘事件
-                pmodRemoteClient.ExecuteCommandForActiveModule(this, CommandEnum.KeyUp);
+                pmodRemoteClient.ExecuteCommandForActiveModule(this, CommandEnum.FormKeyUp);
             }
 
             base.OnKeyUp(e);

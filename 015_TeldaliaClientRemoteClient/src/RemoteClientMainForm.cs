@@ -537,25 +537,25 @@ namespace Teldalia.Client.RemoteClient
 		/// </summary>
 		protected void iShowLivePTZToolbar_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.CommandShowDockPanel
+			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ShowDockPanel
 				, new ShowDockPanelEventArgs(ClientDockPanelType.PTZ, true));
 		}
 
 		protected void iShowLiveHotspotToolbar_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.CommandShowDockPanel
+			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ShowDockPanel
 				, new ShowDockPanelEventArgs(ClientDockPanelType.Hotspot, true));
 		}
 
 		protected void iShowLiveSearchToolbar_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.CommandShowDockPanel
+			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ShowDockPanel
 				, new ShowDockPanelEventArgs(ClientDockPanelType.Search, true));
 		}
 
 		protected void iShowLiveAlarmToolbar_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.CommandShowDockPanel
+			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ShowDockPanel
 				, new ShowDockPanelEventArgs(ClientDockPanelType.Alarms, true));
 		}
 
@@ -565,7 +565,7 @@ namespace Teldalia.Client.RemoteClient
 			// The command still runs after it, unless that call throws or blocks.
 			Global.NotYetImplemented();
 
-			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.CommandShowDockPanel
+			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ShowDockPanel
 				, new ShowDockPanelEventArgs(ClientDockPanelType.Metadata, true));
 		}
 
@@ -575,13 +575,13 @@ namespace Teldalia.Client.RemoteClient
 		/// </summary>
 		protected void iShowSearchMetadataToolbar_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.CommandShowDockPanel
+			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ShowDockPanel
 				, new ShowDockPanelEventArgs(ClientDockPanelType.Metadata, true));
 		}
 
 		protected void iShowSearchBookmarkToolbar_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.CommandShowDockPanel
+			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ShowDockPanel
 				, new ShowDockPanelEventArgs(ClientDockPanelType.Bookmarks, true));
 		}
 
@@ -589,12 +589,12 @@ namespace Teldalia.Client.RemoteClient
 		{
 			// The button's current Down state is passed with the command, so the active module
 			// receives the toggle state after the click rather than a show request.
-			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.CommandFailoverSearch, iFailoverSearch.Down);
+			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.FailoverSearchMode, iFailoverSearch.Down);
 		}
 
 		private void iVideoDetection_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.CommandShowDockPanel
+			pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ShowDockPanel
 				, new ShowDockPanelEventArgs(ClientDockPanelType.DetectionCamera, true));
 		}
 

@@ -234,7 +234,7 @@ namespace Teldalia.Client.RemoteClient
 				UpdateWindowsRibbonPage();
 				UpdateWindowsTabPage();
 				break;
-				case CommandEnum.LockTiles:
+				case CommandEnum.ChangeDisplayLockTiles:
 				if (e.Value is LiveViewer.LiveViewerModule)
 				{
 					this.iLockTiles.Down = false;
@@ -265,7 +265,7 @@ namespace Teldalia.Client.RemoteClient
 				if (this.WindowState != beforeWindowsState)
 				{
 					beforeWindowsState = this.WindowState;
-					this.PresentationModel.ExecuteCommandForAllModule(this, CommandEnum.ClientMinimized);
+					this.PresentationModel.ExecuteCommandForAllModule(this, CommandEnum.FormWindowStateMinimized);
 				}
 			}
 			else
@@ -273,7 +273,7 @@ namespace Teldalia.Client.RemoteClient
 				if (this.beforeWindowsState == System.Windows.Forms.FormWindowState.Minimized)
 				{
 					beforeWindowsState = this.WindowState;
-					this.PresentationModel.ExecuteCommandForAllModule(this, CommandEnum.ClientRestored);
+					this.PresentationModel.ExecuteCommandForAllModule(this, CommandEnum.FormWindowStateNormal);
 				}
 			}
 		}

@@ -72,14 +72,14 @@ namespace Teldalia.Client.LiveViewer.Pages
 			this.treeListControllerEx1.SetTreeList(availableTreeList);
 			this.availableTreeList.AllowedDisplayTypes.AddRange(new Teldalia.Common.Client.TeldaliaNodeType[]
 			{
-				Common.Client.TeldaliaNodeType.View, Common.Client.TeldaliaNodeType.Map, Common.Client.TeldaliaNodeType.Camera, Common.Client.TeldaliaNodeType.Graphic, 
+				Common.Client.TeldaliaNodeType.View, Common.Client.TeldaliaNodeType.Map, Common.Client.TeldaliaNodeType.AnalogCamera, Common.Client.TeldaliaNodeType.Graphic, 
 				Common.Client.TeldaliaNodeType.AlarmZone, Common.Client.TeldaliaNodeType.ExitZone, Common.Client.TeldaliaNodeType.Ptz, Common.Client.TeldaliaNodeType.EventGroup    
 			});
 			if (SequenceUpdateModel.SystemSettings.General_UseImageMap && System.IO.File.Exists(Common.Generic.GlobalProperties.MapMoudlePath))
 			{
 				availableTreeList.AllowedDisplayTypes.AddRange(new Teldalia.Common.Client.TeldaliaNodeType[]{
 				Common.Client.TeldaliaNodeType.MapLinkNode, Common.Client.TeldaliaNodeType.MapFolder, Common.Client.TeldaliaNodeType.MapGuard, Common.Client.TeldaliaNodeType.PTZAlarmCamera, 
-				Common.Client.TeldaliaNodeType.PTZAlarmView, Common.Client.TeldaliaNodeType.Siren, Common.Client.TeldaliaNodeType.SirenGroup, Common.Client.TeldaliaNodeType.CameraGroup, Common.Client.TeldaliaNodeType.ViewGroup
+				Common.Client.TeldaliaNodeType.PTZAlarmView, Common.Client.TeldaliaNodeType.Siren, Common.Client.TeldaliaNodeType.SirenGroup, Common.Client.TeldaliaNodeType.CustomGroup, Common.Client.TeldaliaNodeType.ViewGroup
 					});
 			}
 			this.availableTreeList.TreeData = SequenceUpdateModel.AvaliableItems;

@@ -454,9 +454,9 @@ namespace Teldalia.Client.LiveViewer.Pages
                     }
 
                     break;
-                case CommandEnum.ShowViewLayout: //Selected View_sequence
+                case CommandEnum.ViewLayout: //Selected View_sequence
                     StopSequence();
-                    CurrentEnum = CommandEnum.ShowViewLayout;
+                    CurrentEnum = CommandEnum.ViewLayout;
                     PresentationModel.CurrentType = PmodSequenceView.ViewType.VIEW_LAYOUT;
 
                     liveView1.StopAllVideo();
@@ -467,8 +467,8 @@ namespace Teldalia.Client.LiveViewer.Pages
 
                     break;
 
-                case CommandEnum.ShowSequenceGroup: //Selected group contains set of Sequences
-                    CurrentEnum = CommandEnum.ShowSequenceGroup;
+                case CommandEnum.SequenceGroup: //Selected group contains set of Sequences
+                    CurrentEnum = CommandEnum.SequenceGroup;
                     var sequenceNodeGroup = e.Value as GroupNode;
                     SortedBindingList<Sequence> sequences = new SortedBindingList<Sequence>();
                     foreach (var node in sequenceNodeGroup.ChildNodes)
@@ -488,8 +488,8 @@ namespace Teldalia.Client.LiveViewer.Pages
                     m_panelBottom.Visible = false;
                     break;
 
-                case CommandEnum.ShowViewGroup: //Selected group contains set of ViewLayouts
-                    CurrentEnum = CommandEnum.ShowViewGroup;
+                case CommandEnum.ViewLayoutGroup: //Selected group contains set of ViewLayouts
+                    CurrentEnum = CommandEnum.ViewLayoutGroup;
                     var viewNodeGroup = e.Value as GroupNode;
                     SortedBindingList<ViewLayout> viewLayouts = new SortedBindingList<ViewLayout>();
                     foreach (var node in viewNodeGroup.ChildNodes)
@@ -536,7 +536,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             // StartSequence runs before these commands are raised, so any handler they reach sees
             // playback already under way. The search dock panel is then asked to hide.
             PresentationModel.CommandsModel.ExecuteCommand(this,
-                                                           CommandEnum.StartSequence);
+                                                           CommandEnum.SequenceStart);
 
             PresentationModel.CommandsModel.ExecuteCommand(this,
                                                            CommandEnum.ShowDockPanel,

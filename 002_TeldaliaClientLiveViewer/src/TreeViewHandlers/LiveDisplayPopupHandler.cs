@@ -678,7 +678,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
         /// <param name="e">The <see cref="DevExpress.XtraBars.ItemClickEventArgs"/> instance containing the event data.</param>
         private void bmiStopVideo_ItemClick(object sender, ItemClickEventArgs e)
         {
-            this.CommandModel.ExecuteCommand(this, CommandEnum.StopVideo, this.SelectedTile);
+            this.CommandModel.ExecuteCommand(this, CommandEnum.CloseVideoStream, this.SelectedTile);
         }
 
         /// <summary>
@@ -739,7 +739,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
         /// <param name="e">The <see cref="DevExpress.XtraBars.ItemClickEventArgs"/> instance containing the event data.</param>
         private void bmiProximityCameras_ItemClick(object sender, ItemClickEventArgs e)
         {
-            this.CommandModel.ExecuteCommand(this, CommandEnum.ShowProximityCameras, this.SelectedTile);
+            this.CommandModel.ExecuteCommand(this, CommandEnum.ProximityCameras, this.SelectedTile);
         }
 
         /// <summary>

@@ -497,12 +497,12 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
 
 		private void bmiStartVideo_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			this.ExecuteCommand(CommandEnum.STARTVIDEO, selectedTreeNode);
+			this.ExecuteCommand(CommandEnum.OpenVideoStream, selectedTreeNode);
 		}
 
 		private void bmiStopVideo_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			this.ExecuteCommand(CommandEnum.STOPVIDEO, selectedTreeNode);
+			this.ExecuteCommand(CommandEnum.CloseVideoStream, selectedTreeNode);
 		}
 
 		private void bmiProximityCameras_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -574,7 +574,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
 
 		private void bmiRename_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			this.ExecuteCommand(CommandEnum.EDIT_ENTITY, new EditEntityCommandArgs(selectedTreeNode));
+			this.ExecuteCommand(CommandEnum.EditEntity, new EditEntityCommandArgs(selectedTreeNode));
 		}
 
 		private void bmiDeleteItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -610,7 +610,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
 					VideoManager.CloseSession(0);
 				}
 
-				this.ExecuteCommand(CommandEnum.REMOVE_ENTITY, removeItems);
+				this.ExecuteCommand(CommandEnum.DeleteEntity, removeItems);
 			}
 		}
 
@@ -624,18 +624,18 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
 			if (selectedTreeNode is Device)
 			{
 				Device device = selectedTreeNode as Device;
-				this.ExecuteCommand(CommandEnum.STARTVIDEO, device.GetNetworkDevice().Children);
+				this.ExecuteCommand(CommandEnum.OpenVideoStream, device.GetNetworkDevice().Children);
 			}
 			else if (selectedTreeNode is CustomGroup)
 			{
 				CustomGroup group = selectedTreeNode as CustomGroup;
-				this.ExecuteCommand(CommandEnum.STARTVIDEO, group.GetAllCameras());
+				this.ExecuteCommand(CommandEnum.OpenVideoStream, group.GetAllCameras());
 			}
 			else if (selectedTreeNode is Server)
 			{
 				Server server = selectedTreeNode as Server;
 				List<TeldaliaBase> selectedList = GetTreeNode(selectedTreeNode);
-				this.ExecuteCommand(CommandEnum.STARTVIDEO, selectedList);
+				this.ExecuteCommand(CommandEnum.OpenVideoStream, selectedList);
 			}
 		}
 
@@ -644,17 +644,17 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
 			if (selectedTreeNode is Device)
 			{
 				Device device = selectedTreeNode as Device;
-				this.ExecuteCommand(CommandEnum.STOPVIDEO, device.GetNetworkDevice().Children);
+				this.ExecuteCommand(CommandEnum.CloseVideoStream, device.GetNetworkDevice().Children);
 			}
 			else if (selectedTreeNode is CustomGroup)
 			{
 				CustomGroup group = selectedTreeNode as CustomGroup;
-				this.ExecuteCommand(CommandEnum.STOPVIDEO, group.GetAllCameras());
+				this.ExecuteCommand(CommandEnum.CloseVideoStream, group.GetAllCameras());
 			}
 			else if (selectedTreeNode is Server)
 			{
 				Server server = selectedTreeNode as Server;
-				this.ExecuteCommand(CommandEnum.STOPVIDEO, server.StorageServer.Cameras);
+				this.ExecuteCommand(CommandEnum.CloseVideoStream, server.StorageServer.Cameras);
 			}
 		}
 
@@ -727,7 +727,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
 				}
 			}
 
-			this.ExecuteCommand(CommandEnum.ADD_ENTITY, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.CustomGroup, parentGroup));
+			this.ExecuteCommand(CommandEnum.AddEntity, new AddEntityCommandArgs(typeof(CustomGroup), TeldaliaNodeType.CustomGroup, parentGroup));
 		}
 
 		private void deviceGroupPopupMenu_Popup(object sender, EventArgs e)

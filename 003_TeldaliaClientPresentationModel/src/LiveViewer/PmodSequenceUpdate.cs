@@ -66,7 +66,7 @@ namespace Teldalia.Client.PresentationModel.LiveViewer
 			SortedBindingList<Sequence_x_View> sequenceItemList = new SortedBindingList<Sequence_x_View>();
 
 			// Get the list of sequence_x_views for this sequence from the database
-			sequenceItemList = LiveViewerModel.DataModel.GetEntityList<Sequence_x_View>().Filter(Sequence_x_Views.SequenceID, sequence.ID).Sort(Sequence_x_Views.ItemOrder);
+			sequenceItemList = LiveViewerModel.DataModel.GetEntityList<Sequence_x_View>().Filter(EntityField.Sequence_x_View_SequenceID, sequence.ID).Sort(EntityField.Sequence_x_View_ItemOrder);
 			
 			// Clone the items that are in the sequence for the sequenceItems list in the UI
 			foreach (Sequence_x_View sequenceItem in sequenceItemList)

@@ -87,7 +87,7 @@ namespace Teldalia.Client.PresentationModel.LiveViewer
 				if (sequenceList == value) return;
 				sequenceList.Clear();
 				sequenceList.AddRange(value);
-				sequenceList.Sort(Sequence_x_Views.ItemOrder, ListSortDirection.Ascending);
+				sequenceList.Sort(EntityField.Sequence_x_View_ItemOrder, ListSortDirection.Ascending);
 			}
 		}
 

@@ -74,7 +74,7 @@ namespace Teldalia.Client.PresentationModel.Search
 			// Raises ChangeDateTime only when the time differs from the current one; the stored
 			// time changes only through SetStatusSearchTime.
 			if (this.StatusSearchTime != dateTime)
-			CommandModels.ExecuteCommand(this, CommandEnum.ChangeDateTime, dateTime);
+			CommandModels.ExecuteCommand(this, CommandEnum.ChangeSearchTime, dateTime);
 			
 		}
 

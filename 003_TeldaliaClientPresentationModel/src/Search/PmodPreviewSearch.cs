@@ -215,7 +215,7 @@ namespace Teldalia.Client.PresentationModel.Search
 		{
 			get
 			{
-				return this.Connection.User.HasDevicePermission(Teldalia.Common.Entities.PermissionsEnum.Export, this.SelectedCamera.DeviceID);
+				return this.Connection.User.HasDevicePermission(Teldalia.Common.Entities.PermissionsEnum.Device_ExportVideo, this.SelectedCamera.DeviceID);
 			}
 		}
 		/// <summary>
@@ -400,7 +400,7 @@ namespace Teldalia.Client.PresentationModel.Search
 			}
 			switch (e.Command)
 			{
-			case Teldalia.Client.Shared.Commands.CommandEnum.AllowStretching:
+			case Teldalia.Client.Shared.Commands.CommandEnum.ChangeDisplayAllowStretching:
 				// Flips on every AllowStretching command, whether or not anyone listens to the
 				// event.
 				this.stretching = !this.stretching;
@@ -417,42 +417,42 @@ namespace Teldalia.Client.PresentationModel.Search
 					this.SelectedCamera = (e.Value as Teldalia.Common.Entities.Device).Camera;
 				}
 				break;
-			case Teldalia.Client.Shared.Commands.CommandEnum.ImageResizeChanged:
+			case Teldalia.Client.Shared.Commands.CommandEnum.ResizeSearchImage:
 				// e.Value must be a boxed int. Any other type throws InvalidCastException.
 				this.OnChangedActualSize((int)e.Value);
 				break;
 			case Teldalia.Client.Shared.Commands.CommandEnum.ActualSize:
 				this.OnChangedActualSize(100);
 				break;
-			case Teldalia.Client.Shared.Commands.CommandEnum.ShowPrintDlg:
+			case Teldalia.Client.Shared.Commands.CommandEnum.PrintImage:
 				this.OnShowPrint();
 				break;
-			case Teldalia.Client.Shared.Commands.CommandEnum.ShowExportVideo:
+			case Teldalia.Client.Shared.Commands.CommandEnum.ExportVideo:
 				this.OnShowExportVideo();
 				break;
-			case Teldalia.Client.Shared.Commands.CommandEnum.ShowExportImageFile:
+			case Teldalia.Client.Shared.Commands.CommandEnum.ExportImage:
 				this.OnShowImageSave();
 				break;
-			case Teldalia.Client.Shared.Commands.CommandEnum.PlayEvent:
+			case Teldalia.Client.Shared.Commands.CommandEnum.SearchPlay:
 				this.OnPlayEvent();
 				break;
-			case Teldalia.Client.Shared.Commands.CommandEnum.PlayStopEvent:
+			case Teldalia.Client.Shared.Commands.CommandEnum.SearchPlayStop:
 				this.OnPlayStopEvent();
 				break;
-			case Teldalia.Client.Shared.Commands.CommandEnum.BackPlayEvent:
+			case Teldalia.Client.Shared.Commands.CommandEnum.SearchBackPlay:
 				this.OnSearchBackPlayEvent();
 				break;
-			case Teldalia.Client.Shared.Commands.CommandEnum.SeekNextFrameEvent:
+			case Teldalia.Client.Shared.Commands.CommandEnum.SeekNextFrame:
 				this.OnSeekNextFrameEvent();
 				break;
-			case Teldalia.Client.Shared.Commands.CommandEnum.SeekPreviousFrameEvent:
+			case Teldalia.Client.Shared.Commands.CommandEnum.SeekPreviousFrame:
 				this.OnSeekPreviousFrameEvent();
 				break;
-			case Teldalia.Client.Shared.Commands.CommandEnum.ChangedPlaySpeed:
+			case Teldalia.Client.Shared.Commands.CommandEnum.ChangeSearchPlaySpeed:
 				// e.Value must be a boxed int, as for ImageResizeChanged.
 				this.OnChangedPlaySpeed((int)e.Value);
 				break;
-			case Teldalia.Client.Shared.Commands.CommandEnum.SetHotspot:
+			case Teldalia.Client.Shared.Commands.CommandEnum.Hotspot:
 				this.OnHotspotEvent();
 				break;
 			case Teldalia.Client.Shared.Commands.CommandEnum.SelectDate:

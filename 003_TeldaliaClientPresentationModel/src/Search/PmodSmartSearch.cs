@@ -14,6 +14,7 @@ using Teldalia.Client.Shared.Commands;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Logs;
 using Teldalia.Client.Shared.Generic;
+using Teldalia.Client.Shared.Interfaces;
 
 namespace Teldalia.Client.PresentationModel.Search
 {
@@ -225,7 +226,7 @@ namespace Teldalia.Client.PresentationModel.Search
       }
     }
     public PmodSmartSearch(PmodSearch model)
-      : base(model, SearchTypeEnum.SmartSearch)
+      : base(model, SearchTypeEnum.Smart)
 		{
 			pmodNormalSearch = new PmodStatusSearch(model);
 			// Subscribes to the wrapped model's commands; Uninitialize removes this handler when
@@ -252,7 +253,7 @@ namespace Teldalia.Client.PresentationModel.Search
     {
       // Needs a selected camera; a user without View permission on its device gets an error dialog
       // and no export form.
-      if (!CurrentUser.HasDevicePermission(PermissionsEnum.View, SelectedCamera.DeviceID))
+      if (!CurrentUser.HasDevicePermission(PermissionsEnum.Device_AccessDevice, SelectedCamera.DeviceID))
       {
         new ErrorForm(Teldalia.Client.PresentationModel.Properties.Resources.PermissionProblem, Teldalia.Client.PresentationModel.Properties.Resources.ExportPermissionDeny) { StartPosition = FormStartPosition.CenterParent }.ShowDialog();
         return;
@@ -305,10 +306,10 @@ namespace Teldalia.Client.PresentationModel.Search
         SelectedCamera = (e.Value as Device).Camera;
         OnChangedSelectedCamera();
         break;
-			case CommandEnum.ChangeTime:
+			case CommandEnum.PrintImage:
 				// Image, video, playback and frame commands are acted on only while the
 				// status-search page is active.
-				if (SearchModel.ActiveSearchPageType != SearchPageType.StatusSearch)
+				if (SearchModel.ActiveSearchPageType != SearchPageType.Status)
 					break;
 				DateTime time = DateTime.MinValue;
 				// Null means no frame could be taken from the selected tile; the user is warned
@@ -326,12 +327,12 @@ namespace Teldalia.Client.PresentationModel.Search
 				image.Dispose();
 				break;
 			case CommandEnum.ExportVideo:
-				if (SearchModel.ActiveSearchPageType != SearchPageType.StatusSearch)
+				if (SearchModel.ActiveSearchPageType != SearchPageType.Status)
 					break;
 				ShowExportVideo();
 				break;
 			case CommandEnum.ExportImage:
-				if (SearchModel.ActiveSearchPageType != SearchPageType.StatusSearch)
+				if (SearchModel.ActiveSearchPageType != SearchPageType.Status)
 					break;
 				DateTime time1 = DateTime.MinValue;
 				Bitmap image1 = DisplayControl.SaveImageForSelectedTile(out time1);
@@ -346,13 +347,13 @@ namespace Teldalia.Client.PresentationModel.Search
 				// folder kept for the next save.
 				if (imageSaveForm.ShowDialog() != DialogResult.Cancel)
 				{
-					Connection.EventReporter.ReportEvent(new EventMessage(EventTypeEnum.ExportImage, EventSourceType.RemoteClient, Connection.User.ID, LogDescriptionFormat.DataExported(imageSaveForm.ExportResult, SelectedCamera.Device,time1), String.Empty, null, Connection.GetSession()));
+					Connection.EventReporter.ReportEvent(new EventMessage(EventTypeEnum.DataExported, EventSourceType.User, Connection.User.ID, LogDescriptionFormat.DataExported(imageSaveForm.ExportResult, SelectedCamera.Device,time1), String.Empty, null, Connection.GetSession()));
 					(DataModel.UserSettings as RemoteClient.RemoteClientSettings).ImageFilePath = imageSaveForm.SavePath;
 				}
 				imageSaveForm.Dispose();
 				break;
-			case CommandEnum.PlayForward:
-				if (SearchModel.ActiveSearchPageType != SearchPageType.StatusSearch)
+			case CommandEnum.SearchPlay:
+				if (SearchModel.ActiveSearchPageType != SearchPageType.Status)
 					break;
 				// With no camera bound to a tile, the selected camera is started in tile (1,1)
 				// first so there is something to play.
@@ -365,28 +366,28 @@ namespace Teldalia.Client.PresentationModel.Search
 				UpdateMediaControlMode(PlayModeEnum.Forward);
 				DisplayControl.PlayForward(e.Value as Device);
         break;
-      case CommandEnum.PlayStop:
+      case CommandEnum.SearchPlayStop:
         OnPlayStopEvent();
         break;
-      case CommandEnum.PlayBackward:
-				if (SearchModel.ActiveSearchPageType != SearchPageType.StatusSearch)
+      case CommandEnum.SearchBackPlay:
+				if (SearchModel.ActiveSearchPageType != SearchPageType.Status)
 					break;
         Playing = true;
         DisplayControl.SetPlaybackSpeed( MediaController.PlaySpeed);
 				UpdateMediaControlMode(PlayModeEnum.Backward);
 				DisplayControl.PlayBackward();
 				break;
-			case CommandEnum.NextFrame:
-				if (SearchModel.ActiveSearchPageType != SearchPageType.StatusSearch)
+			case CommandEnum.SeekNextFrame:
+				if (SearchModel.ActiveSearchPageType != SearchPageType.Status)
 					break;
         DisplayControl.NextFrame();
         break;
-			case CommandEnum.PreviousFrame:
-				if (SearchModel.ActiveSearchPageType != SearchPageType.StatusSearch)
+			case CommandEnum.SeekPreviousFrame:
+				if (SearchModel.ActiveSearchPageType != SearchPageType.Status)
 					break;
 				DisplayControl.PreviousFrame();
 				break;
-      case CommandEnum.ResizeCamera:
+      case CommandEnum.ResizeSearchImage:
 				// The requested rate applies only in actual-size mode outside motion search;
 				// otherwise the size goes back to 100.
 				if (MotionSearchStatus == false && useActualSize)
@@ -399,7 +400,7 @@ namespace Teldalia.Client.PresentationModel.Search
           break;
         ActualSizeController.ResetResize();
         break;
-      case CommandEnum.ChangeDateTime:
+      case CommandEnum.ChangeSearchTime:
         // Date changes are ignored during motion search, and the same date raises no event.
         if (MotionSearchStatus) return;
         if (this.StartDateTime == ((DateTime)e.Value))
@@ -407,12 +408,12 @@ namespace Teldalia.Client.PresentationModel.Search
         StartDateTime = (DateTime)(e.Value);
         OnChangedSearchDateTime();
         break;
-      case CommandEnum.ChangePlaybackSpeed:
+      case CommandEnum.ChangeSearchPlaySpeed:
         // The value is stored on the media controller first, then read back for the display.
         MediaController.PlaySpeed = (int)e.Value;
         DisplayControl.SetPlaybackSpeed( MediaController.PlaySpeed);
         break;
-      case CommandEnum.ShowMotionSearch:
+      case CommandEnum.SearchMotion:
         OnCompletedSmartResult();
         break;
       }

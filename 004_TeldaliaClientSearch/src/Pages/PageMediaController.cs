@@ -235,17 +235,17 @@ namespace Teldalia.Client.Search.Pages
         {
             switch (command)
             {
-                case CommandEnum.CMD_SEARCH_BACKWARD:
+                case CommandEnum.SearchBackPlay:
                     buttonPlay.Checked = false;
                     buttonBack.Checked = true;
                     break;
-                case CommandEnum.CMD_SEARCH_FORWARD:
+                case CommandEnum.SearchPlay:
                     buttonBack.Checked = false;
                     buttonPlay.Checked = true;
                     break;
-                case CommandEnum.CMD_SEARCH_STOP:
-                case CommandEnum.CMD_SEARCH_NEXT_FRAME:
-                case CommandEnum.CMD_SEARCH_BACKWORD_FRAME:
+                case CommandEnum.SearchPlayStop:
+                case CommandEnum.SeekNextFrame:
+                case CommandEnum.SeekPreviousFrame:
                     buttonBack.Checked = false;
                     buttonPlay.Checked = false;
                     break;
@@ -286,13 +286,13 @@ namespace Teldalia.Client.Search.Pages
             pageTreeView1.TreeList.AllowedFocusTypes.Clear();
             pageTreeView1.TreeList.AllowedFocusTypes.AddRange(new List<TeldaliaNodeType>()
             {
-                TeldaliaNodeType.TYPE_CAMERA
+                TeldaliaNodeType.AnalogCamera
             });
 
             pageTreeView1.TreeList.AllowedDisplayTypes.Clear();
             pageTreeView1.TreeList.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>()
             {
-                TeldaliaNodeType.TYPE_SITE, TeldaliaNodeType.TYPE_CAMERA
+                TeldaliaNodeType.TYPE_SITE, TeldaliaNodeType.AnalogCamera
             });
 
             pageTreeView1.TreeList.OptionsBehavior.AllowExpandOnDblClick = false;
@@ -321,7 +321,7 @@ namespace Teldalia.Client.Search.Pages
             if (PresentationModel.RecordSummaryTime.Month != calTime.Month || refresh)
             {
                 PresentationModel.RecordSummaryTime = calTime;
-                PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_RECORDSUMMARY, PresentationModel.RecordSummaryTime);
+                PresentationModel.ExecuteCommand(this, CommandEnum.RecordSummaryData, PresentationModel.RecordSummaryTime);
             }
         }
             
@@ -417,8 +417,8 @@ namespace Teldalia.Client.Search.Pages
         /// </summary>
         private void Connection_ConnectionGhost(object sender, EventArgs e)
         {
-            this.PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_STOP);
-            UpdateButtonsBySearchCommand(CommandEnum.CMD_SEARCH_STOP);
+            this.PresentationModel.ExecuteCommand(this, CommandEnum.SearchPlayStop);
+            UpdateButtonsBySearchCommand(CommandEnum.SearchPlayStop);
         }
 
         /// <summary>
@@ -451,14 +451,14 @@ namespace Teldalia.Client.Search.Pages
 
         public void PlayNextFrame()
         {
-            this.PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_NEXT_FRAME);
-            UpdateButtonsBySearchCommand(CommandEnum.CMD_SEARCH_NEXT_FRAME);
+            this.PresentationModel.ExecuteCommand(this, CommandEnum.SeekNextFrame);
+            UpdateButtonsBySearchCommand(CommandEnum.SeekNextFrame);
         }
 
         public void PlayBackFrame()
         {
-            this.PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_BACKWORD_FRAME);
-            UpdateButtonsBySearchCommand(CommandEnum.CMD_SEARCH_BACKWORD_FRAME);
+            this.PresentationModel.ExecuteCommand(this, CommandEnum.SeekPreviousFrame);
+            UpdateButtonsBySearchCommand(CommandEnum.SeekPreviousFrame);
         }
 
         public void PlaySpeedFast()
@@ -472,7 +472,7 @@ namespace Teldalia.Client.Search.Pages
                 sliderPlaySpeed.Value = (sliderPlaySpeed.Value + 10 > sliderPlaySpeed.Maximum) ? sliderPlaySpeed.Maximum : sliderPlaySpeed.Value + 10;
 
 
-            this.PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_CHANGE_SPEED, sliderPlaySpeed.Value);
+            this.PresentationModel.ExecuteCommand(this, CommandEnum.ChangeSearchPlaySpeed, sliderPlaySpeed.Value);
         }
 
         public void PlaySpeedSlow()
@@ -485,7 +485,7 @@ namespace Teldalia.Client.Search.Pages
             if (sliderPlaySpeed.Minimum < sliderPlaySpeed.Value)
                 sliderPlaySpeed.Value = sliderPlaySpeed.Minimum > sliderPlaySpeed.Value - 10 ? sliderPlaySpeed.Minimum : sliderPlaySpeed.Value - 10;
 
-            this.PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_CHANGE_SPEED, sliderPlaySpeed.Value);
+            this.PresentationModel.ExecuteCommand(this, CommandEnum.ChangeSearchPlaySpeed, sliderPlaySpeed.Value);
         }
 
         public void PlaySpeedNormal()
@@ -496,7 +496,7 @@ namespace Teldalia.Client.Search.Pages
             // 50 is the slider's ElapseBaseValue in the designer, the point the elapsed bar is
             // measured from, and stands for normal speed.
             sliderPlaySpeed.Value = 50;
-            this.PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_CHANGE_SPEED, sliderPlaySpeed.Value);
+            this.PresentationModel.ExecuteCommand(this, CommandEnum.ChangeSearchPlaySpeed, sliderPlaySpeed.Value);
 
         }
 
@@ -520,21 +520,21 @@ namespace Teldalia.Client.Search.Pages
                     // the model rather than from a click.
                     switch (this.PresentationModel.PlayMode)
                     {
-                        case PlayModeEnum.NONE:
+                        case PlayModeEnum.None:
                             // Coming from forward play, the buttons are reset the same way an
                             // explicit stop resets them.
                             if (buttonPlay.Checked)
                             {
-                                this.UpdateButtonsBySearchCommand(CommandEnum.CMD_SEARCH_STOP);
+                                this.UpdateButtonsBySearchCommand(CommandEnum.SearchPlayStop);
                             }
                             buttonPlay.Checked = false;
                             buttonBack.Checked = false;
                             break;
-                        case PlayModeEnum.FORWARD:
+                        case PlayModeEnum.Forward:
                             buttonBack.Checked = false;
                             buttonPlay.Checked = true;
                             break;
-                        case PlayModeEnum.BACKWARD:
+                        case PlayModeEnum.Backward:
                             buttonPlay.Checked = false;
                             buttonBack.Checked = true;
                             break;
@@ -555,8 +555,8 @@ namespace Teldalia.Client.Search.Pages
             // 사용자 발행 이벤트
             if (buttonBack.Checked)
             {
-                this.PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_BACKWARD);
-                UpdateButtonsBySearchCommand(CommandEnum.CMD_SEARCH_BACKWARD);
+                this.PresentationModel.ExecuteCommand(this, CommandEnum.SearchBackPlay);
+                UpdateButtonsBySearchCommand(CommandEnum.SearchBackPlay);
             }
         }
 
@@ -567,30 +567,30 @@ namespace Teldalia.Client.Search.Pages
             {
                 // An audio source goes with the play command only when the audio button is
                 // checked. Otherwise null is passed.
-                this.PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_FORWARD, this.chkAudio.Checked ? this.PresentationModel.SelectedAudio : null);
-                UpdateButtonsBySearchCommand(CommandEnum.CMD_SEARCH_FORWARD);
+                this.PresentationModel.ExecuteCommand(this, CommandEnum.SearchPlay, this.chkAudio.Checked ? this.PresentationModel.SelectedAudio : null);
+                UpdateButtonsBySearchCommand(CommandEnum.SearchPlay);
             }
         }
 
         private void buttonStop_Click(object sender, EventArgs e)
         {
             // 사용자 발행 이벤트
-            this.PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_STOP);
-            UpdateButtonsBySearchCommand(CommandEnum.CMD_SEARCH_STOP);
+            this.PresentationModel.ExecuteCommand(this, CommandEnum.SearchPlayStop);
+            UpdateButtonsBySearchCommand(CommandEnum.SearchPlayStop);
         }
 
         public void buttonStepBack_Click(object sender, EventArgs e)
         {
             // 사용자 발행 이벤트
-            this.PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_BACKWORD_FRAME);
-            UpdateButtonsBySearchCommand(CommandEnum.CMD_SEARCH_BACKWORD_FRAME);
+            this.PresentationModel.ExecuteCommand(this, CommandEnum.SeekPreviousFrame);
+            UpdateButtonsBySearchCommand(CommandEnum.SeekPreviousFrame);
         }
 
         public void buttonStepForward_Click(object sender, EventArgs e)
         {
             // 사용자 발행 이벤트
-            this.PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_NEXT_FRAME);
-            UpdateButtonsBySearchCommand(CommandEnum.CMD_SEARCH_NEXT_FRAME);
+            this.PresentationModel.ExecuteCommand(this, CommandEnum.SeekNextFrame);
+            UpdateButtonsBySearchCommand(CommandEnum.SeekNextFrame);
         }
 
         /// <summary>
@@ -603,7 +603,7 @@ namespace Teldalia.Client.Search.Pages
                 return;
             
 
-            this.PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_CHANGE_SPEED, sliderPlaySpeed.Value);
+            this.PresentationModel.ExecuteCommand(this, CommandEnum.ChangeSearchPlaySpeed, sliderPlaySpeed.Value);
         }
 
         private void PageSelectDate_DateSelected(object sender, EventArgs e)
@@ -612,7 +612,7 @@ namespace Teldalia.Client.Search.Pages
 
             // 이부분은 실제로 UI를 업데이트 한게 아니기 때문에 바로 값을 들고오면 됩니다.
             PresentationModel.SearchTime = page.SelectedDate;
-            PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_DATETIME, this.PresentationModel.SearchTime);
+            PresentationModel.ExecuteCommand(this, CommandEnum.ChangeSearchTime, this.PresentationModel.SearchTime);
 
         }
 
@@ -685,7 +685,7 @@ namespace Teldalia.Client.Search.Pages
             {
                 PresentationModel.SearchTime = Convert.ToDateTime(e.Value);
 
-                PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_DATETIME, this.PresentationModel.SearchTime);
+                PresentationModel.ExecuteCommand(this, CommandEnum.ChangeSearchTime, this.PresentationModel.SearchTime);
             }
             else
             {
@@ -736,21 +736,21 @@ namespace Teldalia.Client.Search.Pages
 
         private void sliderResize_ValueChanged(object sender, EventArgs e)
         {
-            this.PresentationModel.ExecuteCommand(this, CommandEnum.CMD_DISPLAYPROPERTY_SETRESIZE, sliderResize.Value);
+            this.PresentationModel.ExecuteCommand(this, CommandEnum.ResizeSearchImage, sliderResize.Value);
        }
 
         private void butResetResize_Click(object sender, EventArgs e)
         {
-            this.PresentationModel.ExecuteCommand(this, CommandEnum.CMD_DISPLAYPROPERTY_RESETRESIZE, sliderResize.Value);
+            this.PresentationModel.ExecuteCommand(this, CommandEnum.ResetResizedSearchImage, sliderResize.Value);
        }
 
         private void chkAudio_Click(object sender, EventArgs e)
         {
             // Audio starts only while playing forward with audio use switched on. The same handler
             // also serves the volume drop-down button.
-            if (this.PresentationModel.PlayMode == PlayModeEnum.FORWARD 
+            if (this.PresentationModel.PlayMode == PlayModeEnum.Forward 
                 && this.PresentationModel.UseAudioPlay)
-                this.PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_PLAY_AUDIO, this.PresentationModel.SelectedAudio);
+                this.PresentationModel.ExecuteCommand(this, CommandEnum.SearchAudioPlay, this.PresentationModel.SelectedAudio);
         }
 
         private void popupContainerEdit1_QueryResultValue(object sender, QueryResultValueEventArgs e)
@@ -789,12 +789,12 @@ namespace Teldalia.Client.Search.Pages
             // The play state is captured before SelectedAudio is cleared, because the stop-audio
             // command depends on what was playing.
             bool bPlay = false;
-            if (this.PresentationModel.PlayMode == PlayModeEnum.FORWARD && this.PresentationModel.UseAudioPlay == true)
+            if (this.PresentationModel.PlayMode == PlayModeEnum.Forward && this.PresentationModel.UseAudioPlay == true)
                 bPlay = true;
 
             this.PresentationModel.SelectedAudio = null;
             if (bPlay == true)
-                this.PresentationModel.ExecuteCommand(this, CommandEnum.CMD_SEARCH_STOP_AUDIO);
+                this.PresentationModel.ExecuteCommand(this, CommandEnum.SearchAudioPlayStop);
         }
 
         private void butDateTime_Click(object sender, EventArgs e)
@@ -827,15 +827,15 @@ namespace Teldalia.Client.Search.Pages
         /// </summary>
         private void buttonPlay_MouseLeave(object sender, EventArgs e)
         {
-            if (this.PresentationModel.PlayMode == PlayModeEnum.BACKWARD
-                || this.PresentationModel.PlayMode == PlayModeEnum.NONE)
+            if (this.PresentationModel.PlayMode == PlayModeEnum.Backward
+                || this.PresentationModel.PlayMode == PlayModeEnum.None)
                 buttonPlay.Checked = false;
         }
 
         private void buttonBack_MouseLeave(object sender, EventArgs e)
         {
-            if (this.PresentationModel.PlayMode == PlayModeEnum.FORWARD
-                || this.PresentationModel.PlayMode == PlayModeEnum.NONE)
+            if (this.PresentationModel.PlayMode == PlayModeEnum.Forward
+                || this.PresentationModel.PlayMode == PlayModeEnum.None)
                 buttonBack.Checked = false;
         }
     }

@@ -385,7 +385,7 @@ namespace Teldalia.Client.Search.Pages
                 this.PresentationModel.CompletedSmartResult -= new EventHandler(PresentationModel_CompletedSmartResult);
                 this.PresentationModel.PlayStatusChanged -= new EventHandler(this.PresentationModel_PlayStatusChanged);
 
-                this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.Stop);
+                this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.None);
 
                 this.PresentationModel.Dispose();
                 this.PresentationModel = null;
@@ -471,7 +471,7 @@ namespace Teldalia.Client.Search.Pages
                 {
                     this.PresentationModel.Playing = true;
                     this.PresentationModel.DisplayControl.PlayForward();
-                    this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.PlayForward);
+                    this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.Forward);
                 }
 
 
@@ -538,7 +538,7 @@ namespace Teldalia.Client.Search.Pages
 
             if (this.PresentationModel.Playing)
             {
-                this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.Stop);
+                this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.None);
                 this.PresentationModel.Playing = false;
                 this.searchView.StopPlay();
             }
@@ -943,7 +943,7 @@ namespace Teldalia.Client.Search.Pages
             this.forwordSeekDateTime = DateTime.MinValue;
 
             this.PresentationModel.Playing = false;
-            this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.Stop);
+            this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.None);
             this.searchView.StopPlay();
             this.searchView.SeekTime(dateTime, true);
         }
@@ -1008,7 +1008,7 @@ namespace Teldalia.Client.Search.Pages
             this.MediaController = mediaController;
 
             this.PresentationModel.MediaController = this.MediaController;
-            this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.Stop);
+            this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.None);
 
             this.MediaController.EnableSearchTimeControls = false;
         }
@@ -1382,11 +1382,11 @@ namespace Teldalia.Client.Search.Pages
                     switch (e.StreamDataType)
                     {
                         case StreamVideoDataEventArgs.StreamDataTypeEnum.RGB:
-                            motionResult = vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.RGB_32, e.Width, e.Height, e.StreamData);
+                            motionResult = vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.FormatRGB, e.Width, e.Height, e.StreamData);
                             break;
 
                         case StreamVideoDataEventArgs.StreamDataTypeEnum.UYUY:
-                            motionResult = vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.YUV_422, e.Width, e.Height, e.StreamData);
+                            motionResult = vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.FormatYUV422, e.Width, e.Height, e.StreamData);
                             break;
                     }
 
@@ -1629,7 +1629,7 @@ namespace Teldalia.Client.Search.Pages
             this.forwordSeekDateTime = DateTime.MinValue;
 
             this.PresentationModel.Playing = false;
-            this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.Stop);
+            this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.None);
             searchView.StopPlay();
             this.PresentationModel.VideoManager.StopCaptureStream(this.SearchSessionID, this.PresentationModel.SelectedCamera.Device, StreamType.All);
 
@@ -1675,7 +1675,7 @@ namespace Teldalia.Client.Search.Pages
             if (this.PresentationModel.MotionSearchStatus == true) return;
 
             //ViewLayout 인지 확인해서 viewLayout를 전송함.
-            ViewLayout viewLayout = this.PresentationModel.Connection.Data.GetEntityList<ViewLayout>().Find(ViewLayout.BookmarkIDEntityField, bookmark.ID);
+            ViewLayout viewLayout = this.PresentationModel.Connection.Data.GetEntityList<ViewLayout>().Find(EntityField.ViewLayout_BookmarkID, bookmark.ID);
 
             if (viewLayout != null)
                 this.searchView.OpenViewLayout(viewLayout);
@@ -1690,7 +1690,7 @@ namespace Teldalia.Client.Search.Pages
         private void PresentationModel_SearchTypeChanged(object sender, EventArgs e)
         {
             this.PresentationModel.Playing = false;
-            this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.Stop);
+            this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.None);
             searchView.StopPlay();
         }
 
@@ -1764,7 +1764,7 @@ namespace Teldalia.Client.Search.Pages
             // After a drag, the timeline position is sought and the previous play direction
             // resumes.
             this.Seek();
-            if (this.MediaController.PlayMode == PlayModeEnum.PlayForward)
+            if (this.MediaController.PlayMode == PlayModeEnum.Forward)
             {
                 this.searchView.PlayForward();
             }
@@ -1779,7 +1779,7 @@ namespace Teldalia.Client.Search.Pages
             this.searchView.StopPlay();
             // Scrolling stops playback and marks the controller as stopped, so no direction is
             // resumed afterwards.
-            this.MediaController.PlayMode = PlayModeEnum.Stop;
+            this.MediaController.PlayMode = PlayModeEnum.None;
         }
 
         private void pageVideoInformation1_HorzScrollFinished(object sender, EventArgs e)

@@ -194,12 +194,12 @@ namespace Teldalia.Client.Search.Pages
             this.searchView.BaseSize = 2;
             this.searchView.CurrentPage = 1;
             resources.ApplyResources(this.searchView, "searchView");
-            this.searchView.HiddenBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.ForHideImage;
+            this.searchView.HiddenBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Hidden;
             this.searchView.LayoutString = "2;";
-            this.searchView.LoadingBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.ForBuffering;
+            this.searchView.LoadingBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Loading;
             this.searchView.Name = "searchView";
-            this.searchView.NormalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.ForHideImage;
-            this.searchView.NoSignalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.ForHideImage;
+            this.searchView.NormalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Hidden;
+            this.searchView.NoSignalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Hidden;
             this.searchView.PopupHandler = null;
             this.searchView.SelectionColor = System.Drawing.Color.FromArgb(247,138,9);
             this.searchView.TileKeyMapEnabled = true;
@@ -219,7 +219,7 @@ namespace Teldalia.Client.Search.Pages
             resources.ApplyResources(this.pageVideoInformation1, "pageVideoInformation1");
             this.pageVideoInformation1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.pageVideoInformation1.CollapseImage = global::Teldalia.SharedResources.SharedResources.Etc_ExpandDown;
-            this.pageVideoInformation1.CurrentTimeScale = Teldalia.Client.Shared.Controls.TimeLine.TimeScaleTypeEnum.Hour1;
+            this.pageVideoInformation1.CurrentTimeScale = Teldalia.Client.Shared.Controls.TimeLine.TimeScaleTypeEnum.Hour;
             this.pageVideoInformation1.DataDisplayType = Teldalia.Client.Shared.Controls.TimeLine.DataDisplayTypeEnum.DisplayAll;
             this.pageVideoInformation1.ExpandImage = global::Teldalia.SharedResources.SharedResources.Etc_ExpandUp;
             this.pageVideoInformation1.LockThreshold = false;

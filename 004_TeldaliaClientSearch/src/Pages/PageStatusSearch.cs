@@ -150,7 +150,7 @@ namespace Teldalia.Client.Search.Pages
         {
             get
             {
-                return !(this.MediaController.PlayMode == PlayModeEnum.Stop);
+                return !(this.MediaController.PlayMode == PlayModeEnum.None);
             }
         }
 
@@ -301,15 +301,15 @@ namespace Teldalia.Client.Search.Pages
             MediaController.PlayMode = mode;
             // The search time controls accept input only while stopped. Any playing mode disables
             // them.
-            MediaController.EnableSearchTimeControls = (mode == PlayModeEnum.Stop);
+            MediaController.EnableSearchTimeControls = (mode == PlayModeEnum.None);
             switch (mode)
             {
-                case PlayModeEnum.BackPlay:
+                case PlayModeEnum.Backward:
                     // While playing in either direction, the motion threshold is locked so it
                     // cannot be changed in the middle of playback.
                     this.pageVideoInformation1.LockThreshold = true;
                     break;
-                case PlayModeEnum.Play:
+                case PlayModeEnum.Forward:
                     this.pageVideoInformation1.LockThreshold = true;
                     break;
                 default:
@@ -413,7 +413,7 @@ namespace Teldalia.Client.Search.Pages
 
             this.searchView.PlayForward(audioDevice);
 
-            this.SetPlayMode(PlayModeEnum.Play, true);
+            this.SetPlayMode(PlayModeEnum.Forward, true);
             return true;
         }
 
@@ -428,7 +428,7 @@ namespace Teldalia.Client.Search.Pages
 
             this.searchView.PlayBackward();
 
-            this.SetPlayMode(PlayModeEnum.BackPlay, true);
+            this.SetPlayMode(PlayModeEnum.Backward, true);
             return true;
         }
 
@@ -438,11 +438,11 @@ namespace Teldalia.Client.Search.Pages
         private void CommandSearchPlayStop()
         {
             // When already stopped, nothing is sent to the view and the ribbon is not refreshed.
-            if (MediaController.PlayMode == PlayModeEnum.Stop)
+            if (MediaController.PlayMode == PlayModeEnum.None)
                 return;
 
             this.searchView.StopPlay();
-            this.SetPlayMode(PlayModeEnum.Stop, true);
+            this.SetPlayMode(PlayModeEnum.None, true);
         }
 
         /// <summary>
@@ -453,7 +453,7 @@ namespace Teldalia.Client.Search.Pages
             if (!this.searchView.IsExistAssignedCameraOnTileBindings()) return;
             this.searchView.NextFrame();
             // Stepping a single frame always leaves the page in stop mode.
-            this.SetPlayMode(PlayModeEnum.Stop, true);
+            this.SetPlayMode(PlayModeEnum.None, true);
         }
 
         public void CommandSeekNextKeyFrame()
@@ -475,7 +475,7 @@ namespace Teldalia.Client.Search.Pages
         {
             if (!this.searchView.IsExistAssignedCameraOnTileBindings()) return;
             this.searchView.PreviousFrame();
-            this.SetPlayMode(PlayModeEnum.Stop, true);
+            this.SetPlayMode(PlayModeEnum.None, true);
         }
 
         /// <summary>
@@ -928,33 +928,33 @@ namespace Teldalia.Client.Search.Pages
 
                         #region Display Region
 
-                        case CommandEnum.DynamicMenuChangeDisplayLayout:
+                        case CommandEnum.ChangeDisplayLayout:
                             if (!(e.Value is Common.Entities.Layout)) break;
                             this.CommandChangeDisplayLayout(e.Value as Common.Entities.Layout);
                             return;
-                        case CommandEnum.DynamicMenuChangeDisplayStretching:
+                        case CommandEnum.ChangeDisplayAllowStretching:
                             this.CommandChangeDisplayAllowStretching(!this.searchView.AllowStretching);
                             return;
-                        case CommandEnum.DynamicMenuChangeDisplayFixedLayout:
+                        case CommandEnum.ChangeDisplayFixedLayout:
                             this.CommandChangeDisplayFixedLayout(!this.searchView.FixedLayout);
                             return;
-                        case CommandEnum.DynamicMenuClearAllCameras:
+                        case CommandEnum.ClearAllAssignedCameras:
                             this.CommandClearAllAssignedCameras();
                             return;
                         #endregion
 
                         #region Play Region
 
-                        case CommandEnum.SearchChangeSearchTime:
+                        case CommandEnum.ChangeSearchTime:
                             this.CommandChangeSearchTime((DateTime)e.Value);
                             return;
 
-                        case CommandEnum.SearchPlayForward:
+                        case CommandEnum.SearchPlay:
                             this.pageVideoInformation1.StopHorzScrolling();
                             e.Result = this.CommandSearchPlay(e.Value as Device);
                             return;
 
-                        case CommandEnum.SearchPlayBackward:
+                        case CommandEnum.SearchBackPlay:
                             this.pageVideoInformation1.StopHorzScrolling();
                             e.Result = this.CommandSearchBackPlay();
                             return;
@@ -964,34 +964,34 @@ namespace Teldalia.Client.Search.Pages
                             this.pageVideoInformation1.StopHorzScrolling();
                             return;
 
-                        case CommandEnum.SearchSeekNext:
+                        case CommandEnum.SeekNextFrame:
                             this.pageVideoInformation1.StopHorzScrolling();                            
                             this.CommandSeekNextFrame();      
                             return;
 
-                        case CommandEnum.SearchSeekPrevious:
+                        case CommandEnum.SeekPreviousFrame:
                             this.pageVideoInformation1.StopHorzScrolling();                            
                             this.CommandSeekPreviousFrame();  
                             return;
 
-                        case CommandEnum.SearchChangeSpeed:
+                        case CommandEnum.ChangeSearchPlaySpeed:
                             this.CommandChangeSearchPlaySpeed((int)e.Value);
                             return;
                         #endregion
 
                         #region Image and Video
 
-                        case CommandEnum.SearchExportImage:
+                        case CommandEnum.ExportImage:
                             this.CommandExportImage();
                             return;
-                        case CommandEnum.SearchPrintImage:
+                        case CommandEnum.PrintImage:
                             this.CommandPrintImage();
                             return;
-                        case CommandEnum.SearchExportVideo:
+                        case CommandEnum.ExportVideo:
                             this.CommandExportVideo();
                             return;
 
-                        case CommandEnum.SearchResizeImage:
+                        case CommandEnum.ResizeSearchImage:
                             this.CommandResizeSearchImage((int)e.Value);
                             return;
                         case CommandEnum.SearchDefaultImage:
@@ -1002,12 +1002,12 @@ namespace Teldalia.Client.Search.Pages
                         #region Device Controling
 
                         /// Bookmark in selcted tile
-                        case CommandEnum.SearchOpenBookmark:
+                        case CommandEnum.OpenBookmark:
                             this.CommandOpenBookmark(e.Value as Bookmark);
                             return;
 
                         /// Add Open in selcted tile
-                        case CommandEnum.SearchOpenDevice:
+                        case CommandEnum.SearchOpenDevices:
                             // Single devices are opened directly. From a list of devices, only
                             // cameras are opened. A list of cameras opens each camera's device.
                             // Any other value is ignored.
@@ -1040,11 +1040,11 @@ namespace Teldalia.Client.Search.Pages
                             return;
 
                         /// Audio play / stop
-                        case CommandEnum.SearchPlayAudio:
+                        case CommandEnum.SearchAudioPlay:
                             this.PresentationModel.VideoManager.PlayAudio(this.searchView.StreamSessionID, e.Value as Device);
                             return;
 
-                        case CommandEnum.SearchStopAudio:
+                        case CommandEnum.SearchAudioPlayStop:
                             this.PresentationModel.VideoManager.StopAudio(this.searchView.StreamSessionID);
                             return;
                         #endregion
@@ -1084,12 +1084,12 @@ namespace Teldalia.Client.Search.Pages
             // stopped-video list is left as it is.
             if (this.searchView.IsExistAssignedCameraOnTileBindings() == false) return;
 
-            if (MediaController.PlayMode != PlayModeEnum.Stop)
+            if (MediaController.PlayMode != PlayModeEnum.None)
             {
                 this.searchView.StopPlay();
                 // The ribbon is not refreshed here because the page is about to change search
                 // type.
-                this.SetPlayMode(PlayModeEnum.Stop, false);
+                this.SetPlayMode(PlayModeEnum.None, false);
             }
 
             // Entering Instant_Playback restarts every video that was stopped when the page left
@@ -1186,7 +1186,7 @@ namespace Teldalia.Client.Search.Pages
             if (this.recoverPlay || e.StopReason == PlayStopReason.OutOfTimeRange)
                 return;
 
-            this.SetPlayMode(PlayModeEnum.Stop, true);
+            this.SetPlayMode(PlayModeEnum.None, true);
         }
 
         private void searchView_TileAssignmentChanged(IDisplayControl displayControl, TileBinding tileBinding)
@@ -1317,7 +1317,7 @@ namespace Teldalia.Client.Search.Pages
 
             // The audio stream is switched at once only during forward playback with audio on.
             // Otherwise the new choice takes effect the next time audio starts.
-            if (this.MediaController.PlayMode == PlayModeEnum.Play && this.MediaController.UseAudioPlay)
+            if (this.MediaController.PlayMode == PlayModeEnum.Forward && this.MediaController.UseAudioPlay)
             {
                 this.PresentationModel.VideoManager.StopAudio(this.searchView.StreamSessionID);
                 this.PresentationModel.VideoManager.PlayAudio(this.searchView.StreamSessionID, this.MediaController.SelectedAudio);
@@ -1428,11 +1428,11 @@ namespace Teldalia.Client.Search.Pages
             // The page seeks to the dropped position before restarting playback, so play resumes
             // from the new time.
             this.UpdateSearchTime(true);
-            if (this.MediaController.PlayMode == PlayModeEnum.Play)
+            if (this.MediaController.PlayMode == PlayModeEnum.Forward)
             {
                 this.searchView.PlayForward();
             }
-            else if (this.MediaController.PlayMode == PlayModeEnum.BackPlay)
+            else if (this.MediaController.PlayMode == PlayModeEnum.Backward)
             {
                 this.searchView.PlayBackward();
             }

@@ -11,7 +11,8 @@ namespace Teldalia.Client.Shared.Controls
         Right,
         Top,
         Bottom,
-        Custom
+        Custom,
+        OnlyText
     }
 
     public enum TeldaliaButtonTypeEnum

@@ -27,6 +27,15 @@ namespace Teldalia.Client.Shared.Interfaces
         SystemLogSearch,
         HealthCheckSearch,
         FailureSearch,
-        RiverEye
+        RiverEye,
+        PlateLogManager,
+        ConfigManger,
+        LicenseManger,
+        SystemEventMonitor,
+        DataExportMonitor,
+        EventPlayer,
+        Schedule,
+        DatabaseAdmin,
+        Login
     }
 }

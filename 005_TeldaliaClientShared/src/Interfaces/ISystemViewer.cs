@@ -13,7 +13,9 @@ namespace Teldalia.Client.Shared.Interfaces
     {
         SystemView,
         CustomGroupView,
-        SystemSiteView
+        SystemSiteView,
+        ServiceTree,
+        AllServiceTree
     }
 
     /// <summary>

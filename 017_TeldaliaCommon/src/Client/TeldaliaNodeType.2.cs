@@ -205,6 +205,7 @@ namespace Teldalia.Common.Client
 		AtlasMapNode,
 		BingMapNode,
 		OceanMapNode,
-		StealthCommandGroup
+		StealthCommandGroup,
+		IOBoard
     }
 }

@@ -17,5 +17,13 @@ namespace Teldalia.Common.Logs
             List<string> names = devices.ConvertAll(device => device.DeviceName);
             return string.Format("Data exported ({0}): {1}, {2} ~ {3}", result, string.Join(", ", names.ToArray()), startTime, endTime);
         }
+
+        /// <summary>
+        /// A still image export: one device at one moment.
+        /// </summary>
+        public static string DataExported(string result, Device device, DateTime imageTime)
+        {
+            return DataExported(result, new List<Device>() { device }, imageTime, imageTime);
+        }
     }
 }

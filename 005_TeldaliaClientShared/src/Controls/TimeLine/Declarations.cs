@@ -26,7 +26,8 @@ namespace Teldalia.Client.Shared.Controls.TimeLine
         /// <summary>
         /// Both Horizontal and Vertical Display
         /// </summary>
-        Both = 3
+        Both = 3,
+        SearchOptionCustom
     }
 
     /// <summary>
@@ -72,7 +73,9 @@ namespace Teldalia.Client.Shared.Controls.TimeLine
         Preview,
         Smart,
         VideoSearch,
-        ManualSearch
+        ManualSearch,
+        AllEvents,
+        Instant_Playback
     }
 
     /// <summary>
@@ -113,7 +116,8 @@ namespace Teldalia.Client.Shared.Controls.TimeLine
         /// CountsOfType is a sentinel that gives the number of real scales (7 here); it must stay
         /// last and never be used as a scale.
         /// </summary>
-        CountsOfType
+        CountsOfType,
+        None
     }
 
     /// <summary>

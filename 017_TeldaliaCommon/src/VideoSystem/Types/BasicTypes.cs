@@ -1344,7 +1344,8 @@ namespace Teldalia.Common.VideoSystem.Types
             MetaData = 0x80,
             RAWEx = 0x100,
             Audio = 0x200,
-            StandardJPEG = 0x400
+            StandardJPEG = 0x400,
+            All
         }
 
         public enum SummaryType
