@@ -214,6 +214,7 @@ namespace Teldalia.Common.Client
 		DiscoveryEncoder,
 		UnknownServerOrDevices,
 		External,
-		AlarmDefinition
+		AlarmDefinition,
+		IOBoard
     }
 }
