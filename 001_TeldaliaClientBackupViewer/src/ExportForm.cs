@@ -242,7 +242,7 @@ namespace Teldalia.Client.BackupViewer
 
             switch (e.Status)
             {
-                case StreamStatus.Changed:
+                case StreamStatus.ChangedTime:
                     {
                         LogWriter.WriteLogEntry(string.Format("Changed Time : {0}", e.DateTime.ToString("G")));
                     }
@@ -302,7 +302,7 @@ namespace Teldalia.Client.BackupViewer
                         LogWriter.WriteLogEntry("Stream Started");
                     }
                     break;
-                case StreamStatus.Error:
+                case StreamStatus.RaisedPlayError:
                     {
                         LogWriter.WriteLogEntry("Error Raise when stream is palyed");
                         continueWorkEvent.Set();
@@ -419,11 +419,11 @@ namespace Teldalia.Client.BackupViewer
 
                             // External input takes precedence over sensor input when both flags
                             // are set.
-                            if(Convert.ToBoolean(e.SaveMask & RecordSaveMaks.sm_Onvif))
+                            if(Convert.ToBoolean(e.SaveMask & RecordSaveMaks.Alarm))
                             {
                                 eventType = ExeViewerMaker.EVMEventType.EVM_ET_EXTERNAL_INPUT;
                             }
-                            else if(Convert.ToBoolean(e.SaveMask & RecordSaveMaks.sm_SensorDevice))
+                            else if(Convert.ToBoolean(e.SaveMask & RecordSaveMaks.Sensor))
                             {
                                 eventType = ExeViewerMaker.EVMEventType.EVM_ET_SENSOR_INPUT;
                             }
@@ -437,14 +437,14 @@ namespace Teldalia.Client.BackupViewer
                             // was in an event-like state; a motion frame after such a state, or
                             // for a device not seen yet, is tagged as schedule, and only a motion
                             // frame following a normal one is tagged as an event.
-                            if (Convert.ToBoolean(e.SaveMask & RecordSaveMaks.sm_EventLog))
+                            if (Convert.ToBoolean(e.SaveMask & RecordSaveMaks.Event))
                             {
                                 hasKeyEvent = true;
                                 dicChangeEventType[e.DeviceID] = true;
                             }
-                            else if (Convert.ToBoolean(e.SaveMask & RecordSaveMaks.sm_Main))
+                            else if (Convert.ToBoolean(e.SaveMask & RecordSaveMaks.Instant))
                             {
-                                if (Convert.ToBoolean(e.SaveMask & RecordSaveMaks.sm_ScheduleRecording))
+                                if (Convert.ToBoolean(e.SaveMask & RecordSaveMaks.Continuous))
                                 {
                                     saveMode = ExeViewerMaker.EVMSaveMode.EVM_SM_SCHEDULE;
                                 }
@@ -455,7 +455,7 @@ namespace Teldalia.Client.BackupViewer
 
                                 dicChangeEventType[e.DeviceID] = false;
                             }
-                            else if (Convert.ToBoolean(e.SaveMask & RecordSaveMaks.sm_Md))
+                            else if (Convert.ToBoolean(e.SaveMask & RecordSaveMaks.Motion))
                             {
                                 if (!dicChangeEventType.ContainsKey(e.DeviceID) || dicChangeEventType[e.DeviceID] == true)
                                 {
@@ -490,7 +490,7 @@ namespace Teldalia.Client.BackupViewer
 
                             // Frame types that the exe viewer enum does not define are passed as
                             // untyped instead of failing the cast.
-                            ExeViewerMaker.EVMFrameType exeFrameType = (ExeViewerMaker.EVMFrameType)(Enum.IsDefined(typeof(ExeViewerMaker.EVMFrameType), (uint)e.FrameType) ? e.FrameType : FrameType.untyped);
+                            ExeViewerMaker.EVMFrameType exeFrameType = (ExeViewerMaker.EVMFrameType)(Enum.IsDefined(typeof(ExeViewerMaker.EVMFrameType), (uint)e.FrameType) ? e.FrameType : CODECFrameType.None);
 
                             LogWriter.DebugWrite(this.GetType(), "FrameType : {0}, {1}, {2}, {3}, {4}", convertedType, e.StreamTime, exeFrameType, saveMode, eventType);
 
@@ -599,7 +599,7 @@ namespace Teldalia.Client.BackupViewer
                     if(!User.IsValidPassword(MainContext.PasswordType, password))
                     {
                         // The low password rule shows a different message from the stricter rules.
-                        XtraMessageBox.Show(this, MainContext.PasswordType == PasswordRuleKind.eLow ?
+                        XtraMessageBox.Show(this, MainContext.PasswordType == PasswordRuleKind.Kind1 ?
                             Resources.MSG_Error_Password_Valid :
                             Resources.MSG_Error_Password_Message, Resources.BackupViewer, MessageBoxButtons.OK);
 

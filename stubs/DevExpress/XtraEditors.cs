@@ -309,6 +309,9 @@ namespace DevExpress.XtraEditors
     public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
     {
         readonly AppearanceObject appearance = new AppearanceObject();
+        CheckedListBoxItemCollection items;
+        // The items as DevExpress gives them: each one tells its check state in the list.
+        public new CheckedListBoxItemCollection Items { get { return items ?? (items = new CheckedListBoxItemCollection(this)); } }
         public AppearanceObject Appearance { get { return appearance; } }
         public object GetItem(int index) { return index >= 0 && index < Items.Count ? Items[index] : null; }
         public object GetItemValue(int index) { return GetItem(index); }
@@ -334,6 +337,26 @@ namespace DevExpress.XtraEditors
 
         public void BeginInit() { }
         public void EndInit() { }
+    }
+
+    public class CheckedListBoxItemCollection
+    {
+        readonly CheckedListBox owner;
+        internal CheckedListBoxItemCollection(CheckedListBox owner) { this.owner = owner; }
+        public int Count { get { return owner.Items.Count; } }
+        public CheckedListBoxItem this[int index]
+        {
+            get
+            {
+                CheckedListBoxItem item = owner.Items[index] as CheckedListBoxItem ?? new CheckedListBoxItem(owner.Items[index]);
+                item.CheckState = owner.GetItemCheckState(index);
+                return item;
+            }
+        }
+        public int Add(object value) { return owner.Items.Add(value); }
+        public int Add(object value, bool isChecked) { return owner.Items.Add(value, isChecked); }
+        public void AddRange(object[] values) { owner.Items.AddRange(values); }
+        public void Clear() { owner.Items.Clear(); }
     }
 
     public class PopupContainerControl : Panel, ISupportInitialize

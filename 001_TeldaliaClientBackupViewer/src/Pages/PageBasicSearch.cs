@@ -144,31 +144,31 @@ namespace Teldalia.Client.BackupViewer.Pages
 
             switch (e.Command)
             {
-                case CommandEnum.PlayForward:
+                case CommandEnum.SearchPlay:
                     {
                         searchView1.PlayForward();
-                        SetPlayMode(PlayModeEnum.PlayForward);
+                        SetPlayMode(PlayModeEnum.Forward);
                         break;
                     }
-                case CommandEnum.PlayBackward:
+                case CommandEnum.SearchBackPlay:
                     {
                         pageVideoInformation1.StopHorzScrolling();
                         searchView1.PlayBackward();
-                        SetPlayMode(PlayModeEnum.PlayBackward);
+                        SetPlayMode(PlayModeEnum.Backward);
                         break;
                     }
-                case CommandEnum.StopPlay:
+                case CommandEnum.SearchPlayStop:
                     {
                         // Repeated stop requests are ignored once stopped. Image capture and
                         // export send StopPlay unconditionally and rely on this.
-                        if (MediaController.PlayMode == PlayModeEnum.Stopped)
+                        if (MediaController.PlayMode == PlayModeEnum.None)
                             return;
 
                         searchView1.StopPlay();
-                        SetPlayMode(PlayModeEnum.Stopped);
+                        SetPlayMode(PlayModeEnum.None);
                         break;
                     }
-                case CommandEnum.NextFrame:
+                case CommandEnum.SeekNextFrame:
                     {
                         pageVideoInformation1.StopHorzScrolling();
                         // Frame stepping needs at least one camera assigned to a tile. Horizontal
@@ -177,17 +177,17 @@ namespace Teldalia.Client.BackupViewer.Pages
                             return;
 
                         searchView1.NextFrame();
-                        SetPlayMode(PlayModeEnum.Stopped);
+                        SetPlayMode(PlayModeEnum.None);
                         break;
                     }
-                case CommandEnum.PreviousFrame:
+                case CommandEnum.SeekPreviousFrame:
                     {
                         pageVideoInformation1.StopHorzScrolling();
                         if (false == searchView1.IsExistAssignedCameraOnTileBindings())
                             return;
 
                         searchView1.PreviousFrame();
-                        SetPlayMode(PlayModeEnum.Stopped);
+                        SetPlayMode(PlayModeEnum.None);
                         break;
                     }
                 case CommandEnum.ChangeSearchTime:
@@ -201,11 +201,11 @@ namespace Teldalia.Client.BackupViewer.Pages
                         break;
                     }
 
-                case CommandEnum.ImageCapture:
+                case CommandEnum.ExportImage:
                     {
                         // Playback is stopped before the frame is grabbed, so the image matches
                         // the saved time. The selected tile must have an assigned camera here.
-                        this.PresentationModel.CommandModel.ExecuteCommand(this, CommandEnum.StopPlay, null);
+                        this.PresentationModel.CommandModel.ExecuteCommand(this, CommandEnum.SearchPlayStop, null);
 
                         DateTime saveTime = DateTime.MinValue;
                     
@@ -297,8 +297,8 @@ namespace Teldalia.Client.BackupViewer.Pages
         {
             switch (e.Command)
             {
-                case PlayCommand.PlayForward:
-                case PlayCommand.StepForward:
+                case PlayCommand.PlayFWD:
+                case PlayCommand.SkipFWD:
                     {
                         // Only times that move in the play direction update the search time. Older
                         // frames and other commands are ignored.
@@ -306,8 +306,8 @@ namespace Teldalia.Client.BackupViewer.Pages
                             break;
                         return;
                     }
-                case PlayCommand.PlayBackward:
-                case PlayCommand.StepBackward:
+                case PlayCommand.PlayBWD:
+                case PlayCommand.SkipBWD:
                     {
                         if (this.PresentationModel.SearchTime.ToUniversalTime() > e.DateTime.ToUniversalTime())
                             break;
@@ -342,7 +342,7 @@ namespace Teldalia.Client.BackupViewer.Pages
             {
                 return;
             }
-            this.PresentationModel.CommandModel.ExecuteCommand(this, CommandEnum.StopPlay, null);
+            this.PresentationModel.CommandModel.ExecuteCommand(this, CommandEnum.SearchPlayStop, null);
         }
 
         private void searchView1_SelectedTileChanged(IDisplayControl displayControl, TileBinding tileBinding)
@@ -387,16 +387,16 @@ namespace Teldalia.Client.BackupViewer.Pages
             this.MediaController.PlayMode = mode;
             // Search-time controls are enabled and the timeline threshold unlocked only while
             // stopped.
-            this.MediaController.EnableSearchTimeControls = (mode == PlayModeEnum.Stopped);
+            this.MediaController.EnableSearchTimeControls = (mode == PlayModeEnum.None);
 
             switch (mode)
             {
-                case PlayModeEnum.PlayBackward:
+                case PlayModeEnum.Backward:
                     {
                         pageVideoInformation1.LockThreshold = true;
                         break;
                     }
-                case PlayModeEnum.PlayForward:
+                case PlayModeEnum.Forward:
                     {
                         pageVideoInformation1.LockThreshold = true;
                         break;
@@ -510,7 +510,7 @@ namespace Teldalia.Client.BackupViewer.Pages
         /// </summary>
         private void miExportAvi_Click(object sender, EventArgs e)
         {
-            this.PresentationModel.CommandModel.ExecuteCommand(this, CommandEnum.StopPlay, null);
+            this.PresentationModel.CommandModel.ExecuteCommand(this, CommandEnum.SearchPlayStop, null);
 
             ExportForm form = new ExportForm(this.PresentationModel.MainContext, pageVideoInformation1.SelectionStartTime, pageVideoInformation1.SelectionEndTime);
             form.ShowDialog();
@@ -521,7 +521,7 @@ namespace Teldalia.Client.BackupViewer.Pages
         /// </summary>
         private void miExportExe_Click(object sender, EventArgs e)
         {
-            this.PresentationModel.CommandModel.ExecuteCommand(this, CommandEnum.StopPlay, null);
+            this.PresentationModel.CommandModel.ExecuteCommand(this, CommandEnum.SearchPlayStop, null);
         
             ExportForm form = new ExportForm(this.PresentationModel.MainContext, pageVideoInformation1.SelectionStartTime, pageVideoInformation1.SelectionEndTime, ExportType.etExe);
             form.ShowDialog();
@@ -544,9 +544,9 @@ namespace Teldalia.Client.BackupViewer.Pages
         {
             UpdateSearchTime(true);
 
-            if (MediaController.PlayMode == PlayModeEnum.PlayForward)
+            if (MediaController.PlayMode == PlayModeEnum.Forward)
                 searchView1.PlayForward();
-            else if (MediaController.PlayMode == PlayModeEnum.PlayBackward)
+            else if (MediaController.PlayMode == PlayModeEnum.Backward)
                 searchView1.PlayBackward();
         }
 
@@ -610,7 +610,7 @@ namespace Teldalia.Client.BackupViewer.Pages
             this.pageVideoInformation1.BorderStyle = BorderStyle.FixedSingle;
             this.pageVideoInformation1.CollapseImage = LocalResources.Etc_ExpandDown;
             this.pageVideoInformation1.CurrentTimeScale = TimeScaleTypeEnum.Hour;
-            this.pageVideoInformation1.DataDisplayType = DataDisplayTypeEnum.RecordData;
+            this.pageVideoInformation1.DataDisplayType = DataDisplayTypeEnum.Horz;
             this.pageVideoInformation1.ExpandImage = LocalResources.Etc_ExpandUp;
             this.pageVideoInformation1.LockThreshold = false;
             this.pageVideoInformation1.MaximumVisibleRowCount = 4;

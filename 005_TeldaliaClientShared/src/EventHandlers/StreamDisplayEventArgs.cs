@@ -83,5 +83,7 @@ namespace Teldalia.Client.Shared.EventHandlers
         public int StreamDataSize { get; private set; }
         public IntPtr StreamData { get; private set; }
         public Teldalia.Common.VideoSystem.Types.BasicTypes.PlayCommand Command { get; private set; }
+        public Teldalia.Common.VideoSystem.Types.BasicTypes.RecordSaveMaks SaveMask { get; private set; }
+        public Teldalia.Common.VideoSystem.Types.BasicTypes.CODECFrameType FrameType { get; private set; }
     }
 }

@@ -1049,7 +1049,8 @@ namespace Teldalia.Common.VideoSystem.Types
             PlayStopReason_ExceedRange,
             PlayStopReason_NoMoreData,
             PlayStopReason_Disconnected,
-            PlayStopReadon_Error
+            PlayStopReadon_Error,
+            NotSearchable
         }
 
         public enum PTZAbsoluteMoveType
@@ -1169,7 +1170,9 @@ namespace Teldalia.Common.VideoSystem.Types
             PreEvent = 8,
             Sensor = 0x80,
             SOF = 0x1000,
-            Unknown = 0x8000
+            Unknown = 0x8000,
+            sm_Comm = 0x100,
+            sm_BackgroundEvent = 0x200
         }
 
         public enum RecordSaveMode : byte
@@ -1344,7 +1347,9 @@ namespace Teldalia.Common.VideoSystem.Types
             MetaData = 0x80,
             RAWEx = 0x100,
             Audio = 0x200,
-            StandardJPEG = 0x400
+            StandardJPEG = 0x400,
+            AllStream = 0x800,
+            ExportStream = 0x1000
         }
 
         public enum SummaryType
