@@ -1482,6 +1482,9 @@ namespace Teldalia.Client.Shared
             int displayID;
             lock (lockObject) { displayID = ++lastDisplayID; }
 
+            // The local display service starts with the first display (a program that started
+            // only the local services, as the Backup Viewer does, shows its tiles too).
+            StartLocalService(true, false);
             if (!localDisplayService.OpenDisplay(displayID).Context.IsSucceed())
                 return 0;
             localDisplayService.SetWindow(displayID, wndHandle);

@@ -3,7 +3,8 @@
 // set (services started, sources connected, devices mapped, sessions opened, recordings started,
 // record files written), answers from that state and fires the events that follow from it. The
 // streams of a session are plain generated RGB frames: live ones while the device's source is
-// connected, playback ones at the times that its record files cover.
+// connected, playback ones at the times that its record files cover (the stored frames of a backup
+// file added as a storage); playback reports its time, and a play up to a given time ends with a stop.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -38,6 +39,7 @@ namespace TeldaliaCoreLibrary
         const int RelayDevice = 3, SpeakerDevice = 4;
         const int CheckNormal = 0, CheckOpen = 1, CheckClose = 2;
         const int LiveSession = 0, PlaybackSession = 1, PlayLive = 0, PlayForward = 1, PlaySeek = 3, RGB24 = 0;
+        const int StreamingStopped = 11, StreamTimeChanged = 12, StopExceedRange = 2, StopNoMoreData = 3;
         const int FrameInterval = 200, FrameWidth = 320, FrameHeight = 240;
         // event IDs
         const int SourceConnected = 0, SourceDisconnected = 1, RecordingStatusChanged = 0, SessionOpened = 15, SessionClosed = 16;
@@ -73,6 +75,16 @@ namespace TeldaliaCoreLibrary
             public int DeviceID;
             public DateTime From, To;
             public string Path;
+            // the frames of a device in a backup file added as a storage, by time (UTC)
+            public int StorageID;
+            public List<ArchivedFrame> Frames;
+        }
+
+        class ArchivedFrame
+        {
+            public DateTime Time;
+            public long Offset;
+            public int Width, Height, Size;
         }
 
         readonly object _sync = new object();
@@ -454,17 +466,101 @@ namespace TeldaliaCoreLibrary
                     else if (session.Type == PlaybackSession && session.Playing)
                     {
                         session.Position = session.Position.AddMilliseconds(FrameInterval * Math.Max(1, session.Speed));
-                        bool more = false;
+                        bool more = false, raised = false;
                         foreach (int device in session.Devices.Keys)
                         {
-                            if (RecordAt(device, session.Position)) frames.Add(new object[] { pair.Key, device, session.Position, PlayForward });
+                            if (RecordAt(device, session.Position)) { frames.Add(new object[] { pair.Key, device, session.Position, PlayForward }); raised = true; }
                             more |= _files.Exists(f => f.DeviceID == device && f.To >= session.Position);
                         }
-                        if (!more || session.Position >= session.PlayTo) session.Playing = false;
+                        if (raised) Fire(Streaming, StreamTimeChanged, "SessionID", pair.Key, "Time", TimeText(session.Position), "PlayCommand", PlayForward);
+                        if (!more || session.Position >= session.PlayTo)
+                        {
+                            session.Playing = false;
+                            // a play up to a given time ends with a stop notice
+                            if (session.PlayTo != DateTime.MaxValue)
+                                Fire(Streaming, StreamingStopped, "SessionID", pair.Key, "PlayStopReason", more ? StopExceedRange : StopNoMoreData);
+                        }
                     }
                 }
             }
             RaiseFrames(frames);
+        }
+
+        /// <summary>
+        /// A backup file (its data item at the given position: "EVMDATA1", its size, then each
+        /// frame with its channel, format, size and local time) added as a storage: each channel
+        /// of it becomes a record file of that device holding its frames.
+        /// </summary>
+        bool ReadArchive(Storage storage, long position)
+        {
+            Dictionary<int, RecordFile> channels = new Dictionary<int, RecordFile>();
+            try
+            {
+                using (BinaryReader reader = new BinaryReader(File.OpenRead(storage.Path)))
+                {
+                    reader.BaseStream.Position = position;
+                    if (Encoding.ASCII.GetString(reader.ReadBytes(8)) != "EVMDATA1") return false;
+                    long end = position + reader.ReadInt64();
+                    while (reader.BaseStream.Position < end)
+                    {
+                        int channel = reader.ReadInt32();
+                        reader.ReadUInt32();
+                        ArchivedFrame frame = new ArchivedFrame { Width = reader.ReadInt32(), Height = reader.ReadInt32() };
+                        reader.ReadUInt32(); reader.ReadUInt32();
+                        frame.Time = new DateTime(reader.ReadInt64(), DateTimeKind.Local).ToUniversalTime();
+                        reader.ReadUInt32(); reader.ReadUInt32(); reader.ReadUInt32(); reader.ReadBoolean();
+                        frame.Size = reader.ReadInt32();
+                        frame.Offset = reader.BaseStream.Position;
+                        reader.BaseStream.Position += frame.Size;
+                        RecordFile file;
+                        if (!channels.TryGetValue(channel, out file))
+                            channels[channel] = file = new RecordFile { DeviceID = channel, From = frame.Time, To = frame.Time, Path = storage.Path, StorageID = storage.ID, Frames = new List<ArchivedFrame>() };
+                        if (frame.Time < file.From) file.From = frame.Time;
+                        if (frame.Time > file.To) file.To = frame.Time;
+                        file.Frames.Add(frame);
+                    }
+                }
+            }
+            catch (IOException) { return false; }
+            foreach (RecordFile file in channels.Values)
+            {
+                file.Frames.Sort((a, b) => a.Time.CompareTo(b.Time));
+                _files.Add(file);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The picture of the last frame at or before the time in a backup file of the device;
+        /// null when no backup file covers it.
+        /// </summary>
+        byte[] ArchivedFrameAt(int device, DateTime time, ref int width, ref int height)
+        {
+            ArchivedFrame found = null;
+            string path = null;
+            lock (_sync)
+            {
+                foreach (RecordFile file in _files)
+                {
+                    if (file.Frames == null || file.DeviceID != device || file.From > time || file.To < time) continue;
+                    foreach (ArchivedFrame frame in file.Frames)
+                        if (frame.Time <= time) { found = frame; path = file.Path; }
+                }
+            }
+            if (found == null) return null;
+            try
+            {
+                byte[] data = new byte[found.Size];
+                using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                {
+                    stream.Position = found.Offset;
+                    if (stream.Read(data, 0, data.Length) != data.Length) return null;
+                }
+                width = found.Width;
+                height = found.Height;
+                return data;
+            }
+            catch (IOException) { return null; }
         }
 
         bool RecordAt(int device, DateTime time)
@@ -480,17 +576,23 @@ namespace TeldaliaCoreLibrary
         {
             ITeldaliaCallback callback = _callback;
             if (callback == null) return;
-            byte[] data = new byte[FrameWidth * FrameHeight * 3];
+            byte[] generated = new byte[FrameWidth * FrameHeight * 3];
             foreach (object[] frame in frames)
             {
                 DateTime time = (DateTime)frame[2];
-                for (int i = 0; i < data.Length; i++) data[i] = (byte)(time.Ticks / TimeSpan.TicksPerSecond);
-                ShowFrame((int)frame[0], (int)frame[1], FrameWidth, FrameHeight, time, data);
+                int width = FrameWidth, height = FrameHeight;
+                byte[] data = ArchivedFrameAt((int)frame[1], time, ref width, ref height);
+                if (data == null)
+                {
+                    data = generated;
+                    for (int i = 0; i < data.Length; i++) data[i] = (byte)(time.Ticks / TimeSpan.TicksPerSecond);
+                }
+                ShowFrame((int)frame[0], (int)frame[1], width, height, time, data);
                 GCHandle pin = GCHandle.Alloc(data, GCHandleType.Pinned);
                 try
                 {
                     long address = pin.AddrOfPinnedObject().ToInt64();
-                    callback.OnStream((int)frame[0], (int)frame[1], FrameWidth, FrameHeight, TimeText(time), RGB24, data.Length,
+                    callback.OnStream((int)frame[0], (int)frame[1], width, height, TimeText(time), RGB24, data.Length,
                         address <= int.MaxValue ? (int)address : 0, (int)frame[3]);
                 }
                 catch (Exception) { }
@@ -534,6 +636,8 @@ namespace TeldaliaCoreLibrary
                     if (input.IsContainValue("MaximumRecordingSpaceValue")) storage.MaxRecordingSpace = input.GetAsInt64("MaximumRecordingSpaceValue");
                     if (input.IsContainValue("MinimumFreeSpaceValue")) storage.MinimumFreeSpace = input.GetAsInt64("MinimumFreeSpaceValue");
                     _storages[storage.ID] = storage;
+                    if (input.IsContainValue("DataPosition"))
+                        return ReadArchive(storage, input.GetAsInteger("DataPosition")) ? 0 : -1;
                     return 0;
                 case AddFileSystemDevice:
                     _recordingDevices.Add(device);
@@ -541,7 +645,9 @@ namespace TeldaliaCoreLibrary
                 case DeleteFileSystemDevice:
                     return _recordingDevices.Remove(device) ? 0 : -1;
                 case DeleteStorage:
-                    return _storages.Remove(input.GetAsInteger("StorageID")) ? 0 : -1;
+                    int deleted = input.GetAsInteger("StorageID");
+                    _files.RemoveAll(f => f.Frames != null && f.StorageID == deleted);
+                    return _storages.Remove(deleted) ? 0 : -1;
                 case SetStorageOption:
                     if (input.IsContainValue("StorageID"))
                     {
