@@ -83,6 +83,8 @@ namespace Teldalia.Client.Shared.EventHandlers
         public int StreamDataSize { get; private set; }
         public IntPtr StreamData { get; private set; }
         public Teldalia.Common.VideoSystem.Types.BasicTypes.PlayCommand Command { get; private set; }
+        public Teldalia.Common.VideoSystem.Types.BasicTypes.RecordSaveMaks SaveMask { get; private set; }
+        public Teldalia.Common.VideoSystem.Types.BasicTypes.CODECFrameType FrameType { get; private set; }
 
         /// <summary>
         /// A new bitmap of the frame (the RGB24 picture that the sessions deliver), for drawing on

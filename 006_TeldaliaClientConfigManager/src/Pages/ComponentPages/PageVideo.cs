@@ -367,7 +367,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
             startLiveVideo = true;
             this.liveView1.StartVideoInSpecifiedTileWithOverlay(device.Camera, new Point(1, 1), true);
-            this.PresentationModel.VideoManager.StartCaptureStream(this.liveView1.StreamSessionID, device, Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.All);
+            this.PresentationModel.VideoManager.StartCaptureStream(this.liveView1.StreamSessionID, device, Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.AllStream);
 
             // Shapes are drawn over the tile's parent control, which exists only after video
             // starts.
@@ -384,7 +384,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             if (this.PresentationModel == null)
                 return;
-            this.PresentationModel.VideoManager.StopCaptureStream(this.liveView1.StreamSessionID, this.PresentationModel.SelectedDevice, Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.All);
+            this.PresentationModel.VideoManager.StopCaptureStream(this.liveView1.StreamSessionID, this.PresentationModel.SelectedDevice, Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.AllStream);
             this.liveView1.StopAllVideo();
         }
 
