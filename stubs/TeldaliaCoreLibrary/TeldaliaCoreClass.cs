@@ -65,7 +65,8 @@ namespace TeldaliaCoreLibrary
             public readonly Dictionary<int, int> Devices = new Dictionary<int, int>();
             public DateTime Position, PlayTo = DateTime.MaxValue;
             public bool Playing;
-            public int Speed = 1;
+            /// <summary>Playback rate in percent (100 is real time); 0 or less plays at real time.</summary>
+            public int Speed = 100;
         }
 
         class RecordFile
@@ -453,7 +454,7 @@ namespace TeldaliaCoreLibrary
                     }
                     else if (session.Type == PlaybackSession && session.Playing)
                     {
-                        session.Position = session.Position.AddMilliseconds(FrameInterval * Math.Max(1, session.Speed));
+                        session.Position = session.Position.AddMilliseconds(session.Speed > 0 ? FrameInterval * session.Speed / 100.0 : FrameInterval);
                         bool more = false;
                         foreach (int device in session.Devices.Keys)
                         {
