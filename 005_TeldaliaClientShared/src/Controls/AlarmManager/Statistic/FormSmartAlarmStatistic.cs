@@ -9,22 +9,17 @@ using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using FirebirdSql.Data.FirebirdClient;
 using Teldalia.Client.Shared.Controls.ReportBaseForms;
 using Teldalia.Client.Shared.Controls.ReportBaseForms.TeldaliaSystemReport;
-using Teldalia.Client.Shared.Events;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.Shared.Properties;
 using Teldalia.Common;
 using Teldalia.Common.Data;
-using Teldalia.Common.Data.Db;
 using Teldalia.Common.Data.Sql.Adapter;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Event;
 using Teldalia.Common.Generic;
 using SortedBindingList = Teldalia.Common.Generic.SortedBindingList<Teldalia.Common.Entities.AlarmCategory>;
-using TimeZoneInfo = Teldalia.Common.Generic.TimeZoneInfo;
 
 namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
 {
@@ -67,7 +62,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
         private DateTime _searchStartUtc;
         private DateTime _searchEndUtc;
         private PreviewControl reportPreview = new PreviewControl();
-        private ReportModuleControl tutorial;
+        private PreviewControl tutorial;
         private SortedBindingList _lstalarmcategory = new SortedBindingList();
         /// <summary>
         /// One flag per entry of _lstalarmcategory, matched by position. True means the category is
@@ -164,7 +159,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
             // checkbox. Later ones get a flag in _viewalarmcategory but no control, so they stay
             // included.
             _lstalarmcategory = Connection.Data.GetEntityList<AlarmCategory>();
-            _lstalarmcategory.Sort(AlarmCategory.Fields.AlarmCategoryID);
+            _lstalarmcategory.Sort(EntityField.AlarmCategory_AlarmCategoryID);
 
             for (int i = 0; i < _lstalarmcategory.Count; i++)
             {

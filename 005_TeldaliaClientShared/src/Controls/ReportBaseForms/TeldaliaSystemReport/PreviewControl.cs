@@ -30,10 +30,10 @@ namespace Teldalia.Client.Shared.Controls.ReportBaseForms.TeldaliaSystemReport
             set { title.Text = value; }
         }
 
-        public void Activate(object dataSource, object detailSource)
+        public void Activate(params object[] sources)
         {
             pages.Controls.Clear();
-            foreach (object source in new object[] { dataSource, detailSource })
+            foreach (object source in sources)
             {
                 if (source == null)
                     continue;
