@@ -139,7 +139,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             switch (Node.GetNodeType())
             {
                     //视频头
-                case TeldaliaNodeType.Camera:
+                case TeldaliaNodeType.IPCamera:
                     // Lime marks the group that matches the node type. Panel1 goes with camera,
                     // panel2 with relay, panel3 with audio and alarm, and panel4 with sensor.
                     // Exactly one panel is lime after any branch.
@@ -225,7 +225,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                     break;
                 // The sensor and audio sets have three icons each and no direction variants,
                 // unlike camera and relay.
-                case TeldaliaNodeType.ModuleSensor:
+                case TeldaliaNodeType.Sensor:
                     this.panel1.BackColor = Color.Transparent;
                     this.panel2.BackColor = Color.Transparent;
                     this.panel3.BackColor = Color.Transparent;
@@ -265,8 +265,8 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                     break;
                 // Audio and alarm modules share one icon set and the same panel3 highlight.
                 // Splitting them would need a separate case here.
-                case TeldaliaNodeType.ModuleAudio:
-                case TeldaliaNodeType.ModuleAlarm:
+                case TeldaliaNodeType.AudioIn:
+                case TeldaliaNodeType.AudioOut:
                     this.panel1.BackColor = Color.Transparent;
                     this.panel2.BackColor = Color.Transparent;
                     this.panel3.BackColor = Color.Lime;
