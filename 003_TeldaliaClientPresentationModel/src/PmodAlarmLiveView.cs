@@ -183,8 +183,8 @@ namespace Teldalia.Client.PresentationModel
             DeleteDownloadedFiles();
 
             SortedBindingList<DeviceModel> deviceModelList = 
-                DataModel.DeviceModels.Filter(DeviceModelFields.DeviceCategory, 
-                (int)DeviceCategory.Camera);
+                DataModel.DeviceModels.Filter(EntityField.DeviceModel_DeviceTypeID, 
+                (int)DeviceTypeEnum.Camera);
 
             SortedBindingList<Device> deviceList = new SortedBindingList<Device>();
             foreach (DeviceModel model in deviceModelList)
@@ -512,7 +512,7 @@ namespace Teldalia.Client.PresentationModel
         private void SetupFilters()
         {
             GeneralFilters = Connection.Data.GetEntityList<Filter>().Filter("IsUserFilter", false, 
-                FilterType.AND);
+                FilterType.Equals);
             UserFilters = Connection.Data.GetEntityList<Filter>().Filter(EntityField.Filter_UserID, 
                 Connection.User.UserID);
 
@@ -523,7 +523,7 @@ namespace Teldalia.Client.PresentationModel
 
         private void FilterListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
         {
-            GeneralFilters = Connection.Data.GetEntityList<Filter>().Filter("IsUserFilter", false, FilterType.AND);
+            GeneralFilters = Connection.Data.GetEntityList<Filter>().Filter("IsUserFilter", false, FilterType.Equals);
             UserFilters = Connection.Data.GetEntityList<Filter>().Filter(EntityField.Filter_UserID, Connection.User.UserID);
 
             this.OnFilterDataChanged();
@@ -541,7 +541,7 @@ namespace Teldalia.Client.PresentationModel
                 foreach (Client.Shared.Interfaces.IClientModule item in
                     (this.liveViewerModel.ClientMainModel as PmodRemoteClient).GetClientModules())
                 {
-                    if (item.ClientModuleType == Client.Shared.Interfaces.ClientModuleType.AlarmDetail)
+                    if (item.ClientModuleType == Client.Shared.Interfaces.ClientModuleType.AlarmDetails)
                     {
                         CustomMessageBox.Show(Properties.Resources.AlarmDetailAlreadyCreated,
                             Properties.Resources.MsgTitleInformation, MessageBoxButtons.OK,

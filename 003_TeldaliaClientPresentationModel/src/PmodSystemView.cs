@@ -51,10 +51,10 @@ namespace Teldalia.Client.PresentationModel
 		{
 			// System sequences and view layouts are sequences and viewlayouts without a User
 			SystemSequences = LiveViewModel.DataModel.Sequences.Filter("IsUserSequence",false);
-			UserSequence = LiveViewModel.DataModel.Sequences.Filter(Sequences.CreatedByID, LiveViewModel.Connection.User.ID);
+			UserSequence = LiveViewModel.DataModel.Sequences.Filter(EntityField.Sequence_UserID, LiveViewModel.Connection.User.ID);
 
 			SystemViewLayout = LiveViewModel.DataModel.ViewLayouts.Filter("IsUserViewLayout",false);
-			UserViewLayout = LiveViewModel.DataModel.ViewLayouts.Filter(ViewLayouts.CreatedBy, LiveViewModel.Connection.User.ID);
+			UserViewLayout = LiveViewModel.DataModel.ViewLayouts.Filter(EntityField.ViewLayout_UserID, LiveViewModel.Connection.User.ID);
 
 		}
 

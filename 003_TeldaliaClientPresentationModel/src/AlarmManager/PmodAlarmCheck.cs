@@ -161,7 +161,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
       get
       {
         // Sorted by Sequence on every read.
-        return actionTaken.Sort(Teldalia.Common.Entities.ActionTaken.EntityFields.Sequence);
+        return actionTaken.Sort(EntityField.ActionTaken_ActionTakenID);
       }
     }
 
@@ -180,7 +180,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
       get
       {
         // Sorted by Category on every read.
-        return alarmCategory.Sort(Teldalia.Common.Entities.AlarmCategory.EntityFields.Category);
+        return alarmCategory.Sort(EntityField.AlarmCategory_AlarmCategoryID);
       }
     }
 

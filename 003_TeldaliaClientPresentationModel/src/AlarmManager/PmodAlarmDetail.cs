@@ -98,7 +98,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
 			// A suffix appears only from the second instance on, e.g. count 3 gives " - 3" and
 			// count 1 gives no suffix.
 			string strCountDisplay = count > 1 ? " - " + count.ToString() : "";
-			this.Title = Global.GetClientModuleTypeDisplayName(ClientModuleType.AlarmDetail) + strCountDisplay;
+			this.Title = Global.GetClientModuleTypeDisplayName(ClientModuleType.AlarmDetails) + strCountDisplay;
 			this.alarmCommands = new AlarmCommands();
 			// initialize
 			this.InitControl(model, count);
@@ -171,14 +171,14 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
 			this.moduleCount = count;
 			this.pmodAlarmCheck = new PmodAlarmCheck(model);
 			this.pmodAlarmLive = new PmodAlarmLive(model);
-			this.pmodAlarmList = new PmodAlarmList(model, ClientModuleType.AlarmDetail);
+			this.pmodAlarmList = new PmodAlarmList(model, ClientModuleType.AlarmDetails);
 			this.pmodAdvancedInformations = new PmodAdvancedInformations(model);
 			// The dictionary gets its own new child instances, built from ClientMainModel and
 			// RemoteClientMainModel, not the fields created above; all wiring below goes through
 			// the dictionary entries.
 			this.dicChildPmods.Add(AlarmChildModuleType.AlarmCheck, new PmodAlarmCheck(this.ClientMainModel));
 			this.dicChildPmods.Add(AlarmChildModuleType.AlarmLive, new PmodAlarmLive(this.ClientMainModel));
-			this.dicChildPmods.Add(AlarmChildModuleType.AlarmDetailList, new PmodAlarmList(this.RemoteClientMainModel, ClientModuleType.AlarmDetail));
+			this.dicChildPmods.Add(AlarmChildModuleType.AlarmDetailList, new PmodAlarmList(this.RemoteClientMainModel, ClientModuleType.AlarmDetails));
 			this.dicChildPmods.Add(AlarmChildModuleType.AdvancedInformation, new PmodAdvancedInformations(this.ClientMainModel));
 
             this.CommandsModel.CommandExecuted += new Client.Shared.EventHandlers.CommandEventHandler(CommandsModel_CommandExecuted);
@@ -337,7 +337,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
 
             if (this.SelectedEventData.AlarmCheck.AlarmStatusID == 1)
             {
-                if (!Connection.User.HasSystemPermission(PermissionsEnum.CanChangeAlarmStatusAgentClient)) return;
+                if (!Connection.User.HasSystemPermission(PermissionsEnum.System_EditAlarms)) return;
                 AlarmStatus newAlarmStatus = ((IDataStore)Connection.Data).FindEntityByID<AlarmStatus>(2);
                 // If status 2 is not in the data store, nothing is updated, but the event is still
                 // raised.
@@ -377,10 +377,10 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
         {
             switch (e.Command)
             {
-				case CommandEnum.AlarmDetailSave:
+				case CommandEnum.AlarmSave:
 					this.SetAlarmSave();
 					break;
-				case CommandEnum.CreateReport:
+				case CommandEnum.AlarmReport:
 					this.SetReport();
 					break;
             }

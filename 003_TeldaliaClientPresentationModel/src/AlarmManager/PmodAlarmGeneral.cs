@@ -262,7 +262,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
         {
             string[] tileSizes = tileSize.Split(new char[] { 'x' });
             this._pmodAlarmThumbnails.SetTileSizeChange(Convert.ToInt32(tileSizes[0]), Convert.ToInt32(tileSizes[1]));
-            this.DataModel.UserSettings.SetSettingValue(UserSettingNames.AlarmManagerTileSizes, tileSize);
+            this.DataModel.UserSettings.SetSettingValue(UserSettingNames.AlarmManagerTileSize, tileSize);
         }
         #endregion
 
@@ -314,7 +314,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
         /// </summary>
         private void pmodAlarmList_ShowDetailAlarmEvent(List<EventInstance> data)
         {
-            this.RelatedAlarmDetailPM = this.ClientMainModel.OpenNewClientModule(ClientModuleType.AlarmDetail, data) as PmodAlarmDetail;
+            this.RelatedAlarmDetailPM = this.ClientMainModel.OpenNewClientModule(ClientModuleType.AlarmDetails, data) as PmodAlarmDetail;
 
             if (this.RelatedAlarmDetailPM == null) return;
 
@@ -324,8 +324,8 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             // screen and the detail is not yet.
             if (this.IsFullScreen && !this._pmodAlarmDetail.IsFullScreen)
             {
-                this.CommandsModel.ExecuteCommand(this, CommandEnum.FocusWindow);
-                this._pmodAlarmDetail.CommandsModel.ExecuteCommand(this, CommandEnum.FullWindow);
+                this.CommandsModel.ExecuteCommand(this, CommandEnum.FocusMainControl, null);
+                this._pmodAlarmDetail.CommandsModel.ExecuteCommand(this, CommandEnum.FullScreen, null);
             }
         }
 

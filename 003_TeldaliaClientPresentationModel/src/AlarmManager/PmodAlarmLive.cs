@@ -100,7 +100,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
                     // Only connections tied to the selected camera's CameraID count, and only
                     // audio devices of node type DSUCAMAUDEEVC1 (the listening type; talk devices
                     // are handled in MikeDevices). Throws if LiveCamera has not yet set a device.
-                    if (audioConnection.CameraID == selectedDevice.Camera.CameraID && audioConnection.Audio.Device.GetNodeType() == TeldaliaNodeType.DSUCAMAUDEEVC1)
+                    if (audioConnection.CameraID == selectedDevice.Camera.CameraID && audioConnection.Audio.Device.GetNodeType() == TeldaliaNodeType.AudioIn)
                     {
                         // The default connection goes to the front of the list and becomes
                         // selectedAudio, so reading this property changes the selection. If
@@ -134,9 +134,9 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
                     {
                         foreach (var device in SelectedDevice.ParentDevice.ChildNodes)
                         {
-                            if (device.GetNodeType() == TeldaliaNodeType.DSUCAMAUDEEVC1)
+                            if (device.GetNodeType() == TeldaliaNodeType.AudioIn)
                             {
-                                deviceList.Add(device);
+                                deviceList.Add((Device)device);
                             }
                         }
                     }
@@ -144,9 +144,9 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
                     {
                         foreach (var device in SelectedDevice.ChildNodes)
                         {
-                            if (device.GetNodeType() == TeldaliaNodeType.DSUCAMAUDEEVC1)
+                            if (device.GetNodeType() == TeldaliaNodeType.AudioIn)
                             {
-                                deviceList.Add(device);
+                                deviceList.Add((Device)device);
                             }
                         }
                     }
@@ -192,7 +192,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
                 {
                     // Same as AudioDevices but for the talk-back type DSUCAMAUDPTZC1. The default
                     // connection becomes selectedMike.
-                    if (audioConnection.CameraID == selectedDevice.Camera.CameraID && audioConnection.Audio.Device.GetNodeType() == TeldaliaNodeType.DSUCAMAUDPTZC1)
+                    if (audioConnection.CameraID == selectedDevice.Camera.CameraID && audioConnection.Audio.Device.GetNodeType() == TeldaliaNodeType.AudioOut)
                     {
                         if (audioConnection.IsDefault)
                         {
@@ -217,9 +217,9 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
                     {
                         foreach (var device in SelectedDevice.ParentDevice.ChildNodes)
                         {
-                            if (device.GetNodeType() == TeldaliaNodeType.DSUCAMAUDPTZC1)
+                            if (device.GetNodeType() == TeldaliaNodeType.AudioOut)
                             {
-                                deviceList.Add(device);
+                                deviceList.Add((Device)device);
                             }
                         }
                     }
@@ -227,9 +227,9 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
                     {
                         foreach (var device in SelectedDevice.ChildNodes)
                         {
-                            if (device.GetNodeType() == TeldaliaNodeType.DSUCAMAUDPTZC1)
+                            if (device.GetNodeType() == TeldaliaNodeType.AudioOut)
                             {
-                                deviceList.Add(device);
+                                deviceList.Add((Device)device);
                             }
                         }
                     }

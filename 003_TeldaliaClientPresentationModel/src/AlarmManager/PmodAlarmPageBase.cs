@@ -70,7 +70,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
         
         public int AlarmDetailMaxCount
         {
-            get { return remoteClientModel.Context.GetMaxModuleCount(ClientModuleType.AlarmDetail); }
+            get { return remoteClientModel.Context.GetMaxModuleCount(ClientModuleType.AlarmDetails); }
         }
 
 

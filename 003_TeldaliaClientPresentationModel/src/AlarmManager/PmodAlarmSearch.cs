@@ -285,12 +285,12 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             {
                 // Sites belonging to a video-wall custom group are left out of the choices. Sites
                 // with no group are kept.
-                if (site.CustomGroup == null || site.CustomGroup.GroupType != CustomGroupType.VideoWall)
+                if (site.CustomGroup == null || site.CustomGroup.GroupType != CustomGroupType.VideoPresenter)
                 {
                     sites.Add(new FilterControlItem(site, site.Name, site.ID));
                 }
             }
-            FilterItems.Add(new FilterControlModel(FilterSettingType.SelectedSites, Resources.Site, false, sites, this.DataModel));
+            FilterItems.Add(new FilterControlModel(FilterSettingType.Site, Resources.Site, false, sites, this.DataModel));
 
             //Setup Status
             List<FilterControlItem> status = new List<FilterControlItem>();
@@ -298,7 +298,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             {
                 status.Add(new FilterControlItem(state, state.AlarmStatusName, state.ID));
             }
-            FilterItems.Add(new FilterControlModel(FilterSettingType.SelectedStatus, Resources.Status, false, status, this.DataModel));
+            FilterItems.Add(new FilterControlModel(FilterSettingType.Status, Resources.Status, false, status, this.DataModel));
 
             //Setup Custom Groups
             List<FilterControlItem> customGroups = new List<FilterControlItem>();
@@ -306,7 +306,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             {
                 customGroups.Add(new FilterControlItem(group, group.Name, group.ID));
             }
-            FilterItems.Add(new FilterControlModel(FilterSettingType.SelectedCustomGroups, Resources.CustomGroup, true, customGroups, this.DataModel));
+            FilterItems.Add(new FilterControlModel(FilterSettingType.CustomGroup, Resources.CustomGroup, true, customGroups, this.DataModel));
 
             //Setup Priority
             List<FilterControlItem> priority = new List<FilterControlItem>();
@@ -314,7 +314,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             {
                 priority.Add(new FilterControlItem(pri, pri.AlarmPriorityName, pri.ID));
             }
-            FilterItems.Add(new FilterControlModel(FilterSettingType.SelectedPriorities, Resources.Priority, false, priority, this.DataModel));
+            FilterItems.Add(new FilterControlModel(FilterSettingType.AlarmPriority, Resources.Priority, false, priority, this.DataModel));
 
             //Setup Device
             List<FilterControlItem> devices = new List<FilterControlItem>();
@@ -322,7 +322,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             {
                 devices.Add(new FilterControlItem(device, device.DisplayText, device.ID));
             }
-            FilterItems.Add(new FilterControlModel(FilterSettingType.SelectedDevices, Resources.Device, true, devices, this.DataModel));
+            FilterItems.Add(new FilterControlModel(FilterSettingType.Device, Resources.Device, true, devices, this.DataModel));
 
             // Sorting uses FilterControlModel's own ordering. The "select filter type" placeholder
             // is inserted afterwards so it is always at index 0.

@@ -67,7 +67,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             {
                 sites.Add(new FilterControlItem(site, site.Name, site.ID));
             }
-            FilterItems.Add(new FilterControlModel(FilterSettingType.SelectedSites, Resources.Site, false, sites, this.DataModel));
+            FilterItems.Add(new FilterControlModel(FilterSettingType.Site, Resources.Site, false, sites, this.DataModel));
 
             //Setup Status
             List<FilterControlItem> status = new List<FilterControlItem>();
@@ -75,7 +75,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             {
                 status.Add(new FilterControlItem(state, state.AlarmStatusName, state.ID));
             }
-            FilterItems.Add(new FilterControlModel(FilterSettingType.SelectedStatus, Resources.Status, false, status, this.DataModel));
+            FilterItems.Add(new FilterControlModel(FilterSettingType.Status, Resources.Status, false, status, this.DataModel));
 
             //Setup Custom Groups
             List<FilterControlItem> customGroups = new List<FilterControlItem>();
@@ -83,7 +83,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             {
                 customGroups.Add(new FilterControlItem(group, group.Name, group.ID));
             }
-            FilterItems.Add(new FilterControlModel(FilterSettingType.SelectedCustomGroups, Resources.CustomGroup, true, customGroups, this.DataModel));
+            FilterItems.Add(new FilterControlModel(FilterSettingType.CustomGroup, Resources.CustomGroup, true, customGroups, this.DataModel));
 
             // Event-type choices need a server call, so they are only offered when the connection
             // is not a ghost connection. Otherwise the SelectedEvents choice is absent altogether.
@@ -110,7 +110,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
                         }
                     }
                 }
-                FilterItems.Add(new FilterControlModel(FilterSettingType.SelectedEvents, Resources.Event, false, events, this.DataModel));
+                FilterItems.Add(new FilterControlModel(FilterSettingType.EventType, Resources.Event, false, events, this.DataModel));
             }
 
             //Setup Alarm
@@ -119,7 +119,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             {
                 alarms.Add(new FilterControlItem(alarm, alarm.Name, alarm.ID));
             }
-            FilterItems.Add(new FilterControlModel(FilterSettingType.SelectedAlarms, Resources.Alarm, false, alarms, this.DataModel));
+            FilterItems.Add(new FilterControlModel(FilterSettingType.Alarm, Resources.Alarm, false, alarms, this.DataModel));
 
             //Setup Priority
             List<FilterControlItem> priority = new List<FilterControlItem>();
@@ -127,7 +127,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             {
                 priority.Add(new FilterControlItem(pri, pri.AlarmPriorityName, pri.ID));
             }
-            FilterItems.Add(new FilterControlModel(FilterSettingType.SelectedPriorities, Resources.Priority, false, priority, this.DataModel));
+            FilterItems.Add(new FilterControlModel(FilterSettingType.AlarmPriority, Resources.Priority, false, priority, this.DataModel));
 
             //Setup Device
             List<FilterControlItem> devices = new List<FilterControlItem>();
@@ -135,7 +135,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             {
                 devices.Add(new FilterControlItem(device, device.DisplayText, device.ID));
             }
-            FilterItems.Add(new FilterControlModel(FilterSettingType.SelectedDevices, Resources.Device, true, devices, this.DataModel));
+            FilterItems.Add(new FilterControlModel(FilterSettingType.Device, Resources.Device, true, devices, this.DataModel));
 
             FilterItems.Sort();
             FilterItems.Insert(0, new FilterControlModel(FilterSettingType.None, Resources.SelectFilterType, false, new List<FilterControlItem>(), this.DataModel));
@@ -146,8 +146,8 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             // Shared filters are those whose IsUserFilter is false. User filters are matched on
             // the logged-in user's ID. This is called again after every add, edit and delete so
             // both lists follow the data model.
-            GeneralFilters = DataModel.Filters.Filter("IsUserFilter", false, FilterType.Equal);
-            UserFilters = DataModel.Filters.Filter(EntityField.UserID, Connection.User.UserID);
+            GeneralFilters = DataModel.Filters.Filter("IsUserFilter", false, FilterType.Equals);
+            UserFilters = DataModel.Filters.Filter(EntityField.User_UserID, Connection.User.UserID);
         }
 
         public void SetCurrentFilter(List<FilterSetting> filters)
@@ -187,7 +187,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             {
                 switch (setting.FilterSettingType)
                 { 
-                    case FilterSettingType.IncludeNonAlarmEvents:
+                    case FilterSettingType.IncludeNonAlarmEvent:
                         IncludeNonAlarmEvents = setting.TextData.Equals("true", StringComparison.OrdinalIgnoreCase);
                         break;
                 }
@@ -255,7 +255,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
 
             if (IncludeNonAlarmEvents)
             {
-                CurrentFilterSettings.Add(new FilterSetting(FilterSettingType.IncludeNonAlarmEvents, "true"));
+                CurrentFilterSettings.Add(new FilterSetting(FilterSettingType.IncludeNonAlarmEvent, "true"));
             }
 
             editedFilter.SetFilterDate(CurrentFilterSettings);
@@ -301,7 +301,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
 
             if (IncludeNonAlarmEvents)
             {
-                CurrentFilterSettings.Add(new FilterSetting(FilterSettingType.IncludeNonAlarmEvents, "true"));
+                CurrentFilterSettings.Add(new FilterSetting(FilterSettingType.IncludeNonAlarmEvent, "true"));
             }
 
             OnChangedFilter();
@@ -328,18 +328,18 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             // checked items. Any other type, including None, yields null, and callers skip it.
             switch (item.FilterType)
             {
-                case FilterSettingType.SelectedSites:
-                case FilterSettingType.SelectedStatus:
-                case FilterSettingType.SelectedEvents:
-                case FilterSettingType.SelectedAlarms:
-                case FilterSettingType.SelectedPriorities:
+                case FilterSettingType.Site:
+                case FilterSettingType.Status:
+                case FilterSettingType.EventType:
+                case FilterSettingType.Alarm:
+                case FilterSettingType.AlarmPriority:
                     if (values.Count > 0)
                     {
                         return new FilterSetting(item.FilterType, values);
                     }
                     break;
-                case FilterSettingType.SelectedCustomGroups:
-                case FilterSettingType.SelectedDevices:
+                case FilterSettingType.CustomGroup:
+                case FilterSettingType.Device:
                     if (item.HasTextFilterData)
                     {
                         return new FilterSetting(item.FilterType, item.TextData);

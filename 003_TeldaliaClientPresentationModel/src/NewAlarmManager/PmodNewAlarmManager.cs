@@ -206,20 +206,20 @@ public class PmodNewAlarmManager : PmodAlarmPageBase, IClientModulePM
         // everything except them.
         if (ClientModuleType == ClientModuleType.AreaMonitorAlarmManager)
         {
-            if (e.EventInstance.EventType != EventType.BusStopEntry) return;
+            if (e.EventInstance.EventType != EventTypeEnum.BusStopEntry) return;
         }
         else
         {
-            if (e.EventInstance.EventType == EventType.BusStopEntry) return;
+            if (e.EventInstance.EventType == EventTypeEnum.BusStopEntry) return;
         }
 
-        if (e.EventInstance.EventType == EventType.TestPointVideoLost) return;
+        if (e.EventInstance.EventType == EventTypeEnum.TestPointVideoLost) return;
 
-        if (e.EventInstance.IsEventFilterMatch(_currentFilter))
+        if (Filter.IsEventFilterMatch(e.EventInstance, _currentFilter))
         {
-            if (e.EventInstance.EventType == EventType.TestPointVideoLost ||
-                e.EventInstance.EventType == EventType.TestPointPresetMove ||
-                e.EventInstance.EventType == EventType.TestPointViewOpen ||
+            if (e.EventInstance.EventType == EventTypeEnum.TestPointVideoLost ||
+                e.EventInstance.EventType == EventTypeEnum.TestPointPresetMove ||
+                e.EventInstance.EventType == EventTypeEnum.TestPointViewOpen ||
                 e.EventInstance.AlarmCamera != null)
             {
                 // Only the AlarmManager variant feeds the panes. Other variants pass the filters

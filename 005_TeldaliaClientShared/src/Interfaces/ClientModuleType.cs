@@ -27,6 +27,11 @@ namespace Teldalia.Client.Shared.Interfaces
         SystemLogSearch,
         HealthCheckSearch,
         FailureSearch,
-        RiverEye
+        RiverEye,
+        AlarmPage,
+        AlarmThumbnails,
+        ADSBAlarmManager,
+        AreaMonitorAlarmManager,
+        DeviceOptions
     }
 }

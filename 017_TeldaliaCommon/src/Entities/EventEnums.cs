@@ -223,7 +223,12 @@ namespace Teldalia.Common.Entities
         ROAMING_ALARM = 1707,
         Event_Message_Change = 1708,
         Event_Control_Start = 1709,
-        Event_Control_Stop = 1710
+        Event_Control_Stop = 1710,
+        ADSB = 1711,
+        BusStopEntry = 1712,
+        TestPointVideoLost = 1713,
+        TestPointPresetMove = 1714,
+        TestPointViewOpen = 1715
     }
 
     /// <summary>

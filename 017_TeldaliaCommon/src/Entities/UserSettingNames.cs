@@ -35,7 +35,8 @@ namespace Teldalia.Common.Entities
         MinPTZCameraBufferingTime,
         MaxPTZCameraBufferingTIme,
         MinFixCameraBufferingTime,
-        MaxFixCameraBufferingTime
+        MaxFixCameraBufferingTime,
+        AlarmManagerTileSize
 
     }
 }

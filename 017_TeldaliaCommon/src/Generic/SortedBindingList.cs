@@ -1486,6 +1486,43 @@ namespace Teldalia.Common.Generic
 			}
 		}
 		#endregion
+
+		#region List change notification
+		[NonSerialized]
+		private List<ListChangedEventHandler> _listChangeSubscribers;
+
+		/// <summary>
+		/// Passes the adds and removes of this list (and a reset) to the handler; changes of an
+		/// item's own properties are not passed on.
+		/// </summary>
+		public void SubscribeToListChangeNotification(ListChangedEventHandler handler)
+		{
+			if (_listChangeSubscribers == null)
+			{
+				_listChangeSubscribers = new List<ListChangedEventHandler>();
+				this.ListChanged += NotifyListChangeSubscribers;
+			}
+			_listChangeSubscribers.Add(handler);
+		}
+
+		/// <summary>
+		/// Drops every handler that SubscribeToListChangeNotification took from the target object.
+		/// </summary>
+		public void UnsubscribeObjectFromListChangeNotification(object target)
+		{
+			if (_listChangeSubscribers != null)
+				_listChangeSubscribers.RemoveAll(handler => handler.Target == target);
+		}
+
+		private void NotifyListChangeSubscribers(object sender, ListChangedEventArgs e)
+		{
+			if (e.ListChangedType != ListChangedType.ItemAdded && e.ListChangedType != ListChangedType.ItemDeleted
+				&& e.ListChangedType != ListChangedType.Reset)
+				return;
+			foreach (ListChangedEventHandler handler in _listChangeSubscribers.ToArray())
+				handler(sender, e);
+		}
+		#endregion
 	}
 	#endregion
 
