@@ -21,8 +21,8 @@ namespace Teldalia.Client.PresentationModel
 			InitalizeSequenceView();
 
 			// Subscribe to item adds and removes
-			LiveViewModel.DataModel.Sequences.SubscribeToListChangeNotification(SequenceViewLayoutListChanged);
-			LiveViewModel.DataModel.ViewLayouts.SubscribeToListChangeNotification(SequenceViewLayoutListChanged);
+			LiveViewModel.DataModel.Sequences.ListChanged += SequenceViewLayoutListChanged;
+			LiveViewModel.DataModel.ViewLayouts.ListChanged += SequenceViewLayoutListChanged;
 		}
 
 		#endregion Constructor

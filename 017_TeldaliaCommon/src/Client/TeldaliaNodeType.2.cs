@@ -206,6 +206,7 @@ namespace Teldalia.Common.Client
 		BingMapNode,
 		OceanMapNode,
 		StealthCommandGroup,
+		True3DMap,
 		Decoder,
 		NVR,
 		Video,
@@ -213,6 +214,7 @@ namespace Teldalia.Common.Client
 		DiscoveryEncoder,
 		UnknownServerOrDevices,
 		External,
-		AlarmDefinition
+		AlarmDefinition,
+		IOBoard
     }
 }
