@@ -23,5 +23,13 @@ namespace Teldalia.Client.PresentationModel
         {
             get { return this.VideoManager.LiveCameraHandler; }
         }
+
+        /// <summary>
+        /// Opens an alarm detail module (a tab of the main window) on the given events.
+        /// </summary>
+        public void OpenAlarmDetailTab(System.Collections.Generic.List<Teldalia.Common.EventSystem.EventInstance> eventsToDetail)
+        {
+            this.ClientMainModel.OpenNewClientModule(ClientModuleType.AlarmDetails, eventsToDetail);
+        }
     }
 }
