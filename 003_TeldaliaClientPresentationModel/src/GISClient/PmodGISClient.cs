@@ -271,6 +271,14 @@ namespace Teldalia.Client.PresentationModel.GISClient
         }
 
         /// <summary>
+        /// The map client's context opens no undocked windows, so its modules stay in the main
+        /// window.
+        /// </summary>
+        public void UndockClientModule()
+        {
+        }
+
+        /// <summary>
         /// Does nothing when the presentation model does not belong to any listed module.
         /// </summary>
         public void ChangeActiveModule(IClientModulePM clientModulePM)

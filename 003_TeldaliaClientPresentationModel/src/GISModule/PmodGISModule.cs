@@ -61,7 +61,7 @@ namespace Teldalia.Client.PresentationModel.GISModule
         private bool isMapSync = true;
         private SystemResourse _systemData = new SystemResourse();
 
-        private GISWebMap.GISWebMapController MapController = new GISWebMap.GISWebMapController();
+        private Teldalia.Client.Shared.Controls.Maps.GISWebMap.GISWebMapController MapController = new Teldalia.Client.Shared.Controls.Maps.GISWebMap.GISWebMapController();
         private IMSPClient _IMSPClient = new IMSPClient();
         private EventHandler mh;
         #endregion

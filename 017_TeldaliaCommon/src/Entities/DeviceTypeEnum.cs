@@ -27,6 +27,7 @@ namespace Teldalia.Common.Entities
         MultiSensorCameraService = 20,
         UnknownOnvif = 21,
         Metadata = 22,
-        Transcoder = 23
+        Transcoder = 23,
+        DTU = 24
     }
 }
