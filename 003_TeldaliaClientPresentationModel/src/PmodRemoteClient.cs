@@ -8,14 +8,11 @@ namespace Teldalia.Client.PresentationModel
     using System.Diagnostics;
     using System.IO;
     using System.Linq;
+    using EventInstance = Teldalia.Common.EventSystem.EventInstance;
 
     using Teldalia.Client.PresentationModel.AlarmManager;
-#if ADDON_MODULE_MODELS
     using Teldalia.Client.PresentationModel.DVRSearch;
-#endif
-#if ADDON_MODULE_MODELS
     using Teldalia.Client.PresentationModel.NewAlarmManager;
-#endif
     using Teldalia.Client.PresentationModel.RecognitionModel;
     using Teldalia.Client.PresentationModel.RemoteClient;
     using Teldalia.Client.PresentationModel.Search;
@@ -481,12 +478,10 @@ namespace Teldalia.Client.PresentationModel
                 case ClientModuleType.AlarmManager:
                     // The alarm manager model depends on the system setting. PlateLogManager
                     // reuses the general alarm model with its own type.
-#if ADDON_MODULE_MODELS
                     if (this.SystemSettings.General_UseNewAlarmManager)                        
                         clientModel = new PmodNewAlarmManager(count, this, ClientModuleType.AlarmManager);
                     else
                         clientModel = new PmodAlarmGeneral(count, this, ClientModuleType.AlarmManager);
-#endif
                     break;
                 case ClientModuleType.Live:
                     {
@@ -506,30 +501,20 @@ namespace Teldalia.Client.PresentationModel
                 case ClientModuleType.AlarmDetails:
                     // Alarm detail views open only under the old alarm manager. With the new one,
                     // nothing is opened and null is returned.
-#if ADDON_MODULE_MODELS
                     if(!(this.DataModel.SystemSettings.General_UseNewAlarmManager))
                         clientModel = new PmodAlarmDetail(count, this, objParam as List<EventInstance>);
-#endif
                     break;
                 case ClientModuleType.Recognition:
-#if ADDON_MODULE_MODELS
                     clientModel = new PmodRecognition(count, this);
-#endif
                     break;
                 case ClientModuleType.DVRSearch:
-#if ADDON_MODULE_MODELS
                     clientModel = new PmodDVRSearch(count, this);
-#endif
                     break;
                 case ClientModuleType.VES:
-#if ADDON_MODULE_MODELS
                     clientModel = new PmodVES(count, this);
-#endif
                     break;
                 case ClientModuleType.PlateLogManager:
-#if ADDON_MODULE_MODELS
                     clientModel = new PmodAlarmGeneral(count, this, ClientModuleType.PlateLogManager);
-#endif
                     break;
                 case ClientModuleType.RiverEye:
                     clientModel = new PmodRiverEye(count, this);
