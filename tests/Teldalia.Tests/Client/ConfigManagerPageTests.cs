@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Reflection;
+using Teldalia.Client.PresentationModel.ConfigManager;
+using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.EventHandlers;
+using Teldalia.Client.Shared.HelperClass.Entities;
+using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Common.Client;
+using Teldalia.Common.Entities;
+using Teldalia.Common.Interfaces;
+using Teldalia.Servers.MediaControlServer.Data;
+using Teldalia.Tests.MediaControlServer;
+using Xunit;
+
+namespace Teldalia.Tests.Client
+{
+    // The Config Manager's jobs CM12-CM18 through its presentation models, as its pages drive them
+    // (LoadData/AddNew, the page's fields, IsSaveOK, Save). The Config Manager logs in to the
+    // Media Control Server; its writes through DataService.rem stop at the licence check, so its
+    // DataModel here stands on the server's own data store (the classes below that check), and
+    // each test reads back what reached the database through a fresh store.
+    [Collection("Client")]
+    public class ConfigManagerPageTests
+    {
+        // One session for the class: logging in and loading the data model take most of a test's
+        // time (the connection and store stay open until the test process ends).
+        private static BRANELORConnection connection;
+        private static PmodConfigManager configManager;
+
+        public ConfigManagerPageTests(ClientServerFixture fixture)
+        {
+            if (configManager != null) return;
+            SampleRows.Load(Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager.sql"));
+            connection = fixture.Connect(ClientApplicationType.ConfigManager);
+            DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
+            data.Initialize(ClientApplicationType.ConfigManager);
+            typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
+            configManager = new PmodConfigManager(new Context { Connection = connection });
+        }
+
+        private static T Stored<T>(Predicate<T> match) where T : TeldaliaBase
+        {
+            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
+                return store.GetEntityList<T>().FindByMethod(match);
+        }
+
+        private static string Unique(string name)
+        {
+            return name + DateTime.Now.Ticks % 100000000;
+        }
+
+        [Fact]
+        public void CM12_CustomGroupIsAddedUnderItsParentAndAnEmptyNameIsRefused()
+        {
+            string name = Unique("Floor ");
+            using (PmodCustomGroup model = new PmodCustomGroup(configManager))
+            {
+                List<ValidationError> errors = null;
+                model.ValidationError += e => errors = e;
+
+                model.AddNew(null, TeldaliaNodeType.CustomGroup);
+                model.SelectedCustomGroup.Name = "  ";
+                Assert.False(model.IsSaveOK());
+                Assert.Equal("Name", errors[0].PropertyName);
+
+                model.SelectedCustomGroup.Name = name;
+                Assert.True(model.IsSaveOK());
+                model.Save();
+            }
+
+            CustomGroup stored = Stored<CustomGroup>(g => g.Name == name);
+            Assert.NotNull(stored);
+            Assert.Equal(CustomGroupType.CustomGroup, stored.GroupType);
+        }
+
+        [Fact]
+        public void CM13_UserIsAddedInARoleWithAHashedPassword()
+        {
+            Role role = configManager.DataModel.Roles.FindByMethod(r => r.Administrator);
+            string name = Unique("op");
+            using (PmodUser model = new PmodUser(configManager))
+            {
+                model.AddNew();
+                model.SelectedUser.UserName = name;
+                model.SelectedUser.Password = "secret1!";
+                model.AddUserRole(role.ID);
+                model.EndNew();
+            }
+
+            User stored = Stored<User>(u => u.UserName == name);
+            Assert.NotNull(stored);
+            Assert.Equal(Teldalia.Common.Generic.TeldaliaEncryption.GetMd5Hash("secret1!"), stored.Password);
+            Assert.NotNull(Stored<UserRole>(ur => ur.UserID == stored.ID && ur.RoleID == role.ID));
+        }
+
+        [Fact]
+        public void CM14_MessageGroupIsAddedWithItsUser()
+        {
+            string name = Unique("Night shift ");
+            int userID = connection.User.ID;
+            using (PmodMessageGroup model = new PmodMessageGroup(configManager))
+            {
+                model.AddNew();
+                model.SelectedMessageGroup.Description = name;
+                model.AddUserToMessageGroup(userID);
+                Assert.True(model.IsSaveOK());
+                model.EndNew();
+            }
+
+            MessageSendGroup stored = Stored<MessageSendGroup>(g => g.Description == name);
+            Assert.NotNull(stored);
+            Assert.NotNull(Stored<SendGroupAssignment>(a => a.MessageSendGroupID == stored.ID && a.UserID == userID));
+        }
+
+        [Fact]
+        public void CM16_SmtpSettingIsSavedToTheSystemSettings()
+        {
+            string host = Unique("mail") + ".example.test";
+            using (PmodSMTP model = new PmodSMTP(configManager))
+            {
+                model.LoadData();
+                model.SelectedSmtpInfo.Host = host;
+                model.SelectedSmtpInfo.Port = 2525;
+                Assert.True(model.IsSaveOK());
+                model.SaveChanges();
+            }
+
+            Assert.NotNull(Stored<SystemSetting>(ss => ss.Value == host));
+        }
+
+        [Fact]
+        public void CM18_ExemptVehicleIsSavedAndAnEmptyNumberIsRefused()
+        {
+            string number = Unique("12GA");
+            using (PmodExceptionVehicles model = new PmodExceptionVehicles(configManager))
+            {
+                ExceptionVehicle empty = new ExceptionVehicle();
+                Assert.False(model.IsSaveOK(empty));
+
+                ExceptionVehicle vehicle = new ExceptionVehicle();
+                vehicle.RegistrationNumber = number;
+                Assert.True(model.IsSaveOK(vehicle));
+                model.ExceptionVehicles.Add(vehicle);
+                model.SaveChanges();
+            }
+
+            ExceptionVehicle stored = Stored<ExceptionVehicle>(v => v.RegistrationNumber == number);
+            Assert.NotNull(stored);
+            Assert.NotEqual(DateTime.MinValue, stored.RegistrationDateTime);
+        }
+
+        // The client context the models read the connection from (the Config Manager's context
+        // is not part of this test).
+        private class Context : IConfigManagerContext
+        {
+            public ClientApplicationBase ClientApplication { get { return null; } }
+            public IMCSConnecter Connection { get; set; }
+            public List<IMainForm> MainWindows { get { return new List<IMainForm>(); } }
+            public AutoLogOffSetting AutoLogOffSetting { get; set; }
+            public event EventHandler MainWindowsUpdated { add { } remove { } }
+            public void ExitApplication() { }
+            public void LogOff() { }
+            public void LogOff(IMCSConnecter connecter) { }
+            public bool StartApplication(List<string> cmdLineArgs) { return true; }
+            public Process ExecuteClient(string programPath) { return null; }
+            public void UpdateRibbonWindows() { }
+        }
+    }
+}
