@@ -4,9 +4,11 @@ using System.Diagnostics;
 using System.Reflection;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.Controls.ScheduleViewControl;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Common.Actions;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Interfaces;
@@ -49,6 +51,28 @@ namespace Teldalia.Tests.Client
         private static string Unique(string name)
         {
             return name + DateTime.Now.Ticks % 100000000;
+        }
+
+        [Fact]
+        public void CM11_MailActionIsAddedToAMacro()
+        {
+            Macro macro = configManager.DataModel.Macros.FindByID(60);
+            string to = Unique("operator") + "@teldalia.test";
+            using (PmodMacroAction model = new PmodMacroAction(configManager))
+            {
+                model.AddNew(macro);
+                Assert.False(model.IsSaveOK());
+                model.SelectedActionItem.ActionTypeID = (int)ActionTypeEnum.SendMail;
+                ActionSendMail mail = new ActionSendMail();
+                mail.To = to;
+                mail.Title = "CM11";
+                model.SelectedActionItem.SerializeBehavior(mail);
+                model.EndNew();
+            }
+
+            ActionItem stored = Stored<ActionItem>(a => a.MacroID == 60 && a.ActionBehaviorXml != null && a.ActionBehaviorXml.Contains(to));
+            Assert.NotNull(stored);
+            Assert.Equal((int)ActionTypeEnum.SendMail, stored.ActionTypeID);
         }
 
         [Fact]
@@ -115,6 +139,36 @@ namespace Teldalia.Tests.Client
         }
 
         [Fact]
+        public void CM15_WeeklyAndPatternSchedulesAreSaved()
+        {
+            string weekly = Unique("Office hours ");
+            string pattern = Unique("Month start ");
+            using (PmodSchedule model = new PmodSchedule(configManager))
+            {
+                model.AddNew(new PmodSchedule.AddNewArgs(TeldaliaNodeType.Schedule));
+                Assert.False(model.IsSaveOK());
+                model.SelectedSchedule.ScheduleName = weekly;
+                model.UpdateTimeCoverages(new List<ScheduleData>() { new ScheduleData(WeekdayEnum.Monday, new DateTime(2000, 1, 1, 8, 0, 0), new DateTime(2000, 1, 1, 12, 0, 0), false) });
+                Assert.True(model.IsSaveOK());
+                model.EndNew();
+
+                model.AddNew(new PmodSchedule.AddNewArgs(TeldaliaNodeType.Schedule, null, true));
+                model.SelectedSchedule.ScheduleName = pattern;
+                model.ChangeRecurrencePattern(Recurrence.Monthly);
+                model.ChangeDateCoveragePeriod(DateCoverageValue.DayOfMonth);
+                model.EndNew();
+            }
+
+            Schedule storedWeekly = Stored<Schedule>(sc => sc.ScheduleName == weekly);
+            TimeCoverage monday = Stored<TimeCoverage>(tc => tc.ScheduleID == storedWeekly.ID);
+            Assert.Equal(8, monday.TimeFrom.Hour);
+            Assert.Equal(WeekdayEnum.Monday, Stored<WeekCoverage>(wc => wc.WeekCoverageID == monday.WeekCoverageID).Weekday);
+            Schedule storedPattern = Stored<Schedule>(sc => sc.ScheduleName == pattern);
+            Assert.True(storedPattern.IsAdvanced);
+            Assert.Equal(Recurrence.Monthly, storedPattern.RecurrencePattern);
+        }
+
+        [Fact]
         public void CM16_SmtpSettingIsSavedToTheSystemSettings()
         {
             string host = Unique("mail") + ".example.test";
@@ -128,6 +182,28 @@ namespace Teldalia.Tests.Client
             }
 
             Assert.NotNull(Stored<SystemSetting>(ss => ss.Value == host));
+        }
+
+        [Fact]
+        public void CM17_ImageMapIsAddedWithACameraOnIt()
+        {
+            string name = Unique("Ground floor ");
+            Device camera = configManager.DataModel.Devices.FindByID(2);
+            using (PmodImageMap model = new PmodImageMap(configManager))
+            {
+                model.AddNew(TeldaliaNodeType.ImageMap);
+                Assert.False(model.IsSaveOK());
+                model.SelectedMap.MapName = name;
+                model.AddMarker(120, 80, camera, 0);
+                Assert.True(model.IsSaveOK());
+                model.EndNew();
+            }
+
+            Map stored = Stored<Map>(m => m.MapName == name);
+            Assert.Equal(MapTypeEnum.ImageMap, stored.MapTypeEnum);
+            Marker marker = Stored<Marker>(m => m.MapID == stored.ID);
+            Assert.Equal(camera.ID, marker.DeviceID);
+            Assert.Equal(120, marker.PointX);
         }
 
         [Fact]

@@ -271,15 +271,15 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages {
         }
 
         void PresentationModel_SelectedObjectChanged(object selectedObject) {
-            // Pattern and calendar schedules use different name labels. For any other type, both
+            // Master and template schedules use different name labels. For any other type, both
             // labels keep their current visibility.
             switch (PresentationModel.SelectedSchedule.ScheduleType) {
-                case ScheduleType.PatternSchedule:
+                case ScheduleType.Schedule:
                     lblTScheduleName.Visible = false;
                     lblScheduleName.Visible = true;
                     break;
 
-                case ScheduleType.CalendarSchedule:
+                case ScheduleType.Template:
                     lblScheduleName.Visible = false;
                     lblTScheduleName.Visible = true;
                     break;
@@ -360,7 +360,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages {
 
             string schName = "";
 
-            SchedulePage.LoadData(TeldaliaNodeType.TemplateScheduleName);
+            SchedulePage.LoadData(TeldaliaNodeType.TemplateSchedule);
 
             f.Text = Properties.Resources.TitleEnterScheduleName;
             f.LoadConfigPage(SchedulePage);

@@ -1109,9 +1109,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.scheduleView.FontColor = System.Drawing.Color.FromArgb(((int)(((byte)(227)))), ((int)(((byte)(227)))), ((int)(((byte)(227)))));
             this.scheduleView.HourType = Teldalia.Client.Shared.Controls.ScheduleViewControl.HourType.Hour12;
             this.scheduleView.ImageForCustomTime = null;
-            this.scheduleView.MouseLButtonType = Teldalia.Client.Shared.Controls.ScheduleViewControl.SelectionType.Select;
+            this.scheduleView.MouseLButtonType = Teldalia.Client.Shared.Controls.ScheduleViewControl.SelectionType.Selection;
             this.scheduleView.MouseMButtonType = Teldalia.Client.Shared.Controls.ScheduleViewControl.SelectionType.None;
-            this.scheduleView.MouseRButtonType = Teldalia.Client.Shared.Controls.ScheduleViewControl.SelectionType.Unselect;
+            this.scheduleView.MouseRButtonType = Teldalia.Client.Shared.Controls.ScheduleViewControl.SelectionType.Unselection;
             this.scheduleView.Name = "scheduleView";
             this.scheduleView.NormalInnerCellBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(51)))), ((int)(((byte)(51)))));
             this.scheduleView.OutSpaceSize = 1;

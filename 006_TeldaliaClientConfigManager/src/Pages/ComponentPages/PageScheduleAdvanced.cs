@@ -172,10 +172,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.UpdateScheduleViewControl();
 
             this.lstTimeCoverages.DataSource = this.PresentationModel.RelatedTimeCoverages;
-            this.lstTimeCoverages.CustomRefreshDataSource();
+            this.lstTimeCoverages.CustomRefreshDataSource(false);
 
             this.lstSpecificDates.DataSource = this.PresentationModel.RelatedSpecificDates;
-            this.lstSpecificDates.CustomRefreshDataSource();
+            this.lstSpecificDates.CustomRefreshDataSource(false);
 
             // The remove button is enabled only while a specific date has focus, matching the
             // FocusedNodeChanged handler below.
@@ -216,8 +216,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             this.UpdateScheduleViewControl();
 
-            this.lstTimeCoverages.CustomRefreshDataSource();
-            this.lstSpecificDates.CustomRefreshDataSource();
+            this.lstTimeCoverages.CustomRefreshDataSource(false);
+            this.lstSpecificDates.CustomRefreshDataSource(false);
         }
 
         private void RelatedTimeCoverages_ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
@@ -377,7 +377,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
 
             if (chkNoEndDate.Checked)
-                this.PresentationModel.ChangeRecurrenceRangeType(RecurrenceRangeType.NoEndDate);
+                this.PresentationModel.ChangeRecurrenceRangeType(RecurrenceRangeType.None);
         }
 
         private void chkEndAfterCount_CheckedChanged(object sender, EventArgs e)
@@ -386,7 +386,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
 
             if (chkEndAfterCount.Checked)
-                this.PresentationModel.ChangeRecurrenceRangeType(RecurrenceRangeType.AfterCount);
+                this.PresentationModel.ChangeRecurrenceRangeType(RecurrenceRangeType.Count);
         }
 
         private void chkEndDate_CheckedChanged(object sender, EventArgs e)
@@ -433,7 +433,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             if (lstTimeCoverages.Enabled)
             {
-                foreach (TreeListColumn column in lstTimeCoverages.Columns)
+                foreach (DevExpress.XtraTreeList.Columns.TreeListColumn column in lstTimeCoverages.Columns)
                 {
                     // Color.Empty returns the cells and headers to the skin's default colours.
                     column.AppearanceCell.ForeColor = Color.Empty;
@@ -443,7 +443,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             else
             {
-                foreach (TreeListColumn column in lstTimeCoverages.Columns)
+                foreach (DevExpress.XtraTreeList.Columns.TreeListColumn column in lstTimeCoverages.Columns)
                 {
                     column.AppearanceCell.ForeColor = Color.LightGray;
 

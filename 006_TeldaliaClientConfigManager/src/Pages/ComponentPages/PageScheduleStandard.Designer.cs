@@ -113,9 +113,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.scheduleViewControl1.FontColor = System.Drawing.Color.FromArgb(((int)(((byte)(227)))), ((int)(((byte)(227)))), ((int)(((byte)(227)))));
             this.scheduleViewControl1.HourType = global::Teldalia.Client.Shared.Controls.ScheduleViewControl.HourType.Hour24;
             this.scheduleViewControl1.ImageForCustomTime = null;
-            this.scheduleViewControl1.MouseLButtonType = global::Teldalia.Client.Shared.Controls.ScheduleViewControl.SelectionType.Select;
+            this.scheduleViewControl1.MouseLButtonType = global::Teldalia.Client.Shared.Controls.ScheduleViewControl.SelectionType.Selection;
             this.scheduleViewControl1.MouseMButtonType = global::Teldalia.Client.Shared.Controls.ScheduleViewControl.SelectionType.None;
-            this.scheduleViewControl1.MouseRButtonType = global::Teldalia.Client.Shared.Controls.ScheduleViewControl.SelectionType.Unselect;
+            this.scheduleViewControl1.MouseRButtonType = global::Teldalia.Client.Shared.Controls.ScheduleViewControl.SelectionType.Unselection;
             this.scheduleViewControl1.Name = "scheduleViewControl1";
             this.scheduleViewControl1.NormalInnerCellBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(51)))), ((int)(((byte)(51)))));
             this.scheduleViewControl1.OutSpaceSize = 1;
@@ -139,7 +139,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.scheduleViewControl1.Texts.Tuesday = resources.GetString("scheduleViewControl1.Texts.Tuesday");
             this.scheduleViewControl1.Texts.Wednesday = resources.GetString("scheduleViewControl1.Texts.Wednesday");
             this.scheduleViewControl1.TimeGuidLineColor = System.Drawing.Color.FromArgb(((int)(((byte)(146)))), ((int)(((byte)(146)))), ((int)(((byte)(146)))));
-            this.scheduleViewControl1.TimeInterval = global::Teldalia.Client.Shared.Controls.ScheduleViewControl.TimeIntervals.Minutes60;
+            this.scheduleViewControl1.TimeInterval = global::Teldalia.Client.Shared.Controls.ScheduleViewControl.TimeIntervals.Hour;
             this.scheduleViewControl1.UnselectionColor = System.Drawing.Color.Orange;
             this.scheduleViewControl1.ViewFont = new System.Drawing.Font("Tahoma", 8F);
             this.scheduleViewControl1.ScheduleItemChanged += new global::Teldalia.Client.Shared.Controls.ScheduleViewControl.ScheduleItemChangedHandler(this.scheduleViewControl1_ScheduleItemChanged);
