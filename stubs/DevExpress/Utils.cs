@@ -103,11 +103,33 @@ namespace DevExpress.Utils
 
     public class SerializableAppearanceObject : AppearanceObject { }
 
-    // The image stream that the designer stores for an ImageCollection.
+    // The image stream that the designer stores for an ImageCollection. In a resx it is written
+    // as the number of images it held; each comes back as a blank placeholder (16x16), so that
+    // the indices the designer gave keep their place until the real images are put in.
     [Serializable]
+    [TypeConverter(typeof(ImageCollectionStreamerConverter))]
     public class ImageCollectionStreamer
     {
         internal readonly List<Image> Images = new List<Image>();
+    }
+
+    public class ImageCollectionStreamerConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            string text = value as string;
+            if (text == null)
+                return base.ConvertFrom(context, culture, value);
+            ImageCollectionStreamer streamer = new ImageCollectionStreamer();
+            for (int i = int.Parse(text.Trim(), System.Globalization.CultureInfo.InvariantCulture); i > 0; i--)
+                streamer.Images.Add(new Bitmap(16, 16));
+            return streamer;
+        }
     }
 
     // A list of images indexed like an ImageList.
