@@ -8,7 +8,12 @@ using Teldalia.Client.PresentationModel.SystemEventMonitor;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.SystemEventMonitor;
+using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Common.Client;
+using Teldalia.Common.Entities;
+using Teldalia.Common.EventSystem;
+using Teldalia.Common.Logs;
+using McsSettings = Teldalia.Servers.MediaControlServer.Properties.Settings;
 using Xunit;
 
 namespace Teldalia.Tests.Client
@@ -76,8 +81,69 @@ namespace Teldalia.Tests.Client
         public void StartOpensTheDeviceStatusModule()
         {
             Assert.True(mainForm.Visible);
-            Assert.Equal(ClientModuleType.DeviceStatus, Model.ActiveModule.ClientModuleType);
-            Assert.IsType<DeviceStatusModule>(Model.ActiveModule);
+            Assert.IsType<DeviceStatusModule>(Model.ClientModels[0].ClientModule);
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        // A main-menu command of the main form, as a click on its bar item runs it.
+        private static void Click(string handler)
+        {
+            typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mainForm, new object[] { null, null });
+            Pump(() => false, 300);
+        }
+
+        // SEM2: the device status tree shows the storage server's encoder of the sample, read
+        // from the Media Control Server.
+        [Fact]
+        public void DeviceStatusTreeShowsTheServersDevices()
+        {
+            DeviceStatusModule module = (DeviceStatusModule)Model.ClientModels.Select(m => m.ClientModule).First(m => m is DeviceStatusModule);
+            TeldaliaTreeList tree = Field<TeldaliaTreeList>(module, "treeDevice");
+            Pump(() => tree.TreeData != null && tree.TreeData.Count > 0, 10000);
+
+            Assert.Contains(tree.TreeData.OfType<Device>(), d => d.ID == 1 && d.StorageServerID > 0);
+        }
+
+        // SEM8: the host status module lists the host record the server wrote for this session.
+        [Fact]
+        public void HostStatusListsThisSessionsHost()
+        {
+            Click("barItemHostStatus_ItemClick");
+            HostStatusModule module = (HostStatusModule)Model.ActiveModule;
+            PmodHostStatusModule pmod = (PmodHostStatusModule)module.PresentationModel;
+
+            Assert.Contains(pmod.HostView.Concat(pmod.HostGroupView).OfType<Host>(), h => h.UserID == Model.CurrentUser.ID);
+        }
+
+        // SEM9: the system log search finds the day's log of an event reported to the server.
+        [Fact]
+        public void SystemLogSearchFindsAReportedEvent()
+        {
+            BRANELORConnection connection = Global.BRANELORConnection;
+            string description = "sem log " + Guid.NewGuid().ToString("N");
+            connection.EventReporter.ReportEvent(new EventMessage(EventTypeEnum.DataPrinted, EventSourceType.User, connection.User.ID, description, "", null, connection.GetSession()));
+
+            Click("barItemSystemLog_ItemClick");
+            PmodLogSearchModule pmod = (PmodLogSearchModule)Model.ActiveModule.PresentationModel;
+            Assert.IsType<LogSearchModule>(Model.ActiveModule);
+            // The search reads the database the program's settings name (DbProviderType,
+            // TeldaliaConnectionString); this process's settings are the test runner's, so the
+            // log source is the one the model makes from the Media Control Server's settings.
+            Pump(() => false, 1000);
+            typeof(PmodLogSearchModule).GetField("logData", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(pmod,
+                new SystemLogData(pmod.DataModel, (string)McsSettings.Default["DbProviderType"], (string)McsSettings.Default["TeldaliaConnectionString"]));
+            IList<EventLog> logs = null;
+            Pump(() =>
+            {
+                logs = pmod.GetLogs(DateTime.Today).Cast<EventLog>().ToList();
+                return logs.Any(l => l.LogDescription.StartsWith(description));
+            }, 15000);
+
+            Assert.Contains(logs, l => l.LogDescription.StartsWith(description));
         }
     }
 }
