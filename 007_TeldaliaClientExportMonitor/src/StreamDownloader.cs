@@ -158,6 +158,8 @@ namespace Teldalia.Client.ExportMonitor
         {
             ExportTaskResult result = ExportTaskResult.Failed;
             Dictionary<int, List<FileInformation>> files = new Dictionary<int, List<FileInformation>>();
+            // Reset before the connection, so that a cancel while it connects is not lost.
+            streamStoppedEvent.Reset();
             try
             {
                 Connect();
@@ -167,7 +169,6 @@ namespace Teldalia.Client.ExportMonitor
                 if (fileInformationsUpdated != null)
                     fileInformationsUpdated(this, new FileInformationsEventArgs(exportTaskItem.TaskID, files));
 
-                streamStoppedEvent.Reset();
                 sessionID = VideoManager.OpenSessionForSearch();
                 foreach (Device device in devices)
                 {

@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Teldalia.Client.ExportMonitor;
+using Teldalia.Client.ExportMonitor.Pages;
+using Teldalia.Client.Shared.Export;
+using Teldalia.Common.Entities;
+using Teldalia.Tests.MediaControlServer;
+using Xunit;
+
+namespace Teldalia.Tests.Client
+{
+    // EM6: the Export Monitor's window as ExportMonitorApp joins it to its action handler: a task
+    // taken shows in its owner's page; cancelling it there marks its row Canceled, and retrying
+    // queues the owner's task again as a new row, which runs.
+    [Collection("Client")]
+    public class ExportMonitorTaskTests
+    {
+        private readonly ClientServerFixture fixture;
+
+        public ExportMonitorTaskTests(ClientServerFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        private static bool PumpUntil(Func<bool> condition, int milliseconds)
+        {
+            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!condition() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control descendant in Descendants(child))
+                    yield return descendant;
+            }
+        }
+
+        [Fact]
+        public void CancelAndRetryChangeTheTasksRow()
+        {
+            string exportPath = Path.Combine(Path.GetTempPath(), "teldalia-em6-" + Guid.NewGuid().ToString("N"));
+            ExportActionHandler handler = new ExportActionHandler();
+            ExportMonitorForm form = new ExportMonitorForm();
+            try
+            {
+                handler.SynchronizationContext = SynchronizationContext.Current;
+                form.LoadData(handler);
+                form.Show();
+
+                // an AVI export of camera 1 (device 2) over the fixture's Media Control Server, which
+                // plays nothing back here: the download waits for its stream
+                User admin = new User { UserName = McsServerFixture.AdminName, Password = McsServerFixture.PasswordHash("") };
+                Device camera = new Device { DeviceID = 2, DeviceName = "Camera1" };
+                AviFormatOption option = new AviFormatOption { CameraDevice = camera, PrefixFileName = "Camera1" };
+                option.AviExportFileNames.Add(camera.ID, camera.DeviceName);
+                DateTime start = DateTime.Now.AddMinutes(-5);
+                handler.AddExportTask(new ExportTaskItem(ExportFormat.Avi, McsServerFixture.Host, McsServerFixture.Port, start, start.AddMinutes(1), DateTime.MinValue)
+                {
+                    TaskOwner = admin,
+                    ExportOwnerName = admin.UserName,
+                    ExportOption = option,
+                    ExportPath = exportPath
+                });
+
+                PageExportModule page = Descendants(form).OfType<PageExportModule>().Single();
+                ExportTaskStatusDetailItem row = Assert.Single(handler.DicExportTaskStatusDetailItems[admin.UserName]);
+                Assert.True(handler.HasExportTasks(), "queued " + row.TaskResult);
+                Assert.True(PumpUntil(() => page.GetGridRowCount() == 1, 2000), "grid rows " + page.GetGridRowCount());
+
+                page.CancelDownloadItem();
+                Assert.True(PumpUntil(() => row.TaskResult == ExportTaskResult.Canceled, 20000));
+                Assert.False(handler.HasExportTasks());
+
+                page.RestartDownloadItem();
+                ExportTaskStatusDetailItem retried = Assert.Single(handler.DicExportTaskStatusDetailItems[admin.UserName]);
+                Assert.NotSame(row, retried);
+                Assert.Equal(ExportTaskResult.None, retried.TaskResult);
+                Assert.True(handler.HasExportTasks());
+
+                page.CancelDownloadItem();
+                Assert.True(PumpUntil(() => retried.TaskResult == ExportTaskResult.Canceled, 20000));
+            }
+            finally
+            {
+                handler.StopDownload();
+                handler.Dispose();
+                form.Dispose();
+                if (Directory.Exists(exportPath)) Directory.Delete(exportPath, true);
+            }
+        }
+    }
+}
