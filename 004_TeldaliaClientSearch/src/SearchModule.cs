@@ -418,7 +418,7 @@ namespace Teldalia.Client.Search
         private void InitializeTreeList()
         {
             // 초기화
-            this.systemViewer1.SetVisibleConnectionType(ConnectionType.DataSocket);
+            this.systemViewer1.SetVisibleConnectionType(ConnectionType.Search);
             this.systemViewer1.SetAllowedNodeTypes(SystemViewer.AllowedType.Main,
                 new List<TeldaliaNodeType>
                     {
@@ -457,7 +457,7 @@ namespace Teldalia.Client.Search
             this.systemViewer1.SetPopupHandler(SystemViewerMode.SystemView, new SystemTreePopupHandler(this.PresentationModel));
             this.systemViewer1.SetPopupHandler(SystemViewerMode.SystemSiteView, new SystemTreePopupHandler(this.PresentationModel));
             this.systemViewer1.RefreshDataSource();
-            if (((ClientModulePresentationBase)this.PresentationModel).DataModel.SystemSettings.General_ProductTypeEnum != ProductTypeEnum.Basic)
+            if (((ClientModulePresentationBase)this.PresentationModel).DataModel.SystemSettings.General_ProductTypeEnum != ProductTypeEnum.NVR)
                 this.systemViewer1.ExpandByLevel(1);
 
             if (!((ClientModulePresentationBase)this.PresentationModel).DataModel.SystemSettings.General_IsPackageType)
@@ -501,7 +501,7 @@ namespace Teldalia.Client.Search
 			this.RestoreHistories();
 
             ((ClientModulePresentationBase)model).Connection.EventReporter.ReportEvent(
-                EventTypeEnum.LoadSearchModule, EventSourceType.Client, ((ClientModulePresentationBase)model).Connection.User.UserID, string.Empty, DateTime.Now);
+                EventTypeEnum.SearchModuleRecord, EventSourceType.User, ((ClientModulePresentationBase)model).Connection.User.UserID, string.Empty, DateTime.Now);
         }
 
         /// <summary>
@@ -582,7 +582,7 @@ namespace Teldalia.Client.Search
             ISearchModule page = null;
 
             this.PresentationModel.RibbonStatus.Items[RibbonItemEnum.DockSmartResult].Visible = false;
-            this.PresentationModel.RibbonStatus.Items[RibbonItemEnum.StatusSearch].IsAllowed = true;
+            this.PresentationModel.RibbonStatus.Items[RibbonItemEnum.CheckItem_SearchTimeLine].IsAllowed = true;
             // The failover history button is shown only when failover settings exist. Motion
             // search requires a license with at least one SS count.
             this.PresentationModel.RibbonStatus.Items[RibbonItemEnum.CheckItem_FailoverSearch].Visible = this.PresentationModel.HasFailoverSettings();
@@ -1091,7 +1091,7 @@ namespace Teldalia.Client.Search
 
             switch (e.ViewType)
             {
-                case TeldaliaViewType.GlobalServerView:
+                case TeldaliaViewType.SystemView:
                     if (this.systemViewer1.ViewMode != SystemViewerMode.SystemView)
                         break;
 
@@ -1368,7 +1368,7 @@ namespace Teldalia.Client.Search
                         else
                             layoutDescription = Teldalia.Common.Entities.Layout.GetLayoutDescription(LayoutEnum.Layout3x3);
 
-                        Teldalia.Common.Entities.Layout layout = ((ClientModulePresentationBase)this.PresentationModel).DataModel.Layouts.Find(EntityField.LayoutDescription, layoutDescription);
+                        Teldalia.Common.Entities.Layout layout = ((ClientModulePresentationBase)this.PresentationModel).DataModel.Layouts.Find(EntityField.Layout_Description, layoutDescription);
                         ((ClientModulePresentationBase)this.PresentationModel).CommandsModel.ExecuteCommand(this, CommandEnum.ChangeDisplayLayout, layout);
 
                         foreach (string deviceIDString in deviceIDTexts)
@@ -1499,14 +1499,14 @@ namespace Teldalia.Client.Search
                                     Utilities.SerializeXml(deviceSearchRecord, out serializedValue);
 
                                     this.PresentationModel.EventReporter.ReportEvent(
-                                        EventTypeEnum.SearchStorageServer,
+                                        EventTypeEnum.DeviceSearchHistory_Playback,
                                         EventSourceType.Device,
                                         device.DeviceID,
                                         serializedValue,
                                         DateTime.Now);
 
                                     this.PresentationModel.EventReporter.ReportEvent(
-                                        EventTypeEnum.SearchStorage,
+                                        EventTypeEnum.DeviceSearchEnded,
                                         EventSourceType.Device,
                                         device.DeviceID,
                                         serializedValue,
@@ -1876,7 +1876,7 @@ namespace Teldalia.Client.Search
                 case SearchPageType.Preview:
                     // Tool panels are hidden while preview is past its first level, and while
                     // smart search is running motion search.
-                    if ((this.PresentationModel.ActiveSearchPage as PagePreviewSearch).CurrentLevel != PreviewEnum.Preview)
+                    if ((this.PresentationModel.ActiveSearchPage as PagePreviewSearch).CurrentLevel != PreviewEnum.Hour)
                         this.HideAllDockToolbars();
                     break;
                 case SearchPageType.Smart:

@@ -1216,7 +1216,7 @@ namespace Teldalia.Client.LiveViewer.Controls
             this.chkMoveZoomTracker.ButtonImage_Disabled = null;
             this.chkMoveZoomTracker.ButtonImage_Over = Teldalia.SharedResources.SharedResources.DisplayControl_ResizeDrag_Over;
             this.chkMoveZoomTracker.ButtonImage_Region = null;
-            this.chkMoveZoomTracker.ButtonType = TeldaliaButtonTypeEnum.CheckButton;
+            this.chkMoveZoomTracker.ButtonType = TeldaliaButtonTypeEnum.Check;
             resources.ApplyResources(this.chkMoveZoomTracker, "chkMoveZoomTracker");
             this.chkMoveZoomTracker.Name = "chkMoveZoomTracker";
             this.chkMoveZoomTracker.TextStyle = TeldaliaButtonTextStyle.None;
@@ -1329,7 +1329,7 @@ namespace Teldalia.Client.LiveViewer.Controls
             this.butPlayBackward.ButtonImage_Disabled = Teldalia.SharedResources.SharedResources.LiveAlarmPlayback_back_disabled;
             this.butPlayBackward.ButtonImage_Over = Teldalia.SharedResources.SharedResources.LiveAlarmPlayback_back_over;
             this.butPlayBackward.ButtonImage_Region = null;
-            this.butPlayBackward.ButtonType = TeldaliaButtonTypeEnum.CheckButton;
+            this.butPlayBackward.ButtonType = TeldaliaButtonTypeEnum.Check;
             resources.ApplyResources(this.butPlayBackward, "butPlayBackward");
             this.butPlayBackward.Name = "butPlayBackward";
             this.butPlayBackward.MouseLeave += new System.EventHandler(this.butPlayBackward_MouseLeave);
@@ -1361,7 +1361,7 @@ namespace Teldalia.Client.LiveViewer.Controls
             this.butPlay.ButtonImage_Disabled = Teldalia.SharedResources.SharedResources.LiveAlarmPlayback_play_disabled;
             this.butPlay.ButtonImage_Over = Teldalia.SharedResources.SharedResources.LiveAlarmPlayback_play_over;
             this.butPlay.ButtonImage_Region = null;
-            this.butPlay.ButtonType = TeldaliaButtonTypeEnum.CheckButton;
+            this.butPlay.ButtonType = TeldaliaButtonTypeEnum.Check;
             resources.ApplyResources(this.butPlay, "butPlay");
             this.butPlay.Name = "butPlay";
             this.butPlay.MouseLeave += new System.EventHandler(this.butPlay_MouseLeave);

@@ -554,7 +554,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             this.btn10Sec.ButtonImage_Disabled = null;
             this.btn10Sec.ButtonImage_Over = null;
             this.btn10Sec.ButtonImage_Region = null;
-            this.btn10Sec.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.CheckButton;
+            this.btn10Sec.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.Check;
             this.btn10Sec.GroupIndex = 0;
             this.btn10Sec.Name = "btn10Sec";
             this.btn10Sec.TabStop = false;
@@ -577,7 +577,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             this.btn30Sec.ButtonImage_Disabled = null;
             this.btn30Sec.ButtonImage_Over = null;
             this.btn30Sec.ButtonImage_Region = null;
-            this.btn30Sec.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.CheckButton;
+            this.btn30Sec.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.Check;
             this.btn30Sec.Checked = true;
             this.btn30Sec.GroupIndex = 0;
             this.btn30Sec.Name = "btn30Sec";
@@ -600,7 +600,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             this.btn1Min.ButtonImage_Disabled = null;
             this.btn1Min.ButtonImage_Over = null;
             this.btn1Min.ButtonImage_Region = null;
-            this.btn1Min.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.CheckButton;
+            this.btn1Min.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.Check;
             this.btn1Min.GroupIndex = 0;
             this.btn1Min.Name = "btn1Min";
             this.btn1Min.TabStop = false;
@@ -623,7 +623,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             this.btn10Min.ButtonImage_Disabled = null;
             this.btn10Min.ButtonImage_Over = null;
             this.btn10Min.ButtonImage_Region = null;
-            this.btn10Min.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.CheckButton;
+            this.btn10Min.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.Check;
             this.btn10Min.GroupIndex = 0;
             this.btn10Min.Name = "btn10Min";
             this.btn10Min.TabStop = false;
@@ -646,7 +646,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             this.btn30Min.ButtonImage_Disabled = null;
             this.btn30Min.ButtonImage_Over = null;
             this.btn30Min.ButtonImage_Region = null;
-            this.btn30Min.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.CheckButton;
+            this.btn30Min.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.Check;
             this.btn30Min.GroupIndex = 0;
             this.btn30Min.Name = "btn30Min";
             this.btn30Min.TabStop = false;
@@ -669,7 +669,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             this.btn1Hour.ButtonImage_Disabled = null;
             this.btn1Hour.ButtonImage_Over = null;
             this.btn1Hour.ButtonImage_Region = null;
-            this.btn1Hour.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.CheckButton;
+            this.btn1Hour.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.Check;
             this.btn1Hour.GroupIndex = 0;
             this.btn1Hour.Name = "btn1Hour";
             this.btn1Hour.TabStop = false;

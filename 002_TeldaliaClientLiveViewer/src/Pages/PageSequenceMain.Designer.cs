@@ -91,7 +91,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             this.m_btnStart.ButtonImage_Disabled = null;
             this.m_btnStart.ButtonImage_Over = null;
             this.m_btnStart.ButtonImage_Region = null;
-            this.m_btnStart.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.CheckButton;
+            this.m_btnStart.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.Check;
             resources.ApplyResources(this.m_btnStart, "m_btnStart");
             this.m_btnStart.Image = ((System.Drawing.Image)(resources.GetObject("m_btnStart.Image")));
             this.m_btnStart.Name = "m_btnStart";

@@ -179,6 +179,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
         CheckItem_Stream1,
         CheckItem_Stream2,
         ButtonItem_AllDefaultStream,
+        DockSmartResult,
         /// <summary>
         /// Add new items above this entry so the count stays correct.
         /// </summary>

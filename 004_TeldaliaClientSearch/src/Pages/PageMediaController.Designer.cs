@@ -204,7 +204,7 @@ namespace Teldalia.Client.Search.Pages
             this.chkAudio.ButtonImage_Disabled = null;
             this.chkAudio.ButtonImage_Over = null;
             this.chkAudio.ButtonImage_Region = null;
-            this.chkAudio.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.CheckButton;
+            this.chkAudio.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.Check;
             this.chkAudio.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.pmodBindingSource, "UseAudioPlay", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkAudio.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.pmodBindingSource, "IsEnabledAudioPlay", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkAudio.Name = "chkAudio";
@@ -232,7 +232,7 @@ namespace Teldalia.Client.Search.Pages
             this.teldaliaButton1.ButtonImage_Disabled = global::Teldalia.SharedResources.SharedResources.Volume_Disabled_icon;
             this.teldaliaButton1.ButtonImage_Over = global::Teldalia.SharedResources.SharedResources.Volume_Pressed_icon;
             this.teldaliaButton1.ButtonImage_Region = null;
-            this.teldaliaButton1.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.DropDownButton;
+            this.teldaliaButton1.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.DropDown;
             this.teldaliaButton1.DropDownControl = this.popupControlContainer2;
             this.teldaliaButton1.Name = "teldaliaButton1";
             this.teldaliaButton1.Click += new System.EventHandler(this.chkAudio_Click);
@@ -544,7 +544,7 @@ namespace Teldalia.Client.Search.Pages
             // 
             // buttonPlay
             // 
-            this.buttonPlay.AllowCheckState = true;
+            this.buttonPlay.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.Check;
             this.buttonPlay.ButtonImage = global::Teldalia.SharedResources.SharedResources.SearchPlayback_play;
             this.buttonPlay.ButtonImage_Click = global::Teldalia.SharedResources.SharedResources.SearchPlayback_play_click;
             this.buttonPlay.ButtonImage_Disabled = global::Teldalia.SharedResources.SharedResources.SearchPlayback_play_disabled;
@@ -560,7 +560,7 @@ namespace Teldalia.Client.Search.Pages
             // 
             // buttonBack
             // 
-            this.buttonBack.AllowCheckState = true;
+            this.buttonBack.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.Check;
             this.buttonBack.ButtonImage = global::Teldalia.SharedResources.SharedResources.SearchPlayback_back;
             this.buttonBack.ButtonImage_Click = global::Teldalia.SharedResources.SharedResources.SearchPlayback_back_click;
             this.buttonBack.ButtonImage_Disabled = global::Teldalia.SharedResources.SharedResources.SearchPlayback_back_disabled;

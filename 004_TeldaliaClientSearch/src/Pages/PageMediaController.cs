@@ -292,7 +292,7 @@ namespace Teldalia.Client.Search.Pages
             pageTreeView1.TreeList.AllowedDisplayTypes.Clear();
             pageTreeView1.TreeList.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>()
             {
-                TeldaliaNodeType.TYPE_SITE, TeldaliaNodeType.AnalogCamera
+                TeldaliaNodeType.Site, TeldaliaNodeType.AnalogCamera
             });
 
             pageTreeView1.TreeList.OptionsBehavior.AllowExpandOnDblClick = false;
@@ -346,11 +346,11 @@ namespace Teldalia.Client.Search.Pages
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
-            UpdateShapeColor(drawShapeAlarm, RecordSaveMaks.RECORDSAVE_ALARM);
-            UpdateShapeColor(drawShapeMotion, RecordSaveMaks.RECORDSAVE_MOTION);
-            UpdateShapeColor(drawShapeContinuous, RecordSaveMaks.RECORDSAVE_CONTINUOUS);
-            UpdateShapeColor(drawShapeEvent, RecordSaveMaks.RECORDSAVE_EVENT);
-            UpdateShapeColor(drawShapeUnknown, RecordSaveMaks.RECORDSAVE_UNKNOWN);
+            UpdateShapeColor(drawShapeAlarm, RecordSaveMaks.Alarm);
+            UpdateShapeColor(drawShapeMotion, RecordSaveMaks.Motion);
+            UpdateShapeColor(drawShapeContinuous, RecordSaveMaks.Continuous);
+            UpdateShapeColor(drawShapeEvent, RecordSaveMaks.Event);
+            UpdateShapeColor(drawShapeUnknown, RecordSaveMaks.Unknown);
             
             base.OnLoad (e);
         }

@@ -691,7 +691,7 @@ namespace Teldalia.Client.Search.Pages
 			this.butSmartStart.ButtonImage_Disabled = null;
 			this.butSmartStart.ButtonImage_Over = ((System.Drawing.Image)(resources.GetObject("butSmartStart.ButtonImage_Over")));
 			this.butSmartStart.ButtonImage_Region = null;
-			this.butSmartStart.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.CheckButtonType;
+			this.butSmartStart.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.Check;
 			resources.ApplyResources(this.butSmartStart, "butSmartStart");
 			this.butSmartStart.Name = "butSmartStart";
 			this.butSmartStart.TextStyle = Teldalia.Client.Shared.Controls.TeldaliaButtonTextStyle.OnlyText;

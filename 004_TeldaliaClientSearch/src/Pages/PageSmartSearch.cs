@@ -554,7 +554,7 @@ namespace Teldalia.Client.Search.Pages
                     this.searchView.SeekTime(startTime, true);
 
                 else
-                    this.searchView.SeekTimeRange(startTime, endTime, SeekOption.AlwaysNoneKeyframe);
+                    this.searchView.SeekTimeRange(startTime, endTime, SeekOption.MatchedTime);
             }
 
 
@@ -638,7 +638,7 @@ namespace Teldalia.Client.Search.Pages
                 case DrawToolType.Line:
                     return VAShapeType.Line;
 
-                case DrawToolType.Rect:
+                case DrawToolType.Rectangle:
                     return VAShapeType.Polygon;
 
                 case DrawToolType.Ellipse:
@@ -758,7 +758,7 @@ namespace Teldalia.Client.Search.Pages
                         for (int i = 0; i < this.PresentationModel.MotionResult[key].Count; i++)
                         {
                             if (newHourData.Datas[j].MaxMotionLevel < this.PresentationModel.MotionResult[key][i])
-                                newHourData.Datas[j].MaxMotionLevel = this.PresentationModel.MotionResult[key][i];
+                                newHourData.Datas[j].MaxMotionLevel = (byte)this.PresentationModel.MotionResult[key][i];
                         }
                     }
                 }
@@ -1145,7 +1145,7 @@ namespace Teldalia.Client.Search.Pages
 
                 this.searchView.SeekTime(this.PresentationModel.StartDateTime, true);
 
-                this.searchView.SeekTimeRange(this.PresentationModel.StartDateTime, this.PresentationModel.EndDateTime, SeekOption.NoneExactNoneKeyframe);
+                this.searchView.SeekTimeRange(this.PresentationModel.StartDateTime, this.PresentationModel.EndDateTime, SeekOption.MatchedTime);
             }
         }
 
@@ -1768,7 +1768,7 @@ namespace Teldalia.Client.Search.Pages
             {
                 this.searchView.PlayForward();
             }
-            else if (this.MediaController.PlayMode == PlayModeEnum.PlayBackward)
+            else if (this.MediaController.PlayMode == PlayModeEnum.Backward)
             {
                 this.searchView.PlayBackward();
             }
@@ -1830,7 +1830,7 @@ namespace Teldalia.Client.Search.Pages
         {
             get
             {
-                return SearchPageType.Motion;
+                return SearchPageType.Smart;
             }
         }
 
@@ -1936,11 +1936,11 @@ namespace Teldalia.Client.Search.Pages
             this.pageVideoInformation1.Appearance.Options.UseFont = true;
             resources.ApplyResources(this.pageVideoInformation1, "pageVideoInformation1");
             this.pageVideoInformation1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.pageVideoInformation1.CollapseImage = SharedResources.SharedResources.Etc_ExpandDown;
+            this.pageVideoInformation1.CollapseImage = global::Teldalia.SharedResources.SharedResources.Etc_ExpandDown;
             this.pageVideoInformation1.CurrentTimeScale = Shared.Controls.TimeLine.TimeScaleTypeEnum.None;
             this.pageVideoInformation1.CustomDataType = Shared.Controls.TimeLine.DataDisplayTypeEnum.SearchOptionCustom;
-            this.pageVideoInformation1.DataDisplayType = Shared.Controls.TimeLine.DataDisplayTypeEnum.All;
-            this.pageVideoInformation1.ExpandImage = SharedResources.SharedResources.Etc_ExpandUp;
+            this.pageVideoInformation1.DataDisplayType = Shared.Controls.TimeLine.DataDisplayTypeEnum.Both;
+            this.pageVideoInformation1.ExpandImage = global::Teldalia.SharedResources.SharedResources.Etc_ExpandUp;
             this.pageVideoInformation1.LockThreshold = false;
             this.pageVideoInformation1.Name = "pageVideoInformation1";
             this.pageVideoInformation1.ResizeByDataRowCount = true;

@@ -220,7 +220,7 @@ namespace Teldalia.Client.Search.Pages
             this.pageVideoInformation1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.pageVideoInformation1.CollapseImage = global::Teldalia.SharedResources.SharedResources.Etc_ExpandDown;
             this.pageVideoInformation1.CurrentTimeScale = Teldalia.Client.Shared.Controls.TimeLine.TimeScaleTypeEnum.Hour;
-            this.pageVideoInformation1.DataDisplayType = Teldalia.Client.Shared.Controls.TimeLine.DataDisplayTypeEnum.DisplayAll;
+            this.pageVideoInformation1.DataDisplayType = Teldalia.Client.Shared.Controls.TimeLine.DataDisplayTypeEnum.Both;
             this.pageVideoInformation1.ExpandImage = global::Teldalia.SharedResources.SharedResources.Etc_ExpandUp;
             this.pageVideoInformation1.LockThreshold = false;
             this.pageVideoInformation1.MaximumVisibleRowCount = 4;

@@ -159,14 +159,14 @@ namespace Teldalia.Client.Search.Pages
         /// </summary>
         private void InitalizeMemuControlImage()
         {
-            this.miUnassign.Image = SharedResourcesEx.GetImage(SharedIcon.ResetOutput);
-            this.miHotspot.Image = SharedResourcesEx.GetImage(SharedIcon.Audio_Bookmark_Hotspot);
+            this.miUnassign.Image = SharedResourcesEx.GetImage(SharedIcon.Unassign);
+            this.miHotspot.Image = SharedResourcesEx.GetImage(SharedIcon.Hot_Spot);
             this.miAssociatedAudios.Image = SharedResourcesEx.GetImage(SharedIcon.Audio);
             this.miPrint.Image = SharedResourcesEx.GetImage(SharedIcon.Print);
             this.miExportImage.Image = SharedResourcesEx.GetImage(SharedIcon.ExportImage);
             this.miExportVideoClip.Image = SharedResourcesEx.GetImage(SharedIcon.ExportVideo);
             this.miVideoClip.Image = SharedResourcesEx.GetImage(SharedIcon.ExportVideo);
-            this.miAddBookmark.Image = SharedResourcesEx.GetImage(SharedIcon.AddBookmark);
+            this.miAddBookmark.Image = SharedResourcesEx.GetImage(SharedIcon.bookmark);
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace Teldalia.Client.Search.Pages
 
             // The view starts with the one-by-one layout found by its description.
             string layoutDescription = Teldalia.Common.Entities.Layout.GetLayoutDescription(LayoutEnum.Layout1x1);
-            this.searchView.UpdateDisplayLayout(this.PresentationModel.DataModel.Layouts.Find(EntityField.Description, layoutDescription), false);
+            this.searchView.UpdateDisplayLayout(this.PresentationModel.DataModel.Layouts.Find(EntityField.Layout_Description, layoutDescription), false);
 
             // One command group ID is reserved for all seeks from this page and reused for every
             // SeekTimeRange call.
@@ -1132,16 +1132,16 @@ namespace Teldalia.Client.Search.Pages
 
             switch (e.Command)
             {
-                case PlayCommand.Forward:
-                case PlayCommand.ForwardOnce:
+                case PlayCommand.PlayFWD:
+                case PlayCommand.SkipFWD:
                     // During forward playback, a reported time that is not later than the current
                     // search time is stale, so it is dropped. This keeps the timeline from jumping
                     // backwards.
                     if (this.PresentationModel.SearchTime.ToUniversalTime() >= e.DateTime.ToUniversalTime())
                         return;
                     break;
-                case PlayCommand.Backward:
-                case PlayCommand.BackwardOnce:
+                case PlayCommand.PlayBWD:
+                case PlayCommand.SkipBWD:
                     // During backward playback, only reports earlier than the current search time
                     // move the timeline.
                     if (this.PresentationModel.SearchTime.ToUniversalTime() <= e.DateTime.ToUniversalTime())
@@ -1183,7 +1183,7 @@ namespace Teldalia.Client.Search.Pages
             // pageVideoInformation1_TimeLineDragStarted must not reset the play mode, or playback
             // could not resume when the drag ends. A stop because the stream ran out of the time
             // range also keeps the current mode.
-            if (this.recoverPlay || e.StopReason == PlayStopReason.OutOfTimeRange)
+            if (this.recoverPlay || e.StopReason == PlayStopReason.PlayStopReason_ExceedRange)
                 return;
 
             this.SetPlayMode(PlayModeEnum.None, true);
@@ -1200,7 +1200,7 @@ namespace Teldalia.Client.Search.Pages
             {
                 /// Check device's login
                 Device networkDevice = tileBinding.AssignedCamera.Device.GetNetworkDevice();
-                if (networkDevice.GetLocalConnectionStatus(ConnectionType.Video) == ConnectionStatus.InvalidAccount)
+                if (networkDevice.GetLocalConnectionStatus(ConnectionType.Live) == ConnectionStatus.Problem)
                 {
                     DeviceLoginForm form = new DeviceLoginForm();
                     form.DeviceName = networkDevice.DisplayText;

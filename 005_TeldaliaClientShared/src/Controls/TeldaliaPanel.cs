@@ -8,9 +8,25 @@ namespace Teldalia.Client.Shared.Controls
     /// A panel that can take the outline of an image: the image is scaled to the panel and its
     /// non-transparent pixels make the panel's region.
     /// </summary>
-    public class TeldaliaPanel : Panel
+    public class TeldaliaPanel : Panel, Teldalia.Client.Shared.Interfaces.ISupportBeforeProcessCmdKey
     {
         private Bitmap shapeImage;
+
+        /// <summary>
+        /// Raised before a command key is handled, as TeldaliaPageBase does, so a key controller
+        /// can target the panel; a subscriber that sets IsProcesed consumes the key.
+        /// </summary>
+        public event EventHandler<Teldalia.Client.Shared.Interfaces.CmdKeyEventArgs> BeforeProcessCmdKey;
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            Teldalia.Client.Shared.Interfaces.CmdKeyEventArgs args = new Teldalia.Client.Shared.Interfaces.CmdKeyEventArgs(msg, keyData);
+            if (BeforeProcessCmdKey != null)
+                BeforeProcessCmdKey(this, args);
+            if (args.IsProcesed)
+                return true;
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
 
         public Bitmap ShapeImage
         {

@@ -206,6 +206,7 @@ namespace Teldalia.Common.Client
 		BingMapNode,
 		OceanMapNode,
 		StealthCommandGroup,
-		IOBoard
+		IOBoard,
+		Display
     }
 }
