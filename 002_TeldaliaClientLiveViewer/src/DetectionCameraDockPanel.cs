@@ -122,7 +122,7 @@ namespace Teldalia.Client.LiveViewer
 
         // 查找摄像机是否是探针的摄像机
         MetadataGroupMember member = DataModel.MetadataGroupMembers.Find(
-            MetadataGroupMember.EntityFields.CameraID,
+            EntityField.MetadataGroupMember_CameraID,
             value.ID);
         if (member == null)
         {
@@ -379,15 +379,15 @@ namespace Teldalia.Client.LiveViewer
       this.liveView1.CurrentPage = 1;
       this.liveView1.Cursor = Cursors.Cross;
       this.liveView1.Dock = DockStyle.Fill;
-      this.liveView1.HiddenBackgroundImage = VideoManagerBackgroundImage.Default;
+      this.liveView1.HiddenBackgroundImage = VideoManagerBackgroundImage.Normal;
       this.liveView1.IsLocked = false;
       this.liveView1.LayoutString = "2;";
       this.liveView1.Location = new Point(81, 0);
       this.liveView1.Margin = new Padding(0);
       this.liveView1.MaximumChannel = 128;
       this.liveView1.Name = "liveView1";
-      this.liveView1.NormalBackgroundImage = VideoManagerBackgroundImage.Default;
-      this.liveView1.NoSignalBackgroundImage = VideoManagerBackgroundImage.Default;
+      this.liveView1.NormalBackgroundImage = VideoManagerBackgroundImage.Normal;
+      this.liveView1.NoSignalBackgroundImage = VideoManagerBackgroundImage.Normal;
       this.liveView1.PopupHandler = null;
       this.liveView1.SelectedTile = null;
       this.liveView1.SelectionColor = Color.Transparent;
@@ -396,7 +396,7 @@ namespace Teldalia.Client.LiveViewer
       // 
       // screenPTZController1
       // 
-      this.screenPTZController1.AbsoluteMoveType = AbsoluteMoveType.CenterMove;
+      this.screenPTZController1.AbsoluteMoveType = AbsoluteMoveType.Software;
       this.screenPTZController1.DisplayControl = this.liveView1;
       this.screenPTZController1.UseControlShiftKey = false;
       this.screenPTZController1.UseMouseWheel = false;

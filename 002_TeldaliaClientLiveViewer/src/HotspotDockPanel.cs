@@ -104,7 +104,7 @@ namespace Teldalia.Client.LiveViewer
                     {
                             VideoManager.ExecutePTZCommand(
                                 activeCamera.DeviceID,
-                                Teldalia.Client.Shared.Interfaces.PTZCommand.ManualLock,
+                                Teldalia.Client.Shared.Interfaces.PTZCommand.Lock,
                                 false);
                     }
                 }
@@ -115,7 +115,7 @@ namespace Teldalia.Client.LiveViewer
                 // a null camera, so it offers no controls for it. Setting ActiveCamera to null
                 // takes the same path.
                 if (activeCamera != null &&
-                    CurrentUser.HasDevicePermission(PermissionsEnum.Live_PTZ, activeCamera.DeviceID))
+                    CurrentUser.HasDevicePermission(PermissionsEnum.Device_PTZControl, activeCamera.DeviceID))
                     ptzController1.LoadData(LiveViewerModel.Connection, activeCamera, DataModel.SystemSettings.PTZCommandInterval);
                 else
                     ptzController1.LoadData(LiveViewerModel.Connection, null, DataModel.SystemSettings.PTZCommandInterval);

@@ -81,7 +81,9 @@ namespace Teldalia.Client.Shared
         /// </summary>
         None = 0, Normal, NoSignal, Hidden = Normal, Loading = 4,
         White,
-        Gray
+        Gray,
+        AutoCenter,
+        Visible
     }
 
     public enum GeneralSettings

@@ -1137,12 +1137,12 @@ namespace Teldalia.Client.LiveViewer.Controls
             this.searchView1.Cursor = System.Windows.Forms.Cursors.Cross;
             resources.ApplyResources(this.searchView1, "searchView1");
             this.searchView1.EnableRender = true;
-            this.searchView1.HiddenBackgroundImage = VideoManagerBackgroundImage.Default;
+            this.searchView1.HiddenBackgroundImage = VideoManagerBackgroundImage.Normal;
             this.searchView1.LayoutString = "1;";
             this.searchView1.LoadingBackgroundImage = VideoManagerBackgroundImage.Loading;
             this.searchView1.Name = "searchView1";
-            this.searchView1.NormalBackgroundImage = VideoManagerBackgroundImage.Default;
-            this.searchView1.NoSignalBackgroundImage = VideoManagerBackgroundImage.Default;
+            this.searchView1.NormalBackgroundImage = VideoManagerBackgroundImage.Normal;
+            this.searchView1.NoSignalBackgroundImage = VideoManagerBackgroundImage.Normal;
             this.searchView1.PopupHandler = null;
             this.searchView1.SelectionColor = System.Drawing.Color.Transparent;
             this.searchView1.TileKeyMapEnabled = true;

@@ -272,7 +272,7 @@ namespace Teldalia.Client.LiveViewer.Controls
                 int leftX = e.Bounds.Left + (e.Bounds.Width - imageList.ImageSize.Width) / 2;
                 int upperY = e.Bounds.Top + (e.Bounds.Height - imageList.ImageSize.Height) / 2;
 
-                if (e.Column.Tag.ToString() == "Del" && data.GetNodeType() == TeldaliaNodeType.ViewNodeViewer)
+                if (e.Column.Tag.ToString() == "Del" && data.GetNodeType() == TeldaliaNodeType.ViewLayout)
                 {
                     e.Graphics.DrawImage(imageList.Images[5],
                                                       leftX,
@@ -280,7 +280,7 @@ namespace Teldalia.Client.LiveViewer.Controls
                                                       imageList.ImageSize.Width,
                                                       imageList.ImageSize.Height);
                 }
-                else if (e.Column.Tag.ToString() == "Edit" && data.GetNodeType() == TeldaliaNodeType.ViewNodeViewer)
+                else if (e.Column.Tag.ToString() == "Edit" && data.GetNodeType() == TeldaliaNodeType.ViewLayout)
                 {
                     e.Graphics.DrawImage(imageList.Images[6],
                                                       leftX,

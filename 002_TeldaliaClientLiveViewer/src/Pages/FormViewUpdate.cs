@@ -101,8 +101,8 @@ namespace Teldalia.Client.LiveViewer.Pages
             imageComboBoxEdit1.EditValueChanged += new EventHandler(imageComboBoxEdit1_EditValueChanged);
 
             // Setup the system viewer
-            systemViewer1.SetAllowedNodeTypes(SystemViewer.AllowedType.Display, new List<TeldaliaNodeType>() { TeldaliaNodeType.IpCamera, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.AnalogCameraChannel, TeldaliaNodeType.Group });
-            systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.AnalogCameraChannel, TeldaliaNodeType.Group, TeldaliaNodeType.IpCameraChannel, TeldaliaNodeType.Site });
+            systemViewer1.SetAllowedNodeTypes(SystemViewer.AllowedType.Display, new List<TeldaliaNodeType>() { TeldaliaNodeType.IPCamera, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.CustomGroup });
+            systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.CustomGroup, TeldaliaNodeType.IPCamera, TeldaliaNodeType.Site });
             systemViewer1.Initialize(model.DataModel);
             systemViewer1.RefreshDataSource();
             systemViewer1.ExpandByLevel(1);
@@ -160,7 +160,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             if (model.Connection.User.IsAdministrator)
             {
                 this.teldaliaTreeListUser.ShowCheckBoxes = true;
-                this.teldaliaTreeListUser.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>() { TeldaliaNodeType.Group, TeldaliaNodeType.User, TeldaliaNodeType.WorkStationGroup, TeldaliaNodeType.WorkStation });
+                this.teldaliaTreeListUser.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>() { TeldaliaNodeType.UserGroup, TeldaliaNodeType.User, TeldaliaNodeType.HostGroup, TeldaliaNodeType.Host });
                 this.teldaliaTreeListUser.TreeData = Users;
                 this.teldaliaTreeListUser.CheckedChanged += new EventHandler(teldaliaTreeListUser_CheckedChanged);
                 this.UpdateUserTreeDataSet();
@@ -269,7 +269,7 @@ namespace Teldalia.Client.LiveViewer.Pages
 
             // The layout is looked up by the item's Description rather than its index, so items
             // skipped by the tile limit do not shift the result.
-            Layout layout = model.Layouts.Find(Layout_.Description, ((DevExpress.XtraEditors.Controls.ImageComboBoxItem)imageComboBoxEdit1.SelectedItem).Description);
+            Layout layout = model.Layouts.Find(EntityField.Layout_Description, ((DevExpress.XtraEditors.Controls.ImageComboBoxItem)imageComboBoxEdit1.SelectedItem).Description);
             liveView1.UpdateDisplayLayout(layout, true);
         }
 
@@ -312,7 +312,7 @@ namespace Teldalia.Client.LiveViewer.Pages
 
             // The saved layout is the one chosen in the combo. The cameras come from the live
             // tiles through TileBindings.
-            Layout layout = model.Layouts.Find(Layout_.Description, ((DevExpress.XtraEditors.Controls.ImageComboBoxItem)imageComboBoxEdit1.SelectedItem).Description);
+            Layout layout = model.Layouts.Find(EntityField.Layout_Description, ((DevExpress.XtraEditors.Controls.ImageComboBoxItem)imageComboBoxEdit1.SelectedItem).Description);
 
             this.model.SaveViewLayout(name, layout, true, this.liveView1.TileBindings);
 

@@ -427,24 +427,24 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
                 // Other node types add nothing and produce no menu.
                 switch (nodeType)
                 {
-                    case TeldaliaNodeType.SequenceGroupNode:
+                    case TeldaliaNodeType.SequenceGroup:
                         this.contextMenuStrip.Items.Add(this.newSequenceItem);
                         break;
-                    case TeldaliaNodeType.SequenceNode:
+                    case TeldaliaNodeType.Sequence:
                         this.contextMenuStrip.Items.Add(this.newSequenceItem);
                         this.contextMenuStrip.Items.Add(this.editSequenceItem);
                         this.contextMenuStrip.Items.Add(this.deleteSequenceItem);
                         break;
-                    case TeldaliaNodeType.ViewGroupNode:
+                    case TeldaliaNodeType.ViewLayoutGroup:
                         // Without the custom-view permission no view items are added, so the strip
                         // stays empty and DisplayContextMenu returns false.
-                        if (!this.model.LiveViewModel.CurrentUser.HasSystemPermission(PermissionsEnum.LiveViewerCustomview))
+                        if (!this.model.LiveViewModel.CurrentUser.HasSystemPermission(PermissionsEnum.System_ModifyLayouts))
                             return;
 
                         this.contextMenuStrip.Items.Add(this.newViewItem);
                         break;
-                    case TeldaliaNodeType.ViewNode:
-                        if (!this.model.LiveViewModel.CurrentUser.HasSystemPermission(PermissionsEnum.LiveViewerCustomview))
+                    case TeldaliaNodeType.ViewLayout:
+                        if (!this.model.LiveViewModel.CurrentUser.HasSystemPermission(PermissionsEnum.System_ModifyLayouts))
                             return;
 
                         this.contextMenuStrip.Items.Add(this.newViewItem);

@@ -12,7 +12,8 @@ namespace Teldalia.Client.Shared.Controls
         Top,
         Bottom,
         Custom,
-        OnlyText
+        OnlyText,
+        FontSize15
     }
 
     public enum TeldaliaButtonTypeEnum
