@@ -589,15 +589,50 @@ namespace TeldaliaCoreLibrary
                 }
                 ShowFrame((int)frame[0], (int)frame[1], width, height, time, data);
                 GCHandle pin = GCHandle.Alloc(data, GCHandleType.Pinned);
+                IntPtr low = IntPtr.Zero;
                 try
                 {
                     long address = pin.AddrOfPinnedObject().ToInt64();
+                    // The interface passes the frame's address as an int: a frame that lies
+                    // higher (a 64-bit process) is copied below 2 GB for the call.
+                    if (address > int.MaxValue && (low = LowCopy(data)) != IntPtr.Zero)
+                        address = low.ToInt64();
                     callback.OnStream((int)frame[0], (int)frame[1], width, height, TimeText(time), RGB24, data.Length,
                         address <= int.MaxValue ? (int)address : 0, (int)frame[3]);
                 }
                 catch (Exception) { }
-                finally { pin.Free(); }
+                finally
+                {
+                    pin.Free();
+                    if (low != IntPtr.Zero) munmap(low, (UIntPtr)data.Length);
+                }
             }
+        }
+
+        [DllImport("libc", SetLastError = true)]
+        static extern IntPtr mmap(IntPtr addr, UIntPtr length, int prot, int flags, int fd, IntPtr offset);
+
+        [DllImport("libc")]
+        static extern int munmap(IntPtr addr, UIntPtr length);
+
+        /// <summary>
+        /// A copy of the data in memory mapped below 2 GB (MAP_32BIT, x86-64 Linux); zero where
+        /// there is none.
+        /// </summary>
+        static IntPtr LowCopy(byte[] data)
+        {
+            const int ReadWrite = 3, PrivateAnonymous32Bit = 0x02 | 0x20 | 0x40;
+            IntPtr low;
+            try { low = mmap(IntPtr.Zero, (UIntPtr)data.Length, ReadWrite, PrivateAnonymous32Bit, -1, IntPtr.Zero); }
+            catch (DllNotFoundException) { return IntPtr.Zero; }
+            catch (EntryPointNotFoundException) { return IntPtr.Zero; }
+            if (low == new IntPtr(-1) || low.ToInt64() > int.MaxValue - data.Length)
+            {
+                if (low != new IntPtr(-1)) munmap(low, (UIntPtr)data.Length);
+                return IntPtr.Zero;
+            }
+            Marshal.Copy(data, 0, low, data.Length);
+            return low;
         }
 
         int Property(int command, int service, TeldaliaParameters input, TeldaliaParameters output)

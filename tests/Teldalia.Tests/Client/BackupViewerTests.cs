@@ -108,6 +108,12 @@ namespace Teldalia.Tests.Client
             return null;
         }
 
+        // A button's click handler, as a click on it runs it.
+        private static void Click(object target, string handler)
+        {
+            target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { null, EventArgs.Empty });
+        }
+
         private static object Field(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
@@ -120,6 +126,46 @@ namespace Teldalia.Tests.Client
             MainForm form = (MainForm)Field(context, "mainForm");
             Pump(1000);
             return form;
+        }
+
+        // ExportForm as its export menu opens it on the timeline's selection, run to the end: the
+        // export's closing message box ("open the folder?") is answered No.
+        private static void RunExport(ExportForm export, string target, string signKey)
+        {
+            ((DevExpress.XtraEditors.ButtonEdit)Field(export, "btnEditSelPath")).Text = target;
+            if (signKey != null)
+            {
+                ((DevExpress.XtraEditors.CheckEdit)Field(export, "cbDS")).Checked = true;
+                ((DevExpress.XtraEditors.TextEdit)Field(export, "teSignature")).Text = signKey;
+            }
+            export.Show();
+            using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                answer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                        if (open.GetType().Name == "MessageBoxForm")
+                            open.DialogResult = DialogResult.No;
+                };
+                answer.Start();
+                ((DevExpress.XtraEditors.SimpleButton)Field(export, "btnExport")).PerformClick();
+                DateTime until = DateTime.Now.AddSeconds(30);
+                while (export.DialogResult != DialogResult.OK && DateTime.Now < until)
+                    Pump(100);
+            }
+            Assert.Equal(DialogResult.OK, export.DialogResult);
+            export.Close();
+        }
+
+        // The number of video frames in an AVI (its 00db chunks, each listed once more in idx1).
+        private static int AviFrames(string file)
+        {
+            byte[] data = File.ReadAllBytes(file);
+            Assert.Equal("RIFF", System.Text.Encoding.ASCII.GetString(data, 0, 4));
+            int count = 0;
+            for (int i = 0; i + 4 <= data.Length; i++)
+                if (data[i] == '0' && data[i + 1] == '0' && data[i + 2] == 'd' && data[i + 3] == 'b') count++;
+            return count / 2;
         }
 
         private static void Close(MainForm form)
@@ -188,11 +234,15 @@ namespace Teldalia.Tests.Client
                 DateTime played = page.SearchTime;
                 Assert.InRange(played, Start.AddMilliseconds(400), Start.AddSeconds(4));
 
-                Camera camera = view.GetAllAssignedCameras().First(c => c.Device.DeviceID == 2);
-                TileBinding tile = view.TileBindings.First(t => t.AssignedCamera == camera);
+                // the tile of channel 2 shows one of its later frames as the package holds it
+                TileBinding tile = view.TileBindings.First(t => t.AssignedCamera != null && t.AssignedCamera.Device.DeviceID == 2);
                 DateTime shotTime;
-                using (System.Drawing.Bitmap shot = (System.Drawing.Bitmap)view.SaveImageForSelectedTile(out shotTime))
+                using (System.Drawing.Bitmap shot = view.SaveImage(tile, out shotTime))
                 {
+                    Assert.Equal(Width, shot.Width);
+                    System.Drawing.Color pixel = shot.GetPixel(10, 10);
+                    Assert.Equal(60, pixel.G);
+                    Assert.Contains(pixel.R, Enumerable.Range(2, FrameCount - 2).Select(i => Red(i, 10)));
                 }
 
                 page.PresentationModel.CommandModel.ExecuteCommand(this, CommandEnum.SearchPlayStop, null);
@@ -202,6 +252,103 @@ namespace Teldalia.Tests.Client
             {
                 Close(form);
             }
+        }
+        // BV3: a range of the timeline exported to AVI (one file a channel, the frames of the
+        // range) and to a self-playing package, which the viewer opens again.
+        [Fact]
+        public void ExportsARangeToAviAndToAPackage()
+        {
+            string package = WritePackage(null);
+            MainContext context = new MainContext(new MainApp());
+            MainForm form = StartViewer(context, package);
+            try
+            {
+                string folder = Path.Combine(dir, "avi");
+                RunExport(new ExportForm(context, Start.AddSeconds(1), Start.AddSeconds(1)), folder, null);
+                string[] avis = Directory.GetFiles(folder, "*.avi").Select(Path.GetFileName).OrderBy(n => n).ToArray();
+                Assert.Equal(new[] { "Camera1.avi", "Camera2.avi" }, avis);
+                // 1 s to 2 s (less 1 ms), a frame each 200 ms
+                Assert.InRange(AviFrames(Path.Combine(folder, "Camera1.avi")), 4, 6);
+
+                string exe = Path.Combine(dir, "range.exe");
+                RunExport(new ExportForm(context, Start.AddSeconds(2), Start.AddSeconds(2), ExportType.etExe), exe, null);
+                MainContext reopened = new MainContext(new MainApp());
+                MainForm second = StartViewer(reopened, exe);
+                try
+                {
+                    Assert.Equal(new[] { "2:Camera1", "3:Camera2" }, reopened.TargetDevices.Select(d => d.DeviceID + ":" + d.DeviceName).ToArray());
+                    Assert.InRange(reopened.StartDateTime, Start.AddSeconds(2), Start.AddSeconds(2.2));
+                }
+                finally
+                {
+                    Close(second);
+                }
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        // BV4: the viewer reports the package intact, and changed after it was written; an AVI
+        // exported with a key verifies with that key and not once changed.
+        [Fact]
+        public void VerifiesThePackageAndTheSignatureOfAnExport()
+        {
+            string package = WritePackage(null);
+            MainContext context = new MainContext(new MainApp());
+            MainForm form = StartViewer(context, package);
+            List<bool> results = new List<bool>();
+            form.PresentationModel.VerifyData += (sender, e) => { lock (results) results.Add(e.IsVerifyData); };
+            string folder = Path.Combine(dir, "signed");
+            try
+            {
+                form.PresentationModel.RunCheckVerifyData();
+                Pump(1000);
+                RunExport(new ExportForm(context, Start.AddSeconds(1), Start.AddSeconds(1)), folder, "key-2026");
+            }
+            finally
+            {
+                Close(form);
+            }
+
+            using (FileStream stream = File.Open(package, FileMode.Open, FileAccess.ReadWrite))
+            {
+                stream.Position = context.DataStartPosition + 100;
+                int value = stream.ReadByte();
+                stream.Position--;
+                stream.WriteByte((byte)(value ^ 0xFF));
+            }
+            MainContext changed = new MainContext(new MainApp());
+            MainForm second = StartViewer(changed, package);
+            second.PresentationModel.VerifyData += (sender, e) => { lock (results) results.Add(e.IsVerifyData); };
+            try
+            {
+                second.PresentationModel.RunCheckVerifyData();
+                Pump(1000);
+            }
+            finally
+            {
+                Close(second);
+            }
+            lock (results)
+                Assert.Equal(new[] { true, false }, results);
+
+            string avi = Path.Combine(folder, "Camera1.avi");
+            PageVerifyDigitalSignature page = new PageVerifyDigitalSignature();
+            Func<string, string> verify = key =>
+            {
+                ((DevExpress.XtraEditors.ButtonEdit)Field(page, "buttonEdit1")).Text = avi;
+                ((DevExpress.XtraEditors.TextEdit)Field(page, "teKeyCode")).Text = key;
+                Click(page, "btnVerify_Click");
+                return ((DevExpress.XtraEditors.TextEdit)Field(page, "textEdit1")).Text;
+            };
+            Assert.Equal("Verified", verify("key-2026"));
+            Assert.Equal("Not verified", verify("other-key"));
+            byte[] data = File.ReadAllBytes(avi);
+            data[data.Length / 2] ^= 0xFF;
+            File.WriteAllBytes(avi, data);
+            Assert.Equal("Not verified", verify("key-2026"));
         }
     }
 }
