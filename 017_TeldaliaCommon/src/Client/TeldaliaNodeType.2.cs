@@ -205,6 +205,16 @@ namespace Teldalia.Common.Client
 		AtlasMapNode,
 		BingMapNode,
 		OceanMapNode,
-		StealthCommandGroup
+		StealthCommandGroup,
+		True3DMap,
+		Decoder,
+		NVR,
+		Video,
+		DiscoveryDecoder,
+		DiscoveryEncoder,
+		UnknownServerOrDevices,
+		External,
+		AlarmDefinition,
+		IOBoard
     }
 }
