@@ -962,7 +962,9 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemDateEdit Properties { get { return properties; } }
         public string ErrorText { get; set; }
-        public DateTime DateTime { get { return Value; } set { Value = value; } }
+        // A date the picker cannot show (DateTime.MinValue, an unset time) is held as it is.
+        DateTime? held;
+        public DateTime DateTime { get { return held ?? Value; } set { if (value < MinDate || value > MaxDate) held = value; else { held = null; Value = value; } } }
         public object EditValue
         {
             get { return Value; }
@@ -989,7 +991,9 @@ namespace DevExpress.XtraEditors
         public TimeEdit() { properties.Owner = this; Format = DateTimePickerFormat.Time; ShowUpDown = true; }
 
         public RepositoryItemTimeEdit Properties { get { return properties; } }
-        public DateTime Time { get { return Value; } set { Value = value; } }
+        // A time the picker cannot show (DateTime.MinValue) is held as it is.
+        DateTime? held;
+        public DateTime Time { get { return held ?? Value; } set { if (value < MinDate || value > MaxDate) held = value; else { held = null; Value = value; } } }
         public object EditValue
         {
             get { return Value; }
