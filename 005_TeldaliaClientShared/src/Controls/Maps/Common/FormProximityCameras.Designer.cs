@@ -102,7 +102,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                 SortedBindingList<ProximityCamera> plist = new SortedBindingList<ProximityCamera>();
                 foreach (ProximityCamera p in _centerDevice.Camera.ProximityCameras)
                 {
-                    if (p.ProximityCameraType == ProximityCamera.ProximityCameraTypeEnum.CenterCamera)
+                    if (p.ProximityCameraType == ProximityCamera.ProximityCameraTypeEnum.GIS)
                         plist.Add(p);
                 }
                 return plist;
@@ -126,18 +126,18 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             lstCameras.OptionsView.ShowColumns = false;
             lstCameras.AllowedDisplayTypes.AddRange(new[]
             {
-                TeldaliaNodeType.CustomView,
-                TeldaliaNodeType.Device,
-                TeldaliaNodeType.Camera,
+                TeldaliaNodeType.CustomGroup,
+                TeldaliaNodeType.VideoServer,
+                TeldaliaNodeType.IPCamera,
             });
 
             lstCameras.AddAllowedDragDropTypes(new List<TeldaliaNodeType>()
             {
-                TeldaliaNodeType.Camera,
-                TeldaliaNodeType.Device,
-                TeldaliaNodeType.CustomView,
+                TeldaliaNodeType.IPCamera,
+                TeldaliaNodeType.VideoServer,
+                TeldaliaNodeType.CustomGroup,
                 TeldaliaNodeType.Site,
-                TeldaliaNodeType.Group
+                TeldaliaNodeType.SiteGroup
             });
 
             lstCameras.TreeData = _connection.Data.GetView(TeldaliaViewType.SystemView);
@@ -153,7 +153,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             cboViewType.Properties.ValueMember = @"Tag";
             List<GenericListItem> items = new List<GenericListItem>();
             items.Add(new GenericListItem(Resources.SystemView, TeldaliaViewType.SystemView));
-            items.Add(new GenericListItem(Resources.OrgView, TeldaliaViewType.CustomView));
+            items.Add(new GenericListItem(Resources.OrgView, TeldaliaViewType.CustomGroupView));
 
 
             cboViewType.Properties.DataSource = items;
@@ -237,7 +237,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                         p.RelatedCameraID = device.Camera.CameraID;
                         p.RelatedCamera = device.Camera;
                         p.Sequence = i;
-                        p.ProximityCameraType = ProximityCamera.ProximityCameraTypeEnum.CenterCamera;
+                        p.ProximityCameraType = ProximityCamera.ProximityCameraTypeEnum.GIS;
                         _proximityCameraList.Add(p);
                     }
                 }
@@ -254,7 +254,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                                 p.Sequence = i;
                                 p.RelatedCameraID = device.Camera.CameraID;
                                 p.RelatedCamera = device.Camera;
-                                p.ProximityCameraType = ProximityCamera.ProximityCameraTypeEnum.CenterCamera;
+                                p.ProximityCameraType = ProximityCamera.ProximityCameraTypeEnum.GIS;
                                 break;
                             }
                         }
@@ -268,7 +268,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                             p.RelatedCameraID = device.Camera.CameraID;
                             p.RelatedCamera = device.Camera;
                             p.Sequence = i;
-                            p.ProximityCameraType = ProximityCamera.ProximityCameraTypeEnum.CenterCamera;
+                            p.ProximityCameraType = ProximityCamera.ProximityCameraTypeEnum.GIS;
                             _proximityCameraList.Add(p);
                         }
                     }
@@ -316,7 +316,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             }
             else if (cboViewType.Text == Resources.OrgView)
             {
-                lstCameras.TreeData = _connection.Data.GetView(TeldaliaViewType.OrgView);
+                lstCameras.TreeData = _connection.Data.GetView(TeldaliaViewType.CustomGroupView);
             }
 
             lstCameras.ExpandAll();

@@ -1640,7 +1640,8 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
         {
             ConfigManager,
             RemoteClient,
-            GIS
+            GIS,
+            None
         }
 
         public enum RadarStartingMode

@@ -93,10 +93,10 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
                         @"font-weight: bold !important;letter-spacing: -1px !important;white-space: nowrap !important; padding: 2px 5px 2px 2px !important"">{0}<br /> <span></div>", strInfowindowData);
                     // Google Maps gets a paragraph and Nmap gets the bare text. Every other map
                     // type keeps the bordered DIV.
-                    if (_mapManager.WebMapType == GISClientMapType.Google_Maps) {
+                    if (_mapManager.WebMapType == GISClientMapType.GoogleMap) {
                         contents = String.Format("<p style=\"text-align:center;width:150px;margin:7px 12px;font-size:12px\">{0}</p>", strInfowindowData);
                     }
-                    else if (_mapManager.WebMapType == GISClientMapType.Nmap) {
+                    else if (_mapManager.WebMapType == GISClientMapType.NaverMap) {
                         contents = String.Format("{0}", strInfowindowData); ;
                     }
                     _mapManager.SetInfowindow(infowindowName, lat, lon, contents);
@@ -112,11 +112,11 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
                         @"border-right:2px groove black;margin-bottom:1px;color:black;background-color:white; " +
                         @"width:auto; height:auto;""><span style=""color: #000000 !important;display: inline-block;font-size: 12px !important;" +
                         @"font-weight: bold !important;letter-spacing: -1px !important;white-space: nowrap !important; padding: 2px 5px 2px 2px !important"">{0}<br /> <span></div>",strInfowindowData);
-                   if (_mapManager.WebMapType == GISClientMapType.Google_Maps)
+                   if (_mapManager.WebMapType == GISClientMapType.GoogleMap)
                    {
                        contents = String.Format("<p style=\"text-align:center;width:150px;margin:7px 12px;font-size:12px\">{0}</p>", strInfowindowData);
                    }
-                    else if (_mapManager.WebMapType == GISClientMapType.Nmap) {
+                    else if (_mapManager.WebMapType == GISClientMapType.NaverMap) {
                         contents = String.Format("{0}", strInfowindowData);
                     }
                     // Auto windows are named by CurrentRadarIndex, not by the point count.

@@ -184,7 +184,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                 // rest.
                 try
                 {
-                    if (markerInfo.Marker.MarkerType == MarkerType.FacilityItem)
+                    if (markerInfo.Marker.MarkerType == MarkerType.GIS_Facility)
                     {
                         continue;
                     }
@@ -481,9 +481,9 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                 }
                 else
                 {
-                    if ((objEntity as Device).GetNodeType() == TeldaliaNodeType.DINInputDevice)
+                    if ((objEntity as Device).GetNodeType() == TeldaliaNodeType.Sensor)
                     {
-                        marker.MarkerType = MarkerType.DINInput;
+                        marker.MarkerType = MarkerType.Sensor;
                     }
                     else
                     {
@@ -500,7 +500,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             {
                 marker.TargetMap = objEntity as Map;
                 marker.TargetMapID = (objEntity as Map).ID;
-                marker.MarkerType = MarkerType.Map;
+                marker.MarkerType = MarkerType.MapLink;
             }
 
             marker.Latitude = latitude;
@@ -510,13 +510,13 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             // every other map type gives Daum.
             if (_connection.Capabilty.IsSupportCoordinateType)
             {
-                if (MapManager.WebMapType == GISClientMapType.GIS)
+                if (MapManager.WebMapType == GISClientMapType.VWorld3DMap)
                 {
-                    marker.CoordinateType = CoordinateType.GIS;
+                    marker.CoordinateType = CoordinateType.WGS84;
                 }
                 else
                 {
-                    marker.CoordinateType = CoordinateType.Daum;
+                    marker.CoordinateType = CoordinateType.WCONGNAMUL;
                 }
             }  
 
@@ -583,19 +583,19 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         public void AddFacility(FacilityType selectedFacility, string attribute, List<string> values, double latitude, double longitude)
         {
             Marker marker = new Marker();
-            marker.MarkerType = MarkerType.FacilityItem;
+            marker.MarkerType = MarkerType.GIS_Facility;
             marker.Latitude = latitude;
             marker.Longitude = longitude;
 
             if (_connection.Capabilty.IsSupportCoordinateType)
             {
-                if (MapManager.WebMapType == GISClientMapType.GIS)
+                if (MapManager.WebMapType == GISClientMapType.VWorld3DMap)
                 {
-                    marker.CoordinateType = CoordinateType.GIS;
+                    marker.CoordinateType = CoordinateType.WGS84;
                 }
                 else
                 {
-                    marker.CoordinateType = CoordinateType.Daum;
+                    marker.CoordinateType = CoordinateType.WCONGNAMUL;
                 }
             }  
 
@@ -611,7 +611,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             // MarkerType was set to FacilityItem above, so the key always ends up as the attribute
             // text.
             string markerKey = marker.DisplayText;
-            if (marker.MarkerType == MarkerType.FacilityItem)
+            if (marker.MarkerType == MarkerType.GIS_Facility)
             {
                 markerKey = string.Format("{0}", attribute);
             }
@@ -717,7 +717,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                                 markerInfo.Marker.Latitude,
                                 markerInfo.Marker.Longitude,
                                 markerName,
-                                markerInfo.Marker.MarkerType == MarkerType.FacilityItem ? true : false);
+                                markerInfo.Marker.MarkerType == MarkerType.GIS_Facility ? true : false);
                         }
                         else
                         {
@@ -933,19 +933,19 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         public void ShowFacilityInRadar(bool isVisible)
         {
             // Facility details are shown only while a radar scan is running.
-            if (_isStartRadar == GISCommonUtility.RadarStartingMode.None)
+            if (_isStartRadar == GISCommonUtility.RadarStartingMode.Stop)
             {
                 return;
             }
 
             foreach (CamMarkerInfo markerInfo in _camMarkerList)
             {
-                if (markerInfo.Marker.MarkerType == MarkerType.FacilityItem)
+                if (markerInfo.Marker.MarkerType == MarkerType.GIS_Facility)
                 {
                     if (isVisible)
                     {
                         SortedBindingList<FacilityValue> facilityValueList =
-                            _connection.Data.GetEntityList<FacilityValue>().Filter(EntityField.Marker_ID, markerInfo.Marker.MarkerID);
+                            _connection.Data.GetEntityList<FacilityValue>().Filter(EntityField.FacilityValue_MarkerID, markerInfo.Marker.MarkerID);
 
                         string alpha = string.Empty;
                         // The opacity filter is added only for the Daum map.

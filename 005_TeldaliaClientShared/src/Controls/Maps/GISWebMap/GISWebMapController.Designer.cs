@@ -24,6 +24,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         /// <param Name="disposing">관리되는 리소스를 삭제해야 하면 true이고, 그렇지 않으면 false입니다.</param>
         protected override void Dispose(bool disposing)
         {
+            BeforeDisposeComponents(disposing);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -82,7 +82,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
 
         private bool isVisibleLabel = false;
 
-        private GISCommonUtility.GISMeasureMode _isMeasureMode = GISCommonUtility.GISMeasureMode.Move;
+        private GISCommonUtility.GISMeasureMode _isMeasureMode = GISCommonUtility.GISMeasureMode.None;
 
         private FormDistanceSearchOfMarker _formDistanceSearchOfMarker;
 
@@ -242,7 +242,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                 _autoRadarSetting.UseRadarRotationCount = gisRadarSequenceGroup.UseRadarRotationCount;
 
                 // Points are visited in ascending DisplayOrder.
-                SortedBindingList<GISRadarSequence> sequences = gisRadarSequenceGroup.GISRadarSequences.Sort(GISRadarSequence.FieldDefinitions.DisplayOrder, ListSortDirection.Ascending);
+                SortedBindingList<GISRadarSequence> sequences = gisRadarSequenceGroup.GISRadarSequences.Sort(EntityField.GISRadarSequence_Sequence, ListSortDirection.Ascending);
                 foreach (GISRadarSequence gisRadarSequence in sequences)
                 {
                     _autoRadarSetting.MapPoints.Add(new MapPoint(gisRadarSequence.Latitude, gisRadarSequence.Longitude));
@@ -258,9 +258,9 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             {
                 foreach (CamMarkerInfo camMarkerInfo in _camMarkerList)
                 {
-                    if (camMarkerInfo.Marker.MarkerType == Marker.EntityMarkerType.FacilityValue)
+                    if (camMarkerInfo.Marker.MarkerType == MarkerType.GIS_Facility)
                     {
-                        SortedBindingList<FacilityValue> facilityValues = _connection.Data.GetEntityList<FacilityValue>().Filter(FacilityValue.FieldDefinitions.FacilityId, camMarkerInfo.Marker.MarkerID);
+                        SortedBindingList<FacilityValue> facilityValues = _connection.Data.GetEntityList<FacilityValue>().Filter(EntityField.FacilityValue_MarkerID, camMarkerInfo.Marker.MarkerID);
 
                         string filter = string.Empty;
                         // Only the Daum map gets the alpha filter, which makes the info window
@@ -432,7 +432,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             // 각 위치에 대한 인포 윈도우
             foreach (CamMarkerInfo camMarkerInfo in _camMarkerList)
             {
-                if (camMarkerInfo.Marker.MarkerType == Marker.EntityMarkerType.FacilityValue)
+                if (camMarkerInfo.Marker.MarkerType == MarkerType.GIS_Facility)
                 {
                     _mapManager.DelInfowindow(GISCommonUtility.GetMarkerName(camMarkerInfo.Marker));
                 }
@@ -733,7 +733,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             foreach (CamMarkerInfo camMarkerInfo in _camMarkerList)
             {
                 // Facility markers are not cameras and never enter the proximity list.
-                if (camMarkerInfo.Marker.MarkerType == Marker.EntityMarkerType.FacilityValue)
+                if (camMarkerInfo.Marker.MarkerType == MarkerType.GIS_Facility)
                 {
                     continue;
                 }
