@@ -250,6 +250,13 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                 GetImageURL(GISCommonUtility.ImageKind.SelectedPoint), 36, 42);
         }
 
+        /// <summary>The page names the object of an event by its GISEventObject value (or name).</summary>
+        private static bool IsMarkerEvent(string eventObject)
+        {
+            GISEventObject value;
+            return Enum.TryParse(eventObject, out value) && value == GISEventObject.Marker;
+        }
+
         private CamMarkerInfo FindMarkerInfo(string markerName)
         {
             foreach (CamMarkerInfo markerInfo in _camMarkerList)
@@ -615,7 +622,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
 
         private void _mapManager_Click(string sender, string key, float latitude, float longitude, int altitude)
         {
-            if (sender == GISEventObject.Marker.ToString())
+            if (IsMarkerEvent(sender))
             {
                 CamMarkerInfo markerInfo = FindMarkerInfo(key);
                 if (markerInfo != null)
@@ -657,7 +664,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             _mouseRClickPoint.Latitude = latitude;
             _mouseRClickPoint.Longitude = longitude;
 
-            if (sender == GISEventObject.Marker.ToString())
+            if (IsMarkerEvent(sender))
             {
                 CamMarkerInfo markerInfo = FindMarkerInfo(key);
                 if (markerInfo == null)
