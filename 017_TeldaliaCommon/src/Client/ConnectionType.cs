@@ -12,6 +12,7 @@ namespace Teldalia.Common.Client
 		/// No connection: a tree list shows no connection state.
 		/// </summary>
 		None,
-		All
+		All,
+		Control
 	}
 }

@@ -131,6 +131,12 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         public int FocusedNodeID
         {
             get { return FocusedNode == null ? -1 : FocusedNode.Id; }
+            set
+            {
+                foreach (TreeListNode node in EveryNode(Nodes))
+                    if (node.Id == value)
+                        FocusedNode = node;
+            }
         }
 
         public ITeldaliaTreeNode FocusedParentTeldaliaTreeNode
@@ -297,6 +303,11 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
                     return node;
                 }
             return null;
+        }
+
+        public void CustomRefreshDataSource()
+        {
+            CustomRefreshDataSource(false);
         }
 
         /// <summary>

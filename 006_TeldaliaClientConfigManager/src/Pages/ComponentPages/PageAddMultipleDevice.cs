@@ -39,11 +39,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 				tableLayoutPanel1.Controls.Remove(cboMaxCameraCount);
 			}
 
-			InitChannelList(cboMaxCameraCount, TeldaliaNodeType.RemoteCamera);
-			InitChannelList(cboMaxAudioCount, TeldaliaNodeType.RemoteAudio);
-			InitChannelList(cboMaxSpeakerCount, TeldaliaNodeType.RemoteSpeaker);
-			InitChannelList(cboMaxSensorCount, TeldaliaNodeType.RemoteSensor);
-			InitChannelList(cboMaxRelayCount, TeldaliaNodeType.RemoteRelay);
+			InitChannelList(cboMaxCameraCount, TeldaliaNodeType.AnalogCamera);
+			InitChannelList(cboMaxAudioCount, TeldaliaNodeType.AudioIn);
+			InitChannelList(cboMaxSpeakerCount, TeldaliaNodeType.AudioOut);
+			InitChannelList(cboMaxSensorCount, TeldaliaNodeType.Sensor);
+			InitChannelList(cboMaxRelayCount, TeldaliaNodeType.Relay);
 		}
 		private void InitChannelList(LookUpEdit cboChannelList, TeldaliaNodeType nodeType)
 		{

@@ -59,12 +59,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             /// </summary>
             public TeldaliaNodeType GetNodeType()
             {
-               return TeldaliaNodeType.Root;
+               return TeldaliaNodeType.Undefined;
             }
 
             public TeldaliaNodeType GetImageType()
             {
-                return TeldaliaNodeType.Root;
+                return TeldaliaNodeType.Undefined;
             }
 
             public Guid Guid

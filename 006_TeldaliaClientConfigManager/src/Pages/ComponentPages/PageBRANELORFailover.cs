@@ -7,6 +7,7 @@ using Teldalia.Client.Shared;
 using Teldalia.Common.Entities;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.TreeNodes;
+using Teldalia.Client.Shared.TreeNodes.GroupNodes;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.ConfigManager.Properties;
 using Teldalia.Client.Shared.Interfaces;

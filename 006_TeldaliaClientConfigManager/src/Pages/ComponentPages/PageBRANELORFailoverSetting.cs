@@ -97,7 +97,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.labelControl2 = new LabelControl();
             this.pageButtons1 = new PageButtons();
             this.configPagePanel1 = new ConfigPagePanel();
-            this.serverBindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.serverBindingSource).BeginInit();
             this.teldaliaGroupBox2.SuspendLayout();
             this.cboFailoverStartOn.Properties.BeginInit();
             this.configPagePanel1.BeginInit();
@@ -190,7 +190,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             base.Name = "PageBRANELORFailoverSetting";
             resources.ApplyResources(this, "$this");
             this.Validating += new CancelEventHandler(this.PageBRANELORFailoverSetting_Validating);
-            this.serverBindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.serverBindingSource).EndInit();
             this.teldaliaGroupBox2.ResumeLayout(false);
             this.teldaliaGroupBox2.PerformLayout();
             this.cboFailoverStartOn.Properties.EndInit();

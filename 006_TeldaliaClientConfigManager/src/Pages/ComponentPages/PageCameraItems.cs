@@ -245,13 +245,13 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             {
                 // Columns[0] and Columns[1] are Number and Name only because of the column order
                 // set in the designer, so reordering the columns breaks this mapping.
-                if (error.PropertyName == EntityField.Number.ToString())
+                if (error.PropertyName == EntityField.CameraItem_Number.ToString())
                 {
                     lstCameraItems.SetColumnError(lstCameraItems.Columns[0], error.ErrorMessage);
                     lstCameraItems.FocusedColumn = lstCameraItems.Columns[0];
                     lstCameraItems.PostEditor();
                 }
-                else if (error.PropertyName == EntityField.Name.ToString())
+                else if (error.PropertyName == EntityField.CameraItem_Name.ToString())
                 {
                     lstCameraItems.SetColumnError(lstCameraItems.Columns[1], error.ErrorMessage);
                     lstCameraItems.FocusedColumn = lstCameraItems.Columns[1];

@@ -205,7 +205,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 this.lstTours.ClearColumnErrors();
                 foreach (ValidationError item in errorList)
                 {
-                    if (item.PropertyName == EntityField.TourNumber.ToString())
+                    if (item.PropertyName == EntityField.Tour_TourNumber.ToString())
                     {
                         // Column 0 is the tour number and column 1 is the name. This relies on the
                         // AddRange order and on AllowMove being false.
@@ -213,7 +213,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                         lstTours.FocusedColumn = lstTours.Columns[0];
                         lstTours.PostEditor();
                     }
-                    else if (item.PropertyName == EntityField.TourName.ToString())
+                    else if (item.PropertyName == EntityField.Tour_TourName.ToString())
                     {
                         lstTours.SetColumnError(lstTours.Columns[1], item.ErrorMessage);
                         lstTours.FocusedColumn = lstTours.Columns[1];

@@ -39,16 +39,16 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             InitializeComponent();
             deviceTypes.Add(
-               new GenericListItem(TeldaliaNodeTypeInfo.GetStringForNodeType(TeldaliaNodeType.SentryWAS),
-               TeldaliaNodeType.SentryWAS));
+               new GenericListItem(TeldaliaNodeTypeInfo.GetStringForNodeType(TeldaliaNodeType.IPCamera),
+               TeldaliaNodeType.IPCamera));
             deviceTypes.Add(
-               new GenericListItem(TeldaliaNodeTypeInfo.GetStringForNodeType(TeldaliaNodeType.SentryIIS),
-               TeldaliaNodeType.SentryIIS));
+               new GenericListItem(TeldaliaNodeTypeInfo.GetStringForNodeType(TeldaliaNodeType.VideoServer),
+               TeldaliaNodeType.VideoServer));
             deviceTypes.Add(
-               new GenericListItem(TeldaliaNodeTypeInfo.GetStringForNodeType(TeldaliaNodeType.SentryCOM),
-               TeldaliaNodeType.SentryCOM));
+               new GenericListItem(TeldaliaNodeTypeInfo.GetStringForNodeType(TeldaliaNodeType.DVR),
+               TeldaliaNodeType.DVR));
             lookUpEditDeviceType.Properties.DataSource = deviceTypes;
-            lookUpEditDeviceType.EditValue = TeldaliaNodeType.SentryWAS;
+            lookUpEditDeviceType.EditValue = TeldaliaNodeType.IPCamera;
             // txtLast starts at its lower bound, and the label shows the bounds set in the
             // designer.
             txtLast.EditValue = txtLast.MinRange;
@@ -85,8 +85,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             get
             {
-                // No selection is reported as NONE instead of failing on the cast.
-                if (lookUpEditDeviceType.EditValue == null) return TeldaliaNodeType.NONE;
+                // No selection is reported as Undefined instead of failing on the cast.
+                if (lookUpEditDeviceType.EditValue == null) return TeldaliaNodeType.Undefined;
                 return (TeldaliaNodeType)lookUpEditDeviceType.EditValue;
             }
             set

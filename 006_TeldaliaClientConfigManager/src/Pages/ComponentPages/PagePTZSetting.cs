@@ -96,7 +96,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private void Uninitialize()
         {
             if (this.ConfigManager != null)
-                this.ConfigManager.CommandModel.ExecuteCommand(this, CommandEnum.ShowOrHideDockPanelCommand, new ShowDockPanelEventArgs(ClientDockPanelType.AlarmMessagePanel, false));
+                this.ConfigManager.CommandModel.ExecuteCommand(this, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.PTZ, false));
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 case TabPages.PagePresetTours:
 
                     PageHWTours pagePresetTours = this.GetSetupPage<PageHWTours>(this.tabControlPTZ.SelectedTabPage, tabPageType);
-                    pagePresetTours.LoadData(this.pmodConfigManager, this.curDevice, TourType.PresetTour);
+                    pagePresetTours.LoadData(this.pmodConfigManager, this.curDevice, TourType.Hardware);
                     this.activedPage = pagePresetTours;
 
                     break;
@@ -160,7 +160,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 case TabPages.PagePatternTours:
 
                     PageHWTours pagePatternTours = this.GetSetupPage<PageHWTours>(this.tabControlPTZ.SelectedTabPage, tabPageType);
-                    pagePatternTours.LoadData(this.pmodConfigManager, this.curDevice, TourType.PatternTour);
+                    pagePatternTours.LoadData(this.pmodConfigManager, this.curDevice, TourType.Pattern);
                     this.activedPage = pagePatternTours;
 
                     break;
@@ -176,7 +176,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 case TabPages.PageOtherTours:
 
                     PageHWTours pageOtherTours = this.GetSetupPage<PageHWTours>(this.tabControlPTZ.SelectedTabPage, tabPageType);
-                    pageOtherTours.LoadData(this.pmodConfigManager, this.curDevice, TourType.OtherTour);
+                    pageOtherTours.LoadData(this.pmodConfigManager, this.curDevice, TourType.Other);
                     this.activedPage = pageOtherTours;
 
                     break;
@@ -184,7 +184,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 case TabPages.PageSoftwareTours:
 
                     PageSWTours pageSoftTours = this.GetSetupPage<PageSWTours>(this.tabControlPTZ.SelectedTabPage, tabPageType);
-                    pageSoftTours.LoadData(this.pmodConfigManager, this.curDevice, TourType.SoftwarePresetTour);
+                    pageSoftTours.LoadData(this.pmodConfigManager, this.curDevice, TourType.Software);
                     this.activedPage = pageSoftTours;
 
                     break;
@@ -273,9 +273,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // rebuild, never loads with a half-switched device.
             this.curDevice = device;
 
-            //Show the AlarmMessagePanel
-            this.ConfigManager.CommandModel.ExecuteCommand(this, CommandEnum.ShowOrHideDockPanelCommand,
-                new ShowDockPanelEventArgs(ClientDockPanelType.AlarmMessagePanel, true, device));
+            //Show the PTZ panel
+            this.ConfigManager.CommandModel.ExecuteCommand(this, CommandEnum.ShowDockPanel,
+                new ShowDockPanelEventArgs(ClientDockPanelType.PTZ, true, device));
 
             this.SelectedTabPageLoadData();
         }

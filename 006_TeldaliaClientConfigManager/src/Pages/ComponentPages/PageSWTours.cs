@@ -329,7 +329,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			{
 				// Columns[0] is TourNumber and Columns[1] is TourName, following the AddRange
 				// order in the designer. Columns cannot be moved, so these indexes stay valid.
-				if (error.PropertyName == EntityField.TourNumber.ToString())
+				if (error.PropertyName == EntityField.Tour_TourNumber.ToString())
 				{
 					this.lstTours.SetColumnError(this.lstTours.Columns[0], error.ErrorMessage);
 					// Focus
@@ -338,7 +338,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     // name errors also show a message box.
                     this.lstTours.PostEditor();
                 }
-				else if (error.PropertyName == EntityField.TourName.ToString())
+				else if (error.PropertyName == EntityField.Tour_TourName.ToString())
 				{
 					this.lstTours.SetColumnError(this.lstTours.Columns[1], error.ErrorMessage);
 					// Focus

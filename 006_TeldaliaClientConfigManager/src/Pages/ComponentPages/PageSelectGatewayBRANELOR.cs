@@ -62,8 +62,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private SortedBindingList<Server> MakeBRANELORServers()
         {
             branelorServers = new SortedBindingList<Server>();
-            var gatewayBranelorServers = DataModel.Servers.Filter(EntityField.Server_ServerType, ServerType.BRANELOR);
-            var branelorList = gatewayBranelorServers.Sort(ServerField.Name);
+            var gatewayBranelorServers = DataModel.Servers.Filter(EntityField.Server_ServerType, ServerType.MediaControlServer);
+            var branelorList = gatewayBranelorServers.Sort(EntityField.Server_HostName);
             foreach (var server in branelorList)
             {
                 if (!server.IsGatewayBRANELOR)

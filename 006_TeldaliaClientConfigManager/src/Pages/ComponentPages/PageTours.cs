@@ -110,7 +110,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             PresentationModel.ValidationError += PresentationModel_ValidationError;
             PresentationModel.MessageRaised += PresentationModel_MessageRaised;
 
-            AddBindingSourceInstance(pmodBindingSource);
+            AddBindingSourceInstance<PmodTours>(pmodBindingSource);
         }
 
         private void Uninitialize()
@@ -156,7 +156,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             panPresets.Visible = false;
             // The focused record is used without a null check.
             Tour tmpTour = lstTours.GetDataRecordByNode(lstTours.FocusedNode) as Tour;
-            if (tmpTour.TourType == TourType.SoftwarePreset)
+            if (tmpTour.TourType == TourType.Software)
                 panPresets.Visible = true;
         }
 
@@ -245,7 +245,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     return;
             }
            
-            PresentationModel.LoadData(TourType.PresetTour, device);
+            PresentationModel.LoadData(TourType.Hardware, device);
 
             repositoryItemComboBoxTourType.Items.Clear();
             // Software tours are offered only when the device has a storage server and at least
@@ -274,13 +274,13 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // errors also show a message box.
             foreach (ValidationError err in errorList)
             { 
-                if(err.PropertyName == EntityField.TourNumber.ToString())
+                if(err.PropertyName == EntityField.Tour_TourNumber.ToString())
                 {
                     lstTours.SetColumnError(lstTours.Columns[3], err.ErrorMessage);
                     lstTours.FocusedColumn = lstTours.Columns[3];
                     lstTours.PostEditor();
                 }
-                else if (err.PropertyName == EntityField.TourName.ToString())
+                else if (err.PropertyName == EntityField.Tour_TourName.ToString())
                 {
                     lstTours.SetColumnError(lstTours.Columns[1], err.ErrorMessage);
                     lstTours.FocusedColumn = lstTours.Columns[1];
@@ -403,14 +403,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     // Only software tours are used here, so the new tour gets the next number
                     // after the highest software tour number, or 1 when none exists. Example:
                     // software numbers 1, 3 give 4.
-                    SortedBindingList<Tour> filterTours = PresentationModel.CustomTours.Filter(EntityField.TourType, TourType.SoftwarePreset);
-                    filterTours.Sort(EntityField.TourNumber);
+                    SortedBindingList<Tour> filterTours = PresentationModel.CustomTours.Filter(EntityField.Tour_TourType, TourType.Software);
+                    filterTours.Sort(EntityField.Tour_TourNumber);
                     currentTour = PresentationModel.CustomTours.AddNew();
                     if (filterTours.Count <= 0)
                         currentTour.TourNumber = 1;
                     else
                         currentTour.TourNumber = filterTours[filterTours.Count-1].TourNumber + 1;
-                    currentTour.TourType = TourType.SoftwarePreset;
+                    currentTour.TourType = TourType.Software;
                     // Uses the default name format of type text, an underscore and the number, the
                     // same format as in the type and number change handlers.
                     currentTour.TourName = currentTour.TourTypeStr + "_" + currentTour.TourNumber;
@@ -524,7 +524,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             Tour tmpTour = lstTours.GetDataRecordByNode(e.Node) as Tour;
             if (tmpTour == null)
                 return;
-            if (tmpTour.TourType == TourType.SoftwarePreset)
+            if (tmpTour.TourType == TourType.Software)
                 panPresets.Visible = true;
         }
 
@@ -650,21 +650,21 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             while (selTour.TourType != tourType)    //为了Undo预留
                 selTour.TourType = tourType;
 
-            SortedBindingList<Tour> filterTours = customTours.Filter(EntityField.TourType, tourType);
+            SortedBindingList<Tour> filterTours = customTours.Filter(EntityField.Tour_TourType, tourType);
             // Count includes the focused tour itself once its type has been set, so a count of 0
             // or 1 means no other tour of this type exists.
             if (filterTours.Count <= 1)         //如果就自己一个
                 selTour.TourNumber = 1;
             else
             {
-                filterTours.Sort(EntityField.TourNumber);
+                filterTours.Sort(EntityField.Tour_TourNumber);
                 int startNumber = -1;
                 // Finds the lowest free number strictly between the smallest and largest numbers
                 // already used by this type. Example: numbers 1, 2, 4, 7 give 3; numbers 1, 2, 3
                 // give no gap, so the fallback below gives 4.
                 for (int i = filterTours[0].TourNumber + 1; i < filterTours[filterTours.Count - 1].TourNumber; i++)
                 {
-                    if (filterTours.Find(EntityField.TourNumber, i) == null)   //没有其他Tour占用这个数字
+                    if (filterTours.Find(EntityField.Tour_TourNumber, i) == null)   //没有其他Tour占用这个数字
                     {
                         startNumber = i;
                         break;

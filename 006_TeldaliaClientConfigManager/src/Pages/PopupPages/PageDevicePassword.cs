@@ -87,7 +87,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             {
                 param = new ChangePasswordParam(this.selectedDevice.ID, this.txtUserName.Text, this.txtPassword.Text, this.txtNewPassword.Text);
             }
-            CommandMessage cmdMessage = new CommandMessage(InteropServerCommand.ChangePassword, param);
+            CommandMessage cmdMessage = new CommandMessage(InteropServerCommand.ChangeDevicePassword, param);
             try
             {
                 // The command is routed to the interop server that owns the selected device.
