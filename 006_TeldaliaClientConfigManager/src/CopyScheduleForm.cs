@@ -108,7 +108,7 @@ namespace Teldalia.Client.ConfigManager
             optionBindingSource.DataSource = new BindingList<CopyScheduleOption>() { this.copyScheduleOption };
                        
             // Load the tree control for displaying owned schedules
-            foreach (RecordingSchedule rs in this.DataModel.RecordingSchedules.Filter(EntityField.CameraID, sourceDevice.Camera.ID))
+            foreach (RecordingSchedule rs in this.DataModel.RecordingSchedules.Filter(EntityField.RecordingSchedule_CameraID, sourceDevice.Camera.ID))
             {
                 relatedSchedules.Add(rs.Schedule);
             }
@@ -119,8 +119,8 @@ namespace Teldalia.Client.ConfigManager
             this.lstCustomGroups.AllowedDisplayTypes.Clear();
             this.lstCustomGroups.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>()
             {
-                TeldaliaNodeType.SystemServer,
-                TeldaliaNodeType.ServerDomain,
+                TeldaliaNodeType.StorageServer,
+                TeldaliaNodeType.StorageServerGroup,
                 TeldaliaNodeType.CustomGroup                
             });
             this.lstCustomGroups.DeniedFilterNodes.Clear();
@@ -131,7 +131,7 @@ namespace Teldalia.Client.ConfigManager
             // Recorder groups can still be shown but not focused.
             this.lstCustomGroups.DeniedFocusTypes.AddRange(new List<TeldaliaNodeType>()
             {
-                 TeldaliaNodeType.RecorderGroup //disable the focus on camera group which contains the recorder
+                 TeldaliaNodeType.DVR //disable the focus on camera group which contains the recorder
             });
             this.lstCustomGroups.TreeData = this.DataModel.SystemCustomGroupView;
             this.lstCustomGroups.ExpandAll();
@@ -223,7 +223,7 @@ namespace Teldalia.Client.ConfigManager
             // also raises CheckedChanged.
             if (this.chkOverwrite.Checked)
             {
-                this.copyScheduleOption.CopyMethodType = CopyMethodType.OverwriteMethod;                
+                this.copyScheduleOption.CopyMethodType = CopyMethodType.Overwrite;                
             }
 
             // Re-evaluated on both check and uncheck because the append rule adds the schedule
@@ -240,7 +240,7 @@ namespace Teldalia.Client.ConfigManager
         {
             if (this.chkAppend.Checked)
             {
-                this.copyScheduleOption.CopyMethodType = CopyMethodType.AppendMethod;
+                this.copyScheduleOption.CopyMethodType = CopyMethodType.Append;
             }
 
             this.UpdateCopyScheduleButton();
