@@ -204,13 +204,13 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             if(device.IsIPDevice)
             {
-                if (fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.SearchPort) &&
+                if (fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_SearchPort) &&
         !device.NetworkDeviceModel.SupportSearchPort)
                 {
                     return true;
                 }
 
-                if (fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.HealthCheckPort) &&
+                if (fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_HealthCheckPort) &&
     !device.NetworkDeviceModel.SupportHealthCheck)
                 {
                     return true;
@@ -218,14 +218,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             else
             {
-                if (fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.NetAddress) ||
-                    fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Port) ||                    
-                    fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.LoginName) ||
-                    fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Password) ||
-                    fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.ConfigURL) ||
-                    fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.SiteID) ||
-                    fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.SearchPort) ||
-                    fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.HealthCheckPort))
+                if (fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_NetAddress) ||
+                    fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_Port) ||                    
+                    fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_LoginName) ||
+                    fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_Password) ||
+                    fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_ConfigURL) ||
+                    fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_SiteID) ||
+                    fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_SearchPort) ||
+                    fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_HealthCheckPort))
                 {
                     return true;
                 }
@@ -233,12 +233,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             if(!device.IsCamera)
             {
-                if (fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.CustomGroupID))
+                if (fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_CustomGroupID))
                 {
                     return true;
                 }
 
-                if (fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Enabled))
+                if (fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_Enabled))
                 {
                     return true;
                 }
@@ -482,19 +482,19 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             Device device = treeDevices.GetDataRecordByNode(e.Node) as Device;
 
-            if (e.Column.FieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Port))
+            if (e.Column.FieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_Port))
             {
                 e.RepositoryItem = (IsDisabledCell(device, e.Column.FieldName)) ? repItemSpinEditDisabled : repItemSpinEditPort;
             }
-            else if (e.Column.FieldName == Utilities.GetPropertyNameFromEntityField(EntityField.SiteID))
+            else if (e.Column.FieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_SiteID))
             {
                 e.RepositoryItem = (IsDisabledCell(device, e.Column.FieldName)) ? repItemLookUpEditDisabled : repItemLookUpEditSite;
             }
-            else if (e.Column.FieldName == Utilities.GetPropertyNameFromEntityField(EntityField.CustomGroupID))
+            else if (e.Column.FieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_CustomGroupID))
             {
                 e.RepositoryItem = (IsDisabledCell(device, e.Column.FieldName)) ? repItemLookUpEditDisabled : repItemLookUpEditCustomGroup;
             }
-            else if (e.Column.FieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Enabled))
+            else if (e.Column.FieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_Enabled))
             {
                 e.RepositoryItem = (IsDisabledCell(device, e.Column.FieldName)) ? repItemCheckEditDisabled : repItemCheckEditEnable;
             }
@@ -527,17 +527,17 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             Device device = treeDevices.FocusedDataRecord as Device;
             object value = e.Value;
 
-            if (treeDevices.FocusedColumn.FieldName == Utilities.GetPropertyNameFromEntityField(EntityField.DeviceName))
+            if (treeDevices.FocusedColumn.FieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_DeviceName))
             {
-                e.ErrorText = PresentationModel.ValidateData(EntityField.DeviceName, device, ref value);
+                e.ErrorText = PresentationModel.ValidateData(EntityField.Device_DeviceName, device, ref value);
             }
-            else if (treeDevices.FocusedColumn.FieldName == Utilities.GetPropertyNameFromEntityField(EntityField.NetAddress))
+            else if (treeDevices.FocusedColumn.FieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_NetAddress))
             {
-                e.ErrorText = PresentationModel.ValidateData(EntityField.NetAddress, device, ref value);
+                e.ErrorText = PresentationModel.ValidateData(EntityField.Device_NetAddress, device, ref value);
             }
-            else if (treeDevices.FocusedColumn.FieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Enabled))
+            else if (treeDevices.FocusedColumn.FieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_Enabled))
             {
-                e.ErrorText = PresentationModel.ValidateData(EntityField.Enabled, device, ref value);
+                e.ErrorText = PresentationModel.ValidateData(EntityField.Device_Enabled, device, ref value);
             }
 
             e.Value = value;
@@ -635,7 +635,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
                         convertedValue = port;
                     }
-                    else if(fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.NetAddress))
+                    else if(fieldName == Utilities.GetPropertyNameFromEntityField(EntityField.Device_NetAddress))
                     {
                         IPAddress ipAddr = IPAddress.None;
 

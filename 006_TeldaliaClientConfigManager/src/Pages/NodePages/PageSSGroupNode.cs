@@ -53,7 +53,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
         {
             // The waiting form is closed at the end without a try/finally, so an exception from
             // the device page would leave it open.
-            System.Windows.Forms.Form f = WaitingFormCreater.AsyncCreate(WaitingFormStyle.ProgressBar,
+            System.Windows.Forms.Form f = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Progress,
                 ConfigManager.Properties.Resources.PleaseWaiting,
                 ConfigManager.Properties.Resources.LoadingStep_LoadDataFromServer);
 
@@ -145,7 +145,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
 
         private void btnReload_Click(object sender, EventArgs e)
         {
-            System.Windows.Forms.Form f = WaitingFormCreater.AsyncCreate(WaitingFormStyle.ProgressBar,
+            System.Windows.Forms.Form f = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Progress,
                 ConfigManager.Properties.Resources.PleaseWaiting,
                 ConfigManager.Properties.Resources.LoadingStep_LoadDataFromServer);
 
@@ -259,7 +259,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
             // 
             this.groupBoxNotRegister.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(61)))), ((int)(((byte)(147)))), ((int)(((byte)(231)))));
             this.groupBoxNotRegister.BackgroundGradientColor = System.Drawing.Color.White;
-            this.groupBoxNotRegister.BackgroundGradientMode = Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.TopBottom;
+            this.groupBoxNotRegister.BackgroundGradientMode = Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.Vertical;
             this.groupBoxNotRegister.BorderColor = System.Drawing.Color.White;
             this.groupBoxNotRegister.BorderThickness = 1F;
             this.groupBoxNotRegister.Controls.Add(this.labelControlTitle);
