@@ -8,6 +8,7 @@ namespace Teldalia.Client.PresentationModel
     using System.Diagnostics;
     using System.IO;
     using System.Linq;
+    using EventInstance = Teldalia.Common.EventSystem.EventInstance;
 
     using Teldalia.Client.PresentationModel.AlarmManager;
     using Teldalia.Client.PresentationModel.DVRSearch;
@@ -459,9 +460,11 @@ namespace Teldalia.Client.PresentationModel
             {
                 LogWriter.WriteLogEntry("The maximum number of open modules of the requested type has been reached.");
 
-                if (clientType == ClientModuleType.LiveViewMap)
+                if (clientType == ClientModuleType.Maps)
                 {
+#if ADDON_MODULE_MODELS
                     clientModel = new PmodLiveViewMap(count, this, objParam as MapLinkArgs);
+#endif
                     OnMapModuleOpened(clientModel, clientType);
                 }
 
@@ -480,7 +483,7 @@ namespace Teldalia.Client.PresentationModel
                     else
                         clientModel = new PmodAlarmGeneral(count, this, ClientModuleType.AlarmManager);
                     break;
-                case ClientModuleType.LiveViewer:
+                case ClientModuleType.Live:
                     {
                         // Any parameter that is not a string falls back to an empty view type.
                         string viewType = (objParam != null && objParam is string) ? (string)objParam : ""; 
@@ -490,10 +493,12 @@ namespace Teldalia.Client.PresentationModel
                 case ClientModuleType.Search:
                     clientModel = new PmodSearch(count, this);
                     break;
-                case ClientModuleType.LiveViewMap:
+                case ClientModuleType.Maps:
+#if ADDON_MODULE_MODELS
                     clientModel = new PmodLiveViewMap(count, this, objParam as MapLinkArgs);
+#endif
                     break;
-                case ClientModuleType.AlarmDetailView:
+                case ClientModuleType.AlarmDetails:
                     // Alarm detail views open only under the old alarm manager. With the new one,
                     // nothing is opened and null is returned.
                     if(!(this.DataModel.SystemSettings.General_UseNewAlarmManager))
@@ -526,7 +531,7 @@ namespace Teldalia.Client.PresentationModel
                     break;
                 case ClientModuleType.Schedule:
                     break;
-                case ClientModuleType.GISClient:
+                case ClientModuleType.GISModule:
                     break;
                 case ClientModuleType.DatabaseAdmin:
                     break;
@@ -593,7 +598,7 @@ namespace Teldalia.Client.PresentationModel
 
             // The command goes to the active module's presentation model. There must be an active
             // module at this point.
-            ExecuteCommandForActiveModule(this, CommandEnum.LayoutUpdated, selected);
+            ExecuteCommandForActiveModule(this, CommandEnum.ChangeDisplayLayout, selected);
             return selected;
         }
 

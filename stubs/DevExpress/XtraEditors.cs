@@ -56,6 +56,7 @@ namespace DevExpress.XtraEditors
         public XtraScrollableControl() { AutoScroll = true; }
         public AppearanceObject Appearance { get { return appearance; } }
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
+        public bool AllowTouchScroll { get; set; }
     }
 
     public class PanelControl : Panel, ISupportInitialize
@@ -309,6 +310,9 @@ namespace DevExpress.XtraEditors
     public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
     {
         readonly AppearanceObject appearance = new AppearanceObject();
+        CheckedListBoxItemCollection items;
+        // The items as DevExpress gives them: each one tells its check state in the list.
+        public new CheckedListBoxItemCollection Items { get { return items ?? (items = new CheckedListBoxItemCollection(this)); } }
         public AppearanceObject Appearance { get { return appearance; } }
         public object GetItem(int index) { return index >= 0 && index < Items.Count ? Items[index] : null; }
         public object GetItemValue(int index) { return GetItem(index); }
@@ -334,6 +338,26 @@ namespace DevExpress.XtraEditors
 
         public void BeginInit() { }
         public void EndInit() { }
+    }
+
+    public class CheckedListBoxItemCollection
+    {
+        readonly CheckedListBox owner;
+        internal CheckedListBoxItemCollection(CheckedListBox owner) { this.owner = owner; }
+        public int Count { get { return owner.Items.Count; } }
+        public CheckedListBoxItem this[int index]
+        {
+            get
+            {
+                CheckedListBoxItem item = owner.Items[index] as CheckedListBoxItem ?? new CheckedListBoxItem(owner.Items[index]);
+                item.CheckState = owner.GetItemCheckState(index);
+                return item;
+            }
+        }
+        public int Add(object value) { return owner.Items.Add(value); }
+        public int Add(object value, bool isChecked) { return owner.Items.Add(value, isChecked); }
+        public void AddRange(object[] values) { owner.Items.AddRange(values); }
+        public void Clear() { owner.Items.Clear(); }
     }
 
     public class PopupContainerControl : Panel, ISupportInitialize
@@ -938,7 +962,9 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemDateEdit Properties { get { return properties; } }
         public string ErrorText { get; set; }
-        public DateTime DateTime { get { return Value; } set { Value = value; } }
+        // A date the picker cannot show (DateTime.MinValue, an unset time) is held as it is.
+        DateTime? held;
+        public DateTime DateTime { get { return held ?? Value; } set { if (value < MinDate || value > MaxDate) held = value; else { held = null; Value = value; } } }
         public object EditValue
         {
             get { return Value; }
@@ -965,7 +991,9 @@ namespace DevExpress.XtraEditors
         public TimeEdit() { properties.Owner = this; Format = DateTimePickerFormat.Time; ShowUpDown = true; }
 
         public RepositoryItemTimeEdit Properties { get { return properties; } }
-        public DateTime Time { get { return Value; } set { Value = value; } }
+        // A time the picker cannot show (DateTime.MinValue) is held as it is.
+        DateTime? held;
+        public DateTime Time { get { return held ?? Value; } set { if (value < MinDate || value > MaxDate) held = value; else { held = null; Value = value; } } }
         public object EditValue
         {
             get { return Value; }

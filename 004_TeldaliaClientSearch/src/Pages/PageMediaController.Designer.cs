@@ -45,7 +45,7 @@ namespace Teldalia.Client.Search.Pages
             this.butResetResize = new Teldalia.Client.Shared.Controls.TeldaliaButton();
             this.layoutSearchTime = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.lblCalendarSearch = new DevExpress.XtraEditors.LabelControl();
-            this.butDateTime = new Teldalia.Client.Shared.Controls.TeldaliaImageButton();
+            this.butDateTime = new Teldalia.Client.Shared.Controls.TeldaliaButton();
             this.buttonEdit1 = new DevExpress.XtraEditors.ButtonEdit();
             this.dateEdit1 = new Teldalia.Client.Shared.Controls.CustomDateEdit();
             this.sliderPlaySpeed = new Teldalia.Client.Shared.Controls.TeldaliaSliderControl.TeldaliaSliderControl();
@@ -53,14 +53,14 @@ namespace Teldalia.Client.Search.Pages
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.panResize = new Teldalia.Client.Shared.Controls.TeldaliaPanel();
             this.panAudio = new Teldalia.Client.Shared.Controls.TeldaliaPanel();
-            this.buttonStepForward = new Teldalia.Client.Shared.Controls.TeldaliaImageButton();
+            this.buttonStepForward = new Teldalia.Client.Shared.Controls.TeldaliaButton();
             this.panCenter = new Teldalia.Client.Shared.Controls.TeldaliaPanel();
             this.pictureEdit2 = new DevExpress.XtraEditors.PictureEdit();
             this.pictureEdit1 = new DevExpress.XtraEditors.PictureEdit();
-            this.buttonStepBack = new Teldalia.Client.Shared.Controls.TeldaliaImageButton();
-            this.buttonStop = new Teldalia.Client.Shared.Controls.TeldaliaImageButton();
-            this.buttonPlay = new Teldalia.Client.Shared.Controls.TeldaliaImageButton();
-            this.buttonBack = new Teldalia.Client.Shared.Controls.TeldaliaImageButton();
+            this.buttonStepBack = new Teldalia.Client.Shared.Controls.TeldaliaButton();
+            this.buttonStop = new Teldalia.Client.Shared.Controls.TeldaliaButton();
+            this.buttonPlay = new Teldalia.Client.Shared.Controls.TeldaliaButton();
+            this.buttonBack = new Teldalia.Client.Shared.Controls.TeldaliaButton();
             this.panel2 = new Teldalia.Client.Shared.Controls.TeldaliaPanel();
             this.tableLayoutPanel2 = new Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel();
             this.drawShapeAlarm = new Teldalia.Client.Shared.Controls.DrawShapeControl();
@@ -204,7 +204,7 @@ namespace Teldalia.Client.Search.Pages
             this.chkAudio.ButtonImage_Disabled = null;
             this.chkAudio.ButtonImage_Over = null;
             this.chkAudio.ButtonImage_Region = null;
-            this.chkAudio.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.CheckButton;
+            this.chkAudio.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.Check;
             this.chkAudio.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.pmodBindingSource, "UseAudioPlay", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkAudio.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.pmodBindingSource, "IsEnabledAudioPlay", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkAudio.Name = "chkAudio";
@@ -232,7 +232,7 @@ namespace Teldalia.Client.Search.Pages
             this.teldaliaButton1.ButtonImage_Disabled = global::Teldalia.SharedResources.SharedResources.Volume_Disabled_icon;
             this.teldaliaButton1.ButtonImage_Over = global::Teldalia.SharedResources.SharedResources.Volume_Pressed_icon;
             this.teldaliaButton1.ButtonImage_Region = null;
-            this.teldaliaButton1.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.DropDownButton;
+            this.teldaliaButton1.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.DropDown;
             this.teldaliaButton1.DropDownControl = this.popupControlContainer2;
             this.teldaliaButton1.Name = "teldaliaButton1";
             this.teldaliaButton1.Click += new System.EventHandler(this.chkAudio_Click);
@@ -544,7 +544,7 @@ namespace Teldalia.Client.Search.Pages
             // 
             // buttonPlay
             // 
-            this.buttonPlay.AllowCheckState = true;
+            this.buttonPlay.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.Check;
             this.buttonPlay.ButtonImage = global::Teldalia.SharedResources.SharedResources.SearchPlayback_play;
             this.buttonPlay.ButtonImage_Click = global::Teldalia.SharedResources.SharedResources.SearchPlayback_play_click;
             this.buttonPlay.ButtonImage_Disabled = global::Teldalia.SharedResources.SharedResources.SearchPlayback_play_disabled;
@@ -560,7 +560,7 @@ namespace Teldalia.Client.Search.Pages
             // 
             // buttonBack
             // 
-            this.buttonBack.AllowCheckState = true;
+            this.buttonBack.ButtonType = Teldalia.Client.Shared.Controls.TeldaliaButtonTypeEnum.Check;
             this.buttonBack.ButtonImage = global::Teldalia.SharedResources.SharedResources.SearchPlayback_back;
             this.buttonBack.ButtonImage_Click = global::Teldalia.SharedResources.SharedResources.SearchPlayback_back_click;
             this.buttonBack.ButtonImage_Disabled = global::Teldalia.SharedResources.SharedResources.SearchPlayback_back_disabled;
@@ -750,11 +750,11 @@ namespace Teldalia.Client.Search.Pages
         private DevExpress.XtraBars.BarDockControl barDockControlRight;
         private Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel teldaliaLayoutPanel1;
         private Teldalia.Client.Shared.Controls.TeldaliaPanel panCenter;
-        private Teldalia.Client.Shared.Controls.TeldaliaImageButton buttonStepForward;
-        private Teldalia.Client.Shared.Controls.TeldaliaImageButton buttonStepBack;
-        private Teldalia.Client.Shared.Controls.TeldaliaImageButton buttonStop;
-        private Teldalia.Client.Shared.Controls.TeldaliaImageButton buttonPlay;
-        private Teldalia.Client.Shared.Controls.TeldaliaImageButton buttonBack;
+        private Teldalia.Client.Shared.Controls.TeldaliaButton buttonStepForward;
+        private Teldalia.Client.Shared.Controls.TeldaliaButton buttonStepBack;
+        private Teldalia.Client.Shared.Controls.TeldaliaButton buttonStop;
+        private Teldalia.Client.Shared.Controls.TeldaliaButton buttonPlay;
+        private Teldalia.Client.Shared.Controls.TeldaliaButton buttonBack;
         private Teldalia.Client.Shared.Controls.TeldaliaPanel panel1;
         private Teldalia.Client.Shared.Controls.TeldaliaPanel panel2;
         private Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel tableLayoutPanel2;
@@ -781,7 +781,7 @@ namespace Teldalia.Client.Search.Pages
         private System.Windows.Forms.ToolTip toolTip1;
         private Teldalia.Client.Shared.Controls.DrawShapeControl drawShapeUnknown;
         private DevExpress.XtraEditors.LabelControl labelControl5;
-        private Teldalia.Client.Shared.Controls.TeldaliaImageButton butDateTime;
+        private Teldalia.Client.Shared.Controls.TeldaliaButton butDateTime;
         private DevExpress.XtraEditors.PictureEdit pictureEdit2;
         private DevExpress.XtraEditors.PictureEdit pictureEdit1;
         private DevExpress.XtraEditors.LabelControl lblCalendarSearch;

@@ -11,7 +11,9 @@ namespace Teldalia.Client.Shared.Controls
         Right,
         Top,
         Bottom,
-        Custom
+        Custom,
+        OnlyText,
+        FontSize15
     }
 
     public enum TeldaliaButtonTypeEnum
