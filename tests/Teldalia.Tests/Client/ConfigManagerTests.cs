@@ -8,6 +8,7 @@ using Teldalia.Client.ConfigManager;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Forms;
+using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
