@@ -159,14 +159,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             pageTreeView.TreeList.AllowedFocusTypes.AddRange(new List<TeldaliaNodeType>()
             {
                 TeldaliaNodeType.CustomGroup
-                ,TeldaliaNodeType.Root
+                ,TeldaliaNodeType.TopSiteGroup
             });
 
             pageTreeView.TreeList.AllowedDisplayTypes.Clear();
             pageTreeView.TreeList.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>()
             {
                 TeldaliaNodeType.CustomGroup
-                ,TeldaliaNodeType.Root
+                ,TeldaliaNodeType.TopSiteGroup
             });
 
             pageTreeView.TreeList.OptionsBehavior.AllowExpandOnDblClick = false;
@@ -672,7 +672,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// </summary>
         private void popupEditSiteGroup_QueryPopUp(object sender, CancelEventArgs e)
         {
-            pageTreeView.TreeList.TreeNodeClicked -= new TeldaliaTreeList.TreeNodeEventHandler(TreeList_TreeNodeClicked);
+            pageTreeView.TreeList.TreeNodeClicked -= new Teldalia.Client.Shared.Controls.TeldaliaTreeList.TreeNodeEventHandler(TreeList_TreeNodeClicked);
             pageTreeView.TreeList.TreeData = this.PresentationModel.SiteGroupView;
             pageTreeView.TreeList.ExpandAll();
 
@@ -680,7 +680,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             {
                 pageTreeView.TreeList.FocusNodeByData(this.PresentationModel.SelectedSiteGroup);
             }
-            pageTreeView.TreeList.TreeNodeClicked += new TeldaliaTreeList.TreeNodeEventHandler(TreeList_TreeNodeClicked);
+            pageTreeView.TreeList.TreeNodeClicked += new Teldalia.Client.Shared.Controls.TeldaliaTreeList.TreeNodeEventHandler(TreeList_TreeNodeClicked);
 
             // The popup matches the editor's width and is fixed at 400 pixels high.
             popupControlSiteGroup.Size = new Size(popupEditSiteGroup.Size.Width, 400);

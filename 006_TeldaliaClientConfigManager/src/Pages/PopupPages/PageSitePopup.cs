@@ -295,7 +295,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             try
             {
                 if (CustomMessageBox.Show(this,
-                    String.Format("{0} ({1})", Resources.ConfirmRemoveItem, item.DisplayText),
+                    String.Format("{0} ({1})", Resources.ConfirmRemoveItem, ((ITeldaliaTreeNode)item).DisplayText),
                         String.Empty, Resources.Delete, PageButtonsType.YesNo, MessageBoxIcon.Question)
                         != CustomDialogResult.Yes)
                 {
@@ -304,7 +304,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
 
                 switch (item.EntityType)
                 {
-                    case EntityType.SiteGroup:
+                    case EntityType.CustomGroup:
                         {
                             DataModel.DeleteEntity<CustomGroup>(item.ID);
                             break;
@@ -543,7 +543,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
 
         private void DataModel_ViewListChanged(object sender, ViewListChangedEventArgs e)
         {
-            if (e.ViewType != TeldaliaViewType.SiteView)
+            if (e.ViewType != TeldaliaViewType.SystemSiteView)
             {
                 return;
             }
