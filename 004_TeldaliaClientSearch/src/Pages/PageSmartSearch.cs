@@ -385,7 +385,7 @@ namespace Teldalia.Client.Search.Pages
                 this.PresentationModel.CompletedSmartResult -= new EventHandler(PresentationModel_CompletedSmartResult);
                 this.PresentationModel.PlayStatusChanged -= new EventHandler(this.PresentationModel_PlayStatusChanged);
 
-                this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.Stop);
+                this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.None);
 
                 this.PresentationModel.Dispose();
                 this.PresentationModel = null;
@@ -465,13 +465,13 @@ namespace Teldalia.Client.Search.Pages
                 // If playback is already running, the capture stream is stopped before it is
                 // restarted below. Otherwise forward playback starts first.
                 if (this.PresentationModel.Playing == true)
-                    this.PresentationModel.Connection.VideoManager.StopCaptureStream(this.SearchSessionID, this.PresentationModel.SelectedCamera.Device, StreamType.All);
+                    this.PresentationModel.Connection.VideoManager.StopCaptureStream(this.SearchSessionID, this.PresentationModel.SelectedCamera.Device, StreamType.AllStream);
 
                 else
                 {
                     this.PresentationModel.Playing = true;
                     this.PresentationModel.DisplayControl.PlayForward();
-                    this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.PlayForward);
+                    this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.Forward);
                 }
 
 
@@ -484,7 +484,7 @@ namespace Teldalia.Client.Search.Pages
 
                 // Capturing frame data is what drives searchView_StreamVideoDataCaptured, and that
                 // handler feeds the detector.
-                this.PresentationModel.VideoManager.StartCaptureStream(this.SearchSessionID, this.PresentationModel.SelectedCamera.Device, StreamType.All);
+                this.PresentationModel.VideoManager.StartCaptureStream(this.SearchSessionID, this.PresentationModel.SelectedCamera.Device, StreamType.AllStream);
             }
 
             UpdateDrawingControl();
@@ -538,7 +538,7 @@ namespace Teldalia.Client.Search.Pages
 
             if (this.PresentationModel.Playing)
             {
-                this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.Stop);
+                this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.None);
                 this.PresentationModel.Playing = false;
                 this.searchView.StopPlay();
             }
@@ -554,7 +554,7 @@ namespace Teldalia.Client.Search.Pages
                     this.searchView.SeekTime(startTime, true);
 
                 else
-                    this.searchView.SeekTimeRange(startTime, endTime, SeekOption.AlwaysNoneKeyframe);
+                    this.searchView.SeekTimeRange(startTime, endTime, SeekOption.MatchedTime);
             }
 
 
@@ -638,7 +638,7 @@ namespace Teldalia.Client.Search.Pages
                 case DrawToolType.Line:
                     return VAShapeType.Line;
 
-                case DrawToolType.Rect:
+                case DrawToolType.Rectangle:
                     return VAShapeType.Polygon;
 
                 case DrawToolType.Ellipse:
@@ -758,7 +758,7 @@ namespace Teldalia.Client.Search.Pages
                         for (int i = 0; i < this.PresentationModel.MotionResult[key].Count; i++)
                         {
                             if (newHourData.Datas[j].MaxMotionLevel < this.PresentationModel.MotionResult[key][i])
-                                newHourData.Datas[j].MaxMotionLevel = this.PresentationModel.MotionResult[key][i];
+                                newHourData.Datas[j].MaxMotionLevel = (byte)this.PresentationModel.MotionResult[key][i];
                         }
                     }
                 }
@@ -943,7 +943,7 @@ namespace Teldalia.Client.Search.Pages
             this.forwordSeekDateTime = DateTime.MinValue;
 
             this.PresentationModel.Playing = false;
-            this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.Stop);
+            this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.None);
             this.searchView.StopPlay();
             this.searchView.SeekTime(dateTime, true);
         }
@@ -1008,7 +1008,7 @@ namespace Teldalia.Client.Search.Pages
             this.MediaController = mediaController;
 
             this.PresentationModel.MediaController = this.MediaController;
-            this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.Stop);
+            this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.None);
 
             this.MediaController.EnableSearchTimeControls = false;
         }
@@ -1145,7 +1145,7 @@ namespace Teldalia.Client.Search.Pages
 
                 this.searchView.SeekTime(this.PresentationModel.StartDateTime, true);
 
-                this.searchView.SeekTimeRange(this.PresentationModel.StartDateTime, this.PresentationModel.EndDateTime, SeekOption.NoneExactNoneKeyframe);
+                this.searchView.SeekTimeRange(this.PresentationModel.StartDateTime, this.PresentationModel.EndDateTime, SeekOption.MatchedTime);
             }
         }
 
@@ -1382,11 +1382,11 @@ namespace Teldalia.Client.Search.Pages
                     switch (e.StreamDataType)
                     {
                         case StreamVideoDataEventArgs.StreamDataTypeEnum.RGB:
-                            motionResult = vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.RGB_32, e.Width, e.Height, e.StreamData);
+                            motionResult = vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.FormatRGB, e.Width, e.Height, e.StreamData);
                             break;
 
                         case StreamVideoDataEventArgs.StreamDataTypeEnum.UYUY:
-                            motionResult = vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.YUV_422, e.Width, e.Height, e.StreamData);
+                            motionResult = vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.FormatYUV422, e.Width, e.Height, e.StreamData);
                             break;
                     }
 
@@ -1629,9 +1629,9 @@ namespace Teldalia.Client.Search.Pages
             this.forwordSeekDateTime = DateTime.MinValue;
 
             this.PresentationModel.Playing = false;
-            this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.Stop);
+            this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.None);
             searchView.StopPlay();
-            this.PresentationModel.VideoManager.StopCaptureStream(this.SearchSessionID, this.PresentationModel.SelectedCamera.Device, StreamType.All);
+            this.PresentationModel.VideoManager.StopCaptureStream(this.SearchSessionID, this.PresentationModel.SelectedCamera.Device, StreamType.AllStream);
 
             // isMotionStop distinguishes ending a search from a plain playback stop. A plain stop
             // halts playback only and keeps the search state.
@@ -1675,7 +1675,7 @@ namespace Teldalia.Client.Search.Pages
             if (this.PresentationModel.MotionSearchStatus == true) return;
 
             //ViewLayout 인지 확인해서 viewLayout를 전송함.
-            ViewLayout viewLayout = this.PresentationModel.Connection.Data.GetEntityList<ViewLayout>().Find(ViewLayout.BookmarkIDEntityField, bookmark.ID);
+            ViewLayout viewLayout = this.PresentationModel.Connection.Data.GetEntityList<ViewLayout>().Find(EntityField.ViewLayout_BookmarkID, bookmark.ID);
 
             if (viewLayout != null)
                 this.searchView.OpenViewLayout(viewLayout);
@@ -1690,7 +1690,7 @@ namespace Teldalia.Client.Search.Pages
         private void PresentationModel_SearchTypeChanged(object sender, EventArgs e)
         {
             this.PresentationModel.Playing = false;
-            this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.Stop);
+            this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.None);
             searchView.StopPlay();
         }
 
@@ -1764,11 +1764,11 @@ namespace Teldalia.Client.Search.Pages
             // After a drag, the timeline position is sought and the previous play direction
             // resumes.
             this.Seek();
-            if (this.MediaController.PlayMode == PlayModeEnum.PlayForward)
+            if (this.MediaController.PlayMode == PlayModeEnum.Forward)
             {
                 this.searchView.PlayForward();
             }
-            else if (this.MediaController.PlayMode == PlayModeEnum.PlayBackward)
+            else if (this.MediaController.PlayMode == PlayModeEnum.Backward)
             {
                 this.searchView.PlayBackward();
             }
@@ -1779,7 +1779,7 @@ namespace Teldalia.Client.Search.Pages
             this.searchView.StopPlay();
             // Scrolling stops playback and marks the controller as stopped, so no direction is
             // resumed afterwards.
-            this.MediaController.PlayMode = PlayModeEnum.Stop;
+            this.MediaController.PlayMode = PlayModeEnum.None;
         }
 
         private void pageVideoInformation1_HorzScrollFinished(object sender, EventArgs e)
@@ -1830,7 +1830,7 @@ namespace Teldalia.Client.Search.Pages
         {
             get
             {
-                return SearchPageType.Motion;
+                return SearchPageType.Smart;
             }
         }
 
@@ -1936,11 +1936,11 @@ namespace Teldalia.Client.Search.Pages
             this.pageVideoInformation1.Appearance.Options.UseFont = true;
             resources.ApplyResources(this.pageVideoInformation1, "pageVideoInformation1");
             this.pageVideoInformation1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.pageVideoInformation1.CollapseImage = SharedResources.SharedResources.Etc_ExpandDown;
+            this.pageVideoInformation1.CollapseImage = global::Teldalia.SharedResources.SharedResources.Etc_ExpandDown;
             this.pageVideoInformation1.CurrentTimeScale = Shared.Controls.TimeLine.TimeScaleTypeEnum.None;
             this.pageVideoInformation1.CustomDataType = Shared.Controls.TimeLine.DataDisplayTypeEnum.SearchOptionCustom;
-            this.pageVideoInformation1.DataDisplayType = Shared.Controls.TimeLine.DataDisplayTypeEnum.All;
-            this.pageVideoInformation1.ExpandImage = SharedResources.SharedResources.Etc_ExpandUp;
+            this.pageVideoInformation1.DataDisplayType = Shared.Controls.TimeLine.DataDisplayTypeEnum.Both;
+            this.pageVideoInformation1.ExpandImage = global::Teldalia.SharedResources.SharedResources.Etc_ExpandUp;
             this.pageVideoInformation1.LockThreshold = false;
             this.pageVideoInformation1.Name = "pageVideoInformation1";
             this.pageVideoInformation1.ResizeByDataRowCount = true;
