@@ -415,7 +415,7 @@ namespace Teldalia.Client.ConfigManager
 
                 case ConfigManagerNavGroup.UsersAndGroups:
 
-                    // targetPage = new Pages.GroupPages.PageUserGroup(); // waits until PageUserGroup compiles
+                    targetPage = new Pages.GroupPages.PageUserGroup();
                     this.navBarGroupControlContainer3.Controls.Add(targetPage);
                     break;
 
@@ -427,7 +427,7 @@ namespace Teldalia.Client.ConfigManager
 
                 case ConfigManagerNavGroup.MapSettings:
 
-                    // targetPage = new Pages.GroupPages.PageMapGroup(); // waits until PageMapGroup compiles
+                    targetPage = new Pages.GroupPages.PageMapGroup();
                     this.navBarGroupControlContainer6.Controls.Add(targetPage);
                     break;
 
