@@ -58,8 +58,10 @@ namespace Teldalia.Tests.Client
         {
             Macro macro = configManager.DataModel.Macros.FindByID(60);
             string to = Unique("operator") + "@teldalia.test";
+            Exception error = null;
             using (PmodMacroAction model = new PmodMacroAction(configManager))
             {
+                model.MessageRaised += (sender, e) => error = e.Messages[0].Exception;
                 model.AddNew(macro);
                 Assert.False(model.IsSaveOK());
                 model.SelectedActionItem.ActionTypeID = (int)ActionTypeEnum.SendMail;
@@ -69,6 +71,7 @@ namespace Teldalia.Tests.Client
                 model.SelectedActionItem.SerializeBehavior(mail);
                 model.EndNew();
             }
+            Assert.Null(error);
 
             ActionItem stored = Stored<ActionItem>(a => a.MacroID == 60 && a.ActionBehaviorXml != null && a.ActionBehaviorXml.Contains(to));
             Assert.NotNull(stored);

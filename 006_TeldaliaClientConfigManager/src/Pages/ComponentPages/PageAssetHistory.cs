@@ -210,7 +210,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             foreach (ValidationError error in errorList)
             {
-                if (error.PropertyName == EntityField.DateChanged.ToString())
+                if (error.PropertyName == EntityField.AssetHistory_DateTimeChanged.ToString())
                 {
                     lstAssetHistorys.SetColumnError(colDateChanged, error.ErrorMessage);
                     lstAssetHistorys.FocusedColumn = colDateChanged;
@@ -218,7 +218,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     // error mark stays attached to the current value.
                     lstAssetHistorys.PostEditor();
                 }
-                else if (error.PropertyName == EntityField.DeviceName.ToString())
+                else if (error.PropertyName == EntityField.AssetHistory_DeviceID.ToString())
                 {
                     lstAssetHistorys.SetColumnError(colDeviceName, error.ErrorMessage);
                     lstAssetHistorys.FocusedColumn = colDeviceName;
@@ -439,8 +439,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
                     pageFindNode = new PageFindNode();
 
-                    pmodFindData.SetViewTypes(new List<FindViewType>{FindViewType.SiteGroupsView});
-                    pmodFindData.SetFindNodeTypes(new List<TeldaliaNodeType>{TeldaliaNodeType.Courier,TeldaliaNodeType.CourierGroup,TeldaliaNodeType.Master});
+                    pmodFindData.SetViewTypes(new List<FindViewType>{FindViewType.System});
+                    pmodFindData.SetFindNodeTypes(new List<TeldaliaNodeType>{TeldaliaNodeType.IPCamera,TeldaliaNodeType.VideoServer,TeldaliaNodeType.AnalogCamera});
 
                     if (item.Device != null)
                     {
