@@ -572,6 +572,32 @@ namespace TeldaliaCoreLibrary
         /// Hands each frame (session, device, time, play command) to OnStream: a plain RGB24
         /// picture whose grey level follows the frame time, pinned for the call.
         /// </summary>
+        [DllImport("libc")]
+        static extern IntPtr mmap(IntPtr addr, UIntPtr length, int prot, int flags, int fd, IntPtr offset);
+        static readonly object _lowSync = new object();
+        static IntPtr _low;
+        static int _lowSize;
+
+        /// <summary>
+        /// The callback takes the frame's address as a 32-bit int (the engine's COM interface): in
+        /// a 64-bit process the frame is handed on from a buffer mapped below 2 GB (read/write,
+        /// private, anonymous), or with no address where none can be had there.
+        /// </summary>
+        static int LowAddress(byte[] data)
+        {
+            if (_lowSize < data.Length)
+            {
+                long mapped = -1;
+                try { mapped = mmap(new IntPtr(0x10000000), new UIntPtr((uint)data.Length), 3, 0x22, -1, IntPtr.Zero).ToInt64(); }
+                catch (Exception) { }
+                if (mapped <= 0 || mapped + data.Length > int.MaxValue) return 0;
+                _low = new IntPtr(mapped);
+                _lowSize = data.Length;
+            }
+            Marshal.Copy(data, 0, _low, data.Length);
+            return (int)_low.ToInt64();
+        }
+
         void RaiseFrames(List<object[]> frames)
         {
             ITeldaliaCallback callback = _callback;
@@ -592,8 +618,11 @@ namespace TeldaliaCoreLibrary
                 try
                 {
                     long address = pin.AddrOfPinnedObject().ToInt64();
-                    callback.OnStream((int)frame[0], (int)frame[1], width, height, TimeText(time), RGB24, data.Length,
-                        address <= int.MaxValue ? (int)address : 0, (int)frame[3]);
+                    if (address <= int.MaxValue)
+                        callback.OnStream((int)frame[0], (int)frame[1], width, height, TimeText(time), RGB24, data.Length, (int)address, (int)frame[3]);
+                    else
+                        lock (_lowSync)
+                            callback.OnStream((int)frame[0], (int)frame[1], width, height, TimeText(time), RGB24, data.Length, LowAddress(data), (int)frame[3]);
                 }
                 catch (Exception) { }
                 finally { pin.Free(); }
