@@ -2049,4 +2049,13 @@ INSERT INTO "Servers" ("ServerID", "ServerType", "Priority", "HostName", "IP", "
    with it. */
 INSERT INTO "Servers" ("ServerID", "ServerType", "Priority", "HostName", "IP", "Port", "IsGatewayBRANELOR", "DateTimeAdded", "Enabled", "IsDeleted")
   VALUES (3, 4, 1, 'localhost', '127.0.0.1', 8746, 0, CURRENT_TIMESTAMP, 1, 0);
+-- The standard square layouts (LayoutEnum Layout1x1 ... Layout8x8) the display controls and the view editor list.
+INSERT INTO "Layouts" ("LayoutID", "Description", "BaseSize", "IsUserDefined") VALUES (1, '1x1', 1, 0);
+INSERT INTO "Layouts" ("LayoutID", "Description", "BaseSize", "IsUserDefined") VALUES (2, '2x2', 2, 0);
+INSERT INTO "Layouts" ("LayoutID", "Description", "BaseSize", "IsUserDefined") VALUES (3, '3x3', 3, 0);
+INSERT INTO "Layouts" ("LayoutID", "Description", "BaseSize", "IsUserDefined") VALUES (4, '4x4', 4, 0);
+INSERT INTO "Layouts" ("LayoutID", "Description", "BaseSize", "IsUserDefined") VALUES (5, '5x5', 5, 0);
+INSERT INTO "Layouts" ("LayoutID", "Description", "BaseSize", "IsUserDefined") VALUES (6, '6x6', 6, 0);
+INSERT INTO "Layouts" ("LayoutID", "Description", "BaseSize", "IsUserDefined") VALUES (7, '7x7', 7, 0);
+INSERT INTO "Layouts" ("LayoutID", "Description", "BaseSize", "IsUserDefined") VALUES (8, '8x8', 8, 0);
 COMMIT;

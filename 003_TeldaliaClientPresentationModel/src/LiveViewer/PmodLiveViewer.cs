@@ -11,7 +11,7 @@ namespace Teldalia.Client.PresentationModel
     {
         public PmodLiveViewer(int moduleCount, IRemoteClientPM remoteModel, string viewType)
             : base(ClientModuleType.Live, moduleCount, remoteModel,
-                   Global.GetClientModuleTypeDisplayName(ClientModuleType.Live) + ((moduleCount > 1) ? " - " + moduleCount : ""),
+                   null,
                    new LiveCommands())
         {
         }

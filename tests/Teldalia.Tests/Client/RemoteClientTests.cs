@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Teldalia.Client.PresentationModel;
+using Teldalia.Client.PresentationModel.LiveViewer;
+using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.Controls.DisplayControl;
+using Teldalia.Client.Shared.HelperClass.Entities;
+using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Common.Client;
+using Teldalia.Common.Data;
+using Teldalia.Common.Entities;
+using Teldalia.Common.Exceptions;
+using Teldalia.Common.Protocols.Keyboard;
+using Teldalia.Common.VideoSystem.Library;
+using Teldalia.Servers.StorageServer.DataObjects;
+using Teldalia.Tests.MediaControlServer;
+using Teldalia.Tests.StorageServer;
+using Xunit;
+
+namespace Teldalia.Tests.Client
+{
+    // The Remote Client's modules below its licence check: the operator's main model
+    // (PmodRemoteClient) over a logged-in session opens the Live Viewer's model, as the main
+    // window's module buttons do; the session logs in as the Config Manager (the Remote Client's
+    // own login is refused by the licence). The video comes from the storage server's local
+    // system in this process, as in DisplayTests.
+    [Collection("SS")]
+    public class RemoteClientTests
+    {
+        private const int CameraDeviceID = 2;
+
+        private readonly SsServerFixture ss;
+
+        public RemoteClientTests(SsServerFixture ss)
+        {
+            this.ss = ss;
+        }
+
+        private BRANELORConnection Connect()
+        {
+            SSDataStore store;
+            ss.LocalSystem(out store);
+            Assert.True(VideoCore.Device.StartSource(1).Context.IsSucceed());
+            BRANELORConnection connection = BRANELORConnection.GetBRANELORConnection(ClientApplicationType.ConfigManager, SsServerFixture.Host, 8738, "admin", "", McsServerFixture.PasswordHash(""), false);
+            VideoManager video = new VideoManager(connection.Data, null, connection.EventService);
+            typeof(BRANELORConnection).GetField("videoManager", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, video);
+            video.StartVideoServices();
+            return connection;
+        }
+
+        private static void Pump(int milliseconds)
+        {
+            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        // LV2: in the Live module a named view is saved with the camera its tile shows (the view
+        // editor's model, FormViewUpdate's Save): the view goes to the Media Control Server, whose
+        // writes stay behind its licence check; the refusal comes back and nothing is stored.
+        [Fact]
+        public void SavedViewReachesTheServerWhichRefusesItWithoutLicence()
+        {
+            string name = "LV2 view " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (BRANELORConnection connection = Connect())
+            try
+            {
+                PmodRemoteClient main = new PmodRemoteClient(new SessionContext(connection));
+                PmodLiveViewer live = main.OpenNewClientModule(ClientModuleType.Live, "") as PmodLiveViewer;
+                Assert.NotNull(live);
+
+                LiveView liveView = new LiveView { LayoutString = "2;" };
+                using (Form form = new Form { ClientSize = new Size(640, 480) })
+                {
+                    liveView.Dock = DockStyle.Fill;
+                    form.Controls.Add(liveView);
+                    form.Show();
+                    Assert.True(liveView.InitDisplayControl(connection));
+                    try
+                    {
+                        // the layout chosen in the editor, one of the system's layouts
+                        Layout layout = live.DataModel.Layouts.Find(EntityField.Layout_BaseSize, 2);
+                        liveView.UpdateDisplayLayout(layout, false);
+                        Camera camera = connection.Data.FindEntityByID<Device>(CameraDeviceID).Camera;
+                        Assert.True(liveView.StartVideoInSpecifiedTile(camera, new Point(2, 1), true));
+                        Pump(300);
+
+                        PmodViewUpdate editor = new PmodViewUpdate(live);
+                        LicenseException refused = Assert.Throws<LicenseException>(() => editor.SaveViewLayout(name, layout, true, liveView.TileBindings));
+                        Assert.Contains("license", refused.Message);
+                    }
+                    finally
+                    {
+                        liveView.UninitDisplayControl();
+                    }
+                }
+
+                using (BRANELORConnection other = BRANELORConnection.GetBRANELORConnection(ClientApplicationType.ConfigManager, SsServerFixture.Host, 8738, "admin", "", McsServerFixture.PasswordHash(""), false))
+                    Assert.Null(other.Data.GetEntityList<ViewLayout>().Find(EntityField.ViewLayout_Description, name));
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
+        // The context a main window's model is made in: the session, its main windows and auto
+        // log-off, as RemoteClientContext gives them; one module of each type.
+        private class SessionContext : IRemoteClientContext
+        {
+            private readonly BRANELORConnection connection;
+            private readonly List<IMainForm> mainWindows = new List<IMainForm>();
+
+            public SessionContext(BRANELORConnection connection)
+            {
+                this.connection = connection;
+                AutoLogOffSetting = new AutoLogOffSetting();
+            }
+
+            public ClientApplicationBase ClientApplication { get { return null; } }
+            public IMCSConnecter Connection { get { return connection; } set { } }
+            public List<IMainForm> MainWindows { get { return mainWindows; } }
+            public AutoLogOffSetting AutoLogOffSetting { get; set; }
+            public event EventHandler MainWindowsUpdated { add { } remove { } }
+            public event EventHandler<KeyboardEventArgs> KeyboardCommandFired { add { } remove { } }
+            public void ExitApplication() { }
+            public void LogOff() { }
+            public void LogOff(IMCSConnecter connecter) { }
+            public bool StartApplication(List<string> cmdLineArgs) { return true; }
+            public Process ExecuteClient(string programPath) { return null; }
+            public void UpdateRibbonWindows() { }
+            public void ActivateModule(IClientModule clientModule) { }
+            public void UndockClientModule(IClientModule clientModule, IRibbonStatus ribbonStatus) { }
+            public void ImportClientModule(object importTargetPmodel, IClientModule clientModule) { }
+            public int GetMaxModuleCount(ClientModuleType type) { return 1; }
+        }
+    }
+}
