@@ -465,7 +465,7 @@ namespace Teldalia.Client.Search.Pages
                 // If playback is already running, the capture stream is stopped before it is
                 // restarted below. Otherwise forward playback starts first.
                 if (this.PresentationModel.Playing == true)
-                    this.PresentationModel.Connection.VideoManager.StopCaptureStream(this.SearchSessionID, this.PresentationModel.SelectedCamera.Device, StreamType.All);
+                    this.PresentationModel.Connection.VideoManager.StopCaptureStream(this.SearchSessionID, this.PresentationModel.SelectedCamera.Device, StreamType.AllStream);
 
                 else
                 {
@@ -484,7 +484,7 @@ namespace Teldalia.Client.Search.Pages
 
                 // Capturing frame data is what drives searchView_StreamVideoDataCaptured, and that
                 // handler feeds the detector.
-                this.PresentationModel.VideoManager.StartCaptureStream(this.SearchSessionID, this.PresentationModel.SelectedCamera.Device, StreamType.All);
+                this.PresentationModel.VideoManager.StartCaptureStream(this.SearchSessionID, this.PresentationModel.SelectedCamera.Device, StreamType.AllStream);
             }
 
             UpdateDrawingControl();
@@ -1631,7 +1631,7 @@ namespace Teldalia.Client.Search.Pages
             this.PresentationModel.Playing = false;
             this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.None);
             searchView.StopPlay();
-            this.PresentationModel.VideoManager.StopCaptureStream(this.SearchSessionID, this.PresentationModel.SelectedCamera.Device, StreamType.All);
+            this.PresentationModel.VideoManager.StopCaptureStream(this.SearchSessionID, this.PresentationModel.SelectedCamera.Device, StreamType.AllStream);
 
             // isMotionStop distinguishes ending a search from a plain playback stop. A plain stop
             // halts playback only and keeps the search state.

@@ -206,6 +206,15 @@ namespace Teldalia.Common.Client
 		BingMapNode,
 		OceanMapNode,
 		StealthCommandGroup,
+		True3DMap,
+		Decoder,
+		NVR,
+		Video,
+		DiscoveryDecoder,
+		DiscoveryEncoder,
+		UnknownServerOrDevices,
+		External,
+		AlarmDefinition,
 		IOBoard,
 		Display
     }
