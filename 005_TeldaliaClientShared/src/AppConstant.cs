@@ -48,6 +48,7 @@ namespace Teldalia.Client.Shared
         DetailInfo = 16384,
         LiveEvent = 32768,
         LiveVideo = 65536,
+        RemoteClient = 131072
     }
 
     public enum Entities

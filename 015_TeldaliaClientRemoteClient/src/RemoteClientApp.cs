@@ -82,12 +82,12 @@ namespace Teldalia.Client.RemoteClient
                     try
             {
                 Exception ex = (Exception)e.ExceptionObject;
-                LogWriter.WriteLogEntry(ex.Message, LogType.ERROR);
+                LogWriter.WriteLogEntry(ex.Message, LogType.Error);
 
             }
                         catch (Exception ex)
             {
-                LogWriter.WriteLogEntry(ex.StackTrace, LogType.ERROR);
+                LogWriter.WriteLogEntry(ex.StackTrace, LogType.Error);
             }
                
             

@@ -1082,7 +1082,7 @@ namespace Teldalia.Client.RemoteClient
         {
 			// Only licence updates matter here. An expired trial offers re-registration, and the
 			// application exits if that is declined or still fails.
-			if (e.DataChangeType != TypeOfDataChange.Update) return;
+			if (e.DataChangeType != TypeOfDataChange.DataUpdated) return;
   
 			if (DataModel.LicenseManager.CurrentCapacity.IsTrialLicense)
 			{
@@ -1111,7 +1111,7 @@ namespace Teldalia.Client.RemoteClient
         {
             switch (e.ActionItem.ActionTypeEnum)
             {
-                case ActionTypeEnum.Production_PlaySound:
+                case ActionTypeEnum.PlaySoundtoUser:
 
                     // A sound action must target a user or a role. It plays only when it matches
                     // the logged-in user and, where a role is given, a role that user holds.
@@ -1199,7 +1199,7 @@ namespace Teldalia.Client.RemoteClient
                     {
                         case 6 : // relay
                         {
-                            Relay relayAlarm = new Relay(InputParameters);
+                            Teldalia.Common.VideoSystem.Events.EventOfDevice.Relay relayAlarm = new Teldalia.Common.VideoSystem.Events.EventOfDevice.Relay(InputParameters);
                             Device device = DataModel.FindEntityByID<Device>(relayAlarm.DeviceID);
 
                             if( device != null )
@@ -1207,7 +1207,7 @@ namespace Teldalia.Client.RemoteClient
                                 // Devices without the matching relay, sensor or camera part are
                                 // ignored.
                                 if( device.Relay == null ) return;
-                                EventMessage message = new EventMessage( relayAlarm.State == AlarmState.Start ? EventTypeEnum.Relay_IN : EventTypeEnum.Relay_OUT, EventSourceType.Relay, device.ID, string.Empty, string.Empty, relayAlarm.EventTime);
+                                EventMessage message = new EventMessage( relayAlarm.State == AlarmState.On ? EventTypeEnum.RelayOn : EventTypeEnum.RelayOff, EventSourceType.Device, device.ID, string.Empty, string.Empty, relayAlarm.EventTime);
                                 // Each message gets a validation key derived from its own message
                                 // ID before it is reported.
                                 message.ValidationKey = Utilities.GetValidationKey(message.MessageID);
@@ -1217,16 +1217,16 @@ namespace Teldalia.Client.RemoteClient
                         }
                         case 5 : // sensor
                         {
-                            Sensor sensorAlert = new Sensor(InputParameters);
+                            Teldalia.Common.VideoSystem.Events.EventOfDevice.Sensor sensorAlert = new Teldalia.Common.VideoSystem.Events.EventOfDevice.Sensor(InputParameters);
                             Device device = DataModel.FindEntityByID<Device>(sensorAlert.DeviceID);
                             if( device != null )
                             {
                                 if( device.Sensor == null ) return;
                                 // Only sensor starts are reported. A sensor's end produces no
                                 // event.
-                                if( sensorAlert.State != AlarmState.Start ) return;
+                                if( sensorAlert.State != AlarmState.On ) return;
 
-                                EventMessage message = new EventMessage(EventTypeEnum.Sensor_ON, EventSourceType.Relay, device.ID, string.Empty, string.Empty, sensorAlert.EventTime);
+                                EventMessage message = new EventMessage(EventTypeEnum.DigitalInputStart, EventSourceType.Device, device.ID, string.Empty, string.Empty, sensorAlert.EventTime);
                                 if (sensorAlert.RelatedDeviceID > 0)
                                 {
                                     message.EventData1 = sensorAlert.RelatedDeviceID.ToString();
@@ -1244,7 +1244,7 @@ namespace Teldalia.Client.RemoteClient
                             if( device != null )
                             {
                                 if( device.Camera == null ) return;
-                                EventMessage message = new EventMessage(EventTypeEnum.Camera_Motion, EventSourceType.Relay, device.ID, string.Empty, string.Empty, motionAlarm.EventTime);
+                                EventMessage message = new EventMessage(EventTypeEnum.MotionDetected, EventSourceType.Device, device.ID, string.Empty, string.Empty, motionAlarm.EventTime);
                                 message.ValidationKey = Utilities.GetValidationKey(message.MessageID);
                                 (Connection as BRANELORConnection).EventReporter.ReportEvent(message);
                             }
@@ -1316,8 +1316,8 @@ namespace Teldalia.Client.RemoteClient
             switch (type)
             {
                 case ClientModuleType.Live: return Properties.Settings.Default.LiveModuleCount;
-                case ClientModuleType.Playback: return Properties.Settings.Default.SearchModuleCount;
-                case ClientModuleType.AlarmGeneral: return Properties.Settings.Default.AlarmGeneralModuleCount;
+                case ClientModuleType.Search: return Properties.Settings.Default.SearchModuleCount;
+                case ClientModuleType.AlarmManager: return Properties.Settings.Default.AlarmGeneralModuleCount;
                 case ClientModuleType.AlarmDetails: return Properties.Settings.Default.AlarmDetailModuleCount;
                 case ClientModuleType.Maps: return Properties.Settings.Default.MapModuleCount;
                 default: return 1;

@@ -14,6 +14,7 @@ using FileLimitWarningTimer = System.Threading.Timer;
 
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Client.Shared.Forms;
 
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.PresentationModel.RemoteClient;
@@ -50,7 +51,7 @@ namespace Teldalia.Client.RemoteClient
         /// <summary>
         /// The current mode the system is running under
         /// </summary>
-        private DisplayMode displayMode = DisplayMode.Advanced;
+        private DisplayMode displayMode = DisplayMode.Normal;
 
         /// <summary>
         /// The timer that could be used to blink the alarms in the alarm module
@@ -789,7 +790,7 @@ namespace Teldalia.Client.RemoteClient
 
         private void iAdvancedView_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            SetDisplayMode(DisplayMode.Advanced);
+            SetDisplayMode(DisplayMode.Normal);
         }
 
         private void iEditTabName_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

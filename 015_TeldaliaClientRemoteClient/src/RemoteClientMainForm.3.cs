@@ -21,6 +21,7 @@ using Teldalia.Client.Shared;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Generic;
 using Teldalia.Client.PresentationModel;
@@ -273,7 +274,8 @@ namespace Teldalia.Client.RemoteClient
                     // The faded copy is appended to largeImageCollection, and both the small and
                     // the large disabled index point to it, so each call adds one image for every
                     // button that has an image.
-                    int imageIndex = largeImageCollection.Images.Add(bitmap);
+                    largeImageCollection.Images.Add(bitmap);
+                    int imageIndex = largeImageCollection.Images.Count - 1;
                     button.ImageIndexDisabled = imageIndex;
                     button.LargeImageIndexDisabled = imageIndex;
                 }
@@ -533,7 +535,7 @@ namespace Teldalia.Client.RemoteClient
 
                     switch (this.GetRibbonItemType(item))
                     {
-                        case RibbonItemType.Check:
+                        case RibbonItemType.CheckItem:
                             // For check items the status is cast with "as" and then used without a
                             // null check, so a check item's entry must be a CheckItemStatus and
                             // the bar item must be a BarButtonItem.
@@ -542,11 +544,6 @@ namespace Teldalia.Client.RemoteClient
                             barButtonItem.Down = status.Checked;
                             break;
 
-                        case RibbonItemType.CheckedRadio:
-                            break;
-
-                        case RibbonItemType.Text:
-                            break;
 
                     }
 

@@ -14,6 +14,7 @@ using DevExpress.Utils;
 using Teldalia.SharedResources;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Client.Shared.Forms;
 using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Entities;
@@ -191,29 +192,29 @@ namespace Teldalia.Client.RemoteClient
                 bool permission = false;
                 if (HaveSearchMoudle)
                 {
-                    ribStatus.Items[RibbonItemEnum.ButtonItem_Search].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.Search);
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_Search].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.System_Search);
                     ribStatus.Items[RibbonItemEnum.ButtonItem_Search].Visible = permission;
                     ribStatus.Items[RibbonItemEnum.ButtonItem_LiveSearch].IsAllowed = permission;
                 }
 
                 if (HaveAlarmManagerMoudle)
                 {
-                    ribStatus.Items[RibbonItemEnum.ButtonItem_Alarm].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.AlarmManager);
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_Alarm].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.System_ViewAlarms);
                     ribStatus.Items[RibbonItemEnum.ButtonItem_Alarm].Visible = permission;
                 }
                 // ButtonItem_LiveAlarm is gated on the AlarmManager permission whether or not that
                 // module is present, so the alarm viewer can be allowed without the manager.
-                ribStatus.Items[RibbonItemEnum.ButtonItem_LiveAlarm].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.AlarmManager);
+                ribStatus.Items[RibbonItemEnum.ButtonItem_LiveAlarm].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.System_ViewAlarms);
 
                 if (this.HaveMapMoudle)
                 {
-                    ribStatus.Items[RibbonItemEnum.ButtonItem_Map].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.Map);
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_Map].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.System_ViewMaps);
                     ribStatus.Items[RibbonItemEnum.ButtonItem_Map].Visible = permission;
                 }
 
                 if (this.HaveRecognitionMoudle)
                 {
-                    ribStatus.Items[RibbonItemEnum.ButtonItem_Recognition].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.Recognition);
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_Recognition].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.System_Recognition);
                     // The recognition items need both the permission and the settings flags.
                     // IsAllowed can be true while the button stays hidden.
                     ribStatus.Items[RibbonItemEnum.ButtonItem_Recognition].Visible = permission && PresentationModel.SystemSettings.UsePlatesRecognition;
@@ -232,8 +233,8 @@ namespace Teldalia.Client.RemoteClient
 
                 // Saving and choosing layouts both require ManageUsers, not a layout-specific
                 // permission.
-                ribStatus.Items[RibbonItemEnum.ButtonItem_SaveLayout].IsAllowed = Connection.User.HasSystemPermission(PermissionsEnum.ManageUsers);
-                ribStatus.Items[RibbonItemEnum.SubItem_Layout].IsAllowed = Connection.User.HasSystemPermission(PermissionsEnum.ManageUsers);
+                ribStatus.Items[RibbonItemEnum.ButtonItem_SaveLayout].IsAllowed = Connection.User.HasSystemPermission(PermissionsEnum.System_ModifyLayouts);
+                ribStatus.Items[RibbonItemEnum.SubItem_Layout].IsAllowed = Connection.User.HasSystemPermission(PermissionsEnum.System_ModifyLayouts);
                 ribStatus.Items[RibbonItemEnum.AutoDetection].Visible = PresentationModel.SystemSettings.UseAutoDetectionMove;
 
                 ribStatus.Items[RibbonItemEnum.ShowMobileVideo].Visible = false; // UI精简，隐藏手机模式按钮
@@ -265,7 +266,7 @@ namespace Teldalia.Client.RemoteClient
                 if (HaveDVRSearchMoudle)
                 {
 
-                    ribStatus.Items[RibbonItemEnum.ButtonItem_DVRSearch].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.Search);
+                    ribStatus.Items[RibbonItemEnum.ButtonItem_DVRSearch].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.System_Search);
                     ribStatus.Items[RibbonItemEnum.ButtonItem_DVRSearch].Visible = permission;
                 }
 
@@ -317,7 +318,7 @@ namespace Teldalia.Client.RemoteClient
                         // If there is no direct link, a camera whose TrackingPTZCameraID equals
                         // this camera's ID is looked up. Its TrackingPTZCamera is used, and only
                         // the first match counts.
-                        SortedBindingList<Camera> aaa = this.pmodRemoteClient.DataModel.GetEntityList<Camera>().Filter(EntityField.TrackingPTZCameraID, canera.ID);
+                        SortedBindingList<Camera> aaa = this.pmodRemoteClient.DataModel.GetEntityList<Camera>().Filter(EntityField.Camera_TrackingPTZCameraID, canera.ID);
                         if (null != aaa && aaa.Count > 0)
                         {
                             trackingCamera = aaa[0].TrackingPTZCamera;
@@ -456,7 +457,7 @@ namespace Teldalia.Client.RemoteClient
                                 toolTipItem.Text = Properties.Resources.LiveViewerToolTip;
                                 break;
                             }
-                        case ClientModuleType.SearchViewer:
+                        case ClientModuleType.Search:
                             {
                                 button.LargeImageIndex = 0;
                                 button.ImageIndex = 0;

@@ -48,11 +48,11 @@ namespace Teldalia.Client.RemoteClient
                 {
                     case Keys.F1:   // Function Key F1
                         this.PresentationModel.ActivePresentationModel.CommandsModel
-                            .ExecuteCommand(this, CommandEnum.ShowHelp);
+                            .ExecuteCommand(this, CommandEnum.ShowHelp, null);
                         break;
                     case Keys.F12:  // Snapshot
                         this.PresentationModel.ActivePresentationModel.CommandsModel
-                            .ExecuteCommand(this, CommandEnum.SnapshotPressed);
+                            .ExecuteCommand(this, CommandEnum.SnapshotPressed, null);
                         break;
                 }
             }
@@ -99,7 +99,7 @@ namespace Teldalia.Client.RemoteClient
                     moudleLoadingComplete = false;
                     break;
                 
-                case ClientModuleType.Alarm:
+                case ClientModuleType.AlarmManager:
                     iAlarms.Enabled = false;
                     moudleLoadingComplete = false;
                     break;
@@ -123,11 +123,11 @@ namespace Teldalia.Client.RemoteClient
                     moudleLoadingComplete = false;
                     break;
 
-                case ClientModuleType.VesStatistic:
+                case ClientModuleType.VES:
                     iVes.Enabled = false;
                     moudleLoadingComplete = false;
                     break;
-                case ClientModuleType.RiverEyeSettings:
+                case ClientModuleType.RiverEye:
                     iRiverEye.Enabled = false;
                     moudleLoadingComplete = false;
                     break;
@@ -187,7 +187,7 @@ namespace Teldalia.Client.RemoteClient
                        
             // Ribbon item visibility is fixed once from the current user and system settings;
             // later permission changes do not update these items here.
-            iSearch.Visibility = this.PresentationModel.CurrentUser.HasSystemPermission(PermissionsEnum.SearchPanelAccess) ? BarItemVisibility.Always : BarItemVisibility.Never;
+            iSearch.Visibility = this.PresentationModel.CurrentUser.HasSystemPermission(PermissionsEnum.System_Search) ? BarItemVisibility.Always : BarItemVisibility.Never;
             iCurrentAlarmCheck.Visibility = this.PresentationModel.SystemSettings.General_IsPackageType ? BarItemVisibility.Never : BarItemVisibility.Always;
             // Shares the alarm-check visibility, so both items hide together for package-type
             // systems.
@@ -196,13 +196,13 @@ namespace Teldalia.Client.RemoteClient
             iLogOff.Visibility = this.PresentationModel.SystemSettings.General_UseLogOff ? BarItemVisibility.Always : BarItemVisibility.Never;
 
             //Backup Module
-            if( pmodRemoteClient.DataModel.PermissionManager.HavePermission( PermissionsEnum.BackupSearchAccess))
+            if( pmodRemoteClient.DataModel.PermissionManager.HavePermission( PermissionsEnum.SystemAllowArchiveRecordings))
             {
-                ribbonGroupBackupViewer.Visible = this.PresentationModel.CurrentUser.HasSystemPermission( PermissionsEnum.BackupSearchAccess);
+                ribbonGroupBackupViewer.Visible = this.PresentationModel.CurrentUser.HasSystemPermission( PermissionsEnum.SystemAllowArchiveRecordings);
             }
             else
             {
-                ribbonGroupBackupViewer.Visible = this.PresentationModel.CurrentUser.HasSystemPermission(PermissionsEnum.SearchPanelAccess);
+                ribbonGroupBackupViewer.Visible = this.PresentationModel.CurrentUser.HasSystemPermission(PermissionsEnum.System_Search);
             }
 
             // Must run after all item visibilities above are set, because it decides group and
@@ -403,11 +403,11 @@ namespace Teldalia.Client.RemoteClient
             {
                 switch (clientModule.ClientModuleType)
                 {
-                    case ClientModuleType.Alarm:
+                    case ClientModuleType.AlarmManager:
                     case ClientModuleType.Event:
                         // Any level other than Allowed counts as denied, including levels that are
                         // not outright denials.
-                        if (Connection.Data.PermissionManager.GetPrivilegeLevel(Connection.User, PermissionsEnum.AlarmViewAccess) != PrivilegeLevel.Allowed)
+                        if ((PrivilegeLevel)Connection.Data.PermissionManager.GetPrivilegeLevel(Connection.User, PermissionsEnum.System_ViewAlarms) != PrivilegeLevel.Allowed)
                         {
                             lock (permissionDenyList)
                             {
@@ -417,7 +417,7 @@ namespace Teldalia.Client.RemoteClient
                         break;
                     case ClientModuleType.Search:
                     case ClientModuleType.DVRSearch:
-                        if (Connection.Data.PermissionManager.GetPrivilegeLevel(Connection.User, PermissionsEnum.SearchPanelAccess) != PrivilegeLevel.Allowed)
+                        if ((PrivilegeLevel)Connection.Data.PermissionManager.GetPrivilegeLevel(Connection.User, PermissionsEnum.System_Search) != PrivilegeLevel.Allowed)
                         {
                             lock (permissionDenyList)
                             {
@@ -426,7 +426,7 @@ namespace Teldalia.Client.RemoteClient
                         }
                         break;
                     case ClientModuleType.Maps:
-                        if (Connection.Data.PermissionManager.GetPrivilegeLevel(Connection.User, PermissionsEnum.MapViewAccess) != PrivilegeLevel.Allowed)
+                        if ((PrivilegeLevel)Connection.Data.PermissionManager.GetPrivilegeLevel(Connection.User, PermissionsEnum.System_ViewMaps) != PrivilegeLevel.Allowed)
                         {
                             lock (permissionDenyList)
                             {
@@ -555,14 +555,16 @@ namespace Teldalia.Client.RemoteClient
                     }
                     break;
                 case ClientModuleType.Maps:
+#if ADDON_MODULE_MODELS
                     PmodLiveViewMap map = pmodRemoteClient.ActivePresentationModel as PmodLiveViewMap;
                     if (map != null)
                     {
                         iAllowStretching.Enabled = false;
                         iFixedLayout.Enabled = false;
                     }
+#endif
                     break;
-                case ClientModuleType.Alarm:
+                case ClientModuleType.AlarmManager:
                     // This Always setting is overwritten two lines below by the new-alarm-manager
                     // check, so it only matters if that line changes.
                     barEditItemTileSize.Visibility = BarItemVisibility.Always;

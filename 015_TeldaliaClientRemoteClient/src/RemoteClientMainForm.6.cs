@@ -75,7 +75,7 @@ namespace Teldalia.Client.RemoteClient
                 if (pmodRemoteClient.CheckUsagePurpose)
                 {
                     UsagePurposeForm selectForm = new UsagePurposeForm();
-                    selectForm.LoadData(pmodRemoteClient.DataModel, UsagePurposeCategory.Search);
+                    selectForm.LoadData(pmodRemoteClient.DataModel, UsagePurposeCategory.RemoteClientUsage);
 
                     // Modal and blocking. The selected ID is sent whatever way the dialog closes,
                     // and a failure to send it is only logged, so startup carries on.
@@ -111,28 +111,28 @@ namespace Teldalia.Client.RemoteClient
                     // Invalid and nothing opens.
                     if ((this.PresentationModel.DataModel.UserSettings as RemoteClientSettings).SecondViewerMoudleType == ClientModuleType.Live.ToString())
                     {
-                        if (pmodRemoteClient.Connection.User.HasSystemPermission(PermissionsEnum.UserInterface_Live))
+                        if (pmodRemoteClient.Connection.User.HasSystemPermission(PermissionsEnum.ReadLiveVideo))
                         {
                             startClientModuleType = ClientModuleType.Live;
                         }
                     }
                     else if ((this.PresentationModel.DataModel.UserSettings as RemoteClientSettings).SecondViewerMoudleType == ClientModuleType.Search.ToString())
                     {
-                        if (pmodRemoteClient.Connection.User.HasSystemPermission(PermissionsEnum.UserInterface_Search))
+                        if (pmodRemoteClient.Connection.User.HasSystemPermission(PermissionsEnum.System_Search))
                         {
                             startClientModuleType = ClientModuleType.Search;
                         }
                     }
                     else if ((this.PresentationModel.DataModel.UserSettings as RemoteClientSettings).SecondViewerMoudleType == ClientModuleType.AlarmManager.ToString())
                     {
-                        if (pmodRemoteClient.Connection.User.HasSystemPermission(PermissionsEnum.UserInterface_Alarm))
+                        if (pmodRemoteClient.Connection.User.HasSystemPermission(PermissionsEnum.System_ViewAlarms))
                         {
                             startClientModuleType = ClientModuleType.AlarmManager;
                         }
                     }
                     else if ((this.PresentationModel.DataModel.UserSettings as RemoteClientSettings).SecondViewerMoudleType == ClientModuleType.Maps.ToString())
                     {
-                        if (pmodRemoteClient.Connection.User.HasSystemPermission(PermissionsEnum.UserInterface_Map))
+                        if (pmodRemoteClient.Connection.User.HasSystemPermission(PermissionsEnum.System_ViewMaps))
                         {
                             startClientModuleType = ClientModuleType.Maps;
                         }
@@ -141,23 +141,23 @@ namespace Teldalia.Client.RemoteClient
                     {
                         // Recognition is gated by the alarm permission, not by a recognition
                         // permission of its own.
-                        if (pmodRemoteClient.Connection.User.HasSystemPermission(PermissionsEnum.UserInterface_Alarm))
+                        if (pmodRemoteClient.Connection.User.HasSystemPermission(PermissionsEnum.System_ViewAlarms))
                         {
                             startClientModuleType = ClientModuleType.Recognition;
                         }
                     }
                     else if ((this.PresentationModel.DataModel.UserSettings as RemoteClientSettings).SecondViewerMoudleType == ClientModuleType.DVRSearch.ToString())
                     {
-                        if (pmodRemoteClient.Connection.User.HasSystemPermission(PermissionsEnum.UserInterface_DVRSearch))
+                        if (pmodRemoteClient.Connection.User.HasSystemPermission(PermissionsEnum.System_Search))
                         {
                             startClientModuleType = ClientModuleType.DVRSearch;
                         }
                     }
-                    else if ((this.PresentationModel.DataModel.UserSettings as RemoteClientSettings).SecondViewerMoudleType == ClientModuleType.TargetSearchRiverEye.ToString())
+                    else if ((this.PresentationModel.DataModel.UserSettings as RemoteClientSettings).SecondViewerMoudleType == ClientModuleType.RiverEye.ToString())
                     {
-                        if (pmodRemoteClient.Connection.User.HasSystemPermission(PermissionsEnum.UserInterface_RiverEye))
+                        if (pmodRemoteClient.Connection.User.HasSystemPermission(PermissionsEnum.System_Search))
                         {
-                            startClientModuleType = ClientModuleType.TargetSearchRiverEye;
+                            startClientModuleType = ClientModuleType.RiverEye;
                         }
                     }
                     else if ((this.PresentationModel.DataModel.UserSettings as RemoteClientSettings).SecondViewerMoudleType == ClientModuleType.VES.ToString())
@@ -275,7 +275,7 @@ namespace Teldalia.Client.RemoteClient
 
             if (this.iRiverEye.Visibility == BarItemVisibility.Always)
             {
-                this.iRiverEye.Enabled = pmodRemoteClient.CheckModuleCount(ClientModuleType.TargetSearchRiverEye);
+                this.iRiverEye.Enabled = pmodRemoteClient.CheckModuleCount(ClientModuleType.RiverEye);
             }
         }
 
@@ -324,8 +324,7 @@ namespace Teldalia.Client.RemoteClient
                     break;
 
                 case ClientModuleType.AlarmManager:
-                case ClientModuleType.AlarmViewer:
-                case ClientModuleType.TargetSearchVMD:
+                case ClientModuleType.LPRAlarm:
                     ribbonPageAlarms.Visible = true;
                     ribbonMain.SelectedPage = ribbonPageAlarms;
                     break;
@@ -351,18 +350,11 @@ namespace Teldalia.Client.RemoteClient
                     ribbonMain.SelectedPage = ribbonPageVES;
                     break;
 
-                case ClientModuleType.TargetSearchRiverEye:
+                case ClientModuleType.RiverEye:
                     ribbonPageRiverEye.Visible = true;
                     ribbonMain.SelectedPage = ribbonPageRiverEye;
                     break;
 
-                case ClientModuleType.Playback:
-                case ClientModuleType.SystemAdministration:
-                case ClientModuleType.Remote:
-                case ClientModuleType.Transaction:
-                case ClientModuleType.SearchBookmark:
-                case ClientModuleType.TimeLapse:
-                case ClientModuleType.RecogCenter:
                 default:
                     break;
             }
@@ -465,7 +457,11 @@ namespace Teldalia.Client.RemoteClient
             switch (clientType)
             {
                 case ClientModuleType.Live:
+#if LIVEVIEWER_MODULE
                     return new LiveViewerModule((PmodLiveViewer)moduleModel);
+#else
+                    return null;
+#endif
                 case ClientModuleType.Search:
                     return CreateAssemblyMoudle(GlobalProperties.SearchMoudlePath, GlobalProperties.SearchMoudleNameSpace, pmod);
                 case ClientModuleType.AlarmManager:
@@ -507,10 +503,12 @@ namespace Teldalia.Client.RemoteClient
             clientModule.Dock = DockStyle.Fill;
             clientModule.CreateControl();
 
+#if LIVEVIEWER_MODULE
             if (clientModule.ClientModuleType == ClientModuleType.Live)
             {
                 ((clientModule as LiveViewerModule)).ChangedCustomViewEvent += RemoteClientMainForm_ChangedCustomViewEvent;
             }
+#endif
 
             //20131022add:增加拖放处理事件,以实现支持一个moudle到另一个moduel的拖放操作
             clientModule.DragOver += new DragEventHandler(ClientModule_DragOver);
@@ -568,15 +566,15 @@ namespace Teldalia.Client.RemoteClient
 
             try
             {
-                var size = pmodRemoteClient.DataModel.UserSettings.GetSettingValue(UserSettingNames.RecognitionChannelState);
+                var size = pmodRemoteClient.DataModel.UserSettings.GetSettingValue(UserSettingNames.RecognitionChannelSize);
 
                 if (size == string.Empty)
                 {
-                    pmodRemoteClient.DataModel.UserSettings.SetSettingValue(UserSettingNames.RecognitionChannelState, this.RecognitionChannelSizeComboBox.NullText);
+                    pmodRemoteClient.DataModel.UserSettings.SetSettingValue(UserSettingNames.RecognitionChannelSize, this.RecognitionChannelSizeComboBox.NullText);
                 }
                 else
                 {
-                    this.RecognitionChannelSizeComboBox.NullText = pmodRemoteClient.DataModel.UserSettings.GetSettingValue(UserSettingNames.RecognitionChannelState);
+                    this.RecognitionChannelSizeComboBox.NullText = pmodRemoteClient.DataModel.UserSettings.GetSettingValue(UserSettingNames.RecognitionChannelSize);
                 }
             }
             catch (Exception ex)
@@ -618,9 +616,9 @@ namespace Teldalia.Client.RemoteClient
 
             if (trackingCamera == null)
             {
-                // When the selected camera has no linked PTZ, the first camera whose IPOFID equals
+                // When the selected camera has no linked PTZ, the first camera whose TrackingPTZCameraID equals
                 // the selected camera's ID is looked up, and its tracking PTZ is used.
-                SortedBindingList<Camera> list = pmodRemoteClient.DataModel.GetEntityList<Camera>().Filter(CameraField.IPOFID, (module.ModulePresentationModel as PmodLiveViewer).SelectedCamera.ID);
+                SortedBindingList<Camera> list = pmodRemoteClient.DataModel.GetEntityList<Camera>().Filter(EntityField.Camera_TrackingPTZCameraID, (module.ModulePresentationModel as PmodLiveViewer).SelectedCamera.ID);
 
                 if (list != null && list.Count > 0)
                 {
@@ -646,13 +644,13 @@ namespace Teldalia.Client.RemoteClient
             // sent.
             if (isStartTracking)
             {
-                pmodRemoteClient.VideoManager.ExecutePTZCommand(trackingCamera.DeviceID, PTZCommand.PTZSound, new object[] { });
+                pmodRemoteClient.VideoManager.ExecutePTZCommand(trackingCamera.DeviceID, PTZCommand.StartObjectTracking, new object[] { });
                 this.iTrackingAutoMode.Down = true;
                 this.iTrackingManualMode.Down = false;
             }
             else
             {
-                pmodRemoteClient.VideoManager.ExecutePTZCommand(trackingCamera.DeviceID, PTZCommand.OFFPTZSound, new object[] { });
+                pmodRemoteClient.VideoManager.ExecutePTZCommand(trackingCamera.DeviceID, PTZCommand.StopObjectTracking, new object[] { });
                 this.iTrackingAutoMode.Down = false;
                 this.iTrackingManualMode.Down = true;
             }
@@ -668,7 +666,7 @@ namespace Teldalia.Client.RemoteClient
             Server failoverServer = null;
             foreach (Server server in Connection.Data.GetEntityList<Server>())
             {
-                if (server.ServerType == ServerType.BRANELOR)
+                if (server.ServerType == ServerType.MediaControlServer)
                 {
                     if (Connection.Host == (server.HostName) || Connection.Host == (server.IP))
                     {

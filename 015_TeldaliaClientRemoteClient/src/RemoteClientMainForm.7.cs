@@ -10,6 +10,7 @@ using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Forms.ReportMessage;
 using Teldalia.Client.Shared.Generic;
 using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.RemoteClient.Properties;
@@ -65,7 +66,7 @@ namespace Teldalia.Client.RemoteClient
                 }
                 if (sga.Role != null)
                 {
-                    if (this.Connection.User.UserRoles.Find(UserRole.RoleInfo.RoleID, sga.Role.ID) != null)
+                    if (this.Connection.User.UserRoles.Find(EntityField.UserRole_RoleID, sga.Role.ID) != null)
                     {
                         reportItem = new ConfirmReportItem(ReportItemType.Thumbnail, action.Title, action.Contents, DateTime.Now);
                         break;
@@ -104,7 +105,7 @@ namespace Teldalia.Client.RemoteClient
         {
             switch (mode)
             {
-                case DisplayMode.Advanced:
+                case DisplayMode.Normal:
                     {
                         this.ribbonMain.Minimized = false;
                         break;
@@ -126,7 +127,7 @@ namespace Teldalia.Client.RemoteClient
 
             // Only the button that switches to the other mode is shown.
             this.iAdvancedView.Visibility = mode == DisplayMode.Simple ? BarItemVisibility.Always : BarItemVisibility.Never;
-            this.iSimpleView.Visibility = mode == DisplayMode.Advanced ? BarItemVisibility.Always : BarItemVisibility.Never;
+            this.iSimpleView.Visibility = mode == DisplayMode.Normal ? BarItemVisibility.Always : BarItemVisibility.Never;
             this.displayMode = mode;
         }
 
@@ -226,7 +227,7 @@ namespace Teldalia.Client.RemoteClient
         {
             // Only inserted licenses or a full reset change the title; updates and deletes are
             // dropped before any thread switch.
-            if (e.DataChangeType != TypeOfDataChange.Insert && e.DataChangeType != TypeOfDataChange.Reset)
+            if (e.DataChangeType != TypeOfDataChange.DataAdded && e.DataChangeType != TypeOfDataChange.Reset)
             {
                 return;
             }
@@ -253,12 +254,12 @@ namespace Teldalia.Client.RemoteClient
 
         private void PresentationModel_ClientModuleUndocked(PmodRemoteClient model, IClientModule clientModule, bool dispose)
         {
-            clientModule.ModulePresentationModel.CommandsModel.ExecuteCommand(sender: this.PresentationModel, command: CommandEnum.SetLiveViewerWindow, parameter: clientModule);
+            clientModule.ModulePresentationModel.CommandsModel.ExecuteCommand(sender: this.PresentationModel, command: CommandEnum.SetLiveViewerWindow, param: clientModule);
         }
 
         private void RemoteClientMainForm_Move(object sender, EventArgs e)
         {
-            PresentationModel.ExecuteCommandForAllModule(sender: this, command: CommandEnum.ONMAINFORM, parameter: null);
+            PresentationModel.ExecuteCommandForAllModule(sender: this, command: CommandEnum.ONMAINFORM, param: null);
         }
 
         private void PresentationModel_ClosingCurrentModule(CancelEventArgs e)
@@ -300,20 +301,23 @@ namespace Teldalia.Client.RemoteClient
             {
                 // Critical views start with a new, empty Device as their default camera.
                 Device defaultCamera = new Device();
-                moduleModel.CommandsModel.ExecuteCommand(sender: this, command: CommandEnum.SetDefaultCamera, parameter: defaultCamera);
+                moduleModel.CommandsModel.ExecuteCommand(sender: this, command: CommandEnum.SetDefaultCamera, param: defaultCamera);
             }
         }
 
 
         private void PresentationModel_MapModuleOpened(IClientModulePM model, ClientModuleType clientType)
         {
+            // The map module's model (PmodLiveViewMap) is built only with ADDON_MODULE_MODELS, as in
+            // PmodRemoteClient.
+#if ADDON_MODULE_MODELS
             PmodLiveViewMap Inmodel = (PmodLiveViewMap)model;
 
             // Reusing an existing map focuses every open map tab showing the same map. If several
             // match, the last one found stays selected.
             if (Inmodel.SelectedMap != null && Inmodel.IsNewTab == false)
             {
-                foreach (IClientModule inModule in pmodRemoteClient.FindAllClientModules(ClientModuleType.MapLiveViewer))
+                foreach (IClientModule inModule in pmodRemoteClient.FindAllClientModules(ClientModuleType.Maps))
                 {
                     var findMap = ((PmodLiveViewMap)inModule.ModulePresentationModel).SelectedMap;
                     if (findMap != null && findMap.ID == Inmodel.SelectedMap.ID)
@@ -323,6 +327,7 @@ namespace Teldalia.Client.RemoteClient
                     }
                 }
             }
+#endif
         }
 
         private void PresentationModel_ClientModuleLoaded(PmodRemoteClient model, IClientModule clientModule, bool dispose)

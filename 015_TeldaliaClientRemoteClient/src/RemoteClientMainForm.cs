@@ -361,7 +361,7 @@ namespace Teldalia.Client.RemoteClient
 
 		protected void iAlarms_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (CheckMoudleLoadingStatus(ClientModuleType.Alarms) == false)
+			if (CheckMoudleLoadingStatus(ClientModuleType.AlarmManager) == false)
 			{
 				return;
 			}
@@ -371,7 +371,7 @@ namespace Teldalia.Client.RemoteClient
 			// Alarms is a single-instance module: if one is already open, the first one found is
 			// activated and no new tab is created. Live, Search and Map instead always open a new
 			// module on each click.
-			List<IClientModule> modules = pmodRemoteClient.FindAllClientModules(ClientModuleType.Alarms);
+			List<IClientModule> modules = pmodRemoteClient.FindAllClientModules(ClientModuleType.AlarmManager);
 			// An empty list means no alarm module exists yet, so the code falls through and opens
 			// one.
 			if (modules.Count > 0)
@@ -380,12 +380,12 @@ namespace Teldalia.Client.RemoteClient
 				return;
 			}
 
-			pmodRemoteClient.OpenNewClientModule(ClientModuleType.Alarms);
+			pmodRemoteClient.OpenNewClientModule(ClientModuleType.AlarmManager);
 		}
 
 		private void iLPRAlarms_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (CheckMoudleLoadingStatus(ClientModuleType.AlarmViewer) == false)
+			if (CheckMoudleLoadingStatus(ClientModuleType.LPRAlarm) == false)
 			{
 				return;
 			}
@@ -394,14 +394,14 @@ namespace Teldalia.Client.RemoteClient
 
 			// The AlarmViewer opened by the LPR alarms button follows the same single-instance
 			// rule as Alarms: reuse the first open one, or open a new one if none is found.
-			List<IClientModule> modules = pmodRemoteClient.FindAllClientModules(ClientModuleType.AlarmViewer);
+			List<IClientModule> modules = pmodRemoteClient.FindAllClientModules(ClientModuleType.LPRAlarm);
 			if (modules.Count > 0)
 			{
 				pmodRemoteClient.Context.ActivateModule(modules[0]);
 				return;
 			}
 
-			pmodRemoteClient.OpenNewClientModule(ClientModuleType.AlarmViewer);
+			pmodRemoteClient.OpenNewClientModule(ClientModuleType.LPRAlarm);
 		}
 
 		private void iMap_ItemClick(object sender, ItemClickEventArgs e)

@@ -235,10 +235,12 @@ namespace Teldalia.Client.RemoteClient
 				UpdateWindowsTabPage();
 				break;
 				case CommandEnum.ChangeDisplayLockTiles:
+#if LIVEVIEWER_MODULE
 				if (e.Value is LiveViewer.LiveViewerModule)
 				{
 					this.iLockTiles.Down = false;
 				}
+#endif
 				break;
 				case CommandEnum.SyncViews:
 				if((bool)e.Value)
@@ -265,7 +267,7 @@ namespace Teldalia.Client.RemoteClient
 				if (this.WindowState != beforeWindowsState)
 				{
 					beforeWindowsState = this.WindowState;
-					this.PresentationModel.ExecuteCommandForAllModule(this, CommandEnum.FormWindowStateMinimized);
+					this.PresentationModel.ExecuteCommandForAllModule(this, CommandEnum.FormWindowStateMinimized, null);
 				}
 			}
 			else
@@ -273,7 +275,7 @@ namespace Teldalia.Client.RemoteClient
 				if (this.beforeWindowsState == System.Windows.Forms.FormWindowState.Minimized)
 				{
 					beforeWindowsState = this.WindowState;
-					this.PresentationModel.ExecuteCommandForAllModule(this, CommandEnum.FormWindowStateNormal);
+					this.PresentationModel.ExecuteCommandForAllModule(this, CommandEnum.FormWindowStateNormal, null);
 				}
 			}
 		}
@@ -331,10 +333,10 @@ namespace Teldalia.Client.RemoteClient
 				passwordExpiredCheck.Interval = 1000 * 60 * 60;
 				return;
 			}
-			switch (rule.ExpirationMethod)
+			switch ((ExpirationMethodType)rule.ExpirationMethod)
 			{
-				case ExpirationMethodType.ByDay:
-					if (!TeldaliaSchema.IsColumnSupported(EntityField.LastUpdated))
+				case ExpirationMethodType.ValidDate:
+					if (!TeldaliaSchema.IsColumnSupported(EntityField.PasswordRule_LastUpdated))
 					{
 						return;
 					} DateTime lastUpated = rule.LastUpdated;
@@ -347,7 +349,7 @@ namespace Teldalia.Client.RemoteClient
 						return;
 					}
 					break;
-				case ExpirationMethodType.ByDate:
+				case ExpirationMethodType.ExpireDate:
 					if (rule.ExpirationDate.AddDays(-rule.ExpirationMessageDay) <= DateTime.UtcNow)
 					{
 						message = String.Format(Properties.Resources.PasswordExpireInfo, rule.LocalExpirationDate);
@@ -380,7 +382,7 @@ namespace Teldalia.Client.RemoteClient
 		{
 			switch (e.ActionItem.ActionTypeEnum)
 			{
-				case ActionTypeEnum.ReceivedMessage:
+				case ActionTypeEnum.SendMessage:
 				ShowReceivedMessage(e);
 				break;
 			}
@@ -391,8 +393,8 @@ namespace Teldalia.Client.RemoteClient
 		/// <param name="e"></param>
 		private void ShowReceivedMessage(ActionFiredArgs e)
 		{
-			LogWriter.WriteLogEntry("ShowReceivedMessage" + "-" + e.ActionItem.CommandString, LogType.Info);
-			this.iReciveMessage.Caption = e.ActionItem.CommandString;
+			LogWriter.WriteLogEntry("ShowReceivedMessage" + "-" + e.ActionItem.ActionBehavior.DisplayText, LogType.Info);
+			this.iReciveMessage.Caption = e.ActionItem.ActionBehavior.DisplayText;
 			this.isReviceMessage = true;
 		}
 

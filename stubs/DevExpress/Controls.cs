@@ -175,6 +175,14 @@ namespace DevExpress.XtraEditors.Controls
         public override string ToString() { return Description ?? (Value == null ? "" : Value.ToString()); }
     }
 
+    // An item of an image list box, as read back from its Items.
+    public class ImageListBoxItem
+    {
+        public ImageListBoxItem(object value) { Value = value; }
+        public object Value { get; set; }
+        public override string ToString() { return Value == null ? "" : Value.ToString(); }
+    }
+
     public enum StringId { None, OK, Cancel }
 
     // The strings the editors show; Active replaces them.

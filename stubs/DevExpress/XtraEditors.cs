@@ -304,6 +304,8 @@ namespace DevExpress.XtraEditors
     {
         public ImageListBoxItemCollection(ListBox owner) : base(owner) { }
         public int Add(object value, int imageIndex) { return Add(value); }
+        // An item read back by index: the value that was added.
+        public new DevExpress.XtraEditors.Controls.ImageListBoxItem this[int index] { get { return new DevExpress.XtraEditors.Controls.ImageListBoxItem(base[index]); } }
     }
 
     // A checked list; GetItemEnabled lets the owner refuse the check of an item.

@@ -31,5 +31,13 @@ namespace Teldalia.Client.PresentationModel
         {
             this.ClientMainModel.OpenNewClientModule(ClientModuleType.AlarmDetails, eventsToDetail);
         }
+
+        /// <summary>
+        /// The camera of the active live tile, the one PTZ and tracking act on.
+        /// </summary>
+        public Teldalia.Common.Entities.Camera SelectedCamera
+        {
+            get { return this.LiveCameraHandler.ActiveCamera; }
+        }
     }
 }

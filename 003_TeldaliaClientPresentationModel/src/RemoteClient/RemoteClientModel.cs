@@ -180,6 +180,15 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
         CheckItem_Stream2,
         ButtonItem_AllDefaultStream,
         DockSmartResult,
+        AirSyncUpload,
+        AirSyncExport,
+        AirSyncRecognition,
+        PlatePushMode,
+        PlateRecognition,
+        AutoDetection,
+        ShowMobileVideo,
+        RecognitionService,
+        RecognitionToolbar,
         /// <summary>
         /// Add new items above this entry so the count stays correct.
         /// </summary>

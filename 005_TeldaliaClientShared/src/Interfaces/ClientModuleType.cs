@@ -41,6 +41,23 @@ namespace Teldalia.Client.Shared.Interfaces
         AlarmThumbnails,
         ADSBAlarmManager,
         AreaMonitorAlarmManager,
-        DeviceOptions
+        DeviceOptions,
+        MainWindow,
+        ClientModuleType_All,
+        VideoExportViewer,
+        ALPRServer,
+        DM,
+        RecognitionLPR,
+        Event,
+        LogList,
+        UndockToNewWindow,
+        UndockedWindow,
+        AlarmTrigger,
+        CriticalView,
+        LiveViewerDivision,
+        RecognitionTool,
+        BusSearch,
+        PlatesRecoVerification,
+        VideoServicesStatus
     }
 }

@@ -615,7 +615,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                     }
 
                     FilterItems.Clear();
-                    FilterItems.Add(new FilterControlModel(FilterSettingType.Event, "Event", false, popupAlarmFilterItems, DataModel));
+                    FilterItems.Add(new FilterControlModel(FilterSettingType.EventType, "Event", false, popupAlarmFilterItems, DataModel));
                 }
 
                 //Display visual options
@@ -790,7 +790,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                 isChangeCameraNameOSDColor = false;
 
                 string settingName = string.Format(@"{0}.{1}", typeof(DeviceOSDColorSettingData).Name, DeviceOSDColorSettingData.CameraNameSettingName);
-                Form frm = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Marquee, Resources.PleaseWait, Resources.SaveCameraOSDColor);
+                Form frm = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Progress, Resources.PleaseWait, Resources.SaveCameraOSDColor);
 
                 try
                 {
@@ -802,13 +802,13 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                             if (deviceOSDColorSettingData.Device == null)
                                 continue;
                             
-                            if (deviceOSDColorSettingData.Checked && deviceOSDColorSettingData.EditType == DeviceOSDColorSettingData.ColorEditType.New)
+                            if (deviceOSDColorSettingData.Checked && deviceOSDColorSettingData.EditType == DeviceOSDColorSettingData.ColorEditType.Add)
                             {
                                 task.AddEntity(new DeviceSetting(deviceOSDColorSettingData.Device.DeviceID, settingName,
                                                                  deviceOSDColorSettingData.CameraNameColor));
                             }
                             else if (deviceOSDColorSettingData.Checked &&
-                                     deviceOSDColorSettingData.EditType == DeviceOSDColorSettingData.ColorEditType.Edit)
+                                     deviceOSDColorSettingData.EditType == DeviceOSDColorSettingData.ColorEditType.Update)
                             {
                                 DeviceSetting deviceSetting = GetDeviceSetting(deviceOSDColorSettingData);
 
@@ -818,9 +818,9 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                                     task.UpdateEntity(deviceSetting);
                                 }
                             }
-                            else if (deviceOSDColorSettingData.EditType == DeviceOSDColorSettingData.ColorEditType.Delete)
+                            else if (deviceOSDColorSettingData.EditType == DeviceOSDColorSettingData.ColorEditType.Del)
                             {
-                                var deviceSettings = DataModel.GetEntityList<DeviceSetting>().Filter(DSField.DeviceID, deviceOSDColorSettingData.Device.DeviceID);
+                                var deviceSettings = DataModel.GetEntityList<DeviceSetting>().Filter(EntityField.DeviceSetting_DeviceID, deviceOSDColorSettingData.Device.DeviceID);
                                 foreach (DeviceSetting deviceSetting in deviceSettings)
                                 {
                                     if (deviceSetting.Attribute.IndexOf(typeof(DeviceOSDColorSettingData).Name, StringComparison.Ordinal) == 0)
@@ -843,10 +843,10 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
             private DeviceSetting GetDeviceSetting(DeviceOSDColorSettingData settingData)
             {
-                var settings = DataModel.GetEntityList<DeviceSetting>().Filter(DSField.DeviceID, settingData.Device.DeviceID);
+                var settings = DataModel.GetEntityList<DeviceSetting>().Filter(EntityField.DeviceSetting_DeviceID, settingData.Device.DeviceID);
 
 
-                foreach (DeviceSetting deviceSetting in DataModel.GetEntityList<DeviceSetting>().Filter(DSField.DeviceID, settingData.Device.DeviceID))
+                foreach (DeviceSetting deviceSetting in DataModel.GetEntityList<DeviceSetting>().Filter(EntityField.DeviceSetting_DeviceID, settingData.Device.DeviceID))
                 {
                     if (deviceSetting.Attribute.IndexOf(typeof(DeviceOSDColorSettingData).Name, StringComparison.Ordinal) == 0)
                     {

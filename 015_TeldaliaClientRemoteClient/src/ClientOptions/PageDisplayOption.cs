@@ -681,7 +681,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 			// num is the index of the last item added. It starts at -1, so the first module that
 			// qualifies gets index 0.
 			int num = -1;
-			if ((File.Exists(GlobalProperties.SearchMoudlePath)) && Manager.Connect.User.HasSystemPermission(PermissionsEnum.SearchFunctionality))
+			if ((File.Exists(GlobalProperties.SearchMoudlePath)) && Manager.Connect.User.HasSystemPermission(PermissionsEnum.System_Search))
 			{
 				num++;
 				comboBoxEditSecondMoudle.Properties.Items.Add(ClientModuleType.Search);
@@ -692,7 +692,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 					comboBoxEditSecondMoudle.SelectedIndex = num;
 				}
 			}
-			if (File.Exists(GlobalProperties.AlarmManagerMoudlePath) && Manager.Connect.User.HasSystemPermission(PermissionsEnum.AlarmsFunctionality))
+			if (File.Exists(GlobalProperties.AlarmManagerMoudlePath) && Manager.Connect.User.HasSystemPermission(PermissionsEnum.System_ViewAlarms))
 			{
 				num++;
 				comboBoxEditSecondMoudle.Properties.Items.Add(ClientModuleType.AlarmManager);
@@ -701,7 +701,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 					comboBoxEditSecondMoudle.SelectedIndex = num;
 				}
 			}
-			if (File.Exists(GlobalProperties.MapMoudlePath) && Manager.Connect.User.HasSystemPermission(PermissionsEnum.MapFunctionality))
+			if (File.Exists(GlobalProperties.MapMoudlePath) && Manager.Connect.User.HasSystemPermission(PermissionsEnum.System_ViewMaps))
 			{
 				num++;
 				comboBoxEditSecondMoudle.Properties.Items.Add(ClientModuleType.Maps);
@@ -710,7 +710,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 					comboBoxEditSecondMoudle.SelectedIndex = num;
 				}
 			}
-			if (File.Exists(GlobalProperties.RecognitionMoudlePath) && Manager.Connect.User.HasSystemPermission(PermissionsEnum.PlatesRecognitionFunc))
+			if (File.Exists(GlobalProperties.RecognitionMoudlePath) && Manager.Connect.User.HasSystemPermission(PermissionsEnum.System_Recognition))
 			{
 				num++;
 				comboBoxEditSecondMoudle.Properties.Items.Add(ClientModuleType.PlatesRecoVerification);
@@ -719,7 +719,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 					comboBoxEditSecondMoudle.SelectedIndex = num;
 				}
 			}
-			if ((File.Exists(GlobalProperties.DVRSearchMoudlePath)) && Manager.Connect.User.HasSystemPermission(PermissionsEnum.SearchFunctionality))
+			if ((File.Exists(GlobalProperties.DVRSearchMoudlePath)) && Manager.Connect.User.HasSystemPermission(PermissionsEnum.System_Search))
 			{
 				num++;
 				comboBoxEditSecondMoudle.Properties.Items.Add(ClientModuleType.DVRSearch);
@@ -811,7 +811,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
 			// Without the plate-recognition permission, all three recognition options stay hidden,
 			// whatever the system settings say.
-			if (optionManager.Connect.User.HasSystemPermission(PermissionsEnum.PlatesRecognitionFunc))
+			if (optionManager.Connect.User.HasSystemPermission(PermissionsEnum.System_Recognition))
 			{
 				checkEditUseRecognition.Visible = optionManager.DataModel.SystemSettings.UsePlatesRecognition;
 				checkEditUseRecognition.Checked = optionManager.ClientConfig.UseRecognitionInLiveViewer;
@@ -848,23 +848,23 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 			Manager.Connect.VideoManager.EnableOSD(-1, (Manager.DataModel.UserSettings.ShowOSDOption));
 			if (Manager.DataModel.UserSettings.ShowOSDOption)
 			{
-				Manager.Connect.VideoManager.SetOSDVisible(OSDDisplayKind.LiveOSD, Manager.GetLiveOSDKind,
+				Manager.Connect.VideoManager.SetOSDVisible(OSDDisplayKind.Live, Manager.GetLiveOSDKind,
 					Color.FromName(Manager.DataModel.UserSettings.OSDFontColorOption));
 			}
 			else
 			{
 				var osdKind = OSDKind.None;
-				Manager.Connect.VideoManager.SetOSDVisible(OSDDisplayKind.LiveOSD, osdKind, Color.FromName(Manager.DataModel.UserSettings.OSDFontColorOption));
+				Manager.Connect.VideoManager.SetOSDVisible(OSDDisplayKind.Live, osdKind, Color.FromName(Manager.DataModel.UserSettings.OSDFontColorOption));
 			}
 			if (Manager.DataModel.UserSettings.ShowSearchOSDOption)
 			{
-				Manager.Connect.VideoManager.SetOSDVisible(OSDDisplayKind.SearchOSD, Manager.GetSearchOSDKind,
+				Manager.Connect.VideoManager.SetOSDVisible(OSDDisplayKind.Search, Manager.GetSearchOSDKind,
 					Color.FromName(Manager.DataModel.UserSettings.OSDFontColorOption));
 			}
 			else
 			{
 				var osdKind = OSDKind.None;
-				Manager.Connect.VideoManager.SetOSDVisible(OSDDisplayKind.SearchOSD, osdKind, Color.FromName(Manager.DataModel.UserSettings.OSDFontColorOption));
+				Manager.Connect.VideoManager.SetOSDVisible(OSDDisplayKind.Search, osdKind, Color.FromName(Manager.DataModel.UserSettings.OSDFontColorOption));
 			}
 			// The user font is used only when that option is on. Otherwise the default font is
 			// applied, and only when one is set.

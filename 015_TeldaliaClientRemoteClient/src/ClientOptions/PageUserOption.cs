@@ -12,6 +12,7 @@ using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
+using Shortcut = Teldalia.Client.Shared.Generic.Shortcut;
 
 namespace Teldalia.Client.RemoteClient.ClientOptions
 {
@@ -78,7 +79,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
             if (args.IsAutoLogin == false) return null;
 
-            return Manager.DataModel.Users.Find(UserMetaData.UserName, args.UserName);
+            return Manager.DataModel.Users.Find(EntityField.User_UserName, args.UserName);
         }
 
         private void MakeShortcut(User user)
@@ -118,7 +119,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
             itemList = new List<GenericListItem>();
             itemList.Add(new GenericListItem(Resources.Disabled, AutoLoginMethod.Disabled));
-            guest = Manager.DataModel.Users.Find(UserMetaData.UserKind, UserKindEnum.Guest);
+            guest = Manager.DataModel.Users.Find(EntityField.User_UserKind, UserKindEnum.AutoLogin);
             if (guest != null)
                 itemList.Add(new GenericListItem(Resources.GuestAccount, AutoLoginMethod.Guest));
             itemList.Add(new GenericListItem(Resources.NormalAccount, AutoLoginMethod.Normal));
@@ -129,7 +130,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
             if (autoLoginUser == null)
                 autoLoginMethod = AutoLoginMethod.Disabled;
             else
-            if (autoLoginUser.UserKind == UserKindEnum.Guest)
+            if (autoLoginUser.UserKind == UserKindEnum.AutoLogin)
                 autoLoginMethod = AutoLoginMethod.Guest;
             else
                 autoLoginMethod = AutoLoginMethod.Normal;
@@ -199,7 +200,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
             switch((AutoLoginMethod)e.NewValue)
             {
                 case AutoLoginMethod.Guest:
-                    autoLoginUser = Manager.DataModel.Users.Find(UserMetaData.UserKind, UserKindEnum.Guest);
+                    autoLoginUser = Manager.DataModel.Users.Find(EntityField.User_UserKind, UserKindEnum.AutoLogin);
                     if (autoLoginUser == null) e.Cancel = true;
                     break;
 

@@ -29,7 +29,7 @@ namespace Teldalia.Client.RemoteClient.HelperClasses
                 {
                     // Both alarm module types share one message.
                     case ClientModuleType.AlarmManager:
-                    case ClientModuleType.AlarmManagement:
+                    case ClientModuleType.AlarmDetails:
                         return "Now AlarmManager permission deny";
                     case ClientModuleType.Search:
                         return "Now Search permission deny";

@@ -36,6 +36,14 @@ namespace Teldalia.Common.Entities
       CustomConstructor();
     }
 
+    public DeviceSetting(int __DeviceID, string __Attribute, string __Value)
+    {
+      CustomConstructor();
+      _DeviceID = __DeviceID;
+      _Attribute = __Attribute;
+      _Value = __Value;
+    }
+
     /// <summary>
     /// A missing or unconvertible value keeps its default. The EntityChanged entry is required.
     /// </summary>

@@ -312,7 +312,8 @@ namespace Teldalia.Common.Entities
         Private = 3,
         User = 4,
         Recognition = 1000,
-        RecognitionWave = 1001
+        RecognitionWave = 1001,
+        Wave = 5
     } // enum SharedTypeEnum
 
     public enum RecordingDataTypeEnum
@@ -486,6 +487,7 @@ namespace Teldalia.Common.Entities
         General_UseOpenAPI = 101,
         Video_RealtimePlayback = 102,
         ReadLiveVideo = 103,
+        UploadToAirSync = 104,
     }// enum PermissionsEnum
 
     // enum PermissionTypeEnum
@@ -741,6 +743,7 @@ namespace Teldalia.Common.Entities
         VMS,
         CMS,
         NVR,
-        OpenEventAnalyzer
+        OpenEventAnalyzer,
+        Package
     }
 }

@@ -8,6 +8,7 @@ namespace Teldalia.Common.Entities
 		DataUpdated = 0,
 		DataDeleted,
 		DataAdded,
-		StateChanged
+		StateChanged,
+		Reset
 	}
 }

@@ -6,6 +6,7 @@ namespace Teldalia.Common.Entities
     public enum UserKindEnum
     {
         Normal = 0x00,
-        AutoLogin = 0x01
+        AutoLogin = 0x01,
+        Temporary = 0x02
     }
 }

@@ -36,7 +36,8 @@ namespace Teldalia.Common.Entities
         MaxPTZCameraBufferingTIme,
         MinFixCameraBufferingTime,
         MaxFixCameraBufferingTime,
-        AlarmManagerTileSize
+        AlarmManagerTileSize,
+        LiveTileStyle
 
     }
 }

@@ -9,6 +9,7 @@ namespace Teldalia.Client.Shared.Forms.ReportMessage
         Information,
         Warning,
         Error,
-        Alarm
+        Alarm,
+        Thumbnail
     }
 }
