@@ -176,8 +176,8 @@ namespace Teldalia.Tests.Client
         }
 
         // BV1: the package opens with /F: its frames' offset, start time and channels are read
-        // from the map at its end and its channels become the viewer's devices; a protected one
-        // asks for its password first, and a wrong password keeps it shut.
+        // from the map at its end and its channels become the viewer's devices; the password of a
+        // protected one opens it, another does not.
         [Fact]
         public void OpensThePackageGivenWithSlashF()
         {
@@ -197,16 +197,31 @@ namespace Teldalia.Tests.Client
                 Close(form);
             }
 
+            // a package protected as the exports protect it: its password kept encrypted
+            string stored;
+            using (NxCrypt nxcrypt = new NxCrypt())
+                stored = nxcrypt.ARIAEncrypt("abc123");
+            Assert.NotEqual("abc123", stored);
+            package = WritePackage(stored);
+            ExeBackupFileMap map = new ExeBackupFileMap();
+            using (FileStream stream = File.OpenRead(package))
+            {
+                stream.Position = stream.Length;
+                Assert.True(map.Read(stream));
+            }
             // (the popup is hidden, not disposed: PopupForm closes itself when its page goes)
-            PageLoginPopup login = new PageLoginPopup("stored-password");
+            PageLoginPopup login = new PageLoginPopup(map.Password);
             Teldalia.Client.Shared.Forms.PopupForm popup = new Teldalia.Client.Shared.Forms.PopupForm();
             popup.LoadConfigPage(login);
             popup.Show();
             try
             {
-                Find<DevExpress.XtraEditors.TextEdit>(login).Text = "wrong1";
-                ((DevExpress.XtraEditors.SimpleButton)Field(login, "btnOK")).PerformClick();
+                Find<DevExpress.XtraEditors.TextEdit>(login).Text = "abc124";
+                Click(login, "btnOK_Click");
                 Assert.NotEqual(DialogResult.OK, popup.DialogResult);
+                Find<DevExpress.XtraEditors.TextEdit>(login).Text = "abc123";
+                Click(login, "btnOK_Click");
+                Assert.Equal(DialogResult.OK, popup.DialogResult);
             }
             finally
             {
