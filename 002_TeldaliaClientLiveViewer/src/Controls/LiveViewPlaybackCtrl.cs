@@ -1137,12 +1137,12 @@ namespace Teldalia.Client.LiveViewer.Controls
             this.searchView1.Cursor = System.Windows.Forms.Cursors.Cross;
             resources.ApplyResources(this.searchView1, "searchView1");
             this.searchView1.EnableRender = true;
-            this.searchView1.HiddenBackgroundImage = VideoManagerBackgroundImage.Default;
+            this.searchView1.HiddenBackgroundImage = VideoManagerBackgroundImage.Normal;
             this.searchView1.LayoutString = "1;";
             this.searchView1.LoadingBackgroundImage = VideoManagerBackgroundImage.Loading;
             this.searchView1.Name = "searchView1";
-            this.searchView1.NormalBackgroundImage = VideoManagerBackgroundImage.Default;
-            this.searchView1.NoSignalBackgroundImage = VideoManagerBackgroundImage.Default;
+            this.searchView1.NormalBackgroundImage = VideoManagerBackgroundImage.Normal;
+            this.searchView1.NoSignalBackgroundImage = VideoManagerBackgroundImage.Normal;
             this.searchView1.PopupHandler = null;
             this.searchView1.SelectionColor = System.Drawing.Color.Transparent;
             this.searchView1.TileKeyMapEnabled = true;
@@ -1216,7 +1216,7 @@ namespace Teldalia.Client.LiveViewer.Controls
             this.chkMoveZoomTracker.ButtonImage_Disabled = null;
             this.chkMoveZoomTracker.ButtonImage_Over = Teldalia.SharedResources.SharedResources.DisplayControl_ResizeDrag_Over;
             this.chkMoveZoomTracker.ButtonImage_Region = null;
-            this.chkMoveZoomTracker.ButtonType = TeldaliaButtonTypeEnum.CheckButton;
+            this.chkMoveZoomTracker.ButtonType = TeldaliaButtonTypeEnum.Check;
             resources.ApplyResources(this.chkMoveZoomTracker, "chkMoveZoomTracker");
             this.chkMoveZoomTracker.Name = "chkMoveZoomTracker";
             this.chkMoveZoomTracker.TextStyle = TeldaliaButtonTextStyle.None;
@@ -1329,7 +1329,7 @@ namespace Teldalia.Client.LiveViewer.Controls
             this.butPlayBackward.ButtonImage_Disabled = Teldalia.SharedResources.SharedResources.LiveAlarmPlayback_back_disabled;
             this.butPlayBackward.ButtonImage_Over = Teldalia.SharedResources.SharedResources.LiveAlarmPlayback_back_over;
             this.butPlayBackward.ButtonImage_Region = null;
-            this.butPlayBackward.ButtonType = TeldaliaButtonTypeEnum.CheckButton;
+            this.butPlayBackward.ButtonType = TeldaliaButtonTypeEnum.Check;
             resources.ApplyResources(this.butPlayBackward, "butPlayBackward");
             this.butPlayBackward.Name = "butPlayBackward";
             this.butPlayBackward.MouseLeave += new System.EventHandler(this.butPlayBackward_MouseLeave);
@@ -1361,7 +1361,7 @@ namespace Teldalia.Client.LiveViewer.Controls
             this.butPlay.ButtonImage_Disabled = Teldalia.SharedResources.SharedResources.LiveAlarmPlayback_play_disabled;
             this.butPlay.ButtonImage_Over = Teldalia.SharedResources.SharedResources.LiveAlarmPlayback_play_over;
             this.butPlay.ButtonImage_Region = null;
-            this.butPlay.ButtonType = TeldaliaButtonTypeEnum.CheckButton;
+            this.butPlay.ButtonType = TeldaliaButtonTypeEnum.Check;
             resources.ApplyResources(this.butPlay, "butPlay");
             this.butPlay.Name = "butPlay";
             this.butPlay.MouseLeave += new System.EventHandler(this.butPlay_MouseLeave);

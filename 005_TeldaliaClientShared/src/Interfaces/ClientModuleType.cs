@@ -36,6 +36,11 @@ namespace Teldalia.Client.Shared.Interfaces
         EventPlayer,
         Schedule,
         DatabaseAdmin,
-        Login
+        Login,
+        AlarmPage,
+        AlarmThumbnails,
+        ADSBAlarmManager,
+        AreaMonitorAlarmManager,
+        DeviceOptions
     }
 }
