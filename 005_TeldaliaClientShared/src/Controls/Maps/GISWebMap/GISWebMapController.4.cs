@@ -1022,7 +1022,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             }
 
             List<string> values = new List<string>();
-            AddFacility(facilityTypes[0], facilityTypes[0].ToString(), values, _mouseRClickPoint.Latitude, _mouseRClickPoint.Longitude);
+            AddFacility(facilityTypes[0], facilityTypes[0].FacilityTypeName, values, _mouseRClickPoint.Latitude, _mouseRClickPoint.Longitude);
         }
 
         private void miRemoveFacility_Click(object sender, EventArgs e)
