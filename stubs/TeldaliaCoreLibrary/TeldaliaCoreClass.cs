@@ -617,14 +617,14 @@ namespace TeldaliaCoreLibrary
         static extern int munmap(IntPtr addr, UIntPtr length);
 
         /// <summary>
-        /// A copy of the data in memory mapped below 2 GB (MAP_32BIT, x86-64 Linux); zero where
-        /// there is none.
+        /// A copy of the data in memory mapped below 2 GB (MAP_32BIT on x86-64 Linux, a low address
+        /// asked for elsewhere); zero where there is none.
         /// </summary>
         static IntPtr LowCopy(byte[] data)
         {
             const int ReadWrite = 3, PrivateAnonymous32Bit = 0x02 | 0x20 | 0x40;
             IntPtr low;
-            try { low = mmap(IntPtr.Zero, (UIntPtr)data.Length, ReadWrite, PrivateAnonymous32Bit, -1, IntPtr.Zero); }
+            try { low = mmap(new IntPtr(0x10000000), (UIntPtr)data.Length, ReadWrite, PrivateAnonymous32Bit, -1, IntPtr.Zero); }
             catch (DllNotFoundException) { return IntPtr.Zero; }
             catch (EntryPointNotFoundException) { return IntPtr.Zero; }
             if (low == new IntPtr(-1) || low.ToInt64() > int.MaxValue - data.Length)
