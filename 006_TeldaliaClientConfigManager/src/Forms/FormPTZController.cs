@@ -97,12 +97,12 @@ namespace Teldalia.Client.ConfigManager.Forms
         /// </summary>
         private void btnStartTracking_Click(object sender, EventArgs e)
         {
-            connection.VideoManager.ExecutePTZCommand(selectedCamera.DeviceID, PTZCommand.StartTracker);
+            connection.VideoManager.ExecutePTZCommand(selectedCamera.DeviceID, PTZCommand.StartObjectTracking);
         }
 
         private void btnStopTracking_Click(object sender, EventArgs e)
         {
-            connection.VideoManager.ExecutePTZCommand(selectedCamera.DeviceID, PTZCommand.StopTracker);
+            connection.VideoManager.ExecutePTZCommand(selectedCamera.DeviceID, PTZCommand.StopObjectTracking);
         }
 
         void btnMove_Click(object sender, EventArgs e)
@@ -113,7 +113,7 @@ namespace Teldalia.Client.ConfigManager.Forms
             }
             // Convert.ToInt32 on the decimal rounds half to even, so 2.5 becomes 2 and 3.5 becomes
             // 4.
-            connection.VideoManager.ExecutePTZCommand(selectedCamera.DeviceID, PTZCommand.GoToPreset, Convert.ToInt32(spinEditHomePreset.Value));
+            connection.VideoManager.ExecutePTZCommand(selectedCamera.DeviceID, PTZCommand.GotoPreset, Convert.ToInt32(spinEditHomePreset.Value));
         }
 
         private void btnSet_Click(object sender, EventArgs e)
@@ -124,7 +124,7 @@ namespace Teldalia.Client.ConfigManager.Forms
             }
             // The camera gets SetHome before the database is written. If the transaction throws,
             // the camera already holds the new home and the error is only logged.
-            connection.VideoManager.ExecutePTZCommand(selectedCamera.DeviceID, PTZCommand.SetHome, Convert.ToInt32(spinEditHomePreset.Value));
+            connection.VideoManager.ExecutePTZCommand(selectedCamera.DeviceID, PTZCommand.SetPreset, Convert.ToInt32(spinEditHomePreset.Value));
             try
             {
                 using (TransactionTask transaction = new TransactionTask(connection.Data))
@@ -139,7 +139,7 @@ namespace Teldalia.Client.ConfigManager.Forms
             }
             catch (Exception ex)
             {
-                LogWriter.WriteLogEntry(ex, LogType.ERROR);
+                LogWriter.WriteLogEntry(ex, LogType.Error);
             }
         }
 
@@ -167,7 +167,7 @@ namespace Teldalia.Client.ConfigManager.Forms
             }
             catch (Exception ex)
             {
-                LogWriter.WriteLogEntry(ex, LogType.ERROR);
+                LogWriter.WriteLogEntry(ex, LogType.Error);
             }
         }
 
@@ -215,12 +215,12 @@ namespace Teldalia.Client.ConfigManager.Forms
             this.liveView1.CameraMenuTranslucentOpacity = 0.4000000059604645D;
             this.liveView1.CurrentPage = 1;
             resources.ApplyResources(this.liveView1, "liveView1");
-            this.liveView1.HiddenBackgroundImage = VideoManagerBackgroundImage.Logo;
+            this.liveView1.HiddenBackgroundImage = VideoManagerBackgroundImage.Normal;
             this.liveView1.IsLocked = false;
             this.liveView1.LayoutString = "1;";
             this.liveView1.Name = "liveView1";
-            this.liveView1.NormalBackgroundImage = VideoManagerBackgroundImage.Logo;
-            this.liveView1.NoSignalBackgroundImage = VideoManagerBackgroundImage.Logo;
+            this.liveView1.NormalBackgroundImage = VideoManagerBackgroundImage.Normal;
+            this.liveView1.NoSignalBackgroundImage = VideoManagerBackgroundImage.Normal;
             this.liveView1.PopupHandler = null;
             tileBinding1.AllowDrag = false;
             tileBinding1.BackgroundImage = null;
@@ -358,35 +358,35 @@ namespace Teldalia.Client.ConfigManager.Forms
                     case 38://Up arrow
                         // Arrow keys send a direction angle, 0 up, 90 right, 180 down, 270 left,
                         // each at speed 4.
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.DirectionMove, 0, 4);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.Move, 0, 4);
                         break;
 
                     case 40://Down
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.DirectionMove, 180, 4);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.Move, 180, 4);
                         break;
 
                     case 37://Left
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.DirectionMove, 270, 4);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.Move, 270, 4);
                         break;
 
                     case 39://Right
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.DirectionMove, 90, 4);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.Move, 90, 4);
                         break;
 
                     case 33://Page up
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.TiltUp, 4);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.Move, 0, 4);
                         break;
 
                     case 34://Page down
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.TiltDown, 4);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.Move, 180, 4);
                         break;
 
                     case 36://Home
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.PanLeft);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.Move, 270, 4);
                         break;
 
                     case 35://End
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.PanRight);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.Move, 90, 4);
                         break;
 
                     case 45://Insert
@@ -398,47 +398,47 @@ namespace Teldalia.Client.ConfigManager.Forms
                         break;
 
                     case 96://Numpad 0
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GoToPreset, 1);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GotoPreset, 1);
                         break;
                     case 97://Numpad 1
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GoToPreset, 1);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GotoPreset, 1);
                         break;
 
                     case 98://Numpad 2
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GoToPreset, 2);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GotoPreset, 2);
                         break;
 
 
                     case 99://Numpad 3
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GoToPreset, 3);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GotoPreset, 3);
                         break;
 
 
                     case 100://Numpad 4
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GoToPreset, 4);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GotoPreset, 4);
                         break;
 
 
                     case 101://Numpad 5
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GoToPreset, 5);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GotoPreset, 5);
                         break;
 
 
                     case 102://Numpad 6
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GoToPreset, 6);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GotoPreset, 6);
                         break;
 
 
                     case 103://Numpad 7
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GoToPreset, 7);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GotoPreset, 7);
                         break;
 
                     case 104://Numpad 8
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GoToPreset, 8);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GotoPreset, 8);
                         break;
 
                     case 105://Numpad 9
-                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GoToPreset, 9);
+                        _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.GotoPreset, 9);
                         break;
                 }
                 return false;
@@ -449,7 +449,7 @@ namespace Teldalia.Client.ConfigManager.Forms
             {
                 // Any key release sends StopCommand, whichever key it was, so releasing a letter
                 // key also stops movement started from the arrows.
-                _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.StopCommand, 0, -1);
+                _connection.VideoManager.ExecutePTZCommand(_device.DeviceID, PTZCommand.Stop);
                 return false;
             }
             return false;
