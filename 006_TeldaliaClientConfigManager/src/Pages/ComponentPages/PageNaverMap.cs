@@ -28,7 +28,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         #region [Fields]
 
         private Client.PresentationModel.ConfigManager.PmodNaverMap pmodNaverMap;
-        private TeldaliaNodeType CurrentNodeType = TeldaliaNodeType.Root;
+        private TeldaliaNodeType CurrentNodeType = TeldaliaNodeType.Undefined;
 
         /// <summary>
         /// 새로운 Map 로드인지에 대한 체크.
@@ -124,7 +124,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             AddBindingSourceInstance<Teldalia.Common.Entities.Map>(this.mapBindingSource);
 
             // #5. Init Control
-            naverMapController1.LoadData(model.Connection, GISCommonUtility.MapMode.Design, GISClientMapType.NaverMap);
+            naverMapController1.LoadData(model.Connection, GISCommonUtility.MapMode.ConfigManager, GISClientMapType.NaverMap);
 
             //Event
             naverMapController1.MarkerClickEvent += new EventHandler(naverMapController1_MarkerClickEvent);
@@ -338,7 +338,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private void   LoadMap(double centerLat, double centerLon)
         {
             //맵이 처음 로딩시 실행
-            if (this.CurrentNodeType.Equals(TeldaliaNodeType.Root))
+            if (this.CurrentNodeType.Equals(TeldaliaNodeType.Undefined))
             {
                 CurrentNodeType = this.PresentationModel.SelectedNodeType;
                 EnableControlInit();

@@ -152,6 +152,11 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                 case TeldaliaNodeType.DefaultPermissions:
                     nodeControl = GetConfigNodePage<PageDefaultPermissions>(ConfigManager, nodeType, this);
                     break;
+                case TeldaliaNodeType.ImageMap:
+                case TeldaliaNodeType.CADMap:
+                case TeldaliaNodeType.NaverMap:
+                    nodeControl = GetConfigNodePage<PageMapSettings>(ConfigManager, nodeType, this);
+                    break;
                 default:
                     nodeControl = GetConfigNodePage<PageEmpty>(ConfigManager, nodeType, this);
                     break;

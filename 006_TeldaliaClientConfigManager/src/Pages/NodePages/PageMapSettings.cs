@@ -213,17 +213,17 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
             // Any other node type leaves the current tab selected.
             switch (nodeType)
             {
-                case TeldaliaNodeType.SunNodeMap:
+                case TeldaliaNodeType.ImageMap:
                     {
                         tabSettings.SelectedTabPageIndex = (int)TabPages.ImageMap;
                         break;
                     }
-                case TeldaliaNodeType.SunNodeGisMap:
+                case TeldaliaNodeType.CADMap:
                     {
                         tabSettings.SelectedTabPageIndex = (int)TabPages.CADMap;
                         break;
                     }
-                case TeldaliaNodeType.SunNodeWebMap:
+                case TeldaliaNodeType.NaverMap:
                     {
                         tabSettings.SelectedTabPageIndex = (int)TabPages.NaverMap;
                         break;
