@@ -6,3 +6,10 @@
 UPDATE OR INSERT INTO "Languages" ("LanguageID", "CultureName") VALUES (1, 'en-US') MATCHING ("LanguageID");
 COMMIT;
 
+/* The send-mail action (ActionTypeEnum.SendMail 404, ActionBehaviorType.ActionSendMail 4, run by the
+   Media Control Server's action handler: ActionHandlerType 1) that alarm and macro actions offer, and a
+   macro to hold actions. */
+UPDATE OR INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted")
+  VALUES (404, 0, 1, 4, 1, 1, 1, 1, 0) MATCHING ("ActionTypeID");
+UPDATE OR INSERT INTO "Macros" ("MacroID", "MacroName", "MacroDescription", "IsDeleted") VALUES (60, 'Night round', 'Mail the operator', 0) MATCHING ("MacroID");
+COMMIT;

@@ -936,6 +936,7 @@ namespace Teldalia.Common.Entities
             else if (relatedParentEntity.GetType() == typeof(Macro))
             {
                 ResetRelatedParentEntity();
+                Macro = relatedParentEntity as Macro;
             }
             else
                 return false;

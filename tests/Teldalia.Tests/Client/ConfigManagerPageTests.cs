@@ -8,6 +8,7 @@ using Teldalia.Client.Shared.Controls.ScheduleViewControl;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Common.Actions;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Interfaces;
@@ -50,6 +51,31 @@ namespace Teldalia.Tests.Client
         private static string Unique(string name)
         {
             return name + DateTime.Now.Ticks % 100000000;
+        }
+
+        [Fact]
+        public void CM11_MailActionIsAddedToAMacro()
+        {
+            Macro macro = configManager.DataModel.Macros.FindByID(60);
+            string to = Unique("operator") + "@teldalia.test";
+            Exception error = null;
+            using (PmodMacroAction model = new PmodMacroAction(configManager))
+            {
+                model.MessageRaised += (sender, e) => error = e.Messages[0].Exception;
+                model.AddNew(macro);
+                Assert.False(model.IsSaveOK());
+                model.SelectedActionItem.ActionTypeID = (int)ActionTypeEnum.SendMail;
+                ActionSendMail mail = new ActionSendMail();
+                mail.To = to;
+                mail.Title = "CM11";
+                model.SelectedActionItem.SerializeBehavior(mail);
+                model.EndNew();
+            }
+            Assert.Null(error);
+
+            ActionItem stored = Stored<ActionItem>(a => a.MacroID == 60 && a.ActionBehaviorXml != null && a.ActionBehaviorXml.Contains(to));
+            Assert.NotNull(stored);
+            Assert.Equal((int)ActionTypeEnum.SendMail, stored.ActionTypeID);
         }
 
         [Fact]
