@@ -210,6 +210,32 @@ namespace Teldalia.Tests.Client
         }
 
         [Fact]
+        public void CM17_NaverMapIsAddedWithACameraAtItsPlace()
+        {
+            string name = Unique("Street ");
+            Device camera = configManager.DataModel.Devices.FindByID(2);
+            using (PmodNaverMap model = new PmodNaverMap(configManager))
+            {
+                model.AddNew(TeldaliaNodeType.NaverMap);
+                model.SelectedMap.MapName = name;
+                model.SetCenterLatLon(37.5665, 126.978);
+                Marker marker = new Marker();
+                marker.DeviceID = camera.ID;
+                marker.Latitude = 37.5667;
+                marker.Longitude = 126.9781;
+                model.AddMarker(marker);
+                model.EndNew();
+            }
+
+            Map stored = Stored<Map>(m => m.MapName == name);
+            Assert.Equal(MapTypeEnum.NaverMap, stored.MapTypeEnum);
+            Assert.Equal(37.5665, stored.CenterLat, 4);
+            Marker storedMarker = Stored<Marker>(m => m.MapID == stored.ID);
+            Assert.Equal(camera.ID, storedMarker.DeviceID);
+            Assert.Equal(126.9781, storedMarker.Longitude, 4);
+        }
+
+        [Fact]
         public void CM18_ExemptVehicleIsSavedAndAnEmptyNumberIsRefused()
         {
             string number = Unique("12GA");
