@@ -48,6 +48,7 @@ namespace Teldalia.Client.Shared
         DetailInfo = 16384,
         LiveEvent = 32768,
         LiveVideo = 65536,
+        RemoteClient = 131072
     }
 
     public enum Entities
@@ -81,7 +82,9 @@ namespace Teldalia.Client.Shared
         /// </summary>
         None = 0, Normal, NoSignal, Hidden = Normal, Loading = 4,
         White,
-        Gray
+        Gray,
+        AutoCenter,
+        Visible
     }
 
     public enum GeneralSettings

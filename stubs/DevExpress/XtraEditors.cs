@@ -304,6 +304,8 @@ namespace DevExpress.XtraEditors
     {
         public ImageListBoxItemCollection(ListBox owner) : base(owner) { }
         public int Add(object value, int imageIndex) { return Add(value); }
+        // An item read back by index: the value that was added.
+        public new DevExpress.XtraEditors.Controls.ImageListBoxItem this[int index] { get { return new DevExpress.XtraEditors.Controls.ImageListBoxItem(base[index]); } }
     }
 
     // A checked list; GetItemEnabled lets the owner refuse the check of an item.
@@ -962,7 +964,9 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemDateEdit Properties { get { return properties; } }
         public string ErrorText { get; set; }
-        public DateTime DateTime { get { return Value; } set { Value = value; } }
+        // A date the picker cannot show (DateTime.MinValue, an unset time) is held as it is.
+        DateTime? held;
+        public DateTime DateTime { get { return held ?? Value; } set { if (value < MinDate || value > MaxDate) held = value; else { held = null; Value = value; } } }
         public object EditValue
         {
             get { return Value; }
@@ -989,7 +993,9 @@ namespace DevExpress.XtraEditors
         public TimeEdit() { properties.Owner = this; Format = DateTimePickerFormat.Time; ShowUpDown = true; }
 
         public RepositoryItemTimeEdit Properties { get { return properties; } }
-        public DateTime Time { get { return Value; } set { Value = value; } }
+        // A time the picker cannot show (DateTime.MinValue) is held as it is.
+        DateTime? held;
+        public DateTime Time { get { return held ?? Value; } set { if (value < MinDate || value > MaxDate) held = value; else { held = null; Value = value; } } }
         public object EditValue
         {
             get { return Value; }

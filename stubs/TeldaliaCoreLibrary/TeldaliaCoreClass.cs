@@ -67,7 +67,8 @@ namespace TeldaliaCoreLibrary
             public readonly Dictionary<int, int> Devices = new Dictionary<int, int>();
             public DateTime Position, PlayTo = DateTime.MaxValue;
             public bool Playing;
-            public int Speed = 1;
+            /// <summary>Playback rate in percent (100 is real time); 0 or less plays at real time.</summary>
+            public int Speed = 100;
         }
 
         class RecordFile
@@ -465,7 +466,7 @@ namespace TeldaliaCoreLibrary
                     }
                     else if (session.Type == PlaybackSession && session.Playing)
                     {
-                        session.Position = session.Position.AddMilliseconds(FrameInterval * Math.Max(1, session.Speed));
+                        session.Position = session.Position.AddMilliseconds(session.Speed > 0 ? FrameInterval * session.Speed / 100.0 : FrameInterval);
                         bool more = false, raised = false;
                         foreach (int device in session.Devices.Keys)
                         {
@@ -572,32 +573,6 @@ namespace TeldaliaCoreLibrary
         /// Hands each frame (session, device, time, play command) to OnStream: a plain RGB24
         /// picture whose grey level follows the frame time, pinned for the call.
         /// </summary>
-        [DllImport("libc")]
-        static extern IntPtr mmap(IntPtr addr, UIntPtr length, int prot, int flags, int fd, IntPtr offset);
-        static readonly object _lowSync = new object();
-        static IntPtr _low;
-        static int _lowSize;
-
-        /// <summary>
-        /// The callback takes the frame's address as a 32-bit int (the engine's COM interface): in
-        /// a 64-bit process the frame is handed on from a buffer mapped below 2 GB (read/write,
-        /// private, anonymous), or with no address where none can be had there.
-        /// </summary>
-        static int LowAddress(byte[] data)
-        {
-            if (_lowSize < data.Length)
-            {
-                long mapped = -1;
-                try { mapped = mmap(new IntPtr(0x10000000), new UIntPtr((uint)data.Length), 3, 0x22, -1, IntPtr.Zero).ToInt64(); }
-                catch (Exception) { }
-                if (mapped <= 0 || mapped + data.Length > int.MaxValue) return 0;
-                _low = new IntPtr(mapped);
-                _lowSize = data.Length;
-            }
-            Marshal.Copy(data, 0, _low, data.Length);
-            return (int)_low.ToInt64();
-        }
-
         void RaiseFrames(List<object[]> frames)
         {
             ITeldaliaCallback callback = _callback;
@@ -615,18 +590,50 @@ namespace TeldaliaCoreLibrary
                 }
                 ShowFrame((int)frame[0], (int)frame[1], width, height, time, data);
                 GCHandle pin = GCHandle.Alloc(data, GCHandleType.Pinned);
+                IntPtr low = IntPtr.Zero;
                 try
                 {
                     long address = pin.AddrOfPinnedObject().ToInt64();
-                    if (address <= int.MaxValue)
-                        callback.OnStream((int)frame[0], (int)frame[1], width, height, TimeText(time), RGB24, data.Length, (int)address, (int)frame[3]);
-                    else
-                        lock (_lowSync)
-                            callback.OnStream((int)frame[0], (int)frame[1], width, height, TimeText(time), RGB24, data.Length, LowAddress(data), (int)frame[3]);
+                    // The interface passes the frame's address as an int: a frame that lies
+                    // higher (a 64-bit process) is copied below 2 GB for the call.
+                    if (address > int.MaxValue && (low = LowCopy(data)) != IntPtr.Zero)
+                        address = low.ToInt64();
+                    callback.OnStream((int)frame[0], (int)frame[1], width, height, TimeText(time), RGB24, data.Length,
+                        address <= int.MaxValue ? (int)address : 0, (int)frame[3]);
                 }
                 catch (Exception) { }
-                finally { pin.Free(); }
+                finally
+                {
+                    pin.Free();
+                    if (low != IntPtr.Zero) munmap(low, (UIntPtr)data.Length);
+                }
             }
+        }
+
+        [DllImport("libc", SetLastError = true)]
+        static extern IntPtr mmap(IntPtr addr, UIntPtr length, int prot, int flags, int fd, IntPtr offset);
+
+        [DllImport("libc")]
+        static extern int munmap(IntPtr addr, UIntPtr length);
+
+        /// <summary>
+        /// A copy of the data in memory mapped below 2 GB (MAP_32BIT on x86-64 Linux, a low address
+        /// asked for elsewhere); zero where there is none.
+        /// </summary>
+        static IntPtr LowCopy(byte[] data)
+        {
+            const int ReadWrite = 3, PrivateAnonymous32Bit = 0x02 | 0x20 | 0x40;
+            IntPtr low;
+            try { low = mmap(new IntPtr(0x10000000), (UIntPtr)data.Length, ReadWrite, PrivateAnonymous32Bit, -1, IntPtr.Zero); }
+            catch (DllNotFoundException) { return IntPtr.Zero; }
+            catch (EntryPointNotFoundException) { return IntPtr.Zero; }
+            if (low == new IntPtr(-1) || low.ToInt64() > int.MaxValue - data.Length)
+            {
+                if (low != new IntPtr(-1)) munmap(low, (UIntPtr)data.Length);
+                return IntPtr.Zero;
+            }
+            Marshal.Copy(data, 0, low, data.Length);
+            return low;
         }
 
         int Property(int command, int service, TeldaliaParameters input, TeldaliaParameters output)

@@ -179,6 +179,16 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
         CheckItem_Stream1,
         CheckItem_Stream2,
         ButtonItem_AllDefaultStream,
+        DockSmartResult,
+        AirSyncUpload,
+        AirSyncExport,
+        AirSyncRecognition,
+        PlatePushMode,
+        PlateRecognition,
+        AutoDetection,
+        ShowMobileVideo,
+        RecognitionService,
+        RecognitionToolbar,
         /// <summary>
         /// Add new items above this entry so the count stays correct.
         /// </summary>

@@ -215,6 +215,7 @@ namespace Teldalia.Common.Client
 		UnknownServerOrDevices,
 		External,
 		AlarmDefinition,
-		IOBoard
+		IOBoard,
+		Display
     }
 }

@@ -35,7 +35,9 @@ namespace Teldalia.Common.Entities
         MinPTZCameraBufferingTime,
         MaxPTZCameraBufferingTIme,
         MinFixCameraBufferingTime,
-        MaxFixCameraBufferingTime
+        MaxFixCameraBufferingTime,
+        AlarmManagerTileSize,
+        LiveTileStyle
 
     }
 }
