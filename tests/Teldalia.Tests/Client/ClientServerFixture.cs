@@ -15,6 +15,9 @@ namespace Teldalia.Tests.Client
 
         public ClientServerFixture()
         {
+            // As the clients' ClientApplicationBase does: an exception in the message loop of a
+            // form under test is logged, not shown in a modal dialog that no one closes.
+            System.Windows.Forms.Application.ThreadException += (sender, e) => Console.WriteLine(e.Exception);
             SampleRows.Load(SsServerFixture.RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql"));
             Mcs = new McsServerFixture();
         }

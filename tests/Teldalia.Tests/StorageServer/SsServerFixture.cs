@@ -48,6 +48,9 @@ namespace Teldalia.Tests.StorageServer
 
         public SsServerFixture()
         {
+            // As the clients' ClientApplicationBase does: an exception in the message loop of a
+            // form under test is logged, not shown in a modal dialog that no one closes.
+            System.Windows.Forms.Application.ThreadException += (sender, e) => Console.WriteLine(e.Exception);
             SampleRows.Load(RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql"));
 
             if (!clientChannelRegistered)
