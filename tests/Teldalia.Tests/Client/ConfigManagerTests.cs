@@ -112,7 +112,7 @@ namespace Teldalia.Tests.Client
                 model.LoadData();
                 Device encoder = model.CustomDevices.FindByID(1);
                 encoder.Description = description;
-                Assert.True(model.IsSaveOK(encoder));
+                Assert.True(model.IsSaveOK());
                 model.SaveChanges();
             }
 
