@@ -11,7 +11,7 @@ namespace Teldalia.Client.PresentationModel
     {
         public PmodLiveViewer(int moduleCount, IRemoteClientPM remoteModel, string viewType)
             : base(ClientModuleType.Live, moduleCount, remoteModel,
-                   Global.GetClientModuleTypeDisplayName(ClientModuleType.Live) + ((moduleCount > 1) ? " - " + moduleCount : ""),
+                   null,
                    new LiveCommands())
         {
         }
@@ -30,6 +30,14 @@ namespace Teldalia.Client.PresentationModel
         public void OpenAlarmDetailTab(System.Collections.Generic.List<Teldalia.Common.EventSystem.EventInstance> eventsToDetail)
         {
             this.ClientMainModel.OpenNewClientModule(ClientModuleType.AlarmDetails, eventsToDetail);
+        }
+
+        /// <summary>
+        /// The camera of the active live tile, the one PTZ and tracking act on.
+        /// </summary>
+        public Teldalia.Common.Entities.Camera SelectedCamera
+        {
+            get { return this.LiveCameraHandler.ActiveCamera; }
         }
     }
 }
