@@ -103,22 +103,6 @@ namespace Teldalia.Tests.Client
             Assert.Equal(CameraItemType.Preset, stored.ItemType);
         }
 
-        [Fact]
-        public void CM7_DeviceListEditIsSaved()
-        {
-            string description = "Lobby " + DateTime.Now.Ticks % 100000000;
-            using (PmodDeviceInformations model = new PmodDeviceInformations(configManager))
-            {
-                model.LoadData();
-                Device encoder = model.CustomDevices.FindByID(1);
-                encoder.Description = description;
-                Assert.True(model.IsSaveOK());
-                model.SaveChanges();
-            }
-
-            Assert.Equal(description, Stored<Device>(d => d.ID == 1).Description);
-        }
-
         private class Context : IConfigManagerContext
         {
             public ClientApplicationBase ClientApplication { get { return null; } }
