@@ -22,9 +22,16 @@ namespace Teldalia.Client.PresentationModel.Search
 
         public PmodSearch(int moduleCount, IRemoteClientPM remoteModel)
             : base(ClientModuleType.Search, moduleCount, remoteModel,
-                   Global.GetClientModuleTypeDisplayName(ClientModuleType.Search) + ((moduleCount > 1) ? " - " + moduleCount : ""),
+                   null,
                    new SearchCommands())
         {
+            // The module's ribbon items, each of the type its name tells (CheckItem_, SubItem_ or a
+            // button), as the main window reads and sets them for this module.
+            RibbonStatus<RibbonItemEnum> status = new RibbonStatus<RibbonItemEnum>(this.Count);
+            foreach (RibbonItemEnum item in Enum.GetValues(typeof(RibbonItemEnum)))
+                status.AddItem(item, item.ToString().Contains(RibbonItemType.CheckItem.ToString()) ? RibbonItemType.CheckItem
+                    : item.ToString().Contains(RibbonItemType.SubItem.ToString()) ? RibbonItemType.SubItem : RibbonItemType.ButtonItem);
+            remoteModel.RibbonManager.AddClient(ClientModuleType.Search, status);
         }
 
         public SearchTypeEnum SearchType

@@ -8,7 +8,7 @@ namespace Teldalia.Client.Shared.Controls
     /// A panel that can take the outline of an image: the image is scaled to the panel and its
     /// non-transparent pixels make the panel's region.
     /// </summary>
-    public class TeldaliaPanel : Panel, Teldalia.Client.Shared.Interfaces.ISupportBeforeProcessCmdKey
+    public class TeldaliaPanel : DevExpress.XtraEditors.PanelControl, Teldalia.Client.Shared.Interfaces.ISupportBeforeProcessCmdKey
     {
         private Bitmap shapeImage;
 
