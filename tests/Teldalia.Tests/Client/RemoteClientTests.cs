@@ -7,6 +7,8 @@ using System.Threading;
 using System.Windows.Forms;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.PresentationModel.LiveViewer;
+using Teldalia.Client.PresentationModel.Search;
+using Teldalia.Client.Search;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Client.Shared.HelperClass.Entities;
@@ -17,6 +19,8 @@ using Teldalia.Common.Entities;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Protocols.Keyboard;
 using Teldalia.Common.VideoSystem.Library;
+using Teldalia.Common.VideoSystem.Services;
+using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Servers.StorageServer.DataObjects;
 using Teldalia.Tests.MediaControlServer;
 using Teldalia.Tests.StorageServer;
@@ -50,6 +54,8 @@ namespace Teldalia.Tests.Client
             VideoManager video = new VideoManager(connection.Data, null, connection.EventService);
             typeof(BRANELORConnection).GetField("videoManager", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, video);
             video.StartVideoServices();
+            // the data loading step of the client's start
+            connection.Data.Initialize(ClientApplicationType.ConfigManager);
             return connection;
         }
 
@@ -105,6 +111,66 @@ namespace Teldalia.Tests.Client
 
                 using (BRANELORConnection other = BRANELORConnection.GetBRANELORConnection(ClientApplicationType.ConfigManager, SsServerFixture.Host, 8738, "admin", "", McsServerFixture.PasswordHash(""), false))
                     Assert.Null(other.Data.GetEntityList<ViewLayout>().Find(EntityField.ViewLayout_Description, name));
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
+        // SR1 (instant playback, LV4): the Search module, opened by the main model as its module
+        // button does, is asked from the Live Viewer to search a camera at a time; it shows its
+        // status search page with the camera in a tile of its search view, which plays the
+        // storage server's recording from there.
+        [Fact]
+        public void SearchModulePlaysTheRecordingAskedFromLive()
+        {
+            SSDataStore store;
+            Teldalia.Servers.StorageServer.SubSystems.SSServerProxy proxy;
+            DateTime recorded = ss.RecordCamera(out store, out proxy);
+            using (BRANELORConnection connection = Connect())
+            try
+            {
+                PmodRemoteClient main = new PmodRemoteClient(new SessionContext(connection));
+                PmodSearch search = main.OpenNewClientModule(ClientModuleType.Search, null) as PmodSearch;
+                Assert.NotNull(search);
+
+                using (Form form = new Form { ClientSize = new Size(800, 600) })
+                {
+                    SearchModule module = new SearchModule(search) { Dock = DockStyle.Fill };
+                    form.Controls.Add(module);
+                    form.Show();
+                    Pump(500);
+                    Assert.Equal(SearchPageType.Status, search.ActiveSearchPageType);
+
+                    Device device = connection.Data.FindEntityByID<Device>(CameraDeviceID);
+                    search.SearchInLive(device, recorded.AddSeconds(0.5));
+                    Pump(500);
+
+                    SearchView view = (SearchView)search.ActiveSearchPage.DisplayControl;
+                    Assert.Equal(device.Camera.ID, view.SelectedTile.TileAssignment.CameraID);
+                    List<DateTime> frames = new List<DateTime>();
+                    VideoAdapterBase.OnStreamHandler handler = (proxyID, session, dev, width, height, time, type, size, data, play) =>
+                    {
+                        if (session == view.StreamSessionID && dev == CameraDeviceID)
+                            lock (frames) frames.Add(BasicTypes.StringToDateTime(time));
+                    };
+                    VideoAdapterCOM.Instance.OnStream += handler;
+                    try
+                    {
+                        view.PlayForward();
+                        Pump(1500);
+                        lock (frames)
+                        {
+                            Assert.NotEmpty(frames);
+                            Assert.All(frames, time => Assert.InRange(time, recorded, recorded.AddSeconds(10)));
+                        }
+                    }
+                    finally
+                    {
+                        VideoAdapterCOM.Instance.OnStream -= handler;
+                    }
+                }
             }
             finally
             {
