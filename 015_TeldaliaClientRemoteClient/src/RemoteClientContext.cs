@@ -990,6 +990,7 @@ namespace Teldalia.Client.RemoteClient
             {
                 if (StepLoadProgramOptions()
                     && StepLoadDataFromServer()
+                    && StepCheckLicense()
                     && StepInitialize()
                     && StepOpenMainForm(programArgs))
                 {
