@@ -40,6 +40,8 @@ namespace Teldalia.Tests.Client
         {
             AppDomainSetup setup = new AppDomainSetup();
             setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
+            // the test assembly's binding redirects, which the modules' resource readers need
+            setup.ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
             AppDomain domain = AppDomain.CreateDomain("RemoteClientProgram", null, setup);
             try
             {
