@@ -21,7 +21,8 @@ namespace Teldalia.Tests.Client
     // (RemoteClientContext) runs the loading steps the program runs, without the licence step
     // (the licence is refused), and opens the main window (RemoteClientMainForm) with the start
     // module of the command line; the window loads that module through GetNewClientModule into a
-    // tab, and closing the tab removes the module. The session logs in as the Config Manager,
+    // tab; closing the only module keeps its tab (the main form never removes the last tab).
+    // The session logs in as the Config Manager,
     // since the server refuses the Remote Client's own login without a licence. It runs in an
     // application domain whose entry assembly is a program in the test folder, where the main
     // window finds the module libraries as it finds them beside RemoteClient.exe.
@@ -48,7 +49,7 @@ namespace Teldalia.Tests.Client
                 RemoteClientProgram program = (RemoteClientProgram)domain.CreateInstanceAndUnwrap(typeof(RemoteClientProgram).Assembly.FullName, typeof(RemoteClientProgram).FullName);
                 string[] result = program.Start(RemoteClientProgram.ProgramPath, "/startmodule:Search");
 
-                Assert.Equal(new[] { "Search", "Teldalia.Client.Search.SearchModule", "1 tab", "closed: 0 tabs" }, result);
+                Assert.Equal(new[] { "Search", "Teldalia.Client.Search.SearchModule", "1 tab", "closed: 1 tabs" }, result);
             }
             finally
             {
