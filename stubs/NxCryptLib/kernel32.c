@@ -6,17 +6,19 @@
 void *LoadLibraryEx(const char *fileName, void *file, unsigned int flags)
 {
     (void)file; (void)flags;
-    return dlopen(fileName, RTLD_NOW | RTLD_LOCAL);
+    /* as kernel32: no file, no module (dlopen would hand back the program itself) */
+    return fileName ? dlopen(fileName, RTLD_NOW | RTLD_LOCAL) : 0;
 }
 
 void *GetProcAddress(void *module, const char *procName)
 {
-    return dlsym(module, procName);
+    /* as kernel32: no module, no procedure (dlsym would search every loaded library) */
+    return module ? dlsym(module, procName) : 0;
 }
 
 int FreeLibrary(void *module)
 {
-    return dlclose(module) == 0;
+    return module && dlclose(module) == 0;
 }
 
 /* The library's folder is searched by the full path the loader gives. */

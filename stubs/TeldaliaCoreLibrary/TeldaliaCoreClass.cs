@@ -590,23 +590,22 @@ namespace TeldaliaCoreLibrary
                 }
                 ShowFrame((int)frame[0], (int)frame[1], width, height, time, data);
                 GCHandle pin = GCHandle.Alloc(data, GCHandleType.Pinned);
-                IntPtr low = IntPtr.Zero;
+                IntPtr low;
                 try
                 {
                     long address = pin.AddrOfPinnedObject().ToInt64();
                     // The interface passes the frame's address as an int: a frame that lies
                     // higher (a 64-bit process) is copied below 2 GB for the call.
-                    if (address > int.MaxValue && (low = LowCopy(data)) != IntPtr.Zero)
-                        address = low.ToInt64();
-                    callback.OnStream((int)frame[0], (int)frame[1], width, height, TimeText(time), RGB24, data.Length,
-                        address <= int.MaxValue ? (int)address : 0, (int)frame[3]);
+                    lock (_lowSync)
+                    {
+                        if (address > int.MaxValue && (low = LowCopy(data)) != IntPtr.Zero)
+                            address = low.ToInt64();
+                        callback.OnStream((int)frame[0], (int)frame[1], width, height, TimeText(time), RGB24, data.Length,
+                            address <= int.MaxValue ? (int)address : 0, (int)frame[3]);
+                    }
                 }
                 catch (Exception) { }
-                finally
-                {
-                    pin.Free();
-                    if (low != IntPtr.Zero) munmap(low, (UIntPtr)data.Length);
-                }
+                finally { pin.Free(); }
             }
         }
 
@@ -616,24 +615,35 @@ namespace TeldaliaCoreLibrary
         [DllImport("libc")]
         static extern int munmap(IntPtr addr, UIntPtr length);
 
+        static readonly object _lowSync = new object();
+        static IntPtr _low;
+        static int _lowSize;
+
         /// <summary>
-        /// A copy of the data in memory mapped below 2 GB (MAP_32BIT on x86-64 Linux, a low address
-        /// asked for elsewhere); zero where there is none.
+        /// A copy of the data in one buffer mapped below 2 GB (MAP_32BIT on x86-64 Linux, a low
+        /// address asked for elsewhere), reused frame after frame and never unmapped, so that a
+        /// frame's address read late still points at readable memory; zero where there is none.
         /// </summary>
         static IntPtr LowCopy(byte[] data)
         {
-            const int ReadWrite = 3, PrivateAnonymous32Bit = 0x02 | 0x20 | 0x40;
-            IntPtr low;
-            try { low = mmap(new IntPtr(0x10000000), (UIntPtr)data.Length, ReadWrite, PrivateAnonymous32Bit, -1, IntPtr.Zero); }
-            catch (DllNotFoundException) { return IntPtr.Zero; }
-            catch (EntryPointNotFoundException) { return IntPtr.Zero; }
-            if (low == new IntPtr(-1) || low.ToInt64() > int.MaxValue - data.Length)
+            if (_lowSize < data.Length)
             {
-                if (low != new IntPtr(-1)) munmap(low, (UIntPtr)data.Length);
-                return IntPtr.Zero;
+                const int ReadWrite = 3, PrivateAnonymous32Bit = 0x02 | 0x20 | 0x40;
+                IntPtr low;
+                try { low = mmap(new IntPtr(0x10000000), (UIntPtr)data.Length, ReadWrite, PrivateAnonymous32Bit, -1, IntPtr.Zero); }
+                catch (DllNotFoundException) { return IntPtr.Zero; }
+                catch (EntryPointNotFoundException) { return IntPtr.Zero; }
+                if (low == new IntPtr(-1)) return IntPtr.Zero;
+                if (low.ToInt64() > int.MaxValue - data.Length)
+                {
+                    munmap(low, (UIntPtr)data.Length);
+                    return IntPtr.Zero;
+                }
+                _low = low;
+                _lowSize = data.Length;
             }
-            Marshal.Copy(data, 0, low, data.Length);
-            return low;
+            Marshal.Copy(data, 0, _low, data.Length);
+            return _low;
         }
 
         int Property(int command, int service, TeldaliaParameters input, TeldaliaParameters output)

@@ -43,18 +43,13 @@ namespace Teldalia.Tests.Client
             setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
             // the test assembly's binding redirects, which the modules' resource readers need
             setup.ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            // The domain stays loaded: under Mono, unloading a domain whose WinForms ran this main
+            // window corrupts the runtime, and a later test crashes.
             AppDomain domain = AppDomain.CreateDomain("RemoteClientProgram", null, setup);
-            try
-            {
-                RemoteClientProgram program = (RemoteClientProgram)domain.CreateInstanceAndUnwrap(typeof(RemoteClientProgram).Assembly.FullName, typeof(RemoteClientProgram).FullName);
-                string[] result = program.Start(RemoteClientProgram.ProgramPath, "/startmodule:Search");
+            RemoteClientProgram program = (RemoteClientProgram)domain.CreateInstanceAndUnwrap(typeof(RemoteClientProgram).Assembly.FullName, typeof(RemoteClientProgram).FullName);
+            string[] result = program.Start(RemoteClientProgram.ProgramPath, "/startmodule:Search");
 
-                Assert.Equal(new[] { "Search", "Teldalia.Client.Search.SearchModule", "1 tab", "closed: 1 tabs" }, result);
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            Assert.Equal(new[] { "Search", "Teldalia.Client.Search.SearchModule", "1 tab", "closed: 1 tabs" }, result);
         }
     }
 
