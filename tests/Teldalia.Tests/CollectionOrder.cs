@@ -12,7 +12,7 @@ namespace Teldalia.Tests
 {
     public class CollectionOrder : ITestCollectionOrderer
     {
-        private static readonly string[] Order = { "MCS8 storage failover", "Interop", "MCS", "Client", "SS", "MCS8 standby" };
+        private static readonly string[] Order = { "Backup Viewer", "MCS8 storage failover", "Interop", "MCS", "Client", "SS", "MCS8 standby" };
 
         public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
         {

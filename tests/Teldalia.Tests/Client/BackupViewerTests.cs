@@ -19,6 +19,7 @@ namespace Teldalia.Tests.Client
     // The Backup Viewer (BackupViewer.exe /F file) on a package that ExeViewerMaker writes: two
     // channels of 160x120 frames, one each 200 ms over 4 s, channel 2 a different picture each
     // frame.
+    [Collection("Backup Viewer")]
     public class BackupViewerTests : IDisposable
     {
         private const int Width = 160, Height = 120, FrameCount = 20;
