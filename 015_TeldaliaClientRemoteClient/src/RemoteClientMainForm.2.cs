@@ -411,28 +411,28 @@ namespace Teldalia.Client.RemoteClient
 
         private void iAllowStretching_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.MaintainChannelRatio);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ChangeDisplayAllowStretching);
         }
 
         private void iFixedLayout_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.KeepLayoutState);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ChangeDisplayFixedLayout);
         }
 
         private void iLockTiles_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // The lock state is stored on the presentation model before the command runs, so the
-            // module sees the new value when it handles LockTile. Layout saving stays disabled
+            // module sees the new value when it handles ChangeDisplayLockTiles. Layout saving stays disabled
             // while tiles are locked.
             pmodRemoteClient.LockTiles = iLockTiles.Down;
             if (iLockTiles.Down) iLayoutSave.Enabled = false;
             else iLayoutSave.Enabled = true;
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.LockTile);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ChangeDisplayLockTiles);
         }
 
         private void iClearAll_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.CloseAll);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ClearAllAssignedCameras);
             // Closing all tiles changes what the title shows, so the title is refreshed
             // afterwards.
             UpdateFormTitle();
@@ -540,7 +540,7 @@ namespace Teldalia.Client.RemoteClient
         {
             // Saving tile info can change what the title shows, so the title is refreshed
             // afterwards.
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.SaveTileInfo);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.LayoutSave);
             UpdateFormTitle();
         }
 
@@ -761,7 +761,7 @@ namespace Teldalia.Client.RemoteClient
 
         private void iVideoClip_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.VideoClip);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ExportVideo);
         }
 
         private void iExportImage_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -39,15 +39,8 @@ namespace Teldalia.Tests.Client
         [Fact]
         public void MainWindowLoadsTheStartModuleInATabThatCloses()
         {
-            AppDomainSetup setup = new AppDomainSetup();
-            setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
-            // the test assembly's binding redirects, which the modules' resource readers need
-            setup.ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
-            // The domain stays loaded: under Mono, unloading a domain whose WinForms ran this main
-            // window corrupts the runtime, and a later test crashes.
-            AppDomain domain = AppDomain.CreateDomain("RemoteClientProgram", null, setup);
-            RemoteClientProgram program = (RemoteClientProgram)domain.CreateInstanceAndUnwrap(typeof(RemoteClientProgram).Assembly.FullName, typeof(RemoteClientProgram).FullName);
-            string[] result = program.Start(RemoteClientProgram.ProgramPath, "/startmodule:Search");
+            RemoteClientProgram program = RemoteClientProgram.InDomain<RemoteClientProgram>();
+            string[] result = program.Run("/startmodule:Search");
 
             Assert.Equal(new[] { "Search", "Teldalia.Client.Search.SearchModule", "1 tab", "closed: 1 tabs" }, result);
         }
@@ -80,7 +73,7 @@ namespace Teldalia.Tests.Client
             }
         }
 
-        private static void Pump(int milliseconds)
+        internal static void Pump(int milliseconds)
         {
             DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
             while (DateTime.Now < until)
@@ -90,50 +83,75 @@ namespace Teldalia.Tests.Client
             }
         }
 
-        private static object Step(object context, string name, params object[] arguments)
+        internal static object Step(object context, string name, params object[] arguments)
         {
             return typeof(RemoteClientContext).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(context, arguments);
         }
 
-        public string[] Start(string program, string arguments)
+        // The one application domain of the Remote Client's tests, whose entry assembly is a
+        // program in the test folder, where the main window finds the module libraries as it finds
+        // them beside RemoteClient.exe. It stays loaded: under Mono, unloading a domain whose
+        // WinForms ran the main window corrupts the runtime, and a later test crashes.
+        private static AppDomain domain;
+
+        internal static T InDomain<T>() where T : MarshalByRefObject
         {
-            AppDomain.CurrentDomain.ExecuteAssembly(program);
-            try
+            if (domain == null)
             {
-                return Run(arguments);
+                AppDomainSetup setup = new AppDomainSetup();
+                setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
+                // the test assembly's binding redirects, which the modules' resource readers need
+                setup.ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+                AppDomain created = AppDomain.CreateDomain("RemoteClientProgram", null, setup);
+                ((RemoteClientProgram)created.CreateInstanceAndUnwrap(typeof(RemoteClientProgram).Assembly.FullName, typeof(RemoteClientProgram).FullName)).Enter(ProgramPath);
+                domain = created;
             }
-            finally
-            {
-                File.Delete(program);
-            }
+            return (T)domain.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName);
         }
 
-        private string[] Run(string arguments)
+        public void Enter(string program)
         {
-            BRANELORConnection connection = BRANELORConnection.GetBRANELORConnection(ClientApplicationType.ConfigManager, McsServerFixture.Host, McsServerFixture.Port,
+            AppDomain.CurrentDomain.ExecuteAssembly(program);
+            File.Delete(program);
+        }
+
+        // The session logged in (as the Config Manager) and the Remote Client's context of it, the
+        // main window opened by the loading steps around the licence step, shown and pumped.
+        internal static RemoteClientMainForm OpenMainForm(string arguments, out BRANELORConnection connection)
+        {
+            connection = BRANELORConnection.GetBRANELORConnection(ClientApplicationType.ConfigManager, McsServerFixture.Host, McsServerFixture.Port,
                 McsServerFixture.AdminName, "", McsServerFixture.PasswordHash(""), false);
             SessionApp app = new SessionApp();
             // the session ClientApplicationBase.StartClientSession keeps
             typeof(ClientApplicationBase).GetField("branelorConnection", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(app, connection);
+            RemoteClientArgs programArguments = new RemoteClientArgs(new List<string> { arguments });
+            programArguments.SetSessionInformation(connection.Host, connection.Port);
+            typeof(ClientApplicationBase).GetField("programArguments", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(app, programArguments);
             Global.BRANELORConnection = connection;
 
             RemoteClientContext context = (RemoteClientContext)app.CreateClientContext();
             Global.ClientContext = context;
+            // StartApplication's steps around its licence step
+            Assert.True((bool)Step(context, "StepLoadProgramOptions"));
+            Assert.True((bool)Step(context, "StepLoadDataFromServer"));
+            Assert.True((bool)Step(context, "StepInitialize"));
+            Assert.True((bool)Step(context, "StepOpenMainForm", new RemoteClientArgs(new List<string> { arguments })));
+
+            Form mainForm = (Form)context.MainWindows.Single();
+            Assert.IsType<RemoteClientMainForm>(mainForm);
+            // Application.Run(context) shows it
+            mainForm.Show();
+            Pump(3000);
+            return (RemoteClientMainForm)mainForm;
+        }
+
+        public string[] Run(string arguments)
+        {
+            BRANELORConnection connection;
+            RemoteClientMainForm mainForm = OpenMainForm(arguments, out connection);
             try
             {
-                // StartApplication's steps around its licence step
-                Assert.True((bool)Step(context, "StepLoadProgramOptions"));
-                Assert.True((bool)Step(context, "StepLoadDataFromServer"));
-                Assert.True((bool)Step(context, "StepInitialize"));
-                Assert.True((bool)Step(context, "StepOpenMainForm", new RemoteClientArgs(new List<string> { arguments })));
-
-                Form mainForm = (Form)context.MainWindows.Single();
-                Assert.IsType<RemoteClientMainForm>(mainForm);
                 PmodRemoteClient model = (PmodRemoteClient)((IMainForm)mainForm).MainFormModel;
-                // Application.Run(context) shows it
-                mainForm.Show();
-                Pump(3000);
-
                 XtraTabControl tabs = (XtraTabControl)typeof(RemoteClientMainForm).GetField("tabControlClientModules", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mainForm);
                 IClientModule module = model.ActiveModule;
                 List<string> result = new List<string>();

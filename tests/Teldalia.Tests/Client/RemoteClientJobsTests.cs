@@ -1,0 +1,255 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using Teldalia.Client.PresentationModel;
+using Teldalia.Client.PresentationModel.Search;
+using Teldalia.Client.RemoteClient;
+using Teldalia.Client.Search;
+using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.Controls.DisplayControl;
+using Teldalia.Client.Shared.Forms;
+using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Common.Entities;
+using Teldalia.Common.Client;
+using Teldalia.Tests.MediaControlServer;
+using Xunit;
+
+namespace Teldalia.Tests.Client
+{
+    // The Remote Client's jobs below its licence check (RC3-RC6), in its main window as the start
+    // test opens it (RemoteClientStartTests: the same application domain, the same steps), with
+    // the Search module as the active module; the user's clicks go to the window's ribbon items.
+    [Collection("Client")]
+    public class RemoteClientJobsTests
+    {
+        private readonly ClientServerFixture fixture;
+
+        public RemoteClientJobsTests(ClientServerFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        // RC3: the main window's layout, stretching and full-screen commands reach the active
+        // module: the Search module's status page shows a 2x2 layout and stretches its tiles, and
+        // its panel goes full screen and comes back when that window closes.
+        [Fact]
+        public void RibbonCommandsDriveTheActiveModule()
+        {
+            RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
+
+            Assert.Equal(new[] { "layout 4", "stretching True", "full screen FullScreen", "back RemoteClientMainForm" }, jobs.DriveActiveModule());
+        }
+
+        // RC4: the resource monitor item shows this program's CPU use, refreshed by its timer; the
+        // critical system view lists the servers not connected and the cameras not running, from
+        // the session's data (here the sample's storage server, whose server is not started).
+        [Fact]
+        public void ResourceMonitorAndCriticalSystemViewShowTheirData()
+        {
+            RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
+
+            string[] result = jobs.ShowResourcesAndCriticalView();
+
+            Assert.Equal("resources shown", result[0]);
+            Assert.Matches("^.*[0-9]+%$", result[1]);
+            Assert.Equal(result[2], result[3]);
+            Assert.Contains("critical server", result);
+        }
+
+        // RC5: the Config Manager, Export Monitor and System Event Monitor items start the
+        // programs beside this one with the session's user and server (ClientContextBase
+        // .ExecuteClient); its next call, a user32 one that brings the program to the front,
+        // fails under Mono, and the main window's exception handler would take it.
+        [Fact]
+        public void ProgramItemsLaunchTheProgramsWithTheSession()
+        {
+            RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
+
+            string session = "/username:" + McsServerFixture.AdminName + " /userpassword:" + McsServerFixture.PasswordHash("")
+                + " /mcsaddress:" + McsServerFixture.Host + " /mcsport:" + McsServerFixture.Port;
+            Assert.Equal(new[] { "ConfigManager.exe " + session, "ExportMonitor.exe " + session, "SystemEventMonitor.exe " + session }, jobs.LaunchPrograms());
+        }
+
+        // RC6: the log-off item closes the main window and asks the application to start again at
+        // its login (ClientApplicationBase starts a new session when its context ends).
+        [Fact]
+        public void LogOffClosesTheMainWindowAndAsksForTheLoginAgain()
+        {
+            RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
+
+            Assert.Equal(new[] { "logged off True", "windows 0", "main window closed True", "restart True" }, jobs.LogOff());
+        }
+    }
+
+    public class RemoteClientJobs : MarshalByRefObject
+    {
+        // The command lines of the running processes, by process id.
+        private static Dictionary<int, string> CommandLines()
+        {
+            Dictionary<int, string> lines = new Dictionary<int, string>();
+            foreach (string folder in Directory.GetDirectories("/proc"))
+            {
+                int id;
+                if (!int.TryParse(Path.GetFileName(folder), out id))
+                    continue;
+                try
+                {
+                    lines[id] = File.ReadAllText(Path.Combine(folder, "cmdline")).Replace('\0', ' ').Trim();
+                }
+                catch (IOException)
+                {
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
+            }
+            return lines;
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        // A click on a ribbon item, as its link raises it.
+        private static void Click(BarItem item)
+        {
+            typeof(BarItem).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] { null });
+            RemoteClientProgram.Pump(300);
+        }
+
+        private static string[] WithMainForm(Func<RemoteClientMainForm, PmodRemoteClient, List<string>> job)
+        {
+            BRANELORConnection connection;
+            RemoteClientMainForm mainForm = RemoteClientProgram.OpenMainForm("/startmodule:Search", out connection);
+            try
+            {
+                return job(mainForm, (PmodRemoteClient)((IMainForm)mainForm).MainFormModel).ToArray();
+            }
+            finally
+            {
+                mainForm.Close();
+                RemoteClientProgram.Pump(300);
+                connection.Dispose();
+            }
+        }
+
+        public string[] DriveActiveModule()
+        {
+            return WithMainForm((mainForm, model) =>
+            {
+                SearchModule module = (SearchModule)model.ActiveModule;
+                PmodSearch search = (PmodSearch)module.ModulePresentationModel;
+                DisplayControl view = (DisplayControl)search.ActiveSearchPage.DisplayControl;
+                List<string> result = new List<string>();
+
+                // the layout item's call below its title update, which reads the licence's capacity
+                model.UpdateLayoutForLiveView(LayoutEnum.Layout2x2);
+                RemoteClientProgram.Pump(300);
+                result.Add("layout " + view.Layout.ActualTileCount);
+
+                bool stretching = view.AllowStretching;
+                Click(Field<BarItem>(mainForm, "iAllowStretching"));
+                result.Add("stretching " + (view.AllowStretching != stretching));
+
+                Click(Field<BarItem>(mainForm, "iFullScreen"));
+                Control panel = Field<Control>(module, "panSearchModule");
+                Form fullScreen = panel.FindForm();
+                result.Add("full screen " + fullScreen.GetType().Name);
+                fullScreen.Close();
+                RemoteClientProgram.Pump(300);
+                result.Add("back " + panel.FindForm().GetType().Name);
+                return result;
+            });
+        }
+
+        public string[] ShowResourcesAndCriticalView()
+        {
+            return WithMainForm((mainForm, model) =>
+            {
+                List<string> result = new List<string>();
+                Control resources = Field<Control>(mainForm, "pageResourceView1");
+                Click(Field<BarItem>(mainForm, "iShowResourse"));
+                result.Add(resources.Visible ? "resources shown" : "resources hidden");
+                RemoteClientProgram.Pump(2000);
+                result.Add(Field<Label>(resources, "labelCPU").Text);
+
+                Click(Field<BarItem>(mainForm, "iCriticalSystemView"));
+                DataGridView list = Field<DataGridView>(Field<Control>(mainForm, "pageCriticalView"), "grid");
+                int critical = model.Connection.Data.GetEntityList<Server>().Count(server => !server.IsConnected)
+                    + model.Connection.Data.GetEntityList<Camera>().Count(camera => camera.CameraStatus != ConnectionStatus.OK);
+                result.Add(critical + " critical");
+                result.Add(list.Rows.Count + " critical");
+                foreach (DataGridViewRow row in list.Rows)
+                    result.Add("critical " + Convert.ToString(row.Cells[0].Value).ToLowerInvariant());
+                return result;
+            });
+        }
+
+        public string[] LaunchPrograms()
+        {
+            return WithMainForm((mainForm, model) =>
+            {
+                List<string> result = new List<string>();
+                string[][] items = { new[] { "iConfigManager", "ConfigManager.exe" }, new[] { "iExportMonitor", "ExportMonitor.exe" },
+                    new[] { "iSystemEventMonitor", "SystemEventMonitor.exe" } };
+                foreach (string[] item in items)
+                {
+                    Dictionary<int, string> before = CommandLines();
+                    try
+                    {
+                        Click(Field<BarItem>(mainForm, item[0]));
+                    }
+                    catch (TargetInvocationException e) when (e.InnerException is DllNotFoundException || e.InnerException is EntryPointNotFoundException)
+                    {
+                    }
+                    foreach (KeyValuePair<int, string> started in CommandLines())
+                    {
+                        int at = started.Value.IndexOf(item[1] + " ");
+                        if (before.ContainsKey(started.Key) || at < 0)
+                            continue;
+                        result.Add(started.Value.Substring(at));
+                        try
+                        {
+                            using (Process program = Process.GetProcessById(started.Key))
+                            {
+                                program.Kill();
+                                program.WaitForExit(10000);
+                            }
+                        }
+                        catch (ArgumentException)
+                        {
+                        }
+                    }
+                }
+                return result;
+            });
+        }
+
+        public string[] LogOff()
+        {
+            BRANELORConnection connection;
+            RemoteClientMainForm mainForm = RemoteClientProgram.OpenMainForm("/startmodule:Search", out connection);
+            try
+            {
+                PmodRemoteClient model = (PmodRemoteClient)((IMainForm)mainForm).MainFormModel;
+                ClientContextBase context = (ClientContextBase)model.Context;
+                Click(Field<BarItem>(mainForm, "iLogOff"));
+                RemoteClientProgram.Pump(1000);
+                return new[] { "logged off " + model.IsLogOff, "windows " + context.MainWindows.Count, "main window closed " + mainForm.IsDisposed,
+                    "restart " + context.ClientApplication.IsRestartRequested };
+            }
+            finally
+            {
+                if (!mainForm.IsDisposed)
+                    mainForm.Close();
+                connection.Dispose();
+            }
+        }
+    }
+}
