@@ -372,7 +372,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             get
             {
-                return this.currentRecoringSchedule.HasMotionInput && this.SelectedCamera.VADetectType == VADetectType.None;
+                return this.currentRecoringSchedule.HasMotionInput && this.SelectedCamera.VADetectType == VADetectType.Disable;
             }
         }
 
@@ -771,7 +771,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private Alarm GetAssociateAlarmForRecordingSchedule(RecordingSchedule recordingSchedule)
         {
             SortedBindingList<ActionItem> actionItems = clonedActionItems.Filter(EntityField.ActionItem_RecordingScheduleID, recordingSchedule.ID);
-            ActionItem alarmActionItem = actionItems.Find(EntityField.ActionItem_ActionTypeID, (int)ActionTypeEnum.RaiseAlarm);
+            ActionItem alarmActionItem = actionItems.Find(EntityField.ActionItem_ActionTypeID, (int)ActionTypeEnum.TriggerAlarm);
             if (alarmActionItem != null)
             {
                 return clonedAlarms.FindByID(alarmActionItem.AlarmID);
@@ -837,7 +837,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             if (copyOption != null)
             {
-                if (copyOption.CopyMethodType != CopyScheduleMethodType.Overwrite ||
+                if (copyOption.CopyMethodType != CopyMethodType.Overwrite ||
                     copyOption.IncludeContinuousRecordingSettings)
                 {
                     targetSchedule.IsContinuousRecord = sourceSchedule.IsContinuousRecord;
@@ -845,7 +845,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     targetSchedule.FrameRateMJPEG = sourceSchedule.FrameRateMJPEG;
                 }
 
-                if (copyOption.CopyMethodType != CopyScheduleMethodType.Overwrite ||
+                if (copyOption.CopyMethodType != CopyMethodType.Overwrite ||
                     copyOption.IncludeEventRecordingSettings)
                 {
                     targetSchedule.HasMotionInput = sourceSchedule.HasMotionInput;
@@ -857,7 +857,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     targetSchedule.PostRecord = sourceSchedule.PostRecord;
                 }
 
-                if (copyOption.CopyMethodType != CopyScheduleMethodType.Overwrite ||
+                if (copyOption.CopyMethodType != CopyMethodType.Overwrite ||
                     copyOption.IncludeAlarmSettings)
                 {
                     targetSchedule.RaiseAlarm = sourceSchedule.RaiseAlarm;
@@ -894,10 +894,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 {
                     if (applicableVaEventTypes.Contains(eventType.EventTypeEnum))
                     {
-                        AddEventActionsCore(targetSchedule, eventType.EventTypeEnum, targetSchedule.Camera.Device, ActionTypeEnum.RecordOn, targetSchedule.Camera.Device);
+                        AddEventActionsCore(targetSchedule, eventType.EventTypeEnum, targetSchedule.Camera.Device, ActionTypeEnum.StartRecording, targetSchedule.Camera.Device);
 
                         if (targetSchedule.RaiseAlarm)
-                            AddEventActionsCore(targetSchedule, eventType.EventTypeEnum, targetSchedule.Camera.Device, ActionTypeEnum.RaiseAlarm, targetAlarm);
+                            AddEventActionsCore(targetSchedule, eventType.EventTypeEnum, targetSchedule.Camera.Device, ActionTypeEnum.TriggerAlarm, targetAlarm);
                     }
                 }
             }
@@ -997,8 +997,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private void RemoveEventActionsForContinuousRecording(RecordingSchedule recordingSchedule)
         {
             List<EventAction> relatedEventActions = GetEventActionsBy(recordingSchedule,
-                                                                        new List<EventTypeEnum>(new EventTypeEnum[] { EventTypeEnum.VideoLost, EventTypeEnum.Startup }),
-                                                                        new List<ActionTypeEnum>(new ActionTypeEnum[] { ActionTypeEnum.RecordOn, ActionTypeEnum.RecordOff }));
+                                                                        new List<EventTypeEnum>(new EventTypeEnum[] { EventTypeEnum.DeviceSignalLoss, EventTypeEnum.Startup }),
+                                                                        new List<ActionTypeEnum>(new ActionTypeEnum[] { ActionTypeEnum.StartRecording, ActionTypeEnum.StopRecording }));
 
             foreach (EventAction eventAction in relatedEventActions)
             {
@@ -1008,14 +1008,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         private void RemoveEventActionsForMotionRecording(RecordingSchedule recordingSchedule)
         {
-            List<EventAction> relatedEventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.VAObjectAppeared, ActionTypeEnum.RecordOn);
+            List<EventAction> relatedEventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.VAObjectAppear, ActionTypeEnum.StartRecording);
 
             foreach (EventAction eventAction in relatedEventActions)
                 RemoveEventActionsCore(recordingSchedule, eventAction);
 
             if (recordingSchedule.RaiseAlarm)
             {
-                relatedEventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.VAObjectAppeared, ActionTypeEnum.RaiseAlarm);
+                relatedEventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.VAObjectAppear, ActionTypeEnum.TriggerAlarm);
 
                 foreach (EventAction eventAction in relatedEventActions)
                     RemoveEventActionsCore(recordingSchedule, eventAction);
@@ -1024,11 +1024,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         private void AddEventActionsForVideoAnalysisRecording(RecordingSchedule recordingSchedule, Device device, EventTypeEnum eventType, Alarm alarm)
         {
-            AddEventActionsCore(recordingSchedule, eventType, device, ActionTypeEnum.RecordOn, device);
+            AddEventActionsCore(recordingSchedule, eventType, device, ActionTypeEnum.StartRecording, device);
 
             if (recordingSchedule.RaiseAlarm)
             {
-                AddEventActionsCore(recordingSchedule, eventType, device, ActionTypeEnum.RaiseAlarm, alarm);
+                AddEventActionsCore(recordingSchedule, eventType, device, ActionTypeEnum.TriggerAlarm, alarm);
             }
         }
 
@@ -1036,13 +1036,13 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             List<EventAction> relatedEventActions;
 
-            relatedEventActions = GetEventActionsBy(recordingSchedule, eventType, ActionTypeEnum.RecordOn);
+            relatedEventActions = GetEventActionsBy(recordingSchedule, eventType, ActionTypeEnum.StartRecording);
             foreach (EventAction eventAction in relatedEventActions)
                 RemoveEventActionsCore(recordingSchedule, eventAction);
 
             if (recordingSchedule.RaiseAlarm)
             {
-                relatedEventActions = GetEventActionsBy(recordingSchedule, eventType, ActionTypeEnum.RaiseAlarm);
+                relatedEventActions = GetEventActionsBy(recordingSchedule, eventType, ActionTypeEnum.TriggerAlarm);
 
                 foreach (EventAction eventAction in relatedEventActions)
                     RemoveEventActionsCore(recordingSchedule, eventAction);
@@ -1051,11 +1051,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         private void AddEventActionsForSensorRecording(RecordingSchedule recordingSchedule, Device device, Device sensor, Alarm alarm)
         {
-            AddEventActionsCore(recordingSchedule, EventTypeEnum.SensorOn, sensor, ActionTypeEnum.RecordOn, device);
+            AddEventActionsCore(recordingSchedule, EventTypeEnum.SensorAck, sensor, ActionTypeEnum.StartRecording, device);
 
             if (recordingSchedule.RaiseAlarm)
             {
-                AddEventActionsCore(recordingSchedule, EventTypeEnum.SensorOn, sensor, ActionTypeEnum.RaiseAlarm, alarm);
+                AddEventActionsCore(recordingSchedule, EventTypeEnum.SensorAck, sensor, ActionTypeEnum.TriggerAlarm, alarm);
             }
         }
 
@@ -1063,7 +1063,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             List<EventAction> relatedEventActions;
 
-            relatedEventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.SensorOn, ActionTypeEnum.RecordOn);
+            relatedEventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.SensorAck, ActionTypeEnum.StartRecording);
 
             foreach (EventAction eventAction in relatedEventActions)
                 RemoveEventActionsCore(recordingSchedule, eventAction);
@@ -1071,7 +1071,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             Device device;
             if (recordingSchedule.RaiseAlarm)
             {
-                relatedEventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.SensorOn, ActionTypeEnum.RaiseAlarm);
+                relatedEventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.SensorAck, ActionTypeEnum.TriggerAlarm);
 
                 foreach (EventAction eventAction in relatedEventActions)
                 {
@@ -1093,23 +1093,23 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         private void AddEventActionsForMetadataRecording(RecordingSchedule recordingSchedule, Device device, Device metadataGroup, Alarm alarm)
         {
-            AddEventActionsCore(recordingSchedule, EventTypeEnum.MetadataObjectAppeared, device, ActionTypeEnum.RecordOn, device);
+            AddEventActionsCore(recordingSchedule, EventTypeEnum.MetadataReceived, device, ActionTypeEnum.StartRecording, device);
 
             if (recordingSchedule.RaiseAlarm)
             {
-                AddEventActionsCore(recordingSchedule, EventTypeEnum.MetadataObjectAppeared, device, ActionTypeEnum.RaiseAlarm, alarm);
+                AddEventActionsCore(recordingSchedule, EventTypeEnum.MetadataReceived, device, ActionTypeEnum.TriggerAlarm, alarm);
             }
         }
 
         private void RemoveEventActionsForMetadataRecording(RecordingSchedule recordingSchedule)
         {
-            List<EventAction> relatedEventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.MetadataObjectAppeared, ActionTypeEnum.RecordOn);
+            List<EventAction> relatedEventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.MetadataReceived, ActionTypeEnum.StartRecording);
             foreach (EventAction eventAction in relatedEventActions)
                 RemoveEventActionsCore(recordingSchedule, eventAction);
 
             if (recordingSchedule.RaiseAlarm)
             {
-                relatedEventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.MetadataObjectAppeared, ActionTypeEnum.RaiseAlarm);
+                relatedEventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.MetadataReceived, ActionTypeEnum.TriggerAlarm);
 
                 foreach (EventAction eventAction in relatedEventActions)
                     RemoveEventActionsCore(recordingSchedule, eventAction);
@@ -1118,7 +1118,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         private void AddEventActionsForOtherRecording(RecordingSchedule recordingSchedule, Device device, Device cameraDevice)
         {
-            AddEventActionsCore(recordingSchedule, EventTypeEnum.OtherCameraRecordingStart, cameraDevice, ActionTypeEnum.RecordOn, device);
+            AddEventActionsCore(recordingSchedule, EventTypeEnum.OtherCameraRecordingStart, cameraDevice, ActionTypeEnum.StartRecording, device);
         }
 
         /// <summary>
@@ -1127,7 +1127,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         private void RemoveEventActionsForOtherRecording(RecordingSchedule recordingSchedule, Device otherCameraInput)
         {
-            List<EventAction> relatedEventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.OtherCameraRecordingStart, ActionTypeEnum.RecordOn);
+            List<EventAction> relatedEventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.OtherCameraRecordingStart, ActionTypeEnum.StartRecording);
 
             Device device;
             foreach (EventAction eventAction in relatedEventActions)
@@ -1351,7 +1351,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             foreach (EventType eventType in this.motionEventTypes)
             {
                 eventActions = GetEventActionsBy(recordingSchedule, eventType.EventTypeEnum,
-                                                 ActionTypeEnum.RecordOn);
+                                                 ActionTypeEnum.StartRecording);
                 if (eventActions.Count > 0)
                     return true;
             }
@@ -1487,7 +1487,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             Device relatedDevice;
             foreach (EventAction eventAction in relatedEventActions)
             {
-                if (eventAction.Event.EventType.EventTypeEnum == EventTypeEnum.SensorOn)
+                if (eventAction.Event.EventType.EventTypeEnum == EventTypeEnum.SensorAck)
                 {
                     relatedDevice = eventAction.Event.Device;
                     if (!relatedResults.Contains(relatedDevice))
@@ -1531,7 +1531,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     // A continue in these cases moves straight to the next event type and skips
                     // every later check, while a break would only leave the switch. Only the
                     // system setting decides these types.
-                    case EventTypeEnum.VehicleLPRLog:
+                    case EventTypeEnum.LPRDetection:
                     case EventTypeEnum.ManualLPRLog:
                         if (!this.DataModel.SystemSettings.General_UseLPRDetection)
                             continue;
@@ -1587,20 +1587,20 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         // and Both admits only UDP video analysis events.
                         switch (device.Camera.VADetectType)
                         {
-                            case VADetectType.None:
+                            case VADetectType.Disable:
                                 continue;
 
-                            case VADetectType.MotionDetection:
-                                if (eventType.EventTypeEnum != EventTypeEnum.VAObjectAppeared)
+                            case VADetectType.SoftwareMotion:
+                                if (eventType.EventTypeEnum != EventTypeEnum.VAObjectAppear)
                                     continue;
                                 break;
 
-                            case VADetectType.VideoAnalysis:
-                                if (eventType.EventTypeEnum != EventTypeEnum.VAObjectAppeared)
+                            case VADetectType.Hardware:
+                                if (eventType.EventTypeEnum != EventTypeEnum.VAObjectAppear)
                                     continue;
                                 break;
 
-                            case VADetectType.Both:
+                            case VADetectType.UDPVCAPCOpen:
                                 if (!eventType.IsUDPVideoAnalysisEvent)
                                     continue;
                                 break;
@@ -1969,7 +1969,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         public SortedBindingList<Schedule> GetAssignableSchedules()
         {
-            SortedBindingList<Schedule> schedules = this.DataModel.Schedules.Filter(EntityField.Schedule_ScheduleType, ScheduleType.Regular);
+            SortedBindingList<Schedule> schedules = this.DataModel.Schedules.Filter(EntityField.Schedule_ScheduleType, ScheduleType.Schedule);
 
             Schedule schedule;
             foreach (RecordingSchedule recordingSchedule in RelatedRecordingSchedules)
@@ -2226,7 +2226,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                             {
                                 if (currentEventType.IsAllowAlarm)
                                 {
-                                    AddEventActionsCore(recordingSchedule, currentEventType.EventTypeEnum, device, ActionTypeEnum.RaiseAlarm, alarm);
+                                    AddEventActionsCore(recordingSchedule, currentEventType.EventTypeEnum, device, ActionTypeEnum.TriggerAlarm, alarm);
                                 }
                             }
                         }
@@ -2235,7 +2235,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         {
                             foreach (Device sensorInput in this.GetCurrentSensorTriggers(recordingSchedule))
                             {
-                                AddEventActionsCore(recordingSchedule, EventTypeEnum.SensorOn, sensorInput, ActionTypeEnum.RaiseAlarm, alarm);
+                                AddEventActionsCore(recordingSchedule, EventTypeEnum.SensorAck, sensorInput, ActionTypeEnum.TriggerAlarm, alarm);
                             }
                         }
 
@@ -2243,7 +2243,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         {
                             foreach (MetadataGroupMember metadataInput in this.DataModel.MetadataGroupMembers.Filter(EntityField.MetadataGroupMember_CameraID, device.Camera.ID))
                             {
-                                AddEventActionsCore(recordingSchedule, EventTypeEnum.MetadataObjectAppeared, metadataInput.Camera.Device, ActionTypeEnum.RaiseAlarm, alarm);
+                                AddEventActionsCore(recordingSchedule, EventTypeEnum.MetadataReceived, metadataInput.Camera.Device, ActionTypeEnum.TriggerAlarm, alarm);
                             }
                         }
                     }
@@ -2255,7 +2255,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         {
                             foreach (EventType currentEventType in this.motionEventsForCurrentRecordingSchedule)
                             {
-                                List<EventAction> eventActions = GetEventActionsBy(recordingSchedule, currentEventType.EventTypeEnum, ActionTypeEnum.RaiseAlarm);
+                                List<EventAction> eventActions = GetEventActionsBy(recordingSchedule, currentEventType.EventTypeEnum, ActionTypeEnum.TriggerAlarm);
                                 foreach (EventAction eventAction in eventActions)
                                 {
                                     RemoveEventActionsCore(recordingSchedule, eventAction);
@@ -2265,7 +2265,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
                         if (recordingSchedule.HasSensorInput)
                         {
-                            List<EventAction> eventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.SensorOn, ActionTypeEnum.RaiseAlarm);
+                            List<EventAction> eventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.SensorAck, ActionTypeEnum.TriggerAlarm);
                             foreach (EventAction eventAction in eventActions)
                             {
                                 RemoveEventActionsCore(recordingSchedule, eventAction);
@@ -2274,7 +2274,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
                         if (recordingSchedule.HasMetadataInput)
                         {
-                            List<EventAction> eventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.MetadataObjectAppeared, ActionTypeEnum.RaiseAlarm);
+                            List<EventAction> eventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.MetadataReceived, ActionTypeEnum.TriggerAlarm);
                             foreach (EventAction eventAction in eventActions)
                             {
                                 RemoveEventActionsCore(recordingSchedule, eventAction);
@@ -2452,7 +2452,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // Overwrite first empties each target camera. Default schedules are kept but stripped
             // of triggers, alarm and event actions by RemoveRecordingScheduleCore, so the loop
             // below updates them instead of adding a second one.
-            if (copyOption.CopyMethodType == CopyScheduleMethodType.Overwrite)
+            if (copyOption.CopyMethodType == CopyMethodType.Overwrite)
             {
 
                 foreach (Device targetDevice in copyOption.TargetDevices)
@@ -2492,18 +2492,18 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
                         // Warns when motion triggers go to a camera with no video analysis. The
                         // schedule is still added, and a success line follows the warning.
-                        if (isVaInput && targetDevice.Camera.VADetectType == VADetectType.None)
+                        if (isVaInput && targetDevice.Camera.VADetectType == VADetectType.Disable)
                         {
                             this.resultMessages.Add(new RecordingCopyReportItem(ReportItemType.Warning, Resources.MsgRecScheduleNoMotion, targetDevice, schedule));
                         }
 
                         targetRecordingSchedule = AddNewRecordingScheduleBy(sourceRecordingSchedule, targetDevice, copyOption);
-                        this.resultMessages.Add(new RecordingCopyReportItem(ReportItemType.Success, Resources.MsgRecordingScheduleAdded, targetDevice, schedule));
+                        this.resultMessages.Add(new RecordingCopyReportItem(ReportItemType.Information, Resources.MsgRecordingScheduleAdded, targetDevice, schedule));
                     }
                     else
                     {
                         CopyRecordingSchedule(sourceRecordingSchedule, targetRecordingSchedule, null, copyOption);
-                        this.resultMessages.Add(new RecordingCopyReportItem(ReportItemType.Success, Resources.MsgUpdatedRecSchedule, targetDevice, schedule));
+                        this.resultMessages.Add(new RecordingCopyReportItem(ReportItemType.Information, Resources.MsgUpdatedRecSchedule, targetDevice, schedule));
                     }
 
                     // The source priority replaces the one computed by AddNewRecordingScheduleBy,

@@ -406,6 +406,7 @@ namespace Teldalia.Client.Shared.Commands
         UpdateWindowsStaus,
         VideoClip,
         WebPage,
-        ZoomIn
+        ZoomIn,
+        ViewRecordingScheduleChanged
     }
 }

@@ -37,6 +37,7 @@ namespace Teldalia.Client.Shared.Forms
         readonly ProgressBar progressBar = new ProgressBar();
         readonly PageButtons pageButtons = new PageButtons();
         readonly Timer fadeTimer = new Timer();
+        readonly Timer periodTimer = new Timer();
         readonly bool exclusive;
 
         public event ButtonClickedEventHandler ButtonClicked;
@@ -74,6 +75,7 @@ namespace Teldalia.Client.Shared.Forms
 
             fadeTimer.Interval = 30;
             fadeTimer.Tick += fadeTimer_Tick;
+            periodTimer.Tick += periodTimer_Tick;
         }
 
         public string CaptionText { get { return lblCaption.Text; } set { lblCaption.Text = value; } }
@@ -82,6 +84,11 @@ namespace Teldalia.Client.Shared.Forms
         public PageButtonsType ButtonsType { get { return pageButtons.PageButtonsType; } set { pageButtons.PageButtonsType = value; } }
         public DialogResult DefaultResult { get; set; }
         public bool UseFadeIn { get; set; }
+        /// <summary>
+        /// Seconds the box waits once shown before it gives up as its Cancel button does (0 waits
+        /// without end).
+        /// </summary>
+        public int WaitingPeriod { get; set; }
         /// <summary>
         /// The text of the title line under the caption, as SetTitle writes it.
         /// </summary>
@@ -113,12 +120,14 @@ namespace Teldalia.Client.Shared.Forms
         {
             if (exclusive) lock (exclusiveForms) exclusiveForms.Add(this);
             if (UseFadeIn) { Opacity = 0; fadeTimer.Start(); }
+            if (WaitingPeriod > 0) { periodTimer.Interval = WaitingPeriod * 1000; periodTimer.Start(); }
             base.OnShown(e);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             fadeTimer.Stop();
+            periodTimer.Stop();
             lock (exclusiveForms) exclusiveForms.Remove(this);
             base.OnFormClosed(e);
         }
@@ -127,6 +136,12 @@ namespace Teldalia.Client.Shared.Forms
         {
             if (Opacity >= 1) { fadeTimer.Stop(); return; }
             Opacity = Math.Min(1, Opacity + 0.1);
+        }
+
+        void periodTimer_Tick(object sender, EventArgs e)
+        {
+            periodTimer.Stop();
+            pageButtons_ButtonClick(this, new ButtonEventArgs(PageButton.Cancel, null));
         }
 
         void pageButtons_ButtonClick(object sender, ButtonEventArgs e)

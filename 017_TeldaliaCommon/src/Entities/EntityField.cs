@@ -1246,6 +1246,7 @@ namespace Teldalia.Common.Entities
 		Host_IsConnected,
 		User_MasterPasswordEnabled,
 		User_RemoteAccessEnabled,
-		User_RemoteAccessUserID
+		User_RemoteAccessUserID,
+		DstRecorderID
 	}
 }

@@ -228,7 +228,15 @@ namespace Teldalia.Common.Entities
         BusStopEntry = 1712,
         TestPointVideoLost = 1713,
         TestPointPresetMove = 1714,
-        TestPointViewOpen = 1715
+        TestPointViewOpen = 1715,
+
+        // Event types the recording schedules of the Config Manager name that no type above matches.
+        Startup = 1716,
+        OtherCameraRecordingStart = 1717,
+        ManualLPRLog = 1718,
+        SHZoneSwervingStop = 1719,
+        SHZoneNumberShown = 1720,
+        RiverEyeVideoAnalysis = 1721
     }
 
     /// <summary>

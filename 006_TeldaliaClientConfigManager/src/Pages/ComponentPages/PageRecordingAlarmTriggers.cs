@@ -71,7 +71,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 foreach (Sensor item in PresentationModel.DataModel.GetEntityList<Sensor>())
                 {
                     if (item.Device.ParentDeviceID == sensorId &&
-                        item.Device.GetNodeType() == TeldaliaNodeType.Device)
+                        item.Device.GetNodeType() == TeldaliaNodeType.Sensor)
                     {
                         // The first candidate is always kept. If its channel equals the selected
                         // device's channel, the search stops there; otherwise it keeps looking for
@@ -343,8 +343,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             PmodFindData pmodFindData = new PmodFindData(this.PresentationModel.ConfigManager.Connection);
             PageFindNode pageFindNode = new PageFindNode();
 
-            pmodFindData.SetViewTypes(new List<FindViewType> { FindViewType.ServerOriginal });
-            pmodFindData.SetFindNodeTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.Device });
+            pmodFindData.SetViewTypes(new List<FindViewType> { FindViewType.System });
+            pmodFindData.SetFindNodeTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.Sensor });
 
             // Sensors that are already triggers are denied in the picker, so they cannot be added
             // twice.
@@ -423,11 +423,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // sensor picker uses one view and accepts devices only.
             pmodFindData.SetViewTypes(new List<FindViewType>
                                           {
-                                              FindViewType.ServerOriginal,
-                                              FindViewType.SubsystemLayout
+                                              FindViewType.System,
+                                              FindViewType.CustomGroup
                                           });
 
-            pmodFindData.SetFindNodeTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.Camera, TeldaliaNodeType.Recorder });
+            pmodFindData.SetFindNodeTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.IPCamera, TeldaliaNodeType.DVR });
 
             // The device being configured is denied, so a camera cannot trigger itself. Existing
             // triggers are denied as well.
@@ -552,7 +552,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             // The alarm setting is written first. The destination recorder is written only if the
             // schedule reports RaiseAlarm after that first update.
-            this.PresentationModel.UpdateRecordingSchedule(this.PresentationModel.CurrentRecordingSchedule, EntityField.RaiseAlarmOnEvent, eventType);
+            this.PresentationModel.UpdateRecordingSchedule(this.PresentationModel.CurrentRecordingSchedule, EntityField.RecordingSchedule_RaiseAlarm, eventType);
             if (this.PresentationModel.CurrentRecordingSchedule.RaiseAlarm)
             {
                 this.PresentationModel.UpdateRecordingSchedule(this.PresentationModel.CurrentRecordingSchedule, EntityField.DstRecorderID, eventType);
@@ -682,7 +682,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lstSensors.UseCustomCellDrawing = false;
             this.lstSensors.UseDefaultImage = true;
             this.lstSensors.UsePreFocus = false;
-            this.lstSensors.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.OnlyConnecting;
+            this.lstSensors.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.lstSensors.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.lstSensors_FocusedNodeChanged);
             // 
             // colSensorDisplayText
@@ -745,7 +745,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lstOtherCameras.UseCustomCellDrawing = false;
             this.lstOtherCameras.UseDefaultImage = true;
             this.lstOtherCameras.UsePreFocus = false;
-            this.lstOtherCameras.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.OnlyConnecting;
+            this.lstOtherCameras.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.lstOtherCameras.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.lstOtherCameras_FocusedNodeChanged);
             // 
             // colEventDisplayText
@@ -804,7 +804,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             resources.ApplyResources(this.groupBoxSensor, "groupBoxSensor");
             this.groupBoxSensor.BackgroundColor = System.Drawing.Color.Transparent;
             this.groupBoxSensor.BackgroundGradientColor = System.Drawing.Color.White;
-            this.groupBoxSensor.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.TopToBottom;
+            this.groupBoxSensor.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.Vertical;
             this.groupBoxSensor.BackgroundImage = null;
             this.groupBoxSensor.BorderColor = System.Drawing.Color.LightGray;
             this.groupBoxSensor.BorderThickness = 1.0F;
@@ -874,7 +874,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             resources.ApplyResources(this.groupBoxVAEvent, "groupBoxVAEvent");
             this.groupBoxVAEvent.BackgroundColor = System.Drawing.Color.Transparent;
             this.groupBoxVAEvent.BackgroundGradientColor = System.Drawing.Color.White;
-            this.groupBoxVAEvent.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.TopToBottom;
+            this.groupBoxVAEvent.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.Vertical;
             this.groupBoxVAEvent.BackgroundImage = null;
             this.groupBoxVAEvent.BorderColor = System.Drawing.Color.LightGray;
             this.groupBoxVAEvent.BorderThickness = 1.0F;
@@ -983,7 +983,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lstVAEvents.UseCustomCellDrawing = false;
             this.lstVAEvents.UseDefaultImage = false;
             this.lstVAEvents.UsePreFocus = false;
-            this.lstVAEvents.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.OnlyConnecting;
+            this.lstVAEvents.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             // 
             // colAlarmCheck
             // 
@@ -1057,7 +1057,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             resources.ApplyResources(this.groupBoxOtherCamera, "groupBoxOtherCamera");
             this.groupBoxOtherCamera.BackgroundColor = System.Drawing.Color.Transparent;
             this.groupBoxOtherCamera.BackgroundGradientColor = System.Drawing.Color.White;
-            this.groupBoxOtherCamera.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.TopToBottom;
+            this.groupBoxOtherCamera.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.Vertical;
             this.groupBoxOtherCamera.BackgroundImage = null;
             this.groupBoxOtherCamera.BorderColor = System.Drawing.Color.LightGray;
             this.groupBoxOtherCamera.BorderThickness = 1.0F;

@@ -81,8 +81,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			this.lstVolumes.ShowCheckBoxes = true;
 			// Request nodes and the free holding area can never receive focus, so they never drive
 			// the tab pages.
-			this.lstVolumes.DeniedFocusTypes.AddRange(new TeldaliaNodeType[] { TeldaliaNodeType.RequestRecordingNode, TeldaliaNodeType.RequestNetworkMedia, TeldaliaNodeType.HoldingFreeAreaNode });
-			this.lstVolumes.AllowedCheckNodeTypes.Add(TeldaliaNodeType.GlobalVolume);
+			this.lstVolumes.DeniedFocusTypes.AddRange(new TeldaliaNodeType[] { TeldaliaNodeType.NormalMediaGroup, TeldaliaNodeType.NetworkMediaGroup, TeldaliaNodeType.GhostMediaGroup });
+			this.lstVolumes.AllowedCheckNodeTypes.Add(TeldaliaNodeType.NetworkDrive);
 		}
 		void Uninitialize()
 		{
@@ -225,14 +225,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 					// string.
 					switch (node.GetNodeType())
 					{
-						case TeldaliaNodeType.GlobalVolume:
-						case TeldaliaNodeType.HoldingAreaNode:
-						case TeldaliaNodeType.LocalMedia:
-						case TeldaliaNodeType.NetworkMedia:
-						case TeldaliaNodeType.SingleVolume:
+						case TeldaliaNodeType.NetworkDrive:
+						case TeldaliaNodeType.RemovableDrive:
+						case TeldaliaNodeType.FixedDrive:
+						case TeldaliaNodeType.UndefinedDrive:
+						case TeldaliaNodeType.RamDrive:
 							volumeName = (node as VolumeInformation).Name;
 							break;
-						case TeldaliaNodeType.NewVolume:
+						case TeldaliaNodeType.GhostVolumeInformation:
 							// For NewVolume nodes, the volume name is carried in the GroupNode
 							// Tag, not in a VolumeInformation.
 							volumeName = (string)((node as GroupNode).Tag);
@@ -270,14 +270,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 				tabControlModify.PaintStyleName = "Default";
 				switch (treeNode.GetNodeType())
 				{
-					case TeldaliaNodeType.RecordingNode:// Recording Options
+					case TeldaliaNodeType.AllMediaGroup:// Recording Options
 						this.tabControlModify.TabPages.Add(this.tabPageAll[(int)StorageInfoTabPages.RecordingOptions]);
 						break;
-					case TeldaliaNodeType.GlobalVolume:
-					case TeldaliaNodeType.HoldingAreaNode:
-					case TeldaliaNodeType.LocalMedia:
-					case TeldaliaNodeType.NetworkMedia:
-					case TeldaliaNodeType.SingleVolume:
+					case TeldaliaNodeType.NetworkDrive:
+					case TeldaliaNodeType.RemovableDrive:
+					case TeldaliaNodeType.FixedDrive:
+					case TeldaliaNodeType.UndefinedDrive:
+					case TeldaliaNodeType.RamDrive:
 						this.tabControlModify.TabPages.Add(this.tabPageAll[(int)StorageInfoTabPages.StorageInformation]);
 						// A volume whose TotalSize is 0 or less gets only the storage information
 						// tab. RefreshVolumeTree also makes such network media unfocusable.
@@ -286,7 +286,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 							this.tabControlModify.TabPages.Add(this.tabPageAll[(int)StorageInfoTabPages.RecordingSpace]);
 						}
 						break;
-					case TeldaliaNodeType.NewVolume:
+					case TeldaliaNodeType.GhostVolumeInformation:
 						#region Volume
 						this.tabControlModify.TabPages.Add(this.tabPageAll[(int)StorageInfoTabPages.RecordingSpace]);
 						#endregion Volume

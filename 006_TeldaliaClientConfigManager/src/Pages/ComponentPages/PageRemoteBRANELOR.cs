@@ -354,31 +354,31 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
                 switch (field)
                 {
-                    case EntityField.siteid:
+                    case EntityField.Server_SiteID:
                         control = this.cboSite;
                         break;
-                    case EntityField.name:
+                    case EntityField.StorageServer_Name:
                         control = this.txtName;
                         break;
-                    case EntityField.hostName:
+                    case EntityField.Server_HostName:
                         control = this.txtHostName;
                         break;
-                    case EntityField.ip:
+                    case EntityField.Server_IP:
                         control = this.txtServerIP;
                         break;
-                    case EntityField.port:
+                    case EntityField.Server_Port:
                         control = this.spinServerPort;
                         break;
-                    case EntityField.tcpLivePort:
+                    case EntityField.StorageServer_TCPLivePort:
                         control = this.spinTCPLivePort;
                         break;
-                    case EntityField.tcpPlaybackPort:
+                    case EntityField.StorageServer_TCPPlaybackPort:
                         control = this.spinTCPPlaybackPort;
                         break;
-                    case EntityField.remoteLogin:
+                    case EntityField.StorageServer_RemoteLogin:
                         control = this.txtRemoteLogin;
                         break;
-                    case EntityField.remotePassword:
+                    case EntityField.StorageServer_RemotePassword:
                         control = this.txtPassword;
                         break;
                 }

@@ -291,30 +291,30 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     Control control = null;
                     switch (field)
                     {
-                        case EntityField.SiteID:
+                        case EntityField.Server_SiteID:
                             control = cboSite;
                             break;
-                        case EntityField.ServerName:
+                        case EntityField.StorageServer_Name:
                             control = txtName;
                             break;
-                        case EntityField.HostName:
+                        case EntityField.Server_HostName:
                             control = txtHostName;
                             break;
-                        case EntityField.IP:
+                        case EntityField.Server_IP:
                             control = txtServerIP;
                             break;
-                        case EntityField.Port:
+                        case EntityField.Server_Port:
                             control = spinServerPort;
                             break;
-                        case EntityField.TCPLivePort:
+                        case EntityField.StorageServer_TCPLivePort:
                             control = spinTCPLivePort;
                             break;
-                        case EntityField.TCPPlaybackPort:
+                        case EntityField.StorageServer_TCPPlaybackPort:
                             control = spinTCPPlaybackPort;
                             break;
                         // StorageName has no control on this page. The error label is still shown
                         // for it.
-                        case EntityField.StorageName:
+                        case EntityField.StorageServer_RemoteLogin:
                             break;
                     }
                     if (control != null)

@@ -254,7 +254,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
 
             switch (curServer.ServerType)
             {
-                case ServerType.BRANELOR:
+                case ServerType.MediaControlServer:
                     tabControl.TabPages.Remove(tabPageAll[(int)TabPages.SSConnection]);
                     tabControl.TabPages.Remove(tabPageAll[(int)TabPages.ISConnection]);
                     tabControl.TabPages.Remove(tabPageAll[(int)TabPages.SSFailover]);
@@ -267,7 +267,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                         tabControl.TabPages.Remove(tabPageAll[(int)TabPages.BRANELORFailover]);
                     }
                     break;
-                case ServerType.SS:
+                case ServerType.StorageServer:
                     tabControl.TabPages.Remove(tabPageAll[(int)TabPages.BRANELORConnection]);
                     tabControl.TabPages.Remove(tabPageAll[(int)TabPages.ISConnection]);
                     tabControl.TabPages.Remove(tabPageAll[(int)TabPages.Database]);
@@ -282,7 +282,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                         tabControl.TabPages.Remove(tabPageAll[(int)TabPages.SSFailover]);
                     }
                     break;
-                case ServerType.IS:
+                case ServerType.InteropServer:
                     tabControl.TabPages.Remove(tabPageAll[(int)TabPages.BRANELORConnection]);
                     tabControl.TabPages.Remove(tabPageAll[(int)TabPages.RecordingArchive]);
                     tabControl.TabPages.Remove(tabPageAll[(int)TabPages.SSConnection]);
@@ -298,7 +298,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                         tabControl.TabPages.Remove(tabPageAll[(int)TabPages.Channels]);
                     }
                     break;
-                case ServerType.LPR:
+                case ServerType.LPRServer:
                     tabControl.TabPages.Remove(tabPageAll[(int)TabPages.BRANELORConnection]);
                     tabControl.TabPages.Remove(tabPageAll[(int)TabPages.SSConnection]);
                     tabControl.TabPages.Remove(tabPageAll[(int)TabPages.ISConnection]);
@@ -350,7 +350,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
         {
             this.curServer = dataObject as Server;
 
-            Form waitingFormLoading = WaitingFormCreater.AsyncCreate(WaitingFormStyle.ProgressBar
+            Form waitingFormLoading = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Progress
                 , Resources.PleaseWaiting
                 , Resources.LoadingStep_LoadDataFromServer);
 
@@ -362,7 +362,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                 this.RearrangeTabPage(nodeType);
                 this.curNodeType = nodeType;
             }
-            else if (curNodeType == TeldaliaNodeType.BRANELOR)
+            else if (curNodeType == TeldaliaNodeType.MediaControlServer)
             {
                 this.RearrangeTabPage(nodeType);
                 this.curNodeType = nodeType;
@@ -397,7 +397,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
         {
             // Skips loading during disposal, when clearing pages can change the selection.
             if (ControlDisposing) return;
-            Form waitingFormLoading = WaitingFormCreater.AsyncCreate(WaitingFormStyle.ProgressBar
+            Form waitingFormLoading = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Progress
              , Resources.PleaseWaiting
              , Resources.LoadingStep_LoadDataFromServer);
 
