@@ -110,6 +110,16 @@ namespace Teldalia.Client.Shared.Forms
             Show(parent.FindForm());
         }
 
+        /// <summary>
+        /// Shows the box modeless with its corner at the given point of the control.
+        /// </summary>
+        public void ShowtoManualPosition(Control parent, Point position)
+        {
+            StartPosition = FormStartPosition.Manual;
+            Location = parent.PointToScreen(position);
+            Show(parent.FindForm());
+        }
+
         public static bool HaveVisibleForm()
         {
             lock (exclusiveForms)

@@ -250,11 +250,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (columnField)
             {
-                case EntityField.CheckedMotion:
+                case EntityField.RecordingSchedule_HasMotionInput:
                     return this.PresentationModel.IsMotionWarning;
-                case EntityField.CheckedSensor:
+                case EntityField.RecordingSchedule_HasSensorInput:
                     return this.PresentationModel.IsSensorWarding;
-                case EntityField.CheckedOtherCameras:
+                case EntityField.RecordingSchedule_HasOtherCameraInput:
                     return this.PresentationModel.IsOtherCameraWarning;
                 default:
                     return false;
@@ -274,19 +274,19 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 // if any schedule uses a trigger input whose source the model flags as missing.
                 if (!isExistMotion
                     && recordingSchedule.HasMotionInput
-                    && this.IsWarningColumn(EntityField.CheckedMotion))
+                    && this.IsWarningColumn(EntityField.RecordingSchedule_HasMotionInput))
                 {
                     isExistMotion = true;
                 }
                 if (!isExistSensor
                     && recordingSchedule.HasSensorInput
-                    && this.IsWarningColumn(EntityField.CheckedSensor))
+                    && this.IsWarningColumn(EntityField.RecordingSchedule_HasSensorInput))
                 {
                     isExistSensor = true;
                 }
                 if (!isExitCamera
                     && recordingSchedule.HasOtherCameraInput
-                    && this.IsWarningColumn(EntityField.CheckedOtherCameras))
+                    && this.IsWarningColumn(EntityField.RecordingSchedule_HasOtherCameraInput))
                 {
                     isExitCamera = true;
                 }
@@ -296,15 +296,15 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // tooltip handler relies on ImageIndex >= 0 to pick the warning text.
             this.bandedGridView1.Columns[
                 Utilities.GetPropertyNameFromEntityField(
-                EntityField.CheckedMotion)].ImageIndex = (isExistMotion ? 0 : -1);
+                EntityField.RecordingSchedule_HasMotionInput)].ImageIndex = (isExistMotion ? 0 : -1);
 
             this.bandedGridView1.Columns[
                 Utilities.GetPropertyNameFromEntityField(
-                EntityField.CheckedSensor)].ImageIndex = (isExistSensor ? 0 : -1);
+                EntityField.RecordingSchedule_HasSensorInput)].ImageIndex = (isExistSensor ? 0 : -1);
 
             this.bandedGridView1.Columns[
                 Utilities.GetPropertyNameFromEntityField(
-                EntityField.CheckedOtherCameras)].ImageIndex = (isExitCamera ? 0 : -1);
+                EntityField.RecordingSchedule_HasOtherCameraInput)].ImageIndex = (isExitCamera ? 0 : -1);
         }
 
         private void InitDataBindingSouce()
@@ -501,7 +501,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private bool IsDisabledCell(RecordingSchedule recordingSchedule, string fieldName)
         {
             if (fieldName == Utilities.GetPropertyNameFromEntityField(
-                EntityField.FrameRateMJPEG))
+                EntityField.RecordingSchedule_FrameRateMJPEG))
             {
                 // For movable devices the MJPEG frame rate is always editable, whatever
                 // UseableFrameRateMJPEG says.
@@ -516,9 +516,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 }
             }
             else if (fieldName == Utilities.GetPropertyNameFromEntityField(
-                EntityField.PreRecord)
+                EntityField.RecordingSchedule_PreRecord)
                 || fieldName == Utilities.GetPropertyNameFromEntityField(
-                EntityField.PostRecord))
+                EntityField.RecordingSchedule_PostRecord))
             {
                 // Pre/Post record are editable only when there is a trigger: motion together with
                 // a video-analysis input, or any sensor, metadata or other-camera input, or a
@@ -534,7 +534,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 }
             }
             else if (fieldName == Utilities.GetPropertyNameFromEntityField(
-                EntityField.RaiseAlarm))
+                EntityField.RecordingSchedule_RaiseAlarm))
             {
                 // Raise Alarm uses the same rule as Pre/Post record, except that other-camera
                 // input alone does not enable it.
@@ -548,7 +548,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 }
             }
             else if (fieldName == Utilities.GetPropertyNameFromEntityField(
-                EntityField.ConserveSpaceEvent))
+                EntityField.RecordingSchedule_ConserveSpaceEvent))
             {
                 if (!recordingSchedule.UseableConserveSpaceEvent)
                 {
@@ -556,7 +556,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 }
             }
             else if (fieldName == Utilities.GetPropertyNameFromEntityField(
-                EntityField.ConserveSpaceContinuous))
+                EntityField.RecordingSchedule_ConserveSpaceContinuous))
             {
                 if (!recordingSchedule.IsContinuousRecord)
                 {
@@ -564,22 +564,22 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 }
             }
             else if (this.PresentationModel.Capability.IsSupportSmartPoliceCamera && fieldName == Utilities.GetPropertyNameFromEntityField(
-                EntityField.FrameRateMJPEG))
+                EntityField.RecordingSchedule_FrameRateMJPEG))
             {
                 return recordingSchedule.IsMovableDevice;
             }
             else if (this.PresentationModel.Capability.IsSupportSmartPoliceCamera && fieldName == Utilities.GetPropertyNameFromEntityField(
-                EntityField.CheckedMotion))
+                EntityField.RecordingSchedule_HasMotionInput))
             {
                 return recordingSchedule.IsMovableDevice;
             }
             else if (this.PresentationModel.Capability.IsSupportSmartPoliceCamera && fieldName == Utilities.GetPropertyNameFromEntityField(
-                EntityField.CheckedSensor))
+                EntityField.RecordingSchedule_HasSensorInput))
             {
                 return recordingSchedule.IsMovableDevice;
             }
             else if (this.PresentationModel.Capability.IsSupportSmartPoliceCamera && fieldName == Utilities.GetPropertyNameFromEntityField(
-                EntityField.CheckedOtherCameras))
+                EntityField.RecordingSchedule_HasOtherCameraInput))
             {
                 return recordingSchedule.IsMovableDevice;
             }
@@ -958,7 +958,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             if (recSchedule.HasChanged())
             {
                 this.PresentationModel.UpdateRecordingSchedule(recSchedule,
-                    EntityField.ContinuousRecord);
+                    EntityField.RecordingSchedule_IsContinuousRecord);
             }
 
             this.bandedGridView1.RefreshRow(this.bandedGridView1.FocusedRowHandle);
@@ -1005,7 +1005,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             if (recSchedule.HasChanged())
             {
                 this.PresentationModel.UpdateRecordingSchedule(recSchedule,
-                    EntityField.RaiseAlarm);
+                    EntityField.RecordingSchedule_RaiseAlarm);
             }
 
             this.UpdateRecordingAlarmControls();
@@ -1022,7 +1022,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             if (recSchedule.HasChanged())
             {
                 this.PresentationModel.UpdateRecordingSchedule(recSchedule,
-                    EntityField.CheckedMotion);
+                    EntityField.RecordingSchedule_HasMotionInput);
             }
 
             this.UpdateCurrentRecordingSchedule();
@@ -1041,7 +1041,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             if (recSchedule.HasChanged())
             {
                 this.PresentationModel.UpdateRecordingSchedule(recSchedule,
-                    EntityField.CheckedSensor);
+                    EntityField.RecordingSchedule_HasSensorInput);
             }
 
             this.bandedGridView1.RefreshRow(this.bandedGridView1.FocusedRowHandle);
@@ -1057,7 +1057,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             if (recSchedule.HasChanged())
             {
                 this.PresentationModel.UpdateRecordingSchedule(recSchedule,
-                    EntityField.CheckedMetadata);
+                    EntityField.RecordingSchedule_HasMetadataInput);
             }
 
             this.bandedGridView1.RefreshRow(this.bandedGridView1.FocusedRowHandle);
@@ -1074,7 +1074,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             if (recSchedule.HasChanged())
             {
                 this.PresentationModel.UpdateRecordingSchedule(recSchedule,
-                    EntityField.CheckedOtherCameras);
+                    EntityField.RecordingSchedule_HasOtherCameraInput);
             }
 
             this.bandedGridView1.RefreshRow(this.bandedGridView1.FocusedRowHandle);
@@ -1176,19 +1176,19 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 else if (hi.Column != null)
                 {
                     if (hi.Column.FieldName == Utilities.GetPropertyNameFromEntityField(
-                        EntityField.CheckedMotion) && hi.Column.ImageIndex >= 0)
+                        EntityField.RecordingSchedule_HasMotionInput) && hi.Column.ImageIndex >= 0)
                     {
                         tipInfo = new ToolTipControlInfo((object)hi.Column,
                             Properties.Resources.RecScheduleNoMotion);
                     }
                     else if (hi.Column.FieldName == Utilities.GetPropertyNameFromEntityField(
-                        EntityField.CheckedSensor) && hi.Column.ImageIndex >= 0)
+                        EntityField.RecordingSchedule_HasSensorInput) && hi.Column.ImageIndex >= 0)
                     {
                         tipInfo = new ToolTipControlInfo((object)hi.Column,
                             Properties.Resources.RecScheduleNoSensors);
                     }
                     else if (hi.Column.FieldName == Utilities.GetPropertyNameFromEntityField(
-                        EntityField.CheckedOtherCameras) && hi.Column.ImageIndex >= 0)
+                        EntityField.RecordingSchedule_HasOtherCameraInput) && hi.Column.ImageIndex >= 0)
                     {
                         tipInfo = new ToolTipControlInfo((object)hi.Column,
                             Properties.Resources.RecScheduleNoOtherCameras);

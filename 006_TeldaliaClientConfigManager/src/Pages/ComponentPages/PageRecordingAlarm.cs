@@ -353,7 +353,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 {
                     PageResource page = new PageResource();
 
-                    page.LoadData(PresentationModel.ConfigManager, TeldaliaNodeType.Alarm_Category);
+                    page.LoadData(PresentationModel.ConfigManager, TeldaliaNodeType.AlarmCategory);
                     form.Text = Properties.Resources.AlarmCategories;
                     form.LoadConfigPage(page);
                     form.AutoSize = true;
@@ -381,7 +381,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 {
                     PageResource page = new PageResource();
 
-                    page.LoadData(PresentationModel.ConfigManager, TeldaliaNodeType.Alarm_Priority);
+                    page.LoadData(PresentationModel.ConfigManager, TeldaliaNodeType.AlarmPriority);
                     form.Text = Properties.Resources.AlarmPriorities;
                     form.LoadConfigPage(page);
                     form.AutoSize = true;
