@@ -48,7 +48,8 @@ namespace Teldalia.Client.Shared
         DetailInfo = 16384,
         LiveEvent = 32768,
         LiveVideo = 65536,
-        RemoteClient = 131072
+        RemoteClient = 131072,
+        Help = 262144
     }
 
     public enum Entities

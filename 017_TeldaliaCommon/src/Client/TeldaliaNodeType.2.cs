@@ -216,6 +216,17 @@ namespace Teldalia.Common.Client
 		External,
 		AlarmDefinition,
 		IOBoard,
-		Display
+		Display,
+		GroupType,
+		PositionType,
+		AreaType,
+		ZoneType,
+		CameraGroup,
+		LPRViolation,
+		RoadSection,
+		Intersection,
+		PedestrianPhase,
+		VehiclePhase,
+		RampMeteringStopLine
     }
 }

@@ -172,6 +172,8 @@ namespace Teldalia.Common.Entities
         ViewLayoutPermission,
         ViewLayout,
         WeekCoverage,
+        Group_DefaultAudioInOutGroup,
+        EnforcementAreaGroup,
         Empty = None,
         Undefined = None
     }

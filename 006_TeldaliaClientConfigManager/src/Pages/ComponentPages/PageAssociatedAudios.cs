@@ -132,7 +132,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 // Entity list order decides which output is returned when several match.
                 foreach (Audio audio in this.PresentationModel.DataModel.GetEntityList<Audio>())
                 {
-                    if (audio.Device.ParentDeviceID == parentDeviceId && audio.Device.GetNodeType() == TeldaliaNodeType.AudioOutType)
+                    if (audio.Device.ParentDeviceID == parentDeviceId && audio.Device.GetNodeType() == TeldaliaNodeType.AudioOut)
                     {
                         return audio.Device;
                     }
@@ -206,10 +206,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 new List<TeldaliaNodeType>()
                     {
                         TeldaliaNodeType.GroupType, TeldaliaNodeType.PositionType, TeldaliaNodeType.AreaType,
-                        TeldaliaNodeType.SpeakerType, TeldaliaNodeType.AudioInType
+                        TeldaliaNodeType.AudioOut, TeldaliaNodeType.AudioIn
                     });
             this.lstFindSystemView.DeniedDisplayChildNodes.Clear();
-            this.lstFindSystemView.DeniedDisplayChildNodes.Add(TeldaliaNodeType.CameraType);
+            this.lstFindSystemView.DeniedDisplayChildNodes.Add(TeldaliaNodeType.IPCamera);
             this.lstFindSystemView.ForceInitialize();
 
             this.lstFindSystemCustomGroupView.ClearSorting();
@@ -223,9 +223,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lstAssociatedSystemView.EnableFilteredNodes = true;
             this.lstAssociatedSystemView.UseCustomCellDrawing = true;
             this.lstAssociatedSystemView.AllowedFocusTypes.Clear();
-            this.lstAssociatedSystemView.AllowedFocusTypes.Add(TeldaliaNodeType.AudioInType);
+            this.lstAssociatedSystemView.AllowedFocusTypes.Add(TeldaliaNodeType.AudioIn);
             this.lstAssociatedSystemView.DeniedDisplayChildNodes.Clear();
-            this.lstAssociatedSystemView.DeniedDisplayChildNodes.Add(TeldaliaNodeType.CameraType);
+            this.lstAssociatedSystemView.DeniedDisplayChildNodes.Add(TeldaliaNodeType.IPCamera);
             this.lstAssociatedSystemView.ForceInitialize();
 
             this.lstAssociatedSystemCustomGroupView.ClearSorting();
@@ -233,7 +233,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lstAssociatedSystemCustomGroupView.EnableFilteredNodes = true;
             this.lstAssociatedSystemCustomGroupView.UseCustomCellDrawing = true;
             this.lstAssociatedSystemCustomGroupView.AllowedFocusTypes.Clear();
-            this.lstAssociatedSystemCustomGroupView.AllowedFocusTypes.Add(TeldaliaNodeType.AudioInType);
+            this.lstAssociatedSystemCustomGroupView.AllowedFocusTypes.Add(TeldaliaNodeType.AudioIn);
             this.lstAssociatedSystemCustomGroupView.ForceInitialize();
 
             // Both refreshes come after all trees are configured, so the filters and allowed types
@@ -307,7 +307,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             foreach (Audio audio in this.PresentationModel.DataModel.GetEntityList<Audio>())
             {
-                if (audio.Device.ParentDeviceID == refDeviceId && audio.Device.GetNodeType() == TeldaliaNodeType.AudioInType)
+                if (audio.Device.ParentDeviceID == refDeviceId && audio.Device.GetNodeType() == TeldaliaNodeType.AudioIn)
                 {
                     // The first candidate is kept before any comparison, so a lone candidate is
                     // chosen even when its channel differs.
@@ -470,7 +470,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private void UpdateSetDefaultButton()
         {
             ITeldaliaTreeNode node = this.GetActiveAssociatedTreeList().FocusedDataRecord as ITeldaliaTreeNode;
-            if (node == null || node.GetNodeType() != TeldaliaNodeType.AudioInType || this.PresentationModel.IsDefaultMic(node as Device))
+            if (node == null || node.GetNodeType() != TeldaliaNodeType.AudioIn || this.PresentationModel.IsDefaultMic(node as Device))
             {
                 this.butSetDefaultMic.Enabled = false;
                 return;
@@ -875,11 +875,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     PmodFindData pmodFindData = new PmodFindData(this.PresentationModel.ConfigManager.Connection);
                     PageFindNode pageFindNode = new PageFindNode();
 
-                    pmodFindData.DeniedChildNodes.Add(TeldaliaNodeType.CameraType);
-                    pmodFindData.SetViewTypes(new List<FindViewType> { FindViewType.SystemView });
+                    pmodFindData.DeniedChildNodes.Add(TeldaliaNodeType.IPCamera);
+                    pmodFindData.SetViewTypes(new List<FindViewType> { FindViewType.System });
                     pmodFindData.SetFindNodeTypes(new List<TeldaliaNodeType>
                                                       {
-                                                          TeldaliaNodeType.AudioOutType
+                                                          TeldaliaNodeType.AudioOut
                                                       });
                     pmodFindData.SetExcludedNodeTypes(new List<TeldaliaNodeType>
                                                          {
@@ -946,7 +946,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 {
                     switch (refData.GetNodeType())
                     {
-                        case TeldaliaNodeType.AudioInType:
+                        case TeldaliaNodeType.AudioIn:
                             Device device = refData as Device;
                             if (device.Audio != null && device.Audio.IsAudioInType && this.PresentationModel.IsDefaultMic(device))
                             {

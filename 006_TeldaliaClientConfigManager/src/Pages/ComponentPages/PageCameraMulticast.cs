@@ -346,13 +346,13 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             pmodFindData.DeniedChildNodes.Add(Common.Client.TeldaliaNodeType.LPRViolation);
             pmodFindData.SetViewTypes(new List<FindViewType>()
                                             {
-                                                FindViewType.Camera,
-                                                FindViewType.Storage
+                                                FindViewType.System,
+                                                FindViewType.CustomGroup
                                             });
             pmodFindData.SetFindNodeTypes(new List<Common.Client.TeldaliaNodeType>()
                                               {
-                                                  Common.Client.TeldaliaNodeType.Camera,
-                                                  Common.Client.TeldaliaNodeType.Encoder
+                                                  Common.Client.TeldaliaNodeType.IPCamera,
+                                                  Common.Client.TeldaliaNodeType.VideoServer
                                               });
             pmodFindData.SetExcludedNodeTypes(new List<Common.Client.TeldaliaNodeType>()
                                                   {

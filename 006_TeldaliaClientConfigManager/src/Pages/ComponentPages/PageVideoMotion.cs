@@ -21,7 +21,7 @@ using static Teldalia.Common.VideoSystem.Types.BasicTypes;
 
 namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 {
-	public class PageVideoMotion : ConfigPageBase, IConfigSubPage, IConfigPage
+	public class PageVideoMotion : ConfigPageBase, IConfigSubPage, IConfigPage, IUnloadable
 	{
 		#region Members
 
@@ -138,7 +138,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             if (this.PresentationModel != null)
             {
-                this.PresentationModel.CommandModel.ExecuteCommand ( this, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs ( ClientDockPanelType.PTZControlPanel, false ) );
+                this.PresentationModel.CommandModel.ExecuteCommand ( this, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs ( ClientDockPanelType.PTZ, false ) );
 
                 //unsubscribe events
                 this.PresentationModel.SelectedObjectChanged -= PresentationModel_SelectedObjectChanged;
@@ -194,7 +194,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.startLiveVideo = true;
 
             this.liveView1.StartVideoInSpecifiedTileWithOverlay(device.Camera, new Point(1, 1), true);
-            this.PresentationModel.VideoManager.StartCaptureStream(this.liveView1.StreamSessionID, device, StreamType.Live);
+            this.PresentationModel.VideoManager.StartCaptureStream(this.liveView1.StreamSessionID, device, StreamType.RGB24);
             this.drawingControl1.DrawAreaControl = this.liveView1.SelectedTile.ParentControl;
         }
 
@@ -215,7 +215,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
             }
 
-            this.PresentationModel.VideoManager.StopCaptureStream(this.liveView1.StreamSessionID, this.PresentationModel.SelectedDevice, StreamType.Live);
+            this.PresentationModel.VideoManager.StopCaptureStream(this.liveView1.StreamSessionID, this.PresentationModel.SelectedDevice, StreamType.RGB24);
             this.liveView1.StopAllVideo();
         }
 
@@ -226,7 +226,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private void UpdateControls()
         {
             if (this.PresentationModel.SelectedCamera.PTZEnabled &&
-            this.PresentationModel.ConfigManager.Connection.User.HasDevicePermission(PermissionsEnum.UsePanTiltZoom, this.PresentationModel.SelectedDevice.ID))
+            this.PresentationModel.ConfigManager.Connection.User.HasDevicePermission(PermissionsEnum.Device_PTZControl, this.PresentationModel.SelectedDevice.ID))
             {
                 barItemPTZ.Enabled = true;
             }
@@ -235,8 +235,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 barItemPTZ.Enabled = false;
             }
 
-            this.drawingControl1.Enabled  = this.PresentationModel.VADetectType == VADetectType.Motion;
-            this.drawingControl1.ShowFigures = this.PresentationModel.VADetectType == VADetectType.Motion;
+            this.drawingControl1.Enabled  = this.PresentationModel.VADetectType == VADetectType.SoftwareMotion;
+            this.drawingControl1.ShowFigures = this.PresentationModel.VADetectType == VADetectType.SoftwareMotion;
 
             if (this.PresentationModel.SelectedCamera.SupportsPTZ)
             {
@@ -247,7 +247,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 standaloneBarDockControl1.Visible = false;
             }
 
-            this.standaloneBarDockControl_MotionControls.Visible = this.PresentationModel.VADetectType == VADetectType.Motion;
+            this.standaloneBarDockControl_MotionControls.Visible = this.PresentationModel.VADetectType == VADetectType.SoftwareMotion;
         }
 
         /// <summary>
@@ -257,7 +257,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// </summary>
         private void UpdateCurrentVADetectType()
         {
-            if (this.PresentationModel.VADetectType == VADetectType.Motion)
+            if (this.PresentationModel.VADetectType == VADetectType.SoftwareMotion)
             {
                 //初始化vmdLibrary
                 lock (this.lockVmdLibrary)
@@ -307,7 +307,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// </summary>
         private void LoadDrawAreaData()
         {
-            if (this.PresentationModel.VADetectType != VADetectType.Motion)
+            if (this.PresentationModel.VADetectType != VADetectType.SoftwareMotion)
             {
                 return;
             }
@@ -351,7 +351,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// </summary>
         private DrawToolType ChangeShapeTypeToDrawType(VAShapeType type)
         {
-            DrawToolType res = DrawToolType.Select;
+            DrawToolType res = DrawToolType.Pointer;
 
             switch (type)
             {
@@ -394,7 +394,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// </summary>
         private void UpdateMotionSetupToVMD()
         {
-            if (this.PresentationModel.VADetectType != VADetectType.Motion)
+            if (this.PresentationModel.VADetectType != VADetectType.SoftwareMotion)
             {
                 return;
             }
@@ -579,7 +579,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             UpdateControls();
 
             this.barItemSelect.Down = true;
-            this.ChangeDrawTool(DrawToolType.Select);
+            this.ChangeDrawTool(DrawToolType.Pointer);
 
             this.ptzKeyController1.Load();
         }
@@ -627,7 +627,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         private void barItemSelect_ItemClick(object sender, ItemClickEventArgs e)
         {
-            this.ChangeDrawTool(DrawToolType.Select);
+            this.ChangeDrawTool(DrawToolType.Pointer);
         }
 
         private void barItemRectangle_ItemClick(object sender, ItemClickEventArgs e)
@@ -663,7 +663,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private void barItemPTZ_ItemClick(object sender, ItemClickEventArgs e)
         {
             this.PresentationModel.CommandModel.ExecuteCommand(
-                this, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.PTZControlPanel, true, this.PresentationModel.SelectedDevice));
+                this, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.PTZ, true, this.PresentationModel.SelectedDevice));
         }
 
         #endregion
@@ -761,7 +761,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     this.barItemRectangle.Down = true;
                     break;
 
-                case DrawToolType.Select:
+                case DrawToolType.Pointer:
                     this.barItemSelect.Down = true;
                     break;
             }
@@ -834,7 +834,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             var isMotion = false;
 
-            if (this.PresentationModel.VADetectType != VADetectType.Motion)
+            if (this.PresentationModel.VADetectType != VADetectType.SoftwareMotion)
             {
                 return;
             }
@@ -860,17 +860,17 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
                 switch (e.StreamDataType)
                 {
-                    case StreamVideoDataEventArgs.StreamDataTypeEnum.BitmapData:
+                    case StreamVideoDataEventArgs.StreamDataTypeEnum.RGB24:
 
                         // Bitmap frames go in as RGB24 and YUV frames as YUV422. Any other data
                         // type leaves isMotion false. A result above zero counts as motion and
                         // asks for an overlay repaint.
-                        isMotion = this.vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.RGB24, e.Width, e.Height, e.StreamData) > 0;
+                        isMotion = this.vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.FormatRGB, e.Width, e.Height, e.StreamData) > 0;
 
                         break;
-                    case StreamVideoDataEventArgs.StreamDataTypeEnum.YUVData:
+                    case StreamVideoDataEventArgs.StreamDataTypeEnum.YUV422:
 
-                        isMotion = this.vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.YUV422, e.Width, e.Height, e.StreamData) > 0;
+                        isMotion = this.vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.FormatYUV422, e.Width, e.Height, e.StreamData) > 0;
 
                         break;
                 }

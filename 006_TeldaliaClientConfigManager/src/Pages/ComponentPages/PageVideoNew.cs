@@ -71,13 +71,13 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             pageTreeView1.TreeList.AllowedFocusTypes.Clear();
             pageTreeView1.TreeList.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>
             {
-                TeldaliaNodeType.Recorder,
-                TeldaliaNodeType.Camera
+                TeldaliaNodeType.DVR,
+                TeldaliaNodeType.IPCamera
             });
             pageTreeView1.TreeList.AllowedFocusTypes.AddRange(new List<TeldaliaNodeType>
             {
-                TeldaliaNodeType.Recorder,
-                TeldaliaNodeType.Camera
+                TeldaliaNodeType.DVR,
+                TeldaliaNodeType.IPCamera
             });
             pageTreeView1.TreeList.OptionsView.ShowRoot = true;
             pageTreeView1.TreeList.TreeNodeClicked += TreeList_TreeNodeClicked;
@@ -123,7 +123,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             {
                 // When the page releases its model, the alert dock panel is hidden first, then
                 // every handler is unhooked so the model no longer calls back into the page.
-                PresentationModel.CommandModel.ExecuteCommand(this, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.Alert, false));
+                PresentationModel.CommandModel.ExecuteCommand(this, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.Alarms, false));
                 PresentationModel.SelectedObjectChanged -= PresentationModel_SelectedObjectChanged;
                 PresentationModel.EditableDataChanged -= PresentationModel_EditableDataChanged;
                 PresentationModel.ValidationError -= PresentationModel_ValidationError;
@@ -187,7 +187,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // when the camera supports IVCP (whatever the detect type), or when VCA is chosen. &&
             // binds tighter than ||, so the SupportVideoAnalysis check applies only to the
             // Hardware case.
-            panTrackingCamera.Visible = !PresentationModel.DataModel.SystemSettings.General_IsPackageType && (PresentationModel.SupportVideoAnalysis && PresentationModel.VADetectType == VADetectType.Hardware || PresentationModel.SupportIVCP || PresentationModel.VADetectType == VADetectType.VCA);
+            panTrackingCamera.Visible = !PresentationModel.DataModel.SystemSettings.General_IsPackageType && (PresentationModel.SupportVideoAnalysis && PresentationModel.VADetectType == VADetectType.Hardware || PresentationModel.SupportIVCP || PresentationModel.VADetectType == VADetectType.UDPVCAPCOpen);
             UpdateTrackingPopupContainer();
         }
 
@@ -287,7 +287,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             cmbVideoAnalytics.Properties.Items.Add(new VADetectionTypeItem(VADetectType.Disable, Resources.VADetectType_Disable));
             if (PresentationModel.SupportsSWMotionDetection)
             {
-                cmbVideoAnalytics.Properties.Items.Add(new VADetectionTypeItem(VADetectType.Software, Resources.VADetectType_Software));
+                cmbVideoAnalytics.Properties.Items.Add(new VADetectionTypeItem(VADetectType.SoftwareMotion, Resources.VADetectType_Software));
             }
             if (PresentationModel.SupportsHWMotionDetection)
             {
@@ -295,13 +295,13 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             if (PresentationModel.SupportsVCADectectionLicense || PresentationModel.SupportIVCP)
             {
-                cmbVideoAnalytics.Properties.Items.Add(new VADetectionTypeItem(VADetectType.VCA, Resources.VADetectType_VideoAnalytics));
+                cmbVideoAnalytics.Properties.Items.Add(new VADetectionTypeItem(VADetectType.UDPVCAPCOpen, Resources.VADetectType_VideoAnalytics));
             }
             var vdetype = PresentationModel.VADetectType;
             // A stored VCA type with neither a VCA detection license nor IVCP support has no VCA
             // entry in the combo. It is therefore loaded as Disable so that a sub page matching a
             // listed item is built.
-            if (!isVD && !isIVCP && PresentationModel.VADetectType == VADetectType.VCA)
+            if (!isVD && !isIVCP && PresentationModel.VADetectType == VADetectType.UDPVCAPCOpen)
             {
                 vdetype = VADetectType.Disable;
             }            
@@ -368,7 +368,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     }
                     // On save, a tracking camera is kept only for the VCA type. For any other type
                     // the ID is reset to 0 before saving, and the popup is refreshed to match.
-                    if (PresentationModel.VADetectType != VADetectType.VCA)
+                    if (PresentationModel.VADetectType != VADetectType.UDPVCAPCOpen)
                     {
                         PresentationModel.TrackingPTZCameraID = 0;
                         UpdateTrackingPopupContainer();
@@ -431,11 +431,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                             newPageMotion = new PageVideoMotion();
                     }
                     break;
-                case VADetectType.Software:
+                case VADetectType.SoftwareMotion:
                     if (!(pageMotionSetup is PageVideoMotion))
                         newPageMotion = new PageVideoMotion();
                     break;
-                case VADetectType.VCA:
+                case VADetectType.UDPVCAPCOpen:
                     if (!(pageMotionSetup is PageVideoVCA))
                         newPageMotion = new PageVideoVCA();
                     break;

@@ -138,7 +138,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
                 // Hide Help
 
-                PresentationModel.CommandModel.ExecuteCommand(this, CommandEnum.LoadAutoHidePanelTab, new ShowDockPanelEventArgs(ClientDockPanelType.Help, false));
+                PresentationModel.CommandModel.ExecuteCommand(this, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.Help, false));
                 PresentationModel.SelectedObjectChanged -= new ObjectEventHandler(PresentationModel_SelectedObjectChanged);
                 
                 this.PresentationModel.SaveChangesFinished -= new EventHandler(PresentationModel_SaveChangesFinished);
@@ -178,7 +178,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             this.PresentationModel.VideoManager.CreateDevice(SESSIONID, device);
             PresentationModel.VideoManager.StartCaptureStream(SESSIONID, device,
-                        Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.Video);
+                        Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.YUV422);
             PresentationModel.VideoManager.StartCaptureStream(SESSIONID, device,
                         Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.MetaData);
             PresentationModel.VideoManager.StartVideo(SESSIONID, device);            
@@ -192,7 +192,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.videoBuffer = null;
             if (PresentationModel == null) return;
             PresentationModel.VideoManager.StopCaptureStream(SESSIONID, PresentationModel.SelectedDevice, Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.MetaData);
-            PresentationModel.VideoManager.StopCaptureStream(SESSIONID, PresentationModel.SelectedDevice, Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.Video);
+            PresentationModel.VideoManager.StopCaptureStream(SESSIONID, PresentationModel.SelectedDevice, Teldalia.Common.VideoSystem.Types.BasicTypes.StreamType.YUV422);
             PresentationModel.VideoManager.StopVideo(SESSIONID, PresentationModel.SelectedDevice);
         }
 
@@ -326,22 +326,22 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (page)
             {
-                case UDPAnalysisModule.TABPAGE.VMA_TAB_ZONE_RULE:
+                case UDPAnalysisModule.TABPAGE.ZONE_PAGE:
                     return tabZoneAndRule;                    
 
-                case UDPAnalysisModule.TABPAGE.VMA_TAB_CALIBRATION:
+                case UDPAnalysisModule.TABPAGE.CALIBRATION_PAGE:
                     return tabCalibration;
                     
-                case UDPAnalysisModule.TABPAGE.VMA_TAB_ADVANCE:
+                case UDPAnalysisModule.TABPAGE.ADVANCED_PAGE:
                     return tabAdvanced;
                     
-                case UDPAnalysisModule.TABPAGE.VMA_TAB_CLASSIFY:
+                case UDPAnalysisModule.TABPAGE.CLASSIFICATION_PAGE:
                     return tabClassification;
                     
-                case UDPAnalysisModule.TABPAGE.VMA_TAB_TAMPER:
+                case UDPAnalysisModule.TABPAGE.TAMPERDETECTION_PAGE:
                     return tabTamper;
 
-                case UDPAnalysisModule.TABPAGE.VMA_TAB_DETECTION_TYPE:
+                case UDPAnalysisModule.TABPAGE.SCENECHANGE_PAGE:
                     return tabSceneChange;
                     
             }
@@ -356,7 +356,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             if (udpModule.VCAHandle == 0) // not init yet
             {
                 UDPAnalysisModule.TABPAGE page = GetTabPage(tabVCASettings.SelectedTabPage);
-                if (page == UDPAnalysisModule.TABPAGE.VMA_TAB_UNKNOWN) return;
+                if (page == UDPAnalysisModule.TABPAGE.NONE_PAGE) return;
 
                 initVA = false;
 
@@ -368,7 +368,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     // maps to a known TABPAGE.
                     uint handle = UDPAnalysisModule.VCAConf_Create(
                         tabVCASettings.SelectedTabPage.Handle, 
-                        UDPAnalysisModule.DISPLAY_STYLE.VMA_DISP_STYLE_FRAME_TABPAGE, 
+                        UDPAnalysisModule.DISPLAY_STYLE.CHILD, 
                         this.PresentationModel.Connection.User.Language.CultureName);
                     if (handle > 0)
                     {
@@ -381,7 +381,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                         this.GCConfigOnChange = GCHandle.Alloc(e4);
                         IntPtr cfgOnChange = Marshal.GetFunctionPointerForDelegate(e4);
                         
-                        UDPAnalysisModule.VCAConf_RegisterEvent(handle, UDPAnalysisModule.CONFIGURATOR_EVENT.VMA_EVENT_ON_VCA_CONFIG_CHANGE, cfgOnChange);
+                        UDPAnalysisModule.VCAConf_RegisterEvent(handle, UDPAnalysisModule.CONFIGURATOR_EVENT.OnChange, cfgOnChange);
 
                         UpdateVideoAnaysisSetup(handle);
 
@@ -443,7 +443,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         private void UpdateVideoAnaysisSetup(uint handle)
         {
-            if (this.PresentationModel.VADetectType != VADetectType.ObjectDetection || PresentationModel.SelectedVASetting == null)
+            if (this.PresentationModel.VADetectType != VADetectType.UDPVCAPCOpen || PresentationModel.SelectedVASetting == null)
                 return;
 
             udpModule.VCAConfXml = PresentationModel.SelectedVASetting.AnalyzerDataXml;
@@ -457,7 +457,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     // features
                     UDPAnalysisModule.VCA5_FEATURE_TYPE_E feature = 0;
 
-                    UDPAnalysisModule.VMA_FEATURE_TYPE_E ext = UDPAnalysisModule.VMA_FEATURE_TYPE_E.VMA_FEATURE_BIA | UDPAnalysisModule.VMA_FEATURE_TYPE_E.VMA_FEATURE_REGION_DETECT;
+                    UDPAnalysisModule.VMA_FEATURE_TYPE_E ext = UDPAnalysisModule.VMA_FEATURE_TYPE_E.ALL;
 
                     // eng adds up engines from licenses with at least one engine, and only those
                     // licenses add features; a server without a VCA5License leaves the
@@ -568,7 +568,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             {
                 if (this.videoBuffer == null)
                 {
-                    this.StreamType = StreamVideoDataEventArgs.StreamDataTypeEnum.YUV;
+                    this.StreamType = StreamVideoDataEventArgs.StreamDataTypeEnum.YUV422;
                     wide = 640;
                     high = 480;
                 }
@@ -580,7 +580,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
                 // Example: 640x480 gives 640*480*3 = 921600 bytes for YUV, or 640*480*2 = 614400
                 // bytes otherwise.
-                if (this.StreamType == StreamVideoDataEventArgs.StreamDataTypeEnum.YUV)
+                if (this.StreamType == StreamVideoDataEventArgs.StreamDataTypeEnum.YUV422)
                     frameSize = wide * high * 3;
                 else
                     frameSize = wide * high * 2;
@@ -608,7 +608,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 ibuf = new InteropBuffer(this.videoBuffer);
 
                 e = new StreamVideoDataEventArgs(PresentationModel.VideoManager, SESSIONID, PresentationModel.SelectedDevice.ID,
-                    wide, high, DateTime.Now, (int)StreamType, videoBuffer.Length, ibuf.IntPtr, PlayCommand.Play);
+                    wide, high, DateTime.Now, (int)StreamType, videoBuffer.Length, ibuf.IntPtr, PlayCommand.Live);
             }
             else
             {
@@ -626,7 +626,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 {
                     UDPAnalysisModule.BITMAPINFOHEADER udpImageData = new UDPAnalysisModule.BITMAPINFOHEADER();
                     udpImageData.biBitCount = 24;
-                    if (e.StreamDataType == StreamVideoDataEventArgs.StreamDataTypeEnum.YUV)
+                    if (e.StreamDataType == StreamVideoDataEventArgs.StreamDataTypeEnum.YUV422)
                         udpImageData.biCompression = 0;
                     else
                         udpImageData.biCompression = FOURCC;
@@ -762,7 +762,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
 
             // Only YUV frames are passed on to the configurator.
-            if (e.StreamDataType != StreamVideoDataEventArgs.StreamDataTypeEnum.YUV) return;
+            if (e.StreamDataType != StreamVideoDataEventArgs.StreamDataTypeEnum.YUV422) return;
 
             if (startVAVideo)
             {
@@ -772,7 +772,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         void PresentationModel_StreamMetaDataCaptured(object sender, StreamMetaDataEventArgs e)
         {
-            if (e.MetadataType == MetaDataType.VMA) // VMA
+            if (e.MetadataType == MetaDataType.UDPVCADetect) // VMA
             {
                 this._vcaMetadata = e.MetaXML;
             }
@@ -783,19 +783,19 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private UDPAnalysisModule.TABPAGE GetTabPage(XtraTabPage page)
         {
             if (page == tabZoneAndRule)
-                return UDPAnalysisModule.TABPAGE.VMA_TAB_ZONE_RULE;
+                return UDPAnalysisModule.TABPAGE.ZONE_PAGE;
             if (page == tabCalibration)
-                return UDPAnalysisModule.TABPAGE.VMA_TAB_CALIBRATION;
+                return UDPAnalysisModule.TABPAGE.CALIBRATION_PAGE;
             if (page == tabAdvanced)
-                return UDPAnalysisModule.TABPAGE.VMA_TAB_ADVANCE;
+                return UDPAnalysisModule.TABPAGE.ADVANCED_PAGE;
             if (page == tabClassification)
-                return UDPAnalysisModule.TABPAGE.VMA_TAB_CLASSIFY;
+                return UDPAnalysisModule.TABPAGE.CLASSIFICATION_PAGE;
             if (page == tabTamper)
-                return UDPAnalysisModule.TABPAGE.VMA_TAB_TAMPER;
+                return UDPAnalysisModule.TABPAGE.TAMPERDETECTION_PAGE;
             if (page == tabSceneChange)
-                return UDPAnalysisModule.TABPAGE.VMA_TAB_DETECTION_TYPE;
+                return UDPAnalysisModule.TABPAGE.SCENECHANGE_PAGE;
 
-            return UDPAnalysisModule.TABPAGE.VMA_TAB_UNKNOWN;
+            return UDPAnalysisModule.TABPAGE.NONE_PAGE;
         }
 
         #region Events
