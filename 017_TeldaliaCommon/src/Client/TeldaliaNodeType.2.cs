@@ -227,6 +227,10 @@ namespace Teldalia.Common.Client
 		Intersection,
 		PedestrianPhase,
 		VehiclePhase,
-		RampMeteringStopLine
+		RampMeteringStopLine,
+		ConcentratorGroup,
+		Concentrator,
+		ProductGroup,
+		PropGroup
     }
 }

@@ -23,7 +23,9 @@ namespace Teldalia.Common.Entities
         Layout3x3,
         Layout4x4_2Large,
         Layout4x4_1Large,
-        Layout4x3
+        Layout4x3,
+        ThirtyFiveDiv,
+        Ten2Div
     }
 
     /// <summary>

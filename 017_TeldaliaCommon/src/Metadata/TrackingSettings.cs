@@ -52,6 +52,16 @@ namespace Teldalia.Common.Metadata
         {
             get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MinDelay)); }
         }
+
+        public int MaxTrackingGroupMemberCount
+        {
+            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxTrackingGroupMemberCount)); }
+        }
+
+        public int MaxScenarioCount
+        {
+            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxScenarioCount)); }
+        }
     }
 
     /// <summary>

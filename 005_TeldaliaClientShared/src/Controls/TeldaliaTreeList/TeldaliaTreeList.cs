@@ -39,6 +39,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         readonly List<TeldaliaNodeType> enabledCheckNodeTypes = new List<TeldaliaNodeType>();
         readonly List<TeldaliaNodeType> deniedDisplayChildNodes = new List<TeldaliaNodeType>();
         readonly List<TeldaliaNodeType> allowedDragDropTypes = new List<TeldaliaNodeType>();
+        readonly Dictionary<TeldaliaNodeType, List<TeldaliaNodeType>> allowedDropTargetTypes = new Dictionary<TeldaliaNodeType, List<TeldaliaNodeType>>();
         readonly List<ITeldaliaTreeNode> allowedFilterNodes = new List<ITeldaliaTreeNode>();
         readonly List<ITeldaliaTreeNode> deniedFilterNodes = new List<ITeldaliaTreeNode>();
         readonly List<object> deniedFocusNodes = new List<object>();
@@ -209,8 +210,18 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             AllowDrop = allowedDragDropTypes.Count > 0;
         }
 
+        /// <summary>
+        /// The node types that can be dragged, each only onto nodes of the target types.
+        /// </summary>
+        public void AddAllowedDragDropTypes(List<TeldaliaNodeType> types, List<TeldaliaNodeType> targetTypes)
+        {
+            foreach (TeldaliaNodeType type in types) allowedDropTargetTypes[type] = targetTypes;
+            AddAllowedDragDropTypes(types);
+        }
+
         public void ClearAllowedDragDropTypes()
         {
+            allowedDropTargetTypes.Clear();
             allowedDragDropTypes.Clear();
             AllowDrop = false;
         }
@@ -542,6 +553,10 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             if (source == null) return;
             TreeListNode target = GetNodeAt(PointToClient(new Point(e.X, e.Y))) as TreeListNode;
             if (target == source) return;
+            ITeldaliaTreeNode sourceRecord = GetDataRecordByNode(source) as ITeldaliaTreeNode;
+            ITeldaliaTreeNode targetRecord = GetDataRecordByNode(target) as ITeldaliaTreeNode;
+            if (sourceRecord != null && allowedDropTargetTypes.ContainsKey(sourceRecord.GetNodeType())
+                && (targetRecord == null || !allowedDropTargetTypes[sourceRecord.GetNodeType()].Contains(targetRecord.GetNodeType()))) return;
             if (NodeDragDropped != null)
                 NodeDragDropped(GetDataRecordByNode(source) as ITeldaliaTreeNode, GetDataRecordByNode(target) as ITeldaliaTreeNode, e.Effect);
         }

@@ -219,7 +219,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lstFindSystemView.UseDefaultImage = true;
             this.lstFindSystemView.UsePreFocus = false;
             this.lstFindSystemView.UseToolTipData = true;
-            this.lstFindSystemView.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Serial;
+            this.lstFindSystemView.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.lstFindSystemView.TreeNodeDoubleClicked += new Teldalia.Client.Shared.Controls.TeldaliaTreeList.TreeNodeEventHandler(this.FindTreeList_TreeNodeDoubleClicked);
             this.lstFindSystemView.CheckedChanged += new System.EventHandler(this.FindTreeList_CheckedChanged);
             this.lstFindSystemView.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.FindTreeList_CustomDrawNodeCell);
@@ -264,7 +264,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lstFindSystemCustomGroupView.UseDefaultImage = true;
             this.lstFindSystemCustomGroupView.UsePreFocus = false;
             this.lstFindSystemCustomGroupView.UseToolTipData = true;
-            this.lstFindSystemCustomGroupView.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Serial;
+            this.lstFindSystemCustomGroupView.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.lstFindSystemCustomGroupView.VirtualTreeGetCustomChildData += new Teldalia.Client.Shared.Controls.TeldaliaTreeList.VirtualTreeGetCustomChildDataEventHandler(this.lstFindSystemCustomGroupView_VirtualTreeGetCustomChildData);
             this.lstFindSystemCustomGroupView.TreeNodeDoubleClicked += new Teldalia.Client.Shared.Controls.TeldaliaTreeList.TreeNodeEventHandler(this.FindTreeList_TreeNodeDoubleClicked);
             this.lstFindSystemCustomGroupView.CheckedChanged += new System.EventHandler(this.FindTreeList_CheckedChanged);
@@ -407,7 +407,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lstAssignedDevices.UseDefaultImage = false;
             this.lstAssignedDevices.UsePreFocus = false;
             this.lstAssignedDevices.UseToolTipData = true;
-            this.lstAssignedDevices.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Serial;
+            this.lstAssignedDevices.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.lstAssignedDevices.TreeNodeDoubleClicked += new Teldalia.Client.Shared.Controls.TeldaliaTreeList.TreeNodeEventHandler(this.lstAssignedDevices_TreeNodeDoubleClicked);
             this.lstAssignedDevices.CheckedChanged += new System.EventHandler(this.lstAssignedDevices_CheckedChanged);
             this.lstAssignedDevices.NodeDragDropped += new Teldalia.Client.Shared.Controls.TeldaliaTreeList.TreeNodeDragDropHandler(this.lstAssignedDevices_NodeDragDropped);
@@ -537,7 +537,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         #endregion
 
         private Teldalia.Client.ConfigManager.ConfigPagePanel panContainer;
-        private PmodISChannels pmodChannels;
+        private Teldalia.Client.PresentationModel.ConfigManager.PmodISChannels pmodChannels;
         private Teldalia.Client.Shared.Pages.PageButtons pageButtons1;
         private Teldalia.Client.Shared.Controls.TeldaliaTableLayoutPanel layoutChannelKind;
         private DevExpress.XtraEditors.LookUpEdit lookUpChannelKinds;

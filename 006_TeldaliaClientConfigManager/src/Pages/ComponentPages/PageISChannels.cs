@@ -148,11 +148,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 new List<TeldaliaNodeType>()
                                 {
                                     TeldaliaNodeType.Site,
-                                    TeldaliaNodeType.DigitalInput,
-                                    TeldaliaNodeType.CounterChannel,
-                                    TeldaliaNodeType.DigitalOutput,
-                                    TeldaliaNodeType.AnalogOutput,
-                                    TeldaliaNodeType.CounterOutput
+                                    TeldaliaNodeType.Sensor,
+                                    TeldaliaNodeType.AudioIn,
+                                    TeldaliaNodeType.Relay,
+                                    TeldaliaNodeType.AudioOut,
+                                    TeldaliaNodeType.IPCamera
                                 });
 
             lstFindSystemView.ForceInitialize();
@@ -165,11 +165,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 new List<TeldaliaNodeType>()
                                 {
                                     TeldaliaNodeType.Site,
-                                    TeldaliaNodeType.DigitalInput,
-                                    TeldaliaNodeType.CounterChannel,
-                                    TeldaliaNodeType.DigitalOutput,
-                                    TeldaliaNodeType.AnalogOutput,
-                                    TeldaliaNodeType.CounterOutput
+                                    TeldaliaNodeType.Sensor,
+                                    TeldaliaNodeType.AudioIn,
+                                    TeldaliaNodeType.Relay,
+                                    TeldaliaNodeType.AudioOut,
+                                    TeldaliaNodeType.IPCamera
                                 });
 
             lstFindSystemCustomGroupView.ForceInitialize();
@@ -188,21 +188,21 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                                                                TeldaliaNodeType.ServerChannel
                                                            }, new List<TeldaliaNodeType>()
                                                                   {
-                                                                      TeldaliaNodeType.System,
+                                                                      TeldaliaNodeType.InteropServer,
                                                                       TeldaliaNodeType.ServerChannel
             });
             // Device points from the find trees can only be dropped on the System node.
             lstAssignedDevices.AddAllowedDragDropTypes(new List<TeldaliaNodeType>()
                                                            {
-                                                               TeldaliaNodeType.DigitalInput,
+                                                               TeldaliaNodeType.Sensor,
                                                                TeldaliaNodeType.Site,
-                                                               TeldaliaNodeType.DigitalOutput,
-                                                               TeldaliaNodeType.CounterChannel,
-                                                               TeldaliaNodeType.CounterOutput,
-                                                               TeldaliaNodeType.AnalogOutput
+                                                               TeldaliaNodeType.Relay,
+                                                               TeldaliaNodeType.AudioIn,
+                                                               TeldaliaNodeType.IPCamera,
+                                                               TeldaliaNodeType.AudioOut
                                                            }, new List<TeldaliaNodeType>()
                                                                   {
-                                                                      TeldaliaNodeType.System,
+                                                                      TeldaliaNodeType.InteropServer,
             });
 
             // This runs last because it needs the find view value and the tree settings above.
@@ -216,7 +216,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // other than ChannelType uses the custom group list.
             TeldaliaViewType tabType = (TeldaliaViewType)lookUpFindViews.EditValue;
 
-            return (tabType == TeldaliaViewType.ChannelType) ? lstFindSystemView : lstFindSystemCustomGroupView;
+            return (tabType == TeldaliaViewType.SystemView) ? lstFindSystemView : lstFindSystemCustomGroupView;
         }
 
         private void UpdateFindTabControl()
@@ -229,10 +229,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             switch (tabType)
             {
-                case TeldaliaViewType.ChannelType:
+                case TeldaliaViewType.SystemView:
                     tabControlFind.SelectedTabPageIndex = (int)FindTabPage.SystemView;
                     break;
-                case TeldaliaViewType.ChannelCustomGroup:
+                case TeldaliaViewType.SystemCustomGroupView:
                     tabControlFind.SelectedTabPageIndex = (int)FindTabPage.SystemCustomGroupView;
                     break;
             }
@@ -254,7 +254,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // 허용된 표시 타입을 지운다.
             GetActiveFindTreeList().AllowedDisplayTypes.Clear();
 
-            TreeStatusData treeStatusData = null;
+            TreeStatusData? treeStatusData = null;
 
             // preserver current status
             if (GetActiveFindTreeList().TreeData != null)
@@ -266,7 +266,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             TeldaliaViewType viewType = (TeldaliaViewType)lookUpFindViews.EditValue;
             // Only the type view limits which node types are shown. The custom group view leaves
             // AllowedDisplayTypes empty.
-            if (viewType == TeldaliaViewType.ChannelType)
+            if (viewType == TeldaliaViewType.SystemView)
             {
                 GetActiveFindTreeList().AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>
                                                                                                     {
@@ -280,20 +280,20 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 // grouping nodes appear.
                 switch (PresentationModel.SelectedChannelKind)
                 {
-                    case ServerChannelTypeEnum.DI:
-                        GetActiveFindTreeList().AllowedDisplayTypes.Add(TeldaliaNodeType.DigitalInput);
+                    case ServerChannelTypeEnum.Sensor:
+                        GetActiveFindTreeList().AllowedDisplayTypes.Add(TeldaliaNodeType.Sensor);
                         break;
-                    case ServerChannelTypeEnum.DO:
-                        GetActiveFindTreeList().AllowedDisplayTypes.Add(TeldaliaNodeType.DigitalOutput);
+                    case ServerChannelTypeEnum.Relay:
+                        GetActiveFindTreeList().AllowedDisplayTypes.Add(TeldaliaNodeType.Relay);
                         break;
-                    case ServerChannelTypeEnum.AI:
-                        GetActiveFindTreeList().AllowedDisplayTypes.Add(TeldaliaNodeType.CounterChannel);
+                    case ServerChannelTypeEnum.Mic:
+                        GetActiveFindTreeList().AllowedDisplayTypes.Add(TeldaliaNodeType.AudioIn);
                         break;
-                    case ServerChannelTypeEnum.AO:
-                        GetActiveFindTreeList().AllowedDisplayTypes.Add(TeldaliaNodeType.AnalogOutput);
+                    case ServerChannelTypeEnum.Speaker:
+                        GetActiveFindTreeList().AllowedDisplayTypes.Add(TeldaliaNodeType.AudioOut);
                         break;
-                    case ServerChannelTypeEnum.CO:
-                        GetActiveFindTreeList().AllowedDisplayTypes.Add(TeldaliaNodeType.CounterOutput);
+                    case ServerChannelTypeEnum.Video:
+                        GetActiveFindTreeList().AllowedDisplayTypes.Add(TeldaliaNodeType.IPCamera);
                         break;
                 }
 
@@ -705,7 +705,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             TeldaliaBase nodeEntity = e.ParentNodeData as TeldaliaBase;
             // Default child nodes are turned off only for ViewCustomGroups parents. All other
             // parents keep them.
-            if (nodeEntity == null || nodeEntity.EntityType != EntityType.ViewCustomGroups)
+            if (nodeEntity == null || nodeEntity.EntityType != EntityType.CustomGroup)
                 return;
 
             e.UseDefaultNodes = false;
@@ -741,11 +741,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     break;
 
                 case TeldaliaNodeType.Site:
-                case TeldaliaNodeType.DigitalInput:
-                case TeldaliaNodeType.CounterOutput:
-                case TeldaliaNodeType.AnalogOutput:
-                case TeldaliaNodeType.DigitalOutput:
-                case TeldaliaNodeType.CounterChannel:
+                case TeldaliaNodeType.Sensor:
+                case TeldaliaNodeType.IPCamera:
+                case TeldaliaNodeType.AudioOut:
+                case TeldaliaNodeType.Relay:
+                case TeldaliaNodeType.AudioIn:
                     ITeldaliaTreeNode assignedNode = PresentationModel.AssignChannel(source, target);
                     lstAssignedDevices.FocusNodeByData(assignedNode);
                     break;

@@ -352,14 +352,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.liveView1.CameraMenuTranslucentOpacity = 0.4000000059604645D;
             this.liveView1.CurrentPage = 1;
             this.liveView1.FixedLayout = true;
-            this.liveView1.HiddenBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Default;
+            this.liveView1.HiddenBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Normal;
             this.liveView1.IsLocked = false;
             this.liveView1.LayoutString = "3;";
             this.liveView1.Location = new System.Drawing.Point(258, 107);
             this.liveView1.MaximumChannel = 128;
             this.liveView1.Name = "liveView1";
-            this.liveView1.NormalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Default;
-            this.liveView1.NoSignalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Default;
+            this.liveView1.NormalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Normal;
+            this.liveView1.NoSignalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Normal;
             this.liveView1.PopupHandler = null;
             this.liveView1.SelectedTile = null;
             this.liveView1.Size = new System.Drawing.Size(504, 438);

@@ -131,27 +131,27 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (layoutEnum)
             {
-                case LayoutEnum.OneDiv:
+                case LayoutEnum.Layout1x1:
                     return 0;
-                case LayoutEnum.FourDiv:
+                case LayoutEnum.Layout2x2:
                     return 1;
-                case LayoutEnum.SixDiv:
+                case LayoutEnum.Layout3x3_1Large:
                     return 7;
-                case LayoutEnum.SevenDiv:
+                case LayoutEnum.Layout4x4_3Large:
                     return 6;
-                case LayoutEnum.EightDiv:
+                case LayoutEnum.Layout4x4_1Large3x3:
                     return 5;
-                case LayoutEnum.NineDiv:
+                case LayoutEnum.Layout3x3:
                     return 2;
-                case LayoutEnum.TenDiv:
+                case LayoutEnum.Layout4x4_2Large:
                     return 3;
                 case LayoutEnum.ThirtyFiveDiv:
                     return 8;
-                case LayoutEnum.SixformTenDiv:
+                case LayoutEnum.Layout4x4:
                     return 4;
                 case LayoutEnum.Ten2Div:
                     return 9;
-                case LayoutEnum.SixtyFourDiv:
+                case LayoutEnum.Layout8x8:
                     return 10;
                 default:
                     return -1;
@@ -171,7 +171,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             layoutImages.Clear();
             foreach (var layout in PresentationModel.RelatedLayouts)
             {
-                var layoutEnum = Layout.GetLayoutEnum(layout.Description);
+                var layoutEnum = Teldalia.Common.Entities.Layout.GetLayoutEnum(layout.Description);
                 if (layoutEnum.HasValue)
                 {
                     var imageIndex = GetImageIndexForLayout(layoutEnum.Value);
@@ -204,9 +204,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 new List<TeldaliaNodeType>
                         {
                             TeldaliaNodeType.CustomGroup,  
-                            TeldaliaNodeType.Camera,
-                            TeldaliaNodeType.EncoderGroup,
-                            TeldaliaNodeType.CMCamera
+                            TeldaliaNodeType.IPCamera,
+                            TeldaliaNodeType.VideoServer,
+                            TeldaliaNodeType.AnalogCamera
                         });
             // Only cameras and encoder groups can be dragged out of either tree; group nodes are
             // shown only as containers.
@@ -214,8 +214,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             lstAssociatedSystemView.AddAllowedDragDropTypes(
                 new List<TeldaliaNodeType>
                 {
-                    TeldaliaNodeType.EncoderGroup, 
-                    TeldaliaNodeType.Camera,
+                    TeldaliaNodeType.VideoServer, 
+                    TeldaliaNodeType.IPCamera,
                 });
 
             lstAssociatedSystemCustomGroupView.EnableFilteredNodes = true;
@@ -225,15 +225,15 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 new List<TeldaliaNodeType>
                         {
                             TeldaliaNodeType.CameraGroup,
-                            TeldaliaNodeType.EncoderGroup,  
-                            TeldaliaNodeType.Camera
+                            TeldaliaNodeType.VideoServer,  
+                            TeldaliaNodeType.IPCamera
                         });
             lstAssociatedSystemCustomGroupView.ClearAllowedDragDropTypes();
             lstAssociatedSystemCustomGroupView.AddAllowedDragDropTypes(
                 new List<TeldaliaNodeType>
                 {
-                    TeldaliaNodeType.EncoderGroup, 
-                    TeldaliaNodeType.Camera,
+                    TeldaliaNodeType.VideoServer, 
+                    TeldaliaNodeType.IPCamera,
                 });
             #endregion // Initialize treelist data source
 
@@ -595,7 +595,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
 
             var node = e.ParentNodeData as TeldaliaBase;
-            if (node == null || node.EntityType != EntityType.Cameras)
+            if (node == null || node.EntityType != EntityType.Camera)
                 return;
 
             // For camera entities the default child nodes are suppressed.

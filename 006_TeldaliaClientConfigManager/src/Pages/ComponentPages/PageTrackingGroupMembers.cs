@@ -192,10 +192,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lstFindSystemView.AllowedDisplayTypes.Clear();
             this.lstFindSystemView.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>() 
             {
-                TeldaliaNodeType.TransmitServer,
-                TeldaliaNodeType.Device,
-                TeldaliaNodeType.Encoder,
-                TeldaliaNodeType.Camera
+                TeldaliaNodeType.StorageServer,
+                TeldaliaNodeType.DVR,
+                TeldaliaNodeType.VideoServer,
+                TeldaliaNodeType.IPCamera
             });
 
             this.lstFindSystemCustomGroupView.ShowCheckBoxes = true;
@@ -205,8 +205,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lstFindSystemCustomGroupView.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>() 
             {
                 TeldaliaNodeType.CustomGroup,
-                TeldaliaNodeType.Encoder,
-                TeldaliaNodeType.Device
+                TeldaliaNodeType.VideoServer,
+                TeldaliaNodeType.DVR
             });
 
             // Associated TreeList 설정
@@ -216,10 +216,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lstAssociatedSystemView.AllowedDisplayTypes.Clear();
             this.lstAssociatedSystemView.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>() 
             {
-                TeldaliaNodeType.TransmitServer,
-                TeldaliaNodeType.Device,
-                TeldaliaNodeType.Encoder,
-                TeldaliaNodeType.Camera
+                TeldaliaNodeType.StorageServer,
+                TeldaliaNodeType.DVR,
+                TeldaliaNodeType.VideoServer,
+                TeldaliaNodeType.IPCamera
             });
 
             this.lstAssociatedSystemCustomGroupView.ShowCheckBoxes = true;
@@ -229,8 +229,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lstAssociatedSystemCustomGroupView.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>() 
             {
                 TeldaliaNodeType.CustomGroup,
-                TeldaliaNodeType.Encoder,
-                TeldaliaNodeType.Device
+                TeldaliaNodeType.VideoServer,
+                TeldaliaNodeType.DVR
             });
 
             // Both trees are refreshed only after all four tree lists are configured, because each
