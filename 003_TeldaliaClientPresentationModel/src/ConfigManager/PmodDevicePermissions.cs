@@ -246,7 +246,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             this.permissionForDevices = new SortedBindingList<Permission>();
             foreach (Permission entity in DataModel.Permissions)
             {
-                if (entity.PermissionType == PermissionTypeEnum.Device || entity.PermissionType == PermissionTypeEnum.Camera)
+                if (entity.PermissionType == PermissionTypeEnum.NetworkDevice || entity.PermissionType == PermissionTypeEnum.Device)
                     this.permissionForDevices.Add(entity);
             }
 
@@ -281,7 +281,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 this.systemPermissions.Add(sp);
 
-                if (sp.PermissionID == (int)PermissionsEnum.DefaultDeviceAccess)
+                if (sp.PermissionID == (int)PermissionsEnum.System_DefaultAccessDevice)
                 {
                     if (this.SelectedOwner.OwnerType == PrivilegeOwnerType.User ? 
                         sp.UserID == this.SelectedOwner.ID :
@@ -418,13 +418,13 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     
                     switch (dp.Permission.PermissionType)
                     {
-                        case PermissionTypeEnum.Camera:
+                        case PermissionTypeEnum.Device:
                             if (!SelectedDevice.IsCamera)
                                 continue;
 
                             this.selectedDevicePermissions.Add(dp);
                             break;
-                        case PermissionTypeEnum.Device:
+                        case PermissionTypeEnum.NetworkDevice:
                             // Use interop server options
                             if (!DataModel.SystemSettings.General_UseInteropServer)
                                 continue;
@@ -481,7 +481,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     // explicit.
                     foreach(DevicePermission dp in this.modelDevicePermissions)
                     {
-                        if (dp.Permission.PermissionEnum == PermissionsEnum.DeviceAccess && dp.PrivLevel != (int)PrivilegeLevel.Allow)
+                        if (dp.Permission.PermissionEnum == PermissionsEnum.Device_AccessDevice && dp.PrivLevel != (int)PrivilegeLevel.Allowed)
                         {
                             disallowedDevices.Add(dp.DeviceID);
                             this.devicePermissionSettings.RemoveSettings(dp);
@@ -503,11 +503,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         // DeviceAccess is stored as an explicit Allow or Deny row, and only when
                         // edited. It never falls through to the disallowed-device deletion below,
                         // so a denied device keeps its Deny row.
-                        if (dp.Permission.PermissionEnum == PermissionsEnum.DeviceAccess)
+                        if (dp.Permission.PermissionEnum == PermissionsEnum.Device_AccessDevice)
                         {
                             if (dp.HasChanged())
                             {
-                                if (dp.PrivLevel == (int)PrivilegeLevel.Allow)
+                                if (dp.PrivLevel == (int)PrivilegeLevel.Allowed)
                                 {
                                     if (dp.ID > 0)
                                         task.UpdateEntity(dp);
@@ -619,17 +619,17 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             foreach (DevicePermission dp in this.modelDevicePermissions)
             {
-                if (dp.DeviceID != DeviceID ||  dp.Permission.PermissionEnum != PermissionsEnum.DeviceAccess)
+                if (dp.DeviceID != DeviceID ||  dp.Permission.PermissionEnum != PermissionsEnum.Device_AccessDevice)
                     continue;
 
                 if (isPermitted.HasValue)
                 {
-                    dp.PrivLevel = isPermitted.Value ? (int)PrivilegeLevel.Allow : (int)PrivilegeLevel.Deny;
+                    dp.PrivLevel = isPermitted.Value ? (int)PrivilegeLevel.Allowed : (int)PrivilegeLevel.Denied;
                     dp.IsInherited = false;
                 }
                 else
                 {
-                    dp.PrivLevel = (int)PrivilegeLevel.Allow;
+                    dp.PrivLevel = (int)PrivilegeLevel.Allowed;
                     dp.IsInherited = true;
                 }
             }
@@ -649,7 +649,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     if (perm.PermissionID == dp.PermissionID)
                     {
                         dp.PrivLevel = permissionManager.IsDevicePermitted(dp.Device, true) ?
-                                        (int)PrivilegeLevel.Allow : (int)PrivilegeLevel.Deny;
+                                        (int)PrivilegeLevel.Allowed : (int)PrivilegeLevel.Denied;
                         dp.IsInherited = true;
                         break;
                     }
@@ -669,13 +669,13 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             foreach (DevicePermission dp in this.modelDevicePermissions)
             {
-                if (dp.DeviceID != device.DeviceID || dp.Permission.PermissionEnum != PermissionsEnum.DeviceAccess)
+                if (dp.DeviceID != device.DeviceID || dp.Permission.PermissionEnum != PermissionsEnum.Device_AccessDevice)
                     continue;
 
                 if (dp.IsInherited)
                     return null;
 
-                return (dp.PrivLevel == (int)PrivilegeLevel.Allow);
+                return (dp.PrivLevel == (int)PrivilegeLevel.Allowed);
             }
 
             return null;
@@ -691,7 +691,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             bool isAllowed;
             foreach (DevicePermission dp in this.modelDevicePermissions)
             {
-                if (dp.DeviceID != device.DeviceID || dp.Permission.PermissionEnum != PermissionsEnum.DeviceAccess)
+                if (dp.DeviceID != device.DeviceID || dp.Permission.PermissionEnum != PermissionsEnum.Device_AccessDevice)
                     continue;
 
                 if (dp.IsInherited)
@@ -700,7 +700,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 }
                 else
                 {
-                    isAllowed = (dp.PrivLevel == (int)PrivilegeLevel.Allow);
+                    isAllowed = (dp.PrivLevel == (int)PrivilegeLevel.Allowed);
                 }
                 return isAllowed;
             }
@@ -718,12 +718,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             this.modelDevicePermissions.ListChanged -= DevicePermissions_ListChanged;
             foreach (DevicePermission dp in this.modelDevicePermissions)
             {
-                if (dp.Permission.PermissionEnum != PermissionsEnum.DeviceAccess)
+                if (dp.Permission.PermissionEnum != PermissionsEnum.Device_AccessDevice)
                     continue;
 
                 if (isPermitted.HasValue)
                 {
-                    dp.PrivLevel = isPermitted.Value ? (int)PrivilegeLevel.Allow : (int)PrivilegeLevel.Deny;
+                    dp.PrivLevel = isPermitted.Value ? (int)PrivilegeLevel.Allowed : (int)PrivilegeLevel.Denied;
                     dp.IsInherited = false;
                 }
                 else
@@ -732,7 +732,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     // Null resets each entry to inherited, with its level taken from the device's
                     // computed access.
                     dp.PrivLevel = permissionManager.IsDevicePermitted(dp.Device, true) ?
-                                (int)PrivilegeLevel.Allow : (int)PrivilegeLevel.Deny;
+                                (int)PrivilegeLevel.Allowed : (int)PrivilegeLevel.Denied;
                     dp.IsInherited = true;
                 }
 
@@ -828,24 +828,24 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             foreach (DevicePermission dp in this.modelDevicePermissions)
             {
-                if (dp.DeviceID != SelectedDevice.DeviceID || dp.Permission.PermissionEnum == PermissionsEnum.DeviceAccess)
+                if (dp.DeviceID != SelectedDevice.DeviceID || dp.Permission.PermissionEnum == PermissionsEnum.Device_AccessDevice)
                     continue;
 
                 switch (allow)
                 {
                     case CheckState.Unchecked:
-                        dp.PrivLevel = (int)PrivilegeLevel.Deny;
+                        dp.PrivLevel = (int)PrivilegeLevel.Denied;
                         dp.IsInherited = false;
                         dp.IsAllow = false;
                         break;
                     case CheckState.Checked:
-                        dp.PrivLevel = (int)PrivilegeLevel.Allow;
+                        dp.PrivLevel = (int)PrivilegeLevel.Allowed;
                         dp.IsInherited = false;
                         dp.IsAllow = true;
                         break;
                     default:
                         dp.PrivLevel = permissionManager.IsDevicePermitted(dp.DeviceID, true) ?
-                                        (int)PrivilegeLevel.Allow : (int)PrivilegeLevel.Deny;
+                                        (int)PrivilegeLevel.Allowed : (int)PrivilegeLevel.Denied;
                         dp.IsInherited = true;
                         break;
                 }
@@ -867,13 +867,13 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 {
                     if (isPermitted.HasValue)
                     {
-                        dp.PrivLevel = isPermitted.Value ? (int)PrivilegeLevel.Allow : (int)PrivilegeLevel.Deny;
+                        dp.PrivLevel = isPermitted.Value ? (int)PrivilegeLevel.Allowed : (int)PrivilegeLevel.Denied;
                         dp.IsInherited = false;
                     }
                     else
                     {
                         dp.PrivLevel = permissionManager.IsDevicePermitted(device.ID, true) ?
-                                    (int)PrivilegeLevel.Allow : (int)PrivilegeLevel.Deny;
+                                    (int)PrivilegeLevel.Allowed : (int)PrivilegeLevel.Denied;
                         dp.IsInherited = true;
                     }
                 }
@@ -910,7 +910,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 return this.permissionManager.IsDeviceDefaultPermitted();
             }
 
-            return this.selectedSystemPermission.PrivLevel == (int)PrivilegeLevel.Allow;
+            return this.selectedSystemPermission.PrivLevel == (int)PrivilegeLevel.Allowed;
         }
 
         /// <summary>
@@ -933,12 +933,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 if (this.selectedSystemPermission == null)
                 {
                     this.selectedSystemPermission = new SystemPermission();
-                    this.selectedSystemPermission.PermissionID = (int)PermissionsEnum.DefaultDeviceAccess;
+                    this.selectedSystemPermission.PermissionID = (int)PermissionsEnum.System_DefaultAccessDevice;
                     this.selectedSystemPermission.SetPrivilegeOwner(this.SelectedOwner);
                     this.systemPermissions.Add(this.selectedSystemPermission);
                 }
 
-                this.selectedSystemPermission.PrivLevel = allow ? (int)PrivilegeLevel.Allow : (int)PrivilegeLevel.Deny;
+                this.selectedSystemPermission.PrivLevel = allow ? (int)PrivilegeLevel.Allowed : (int)PrivilegeLevel.Denied;
             }
 
         }

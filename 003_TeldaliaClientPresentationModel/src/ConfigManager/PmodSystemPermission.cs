@@ -21,14 +21,15 @@ using Resources = Teldalia.Client.PresentationModel.Properties.Resources;
 
 namespace Teldalia.Client.PresentationModel.ConfigManager
 {
+  public enum SystemPrivilegeState
+  {
+    Deny,
+    Allow,
+    Inherited
+  }
+
   public class PmodSystemPermission : PmodPageBase, IEditableItem
   {
-    private enum PermissionState
-    {
-      Deny,
-      Allow,
-      Inherited
-    }
 
     #region Events
 
@@ -102,9 +103,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
     {
       SortedBindingList<SystemPermission> ownersPermissions = null;
       if (owner.OwnerType == PrivilegeOwnerType.User)
-        ownersPermissions = DataModel.SystemPermissions.Filter(SystemPermissionMetadata.Properties.UserID, owner.ID);
+        ownersPermissions = DataModel.SystemPermissions.Filter(EntityField.SystemPermission_UserID, owner.ID);
       else
-        ownersPermissions = DataModel.SystemPermissions.Filter(SystemPermissionMetadata.Properties.GroupID, owner.ID);
+        ownersPermissions = DataModel.SystemPermissions.Filter(EntityField.SystemPermission_RoleID, owner.ID);
 
       // A fresh list replaces the old one, so any unsaved edits from the previous owner or load
       // are discarded here.
@@ -112,7 +113,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
       copiedPermissions.DataStore = DataModel;
 
       // making all system permissions
-      SortedBindingList<Permission> allPermissions = DataModel.Permissions.Filter(PermissionMetadata.Properties.PermissionType,PermissionTypeEnum.SystemPermission);
+      SortedBindingList<Permission> allPermissions = DataModel.Permissions.Filter(EntityField.Permission_PermissionType,PermissionTypeEnum.System);
       // Only permissions that pass every filter below get a row, so the page never shows or saves
       // a hidden action.
       foreach(Permission perm in allPermissions)
@@ -124,13 +125,13 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         // if the related feature is disabled in system settings, skip the permission
         switch (perm.PermissionEnum)
         {
-          case PermissionsEnum.ChangeFrameAreaSettings:
+          case PermissionsEnum.PlatesAccess:
             if (!DataModel.SystemSettings.UsePlatesRecognition) continue;
             break;
-          case PermissionsEnum.ChangeImageMapSettings:
+          case PermissionsEnum.ImageMapCalibration:
             if (!DataModel.SystemSettings.General_UseImageMap) continue;
             break;
-          case PermissionsEnum.RunArchiveExportProcess:
+          case PermissionsEnum.SystemAllowArchiveRecordings:
             if (!DataModel.SystemSettings.Export_SupportArchiveFormat) continue;
             break;
         }
@@ -140,14 +141,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
           switch (perm.PermissionEnum)
           {
             case PermissionsEnum.RunPropertyManager:          continue;
-            case PermissionsEnum.RunArchiveExportProcess:     continue;
+            case PermissionsEnum.SystemAllowArchiveRecordings:     continue;
             case PermissionsEnum.RunForensicMode:             continue;
             case PermissionsEnum.RunForensicSearchManager:    continue;
           }
 
         // if permission is not set then set it to inherited
         SystemPermission existingPerms = ownersPermissions.Find(
-          SystemPermissionMetadata.Properties.PermissionID, perm.ID);
+          EntityField.SystemPermission_PermissionID, perm.ID);
         // Clones are edited rather than the stored rows, so nothing in DataModel changes until
         // SaveChanges commits.
         if(existingPerms!=null)
@@ -315,21 +316,21 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
       }
     }
 
-    public void UpdatePrivilege(ITeldaliaTreeNode node, int checkedstate)
+    public void UpdatePrivilege(ITeldaliaTreeNode node, SystemPrivilegeState checkedstate)
     {
       SystemPermission selectedPermission = node as SystemPermission;
       foreach (SystemPermission copiedPerm in SystemPermissions)
       {
         if (copiedPerm.PermissionID == selectedPermission.PermissionID)
         {
-          // The int follows the declaration order of PermissionState: 0 is Deny, 1 is Allow, and
+          // The state follows the declaration order of SystemPrivilegeState: 0 is Deny, 1 is Allow, and
           // any other value means inherited. Reordering the enum changes this mapping.
-          switch(checkedstate)
+          switch((int)checkedstate)
           {
-            case ((int)PermissionState.Deny):
+            case ((int)SystemPrivilegeState.Deny):
               copiedPerm.PrivLevel = SystemPermission.PrivilegeLevelDeny;
               break;
-            case ((int)PermissionState.Allow):
+            case ((int)SystemPrivilegeState.Allow):
               copiedPerm.PrivLevel = SystemPermission.PrivilegeLevelAllow;
               break;
             default:

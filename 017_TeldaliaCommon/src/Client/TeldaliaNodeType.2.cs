@@ -216,6 +216,12 @@ namespace Teldalia.Common.Client
 		External,
 		AlarmDefinition,
 		IOBoard,
-		Display
+		Display,
+		SwitchDevice,
+		RouterDevice,
+		SignalBlock,
+		PermissiveBlock,
+		RegionLanguages,
+		Language
     }
 }

@@ -488,6 +488,11 @@ namespace Teldalia.Common.Entities
         Video_RealtimePlayback = 102,
         ReadLiveVideo = 103,
         UploadToAirSync = 104,
+        RunPropertyManager = 105,
+        RunForensicMode = 106,
+        RunForensicSearchManager = 107,
+        RecordingIndication = 108,
+        SpotMonitorAlarm = 109,
     }// enum PermissionsEnum
 
     // enum PermissionTypeEnum
@@ -744,6 +749,9 @@ namespace Teldalia.Common.Entities
         CMS,
         NVR,
         OpenEventAnalyzer,
-        Package
+        Package,
+        Medium,
+        MobileX,
+        Dranetia
     }
 }

@@ -82,26 +82,26 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // for some of these types.
             pmodFindData.SetViewTypes(new List<Client.Shared.Interfaces.PresentationModel.FindViewType>
                                       {
-                                          Client.Shared.Interfaces.PresentationModel.FindViewType.driven,
-                                          Client.Shared.Interfaces.PresentationModel.FindViewType.gds,
-                                          Client.Shared.Interfaces.PresentationModel.FindViewType.directory
+                                          Client.Shared.Interfaces.PresentationModel.FindViewType.System,
+                                          Client.Shared.Interfaces.PresentationModel.FindViewType.CustomGroup,
+                                          Client.Shared.Interfaces.PresentationModel.FindViewType.OnlyCustomGroup
                                       });
 
             pmodFindData.SetFindNodeTypes(new List<TeldaliaNodeType>
                                           {
-                                              TeldaliaNodeType.iNVR,
+                                              TeldaliaNodeType.NVR,
                                               TeldaliaNodeType.DVR,
-                                              TeldaliaNodeType.iServ,
-                                              TeldaliaNodeType.Camera,
-                                              TeldaliaNodeType.TeldaliaRelay,
+                                              TeldaliaNodeType.VideoServer,
+                                              TeldaliaNodeType.IPCamera, TeldaliaNodeType.AnalogCamera,
+                                              TeldaliaNodeType.Relay,
 
-                                              TeldaliaNodeType.iNVRs,
-                                              TeldaliaNodeType.iServs,
-                                              TeldaliaNodeType.Servers,
-                                              TeldaliaNodeType.Directory,
-                                              TeldaliaNodeType.Directory_Group,
+                                              TeldaliaNodeType.StorageServerGroup,
+                                              TeldaliaNodeType.StorageServer,
+                                              TeldaliaNodeType.MediaControlServer,
+                                              TeldaliaNodeType.CustomGroup,
+                                              TeldaliaNodeType.TopCustomGroup,
 
-                                              TeldaliaNodeType.GDSPlugin
+                                              TeldaliaNodeType.External
                                           });
         }
 
@@ -154,26 +154,27 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             switch (node.GetNodeType())
             {
-                case TeldaliaNodeType.iNVR:
+                case TeldaliaNodeType.NVR:
                     AddNeworkDeviceEvent(eventTypes);
                     break;
                 case TeldaliaNodeType.DVR:
                     AddNeworkDeviceEvent(eventTypes);
                     AddCameraEvent(eventTypes);
                     break;
-                case TeldaliaNodeType.iServ:
+                case TeldaliaNodeType.VideoServer:
                     AddNeworkDeviceEvent(eventTypes);
                     break;
-                case TeldaliaNodeType.Camera:
+                case TeldaliaNodeType.IPCamera:
+                case TeldaliaNodeType.AnalogCamera:
                     AddCameraEvent(eventTypes);
                     break;
-                case TeldaliaNodeType.TeldaliaRelay:
+                case TeldaliaNodeType.Relay:
                     AddRelayEvent(eventTypes);
                     break;
-                case TeldaliaNodeType.GDSPlugin:
+                case TeldaliaNodeType.External:
                     // Plugins take every event type whose category ID is 7, not a fixed list of
                     // IDs.
-                    eventTypes.AddRange(DataModel.EventTypes.Filter(EntityField.EventType_CategoryID, 7));
+                    eventTypes.AddRange(DataModel.EventTypes.Filter(EntityField.EventType_EventGroupID, 7));
                     break;
             }
         }

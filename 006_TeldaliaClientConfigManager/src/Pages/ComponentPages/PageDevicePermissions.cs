@@ -113,18 +113,18 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.treeSites.ShowCheckBoxes = true;
             this.treeSites.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>
 			                                            	{
-			                                            		TeldaliaNodeType.SystemNode ,
-			                                            		TeldaliaNodeType.ST_CompanyNode ,
-			                                            		TeldaliaNodeType.ST_SiteView,
-			                                            		TeldaliaNodeType.Microphone ,
-																TeldaliaNodeType.Camera ,
-			                                            		TeldaliaNodeType.DigitalIo,
+			                                            		TeldaliaNodeType.MediaControlServer ,
+			                                            		TeldaliaNodeType.SiteGroup ,
+			                                            		TeldaliaNodeType.Site,
+			                                            		TeldaliaNodeType.AudioIn ,
+																TeldaliaNodeType.IPCamera, TeldaliaNodeType.AnalogCamera ,
+			                                            		TeldaliaNodeType.Relay,
                                                                 TeldaliaNodeType.SwitchDevice,
                                                                 TeldaliaNodeType.RouterDevice
 			                                            	});
             // Company nodes are shown but cannot take focus.
             this.treeSites.DeniedFocusTypes.Clear();
-            this.treeSites.DeniedFocusTypes.AddRange(new List<TeldaliaNodeType>{TeldaliaNodeType.ST_CompanyNode});
+            this.treeSites.DeniedFocusTypes.AddRange(new List<TeldaliaNodeType>{TeldaliaNodeType.SiteGroup});
 
             this.treeSites.TreeNodeSelected += this.TreeView_TreeNodeSelected;
             this.treeSites.CheckedChanged += this.TreeView_CheckedChanged;
@@ -134,12 +134,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.treeCustomGroup.ShowCheckBoxes = true;
             this.treeCustomGroup.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>
                 {
-                    TeldaliaNodeType.UserCustomGroup,
-                    TeldaliaNodeType.Camera,
-                    TeldaliaNodeType.DigitalIo,
+                    TeldaliaNodeType.CustomGroup,
+                    TeldaliaNodeType.IPCamera, TeldaliaNodeType.AnalogCamera,
+                    TeldaliaNodeType.Relay,
                 });
             // Group nodes cannot take focus. Only the devices under them can be selected.
-            this.treeCustomGroup.DeniedFocusTypes.AddRange(new List<TeldaliaNodeType>{ TeldaliaNodeType.UserCustomGroup });
+            this.treeCustomGroup.DeniedFocusTypes.AddRange(new List<TeldaliaNodeType>{ TeldaliaNodeType.CustomGroup });
 
             this.treeCustomGroup.TreeNodeSelected += this.TreeView_TreeNodeSelected;
             this.treeCustomGroup.CheckedChanged += this.TreeView_CheckedChanged;
@@ -149,16 +149,16 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.treeSystem.ShowCheckBoxes = true;
             this.treeSystem.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>
                 {
-                    TeldaliaNodeType.ST_Server,
-                    TeldaliaNodeType.ST_SiteView,
-                    TeldaliaNodeType.Microphone ,
-                    TeldaliaNodeType.Camera,
-                    TeldaliaNodeType.DigitalIo ,
+                    TeldaliaNodeType.StorageServer,
+                    TeldaliaNodeType.Site,
+                    TeldaliaNodeType.AudioIn ,
+                    TeldaliaNodeType.IPCamera, TeldaliaNodeType.AnalogCamera,
+                    TeldaliaNodeType.Relay ,
                     TeldaliaNodeType.SwitchDevice,
                     TeldaliaNodeType.RouterDevice
                 });
             // Server nodes cannot take focus.
-            this.treeSystem.DeniedFocusTypes.AddRange(new List<TeldaliaNodeType> { TeldaliaNodeType.ST_Server });
+            this.treeSystem.DeniedFocusTypes.AddRange(new List<TeldaliaNodeType> { TeldaliaNodeType.StorageServer });
 
             this.treeSystem.TreeNodeSelected += this.TreeView_TreeNodeSelected;
             this.treeSystem.CheckedChanged += this.TreeView_CheckedChanged;
@@ -201,7 +201,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                         this.GetActiveTreeList().TreeData = this.PresentationModel.SystemView;
                         break;
                     }
-                case TeldaliaViewType.SiteView:
+                case TeldaliaViewType.SystemSiteView:
                     {
                         this.GetActiveTreeList().TreeData = this.PresentationModel.SiteView;
                         break;
@@ -344,7 +344,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             {
                 case TeldaliaViewType.SystemView:
                     return treeSystem;
-                case TeldaliaViewType.SiteView:
+                case TeldaliaViewType.SystemSiteView:
                     return treeSites;
                 default:
                     return treeCustomGroup;
@@ -367,7 +367,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                         this.wizard1.PageIndex = (int)FindTabPage.SystemView;
                         break;
                     }
-                case TeldaliaViewType.SiteView:
+                case TeldaliaViewType.SystemSiteView:
                     {
                         this.wizard1.PageIndex = (int)FindTabPage.SystemSiteView;
                         break;
@@ -408,9 +408,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.chkAccess.Visible = true;
             switch (node.GetNodeType())
             {
-                case TeldaliaNodeType.Camera:
-                case TeldaliaNodeType.Microphone:
-                case TeldaliaNodeType.DigitalIo:
+                case TeldaliaNodeType.IPCamera:
+                case TeldaliaNodeType.AnalogCamera:
+                case TeldaliaNodeType.AudioIn:
+                case TeldaliaNodeType.Relay:
                     {
                         this.SetPermissionListVisibility(true);
                         break;
@@ -532,7 +533,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
 
             //refresh lstPermission
-            this.lstPermissions.CustomRefreshDataSource(true, true);
+            this.lstPermissions.CustomRefreshDataSource(true);
         }
 
         private void EnablePermissionControls(bool bEnable)
@@ -853,7 +854,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 }
             }
             //refresh lstPermission
-            this.lstPermissions.CustomRefreshDataSource(true, true);
+            this.lstPermissions.CustomRefreshDataSource(true);
         }
 
         private void lstPermissions_GetNodeInitialValue(ITeldaliaTreeNode node, out bool? defaultValue)
@@ -1110,7 +1111,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private void treeCustomGroup_VirtualTreeGetCustomChildData(object sender, VirtualTreeGetCustomChildDataEventArgs e)
         {
             var dataRecord = e.ParentNodeData as TeldaliaBase;
-            if (dataRecord == null || dataRecord.EntityType != EntityType.UsergroupNode)
+            if (dataRecord == null || dataRecord.EntityType != EntityType.CustomGroup)
                 return;
 
             e.UseDefaultNodes = false;
@@ -1134,7 +1135,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
 
             var setting = this.PresentationModel.GetPermissionSettings(perm);
-            if (perm.Permission.PermissionEnum != PermissionsEnum.EndpointLogin)
+            if (perm.Permission.PermissionEnum != PermissionsEnum.NetworkDevice_EndPointLogin)
                 return;
 
             if (string.IsNullOrEmpty(setting.NetworkDevice_LoginID))
@@ -1153,7 +1154,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             if (perm == null)
                 return;
 
-            if (perm.Permission.PermissionEnum != PermissionsEnum.EndpointLogin)
+            if (perm.Permission.PermissionEnum != PermissionsEnum.NetworkDevice_EndPointLogin)
                 return;
 
             if (!perm.IsAllow)
@@ -1187,7 +1188,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     var setting = this.PresentationModel.GetPermissionSettings(selectedNode);
                     setting.RemoveSettings();
 
-                    this.lstPermissions.CustomRefreshDataSource(true, true);
+                    this.lstPermissions.CustomRefreshDataSource(true);
                     break;
             }
         }
@@ -1208,7 +1209,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             var perms = selectedNode.Permission.PermissionEnum;
             switch (perms)
             { 
-                case PermissionsEnum.EndpointLogin:
+                case PermissionsEnum.NetworkDevice_EndPointLogin:
                     //Allow일 경우에만 설정할 수 있도록 한다.
                     e.Cancel = !selectedNode.IsAllow;
                     break;
@@ -1238,7 +1239,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 var perms = selectedNode.Permission.PermissionEnum;
                 switch (perms)
                 {
-                    case PermissionsEnum.EndpointLogin:
+                    case PermissionsEnum.NetworkDevice_EndPointLogin:
                         button.Visible = selectedNode.IsAllow;
                         break;
                     default:

@@ -121,11 +121,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
 			switch (actionType.ActionTypeEnum)
 			{
-				case ActionTypeEnum.CameraPTZMoveu:
-				case ActionTypeEnum.CameraPTZMoved:
-				case ActionTypeEnum.CameraPTZMovel:
-				case ActionTypeEnum.CameraPTZTour:
-				case ActionTypeEnum.CameraPTZPatternStart:
+				case ActionTypeEnum.PTZGotoPreset:
+				case ActionTypeEnum.PTZStartTour:
+				case ActionTypeEnum.PTZStopTour:
+				case ActionTypeEnum.PTZAuxOn:
+				case ActionTypeEnum.PTZAuxOff:
 					this.grpActionDetailSetup.Visible = true;
 					if (this.curActionPage != null)
 					{
@@ -175,9 +175,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 					}
 					this.curActionPage = new PageActionSendMessage();
 					break;
-                case ActionTypeEnum.PlaySoundRepeat:
-                case ActionTypeEnum.PlaySoundInfinite:
-                case ActionTypeEnum.StopSound:
+                case ActionTypeEnum.PlaySoundtoDevice:
+                case ActionTypeEnum.PlaySoundtoServer:
+                case ActionTypeEnum.PlaySoundtoUser:
 					this.grpActionDetailSetup.Visible = true;
                     if (this.curActionPage != null)
                     {
@@ -433,22 +433,22 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			// type not listed hides the actor controls and clears the related entity.
 			switch (this.PresentationModel.SelectedActionType.ActionTypeEnum)
 			{
-				case ActionTypeEnum.CameraPTZMoveu:
-				case ActionTypeEnum.CameraPTZMoved:
-				case ActionTypeEnum.CameraPTZMovel:
-				case ActionTypeEnum.CameraPTZMover:
-				case ActionTypeEnum.CameraPTZStart:
-				case ActionTypeEnum.CameraPTZStop:
-				case ActionTypeEnum.CameraPTZPreset:
-				case ActionTypeEnum.CameraPTZTour:
-				case ActionTypeEnum.CameraPTZPatternStart:
+				case ActionTypeEnum.PTZGotoPreset:
+				case ActionTypeEnum.PTZStartTour:
+				case ActionTypeEnum.PTZStopTour:
+				case ActionTypeEnum.PTZLightOn:
+				case ActionTypeEnum.PTZLightOff:
+				case ActionTypeEnum.PTZWiperOn:
+				case ActionTypeEnum.PTZWiperOff:
+				case ActionTypeEnum.PTZAuxOn:
+				case ActionTypeEnum.PTZAuxOff:
 					this.pageTreeViewForActor.TreeList.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>{
-						TeldaliaNodeType.Root,
-						TeldaliaNodeType.Camera,
-						TeldaliaNodeType.Encoder});
+						TeldaliaNodeType.Undefined,
+						TeldaliaNodeType.IPCamera, TeldaliaNodeType.AnalogCamera,
+						TeldaliaNodeType.VideoServer});
 					this.pageTreeViewForActor.TreeList.AllowedFocusTypes.AddRange(new List<TeldaliaNodeType>{
-						TeldaliaNodeType.Camera,
-						TeldaliaNodeType.Encoder});
+						TeldaliaNodeType.IPCamera, TeldaliaNodeType.AnalogCamera,
+						TeldaliaNodeType.VideoServer});
 
 					this.pageTreeViewForActor.TreeList.OptionsView.ShowRoot = true;
 					this.pageTreeViewForActor.TreeList.ForceInitialize();
@@ -465,10 +465,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 					ShowActorControls(true);
 					this.PresentationModel.IsNeedActorForSelectedAction = true;
 					break;
-				case ActionTypeEnum.RelayAlarmOn:
-				case ActionTypeEnum.RelayAlarmOff:
+				case ActionTypeEnum.RelayOn:
+				case ActionTypeEnum.RelayOff:
 					this.pageTreeViewForActor.TreeList.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>{
-						TeldaliaNodeType.Root,
+						TeldaliaNodeType.Undefined,
 						TeldaliaNodeType.Relay});
 					this.pageTreeViewForActor.TreeList.AllowedFocusTypes.AddRange(new List<TeldaliaNodeType>{
 						TeldaliaNodeType.Relay});
@@ -482,12 +482,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 					ShowActorControls(true);
 					this.PresentationModel.IsNeedActorForSelectedAction = true;
 					break;
-				case ActionTypeEnum.PlaySoundRepeat:
+				case ActionTypeEnum.PlaySoundtoDevice:
 					this.pageTreeViewForActor.TreeList.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>{
-						TeldaliaNodeType.Root,
-						TeldaliaNodeType.Mail});
+						TeldaliaNodeType.Undefined,
+						TeldaliaNodeType.AudioOut});
 					this.pageTreeViewForActor.TreeList.AllowedFocusTypes.AddRange(new List<TeldaliaNodeType>{
-						TeldaliaNodeType.Mail});
+						TeldaliaNodeType.AudioOut});
 
 					this.pageTreeViewForActor.TreeList.OptionsView.ShowRoot = true;
 					this.pageTreeViewForActor.TreeList.ForceInitialize();
@@ -497,10 +497,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 					ShowActorControls(true);
 					this.PresentationModel.IsNeedActorForSelectedAction = true;
 					break;
-                case ActionTypeEnum.PlaySoundInfinite:
+                case ActionTypeEnum.PlaySoundtoServer:
 					this.pageTreeViewForActor.TreeList.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>{
-						TeldaliaNodeType.Root,
-						TeldaliaNodeType.Sound});
+						TeldaliaNodeType.Undefined,
+						TeldaliaNodeType.StorageServer});
 					// No focus types are added here, so AllowedFocusTypes stays empty and
 					// actorTreeList_TreeNodeClicked lets any node close the popup.
 					this.pageTreeViewForActor.TreeList.OptionsView.ShowRoot = false;
@@ -511,15 +511,15 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 					ShowActorControls(true);
 					this.PresentationModel.IsNeedActorForSelectedAction = true;
                     break;
-                case ActionTypeEnum.StopSound:
+                case ActionTypeEnum.PlaySoundtoUser:
 					this.pageTreeViewForActor.TreeList.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>{
 						TeldaliaNodeType.User,
-						TeldaliaNodeType.UserDepartement,
+						TeldaliaNodeType.Role,
                         TeldaliaNodeType.UserGroup,
                         TeldaliaNodeType.UserRole});
 					this.pageTreeViewForActor.TreeList.AllowedFocusTypes.AddRange(new List<TeldaliaNodeType>{
 						TeldaliaNodeType.User,
-						TeldaliaNodeType.UserDepartement});
+						TeldaliaNodeType.Role});
 
 					this.pageTreeViewForActor.TreeList.OptionsView.ShowRoot = true;
 					this.pageTreeViewForActor.TreeList.ForceInitialize();

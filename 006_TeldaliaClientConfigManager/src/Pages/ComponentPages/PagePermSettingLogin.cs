@@ -80,7 +80,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 DevicePermissionSettingsManager dsam = null;
                 foreach (DevicePermission dp in permission.Device.DevicePermissions)
                 {
-                    if (dp.Permission.PermissionEnum == PermissionsEnum.LoginParameters)
+                    if (dp.Permission.PermissionEnum == PermissionsEnum.NetworkDevice_EndPointLogin)
                     {
                         dsam = this.PresentationModel.GetPermissionSettings(dp);
                         // Empty login names are skipped, and a name already listed is not added

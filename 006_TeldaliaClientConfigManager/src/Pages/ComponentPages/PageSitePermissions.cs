@@ -76,8 +76,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lstSiteView.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>
                                                               {
                                                                   TeldaliaNodeType.Site,
-                                                                  TeldaliaNodeType.SiteView,
-                                                                  TeldaliaNodeType.SuperSite,
+                                                                  TeldaliaNodeType.TopSiteGroup,
+                                                                  TeldaliaNodeType.SiteGroup,
                                                                   TeldaliaNodeType.SignalBlock,
                                                                   TeldaliaNodeType.PermissiveBlock
                                                               });
@@ -85,7 +85,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // site-level rows.
             this.lstSiteView.DeniedFocusTypes.AddRange(new List<TeldaliaNodeType>
                                                            {
-                                                               TeldaliaNodeType.SiteView,
+                                                               TeldaliaNodeType.TopSiteGroup,
                                                                TeldaliaNodeType.SignalBlock,
                                                                TeldaliaNodeType.PermissiveBlock
                                                            });
@@ -115,7 +115,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 btnResetToDefaults.Visible = true;
                 lstPermissions.Visible = true;
 
-                this.lstPermissions.CustomRefreshDataSource(false, true);
+                this.lstPermissions.CustomRefreshDataSource(false);
                 SetResetButtonStatus();
             }
             else
@@ -130,7 +130,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             IPrivilegeOwner owner = PresentationModel.SelectedOwner;
             if (owner != null && lstSiteView.FocusedNode != null)
             {
-                string roleUserString = (owner.OwnerType == PrivilegeOwnerType.GroupRole)
+                string roleUserString = (owner.OwnerType == PrivilegeOwnerType.Role)
                     ? Properties.Resources.Role_Lower
                     : Properties.Resources.User_Lower;
 
@@ -252,7 +252,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lstSiteView.CheckedChanged -= this.lstSiteView_CheckedChanged;
 
             this.lstSiteView.ResetCheckedStatus();
-            this.lstSiteView.CustomRefreshDataSource(true, true);
+            this.lstSiteView.CustomRefreshDataSource(true);
 
             this.lstSiteView.CheckedChanged += this.lstSiteView_CheckedChanged;
             this.lstSiteView.TreeNodeSelected += this.lstSiteView_TreeNodeSelected;
@@ -452,7 +452,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // Only children of TeldaliaEvent entities get special handling. For those, the default
             // child nodes are suppressed.
             TeldaliaBase xEvent = e.ParentNodeData as TeldaliaBase;
-            if (xEvent == null || xEvent.EntityType != TeldaliaEntityType.TeldaliaEvent)
+            if (xEvent == null || xEvent.EntityType != EntityType.Event)
             {
                 return;
             }
@@ -602,7 +602,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 // conditions keyed on IsInherited, so the row takes the font meant for
                 // non-inherited entries.
                 privilege.IsInherited = false;
-                lstPermissions.CustomRefreshDataSource(true, true);
+                lstPermissions.CustomRefreshDataSource(true);
             }
         }
 

@@ -613,7 +613,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lstPermissions.UsePreFocus = false;
             this.lstPermissions.UseThreeStateCheckboxes = true;
             this.lstPermissions.UseToolTipData = true;
-            this.lstPermissions.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Straight;
+            this.lstPermissions.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.lstPermissions.CheckedChanged += new System.EventHandler(this.lstPermissions_CheckedChanged);
             this.lstPermissions.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.lstPermissions_FocusedNodeChanged);
             this.lstPermissions.TreeNodeSelected += new Teldalia.Client.Shared.Controls.TeldaliaTreeList.TreeNodeEventHandler(this.lstPermissions_TreeNodeSelected);

@@ -240,7 +240,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
             // fails on it.
             Role curRole = dataObject as Role;
 
-            Form formWait = WaitingFormCreater.AsyncCreate(WaitingFormStyle.TheOnlyProgressBar
+            Form formWait = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Progress
                 , Resources.PleaseWaiting, Resources.LoadingStep_LoadDataFromServer, false, true);
             
             // Rearranging may change the selected tab, which raises SelectedPageChanged; that
@@ -268,7 +268,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                 return;
             }
 
-            Form wf = WaitingFormCreater.AsyncCreate(WaitingFormStyle.TheOnlyProgressBar,
+            Form wf = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Progress,
                     Resources.PleaseWaiting, Resources.LoadingStep_LoadDataFromServer);
             try
             {

@@ -260,7 +260,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
             Teldalia.Common.Entities.User theUser = dataObject as Teldalia.Common.Entities.User;
 
 
-            Form waitingForm = WaitingFormCreater.AsyncCreate(WaitingFormStyle.PleaseWaitLongTime, Teldalia.Client.ConfigManager.Properties.Resources.PleaseWaiting, Teldalia.Client.ConfigManager.Properties.Resources.LoadingStep_LoadDataFromServer, false, true);
+            Form waitingForm = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Progress, Teldalia.Client.ConfigManager.Properties.Resources.PleaseWaiting, Teldalia.Client.ConfigManager.Properties.Resources.LoadingStep_LoadDataFromServer, false, true);
             // Tabs are rearranged before curUser is set, so a selection change raised here still
             // loads data for the previous user; the full load follows below.
             RearrangeTabPage(theUser);
@@ -285,7 +285,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                 return;
             }
 
-            Form waitingForm = WaitingFormCreater.AsyncCreate(WaitingFormStyle.PleaseWaitLongTime, Teldalia.Client.ConfigManager.Properties.Resources.PleaseWaiting, Teldalia.Client.ConfigManager.Properties.Resources.LoadingStep_LoadDataFromServer);
+            Form waitingForm = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Progress, Teldalia.Client.ConfigManager.Properties.Resources.PleaseWaiting, Teldalia.Client.ConfigManager.Properties.Resources.LoadingStep_LoadDataFromServer);
             // Errors while loading a tab are logged so the waiting form is still closed and the
             // tab change goes on.
             try
