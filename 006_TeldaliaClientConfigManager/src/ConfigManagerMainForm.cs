@@ -433,7 +433,7 @@ namespace Teldalia.Client.ConfigManager
 
                 case ConfigManagerNavGroup.SystemSettings:
 
-                    // targetPage = new Pages.GroupPages.PageSystemGroup(); // waits until PageSystemGroup compiles
+                    targetPage = new Pages.GroupPages.PageSystemGroup();
                     this.navBarGroupControlContainer4.Controls.Add(targetPage);
                     break;
             }

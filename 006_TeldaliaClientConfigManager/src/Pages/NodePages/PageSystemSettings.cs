@@ -21,7 +21,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
         #region -静态字段-
 
         private PmodConfigManager pmodConfigManager;
-        private Teldalia.Common.Client.TeldaliaNodeType curNodeType = Teldalia.Common.Client.TeldaliaNodeType.None;
+        private Teldalia.Common.Client.TeldaliaNodeType curNodeType = Teldalia.Common.Client.TeldaliaNodeType.Undefined;
         private IConfigGroupPage configGroupPage;
 
         private object curObject;
@@ -277,19 +277,19 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
 
 				switch (nodeType)
 				{
-					case Common.Client.TeldaliaNodeType.LocalClient:
+					case Common.Client.TeldaliaNodeType.SMTPSetting:
 						{
 							// 本地客户端
 							this.tabControlSettings.TabPages.Add(this.tabPageAll[(int)TabPages.PageSMTP]);		// SMTP 设置
 							break;
 						}
-					case Common.Client.TeldaliaNodeType.WebServiceClient:
+					case Common.Client.TeldaliaNodeType.ExportSetting:
 						{
 							// Web 服务客户端
 							this.tabControlSettings.TabPages.Add(this.tabPageAll[(int)TabPages.PageExport]);		// 导出设置
 							break;
 						}
-					case Common.Client.TeldaliaNodeType.WebServer:
+					case Common.Client.TeldaliaNodeType.AlarmResources:
 						{
 							// Web服务器
 							this.tabControlSettings.TabPages.Add(this.tabPageAll[(int)TabPages.PageAlarmResources]);// 警报资源 
@@ -305,19 +305,19 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
 							}
 							break;
 						}
-					case Common.Client.TeldaliaNodeType.Store:
+					case Common.Client.TeldaliaNodeType.OSDProperties:
 						{
 							// 媒体数据备份存储 
 							this.tabControlSettings.TabPages.Add(this.tabPageAll[(int)TabPages.PageOSDProperties]);	// 页面覆盖第一层
 							break;
 						}
-					case Common.Client.TeldaliaNodeType.StreamingServer:
+					case Common.Client.TeldaliaNodeType.EventTypeSetting:
 						{
 							// 流媒体服务器
 							this.tabControlSettings.TabPages.Add(this.tabPageAll[(int)TabPages.PageEventTypeSetting]);	// 事件类型设置	
 							break;
 						}
-					case Common.Client.TeldaliaNodeType.Center:
+					case Common.Client.TeldaliaNodeType.License:
 						{
 							// 管理服务器	
 							this.tabControlSettings.TabPages.Add(this.tabPageAll[(int)TabPages.PageLicenseSetting]);	// 许可证设置
@@ -328,7 +328,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
 							}
 							break;
 						}
-					case Common.Client.TeldaliaNodeType.MakeupServer:
+					case Common.Client.TeldaliaNodeType.GlobalSystemSettings:
 						{
 							this.tabControlSettings.TabPages.Add(this.tabPageAll[(int)TabPages.PageGlobalSystemSettings]);// 全局系统设置
 							// 补传服务器和通讯管理服务器都有这个 配置项
@@ -455,7 +455,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
 			this.tabControlSettings.ShowTabHeader = DevExpress.Utils.DefaultBoolean.False;
 
 			System.Windows.Forms.Form waitingForm = Teldalia.Client.Shared.Forms.WaitingFormCreater.AsyncCreate(
-				Teldalia.Client.Shared.Forms.WaitingFormStyle.ProgressLarge,
+				Teldalia.Client.Shared.Forms.WaitingFormStyle.Progress,
 				Teldalia.Client.ConfigManager.Properties.Resources.PleaseWaiting,
 				Teldalia.Client.ConfigManager.Properties.Resources.LoadingStep_LoadDataFromServer);
 
