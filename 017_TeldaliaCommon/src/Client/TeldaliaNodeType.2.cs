@@ -231,6 +231,12 @@ namespace Teldalia.Common.Client
 		ConcentratorGroup,
 		Concentrator,
 		ProductGroup,
-		PropGroup
+		PropGroup,
+		SwitchDevice,
+		RouterDevice,
+		SignalBlock,
+		PermissiveBlock,
+		RegionLanguages,
+		Language
     }
 }
