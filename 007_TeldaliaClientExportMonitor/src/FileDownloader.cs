@@ -1292,12 +1292,13 @@ namespace Teldalia.Client.ExportMonitor
         }
 
         /// <summary>
-        /// Splits only on backslash and drops the last count parts, keeping a trailing backslash;
-        /// with fewer parts than count it returns an empty string.
+        /// Splits on backslash and the system's separator (which Path.Combine puts between the
+        /// export folder and the file's backslash folders) and drops the last count parts, keeping
+        /// a trailing backslash; with fewer parts than count it returns an empty string.
         /// </summary>
         private string GetRootFolderPath(string sPath, int count)
         {
-            String[] paths = sPath.Split(new char[] { '\\' });
+            String[] paths = sPath.Split(new char[] { '\\', Path.DirectorySeparatorChar });
             String rstPath = "";
             for (int i = 0; i < paths.Length - count; i++) rstPath += paths[i] + '\\';
             return rstPath;

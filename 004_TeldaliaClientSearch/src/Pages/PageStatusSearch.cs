@@ -1290,7 +1290,7 @@ namespace Teldalia.Client.Search.Pages
 
             // The bookmark editor's result is cast to bool, and success is shown only when it is
             // true.
-            bool result = (bool)this.PresentationModel.ExecuteCommand(this, CommandEnum.ShowBookmarkEdit, cmd);
+            bool result = (bool)this.PresentationModel.ExecuteCommand(this, CommandEnum.AddBookmark, cmd);
             if (result)
             {
                 CustomMessageBox.Show(Resources.SuccessBookmarkAdded, Resources.Bookmark,

@@ -1,0 +1,243 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using Teldalia.Client.PresentationModel;
+using Teldalia.Client.PresentationModel.Search;
+using Teldalia.Client.Search;
+using Teldalia.Client.Search.Pages;
+using Teldalia.Client.Shared.Controls.TimeLine;
+using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Client.Shared;
+using Teldalia.Common.Client;
+using Teldalia.Common.Data;
+using Teldalia.Common.Entities;
+using Teldalia.Servers.StorageServer.DataObjects;
+using Teldalia.Tests.MediaControlServer;
+using Teldalia.Tests.StorageServer;
+using Xunit;
+
+namespace Teldalia.Tests.Client
+{
+    // The Search module's jobs below the Remote Client's licence check, through the module's own
+    // pages and models over a logged-in session (as RemoteClientTests: the session logs in as the
+    // Config Manager, the Remote Client's own login being refused by the licence).
+    [Collection("SS")]
+    public class SearchJobsTests
+    {
+        private const int CameraDeviceID = 2;
+
+        private readonly SsServerFixture ss;
+
+        public SearchJobsTests(SsServerFixture ss)
+        {
+            this.ss = ss;
+        }
+
+        private BRANELORConnection Connect()
+        {
+            SSDataStore store;
+            ss.LocalSystem(out store);
+            BRANELORConnection connection = BRANELORConnection.GetBRANELORConnection(ClientApplicationType.ConfigManager, SsServerFixture.Host, 8738, "admin", "", McsServerFixture.PasswordHash(""), false);
+            VideoManager video = new VideoManager(connection.Data, null, connection.EventService);
+            typeof(BRANELORConnection).GetField("videoManager", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, video);
+            video.StartVideoServices();
+            connection.Data.Initialize(ClientApplicationType.ConfigManager);
+            return connection;
+        }
+
+        private static bool PumpUntil(Func<bool> condition, int milliseconds)
+        {
+            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!condition() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static void Pump(int milliseconds)
+        {
+            PumpUntil(() => false, milliseconds);
+        }
+
+        // The Search module opened by the main model in a window, as SR1 opens it.
+        private static PmodSearch OpenSearch(BRANELORConnection connection, Form form)
+        {
+            object context = Activator.CreateInstance(typeof(RemoteClientTests).GetNestedType("SessionContext", BindingFlags.NonPublic), connection);
+            PmodRemoteClient main = new PmodRemoteClient((IRemoteClientContext)context);
+            PmodSearch search = (PmodSearch)main.OpenNewClientModule(ClientModuleType.Search, null);
+            form.Controls.Add(new SearchModule(search) { Dock = DockStyle.Fill });
+            form.Show();
+            Pump(500);
+            return search;
+        }
+
+        // SR2: in the smart search page a region is drawn over the camera's tile (the drawing
+        // tools' whole-area button) and a motion search is started over the recorded span, as the
+        // option page's start does: the storage server's playback runs through the motion
+        // detector with the region, and the seconds with motion come back listed in the smart
+        // result panel.
+        [Fact]
+        public void MotionFoundInTheDrawnRegionIsListed()
+        {
+            SSDataStore store;
+            Teldalia.Servers.StorageServer.SubSystems.SSServerProxy proxy;
+            DateTime recorded = ss.RecordCamera(out store, out proxy);
+            using (BRANELORConnection connection = Connect())
+            using (Form form = new Form { ClientSize = new Size(1000, 700) })
+            {
+                PmodSearch search = OpenSearch(connection, form);
+                Device camera = connection.Data.FindEntityByID<Device>(CameraDeviceID);
+                search.SearchInLive(camera, recorded);
+                Pump(500);
+                search.SearchType = SearchTypeEnum.Smart;
+                Pump(500);
+                PageSmartSearch page = Assert.IsType<PageSmartSearch>(search.ActiveSearchPage);
+
+                Field<Teldalia.Client.Shared.Controls.DrawingControl.DrawingControl>(page, "drawingControl").MakeWholeArea(true);
+                DateTime start = new DateTime(recorded.Year, recorded.Month, recorded.Day, recorded.Hour, recorded.Minute, recorded.Second);
+                typeof(PageSmartSearch).GetMethod("pageSmartOption1_SmartSearchStartEVent", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(page, new object[] { new SmartSearchStartEventArgs(start, start.AddSeconds(3), 10, 40, 30, true, false) });
+                PmodSmartSearch model = page.PresentationModel;
+                Assert.True(PumpUntil(() => !model.MotionSearchStatus, 15000), "the search did not reach its end");
+
+                Assert.NotEmpty(model.MotionResult);
+                Assert.All(model.MotionResult.Keys, second => Assert.InRange(second, start, start.AddSeconds(4)));
+                SearchModule module = (SearchModule)form.Controls[0];
+                PageSmartResult result = Assert.IsType<PageSmartResult>(Field<System.Collections.Generic.Dictionary<ClientDockPanelType, Control>>(module, "dicDockPages")[ClientDockPanelType.SmartSearch]);
+                Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList rows = Field<Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList>(result, "lstSmartResult");
+                Assert.True(PumpUntil(() => rows.Nodes.Count > 0, 5000), "no result listed");
+            }
+        }
+
+        // SR3: the status page's "add bookmark" over the camera's tile opens the module's bookmark
+        // dialog on a new bookmark of the tile's view; its OK saves it through the bookmark model
+        // to the Media Control Server, whose writes stay behind its licence check: the refusal
+        // comes back to the model and nothing is stored.
+        [Fact]
+        public void BookmarkOfTheTileReachesTheServerWhichRefusesItWithoutLicence()
+        {
+            SSDataStore store;
+            Teldalia.Servers.StorageServer.SubSystems.SSServerProxy proxy;
+            DateTime recorded = ss.RecordCamera(out store, out proxy);
+            string name = "SR3 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (BRANELORConnection connection = Connect())
+            using (Form form = new Form { ClientSize = new Size(1000, 700) })
+            {
+                PmodSearch search = OpenSearch(connection, form);
+                search.SearchInLive(connection.Data.FindEntityByID<Device>(CameraDeviceID), recorded);
+                Pump(500);
+                PageStatusSearch page = Assert.IsType<PageStatusSearch>(search.ActiveSearchPage);
+                System.Collections.Generic.List<Exception> refused = new System.Collections.Generic.List<Exception>();
+                search.PmodBookmark.MessageRaised += (sender, e) => refused.AddRange(e.Messages.Select(m => m.Exception));
+
+                // the user names the bookmark in the dialog and confirms it, then the message that
+                // follows is closed
+                bool named = false;
+                System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+                user.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Modal).ToList())
+                    {
+                        Teldalia.Client.Shared.Pages.PageBookmark dialog = open.Controls.Count > 0 ? FindControl<Teldalia.Client.Shared.Pages.PageBookmark>(open) : null;
+                        if (dialog != null && !named)
+                        {
+                            named = true;
+                            Field<TextBox>(dialog, "txtName").Text = name;
+                            typeof(Teldalia.Client.Shared.Pages.PageBookmark).GetMethod("ok_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                        }
+                        else if (dialog == null)
+                            open.Close();
+                    }
+                };
+                user.Start();
+                try
+                {
+                    typeof(PageStatusSearch).GetMethod("miAddBookmark_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
+                }
+                finally
+                {
+                    user.Stop();
+                }
+
+                Assert.True(named);
+                Exception refusal = Assert.Single(refused);
+                Assert.Contains("license", refusal.Message);
+                Assert.Equal(CameraDeviceID, connection.Data.FindEntityByID<Camera>(search.PmodBookmark.SelectedViewLayout.TileAssignments[0].CameraID).DeviceID);
+            }
+            using (BRANELORConnection other = BRANELORConnection.GetBRANELORConnection(ClientApplicationType.ConfigManager, SsServerFixture.Host, 8738, "admin", "", McsServerFixture.PasswordHash(""), false))
+                Assert.Null(other.Data.GetEntityList<Bookmark>().Find(EntityField.Bookmark_Name, name));
+        }
+
+        private static T FindControl<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                T found = child as T ?? FindControl<T>(child);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        // SR4: the failover history page, asked for the camera, searches the failovers of the
+        // storage server its encoder fails over from (the Media Control Server's failover history
+        // search) and lists them. The failover row is the one the Media Control Server writes when
+        // a storage server fails (MCS8), put in the database here.
+        [Fact]
+        public void FailoverHistoryOfTheCameraIsListed()
+        {
+            Device camera;
+            int historyID, failoverID;
+            DateTime started = DateTime.Now.AddHours(-2);
+            using (IDbDataService db = McsServerFixture.OpenDbDataService())
+            {
+                camera = db.GetSafeEntityList<Device>(false).First(d => d.ID == CameraDeviceID);
+                failoverID = db.AddEntity(new SSFailover { StorageServerID = 1, DeviceID = camera.ParentDeviceID, FailoverSSID = 1, Sequence = 99 });
+                historyID = db.AddEntity(new FailoverHistory
+                {
+                    FailedSSID = 1, FailoverSSID = 1, FailoverStartTime = started, FailoverActiveTime = started.AddMinutes(1),
+                    FailoverStopTime = started.AddMinutes(30), Description = "SR4"
+                });
+            }
+            try
+            {
+                using (BRANELORConnection connection = Connect())
+                using (Form form = new Form { ClientSize = new Size(800, 600) })
+                {
+                    PageFailoverHistory page = new PageFailoverHistory { Dock = DockStyle.Fill };
+                    form.Controls.Add(page);
+                    form.Show();
+                    page.LoadData(connection);
+
+                    page.SetSelectedDevice(connection.Data.FindEntityByID<Device>(CameraDeviceID));
+                    Field<SimpleButton>(page, "btnSearch").PerformClick();
+                    Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList list = Field<Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList>(page, "lstFailoverHistory");
+                    Assert.True(PumpUntil(() => list.TreeData != null && list.TreeData.Count > 0, 10000), "no failover listed");
+                    FailoverHistory listed = Assert.Single(list.TreeData.Cast<FailoverHistory>(), h => h.ID == historyID);
+                    Assert.Equal("SR4", listed.Description);
+                    page.Dispose();
+                }
+            }
+            finally
+            {
+                using (IDbDataService db = McsServerFixture.OpenDbDataService())
+                {
+                    db.DeleteEntity<FailoverHistory>(historyID);
+                    db.DeleteEntity<SSFailover>(failoverID);
+                }
+            }
+        }
+    }
+}
