@@ -106,14 +106,14 @@ namespace Teldalia.Tests.Client
                 PageSmartSearch page = Assert.IsType<PageSmartSearch>(search.ActiveSearchPage);
 
                 Field<Teldalia.Client.Shared.Controls.DrawingControl.DrawingControl>(page, "drawingControl").MakeWholeArea(true);
-                DateTime start = new DateTime(recorded.Year, recorded.Month, recorded.Day, recorded.Hour, recorded.Minute, recorded.Second);
+                // the recorded two seconds, whose frames change at each whole second
                 typeof(PageSmartSearch).GetMethod("pageSmartOption1_SmartSearchStartEVent", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(page, new object[] { new SmartSearchStartEventArgs(start, start.AddSeconds(3), 10, 40, 30, true, false) });
+                    .Invoke(page, new object[] { new SmartSearchStartEventArgs(recorded, recorded.AddSeconds(2), 10, 40, 30, true, false) });
                 PmodSmartSearch model = page.PresentationModel;
                 Assert.True(PumpUntil(() => !model.MotionSearchStatus, 15000), "the search did not reach its end");
 
                 Assert.NotEmpty(model.MotionResult);
-                Assert.All(model.MotionResult.Keys, second => Assert.InRange(second, start, start.AddSeconds(4)));
+                Assert.All(model.MotionResult.Keys, second => Assert.InRange(second, recorded.AddSeconds(-1), recorded.AddSeconds(3)));
                 SearchModule module = (SearchModule)form.Controls[0];
                 PageSmartResult result = Assert.IsType<PageSmartResult>(Field<System.Collections.Generic.Dictionary<ClientDockPanelType, Control>>(module, "dicDockPages")[ClientDockPanelType.SmartSearch]);
                 Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList rows = Field<Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList>(result, "lstSmartResult");
