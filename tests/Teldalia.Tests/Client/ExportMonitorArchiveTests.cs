@@ -31,7 +31,8 @@ namespace Teldalia.Tests.Client
     // search and the ready command, is published only behind its licence check: the monitor's
     // video manager reaches one made on the storage server's local system in this process, where
     // the recording was made, through a route that answers as the Media Control Server's video
-    // service does (a pending context, the result through the client's callback).
+    // service does (the client's host registered with it, a pending context, the result through
+    // the client's callback).
     [Collection("SS")]
     public class ExportMonitorArchiveTests
     {
@@ -47,12 +48,14 @@ namespace Teldalia.Tests.Client
         private class McsRoute : MarshalByRefObject, IVideoService, IVideoCallback
         {
             private readonly SSVideoService storageServer;
+            private readonly int remoteID;
             private IVideoCallback client;
 
             public McsRoute(SSVideoService storageServer)
             {
                 this.storageServer = storageServer;
                 storageServer.RegisterCallback(this);
+                remoteID = storageServer.RegisterRemoteHost("em3-export-monitor", SsServerFixture.Host, 0);
             }
 
             public void RegisterCallback(IVideoCallback callback)
@@ -64,7 +67,9 @@ namespace Teldalia.Tests.Client
             {
                 CommandContext pending = CommandContext.NewPendingContext(serviceID, commandID);
                 IVideoParameters result = new VideoParametersNET();
-                CommandContext done = storageServer.ControlService(proxyID, serviceID, commandID, input, ref result, executeMode, lifeTime);
+                IVideoParameters routed = input.Clone();
+                routed.SetValue("@RemoteID", remoteID);
+                CommandContext done = storageServer.ControlService(proxyID, serviceID, commandID, routed, ref result, executeMode, lifeTime);
                 CommandContext answer = pending.Clone();
                 answer.State = done.State;
                 ThreadPool.QueueUserWorkItem(delegate { client.OnAsyncResult(proxyID, answer, result); });

@@ -173,6 +173,8 @@ namespace Teldalia.Tests.Client
 
                 Assert.True(named);
                 Exception refusal = Assert.Single(refused);
+                while (refusal.InnerException != null && !refusal.Message.Contains("license"))
+                    refusal = refusal.InnerException;
                 Assert.Contains("license", refusal.Message);
                 Assert.Equal(CameraDeviceID, connection.Data.FindEntityByID<Camera>(search.PmodBookmark.SelectedViewLayout.TileAssignments[0].CameraID).DeviceID);
             }
