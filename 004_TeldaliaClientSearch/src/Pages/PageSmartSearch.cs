@@ -1381,11 +1381,11 @@ namespace Teldalia.Client.Search.Pages
 
                     switch (e.StreamDataType)
                     {
-                        case StreamVideoDataEventArgs.StreamDataTypeEnum.RGB:
+                        case StreamVideoDataEventArgs.StreamDataTypeEnum.RGB24:
                             motionResult = vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.FormatRGB, e.Width, e.Height, e.StreamData);
                             break;
 
-                        case StreamVideoDataEventArgs.StreamDataTypeEnum.UYUY:
+                        case StreamVideoDataEventArgs.StreamDataTypeEnum.YUV422:
                             motionResult = vmdLibrary.DetectMotion(VMDLibrary.BufferFormatType.FormatYUV422, e.Width, e.Height, e.StreamData);
                             break;
                     }

@@ -56,7 +56,11 @@ namespace Teldalia.Client.Shared.EventHandlers
     /// </summary>
     public class StreamVideoDataEventArgs : EventArgs
     {
-        public enum StreamDataTypeEnum { YUV422, RGB24, RGB, UYUY }
+        /// <summary>
+        /// YUV422 and RGB24 take the values of the engine's stream types (BasicTypes.StreamType),
+        /// which the frame's streamDataType carries.
+        /// </summary>
+        public enum StreamDataTypeEnum { YUV422 = 1, RGB24 = 0, RGB = 2, UYUY = 3 }
 
         public StreamVideoDataEventArgs(object videoManager, int sessionID, int deviceID, int width, int height,
             DateTime streamTime, int streamDataType, int streamDataSize, IntPtr streamData, Teldalia.Common.VideoSystem.Types.BasicTypes.PlayCommand command)
