@@ -70,10 +70,10 @@ namespace Teldalia.Client.LiveViewer {
                 // In package mode the user tree and the service tree get separate node-type lists.
                 // Other modes use one list for every tree and also turn on connection status for
                 // each tree that exists.
-                systemViewer1.SetAllowedNodeTypes(SystemViewerMode.CustomGroupView, SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.MapGroup, TeldaliaNodeType.Microphone, TeldaliaNodeType.LPRMotionData, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.Object, TeldaliaNodeType.View });
-                systemViewer1.SetAllowedNodeTypes(SystemViewerMode.ServiceTree, SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.Object, TeldaliaNodeType.View });
+                systemViewer1.SetAllowedNodeTypes(SystemViewerMode.CustomGroupView, SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.CustomGroup, TeldaliaNodeType.AudioIn, TeldaliaNodeType.LPRMotionData, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.VideoServer, TeldaliaNodeType.View });
+                systemViewer1.SetAllowedNodeTypes(SystemViewerMode.ServiceTree, SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.VideoServer, TeldaliaNodeType.View });
             }else{
-                systemViewer1.SetAllowedNodeTypes(SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.MapGroup, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.Object, TeldaliaNodeType.View, TeldaliaNodeType.Map, TeldaliaNodeType.VMX });
+                systemViewer1.SetAllowedNodeTypes(SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.CustomGroup, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.VideoServer, TeldaliaNodeType.View, TeldaliaNodeType.Map, TeldaliaNodeType.StorageServer });
 				if(systemViewer1.GetTreeListByViewMode(SystemViewerMode.CustomGroupView)!=null){
 					systemViewer1.GetTreeListByViewMode(SystemViewerMode.CustomGroupView).ShowConnectionStatus = true;
 				}
@@ -88,11 +88,11 @@ namespace Teldalia.Client.LiveViewer {
             // cameras may be dropped only on map groups, views or the root. Without editing, only
             // the source types are restricted.
             if(PresentationModel.SupportEditDevices) {
-                systemViewer1.AddAllowedDragDropTypes( new List<TeldaliaNodeType> { TeldaliaNodeType.MapGroup, TeldaliaNodeType.Map });
-                systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.Microphone, TeldaliaNodeType.LPRMotionData }, new List<TeldaliaNodeType> { TeldaliaNodeType.MapGroup, TeldaliaNodeType.View, TeldaliaNodeType.Root });
-                systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.View, TeldaliaNodeType.Object }, new List<TeldaliaNodeType> { TeldaliaNodeType.View });
+                systemViewer1.AddAllowedDragDropTypes( new List<TeldaliaNodeType> { TeldaliaNodeType.CustomGroup, TeldaliaNodeType.Map });
+                systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.AudioIn, TeldaliaNodeType.LPRMotionData }, new List<TeldaliaNodeType> { TeldaliaNodeType.CustomGroup, TeldaliaNodeType.View, TeldaliaNodeType.Root });
+                systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.View, TeldaliaNodeType.VideoServer }, new List<TeldaliaNodeType> { TeldaliaNodeType.View });
             }else {
-                systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.LPRMotionData, TeldaliaNodeType.Microphone, TeldaliaNodeType.Object,TeldaliaNodeType.View,TeldaliaNodeType.MapGroup,TeldaliaNodeType.Map });
+                systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.LPRMotionData, TeldaliaNodeType.AudioIn, TeldaliaNodeType.VideoServer,TeldaliaNodeType.View,TeldaliaNodeType.CustomGroup,TeldaliaNodeType.Map });
             }
             (systemViewer1.GetTreeListByViewMode(SystemViewerMode.CustomGroupView) as DevExpress.XtraTreeList.TreeList).OptionsSelection.MultiSelect = true;
             (systemViewer1.GetTreeListByViewMode(SystemViewerMode.ServiceTree) as DevExpress.XtraTreeList.TreeList).OptionsSelection.MultiSelect = true;
@@ -102,9 +102,9 @@ namespace Teldalia.Client.LiveViewer {
             // Initialize runs after the node types, drag rules and columns are set, and the data
             // source is refreshed only after the popup handlers are attached.
             systemViewer1.Initialize(PresentationModel.DataModel);
-            systemViewer1.SetPopupHandler(SystemViewerMode.CustomGroupView, new SystemTreePopupHandler(this, this.PresentationModel, displayControl1, TeldaliaViewType.Normal));
-            systemViewer1.SetPopupHandler(SystemViewerMode.ServiceTree, new SystemTreePopupHandler(this, this.PresentationModel, displayControl1, TeldaliaViewType.Service));
-            systemViewer1.SetPopupHandler(SystemViewerMode.AllServiceTree, new SystemTreePopupHandler(this, this.PresentationModel, displayControl1, TeldaliaViewType.AllServices));
+            systemViewer1.SetPopupHandler(SystemViewerMode.CustomGroupView, new SystemTreePopupHandler(this, this.PresentationModel, displayControl1, TeldaliaViewType.SystemView));
+            systemViewer1.SetPopupHandler(SystemViewerMode.ServiceTree, new SystemTreePopupHandler(this, this.PresentationModel, displayControl1, TeldaliaViewType.CustomGroupView));
+            systemViewer1.SetPopupHandler(SystemViewerMode.AllServiceTree, new SystemTreePopupHandler(this, this.PresentationModel, displayControl1, TeldaliaViewType.SystemCustomGroupView));
 
             systemViewer1.RefreshDataSource();
             // Trees are expanded one level for every product type except Owl.
@@ -255,7 +255,7 @@ namespace Teldalia.Client.LiveViewer {
                             dockToolManager1.HideDockingTool(ClientDockPanelType.PTZ);
                         }
                     }
-                    PresentationModel.RibbonExportViewImage.IsAllowed = PresentationModel.Connection.User.HasSystemPermission(PermissionsEnum.ExportViewImages);
+                    PresentationModel.RibbonExportViewImage.IsAllowed = PresentationModel.Connection.User.HasSystemPermission(PermissionsEnum.System_ExportViewImage);
                     EnableSnapShot(SelectedCamera != null);
                     this.PresentationModel.RibbonLayout["CurrentLayout"] = this.displayControl1.Layout;
                     if(PresentationModel.IsTrackingMode) {
@@ -273,7 +273,7 @@ namespace Teldalia.Client.LiveViewer {
                     bool alowStreamSet = SelectedCamera != null &&
                         SelectedCamera.Device.GetNetworkDevice().DeviceModel.DeviceTypeEnum == DeviceTypeEnum.Camera &&
                         SelectedCamera.Device.GetNetworkDevice().NetworkDeviceModel.MaxStreamCount > 1 &&
-                        SelectedCamera.Device.GetNetworkDevice().IsLocalConnected(ConnectionType.Direct);
+                        SelectedCamera.Device.GetNetworkDevice().IsLocalConnected(ConnectionType.Live);
                     // -1 stands for the default stream. Stream1 maps to index 0 and Stream2 to
                     // index 1. With no stream choice allowed, only the Default item ends up
                     // checked.
@@ -345,8 +345,8 @@ namespace Teldalia.Client.LiveViewer {
             // session, and the chosen path is remembered for the next save.
             if(form.ShowDialog() != DialogResult.Cancel) {
                 PresentationModel.Connection.EventReporter.ReportEvent(
-                    new EventMessage(EventTypeEnum.ExportFile,
-                        EventSourceType.CurrentApplication,
+                    new EventMessage(EventTypeEnum.DataExported,
+                        EventSourceType.User,
                         PresentationModel.CurrentUser.ID,
                         LogDescriptionFormat.DataExported(form.ExportResult, device, imageTime),
                         string.Empty,

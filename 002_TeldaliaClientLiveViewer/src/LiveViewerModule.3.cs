@@ -388,7 +388,7 @@ Area_Info=100";
                     // Every tile with a camera gets the start or stop tour command with argument
                     // 1; tiles without a camera are skipped.
                     if (startTour)
-                        PresentationModel.VideoManager.ExecutePTZCommand(item.AssignedCamera.DeviceID, Teldalia.Client.Shared.Interfaces.PTZCommand.StartTour, new object[] { 1 });
+                        PresentationModel.VideoManager.ExecutePTZCommand(item.AssignedCamera.DeviceID, Teldalia.Client.Shared.Interfaces.PTZCommand.StartPresetTour, new object[] { 1 });
                     else
                         PresentationModel.VideoManager.ExecutePTZCommand(item.AssignedCamera.DeviceID, Teldalia.Client.Shared.Interfaces.PTZCommand.StopTour, new object[] { 1 });
                 }
@@ -624,13 +624,13 @@ Area_Info=100";
                         // Layout and stretching buttons apply only to the live page; other page
                         // types disable them. The export permission is checked again on each
                         // change.
-                        if (pageSequenceMain.CurrentPageType == Teldalia.Client.Shared.Pages.PageTypeEnum.Live)
+                        if (pageSequenceMain.CurrentPageType == PageSequenceMain.PageType.LiveView)
                         {
                             this.PresentationModel.RibbonStretching.Enabled = true;
                             this.PresentationModel.RibbonFixedLayout.Enabled = true;
                             this.PresentationModel.RibbonHotspot.Enabled = true;
                             this.PresentationModel.RibbonExportViewImage.Enabled = true;
-                            this.PresentationModel.RibbonExportViewImage.IsAllowed = PresentationModel.Connection.User.HasSystemPermission(PermissionsEnum.ExportImages);
+                            this.PresentationModel.RibbonExportViewImage.IsAllowed = PresentationModel.Connection.User.HasSystemPermission(PermissionsEnum.System_ExportViewImage);
                             // Snapshot is enabled only when a camera is selected and is never
                             // disabled here, so it can stay enabled from an earlier selection.
                             if (pageSequenceMain.SelectedCamera != null)

@@ -25,7 +25,7 @@ namespace Teldalia.Client.LiveViewer
         /// </summary>
         public void SetDisplayMode(DisplayMode mode)
         {
-            if (mode == DisplayMode.FullScreen)
+            if (mode == DisplayMode.Simple)
             {
                 this.HideUndockedToolbars();
                 // A new list is made on each switch to full screen, so only the panels hidden by
@@ -93,7 +93,7 @@ namespace Teldalia.Client.LiveViewer
 
                 switch (e.ViewType)
                 {
-                    case TeldaliaViewType.ServiceViewLayout:
+                    case TeldaliaViewType.ViewLayoutView:
                         // A status-only change redraws just the affected nodes in the active
                         // service list; the break inside this block skips the full tree rebuild
                         // below.
@@ -143,11 +143,11 @@ namespace Teldalia.Client.LiveViewer
                             this.viewUserTreeList.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.viewTreeList_FocusedNodeChanged);
                         }
                         break;
-                    case TeldaliaViewType.SystemSoundLoad:
+                    case TeldaliaViewType.SystemView:
                         {
                             // Updates are applied only while the system viewer shows the matching
                             // mode; otherwise this event is ignored.
-                            if (this.systemViewer1.ViewMode == SystemViewerMode.SystemSoundLoad)
+                            if (this.systemViewer1.ViewMode == SystemViewerMode.SystemView)
                             {
                                 if (e.IsChangedStatusData)
                                 {
@@ -186,9 +186,9 @@ namespace Teldalia.Client.LiveViewer
                             }
                         }
                         break;
-                    case TeldaliaViewType.SystemSecuraNetLoad:
+                    case TeldaliaViewType.CustomGroupView:
                         {
-                            if (this.systemViewer1.ViewMode == SystemViewerMode.SystemSecuraNetLoad)
+                            if (this.systemViewer1.ViewMode == SystemViewerMode.CustomGroupView)
                             {
                                 if (e.IsChangedStatusData)
                                 {
@@ -230,11 +230,11 @@ namespace Teldalia.Client.LiveViewer
                             }
                         }
                         break;
-                    case TeldaliaViewType.SystemWaveLoad:
+                    case TeldaliaViewType.SystemSiteView:
                         {
                             // Wave load items have no relay grouping; each changed item is
                             // invalidated directly.
-                            if (this.systemViewer1.ViewMode == SystemViewerMode.SystemWaveLoad)
+                            if (this.systemViewer1.ViewMode == SystemViewerMode.SystemSiteView)
                             {
                                 if (e.IsChangedStatusData)
                                 {

@@ -214,15 +214,15 @@ namespace Teldalia.Client.LiveViewer
                         break;
                     }
 
-                case CommandEnum.OpenItemRightClick://open items
+                case CommandEnum.OpenVideoStream://open items
                     {
                         // The exact runtime type is compared, so subclasses of these types do not
                         // match any branch. A null e.Value throws here before any branch is tried.
                         if(e.Value.GetType() == typeof(Device))
                         {
                             Device device = e.Value as Device;
-                            // Storage servers open nothing. Cameras and audio cards go into the
-                            // next free tile. A server opens all of its child cameras as a group.
+                            // Storage servers open nothing. Cameras go into the next free tile.
+                            // A video server opens all of its child cameras as a group.
                             switch(device.GetNodeType())
                             {
                                 case TeldaliaNodeType.StorageServer:
@@ -231,14 +231,12 @@ namespace Teldalia.Client.LiveViewer
                                        break;
                                     }
                                 case TeldaliaNodeType.AnalogCamera:
-                                case TeldaliaNodeType.AudioCard:
+                                case TeldaliaNodeType.IPCamera:
                                     {
-                                        // Audio cards are also opened through device.Camera in the
-                                        // same way as cameras.
                                         this.displayControl1.StartVideoInNextTile(device.Camera, true);
                                         break;
                                     }
-                                case TeldaliaNodeType.StorageServer:
+                                case TeldaliaNodeType.VideoServer:
                                     {
                                         this.displayControl1.OpenCameraGroup(device.GetChildCameras());
                                         break;
@@ -599,7 +597,7 @@ namespace Teldalia.Client.LiveViewer
                         switch(args.NodeType)
                         {
                             case TeldaliaNodeType.AnalogCamera:
-                            case TeldaliaNodeType.AudioCard:
+                            case TeldaliaNodeType.IPCamera:
                                 {
                                     // Cancelling an edit moves the selected items to a null
                                     // destination, detaching them from their custom group or
@@ -669,7 +667,7 @@ namespace Teldalia.Client.LiveViewer
                                     {
                                         break;
                                     }
-                                    else if (displayControl1.SelectedTile.AssignedCamera.Device.GetConnectionStatus(ConnectionType.Normal) != ConnectionStatus.Success)
+                                    else if (displayControl1.SelectedTile.AssignedCamera.Device.GetConnectionStatus(ConnectionType.Normal) != ConnectionStatus.OK)
                                     {
                                         return;
                                     }
@@ -688,7 +686,7 @@ namespace Teldalia.Client.LiveViewer
                                         break;
                                     }
                                     else if (this.pageSequenceMain.SelectedCamera.Device.GetConnectionStatus(ConnectionType.Normal) !=
-                                        ConnectionStatus.Success)
+                                        ConnectionStatus.OK)
                                     {
                                         return;
                                     }
@@ -719,7 +717,7 @@ namespace Teldalia.Client.LiveViewer
                                     {
                                         break;
                                     }
-                                    else if (displayControl1.SelectedTile.AssignedCamera.Device.GetConnectionStatus(ConnectionType.Normal) != ConnectionStatus.Success)
+                                    else if (displayControl1.SelectedTile.AssignedCamera.Device.GetConnectionStatus(ConnectionType.Normal) != ConnectionStatus.OK)
                                     {
                                         return;
                                     }
@@ -736,7 +734,7 @@ namespace Teldalia.Client.LiveViewer
                                         break;
                                     }
                                     else if (this.pageSequenceMain.SelectedCamera.Device.GetConnectionStatus(ConnectionType.Normal) !=
-                                        ConnectionStatus.Success)
+                                        ConnectionStatus.OK)
                                     {
                                         return;
                                     }
@@ -779,17 +777,17 @@ namespace Teldalia.Client.LiveViewer
                         FocusControl focusControl = (FocusControl)e.Value;
                         switch (focusControl)
                         {
-                            case FocusControl.Near:
+                            case FocusControl.In:
                                 {
                                     // Focus commands are sent with a parameter of 0.
-                                    this.PresentationModel.VideoManager.ExecutePTZCommand(this.displayControl1.SelectedTile.AssignedCamera.DeviceID, PTZCommand.FocusNear, 0);
+                                    this.PresentationModel.VideoManager.ExecutePTZCommand(this.displayControl1.SelectedTile.AssignedCamera.DeviceID, PTZCommand.FocusIn, 0);
                                     e.Result = true;
                                     break;
 
                                 }
-                            case FocusControl.Far:
+                            case FocusControl.Out:
                                 {
-                                    this.PresentationModel.VideoManager.ExecutePTZCommand(this.displayControl1.SelectedTile.AssignedCamera.DeviceID, PTZCommand.FocusFar, 0);
+                                    this.PresentationModel.VideoManager.ExecutePTZCommand(this.displayControl1.SelectedTile.AssignedCamera.DeviceID, PTZCommand.FocusOut, 0);
                                     e.Result = true;
                                     break;
 
@@ -857,7 +855,7 @@ namespace Teldalia.Client.LiveViewer
                         }
                         // e.Value is unboxed as int and passed through unchanged as the focus
                         // value.
-                        this.PresentationModel.VideoManager.ExecutePTZCommand(this.displayControl1.SelectedTile.AssignedCamera.DeviceID, PTZCommand.FocusDefault, (int)e.Value);
+                        this.PresentationModel.VideoManager.ExecutePTZCommand(this.displayControl1.SelectedTile.AssignedCamera.DeviceID, PTZCommand.AutoFocus, (int)e.Value);
                         e.Result = true;
                         break;
                     }
@@ -947,7 +945,7 @@ namespace Teldalia.Client.LiveViewer
                             case TourControl.Start:
                                 {
                                     // The tour commands always pass 1 as their parameter.
-                                    this.PresentationModel.VideoManager.ExecutePTZCommand(this.displayControl1.SelectedTile.AssignedCamera.DeviceID, PTZCommand.StartTour, 1);
+                                    this.PresentationModel.VideoManager.ExecutePTZCommand(this.displayControl1.SelectedTile.AssignedCamera.DeviceID, PTZCommand.StartPresetTour, 1);
                                     e.Result = true;
                                     break;
                                 }
@@ -1127,7 +1125,7 @@ namespace Teldalia.Client.LiveViewer
                             {
                                 if (this.Enabled && current.PTZCalibrationSetting != null)
                                 {
-                                    this.screenPTZController1.AbsoluteMoveType = AbsoluteMoveType.TargetScreen;
+                                    this.screenPTZController1.AbsoluteMoveType = AbsoluteMoveType.Hardware;
                                 }
                                 else
                                 {
@@ -1138,7 +1136,7 @@ namespace Teldalia.Client.LiveViewer
                             {
                                 if (current.IsHardwareAreaZoom || current.PTZCalibrationSetting != null)
                                 {
-                                    this.screenPTZController1.AbsoluteMoveType = AbsoluteMoveType.TargetScreen;
+                                    this.screenPTZController1.AbsoluteMoveType = AbsoluteMoveType.Hardware;
                                 }
                                 else
                                 {

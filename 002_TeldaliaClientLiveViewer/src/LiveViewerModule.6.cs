@@ -178,7 +178,7 @@ namespace Teldalia.Client.LiveViewer
 
             // Losing the system-settings permission hides the trigger panel. Gaining it back does
             // not reopen the panel from this handler.
-            bool hasSystemSettingsPermission = this.PresentationModel.CurrentUser.HasSystemPermission(PermissionsEnum.AccessToSystemSettings);
+            bool hasSystemSettingsPermission = this.PresentationModel.CurrentUser.HasSystemPermission(PermissionsEnum.System_ConfigManager);
             if (!hasSystemSettingsPermission)
                 dockToolManager1.HideDockingTool(ClientDockPanelType.TriggerPanel);
 
@@ -228,7 +228,7 @@ namespace Teldalia.Client.LiveViewer
                 Device device = this.PresentationModel.DataModel.Devices.FindByID(info.DeviceID);
                 switch (info.ChangeType)
                 {
-                    case AssignmentChangeType.Assigned:
+                    case AssignmentChangeType.Add:
                         #region 카메라 Assign
                         // SelectedCamera only follows the assignment when the changed channel is
                         // the tile currently selected. Assignments to other tiles leave the
@@ -247,7 +247,7 @@ namespace Teldalia.Client.LiveViewer
                         // shown here.
                         if (networkDevice.StorageServerID <= 0
                             && this.PresentationModel.DataModel.SystemSettings.General_SupportDeviceLogin
-                            && networkDevice.GetLocalConnectionStatus(ConnectionType.Camera) == ConnectionStatus.Fail) // 로컬 접속인데 실패
+                            && networkDevice.GetLocalConnectionStatus(ConnectionType.Live) == ConnectionStatus.Disconnected) // 로컬 접속인데 실패
                         {
                             // The dialog is modal and is shown inside the assignment loop. If
                             // several failing devices are assigned in one change set, the user
@@ -267,7 +267,7 @@ namespace Teldalia.Client.LiveViewer
                         }
                         #endregion
                         break;
-                    case AssignmentChangeType.UnAssigned:
+                    case AssignmentChangeType.Remove:
                         #region 카메라 UnAssign
                         // This mirrors the Assigned case. Unassigning the selected tile clears
                         // SelectedCamera, which raises the selection follow-up for a null camera.
@@ -294,7 +294,7 @@ namespace Teldalia.Client.LiveViewer
                     // Audio and microphone are stopped only when the audio control's camera is no
                     // longer on any tile. Moving that camera to another tile keeps playback
                     // running.
-                    if (!displayControl1.IsExistAssignedCameraOnTileBindings(pageAudioControl1.SelectedCamera))
+                    if (!displayControl1.IsAssignedCamera(pageAudioControl1.SelectedCamera.ID))
                         pageAudioControl1.StopAudioAndMike();
                 }
             }
@@ -318,7 +318,7 @@ namespace Teldalia.Client.LiveViewer
                 {
                     // The GoPreset command is addressed to the selected camera's own device ID,
                     // using its HomePresetNo.
-                    this.PresentationModel.VideoManager.ExecutePTZCommand(selectedCamera.DeviceID, PTZCommand.GoPreset, selectedCamera.HomePresetNo);
+                    this.PresentationModel.VideoManager.ExecutePTZCommand(selectedCamera.DeviceID, PTZCommand.GotoPreset, selectedCamera.HomePresetNo);
                 }
                 #endregion Tracking
             }
@@ -461,15 +461,15 @@ namespace Teldalia.Client.LiveViewer
             // one the controller drives. The tab order must match these indices.
             switch ((ServiceCodeViewMode)(object)cboViewType.EditValue)
             {
-                case ServiceCodeViewMode.AllViews:
+                case ServiceCodeViewMode.AllServiceCodeLayoutView:
                     xtraTabControlServiceView.SelectedTabPageIndex = 0;
                     treeListControllerEx1.SetTreeList(viewAllServiceTreeList);
                     break;
-                case ServiceCodeViewMode.ServiceCode:
+                case ServiceCodeViewMode.ServiceCodeLayoutView:
                     xtraTabControlServiceView.SelectedTabPageIndex = 1;
                     treeListControllerEx1.SetTreeList(viewServiceTreeList);
                     break;
-                case ServiceCodeViewMode.UserCode:
+                case ServiceCodeViewMode.UserViewLayoutView:
                     xtraTabControlServiceView.SelectedTabPageIndex = 2;
                     treeListControllerEx1.SetTreeList(viewUserTreeList);
                     break;
@@ -484,7 +484,7 @@ namespace Teldalia.Client.LiveViewer
             switch (treeNode.GetNodeType())
             {
                 case TeldaliaNodeType.AnalogCamera:
-                case TeldaliaNodeType.AudioCamera:
+                case TeldaliaNodeType.IPCamera:
                     Device device = treeNode as Device;
                     if (device != null && device.Camera != null)
                         this.PresentationModel.CommandsModel.ExecuteCommand(this, CommandEnum.ChangeDisplayChannel, device);
@@ -500,7 +500,7 @@ namespace Teldalia.Client.LiveViewer
             switch (treeNode.GetNodeType())
             {
                 case TeldaliaNodeType.AnalogCamera:
-                case TeldaliaNodeType.AudioCamera:
+                case TeldaliaNodeType.IPCamera:
                     Device device = treeNode as Device;
                     if (device != null && device.Camera != null)
                         pmodLiveViewer.CommandsModel.ExecuteCommand(this, CommandEnum.ChangeDisplayChannel, device);
@@ -604,7 +604,7 @@ namespace Teldalia.Client.LiveViewer
                             // Image 0 is drawn when the device is connected neither directly nor
                             // locally. Otherwise, image 1 is used when a relay is on and image 2
                             // when none are.
-                            if (device.IsConnected || device.IsLocalConnected(ConnectionType.Camera))
+                            if (device.IsConnected || device.IsLocalConnected(ConnectionType.Live))
                             {
                                 if (relayOn == true)
                                 {

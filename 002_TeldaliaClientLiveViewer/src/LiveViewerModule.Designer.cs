@@ -462,7 +462,7 @@ namespace Teldalia.Client.LiveViewer
 			resources.ApplyResources(this.displayControl1, "displayControl1");
             this.displayControl1.HiddenBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Visible;
             this.displayControl1.LayoutString = "4;";
-            this.displayControl1.LoadingBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Connecting;
+            this.displayControl1.LoadingBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Loading;
             this.displayControl1.Name = "displayControl1";
             this.displayControl1.NormalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Visible;
             this.displayControl1.NoSignalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Visible;
@@ -918,14 +918,14 @@ namespace Teldalia.Client.LiveViewer
             // ptzKeyController1
             // 
             this.ptzKeyController1.Enabled = true;
-            this.ptzKeyController1.EnableKey = Teldalia.Client.Shared.Controls.KeyMaps.EnableKeys.CtrlOnly;
+            this.ptzKeyController1.EnableKey = Teldalia.Client.Shared.Controls.KeyMaps.EnableKeys.Control;
             this.ptzKeyController1.TargetControl = this.displayArea;
             // 
             // tileKeyController1
             // 
             this.tileKeyController1.DisplayControl = null;
             this.tileKeyController1.Enabled = true;
-            this.tileKeyController1.EnableKey = Teldalia.Client.Shared.Controls.KeyMaps.EnableKeys.CtrlOnly;
+            this.tileKeyController1.EnableKey = Teldalia.Client.Shared.Controls.KeyMaps.EnableKeys.Control;
             this.tileKeyController1.TargetControl = this.displayArea;
             // 
             // screenPTZController1

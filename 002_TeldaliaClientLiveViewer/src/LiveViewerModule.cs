@@ -263,7 +263,7 @@ namespace Teldalia.Client.LiveViewer
             // the display keeps its current layout.
             if (!string.IsNullOrEmpty(PresentationModel.History_LayoutString))
             {
-                var layout = PresentationModel.DataModel.Layouts.Find(Layout.FieldDescription, PresentationModel.History_LayoutString);
+                var layout = PresentationModel.DataModel.Layouts.Find(EntityField.Layout_Description, PresentationModel.History_LayoutString);
                 if (layout != null)
                     displayControl1.UpdateDisplayLayout(layout, true);
             }

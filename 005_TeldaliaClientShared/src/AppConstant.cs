@@ -48,7 +48,12 @@ namespace Teldalia.Client.Shared
         DetailInfo = 16384,
         LiveEvent = 32768,
         LiveVideo = 65536,
-        RemoteClient = 131072
+        RemoteClient = 131072,
+        TakePhoto = 262144,
+        CustomGroup = 524288,
+        ImageList = 1048576,
+        SystemView = 2097152,
+        TriggerPanel = 4194304
     }
 
     public enum Entities

@@ -349,7 +349,7 @@ namespace Teldalia.Client.LiveViewer.Controls
             this.PresentationModel.PlaybackTime = dateTime;
 
             searchView1.StartVideoInNextTile(device.Camera as Camera, true);
-            searchView1.SeekTimeRange(dateTime, endTime, SeekOption.NextFrame);
+            searchView1.SeekTimeRange(dateTime, endTime, SeekOption.ForwardNearstTime);
         }
 
         /// <summary>
@@ -373,8 +373,8 @@ namespace Teldalia.Client.LiveViewer.Controls
                     device.DeviceID, ei.EventLocalDateTime,
                     ei.EventLocalDateTime - TimeSpan.FromSeconds(ei.PreRecord),
                     ei.EventLocalDateTime + TimeSpan.FromSeconds(ei.PostRecord),
-                    ei.EventType, 0, SeekEventPosition.FirstAndLastEvent,
-                    SeekOption.ValidFrame);
+                    ei.EventType, 0, SeekEventPosition.BeginOfPreRecorded,
+                    SeekOption.ForwardNearstTime);
             }
             else
             {
@@ -475,7 +475,7 @@ namespace Teldalia.Client.LiveViewer.Controls
         /// <param name="forward">if set to <c>true</c> [forward].</param>
         private void SeekTimeRange(DateTime startTime, DateTime endTime, bool forward)
         {
-            SeekOption mode = forward ? SeekOption.NextFrame : SeekOption.PreviousFrame;
+            SeekOption mode = forward ? SeekOption.ForwardNearstTime : SeekOption.BackwordNearstTime;
 
             searchView1.SeekTimeRange(commandGroupID, startTime, endTime, mode);
         }
@@ -758,7 +758,7 @@ namespace Teldalia.Client.LiveViewer.Controls
             }
 
             // Only time reports for this view's own session move the position.
-            if (e.Command != PlayCommand.ReceiveTime || e.SessionID != this.searchView1.StreamSessionID)
+            if (e.Status != StreamStatus.ChangedTime || e.SessionID != this.searchView1.StreamSessionID)
             {
                 return;
             }

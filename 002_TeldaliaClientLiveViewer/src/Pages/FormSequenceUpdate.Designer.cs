@@ -341,7 +341,7 @@ namespace Teldalia.Client.LiveViewer.Pages
 			this.availableTreeList.UseDefaultImage = true;
 			this.availableTreeList.UsePreFocus = false;
 			this.availableTreeList.UseToolTipData = true;
-			this.availableTreeList.VisibleConnectionType = Common.Client.ConnectionType.Digital;
+			this.availableTreeList.VisibleConnectionType = Common.Client.ConnectionType.Normal;
 			this.availableTreeList.MouseMove += new System.Windows.Forms.MouseEventHandler(this.availableTreeList_MouseMove);
 			this.availableTreeList.MouseLeave += new System.EventHandler(this.availableTreeList_MouseLeave);
 			// 

@@ -151,12 +151,12 @@ namespace Teldalia.Client.LiveViewer.Pages
             this.liveView1.CameraMenuTranslucentOpacity = 0.4000000059604645D;
             this.liveView1.CurrentPage = 1;
             resources.ApplyResources(this.liveView1, "liveView1");
-            this.liveView1.HiddenBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Logo;
+            this.liveView1.HiddenBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Normal;
             this.liveView1.LayoutString = "1;";
             this.liveView1.LoadingBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Loading;
             this.liveView1.Name = "liveView1";
-            this.liveView1.NormalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Logo;
-            this.liveView1.NoSignalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Logo;
+            this.liveView1.NormalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Normal;
+            this.liveView1.NoSignalBackgroundImage = Teldalia.Client.Shared.VideoManagerBackgroundImage.Normal;
             this.liveView1.PopupHandler = null;
             this.liveView1.PTZKeyMapEnabled = true;
             this.liveView1.SelectionColor = System.Drawing.Color.FromArgb(247, 138, 9);

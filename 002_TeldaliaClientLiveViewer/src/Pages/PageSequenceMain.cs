@@ -139,7 +139,7 @@ namespace Teldalia.Client.LiveViewer.Pages
         {
             wizard1.PageIndex = (int)PageType.LiveView;
 
-            liveView1.UpdateDisplayLayout(view.Layout);
+            liveView1.UpdateDisplayLayout(view.Layout, false);
 
             foreach (var ta in view.TileAssignments)
             {
@@ -158,7 +158,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             if (map.GetNodeType() == TeldaliaNodeType.ImageMap)
             {
                 (imageMapController1).LoadData(PresentationModel.Connection, map,
-                                                  ImageMapController.ModeType.Edit);
+                                                  ImageMapController.ModeType.ViewerMode);
             }
 
         }
@@ -191,7 +191,7 @@ namespace Teldalia.Client.LiveViewer.Pages
                     case TeldaliaNodeType.ImageMap:
                         wizard1.PageIndex = (int)PageType.ImageMap;
                         break;
-                    case TeldaliaNodeType.CadMap:
+                    case TeldaliaNodeType.CADMap:
                         wizard1.PageIndex = (int)PageType.CADMap;
                         break;
                 }
@@ -203,7 +203,7 @@ namespace Teldalia.Client.LiveViewer.Pages
                 // If the step has no camera, map or layout, the page is switched but left as it
                 // was, and the bottom panel keeps its current visibility.
                 if (sequence.ViewLayout == null) return;
-                liveView1.UpdateDisplayLayout(sequence.ViewLayout.Layout);
+                liveView1.UpdateDisplayLayout(sequence.ViewLayout.Layout, false);
 
                 foreach (var ta in sequence.ViewLayout.TileAssignments)
                 {
@@ -215,7 +215,7 @@ namespace Teldalia.Client.LiveViewer.Pages
                             PresentationModel.VideoManager.StartLiveSource(ta.Camera.Device);
                         }
 
-                        liveView1.StartVideoInSpecifiedTile(ta.Camera, ta.Position);
+                        liveView1.StartVideoInSpecifiedTile(ta.Camera, ta.Position, false);
                     }
 
                 }
@@ -425,7 +425,7 @@ namespace Teldalia.Client.LiveViewer.Pages
                 case CommandEnum.ShowSequenceViewer: //Selected group contains set of Sequence
                     StopSequence();
                     CurrentEnum = CommandEnum.ShowSequenceViewer;
-                    PresentationModel.CurrentType = PmodSequenceView.ViewType.VIEW_CAMERA;
+                    PresentationModel.CurrentType = PmodSequenceView.ViewType.Sequence;
 
                     liveView1.StopAllVideo();
 
@@ -457,7 +457,7 @@ namespace Teldalia.Client.LiveViewer.Pages
                 case CommandEnum.ViewLayout: //Selected View_sequence
                     StopSequence();
                     CurrentEnum = CommandEnum.ViewLayout;
-                    PresentationModel.CurrentType = PmodSequenceView.ViewType.VIEW_LAYOUT;
+                    PresentationModel.CurrentType = PmodSequenceView.ViewType.View;
 
                     liveView1.StopAllVideo();
 
@@ -478,7 +478,7 @@ namespace Teldalia.Client.LiveViewer.Pages
                         if (node is Sequence) sequences.Add(node as Sequence);
                     }
 
-                    PresentationModel.CurrentType = PmodSequenceView.ViewType.VIEW_CAMERA;
+                    PresentationModel.CurrentType = PmodSequenceView.ViewType.Sequence;
 
                     liveView1.StopAllVideo();
 
@@ -497,7 +497,7 @@ namespace Teldalia.Client.LiveViewer.Pages
                         if (node is ViewLayout) viewLayouts.Add(node as ViewLayout);
                     }
 
-                    PresentationModel.CurrentType = PmodSequenceView.ViewType.VIEW_LAYOUT;
+                    PresentationModel.CurrentType = PmodSequenceView.ViewType.View;
 
                     liveView1.StopAllVideo();
 
@@ -514,7 +514,7 @@ namespace Teldalia.Client.LiveViewer.Pages
                         // ReadyToShowDockPanel. Closing one does nothing here.
                         StopSequence();
                         PresentationModel.CommandsModel.ExecuteCommand(this,
-                                                                       CommandEnum.ReadyToShowDockPanel);
+                                                                       CommandEnum.ReadyToShowDockPanel, null);
                     }
                     break;
             }
@@ -536,7 +536,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             // StartSequence runs before these commands are raised, so any handler they reach sees
             // playback already under way. The search dock panel is then asked to hide.
             PresentationModel.CommandsModel.ExecuteCommand(this,
-                                                           CommandEnum.SequenceStart);
+                                                           CommandEnum.SequenceStart, null);
 
             PresentationModel.CommandsModel.ExecuteCommand(this,
                                                            CommandEnum.ShowDockPanel,
@@ -548,7 +548,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             StopSequence();
 
             PresentationModel.CommandsModel.ExecuteCommand(this,
-                                                           CommandEnum.ReadyToShowDockPanel);
+                                                           CommandEnum.ReadyToShowDockPanel, null);
         }
 
         private void m_btnPrev_Click(object sender, EventArgs e)

@@ -190,7 +190,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
                 {
                     foreach (Device device in this.SelectedCamera.Device.ParentDevice.ChildNodes)
                     {
-                        if (TeldaliaNodeType.AudioInput == device.GetNodeType())
+                        if (TeldaliaNodeType.AudioIn == device.GetNodeType())
                         {
                             deviceList.Add(device);
                         }
@@ -200,7 +200,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
                 {
                     foreach (Device device in this.SelectedCamera.Device.ChildNodes)
                     {
-                        if (TeldaliaNodeType.AudioInput == device.GetNodeType())
+                        if (TeldaliaNodeType.AudioIn == device.GetNodeType())
                         {
                             deviceList.Add(device);
                         }
@@ -247,7 +247,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
         {
             // The form opens modeless. The chosen folder is saved back to the user settings only
             // when it closes without Cancel, and becomes the next starting path.
-            SaveImageForm form = new SaveImageForm(this.DataModel.SystemSettings, this.DataModel.UserSettings.ImageFilePath);
+            SaveImageForm form = new SaveImageForm(this.DataModel.SystemSettings, ((Teldalia.Client.PresentationModel.RemoteClient.RemoteClientSettings)this.DataModel.UserSettings).ImageFilePath);
             form.LoadData(image, true, DisplayControl.SelectedTile.AssignedCamera.Device, imageTime);
             form.StartPosition = FormStartPosition.CenterScreen;
             form.Show();
@@ -269,7 +269,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
                 return;
             }
 
-            this.DataModel.UserSettings.ImageFilePath = form.SavePath;
+            ((Teldalia.Client.PresentationModel.RemoteClient.RemoteClientSettings)this.DataModel.UserSettings).ImageFilePath = form.SavePath;
         }
 
         /// <summary>
@@ -297,7 +297,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
         private bool HasRelays(Device device)
         {
             //if is remote connected.
-            if (device.StorageServerID <= 0 && !device.IsLocalConnected(ConnectionType.LocalSocket))
+            if (device.StorageServerID <= 0 && !device.IsLocalConnected(ConnectionType.Live))
             {
                 return false;
             }
@@ -438,7 +438,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
             this.bmiPTZ.Visibility = ConvertToVisibility(this.SelectedCamera.PTZEnabled && this.CurrentUser.CanExecutePTZ(this.SelectedCamera.DeviceID));
 
             // Search in Live
-            this.bmiSearchInLive.Visibility = ConvertToVisibility(this.CurrentUser.HasSystemPermission(PermissionsEnum.PlayRecord));
+            this.bmiSearchInLive.Visibility = ConvertToVisibility(this.CurrentUser.HasSystemPermission(PermissionsEnum.System_Search));
 
             // Proximity Cameras
             this.bmiProximityCameras.Visibility = ConvertToVisibility(this.SelectedCamera.ProximityCameras.Count > 0);
@@ -502,8 +502,8 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
             this.bmiSnapshot.Visibility = ConvertToVisibility(this.HaveVisibleSubItem(this.bmiSnapshot));
 
             // Set Resolution
-            if (this.DataModel.SystemSettings.Live_UseAutoSelectStream && this.SelectedCamera.Device.GetNetworkDevice().DeviceModel.DeviceTypeEnum == DeviceTypeEnum.IPCamera &&
-                this.SelectedCamera.Device.GetNetworkDevice().NetworkDeviceModel.MaxStreamCount > 1 && this.SelectedCamera.Device.GetNetworkDevice().IsLocalConnected(ConnectionType.LocalSocket))
+            if (this.DataModel.SystemSettings.Live_UseAutoSelectStream && this.SelectedCamera.Device.GetNetworkDevice().DeviceModel.DeviceTypeEnum == DeviceTypeEnum.Camera &&
+                this.SelectedCamera.Device.GetNetworkDevice().NetworkDeviceModel.MaxStreamCount > 1 && this.SelectedCamera.Device.GetNetworkDevice().IsLocalConnected(ConnectionType.Live))
             {
                 DeviceVideoStreams streams = VideoManager.QueryVideoStreams(this.SelectedCamera.DeviceID);
 
@@ -541,7 +541,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
                                 caption = transcodingCaption.ToString();
                                 break;
 
-                            case DeviceStreamType.HWStream:
+                            case DeviceStreamType.StreamProfile:
                                 StringBuilder streamCaption = new StringBuilder();
                                 // StreamNo is zero-based but shown one-based. For StreamNo 1 with
                                 // no codec, 25 FPS and 1920 x 1080, the caption reads "<Stream> 2
@@ -550,7 +550,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
                                 streamCaption.Append(string.Format("{0} {1}", Resources.Stream, stream.StreamNo + 1));
 
                                 StringBuilder hwParam = new StringBuilder();
-                                if (stream.Codec != DeviceCodec.None)
+                                if (stream.Codec != DeviceCodec.Unknown)
                                 {
                                     hwParam.Append(stream.Codec.ToString());
                                 }
@@ -602,8 +602,8 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
             }
 
             // Video Analysis Information
-            if ((this.SelectedCamera.VADetectType == VADetectType.DeviceSupport && this.SelectedCamera.Device.NetworkDeviceModel.SupportVideoAnalysis) ||
-                (this.SelectedCamera.VADetectType == VADetectType.ControlSoftware && this.SelectedCamera.VideoAnalysisSetting != null))
+            if ((this.SelectedCamera.VADetectType == VADetectType.Hardware && this.SelectedCamera.Device.NetworkDeviceModel.SupportVideoAnalysis) ||
+                (this.SelectedCamera.VADetectType == VADetectType.SoftwareMotion && this.SelectedCamera.VideoAnalysisSetting != null))
             {
                 this.bmiVideoAnalysisInformation.Visibility = BarItemVisibility.Always;
                 if (this.LiveView.IsMetaRenderEnabled(this.SelectedTile))
@@ -729,7 +729,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
         /// <param name="e">The <see cref="DevExpress.XtraBars.ItemClickEventArgs"/> instance containing the event data.</param>
         private void bmiSearchInLive_ItemClick(object sender, ItemClickEventArgs e)
         {
-            this.CommandModel.ExecuteCommand(this, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.SearchInLive, true));
+            this.CommandModel.ExecuteCommand(this, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.Search, true));
         }
 
         /// <summary>

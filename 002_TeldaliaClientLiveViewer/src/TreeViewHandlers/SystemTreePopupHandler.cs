@@ -165,7 +165,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
 		private bool HasRelays(Device device)
 		{
 			if (device.StorageServerID <= 0 &&
-				!device.IsLocalConnected(ConnectionType.Network))
+				!device.IsLocalConnected(ConnectionType.Normal))
 				return false;
 
 			return device.GetNetworkDevice().ChildRelays.Count > 0;
@@ -292,7 +292,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
 			if (treeNode == null)
 				return false;
 
-			bool AllowedSetupDevice = DataModel.PermissionManager.IsAllowed(CurrentUser, PermissionsEnum.SetupDevice);
+			bool AllowedSetupDevice = DataModel.PermissionManager.IsAllowed(CurrentUser, PermissionsEnum.System_ConfigManager);
 
 			if (treeNode is Device)
 			{
@@ -300,10 +300,10 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
 
 				if (device.StorageServerID > 0)
 				{
-					bmiKillProcess.Visibility = ConvertToVisibility(DataModel.PermissionManager.IsAllowed(CurrentUser, PermissionsEnum.RestartRecordingDevices));
-					bmiReconnect.Visibility = ConvertToVisibility(DataModel.PermissionManager.IsAllowed(CurrentUser, PermissionsEnum.ReconnectRecordingDevices));
+					bmiKillProcess.Visibility = ConvertToVisibility(DataModel.PermissionManager.IsAllowed(CurrentUser, PermissionsEnum.System_RestartNetworkDevice));
+					bmiReconnect.Visibility = ConvertToVisibility(DataModel.PermissionManager.IsAllowed(CurrentUser, PermissionsEnum.System_ReconnectNetworkDevice));
 
-					bmiInstantRecording.Visibility = ConvertToVisibility(device.IsCamera && DataModel.PermissionManager.IsAllowed(CurrentUser, PermissionsEnum.InstantRecording));
+					bmiInstantRecording.Visibility = ConvertToVisibility(device.IsCamera && DataModel.PermissionManager.IsAllowed(CurrentUser, PermissionsEnum.Device_InstantRecording));
 					// The pressed state mirrors the camera's current instant-record flag. When
 					// another user started the recording, that user's name is appended to the
 					// caption. Enabled is decided separately by CanExecuteInstantRecording for
@@ -328,10 +328,10 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
 
 					bmiConnect.Visibility = ConvertToVisibility(!started);
 					bmiDisconnect.Visibility = ConvertToVisibility(started);
-					bmiSetup.Visibility = ConvertToVisibility(AllowedSetupDevice && device.GetNetworkDevice().IsLocalConnected(ConnectionType.Network));
+					bmiSetup.Visibility = ConvertToVisibility(AllowedSetupDevice && device.GetNetworkDevice().IsLocalConnected(ConnectionType.Normal));
 
-					bmiClipBackup.Visibility = ConvertToVisibility(DataModel.PermissionManager.IsAllowed(CurrentUser, PermissionsEnum.ToolsBackupClip) && deviceResourceManager.HaveFile(device.GetNetworkDevice(), DeviceFileTypeEnum.Clip));
-					bmiBackupViewer.Visibility = ConvertToVisibility(DataModel.PermissionManager.IsAllowed(CurrentUser, PermissionsEnum.Settings) && deviceResourceManager.HaveFile(device.GetNetworkDevice(), DeviceFileTypeEnum.Viewer));
+					bmiClipBackup.Visibility = ConvertToVisibility(DataModel.PermissionManager.IsAllowed(CurrentUser, PermissionsEnum.Device_ExportVideo) && deviceResourceManager.HaveFile(device.GetNetworkDevice(), DeviceFileTypeEnum.ClipBackup));
+					bmiBackupViewer.Visibility = ConvertToVisibility(DataModel.PermissionManager.IsAllowed(CurrentUser, PermissionsEnum.System_ConfigManager) && deviceResourceManager.HaveFile(device.GetNetworkDevice(), DeviceFileTypeEnum.BackupViewer));
 				}
 
 				bmiStartVideo.Visibility = ConvertToVisibility(device.IsCamera);
@@ -360,7 +360,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
 			else if (treeNode is Server)
 			{
 				Server server = treeNode as Server;
-				if (server.ServerType == ServerType.Recording)
+				if (server.ServerType == ServerType.StorageServer)
 				{
 					bmiStartVideos.Visibility = ConvertToVisibility(server.StorageServer.CameraCount > 0);
 					bmiStopVideos.Visibility = ConvertToVisibility((bmiStartVideos.Visibility == BarItemVisibility.Always) && HasStartedVideo(treeNode));
@@ -392,7 +392,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
 
 			// Delete visibility depends only on the SetupDevice permission, not on the node type.
 			// The click handler then filters the selection.
-			bool AllowedSetupDevice = DataModel.PermissionManager.IsAllowed(CurrentUser, PermissionsEnum.SetupDevice);
+			bool AllowedSetupDevice = DataModel.PermissionManager.IsAllowed(CurrentUser, PermissionsEnum.System_ConfigManager);
 			bmiDeleteItem.Visibility = ConvertToVisibility(AllowedSetupDevice);
 
 			return base.ArrangeDeleteMenuItems(treeNode, parentNode, query);
@@ -435,7 +435,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
 				else if (treeNode is Server)
 				{
 					Server server = treeNode as Server;
-					if (server.ServerType != ServerType.Recording)
+					if (server.ServerType != ServerType.StorageServer)
 						return false;
 					if (server.StorageServer.ID != camera.Device.StorageServerID)
 						continue;
@@ -634,7 +634,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
 			else if (selectedTreeNode is Server)
 			{
 				Server server = selectedTreeNode as Server;
-				List<TeldaliaBase> selectedList = GetTreeNode(selectedTreeNode);
+				DevExpress.XtraTreeList.Nodes.TreeListNode selectedList = GetTreeNode(selectedTreeNode);
 				this.ExecuteCommand(CommandEnum.OpenVideoStream, selectedList);
 			}
 		}
@@ -694,19 +694,19 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
 		private void bmiBackup_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			Device device = selectedTreeNode as Device;
-			deviceResourceManager.Execute(device.GetNetworkDevice(), DeviceFileTypeEnum.Backup, PresentationModel.DataModel.SystemSettings.General_OEMCode);
+			deviceResourceManager.Execute(device.GetNetworkDevice(), DeviceFileTypeEnum.Backup, PresentationModel.DataModel.SystemSettings.General_OEMCode, IntPtr.Zero);
 		}
 
 		private void bmiClipBackup_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			Device device = selectedTreeNode as Device;
-			deviceResourceManager.Execute(device.GetNetworkDevice(), DeviceFileTypeEnum.Clip, PresentationModel.DataModel.SystemSettings.General_OEMCode);
+			deviceResourceManager.Execute(device.GetNetworkDevice(), DeviceFileTypeEnum.ClipBackup, PresentationModel.DataModel.SystemSettings.General_OEMCode, IntPtr.Zero);
 		}
 
 		private void bmiBackupViewer_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			Device device = selectedTreeNode as Device;
-			deviceResourceManager.Execute(device.GetNetworkDevice(), DeviceFileTypeEnum.Viewer, PresentationModel.DataModel.SystemSettings.General_OEMCode);
+			deviceResourceManager.Execute(device.GetNetworkDevice(), DeviceFileTypeEnum.BackupViewer, PresentationModel.DataModel.SystemSettings.General_OEMCode, IntPtr.Zero);
 		}
 
 		private void bmiAddGroup_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -44,7 +44,8 @@ namespace Teldalia.Client.Shared.Interfaces
         StartObjectTracking = 0x1e,
         StopObjectTracking = 0x1f,
         ManualUnlock = 0x20,
-        None = 0x21
+        None = 0x21,
+        PtzSpeed = 0x22
     };
 
 

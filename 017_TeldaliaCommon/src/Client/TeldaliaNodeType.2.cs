@@ -216,6 +216,20 @@ namespace Teldalia.Common.Client
 		External,
 		AlarmDefinition,
 		IOBoard,
-		Display
+		Display,
+		LPRMotionData,
+		Root,
+		Global,
+		Graphic,
+		AlarmZone,
+		ExitZone,
+		Ptz,
+		MapLinkNode,
+		MapFolder,
+		MapGuard,
+		PTZAlarmCamera,
+		PTZAlarmView,
+		Siren,
+		SirenGroup
     }
 }

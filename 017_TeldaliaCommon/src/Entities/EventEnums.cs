@@ -228,7 +228,9 @@ namespace Teldalia.Common.Entities
         BusStopEntry = 1712,
         TestPointVideoLost = 1713,
         TestPointPresetMove = 1714,
-        TestPointViewOpen = 1715
+        TestPointViewOpen = 1715,
+        // A custom event whose first data field names the camera a live alarm page shows
+        EV_Custom_UpdateCamera = 1801
     }
 
     /// <summary>

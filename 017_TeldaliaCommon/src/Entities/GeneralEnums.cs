@@ -744,6 +744,7 @@ namespace Teldalia.Common.Entities
         CMS,
         NVR,
         OpenEventAnalyzer,
-        Package
+        Package,
+        Owl
     }
 }

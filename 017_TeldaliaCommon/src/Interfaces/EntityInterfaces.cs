@@ -21,6 +21,12 @@ namespace Teldalia.Common.Interfaces
         string ToolTipTitle { get; }
 
         string ToolTipContents { get; }
+
+        Image ToolTipContentImage { get; }
+
+        string ToolTipFooter { get; }
+
+        bool ShowToolTipFooterSeparator { get; }
     }
 
     /// <summary>

@@ -257,6 +257,82 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
 
 
         #endregion
+        #region Analytics overlay, camera names, tree groups
+        private readonly System.Collections.Generic.List<int> metaRenderDisplays = new System.Collections.Generic.List<int>();
+
+        /// <summary>
+        /// Whether the tile draws the analytics overlay (objects, zones) of its camera.
+        /// </summary>
+        public bool IsMetaRenderEnabled(TileBinding tb)
+        {
+            return tb != null && metaRenderDisplays.Contains(tb.DisplayID);
+        }
+
+        public void EnableMetaRender(TileBinding tb, bool enable)
+        {
+            EnableMetaRender(tb, enable, Teldalia.Common.VideoSystem.Types.BasicTypes.MetaRenderFlags.All);
+        }
+
+        public void EnableMetaRender(TileBinding tb, bool enable, Teldalia.Common.VideoSystem.Types.BasicTypes.MetaRenderFlags flags)
+        {
+            if (tb == null)
+                return;
+            VideoManager.EnableMetaRender(tb.DisplayID, enable, flags);
+            if (!enable)
+                metaRenderDisplays.Remove(tb.DisplayID);
+            else if (!metaRenderDisplays.Contains(tb.DisplayID))
+                metaRenderDisplays.Add(tb.DisplayID);
+        }
+
+        /// <summary>
+        /// The tiles that draw the overlay draw it anew with the changed settings.
+        /// </summary>
+        public void UpdateMetaRender()
+        {
+            foreach (TileBinding tb in TileBindings)
+                if (IsMetaRenderEnabled(tb))
+                    VideoManager.EnableMetaRender(tb.DisplayID, true, Teldalia.Common.VideoSystem.Types.BasicTypes.MetaRenderFlags.All);
+        }
+
+        /// <summary>
+        /// The camera names drawn on the tiles take the changed colour.
+        /// </summary>
+        public void UpdateCameraNameOSDColor()
+        {
+            foreach (TileBinding tb in TileBindings)
+                tb.Invalidate();
+        }
+
+        /// <summary>
+        /// The stream time of the device's video in this display.
+        /// </summary>
+        public VideoInformation GetVideoInformation(Device device)
+        {
+            return VideoManager.GetVideoInformation(StreamSessionID, device.ID);
+        }
+
+        /// <summary>
+        /// The cameras below a tree node (a server's devices and their channels) open as a group.
+        /// </summary>
+        public void OpenServerGroup(DevExpress.XtraTreeList.Nodes.TreeListNode node)
+        {
+            Teldalia.Common.Generic.SortedBindingList<Camera> cameras = new Teldalia.Common.Generic.SortedBindingList<Camera>();
+            AddCamerasOf(node, cameras);
+            OpenCameraGroup(cameras);
+        }
+
+        private static void AddCamerasOf(DevExpress.XtraTreeList.Nodes.TreeListNode node, Teldalia.Common.Generic.SortedBindingList<Camera> cameras)
+        {
+            foreach (DevExpress.XtraTreeList.Nodes.TreeListNode child in node.Nodes)
+            {
+                Device device = ((Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList)node.TreeList).GetDataRecordByNode(child) as Device;
+                if (device != null && device.Camera != null && !cameras.Contains(device.Camera))
+                    cameras.Add(device.Camera);
+                AddCamerasOf(child, cameras);
+            }
+        }
+        #endregion
+
         private enum CameraMenuVisibility
         {
             Hide,

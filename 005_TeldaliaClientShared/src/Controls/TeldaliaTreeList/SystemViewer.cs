@@ -217,6 +217,15 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             foreach (TeldaliaTreeList tree in trees.Values) tree.AddAllowedDragDropTypes(types);
         }
 
+        /// <summary>
+        /// The types that may be dragged; where they may land (targetTypes) the viewer's
+        /// NodeDragDropped handler decides.
+        /// </summary>
+        public void AddAllowedDragDropTypes(List<TeldaliaNodeType> types, List<TeldaliaNodeType> targetTypes)
+        {
+            AddAllowedDragDropTypes(types);
+        }
+
         public void ShowAllStatusImageColumns(bool show)
         {
             List<StatusImageColumn> columns = new List<StatusImageColumn>();
