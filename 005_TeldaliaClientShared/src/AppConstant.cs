@@ -25,7 +25,7 @@ namespace Teldalia.Client.Shared
 
     /// <summary>
     /// Each member is a distinct bit, so several panels combine with bitwise OR; a new member needs
-    /// the next unused power of two (32768).
+    /// the next unused power of two.
     /// </summary>
     [Flags]
     public enum ClientDockPanelType
@@ -49,7 +49,12 @@ namespace Teldalia.Client.Shared
         LiveEvent = 32768,
         LiveVideo = 65536,
         RemoteClient = 131072,
-        Help = 262144
+        Help = 262144,
+        TakePhoto = 524288,
+        CustomGroup = 1048576,
+        ImageList = 2097152,
+        SystemView = 4194304,
+        TriggerPanel = 8388608
     }
 
     public enum Entities

@@ -237,6 +237,20 @@ namespace Teldalia.Common.Client
 		SignalBlock,
 		PermissiveBlock,
 		RegionLanguages,
-		Language
+		Language,
+		LPRMotionData,
+		Root,
+		Global,
+		Graphic,
+		AlarmZone,
+		ExitZone,
+		Ptz,
+		MapLinkNode,
+		MapFolder,
+		MapGuard,
+		PTZAlarmCamera,
+		PTZAlarmView,
+		Siren,
+		SirenGroup
     }
 }

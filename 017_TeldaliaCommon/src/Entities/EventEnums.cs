@@ -236,7 +236,9 @@ namespace Teldalia.Common.Entities
         ManualLPRLog = 1718,
         SHZoneSwervingStop = 1719,
         SHZoneNumberShown = 1720,
-        RiverEyeVideoAnalysis = 1721
+        RiverEyeVideoAnalysis = 1721,
+        // A custom event whose first data field names the camera a live alarm page shows
+        EV_Custom_UpdateCamera = 1801
     }
 
     /// <summary>

@@ -754,6 +754,7 @@ namespace Teldalia.Common.Entities
         Package,
         Medium,
         MobileX,
-        Dranetia
+        Dranetia,
+        Owl
     }
 }
