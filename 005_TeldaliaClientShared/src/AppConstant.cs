@@ -25,7 +25,7 @@ namespace Teldalia.Client.Shared
 
     /// <summary>
     /// Each member is a distinct bit, so several panels combine with bitwise OR; a new member needs
-    /// the next unused power of two.
+    /// the next unused power of two (32768).
     /// </summary>
     [Flags]
     public enum ClientDockPanelType
