@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using Teldalia.Client.PresentationModel;
+using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.PresentationModel.Search;
 using Teldalia.Client.RemoteClient;
 using Teldalia.Client.Search;
@@ -16,6 +17,7 @@ using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Client;
+using Teldalia.Common.Protocols;
 using Teldalia.Tests.MediaControlServer;
 using Xunit;
 
@@ -83,6 +85,17 @@ namespace Teldalia.Tests.Client
             RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
 
             Assert.Equal(new[] { "logged off True", "windows 0", "main window closed True", "restart True" }, jobs.LogOff());
+        }
+
+        // RC6: a Pelco-D joystick on the serial port set in the client's options: a frame of
+        // camera 1 panning right, as the device sends it to the port, becomes the camera's number
+        // and a PTZ move to the right for the active module; its release frame, a stop.
+        [Fact]
+        public void PelcoJoystickFramesBecomeKeyboardCommands()
+        {
+            RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
+
+            Assert.Equal(new[] { "NumberInput 1", "PtzMove Right,0", "NumberInput 1", "Stop " }, jobs.Joystick());
         }
     }
 
@@ -250,6 +263,44 @@ namespace Teldalia.Tests.Client
                     mainForm.Close();
                 connection.Dispose();
             }
+        }
+
+        public string[] Joystick()
+        {
+            return WithMainForm((mainForm, model) =>
+            {
+                RemoteClientContext context = (RemoteClientContext)model.Context;
+                RemoteClientSettings settings = (RemoteClientSettings)model.DataModel.UserSettings;
+                List<string> result = new List<string>();
+                context.KeyboardCommandFired += (sender, e) =>
+                {
+                    lock (result)
+                        result.Add(e.Command + " " + string.Join(",", e.Params));
+                };
+                // no port name: the port stays closed, and the device's bytes are raised as its
+                // data event raises them
+                settings.UseJoystick = true;
+                settings.Protocol = JoystickProtocol.JoystickProtocolType.Pelco_D.ToString();
+                settings.Comport = string.Empty;
+                settings.BaudRate = "9600";
+                context.StartKeyboardHandler();
+                try
+                {
+                    SerialComPort port = Field<SerialComPort>(context, "comPort");
+                    FieldInfo received = typeof(SerialComPort).GetField("Rx_Data_Receive", BindingFlags.NonPublic | BindingFlags.Instance);
+                    SerialComPort.HandleEvent device = (SerialComPort.HandleEvent)received.GetValue(port);
+                    device(7, new byte[] { 0xFF, 0x01, 0x00, (byte)JoystickProtocol.PelcoD.Pan.Right, 0x20, 0x00, 0x23 });
+                    device(7, new byte[] { 0xFF, 0x01, 0x00, 0x00, 0x00, 0x00, 0x01 });
+                }
+                finally
+                {
+                    context.StopKeyboardHandler();
+                    settings.UseJoystick = false;
+                    settings.Protocol = string.Empty;
+                }
+                lock (result)
+                    return new List<string>(result);
+            });
         }
     }
 }
