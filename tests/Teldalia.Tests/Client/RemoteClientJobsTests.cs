@@ -111,6 +111,19 @@ namespace Teldalia.Tests.Client
 
             Assert.Equal(new[] { "NumberInput 1", "PtzMove Right,0", "NumberInput 1", "Stop " }, jobs.Joystick());
         }
+
+        // RC6: a user whose password rule ends in two days, with its message three days ahead,
+        // is told so by the main window's password check (five seconds after it shows) in a
+        // message above it.
+        [Fact]
+        public void PasswordExpiryIsAnnouncedAheadOfItsDate()
+        {
+            RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
+
+            string[] result = jobs.PasswordExpiry();
+
+            Assert.Equal(new[] { "ErrorForm above the main window", "expiry date shown True" }, result);
+        }
     }
 
     public class RemoteClientJobs : MarshalByRefObject
@@ -365,6 +378,34 @@ namespace Teldalia.Tests.Client
                 settings.SaveLocalSettings();
                 return result;
             });
+        }
+
+        public string[] PasswordExpiry()
+        {
+            return WithMainForm((mainForm, model) =>
+            {
+                // the rule the server keeps on the user
+                PasswordRule rule = new PasswordRule((int)ExpirationMethodType.ExpireDate, DateTime.UtcNow.AddDays(2), true, 3, 1, DateTime.UtcNow, null);
+                model.CurrentUser.PasswordRule = rule;
+                RemoteClientProgram.Pump(6000);
+                List<string> result = new List<string>();
+                foreach (ErrorForm message in Application.OpenForms.OfType<ErrorForm>().ToList())
+                {
+                    if (message.Owner == mainForm)
+                        result.Add("ErrorForm above the main window");
+                    result.Add("expiry date shown " + Texts(message).Any(text => text.Contains(rule.LocalExpirationDate.ToString())));
+                    message.Close();
+                }
+                return result;
+            });
+        }
+
+        private static IEnumerable<string> Texts(Control control)
+        {
+            yield return control.Text;
+            foreach (Control child in control.Controls)
+                foreach (string text in Texts(child))
+                    yield return text;
         }
     }
 }
