@@ -383,10 +383,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // IsUnsavedChanges, EndNew and CancelNew depend on this flag being set here and
             // cleared in Load.
             isAddingNew = true;
-            // The defaults give a new server the enabled state, the Proxy type and an initial
-            // port.
+            // The defaults give a new server the enabled state, the LPR server type and an
+            // initial port.
             newServer.Enabled = true;
-            newServer.ServerType = ServerType.RemoteGateway;
+            newServer.ServerType = ServerType.LPRServer;
             newServer.Port = 8750;
 
             newServer.PropertyChanged += SelectedServer_PropertyChanged;

@@ -1,0 +1,41 @@
+/* Input for the Config Manager's recording jobs (CM10), loaded after
+   016_TeldaliaServersStorageServer/Sample/storage-server.sql: a second storage server, kept
+   disabled so that no running server takes up its devices, with an encoder, two camera channels
+   and a sensor input; a night schedule to record on; the trigger-alarm action that alarm
+   recording adds; an alarm priority and category for the alarm it makes. Each row is matched on
+   its key, so the file loads again without harm:
+     isql-fb -user SYSDBA -password masterkey localhost:/var/lib/firebird/3.0/data/teldalia.fdb -i config-manager-recording.sql */
+
+UPDATE OR INSERT INTO "Servers" ("ServerID", "ServerType", "Priority", "HostName", "IP", "Port", "IsGatewayBRANELOR", "DateTimeAdded", "Enabled", "IsDeleted")
+  VALUES (70, 2, 1, 'recorder-b', '127.0.0.70', 8734, 0, CURRENT_TIMESTAMP, 0, 0) MATCHING ("ServerID");
+UPDATE OR INSERT INTO "StorageServers" ("StorageServerID", "ServerID", "Name", "StreamingAddress", "TCPLivePort", "TCPPlaybackPort", "MaximumRecordDays", "RecompressDays", "RecompressFrameRate", "IsRemoteServer", "IsDeleted")
+  VALUES (70, 70, 'Storage Server B', '127.0.0.70', 8740, 8741, 30, 0, 0, 0, 0) MATCHING ("StorageServerID");
+/* A sensor input (DeviceTypeID 5) */
+UPDATE OR INSERT INTO "DeviceModels" ("DeviceModelID", "DeviceTypeID", "ModelName", "IsDeleted") VALUES (70, 5, 'Sensor', 0) MATCHING ("DeviceModelID");
+UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "StorageServerID", "Enabled", "NetAddress", "Port", "LoginName", "Password", "DateTimeAdded", "IsDeleted")
+  VALUES (70, 100, 'Encoder B', 70, 1, '127.0.0.71', 80, 'admin', '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
+  VALUES (71, 101, 'Gate camera', 70, 70, 1, 1, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+UPDATE OR INSERT INTO "Cameras" ("CameraID", "DeviceID", "PreEventRecording", "PostEventRecording", "ManualRecordingLength", "PTZEnabled", "EnableTourTypes",
+  "IsRecordDayOverride", "MaximumRecordDays", "UseRecompress", "LiveStreamNo", "RecordStreamNo", "IsDeleted")
+  VALUES (71, 71, 5, 10, 60, 0, 0, 0, 30, 0, 1, 1, 0) MATCHING ("CameraID");
+UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
+  VALUES (72, 101, 'Yard camera', 70, 70, 1, 2, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+UPDATE OR INSERT INTO "Cameras" ("CameraID", "DeviceID", "PreEventRecording", "PostEventRecording", "ManualRecordingLength", "PTZEnabled", "EnableTourTypes",
+  "IsRecordDayOverride", "MaximumRecordDays", "UseRecompress", "LiveStreamNo", "RecordStreamNo", "IsDeleted")
+  VALUES (72, 72, 5, 10, 60, 0, 0, 0, 30, 0, 1, 1, 0) MATCHING ("CameraID");
+UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
+  VALUES (73, 70, 'Gate sensor', 70, 70, 1, 1, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+UPDATE OR INSERT INTO "Sensors" ("SensorID", "DeviceID", "IsDeleted") VALUES (73, 73, 0) MATCHING ("SensorID");
+COMMIT;
+
+/* A night schedule (ScheduleType 0) no camera records on yet */
+UPDATE OR INSERT INTO "Schedules" ("ScheduleID", "ScheduleName", "ScheduleType", "IsAdvanced", "UseRecurrence", "RecurrencePattern", "DateCoveragePeriod",
+  "TimeCoveragePeriod", "MonthNumber", "UseSunriseToSunset", "CalendarType", "DateTimeAdded", "IsDefault", "IsUserDefined", "IsDeleted")
+  VALUES (70, 'Night', 0, 0, 0, 0, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 0, 1, 0) MATCHING ("ScheduleID");
+/* TriggerAlarm (ActionTypeEnum 401, group 4 System), run by the Media Control Server (ActionHandlerType 1) */
+UPDATE OR INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted")
+  VALUES (401, 0, 4, 1, 1, 1, 1, 0, 0) MATCHING ("ActionTypeID");
+UPDATE OR INSERT INTO "AlarmPriorities" ("AlarmPriorityID", "AlarmPriorityNameResID", "IsDeleted") VALUES (1, 0, 0) MATCHING ("AlarmPriorityID");
+UPDATE OR INSERT INTO "AlarmCategories" ("AlarmCategoryID", "CategoryNameResID", "IsDeleted") VALUES (1, 0, 0) MATCHING ("AlarmCategoryID");
+COMMIT;

@@ -1,0 +1,269 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using Teldalia.Client.PresentationModel.ConfigManager;
+using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.EventHandlers;
+using Teldalia.Client.Shared.HelperClass.Entities;
+using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Common;
+using Teldalia.Common.Client;
+using Teldalia.Common.Entities;
+using Teldalia.Common.Generic;
+using Teldalia.Servers.MediaControlServer.Data;
+using Teldalia.Tests.MediaControlServer;
+using SsServerFixture = Teldalia.Tests.StorageServer.SsServerFixture;
+using Xunit;
+using StorageVolume = Teldalia.Common.VideoSystem.Types.StorageInformations.StorageVolume;
+
+namespace Teldalia.Tests.Client
+{
+    // The Config Manager's server and recording jobs (CM4, CM5, CM10) through the presentation
+    // models its pages drive (PageSSConnection, PageRecordingSpace, PageSSFailover,
+    // PageISConnection, PageLPRServerConnection, PageRemoteBRANELOR, PageRecording, CopyScheduleForm).
+    // Its writes through DataService.rem stop at the licence check, so the DataModel stands on the
+    // server's own data store (the classes below that check); each test reads back what reached
+    // the database through a fresh store.
+    [Collection("Client")]
+    public class ConfigManagerRecordingTests
+    {
+        private static BRANELORConnection connection;
+        private static PmodConfigManager configManager;
+        private static readonly Random random = new Random();
+
+        public ConfigManagerRecordingTests(ClientServerFixture fixture)
+        {
+            if (configManager != null) return;
+            SampleRows.Load(SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager.sql"),
+                SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager-recording.sql"));
+            connection = fixture.Connect(ClientApplicationType.ConfigManager);
+            DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
+            data.Initialize(ClientApplicationType.ConfigManager);
+            typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
+            configManager = new PmodConfigManager(new Context { Connection = connection });
+        }
+
+        private static T Stored<T>(Predicate<T> match) where T : TeldaliaBase
+        {
+            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
+                return store.GetEntityList<T>().FindByMethod(match);
+        }
+
+        private static List<T> StoredAll<T>(Predicate<T> match) where T : TeldaliaBase
+        {
+            List<T> found = new List<T>();
+            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
+                foreach (T entity in store.GetEntityList<T>())
+                    if (match(entity))
+                        found.Add(entity);
+            return found;
+        }
+
+        private static string UniqueIP()
+        {
+            lock (random)
+                return string.Format("127.{0}.{1}.{2}", random.Next(1, 255), random.Next(1, 255), random.Next(1, 255));
+        }
+
+        [Fact]
+        public void CM4_StorageServerIsAddedWithItsVolumeAndItsBackupNeedsALicence()
+        {
+            string name = "Recorder " + DateTime.Now.Ticks % 100000000;
+            Server server;
+            using (PmodSSConnection model = new PmodSSConnection(configManager))
+            {
+                model.AddNew(TeldaliaNodeType.StorageServer);
+                model.SelectedStorageServer.Name = name;
+                model.SelectedServer.HostName = "";
+                model.SelectedServer.IP = UniqueIP();
+                // The licence library refuses: an enabled storage server is refused, a disabled one
+                // is stored.
+                Assert.False(model.IsSaveOK());
+                model.SelectedServer.Enabled = false;
+                Assert.True(model.IsSaveOK());
+                model.EndNew();
+                server = configManager.DataModel.Servers.FindByID(model.SelectedServer.ID);
+            }
+            Teldalia.Common.Entities.StorageServer storedSS = Stored<Teldalia.Common.Entities.StorageServer>(s => s.Name == name);
+            Assert.NotNull(storedSS);
+            Assert.Equal(ServerType.StorageServer, Stored<Server>(s => s.ID == storedSS.ServerID).ServerType);
+
+            // The volume the storage server reports (here this machine's root volume) is taken
+            // for recording at 60 % of its size, as PageRecordingArchive's Recording Space tab does.
+            StorageVolume volume = new StorageVolume();
+            volume.LoadFromDriveInfo(new DriveInfo("/"));
+            PmodRecordingArchive archive = new PmodRecordingArchive(configManager);
+            archive.LoadData(server);
+            PmodRecordingSpace space = new PmodRecordingSpace(archive);
+            space.LoadData(volume.Name, new VolumeInformation(1, volume), server);
+            Assert.False(space.UseRecordingStorage);
+            space.EnableRecordingStorage(true);
+            space.RecordingStorageSize = 60;
+            Assert.True(space.IsSaveOK());
+            space.SaveChanges();
+            archive.Dispose();
+
+            RecordingStorage storage = Stored<RecordingStorage>(r => r.StorageServerID == storedSS.ID);
+            Assert.Equal(volume.Name, storage.RootPath);
+            Assert.Equal(60, storage.MaximumRecordSpace);
+            Assert.Equal(100, Stored<RecordingSpace>(r => r.RecordingStorageID == storage.ID).RecordingQuota);
+
+            // A backup storage server is a failover licence's to give: refused, nothing stored.
+            List<ValidationError> errors = null;
+            using (PmodSSFailover failover = new PmodSSFailover(configManager))
+            {
+                failover.ValidationError += e => errors = e;
+                failover.LoadData(server);
+                failover.SSNodeFailovers[0].FirstSSID = 1;
+                Assert.NotNull(errors);
+                failover.SaveChanges();
+            }
+            Assert.Null(Stored<SSFailover>(f => f.StorageServerID == storedSS.ID));
+        }
+
+        [Fact]
+        public void CM5_InteropLprAndRemoteServersAreAdded()
+        {
+            string isIP = UniqueIP();
+            using (PmodISConnection model = new PmodISConnection(configManager))
+            {
+                model.AddNew();
+                model.HostName = "";
+                model.IP = isIP;
+                model.EnableRtspServer = true;
+                model.RtspPort = 8554;
+                Assert.True(model.IsSaveOK());
+                model.EndNew();
+            }
+            Server interop = Stored<Server>(s => s.IP == isIP);
+            Assert.Equal(ServerType.InteropServer, interop.ServerType);
+            Assert.Equal(8746, interop.Port);
+            Assert.NotNull(Stored<ServerSetting>(s => s.ServerID == interop.ID && s.Value == "8554"));
+
+            string lprIP = UniqueIP();
+            using (PmodLPRServerConnection model = new PmodLPRServerConnection(configManager))
+            {
+                model.AddNew();
+                model.HostName = "";
+                model.IP = lprIP;
+                Assert.True(model.IsSaveOK());
+                model.EndNew();
+            }
+            Server lpr = Stored<Server>(s => s.IP == lprIP);
+            Assert.Equal(ServerType.LPRServer, lpr.ServerType);
+            Assert.Equal(8750, lpr.Port);
+
+            // A remote site's server (PageRemoteBRANELOR on PmodSSConnection): its login is
+            // required, and its password is stored as a hash.
+            string remoteName = "Remote site " + DateTime.Now.Ticks % 100000000;
+            using (PmodSSConnection model = new PmodSSConnection(configManager))
+            {
+                model.AddNew(TeldaliaNodeType.RemoteGateway);
+                model.SelectedStorageServer.Name = remoteName;
+                model.SelectedServer.HostName = "";
+                model.SelectedServer.IP = UniqueIP();
+                model.SelectedServer.Enabled = false;
+                Assert.False(model.IsSaveOK());
+                model.SelectedStorageServer.RemoteLogin = "operator";
+                model.SelectedStorageServer.RemotePassword = "remote1!";
+                Assert.True(model.IsSaveOK());
+                model.EndNew();
+            }
+            Teldalia.Common.Entities.StorageServer remote = Stored<Teldalia.Common.Entities.StorageServer>(s => s.Name == remoteName);
+            Assert.True(remote.IsRemoteServer);
+            Assert.Equal(TeldaliaEncryption.GetMd5Hash("remote1!"), remote.RemotePassword);
+            Assert.Equal(ServerType.RemoteGateway, Stored<Server>(s => s.ID == remote.ServerID).ServerType);
+        }
+
+        [Fact]
+        public void CM10_SensorAlarmRecordingIsScheduledAndCopiedToAnotherCamera()
+        {
+            Device gateCamera = configManager.DataModel.Devices.FindByID(71);
+            Device yardCamera = configManager.DataModel.Devices.FindByID(72);
+            Device sensor = configManager.DataModel.Devices.FindByID(73);
+            Schedule night = configManager.DataModel.Schedules.FindByID(70);
+
+            using (PmodRecording model = new PmodRecording(configManager))
+            {
+                model.Load(gateCamera);
+                RecordingSchedule schedule = model.RelatedRecordingSchedules.Find(EntityField.RecordingSchedule_ScheduleID, night.ID);
+                if (schedule != null)
+                {
+                    // A run before this one left its schedule: removed first, as the page's
+                    // remove button does.
+                    model.CurrentRecordingSchedule = schedule;
+                    model.RemoveRecordingSchedules(schedule);
+                    Assert.True(model.IsSaveOK());
+                    model.SaveChanges();
+                    model.Load(gateCamera);
+                }
+
+                Assert.Contains(night, model.GetAssignableSchedules());
+                schedule = model.AddNewRecordingSchedule(night);
+                model.CurrentRecordingSchedule = schedule;
+                schedule.HasSensorInput = true;
+                model.UpdateRecordingSchedule(schedule, EntityField.RecordingSchedule_HasSensorInput);
+                Assert.Single(model.AddSensorEvents(new SortedBindingList<ITeldaliaTreeNode> { sensor }));
+                schedule.RaiseAlarm = true;
+                model.UpdateRecordingSchedule(schedule, EntityField.RecordingSchedule_RaiseAlarm);
+                Assert.True(model.IsSaveOK());
+                model.SaveChanges();
+            }
+
+            Camera camera = gateCamera.Camera;
+            RecordingSchedule stored = Stored<RecordingSchedule>(r => r.CameraID == camera.ID && r.ScheduleID == night.ID);
+            Assert.True(stored.HasSensorInput);
+            Assert.True(stored.RaiseAlarm);
+            Alarm alarm = Stored<Alarm>(a => a.CameraID == camera.ID);
+            Assert.NotNull(alarm);
+            List<EventAction> eventActions = StoredAll<EventAction>(ea => ea.RecordingScheduleID == stored.ID);
+            List<ActionTypeEnum> actions = new List<ActionTypeEnum>();
+            foreach (EventAction eventAction in eventActions)
+            {
+                Assert.Equal((int)EventTypeEnum.SensorAck, Stored<Event>(e => e.EventID == eventAction.EventID).EventTypeID);
+                actions.Add((ActionTypeEnum)Stored<ActionItem>(a => a.ID == eventAction.ActionItemID).ActionTypeID);
+            }
+            actions.Sort();
+            Assert.Equal(new[] { ActionTypeEnum.StartRecording, ActionTypeEnum.TriggerAlarm }, actions);
+
+            // CopyScheduleForm: the gate camera's schedules overwrite the yard camera's, with the
+            // event and alarm settings; the copy is saved in the background.
+            using (PmodRecording model = new PmodRecording(configManager))
+            {
+                model.Load(gateCamera);
+                CopyScheduleOption option = new CopyScheduleOption();
+                option.CopyMethodType = CopyMethodType.Overwrite;
+                option.IncludeContinuousRecordingSettings = true;
+                option.IncludeEventRecordingSettings = true;
+                option.IncludeAlarmSettings = true;
+                option.TargetDevices.Add(yardCamera);
+                ManualResetEvent copied = new ManualResetEvent(false);
+                model.CopyRecordingSuccessed += (sender, e) => copied.Set();
+                model.CopyRecordingSchedulesTo(option);
+                Assert.True(copied.WaitOne(30000));
+            }
+
+            RecordingSchedule copy = Stored<RecordingSchedule>(r => r.CameraID == yardCamera.Camera.ID && r.ScheduleID == night.ID);
+            Assert.NotNull(copy);
+            Assert.True(copy.HasSensorInput);
+        }
+
+        private class Context : IConfigManagerContext
+        {
+            public ClientApplicationBase ClientApplication { get { return null; } }
+            public IMCSConnecter Connection { get; set; }
+            public List<IMainForm> MainWindows { get { return new List<IMainForm>(); } }
+            public AutoLogOffSetting AutoLogOffSetting { get; set; }
+            public event EventHandler MainWindowsUpdated { add { } remove { } }
+            public void ExitApplication() { }
+            public void LogOff() { }
+            public void LogOff(IMCSConnecter connecter) { }
+            public bool StartApplication(List<string> cmdLineArgs) { return true; }
+            public Process ExecuteClient(string programPath) { return null; }
+            public void UpdateRibbonWindows() { }
+        }
+    }
+}
