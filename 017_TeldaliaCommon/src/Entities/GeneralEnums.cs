@@ -23,7 +23,9 @@ namespace Teldalia.Common.Entities
         Layout3x3,
         Layout4x4_2Large,
         Layout4x4_1Large,
-        Layout4x3
+        Layout4x3,
+        ThirtyFiveDiv,
+        Ten2Div
     }
 
     /// <summary>
@@ -488,6 +490,11 @@ namespace Teldalia.Common.Entities
         Video_RealtimePlayback = 102,
         ReadLiveVideo = 103,
         UploadToAirSync = 104,
+        RunPropertyManager = 105,
+        RunForensicMode = 106,
+        RunForensicSearchManager = 107,
+        RecordingIndication = 108,
+        SpotMonitorAlarm = 109,
     }// enum PermissionsEnum
 
     // enum PermissionTypeEnum
@@ -744,6 +751,10 @@ namespace Teldalia.Common.Entities
         CMS,
         NVR,
         OpenEventAnalyzer,
-        Package
+        Package,
+        Medium,
+        MobileX,
+        Dranetia,
+        Owl
     }
 }
