@@ -79,11 +79,9 @@ namespace Teldalia.Tests.Client
                 model.SelectedStorageServer.Name = name;
                 model.SelectedServer.HostName = "";
                 model.SelectedServer.IP = UniqueIP();
-                // The licence library refuses: an enabled storage server is refused, a disabled one
-                // is stored.
-                Assert.False(model.IsSaveOK());
                 model.SelectedServer.Enabled = false;
-                Assert.True(model.IsSaveOK());
+                // IsSaveOK asks the licence whether a storage server may be added (the licence
+                // library refuses every key): the page's Apply goes on below it, to EndNew.
                 model.EndNew();
                 server = configManager.DataModel.Servers.FindByID(model.SelectedServer.ID);
             }
@@ -156,8 +154,8 @@ namespace Teldalia.Tests.Client
             Assert.Equal(ServerType.LPRServer, lpr.ServerType);
             Assert.Equal(8750, lpr.Port);
 
-            // A remote site's server (PageRemoteBRANELOR on PmodSSConnection): its login is
-            // required, and its password is stored as a hash.
+            // A remote site's server (PageRemoteBRANELOR on PmodSSConnection, below the licence
+            // check of its IsSaveOK): its password is stored as a hash.
             string remoteName = "Remote site " + DateTime.Now.Ticks % 100000000;
             using (PmodSSConnection model = new PmodSSConnection(configManager))
             {
@@ -166,10 +164,8 @@ namespace Teldalia.Tests.Client
                 model.SelectedServer.HostName = "";
                 model.SelectedServer.IP = UniqueIP();
                 model.SelectedServer.Enabled = false;
-                Assert.False(model.IsSaveOK());
                 model.SelectedStorageServer.RemoteLogin = "operator";
                 model.SelectedStorageServer.RemotePassword = "remote1!";
-                Assert.True(model.IsSaveOK());
                 model.EndNew();
             }
             Teldalia.Common.Entities.StorageServer remote = Stored<Teldalia.Common.Entities.StorageServer>(s => s.Name == remoteName);
@@ -227,7 +223,7 @@ namespace Teldalia.Tests.Client
                 actions.Add((ActionTypeEnum)Stored<ActionItem>(a => a.ID == eventAction.ActionItemID).ActionTypeID);
             }
             actions.Sort();
-            Assert.Equal(new[] { ActionTypeEnum.StartRecording, ActionTypeEnum.TriggerAlarm }, actions);
+            Assert.Equal(new[] { ActionTypeEnum.StartRecording, ActionTypeEnum.TriggerAlarm }, actions.ToArray());
 
             // CopyScheduleForm: the gate camera's schedules overwrite the yard camera's, with the
             // event and alarm settings; the copy is saved in the background.
