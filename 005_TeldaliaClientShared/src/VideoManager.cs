@@ -1958,6 +1958,7 @@ namespace Teldalia.Client.Shared
         /// </summary>
         private void OnDeviceEvent(int EventID, IVideoParameters InputParameters)
         {
+            OnIVCPEvent(EventID, InputParameters);
             bool connected;
             switch ((EventOfDevice.EventIDs)EventID)
             {

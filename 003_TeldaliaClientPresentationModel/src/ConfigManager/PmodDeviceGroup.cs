@@ -1426,8 +1426,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         }
 
         /// <summary>
-        /// Deletes custom groups with their subgroups, sites, and servers in one transaction. Items
-        /// of any other entity type are ignored.
+        /// Deletes custom groups with their subgroups, sites, servers and devices in one transaction.
+        /// Items of any other entity type are ignored.
         /// </summary>
         public void DeleteEntities(List<TeldaliaBase> items)
         {
@@ -1457,6 +1457,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
                                 case EntityType.Server:
                                     this.DeleteServer(item as Server, transaction);
+                                    break;
+
+                                case EntityType.Device:
+                                    this.DataModel.DeleteEntityBy(transaction, item);
                                     break;
                             }
                         }

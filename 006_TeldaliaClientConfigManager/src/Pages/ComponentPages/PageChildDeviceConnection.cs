@@ -63,7 +63,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private void InitDataBindingSource()
         {
             SafeSetBindingListToBindingSource(deviceBindingSource, new System.ComponentModel.BindingList<Device> { PresentationModel.SelectedDevice });
-            if (PresentationModel.SelectedNodeType == TeldaliaNodeType.Camera)
+            if (PresentationModel.SelectedNodeType == TeldaliaNodeType.AnalogCamera)
                 SafeSetBindingListToBindingSource(cameraBindingSource, new System.ComponentModel.BindingList<Camera> { (Camera)PresentationModel.DeviceTypeEntity });
             else if (PresentationModel.SelectedNodeType == TeldaliaNodeType.Sensor)
                 SafeSetBindingListToBindingSource(sensorBindingSource, new System.ComponentModel.BindingList<Sensor> { (Sensor)PresentationModel.DeviceTypeEntity });
@@ -85,9 +85,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             pageTreeView.TreeList.FilterSettings.PreserveTreeStructure = false;
             pageTreeView.TreeList.AllowedFocusTypes.Clear();
             // The group tree shows and allows focus only on custom groups and server folders.
-            pageTreeView.TreeList.AllowedFocusTypes.AddRange(new List<TeldaliaNodeType>{TeldaliaNodeType.CustomGroup, TeldaliaNodeType.ServerFolder});
+            pageTreeView.TreeList.AllowedFocusTypes.AddRange(new List<TeldaliaNodeType>{TeldaliaNodeType.CustomGroup, TeldaliaNodeType.Undefined});
             pageTreeView.TreeList.AllowedDisplayTypes.Clear();
-            pageTreeView.TreeList.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType> { TeldaliaNodeType.CustomGroup, TeldaliaNodeType.ServerFolder });
+            pageTreeView.TreeList.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType> { TeldaliaNodeType.CustomGroup, TeldaliaNodeType.Undefined });
             pageTreeView.TreeList.OptionsBehavior.AllowExpandOnDblClick = false;
             pageTreeView.TreeList.OptionsView.ShowRoot = false;
         }

@@ -12,6 +12,7 @@ using Teldalia.Client.ConfigManager.Properties;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls;
+using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Interfaces;
@@ -121,7 +122,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
                 foreach (DeviceModel deviceModel in PresentationModel.Manufacturer.DeviceModels)
                 {
-                    if (deviceModel.DeviceTypeEnum == DeviceTypeEnum.SmartPoliceCamera)
+                    if (deviceModel.DeviceTypeEnum == DeviceTypeEnum.MovableDevice)
                         return true;
                 }
                 return false;
@@ -139,7 +140,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             SafeSetBindingListToBindingSource(deviceBindingSource,
                  new BindingList<Device>() { PresentationModel.SelectedDevice });
 
-            if (PresentationModel.SelectedNodeType == TeldaliaNodeType.CameraNode)
+            if (PresentationModel.SelectedNodeType == TeldaliaNodeType.IPCamera)
                 SafeSetBindingListToBindingSource(cameraBindingSource,
                     new BindingList<Camera>() { PresentationModel.DeviceTypeEntity as Camera });
 
@@ -170,11 +171,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             pageTreeView.TreeList.AllowedFocusTypes.Clear();
             pageTreeView.TreeList.AllowedFocusTypes.AddRange(new List<TeldaliaNodeType>() {
-                TeldaliaNodeType.CustomGroupNode, TeldaliaNodeType.CustomGroupRootNode });
+                TeldaliaNodeType.CustomGroup, TeldaliaNodeType.Undefined });
 
             pageTreeView.TreeList.AllowedDisplayTypes.Clear();
             pageTreeView.TreeList.AllowedDisplayTypes.AddRange(new List<TeldaliaNodeType>() {
-                TeldaliaNodeType.CustomGroupNode, TeldaliaNodeType.CustomGroupRootNode });
+                TeldaliaNodeType.CustomGroup, TeldaliaNodeType.Undefined });
 
             pageTreeView.TreeList.OptionsBehavior.AllowExpandOnDblClick = false;
             pageTreeView.TreeList.OptionsView.ShowRoot = false;
@@ -305,7 +306,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 Form waitingForm = null;
                 if (PresentationModel.IsAdditionUseByIPRange)
                     waitingForm = WaitingFormCreater.AsyncCreate(
-                        WaitingFormStyle.Indeterminate, Resources.SaveChanges, Resources.PleaseWaitForServerSave);
+                        WaitingFormStyle.Circle, Resources.SaveChanges, Resources.PleaseWaitForServerSave);
 
                 PresentationModel.EndNew(); // It'll call after saving successful.
 
@@ -370,7 +371,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                mruMobile.Visible = false;
                foreach (DeviceModel model in selectedManufacturer.DeviceModels)
                {
-                   if (model.DeviceTypeEnum == DeviceTypeEnum.SmartPoliceCamera)
+                   if (model.DeviceTypeEnum == DeviceTypeEnum.MovableDevice)
                    {
                        lblMobile.Visible = true;
                        mruMobile.Visible = true;
@@ -407,8 +408,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             {
                 mruDeviceModel.EditValue = deviceModel.DisplayText;
 
-                lblMobile.Visible = deviceModel.DeviceTypeEnum == DeviceTypeEnum.SmartPoliceCamera;
-                mruMobile.Visible = deviceModel.DeviceTypeEnum == DeviceTypeEnum.SmartPoliceCamera;
+                lblMobile.Visible = deviceModel.DeviceTypeEnum == DeviceTypeEnum.MovableDevice;
+                mruMobile.Visible = deviceModel.DeviceTypeEnum == DeviceTypeEnum.MovableDevice;
             }
             
            PresentationModel.SetDeviceModel(deviceModelName);
@@ -685,8 +686,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             chkEnablePTZ.Visible = PresentationModel.AvailablePTZ;
             chkEnableAreaZoom.Visible = PresentationModel.AvailableAreaZoom;
             chkEnableDevice.Enabled = PresentationModel.CanMakeEnableDevice;
-            chkEnableDevice.Visible = PresentationModel.SelectedNodeType == TeldaliaNodeType.CameraNode;
-            lineControl1.Visible = PresentationModel.SelectedNodeType == TeldaliaNodeType.CameraNode;
+            chkEnableDevice.Visible = PresentationModel.SelectedNodeType == TeldaliaNodeType.IPCamera;
+            lineControl1.Visible = PresentationModel.SelectedNodeType == TeldaliaNodeType.IPCamera;
             lblDeviceCode.Visible = PresentationModel.Capability.IsSupportDeviceCode && PresentationModel.SystemSettings.General_UseDeviceCode;
             txtDeviceCode.Visible = PresentationModel.Capability.IsSupportDeviceCode && PresentationModel.SystemSettings.General_UseDeviceCode;
             txtDeviceCode.Properties.Buttons[0].Visible = PresentationModel.DataModel.SystemSettings.Config_ShowLastDeviceCode;
@@ -949,7 +950,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
 
             // Picking a node that is not a custom group clears the group, with ID 0 meaning none.
-            if (pageTreeView.TreeList.FocusedTeldaliaTreeNode.GetNodeType() == TeldaliaNodeType.CustomGroupNode)
+            if (pageTreeView.TreeList.FocusedTeldaliaTreeNode.GetNodeType() == TeldaliaNodeType.CustomGroup)
             {
                 CustomGroup customGroup = (CustomGroup)pageTreeView.TreeList.FocusedTeldaliaTreeNode;
                 e.Value = customGroup.Name;
@@ -972,14 +973,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // The click handler is detached while the tree is reloaded and focused, so focusing
             // the current group does not close the popup. The popup is as wide as the editor and
             // 400 pixels high.
-            pageTreeView.TreeList.TreeNodeClicked -= new TeldaliaTreeList.TreeNodeEventHandler(TreeList_TreeNodeClicked);
+            pageTreeView.TreeList.TreeNodeClicked -= new TreeNodeEventHandler(TreeList_TreeNodeClicked);
             this.pageTreeView.TreeList.TreeData = this.PresentationModel.CustomCustomGroupView;
             this.pageTreeView.TreeList.ExpandAll();
             if(this.PresentationModel.GetCustomGroupBySelectedDevice() != null)
             {
                 this.pageTreeView.TreeList.FocusNodeByData(this.PresentationModel.GetCustomGroupBySelectedDevice());
             }
-            pageTreeView.TreeList.TreeNodeClicked += new TeldaliaTreeList.TreeNodeEventHandler(TreeList_TreeNodeClicked);
+            pageTreeView.TreeList.TreeNodeClicked += new TreeNodeEventHandler(TreeList_TreeNodeClicked);
             popupControlCustomGroup.Size = new Size(popupEditCustomGroup.Size.Width, 400);
         }
 

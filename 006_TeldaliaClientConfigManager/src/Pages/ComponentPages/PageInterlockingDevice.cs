@@ -106,7 +106,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             {
                 SafeSetBindingListToBindingSource(ivcpBindingSource, new BindingList<IVCPSettingData> { PresentationModel.IVCPSettingData });
             }
-            else if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.Parking)
+            else if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.ParkingViolationViewer)
             {
                 SafeSetBindingListToBindingSource(parkingViolationBindingSource, new BindingList<ParkingViolationSettingData> { PresentationModel.ParkingViolationSettingData });
             }
@@ -148,7 +148,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // InterLockingDeviceType (0 None, 1 IVCP, 2 Parking).
             comboBoxEditType.Properties.Items.Add(PmodInterlockingDevice.InterLockingDeviceType.None.ToString());
             comboBoxEditType.Properties.Items.Add(PmodInterlockingDevice.InterLockingDeviceType.IVCP.ToString());
-            comboBoxEditType.Properties.Items.Add(PmodInterlockingDevice.InterLockingDeviceType.Parking.ToString());
+            comboBoxEditType.Properties.Items.Add(PmodInterlockingDevice.InterLockingDeviceType.ParkingViolationViewer.ToString());
             // Setting the index raises SelectedIndexChanged, which sets the type to IVCP and binds
             // the fields before any device is loaded.
             comboBoxEditType.SelectedIndex = 1;
@@ -305,7 +305,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             lstParkingViolation.DataSource = ivcpSebverList;
             if (ivcpSebverList.Count > 0)
-                this.PresentationModel.SelectedDeviceType = PmodInterlockingDevice.InterLockingDeviceType.Parking;
+                this.PresentationModel.SelectedDeviceType = PmodInterlockingDevice.InterLockingDeviceType.ParkingViolationViewer;
         }
 
         /// <summary>
@@ -361,7 +361,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 xtraTabPageParking.PageVisible = false;
                 
             }
-            else if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.Parking)
+            else if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.ParkingViolationViewer)
             {
                 txtInterlockingIP.DataBindings.Add(new Binding("EditValue", parkingViolationBindingSource, "ParkingViolationIP", true, DataSourceUpdateMode.OnPropertyChanged));
                 txtInterlockingPort.DataBindings.Add(new Binding("EditValue", parkingViolationBindingSource, "ParkingViolationPort", true));
@@ -405,7 +405,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 if (lstIVCPDatas.CheckedItems.Count == 0)
                     return;
             }
-            else if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.Parking)
+            else if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.ParkingViolationViewer)
             {
                 if (lstParkingViolation.CheckedItems.Count == 0)
                     return;
@@ -414,7 +414,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // The IVCP list is the default, and Parking replaces it. For None the method has
             // already returned.
             var focusedNode = lstIVCPDatas.FocusedNode;
-            if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.Parking)
+            if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.ParkingViolationViewer)
             {
                 focusedNode = lstParkingViolation.FocusedNode;
             }
@@ -426,7 +426,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 {
                     checkedItems.Add(lstIVCPDatas.FocusedDataRecord as IVCPSettingData);
                 }
-                else if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.Parking)
+                else if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.ParkingViolationViewer)
                 {
                     checkedItems.Add(lstParkingViolation.FocusedDataRecord as ParkingViolationSettingData);
                 }
@@ -435,7 +435,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 {
                     lstIVCPDatas.CheckedItems = checkedItems;
                 }
-                else if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.Parking)
+                else if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.ParkingViolationViewer)
                 {
                     lstParkingViolation.CheckedItems = checkedItems;
                 }
@@ -455,7 +455,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                         this.PresentationModel.IVCPSettingData.IVCPPassword = ((IVCPSettingData)lstIVCPDatas.CheckedItems[0]).IVCPPassword;
                     }
                 }
-                else if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.Parking)
+                else if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.ParkingViolationViewer)
                 {
                     if (this.PresentationModel.ParkingViolationSettingData.ParkingViolationIP != ((ParkingViolationSettingData)lstParkingViolation.CheckedItems[0]).ParkingViolationIP ||
                     this.PresentationModel.ParkingViolationSettingData.ParkingViolationPort != ((ParkingViolationSettingData)lstParkingViolation.CheckedItems[0]).ParkingViolationPort ||
@@ -547,7 +547,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             if (PresentationModel != null)
             {
                 PresentationModel.CommandModel.ExecuteCommand(this, CommandEnum.ShowDockPanel,
-                    new ShowDockPanelEventArgs(ClientDockPanelType.Properties, false));
+                    new ShowDockPanelEventArgs(ClientDockPanelType.DetailInfo, false));
 
                 PresentationModel.SelectedObjectChanged -= PresentationModel_SelectedObjectChanged;
                 PresentationModel.EditableDataChanged -= PresentationModel_EditableDataChanged;
@@ -593,7 +593,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             InitDataBindingSource();
             // Add the docking panel to show the collapsed window.
             model.CommandModel.ExecuteCommand(this, CommandEnum.ShowDockPanel,
-                    new ShowDockPanelEventArgs(ClientDockPanelType.Properties, true, device));
+                    new ShowDockPanelEventArgs(ClientDockPanelType.DetailInfo, true, device));
         }
 
         public void UnloadData()
@@ -601,7 +601,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             if (PresentationModel != null)
             {
                 PresentationModel.CommandModel.ExecuteCommand(this, CommandEnum.ShowDockPanel,
-                    new ShowDockPanelEventArgs(ClientDockPanelType.Properties, false));
+                    new ShowDockPanelEventArgs(ClientDockPanelType.DetailInfo, false));
             }
         }
 
@@ -635,7 +635,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             UpdateControl();
             if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.IVCP)
                 LoadIVCPDatas();
-            else if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.Parking)
+            else if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.ParkingViolationViewer)
                 LoadParkingViolationDatas();
 
         }
@@ -661,7 +661,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             SelectNextControl(pageButtons1, true, true, true, true);
             if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.IVCP)
                 LoadIVCPDatas();
-            else if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.Parking)
+            else if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.ParkingViolationViewer)
                 LoadParkingViolationDatas();
             UpdateControl(); 
             ChangeButtonStatus(false, false);

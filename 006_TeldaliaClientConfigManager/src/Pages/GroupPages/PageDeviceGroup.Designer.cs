@@ -475,7 +475,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             this.treeSystem.UseFindFilterAttribute = true;
             this.treeSystem.UsePreFocus = true;
             this.treeSystem.UseToolTipData = true;
-            this.treeSystem.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.LocalIP;
+            this.treeSystem.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.treeSystem.ColumnChanged += new DevExpress.XtraTreeList.ColumnChangedEventHandler(this.treeList_ColumnChanged);
             this.treeSystem.ShowTreeListMenu += new DevExpress.XtraTreeList.TreeListMenuEventHandler(this.treeList_ShowTreeListMenu);
             this.treeSystem.DragObjectOver += new DevExpress.XtraTreeList.DragObjectOverEventHandler(this.treeList_DragObjectOver);
@@ -687,7 +687,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             this.treeOfflineDevices.UseDefaultImage = true;
             this.treeOfflineDevices.UsePreFocus = true;
             this.treeOfflineDevices.UseToolTipData = true;
-            this.treeOfflineDevices.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.LocalIP;
+            this.treeOfflineDevices.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.treeOfflineDevices.TreeNodeDoubleClicked += new Teldalia.Client.Shared.Controls.TeldaliaTreeList.TreeNodeEventHandler(this.treeOfflineDevices_TreeNodeDoubleClicked);
             //
             // treeListColumn5
@@ -852,7 +852,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             this.treeNames.UseFindFilterAttribute = true;
             this.treeNames.UsePreFocus = true;
             this.treeNames.UseToolTipData = true;
-            this.treeNames.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.LocalIP;
+            this.treeNames.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.treeNames.ColumnChanged += new DevExpress.XtraTreeList.ColumnChangedEventHandler(this.treeList_ColumnChanged);
             this.treeNames.ShowTreeListMenu += new DevExpress.XtraTreeList.TreeListMenuEventHandler(this.treeList_ShowTreeListMenu);
             this.treeNames.DragObjectOver += new DevExpress.XtraTreeList.DragObjectOverEventHandler(this.treeList_DragObjectOver);
@@ -970,7 +970,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             this.treeSites.UseFindFilterAttribute = true;
             this.treeSites.UsePreFocus = true;
             this.treeSites.UseToolTipData = true;
-            this.treeSites.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.LocalIP;
+            this.treeSites.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.treeSites.ColumnChanged += new DevExpress.XtraTreeList.ColumnChangedEventHandler(this.treeList_ColumnChanged);
             this.treeSites.ShowTreeListMenu += new DevExpress.XtraTreeList.TreeListMenuEventHandler(this.treeList_ShowTreeListMenu);
             this.treeSites.VirtualTreeGetCustomChildData += new Teldalia.Client.Shared.Controls.TeldaliaTreeList.VirtualTreeGetCustomChildDataEventHandler(this.treeSites_VirtualTreeGetCustomChildData);
@@ -1095,7 +1095,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             this.treeParentDevices.UseDefaultImage = true;
             this.treeParentDevices.UsePreFocus = true;
             this.treeParentDevices.UseToolTipData = true;
-            this.treeParentDevices.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.LocalIP;
+            this.treeParentDevices.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.treeParentDevices.VirtualTreeGetCustomChildData += new Teldalia.Client.Shared.Controls.TeldaliaTreeList.VirtualTreeGetCustomChildDataEventHandler(this.treeParentDevices_VirtualTreeGetCustomChildData);
             this.treeParentDevices.SelectionChanged += new System.EventHandler(this.treeParentDevices_SelectionChanged);
             this.treeParentDevices.TreeNodeSelected += new Teldalia.Client.Shared.Controls.TeldaliaTreeList.TreeNodeEventHandler(this.treeParentDevices_TreeNodeSelected);
@@ -1164,7 +1164,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             this.treeOrgAll.UseDefaultImage = true;
             this.treeOrgAll.UsePreFocus = true;
             this.treeOrgAll.UseToolTipData = true;
-            this.treeOrgAll.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.LocalIP;
+            this.treeOrgAll.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             this.treeOrgAll.ColumnChanged += new DevExpress.XtraTreeList.ColumnChangedEventHandler(this.treeList_ColumnChanged);
             this.treeOrgAll.ShowTreeListMenu += new DevExpress.XtraTreeList.TreeListMenuEventHandler(this.treeList_ShowTreeListMenu);
             this.treeOrgAll.VirtualTreeGetCustomChildData += new Teldalia.Client.Shared.Controls.TeldaliaTreeList.VirtualTreeGetCustomChildDataEventHandler(this.treeOrgAll_VirtualTreeGetCustomChildData);
@@ -1331,7 +1331,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             this.treeInteropServers.UseFindFilterAttribute = true;
             this.treeInteropServers.UsePreFocus = true;
             this.treeInteropServers.UseToolTipData = true;
-            this.treeInteropServers.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.LocalIP;
+            this.treeInteropServers.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             //
             // treeListColumn12
             //
@@ -1431,7 +1431,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             this.treeControlServers.UseFindFilterAttribute = true;
             this.treeControlServers.UsePreFocus = true;
             this.treeControlServers.UseToolTipData = true;
-            this.treeControlServers.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.LocalIP;
+            this.treeControlServers.VisibleConnectionType = Teldalia.Common.Client.ConnectionType.Normal;
             //
             // treeListColumn1
             //

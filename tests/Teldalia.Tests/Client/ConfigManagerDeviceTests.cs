@@ -1,0 +1,217 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList.Nodes;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using Teldalia.Client.ConfigManager.Pages.ComponentPages;
+using Teldalia.Client.PresentationModel.ConfigManager;
+using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
+using Teldalia.Client.Shared.Forms;
+using Teldalia.Client.Shared.HelperClass.Entities;
+using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Common.Client;
+using Teldalia.Common.Entities;
+using Teldalia.Common.Interfaces;
+using Teldalia.Servers.MediaControlServer.Data;
+using Teldalia.Tests.MediaControlServer;
+using Xunit;
+
+namespace Teldalia.Tests.Client
+{
+    // The Config Manager's device jobs CM2, CM6 and CM7 through its presentation models and pages
+    // (PmodDeviceGroup, PmodDeviceConnection, PageDeviceInformations with ExportDeviceExcel). Its
+    // writes through DataService.rem stop at the licence check, so its DataModel stands on the
+    // server's own data store (the classes below that check); each test reads back what reached
+    // the database through a fresh store.
+    [Collection("Client")]
+    public class ConfigManagerDeviceJobTests
+    {
+        private static BRANELORConnection connection;
+        private static PmodConfigManager configManager;
+
+        public ConfigManagerDeviceJobTests(ClientServerFixture fixture)
+        {
+            if (configManager != null) return;
+            SampleRows.Load(Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager-devices.sql"));
+            connection = fixture.Connect(ClientApplicationType.ConfigManager);
+            DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
+            data.Initialize(ClientApplicationType.ConfigManager);
+            typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
+            configManager = new PmodConfigManager(new Context { Connection = connection });
+        }
+
+        private static T Stored<T>(Predicate<T> match) where T : TeldaliaBase
+        {
+            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
+                return store.GetEntityList<T>().FindByMethod(match);
+        }
+
+        private static string Unique(string name)
+        {
+            return name + DateTime.Now.Ticks % 100000000;
+        }
+
+        // The device group's writes run on the thread pool between SaveChangesStarted and
+        // SaveChangesEnded.
+        private static void RunAndWait(PmodDeviceGroup model, Action write)
+        {
+            using (ManualResetEvent ended = new ManualResetEvent(false))
+            {
+                EventHandler done = (sender, e) => ended.Set();
+                model.SaveChangesEnded += done;
+                write();
+                Assert.True(ended.WaitOne(30000));
+                model.SaveChangesEnded -= done;
+            }
+        }
+
+        [Fact]
+        public void CM2_SystemTreeListsTheServerAndItsDevicesAndTheFilterNarrowsIt()
+        {
+            DataModel data = configManager.DataModel;
+            Server storage = data.Servers.FindByID(2);
+            Device encoder = data.Devices.FindByID(1);
+            Device camera = data.Devices.FindByID(2);
+            Device relay = data.Devices.FindByID(50);
+            using (TeldaliaTreeList tree = new TeldaliaTreeList())
+            using (TreeListControllerEx finder = new TreeListControllerEx())
+            {
+                tree.TreeData = data.SystemView;
+                tree.ExpandAll();
+                finder.SetTreeList(tree, true);
+                Assert.NotNull(tree.FindNodeByData(storage));
+                Assert.NotNull(tree.FindNodeByData(encoder));
+                Assert.NotNull(tree.FindNodeByData(camera));
+                Assert.NotNull(tree.FindNodeByData(relay));
+
+                finder.Controls[0].Text = camera.DeviceName;
+                Assert.NotNull(tree.FindNodeByData(camera));
+                Assert.Null(tree.FindNodeByData(relay));
+
+                finder.Controls[0].Text = string.Empty;
+                Assert.NotNull(tree.FindNodeByData(relay));
+            }
+        }
+
+        [Fact]
+        public void CM6_EncoderWithItsCameraIsAddedEditedMovedAndDeleted()
+        {
+            DataModel data = configManager.DataModel;
+            string name = Unique("Gate encoder ");
+            Exception error = null;
+            using (PmodDeviceConnection model = new PmodDeviceConnection(configManager))
+            {
+                model.MessageRaised += (sender, e) => error = e.Messages[0].Exception;
+                model.AddNew(TeldaliaNodeType.VideoServer, data.Servers.FindByID(2), null);
+                model.SetManufacturer("Sample Maker");
+                model.SetDeviceModel("SM Encoder");
+                model.SelectedDevice.DeviceName = name;
+                model.SelectedDevice.NetAddress = "127.0.0.9";
+                model.SelectedDevice.Port = 80;
+                model.SelectedDevice.LoginName = "admin";
+                Assert.True(model.IsSaveOK());
+                model.EndNew();
+            }
+            Assert.Null(error);
+            Device encoder = Stored<Device>(d => d.DeviceName == name);
+            Assert.NotNull(encoder);
+            Assert.Equal(110, encoder.DeviceModelID);
+            Assert.Equal(1, encoder.StorageServerID);
+            Device camera = Stored<Device>(d => d.ParentDeviceID == encoder.ID);
+            Assert.Equal(111, camera.DeviceModelID);
+            Assert.NotNull(Stored<Camera>(c => c.DeviceID == camera.ID));
+
+            using (PmodDeviceConnection model = new PmodDeviceConnection(configManager))
+            {
+                model.LoadData(TeldaliaNodeType.VideoServer, data.Devices.FindByID(encoder.ID));
+                model.SelectedDevice.Description = "North gate";
+                Assert.True(model.IsSaveOK());
+                model.SaveChanges();
+            }
+            Assert.Equal("North gate", Stored<Device>(d => d.ID == encoder.ID).Description);
+
+            using (PmodDeviceGroup model = new PmodDeviceGroup(configManager, ConfigManagerNavGroup.SystemOrganization))
+            {
+                CustomGroup entrance = data.CustomGroups.FindByID(110);
+                RunAndWait(model, () => model.ChangeCustomGroupOfDevice(new List<Device> { data.Devices.FindByID(encoder.ID) }, entrance));
+                Assert.Equal(110, Stored<Device>(d => d.ID == encoder.ID).CustomGroupID);
+
+                RunAndWait(model, () => model.DeleteEntities(new List<TeldaliaBase> { data.Devices.FindByID(encoder.ID) }));
+            }
+            Assert.Null(Stored<Device>(d => d.ID == encoder.ID));
+        }
+
+        [Fact]
+        public void CM7_DeviceListIsBulkEditedAndExportedToExcel()
+        {
+            string description = Unique("Lobby ");
+            string file = Path.Combine(Path.GetTempPath(), Unique("devices") + ".xls");
+            using (PageDeviceInformations page = new PageDeviceInformations())
+            {
+                page.LoadData(configManager);
+                PmodDeviceInformations model = (PmodDeviceInformations)typeof(PageDeviceInformations)
+                    .GetProperty("PresentationModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page, null);
+                model.CustomDevices.FindByID(1).Description = description;
+                model.SaveChanges();
+                Assert.Equal(description, Stored<Device>(d => d.ID == 1).Description);
+
+                // The page's export button, past its save dialog: the export thread writes the file
+                // and ends with a message box, closed as a user closes it.
+                page.LoadData(configManager);
+                MethodInfo export = typeof(PageDeviceInformations).GetMethod("ReportExcelThread", BindingFlags.NonPublic | BindingFlags.Instance);
+                Thread thread = new Thread(() => export.Invoke(page, new object[] { file }));
+                thread.Start();
+                DateTime until = DateTime.Now.AddSeconds(30);
+                while (thread.IsAlive && DateTime.Now < until)
+                {
+                    Application.DoEvents();
+                    foreach (Form open in new ArrayList(Application.OpenForms))
+                        if (open is CustomMessageBox && open.Visible)
+                            open.BeginInvoke(new MethodInvoker(open.Close));
+                    Thread.Sleep(100);
+                }
+                Assert.False(thread.IsAlive);
+            }
+
+            using (FileStream stream = File.OpenRead(file))
+            {
+                ISheet sheet = new HSSFWorkbook(stream).GetSheetAt(0);
+                List<string> names = new List<string>();
+                for (int row = 1; row <= sheet.LastRowNum; row++)
+                    if (sheet.GetRow(row) != null) names.Add(sheet.GetRow(row).GetCell(1).StringCellValue);
+                Assert.Contains("Encoder 1", names);
+                Assert.Equal(description, FindRow(sheet, "Encoder 1", 4));
+            }
+        }
+
+        private static string FindRow(ISheet sheet, string name, int column)
+        {
+            for (int row = 1; row <= sheet.LastRowNum; row++)
+                if (sheet.GetRow(row) != null && sheet.GetRow(row).GetCell(1).StringCellValue == name)
+                    return sheet.GetRow(row).GetCell(column).StringCellValue;
+            return null;
+        }
+
+        private class Context : IConfigManagerContext
+        {
+            public ClientApplicationBase ClientApplication { get { return null; } }
+            public IMCSConnecter Connection { get; set; }
+            public List<IMainForm> MainWindows { get { return new List<IMainForm>(); } }
+            public AutoLogOffSetting AutoLogOffSetting { get; set; }
+            public event EventHandler MainWindowsUpdated { add { } remove { } }
+            public void ExitApplication() { }
+            public void LogOff() { }
+            public void LogOff(IMCSConnecter connecter) { }
+            public bool StartApplication(List<string> cmdLineArgs) { return true; }
+            public Process ExecuteClient(string programPath) { return null; }
+            public void UpdateRibbonWindows() { }
+        }
+    }
+}
