@@ -1,0 +1,246 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Reflection;
+using Teldalia.Client.PresentationModel.ConfigManager;
+using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.HelperClass.Entities;
+using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Common.Client;
+using Teldalia.Common.Data;
+using Teldalia.Common.Entities;
+using Teldalia.Common.Generic;
+using Teldalia.Common.VideoSystem.Library.VideoAnalysis;
+using Teldalia.Servers.MediaControlServer.Data;
+using Teldalia.Tests.MediaControlServer;
+using Xunit;
+
+namespace Teldalia.Tests.Client
+{
+    // The Config Manager's device video jobs (CM9) and the Interop Server channels of CM5, through
+    // the presentation models of their pages (PageCameraMulticast, PageVideoNew, PageAssociatedAudios,
+    // PageProximityCameras, PageTrackingGroupMembers, PageISChannels) as the pages drive them. As in
+    // ConfigManagerPageTests, the writes through DataService.rem stop at the licence check, so the
+    // data model stands on the Media Control Server's own store, and each test reads back what
+    // reached the database through a fresh store. The sample (006 Sample/video.sql) holds camera 53,
+    // microphone 52, tracking group 120 and Interop Server 95.
+    [Collection("Client")]
+    public class ConfigManagerVideoTests
+    {
+        private static BRANELORConnection connection;
+        private static PmodConfigManager configManager;
+
+        public ConfigManagerVideoTests(ClientServerFixture fixture)
+        {
+            if (configManager != null) return;
+            SampleRows.Load(Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "video.sql"));
+            connection = fixture.Connect(ClientApplicationType.ConfigManager);
+            DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
+            data.Initialize(ClientApplicationType.ConfigManager);
+            typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
+            configManager = new PmodConfigManager(new Context { Connection = connection });
+        }
+
+        private static Device Device(int id)
+        {
+            return configManager.DataModel.Devices.FindByID(id);
+        }
+
+        private static SortedBindingList<T> Stored<T>(Predicate<T> match) where T : TeldaliaBase
+        {
+            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
+                return store.GetEntityList<T>().FilterByMethod(match);
+        }
+
+        private static void NoError(PmodPageBase model, Action action)
+        {
+            Exception error = null;
+            model.MessageRaised += (sender, e) => error = e.Messages[0].Exception;
+            action();
+            Assert.Null(error);
+        }
+
+        [Fact]
+        public void CM9_StreamAndMulticastSettingsOfACameraAreSaved()
+        {
+            int port = 5000 + (int)(DateTime.Now.Ticks % 1000);
+            using (PmodCameraMulticast model = new PmodCameraMulticast(configManager))
+            {
+                model.LoadData(Device(53));
+                Assert.Single(model.StreamList);
+                Assert.False(model.IsUnsavedChanges);
+                model.SelectedCamera.ConnectionType = (int)ConnectionTypeEnum.UDPMulticast;
+                model.SelectedCamera.MulticastIP = "239.1.1.53";
+                model.SelectedCamera.MulticastPort = port;
+                model.SelectedCamera.LiveStreamNo = 0;
+                Assert.True(model.IsUnsavedChanges);
+                NoError(model, model.SaveChanges);
+            }
+
+            Camera stored = Stored<Camera>(c => c.ID == 53)[0];
+            Assert.Equal((int)ConnectionTypeEnum.UDPMulticast, stored.ConnectionType);
+            Assert.Equal("239.1.1.53", stored.MulticastIP);
+            Assert.Equal(port, stored.MulticastPort);
+            Assert.Equal(0, stored.LiveStreamNo);
+        }
+
+        // Software motion makes the camera an analysis setting of its own, which holds the levels;
+        // back to disabled, the camera keeps the setting and a PTZ camera tracks it.
+        [Fact]
+        public void CM9_SoftwareMotionOfACameraIsSavedWithItsLevelsAndTrackingCamera()
+        {
+            int level = 5 + (int)(DateTime.Now.Ticks % 40);
+            using (PmodVideo model = new PmodVideo(configManager))
+            {
+                model.LoadData(Device(53));
+                model.ChangeMotionDetectionType(VADetectType.SoftwareMotion, true);
+                model.DetectionLevel = level;
+                model.NoiseMinSize = 80;
+                model.TrackingPTZCameraID = 71;
+                Assert.True(model.IsUnsavedChanges);
+                Assert.True(model.IsSaveOK());
+                NoError(model, model.SaveChanges);
+                Assert.False(model.IsUnsavedChanges);
+            }
+
+            Camera stored = Stored<Camera>(c => c.ID == 53)[0];
+            Assert.Equal(VADetectType.SoftwareMotion, stored.VADetectType);
+            Assert.Equal(71, stored.TrackingPTZCameraID);
+            VideoAnalysisSetting setting = Stored<VideoAnalysisSetting>(v => v.ID == stored.VideoAnalysisSettingID)[0];
+            Assert.Equal((int)AnalysisSettingTypeEnum.SoftwareMotionDetection, setting.AnalysisSettingType);
+            VASetup setup = VABase.DeserializeFromXml<VASetup>(setting.AnalyzerDataXml);
+            Assert.Equal(level, setup.DetectionLevel);
+            Assert.Equal(80, setup.MinSize);
+
+            using (PmodVideo model = new PmodVideo(configManager))
+            {
+                model.LoadData(Device(53));
+                Assert.Equal(level, model.DetectionLevel);
+                model.ChangeMotionDetectionType(VADetectType.Disable, true);
+                NoError(model, model.SaveChanges);
+            }
+            Assert.Equal(VADetectType.Disable, Stored<Camera>(c => c.ID == 53)[0].VADetectType);
+        }
+
+        [Fact]
+        public void CM9_MicrophoneAndSpeakerAreAssociatedWithACamera()
+        {
+            using (PmodAssociatedAudios model = new PmodAssociatedAudios(configManager))
+            {
+                model.Load(Device(53));
+                model.RemoveRelatedMics(new List<ITeldaliaTreeNode>(model.RelatedMics));
+                model.ClearAssociatedSpeaker();
+                NoError(model, model.SaveChanges);
+
+                Assert.Contains(Device(52), model.NotRelatedMics);
+                List<Device> added = model.AddRelatedMics(new List<ITeldaliaTreeNode> { Device(52), Device(51) });
+                Assert.Equal(new[] { Device(52) }, added);
+                Assert.True(model.IsDefaultMic(Device(52)));
+                model.SetAssociatedSpeaker(Device(51));
+                Assert.Equal(Device(51).FullPath, model.AssociatedSpeakerFullPath);
+                NoError(model, model.SaveChanges);
+            }
+
+            SortedBindingList<CameraAudioConnection> stored = Stored<CameraAudioConnection>(c => c.CameraID == 53);
+            Assert.Equal(2, stored.Count);
+            Assert.True(stored.FindByMethod(c => c.AudioID == 52).IsDefault);
+            Assert.NotNull(stored.FindByMethod(c => c.AudioID == 51));
+        }
+
+        [Fact]
+        public void CM9_ProximityCamerasAreSavedInTheirOrder()
+        {
+            using (PmodProximityCameras model = new PmodProximityCameras(configManager))
+            {
+                model.Load(Device(53));
+                model.RemoveProximityCameras(new List<ITeldaliaTreeNode>(model.AssignedDevices.ConvertAll(d => (ITeldaliaTreeNode)d)));
+                List<Device> added = model.AddNewProximityCameras(new List<ITeldaliaTreeNode> { Device(2), Device(71), Device(53) });
+                Assert.Equal(new[] { Device(2), Device(71) }, added);
+                ProximityCamera second = model.ProximityCameraView[1].ProximityCamera;
+                Assert.False(model.CanChangeSequence(second, false));
+                model.ChangeProximityCameraSequence(second, true);
+                NoError(model, model.SaveChanges);
+            }
+
+            SortedBindingList<ProximityCamera> stored = Stored<ProximityCamera>(p => p.CameraID == 53);
+            Assert.Equal(2, stored.Count);
+            Assert.Equal(1, stored.FindByMethod(p => p.RelatedCameraID == 71).Sequence);
+            Assert.Equal(2, stored.FindByMethod(p => p.RelatedCameraID == 2).Sequence);
+        }
+
+        // A tracking group takes cameras up to its model's limit; the first is its master until
+        // another is set, and the group's scenario is saved with it.
+        [Fact]
+        public void CM9_TrackingGroupMembersMasterCameraAndScenarioAreSaved()
+        {
+            using (PmodTrackingGroupMembers model = new PmodTrackingGroupMembers(configManager))
+            {
+                model.Load(Device(120));
+                Assert.Equal(4, model.MaxTrackingGroupMemberCount);
+                Assert.Equal(3, model.Scenarios.Count);
+                model.RemoveMetadataGroupMembers(new List<ITeldaliaTreeNode>(model.AssignedDevices.ConvertAll(d => (ITeldaliaTreeNode)d)));
+                model.AddNewMetadataGroupMembers(new List<ITeldaliaTreeNode> { Device(53), Device(71) });
+                Assert.True(model.IsMasterCamera(Device(53)));
+                model.SetMasterCamera(Device(71));
+                model.Scenario = 2;
+                NoError(model, model.SaveChanges);
+            }
+
+            SortedBindingList<MetadataGroupMember> members = Stored<MetadataGroupMember>(m => m.DeviceID == 120);
+            Assert.Equal(2, members.Count);
+            MetadataGroupMember master = members.FindByMethod(m => m.CameraID == 71);
+            Assert.Single(Stored<MetadataSetting>(s => s.MetadataGroupMemberID == master.ID
+                && s.Attribute == MetadataSettingNames.TrackingMember_IsTrackingCamera.ToString() && s.Value == SettingConverter.FromBool(true)));
+            Assert.Equal("2", Stored<DeviceSetting>(s => s.DeviceID == 120 && s.Attribute == DeviceSettingNames.TrackingGroup_Scenario.ToString())[0].Value);
+        }
+
+        [Fact]
+        public void CM5_InteropServerChannelsAreNumberedByKind()
+        {
+            Server interop = configManager.DataModel.GetEntityList<Server>().FindByID(95);
+            using (PmodISChannels model = new PmodISChannels(configManager))
+            {
+                model.Load(interop);
+                foreach (GenericListItem kind in model.ChannelKinds)
+                {
+                    model.SelectedChannelKind = (ServerChannelTypeEnum)kind.Tag;
+                    model.UnassignChannels(new List<ITeldaliaTreeNode>(model.AssignedDevices));
+                }
+                model.SelectedChannelKind = ServerChannelTypeEnum.Video;
+                Assert.Contains(Device(53), model.UnassignedDevices);
+                Assert.DoesNotContain(Device(52), model.UnassignedDevices);
+                List<ITeldaliaTreeNode> cameras = model.AssignChannels(new List<ITeldaliaTreeNode> { Device(71), Device(53), Device(52) });
+                Assert.Equal(2, cameras.Count);
+                model.ChangeChannel(cameras[1], true);
+
+                model.SelectedChannelKind = ServerChannelTypeEnum.Mic;
+                model.AssignChannels(new List<ITeldaliaTreeNode> { Device(52) });
+                NoError(model, model.SaveChanges);
+            }
+
+            SortedBindingList<ServerChannel> stored = Stored<ServerChannel>(c => c.ServerID == 95);
+            Assert.Equal(3, stored.Count);
+            Assert.Equal(1, stored.FindByMethod(c => c.DeviceID == 53).ChannelNo);
+            Assert.Equal(2, stored.FindByMethod(c => c.DeviceID == 71).ChannelNo);
+            ServerChannel mic = stored.FindByMethod(c => c.DeviceID == 52);
+            Assert.Equal(ServerChannelTypeEnum.Mic, mic.ChannelType);
+            Assert.Equal(1, mic.ChannelNo);
+        }
+
+        // The client context the models read the connection from.
+        private class Context : IConfigManagerContext
+        {
+            public ClientApplicationBase ClientApplication { get { return null; } }
+            public IMCSConnecter Connection { get; set; }
+            public List<IMainForm> MainWindows { get { return new List<IMainForm>(); } }
+            public AutoLogOffSetting AutoLogOffSetting { get; set; }
+            public event EventHandler MainWindowsUpdated { add { } remove { } }
+            public void ExitApplication() { }
+            public void LogOff() { }
+            public void LogOff(IMCSConnecter connecter) { }
+            public bool StartApplication(List<string> cmdLineArgs) { return true; }
+            public Process ExecuteClient(string programPath) { return null; }
+            public void UpdateRibbonWindows() { }
+        }
+    }
+}
