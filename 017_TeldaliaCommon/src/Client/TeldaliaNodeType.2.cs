@@ -231,6 +231,26 @@ namespace Teldalia.Common.Client
 		ConcentratorGroup,
 		Concentrator,
 		ProductGroup,
-		PropGroup
+		PropGroup,
+		SwitchDevice,
+		RouterDevice,
+		SignalBlock,
+		PermissiveBlock,
+		RegionLanguages,
+		Language,
+		LPRMotionData,
+		Root,
+		Global,
+		Graphic,
+		AlarmZone,
+		ExitZone,
+		Ptz,
+		MapLinkNode,
+		MapFolder,
+		MapGuard,
+		PTZAlarmCamera,
+		PTZAlarmView,
+		Siren,
+		SirenGroup
     }
 }
