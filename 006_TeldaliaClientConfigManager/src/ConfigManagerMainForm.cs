@@ -421,7 +421,7 @@ namespace Teldalia.Client.ConfigManager
 
                 case ConfigManagerNavGroup.Schedule:
 
-                    // targetPage = new Pages.GroupPages.PageScheduleGroup(); // waits until PageScheduleGroup compiles
+                    targetPage = new Pages.GroupPages.PageScheduleGroup();
                     this.navBarGroupControlContainer5.Controls.Add(targetPage);
                     break;
 

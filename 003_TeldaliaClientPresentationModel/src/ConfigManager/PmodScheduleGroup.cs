@@ -43,6 +43,15 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         }
 
         /// <summary>
+        /// Loads the schedules the group's trees show (the data model's schedule and template
+        /// schedule views are built over them).
+        /// </summary>
+        public void LoadData()
+        {
+            this.DataModel.GetEntityList<Schedule>();
+        }
+
+        /// <summary>
         /// A failed delete is logged and reported, not rethrown.
         /// </summary>
         public void DeleteShceduleByID(int id)

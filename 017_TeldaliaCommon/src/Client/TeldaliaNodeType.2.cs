@@ -222,6 +222,9 @@ namespace Teldalia.Common.Client
 		SignalBlock,
 		PermissiveBlock,
 		RegionLanguages,
-		Language
+		Language,
+		MasterScheduleDateConfig,
+		TemplateScheduleDayOfWeekConfig,
+		TemplateScheduleDateConfig
     }
 }

@@ -77,8 +77,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 		{
 			this.lstRelay.AllowedDisplayTypes.Clear();
 			this.lstRelay.AllowedDisplayTypes.AddRange(new TeldaliaNodeType[] {
-						 TeldaliaNodeType.Device_Relay,
-						 TeldaliaNodeType.Directory_Device_Group	
+						 TeldaliaNodeType.Relay,
+						 TeldaliaNodeType.CustomGroup	
 					 });
 
 			this.lstRelay.TreeData = this.PresentationModel.RelayGroupView;
@@ -93,8 +93,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 		{
 			this.lstRecognitionDevices.AllowedDisplayTypes.Clear();
 			this.lstRecognitionDevices.AllowedDisplayTypes.AddRange(new TeldaliaNodeType[] {
-						 TeldaliaNodeType.Directory_Recognition_Device,
-						 TeldaliaNodeType.Device_RecognitionDevice	
+						 TeldaliaNodeType.LPRServer,
+						 TeldaliaNodeType.Recognition	
 					 });
 
 			this.lstRecognitionDevices.TreeData = this.PresentationModel.RecognitionView;
@@ -105,7 +105,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 		private void UpdateGISRadarTreeControl()
 		{
 			this.lstAutoRadar.AllowedDisplayTypes.AddRange(new TeldaliaNodeType[] {
-						 TeldaliaNodeType.Directory_GISRadarSequence_Group							 
+						 TeldaliaNodeType.SequenceGroup							 
 					 });
 			this.lstAutoRadar.TreeData = this.PresentationModel.DataModel.GetEntityList<GISRadarSequenceGroup>();
 			this.lstAutoRadar.CustomRefreshDataSource(false);
@@ -194,14 +194,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			{
 				// Keep only relay-switch actions whose device is a relay and that have no
 				// RecordingSchedule.
-				if ((item.ActionTypeEnum == ActionTypes.Generic_Relay_Switch_ActionType) && (item.Device != null)
-					 && (item.Device.GetNodeType() == TeldaliaNodeType.Device_Relay) && item.RecordingSchedule == null)
+				if ((item.ActionTypeEnum == ActionTypeEnum.RelayOn) && (item.Device != null)
+					 && (item.Device.GetNodeType() == TeldaliaNodeType.Relay) && item.RecordingSchedule == null)
 				{
 					foreach (EventAction eventAction in item.EventActions)
 					{
 						// The action counts only when one of its events is the schedule-start
 						// event of the selected schedule.
-						if (eventAction.Event != null && eventAction.Event.EventTypeEnum == EventTypes.Generic_Schedule_Start_Event &&
+						if (eventAction.Event != null && eventAction.Event.EventTypeEnum == EventTypeEnum.ScheduleRise &&
 								eventAction.Event.ScheduleID == this.PresentationModel.SelectedSchedule.ID)
 						{
 							// ExistRelay keeps a relay from being added twice when several actions
@@ -270,7 +270,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
 			if (!(treeNode is Device)) return false;
 
-			if (((treeNode as Device).GetNodeType() != TeldaliaNodeType.Device_Relay)) return false;
+			if (((treeNode as Device).GetNodeType() != TeldaliaNodeType.Relay)) return false;
 
 			if ((treeNode as Device).Relay == null) return false;
 

@@ -179,7 +179,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
         /// </summary>
         public void LoadData(TeldaliaNodeType nodeType, object dataObject)
         {              
-            Form formWait =  WaitingFormCreater.AsyncCreate(WaitingFormStyle.TheOnlyProgressBar
+            Form formWait =  WaitingFormCreater.AsyncCreate(WaitingFormStyle.Progress
                 , Resources.PleaseWaiting, Resources.LoadingStep_LoadDataFromServer);
            
             try
