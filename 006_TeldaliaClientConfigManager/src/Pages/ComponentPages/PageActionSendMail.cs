@@ -114,6 +114,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			this.txtBody.Size = new Size(300, 80);
 			this.txtBody.Properties.MaxLength = ActionSendMail.MaxLengthBody;
 			this.txtBody.TextChanged += new EventHandler(this.txtBody_TextChanged);
+			this.labelTo.Name = "labelTo";
+			this.labelTitle.Name = "labelTitle";
+			this.labelBody.Name = "labelBody";
+			this.txtTo.Name = "txtTo";
+			this.txtTitle.Name = "txtTitle";
+			this.txtBody.Name = "txtBody";
 			this.Controls.Add(this.labelTo);
 			this.Controls.Add(this.labelTitle);
 			this.Controls.Add(this.labelBody);

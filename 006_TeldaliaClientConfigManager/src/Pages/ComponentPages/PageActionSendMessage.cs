@@ -99,6 +99,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			this.txtBody.Size = new Size(300, 80);
 			this.txtBody.Properties.MaxLength = ActionSendMessage.MaxLengthMessage;
 			this.txtBody.TextChanged += new EventHandler(this.txtBody_TextChanged);
+			this.labelTitle.Name = "labelTitle";
+			this.labelBody.Name = "labelBody";
+			this.txtTitle.Name = "txtTitle";
+			this.txtBody.Name = "txtBody";
 			this.Controls.Add(this.labelTitle);
 			this.Controls.Add(this.labelBody);
 			this.Controls.Add(this.txtTitle);

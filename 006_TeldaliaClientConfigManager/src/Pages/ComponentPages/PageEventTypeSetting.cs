@@ -104,6 +104,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			this.lstEventTypes = new CheckedListBox();
 			this.pageButtons1 = new PageButtons();
 			this.SuspendLayout();
+			this.lstEventTypes.Name = "lstEventTypes";
 			this.lstEventTypes.Dock = DockStyle.Fill;
 			this.lstEventTypes.CheckOnClick = true;
 			this.lstEventTypes.ItemCheck += new ItemCheckEventHandler(this.lstEventTypes_ItemCheck);

@@ -92,6 +92,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			this.spinImageQuality = new Teldalia.Client.Shared.Controls.TeldaliaSpinEdit();
 			this.pageButtons1 = new PageButtons();
 			this.SuspendLayout();
+			this.chkUseDigitalSignature.Name = "chkUseDigitalSignature";
+			this.spinImageQuality.Name = "spinImageQuality";
 			this.chkUseDigitalSignature.Text = "Digital signature";
 			this.chkUseDigitalSignature.Location = new Point(10, 10);
 			this.chkUseDigitalSignature.Width = 300;

@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Reflection;
+using System.Windows.Forms;
+using Teldalia.Client.ConfigManager.Pages.ComponentPages;
+using Teldalia.Client.PresentationModel.ConfigManager;
+using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.EventHandlers;
+using Teldalia.Client.Shared.HelperClass.Entities;
+using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Common.Actions;
+using Teldalia.Common.Client;
+using Teldalia.Common.Entities;
+using Teldalia.Common.Interfaces;
+using Teldalia.Servers.MediaControlServer.Data;
+using Teldalia.Tests.MediaControlServer;
+using Xunit;
+
+namespace Teldalia.Tests.Client
+{
+    // The Config Manager's pages that came in after ConfigManagerPageTests: a user's device
+    // permission, a schedule's interlocked relay, the event-type system setting page and the
+    // send-mail page of a macro action, driven below the licence check as that class drives its
+    // models (the data model on the Media Control Server's own store), each read back from the
+    // database through a fresh store.
+    [Collection("Client")]
+    public class ConfigManagerSettingsTests
+    {
+        private static BRANELORConnection connection;
+        private static PmodConfigManager configManager;
+
+        public ConfigManagerSettingsTests(ClientServerFixture fixture)
+        {
+            if (configManager != null) return;
+            SampleRows.Load(Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager.sql"),
+                Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager-settings.sql"));
+            connection = fixture.Connect(ClientApplicationType.ConfigManager);
+            DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
+            data.Initialize(ClientApplicationType.ConfigManager);
+            typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
+            configManager = new PmodConfigManager(new Context { Connection = connection });
+        }
+
+        private static T Stored<T>(Predicate<T> match) where T : TeldaliaBase
+        {
+            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
+                return store.GetEntityList<T>().FindByMethod(match);
+        }
+
+        private static void NoError(PmodPageBase model, Action run)
+        {
+            Exception error = null;
+            model.MessageRaised += (sender, e) => error = e.Messages[0].Exception;
+            run();
+            Assert.Null(error);
+        }
+
+        [Fact]
+        public void CM13_UsersDeviceAccessIsDenied()
+        {
+            User user;
+            using (PmodUser users = new PmodUser(configManager))
+            {
+                users.AddNew();
+                users.SelectedUser.UserName = "guard" + DateTime.Now.Ticks % 100000000;
+                users.SelectedUser.Password = "secret1!";
+                users.EndNew();
+                user = users.SelectedUser;
+            }
+
+            using (PmodDevicePermissions model = new PmodDevicePermissions(configManager))
+            {
+                model.LoadData(user);
+                model.SelectedDevice = configManager.DataModel.Devices.FindByID(2);
+                Assert.True(model.GetDefaultDeviceAccessLevel(configManager.DataModel.Devices.FindByID(2)));
+                model.SetDeviceAccess(2, false);
+                Assert.True(model.IsUnsavedChanges);
+                NoError(model, model.SaveChanges);
+            }
+
+            DevicePermission stored = Stored<DevicePermission>(p => p.UserID == user.ID && p.DeviceID == 2);
+            Assert.Equal((int)PermissionsEnum.Device_AccessDevice, stored.PermissionID);
+            Assert.Equal((int)PrivilegeLevel.Denied, stored.PrivLevel);
+        }
+
+        [Fact]
+        public void CM15_RelayIsInterlockedWithANewSchedule()
+        {
+            Schedule schedule;
+            using (PmodSchedule schedules = new PmodSchedule(configManager))
+            {
+                schedules.AddNew(new PmodSchedule.AddNewArgs(TeldaliaNodeType.Schedule));
+                schedules.SelectedSchedule.ScheduleName = "Gate " + DateTime.Now.Ticks % 100000000;
+                schedules.EndNew();
+                schedule = schedules.SelectedSchedule;
+            }
+            Device relay = configManager.DataModel.Devices.FindByID(50);
+            using (PmodInterlockingScheduleSettings model = new PmodInterlockingScheduleSettings(configManager))
+            {
+                model.Load(schedule);
+                model.AddRelays(new List<ITeldaliaTreeNode> { relay });
+                Assert.True(model.ExistRelay(relay.Relay));
+                NoError(model, model.SaveChanges);
+            }
+
+            Assert.Equal((int)ActionTypeEnum.RelayOn, StoredInterlock(schedule, relay).ActionTypeID);
+        }
+
+        // The action on the relay's device that the schedule's start event runs.
+        private static ActionItem StoredInterlock(Schedule schedule, Device relay)
+        {
+            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
+                foreach (EventAction link in store.GetEntityList<EventAction>())
+                {
+                    Event start = store.FindEntityByID<Event>(link.EventID);
+                    ActionItem action = store.FindEntityByID<ActionItem>(link.ActionItemID);
+                    if (start != null && action != null && start.EventTypeEnum == EventTypeEnum.ScheduleRise
+                        && start.ScheduleID == schedule.ID && action.DeviceID == relay.ID)
+                        return action;
+                }
+            return null;
+        }
+
+        [Fact]
+        public void CM16_EventTypeLogSettingIsSavedFromItsPage()
+        {
+            EventType eventType = configManager.DataModel.EventTypes.FindByMethod(t => t.AllowCustomLogSetting && !t.IsDeleted);
+            bool logged = !eventType.IsEventTypeLogged;
+            using (PageEventTypeSetting page = new PageEventTypeSetting())
+            {
+                page.LoadData(configManager);
+                CheckedListBox list = (CheckedListBox)page.Controls["lstEventTypes"];
+                list.SetItemChecked(0, logged);
+                page.SaveChanges();
+            }
+
+            Assert.Equal(logged, eventType.IsEventTypeLogged);
+            SystemSetting stored = Stored<SystemSetting>(s => s.Attribute == "LogEventType_" + eventType.EventTypeID);
+            Assert.Equal(logged, bool.Parse(stored.Value));
+        }
+
+        [Fact]
+        public void CM11_SendMailPageWritesTheMailOfAMacroAction()
+        {
+            string to = "night" + DateTime.Now.Ticks % 100000000 + "@teldalia.test";
+            using (PmodMacroAction model = new PmodMacroAction(configManager))
+            using (PageActionSendMail page = new PageActionSendMail())
+            {
+                model.AddNew(configManager.DataModel.Macros.FindByID(60));
+                model.SelectedActionItem.ActionTypeID = (int)ActionTypeEnum.SendMail;
+                page.LoadData(configManager, model.SelectedActionItem.ActionType, model.SelectedActionItem);
+                page.Controls["txtTo"].Text = to;
+                page.Controls["txtTitle"].Text = "Door open";
+                NoError(model, model.EndNew);
+            }
+
+            ActionItem stored = Stored<ActionItem>(a => a.MacroID == 60 && a.ActionBehaviorXml != null && a.ActionBehaviorXml.Contains(to));
+            ActionSendMail mail;
+            stored.DeserializeBehavior(out mail);
+            Assert.Equal("Door open", mail.Title);
+        }
+
+        private class Context : IConfigManagerContext
+        {
+            public ClientApplicationBase ClientApplication { get { return null; } }
+            public IMCSConnecter Connection { get; set; }
+            public List<IMainForm> MainWindows { get { return new List<IMainForm>(); } }
+            public AutoLogOffSetting AutoLogOffSetting { get; set; }
+            public event EventHandler MainWindowsUpdated { add { } remove { } }
+            public void ExitApplication() { }
+            public void LogOff() { }
+            public void LogOff(IMCSConnecter connecter) { }
+            public bool StartApplication(List<string> cmdLineArgs) { return true; }
+            public Process ExecuteClient(string programPath) { return null; }
+            public void UpdateRibbonWindows() { }
+        }
+    }
+}
