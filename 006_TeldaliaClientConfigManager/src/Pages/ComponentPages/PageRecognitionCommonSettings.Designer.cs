@@ -162,7 +162,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             resources.ApplyResources(this.teldaliaGroupBox6, "teldaliaGroupBox6");
             this.teldaliaGroupBox6.BackgroundColor = System.Drawing.Color.Transparent;
             this.teldaliaGroupBox6.BackgroundGradientColor = System.Drawing.Color.White;
-            this.teldaliaGroupBox6.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.TopToBottom;
+            this.teldaliaGroupBox6.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.Vertical;
             this.teldaliaGroupBox6.BorderColor = System.Drawing.Color.Black;
             this.teldaliaGroupBox6.BorderThickness = 1F;
             this.teldaliaGroupBox6.Controls.Add(this.checkFuncDigitablBoardGroup);
@@ -234,7 +234,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             resources.ApplyResources(this.teldaliaGroupBox5, "teldaliaGroupBox5");
             this.teldaliaGroupBox5.BackgroundColor = System.Drawing.Color.Transparent;
             this.teldaliaGroupBox5.BackgroundGradientColor = System.Drawing.Color.White;
-            this.teldaliaGroupBox5.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.TopToBottom;
+            this.teldaliaGroupBox5.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.Vertical;
             this.teldaliaGroupBox5.BorderColor = System.Drawing.Color.Black;
             this.teldaliaGroupBox5.BorderThickness = 1F;
             this.teldaliaGroupBox5.Controls.Add(this.spinImageQualityEdit);
@@ -306,7 +306,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             resources.ApplyResources(this.teldaliaGroupBox1, "teldaliaGroupBox1");
             this.teldaliaGroupBox1.BackgroundColor = System.Drawing.Color.Transparent;
             this.teldaliaGroupBox1.BackgroundGradientColor = System.Drawing.Color.White;
-            this.teldaliaGroupBox1.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.TopToBottom;
+            this.teldaliaGroupBox1.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.Vertical;
             this.teldaliaGroupBox1.BorderColor = System.Drawing.Color.Black;
             this.teldaliaGroupBox1.BorderThickness = 1F;
             this.teldaliaGroupBox1.Controls.Add(this.spinEditSUVVehicle);
@@ -764,7 +764,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             resources.ApplyResources(this.teldaliaGroupBox2, "teldaliaGroupBox2");
             this.teldaliaGroupBox2.BackgroundColor = System.Drawing.Color.Transparent;
             this.teldaliaGroupBox2.BackgroundGradientColor = System.Drawing.Color.White;
-            this.teldaliaGroupBox2.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.TopToBottom;
+            this.teldaliaGroupBox2.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.Vertical;
             this.teldaliaGroupBox2.BorderColor = System.Drawing.Color.Black;
             this.teldaliaGroupBox2.BorderThickness = 1F;
             this.teldaliaGroupBox2.Controls.Add(this.comboBoxEditTourAllStartAndStop);
@@ -1107,7 +1107,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             resources.ApplyResources(this.teldaliaGroupBox3, "teldaliaGroupBox3");
             this.teldaliaGroupBox3.BackgroundColor = System.Drawing.Color.Transparent;
             this.teldaliaGroupBox3.BackgroundGradientColor = System.Drawing.Color.White;
-            this.teldaliaGroupBox3.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.TopToBottom;
+            this.teldaliaGroupBox3.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.Vertical;
             this.teldaliaGroupBox3.BorderColor = System.Drawing.Color.Black;
             this.teldaliaGroupBox3.BorderThickness = 1F;
             this.teldaliaGroupBox3.Controls.Add(this.labelControl1);
@@ -1137,7 +1137,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             resources.ApplyResources(this.teldaliaGroupBox4, "teldaliaGroupBox4");
             this.teldaliaGroupBox4.BackgroundColor = System.Drawing.Color.Transparent;
             this.teldaliaGroupBox4.BackgroundGradientColor = System.Drawing.Color.White;
-            this.teldaliaGroupBox4.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.TopToBottom;
+            this.teldaliaGroupBox4.BackgroundGradientMode = Teldalia.Client.Shared.Controls.TeldaliaGroupBox.GroupBoxGradientMode.Vertical;
             this.teldaliaGroupBox4.BorderColor = System.Drawing.Color.Black;
             this.teldaliaGroupBox4.BorderThickness = 1F;
             this.teldaliaGroupBox4.Controls.Add(this.mruSiteCode);

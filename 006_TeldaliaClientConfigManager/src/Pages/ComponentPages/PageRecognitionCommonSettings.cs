@@ -10,6 +10,7 @@ using Teldalia.Common.Generic;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Forms;
+using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -232,8 +233,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 this.Invoke(d, new object[] { enableApply, enableCancel });
                 return;
             }
-            pageButtons1.EnableButton(Pages.PageButton.Apply, enableApply);
-            pageButtons1.EnableButton(Pages.PageButton.Cancel, enableCancel);
+            pageButtons1.EnableButton(PageButton.Apply, enableApply);
+            pageButtons1.EnableButton(PageButton.Cancel, enableCancel);
         }
 
         /// <summary>
@@ -245,9 +246,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.soundFiles = new SortedBindingList<SharedFile>();
             foreach (SharedFile sharedFile in this.PresentationModel.DataModel.SharedFiles)
             {
-                // SharedType is compared to SharedTypeEnum.SoundFile as an int. This relies on
+                // SharedType is compared to SharedTypeEnum.RecognitionWave as an int. This relies on
                 // both enums using the same numeric value.
-                if (sharedFile.FileType == FileType.WAVE && (int)sharedFile.SharedType == (int)SharedTypeEnum.SoundFile)
+                if (sharedFile.FileType == FileType.WAV && (int)sharedFile.SharedType == (int)SharedTypeEnum.RecognitionWave)
                 {
                     this.soundFiles.Add(sharedFile);
                 }
@@ -440,7 +441,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             switch (e.ClickedButtonType)
             {
-                case Pages.PageButton.Apply:
+                case PageButton.Apply:
                     // Save runs only after the model's checks pass. If they fail, the buttons stay
                     // enabled so the user can correct the values.
                     if (!this.PresentationModel.IsSaveOK())
@@ -448,7 +449,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
                     this.SaveChanges();
                     break;
-                case Pages.PageButton.Cancel:
+                case PageButton.Cancel:
                     this.CancelChanges();
                     break;
                 default: break;
@@ -527,7 +528,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             // Files larger than the WAVE limit reported by Global.GetMaxSharedFileSize are
             // rejected before anything is uploaded.
-            if (fileLength > Teldalia.Client.Shared.Global.GetMaxSharedFileSize(FileType.WAVE))
+            if (fileLength > Teldalia.Client.Shared.Global.GetMaxSharedFileSize(FileType.WAV))
             {
                 Teldalia.Client.Shared.Forms.CustomMessageBox.Show(Teldalia.Client.ConfigManager.Properties.Resources.MaxWaveSizeWarning,
                     Teldalia.Client.ConfigManager.Properties.Resources.AddSoundFile,
@@ -553,7 +554,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
 
             {
-                SharedFile soundFile = SharedFile.Create(SharedTypeEnum.SoundFile, openFileDialog1.FileName);
+                SharedFile soundFile = SharedFile.Create(SharedTypeEnum.RecognitionWave, openFileDialog1.FileName);
                 // Unlike removal, the upload is started right away, before Save is pressed. The
                 // file is also recorded in AddSoundFiles so the model can handle it when saving or
                 // cancelling.
