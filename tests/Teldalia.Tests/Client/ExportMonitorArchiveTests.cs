@@ -133,7 +133,7 @@ namespace Teldalia.Tests.Client
                 ExportTaskStatusDetailItem row = Assert.Single(handler.DicExportTaskStatusDetailItems[admin.UserName]);
 
                 DateTime until = DateTime.Now.AddSeconds(30);
-                while (row.TaskResult == ExportTaskResult.None && DateTime.Now < until)
+                while (handler.HasExportTasks() && DateTime.Now < until)
                 {
                     Application.DoEvents();
                     Thread.Sleep(20);
@@ -206,7 +206,7 @@ namespace Teldalia.Tests.Client
                 Assert.Equal(camera.ParentDeviceID, row.Device.ID);
 
                 DateTime until = DateTime.Now.AddSeconds(30);
-                while (row.TaskResult == ExportTaskResult.None && DateTime.Now < until)
+                while (handler.HasExportTasks() && DateTime.Now < until)
                 {
                     Application.DoEvents();
                     Thread.Sleep(20);
