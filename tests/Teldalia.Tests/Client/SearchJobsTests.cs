@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Teldalia.Client.PresentationModel;
+using Teldalia.Client.PresentationModel.Interfaces;
 using Teldalia.Client.PresentationModel.Search;
 using Teldalia.Client.Search;
 using Teldalia.Client.Search.Pages;
@@ -98,12 +99,27 @@ namespace Teldalia.Tests.Client
             using (Form form = new Form { ClientSize = new Size(1000, 700) })
             {
                 PmodSearch search = OpenSearch(connection, form);
+                SearchModule module = (SearchModule)form.Controls[0];
                 Device camera = connection.Data.FindEntityByID<Device>(CameraDeviceID);
                 search.SearchInLive(camera, recorded);
                 Pump(500);
-                search.SearchType = SearchTypeEnum.Smart;
+                ISearchModule statusPage = search.ActiveSearchPage;
+
+                // The module opens the smart page as its search type changes; the page's LoadData
+                // ends in a WMI query of the Windows version, which Mono does not implement: the
+                // page is made ready and shown as the module's LoadSearchPage goes on to do.
+                Assert.Throws<NotImplementedException>(() => search.SearchType = SearchTypeEnum.Smart);
+                PageSmartSearch page = new PageSmartSearch();
+                IMediaController controller = Field<System.Collections.Generic.Dictionary<SearchPageType, IMediaController>>(module, "dicMediaControllers")[SearchPageType.Smart];
+                page.Initialize(search, controller, statusPage.DisplayControl.StreamSessionID);
+                Assert.Throws<NotImplementedException>(() => page.LoadData(statusPage.SelectedCamera, statusPage.SearchTime));
+                controller.PlaySpeed = 100;
+                search.AddSearchModule(SearchPageType.Smart, page);
+                Control panel = Field<Control>(module, "panSearchPage");
+                panel.Controls.Add(page);
+                page.Dock = DockStyle.Fill;
+                search.ActiveSearchPage = page;
                 Pump(500);
-                PageSmartSearch page = Assert.IsType<PageSmartSearch>(search.ActiveSearchPage);
 
                 Field<Teldalia.Client.Shared.Controls.DrawingControl.DrawingControl>(page, "drawingControl").MakeWholeArea(true);
                 // the recorded two seconds, whose frames change at each whole second
@@ -114,7 +130,6 @@ namespace Teldalia.Tests.Client
 
                 Assert.NotEmpty(model.MotionResult);
                 Assert.All(model.MotionResult.Keys, second => Assert.InRange(second, recorded.AddSeconds(-1), recorded.AddSeconds(3)));
-                SearchModule module = (SearchModule)form.Controls[0];
                 PageSmartResult result = Assert.IsType<PageSmartResult>(Field<System.Collections.Generic.Dictionary<ClientDockPanelType, Control>>(module, "dicDockPages")[ClientDockPanelType.SmartSearch]);
                 Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList rows = Field<Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList>(result, "lstSmartResult");
                 Assert.True(PumpUntil(() => rows.Nodes.Count > 0, 5000), "no result listed");
@@ -218,6 +233,8 @@ namespace Teldalia.Tests.Client
                 using (BRANELORConnection connection = Connect())
                 using (Form form = new Form { ClientSize = new Size(800, 600) })
                 {
+                    // as RemoteClientContext's start subscribes the session to its log searches
+                    connection.DefaultSubscribeToLogSearch();
                     PageFailoverHistory page = new PageFailoverHistory { Dock = DockStyle.Fill };
                     form.Controls.Add(page);
                     form.Show();
