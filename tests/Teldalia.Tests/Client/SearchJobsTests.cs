@@ -126,7 +126,26 @@ namespace Teldalia.Tests.Client
                 typeof(PageSmartSearch).GetMethod("pageSmartOption1_SmartSearchStartEVent", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(page, new object[] { new SmartSearchStartEventArgs(recorded, recorded.AddSeconds(2), 10, 40, 30, true, false) });
                 PmodSmartSearch model = page.PresentationModel;
-                Assert.True(PumpUntil(() => !model.MotionSearchStatus, 15000), "the search did not reach its end");
+                System.Collections.Generic.List<DateTime> frames = new System.Collections.Generic.List<DateTime>();
+                Teldalia.Common.VideoSystem.Services.VideoAdapterBase.OnStreamHandler onStream = (proxyID, session, device, width, height, time, type, size, data, play) =>
+                {
+                    if (device == CameraDeviceID)
+                        lock (frames) frames.Add(Teldalia.Common.VideoSystem.Types.BasicTypes.StringToDateTime(time));
+                };
+                Teldalia.Common.VideoSystem.Services.VideoAdapterCOM.Instance.OnStream += onStream;
+                bool ended;
+                try
+                {
+                    ended = PumpUntil(() => !model.MotionSearchStatus, 15000);
+                }
+                finally
+                {
+                    Teldalia.Common.VideoSystem.Services.VideoAdapterCOM.Instance.OnStream -= onStream;
+                }
+                lock (frames)
+                    Assert.True(ended, string.Format("the search did not reach its end: playing {0}, results {1}, {2} frames {3:O}..{4:O}, range {5:O}..{6:O}, regions {7}",
+                        model.Playing, model.MotionResult.Count, frames.Count, frames.Count > 0 ? frames.Min() : DateTime.MinValue, frames.Count > 0 ? frames.Max() : DateTime.MinValue,
+                        model.StartDateTime, model.EndDateTime, Field<Teldalia.Client.Shared.Controls.DrawingControl.DrawingControl>(page, "drawingControl").GraphicsList.Count));
 
                 Assert.NotEmpty(model.MotionResult);
                 Assert.All(model.MotionResult.Keys, second => Assert.InRange(second, recorded.AddSeconds(-1), recorded.AddSeconds(3)));
