@@ -422,7 +422,7 @@ namespace Teldalia.Client.LiveViewer.Pages
 
             switch (command)
             {
-                case CommandEnum.ShowSequenceViewer: //Selected group contains set of Sequence
+                case CommandEnum.SelectSequenceView: //Selected group contains set of Sequence
                     StopSequence();
                     CurrentEnum = CommandEnum.ShowSequenceViewer;
                     PresentationModel.CurrentType = PmodSequenceView.ViewType.Sequence;
@@ -454,7 +454,7 @@ namespace Teldalia.Client.LiveViewer.Pages
                     }
 
                     break;
-                case CommandEnum.ViewLayout: //Selected View_sequence
+                case CommandEnum.SelectViewLayout: //Selected View_sequence
                     StopSequence();
                     CurrentEnum = CommandEnum.ViewLayout;
                     PresentationModel.CurrentType = PmodSequenceView.ViewType.View;

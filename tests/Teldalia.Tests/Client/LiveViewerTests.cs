@@ -1,0 +1,362 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraNavBar;
+using DevExpress.XtraTreeList.Nodes;
+using Teldalia.Client.LiveViewer;
+using Teldalia.Client.LiveViewer.Pages;
+using Teldalia.Client.PresentationModel;
+using Teldalia.Client.PresentationModel.LiveViewer;
+using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.Commands;
+using Teldalia.Client.Shared.Forms;
+using Teldalia.Client.Shared.Pages;
+using Teldalia.Client.Shared.Controls.DisplayControl;
+using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
+using Teldalia.Client.Shared.HelperClass.Entities;
+using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Common.Client;
+using Teldalia.Common.Entities;
+using Teldalia.Servers.MediaControlServer.Data;
+using Teldalia.Common.Protocols.Keyboard;
+using Teldalia.Common.VideoSystem.Library;
+using Teldalia.Common.VideoSystem.Services;
+using Teldalia.Servers.StorageServer.DataObjects;
+using Teldalia.Tests.MediaControlServer;
+using Teldalia.Tests.StorageServer;
+using Xunit;
+
+namespace Teldalia.Tests.Client
+{
+    // The Live Viewer module below the Remote Client's licence check: the main model opens the
+    // Live module's model as the main window's module button does, and the module window the
+    // main window creates for it (LiveViewerModule) runs in a form. The session logs in as the
+    // Config Manager (the Remote Client's own login is refused by the licence); the video comes
+    // from the storage server's local system in this process, as in RemoteClientTests.
+    [Collection("SS")]
+    public class LiveViewerTests
+    {
+        private const int CameraDeviceID = 2;
+
+        private readonly SsServerFixture ss;
+
+        public LiveViewerTests(SsServerFixture ss)
+        {
+            this.ss = ss;
+        }
+
+        // onServerStore: the session's data model stands on the server's own data store (the
+        // classes below the licence check of DataService.rem), so the module's writes are stored.
+        private BRANELORConnection Connect(bool onServerStore = false)
+        {
+            SSDataStore store;
+            ss.LocalSystem(out store);
+            Assert.True(VideoCore.Device.StartSource(1).Context.IsSucceed());
+            BRANELORConnection connection = BRANELORConnection.GetBRANELORConnection(ClientApplicationType.ConfigManager, SsServerFixture.Host, 8738, "admin", "", McsServerFixture.PasswordHash(""), false);
+            if (onServerStore)
+                typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .SetValue(connection, new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User));
+            VideoManager video = new VideoManager(connection.Data, null, connection.EventService);
+            typeof(BRANELORConnection).GetField("videoManager", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, video);
+            video.StartVideoServices();
+            connection.Data.Initialize(ClientApplicationType.ConfigManager);
+            return connection;
+        }
+
+        private static void Pump(int milliseconds)
+        {
+            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        private static T Stored<T>(Predicate<T> match) where T : TeldaliaBase
+        {
+            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
+                return store.GetEntityList<T>().FindByMethod(match);
+        }
+
+        private static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        // The Live module of a new main model in a shown form.
+        private static LiveViewerModule OpenModule(BRANELORConnection connection, Form form, out PmodLiveViewer live)
+        {
+            PmodRemoteClient main = new PmodRemoteClient(new SessionContext(connection));
+            live = main.OpenNewClientModule(ClientModuleType.Live, "") as PmodLiveViewer;
+            Assert.NotNull(live);
+            LiveViewerModule module = new LiveViewerModule(live) { Dock = DockStyle.Fill };
+            form.Controls.Add(module);
+            form.Show();
+            Pump(500);
+            return module;
+        }
+
+        private static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T)
+                    return (T)child;
+                T found = Find<T>(child);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        // LV1: the sample camera, shown under its server in the Live module's system tree, is
+        // double-clicked there: it goes to a tile of the module's live display, which draws the
+        // frames the camera's session raises.
+        [Fact]
+        public void CameraDoubleClickedInTheSystemTreePlaysInALiveTile()
+        {
+            using (BRANELORConnection connection = Connect())
+            try
+            {
+                PmodRemoteClient main = new PmodRemoteClient(new SessionContext(connection));
+                PmodLiveViewer live = main.OpenNewClientModule(ClientModuleType.Live, "") as PmodLiveViewer;
+                Assert.NotNull(live);
+
+                using (Form form = new Form { ClientSize = new Size(1024, 768) })
+                {
+                    LiveViewerModule module = new LiveViewerModule(live) { Dock = DockStyle.Fill };
+                    form.Controls.Add(module);
+                    form.Show();
+                    Pump(500);
+
+                    Device device = connection.Data.FindEntityByID<Device>(CameraDeviceID);
+                    TeldaliaTreeList tree = Find<SystemViewer>(module).ActiveTreeList;
+                    tree.ExpandAll();
+                    TreeListNode node = tree.FindNodeByData(device);
+                    Assert.NotNull(node);
+
+                    LiveView liveView = Find<LiveView>(module);
+                    int frames = 0;
+                    VideoAdapterBase.OnStreamHandler handler = (proxyID, session, dev, width, height, time, type, size, data, play) =>
+                    {
+                        if (session == liveView.StreamSessionID && dev == CameraDeviceID)
+                            Interlocked.Increment(ref frames);
+                    };
+                    VideoAdapterCOM.Instance.OnStream += handler;
+                    try
+                    {
+                        typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+                        Pump(1500);
+                        Assert.True(liveView.IsAssignedCamera(device.Camera.ID));
+                        Assert.Equal(device.Camera.ID, liveView.SelectedTile.TileAssignment.CameraID);
+                        Assert.True(frames > 0);
+                    }
+                    finally
+                    {
+                        VideoAdapterCOM.Instance.OnStream -= handler;
+                    }
+                }
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
+        // LV2: the tiles' camera is saved as a named view (the module's "new view" after its name
+        // dialog); a new layout empties the tiles and the view chosen in the view list shows the
+        // camera again. A sequence of the view saved from the sequence editor's model is stored
+        // and, chosen in the sequence tree, shows the camera on the sequence page.
+        [Fact]
+        public void ViewAndSequenceAreSavedAndReopenTheirCamera()
+        {
+            string name = "LV2 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (BRANELORConnection connection = Connect(true))
+            try
+            {
+                using (Form form = new Form { ClientSize = new Size(1024, 768) })
+                {
+                    PmodLiveViewer live;
+                    LiveViewerModule module = OpenModule(connection, form, out live);
+                    LiveView liveView = Find<LiveView>(module);
+                    Device device = live.DataModel.FindEntityByID<Device>(CameraDeviceID);
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.ChangeDisplayChannel, device);
+                    Pump(300);
+                    Assert.True(liveView.IsAssignedCamera(device.Camera.ID));
+
+                    live.AddNewViewLayout(name, liveView.Layout, liveView.TileBindings);
+                    ViewLayout stored = Stored<ViewLayout>(v => v.Description == name);
+                    Assert.NotNull(stored);
+                    Assert.NotNull(Stored<TileAssignment>(t => t.ViewLayoutID == stored.ID && t.CameraID == device.Camera.ID));
+
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.ClearAllAssignedCameras, null);
+                    Pump(300);
+                    Assert.False(liveView.IsAssignedCamera(device.Camera.ID));
+
+                    ViewLayout view = live.DataModel.ViewLayouts.Find(EntityField.ViewLayout_Description, name);
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.ReturnToLiveViewWithViewLayout, view);
+                    Pump(300);
+                    Assert.Same(view, live.SelectedViewLayout);
+                    Assert.True(liveView.IsAssignedCamera(device.Camera.ID));
+
+                    PmodSequenceUpdate editor = new PmodSequenceUpdate(live);
+                    editor.Sequence.Description = name;
+                    editor.SequenceItems.Add(new Sequence_x_View { ViewLayout = view, ViewLayoutID = view.ID, DwellTime = 10 });
+                    editor.Save();
+                    Sequence sequence = Stored<Sequence>(q => q.Description == name);
+                    Assert.NotNull(sequence);
+                    Assert.NotNull(Stored<Sequence_x_View>(x => x.SequenceID == sequence.ID && x.ViewLayoutID == view.ID));
+
+                    NavBarControl navBar = Find<NavBarControl>(module);
+                    navBar.ActiveGroup = (NavBarGroup)Field(module, "navBarGroupSequenceViews");
+                    Pump(300);
+                    PageSequenceMain page = (PageSequenceMain)Field(module, "pageSequenceMain");
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.SelectSequenceView, live.DataModel.FindEntityByID<Sequence>(sequence.ID));
+                    Pump(300);
+                    Assert.True(Find<LiveView>(page).IsAssignedCamera(device.Camera.ID));
+                }
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
+        // LV4: the snapshot item of the live tile's menu opens the image form on the tile's
+        // picture, which saves it in the folder the user saved to last.
+        [Fact]
+        public void SnapshotOfTheLiveTileIsSaved()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "lv4-" + Guid.NewGuid().ToString("N"));
+            using (BRANELORConnection connection = Connect())
+            try
+            {
+                using (Form form = new Form { ClientSize = new Size(1024, 768) })
+                {
+                    PmodLiveViewer live;
+                    LiveViewerModule module = OpenModule(connection, form, out live);
+                    Device device = live.DataModel.FindEntityByID<Device>(CameraDeviceID);
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.ChangeDisplayChannel, device);
+                    Pump(1000);
+                    live.ClientConfig.ImageFilePath = folder;
+
+                    object popup = Field(module, "liveDisplayPopupHandler");
+                    BarItem snapshot = (BarItem)Field(popup, "bmiSnapshotSave");
+                    typeof(BarItem).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(snapshot, new object[] { null });
+                    Pump(300);
+                    SaveImageForm saveForm = null;
+                    foreach (Form open in Application.OpenForms)
+                        if (open is SaveImageForm) saveForm = (SaveImageForm)open;
+                    Assert.NotNull(saveForm);
+                    Find<PageButtons>(saveForm).GetButton(PageButton.OK).PerformClick();
+                    Pump(300);
+
+                    string[] files = Directory.GetFiles(folder, device.DeviceName + "_*.jpg");
+                    Assert.Single(files);
+                    using (Bitmap saved = new Bitmap(files[0]))
+                        Assert.True(saved.Width > 0);
+                    Assert.Equal(folder, live.ClientConfig.ImageFilePath);
+                }
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
+
+        // LV6: in the Live module's system tree a group is added (the tree menu's "add group"
+        // form) and the sample camera dropped on it joins it; the camera is taken out again and
+        // the group deleted.
+        [Fact]
+        public void CameraDroppedOnANewGroupJoinsIt()
+        {
+            string name = "LV6 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (BRANELORConnection connection = Connect(true))
+            try
+            {
+                using (Form form = new Form { ClientSize = new Size(1024, 768) })
+                {
+                    PmodLiveViewer live;
+                    LiveViewerModule module = OpenModule(connection, form, out live);
+                    Device device = live.DataModel.FindEntityByID<Device>(CameraDeviceID);
+                    CustomGroup group;
+                    using (FormAddGroup add = new FormAddGroup())
+                    {
+                        add.LoadData(live.DataModel, null);
+                        add.Show(form);
+                        Find<TextBox>(add).Text = name;
+                        foreach (Control control in add.Controls)
+                            if (control is Button && control.Text == "OK")
+                                ((Button)control).PerformClick();
+                        Assert.Equal(DialogResult.OK, add.DialogResult);
+                        group = add.AddNewGroup;
+                    }
+                    Assert.NotNull(Stored<CustomGroup>(g => g.Name == name));
+                    Pump(300);
+
+                    try
+                    {
+                        // the node dragged is the tree's focused one
+                        SystemViewer tree = Find<SystemViewer>(module);
+                        tree.ExpandAll();
+                        tree.SetFocusNodeByValueNode(device);
+                        typeof(LiveViewerModule).GetMethod("systemViewer1_NodeDragDropped", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(module, new object[] { device, group, DragDropEffects.Move });
+                        Assert.Equal(group.ID, Stored<Device>(d => d.ID == CameraDeviceID).CustomGroupID);
+                    }
+                    finally
+                    {
+                        live.ChangeCustomGroupOfDevice(new List<Device> { device }, null);
+                        live.DeleteEntities(new List<TeldaliaBase> { group });
+                    }
+                    Assert.Equal(0, Stored<Device>(d => d.ID == CameraDeviceID).CustomGroupID);
+                    Assert.Null(Stored<CustomGroup>(g => g.Name == name));
+                }
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
+        // The context a main window's model is made in, as RemoteClientContext gives it.
+        private class SessionContext : IRemoteClientContext
+        {
+            private readonly BRANELORConnection connection;
+            private readonly List<IMainForm> mainWindows = new List<IMainForm>();
+
+            public SessionContext(BRANELORConnection connection)
+            {
+                this.connection = connection;
+                AutoLogOffSetting = new AutoLogOffSetting();
+            }
+
+            public ClientApplicationBase ClientApplication { get { return null; } }
+            public IMCSConnecter Connection { get { return connection; } set { } }
+            public List<IMainForm> MainWindows { get { return mainWindows; } }
+            public AutoLogOffSetting AutoLogOffSetting { get; set; }
+            public event EventHandler MainWindowsUpdated { add { } remove { } }
+            public event EventHandler<KeyboardEventArgs> KeyboardCommandFired { add { } remove { } }
+            public void ExitApplication() { }
+            public void LogOff() { }
+            public void LogOff(IMCSConnecter connecter) { }
+            public bool StartApplication(List<string> cmdLineArgs) { return true; }
+            public Process ExecuteClient(string programPath) { return null; }
+            public void UpdateRibbonWindows() { }
+            public void ActivateModule(IClientModule clientModule) { }
+            public void UndockClientModule(IClientModule clientModule, IRibbonStatus ribbonStatus) { }
+            public void ImportClientModule(object importTargetPmodel, IClientModule clientModule) { }
+            public int GetMaxModuleCount(ClientModuleType type) { return 1; }
+        }
+    }
+}
