@@ -55,7 +55,7 @@ namespace Teldalia.Client.LiveViewer
 
         /// <summary>
         /// The view lists the combo box switches between: all views, the service code views and
-        /// the user's own views.
+        /// the user's own views (cboViewType_EditValueChanged shows the one chosen).
         /// </summary>
         private void SetupViewTypes()
         {
@@ -64,9 +64,10 @@ namespace Teldalia.Client.LiveViewer
             viewTypes.Add(new GenericListItem(Resources.ViewsGlobalUser, ServiceCodeViewMode.ServiceCodeLayoutView));
             viewTypes.Add(new GenericListItem(Resources.ViewsOnlyUser, ServiceCodeViewMode.UserViewLayoutView));
             cboViewType.Properties.DataSource = viewTypes;
-            cboViewType.Properties.DisplayMember = "Text";
+            cboViewType.Properties.DisplayMember = "DisplayText";
             cboViewType.Properties.ValueMember = "Value";
             cboViewType.EditValue = ServiceCodeViewMode.AllServiceCodeLayoutView;
+            cboViewType.EditValueChanged += cboViewType_EditValueChanged;
         }
 
         /// <summary>

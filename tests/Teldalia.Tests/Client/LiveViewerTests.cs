@@ -13,6 +13,7 @@ using Teldalia.Client.LiveViewer;
 using Teldalia.Client.LiveViewer.Pages;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.PresentationModel.LiveViewer;
+using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Forms;
@@ -65,7 +66,8 @@ namespace Teldalia.Tests.Client
             VideoManager video = new VideoManager(connection.Data, null, connection.EventService);
             typeof(BRANELORConnection).GetField("videoManager", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, video);
             video.StartVideoServices();
-            connection.Data.Initialize(ClientApplicationType.ConfigManager);
+            // the data loading step of the Remote Client's start, with its user settings
+            connection.Data.Initialize(typeof(RemoteClientSettings));
             return connection;
         }
 
