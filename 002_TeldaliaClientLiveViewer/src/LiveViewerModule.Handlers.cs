@@ -11,11 +11,13 @@ using DevExpress.XtraTreeList;
 
 using Teldalia.Client.LiveViewer.Pages;
 using Teldalia.Client.LiveViewer.Properties;
+using Teldalia.Client.PresentationModel;
 using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Controls.ImageButtonSlider;
+using Teldalia.Client.Shared.Controls.PTZControl;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Forms;
@@ -413,19 +415,53 @@ namespace Teldalia.Client.LiveViewer
         }
 
         /// <summary>
-        /// A tool panel shown gets the module's model and the selected camera.
+        /// A tool panel shown gets its page: the PTZ control of the selected camera, the hotspot,
+        /// the detection cameras or the instant playback of the module's model.
         /// </summary>
         private void dockToolManager1_DockPanelAdded(object sender, DockToolEventArgs e)
         {
-            if (e.Page is HotspotDockPanel)
-                ((HotspotDockPanel)e.Page).LoadData(PresentationModel);
-            else if (e.Page is DetectionCameraDockPanel)
-                ((DetectionCameraDockPanel)e.Page).LoadData(PresentationModel, SelectedCamera);
+            Control page = null;
+            switch ((ClientDockPanelType)e.Panel.Tag)
+            {
+                case ClientDockPanelType.PTZ:
+                    PTZController ptz = new PTZController();
+                    PresentationModel.LiveCameraHandler.RegisterPTZControl(ptz);
+                    ptz.LoadData(PresentationModel.Connection, SelectedCamera, PresentationModel.DataModel.SystemSettings.PTZCommandInterval);
+                    e.Panel.Text = Resources.PTZController;
+                    page = ptz;
+                    break;
+                case ClientDockPanelType.Hotspot:
+                    HotspotDockPanel hotspot = new HotspotDockPanel();
+                    hotspot.LoadData(PresentationModel);
+                    e.Panel.Text = Resources.Hotspot;
+                    page = hotspot;
+                    break;
+                case ClientDockPanelType.DetectionCamera:
+                    DetectionCameraDockPanel detection = new DetectionCameraDockPanel();
+                    detection.LoadData(PresentationModel, SelectedCamera);
+                    e.Panel.Text = Resources.DetectionCameras;
+                    page = detection;
+                    break;
+                case ClientDockPanelType.Search:
+                    PageSearchInLiveSearch search = new PageSearchInLiveSearch();
+                    search.LoadData(new PmodSearchLiveView(PresentationModel));
+                    e.Panel.Text = Resources.SearchInLive;
+                    page = search;
+                    break;
+            }
+            if (page != null)
+            {
+                page.Dock = DockStyle.Fill;
+                e.Panel.Controls.Add(page);
+                e.Page = page;
+            }
             UpdateRibbonControl();
         }
 
         private void dockToolManager1_DockPanelRemoved(object sender, DockToolEventArgs e)
         {
+            if (e.Page is PTZController)
+                PresentationModel.LiveCameraHandler.UnregisterPTZControl((PTZController)e.Page);
             UpdateRibbonControl();
         }
         #endregion

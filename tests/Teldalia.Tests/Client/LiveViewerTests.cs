@@ -18,7 +18,9 @@ using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Pages;
+using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Controls.DisplayControl;
+using Teldalia.Client.Shared.Controls.PTZControl;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Client.Shared.Interfaces;
@@ -28,6 +30,7 @@ using Teldalia.Servers.MediaControlServer.Data;
 using Teldalia.Common.Protocols.Keyboard;
 using Teldalia.Common.VideoSystem.Library;
 using Teldalia.Common.VideoSystem.Services;
+using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Servers.StorageServer.DataObjects;
 using Teldalia.Tests.MediaControlServer;
 using Teldalia.Tests.StorageServer;
@@ -230,6 +233,53 @@ namespace Teldalia.Tests.Client
             {
                 VideoCore.Device.StopSource(1);
             }
+        }
+
+        // LV3: the Live module's PTZ panel (shown for the selected tile's camera, as the ribbon's
+        // PTZ button asks) moves the camera when its dial is pressed; the module's zoom command
+        // zooms it.
+        [Fact]
+        public void PtzPanelAndZoomCommandReachTheSelectedCamera()
+        {
+            using (BRANELORConnection connection = Connect())
+            try
+            {
+                using (Form form = new Form { ClientSize = new Size(1024, 768) })
+                {
+                    PmodLiveViewer live;
+                    LiveViewerModule module = OpenModule(connection, form, out live);
+                    Device device = live.DataModel.FindEntityByID<Device>(CameraDeviceID);
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.ChangeDisplayChannel, device);
+                    Pump(300);
+
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.PTZ, true));
+                    Pump(300);
+                    PTZController ptz = (PTZController)((DockToolManager)Field(module, "dockToolManager1")).GetDockPage(ClientDockPanelType.PTZ);
+                    Assert.Equal(device.Camera.ID, ptz.ActiveCamera.ID);
+                    PTZControlDial dial = Find<PTZControlDial>(ptz);
+                    MethodInfo press = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                    MethodInfo release = typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
+                    press.Invoke(dial, new object[] { new MouseEventArgs(MouseButtons.Left, 1, dial.Width / 2, 2, 0) });
+                    Assert.Equal("Move", SourcePTZCommand());
+                    release.Invoke(dial, new object[] { new MouseEventArgs(MouseButtons.Left, 1, dial.Width / 2, 2, 0) });
+                    Assert.Equal("Stop", SourcePTZCommand());
+
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.PTZZoom, ZoomControl.In);
+                    Assert.Equal("ZoomIn", SourcePTZCommand());
+                }
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
+        private static string SourcePTZCommand()
+        {
+            BasicTypes.SourceInfo info = new BasicTypes.SourceInfo();
+            CommandResult result = VideoCore.Device.GetSourceInfo(1, ref info);
+            Assert.True(result.Context.IsSucceed());
+            return result.ResultParameters.GetAsString("PTZ[" + CameraDeviceID + "]");
         }
 
         // LV4: the snapshot item of the live tile's menu opens the image form on the tile's
