@@ -49,11 +49,12 @@ namespace Teldalia.Client.Shared
         LiveEvent = 32768,
         LiveVideo = 65536,
         RemoteClient = 131072,
-        TakePhoto = 262144,
-        CustomGroup = 524288,
-        ImageList = 1048576,
-        SystemView = 2097152,
-        TriggerPanel = 4194304
+        Help = 262144,
+        TakePhoto = 524288,
+        CustomGroup = 1048576,
+        ImageList = 2097152,
+        SystemView = 4194304,
+        TriggerPanel = 8388608
     }
 
     public enum Entities
