@@ -264,11 +264,22 @@ namespace DevExpress.XtraEditors.Repository
             object source = dataSource;
             if (source != null && !(source is IList) && !(source is IListSource) && source is IEnumerable)
                 source = ToList((IEnumerable)source);
-            combo.DataSource = null;
-            combo.DisplayMember = displayMember;
-            combo.ValueMember = valueMember;
-            if (source != null) combo.DataSource = source;
-            combo.SelectedIndex = -1;
+            // A new data source leaves EditValue empty and raises no EditValueChanged, as the
+            // look-up does; the combo's own selection while it binds is not the user's.
+            LookUpEdit edit = combo as LookUpEdit;
+            if (edit != null) edit.Binding = true;
+            try
+            {
+                combo.DataSource = null;
+                combo.DisplayMember = displayMember;
+                combo.ValueMember = valueMember;
+                if (source != null) combo.DataSource = source;
+                combo.SelectedIndex = -1;
+            }
+            finally
+            {
+                if (edit != null) edit.Binding = false;
+            }
         }
 
         static ArrayList ToList(IEnumerable items)

@@ -870,9 +870,12 @@ namespace DevExpress.XtraEditors
         public int ItemIndex { get { return SelectedIndex; } set { SelectedIndex = value; } }
         public object GetSelectedDataRow() { return SelectedItem; }
 
+        internal bool Binding;
+
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
+            if (Binding) return;
             if (EditValueChanged != null) EditValueChanged(this, e);
             properties.RaiseEditValueChanged(this);
         }
