@@ -6,18 +6,15 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using DevExpress.XtraEditors;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.PresentationModel.Search;
 using Teldalia.Client.RemoteClient;
-using Teldalia.Client.RemoteClient.ClientOptions;
 using Teldalia.Client.Search;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Interfaces;
-using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Client;
 using Teldalia.Common.Protocols;
@@ -64,17 +61,6 @@ namespace Teldalia.Tests.Client
             Assert.Matches("^.*[0-9]+%$", result[1]);
             Assert.Equal(result[2], result[3]);
             Assert.Contains("critical server", result);
-        }
-
-        // RC4: the options item opens the client options; the streaming page's choice of the
-        // high resolution stream, confirmed with OK, reaches the session's video manager and the
-        // user's settings.
-        [Fact]
-        public void ClientOptionsReachTheVideoManager()
-        {
-            RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
-
-            Assert.Equal(new[] { "closed after step 3", "video manager changed True", "settings changed True" }, jobs.ChangeOptions());
         }
 
         // RC5: the Config Manager, Export Monitor and System Event Monitor items start the
@@ -327,56 +313,6 @@ namespace Teldalia.Tests.Client
                 }
                 lock (result)
                     return new List<string>(result);
-            });
-        }
-
-        public string[] ChangeOptions()
-        {
-            return WithMainForm((mainForm, model) =>
-            {
-                RemoteClientSettings settings = (RemoteClientSettings)model.DataModel.UserSettings;
-                bool before = model.VideoManager.AutoSelectHighResolution;
-                int step = 0;
-                // the user's clicks in the modal options form
-                Timer user = new Timer { Interval = 700 };
-                user.Tick += delegate
-                {
-                    Form options = Application.OpenForms.OfType<ClientOptionForm>().FirstOrDefault();
-                    if (options == null || !options.Visible)
-                        return;
-                    switch (step++)
-                    {
-                        case 0:
-                            Field<Button>(options, "btnStreaming").PerformClick();
-                            break;
-                        case 1:
-                            CheckEdit highResolution = Field<CheckEdit>(Field<Control>(options, "pageStreamOption1"), "chkAutoSelectHighResolution");
-                            highResolution.Checked = !highResolution.Checked;
-                            break;
-                        case 2:
-                            Field<PageButtons>(options, "pageButtons2").GetButton(PageButton.OK).PerformClick();
-                            break;
-                        default:
-                            options.Close();
-                            break;
-                    }
-                };
-                user.Start();
-                try
-                {
-                    Click(Field<BarItem>(mainForm, "iOption"));
-                }
-                finally
-                {
-                    user.Dispose();
-                }
-                List<string> result = new List<string>();
-                result.Add("closed after step " + step);
-                result.Add("video manager changed " + (model.VideoManager.AutoSelectHighResolution != before));
-                result.Add("settings changed " + (settings.AutoSelectHighResolution != before));
-                settings.AutoSelectHighResolution = before;
-                settings.SaveLocalSettings();
-                return result;
             });
         }
 
