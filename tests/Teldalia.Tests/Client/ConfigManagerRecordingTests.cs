@@ -189,7 +189,8 @@ namespace Teldalia.Tests.Client
                 if (schedule != null)
                 {
                     // A run before this one left its schedule: removed first, as the page's
-                    // remove button does.
+                    // remove button does (a camera's default schedule stays, without its
+                    // triggers and alarm).
                     model.CurrentRecordingSchedule = schedule;
                     model.RemoveRecordingSchedules(schedule);
                     Assert.True(model.IsSaveOK());
@@ -197,8 +198,9 @@ namespace Teldalia.Tests.Client
                     model.Load(gateCamera);
                 }
 
-                Assert.Contains(night, model.GetAssignableSchedules());
-                schedule = model.AddNewRecordingSchedule(night);
+                schedule = model.RelatedRecordingSchedules.Find(EntityField.RecordingSchedule_ScheduleID, night.ID)
+                    ?? model.AddNewRecordingSchedule(night);
+                Assert.False(schedule.HasSensorInput);
                 model.CurrentRecordingSchedule = schedule;
                 schedule.HasSensorInput = true;
                 model.UpdateRecordingSchedule(schedule, EntityField.RecordingSchedule_HasSensorInput);
