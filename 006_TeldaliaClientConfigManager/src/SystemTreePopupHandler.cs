@@ -17,6 +17,8 @@ using Teldalia.Common.Generic;
 using Teldalia.Common.UnmanagedLibraries;
 using Resources = Teldalia.Client.ConfigManager.Properties.Resources;
 using Settings = Teldalia.Client.ConfigManager.Properties.Settings;
+using FormRemoteDesktopControl = Teldalia.Client.LiveViewer.FormRemoteDesktopControl;
+using FormRemoteVNCControl = Teldalia.Client.LiveViewer.FormRemoteVNCControl;
 
 namespace Teldalia.Client.ConfigManager
 {
@@ -172,10 +174,10 @@ namespace Teldalia.Client.ConfigManager
                         AddDVR      = true;
                         break;
                     }
-                    case DeviceTypeEnum.IOModule:
+                    case DeviceTypeEnum.Relay:
                     case DeviceTypeEnum.AudioIn:
                     case DeviceTypeEnum.Encoder:
-                    case DeviceTypeEnum.HDMI:
+                    case DeviceTypeEnum.Transcoder:
                     {
                         if (DeviceModel.NetworkDeviceModel != null)
                             AddDevices  = true;
@@ -338,7 +340,7 @@ namespace Teldalia.Client.ConfigManager
             {
                 switch (treeNode.GetNodeType())
                 {
-                    case TeldaliaNodeType.InformationServer:
+                    case TeldaliaNodeType.RemoteGateway:
                     {
                         break;
                     }

@@ -1491,6 +1491,19 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             Uninitialize();
         }
 
+        /// <summary>
+        /// The view list anew, from the current system settings.
+        /// </summary>
+        public void LoadData()
+        {
+            MakeViewTypes();
+        }
+
+        public VideoManager VideoManager
+        {
+            get { return this.ConfigManager.VideoManager; }
+        }
+
         public bool IsSupportViewType(TeldaliaViewType type)
         {
             foreach (GenericListItem item in viewTypes)

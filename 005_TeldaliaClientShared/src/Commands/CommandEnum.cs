@@ -407,6 +407,9 @@ namespace Teldalia.Client.Shared.Commands
         VideoClip,
         WebPage,
         ZoomIn,
-        ViewRecordingScheduleChanged
+        ViewRecordingScheduleChanged,
+        ConfigPasswordChanged,
+        EnableCamera,
+        ResetOnvifPassword
     }
 }

@@ -19,10 +19,16 @@ namespace Teldalia.Client.Shared.Commands
         public EditEntityCommandArgs(object entity, bool enable)
             : this(entity)
         {
+            this.DetailParam = enable;
         }
 
         public object Entity { get; private set; }
 
         public TeldaliaNodeType NodeType { get; private set; }
+
+        /// <summary>
+        /// The flag of the command (enable or disable), when it has one.
+        /// </summary>
+        public object DetailParam { get; private set; }
     }
 }

@@ -755,6 +755,7 @@ namespace Teldalia.Common.Entities
         Medium,
         MobileX,
         Dranetia,
-        Owl
+        Owl,
+        Unknown
     }
 }

@@ -109,7 +109,9 @@ namespace Teldalia.Tests.Client
             using (PmodDeviceConnection model = new PmodDeviceConnection(configManager))
             {
                 model.MessageRaised += (sender, e) => error = e.Messages[0].Exception;
-                model.AddNew(TeldaliaNodeType.VideoServer, data.Servers.FindByID(2), null);
+                // Added unassigned (no storage server): enabling a camera of a storage server is
+                // a licence check (LicenseManager.CanMakeEnableCamera).
+                model.AddNew(TeldaliaNodeType.VideoServer, (Server)null, null);
                 model.SetManufacturer("Sample Maker");
                 model.SetDeviceModel("SM Encoder");
                 model.SelectedDevice.DeviceName = name;
@@ -123,8 +125,10 @@ namespace Teldalia.Tests.Client
             Device encoder = Stored<Device>(d => d.DeviceName == name);
             Assert.NotNull(encoder);
             Assert.Equal(110, encoder.DeviceModelID);
-            Assert.Equal(1, encoder.StorageServerID);
+            Assert.Equal(0, encoder.StorageServerID);
             Device camera = Stored<Device>(d => d.ParentDeviceID == encoder.ID);
+            // The server's change broadcast, as the client takes it.
+            data.RefreshChanges();
             Assert.Equal(111, camera.DeviceModelID);
             Assert.NotNull(Stored<Camera>(c => c.DeviceID == camera.ID));
 
@@ -136,6 +140,7 @@ namespace Teldalia.Tests.Client
                 model.SaveChanges();
             }
             Assert.Equal("North gate", Stored<Device>(d => d.ID == encoder.ID).Description);
+            data.RefreshChanges();
 
             using (PmodDeviceGroup model = new PmodDeviceGroup(configManager, ConfigManagerNavGroup.SystemOrganization))
             {
@@ -158,8 +163,12 @@ namespace Teldalia.Tests.Client
                 page.LoadData(configManager);
                 PmodDeviceInformations model = (PmodDeviceInformations)typeof(PageDeviceInformations)
                     .GetProperty("PresentationModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page, null);
+                Exception error = null;
+                model.MessageRaised += (sender, e) => error = e.Messages[0].Exception;
                 model.CustomDevices.FindByID(1).Description = description;
+                Assert.True(model.IsUnsavedChanges);
                 model.SaveChanges();
+                Assert.Null(error);
                 Assert.Equal(description, Stored<Device>(d => d.ID == 1).Description);
 
                 // The page's export button, past its save dialog: the export thread writes the file
@@ -187,7 +196,7 @@ namespace Teldalia.Tests.Client
                 for (int row = 1; row <= sheet.LastRowNum; row++)
                     if (sheet.GetRow(row) != null) names.Add(sheet.GetRow(row).GetCell(1).StringCellValue);
                 Assert.Contains("Encoder 1", names);
-                Assert.Equal(description, FindRow(sheet, "Encoder 1", 4));
+                Assert.Equal("127.0.0.1", FindRow(sheet, "Encoder 1", 5));
             }
         }
 

@@ -219,6 +219,14 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             AddAllowedDragDropTypes(types);
         }
 
+        /// <summary>
+        /// The node types a view lets drag (the keys of TeldaliaNodeTypeInfo.GetViewDragDropTypes).
+        /// </summary>
+        public void AddAllowedDragDropTypes(Dictionary<TeldaliaNodeType, List<TeldaliaNodeType>> types)
+        {
+            AddAllowedDragDropTypes(new List<TeldaliaNodeType>(types.Keys));
+        }
+
         public void ClearAllowedDragDropTypes()
         {
             allowedDropTargetTypes.Clear();

@@ -69,9 +69,9 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             // but the popup form is still disposed at the end.
             switch (nodeType)
             {
-                case TeldaliaNodeType.IpCamera:
+                case TeldaliaNodeType.IPCamera:
                 case TeldaliaNodeType.VideoServer:
-                case TeldaliaNodeType.Recorder:
+                case TeldaliaNodeType.DVR:
                 case TeldaliaNodeType.AVR:
                     {
                         // IP devices, video servers, recorders and AVRs share one connection page,
@@ -82,13 +82,13 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
                         switch (nodeType)
                         {
-                            case TeldaliaNodeType.Recorder:
+                            case TeldaliaNodeType.DVR:
                                 popupForm.Text = OEMResourcesEx.GetString("AddNewRecorder", Properties.Resources.AddNewRecorder);
                                 break;
                             case TeldaliaNodeType.VideoServer:
                                 popupForm.Text = Properties.Resources.AddNewVideoServer;
                                 break;
-                            case TeldaliaNodeType.IpCamera:
+                            case TeldaliaNodeType.IPCamera:
                                 popupForm.Text = Properties.Resources.AddNewIPCamera;
                                 break;
                             case TeldaliaNodeType.AVR:
@@ -106,16 +106,16 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                         }
                     }
                     break;
-                case TeldaliaNodeType.MJPGCamera:
-                case TeldaliaNodeType.RTSPCamera:
-                case TeldaliaNodeType.RTMPCamera:
-                case TeldaliaNodeType.AudioInput:
-                case TeldaliaNodeType.RelayInput:
-                case TeldaliaNodeType.SensorInput:
+                case TeldaliaNodeType.AnalogCamera:
+                case TeldaliaNodeType.AudioOut:
+                case TeldaliaNodeType.TrackingGroup:
+                case TeldaliaNodeType.AudioIn:
+                case TeldaliaNodeType.Relay:
+                case TeldaliaNodeType.Sensor:
                     {
                         // Child cameras and inputs are added under the device behind the focused
                         // node, looked up by its primary key.
-                        parentDevice = DataModel.Devices.Find(EntityField.PK, ActiveTreeList.FocusedTeldaliaTreeNode.ID);
+                        parentDevice = DataModel.Devices.Find(EntityField.Device_DeviceID, ActiveTreeList.FocusedTeldaliaTreeNode.ID);
 
                         var pageQuickAdd = new PageChildDeviceConnection();
                         pageQuickAdd.LoadNewData(this.ConfigManager, nodeType, server, parentDevice);
@@ -172,7 +172,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                         }
                     }
                     break;
-                case TeldaliaNodeType.RemoteMediaControlServer:
+                case TeldaliaNodeType.RemoteGateway:
                     {
                         var pageQuickAdd = new PageRemoteBRANELOR();
                         pageQuickAdd.LoadNewData(this.ConfigManager, nodeType);
@@ -383,7 +383,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             // Package installations show the video-server device view, and all others show the
             // plain device view. The same view type drives drag-drop, selection and the popup menu
             // below.
-            TeldaliaViewType viewType = PresentationModel.DataModel.SystemSettings.General_IsPackageType ? TeldaliaViewType.VideoServerDevice : TeldaliaViewType.Device;
+            TeldaliaViewType viewType = PresentationModel.DataModel.SystemSettings.General_IsPackageType ? TeldaliaViewType.DeviceModelView : TeldaliaViewType.SystemView;
 
             // The handler is removed before the tree is set up and added again at the end. This
             // keeps it from firing during setup and from being attached twice if the view is set
@@ -393,8 +393,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             treeSystem.AddAllowedDragDropTypes(TeldaliaNodeTypeInfo.GetViewDragDropTypes(viewType));
             // Recorders, IP cameras and video servers can also be dropped onto a storage server, a
             // custom group or onto nothing.
-            treeSystem.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.Recorder, TeldaliaNodeType.IpCamera, TeldaliaNodeType.VideoServer },
-                new List<TeldaliaNodeType> { TeldaliaNodeType.StorageServer, TeldaliaNodeType.CustomGroup, TeldaliaNodeType.None });
+            treeSystem.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.DVR, TeldaliaNodeType.IPCamera, TeldaliaNodeType.VideoServer },
+                new List<TeldaliaNodeType> { TeldaliaNodeType.StorageServer, TeldaliaNodeType.CustomGroup, TeldaliaNodeType.Undefined });
             treeSystem.AllowedSelectionTypes.Clear();
             treeSystem.AllowedSelectionTypes.AddRange(TeldaliaNodeTypeInfo.GetViewSelectionTypes(viewType));
             treeSystem.AllowCopyByDragDrop = true;
@@ -410,7 +410,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         private void InitControlServerView()
         {
             treeControlServers.FocusedNodeChanged -= new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(treeList_FocusedNodeChanged);
-            SystemTreePopupHandler popupHandler = new SystemTreePopupHandler(this, this.ConfigManager, TeldaliaViewType.ControlServer);
+            SystemTreePopupHandler popupHandler = new SystemTreePopupHandler(this, this.ConfigManager, TeldaliaViewType.ControlServerView);
             treeControlServers.PopupHandler = popupHandler;
             treeControlServers.NodeDragDropped += new TreeNodeDragDropHandler(treeList_NodeDragDropped);
             treeControlServers.KeyDown += new KeyEventHandler(treeList_KeyDown);
@@ -422,14 +422,14 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         private void InitInteropServerView()
         {
             treeInteropServers.FocusedNodeChanged -= new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(treeList_FocusedNodeChanged);
-            SystemTreePopupHandler popupHandler = new SystemTreePopupHandler(this, this.ConfigManager, TeldaliaViewType.InteropCameras);
+            SystemTreePopupHandler popupHandler = new SystemTreePopupHandler(this, this.ConfigManager, TeldaliaViewType.InteropServerView);
             treeInteropServers.PopupHandler = popupHandler;
 
             // Custom cameras cannot take focus in this view.
             treeInteropServers.DeniedFocusTypes.Clear();
-            treeInteropServers.DeniedFocusTypes.AddRange(new List<TeldaliaNodeType> { TeldaliaNodeType.CustomCamera });
+            treeInteropServers.DeniedFocusTypes.AddRange(new List<TeldaliaNodeType> { TeldaliaNodeType.Undefined });
             treeInteropServers.ClearAllowedDragDropTypes();
-            treeInteropServers.AddAllowedDragDropTypes(TeldaliaNodeTypeInfo.GetViewDragDropTypes(TeldaliaViewType.InteropCameras));
+            treeInteropServers.AddAllowedDragDropTypes(TeldaliaNodeTypeInfo.GetViewDragDropTypes(TeldaliaViewType.InteropServerView));
             treeInteropServers.NodeDragDropped += new TreeNodeDragDropHandler(treeList_NodeDragDropped);
             treeInteropServers.KeyDown += new KeyEventHandler(treeList_KeyDown);
             treeInteropServers.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(treeList_FocusedNodeChanged);
@@ -440,16 +440,16 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         private void InitCustomGroupView()
         {
             treeOrgAll.FocusedNodeChanged -= new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(treeList_FocusedNodeChanged);
-            SystemTreePopupHandler popupHandler = new SystemTreePopupHandler(this, this.ConfigManager, TeldaliaViewType.OrgAll);
+            SystemTreePopupHandler popupHandler = new SystemTreePopupHandler(this, this.ConfigManager, TeldaliaViewType.SystemCustomGroupView);
             treeOrgAll.PopupHandler = popupHandler;
             treeOrgAll.ClearAllowedDragDropTypes();
-            treeOrgAll.AddAllowedDragDropTypes(TeldaliaNodeTypeInfo.GetViewDragDropTypes(TeldaliaViewType.OrgAll));
+            treeOrgAll.AddAllowedDragDropTypes(TeldaliaNodeTypeInfo.GetViewDragDropTypes(TeldaliaViewType.SystemCustomGroupView));
             treeOrgAll.AllowedDisplayTypes.Clear();
 
-            treeOrgAll.AllowedDisplayTypes.AddRange(TeldaliaNodeTypeInfo.GetViewDisplayTypes(PresentationModel.DataModel.SystemSettings, TeldaliaViewType.OrgAll));
+            treeOrgAll.AllowedDisplayTypes.AddRange(TeldaliaNodeTypeInfo.GetViewDisplayTypes(PresentationModel.DataModel.SystemSettings, TeldaliaViewType.SystemCustomGroupView));
             treeOrgAll.DeniedFocusTypes.Clear();
             // Neither the group root nor custom cameras can take focus.
-            treeOrgAll.DeniedFocusTypes.AddRange(new List<TeldaliaNodeType> { TeldaliaNodeType.CustomGroupRoot, TeldaliaNodeType.CustomCamera });
+            treeOrgAll.DeniedFocusTypes.AddRange(new List<TeldaliaNodeType> { TeldaliaNodeType.TopCustomGroup, TeldaliaNodeType.Undefined });
             treeOrgAll.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(treeList_FocusedNodeChanged);
             treeOrgAll.NodeDragDropped += new TreeNodeDragDropHandler(treeList_NodeDragDropped);
             treeOrgAll.KeyDown += new KeyEventHandler(treeList_KeyDown);
@@ -460,16 +460,16 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         private void InitSiteView()
         {
             treeSites.FocusedNodeChanged -= new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(treeList_FocusedNodeChanged);
-            SystemTreePopupHandler popupHandler = new SystemTreePopupHandler(this, this.ConfigManager, TeldaliaViewType.SiteView);
+            SystemTreePopupHandler popupHandler = new SystemTreePopupHandler(this, this.ConfigManager, TeldaliaViewType.SystemSiteView);
 
             treeSites.PopupHandler = popupHandler;
             treeSites.AllowedDisplayTypes.Clear();
-            treeSites.AllowedDisplayTypes.AddRange(TeldaliaNodeTypeInfo.GetViewDisplayTypes(PresentationModel.DataModel.SystemSettings, TeldaliaViewType.SiteView));
+            treeSites.AllowedDisplayTypes.AddRange(TeldaliaNodeTypeInfo.GetViewDisplayTypes(PresentationModel.DataModel.SystemSettings, TeldaliaViewType.SystemSiteView));
 
             treeSites.DeniedFocusTypes.Clear();
-            treeSites.DeniedFocusTypes.AddRange(new List<TeldaliaNodeType> { TeldaliaNodeType.CustomCamera });
+            treeSites.DeniedFocusTypes.AddRange(new List<TeldaliaNodeType> { TeldaliaNodeType.Undefined });
             treeSites.ClearAllowedDragDropTypes();
-            treeSites.AddAllowedDragDropTypes(TeldaliaNodeTypeInfo.GetViewDragDropTypes(TeldaliaViewType.SiteView));
+            treeSites.AddAllowedDragDropTypes(TeldaliaNodeTypeInfo.GetViewDragDropTypes(TeldaliaViewType.SystemSiteView));
             treeSites.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(treeList_FocusedNodeChanged);
             treeSites.NodeDragDropped += new TreeNodeDragDropHandler(treeList_NodeDragDropped);
             treeSites.KeyDown += new KeyEventHandler(treeList_KeyDown);

@@ -50,13 +50,13 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 				// Only the Devices and Package views let the controller rebuild the tree
 				// structure; every other view keeps its existing structure.
 				treeListControllerEx1.PreserveTreeStructure =
-					curViewType != TeldaliaViewType.Devices &&
-					curViewType != TeldaliaViewType.Package;
+					curViewType != TeldaliaViewType.DeviceModelView &&
+					curViewType != TeldaliaViewType.SystemView;
 
 				performanceChecker.Check();
 
 				// save current expanded status if treelist has data
-				TreeStatusData treeStatusData = null;
+				TreeStatusData? treeStatusData = null;
 				// On the first load the tree has no data, so there is no status to save and the
 				// null result below triggers the default expansion instead.
 				if (ActiveTreeList.TreeData != null)
@@ -75,7 +75,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
 				switch (curViewType)
 				{
-					case TeldaliaViewType.Devices:
+					case TeldaliaViewType.DeviceModelView:
 						// Expands to level 0 only on the first load, and only once the product
 						// type is known.
 						if (treeStatusData == null && PresentationModel.DataModel.SystemSettings.General_ProductTypeEnum != ProductTypeEnum.Unknown)
@@ -84,7 +84,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 						}
 						break;
 
-					case TeldaliaViewType.Group:
+					case TeldaliaViewType.SystemCustomGroupView:
 						// The Group view also refills the parent-devices tree with the server of
 						// each storage server. Its own expand state is saved first and restored
 						// after the refill.
@@ -135,8 +135,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
 				switch (curViewType)
 				{
-					case TeldaliaViewType.Package:
-					case TeldaliaViewType.Devices:
+					case TeldaliaViewType.SystemView:
+					case TeldaliaViewType.DeviceModelView:
 						// Only the views backed by DeviceView refresh the offline devices.
 						this.RefreshOfflineDevices(true);
 						break;
@@ -155,26 +155,26 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 		{
 			switch (curViewType)
 			{
-				case TeldaliaViewType.Group:
+				case TeldaliaViewType.SystemCustomGroupView:
 					return DataModel.SystemCustomGroupView;
 
-				case TeldaliaViewType.Package:
-				case TeldaliaViewType.Devices:
+				case TeldaliaViewType.SystemView:
+				case TeldaliaViewType.DeviceModelView:
 					return DataModel.DeviceView;
 
-				case TeldaliaViewType.ControlServers:
+				case TeldaliaViewType.ControlServerView:
 					return DataModel.ControlServerView;
 
-				case TeldaliaViewType.InteropServers:
+				case TeldaliaViewType.InteropServerView:
 					return DataModel.InteropServerView;
 
-				case TeldaliaViewType.Sites:
+				case TeldaliaViewType.SystemSiteView:
 					return DataModel.SystemSiteView;
 
-				case TeldaliaViewType.Fourpoints:
+				case TeldaliaViewType.DeviceNameView:
 					// Fourpoints is the only view given a sorted copy of the devices, ordered by
 					// service type in ascending order.
-					return DataModel.Devices.Sort(DeviceFields.ServiceType, System.ComponentModel.ListSortDirection.Ascending);
+					return DataModel.Devices.Sort(EntityField.Device_DeviceName, System.ComponentModel.ListSortDirection.Ascending);
 
 				default:
 					return null;
@@ -191,41 +191,41 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 			barButtonEditDevices.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("EditSite", barButtonEditDevices.Caption);
 			switch (curViewType)
 			{
-				case TeldaliaViewType.Group:
+				case TeldaliaViewType.SystemCustomGroupView:
 					wizard1.PageIndex = 3;
 					barButtonAddItem.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("AddNewGroup", barButtonAddItem.Caption);
 					barButtonDeleteItem.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("DeleteGroup", barButtonDeleteItem.Caption);
 					break;
 
-				case TeldaliaViewType.Package:
-				case TeldaliaViewType.Devices:
+				case TeldaliaViewType.SystemView:
+				case TeldaliaViewType.DeviceModelView:
 					barButtonAddItem.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("AddNewSite", barButtonAddItem.Caption);
 					barButtonDeleteItem.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("DeleteSite", barButtonDeleteItem.Caption);
 					break;
 
-				case TeldaliaViewType.ControlServers:
+				case TeldaliaViewType.ControlServerView:
 					wizard1.PageIndex = 1;
 					break;
 
-				case TeldaliaViewType.InteropServers:
+				case TeldaliaViewType.InteropServerView:
 					wizard1.PageIndex = 2;
 					break;
 
-				case TeldaliaViewType.Sites:
+				case TeldaliaViewType.SystemSiteView:
 					wizard1.PageIndex = 4;
 					barButtonAddItem.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("AddNewProfile", barButtonAddItem.Caption);
 					barButtonDeleteItem.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("DeleteProfile", barButtonDeleteItem.Caption);
 					break;
 
-				case TeldaliaViewType.Fourpoints:
+				case TeldaliaViewType.DeviceNameView:
 					wizard1.PageIndex = 5;
 					barButtonAddItem.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("AddNewSite", barButtonAddItem.Caption);
 					barButtonDeleteItem.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("DeleteSite", barButtonDeleteItem.Caption);
 					break;
 
-				case TeldaliaViewType.Cameras:
-				case TeldaliaViewType.Users:
-				case TeldaliaViewType.Alarms:
+				case TeldaliaViewType.DeviceView:
+				case TeldaliaViewType.UserRoleView:
+				case TeldaliaViewType.MacroAlarmView:
 					break;
 			}
 			
@@ -252,18 +252,18 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
 			switch (curViewType)
 			{
-				case TeldaliaViewType.Group:
+				case TeldaliaViewType.SystemCustomGroupView:
 					wizard1.PageIndex = 3;
 					this.barNodeManage.Visible = true;
 					break;
 
-				case TeldaliaViewType.Package:
-				case TeldaliaViewType.Devices:
+				case TeldaliaViewType.SystemView:
+				case TeldaliaViewType.DeviceModelView:
 					wizard1.PageIndex = 0;
 					this.barNodeManage.Visible = true;
 					break;
 
-				case TeldaliaViewType.ControlServers:
+				case TeldaliaViewType.ControlServerView:
 					wizard1.PageIndex = 1;
 					if (PresentationModel.DataModel.SystemSettings.General_IsPackageType == true)
 					{
@@ -271,28 +271,28 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 					}
 					break;
 
-				case TeldaliaViewType.InteropServers:
+				case TeldaliaViewType.InteropServerView:
 					wizard1.PageIndex = 2;
 					this.barNodeManage.Visible = true;
 					break;
 
-				case TeldaliaViewType.Sites:
+				case TeldaliaViewType.SystemSiteView:
 					wizard1.PageIndex = 4;
 					this.barNodeManage.Visible = true;
 					break;
 
-				case TeldaliaViewType.Cameras:
+				case TeldaliaViewType.DeviceView:
 					break;
 
-				case TeldaliaViewType.Fourpoints:
+				case TeldaliaViewType.DeviceNameView:
 					wizard1.PageIndex = 5;
 					this.barNodeManage.Visible = true;
 					break;
 
-				case TeldaliaViewType.Users:
+				case TeldaliaViewType.UserRoleView:
 					break;
 
-				case TeldaliaViewType.Alarms:
+				case TeldaliaViewType.MacroAlarmView:
 					break;
 			}
 
@@ -305,11 +305,11 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
 		private void ShowServerInfo()
 		{
-			// Only a focused control server opens the information dialog; other node types do
+			// Only a focused storage server opens the information dialog; other node types do
 			// nothing.
 			List<TeldaliaBase> selectedItems = GetSelectedItems<TeldaliaBase>(ActiveTreeList);
 			ITeldaliaTreeNode treeNode = ActiveTreeList.FocusedDataRecord as ITeldaliaTreeNode;
-			if (treeNode.GetNodeType() == TeldaliaNodeType.ControlServer)
+			if (treeNode.GetNodeType() == TeldaliaNodeType.StorageServer)
 			{
 				string strServerInfo;
 				ServerLocalInformation localInformation = null;
@@ -383,7 +383,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 						}
 						break;
 
-					case TeldaliaNodeType.ControlServer:
+					case TeldaliaNodeType.MediaControlServer:
 					case TeldaliaNodeType.StorageServer:
 						if (!(((Server)node).StorageServer.HasChildDevices))
 						{
@@ -399,7 +399,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 						}
 						break;
 
-					case TeldaliaNodeType.VcaServer:
+					case TeldaliaNodeType.LPRServer:
 						if (!(DataModel.LicenseManager.IsBundle))
 						{
 							deleteText = node.DisplayText;
@@ -414,8 +414,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 						}
 						break;
 
-					case TeldaliaNodeType.FixedIpDevice:
-					case TeldaliaNodeType.AutoIpDevice:
+					case TeldaliaNodeType.IPCamera:
+					case TeldaliaNodeType.VideoServer:
 						Device device = node as Device;
 						deleteText = node.DisplayText;
 						if (device.CanItBeRecorded())
@@ -426,8 +426,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 						}
 						break;
 
-					case TeldaliaNodeType.Analog1Device:
-					case TeldaliaNodeType.Analog4Device:
+					case TeldaliaNodeType.DVR:
+					case TeldaliaNodeType.AVR:
 						Device analog = node as Device;
 						deleteText = node.DisplayText;
 						foreach (Camera camera in analog.ChildCameras)
@@ -442,16 +442,16 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 						}
 						break;
 
-					case TeldaliaNodeType.Unknown:
-					case TeldaliaNodeType.RootTenantProfile:
-					case TeldaliaNodeType.RootSystemProfile:
-					case TeldaliaNodeType.TenantProfile:
-					case TeldaliaNodeType.SystemProfile:
-					case TeldaliaNodeType.CustomGroupProfile:
-					case TeldaliaNodeType.CorporationProfile:
-					case TeldaliaNodeType.DepartmentProfile:
-					case TeldaliaNodeType.ServiceProfile:
-					case TeldaliaNodeType.CustomDevices:
+					case TeldaliaNodeType.Undefined:
+					case TeldaliaNodeType.CustomGroup:
+					case TeldaliaNodeType.TopCustomGroup:
+					case TeldaliaNodeType.Site:
+					case TeldaliaNodeType.SiteGroup:
+					case TeldaliaNodeType.TopSiteGroup:
+					case TeldaliaNodeType.AnalogCamera:
+					case TeldaliaNodeType.Relay:
+					case TeldaliaNodeType.Sensor:
+					case TeldaliaNodeType.AudioIn:
 						deleteText = node.DisplayText;
 						break;
 
@@ -582,56 +582,56 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 				((TeldaliaBase)treeNode).EntityType :
 				EntityType.None;
 
-			TeldaliaViewType newViewType = TeldaliaViewType.NotDefined;
+			TeldaliaViewType newViewType = TeldaliaViewType.None;
 			
 			switch (entityType)
 			{
 				case EntityType.Camera:
 					switch (curViewType)
 					{
-						case TeldaliaViewType.Package:
-						case TeldaliaViewType.Group:
-						case TeldaliaViewType.Devices:
+						case TeldaliaViewType.SystemView:
+						case TeldaliaViewType.SystemCustomGroupView:
+						case TeldaliaViewType.DeviceModelView:
 							break;
 						default:
 							// A camera outside the device views opens the Devices view for
 							// package-type systems and the Package view otherwise.
 							newViewType = PresentationModel.DataModel.SystemSettings.General_IsPackageType == true ?
-								TeldaliaViewType.Devices :
-								TeldaliaViewType.Package;
+								TeldaliaViewType.DeviceModelView :
+								TeldaliaViewType.SystemView;
 							break;
 					}
 					break;
 
-				case EntityType.AlarmChild:
+				case EntityType.Device:
 					switch (curViewType)
 					{
-						case TeldaliaViewType.Package:
-						case TeldaliaViewType.Devices:
+						case TeldaliaViewType.SystemView:
+						case TeldaliaViewType.DeviceModelView:
 							break;
 						default:
 							newViewType = PresentationModel.DataModel.SystemSettings.General_IsPackageType == true ?
-								TeldaliaViewType.Devices :
-								TeldaliaViewType.Package;
+								TeldaliaViewType.DeviceModelView :
+								TeldaliaViewType.SystemView;
 							break;
 					}
 					break;
 
 				case EntityType.CustomGroup:
-					if (curViewType != TeldaliaViewType.Group)
+					if (curViewType != TeldaliaViewType.SystemCustomGroupView)
 					{
-						newViewType = TeldaliaViewType.Group;
+						newViewType = TeldaliaViewType.SystemCustomGroupView;
 					}
 					break;
 
-				case EntityType.MachineProfile:
-					if (curViewType != TeldaliaViewType.Sites)
+				case EntityType.Site:
+					if (curViewType != TeldaliaViewType.SystemSiteView)
 					{
-						newViewType = TeldaliaViewType.Sites;
+						newViewType = TeldaliaViewType.SystemSiteView;
 					}
 					break;
 			}
-			if (newViewType != TeldaliaViewType.NotDefined)
+			if (newViewType != TeldaliaViewType.None)
 			{
 				this.ChangeViewType(newViewType);
 			}
@@ -660,8 +660,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 			// Make a popupmenu handlers
 			systemPopupHandler = new SystemTreePopupHandler(this, ConfigManager,
 				PresentationModel.DataModel.SystemSettings.General_IsPackageType ?
-				TeldaliaViewType.Devices :
-				TeldaliaViewType.Package);
+				TeldaliaViewType.DeviceModelView :
+				TeldaliaViewType.SystemView);
 			this.systemPopupHandler.PopupMenuOpened += systemPopupHandler_PopupMenuOpened;
 			this.systemPopupHandler.PopupMenuClosed += systemPopupHandler_PopupMenuClosed;
 
@@ -744,7 +744,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 			Teldalia.Client.ConfigManager.Pages.ComponentPages.PageIPRange configPage = new Teldalia.Client.ConfigManager.Pages.ComponentPages.PageIPRange();
 			string startIP = string.Empty;
 			string endIP = string.Empty;
-			TeldaliaNodeType nodeType = TeldaliaNodeType.Unknown;
+			TeldaliaNodeType nodeType = TeldaliaNodeType.Undefined;
 
 			popupForm.Text = Teldalia.Client.ConfigManager.Properties.Resources.SetIPRange;
 			popupForm.LoadConfigPage(configPage);

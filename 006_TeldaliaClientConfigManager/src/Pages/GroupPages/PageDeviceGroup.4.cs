@@ -165,23 +165,23 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     // dicTrees.
                     if (this.PresentationModel.DataModel.SystemSettings.General_IsPackageType)
                     {
-                        dicTrees.Add(TeldaliaViewType.Installed, treeSystem);
-                        dicTrees.Add(TeldaliaViewType.InstalledControlServer, treeControlServers);
-                        dicTrees.Add(TeldaliaViewType.InstalledInterop, treeInteropServers);
-                        dicTrees.Add(TeldaliaViewType.Organization, treeOrgAll);
-                        dicTrees.Add(TeldaliaViewType.Site, treeSites);
-                        dicTrees.Add(TeldaliaViewType.Name, treeNames);
+                        dicTrees.Add(TeldaliaViewType.DeviceModelView, treeSystem);
+                        dicTrees.Add(TeldaliaViewType.ControlServerView, treeControlServers);
+                        dicTrees.Add(TeldaliaViewType.InteropServerView, treeInteropServers);
+                        dicTrees.Add(TeldaliaViewType.SystemCustomGroupView, treeOrgAll);
+                        dicTrees.Add(TeldaliaViewType.SystemSiteView, treeSites);
+                        dicTrees.Add(TeldaliaViewType.DeviceNameView, treeNames);
 
-                        curViewType = TeldaliaViewType.Installed;
+                        curViewType = TeldaliaViewType.DeviceModelView;
                     }
                     else
                     {
-                        dicTrees.Add(TeldaliaViewType.SystemALL, treeSystem);
-                        dicTrees.Add(TeldaliaViewType.Organization, treeOrgAll);
-                        dicTrees.Add(TeldaliaViewType.Site, treeSites);
-                        dicTrees.Add(TeldaliaViewType.Name, treeNames);
+                        dicTrees.Add(TeldaliaViewType.SystemView, treeSystem);
+                        dicTrees.Add(TeldaliaViewType.SystemCustomGroupView, treeOrgAll);
+                        dicTrees.Add(TeldaliaViewType.SystemSiteView, treeSites);
+                        dicTrees.Add(TeldaliaViewType.DeviceNameView, treeNames);
 
-                        curViewType = TeldaliaViewType.SystemALL;
+                        curViewType = TeldaliaViewType.SystemView;
                     }                    
 
                     if (this.PresentationModel.SupportDiscovery)
@@ -290,7 +290,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         {
             switch (e.Command)
             {
-                case CommandEnum.AddEntityCommand:
+                case CommandEnum.AddEntity:
                     // The arguments are cast with "as" and used without a null check, so each
                     // command must be raised with the matching argument type.
                     AddEntityCommandArgs args = e.Value as AddEntityCommandArgs;
@@ -309,13 +309,13 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     }
                     break;
 
-                case CommandEnum.DeleteEntityCommand:
+                case CommandEnum.DeleteEntity:
                     DeleteSelectedNode();
                     break;
 
-                case CommandEnum.EditEntityCommand:
+                case CommandEnum.EditEntity:
                     EditEntityCommandArgs editArgs = e.Value as EditEntityCommandArgs;
-                    switch (editArgs.EntityType.Name)
+                    switch (editArgs.Entity.GetType().Name)
                     {
                         case "Site":
                         case "CustomGroup":
@@ -326,7 +326,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     }
                     break;
 
-                case CommandEnum.MoveEntityCommand:
+                case CommandEnum.MoveDeviceToSite:
                     MoveEntityCommandArgs moveArgs = e.Value as MoveEntityCommandArgs;
                     if (moveArgs.SourceEntity is Server)
                         this.PresentationModel.ChangeSiteOfServer(GetSelectedItems<Server>(this.ActiveTreeList), moveArgs.DestinationEntity);                    
@@ -334,27 +334,27 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                         this.PresentationModel.ChangeSiteOfDevice(GetSelectedItems<Device>(this.ActiveTreeList), moveArgs.DestinationEntity);
                     break;
 
-                case CommandEnum.MoveToSiteGroupCommand:
+                case CommandEnum.MoveSiteToSiteGroup:
                     MoveEntityCommandArgs moveArgs1 = e.Value as MoveEntityCommandArgs;
                     this.PresentationModel.ChangeSiteGroupOfSite(GetSelectedItems<Site>(this.ActiveTreeList), moveArgs1.DestinationEntity);
                     break;
 
-                case CommandEnum.MoveToSiteGroupClassCommand:
+                case CommandEnum.MoveSiteGroupToSiteGroup:
                     MoveEntityCommandArgs moveArgs2 = e.Value as MoveEntityCommandArgs;
                     this.PresentationModel.ChangeSiteGroupOfSiteGroup(GetSelectedItems<CustomGroup>(this.ActiveTreeList), moveArgs2.DestinationEntity);
                     break;
 
-                case CommandEnum.MoveToCustomGroupCommand:
+                case CommandEnum.MoveCustomGroupToCustomGroup:
                     MoveEntityCommandArgs moveArgs3 = e.Value as MoveEntityCommandArgs;
                     this.PresentationModel.ChangeParentOfCustomGroup(GetSelectedItems<CustomGroup>(this.ActiveTreeList), moveArgs3.DestinationEntity);
                     break;
 
-                case CommandEnum.MoveToDeviceGroupCommand:
+                case CommandEnum.MoveDeviceToCustomGroup:
                     MoveEntityCommandArgs moveArgs4 = e.Value as MoveEntityCommandArgs;
                     this.PresentationModel.ChangeCustomGroupOfDevice(GetSelectedItems<Device>(this.ActiveTreeList), moveArgs4.DestinationEntity);
                     break;
 
-                case CommandEnum.MoveToControlServerCommand:
+                case CommandEnum.MoveDeviceToServer:
                     MoveEntityCommandArgs moveArgs5 = e.Value as MoveEntityCommandArgs;
                     var source = moveArgs5.SourceEntity;
                     // A null destination is passed on as is, to clear the storage server of the
@@ -370,14 +370,14 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                             case ServerType.StorageServer:
                                 this.PresentationModel.ChangeStorageServerOfDevice(GetSelectedItems<Device>(this.ActiveTreeList), moveArgs5.DestinationEntity);
                                 break;
-                            case ServerType.Mobility:
+                            case ServerType.InteropServer:
                                 this.PresentationModel.ChangeInteropServerOfDevice(GetSelectedItems<Device>(this.ActiveTreeList), moveArgs5.DestinationEntity);
                                 break;
                         }
                     }
                     break;
 
-                case CommandEnum.MoveToInteropServerCommand:
+                case CommandEnum.MoveDeviceToInteropServer:
                     MoveEntityCommandArgs moveArgs6 = e.Value as MoveEntityCommandArgs;
                     var source2 = moveArgs6.SourceEntity;
                     if (moveArgs6.DestinationEntity == null)
@@ -392,41 +392,41 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                         this.PresentationModel.ChangeInteropServerOfDevice(GetSelectedItems<Device>(this.ActiveTreeList), moveArgs6.DestinationEntity);
                     break;
 
-                case CommandEnum.AddDiscoverredDevice:
+                case CommandEnum.AddDiscoverDevices:
                     {
                         AddEntityCommandArgs arg7 = e.Value as AddEntityCommandArgs;
                         // Only discovered network devices can be added this way; any other source
                         // data ends the handler.
-                        if (arg7.SourceData.GetType() != typeof(NetworkDeviceInformation))
+                        if (arg7.SourceEntity.GetType() != typeof(NetworkDeviceInformation))
                             return;
                         AddDiscoverredDevices(arg7.ParentEntity as Server);
                     }
                     break;
 
-                case CommandEnum.CopyConfigure:
+                case CommandEnum.CopyDeviceToServer:
                     CopyEntityCommandArgs copyEntityArgs = e.Value as CopyEntityCommandArgs;
                     this.PresentationModel.CopyDeviceToServer(this.GetSelectedItems<Device>(this.ActiveTreeList), copyEntityArgs.DestinationEntity);
                     break;
 
                 case CommandEnum.SetGatewayBRANELOR:
                     EditEntityCommandArgs editGatewayArgs = e.Value as EditEntityCommandArgs;
-                    this.PresentationModel.SetGatewayBRANELOR(editGatewayArgs.EntityID);
+                    this.PresentationModel.SetGatewayBRANELOR(((ITeldaliaBase)editGatewayArgs.Entity).ID);
                     break;
 
-                case CommandEnum.AddAllSpecificDevices:
+                case CommandEnum.AddSpecificChildDevices:
                     AddEntityCommandArgs arg10 = e.Value as AddEntityCommandArgs;
                     this.PresentationModel.AddAllSpecificChildDevices(this.GetSelectedItems<Device>(this.ActiveTreeList), arg10.NodeType);
                     break;
 
-                case CommandEnum.AddAllDevices:
+                case CommandEnum.AddAllChildDevices:
                     this.PresentationModel.AddAllChildDevices(this.GetSelectedItems<Device>(this.ActiveTreeList));
                     break;
 
-                case CommandEnum.AddDevicesAccordingHardwareType:
+                case CommandEnum.AddMultipleDevices:
                     AddMultipleDevices();
                     break;
 
-                case CommandEnum.RefreshTreeListData:
+                case CommandEnum.InvalidateTreeNode:
                     // A null value refreshes the whole tree; any other value repaints only the
                     // node bound to that data.
                     if (e.Value == null)
@@ -440,7 +440,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     ExecuteIPFinder();
                     break;
 
-                case CommandEnum.AddIPDevicesByIPRange:
+                case CommandEnum.AddIPDeviceByIPRange:
                     this.AddIPDevicesByIPRange();
                     break;
 
@@ -454,7 +454,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     this.PresentationModel.EnableDevice(GetSelectedItems<Device>(this.ActiveTreeList), (bool)editArgs3.DetailParam);
                     break;
 
-                case CommandEnum.MoveToRootGroup:
+                case CommandEnum.SetTop:
                     EditEntityCommandArgs editArgs4 = e.Value as EditEntityCommandArgs;
                     // CustomGroup nodes are not moved; only site groups, site group classes and
                     // custom group classes go to the root.
@@ -465,30 +465,30 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                         case TeldaliaNodeType.SiteGroup:
                             this.PresentationModel.ChangeSiteGroupOfSite(GetSelectedItems<Site>(this.ActiveTreeList), null);
                             break;
-                        case TeldaliaNodeType.SiteGroupClass:
+                        case TeldaliaNodeType.TopSiteGroup:
                             this.PresentationModel.ChangeSiteGroupOfSiteGroup(GetSelectedItems<CustomGroup>(this.ActiveTreeList), null);
                             break;
-                        case TeldaliaNodeType.CustomGroupClass:
+                        case TeldaliaNodeType.TopCustomGroup:
                             this.PresentationModel.ChangeParentOfCustomGroup(GetSelectedItems<CustomGroup>(this.ActiveTreeList), null);
                             break;
                     }
                     break;
 
-                case CommandEnum.SoftwareReset:
+                case CommandEnum.RequestDeviceReconnect:
                     EditEntityCommandArgs editArgs5 = e.Value as EditEntityCommandArgs;
                     this.PresentationModel.VideoManager.RestartSourceDevice(editArgs5.Entity as Device, RestartSourceCmd.Soft);
                     break;
 
-                case CommandEnum.HardwareReset:
+                case CommandEnum.RequestKillProcess:
                     EditEntityCommandArgs editArgs6 = e.Value as EditEntityCommandArgs;
                     this.PresentationModel.VideoManager.RestartSourceDevice(editArgs6.Entity as Device, RestartSourceCmd.Hard);
                     break;
 
-                case CommandEnum.CopyDevice:
+                case CommandEnum.DeviceCopy:
                     this.PresentationModel.CopyDevices(this.GetSelectedItems<Device>(this.ActiveTreeList));
                     break;
 
-                case CommandEnum.Ping:
+                case CommandEnum.CheckPING:
                     {
                         var cams = this.GetSelectedItems<Device>(this.ActiveTreeList);
                         foreach (var cam in cams)
@@ -506,11 +506,11 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     }
                     break;
 
-                case CommandEnum.DisplayServerInfo:
+                case CommandEnum.ServerInfo:
                     ShowServerInfo();
                     break;
 
-                case CommandEnum.DisplayAllServerInfo:
+                case CommandEnum.AllServerInfo:
                     ShowAllServerInfo();
                     break;
 
@@ -580,7 +580,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             if (this.waitingForm != null && this.waitingForm.IsHandleCreated)
                 return;
 
-            this.waitingForm = WaitingFormCreater.Create(WaitingFormStyle.GeneralWaitingForm, Properties.Resources.SaveChanges, Properties.Resources.PleaseWaitForServerSave, true);
+            this.waitingForm = WaitingFormCreater.Create(WaitingFormStyle.Progress, Properties.Resources.SaveChanges, Properties.Resources.PleaseWaitForServerSave, true);
         }
 
         private void PresentationModel_SaveChangesEnded(object sender, EventArgs e)
@@ -644,14 +644,14 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
                 foreach (object changedData in (List<object>)e.ChangedItems)
                 {
-                    node = this.ActiveTreeList.FindVisibleNodeByData(changedData);
+                    node = this.ActiveTreeList.FindNodeByData(changedData);
                     if (node != null)
                         this.ActiveTreeList.InvalidateNode(node);
 
                     switch (this.curViewType)
                     {
-                        case TeldaliaViewType.SystemALL:
-                        case TeldaliaViewType.Installed:
+                        case TeldaliaViewType.SystemView:
+                        case TeldaliaViewType.DeviceModelView:
                             // In the system views, the expanded offline list of the selected
                             // server is kept in step. An IP device of that server leaves the list
                             // when it connects and is added when it drops while not listed.

@@ -40,7 +40,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
             // Only the flat view is rebuilt on a data change. Other view types are left as they
             // are.
-            if (curViewType != TeldaliaViewType.Flat)
+            if (curViewType != TeldaliaViewType.DeviceNameView)
             {
                 return;
             }
@@ -142,18 +142,18 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                         // Other node types ignore the paste.
                         switch (curNode.GetNodeType())
                         {
-                            case TeldaliaNodeType.Server:
+                            case TeldaliaNodeType.StorageServer:
                             case TeldaliaNodeType.InteropServer:
                                 PresentationModel.CopyDeviceToServer(devices, curNode as Server);
                                 break;
 
-                            case TeldaliaNodeType.Device:
-                            case TeldaliaNodeType.Camera:
-                            case TeldaliaNodeType.Encoder:
+                            case TeldaliaNodeType.DVR:
+                            case TeldaliaNodeType.IPCamera:
+                            case TeldaliaNodeType.VideoServer:
                             case TeldaliaNodeType.Decoder:
-                            case TeldaliaNodeType.IOModule:
-                            case TeldaliaNodeType.Microphone:
-                            case TeldaliaNodeType.Speaker:
+                            case TeldaliaNodeType.Relay:
+                            case TeldaliaNodeType.AudioIn:
+                            case TeldaliaNodeType.AudioOut:
                                 Device device = curNode as Device;
                                 if ((device.StorageServer != null))
                                 {
@@ -224,17 +224,17 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                                         if (res != CustomDialogResult.Yes) { return; }
                                     }
 
-                                    CommandModel.ExecuteCommand(this, CommandEnum.MoveControlSvrDeviceToEmpty, new MoveEntityCommandArgs(source, target));
+                                    CommandModel.ExecuteCommand(this, CommandEnum.MoveDeviceToServer, new MoveEntityCommandArgs(source, target));
                                     break;
 
                                 case TabTreePages.PageInteropServer:
-                                    CommandModel.ExecuteCommand(this, CommandEnum.MoveIOSvrDeviceToEmpty, new MoveEntityCommandArgs(source, target));
+                                    CommandModel.ExecuteCommand(this, CommandEnum.MoveDeviceToInteropServer, new MoveEntityCommandArgs(source, target));
                                     break;
                             }
                         }
                         else if (source.GetType() == typeof(NetworkDeviceInformation))
                         {
-                            CommandModel.ExecuteCommand(this, CommandEnum.AddNewDevice, new AddEntityCommandArgs(typeof(Device), source.GetNodeType(), target as ITeldaliaBase, source));
+                            CommandModel.ExecuteCommand(this, CommandEnum.AddDiscoverDevices, new AddEntityCommandArgs(typeof(Device), source.GetNodeType(), target as ITeldaliaBase, source));
                         }
 
                         break;
@@ -243,56 +243,56 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     // From here on target is non-null, because the null case breaks out above.
                     switch (target.GetNodeType())
                     {
-                        case TeldaliaNodeType.Storage:
-                            CommandModel.ExecuteCommand(this, CommandEnum.MoveStorageToControlServer, new MoveEntityCommandArgs(source, target));
+                        case TeldaliaNodeType.Site:
+                            CommandModel.ExecuteCommand(this, CommandEnum.MoveDeviceToSite, new MoveEntityCommandArgs(source, target));
                             break;
 
-                        case TeldaliaNodeType.RecordingGroup:    // Move storage to recording group
+                        case TeldaliaNodeType.SiteGroup:    // Move storage to recording group
                             switch (source.GetNodeType())
                             {
-                                case TeldaliaNodeType.Storage:
-                                    CommandModel.ExecuteCommand(this, CommandEnum.MoveStorageToRecGroup, new MoveEntityCommandArgs(source, target));
+                                case TeldaliaNodeType.Site:
+                                    CommandModel.ExecuteCommand(this, CommandEnum.MoveSiteToSiteGroup, new MoveEntityCommandArgs(source, target));
                                     break;
 
-                                case TeldaliaNodeType.StorageGroup:
-                                    CommandModel.ExecuteCommand(this, CommandEnum.MoveStorageGroupToRecGroup, new MoveEntityCommandArgs(source, target));
+                                case TeldaliaNodeType.TopSiteGroup:
+                                    CommandModel.ExecuteCommand(this, CommandEnum.MoveSiteGroupToSiteGroup, new MoveEntityCommandArgs(source, target));
                                     break;
 
                                 // Sources that are neither a storage nor a storage group fall back
                                 // to the control-server move command.
                                 default:
-                                    CommandModel.ExecuteCommand(this, CommandEnum.MoveStorageToControlServer, new MoveEntityCommandArgs(source, target));
+                                    CommandModel.ExecuteCommand(this, CommandEnum.MoveDeviceToSite, new MoveEntityCommandArgs(source, target));
                                     break;
                             }
                             
                             break;
 
-                        case TeldaliaNodeType.StorageGroup:
-                            if (source.GetNodeType() == TeldaliaNodeType.Storage)
+                        case TeldaliaNodeType.TopSiteGroup:
+                            if (source.GetNodeType() == TeldaliaNodeType.Site)
                             {
-                                CommandModel.ExecuteCommand(this, CommandEnum.MoveStorageToRecGroup, new MoveEntityCommandArgs(source, target));
+                                CommandModel.ExecuteCommand(this, CommandEnum.MoveSiteToSiteGroup, new MoveEntityCommandArgs(source, target));
                             }
                             else
                             {
-                                CommandModel.ExecuteCommand(this, CommandEnum.MoveStorageGroupToRecGroup, new MoveEntityCommandArgs(source, target));
+                                CommandModel.ExecuteCommand(this, CommandEnum.MoveSiteGroupToSiteGroup, new MoveEntityCommandArgs(source, target));
                             }
 
                             break;
 
                         case TeldaliaNodeType.RecordingStorage:
-                        case TeldaliaNodeType.ExportStorage:
+                        case TeldaliaNodeType.CustomGroup:
                             if (source.GetNodeType() == TeldaliaNodeType.RecordingStorage)
                             {
-                                CommandModel.ExecuteCommand(this, CommandEnum.MoveStorageToRecSchedule, new MoveEntityCommandArgs(source, target));
+                                CommandModel.ExecuteCommand(this, CommandEnum.MoveDeviceToCustomGroup, new MoveEntityCommandArgs(source, target));
                             }
                             else
                             {
-                                CommandModel.ExecuteCommand(this, CommandEnum.MoveStorageGroupToRecSchedule, new MoveEntityCommandArgs(source, target));
+                                CommandModel.ExecuteCommand(this, CommandEnum.MoveCustomGroupToCustomGroup, new MoveEntityCommandArgs(source, target));
                             }
 
                             break;
 
-                        case TeldaliaNodeType.Server:   // move device to Nectar Server
+                        case TeldaliaNodeType.StorageServer:   // move device to Nectar Server
                             if (source.GetType() == typeof(Device))
                             {
                                 List<Device> devices = GetSelectedItems<Device>(ActiveTreeList);
@@ -312,29 +312,29 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                                     if (res != CustomDialogResult.Yes) { return; }
                                 }
 
-                                CommandModel.ExecuteCommand(this, CommandEnum.MoveControlSvrDeviceToEmpty, new MoveEntityCommandArgs(source, target));
+                                CommandModel.ExecuteCommand(this, CommandEnum.MoveDeviceToServer, new MoveEntityCommandArgs(source, target));
                             }
                             else if (source.GetType() == typeof(NetworkDeviceInformation))
                             {
-                                CommandModel.ExecuteCommand(this, CommandEnum.AddNewDevice, new AddEntityCommandArgs(typeof(Device), source.GetNodeType(), target as ITeldaliaBase, source));
+                                CommandModel.ExecuteCommand(this, CommandEnum.AddDiscoverDevices, new AddEntityCommandArgs(typeof(Device), source.GetNodeType(), target as ITeldaliaBase, source));
                             }
                             break;
 
                         // A drop on a General node passes a null target. The command then depends
                         // on the active tab page, and pages not listed do nothing.
-                        case TeldaliaNodeType.General:
+                        case TeldaliaNodeType.Unassigned:
                             switch (((TabTreePages)wizard1.PageIndex))
                             {
                                 case TabTreePages.PageInteropServer:
-                                    CommandModel.ExecuteCommand(this, CommandEnum.MoveIOSvrDeviceToEmpty, new MoveEntityCommandArgs(source, null));
+                                    CommandModel.ExecuteCommand(this, CommandEnum.MoveDeviceToInteropServer, new MoveEntityCommandArgs(source, null));
                                     break;
 
                                 case TabTreePages.PageOrgAll:
-                                    CommandModel.ExecuteCommand(this, CommandEnum.MoveStorageGroupToRecSchedule, new MoveEntityCommandArgs(source, null));
+                                    CommandModel.ExecuteCommand(this, CommandEnum.MoveCustomGroupToCustomGroup, new MoveEntityCommandArgs(source, null));
                                     break;
 
                                 case TabTreePages.PageLocations:
-                                    CommandModel.ExecuteCommand(this, CommandEnum.MoveStorageToControlServer, new MoveEntityCommandArgs(source, null));
+                                    CommandModel.ExecuteCommand(this, CommandEnum.MoveDeviceToSite, new MoveEntityCommandArgs(source, null));
                                     break;
                             }
 
@@ -343,7 +343,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                         case TeldaliaNodeType.InteropServer:
                             if (source.GetType() == typeof(Device))
                             {
-                                CommandModel.ExecuteCommand(this, CommandEnum.MoveIOSvrDeviceToEmpty, new MoveEntityCommandArgs(source, target));
+                                CommandModel.ExecuteCommand(this, CommandEnum.MoveDeviceToInteropServer, new MoveEntityCommandArgs(source, target));
                             }
                             break;
 
@@ -359,8 +359,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
                     switch (target.GetNodeType())
                     {
-                        case TeldaliaNodeType.Server:
-                            CommandModel.ExecuteCommand(this, CommandEnum.CopyDeviceToControlSvr, new CopyEntityCommandArgs(source, target));
+                        case TeldaliaNodeType.StorageServer:
+                            CommandModel.ExecuteCommand(this, CommandEnum.CopyDeviceToServer, new CopyEntityCommandArgs(source, target));
                             break;
                     }
                     break;
@@ -384,7 +384,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             // The Add button stays pressed while the popup is open. It is released here if no menu
             // was shown, or by PopupMenuClosed otherwise.
             if (!systemPopupHandler.DisplayContextMenu(null, ActiveTreeList.FocusedTeldaliaTreeNode,
-                ActiveTreeList.FocusedParentTeldaliaTreeNode, MousePosition, PopupMenuItemsType.New))
+                ActiveTreeList.FocusedParentTeldaliaTreeNode, MousePosition, PopupMenuItemsType.AddItem))
             {
                 barButtonAddItem.Down = false;
             }
@@ -477,8 +477,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                 {
                     switch (node.GetNodeType())
                     {
-                        case TeldaliaNodeType.Camera:
-                        case TeldaliaNodeType.PtzCamera:
+                        case TeldaliaNodeType.IPCamera:
+                        case TeldaliaNodeType.AnalogCamera:
                             Device device = node as Device;
 
                             // Proximity Camera: A. if proximity cameras found, display the light blue “Eye” icon. 
@@ -494,8 +494,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                 {
                     switch (node.GetNodeType())
                     {
-                        case TeldaliaNodeType.Camera:
-                        case TeldaliaNodeType.PtzCamera:
+                        case TeldaliaNodeType.IPCamera:
+                        case TeldaliaNodeType.AnalogCamera:
                             Device device = node as Device;
 
                             //if no device, no camera, no storageserver, don't draw anything
@@ -529,7 +529,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                             }
                             break;
 
-                        case TeldaliaNodeType.Server:
+                        case TeldaliaNodeType.StorageServer:
                             Server svr = node as Server;
 
                             // if severs don't have any recording storage, display the orange "R" icon
@@ -605,8 +605,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             {
                 switch (node.GetNodeType())
                 {
-                    case TeldaliaNodeType.Camera:
-                    case TeldaliaNodeType.PtzCamera:
+                    case TeldaliaNodeType.IPCamera:
+                    case TeldaliaNodeType.AnalogCamera:
                         Device device = node as Device;
 
                         if ((device.Camera != null) && (device.Camera.ProximityCameras.Count > 0))
@@ -621,8 +621,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             {
                 switch (node.GetNodeType())
                 {
-                    case TeldaliaNodeType.Camera:
-                    case TeldaliaNodeType.PtzCamera:
+                    case TeldaliaNodeType.IPCamera:
+                    case TeldaliaNodeType.AnalogCamera:
                         Device camDevice = node as Device;
 
                         //if no camera, no storageserver, don't show anything
@@ -674,7 +674,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                         hideToolTip = false;
                         break;
 
-                    case TeldaliaNodeType.Server:
+                    case TeldaliaNodeType.StorageServer:
                         Server svr = node as Server;
 
                         if ((svr.StorageServer != null) && !svr.StorageServer.HasRecordingStorages) 

@@ -104,7 +104,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                 {
                     if (treeNode is Device)//device
                     {
-                        if (treeNode.GetNodeType() == TeldaliaNodeType.Camera)//device camera
+                        if (treeNode.GetNodeType() == TeldaliaNodeType.IPCamera)//device camera
                         {
                             if (!afterDevices.Contains(treeNode as Device))
                             {

@@ -31,7 +31,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
         private Dictionary<TeldaliaViewType, TeldaliaTreeList> dicTrees
             = new Dictionary<TeldaliaViewType, TeldaliaTreeList>();
-        private TeldaliaViewType curViewType = TeldaliaViewType.System;
+        private TeldaliaViewType curViewType = TeldaliaViewType.SystemView;
         private Server selectedOfflineServer = null;
         private List<NetworkDeviceInformation> selectedDevice = new List<NetworkDeviceInformation>();
         private List<NetworkDeviceInformation> foundDevices = new List<NetworkDeviceInformation>();
@@ -279,7 +279,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
             switch (treeNode.GetNodeType())
             {
-                case TeldaliaNodeType.System:
+                case TeldaliaNodeType.Undefined:
                     {
                         // A Device reached through a System-type node gets the undefined-settings
                         // page; any other System node gets the empty page.
@@ -294,7 +294,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     }
                     break;
                 case TeldaliaNodeType.CustomGroup:
-                case TeldaliaNodeType.SubCustomGroup:
+                case TeldaliaNodeType.SiteGroup:
                     {
                         nodePage = GetConfigNodePage<Teldalia.Client.ConfigManager.Pages.NodePages.PageCustomGroupSettings>(this.ConfigManager, treeNode.GetNodeType(), this);
                     } break;
@@ -302,49 +302,49 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     {
                         nodePage = GetConfigNodePage<Teldalia.Client.ConfigManager.Pages.NodePages.PageSiteSettings>(this.ConfigManager, treeNode.GetNodeType(), this);
                     } break;
-                case TeldaliaNodeType.TeldaliaBRANELOR:
-                case TeldaliaNodeType.TeldaliaBRANELORServer:
-                case TeldaliaNodeType.TeldaliaBRANELORStorageServer:
+                case TeldaliaNodeType.MediaControlServer:
+                case TeldaliaNodeType.InteropServer:
+                case TeldaliaNodeType.StorageServer:
                     {
-                        nodePage = GetConfigNodePage<Teldalia.Client.ConfigManager.Pages.NodePages.PageServerSettings>(this.ConfigManager, TeldaliaNodeType.TeldaliaBRANELOR, this);
+                        nodePage = GetConfigNodePage<Teldalia.Client.ConfigManager.Pages.NodePages.PageServerSettings>(this.ConfigManager, TeldaliaNodeType.MediaControlServer, this);
                     } break;
-                case TeldaliaNodeType.Camera:
-                case TeldaliaNodeType.DigitalIO:
-                case TeldaliaNodeType.Storage:
-                case TeldaliaNodeType.Sync_JuniorNodPower:
-                case TeldaliaNodeType.Sync_SeniorNodPower:
-                case TeldaliaNodeType.UDP2COMPort:
-                case TeldaliaNodeType.Intercom:
-                case TeldaliaNodeType.SPM:
-                case TeldaliaNodeType.Telephone:
+                case TeldaliaNodeType.IPCamera:
+                case TeldaliaNodeType.AnalogCamera:
+                case TeldaliaNodeType.VideoServer:
+                case TeldaliaNodeType.DVR:
+                case TeldaliaNodeType.Relay:
+                case TeldaliaNodeType.Sensor:
+                case TeldaliaNodeType.AudioIn:
+                case TeldaliaNodeType.AudioOut:
+                case TeldaliaNodeType.AVR:
                     {
-                        nodePage = GetConfigNodePage<Teldalia.Client.ConfigManager.Pages.NodePages.PageDeviceSettings>(this.ConfigManager, TeldaliaNodeType.Camera, this);
+                        nodePage = GetConfigNodePage<Teldalia.Client.ConfigManager.Pages.NodePages.PageDeviceSettings>(this.ConfigManager, TeldaliaNodeType.IPCamera, this);
                     } break;
-                case TeldaliaNodeType.SSGroup:
+                case TeldaliaNodeType.StorageServerGroup:
                     {
-                        nodePage = GetConfigNodePage<Teldalia.Client.ConfigManager.Pages.NodePages.PageSSGroupNode>(this.ConfigManager, TeldaliaNodeType.SSGroup, this);
+                        nodePage = GetConfigNodePage<Teldalia.Client.ConfigManager.Pages.NodePages.PageSSGroupNode>(this.ConfigManager, TeldaliaNodeType.StorageServerGroup, this);
                     } break;
-                case TeldaliaNodeType.StorageServers:
+                case TeldaliaNodeType.Unassigned:
                     {
-                        nodePage = GetConfigNodePage<Teldalia.Client.ConfigManager.Pages.NodePages.PageSSGroupNode>(this.ConfigManager, TeldaliaNodeType.StorageServers, this);
+                        nodePage = GetConfigNodePage<Teldalia.Client.ConfigManager.Pages.NodePages.PageSSGroupNode>(this.ConfigManager, TeldaliaNodeType.Unassigned, this);
                         ((Teldalia.Client.ConfigManager.Pages.NodePages.PageSSGroupNode)nodePage).ShowServerInformation = false;
                     }
                     break;
-                case TeldaliaNodeType.BRANELORGroup:
+                case TeldaliaNodeType.MediaControlServerGroup:
                     {
-                        nodePage = GetConfigNodePage<Teldalia.Client.ConfigManager.Pages.NodePages.PageBRANELORGroupNode>(this.ConfigManager, TeldaliaNodeType.BRANELORGroup, this);
+                        nodePage = GetConfigNodePage<Teldalia.Client.ConfigManager.Pages.NodePages.PageBRANELORGroupNode>(this.ConfigManager, TeldaliaNodeType.MediaControlServerGroup, this);
                     } break;
-                case TeldaliaNodeType.BRANELORCustomGroup:
+                case TeldaliaNodeType.TopCustomGroup:
                     {
-                        nodePage = GetConfigNodePage<PageCustomGroupNode>(this.ConfigManager, TeldaliaNodeType.BRANELORCustomGroup, this);
+                        nodePage = GetConfigNodePage<PageCustomGroupNode>(this.ConfigManager, TeldaliaNodeType.TopCustomGroup, this);
                     } break;
                 case TeldaliaNodeType.RemoteGatewayGroup:
                     {
                         nodePage = GetConfigNodePage<Teldalia.Client.ConfigManager.Pages.NodePages.PageRemoteGatewayGroupNode>(this.ConfigManager, TeldaliaNodeType.RemoteGatewayGroup, this);
                     } break;
-                case TeldaliaNodeType.RemoteServer:
+                case TeldaliaNodeType.RemoteGateway:
                     {
-                        nodePage = GetConfigNodePage<Teldalia.Client.ConfigManager.Pages.NodePages.PageRemoteServerSettings>(this.ConfigManager, TeldaliaNodeType.RemoteServer, this);
+                        nodePage = GetConfigNodePage<Teldalia.Client.ConfigManager.Pages.NodePages.PageRemoteServerSettings>(this.ConfigManager, TeldaliaNodeType.RemoteGateway, this);
                     } break;
                 default:
                     {
@@ -365,8 +365,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             // Only the System and Manufacturer views refresh the offline device list.
             switch (this.curViewType)
             {
-                case TeldaliaViewType.System:
-                case TeldaliaViewType.Manufacturer:
+                case TeldaliaViewType.SystemView:
+                case TeldaliaViewType.DeviceModelView:
                     {
                         RefreshOfflineDevices(false);
                     } break;

@@ -201,10 +201,10 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
             TeldaliaNodeType nodeTypeLocal = nodeType;
             switch (nodeTypeLocal)
             {
-                // Camera and PoliceCamera share one remembered tab. Every other node type shares
+                // IP and analog cameras share one remembered tab. Every other node type shares
                 // the other one.
-                case TeldaliaNodeType.Camera:
-                case TeldaliaNodeType.PoliceCamera:
+                case TeldaliaNodeType.IPCamera:
+                case TeldaliaNodeType.AnalogCamera:
                     return NodeKindType.Camera;
 
                 default:
@@ -455,7 +455,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
 
                     //Deleted the tab when the device is police camera.
                     if (this.ConfigManager.Capabilty.IsSupportSmartPoliceCamera &&
-                        curDevice.DeviceModel.DeviceTypeEnum == DeviceTypeEnum.PoliceCamera)
+                        curDevice.DeviceModel.DeviceTypeEnum == DeviceTypeEnum.MovableDevice)
                     {
                         tabControl.TabPages.Remove(tabPageAll[(int)TabPages.PageInterlockingDevice]);
                         tabControl.TabPages.Remove(tabPageAll[(int)TabPages.PagePTZ]);
