@@ -10,6 +10,7 @@ using DevExpress.XtraTreeList.Nodes;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Teldalia.Client.ConfigManager.Pages.ComponentPages;
+using Teldalia.Client.ConfigManager.Pages.GroupPages;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
@@ -72,31 +73,41 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
         [Fact]
-        public void CM2_SystemTreeListsTheServerAndItsDevicesAndTheFilterNarrowsIt()
+        public void CM2_SystemTreeListsTheDevicesAndGroupsAndTheFilterNarrowsIt()
         {
             DataModel data = configManager.DataModel;
-            Server storage = data.Servers.FindByID(2);
             Device encoder = data.Devices.FindByID(1);
             Device camera = data.Devices.FindByID(2);
             Device relay = data.Devices.FindByID(50);
-            using (TeldaliaTreeList tree = new TeldaliaTreeList())
-            using (TreeListControllerEx finder = new TreeListControllerEx())
+            using (Panel container = new Panel())
+            using (PageDeviceGroup page = new PageDeviceGroup())
             {
-                tree.TreeData = data.SystemView;
+                page.LoadData(configManager, container, ConfigManagerNavGroup.SystemOrganization);
+                PropertyInfo active = typeof(PageDeviceGroup).GetProperty("ActiveTreeList", BindingFlags.NonPublic | BindingFlags.Instance);
+                TeldaliaTreeList tree = (TeldaliaTreeList)active.GetValue(page, null);
                 tree.ExpandAll();
-                finder.SetTreeList(tree, true);
-                Assert.NotNull(tree.FindNodeByData(storage));
                 Assert.NotNull(tree.FindNodeByData(encoder));
                 Assert.NotNull(tree.FindNodeByData(camera));
                 Assert.NotNull(tree.FindNodeByData(relay));
 
-                finder.Controls[0].Text = camera.DeviceName;
+                // The find box of the page's tree controller.
+                Control find = Field<TreeListControllerEx>(page, "treeListControllerEx1").Controls[0];
+                find.Text = camera.DeviceName;
                 Assert.NotNull(tree.FindNodeByData(camera));
                 Assert.Null(tree.FindNodeByData(relay));
-
-                finder.Controls[0].Text = string.Empty;
+                find.Text = string.Empty;
                 Assert.NotNull(tree.FindNodeByData(relay));
+
+                // The custom group view lists the groups.
+                Field<DevExpress.XtraEditors.LookUpEdit>(page, "cboViewType").EditValue = TeldaliaViewType.SystemCustomGroupView;
+                tree = (TeldaliaTreeList)active.GetValue(page, null);
+                Assert.NotNull(tree.FindNodeByData(data.CustomGroups.FindByID(110)));
             }
         }
 
