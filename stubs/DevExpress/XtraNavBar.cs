@@ -238,6 +238,9 @@ namespace DevExpress.XtraNavBar
 
         internal void RaiseSelectedLinkChanged(NavBarGroup group, NavBarItemLink link)
         {
+            // A link selected while the control is initialized (BeginInit..EndInit, as the
+            // designer code sets it) raises no event.
+            if (updating > 0) return;
             if (SelectedLinkChanged != null) SelectedLinkChanged(this, new NavBarSelectedLinkChangedEventArgs(group, link));
         }
 
