@@ -18,7 +18,8 @@ namespace Teldalia.Tests.Client
             // As the clients' ClientApplicationBase does: an exception in the message loop of a
             // form under test is logged, not shown in a modal dialog that no one closes.
             System.Windows.Forms.Application.ThreadException += (sender, e) => Console.WriteLine(e.Exception);
-            SampleRows.Load(SsServerFixture.RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql"));
+            SampleRows.Load(SsServerFixture.RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql"),
+                SsServerFixture.RepoPath("020_TeldaliaClientSystemEventMonitor", "Sample", "system-event-monitor.sql"));
             Mcs = new McsServerFixture();
         }
 

@@ -13,6 +13,7 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Logs;
+using Teldalia.Tests.MediaControlServer;
 using McsSettings = Teldalia.Servers.MediaControlServer.Properties.Settings;
 using Xunit;
 
@@ -24,7 +25,7 @@ namespace Teldalia.Tests.Client
     // device status module, and the modules and models that the main form's commands open.
     // One start serves the whole class.
     [Collection("Client")]
-    public class SystemEventMonitorTests
+    public partial class SystemEventMonitorTests
     {
         private static MainContext context;
         private static MainForm mainForm;
@@ -36,12 +37,19 @@ namespace Teldalia.Tests.Client
             this.fixture = fixture;
             if (context == null)
                 Start();
+            CloseMessageBoxes();
         }
 
         // What ClientApplicationBase.StartNewInstance does once StartClientSession has logged in.
         private void Start()
         {
             BRANELORConnection connection = fixture.Connect(ClientApplicationType.SystemEventMonitor);
+            // The program's writes through DataService.rem stop at the server's licence check: as
+            // in ConfigManagerDeviceTests, the session's DataModel stands on the server's own data
+            // store (the classes below that check).
+            DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.SystemEventMonitor, connection.User);
+            data.Initialize(ClientApplicationType.SystemEventMonitor);
+            typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
             ClientApplicationBase app = (ClientApplicationBase)Activator.CreateInstance(typeof(MainContext).Assembly.GetType("Teldalia.Client.SystemEventMonitor.MainApp"), true);
             ClientProgramArgs arguments = new ClientProgramArgs(new List<string>());
             arguments.SetSessionInformation(connection.Host, connection.Port);
@@ -96,8 +104,8 @@ namespace Teldalia.Tests.Client
             Pump(() => false, 300);
         }
 
-        // SEM2: the device status tree shows the storage server's encoder of the sample, read
-        // from the Media Control Server.
+        // SEM2: the device status tree draws a node for the storage server's encoder of the
+        // sample, read from the Media Control Server.
         [Fact]
         public void DeviceStatusTreeShowsTheServersDevices()
         {
@@ -105,7 +113,8 @@ namespace Teldalia.Tests.Client
             TeldaliaTreeList tree = Field<TeldaliaTreeList>(module, "treeDevice");
             Pump(() => tree.TreeData != null && tree.TreeData.Count > 0, 10000);
 
-            Assert.Contains(tree.TreeData.OfType<Device>(), d => d.ID == 1 && d.StorageServerID > 0);
+            Device encoder = tree.TreeData.OfType<Device>().First(d => d.ID == 1 && d.StorageServerID > 0);
+            Assert.NotNull(tree.FindNodeByData(encoder));
         }
 
         // SEM8: the host status module lists the host record the server wrote for this session.

@@ -25,7 +25,8 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
     /// with ShowMatchChildren the children of a match stay too. With EnableFilteredNodes only
     /// AllowedFilterNodes (and their parents) show; DeniedFilterNodes never show, nor the children
     /// of DeniedDisplayChildNodes types. Node types given to AddAllowedDragDropTypes can be dragged
-    /// onto other nodes (NodeDragDropped).
+    /// onto other nodes (NodeDragDropped). Each node carries a TreeNodeExtendedData in its Tag,
+    /// whose check state follows the node's check.
     /// </summary>
     public class TeldaliaTreeList : TreeList
     {
@@ -311,6 +312,16 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         }
 
         /// <summary>
+        /// A tree fed through TreeData rebuilds its nodes from TreeData (keeping their status), not
+        /// from the DataSource that it leaves unset.
+        /// </summary>
+        public new void RefreshDataSource()
+        {
+            if (treeData == null) base.RefreshDataSource();
+            else CustomRefreshDataSource(true);
+        }
+
+        /// <summary>
         /// Rebuilds the nodes from TreeData. With keepStatus the expanded, checked and focused
         /// records stay so.
         /// </summary>
@@ -372,6 +383,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             if (!flat || matched)
             {
                 node = AppendNode(record, flat ? null : parent);
+                node.Tag = new TreeNodeExtendedData(this, node, CheckState.Unchecked);
                 ShowNode(node, record);
             }
             bool anyChild = false;
@@ -517,6 +529,8 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         protected override void OnAfterCheck(TreeViewEventArgs e)
         {
             base.OnAfterCheck(e);
+            TreeNodeExtendedData data = e.Node == null ? null : e.Node.Tag as TreeNodeExtendedData;
+            if (data != null) data.CheckState = e.Node.Checked ? CheckState.Checked : CheckState.Unchecked;
             if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
         }
 

@@ -1,0 +1,316 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList.Nodes;
+using Teldalia.Client.PresentationModel.SystemEventMonitor;
+using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.Controls;
+using Teldalia.Client.Shared.Controls.DisplayControl;
+using Teldalia.Client.Shared.Controls.PTZControl;
+using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
+using Teldalia.Client.Shared.Forms;
+using Teldalia.Client.Shared.Pages;
+using Teldalia.Client.SystemEventMonitor.Pages;
+using Teldalia.Client.SystemEventMonitor;
+using Teldalia.Common.Client;
+using Teldalia.Common.Data;
+using Teldalia.Common.Entities;
+using Teldalia.Common.Logs;
+using Teldalia.Tests.MediaControlServer;
+using McsSettings = Teldalia.Servers.MediaControlServer.Properties.Settings;
+using Xunit;
+
+namespace Teldalia.Tests.Client
+{
+    // SEM3-SEM7 and SEM10-SEM12 on the session SystemEventMonitorTests starts.
+    public partial class SystemEventMonitorTests
+    {
+        private static DeviceStatusModule DeviceStatus
+        {
+            get { return (DeviceStatusModule)Model.ClientModels.Select(m => m.ClientModule).First(m => m is DeviceStatusModule); }
+        }
+
+        private static PmodDeviceStatusModule DeviceStatusModel
+        {
+            get { return Field<PmodDeviceStatusModule>(DeviceStatus, "pmodDeviceStatus"); }
+        }
+
+        // A message box that a test does not answer (an error the program reports) is closed
+        // and written out, so that it fails the test instead of hanging the run.
+        private static void CloseMessageBoxes()
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 500 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (CustomMessageBox box in Application.OpenForms.OfType<CustomMessageBox>().Where(f => f.Visible).ToList())
+                {
+                    Console.WriteLine("Message box closed: " + box.Text + " " + string.Join(" ", All(box).Select(c => c.Text)));
+                    box.Close();
+                }
+            };
+            timer.Start();
+        }
+
+        // Answers the next modal form of type T shown on this thread, as a user would.
+        private static void Answer<T>(Action<T> answer) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (form == null || !form.Visible) return;
+                timer.Stop();
+                answer(form);
+            };
+            timer.Start();
+        }
+
+        private static void Key(object module, string handler, object sender, Keys keys)
+        {
+            module.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, new object[] { sender, new KeyEventArgs(keys) });
+        }
+
+        // SEM3: a failure of the sample encoder reported to the server (as the Interop Server's
+        // health check writes it) shows in the failure list; Ctrl+A acknowledges it, Ctrl+X closes
+        // it with the status and comment given in the failure check form.
+        [Fact]
+        public void FailureIsAcknowledgedThenClosedWithAComment()
+        {
+            PmodDeviceStatusModule pmod = DeviceStatusModel;
+            TeldaliaTreeList list = Field<TeldaliaTreeList>(DeviceStatus, "treeFailures");
+            using (TransactionTask task = new TransactionTask(pmod.DataModel))
+            {
+                task.AddEntity(new Failure { DeviceID = 1, DateTimeAdded = DateTime.UtcNow });
+                task.Commit();
+            }
+            Failure failure = null;
+            Pump(() => (failure = pmod.Failures.LastOrDefault(f => f.DeviceID == 1 && f.GetLastFailureCheck() == null)) != null
+                && list.FindNodeByData(failure) != null, 10000);
+            Console.WriteLine("SEM3 " + pmod.Failures.Count + " " + (failure != null) + " nodes " + list.Nodes.Count + " stored " + McsServerFixture.OpenDataStore().GetEntityList<Failure>().Count);
+            Assert.NotNull(list.FindNodeByData(failure));
+
+            list.FocusNodeByData(failure);
+            Key(DeviceStatus, "treeFailures_KeyDown", list, Keys.Control | Keys.A);
+            Pump(() => failure.CheckStatus != null, 10000);
+            Assert.Equal((int)AlarmStatusEnum.Confirmed, failure.CheckStatus.AlarmStatusID);
+
+            string comment = "sem3 " + Guid.NewGuid().ToString("N");
+            Answer<FailureCheckForm>(form =>
+            {
+                Field<TextBox>(form, "textComment").Text = comment;
+                form.DialogResult = DialogResult.OK;
+            });
+            list.FocusNodeByData(failure);
+            Key(DeviceStatus, "treeFailures_KeyDown", list, Keys.Control | Keys.X);
+            Pump(() => list.FindNodeByData(failure) == null, 10000);
+
+            Assert.Null(list.FindNodeByData(failure));
+            Assert.Contains(pmod.DataModel.GetEntityList<FailureCheck>(), c => c.FailureID == failure.ID && c.Notes == comment);
+        }
+
+        private static TeldaliaTreeList DeviceTree
+        {
+            get { return Field<TeldaliaTreeList>(DeviceStatus, "treeDevice"); }
+        }
+
+        // The device of the sample (1 the encoder, 2 its camera) focused in the device tree.
+        private static Device FocusDevice(int id)
+        {
+            TeldaliaTreeList tree = DeviceTree;
+            Pump(() => tree.TreeData != null && tree.TreeData.Count > 0, 10000);
+            Device device = DeviceStatusModel.DataModel.Devices.First(d => d.ID == id);
+            Assert.NotNull(tree.FocusNodeByData(device));
+            return device;
+        }
+
+        private static void Command(DeviceStatusCommandEnum command)
+        {
+            DeviceStatusModel.CommandsModel.ExecuteCommand(DeviceStatus, command, null);
+            Pump(() => false, 300);
+        }
+
+        private static Control DockPage(ClientDockPanelType type)
+        {
+            return Field<DockToolManager>(DeviceStatus, "dockToolManager1").GetDockPage(type);
+        }
+
+        // SEM4: the detail command docks the detail page on the focused encoder and starts the
+        // health checker on the storage server that records it.
+        [Fact]
+        public void DetailInfoShowsTheDeviceAndChecksItsServer()
+        {
+            Device encoder = FocusDevice(1);
+            Command(DeviceStatusCommandEnum.ShowDetailInfo);
+
+            PageDeviceDetailInfo page = (PageDeviceDetailInfo)DockPage(ClientDockPanelType.DetailInfo);
+            Assert.Same(encoder, page.SelectedEntity);
+            Assert.Equal(encoder.StorageServer.Server.ID, DeviceStatusModel.HealthCheckerTarget.ID);
+        }
+
+        // SEM5: the live video command docks the live page, plays the focused camera in a tile and
+        // gives it to the PTZ controller.
+        [Fact]
+        public void LiveVideoPlaysTheCameraWithItsPtzControl()
+        {
+            Device camera = FocusDevice(2);
+            Command(DeviceStatusCommandEnum.ShowLiveVideo);
+
+            PageLiveVideo page = (PageLiveVideo)DockPage(ClientDockPanelType.LiveVideo);
+            Assert.Same(camera.Camera, page.ActiveCamera);
+            Assert.Contains(camera.Camera, Field<LiveView>(page, "liveView1").GetAllAssignedCameras());
+            Assert.Same(camera.Camera, ((PTZControlBase)page.PtzControl).ActiveCamera);
+        }
+
+        // SEM6: the popup menu marks the selected encoder as being installed (stored through the
+        // server, counted in the module) and back to in service.
+        [Fact]
+        public void RemoteMenuMarksTheDeviceInstalling()
+        {
+            Device encoder = FocusDevice(1);
+            Click(DeviceStatus, "miStatusInstalling_ItemClick");
+            Console.WriteLine("SEM6 selected " + string.Join(",", DeviceTree.Selection.Select(n => DeviceTree.GetDataRecordByNode(n))));
+            Pump(() => encoder.DeviceStatus == DeviceStatusType.Installing, 10000);
+            Console.WriteLine("SEM6 " + encoder.DeviceStatus + " " + DeviceStatusModel.DataModel.Devices.First(d => d.ID == 1).DeviceStatus + " " + McsServerFixture.OpenDataStore().GetEntityList<Device>().FindByID(1).DeviceStatus);
+            Assert.Equal(DeviceStatusType.Installing, encoder.DeviceStatus);
+            Assert.Equal("1", Field<Control>(DeviceStatus, "lblInstallingDevices").Text);
+
+            Click(DeviceStatus, "miStatusNone_ItemClick");
+            Pump(() => encoder.DeviceStatus == DeviceStatusType.None, 10000);
+            Assert.Equal(DeviceStatusType.None, encoder.DeviceStatus);
+        }
+
+        private static void Click(object target, string handler)
+        {
+            target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { null, null });
+            Pump(() => false, 300);
+        }
+
+        // SEM7: the setting command on the encoder opens its storage server's health-check
+        // options; an interval applied there is stored as the server's setting.
+        [Fact]
+        public void HealthCheckOptionsOfTheStorageServerAreApplied()
+        {
+            Device encoder = FocusDevice(1);
+            int interval = 5 + new Random().Next(3000);
+            Answer<SetupForm>(form =>
+            {
+                PageSSHelathCheckOption page = form.SetupPages.OfType<PageSSHelathCheckOption>().Single();
+                Field<PmodSSHealthCheckOption>(page, "pmodOption").HealthCheckInterval = interval;
+                page.GetType().GetMethod("pageButtons1_ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(page, new object[] { null, new ButtonEventArgs(PageButton.Apply, null) });
+            });
+            Command(DeviceStatusCommandEnum.ShowSetting);
+
+            ServerSettingsManager settings = new ServerSettingsManager(McsServerFixture.OpenDataStore(), encoder.StorageServer.Server);
+            Assert.Equal(interval, settings.StorageServer_HealthCheckInterval);
+        }
+
+        // Answers the next file dialog with the given path, as a user typing it and saving.
+        private static void AnswerFileDialog(string path)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.Contains("FileDialog"));
+                if (form == null) return;
+                timer.Stop();
+                List<Control> controls = All(form).ToList();
+                controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                controls.OfType<Button>().First(b => b.Text.Contains("Save")).PerformClick();
+            };
+            timer.Start();
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child)) yield return grandChild;
+            }
+        }
+
+        // SEM11: the save command writes the device list to the file chosen, as CSV.
+        [Fact]
+        public void DeviceListIsSavedToAFile()
+        {
+            FocusDevice(1);
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "sem11-" + Guid.NewGuid().ToString("N") + ".csv");
+            AnswerFileDialog(path);
+            Answer<CustomMessageBox>(box => box.Close());
+            Command(DeviceStatusCommandEnum.Save);
+            Pump(() => System.IO.File.Exists(path), 5000);
+
+            Assert.Contains("Encoder 1", System.IO.File.ReadAllText(path));
+            System.IO.File.Delete(path);
+        }
+
+        // SEM12: the Config Manager command starts ConfigManager.exe with this session's user and
+        // Media Control Server as its arguments. (Bringing its window forward goes through
+        // user32, which Mono lacks: the launch has happened when that call fails.)
+        [Fact]
+        public void ConfigManagerIsLaunchedWithTheSession()
+        {
+            HashSet<int> before = new HashSet<int>(System.Diagnostics.Process.GetProcesses().Select(p => p.Id));
+            try
+            {
+                typeof(MainForm).GetMethod("barItemConfigManager_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mainForm, new object[] { null, null });
+            }
+            catch (TargetInvocationException e) when (e.InnerException is DllNotFoundException || e.InnerException is EntryPointNotFoundException)
+            {
+            }
+            string commandLine = null;
+            int launched = 0;
+            Pump(() =>
+            {
+                foreach (string dir in System.IO.Directory.GetDirectories("/proc"))
+                {
+                    int pid;
+                    if (!int.TryParse(System.IO.Path.GetFileName(dir), out pid) || before.Contains(pid)) continue;
+                    try { commandLine = System.IO.File.ReadAllText(dir + "/cmdline").Replace('\0', ' '); }
+                    catch (Exception) { continue; }
+                    if (commandLine.Contains("ConfigManager.exe")) { launched = pid; return true; }
+                }
+                return false;
+            }, 10000);
+            if (launched > 0) System.Diagnostics.Process.GetProcessById(launched).Kill();
+
+            Assert.Contains("ConfigManager.exe", commandLine);
+            Assert.Contains("/username:" + Model.CurrentUser.UserName + " ", commandLine);
+            Assert.Contains("/mcsport:" + Global.BRANELORConnection.Port, commandLine);
+        }
+
+        // SEM10: the asset history module lists the sample site; its detail page shows the site's
+        // asset history read from the database, and the save command writes it to a file.
+        [Fact]
+        public void AssetHistoryOfASiteIsShownAndSaved()
+        {
+            Click("barItemAssetHistory_ItemClick");
+            AssetHistoryModule module = (AssetHistoryModule)Model.ActiveModule;
+            PmodAssetHistoryModule pmod = (PmodAssetHistoryModule)module.PresentationModel;
+            // As in SEM9: the history is read from the database that the Media Control Server's
+            // settings name.
+            typeof(PmodAssetHistoryModule).GetField("logData", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(pmod,
+                new AssetHistoryLogData(pmod.DataModel, (string)McsSettings.Default["DbProviderType"], (string)McsSettings.Default["TeldaliaConnectionString"]));
+            TeldaliaTreeList sites = Field<TeldaliaTreeList>(module, "treeMain");
+            Pump(() => sites.TreeData != null && sites.TreeData.OfType<SiteInfo>().Any(i => i.SiteID == 900), 10000);
+            sites.FocusNodeByData(sites.TreeData.OfType<SiteInfo>().First(i => i.SiteID == 900));
+            pmod.CommandsModel.ExecuteCommand(module, AssetHistoryCommandEnum.ShowDetailInfo, null);
+
+            PageAssetHistoryDetailInfo page = (PageAssetHistoryDetailInfo)Field<DockToolManager>(module, "dockToolManager1").GetDockPage(ClientDockPanelType.DetailInfo);
+            Pump(() => page.TreeList.Nodes.Count > 0, 10000);
+            Assert.Contains(page.TreeList.Nodes.Cast<TreeListNode>(), n => ((AssetHistory)page.TreeList.GetDataRecordByNode(n)).Description == "Encoder 1 installed");
+
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "sem10-" + Guid.NewGuid().ToString("N") + ".csv");
+            AnswerFileDialog(path);
+            Answer<CustomMessageBox>(box => box.Close());
+            pmod.CommandsModel.ExecuteCommand(module, AssetHistoryCommandEnum.SaveAseetHistory, null);
+            Pump(() => System.IO.File.Exists(path), 5000);
+
+            Assert.Contains("Encoder 1 installed", System.IO.File.ReadAllText(path));
+            System.IO.File.Delete(path);
+        }
+    }
+}
