@@ -11,6 +11,7 @@ using Teldalia.Client.PresentationModel.Interfaces;
 using Teldalia.Client.PresentationModel.Search;
 using Teldalia.Client.Search;
 using Teldalia.Client.Search.Pages;
+using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Client.Shared.Controls.TimeLine;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared;
@@ -127,8 +128,10 @@ namespace Teldalia.Tests.Client
                     .Invoke(page, new object[] { new SmartSearchStartEventArgs(recorded, recorded.AddSeconds(2), 10, 40, 30, true, false) });
                 PmodSmartSearch model = page.PresentationModel;
                 System.Collections.Generic.List<DateTime> frames = new System.Collections.Generic.List<DateTime>();
+                System.Collections.Generic.HashSet<string> sessions = new System.Collections.Generic.HashSet<string>();
                 Teldalia.Common.VideoSystem.Services.VideoAdapterBase.OnStreamHandler onStream = (proxyID, session, device, width, height, time, type, size, data, play) =>
                 {
+                    lock (frames) sessions.Add(session + ":" + device + ":" + play);
                     if (device == CameraDeviceID)
                         lock (frames) frames.Add(Teldalia.Common.VideoSystem.Types.BasicTypes.StringToDateTime(time));
                 };
@@ -145,7 +148,10 @@ namespace Teldalia.Tests.Client
                 lock (frames)
                     Assert.True(ended, string.Format("the search did not reach its end: playing {0}, results {1}, {2} frames {3:O}..{4:O}, range {5:O}..{6:O}, regions {7}",
                         model.Playing, model.MotionResult.Count, frames.Count, frames.Count > 0 ? frames.Min() : DateTime.MinValue, frames.Count > 0 ? frames.Max() : DateTime.MinValue,
-                        model.StartDateTime, model.EndDateTime, Field<Teldalia.Client.Shared.Controls.DrawingControl.DrawingControl>(page, "drawingControl").GraphicsList.Count));
+                        model.StartDateTime, model.EndDateTime, Field<Teldalia.Client.Shared.Controls.DrawingControl.DrawingControl>(page, "drawingControl").GraphicsList.Count)
+                        + string.Format(", view session {0} (status {1}), camera in view {2}, play mode {3}, streams seen {4}",
+                        Field<SearchView>(page, "searchView").StreamSessionID, statusPage.DisplayControl.StreamSessionID, Field<SearchView>(page, "searchView").IsExistAssignedCameraOnTileBindings(),
+                        Field<SearchView>(page, "searchView").PlayMode, string.Join(" ", sessions)) + EngineSession(Field<SearchView>(page, "searchView").StreamSessionID));
 
                 Assert.NotEmpty(model.MotionResult);
                 Assert.All(model.MotionResult.Keys, second => Assert.InRange(second, recorded.AddSeconds(-1), recorded.AddSeconds(3)));
@@ -153,6 +159,17 @@ namespace Teldalia.Tests.Client
                 Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList rows = Field<Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList>(result, "lstSmartResult");
                 Assert.True(PumpUntil(() => rows.Nodes.Count > 0, 5000), "no result listed");
             }
+        }
+
+        private static string EngineSession(int id)
+        {
+            object engine = typeof(Teldalia.Common.VideoSystem.Services.VideoAdapterCOM).GetField("_COMObject", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Teldalia.Common.VideoSystem.Services.VideoAdapterCOM.Instance);
+            IDictionary sessions = (IDictionary)engine.GetType().GetField("_sessions", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(engine);
+            if (!sessions.Contains(id)) return ", engine: no session";
+            object session = sessions[id];
+            Func<string, object> f = name => session.GetType().GetField(name).GetValue(session);
+            return string.Format(", engine: type {0} playing {1} at {2:O} to {3:O} devices {4}", f("Type"), f("Playing"), f("Position"), f("PlayTo"),
+                string.Join(",", ((IDictionary)f("Devices")).Keys.Cast<object>()));
         }
 
         // SR3: the status page's "add bookmark" over the camera's tile opens the module's bookmark
