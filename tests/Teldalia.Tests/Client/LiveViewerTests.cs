@@ -195,7 +195,7 @@ namespace Teldalia.Tests.Client
                     Device device = live.DataModel.FindEntityByID<Device>(CameraDeviceID);
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.ChangeDisplayChannel, device);
                     Pump(300);
-                    Assert.True(liveView.IsAssignedCamera(device.Camera.ID));
+                    Assert.True(liveView.IsAssignedCamera(device.Camera.ID), "shown");
 
                     live.AddNewViewLayout(name, liveView.Layout, liveView.TileBindings);
                     ViewLayout stored = Stored<ViewLayout>(v => v.Description == name);
@@ -204,13 +204,13 @@ namespace Teldalia.Tests.Client
 
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.ClearAllAssignedCameras, null);
                     Pump(300);
-                    Assert.False(liveView.IsAssignedCamera(device.Camera.ID));
+                    Assert.False(liveView.IsAssignedCamera(device.Camera.ID), "cleared");
 
                     ViewLayout view = live.DataModel.ViewLayouts.Find(EntityField.ViewLayout_Description, name);
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.ReturnToLiveViewWithViewLayout, view);
                     Pump(300);
                     Assert.Same(view, live.SelectedViewLayout);
-                    Assert.True(liveView.IsAssignedCamera(device.Camera.ID));
+                    Assert.True(liveView.IsAssignedCamera(device.Camera.ID), "view reopened");
 
                     PmodSequenceUpdate editor = new PmodSequenceUpdate(live);
                     editor.Sequence.Description = name;
@@ -226,7 +226,7 @@ namespace Teldalia.Tests.Client
                     PageSequenceMain page = (PageSequenceMain)Field(module, "pageSequenceMain");
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.SelectSequenceView, live.DataModel.FindEntityByID<Sequence>(sequence.ID));
                     Pump(300);
-                    Assert.True(Find<LiveView>(page).IsAssignedCamera(device.Camera.ID));
+                    Assert.True(Find<LiveView>(page).IsAssignedCamera(device.Camera.ID), "sequence shown");
                 }
             }
             finally
@@ -255,7 +255,8 @@ namespace Teldalia.Tests.Client
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.PTZ, true));
                     Pump(300);
                     PTZController ptz = (PTZController)((DockToolManager)Field(module, "dockToolManager1")).GetDockPage(ClientDockPanelType.PTZ);
-                    Assert.Equal(device.Camera.ID, ptz.ActiveCamera.ID);
+                    Assert.NotNull(ptz);
+                    Assert.Same(device.Camera, ptz.ActiveCamera);
                     PTZControlDial dial = Find<PTZControlDial>(ptz);
                     MethodInfo press = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
                     MethodInfo release = typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -300,7 +301,10 @@ namespace Teldalia.Tests.Client
                     Pump(1000);
                     live.ClientConfig.ImageFilePath = folder;
 
+                    // the tile's menu, as a right click on the tile opens it
                     object popup = Field(module, "liveDisplayPopupHandler");
+                    ((IDisplayControlPopupHandler)popup).DisplayContextMenu(Find<LiveView>(module).SelectedTile, new Point(10, 10));
+                    Pump(200);
                     BarItem snapshot = (BarItem)Field(popup, "bmiSnapshotSave");
                     typeof(BarItem).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(snapshot, new object[] { null });
                     Pump(300);
