@@ -455,14 +455,12 @@ namespace Teldalia.Client.LiveViewer
                 e.Panel.Controls.Add(page);
                 e.Page = page;
             }
-            UpdateRibbonControl();
         }
 
         private void dockToolManager1_DockPanelRemoved(object sender, DockToolEventArgs e)
         {
             if (e.Page is PTZController)
                 PresentationModel.LiveCameraHandler.UnregisterPTZControl((PTZController)e.Page);
-            UpdateRibbonControl();
         }
         #endregion
 

@@ -188,13 +188,15 @@ namespace Teldalia.Client.PresentationModel
         {
             if (this.selectedViewLayout == null)
                 return;
-            this.selectedViewLayout.TileAssignments.Clear();
+            // A new list: the display may be going through the view's old one as it opens it.
+            SortedBindingList<TileAssignment> assignments = new SortedBindingList<TileAssignment>();
             foreach (TileBinding binding in tileBindings)
             {
                 if (binding.TileAssignment == null || binding.TileAssignment.CameraID == 0)
                     continue;
-                this.selectedViewLayout.TileAssignments.Add(binding.TileAssignment.Clone());
+                assignments.Add(binding.TileAssignment.Clone());
             }
+            this.selectedViewLayout.TileAssignments = assignments;
         }
 
         /// <summary>

@@ -210,7 +210,7 @@ namespace Teldalia.Tests.Client
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.ReturnToLiveViewWithViewLayout, view);
                     Pump(300);
                     Assert.Same(view, live.SelectedViewLayout);
-                    Assert.True(liveView.IsAssignedCamera(device.Camera.ID), "view reopened");
+                    Assert.True(liveView.IsAssignedCamera(device.Camera.ID), "view reopened: " + view.TileAssignments.Count + " " + (view.TileAssignments.Count > 0 ? view.TileAssignments[0].Camera + " " + view.TileAssignments[0].Page + " " + view.TileAssignments[0].Position + " " + liveView.SelectedTile.Position : ""));
 
                     PmodSequenceUpdate editor = new PmodSequenceUpdate(live);
                     editor.Sequence.Description = name;
