@@ -6,15 +6,18 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.PresentationModel.Search;
 using Teldalia.Client.RemoteClient;
+using Teldalia.Client.RemoteClient.ClientOptions;
 using Teldalia.Client.Search;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Client;
 using Teldalia.Common.Protocols;
@@ -63,6 +66,17 @@ namespace Teldalia.Tests.Client
             Assert.Contains("critical server", result);
         }
 
+        // RC4: the options item opens the client options; the streaming page's choice of the
+        // high resolution stream, confirmed with OK, reaches the session's video manager and the
+        // user's settings.
+        [Fact]
+        public void ClientOptionsReachTheVideoManager()
+        {
+            RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
+
+            Assert.Equal(new[] { "closed after step 3", "video manager changed True", "settings changed True" }, jobs.ChangeOptions());
+        }
+
         // RC5: the Config Manager, Export Monitor and System Event Monitor items start the
         // programs beside this one with the session's user and server (ClientContextBase
         // .ExecuteClient); its next call, a user32 one that brings the program to the front,
@@ -96,6 +110,19 @@ namespace Teldalia.Tests.Client
             RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
 
             Assert.Equal(new[] { "NumberInput 1", "PtzMove Right,0", "NumberInput 1", "Stop " }, jobs.Joystick());
+        }
+
+        // RC6: a user whose password rule ends in two days, with its message three days ahead,
+        // is told so by the main window's password check (five seconds after it shows) in a
+        // message above it.
+        [Fact]
+        public void PasswordExpiryIsAnnouncedAheadOfItsDate()
+        {
+            RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
+
+            string[] result = jobs.PasswordExpiry();
+
+            Assert.Equal(new[] { "ErrorForm above the main window", "expiry date shown True" }, result);
         }
     }
 
@@ -301,6 +328,84 @@ namespace Teldalia.Tests.Client
                 lock (result)
                     return new List<string>(result);
             });
+        }
+
+        public string[] ChangeOptions()
+        {
+            return WithMainForm((mainForm, model) =>
+            {
+                RemoteClientSettings settings = (RemoteClientSettings)model.DataModel.UserSettings;
+                bool before = model.VideoManager.AutoSelectHighResolution;
+                int step = 0;
+                // the user's clicks in the modal options form
+                Timer user = new Timer { Interval = 700 };
+                user.Tick += delegate
+                {
+                    Form options = Application.OpenForms.OfType<ClientOptionForm>().FirstOrDefault();
+                    if (options == null || !options.Visible)
+                        return;
+                    switch (step++)
+                    {
+                        case 0:
+                            Field<Button>(options, "btnStreaming").PerformClick();
+                            break;
+                        case 1:
+                            CheckEdit highResolution = Field<CheckEdit>(Field<Control>(options, "pageStreamOption1"), "chkAutoSelectHighResolution");
+                            highResolution.Checked = !highResolution.Checked;
+                            break;
+                        case 2:
+                            Field<PageButtons>(options, "pageButtons2").GetButton(PageButton.OK).PerformClick();
+                            break;
+                        default:
+                            options.Close();
+                            break;
+                    }
+                };
+                user.Start();
+                try
+                {
+                    Click(Field<BarItem>(mainForm, "iOption"));
+                }
+                finally
+                {
+                    user.Dispose();
+                }
+                List<string> result = new List<string>();
+                result.Add("closed after step " + step);
+                result.Add("video manager changed " + (model.VideoManager.AutoSelectHighResolution != before));
+                result.Add("settings changed " + (settings.AutoSelectHighResolution != before));
+                settings.AutoSelectHighResolution = before;
+                settings.SaveLocalSettings();
+                return result;
+            });
+        }
+
+        public string[] PasswordExpiry()
+        {
+            return WithMainForm((mainForm, model) =>
+            {
+                // the rule the server keeps on the user
+                PasswordRule rule = new PasswordRule((int)ExpirationMethodType.ExpireDate, DateTime.UtcNow.AddDays(2), true, 3, 1, DateTime.UtcNow, null);
+                model.CurrentUser.PasswordRule = rule;
+                RemoteClientProgram.Pump(6000);
+                List<string> result = new List<string>();
+                foreach (ErrorForm message in Application.OpenForms.OfType<ErrorForm>().ToList())
+                {
+                    if (message.Owner == mainForm)
+                        result.Add("ErrorForm above the main window");
+                    result.Add("expiry date shown " + Texts(message).Any(text => text.Contains(rule.LocalExpirationDate.ToString())));
+                    message.Close();
+                }
+                return result;
+            });
+        }
+
+        private static IEnumerable<string> Texts(Control control)
+        {
+            yield return control.Text;
+            foreach (Control child in control.Controls)
+                foreach (string text in Texts(child))
+                    yield return text;
         }
     }
 }
