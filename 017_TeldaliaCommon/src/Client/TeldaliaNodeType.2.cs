@@ -251,6 +251,9 @@ namespace Teldalia.Common.Client
 		PTZAlarmCamera,
 		PTZAlarmView,
 		Siren,
-		SirenGroup
+		SirenGroup,
+		MasterScheduleDateConfig,
+		TemplateScheduleDayOfWeekConfig,
+		TemplateScheduleDateConfig
     }
 }
