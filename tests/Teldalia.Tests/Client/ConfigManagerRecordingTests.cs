@@ -83,7 +83,7 @@ namespace Teldalia.Tests.Client
                 // IsSaveOK asks the licence whether a storage server may be added (the licence
                 // library refuses every key): the page's Apply goes on below it, to EndNew.
                 model.EndNew();
-                server = configManager.DataModel.Servers.FindByID(model.SelectedServer.ID);
+                server = model.SelectedServer;
             }
             Teldalia.Common.Entities.StorageServer storedSS = Stored<Teldalia.Common.Entities.StorageServer>(s => s.Name == name);
             Assert.NotNull(storedSS);
@@ -215,14 +215,15 @@ namespace Teldalia.Tests.Client
             RecordingSchedule stored = Stored<RecordingSchedule>(r => r.CameraID == camera.ID && r.ScheduleID == night.ID);
             Assert.True(stored.HasSensorInput);
             Assert.True(stored.RaiseAlarm);
-            Alarm alarm = Stored<Alarm>(a => a.CameraID == camera.ID);
-            Assert.NotNull(alarm);
             List<EventAction> eventActions = StoredAll<EventAction>(ea => ea.RecordingScheduleID == stored.ID);
             List<ActionTypeEnum> actions = new List<ActionTypeEnum>();
             foreach (EventAction eventAction in eventActions)
             {
                 Assert.Equal((int)EventTypeEnum.SensorAck, Stored<Event>(e => e.EventID == eventAction.EventID).EventTypeID);
-                actions.Add((ActionTypeEnum)Stored<ActionItem>(a => a.ID == eventAction.ActionItemID).ActionTypeID);
+                ActionItem action = Stored<ActionItem>(a => a.ID == eventAction.ActionItemID);
+                actions.Add((ActionTypeEnum)action.ActionTypeID);
+                if (action.ActionTypeID == (int)ActionTypeEnum.TriggerAlarm)
+                    Assert.True(Stored<Alarm>(a => a.ID == action.AlarmID) != null, "no alarm " + action.AlarmID + " of the alarm action");
             }
             actions.Sort();
             Assert.Equal(new[] { ActionTypeEnum.StartRecording, ActionTypeEnum.TriggerAlarm }, actions.ToArray());
@@ -245,7 +246,7 @@ namespace Teldalia.Tests.Client
             }
 
             RecordingSchedule copy = Stored<RecordingSchedule>(r => r.CameraID == yardCamera.Camera.ID && r.ScheduleID == night.ID);
-            Assert.NotNull(copy);
+            Assert.True(copy != null, "no copy on the yard camera");
             Assert.True(copy.HasSensorInput);
         }
 
