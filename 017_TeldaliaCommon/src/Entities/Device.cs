@@ -22,7 +22,7 @@ namespace Teldalia.Common.Entities {
 	/// </summary>
 	[Serializable]
 	[TableName("Devices")]
-	public class Device : TeldaliaBase, ITeldaliaConnectStateNode, ITeldaliaTreeNodeEx, IActionRelatedEntity, IToolTipData, IHavePreviewImage {
+	public class Device : TeldaliaBase, ITeldaliaConnectStateNode, ITeldaliaTreeNodeEx, IActionRelatedEntity, IToolTipData, IHavePreviewImage, System.ComponentModel.INotifyPropertyChanged {
 
         #region CustomConstants
         public const string TypeName = "Device";

@@ -117,6 +117,7 @@ namespace Teldalia.Tests.Client
             DataModel data = configManager.DataModel;
             string name = Unique("Gate encoder ");
             Exception error = null;
+            Device added;
             using (PmodDeviceConnection model = new PmodDeviceConnection(configManager))
             {
                 model.MessageRaised += (sender, e) => error = e.Messages[0].Exception;
@@ -131,6 +132,7 @@ namespace Teldalia.Tests.Client
                 model.SelectedDevice.LoginName = "admin";
                 Assert.True(model.IsSaveOK());
                 model.EndNew();
+                added = model.AddedDevices[0];
             }
             Assert.Null(error);
             Device encoder = Stored<Device>(d => d.DeviceName == name);
@@ -138,28 +140,25 @@ namespace Teldalia.Tests.Client
             Assert.Equal(110, encoder.DeviceModelID);
             Assert.Equal(0, encoder.StorageServerID);
             Device camera = Stored<Device>(d => d.ParentDeviceID == encoder.ID);
-            // The server's change broadcast, as the client takes it.
-            data.RefreshChanges();
             Assert.Equal(111, camera.DeviceModelID);
             Assert.NotNull(Stored<Camera>(c => c.DeviceID == camera.ID));
 
             using (PmodDeviceConnection model = new PmodDeviceConnection(configManager))
             {
-                model.LoadData(TeldaliaNodeType.VideoServer, data.Devices.FindByID(encoder.ID));
+                model.LoadData(TeldaliaNodeType.VideoServer, added);
                 model.SelectedDevice.Description = "North gate";
                 Assert.True(model.IsSaveOK());
                 model.SaveChanges();
             }
             Assert.Equal("North gate", Stored<Device>(d => d.ID == encoder.ID).Description);
-            data.RefreshChanges();
 
             using (PmodDeviceGroup model = new PmodDeviceGroup(configManager, ConfigManagerNavGroup.SystemOrganization))
             {
                 CustomGroup entrance = data.CustomGroups.FindByID(110);
-                RunAndWait(model, () => model.ChangeCustomGroupOfDevice(new List<Device> { data.Devices.FindByID(encoder.ID) }, entrance));
+                RunAndWait(model, () => model.ChangeCustomGroupOfDevice(new List<Device> { added }, entrance));
                 Assert.Equal(110, Stored<Device>(d => d.ID == encoder.ID).CustomGroupID);
 
-                RunAndWait(model, () => model.DeleteEntities(new List<TeldaliaBase> { data.Devices.FindByID(encoder.ID) }));
+                RunAndWait(model, () => model.DeleteEntities(new List<TeldaliaBase> { added }));
             }
             Assert.Null(Stored<Device>(d => d.ID == encoder.ID));
         }
