@@ -19,6 +19,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
     {
         private readonly List<GenericListItem> viewTypes = new List<GenericListItem>();
         private readonly List<CameraAudioConnection> connections = new List<CameraAudioConnection>();
+        private readonly List<CameraAudioConnection> removedItems = new List<CameraAudioConnection>();
         private bool hasChanges;
 
         public event EventHandler SaveChangesFinished;
@@ -152,7 +153,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 Device device = node as Device;
                 if (device == null || !IsMic(device) || device.Audio == null) continue;
                 CameraAudioConnection connection = FindConnection(device.Audio.ID);
-                if (connection != null && connections.Remove(connection)) removed = true;
+                if (connection != null && RemoveConnection(connection)) removed = true;
             }
             if (!removed) return;
             List<Device> mics = RelatedMics;
@@ -186,7 +187,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             if (device == null || device.Audio == null || IsMic(device)) return;
             CameraAudioConnection connection = FindSpeakerConnection();
             if (connection != null && connection.AudioID == device.Audio.ID) return;
-            if (connection != null) connections.Remove(connection);
+            if (connection != null) RemoveConnection(connection);
             connection = new CameraAudioConnection();
             connection.CameraID = SelectedDevice.Camera.ID;
             connection.AudioID = device.Audio.ID;
@@ -200,7 +201,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             CameraAudioConnection connection = FindSpeakerConnection();
             if (connection == null) return;
-            connections.Remove(connection);
+            RemoveConnection(connection);
             OnPropertyChanged("AssociatedSpeakerFullPath");
             OnListChanged();
         }
@@ -216,11 +217,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 using (TransactionTask transaction = new TransactionTask(DataModel))
                 {
-                    foreach (CameraAudioConnection stored in StoredConnections())
-                    {
-                        if (!connections.Exists(c => c.ID == stored.ID))
-                            transaction.DeleteEntity<CameraAudioConnection>(stored.ID);
-                    }
+                    foreach (CameraAudioConnection connection in removedItems)
+                        transaction.DeleteEntity<CameraAudioConnection>(connection.ID);
                     foreach (CameraAudioConnection connection in connections)
                     {
                         if (connection.ID <= 0)
@@ -230,7 +228,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     }
                     transaction.Commit();
                 }
-                LoadConnections();
+                // The list is now what is stored (the added connections have taken their IDs).
+                removedItems.Clear();
+                connections.ForEach(c => c.ResetChangeFlags());
+                hasChanges = false;
                 if (SaveChangesFinished != null) SaveChangesFinished(this, EventArgs.Empty);
             }
             catch (Exception ex)
@@ -286,9 +287,17 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private void LoadConnections()
         {
             connections.Clear();
+            removedItems.Clear();
             foreach (CameraAudioConnection connection in StoredConnections())
                 connections.Add(connection.Clone());
             hasChanges = false;
+        }
+
+        private bool RemoveConnection(CameraAudioConnection connection)
+        {
+            if (!connections.Remove(connection)) return false;
+            if (connection.ID > 0) removedItems.Add(connection);
+            return true;
         }
 
         private void OnListChanged()

@@ -19,6 +19,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private readonly List<GenericListItem> findViewTypes = new List<GenericListItem>();
         private readonly List<GenericListItem> channelKinds = new List<GenericListItem>();
         private readonly List<ServerChannel> channels = new List<ServerChannel>();
+        private readonly List<ServerChannel> removedItems = new List<ServerChannel>();
         private readonly List<ITeldaliaTreeNode> assignedDevices = new List<ITeldaliaTreeNode>();
         private ServerChannelTypeEnum selectedChannelKind = ServerChannelTypeEnum.Video;
         private bool hasChanges;
@@ -143,7 +144,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             if (targetChannel != null && channels.Contains(targetChannel))
             {
                 channelNo = targetChannel.ChannelNo;
-                channels.Remove(targetChannel);
+                RemoveChannel(targetChannel);
             }
             ServerChannel channel = NewChannel(source as Device, channelNo);
             if (channel == null) return null;
@@ -160,7 +161,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             foreach (ITeldaliaTreeNode item in items)
             {
                 ServerChannel channel = item as ServerChannel;
-                if (channel == null || !channels.Remove(channel)) continue;
+                if (channel == null || !RemoveChannel(channel)) continue;
                 if (channel.Device != null) unassigned.Add(channel.Device);
             }
             if (unassigned.Count > 0) OnListChanged();
@@ -219,11 +220,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 using (TransactionTask transaction = new TransactionTask(DataModel))
                 {
-                    foreach (ServerChannel stored in StoredChannels())
-                    {
-                        if (!channels.Exists(c => c.ID == stored.ID))
-                            transaction.DeleteEntity<ServerChannel>(stored.ID);
-                    }
+                    foreach (ServerChannel channel in removedItems)
+                        transaction.DeleteEntity<ServerChannel>(channel.ID);
                     foreach (ServerChannel channel in channels)
                     {
                         if (channel.ID <= 0)
@@ -233,8 +231,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     }
                     transaction.Commit();
                 }
-                LoadChannels();
-                if (AssignedDevicesChanged != null) AssignedDevicesChanged(this, EventArgs.Empty);
+                // The list is now what is stored (the added channels have taken their IDs).
+                removedItems.Clear();
+                channels.ForEach(c => c.ResetChangeFlags());
+                hasChanges = false;
                 if (SaveChangesFinished != null) SaveChangesFinished(this, EventArgs.Empty);
             }
             catch (Exception ex)
@@ -283,6 +283,13 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             return channel;
         }
 
+        private bool RemoveChannel(ServerChannel channel)
+        {
+            if (!channels.Remove(channel)) return false;
+            if (channel.ID > 0) removedItems.Add(channel);
+            return true;
+        }
+
         private void MoveChannel(ServerChannel channel, int channelNo)
         {
             foreach (ServerChannel other in KindChannels())
@@ -324,6 +331,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private void LoadChannels()
         {
             channels.Clear();
+            removedItems.Clear();
             foreach (ServerChannel channel in StoredChannels())
                 channels.Add(channel.Clone());
             hasChanges = false;

@@ -42,6 +42,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private readonly List<GenericListItem> findViewTypes = new List<GenericListItem>();
         private readonly List<GenericListItem> associatedViewTypes = new List<GenericListItem>();
         private readonly List<ProximityCamera> proximityCameras = new List<ProximityCamera>();
+        private readonly List<ProximityCamera> removedItems = new List<ProximityCamera>();
         private bool hasChanges;
 
         public event EventHandler SaveChangesFinished;
@@ -191,7 +192,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     proximityCamera = ((ProximityCameraViewItem)node).ProximityCamera;
                 else if (node is Device && ((Device)node).Camera != null)
                     proximityCamera = FindByRelatedCamera(((Device)node).Camera.ID);
-                if (proximityCamera != null && proximityCameras.Remove(proximityCamera)) removed = true;
+                if (proximityCamera != null && proximityCameras.Remove(proximityCamera))
+                {
+                    if (proximityCamera.ID > 0) removedItems.Add(proximityCamera);
+                    removed = true;
+                }
             }
             if (!removed) return;
             Renumber();
@@ -226,11 +231,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 using (TransactionTask transaction = new TransactionTask(DataModel))
                 {
-                    foreach (ProximityCamera stored in StoredProximityCameras())
-                    {
-                        if (!proximityCameras.Exists(p => p.ID == stored.ID))
-                            transaction.DeleteEntity<ProximityCamera>(stored.ID);
-                    }
+                    foreach (ProximityCamera proximityCamera in removedItems)
+                        transaction.DeleteEntity<ProximityCamera>(proximityCamera.ID);
                     foreach (ProximityCamera proximityCamera in proximityCameras)
                     {
                         if (proximityCamera.ID <= 0)
@@ -240,7 +242,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     }
                     transaction.Commit();
                 }
-                LoadProximityCameras();
+                // The list is now what is stored (the added rows have taken their IDs).
+                removedItems.Clear();
+                proximityCameras.ForEach(p => p.ResetChangeFlags());
+                hasChanges = false;
                 if (SaveChangesFinished != null) SaveChangesFinished(this, EventArgs.Empty);
             }
             catch (Exception ex)
@@ -270,6 +275,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private void LoadProximityCameras()
         {
             proximityCameras.Clear();
+            removedItems.Clear();
             foreach (ProximityCamera proximityCamera in StoredProximityCameras())
                 proximityCameras.Add(proximityCamera.Clone());
             proximityCameras.Sort((a, b) => a.Sequence.CompareTo(b.Sequence));

@@ -118,7 +118,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             foreach (MetadataGroupMember member in SelectedDevice.MetadataGroupMembers)
             {
                 if (member.CameraID == device.Camera.ID)
-                    return member.TrackingMemberSetting != null && member.TrackingMemberSetting.IsTrackingCamera;
+                    return PmodTrackingGroupMembers.IsTrackingCamera(DataModel, member);
             }
             return false;
         }

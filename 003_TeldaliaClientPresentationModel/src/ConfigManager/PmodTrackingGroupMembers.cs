@@ -20,6 +20,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private readonly List<GenericListItem> associatedViewTypes = new List<GenericListItem>();
         private readonly List<GenericListItem> scenarios = new List<GenericListItem>();
         private readonly List<MetadataGroupMember> members = new List<MetadataGroupMember>();
+        private readonly List<MetadataGroupMember> removedItems = new List<MetadataGroupMember>();
         private int masterCameraID;
         private int scenario;
         private bool hasChanges;
@@ -60,7 +61,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             get
             {
                 MetadataDeviceModel model = SelectedDevice == null ? null : SelectedDevice.MetadataDeviceModel;
-                return model == null ? 0 : model.TrackingModelSetting.MaxTrackingGroupMemberCount;
+                if (model == null) return 0;
+                // The model's own TrackingModelSetting reads through a manager it has disposed.
+                using (MetadataDeviceModelSettingsManager settings = new MetadataDeviceModelSettingsManager(DataModel, model))
+                    return settings.TrackingModelSetting.MaxTrackingGroupMemberCount;
             }
         }
 
@@ -124,7 +128,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             selectedEntity = device;
             scenarios.Clear();
             MetadataDeviceModel model = device.MetadataDeviceModel;
-            int scenarioCount = model == null ? 0 : model.TrackingModelSetting.MaxScenarioCount;
+            int scenarioCount = 0;
+            if (model != null)
+            {
+                using (MetadataDeviceModelSettingsManager settings = new MetadataDeviceModelSettingsManager(DataModel, model))
+                    scenarioCount = settings.TrackingModelSetting.MaxScenarioCount;
+            }
             for (int i = 1; i <= scenarioCount; i++)
                 scenarios.Add(new GenericListItem(i.ToString(), i));
             LoadMembers();
@@ -166,7 +175,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 Device device = node as Device;
                 if (device == null || device.Camera == null) continue;
                 MetadataGroupMember member = FindMember(device.Camera.ID);
-                if (member != null && members.Remove(member)) removed = true;
+                if (member != null && members.Remove(member))
+                {
+                    if (member.ID > 0) removedItems.Add(member);
+                    removed = true;
+                }
             }
             if (!removed) return;
             if (FindMember(masterCameraID) == null)
@@ -197,11 +210,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 using (TransactionTask transaction = new TransactionTask(DataModel))
                 {
-                    foreach (MetadataGroupMember stored in StoredMembers())
-                    {
-                        if (!members.Exists(m => m.ID == stored.ID))
-                            transaction.DeleteEntity<MetadataGroupMember>(stored.ID);
-                    }
+                    foreach (MetadataGroupMember member in removedItems)
+                        transaction.DeleteEntity<MetadataGroupMember>(member.ID);
                     foreach (MetadataGroupMember member in members)
                     {
                         if (member.ID <= 0)
@@ -215,7 +225,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 {
                     settings.UseTransaction = true;
                     settings.BeginChanges();
-                    foreach (MetadataGroupMember member in StoredMembers())
+                    foreach (MetadataGroupMember member in members)
                     {
                         settings.RelatedEntity = member;
                         bool isMaster = member.CameraID == masterCameraID;
@@ -231,7 +241,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     settings.SetSettingValue(DeviceSettingNames.TrackingGroup_Scenario, scenario.ToString());
                     settings.SaveChanges();
                 }
-                LoadMembers();
+                // The list is now what is stored (the added members have taken their IDs).
+                removedItems.Clear();
+                hasChanges = false;
                 if (SaveChangesFinished != null) SaveChangesFinished(this, EventArgs.Empty);
             }
             catch (Exception ex)
@@ -246,6 +258,16 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             LoadMembers();
             if (AssignedDevicesChanged != null) AssignedDevicesChanged(this, EventArgs.Empty);
             if (CancelChangesFinished != null) CancelChangesFinished(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// The member's IsTrackingCamera setting (the member's own TrackingMemberSetting reads
+        /// through a manager it has disposed).
+        /// </summary>
+        internal static bool IsTrackingCamera(TeldaliaDataStore dataModel, MetadataGroupMember member)
+        {
+            using (MetadataSettingsManager settings = new MetadataSettingsManager(dataModel, member))
+                return settings.TrackingMemberSetting.IsTrackingCamera;
         }
 
         private MetadataGroupMember FindMember(int cameraID)
@@ -266,11 +288,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private void LoadMembers()
         {
             members.Clear();
+            removedItems.Clear();
             masterCameraID = 0;
             foreach (MetadataGroupMember member in StoredMembers())
             {
                 members.Add(member.Clone());
-                if (member.TrackingMemberSetting != null && member.TrackingMemberSetting.IsTrackingCamera)
+                if (IsTrackingCamera(DataModel, member))
                     masterCameraID = member.CameraID;
             }
             using (DeviceSettingsManager settings = new DeviceSettingsManager(DataModel, SelectedDevice))

@@ -373,9 +373,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 using (TransactionTask transaction = new TransactionTask(DataModel))
                 {
                     bool usesSetting = VADetectType == VADetectType.SoftwareMotion || VADetectType == VADetectType.UDPVCAPCOpen;
-                    if (usesSetting && selectedVASetting != null && (vaSettingChanged || selectedVASetting.ID == 0))
+                    if (usesSetting && selectedVASetting != null && (vaSettingChanged || selectedVASetting.ID <= 0))
                     {
-                        if (selectedVASetting.ID == 0)
+                        if (selectedVASetting.ID <= 0)
                             selectedCamera.VideoAnalysisSettingID = transaction.AddEntity<VideoAnalysisSetting>(selectedVASetting);
                         else
                             transaction.UpdateEntity<VideoAnalysisSetting>(selectedVASetting);
@@ -383,9 +383,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     transaction.UpdateEntity<Camera>(selectedCamera);
                     transaction.Commit();
                 }
+                // The edited copies are now what is stored (an added setting has taken its ID).
                 vaSettingChanged = false;
                 selectedCamera.ResetChangeFlags();
-                LoadVASetting();
+                if (selectedVASetting != null) selectedVASetting.ResetChangeFlags();
                 if (SaveChangesFinished != null) SaveChangesFinished(this, EventArgs.Empty);
             }
             catch (Exception ex)

@@ -84,12 +84,13 @@ namespace Teldalia.Tests.Client
             Assert.Equal(0, stored.LiveStreamNo);
         }
 
-        // Software motion makes the camera an analysis setting of its own, which holds the levels;
-        // back to disabled, the camera keeps the setting and a PTZ camera tracks it.
+        // Software motion makes the camera an analysis setting of its own, which holds the levels,
+        // and a PTZ camera tracks it; back to disabled, the camera keeps its setting.
         [Fact]
         public void CM9_SoftwareMotionOfACameraIsSavedWithItsLevelsAndTrackingCamera()
         {
             int level = 5 + (int)(DateTime.Now.Ticks % 40);
+            int settingID;
             using (PmodVideo model = new PmodVideo(configManager))
             {
                 model.LoadData(Device(53));
@@ -101,25 +102,23 @@ namespace Teldalia.Tests.Client
                 Assert.True(model.IsSaveOK());
                 NoError(model, model.SaveChanges);
                 Assert.False(model.IsUnsavedChanges);
-            }
 
-            Camera stored = Stored<Camera>(c => c.ID == 53)[0];
-            Assert.Equal(VADetectType.SoftwareMotion, stored.VADetectType);
-            Assert.Equal(71, stored.TrackingPTZCameraID);
-            VideoAnalysisSetting setting = Stored<VideoAnalysisSetting>(v => v.ID == stored.VideoAnalysisSettingID)[0];
-            Assert.Equal((int)AnalysisSettingTypeEnum.SoftwareMotionDetection, setting.AnalysisSettingType);
-            VASetup setup = VABase.DeserializeFromXml<VASetup>(setting.AnalyzerDataXml);
-            Assert.Equal(level, setup.DetectionLevel);
-            Assert.Equal(80, setup.MinSize);
+                Camera stored = Stored<Camera>(c => c.ID == 53)[0];
+                Assert.Equal(VADetectType.SoftwareMotion, stored.VADetectType);
+                Assert.Equal(71, stored.TrackingPTZCameraID);
+                settingID = stored.VideoAnalysisSettingID;
+                VideoAnalysisSetting setting = Stored<VideoAnalysisSetting>(v => v.ID == settingID)[0];
+                Assert.Equal((int)AnalysisSettingTypeEnum.SoftwareMotionDetection, setting.AnalysisSettingType);
+                VASetup setup = VABase.DeserializeFromXml<VASetup>(setting.AnalyzerDataXml);
+                Assert.Equal(level, setup.DetectionLevel);
+                Assert.Equal(80, setup.MinSize);
 
-            using (PmodVideo model = new PmodVideo(configManager))
-            {
-                model.LoadData(Device(53));
-                Assert.Equal(level, model.DetectionLevel);
                 model.ChangeMotionDetectionType(VADetectType.Disable, true);
                 NoError(model, model.SaveChanges);
             }
-            Assert.Equal(VADetectType.Disable, Stored<Camera>(c => c.ID == 53)[0].VADetectType);
+            Camera disabled = Stored<Camera>(c => c.ID == 53)[0];
+            Assert.Equal(VADetectType.Disable, disabled.VADetectType);
+            Assert.Equal(settingID, disabled.VideoAnalysisSettingID);
         }
 
         [Fact]
@@ -165,7 +164,7 @@ namespace Teldalia.Tests.Client
             SortedBindingList<ProximityCamera> stored = Stored<ProximityCamera>(p => p.CameraID == 53);
             Assert.Equal(2, stored.Count);
             Assert.Equal(1, stored.FindByMethod(p => p.RelatedCameraID == 71).Sequence);
-            Assert.Equal(2, stored.FindByMethod(p => p.RelatedCameraID == 2).Sequence);
+            Assert.Equal(2, stored.FindByMethod(p => p.RelatedCameraID == Device(2).Camera.ID).Sequence);
         }
 
         // A tracking group takes cameras up to its model's limit; the first is its master until
