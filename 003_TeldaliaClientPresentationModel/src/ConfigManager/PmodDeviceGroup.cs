@@ -1426,8 +1426,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         }
 
         /// <summary>
-        /// Deletes custom groups with their subgroups, sites, and servers in one transaction. Items
-        /// of any other entity type are ignored.
+        /// Deletes custom groups with their subgroups, sites, servers and devices in one transaction.
+        /// Items of any other entity type are ignored.
         /// </summary>
         public void DeleteEntities(List<TeldaliaBase> items)
         {
@@ -1458,6 +1458,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                 case EntityType.Server:
                                     this.DeleteServer(item as Server, transaction);
                                     break;
+
+                                case EntityType.Device:
+                                    this.DataModel.DeleteEntityBy(transaction, item);
+                                    break;
                             }
                         }
                         transaction.Commit();
@@ -1485,6 +1489,19 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             base.Dispose();
             Uninitialize();
+        }
+
+        /// <summary>
+        /// The view list anew, from the current system settings.
+        /// </summary>
+        public void LoadData()
+        {
+            MakeViewTypes();
+        }
+
+        public VideoManager VideoManager
+        {
+            get { return this.ConfigManager.VideoManager; }
         }
 
         public bool IsSupportViewType(TeldaliaViewType type)
