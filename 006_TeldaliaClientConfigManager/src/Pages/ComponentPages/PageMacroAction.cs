@@ -194,6 +194,17 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     PageActionSound pageActionSound = new PageActionSound();
                     this.curActionPage = pageActionSound;
 					break;
+				case ActionTypeEnum.TriggerAlarm:
+				case ActionTypeEnum.TriggerMacro:
+					// The alarm or macro the action triggers is picked on PageActionMacros.
+					this.grpActionDetailSetup.Visible = true;
+					if (this.curActionPage != null)
+					{
+						this.curActionPage.Dispose();
+						this.curActionPage = null;
+					}
+					this.curActionPage = new PageActionMacros();
+					break;
 				default:
 					if (this.curActionPage != null)
 					{
