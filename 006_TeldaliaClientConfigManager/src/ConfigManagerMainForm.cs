@@ -406,7 +406,7 @@ namespace Teldalia.Client.ConfigManager
             {
                 case ConfigManagerNavGroup.SystemOrganization:
 
-                    // targetPage = new Pages.GroupPages.PageDeviceGroup(); // waits until PageDeviceGroup compiles
+                    targetPage = new Pages.GroupPages.PageDeviceGroup();
                     this.navBarGroupControlContainer2.Controls.Add(targetPage);
                     // Only the device page accepts drag-and-drop.
                     targetPage.AllowDrop = true;

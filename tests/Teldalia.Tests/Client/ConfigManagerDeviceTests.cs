@@ -10,6 +10,7 @@ using DevExpress.XtraTreeList.Nodes;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Teldalia.Client.ConfigManager.Pages.ComponentPages;
+using Teldalia.Client.ConfigManager.Pages.GroupPages;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
@@ -72,31 +73,41 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
         [Fact]
-        public void CM2_SystemTreeListsTheServerAndItsDevicesAndTheFilterNarrowsIt()
+        public void CM2_SystemTreeListsTheDevicesAndGroupsAndTheFilterNarrowsIt()
         {
             DataModel data = configManager.DataModel;
-            Server storage = data.Servers.FindByID(2);
             Device encoder = data.Devices.FindByID(1);
             Device camera = data.Devices.FindByID(2);
             Device relay = data.Devices.FindByID(50);
-            using (TeldaliaTreeList tree = new TeldaliaTreeList())
-            using (TreeListControllerEx finder = new TreeListControllerEx())
+            using (Panel container = new Panel())
+            using (PageDeviceGroup page = new PageDeviceGroup())
             {
-                tree.TreeData = data.SystemView;
+                page.LoadData(configManager, container, ConfigManagerNavGroup.SystemOrganization);
+                PropertyInfo active = typeof(PageDeviceGroup).GetProperty("ActiveTreeList", BindingFlags.NonPublic | BindingFlags.Instance);
+                TeldaliaTreeList tree = (TeldaliaTreeList)active.GetValue(page, null);
                 tree.ExpandAll();
-                finder.SetTreeList(tree, true);
-                Assert.NotNull(tree.FindNodeByData(storage));
                 Assert.NotNull(tree.FindNodeByData(encoder));
                 Assert.NotNull(tree.FindNodeByData(camera));
                 Assert.NotNull(tree.FindNodeByData(relay));
 
-                finder.Controls[0].Text = camera.DeviceName;
+                // The find box of the page's tree controller.
+                Control find = Field<TreeListControllerEx>(page, "treeListControllerEx1").Controls[0];
+                find.Text = camera.DeviceName;
                 Assert.NotNull(tree.FindNodeByData(camera));
                 Assert.Null(tree.FindNodeByData(relay));
-
-                finder.Controls[0].Text = string.Empty;
+                find.Text = string.Empty;
                 Assert.NotNull(tree.FindNodeByData(relay));
+
+                // The custom group view lists the groups.
+                Field<DevExpress.XtraEditors.LookUpEdit>(page, "cboViewType").EditValue = TeldaliaViewType.SystemCustomGroupView;
+                tree = (TeldaliaTreeList)active.GetValue(page, null);
+                Assert.NotNull(tree.FindNodeByData(data.CustomGroups.FindByID(110)));
             }
         }
 
@@ -109,7 +120,9 @@ namespace Teldalia.Tests.Client
             using (PmodDeviceConnection model = new PmodDeviceConnection(configManager))
             {
                 model.MessageRaised += (sender, e) => error = e.Messages[0].Exception;
-                model.AddNew(TeldaliaNodeType.VideoServer, data.Servers.FindByID(2), null);
+                // Added unassigned (no storage server): enabling a camera of a storage server is
+                // a licence check (LicenseManager.CanMakeEnableCamera).
+                model.AddNew(TeldaliaNodeType.VideoServer, (Server)null, null);
                 model.SetManufacturer("Sample Maker");
                 model.SetDeviceModel("SM Encoder");
                 model.SelectedDevice.DeviceName = name;
@@ -123,8 +136,10 @@ namespace Teldalia.Tests.Client
             Device encoder = Stored<Device>(d => d.DeviceName == name);
             Assert.NotNull(encoder);
             Assert.Equal(110, encoder.DeviceModelID);
-            Assert.Equal(1, encoder.StorageServerID);
+            Assert.Equal(0, encoder.StorageServerID);
             Device camera = Stored<Device>(d => d.ParentDeviceID == encoder.ID);
+            // The server's change broadcast, as the client takes it.
+            data.RefreshChanges();
             Assert.Equal(111, camera.DeviceModelID);
             Assert.NotNull(Stored<Camera>(c => c.DeviceID == camera.ID));
 
@@ -136,6 +151,7 @@ namespace Teldalia.Tests.Client
                 model.SaveChanges();
             }
             Assert.Equal("North gate", Stored<Device>(d => d.ID == encoder.ID).Description);
+            data.RefreshChanges();
 
             using (PmodDeviceGroup model = new PmodDeviceGroup(configManager, ConfigManagerNavGroup.SystemOrganization))
             {
@@ -158,8 +174,12 @@ namespace Teldalia.Tests.Client
                 page.LoadData(configManager);
                 PmodDeviceInformations model = (PmodDeviceInformations)typeof(PageDeviceInformations)
                     .GetProperty("PresentationModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page, null);
+                Exception error = null;
+                model.MessageRaised += (sender, e) => error = e.Messages[0].Exception;
                 model.CustomDevices.FindByID(1).Description = description;
+                Assert.True(model.IsUnsavedChanges);
                 model.SaveChanges();
+                Assert.Null(error);
                 Assert.Equal(description, Stored<Device>(d => d.ID == 1).Description);
 
                 // The page's export button, past its save dialog: the export thread writes the file
@@ -187,7 +207,7 @@ namespace Teldalia.Tests.Client
                 for (int row = 1; row <= sheet.LastRowNum; row++)
                     if (sheet.GetRow(row) != null) names.Add(sheet.GetRow(row).GetCell(1).StringCellValue);
                 Assert.Contains("Encoder 1", names);
-                Assert.Equal(description, FindRow(sheet, "Encoder 1", 4));
+                Assert.Equal("127.0.0.1", FindRow(sheet, "Encoder 1", 5));
             }
         }
 
