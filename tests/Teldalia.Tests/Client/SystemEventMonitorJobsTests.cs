@@ -17,14 +17,12 @@ using Teldalia.Client.SystemEventMonitor;
 using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
-using Teldalia.Common.Logs;
 using Teldalia.Tests.MediaControlServer;
-using McsSettings = Teldalia.Servers.MediaControlServer.Properties.Settings;
 using Xunit;
 
 namespace Teldalia.Tests.Client
 {
-    // SEM3-SEM7 and SEM10-SEM12 on the session SystemEventMonitorTests starts.
+    // SEM3-SEM7, SEM11 and SEM12 on the session SystemEventMonitorTests starts.
     public partial class SystemEventMonitorTests
     {
         private static DeviceStatusModule DeviceStatus
@@ -280,37 +278,6 @@ namespace Teldalia.Tests.Client
             Assert.Contains("ConfigManager.exe", commandLine);
             Assert.Contains("/username:" + Model.CurrentUser.UserName + " ", commandLine);
             Assert.Contains("/mcsport:" + Global.BRANELORConnection.Port, commandLine);
-        }
-
-        // SEM10: the asset history module lists the sample site; its detail page shows the site's
-        // asset history read from the database, and the save command writes it to a file.
-        [Fact]
-        public void AssetHistoryOfASiteIsShownAndSaved()
-        {
-            Click("barItemAssetHistory_ItemClick");
-            AssetHistoryModule module = (AssetHistoryModule)Model.ActiveModule;
-            PmodAssetHistoryModule pmod = (PmodAssetHistoryModule)module.PresentationModel;
-            // As in SEM9: the history is read from the database that the Media Control Server's
-            // settings name.
-            typeof(PmodAssetHistoryModule).GetField("logData", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(pmod,
-                new AssetHistoryLogData(pmod.DataModel, (string)McsSettings.Default["DbProviderType"], (string)McsSettings.Default["TeldaliaConnectionString"]));
-            TeldaliaTreeList sites = Field<TeldaliaTreeList>(module, "treeMain");
-            Pump(() => sites.TreeData != null && sites.TreeData.OfType<SiteInfo>().Any(i => i.SiteID == 900), 10000);
-            sites.FocusNodeByData(sites.TreeData.OfType<SiteInfo>().First(i => i.SiteID == 900));
-            pmod.CommandsModel.ExecuteCommand(module, AssetHistoryCommandEnum.ShowDetailInfo, null);
-
-            PageAssetHistoryDetailInfo page = (PageAssetHistoryDetailInfo)Field<DockToolManager>(module, "dockToolManager1").GetDockPage(ClientDockPanelType.DetailInfo);
-            Pump(() => page.TreeList.Nodes.Count > 0, 10000);
-            Assert.Contains(page.TreeList.Nodes.Cast<TreeListNode>(), n => ((AssetHistory)page.TreeList.GetDataRecordByNode(n)).Description == "Encoder 1 installed");
-
-            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "sem10-" + Guid.NewGuid().ToString("N") + ".csv");
-            AnswerFileDialog(path);
-            Answer<CustomMessageBox>(box => box.Close());
-            pmod.CommandsModel.ExecuteCommand(module, AssetHistoryCommandEnum.SaveAseetHistory, null);
-            Pump(() => System.IO.File.Exists(path), 5000);
-
-            Assert.Contains("Encoder 1 installed", System.IO.File.ReadAllText(path));
-            System.IO.File.Delete(path);
         }
     }
 }

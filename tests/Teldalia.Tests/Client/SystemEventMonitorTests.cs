@@ -57,6 +57,10 @@ namespace Teldalia.Tests.Client
             SetField(app, "programArguments", arguments);
             Global.BRANELORConnection = connection;
 
+            // No loading window: MainContext builds it on a pool thread while the main form is
+            // built, and Mono's GDI+ crashes now and then on the two at once.
+            ((System.Configuration.ApplicationSettingsBase)typeof(MainContext).Assembly.GetType("Teldalia.Client.SystemEventMonitor.Properties.Settings")
+                .GetProperty("Default", BindingFlags.Public | BindingFlags.Static).GetValue(null, null))["HideLoadingWindow"] = true;
             context = (MainContext)app.CreateClientContext();
             Global.ClientContext = context;
             Assert.True(context.StartApplication(new List<string>()));
