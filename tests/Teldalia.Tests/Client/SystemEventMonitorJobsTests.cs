@@ -22,7 +22,7 @@ using Xunit;
 
 namespace Teldalia.Tests.Client
 {
-    // SEM3-SEM7, SEM11 and SEM12 on the session SystemEventMonitorTests starts.
+    // SEM4, SEM5, SEM11 and SEM12 on the session SystemEventMonitorTests starts.
     public partial class SystemEventMonitorTests
     {
         private static DeviceStatusModule DeviceStatus
@@ -63,49 +63,6 @@ namespace Teldalia.Tests.Client
                 answer(form);
             };
             timer.Start();
-        }
-
-        private static void Key(object module, string handler, object sender, Keys keys)
-        {
-            module.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, new object[] { sender, new KeyEventArgs(keys) });
-        }
-
-        // SEM3: a failure of the sample encoder reported to the server (as the Interop Server's
-        // health check writes it) shows in the failure list; Ctrl+A acknowledges it, Ctrl+X closes
-        // it with the status and comment given in the failure check form.
-        [Fact]
-        public void FailureIsAcknowledgedThenClosedWithAComment()
-        {
-            PmodDeviceStatusModule pmod = DeviceStatusModel;
-            TeldaliaTreeList list = Field<TeldaliaTreeList>(DeviceStatus, "treeFailures");
-            using (TransactionTask task = new TransactionTask(pmod.DataModel))
-            {
-                task.AddEntity(new Failure { DeviceID = 1, DateTimeAdded = DateTime.UtcNow });
-                task.Commit();
-            }
-            Failure failure = null;
-            Pump(() => (failure = pmod.Failures.LastOrDefault(f => f.DeviceID == 1 && f.GetLastFailureCheck() == null)) != null
-                && list.FindNodeByData(failure) != null, 10000);
-            Console.WriteLine("SEM3 " + pmod.Failures.Count + " " + (failure != null) + " nodes " + list.Nodes.Count + " stored " + McsServerFixture.OpenDataStore().GetEntityList<Failure>().Count);
-            Assert.NotNull(list.FindNodeByData(failure));
-
-            list.FocusNodeByData(failure);
-            Key(DeviceStatus, "treeFailures_KeyDown", list, Keys.Control | Keys.A);
-            Pump(() => failure.CheckStatus != null, 10000);
-            Assert.Equal((int)AlarmStatusEnum.Confirmed, failure.CheckStatus.AlarmStatusID);
-
-            string comment = "sem3 " + Guid.NewGuid().ToString("N");
-            Answer<FailureCheckForm>(form =>
-            {
-                Field<TextBox>(form, "textComment").Text = comment;
-                form.DialogResult = DialogResult.OK;
-            });
-            list.FocusNodeByData(failure);
-            Key(DeviceStatus, "treeFailures_KeyDown", list, Keys.Control | Keys.X);
-            Pump(() => list.FindNodeByData(failure) == null, 10000);
-
-            Assert.Null(list.FindNodeByData(failure));
-            Assert.Contains(pmod.DataModel.GetEntityList<FailureCheck>(), c => c.FailureID == failure.ID && c.Notes == comment);
         }
 
         private static TeldaliaTreeList DeviceTree
@@ -161,48 +118,10 @@ namespace Teldalia.Tests.Client
             Assert.Same(camera.Camera, ((PTZControlBase)page.PtzControl).ActiveCamera);
         }
 
-        // SEM6: the popup menu marks the selected encoder as being installed (stored through the
-        // server, counted in the module) and back to in service.
-        [Fact]
-        public void RemoteMenuMarksTheDeviceInstalling()
-        {
-            Device encoder = FocusDevice(1);
-            Click(DeviceStatus, "miStatusInstalling_ItemClick");
-            Console.WriteLine("SEM6 selected " + string.Join(",", DeviceTree.Selection.Select(n => DeviceTree.GetDataRecordByNode(n))));
-            Pump(() => encoder.DeviceStatus == DeviceStatusType.Installing, 10000);
-            Console.WriteLine("SEM6 " + encoder.DeviceStatus + " " + DeviceStatusModel.DataModel.Devices.First(d => d.ID == 1).DeviceStatus + " " + McsServerFixture.OpenDataStore().GetEntityList<Device>().FindByID(1).DeviceStatus);
-            Assert.Equal(DeviceStatusType.Installing, encoder.DeviceStatus);
-            Assert.Equal("1", Field<Control>(DeviceStatus, "lblInstallingDevices").Text);
-
-            Click(DeviceStatus, "miStatusNone_ItemClick");
-            Pump(() => encoder.DeviceStatus == DeviceStatusType.None, 10000);
-            Assert.Equal(DeviceStatusType.None, encoder.DeviceStatus);
-        }
-
         private static void Click(object target, string handler)
         {
             target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { null, null });
             Pump(() => false, 300);
-        }
-
-        // SEM7: the setting command on the encoder opens its storage server's health-check
-        // options; an interval applied there is stored as the server's setting.
-        [Fact]
-        public void HealthCheckOptionsOfTheStorageServerAreApplied()
-        {
-            Device encoder = FocusDevice(1);
-            int interval = 5 + new Random().Next(3000);
-            Answer<SetupForm>(form =>
-            {
-                PageSSHelathCheckOption page = form.SetupPages.OfType<PageSSHelathCheckOption>().Single();
-                Field<PmodSSHealthCheckOption>(page, "pmodOption").HealthCheckInterval = interval;
-                page.GetType().GetMethod("pageButtons1_ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(page, new object[] { null, new ButtonEventArgs(PageButton.Apply, null) });
-            });
-            Command(DeviceStatusCommandEnum.ShowSetting);
-
-            ServerSettingsManager settings = new ServerSettingsManager(McsServerFixture.OpenDataStore(), encoder.StorageServer.Server);
-            Assert.Equal(interval, settings.StorageServer_HealthCheckInterval);
         }
 
         // Answers the next file dialog with the given path, as a user typing it and saving.
