@@ -399,7 +399,10 @@ namespace TeldaliaCoreLibrary
             Session session;
             if (command == OpenSession)
             {
-                _sessions[id] = new Session { Type = input.IsContainValue("SessionType") ? input.GetAsInteger("SessionType") : LiveSession };
+                // a session opened again under its ID is joined as it is (the smart and preview
+                // search pages share the status search page's session)
+                if (!_sessions.ContainsKey(id))
+                    _sessions[id] = new Session { Type = input.IsContainValue("SessionType") ? input.GetAsInteger("SessionType") : LiveSession };
                 return 0;
             }
             if (command == CloseSession)

@@ -95,7 +95,9 @@ namespace Teldalia.Tests.Client
         {
             SSDataStore store;
             Teldalia.Servers.StorageServer.SubSystems.SSServerProxy proxy;
+            // two recordings of two seconds, one after the other
             DateTime recorded = ss.RecordCamera(out store, out proxy);
+            ss.RecordCamera(out store, out proxy);
             using (BRANELORConnection connection = Connect())
             using (Form form = new Form { ClientSize = new Size(1000, 700) })
             {
@@ -123,9 +125,9 @@ namespace Teldalia.Tests.Client
                 Pump(500);
 
                 Field<Teldalia.Client.Shared.Controls.DrawingControl.DrawingControl>(page, "drawingControl").MakeWholeArea(true);
-                // the recorded two seconds, whose frames change at each whole second
+                // three recorded seconds, whose frames change at each whole second
                 typeof(PageSmartSearch).GetMethod("pageSmartOption1_SmartSearchStartEVent", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(page, new object[] { new SmartSearchStartEventArgs(recorded, recorded.AddSeconds(2), 10, 40, 30, true, false) });
+                    .Invoke(page, new object[] { new SmartSearchStartEventArgs(recorded, recorded.AddSeconds(3), 10, 40, 30, true, false) });
                 PmodSmartSearch model = page.PresentationModel;
                 System.Collections.Generic.List<DateTime> frames = new System.Collections.Generic.List<DateTime>();
                 System.Collections.Generic.HashSet<string> sessions = new System.Collections.Generic.HashSet<string>();
@@ -154,7 +156,7 @@ namespace Teldalia.Tests.Client
                         Field<SearchView>(page, "searchView").PlayMode, string.Join(" ", sessions)) + EngineSession(Field<SearchView>(page, "searchView").StreamSessionID));
 
                 Assert.NotEmpty(model.MotionResult);
-                Assert.All(model.MotionResult.Keys, second => Assert.InRange(second, recorded.AddSeconds(-1), recorded.AddSeconds(3)));
+                Assert.All(model.MotionResult.Keys, second => Assert.InRange(second, recorded.AddSeconds(-1), recorded.AddSeconds(4)));
                 PageSmartResult result = Assert.IsType<PageSmartResult>(Field<System.Collections.Generic.Dictionary<ClientDockPanelType, Control>>(module, "dicDockPages")[ClientDockPanelType.SmartSearch]);
                 Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList rows = Field<Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList>(result, "lstSmartResult");
                 Assert.True(PumpUntil(() => rows.Nodes.Count > 0, 5000), "no result listed");
