@@ -155,7 +155,11 @@ namespace Teldalia.Tests.Client
                         Field<SearchView>(page, "searchView").StreamSessionID, statusPage.DisplayControl.StreamSessionID, Field<SearchView>(page, "searchView").IsExistAssignedCameraOnTileBindings(),
                         Field<SearchView>(page, "searchView").PlayMode, string.Join(" ", sessions)) + EngineSession(Field<SearchView>(page, "searchView").StreamSessionID));
 
-                Assert.NotEmpty(model.MotionResult);
+                Teldalia.Common.VideoSystem.Library.VideoAnalysis.VMDLibrary detector = Field<Teldalia.Common.VideoSystem.Library.VideoAnalysis.VMDLibrary>(page, "vmdLibrary");
+                lock (frames)
+                    Assert.True(model.MotionResult.Count > 0, string.Format("no motion: detector {0}, setup {1}, analysed {2}, {3} frames {4:O}..{5:O}, streams {6}",
+                        detector.IsInitialized, detector.SetupData != null ? detector.SetupData.Width + "x" + detector.SetupData.Height + " " + detector.SetupData.VAItems.Count : "none",
+                        detector.AnalyzedImageSize, frames.Count, frames.Count > 0 ? frames.Min() : DateTime.MinValue, frames.Count > 0 ? frames.Max() : DateTime.MinValue, string.Join(" ", sessions)));
                 Assert.All(model.MotionResult.Keys, second => Assert.InRange(second, recorded.AddSeconds(-1), recorded.AddSeconds(4)));
                 PageSmartResult result = Assert.IsType<PageSmartResult>(Field<System.Collections.Generic.Dictionary<ClientDockPanelType, Control>>(module, "dicDockPages")[ClientDockPanelType.SmartSearch]);
                 Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList rows = Field<Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList>(result, "lstSmartResult");
