@@ -85,11 +85,10 @@ namespace Teldalia.Tests.Client
             return search;
         }
 
-        // SR2: in the smart search page a region is drawn over the camera's tile (the drawing
-        // tools' whole-area button) and a motion search is started over the recorded span, as the
-        // option page's start does: the storage server's playback runs through the motion
-        // detector with the region, and the seconds with motion come back listed in the smart
-        // result panel.
+        // SR2: in the smart search page a region is drawn over the camera's tile and a motion
+        // search is started over the recorded span, as the option page's start does: the storage
+        // server's playback runs through the motion detector with the region, and the seconds
+        // with motion come back listed in the smart result panel.
         [Fact]
         public void MotionFoundInTheDrawnRegionIsListed()
         {
@@ -124,7 +123,11 @@ namespace Teldalia.Tests.Client
                 search.ActiveSearchPage = page;
                 Pump(500);
 
-                Field<Teldalia.Client.Shared.Controls.DrawingControl.DrawingControl>(page, "drawingControl").MakeWholeArea(true);
+                // a rectangle drawn on the tile, which the page hands to the detector as it does
+                // with each region added
+                Field<Teldalia.Client.Shared.Controls.DrawingControl.DrawingControl>(page, "drawingControl").LoadAreaFrom(Teldalia.Client.Shared.Controls.DrawingControl.DrawToolType.Rectangle, "R1",
+                    new System.Collections.Generic.List<Point> { new Point(10, 10), new Point(100, 10), new Point(100, 100), new Point(10, 100) }, true);
+                typeof(PageSmartSearch).GetMethod("ChangedArea", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, null);
                 // three recorded seconds, whose frames change at each whole second
                 typeof(PageSmartSearch).GetMethod("pageSmartOption1_SmartSearchStartEVent", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(page, new object[] { new SmartSearchStartEventArgs(recorded, recorded.AddSeconds(3), 10, 40, 30, true, false) });
@@ -158,7 +161,7 @@ namespace Teldalia.Tests.Client
                 Teldalia.Common.VideoSystem.Library.VideoAnalysis.VMDLibrary detector = Field<Teldalia.Common.VideoSystem.Library.VideoAnalysis.VMDLibrary>(page, "vmdLibrary");
                 lock (frames)
                     Assert.True(model.MotionResult.Count > 0, string.Format("no motion: detector {0}, setup {1}, analysed {2}, {3} frames {4:O}..{5:O}, streams {6}",
-                        detector.IsInitialized, detector.SetupData != null ? detector.SetupData.Width + "x" + detector.SetupData.Height + " " + detector.SetupData.VAItems.Count : "none",
+                        detector.IsInitialized, detector.SetupData != null ? detector.SetupData.Width + "x" + detector.SetupData.Height + " " + string.Join(";", detector.SetupData.VAItems.Select(i => string.Join(",", i.VAPoints.Select(v => v.X + " " + v.Y)))) : "none",
                         detector.AnalyzedImageSize, frames.Count, frames.Count > 0 ? frames.Min() : DateTime.MinValue, frames.Count > 0 ? frames.Max() : DateTime.MinValue, string.Join(" ", sessions)));
                 Assert.All(model.MotionResult.Keys, second => Assert.InRange(second, recorded.AddSeconds(-1), recorded.AddSeconds(4)));
                 PageSmartResult result = Assert.IsType<PageSmartResult>(Field<System.Collections.Generic.Dictionary<ClientDockPanelType, Control>>(module, "dicDockPages")[ClientDockPanelType.SmartSearch]);
