@@ -48,6 +48,16 @@ namespace Teldalia.Client.Shared.Controls.Wizard
 			this.ShowPage();
 		}
 
+		/// <summary>
+		/// Designer code adds the page controls and sets PageIndex before it fills Pages: the page
+		/// at PageIndex shows as the control is created.
+		/// </summary>
+		protected override void OnCreateControl()
+		{
+			base.OnCreateControl();
+			this.ShowPage();
+		}
+
 		private void ShowPage()
 		{
 			WizardPage current = this.CurrentPage;
