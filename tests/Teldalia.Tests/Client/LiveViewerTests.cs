@@ -206,10 +206,9 @@ namespace Teldalia.Tests.Client
                     Pump(300);
                     Assert.False(liveView.IsAssignedCamera(device.Camera.ID), "cleared");
 
-                    // the session's data takes in what was stored, as the server's change notice
-                    // tells a connected client (here the data stand on the store itself)
-                    live.DataModel.Initialize(typeof(RemoteClientSettings));
-                    ViewLayout view = live.DataModel.ViewLayouts.Find(EntityField.ViewLayout_Description, name);
+                    // the view as the database holds it now
+                    BranelorDataStore reread = McsServerFixture.OpenDataStore();
+                    ViewLayout view = reread.GetEntityList<ViewLayout>().Find(EntityField.ViewLayout_Description, name);
                     Assert.NotNull(view);
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.ReturnToLiveViewWithViewLayout, view);
                     Pump(300);
@@ -220,16 +219,16 @@ namespace Teldalia.Tests.Client
                     editor.Sequence.Description = name;
                     editor.SequenceItems.Add(new Sequence_x_View { ViewLayout = view, ViewLayoutID = view.ID, DwellTime = 10 });
                     editor.Save();
-                    Sequence sequence = Stored<Sequence>(q => q.Description == name);
+                    BranelorDataStore rereadSequence = McsServerFixture.OpenDataStore();
+                    Sequence sequence = rereadSequence.GetEntityList<Sequence>().FindByMethod(q => q.Description == name);
                     Assert.NotNull(sequence);
                     Assert.NotNull(Stored<Sequence_x_View>(x => x.SequenceID == sequence.ID && x.ViewLayoutID == view.ID));
-                    live.DataModel.Initialize(typeof(RemoteClientSettings));
 
                     NavBarControl navBar = Find<NavBarControl>(module);
                     navBar.ActiveGroup = (NavBarGroup)Field(module, "navBarGroupSequenceViews");
                     Pump(300);
                     PageSequenceMain page = (PageSequenceMain)Field(module, "pageSequenceMain");
-                    live.CommandsModel.ExecuteCommand(module, CommandEnum.SelectSequenceView, live.DataModel.FindEntityByID<Sequence>(sequence.ID));
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.SelectSequenceView, sequence);
                     Pump(300);
                     Assert.True(Find<LiveView>(page).IsAssignedCamera(device.Camera.ID), "sequence shown");
                 }
