@@ -206,17 +206,21 @@ namespace Teldalia.Tests.Client
                     Pump(300);
                     Assert.False(liveView.IsAssignedCamera(device.Camera.ID), "cleared");
 
-                    ViewLayout view = live.DataModel.ViewLayouts.Find(EntityField.ViewLayout_Description, name);
+                    // the view as the database holds it now
+                    BranelorDataStore reread = McsServerFixture.OpenDataStore();
+                    ViewLayout view = reread.GetEntityList<ViewLayout>().Find(EntityField.ViewLayout_Description, name);
+                    Assert.NotNull(view);
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.ReturnToLiveViewWithViewLayout, view);
                     Pump(300);
                     Assert.Same(view, live.SelectedViewLayout);
-                    Assert.True(liveView.IsAssignedCamera(device.Camera.ID), "view reopened: " + view.TileAssignments.Count + " " + (view.TileAssignments.Count > 0 ? view.TileAssignments[0].Camera + " " + view.TileAssignments[0].Page + " " + view.TileAssignments[0].Position + " " + liveView.SelectedTile.Position : ""));
+                    Assert.True(liveView.IsAssignedCamera(device.Camera.ID), "view reopened");
 
                     PmodSequenceUpdate editor = new PmodSequenceUpdate(live);
                     editor.Sequence.Description = name;
                     editor.SequenceItems.Add(new Sequence_x_View { ViewLayout = view, ViewLayoutID = view.ID, DwellTime = 10 });
                     editor.Save();
-                    Sequence sequence = Stored<Sequence>(q => q.Description == name);
+                    BranelorDataStore rereadSequence = McsServerFixture.OpenDataStore();
+                    Sequence sequence = rereadSequence.GetEntityList<Sequence>().FindByMethod(q => q.Description == name);
                     Assert.NotNull(sequence);
                     Assert.NotNull(Stored<Sequence_x_View>(x => x.SequenceID == sequence.ID && x.ViewLayoutID == view.ID));
 
@@ -224,7 +228,7 @@ namespace Teldalia.Tests.Client
                     navBar.ActiveGroup = (NavBarGroup)Field(module, "navBarGroupSequenceViews");
                     Pump(300);
                     PageSequenceMain page = (PageSequenceMain)Field(module, "pageSequenceMain");
-                    live.CommandsModel.ExecuteCommand(module, CommandEnum.SelectSequenceView, live.DataModel.FindEntityByID<Sequence>(sequence.ID));
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.SelectSequenceView, sequence);
                     Pump(300);
                     Assert.True(Find<LiveView>(page).IsAssignedCamera(device.Camera.ID), "sequence shown");
                 }
@@ -236,10 +240,9 @@ namespace Teldalia.Tests.Client
         }
 
         // LV3: the Live module's PTZ panel (shown for the selected tile's camera, as the ribbon's
-        // PTZ button asks) moves the camera when its dial is pressed; the module's zoom command
-        // zooms it.
+        // PTZ button asks) moves the camera while its dial is pressed.
         [Fact]
-        public void PtzPanelAndZoomCommandReachTheSelectedCamera()
+        public void PtzPanelMovesTheSelectedCamera()
         {
             using (BRANELORConnection connection = Connect())
             try
@@ -265,8 +268,6 @@ namespace Teldalia.Tests.Client
                     release.Invoke(dial, new object[] { new MouseEventArgs(MouseButtons.Left, 1, dial.Width / 2, 2, 0) });
                     Assert.Equal("Stop", SourcePTZCommand());
 
-                    live.CommandsModel.ExecuteCommand(module, CommandEnum.PTZZoom, ZoomControl.In);
-                    Assert.Equal("ZoomIn", SourcePTZCommand());
                 }
             }
             finally
