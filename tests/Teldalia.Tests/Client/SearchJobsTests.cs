@@ -11,6 +11,7 @@ using Teldalia.Client.PresentationModel.Interfaces;
 using Teldalia.Client.PresentationModel.Search;
 using Teldalia.Client.Search;
 using Teldalia.Client.Search.Pages;
+using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Client.Shared.Controls.TimeLine;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared;
@@ -84,17 +85,18 @@ namespace Teldalia.Tests.Client
             return search;
         }
 
-        // SR2: in the smart search page a region is drawn over the camera's tile (the drawing
-        // tools' whole-area button) and a motion search is started over the recorded span, as the
-        // option page's start does: the storage server's playback runs through the motion
-        // detector with the region, and the seconds with motion come back listed in the smart
-        // result panel.
+        // SR2: in the smart search page a region is drawn over the camera's tile and a motion
+        // search is started over the recorded span, as the option page's start does: the storage
+        // server's playback runs through the motion detector with the region, and the seconds
+        // with motion come back listed in the smart result panel.
         [Fact]
         public void MotionFoundInTheDrawnRegionIsListed()
         {
             SSDataStore store;
             Teldalia.Servers.StorageServer.SubSystems.SSServerProxy proxy;
+            // two recordings of two seconds, one after the other
             DateTime recorded = ss.RecordCamera(out store, out proxy);
+            ss.RecordCamera(out store, out proxy);
             using (BRANELORConnection connection = Connect())
             using (Form form = new Form { ClientSize = new Size(1000, 700) })
             {
@@ -121,14 +123,20 @@ namespace Teldalia.Tests.Client
                 search.ActiveSearchPage = page;
                 Pump(500);
 
-                Field<Teldalia.Client.Shared.Controls.DrawingControl.DrawingControl>(page, "drawingControl").MakeWholeArea(true);
-                // the recorded two seconds, whose frames change at each whole second
+                // a rectangle drawn on the tile, which the page hands to the detector as it does
+                // with each region added
+                Field<Teldalia.Client.Shared.Controls.DrawingControl.DrawingControl>(page, "drawingControl").LoadAreaFrom(Teldalia.Client.Shared.Controls.DrawingControl.DrawToolType.Rectangle, "R1",
+                    new System.Collections.Generic.List<Point> { new Point(10, 10), new Point(100, 10), new Point(100, 100), new Point(10, 100) }, true);
+                typeof(PageSmartSearch).GetMethod("ChangedArea", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, null);
+                // three recorded seconds, whose frames change at each whole second
                 typeof(PageSmartSearch).GetMethod("pageSmartOption1_SmartSearchStartEVent", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(page, new object[] { new SmartSearchStartEventArgs(recorded, recorded.AddSeconds(2), 10, 40, 30, true, false) });
+                    .Invoke(page, new object[] { new SmartSearchStartEventArgs(recorded, recorded.AddSeconds(3), 10, 40, 30, true, false) });
                 PmodSmartSearch model = page.PresentationModel;
                 System.Collections.Generic.List<DateTime> frames = new System.Collections.Generic.List<DateTime>();
+                System.Collections.Generic.HashSet<string> sessions = new System.Collections.Generic.HashSet<string>();
                 Teldalia.Common.VideoSystem.Services.VideoAdapterBase.OnStreamHandler onStream = (proxyID, session, device, width, height, time, type, size, data, play) =>
                 {
+                    lock (frames) sessions.Add(session + ":" + device + ":" + play);
                     if (device == CameraDeviceID)
                         lock (frames) frames.Add(Teldalia.Common.VideoSystem.Types.BasicTypes.StringToDateTime(time));
                 };
@@ -145,14 +153,32 @@ namespace Teldalia.Tests.Client
                 lock (frames)
                     Assert.True(ended, string.Format("the search did not reach its end: playing {0}, results {1}, {2} frames {3:O}..{4:O}, range {5:O}..{6:O}, regions {7}",
                         model.Playing, model.MotionResult.Count, frames.Count, frames.Count > 0 ? frames.Min() : DateTime.MinValue, frames.Count > 0 ? frames.Max() : DateTime.MinValue,
-                        model.StartDateTime, model.EndDateTime, Field<Teldalia.Client.Shared.Controls.DrawingControl.DrawingControl>(page, "drawingControl").GraphicsList.Count));
+                        model.StartDateTime, model.EndDateTime, Field<Teldalia.Client.Shared.Controls.DrawingControl.DrawingControl>(page, "drawingControl").GraphicsList.Count)
+                        + string.Format(", view session {0} (status {1}), camera in view {2}, play mode {3}, streams seen {4}",
+                        Field<SearchView>(page, "searchView").StreamSessionID, statusPage.DisplayControl.StreamSessionID, Field<SearchView>(page, "searchView").IsExistAssignedCameraOnTileBindings(),
+                        Field<SearchView>(page, "searchView").PlayMode, string.Join(" ", sessions)) + EngineSession(Field<SearchView>(page, "searchView").StreamSessionID));
 
-                Assert.NotEmpty(model.MotionResult);
-                Assert.All(model.MotionResult.Keys, second => Assert.InRange(second, recorded.AddSeconds(-1), recorded.AddSeconds(3)));
+                Teldalia.Common.VideoSystem.Library.VideoAnalysis.VMDLibrary detector = Field<Teldalia.Common.VideoSystem.Library.VideoAnalysis.VMDLibrary>(page, "vmdLibrary");
+                lock (frames)
+                    Assert.True(model.MotionResult.Count > 0, string.Format("no motion: detector {0}, setup {1}, analysed {2}, {3} frames {4:O}..{5:O}, streams {6}",
+                        detector.IsInitialized, detector.SetupData != null ? detector.SetupData.Width + "x" + detector.SetupData.Height + " " + string.Join(";", detector.SetupData.VAItems.Select(i => string.Join(",", i.VAPoints.Select(v => v.X + " " + v.Y)))) : "none",
+                        detector.AnalyzedImageSize, frames.Count, frames.Count > 0 ? frames.Min() : DateTime.MinValue, frames.Count > 0 ? frames.Max() : DateTime.MinValue, string.Join(" ", sessions)));
+                Assert.All(model.MotionResult.Keys, second => Assert.InRange(second, recorded.AddSeconds(-1), recorded.AddSeconds(4)));
                 PageSmartResult result = Assert.IsType<PageSmartResult>(Field<System.Collections.Generic.Dictionary<ClientDockPanelType, Control>>(module, "dicDockPages")[ClientDockPanelType.SmartSearch]);
                 Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList rows = Field<Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList>(result, "lstSmartResult");
                 Assert.True(PumpUntil(() => rows.Nodes.Count > 0, 5000), "no result listed");
             }
+        }
+
+        private static string EngineSession(int id)
+        {
+            object engine = typeof(Teldalia.Common.VideoSystem.Services.VideoAdapterCOM).GetField("_COMObject", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Teldalia.Common.VideoSystem.Services.VideoAdapterCOM.Instance);
+            IDictionary sessions = (IDictionary)engine.GetType().GetField("_sessions", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(engine);
+            if (!sessions.Contains(id)) return ", engine: no session";
+            object session = sessions[id];
+            Func<string, object> f = name => session.GetType().GetField(name).GetValue(session);
+            return string.Format(", engine: type {0} playing {1} at {2:O} to {3:O} devices {4}", f("Type"), f("Playing"), f("Position"), f("PlayTo"),
+                string.Join(",", ((IDictionary)f("Devices")).Keys.Cast<object>()));
         }
 
         // SR3: the status page's "add bookmark" over the camera's tile opens the module's bookmark

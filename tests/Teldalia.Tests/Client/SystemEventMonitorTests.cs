@@ -24,7 +24,7 @@ namespace Teldalia.Tests.Client
     // device status module, and the modules and models that the main form's commands open.
     // One start serves the whole class.
     [Collection("Client")]
-    public class SystemEventMonitorTests
+    public partial class SystemEventMonitorTests
     {
         private static MainContext context;
         private static MainForm mainForm;
@@ -36,6 +36,7 @@ namespace Teldalia.Tests.Client
             this.fixture = fixture;
             if (context == null)
                 Start();
+            CloseMessageBoxes();
         }
 
         // What ClientApplicationBase.StartNewInstance does once StartClientSession has logged in.
@@ -49,6 +50,10 @@ namespace Teldalia.Tests.Client
             SetField(app, "programArguments", arguments);
             Global.BRANELORConnection = connection;
 
+            // No loading window: MainContext builds it on a pool thread while the main form is
+            // built, and Mono's GDI+ crashes now and then on the two at once.
+            ((System.Configuration.ApplicationSettingsBase)typeof(MainContext).Assembly.GetType("Teldalia.Client.SystemEventMonitor.Properties.Settings")
+                .GetProperty("Default", BindingFlags.Public | BindingFlags.Static).GetValue(null, null))["HideLoadingWindow"] = true;
             context = (MainContext)app.CreateClientContext();
             Global.ClientContext = context;
             Assert.True(context.StartApplication(new List<string>()));
@@ -96,8 +101,8 @@ namespace Teldalia.Tests.Client
             Pump(() => false, 300);
         }
 
-        // SEM2: the device status tree shows the storage server's encoder of the sample, read
-        // from the Media Control Server.
+        // SEM2: the device status tree draws a node for the storage server's encoder of the
+        // sample, read from the Media Control Server.
         [Fact]
         public void DeviceStatusTreeShowsTheServersDevices()
         {
@@ -105,7 +110,8 @@ namespace Teldalia.Tests.Client
             TeldaliaTreeList tree = Field<TeldaliaTreeList>(module, "treeDevice");
             Pump(() => tree.TreeData != null && tree.TreeData.Count > 0, 10000);
 
-            Assert.Contains(tree.TreeData.OfType<Device>(), d => d.ID == 1 && d.StorageServerID > 0);
+            Device encoder = tree.TreeData.OfType<Device>().First(d => d.ID == 1 && d.StorageServerID > 0);
+            Assert.NotNull(tree.FindNodeByData(encoder));
         }
 
         // SEM8: the host status module lists the host record the server wrote for this session.
