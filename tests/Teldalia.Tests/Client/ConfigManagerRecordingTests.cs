@@ -72,7 +72,7 @@ namespace Teldalia.Tests.Client
         public void CM4_StorageServerIsAdded()
         {
             string name = "Recorder " + DateTime.Now.Ticks % 100000000;
-                using (PmodSSConnection model = new PmodSSConnection(configManager))
+            using (PmodSSConnection model = new PmodSSConnection(configManager))
             {
                 model.AddNew(TeldaliaNodeType.StorageServer);
                 model.SelectedStorageServer.Name = name;
