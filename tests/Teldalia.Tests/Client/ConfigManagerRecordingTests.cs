@@ -22,8 +22,8 @@ using StorageVolume = Teldalia.Common.VideoSystem.Types.StorageInformations.Stor
 namespace Teldalia.Tests.Client
 {
     // The Config Manager's server and recording jobs (CM4, CM5, CM10) through the presentation
-    // models its pages drive (PageSSConnection, PageRecordingSpace, PageSSFailover,
-    // PageISConnection, PageLPRServerConnection, PageRemoteBRANELOR, PageRecording, CopyScheduleForm).
+    // models its pages drive (PageSSConnection,
+    // PageISConnection, PageLPRServerConnection, PageRemoteBRANELOR, PageRecording).
     // Its writes through DataService.rem stop at the licence check, so the DataModel stands on the
     // server's own data store (the classes below that check); each test reads back what reached
     // the database through a fresh store.
