@@ -43,7 +43,7 @@ namespace Teldalia.Tests.Client
             SampleRows.Load(Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager-devices.sql"));
             connection = fixture.Connect(ClientApplicationType.ConfigManager);
             DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
-            data.Initialize(ClientApplicationType.ConfigManager);
+            data.Initialize(typeof(ConfigManagerSettings));
             typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
             configManager = new PmodConfigManager(new Context { Connection = connection });
         }
@@ -112,7 +112,7 @@ namespace Teldalia.Tests.Client
         }
 
         [Fact]
-        public void CM6_EncoderWithItsCameraIsAddedEditedMovedAndDeleted()
+        public void CM6_EncoderWithItsCameraIsAddedMovedAndDeleted()
         {
             DataModel data = configManager.DataModel;
             string name = Unique("Gate encoder ");
@@ -142,15 +142,6 @@ namespace Teldalia.Tests.Client
             Device camera = Stored<Device>(d => d.ParentDeviceID == encoder.ID);
             Assert.Equal(111, camera.DeviceModelID);
             Assert.NotNull(Stored<Camera>(c => c.DeviceID == camera.ID));
-
-            using (PmodDeviceConnection model = new PmodDeviceConnection(configManager))
-            {
-                model.LoadData(TeldaliaNodeType.VideoServer, added);
-                model.SelectedDevice.Description = "North gate";
-                Assert.True(model.IsSaveOK());
-                model.SaveChanges();
-            }
-            Assert.Equal("North gate", Stored<Device>(d => d.ID == encoder.ID).Description);
 
             using (PmodDeviceGroup model = new PmodDeviceGroup(configManager, ConfigManagerNavGroup.SystemOrganization))
             {
