@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using Teldalia.Client.PresentationModel;
@@ -234,7 +235,14 @@ namespace Teldalia.Tests.Client
                     catch (TargetInvocationException e) when (e.InnerException is DllNotFoundException || e.InnerException is EntryPointNotFoundException)
                     {
                     }
-                    foreach (KeyValuePair<int, string> started in CommandLines())
+                    // The program may take a moment to appear among the processes.
+                    Dictionary<int, string> now = CommandLines();
+                    for (int i = 0; i < 50 && !now.Any(p => !before.ContainsKey(p.Key) && p.Value.Contains(item[1] + " ")); i++)
+                    {
+                        Thread.Sleep(100);
+                        now = CommandLines();
+                    }
+                    foreach (KeyValuePair<int, string> started in now)
                     {
                         int at = started.Value.IndexOf(item[1] + " ");
                         if (before.ContainsKey(started.Key) || at < 0)
