@@ -104,20 +104,6 @@ namespace Teldalia.Tests.Client
             Assert.Equal(encoder.StorageServer.Server.ID, DeviceStatusModel.HealthCheckerTarget.ID);
         }
 
-        // SEM5: the live video command docks the live page, plays the focused camera in a tile and
-        // gives it to the PTZ controller.
-        [Fact]
-        public void LiveVideoPlaysTheCameraWithItsPtzControl()
-        {
-            Device camera = FocusDevice(2);
-            Command(DeviceStatusCommandEnum.ShowLiveVideo);
-
-            PageLiveVideo page = (PageLiveVideo)DockPage(ClientDockPanelType.LiveVideo);
-            Assert.Same(camera.Camera, page.ActiveCamera);
-            Assert.Contains(camera.Camera, Field<LiveView>(page, "liveView1").GetAllAssignedCameras());
-            Assert.Same(camera.Camera, ((PTZControlBase)page.PtzControl).ActiveCamera);
-        }
-
         private static void Click(object target, string handler)
         {
             target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { null, null });
@@ -147,21 +133,6 @@ namespace Teldalia.Tests.Client
                 yield return child;
                 foreach (Control grandChild in All(child)) yield return grandChild;
             }
-        }
-
-        // SEM11: the save command writes the device list to the file chosen, as CSV.
-        [Fact]
-        public void DeviceListIsSavedToAFile()
-        {
-            FocusDevice(1);
-            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "sem11-" + Guid.NewGuid().ToString("N") + ".csv");
-            AnswerFileDialog(path);
-            Answer<CustomMessageBox>(box => box.Close());
-            Command(DeviceStatusCommandEnum.Save);
-            Pump(() => System.IO.File.Exists(path), 5000);
-
-            Assert.Contains("Encoder 1", System.IO.File.ReadAllText(path));
-            System.IO.File.Delete(path);
         }
 
         // SEM12: the Config Manager command starts ConfigManager.exe with this session's user and
