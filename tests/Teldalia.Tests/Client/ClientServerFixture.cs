@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Teldalia.Client.Shared;
 using Teldalia.Common.Client;
 using Teldalia.Tests.MediaControlServer;
@@ -12,6 +13,7 @@ namespace Teldalia.Tests.Client
     public class ClientServerFixture : IDisposable
     {
         public readonly McsServerFixture Mcs;
+        private readonly List<BRANELORConnection> connections = new List<BRANELORConnection>();
 
         public ClientServerFixture()
         {
@@ -26,12 +28,22 @@ namespace Teldalia.Tests.Client
         // A client connection as ClientApplicationBase opens it from session arguments.
         public BRANELORConnection Connect(ClientApplicationType appType)
         {
-            return BRANELORConnection.GetBRANELORConnection(appType, McsServerFixture.Host, McsServerFixture.Port,
+            BRANELORConnection connection = BRANELORConnection.GetBRANELORConnection(appType, McsServerFixture.Host, McsServerFixture.Port,
                 McsServerFixture.AdminName, "", McsServerFixture.PasswordHash(""), false);
+            lock (connections)
+                connections.Add(connection);
+            return connection;
         }
 
+        // The connections that test classes keep are closed before their server goes: left open,
+        // each logs in again as soon as this process connects to the next collection's server.
         public void Dispose()
         {
+            foreach (BRANELORConnection connection in connections)
+            {
+                try { connection.Dispose(); }
+                catch (Exception e) { Console.WriteLine(e); }
+            }
             Mcs.Dispose();
         }
     }

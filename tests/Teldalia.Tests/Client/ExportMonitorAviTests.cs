@@ -122,8 +122,9 @@ namespace Teldalia.Tests.Client
                     lock (played)
                     {
                         Assert.True(played.Count > 5, "frames played: " + played.Count);
-                        // the frame the engine raises as the download stops may miss the file
-                        Assert.InRange(frames, played.Count - 1, played.Count);
+                        // the frame the engine raises as the download stops may miss the file, or
+                        // lie just past the span's end
+                        Assert.InRange(frames, played.Count - 1, played.Count + 1);
                     }
                 }
             }
