@@ -127,17 +127,24 @@ namespace Teldalia.Tests.Client
         {
             EventType eventType = configManager.DataModel.EventTypes.FindByMethod(t => t.AllowCustomLogSetting && !t.IsDeleted);
             bool logged = !eventType.IsEventTypeLogged;
-            using (PageEventTypeSetting page = new PageEventTypeSetting())
+            Action<bool> save = value =>
             {
-                page.LoadData(configManager);
-                CheckedListBox list = (CheckedListBox)page.Controls["lstEventTypes"];
-                list.SetItemChecked(0, logged);
-                page.SaveChanges();
-            }
+                using (PageEventTypeSetting page = new PageEventTypeSetting())
+                {
+                    page.LoadData(configManager);
+                    CheckedListBox list = (CheckedListBox)page.Controls["lstEventTypes"];
+                    list.SetItemChecked(0, value);
+                    page.SaveChanges();
+                }
+            };
+            save(logged);
 
             Assert.Equal(logged, eventType.IsEventTypeLogged);
             SystemSetting stored = Stored<SystemSetting>(s => s.Attribute == "LogEventType_" + eventType.EventTypeID);
             Assert.Equal(logged, bool.Parse(stored.Value));
+            Assert.Null(Stored<SystemSetting>(s => s.Attribute.StartsWith("LogEventType_") && s.Attribute != stored.Attribute));
+            // set back: the servers of the later tests log this event type as before
+            save(!logged);
         }
 
         [Fact]

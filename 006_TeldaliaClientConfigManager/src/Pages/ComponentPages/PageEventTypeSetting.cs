@@ -48,7 +48,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 				if (!eventType.AllowCustomLogSetting || eventType.IsDeleted)
 					continue;
 				eventTypes.Add(eventType);
-				lstEventTypes.Items.Add(eventType.EventTypeName ?? eventType.EventTypeID.ToString(), eventType.IsEventTypeLogged);
+				lstEventTypes.Items.Add(eventType, eventType.IsEventTypeLogged);
 			}
 			loading = false;
 			ChangeButtonStatus(false);
@@ -106,6 +106,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			this.SuspendLayout();
 			this.lstEventTypes.Name = "lstEventTypes";
 			this.lstEventTypes.Dock = DockStyle.Fill;
+			// the event types themselves are the items: two types of one name are two items
+			this.lstEventTypes.DisplayMember = "EventTypeName";
 			this.lstEventTypes.CheckOnClick = true;
 			this.lstEventTypes.ItemCheck += new ItemCheckEventHandler(this.lstEventTypes_ItemCheck);
 			this.pageButtons1.Dock = DockStyle.Bottom;
