@@ -2422,6 +2422,79 @@ namespace Teldalia.Common.Data
         }
 
         /// <summary>
+        /// Applies the changes recorded for one type in a committed transaction to the cached list,
+        /// as the non-transactional add, update and delete do, and returns the events to raise.
+        /// Changes the cache already holds give no event. Log tables are not cached: their changes
+        /// only give events.
+        /// </summary>
+        protected List<EntityListChangedEventArgs> CommitChanges<T>(int transID, Dictionary<Type, object> transChanges)
+            where T : TeldaliaBase
+        {
+            List<EntityListChangedEventArgs> changeEvents = new List<EntityListChangedEventArgs>();
+            bool isLogTable = TeldaliaSchema.GetEntitySchema<T>().IsLogTable;
+            SortedBindingList<T> theEntities = isLogTable ? null : GetEntityList<T>();
+
+            foreach (ChangedStackItem<T> item in (List<ChangedStackItem<T>>)transChanges[typeof(T)])
+            {
+                T entity = item.ChangedItem;
+                T localT = isLogTable ? null : theEntities.FindByID(entity.ID);
+                switch (item.ChangedType)
+                {
+                    case ChangedTypeEnum.Added:
+                        if (!isLogTable)
+                        {
+                            if (localT != null) break;
+                            using (EditEntity editLocal = new EditEntity(this, theEntities))
+                            {
+                                entity.DataStore = this;
+                                entity.IsManagedEntity = true;
+                                theEntities.Add(entity);
+                            }
+                        }
+                        if (IsEnabledDataChangeHandler(typeof(T)))
+                            changeEvents.Add(new EntityListChangedEventArgs(TypeOfDataChange.DataAdded, entity, transID));
+                        break;
+
+                    case ChangedTypeEnum.Updated:
+                        if (isLogTable)
+                        {
+                            changeEvents.Add(new EntityListChangedEventArgs(TypeOfDataChange.DataUpdated, entity, transID));
+                            break;
+                        }
+                        if (localT == null || localT.AreFieldsEqual(entity, false)) break;
+                        EntityChanges entityChanges;
+                        using (EditEntity editLocal = new EditEntity(this, localT))
+                        {
+                            entityChanges = localT.UpdateEntityChanges(entity, false);
+                        }
+                        changeEvents.Add(new EntityListChangedEventArgs(localT.EntityType, localT.ID, entityChanges, transID));
+                        break;
+
+                    case ChangedTypeEnum.Deleted:
+                        if (!isLogTable)
+                        {
+                            if (localT == null) break;
+                            using (EditEntity editLocal = new EditEntity(this, theEntities))
+                            {
+                                theEntities.Remove(localT);
+                                localT.IsManagedEntity = false;
+                            }
+                        }
+                        if (IsEnabledDataChangeHandler(typeof(T)))
+                            changeEvents.Add(new EntityListChangedEventArgs(entity.EntityType, entity.ID, transID));
+                        break;
+                }
+            }
+
+            if (!isLogTable)
+            {
+                theEntities.ClearChangeTrackingLists();
+                UpdateLastChangedTime<T>();
+            }
+            return changeEvents;
+        }
+
+        /// <summary>
         /// The transaction's record is removed under transLockObj before it is applied, so
         /// committing the same ID twice does nothing the second time. Per-type changes are applied
         /// under the data lock, and events are raised after it is released.

@@ -175,7 +175,8 @@ namespace Teldalia.Common.IPFinder
             releaseFileName = "IPFinder.dll";
 
             // If loading fails, or the native instance cannot be created, the constructor returns
-            // with a zero handle. Search, Stop and Dispose check the handle and do nothing.
+            // with a zero handle. Search, Stop and Dispose check the handle and do nothing, and the
+            // type lists are empty.
             if (!Load())
             {
                 LogWriter.ErrorWrite("Can't load library. the library path is {0}.", releaseFileName);
@@ -626,6 +627,9 @@ namespace Teldalia.Common.IPFinder
         protected ushort[] GetWin4netHWTypes()
         {
             if (win4netTypes != null) return win4netTypes;
+            // Without the native finder (its library not loaded) no type is known, and nothing is
+            // kept.
+            if (!IsHandleCreated) return new ushort[0];
             // The first call with a null buffer returns the count; the second call fills an array
             // of that size.
             int count = IFDGetWin4netHWTypes(Handle, null, 0);
@@ -638,6 +642,7 @@ namespace Teldalia.Common.IPFinder
         protected ushort[] GetRecorderHWTypes()
         {
             if (recorderTypes != null) return recorderTypes;
+            if (!IsHandleCreated) return new ushort[0];
             int count = IFDGetRecorderHWTypes(Handle, null, 0);
             recorderTypes = new ushort[count];
             IFDGetRecorderHWTypes(Handle, recorderTypes, count);

@@ -79,6 +79,94 @@ namespace Teldalia.Tests.Client
         }
 
         [Fact]
+        public void CM2_SystemTreeListsTheDevicesAndGroupsAndTheFilterNarrowsIt()
+        {
+            DataModel data = configManager.DataModel;
+            Device encoder = data.Devices.FindByID(1);
+            Device camera = data.Devices.FindByID(2);
+            Device relay = data.Devices.FindByID(50);
+            using (Panel container = new Panel())
+            using (PageDeviceGroup page = new PageDeviceGroup())
+            {
+                page.LoadData(configManager, container, ConfigManagerNavGroup.SystemOrganization);
+                PropertyInfo active = typeof(PageDeviceGroup).GetProperty("ActiveTreeList", BindingFlags.NonPublic | BindingFlags.Instance);
+                TeldaliaTreeList tree = (TeldaliaTreeList)active.GetValue(page, null);
+                tree.ExpandAll();
+                Assert.NotNull(tree.FindNodeByData(encoder));
+                Assert.NotNull(tree.FindNodeByData(camera));
+                Assert.NotNull(tree.FindNodeByData(relay));
+
+                // The find box of the page's tree controller.
+                Control find = Field<TreeListControllerEx>(page, "treeListControllerEx1").Controls[0];
+                find.Text = camera.DeviceName;
+                Assert.NotNull(tree.FindNodeByData(camera));
+                Assert.Null(tree.FindNodeByData(relay));
+                find.Text = string.Empty;
+                Assert.NotNull(tree.FindNodeByData(relay));
+
+                // The custom group view lists the groups.
+                Field<DevExpress.XtraEditors.LookUpEdit>(page, "cboViewType").EditValue = TeldaliaViewType.SystemCustomGroupView;
+                tree = (TeldaliaTreeList)active.GetValue(page, null);
+                Assert.NotNull(tree.FindNodeByData(data.CustomGroups.FindByID(110)));
+            }
+        }
+
+        [Fact]
+        public void CM6_EncoderWithItsCameraIsAddedEditedMovedAndDeleted()
+        {
+            DataModel data = configManager.DataModel;
+            string name = Unique("Gate encoder ");
+            Exception error = null;
+            using (PmodDeviceConnection model = new PmodDeviceConnection(configManager))
+            {
+                model.MessageRaised += (sender, e) => error = e.Messages[0].Exception;
+                // Added unassigned (no storage server): enabling a camera of a storage server is
+                // a licence check (LicenseManager.CanMakeEnableCamera).
+                model.AddNew(TeldaliaNodeType.VideoServer, (Server)null, null);
+                model.SetManufacturer("Sample Maker");
+                model.SetDeviceModel("SM Encoder");
+                model.SelectedDevice.DeviceName = name;
+                model.SelectedDevice.NetAddress = "127.0.0.9";
+                model.SelectedDevice.Port = 80;
+                model.SelectedDevice.LoginName = "admin";
+                Assert.True(model.IsSaveOK());
+                model.EndNew();
+            }
+            Assert.Null(error);
+            Device encoder = Stored<Device>(d => d.DeviceName == name);
+            Assert.NotNull(encoder);
+            Assert.Equal(110, encoder.DeviceModelID);
+            Assert.Equal(0, encoder.StorageServerID);
+            Device camera = Stored<Device>(d => d.ParentDeviceID == encoder.ID);
+            Assert.Equal(111, camera.DeviceModelID);
+            Assert.NotNull(Stored<Camera>(c => c.DeviceID == camera.ID));
+
+            // The system tree's device, as the page opens it.
+            Device added = data.Devices.FindByID(encoder.ID);
+            Assert.NotNull(added);
+            using (PmodDeviceConnection model = new PmodDeviceConnection(configManager))
+            {
+                model.MessageRaised += (sender, e) => error = e.Messages[0].Exception;
+                model.LoadData(TeldaliaNodeType.VideoServer, added);
+                model.SelectedDevice.Description = "North gate";
+                Assert.True(model.IsSaveOK());
+                model.SaveChanges();
+            }
+            Assert.Null(error);
+            Assert.Equal("North gate", Stored<Device>(d => d.ID == encoder.ID).Description);
+
+            using (PmodDeviceGroup model = new PmodDeviceGroup(configManager, ConfigManagerNavGroup.SystemOrganization))
+            {
+                CustomGroup entrance = data.CustomGroups.FindByID(110);
+                RunAndWait(model, () => model.ChangeCustomGroupOfDevice(new List<Device> { added }, entrance));
+                Assert.Equal(110, Stored<Device>(d => d.ID == encoder.ID).CustomGroupID);
+
+                RunAndWait(model, () => model.DeleteEntities(new List<TeldaliaBase> { added }));
+            }
+            Assert.Null(Stored<Device>(d => d.ID == encoder.ID));
+        }
+
+        [Fact]
         public void CM7_DeviceListIsBulkEditedAndExportedToExcel()
         {
             string description = Unique("Lobby ");

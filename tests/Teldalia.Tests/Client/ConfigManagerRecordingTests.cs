@@ -22,8 +22,8 @@ using StorageVolume = Teldalia.Common.VideoSystem.Types.StorageInformations.Stor
 namespace Teldalia.Tests.Client
 {
     // The Config Manager's server and recording jobs (CM4, CM5, CM10) through the presentation
-    // models its pages drive (PageSSConnection,
-    // PageISConnection, PageLPRServerConnection, PageRemoteBRANELOR, PageRecording).
+    // models its pages drive (PageSSConnection, PageRecordingArchive, PageSSFailover,
+    // PageISConnection, PageLPRServerConnection, PageRemoteBRANELOR, PageRecording, CopyScheduleForm).
     // Its writes through DataService.rem stop at the licence check, so the DataModel stands on the
     // server's own data store (the classes below that check); each test reads back what reached
     // the database through a fresh store.
@@ -69,9 +69,10 @@ namespace Teldalia.Tests.Client
         }
 
         [Fact]
-        public void CM4_StorageServerIsAdded()
+        public void CM4_StorageServerIsAddedWithItsVolumeAndNetworkFolderAndItsBackupNeedsALicence()
         {
             string name = "Recorder " + DateTime.Now.Ticks % 100000000;
+            Server server;
             using (PmodSSConnection model = new PmodSSConnection(configManager))
             {
                 model.AddNew(TeldaliaNodeType.StorageServer);
@@ -82,10 +83,53 @@ namespace Teldalia.Tests.Client
                 // IsSaveOK asks the licence whether a storage server may be added (the licence
                 // library refuses every key): the page's Apply goes on below it, to EndNew.
                 model.EndNew();
+                server = model.SelectedServer;
             }
             Teldalia.Common.Entities.StorageServer storedSS = Stored<Teldalia.Common.Entities.StorageServer>(s => s.Name == name);
             Assert.NotNull(storedSS);
             Assert.Equal(ServerType.StorageServer, Stored<Server>(s => s.ID == storedSS.ServerID).ServerType);
+
+            // The volume the storage server reports (here this machine's root volume) is taken
+            // for recording at 60 % of its size, as PageRecordingArchive's Recording Space tab does.
+            StorageVolume volume = new StorageVolume();
+            volume.LoadFromDriveInfo(new DriveInfo("/"));
+            PmodRecordingArchive archive = new PmodRecordingArchive(configManager);
+            archive.LoadData(server);
+            PmodRecordingSpace space = new PmodRecordingSpace(archive);
+            space.LoadData(volume.Name, new VolumeInformation(1, volume), server);
+            Assert.False(space.UseRecordingStorage);
+            space.EnableRecordingStorage(true);
+            space.RecordingStorageSize = 60;
+            Assert.True(space.IsSaveOK());
+            space.SaveChanges();
+            archive.Dispose();
+
+            RecordingStorage storage = Stored<RecordingStorage>(r => r.StorageServerID == storedSS.ID);
+            Assert.Equal(volume.Name, storage.RootPath);
+            Assert.Equal(60, storage.MaximumRecordSpace);
+            Assert.Equal(100, Stored<RecordingSpace>(r => r.RecordingStorageID == storage.ID).RecordingQuota);
+
+            // A network folder to record to, as the archive page's Add Network Folder does.
+            using (PmodNetworkFolder folder = new PmodNetworkFolder(configManager))
+            {
+                folder.AddNew(server);
+                folder.SelectedNetworkDrive.NetworkPath = @"\\127.0.0.1\recordings";
+                Assert.True(folder.IsSaveOK());
+                folder.EndNew();
+            }
+            Assert.Equal(@"\\127.0.0.1\recordings", Stored<NetworkDrive>(n => n.StorageServerID == storedSS.ID).NetworkPath);
+
+            // A backup storage server is a failover licence's to give: refused, nothing stored.
+            List<ValidationError> errors = null;
+            using (PmodSSFailover failover = new PmodSSFailover(configManager))
+            {
+                failover.ValidationError += e => errors = e;
+                failover.LoadData(server);
+                failover.SSNodeFailovers[0].FirstSSID = 1;
+                Assert.NotNull(errors);
+                failover.SaveChanges();
+            }
+            Assert.Null(Stored<SSFailover>(f => f.StorageServerID == storedSS.ID));
         }
 
         [Fact]
@@ -141,7 +185,7 @@ namespace Teldalia.Tests.Client
         }
 
         [Fact]
-        public void CM10_SensorAlarmRecordingIsScheduled()
+        public void CM10_SensorAlarmRecordingIsScheduledAndCopiedToAnotherCamera()
         {
             Device gateCamera = configManager.DataModel.Devices.FindByID(71);
             Device yardCamera = configManager.DataModel.Devices.FindByID(72);
@@ -193,6 +237,27 @@ namespace Teldalia.Tests.Client
             }
             actions.Sort();
             Assert.Equal(new[] { ActionTypeEnum.StartRecording, ActionTypeEnum.TriggerAlarm }, actions.ToArray());
+
+            // CopyScheduleForm: the gate camera's schedules overwrite the yard camera's, with the
+            // event and alarm settings; the copy is saved in the background.
+            using (PmodRecording model = new PmodRecording(configManager))
+            {
+                model.Load(gateCamera);
+                CopyScheduleOption option = new CopyScheduleOption();
+                option.CopyMethodType = CopyMethodType.Overwrite;
+                option.IncludeContinuousRecordingSettings = true;
+                option.IncludeEventRecordingSettings = true;
+                option.IncludeAlarmSettings = true;
+                option.TargetDevices.Add(yardCamera);
+                ManualResetEvent copied = new ManualResetEvent(false);
+                model.CopyRecordingSuccessed += (sender, e) => copied.Set();
+                model.CopyRecordingSchedulesTo(option);
+                Assert.True(copied.WaitOne(30000));
+            }
+
+            RecordingSchedule copy = Stored<RecordingSchedule>(r => r.CameraID == yardCamera.Camera.ID && r.ScheduleID == night.ID);
+            Assert.True(copy != null, "no copy on the yard camera");
+            Assert.True(copy.HasSensorInput);
         }
 
         private class Context : IConfigManagerContext
