@@ -496,9 +496,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             RecordingStorage recordingStorage = null;
 
             // A path starting with two backslashes is matched against the network drive's path,
-            // ignoring case and surrounding spaces. Other paths need an exact RootPath match.
-            // rootPath must hold at least two characters, or Substring throws.
-            if (rootPath.Substring(0, 2) == "\\\\")
+            // ignoring case and surrounding spaces. Other paths (a volume such as "/" too) need an
+            // exact RootPath match.
+            if (rootPath.StartsWith("\\\\"))
             {
                 foreach (RecordingStorage rs in recordingStorageList)
                 {

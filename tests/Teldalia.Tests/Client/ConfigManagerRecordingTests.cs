@@ -239,10 +239,12 @@ namespace Teldalia.Tests.Client
             Assert.Equal(new[] { ActionTypeEnum.StartRecording, ActionTypeEnum.TriggerAlarm }, actions.ToArray());
 
             // CopyScheduleForm: the gate camera's schedules overwrite the yard camera's, with the
-            // event and alarm settings; the copy is saved in the background.
+            // event and alarm settings; the copy is saved in the background. The page's grid has
+            // a schedule focused.
             using (PmodRecording model = new PmodRecording(configManager))
             {
                 model.Load(gateCamera);
+                model.CurrentRecordingSchedule = model.RelatedRecordingSchedules.Find(EntityField.RecordingSchedule_ScheduleID, night.ID);
                 CopyScheduleOption option = new CopyScheduleOption();
                 option.CopyMethodType = CopyMethodType.Overwrite;
                 option.IncludeContinuousRecordingSettings = true;
