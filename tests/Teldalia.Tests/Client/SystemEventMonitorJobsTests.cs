@@ -17,12 +17,13 @@ using Teldalia.Client.SystemEventMonitor;
 using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
+using Teldalia.Servers.MediaControlServer.Data;
 using Teldalia.Tests.MediaControlServer;
 using Xunit;
 
 namespace Teldalia.Tests.Client
 {
-    // SEM4, SEM5, SEM11 and SEM12 on the session SystemEventMonitorTests starts.
+    // SEM3-SEM7 and SEM10-SEM12 on the session SystemEventMonitorTests starts.
     public partial class SystemEventMonitorTests
     {
         private static DeviceStatusModule DeviceStatus
@@ -57,12 +58,53 @@ namespace Teldalia.Tests.Client
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (form == null || !form.Visible) return;
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
                 timer.Stop();
                 answer(form);
             };
             timer.Start();
+        }
+
+        private static void Key(object module, string handler, object sender, Keys keys)
+        {
+            module.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, new object[] { sender, new KeyEventArgs(keys) });
+        }
+
+        // SEM3: a failure of the sample encoder shows in the failure list; Ctrl+A acknowledges
+        // it, Ctrl+X closes it with the status and comment given in the failure check form.
+        [Fact]
+        public void FailureIsAcknowledgedThenClosedWithAComment()
+        {
+            PmodDeviceStatusModule pmod = DeviceStatusModel;
+            TeldaliaTreeList list = Field<TeldaliaTreeList>(DeviceStatus, "treeFailures");
+            using (TransactionTask task = new TransactionTask(pmod.DataModel))
+            {
+                task.AddEntity(new Failure { DeviceID = 1, DateTimeAdded = DateTime.UtcNow });
+                task.Commit();
+            }
+            Failure failure = null;
+            Pump(() => (failure = pmod.Failures.LastOrDefault(f => f.DeviceID == 1 && f.GetLastFailureCheck() == null)) != null
+                && list.FindNodeByData(failure) != null, 10000);
+            Assert.NotNull(list.FindNodeByData(failure));
+
+            list.FocusNodeByData(failure);
+            Key(DeviceStatus, "treeFailures_KeyDown", list, Keys.Control | Keys.A);
+            Pump(() => failure.CheckStatus != null, 10000);
+            Assert.Equal((int)AlarmStatusEnum.Confirmed, failure.CheckStatus.AlarmStatusID);
+
+            string comment = "sem3 " + Guid.NewGuid().ToString("N");
+            Answer<FailureCheckForm>(form =>
+            {
+                Field<TextBox>(form, "textComment").Text = comment;
+                form.DialogResult = DialogResult.OK;
+            });
+            list.FocusNodeByData(failure);
+            Key(DeviceStatus, "treeFailures_KeyDown", list, Keys.Control | Keys.X);
+            Pump(() => list.FindNodeByData(failure) == null, 10000);
+
+            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
+                Assert.True(store.GetEntityList<FailureCheck>().Any(c => c.FailureID == failure.ID && c.Notes == comment), "closed failure's check with its comment");
         }
 
         private static TeldaliaTreeList DeviceTree
@@ -104,6 +146,60 @@ namespace Teldalia.Tests.Client
             Assert.Equal(encoder.StorageServer.Server.ID, DeviceStatusModel.HealthCheckerTarget.ID);
         }
 
+        // SEM5: the live video command docks the live page, plays the focused camera in a tile and
+        // gives it to the PTZ controller.
+        [Fact]
+        public void LiveVideoPlaysTheCameraWithItsPtzControl()
+        {
+            Device camera = FocusDevice(2);
+            Command(DeviceStatusCommandEnum.ShowLiveVideo);
+
+            PageLiveVideo page = (PageLiveVideo)DockPage(ClientDockPanelType.LiveVideo);
+            Assert.Same(camera.Camera, page.ActiveCamera);
+            Assert.Contains(camera.Camera, Field<LiveView>(page, "liveView1").GetAllAssignedCameras());
+            Assert.Same(camera.Camera, ((PTZControlBase)page.PtzControl).ActiveCamera);
+            // The video stops, so that no tile plays on into the later tests.
+            page.ActiveCamera = null;
+        }
+
+        // SEM6: the popup menu marks the selected encoder as being installed (stored through the
+        // server's data, counted in the module) and back to in service.
+        [Fact]
+        public void RemoteMenuMarksTheDeviceInstalling()
+        {
+            Device encoder = FocusDevice(1);
+            Click(DeviceStatus, "miStatusInstalling_ItemClick");
+            Pump(() => encoder.DeviceStatus == DeviceStatusType.Installing, 10000);
+            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
+                Assert.Equal(DeviceStatusType.Installing, store.FindEntityInDB<Device>(1).DeviceStatus);
+            Assert.Equal("1", Field<Control>(DeviceStatus, "lblInstallingDevices").Text);
+
+            Click(DeviceStatus, "miStatusNone_ItemClick");
+            Pump(() => encoder.DeviceStatus == DeviceStatusType.None, 10000);
+            Assert.Equal(DeviceStatusType.None, encoder.DeviceStatus);
+        }
+
+        // SEM7: the setting command on the encoder opens its storage server's health-check
+        // options; an interval applied there is stored as the server's setting.
+        [Fact]
+        public void HealthCheckOptionsOfTheStorageServerAreApplied()
+        {
+            Device encoder = FocusDevice(1);
+            int interval = 5 + new Random().Next(3000);
+            Answer<SetupForm>(form =>
+            {
+                PageSSHelathCheckOption page = form.SetupPages.OfType<PageSSHelathCheckOption>().Single();
+                Field<PmodSSHealthCheckOption>(page, "pmodOption").HealthCheckInterval = interval;
+                page.GetType().GetMethod("pageButtons1_ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(page, new object[] { null, new ButtonEventArgs(PageButton.Apply, null) });
+                if (form.Visible) form.Close();
+            });
+            Command(DeviceStatusCommandEnum.ShowSetting);
+
+            ServerSettingsManager settings = new ServerSettingsManager(McsServerFixture.OpenDataStore(), encoder.StorageServer.Server);
+            Assert.Equal(interval, settings.StorageServer_HealthCheckInterval);
+        }
+
         private static void Click(object target, string handler)
         {
             target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { null, null });
@@ -133,6 +229,21 @@ namespace Teldalia.Tests.Client
                 yield return child;
                 foreach (Control grandChild in All(child)) yield return grandChild;
             }
+        }
+
+        // SEM11: the save command writes the device list to the file chosen, as CSV.
+        [Fact]
+        public void DeviceListIsSavedToAFile()
+        {
+            FocusDevice(1);
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "sem11-" + Guid.NewGuid().ToString("N") + ".csv");
+            AnswerFileDialog(path);
+            Answer<CustomMessageBox>(box => box.Close());
+            Command(DeviceStatusCommandEnum.Save);
+            Pump(() => System.IO.File.Exists(path), 5000);
+
+            Assert.Contains("Encoder 1", System.IO.File.ReadAllText(path));
+            System.IO.File.Delete(path);
         }
 
         // SEM12: the Config Manager command starts ConfigManager.exe with this session's user and
@@ -168,6 +279,34 @@ namespace Teldalia.Tests.Client
             Assert.Contains("ConfigManager.exe", commandLine);
             Assert.Contains("/username:" + Model.CurrentUser.UserName + " ", commandLine);
             Assert.Contains("/mcsport:" + Global.BRANELORConnection.Port, commandLine);
+        }
+
+        // SEM10: the asset history module lists the sample site; its detail page shows the site's
+        // asset history read from the database its settings name, and the save command writes it
+        // to a file.
+        [Fact]
+        public void AssetHistoryOfASiteIsShownAndSaved()
+        {
+            Click("barItemAssetHistory_ItemClick");
+            AssetHistoryModule module = (AssetHistoryModule)Model.ActiveModule;
+            PmodAssetHistoryModule pmod = (PmodAssetHistoryModule)module.PresentationModel;
+            TeldaliaTreeList sites = Field<TeldaliaTreeList>(module, "treeMain");
+            Pump(() => sites.TreeData != null && sites.TreeData.OfType<SiteInfo>().Any(i => i.SiteID == 900), 10000);
+            sites.FocusNodeByData(sites.TreeData.OfType<SiteInfo>().First(i => i.SiteID == 900));
+            pmod.CommandsModel.ExecuteCommand(module, AssetHistoryCommandEnum.ShowDetailInfo, null);
+
+            PageAssetHistoryDetailInfo page = (PageAssetHistoryDetailInfo)Field<DockToolManager>(module, "dockToolManager1").GetDockPage(ClientDockPanelType.DetailInfo);
+            Pump(() => page.TreeList.Nodes.Count > 0, 10000);
+            Assert.True(page.TreeList.Nodes.Cast<TreeListNode>().Any(n => ((AssetHistory)page.TreeList.GetDataRecordByNode(n)).Description == "Encoder 1 installed"), "the site's asset history");
+
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "sem10-" + Guid.NewGuid().ToString("N") + ".csv");
+            AnswerFileDialog(path);
+            Answer<CustomMessageBox>(box => box.Close());
+            pmod.CommandsModel.ExecuteCommand(module, AssetHistoryCommandEnum.SaveAseetHistory, null);
+            Pump(() => System.IO.File.Exists(path), 5000);
+
+            Assert.Contains("Encoder 1 installed", System.IO.File.ReadAllText(path));
+            System.IO.File.Delete(path);
         }
     }
 }

@@ -13,6 +13,7 @@ using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.EventSystem;
 using Teldalia.Common.Logs;
+using Teldalia.Tests.MediaControlServer;
 using McsSettings = Teldalia.Servers.MediaControlServer.Properties.Settings;
 using Xunit;
 
@@ -43,6 +44,11 @@ namespace Teldalia.Tests.Client
         private void Start()
         {
             BRANELORConnection connection = fixture.Connect(ClientApplicationType.SystemEventMonitor);
+            // The program's writes through DataService.rem stop at the server's licence check: as
+            // in ConfigManagerDeviceJobTests, the session's DataModel stands on the server's own
+            // data store (the classes below that check); MainContext loads it.
+            DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.SystemEventMonitor, connection.User);
+            typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
             ClientApplicationBase app = (ClientApplicationBase)Activator.CreateInstance(typeof(MainContext).Assembly.GetType("Teldalia.Client.SystemEventMonitor.MainApp"), true);
             ClientProgramArgs arguments = new ClientProgramArgs(new List<string>());
             arguments.SetSessionInformation(connection.Host, connection.Port);
