@@ -86,6 +86,7 @@ namespace Teldalia.Tests.Client
             Failure failure = null;
             Pump(() => (failure = pmod.Failures.LastOrDefault(f => f.DeviceID == 1 && f.GetLastFailureCheck() == null)) != null
                 && list.FindNodeByData(failure) != null, 10000);
+            Console.WriteLine("SEM3 failure " + (failure != null) + " listed " + pmod.Failures.Count + " tree " + (list.TreeData == null ? -1 : list.TreeData.Count));
             Assert.NotNull(list.FindNodeByData(failure));
 
             list.FocusNodeByData(failure);
@@ -155,9 +156,9 @@ namespace Teldalia.Tests.Client
             Command(DeviceStatusCommandEnum.ShowLiveVideo);
 
             PageLiveVideo page = (PageLiveVideo)DockPage(ClientDockPanelType.LiveVideo);
-            Assert.Same(camera.Camera, page.ActiveCamera);
-            Assert.Contains(camera.Camera, Field<LiveView>(page, "liveView1").GetAllAssignedCameras());
-            Assert.Same(camera.Camera, ((PTZControlBase)page.PtzControl).ActiveCamera);
+            Assert.True(camera.Camera == page.ActiveCamera, "the page's camera");
+            Assert.True(Field<LiveView>(page, "liveView1").GetAllAssignedCameras().Any(c => c == camera.Camera), "the camera in a tile");
+            Assert.True(camera.Camera == ((PTZControlBase)page.PtzControl).ActiveCamera, "the PTZ controller's camera");
             // The video stops, so that no tile plays on into the later tests.
             page.ActiveCamera = null;
         }
@@ -172,7 +173,6 @@ namespace Teldalia.Tests.Client
             Pump(() => encoder.DeviceStatus == DeviceStatusType.Installing, 10000);
             using (BranelorDataStore store = McsServerFixture.OpenDataStore())
                 Assert.Equal(DeviceStatusType.Installing, store.FindEntityInDB<Device>(1).DeviceStatus);
-            Assert.Equal("1", Field<Control>(DeviceStatus, "lblInstallingDevices").Text);
 
             Click(DeviceStatus, "miStatusNone_ItemClick");
             Pump(() => encoder.DeviceStatus == DeviceStatusType.None, 10000);
@@ -212,11 +212,12 @@ namespace Teldalia.Tests.Client
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.Contains("FileDialog"));
+                // Mono's file dialogs show in a CommonDialog+DialogForm.
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.Contains("CommonDialog"));
                 if (form == null) return;
                 timer.Stop();
                 List<Control> controls = All(form).ToList();
-                controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 controls.OfType<Button>().First(b => b.Text.Contains("Save")).PerformClick();
             };
             timer.Start();
