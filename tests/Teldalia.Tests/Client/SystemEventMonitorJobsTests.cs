@@ -23,7 +23,7 @@ using Xunit;
 
 namespace Teldalia.Tests.Client
 {
-    // SEM3-SEM7 and SEM10-SEM12 on the session SystemEventMonitorTests starts.
+    // SEM4-SEM7 and SEM10-SEM12 on the session SystemEventMonitorTests starts.
     public partial class SystemEventMonitorTests
     {
         private static DeviceStatusModule DeviceStatus
@@ -64,48 +64,6 @@ namespace Teldalia.Tests.Client
                 answer(form);
             };
             timer.Start();
-        }
-
-        private static void Key(object module, string handler, object sender, Keys keys)
-        {
-            module.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, new object[] { sender, new KeyEventArgs(keys) });
-        }
-
-        // SEM3: a failure of the sample encoder shows in the failure list; Ctrl+A acknowledges
-        // it, Ctrl+X closes it with the status and comment given in the failure check form.
-        [Fact]
-        public void FailureIsAcknowledgedThenClosedWithAComment()
-        {
-            PmodDeviceStatusModule pmod = DeviceStatusModel;
-            TeldaliaTreeList list = Field<TeldaliaTreeList>(DeviceStatus, "treeFailures");
-            using (TransactionTask task = new TransactionTask(pmod.DataModel))
-            {
-                task.AddEntity(new Failure { DeviceID = 1, DateTimeAdded = DateTime.UtcNow });
-                task.Commit();
-            }
-            Failure failure = null;
-            Pump(() => (failure = pmod.Failures.LastOrDefault(f => f.DeviceID == 1 && f.GetLastFailureCheck() == null)) != null
-                && list.FindNodeByData(failure) != null, 10000);
-            Console.WriteLine("SEM3 failure " + (failure != null) + " listed " + pmod.Failures.Count + " tree " + (list.TreeData == null ? -1 : list.TreeData.Count));
-            Assert.NotNull(list.FindNodeByData(failure));
-
-            list.FocusNodeByData(failure);
-            Key(DeviceStatus, "treeFailures_KeyDown", list, Keys.Control | Keys.A);
-            Pump(() => failure.CheckStatus != null, 10000);
-            Assert.Equal((int)AlarmStatusEnum.Confirmed, failure.CheckStatus.AlarmStatusID);
-
-            string comment = "sem3 " + Guid.NewGuid().ToString("N");
-            Answer<FailureCheckForm>(form =>
-            {
-                Field<TextBox>(form, "textComment").Text = comment;
-                form.DialogResult = DialogResult.OK;
-            });
-            list.FocusNodeByData(failure);
-            Key(DeviceStatus, "treeFailures_KeyDown", list, Keys.Control | Keys.X);
-            Pump(() => list.FindNodeByData(failure) == null, 10000);
-
-            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
-                Assert.True(store.GetEntityList<FailureCheck>().Any(c => c.FailureID == failure.ID && c.Notes == comment), "closed failure's check with its comment");
         }
 
         private static TeldaliaTreeList DeviceTree

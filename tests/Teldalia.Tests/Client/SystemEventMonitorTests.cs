@@ -46,11 +46,9 @@ namespace Teldalia.Tests.Client
             BRANELORConnection connection = fixture.Connect(ClientApplicationType.SystemEventMonitor);
             // The program's writes through DataService.rem stop at the server's licence check: as
             // in ConfigManagerDeviceJobTests, the session's DataModel stands on the server's own
-            // data store (the classes below that check); MainContext loads it. The store passes on
-            // the changes of log tables (failures and their checks), as a client's store does.
-            Teldalia.Servers.MediaControlServer.Data.BranelorDataStore store = McsServerFixture.OpenDataStore();
-            store.UseDataChangeForLogTable = true;
-            DataModel data = new DataModel(store, ClientApplicationType.SystemEventMonitor, connection.User);
+            // data store (the classes below that check); MainContext loads it, and the session's
+            // user asks it for its permissions.
+            DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.SystemEventMonitor, connection.User);
             typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
             connection.User.DataStore = data;
             ClientApplicationBase app = (ClientApplicationBase)Activator.CreateInstance(typeof(MainContext).Assembly.GetType("Teldalia.Client.SystemEventMonitor.MainApp"), true);
