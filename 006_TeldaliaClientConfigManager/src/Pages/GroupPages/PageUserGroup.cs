@@ -22,7 +22,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 {
     /// <summary>
     /// Navigation page of users and roles: a tree of the roles, the users and the default
-    /// permissions, each opening its node page beside the navigation bar.
+    /// permissions, each opening its node page beside the navigation bar (a role or a user its
+    /// settings page).
     /// </summary>
     public partial class PageUserGroup : ConfigGroupPageBase, IConfigGroupPage
     {
@@ -138,6 +139,12 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     break;
                 case TeldaliaNodeType.DefaultPermissions:
                     nodeControl = GetConfigNodePage<PageDefaultPermissions>(ConfigManager, nodeType, this);
+                    break;
+                case TeldaliaNodeType.Role:
+                    nodeControl = GetConfigNodePage<PageRoleSettings>(ConfigManager, nodeType, this);
+                    break;
+                case TeldaliaNodeType.User:
+                    nodeControl = GetConfigNodePage<PageUserSettings>(ConfigManager, nodeType, this);
                     break;
                 default:
                     nodeControl = GetConfigNodePage<PageEmpty>(ConfigManager, nodeType, this);
