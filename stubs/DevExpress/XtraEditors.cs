@@ -316,8 +316,10 @@ namespace DevExpress.XtraEditors
         // The items as DevExpress gives them: each one tells its check state in the list.
         public new CheckedListBoxItemCollection Items { get { return items ?? (items = new CheckedListBoxItemCollection(this)); } }
         public AppearanceObject Appearance { get { return appearance; } }
-        public object GetItem(int index) { return index >= 0 && index < Items.Count ? Items[index] : null; }
-        public object GetItemValue(int index) { return GetItem(index); }
+        // The item as the list holds it (a bound list: the data source's row) and its ValueMember
+        // value, as DevExpress gives them.
+        public object GetItem(int index) { return index >= 0 && index < base.Items.Count ? base.Items[index] : null; }
+        public object GetItemValue(int index) { object item = GetItem(index); return item == null ? null : FilterItemOnProperty(item, ValueMember); }
         public event GetItemEnabledEventHandler GetItemEnabled;
         public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
 

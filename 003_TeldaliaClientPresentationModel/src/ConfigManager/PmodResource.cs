@@ -279,10 +279,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public PmodResource(PmodConfigManager model) : base(model)
         {
-            // Both lookups match on LanguageName. If no "en-US" row exists, the current language
+            // Both lookups match on the culture name. If no "en-US" row exists, the current language
             // also serves as the default, so fallbacks and new-name texts use it.
-            currentLanguage = DataModel.Languages.Find(EntityField.Language_LanguageNameResID, GlobalProperties.CurrentLanguageCode);
-            defaultLanguage = DataModel.Languages.Find(EntityField.Language_LanguageNameResID, "en-US");
+            currentLanguage = DataModel.Languages.Find(EntityField.Language_CultureName, GlobalProperties.CurrentLanguageCode);
+            defaultLanguage = DataModel.Languages.Find(EntityField.Language_CultureName, "en-US");
             if (defaultLanguage == null)
                 defaultLanguage = currentLanguage;
         }

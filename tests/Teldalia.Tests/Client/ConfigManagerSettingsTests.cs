@@ -1,14 +1,21 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using Teldalia.Client.ConfigManager.Pages.ComponentPages;
+using Teldalia.Client.ConfigManager.Pages.GroupPages;
+using Teldalia.Client.ConfigManager.Pages.NodePages;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.EventHandlers;
+using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Actions;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
@@ -159,6 +166,124 @@ namespace Teldalia.Tests.Client
             ActionSendMail mail;
             stored.DeserializeBehavior(out mail);
             Assert.Equal("Door open", mail.Title);
+        }
+
+        [Fact]
+        public void CM13_UserSettingsPageSavesTheUser()
+        {
+            User user;
+            using (PmodUser users = new PmodUser(configManager))
+            {
+                users.AddNew();
+                users.SelectedUser.UserName = "clerk" + DateTime.Now.Ticks % 100000000;
+                users.SelectedUser.Password = "secret1!";
+                users.EndNew();
+                user = users.SelectedUser;
+            }
+            using (PageUserGroup group = new PageUserGroup())
+            using (PageUserSettings settings = new PageUserSettings())
+            {
+                settings.InitConfigNodePage(configManager, group);
+                settings.LoadData(TeldaliaNodeType.User, user);
+                PageUser page = Field<PageUser>(settings, "pageUsers1");
+                Model<PmodUser>(page).SelectedUser.Email = user.UserName + "@teldalia.test";
+                Apply(page);
+            }
+
+            Assert.Equal(user.UserName + "@teldalia.test", Stored<User>(u => u.ID == user.ID).Email);
+        }
+
+        [Fact]
+        public void CM13_RoleSettingsPageSavesTheRole()
+        {
+            Role role;
+            using (PmodRole roles = new PmodRole(configManager))
+            {
+                roles.AddNew();
+                roles.SelectedRole.RoleName = "Guards " + DateTime.Now.Ticks % 100000000;
+                roles.EndNew();
+                role = roles.SelectedRole;
+            }
+            using (PageUserGroup group = new PageUserGroup())
+            using (PageRoleSettings settings = new PageRoleSettings())
+            {
+                settings.InitConfigNodePage(configManager, group);
+                settings.LoadData(TeldaliaNodeType.Role, role);
+                PageRole page = Field<PageRole>(settings, "pageRole1");
+                Model<PmodRole>(page).SelectedRole.Description = "Night " + role.RoleName;
+                Apply(page);
+            }
+
+            Assert.Equal("Night " + role.RoleName, Stored<Role>(r => r.ID == role.ID).Description);
+        }
+
+        [Fact]
+        public void CM11_MacroActionPageAddsAnActionOfThePickedType()
+        {
+            string to = "desk" + DateTime.Now.Ticks % 100000000 + "@teldalia.test";
+            PageMacroAction page = new PageMacroAction(); // a saved new action closes its page
+            page.LoadNewData(configManager, configManager.DataModel.Macros.FindByID(60));
+            ActionType mail = configManager.DataModel.ActionTypes.FindByMethod(t => t.ActionTypeID == (int)ActionTypeEnum.SendMail);
+            Field<Teldalia.Client.ConfigManager.Pages.ComponentPages.PageTreeView>(page, "pageTreeViewForType").TreeList.FocusNodeByData(mail);
+            Raise(page, "popupContainerEditActionType_QueryResultValue", new QueryResultValueEventArgs(null));
+            Control mailPage = Field<Control>(page, "grpActionDetailSetup").Controls[0];
+            Assert.IsType<PageActionSendMail>(mailPage);
+            mailPage.Controls["txtTo"].Text = to;
+            mailPage.Controls["txtTitle"].Text = "Door open";
+            mailPage.Controls["txtBody"].Text = "The back door opened.";
+            Apply(page);
+
+            Assert.NotNull(Stored<ActionItem>(a => a.MacroID == 60 && a.ActionBehaviorXml != null && a.ActionBehaviorXml.Contains(to)));
+        }
+
+        [Fact]
+        public void CM16_AlarmCategoryIsAddedOnTheResourcePage()
+        {
+            string name = "Intrusion " + DateTime.Now.Ticks % 100000000;
+            PageResource page = new PageResource(); // Apply closes the page
+            page.LoadData(configManager, TeldaliaNodeType.AlarmCategory);
+            foreach (EditorButton button in Field<ButtonEdit>(page, "butEditResource").Properties.Buttons)
+                if ((string)button.Tag == "Add") Raise(page, "butEditResource_ButtonClick", new ButtonPressedEventArgs(button));
+            List<PmodResource.ResourceItem> items = Model<PmodResource>(page).GetResourceItems();
+            items[items.Count - 1].CurrentResourceText = name;
+            Apply(page);
+
+            ResourceText text = Stored<ResourceText>(rt => rt.Text == name);
+            Assert.NotNull(Stored<AlarmCategory>(c => c.CategoryNameResID == text.ResourceID));
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static T Model<T>(Control page)
+        {
+            return (T)page.GetType().GetProperty("PresentationModel", BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page, null);
+        }
+
+        // Runs the page's handler of one of its controls' events, as the control raises it.
+        private static void Raise(Control page, string handler, EventArgs e)
+        {
+            page.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, e });
+        }
+
+        // The page's Apply button. A message box the page shows (a failed save) is closed at once,
+        // as a modal box would hold the run, and fails the test.
+        private static void Apply(Control page)
+        {
+            bool shown = false;
+            using (Timer closer = new Timer { Interval = 200 })
+            {
+                closer.Tick += (sender, e) =>
+                {
+                    foreach (Form open in new ArrayList(Application.OpenForms))
+                        if (open is CustomMessageBox) { shown = true; open.Close(); }
+                };
+                closer.Start();
+                Raise(page, "pageButtons1_ButtonClick", new ButtonEventArgs(PageButton.Apply, null));
+            }
+            Assert.False(shown, "the page showed a message box");
         }
 
         private class Context : IConfigManagerContext
