@@ -972,10 +972,11 @@ namespace DevExpress.XtraEditors
         // A date the picker cannot show (DateTime.MinValue, an unset time) is held as it is.
         DateTime? held;
         public DateTime DateTime { get { return held ?? Value; } set { if (value < MinDate || value > MaxDate) held = value; else { held = null; Value = value; } } }
+        // A bound date too (a password rule's unset expiration date, DateTime.MinValue).
         public object EditValue
         {
-            get { return Value; }
-            set { if (value != null) Value = Convert.ToDateTime(value); }
+            get { return DateTime; }
+            set { if (value != null) DateTime = Convert.ToDateTime(value); }
         }
 
         public event EventHandler DateTimeChanged;

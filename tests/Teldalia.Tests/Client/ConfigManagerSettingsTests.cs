@@ -171,50 +171,39 @@ namespace Teldalia.Tests.Client
         [Fact]
         public void CM13_UserSettingsPageSavesTheUser()
         {
-            User user;
-            using (PmodUser users = new PmodUser(configManager))
-            {
-                users.AddNew();
-                users.SelectedUser.UserName = "clerk" + DateTime.Now.Ticks % 100000000;
-                users.SelectedUser.Password = "secret1!";
-                users.EndNew();
-                user = users.SelectedUser;
-            }
+            // A user of the data model's cache (one added in this session is not in it, so its
+            // update is refused): the logged-in user, given a new mail address.
+            User user = configManager.DataModel.Users.FindByID(connection.User.ID);
+            string mail = "admin" + DateTime.Now.Ticks % 100000000 + "@teldalia.test";
             using (PageUserGroup group = new PageUserGroup())
             using (PageUserSettings settings = new PageUserSettings())
             {
                 settings.InitConfigNodePage(configManager, group);
                 settings.LoadData(TeldaliaNodeType.User, user);
                 PageUser page = Field<PageUser>(settings, "pageUsers1");
-                Model<PmodUser>(page).SelectedUser.Email = user.UserName + "@teldalia.test";
+                Model<PmodUser>(page).SelectedUser.Email = mail;
                 Apply(page);
             }
 
-            Assert.Equal(user.UserName + "@teldalia.test", Stored<User>(u => u.ID == user.ID).Email);
+            Assert.Equal(mail, Stored<User>(u => u.ID == user.ID).Email);
         }
 
         [Fact]
         public void CM13_RoleSettingsPageSavesTheRole()
         {
-            Role role;
-            using (PmodRole roles = new PmodRole(configManager))
-            {
-                roles.AddNew();
-                roles.SelectedRole.RoleName = "Guards " + DateTime.Now.Ticks % 100000000;
-                roles.EndNew();
-                role = roles.SelectedRole;
-            }
+            Role role = configManager.DataModel.Roles.FindByMethod(r => r.Administrator);
+            string description = "Administrators " + DateTime.Now.Ticks % 100000000;
             using (PageUserGroup group = new PageUserGroup())
             using (PageRoleSettings settings = new PageRoleSettings())
             {
                 settings.InitConfigNodePage(configManager, group);
                 settings.LoadData(TeldaliaNodeType.Role, role);
                 PageRole page = Field<PageRole>(settings, "pageRole1");
-                Model<PmodRole>(page).SelectedRole.Description = "Night " + role.RoleName;
+                Model<PmodRole>(page).SelectedRole.Description = description;
                 Apply(page);
             }
 
-            Assert.Equal("Night " + role.RoleName, Stored<Role>(r => r.ID == role.ID).Description);
+            Assert.Equal(description, Stored<Role>(r => r.ID == role.ID).Description);
         }
 
         [Fact]
@@ -272,18 +261,25 @@ namespace Teldalia.Tests.Client
         // as a modal box would hold the run, and fails the test.
         private static void Apply(Control page)
         {
-            bool shown = false;
+            string shown = null;
             using (Timer closer = new Timer { Interval = 200 })
             {
                 closer.Tick += (sender, e) =>
                 {
                     foreach (Form open in new ArrayList(Application.OpenForms))
-                        if (open is CustomMessageBox) { shown = true; open.Close(); }
+                        if (open is CustomMessageBox) { shown = Texts(open); open.Close(); }
                 };
                 closer.Start();
                 Raise(page, "pageButtons1_ButtonClick", new ButtonEventArgs(PageButton.Apply, null));
             }
-            Assert.False(shown, "the page showed a message box");
+            Assert.True(shown == null, "the page showed a message box: " + shown);
+        }
+
+        private static string Texts(Control control)
+        {
+            string text = control.Text;
+            foreach (Control child in control.Controls) text += " " + Texts(child);
+            return text;
         }
 
         private class Context : IConfigManagerContext
