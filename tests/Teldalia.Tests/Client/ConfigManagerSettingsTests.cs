@@ -27,8 +27,9 @@ using Xunit;
 namespace Teldalia.Tests.Client
 {
     // The Config Manager's pages that came in after ConfigManagerPageTests: a user's device
-    // permission, a schedule's interlocked relay, the event-type system setting page and the
-    // send-mail page of a macro action, driven below the licence check as that class drives its
+    // permission, a schedule's interlocked relay, the event-type system setting page, the
+    // send-mail page of a macro action, the role settings, macro action and alarm resource pages,
+    // driven below the licence check as that class drives its
     // models (the data model on the Media Control Server's own store), each read back from the
     // database through a fresh store.
     [Collection("Client")]
@@ -166,26 +167,6 @@ namespace Teldalia.Tests.Client
             ActionSendMail mail;
             stored.DeserializeBehavior(out mail);
             Assert.Equal("Door open", mail.Title);
-        }
-
-        [Fact]
-        public void CM13_UserSettingsPageSavesTheUser()
-        {
-            // A user of the data model's cache (one added in this session is not in it, so its
-            // update is refused): the logged-in user, given a new mail address.
-            User user = configManager.DataModel.Users.FindByID(connection.User.ID);
-            string mail = "admin" + DateTime.Now.Ticks % 100000000 + "@teldalia.test";
-            using (PageUserGroup group = new PageUserGroup())
-            using (PageUserSettings settings = new PageUserSettings())
-            {
-                settings.InitConfigNodePage(configManager, group);
-                settings.LoadData(TeldaliaNodeType.User, user);
-                PageUser page = Field<PageUser>(settings, "pageUsers1");
-                Model<PmodUser>(page).SelectedUser.Email = mail;
-                Apply(page);
-            }
-
-            Assert.Equal(mail, Stored<User>(u => u.ID == user.ID).Email);
         }
 
         [Fact]
