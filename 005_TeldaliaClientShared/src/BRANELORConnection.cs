@@ -367,6 +367,10 @@ namespace Teldalia.Client.Shared
 
         private void actionHandler_ActionFired(object sender, ActionFiredArgs e)
         {
+            // The action item arrives without its data context (its action type is not serialized):
+            // it reads its type and behaviour from this session's data, as the servers' handlers do.
+            if (e.ActionItem != null && e.ActionItem.DataStore == null)
+                e.ActionItem.DataStore = data;
             EventHandler<ActionFiredArgs> handler = ActionFired;
             if (handler != null)
                 handler(this, e);

@@ -2041,6 +2041,7 @@ INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (301, 0, 3, 1, 1, 1, 0, 0, 0); /* RelayOn */
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (302, 0, 3, 1, 1, 1, 0, 0, 0); /* RelayOff */
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (411, 0, 5, 10, 1, 1, 0, 0, 0); /* AssignAlarm, handled by the Interop Server */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (403, 0, 2, 2, 1, 1, 0, 0, 0); /* SendMessage, shown by the Remote Client (ActionHandlerType 2 = Client) */
 /* The Media Control Server of this machine (ServerType 1, the gateway on port 8738): without its
    record the server does not start. */
 INSERT INTO "Servers" ("ServerID", "ServerType", "Priority", "HostName", "IP", "Port", "IsGatewayBRANELOR", "DateTimeAdded", "Enabled", "IsDeleted")

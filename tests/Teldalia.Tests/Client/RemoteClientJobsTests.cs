@@ -7,17 +7,24 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using Teldalia.Client.ExportMonitor;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.PresentationModel.Search;
 using Teldalia.Client.RemoteClient;
+using Teldalia.Client.RemoteClient.ClientOptions;
 using Teldalia.Client.Search;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls.DisplayControl;
+using Teldalia.Client.Shared.Export;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Client.Shared.Pages;
+using Teldalia.Common.Actions;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Client;
+using Teldalia.Common.Generic;
 using Teldalia.Common.Protocols;
 using Teldalia.Tests.MediaControlServer;
 using Xunit;
@@ -64,6 +71,29 @@ namespace Teldalia.Tests.Client
             Assert.Contains("critical server", result);
         }
 
+        // RC4: the options item opens the client options; the streaming page's choice of the
+        // high resolution stream, confirmed with OK, reaches the session's video manager and the
+        // user's settings.
+        [Fact]
+        public void ClientOptionsReachTheVideoManager()
+        {
+            RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
+
+            Assert.Equal(new[] { "closed after step 3", "video manager changed True", "settings changed True" }, jobs.ChangeOptions());
+        }
+
+        // RC3: the clip export item over the Search module's tile opens the export form on the
+        // tile's camera and the ten seconds from the search time; its OK hands the task to the
+        // running Export Monitor (ExportMonitorApp, started as its Main starts it, on a thread of
+        // its own), where it is queued for the camera and range.
+        [Fact]
+        public void ClipExportReachesTheExportMonitorWithTheCameraAndRange()
+        {
+            RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
+
+            Assert.Equal(new[] { "form OK", "queued camera 2 from 0 s for 10 s" }, jobs.ExportClip());
+        }
+
         // RC5: the Config Manager, Export Monitor and System Event Monitor items start the
         // programs beside this one with the session's user and server (ClientContextBase
         // .ExecuteClient); its next call, a user32 one that brings the program to the front,
@@ -86,6 +116,17 @@ namespace Teldalia.Tests.Client
             RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
 
             Assert.Equal(new[] { "logged off True", "windows 0", "main window closed True", "restart True" }, jobs.LogOff());
+        }
+
+        // RC6: a message sent through the Media Control Server (its event service dispatches a
+        // send-message action to the user) reaches the session's action handler, and the main
+        // window's status bar shows its title.
+        [Fact]
+        public void MessageSentThroughTheServerShowsInTheMainWindow()
+        {
+            RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
+
+            Assert.Equal(new[] { "RC6 message" }, jobs.ReceiveMessage("RC6 message"));
         }
 
         // RC6: a Pelco-D joystick on the serial port set in the client's options: a frame of
@@ -321,6 +362,138 @@ namespace Teldalia.Tests.Client
                 }
                 lock (result)
                     return new List<string>(result);
+            });
+        }
+
+        public string[] ChangeOptions()
+        {
+            return WithMainForm((mainForm, model) =>
+            {
+                RemoteClientSettings settings = (RemoteClientSettings)model.DataModel.UserSettings;
+                bool before = model.VideoManager.AutoSelectHighResolution;
+                int step = 0;
+                // the user's clicks in the modal options form
+                System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 700 };
+                user.Tick += delegate
+                {
+                    Form options = Application.OpenForms.OfType<ClientOptionForm>().FirstOrDefault();
+                    if (options == null || !options.Visible)
+                        return;
+                    switch (step++)
+                    {
+                        case 0:
+                            Field<Button>(options, "btnStreaming").PerformClick();
+                            break;
+                        case 1:
+                            CheckEdit highResolution = Field<CheckEdit>(Field<Control>(options, "pageStreamOption1"), "chkAutoSelectHighResolution");
+                            highResolution.Checked = !highResolution.Checked;
+                            break;
+                        case 2:
+                            Field<PageButtons>(options, "pageButtons2").GetButton(PageButton.OK).PerformClick();
+                            break;
+                        default:
+                            options.Close();
+                            break;
+                    }
+                };
+                user.Start();
+                try
+                {
+                    Click(Field<BarItem>(mainForm, "iOption"));
+                }
+                finally
+                {
+                    user.Dispose();
+                }
+                List<string> result = new List<string>();
+                result.Add("closed after step " + step);
+                result.Add("video manager changed " + (model.VideoManager.AutoSelectHighResolution != before));
+                result.Add("settings changed " + (settings.AutoSelectHighResolution != before));
+                settings.AutoSelectHighResolution = before;
+                settings.SaveLocalSettings();
+                return result;
+            });
+        }
+
+        public string[] ExportClip()
+        {
+            return WithMainForm((mainForm, model) =>
+            {
+                List<string> result = new List<string>();
+                PmodSearch search = (PmodSearch)model.ActiveModule.ModulePresentationModel;
+                DateTime at = DateTime.Now.AddMinutes(-5);
+                at = at.AddTicks(-(at.Ticks % TimeSpan.TicksPerSecond));
+                search.SearchInLive(model.DataModel.FindEntityByID<Device>(2), at);
+                RemoteClientProgram.Pump(500);
+
+                Type appType = typeof(ExportActionHandler).Assembly.GetType("Teldalia.Client.ExportMonitor.ExportMonitorApp");
+                object app = null;
+                ManualResetEvent started = new ManualResetEvent(false);
+                Thread monitor = new Thread(() =>
+                {
+                    app = Activator.CreateInstance(appType, true);
+                    appType.GetMethod("StartApplication").Invoke(app, null);
+                    started.Set();
+                    Application.Run();
+                });
+                monitor.SetApartmentState(ApartmentState.STA);
+                monitor.IsBackground = true;
+                monitor.Start();
+                Assert.True(started.WaitOne(30000), "the Export Monitor did not start");
+                ExportActionHandler handler = Field<ExportActionHandler>(app, "exportActionHandler");
+                try
+                {
+                    // the user's OK in the modal export form; any other window is closed
+                    System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 500 };
+                    user.Tick += delegate
+                    {
+                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        {
+                            if (open is NewExportVideoForm && !result.Contains("form OK"))
+                            {
+                                result.Add("form OK");
+                                Field<PageButtons>(open, "pageButtons1").GetButton(PageButton.OK).PerformClick();
+                            }
+                            else
+                            {
+                                result.Add("closed " + open.GetType().Name);
+                                open.Close();
+                            }
+                        }
+                    };
+                    user.Start();
+                    try
+                    {
+                        Click(Field<BarItem>(mainForm, "iVideoClip"));
+                    }
+                    finally
+                    {
+                        user.Dispose();
+                    }
+                    foreach (ExportTaskStatusDetailItem row in handler.DicExportTaskStatusDetailItems.Values.SelectMany(rows => rows))
+                        result.Add(string.Format("queued camera {0} from {1} s for {2} s", row.Device.DeviceID, (row.ExportTaskItem.StartTime - at).TotalSeconds, (row.ExportTaskItem.EndTime - row.ExportTaskItem.StartTime).TotalSeconds));
+                }
+                finally
+                {
+                    handler.StopDownload();
+                    // the monitor's interop file names no running monitor again
+                    new AppInteropInfo().Save(GlobalProperties.ProcFolder, ClientApplicationType.ExportMonitor);
+                    appType.GetMethod("UnregisterServerChannel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(app, null);
+                }
+                return result;
+            });
+        }
+
+        public string[] ReceiveMessage(string title)
+        {
+            return WithMainForm((mainForm, model) =>
+            {
+                BarItem item = Field<BarItem>(mainForm, "iReciveMessage");
+                model.Connection.EventService.DispatchAction(ActionTypeEnum.SendMessage, ActionTargetType.User, model.CurrentUser.ID,
+                    new ActionSendMessage { Title = title, Contents = "sent to " + model.CurrentUser.UserName });
+                for (int i = 0; i < 50 && item.Caption != title; i++)
+                    RemoteClientProgram.Pump(100);
+                return new List<string> { item.Caption };
             });
         }
 
