@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using Teldalia.Client.ExportMonitor;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.PresentationModel.Search;
@@ -82,16 +81,15 @@ namespace Teldalia.Tests.Client
             Assert.Equal(new[] { "closed after step 3", "video manager changed True", "settings changed True" }, jobs.ChangeOptions());
         }
 
-        // RC3: the clip export item over the Search module's tile opens the export form on the
-        // tile's camera and the ten seconds from the search time; its OK hands the task to the
-        // running Export Monitor (ExportMonitorApp, started as its Main starts it, on a thread of
-        // its own), where it is queued for the camera and range.
+        // RC3: the clip export item over the Search module's tile starts the Export Monitor and
+        // opens the export form on the tile's camera and the ten seconds from the search time;
+        // its OK sends the task for that camera and range to the monitor, which queues it.
         [Fact]
         public void ClipExportReachesTheExportMonitorWithTheCameraAndRange()
         {
             RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
 
-            Assert.Equal(new[] { "form OK", "queued camera 2 from 0 s for 10 s" }, jobs.ExportClip());
+            Assert.Equal(new[] { "form OK", "sent camera 2 from 0 s for 10 s", "queued True" }, jobs.ExportClip());
         }
 
         // RC5: the Config Manager, Export Monitor and System Event Monitor items start the
@@ -425,63 +423,71 @@ namespace Teldalia.Tests.Client
                 at = at.AddTicks(-(at.Ticks % TimeSpan.TicksPerSecond));
                 search.SearchInLive(model.DataModel.FindEntityByID<Device>(2), at);
                 RemoteClientProgram.Pump(500);
-
-                Type appType = typeof(ExportActionHandler).Assembly.GetType("Teldalia.Client.ExportMonitor.ExportMonitorApp");
-                object app = null;
-                ManualResetEvent started = new ManualResetEvent(false);
-                Thread monitor = new Thread(() =>
+                SentTasks sent = new SentTasks { At = at, Result = result };
+                // the user's OK in the modal export form, whose task is read on its way to the
+                // Export Monitor; any other window is closed
+                System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 500 };
+                user.Tick += delegate
                 {
-                    app = Activator.CreateInstance(appType, true);
-                    appType.GetMethod("StartApplication").Invoke(app, null);
-                    started.Set();
-                    Application.Run();
-                });
-                monitor.SetApartmentState(ApartmentState.STA);
-                monitor.IsBackground = true;
-                monitor.Start();
-                Assert.True(started.WaitOne(30000), "the Export Monitor did not start");
-                ExportActionHandler handler = Field<ExportActionHandler>(app, "exportActionHandler");
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        if (open is NewExportVideoForm && !result.Contains("form OK"))
+                        {
+                            result.Add("form OK");
+                            typeof(ExportMonitorHandler).GetField("service", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Field<ExportMonitorHandler>(open, "exportMonitorHandler"), sent);
+                            Field<PageButtons>(open, "pageButtons1").GetButton(PageButton.OK).PerformClick();
+                        }
+                        else
+                        {
+                            result.Add("closed " + open.GetType().Name);
+                            open.Close();
+                        }
+                    }
+                };
+                user.Start();
                 try
                 {
-                    // the user's OK in the modal export form; any other window is closed
-                    System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 500 };
-                    user.Tick += delegate
-                    {
-                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                        {
-                            if (open is NewExportVideoForm && !result.Contains("form OK"))
-                            {
-                                result.Add("form OK");
-                                Field<PageButtons>(open, "pageButtons1").GetButton(PageButton.OK).PerformClick();
-                            }
-                            else
-                            {
-                                result.Add("closed " + open.GetType().Name);
-                                open.Close();
-                            }
-                        }
-                    };
-                    user.Start();
-                    try
-                    {
-                        Click(Field<BarItem>(mainForm, "iVideoClip"));
-                    }
-                    finally
-                    {
-                        user.Dispose();
-                    }
-                    foreach (ExportTaskStatusDetailItem row in handler.DicExportTaskStatusDetailItems.Values.SelectMany(rows => rows))
-                        result.Add(string.Format("queued camera {0} from {1} s for {2} s", row.Device.DeviceID, (row.ExportTaskItem.StartTime - at).TotalSeconds, (row.ExportTaskItem.EndTime - row.ExportTaskItem.StartTime).TotalSeconds));
+                    Click(Field<BarItem>(mainForm, "iVideoClip"));
+                    using (ExportMonitorHandler monitor = new ExportMonitorHandler())
+                        result.Add("queued " + monitor.HasExportTasks());
                 }
                 finally
                 {
-                    handler.StopDownload();
-                    // the monitor's interop file names no running monitor again
-                    new AppInteropInfo().Save(GlobalProperties.ProcFolder, ClientApplicationType.ExportMonitor);
-                    appType.GetMethod("UnregisterServerChannel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(app, null);
+                    user.Dispose();
+                    // the Export Monitor the module started, which would ask its user before
+                    // leaving an unfinished task
+                    int id = AppInteropInfo.LoadFrom(GlobalProperties.ProcFolder, ClientApplicationType.ExportMonitor).ProcessId;
+                    if (id > 0)
+                        using (Process monitor = Process.GetProcessById(id))
+                        {
+                            monitor.Kill();
+                            monitor.WaitForExit(10000);
+                        }
                 }
                 return result;
             });
+        }
+
+        // The Export Monitor's service as the export form's handler reaches it: each task is
+        // noted on its way and handed on to the running monitor.
+        private class SentTasks : IExportMonitorService
+        {
+            public DateTime At;
+            public List<string> Result;
+
+            public void AddExportTask(ExportTaskItem task)
+            {
+                Result.Add(string.Format("sent camera {0} from {1} s for {2} s", ((AviFormatOption)task.ExportOption).CameraDevice.DeviceID,
+                    (task.StartTime - At).TotalSeconds, (task.EndTime - task.StartTime).TotalSeconds));
+                using (ExportMonitorHandler monitor = new ExportMonitorHandler())
+                    monitor.AddExportTask(task);
+            }
+
+            public void RemoveExportTask(Guid taskID) { }
+            public bool HasExportTasks() { return false; }
+            public void SubscribeToEvents(Teldalia.Common.Data.INotifyEventReceiver receiver) { }
+            public void ExitProgram() { }
+            public void Show() { }
         }
 
         public string[] ReceiveMessage(string title)
