@@ -2,14 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Teldalia.Client.PresentationModel;
 using Teldalia.Client.PresentationModel.LiveViewer;
+using Teldalia.Client.PresentationModel.RemoteClient;
 using Teldalia.Client.PresentationModel.Search;
 using Teldalia.Client.Search;
 using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.Commands;
+using Teldalia.Client.Shared.Forms;
+using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Client.Shared.Interfaces;
@@ -54,8 +60,8 @@ namespace Teldalia.Tests.Client
             VideoManager video = new VideoManager(connection.Data, null, connection.EventService);
             typeof(BRANELORConnection).GetField("videoManager", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, video);
             video.StartVideoServices();
-            // the data loading step of the client's start
-            connection.Data.Initialize(ClientApplicationType.ConfigManager);
+            // the data loading step of the Remote Client's start, with its user settings
+            connection.Data.Initialize(typeof(RemoteClientSettings));
             return connection;
         }
 
@@ -175,6 +181,66 @@ namespace Teldalia.Tests.Client
             finally
             {
                 VideoCore.Device.StopSource(1);
+            }
+        }
+
+        // RC3: the main window's image export item (the main model's command for the active
+        // module), with the Search module playing the recording in its tile, opens the save form
+        // on the tile's picture; its OK writes the file in the folder the user saved to last.
+        [Fact]
+        public void ImageExportOfTheActiveModuleWritesTheSnapshot()
+        {
+            SSDataStore store;
+            Teldalia.Servers.StorageServer.SubSystems.SSServerProxy proxy;
+            DateTime recorded = ss.RecordCamera(out store, out proxy);
+            string folder = Path.Combine(Path.GetTempPath(), "rc3-" + Guid.NewGuid().ToString("N"));
+            using (BRANELORConnection connection = Connect())
+            try
+            {
+                PmodRemoteClient main = new PmodRemoteClient(new SessionContext(connection));
+                PmodSearch search = (PmodSearch)main.OpenNewClientModule(ClientModuleType.Search, null);
+                using (Form form = new Form { ClientSize = new Size(800, 600) })
+                {
+                    SearchModule module = new SearchModule(search) { Dock = DockStyle.Fill };
+                    form.Controls.Add(module);
+                    form.Show();
+                    // the module's tab activated in the main window
+                    main.ActiveModule = module;
+                    Device device = connection.Data.FindEntityByID<Device>(CameraDeviceID);
+                    search.SearchInLive(device, recorded.AddSeconds(0.5));
+                    Pump(500);
+                    ((SearchView)search.ActiveSearchPage.DisplayControl).PlayForward();
+                    Pump(1500);
+                    ((RemoteClientSettings)search.DataModel.UserSettings).ImageFilePath = folder;
+
+                    // the user's OK in the modal save form
+                    System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 300 };
+                    user.Tick += delegate
+                    {
+                        foreach (Form open in Application.OpenForms)
+                            if (open is SaveImageForm)
+                            {
+                                ((PageButtons)open.Controls[0].Controls.Cast<Control>().Single(c => c is PageButtons)).GetButton(PageButton.OK).PerformClick();
+                                break;
+                            }
+                    };
+                    user.Start();
+                    try
+                    {
+                        main.ExecuteCommandForActiveModule(main, CommandEnum.ExportImage);
+                    }
+                    finally
+                    {
+                        user.Dispose();
+                    }
+                    Assert.Single(Directory.GetFiles(folder, device.DeviceName + "_*.jpg"));
+                }
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
             }
         }
 
