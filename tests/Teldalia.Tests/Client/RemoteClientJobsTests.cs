@@ -16,6 +16,7 @@ using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Common.Actions;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Client;
 using Teldalia.Common.Protocols;
@@ -86,6 +87,17 @@ namespace Teldalia.Tests.Client
             RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
 
             Assert.Equal(new[] { "logged off True", "windows 0", "main window closed True", "restart True" }, jobs.LogOff());
+        }
+
+        // RC6: a message sent through the Media Control Server (its event service dispatches a
+        // send-message action to the user) reaches the session's action handler, and the main
+        // window's status bar shows its title.
+        [Fact]
+        public void MessageSentThroughTheServerShowsInTheMainWindow()
+        {
+            RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
+
+            Assert.Equal(new[] { "RC6 message" }, jobs.ReceiveMessage("RC6 message"));
         }
 
         // RC6: a Pelco-D joystick on the serial port set in the client's options: a frame of
@@ -321,6 +333,19 @@ namespace Teldalia.Tests.Client
                 }
                 lock (result)
                     return new List<string>(result);
+            });
+        }
+
+        public string[] ReceiveMessage(string title)
+        {
+            return WithMainForm((mainForm, model) =>
+            {
+                BarItem item = Field<BarItem>(mainForm, "iReciveMessage");
+                model.Connection.EventService.DispatchAction(ActionTypeEnum.SendMessage, ActionTargetType.User, model.CurrentUser.ID,
+                    new ActionSendMessage { Title = title, Contents = "sent to " + model.CurrentUser.UserName });
+                for (int i = 0; i < 50 && item.Caption != title; i++)
+                    RemoteClientProgram.Pump(100);
+                return new List<string> { item.Caption };
             });
         }
 
