@@ -192,8 +192,11 @@ namespace Teldalia.Client.LiveViewer
                                 case ClientDockPanelType.CustomGroup:
                                 case ClientDockPanelType.ImageList:
                                 case ClientDockPanelType.SystemView:
+                                case ClientDockPanelType.Hotspot:
+                                case ClientDockPanelType.DetectionCamera:
                                     {
-                                        // Browsing panels are docked to the right.
+                                        // Browsing panels, the hotspot and the detection cameras
+                                        // are docked to the right.
                                         dockToolManager1.ShowDockingTool(args.ClientDockPanelType, DevExpress.XtraBars.Docking.DockingStyle.Right);
                                         return;
                                     }

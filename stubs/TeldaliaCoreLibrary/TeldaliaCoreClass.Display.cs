@@ -3,7 +3,8 @@
 // frames one session raises for one device. Each frame is drawn into the display's window (on the
 // window's own thread) unless the channel is paused, and the last frame a session raised for a
 // device can be written to a picture file (CaptureToFile of the streaming service), its size
-// and time told (GetStreamInformation).
+// and time told (GetStreamInformation). A display keeps the analytics overlay it is told to draw
+// (on/off and the overlay parts) and tells it back.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -18,7 +19,8 @@ namespace TeldaliaCoreLibrary
         // display command IDs as CoreServiceDisplay sends them
         const int OpenDisplay = 101, CloseDisplay = 102, CloseAllDisplay = 103, SetWindow = 104,
                   AssignChannel = 201, UnassignChannel = 202, DeleteChannel = 203, ClearChannels = 205,
-                  PauseVideo = 421, RestartVideo = 422, GetChannelInfo = 451;
+                  PauseVideo = 421, RestartVideo = 422, GetChannelInfo = 451,
+                  EnableMetaRender = 321, GetMetaRenderOptions = 322;
         const int JpegPicture = 1;
 
         class Channel
@@ -31,6 +33,8 @@ namespace TeldaliaCoreLibrary
         class DisplayWindow
         {
             public int Window;
+            public bool MetaEnabled;
+            public int MetaFlags;
             public readonly Dictionary<int, Channel> Channels = new Dictionary<int, Channel>();
         }
 
@@ -68,7 +72,8 @@ namespace TeldaliaCoreLibrary
             if (!_displays.TryGetValue(id, out display))
                 return command == CloseDisplay || command == AssignChannel || command == SetWindow
                     || command == UnassignChannel || command == PauseVideo || command == RestartVideo
-                    || command == GetChannelInfo || command == ClearChannels || command == DeleteChannel ? -1 : 0;
+                    || command == GetChannelInfo || command == ClearChannels || command == DeleteChannel
+                    || command == GetMetaRenderOptions ? -1 : 0;
             Channel channel;
             display.Channels.TryGetValue(channelNo, out channel);
             switch (command)
@@ -87,6 +92,15 @@ namespace TeldaliaCoreLibrary
                     return display.Channels.Remove(channelNo) ? 0 : -1;
                 case ClearChannels:
                     display.Channels.Clear();
+                    return 0;
+                case EnableMetaRender:
+                    display.MetaEnabled = input.GetAsBoolean("Enable");
+                    display.MetaFlags = input.GetAsInteger("RenderMask");
+                    return 0;
+                case GetMetaRenderOptions:
+                    output.SetValue("Enabled", display.MetaEnabled);
+                    output.SetValue("AvaliableRenderFlags", 0x7fffffff);
+                    output.SetValue("EnabledRenderFlags", display.MetaFlags);
                     return 0;
                 case PauseVideo:
                 case RestartVideo:

@@ -7,6 +7,7 @@ using Teldalia.Common.VideoSystem;
 using Teldalia.Client.Shared.Controls.KeyMaps;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using MetaRenderFlags = Teldalia.Common.VideoSystem.Types.BasicTypes.MetaRenderFlags;
 
 namespace Teldalia.Client.Shared.Controls.DisplayControl
 {
@@ -270,7 +271,25 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
 
         public void EnableMetaRender(TileBinding tb, bool enable)
         {
-            EnableMetaRender(tb, enable, Teldalia.Common.VideoSystem.Types.BasicTypes.MetaRenderFlags.All);
+            EnableMetaRender(tb, enable, MetaRenderFlagsOfSettings());
+        }
+
+        // The overlay parts the user's VCA render options show (the target ID always).
+        private MetaRenderFlags MetaRenderFlagsOfSettings()
+        {
+            Teldalia.Common.Data.UserSettingsManager s = DataService.UserSettings;
+            MetaRenderFlags flags = MetaRenderFlags.TargetID;
+            if (s.ShowMetaNonAlarmed) flags |= MetaRenderFlags.NoneAlarmedObject;
+            if (s.ShowMetaMasking) flags |= MetaRenderFlags.ObjectMasking;
+            if (s.ShowMetaHeights) flags |= MetaRenderFlags.ObjectHeight;
+            if (s.ShowMetaArea) flags |= MetaRenderFlags.ObjectArea;
+            if (s.ShowMetaSpeed) flags |= MetaRenderFlags.ObjectSpeed;
+            if (s.ShowMetaClassification) flags |= MetaRenderFlags.ObjectClassification;
+            if (s.ShowMetaZones) flags |= MetaRenderFlags.Zone;
+            if (s.ShowMetaCounters) flags |= MetaRenderFlags.Counter;
+            if (s.ShowMetaColSig) flags |= MetaRenderFlags.ColSig;
+            if (s.ShowMetaMultipleColors) flags |= MetaRenderFlags.MultipleColors;
+            return flags;
         }
 
         public void EnableMetaRender(TileBinding tb, bool enable, Teldalia.Common.VideoSystem.Types.BasicTypes.MetaRenderFlags flags)
@@ -291,7 +310,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
         {
             foreach (TileBinding tb in TileBindings)
                 if (IsMetaRenderEnabled(tb))
-                    VideoManager.EnableMetaRender(tb.DisplayID, true, Teldalia.Common.VideoSystem.Types.BasicTypes.MetaRenderFlags.All);
+                    VideoManager.EnableMetaRender(tb.DisplayID, true, MetaRenderFlagsOfSettings());
         }
 
         /// <summary>
