@@ -331,6 +331,71 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // LV5: the hotspot and detection-camera panels the ribbon asks for open beside the tiles,
+        // the hotspot for the selected tile's sample camera; the overlay part unticked in the tile
+        // menu's VCA render options dialog leaves the overlay the tile draws.
+        [Fact]
+        public void HotspotPanelOpensAndVcaRenderOptionReachesTheTile()
+        {
+            using (BRANELORConnection connection = Connect(true))
+            try
+            {
+                using (Form form = new Form { ClientSize = new Size(1024, 768) })
+                {
+                    PmodLiveViewer live;
+                    LiveViewerModule module = OpenModule(connection, form, out live);
+                    Device device = live.DataModel.FindEntityByID<Device>(CameraDeviceID);
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.ChangeDisplayChannel, device);
+                    Pump(300);
+                    DockToolManager tools = (DockToolManager)Field(module, "dockToolManager1");
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.Hotspot, true));
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.DetectionCamera, true));
+                    Pump(300);
+                    HotspotDockPanel hotspot = (HotspotDockPanel)tools.GetDockPage(ClientDockPanelType.Hotspot);
+                    Assert.Same(device.Camera, ((PTZController)hotspot.PtzControl).ActiveCamera);
+                    Assert.IsType<DetectionCameraDockPanel>(tools.GetDockPage(ClientDockPanelType.DetectionCamera));
+
+                    // the tile's menu shows the overlay, then its VCA options dialog unticks zones
+                    TileBinding tile = Find<LiveView>(module).SelectedTile;
+                    object popup = Field(module, "liveDisplayPopupHandler");
+                    ((IDisplayControlPopupHandler)popup).DisplayContextMenu(tile, new Point(10, 10));
+                    MethodInfo click = typeof(BarItem).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                    click.Invoke(Field(popup, "bmiVideoAnalysisShow"), new object[] { null });
+                    System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+                    user.Tick += delegate
+                    {
+                        foreach (Form open in Application.OpenForms)
+                            if (open is PopupForm && Find<PageVCARenderOption>(open) != null)
+                            {
+                                user.Stop();
+                                PageVCARenderOption page = Find<PageVCARenderOption>(open);
+                                ((DevExpress.XtraEditors.CheckEdit)Field(page, "chkZones")).Checked = false;
+                                Find<PageButtons>(page).GetButton(PageButton.OK).PerformClick();
+                                return;
+                            }
+                    };
+                    user.Start();
+                    try
+                    {
+                        click.Invoke(Field(popup, "bmiVCARenderOption"), new object[] { null });
+                        BasicTypes.MetaRenderOptions drawn = new BasicTypes.MetaRenderOptions();
+                        Assert.True(VideoCore.Display.GetMetaRenderOptions(tile.DisplayID, 0, ref drawn).Context.IsSucceed());
+                        Assert.True(drawn.Enabled);
+                        Assert.Equal(BasicTypes.MetaRenderFlags.ObjectArea, drawn.EnabledRenderFlags & (BasicTypes.MetaRenderFlags.ObjectArea | BasicTypes.MetaRenderFlags.Zone));
+                    }
+                    finally
+                    {
+                        user.Stop();
+                        live.DataModel.UserSettings.ShowMetaZones = true;
+                    }
+                }
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
         // LV6: in the Live module's system tree a group is added (the tree menu's "add group"
         // form) and the sample camera dropped on it joins it; the camera is taken out again and
         // the group deleted.
