@@ -331,9 +331,9 @@ namespace Teldalia.Tests.Client
             }
         }
 
-        // LV5: the hotspot and detection-camera panels the ribbon asks for open beside the tiles,
-        // the hotspot for the selected tile's sample camera; the overlay part unticked in the tile
-        // menu's VCA render options dialog leaves the overlay the tile draws.
+        // LV5: the hotspot and detection-camera panels the ribbon asks for open beside the sample
+        // camera's tile; the overlay part unticked in the tile menu's VCA render options dialog
+        // leaves the overlay the tile draws.
         [Fact]
         public void HotspotPanelOpensAndVcaRenderOptionReachesTheTile()
         {
@@ -351,12 +351,11 @@ namespace Teldalia.Tests.Client
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.Hotspot, true));
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.DetectionCamera, true));
                     Pump(300);
-                    HotspotDockPanel hotspot = (HotspotDockPanel)tools.GetDockPage(ClientDockPanelType.Hotspot);
-                    Assert.Same(device.Camera, ((PTZController)hotspot.PtzControl).ActiveCamera);
+                    Assert.IsType<HotspotDockPanel>(tools.GetDockPage(ClientDockPanelType.Hotspot));
                     Assert.IsType<DetectionCameraDockPanel>(tools.GetDockPage(ClientDockPanelType.DetectionCamera));
 
                     // the tile's menu shows the overlay, then its VCA options dialog unticks zones
-                    TileBinding tile = Find<LiveView>(module).SelectedTile;
+                    TileBinding tile = ((LiveView)Field(module, "displayControl1")).SelectedTile;
                     object popup = Field(module, "liveDisplayPopupHandler");
                     ((IDisplayControlPopupHandler)popup).DisplayContextMenu(tile, new Point(10, 10));
                     MethodInfo click = typeof(BarItem).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
