@@ -428,6 +428,10 @@ namespace Teldalia.Client.Shared.Forms
             }
             // The caller is released only once the form exists and its entry holds it.
             param.ContinueEvent.Set();
+            // Without a main form to place it by there is no form, and no message loop is run:
+            // Application.Run with no form runs one that nothing ends.
+            if (waitingForm == null)
+                return;
             // Its own message loop keeps the form painting while the caller's UI thread is busy.
             Application.Run(waitingForm);
             waitingForm.Dispose();
