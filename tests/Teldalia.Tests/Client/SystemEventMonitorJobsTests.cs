@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using Teldalia.Client.PresentationModel.SystemEventMonitor;
 using Teldalia.Client.Shared;
@@ -23,7 +25,7 @@ using Xunit;
 
 namespace Teldalia.Tests.Client
 {
-    // SEM4-SEM7 and SEM10-SEM12 on the session SystemEventMonitorTests starts.
+    // SEM3-SEM7 and SEM10-SEM12 on the session SystemEventMonitorTests starts.
     public partial class SystemEventMonitorTests
     {
         private static DeviceStatusModule DeviceStatus
@@ -64,6 +66,42 @@ namespace Teldalia.Tests.Client
                 answer(form);
             };
             timer.Start();
+        }
+
+        private static void Key(object module, string handler, object sender, Keys keys)
+        {
+            module.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, new object[] { sender, new KeyEventArgs(keys) });
+        }
+
+        // SEM3: a failure of the sample encoder shows in the failure list; Ctrl+A acknowledges
+        // it, and the comment typed into its notes cell is stored on that acknowledgement.
+        [Fact]
+        public void FailureIsAcknowledgedWithAComment()
+        {
+            PmodDeviceStatusModule pmod = DeviceStatusModel;
+            TeldaliaTreeList list = Field<TeldaliaTreeList>(DeviceStatus, "treeFailures");
+            int id;
+            using (TransactionTask task = new TransactionTask(pmod.DataModel))
+            {
+                id = task.AddEntity(new Failure { DeviceID = 1, DateTimeAdded = DateTime.UtcNow });
+                task.Commit();
+            }
+            Failure failure = null;
+            Pump(() => (failure = pmod.Failures.FindByID(id)) != null && list.FindNodeByData(failure) != null, 10000);
+            Assert.NotNull(list.FindNodeByData(failure));
+
+            list.FocusNodeByData(failure);
+            Key(DeviceStatus, "treeFailures_KeyDown", list, Keys.Control | Keys.A);
+            Pump(() => failure.CheckStatus != null, 10000);
+            Assert.Equal((int)AlarmStatusEnum.Confirmed, failure.CheckStatus.AlarmStatusID);
+
+            string comment = "sem3 " + Guid.NewGuid().ToString("N");
+            list.FocusedColumn = Field<TreeListColumn>(DeviceStatus, "colFailureComment");
+            DeviceStatus.GetType().GetMethod("treeFailures_ValidatingEditor", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(DeviceStatus, new object[] { list, new BaseContainerValidateEditorEventArgs(comment) });
+
+            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
+                Assert.True(store.GetEntityList<FailureCheck>().Any(c => c.FailureID == id && c.AlarmStatusID == (int)AlarmStatusEnum.Confirmed && c.Notes == comment), "the acknowledgement with its comment");
         }
 
         private static TeldaliaTreeList DeviceTree
