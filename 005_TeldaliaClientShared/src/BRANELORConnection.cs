@@ -142,6 +142,8 @@ namespace Teldalia.Client.Shared
 
             capability = new DbCapability(Utilities.IsDevelopMode());
             data = new DataModel(dataService, appType, user);
+            // The user comes from the server without a store: its permission checks read the session's data.
+            user.DataStore = data;
             branelorServerRecord = dataService.FindEntityByID<Server>(remoteDataService.GetBranelorServerID());
 
             eventService = Remoting.ActivateRemotedService<IBranelorEventService>(host, port, KnownServiceNames.BranelorEventService);
@@ -504,6 +506,7 @@ namespace Teldalia.Client.Shared
                     user = securityService.Login(loginDomain + "\\" + user.UserName);
                 else
                     user = securityService.Login(appType, user.UserName, loginPassword, false);
+                user.DataStore = data; // as at connection: the permission checks read the session's data
                 securityInfo = new RemotingInfo((MarshalByRefObject)securityService);
 
                 dataService.Connect();
