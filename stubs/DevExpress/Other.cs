@@ -18,8 +18,10 @@ namespace DevExpress.XtraCharts
     public class NumericOptions { public NumericFormat Format { get; set; } }
     public class PointOptions { readonly NumericOptions argumentNumericOptions = new NumericOptions(); public NumericOptions ArgumentNumericOptions { get { return argumentNumericOptions; } } }
 
-    public class SeriesLabelBase
+    public class SeriesLabelBase : ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         readonly ShadowOptions shadow = new ShadowOptions();
         public bool LineVisible { get; set; }
         public ShadowOptions Shadow { get { return shadow; } }
@@ -28,7 +30,7 @@ namespace DevExpress.XtraCharts
     public class SideBySideBarSeriesLabel : SeriesLabelBase { }
     public class PieSeriesLabel : SeriesLabelBase { }
 
-    public class SeriesViewBase { }
+    public class SeriesViewBase : ISupportInitialize { public void BeginInit() { } public void EndInit() { } }
     public class SideBySideBarSeriesView : SeriesViewBase
     {
         readonly ShadowOptions shadow = new ShadowOptions();
@@ -60,8 +62,10 @@ namespace DevExpress.XtraCharts
         public new void AddRange(IEnumerable<SeriesPoint> points) { base.AddRange(points); }
     }
 
-    public class SeriesBase
+    public class SeriesBase : ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public SeriesLabelBase Label { get; set; }
         public SeriesViewBase View { get; set; }
         public DefaultBoolean LabelsVisibility { get; set; }
