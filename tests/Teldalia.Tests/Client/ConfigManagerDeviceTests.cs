@@ -23,6 +23,7 @@ using Teldalia.Common.Interfaces;
 using Teldalia.Servers.MediaControlServer.Data;
 using Teldalia.Tests.MediaControlServer;
 using Xunit;
+using static Teldalia.Tests.Client.TestReflection;
 
 namespace Teldalia.Tests.Client
 {
@@ -71,11 +72,6 @@ namespace Teldalia.Tests.Client
                 Assert.True(ended.WaitOne(30000));
                 model.SaveChangesEnded -= done;
             }
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         [Fact]

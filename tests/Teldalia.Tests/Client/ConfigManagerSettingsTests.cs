@@ -23,6 +23,7 @@ using Teldalia.Common.Interfaces;
 using Teldalia.Servers.MediaControlServer.Data;
 using Teldalia.Tests.MediaControlServer;
 using Xunit;
+using static Teldalia.Tests.Client.TestReflection;
 
 namespace Teldalia.Tests.Client
 {
@@ -227,11 +228,6 @@ namespace Teldalia.Tests.Client
 
             ResourceText text = Stored<ResourceText>(rt => rt.Text == name);
             Assert.NotNull(Stored<AlarmCategory>(c => c.CategoryNameResID == text.ResourceID));
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         private static T Model<T>(Control page)

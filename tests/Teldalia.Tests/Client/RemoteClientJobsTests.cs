@@ -25,6 +25,7 @@ using Teldalia.Common.Generic;
 using Teldalia.Common.Protocols;
 using Teldalia.Tests.MediaControlServer;
 using Xunit;
+using static Teldalia.Tests.Client.TestReflection;
 
 namespace Teldalia.Tests.Client
 {
@@ -164,11 +165,6 @@ namespace Teldalia.Tests.Client
                 }
             }
             return lines;
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         // A click on a ribbon item, as its link raises it.

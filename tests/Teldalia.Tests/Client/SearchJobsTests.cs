@@ -22,6 +22,7 @@ using Teldalia.Servers.StorageServer.DataObjects;
 using Teldalia.Tests.MediaControlServer;
 using Teldalia.Tests.StorageServer;
 using Xunit;
+using static Teldalia.Tests.Client.TestReflection;
 
 namespace Teldalia.Tests.Client
 {
@@ -61,11 +62,6 @@ namespace Teldalia.Tests.Client
                 Thread.Sleep(20);
             }
             return condition();
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         private static void Pump(int milliseconds)

@@ -16,6 +16,7 @@ using Teldalia.Common.Logs;
 using Teldalia.Tests.MediaControlServer;
 using McsSettings = Teldalia.Servers.MediaControlServer.Properties.Settings;
 using Xunit;
+using static Teldalia.Tests.Client.TestReflection;
 
 namespace Teldalia.Tests.Client
 {
@@ -95,11 +96,6 @@ namespace Teldalia.Tests.Client
         {
             Assert.True(mainForm.Visible);
             Assert.IsType<DeviceStatusModule>(Model.ClientModels[0].ClientModule);
-        }
-
-        private static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
         // A main-menu command of the main form, as a click on its bar item runs it.
