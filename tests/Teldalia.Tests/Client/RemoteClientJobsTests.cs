@@ -16,10 +16,13 @@ using Teldalia.Client.RemoteClient.ClientOptions;
 using Teldalia.Client.Search;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls.DisplayControl;
+using Teldalia.Client.Shared.Export;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Actions;
 using Teldalia.Common.Entities;
+using Teldalia.Common.Exceptions;
 using Teldalia.Common.Client;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Protocols;
@@ -80,6 +83,18 @@ namespace Teldalia.Tests.Client
             Assert.Equal(new[] { "refused LicenseException" }, jobs.ChangeOptions());
             using (BRANELORConnection other = fixture.Connect(ClientApplicationType.ConfigManager))
                 Assert.False(other.Data.GetEntityList<UserSetting>().Any(s => s.UserID == other.User.ID && s.Attribute.Contains("AutoCloseSecond")), "auto-close time stored");
+        }
+
+        // RC3: the clip export item over the Search module's tile starts the Export Monitor and
+        // opens the export form on the tile's camera and the ten seconds from the search time;
+        // its OK sends the task for that camera and range to the monitor, which queues it; the
+        // export settings it then stores are refused by the server without licence.
+        [Fact]
+        public void ClipExportReachesTheExportMonitorWithTheCameraAndRange()
+        {
+            RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
+
+            Assert.Equal(new[] { "form OK", "sent camera 2 from 0 s for 10 s", "settings refused LicenseException", "queued True" }, jobs.ExportClip());
         }
 
         // RC5: the Config Manager, Export Monitor and System Event Monitor items start the
@@ -364,6 +379,91 @@ namespace Teldalia.Tests.Client
                 }
                 return result;
             });
+        }
+
+        public string[] ExportClip()
+        {
+            return WithMainForm((mainForm, model) =>
+            {
+                List<string> result = new List<string>();
+                PmodSearch search = (PmodSearch)model.ActiveModule.ModulePresentationModel;
+                DateTime at = DateTime.Now.AddMinutes(-5);
+                at = at.AddTicks(-(at.Ticks % TimeSpan.TicksPerSecond));
+                search.SearchInLive(model.DataModel.FindEntityByID<Device>(2), at);
+                RemoteClientProgram.Pump(500);
+                SentTasks sent = new SentTasks { At = at, Result = result };
+                // the user's OK in the modal export form, whose task is read on its way to the
+                // Export Monitor; any other window is closed
+                System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 500 };
+                user.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        if (open is NewExportVideoForm && !result.Contains("form OK"))
+                        {
+                            result.Add("form OK");
+                            typeof(ExportMonitorHandler).GetField("service", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Field<ExportMonitorHandler>(open, "exportMonitorHandler"), sent);
+                            try
+                            {
+                                Field<PageButtons>(open, "pageButtons1").GetButton(PageButton.OK).PerformClick();
+                            }
+                            catch (LicenseException e)
+                            {
+                                // the form's last step stores the export settings on the server
+                                result.Add("settings refused " + e.GetType().Name);
+                            }
+                        }
+                        else
+                        {
+                            result.Add("closed " + open.GetType().Name);
+                            open.Close();
+                        }
+                    }
+                };
+                user.Start();
+                try
+                {
+                    Click(Field<BarItem>(mainForm, "iVideoClip"));
+                    using (ExportMonitorHandler monitor = new ExportMonitorHandler())
+                        result.Add("queued " + monitor.HasExportTasks());
+                }
+                finally
+                {
+                    user.Dispose();
+                    // the Export Monitor the module started, which would ask its user before
+                    // leaving an unfinished task
+                    int id = AppInteropInfo.LoadFrom(GlobalProperties.ProcFolder, ClientApplicationType.ExportMonitor).ProcessId;
+                    if (id > 0)
+                        using (Process monitor = Process.GetProcessById(id))
+                        {
+                            monitor.Kill();
+                            monitor.WaitForExit(10000);
+                        }
+                }
+                return result;
+            });
+        }
+
+        // The Export Monitor's service as the export form's handler reaches it: each task is
+        // noted on its way and handed on to the running monitor.
+        private class SentTasks : IExportMonitorService
+        {
+            public DateTime At;
+            public List<string> Result;
+
+            public void AddExportTask(ExportTaskItem task)
+            {
+                Result.Add(string.Format("sent camera {0} from {1} s for {2} s", ((AviFormatOption)task.ExportOption).CameraDevice.DeviceID,
+                    (task.StartTime - At).TotalSeconds, (task.EndTime - task.StartTime).TotalSeconds));
+                using (ExportMonitorHandler monitor = new ExportMonitorHandler())
+                    monitor.AddExportTask(task);
+            }
+
+            public void RemoveExportTask(Guid taskID) { }
+            public bool HasExportTasks() { return false; }
+            public void SubscribeToEvents(Teldalia.Common.Data.INotifyEventReceiver receiver) { }
+            public void ExitProgram() { }
+            public void Show() { }
         }
 
         public string[] ReceiveMessage(string title)

@@ -111,6 +111,9 @@ namespace Teldalia.Tests.Client
 
         public void Enter(string program)
         {
+            // as the program's start (StartNewInstance) takes the UI thread's exceptions before
+            // any window opens; with no handler, Mono's WinForms ends the process on one
+            Application.ThreadException += (sender, e) => Console.WriteLine(e.Exception);
             AppDomain.CurrentDomain.ExecuteAssembly(program);
             File.Delete(program);
         }
