@@ -13,6 +13,7 @@ using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Common.Entities;
 using Teldalia.Common.UnmanagedLibraries;
 using Xunit;
+using static Teldalia.Tests.Client.TestReflection;
 
 namespace Teldalia.Tests.Client
 {
@@ -115,16 +116,11 @@ namespace Teldalia.Tests.Client
             target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { null, EventArgs.Empty });
         }
 
-        private static object Field(object target, string name)
-        {
-            return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-        }
-
         // As MainApp.Main: the context reads the file given with /F and shows the main form.
         private static MainForm StartViewer(MainContext context, string package)
         {
             Assert.True(context.StartApplication(new List<string> { "/F", package }));
-            MainForm form = (MainForm)Field(context, "mainForm");
+            MainForm form = Field<MainForm>(context, "mainForm");
             Pump(1000);
             return form;
         }
@@ -133,11 +129,11 @@ namespace Teldalia.Tests.Client
         // export's closing message box ("open the folder?") is answered No.
         private static void RunExport(ExportForm export, string target, string signKey)
         {
-            ((DevExpress.XtraEditors.ButtonEdit)Field(export, "btnEditSelPath")).Text = target;
+            Field<DevExpress.XtraEditors.ButtonEdit>(export, "btnEditSelPath").Text = target;
             if (signKey != null)
             {
-                ((DevExpress.XtraEditors.CheckEdit)Field(export, "cbDS")).Checked = true;
-                ((DevExpress.XtraEditors.TextEdit)Field(export, "teSignature")).Text = signKey;
+                Field<DevExpress.XtraEditors.CheckEdit>(export, "cbDS").Checked = true;
+                Field<DevExpress.XtraEditors.TextEdit>(export, "teSignature").Text = signKey;
             }
             export.Show();
             using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 })
@@ -149,7 +145,7 @@ namespace Teldalia.Tests.Client
                             open.DialogResult = DialogResult.No;
                 };
                 answer.Start();
-                ((DevExpress.XtraEditors.SimpleButton)Field(export, "btnExport")).PerformClick();
+                Field<DevExpress.XtraEditors.SimpleButton>(export, "btnExport").PerformClick();
                 DateTime until = DateTime.Now.AddSeconds(30);
                 while (export.DialogResult != DialogResult.OK && DateTime.Now < until)
                     Pump(100);
@@ -354,10 +350,10 @@ namespace Teldalia.Tests.Client
             PageVerifyDigitalSignature page = new PageVerifyDigitalSignature();
             Func<string, string> verify = key =>
             {
-                ((DevExpress.XtraEditors.ButtonEdit)Field(page, "buttonEdit1")).Text = avi;
-                ((DevExpress.XtraEditors.TextEdit)Field(page, "teKeyCode")).Text = key;
+                Field<DevExpress.XtraEditors.ButtonEdit>(page, "buttonEdit1").Text = avi;
+                Field<DevExpress.XtraEditors.TextEdit>(page, "teKeyCode").Text = key;
                 Click(page, "btnVerify_Click");
-                return ((DevExpress.XtraEditors.TextEdit)Field(page, "textEdit1")).Text;
+                return Field<DevExpress.XtraEditors.TextEdit>(page, "textEdit1").Text;
             };
             Assert.Equal("Verified", verify("key-2026"));
             Assert.Equal("Not verified", verify("other-key"));

@@ -24,6 +24,7 @@ using Teldalia.Servers.MediaControlServer.Data;
 using Teldalia.Tests.MediaControlServer;
 using Xunit;
 using static Teldalia.Tests.Client.TestReflection;
+using static Teldalia.Tests.Client.StoredEntities;
 
 namespace Teldalia.Tests.Client
 {
@@ -46,13 +47,7 @@ namespace Teldalia.Tests.Client
             DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
             data.Initialize(typeof(ConfigManagerSettings));
             typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
-            configManager = new PmodConfigManager(new Context { Connection = connection });
-        }
-
-        private static T Stored<T>(Predicate<T> match) where T : TeldaliaBase
-        {
-            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
-                return store.GetEntityList<T>().FindByMethod(match);
+            configManager = new PmodConfigManager(new ConfigManagerTestContext { Connection = connection });
         }
 
         private static string Unique(string name)
@@ -215,21 +210,6 @@ namespace Teldalia.Tests.Client
                 if (sheet.GetRow(row) != null && sheet.GetRow(row).GetCell(1).StringCellValue == name)
                     return sheet.GetRow(row).GetCell(column).StringCellValue;
             return null;
-        }
-
-        private class Context : IConfigManagerContext
-        {
-            public ClientApplicationBase ClientApplication { get { return null; } }
-            public IMCSConnecter Connection { get; set; }
-            public List<IMainForm> MainWindows { get { return new List<IMainForm>(); } }
-            public AutoLogOffSetting AutoLogOffSetting { get; set; }
-            public event EventHandler MainWindowsUpdated { add { } remove { } }
-            public void ExitApplication() { }
-            public void LogOff() { }
-            public void LogOff(IMCSConnecter connecter) { }
-            public bool StartApplication(List<string> cmdLineArgs) { return true; }
-            public Process ExecuteClient(string programPath) { return null; }
-            public void UpdateRibbonWindows() { }
         }
     }
 }

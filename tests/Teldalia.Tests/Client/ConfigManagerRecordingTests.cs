@@ -18,6 +18,7 @@ using Teldalia.Tests.MediaControlServer;
 using SsServerFixture = Teldalia.Tests.StorageServer.SsServerFixture;
 using Xunit;
 using StorageVolume = Teldalia.Common.VideoSystem.Types.StorageInformations.StorageVolume;
+using static Teldalia.Tests.Client.StoredEntities;
 
 namespace Teldalia.Tests.Client
 {
@@ -43,13 +44,7 @@ namespace Teldalia.Tests.Client
             DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
             data.Initialize(ClientApplicationType.ConfigManager);
             typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
-            configManager = new PmodConfigManager(new Context { Connection = connection });
-        }
-
-        private static T Stored<T>(Predicate<T> match) where T : TeldaliaBase
-        {
-            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
-                return store.GetEntityList<T>().FindByMethod(match);
+            configManager = new PmodConfigManager(new ConfigManagerTestContext { Connection = connection });
         }
 
         private static List<T> StoredAll<T>(Predicate<T> match) where T : TeldaliaBase
@@ -260,21 +255,6 @@ namespace Teldalia.Tests.Client
             RecordingSchedule copy = Stored<RecordingSchedule>(r => r.CameraID == yardCamera.Camera.ID && r.ScheduleID == night.ID);
             Assert.True(copy != null, "no copy on the yard camera");
             Assert.True(copy.HasSensorInput);
-        }
-
-        private class Context : IConfigManagerContext
-        {
-            public ClientApplicationBase ClientApplication { get { return null; } }
-            public IMCSConnecter Connection { get; set; }
-            public List<IMainForm> MainWindows { get { return new List<IMainForm>(); } }
-            public AutoLogOffSetting AutoLogOffSetting { get; set; }
-            public event EventHandler MainWindowsUpdated { add { } remove { } }
-            public void ExitApplication() { }
-            public void LogOff() { }
-            public void LogOff(IMCSConnecter connecter) { }
-            public bool StartApplication(List<string> cmdLineArgs) { return true; }
-            public Process ExecuteClient(string programPath) { return null; }
-            public void UpdateRibbonWindows() { }
         }
     }
 }

@@ -15,6 +15,7 @@ using Teldalia.Common.Entities;
 using Teldalia.Servers.MediaControlServer.Data;
 using Teldalia.Tests.MediaControlServer;
 using Xunit;
+using static Teldalia.Tests.Client.StoredEntities;
 
 namespace Teldalia.Tests.Client
 {
@@ -55,13 +56,7 @@ namespace Teldalia.Tests.Client
             DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
             data.Initialize(ClientApplicationType.ConfigManager);
             typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
-            configManager = new PmodConfigManager(new Context { Connection = connection });
-        }
-
-        private static T Stored<T>(Predicate<T> match) where T : TeldaliaBase
-        {
-            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
-                return store.GetEntityList<T>().FindByMethod(match);
+            configManager = new PmodConfigManager(new ConfigManagerTestContext { Connection = connection });
         }
 
         [Fact]
@@ -101,21 +96,6 @@ namespace Teldalia.Tests.Client
             Assert.NotNull(stored);
             Assert.Equal(camera.Camera.ID, stored.CameraID);
             Assert.Equal(CameraItemType.Preset, stored.ItemType);
-        }
-
-        private class Context : IConfigManagerContext
-        {
-            public ClientApplicationBase ClientApplication { get { return null; } }
-            public IMCSConnecter Connection { get; set; }
-            public List<IMainForm> MainWindows { get { return new List<IMainForm>(); } }
-            public AutoLogOffSetting AutoLogOffSetting { get; set; }
-            public event EventHandler MainWindowsUpdated { add { } remove { } }
-            public void ExitApplication() { }
-            public void LogOff() { }
-            public void LogOff(IMCSConnecter connecter) { }
-            public bool StartApplication(List<string> cmdLineArgs) { return true; }
-            public Process ExecuteClient(string programPath) { return null; }
-            public void UpdateRibbonWindows() { }
         }
     }
 

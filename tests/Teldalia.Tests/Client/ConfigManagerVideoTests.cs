@@ -38,7 +38,7 @@ namespace Teldalia.Tests.Client
             DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
             data.Initialize(ClientApplicationType.ConfigManager);
             typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
-            configManager = new PmodConfigManager(new Context { Connection = connection });
+            configManager = new PmodConfigManager(new ConfigManagerTestContext { Connection = connection });
         }
 
         private static Device Device(int id)
@@ -224,22 +224,6 @@ namespace Teldalia.Tests.Client
             ServerChannel mic = stored.FindByMethod(c => c.DeviceID == 52);
             Assert.Equal(ServerChannelTypeEnum.Mic, mic.ChannelType);
             Assert.Equal(1, mic.ChannelNo);
-        }
-
-        // The client context the models read the connection from.
-        private class Context : IConfigManagerContext
-        {
-            public ClientApplicationBase ClientApplication { get { return null; } }
-            public IMCSConnecter Connection { get; set; }
-            public List<IMainForm> MainWindows { get { return new List<IMainForm>(); } }
-            public AutoLogOffSetting AutoLogOffSetting { get; set; }
-            public event EventHandler MainWindowsUpdated { add { } remove { } }
-            public void ExitApplication() { }
-            public void LogOff() { }
-            public void LogOff(IMCSConnecter connecter) { }
-            public bool StartApplication(List<string> cmdLineArgs) { return true; }
-            public Process ExecuteClient(string programPath) { return null; }
-            public void UpdateRibbonWindows() { }
         }
     }
 }

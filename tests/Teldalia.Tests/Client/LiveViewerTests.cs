@@ -35,6 +35,8 @@ using Teldalia.Servers.StorageServer.DataObjects;
 using Teldalia.Tests.MediaControlServer;
 using Teldalia.Tests.StorageServer;
 using Xunit;
+using static Teldalia.Tests.Client.StoredEntities;
+using static Teldalia.Tests.Client.TestReflection;
 
 namespace Teldalia.Tests.Client
 {
@@ -82,17 +84,6 @@ namespace Teldalia.Tests.Client
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-        }
-
-        private static T Stored<T>(Predicate<T> match) where T : TeldaliaBase
-        {
-            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
-                return store.GetEntityList<T>().FindByMethod(match);
-        }
-
-        private static object Field(object target, string name)
-        {
-            return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
         // The Live module of a new main model in a shown form.
@@ -225,9 +216,9 @@ namespace Teldalia.Tests.Client
                     Assert.NotNull(Stored<Sequence_x_View>(x => x.SequenceID == sequence.ID && x.ViewLayoutID == view.ID));
 
                     NavBarControl navBar = Find<NavBarControl>(module);
-                    navBar.ActiveGroup = (NavBarGroup)Field(module, "navBarGroupSequenceViews");
+                    navBar.ActiveGroup = Field<NavBarGroup>(module, "navBarGroupSequenceViews");
                     Pump(300);
-                    PageSequenceMain page = (PageSequenceMain)Field(module, "pageSequenceMain");
+                    PageSequenceMain page = Field<PageSequenceMain>(module, "pageSequenceMain");
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.SelectSequenceView, sequence);
                     Pump(300);
                     Assert.True(Find<LiveView>(page).IsAssignedCamera(device.Camera.ID), "sequence shown");
@@ -257,7 +248,7 @@ namespace Teldalia.Tests.Client
 
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.PTZ, true));
                     Pump(300);
-                    PTZController ptz = (PTZController)((DockToolManager)Field(module, "dockToolManager1")).GetDockPage(ClientDockPanelType.PTZ);
+                    PTZController ptz = (PTZController)Field<DockToolManager>(module, "dockToolManager1").GetDockPage(ClientDockPanelType.PTZ);
                     Assert.NotNull(ptz);
                     Assert.Same(device.Camera, ptz.ActiveCamera);
                     PTZControlDial dial = Find<PTZControlDial>(ptz);
@@ -303,10 +294,10 @@ namespace Teldalia.Tests.Client
                     live.ClientConfig.ImageFilePath = folder;
 
                     // the tile's menu, as a right click on the tile opens it
-                    object popup = Field(module, "liveDisplayPopupHandler");
+                    object popup = Field<object>(module, "liveDisplayPopupHandler");
                     ((IDisplayControlPopupHandler)popup).DisplayContextMenu(Find<LiveView>(module).SelectedTile, new Point(10, 10));
                     Pump(200);
-                    BarItem snapshot = (BarItem)Field(popup, "bmiSnapshotSave");
+                    BarItem snapshot = Field<BarItem>(popup, "bmiSnapshotSave");
                     typeof(BarItem).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(snapshot, new object[] { null });
                     Pump(300);
                     SaveImageForm saveForm = null;
@@ -347,7 +338,7 @@ namespace Teldalia.Tests.Client
                     Device device = live.DataModel.FindEntityByID<Device>(CameraDeviceID);
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.ChangeDisplayChannel, device);
                     Pump(300);
-                    DockToolManager tools = (DockToolManager)Field(module, "dockToolManager1");
+                    DockToolManager tools = Field<DockToolManager>(module, "dockToolManager1");
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.Hotspot, true));
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.DetectionCamera, true));
                     Pump(300);
@@ -355,11 +346,11 @@ namespace Teldalia.Tests.Client
                     Assert.IsType<DetectionCameraDockPanel>(tools.GetDockPage(ClientDockPanelType.DetectionCamera));
 
                     // the tile's menu shows the overlay, then its VCA options dialog unticks zones
-                    TileBinding tile = ((LiveView)Field(module, "displayControl1")).SelectedTile;
-                    object popup = Field(module, "liveDisplayPopupHandler");
+                    TileBinding tile = Field<LiveView>(module, "displayControl1").SelectedTile;
+                    object popup = Field<object>(module, "liveDisplayPopupHandler");
                     ((IDisplayControlPopupHandler)popup).DisplayContextMenu(tile, new Point(10, 10));
                     MethodInfo click = typeof(BarItem).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
-                    click.Invoke(Field(popup, "bmiVideoAnalysisShow"), new object[] { null });
+                    click.Invoke(Field<object>(popup, "bmiVideoAnalysisShow"), new object[] { null });
                     System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
                     user.Tick += delegate
                     {
@@ -368,7 +359,7 @@ namespace Teldalia.Tests.Client
                             {
                                 user.Stop();
                                 PageVCARenderOption page = Find<PageVCARenderOption>(open);
-                                ((DevExpress.XtraEditors.CheckEdit)Field(page, "chkZones")).Checked = false;
+                                Field<DevExpress.XtraEditors.CheckEdit>(page, "chkZones").Checked = false;
                                 Find<PageButtons>(page).GetButton(PageButton.OK).PerformClick();
                                 return;
                             }
@@ -376,7 +367,7 @@ namespace Teldalia.Tests.Client
                     user.Start();
                     try
                     {
-                        click.Invoke(Field(popup, "bmiVCARenderOption"), new object[] { null });
+                        click.Invoke(Field<object>(popup, "bmiVCARenderOption"), new object[] { null });
                         BasicTypes.MetaRenderOptions drawn = new BasicTypes.MetaRenderOptions();
                         Assert.True(VideoCore.Display.GetMetaRenderOptions(tile.DisplayID, 0, ref drawn).Context.IsSucceed());
                         Assert.True(drawn.Enabled);
