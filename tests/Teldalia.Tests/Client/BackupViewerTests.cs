@@ -14,6 +14,7 @@ using Teldalia.Common.Entities;
 using Teldalia.Common.UnmanagedLibraries;
 using Xunit;
 using static Teldalia.Tests.Client.TestReflection;
+using static Teldalia.Tests.Client.MessagePump;
 
 namespace Teldalia.Tests.Client
 {
@@ -87,16 +88,6 @@ namespace Teldalia.Tests.Client
                 maker.Close();
             }
             return package;
-        }
-
-        private static void Pump(int milliseconds)
-        {
-            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         private static T Find<T>(Control parent) where T : Control

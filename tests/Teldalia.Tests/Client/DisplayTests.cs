@@ -18,6 +18,7 @@ using Teldalia.Servers.StorageServer.Generic;
 using Teldalia.Tests.MediaControlServer;
 using Teldalia.Tests.StorageServer;
 using Xunit;
+using static Teldalia.Tests.Client.MessagePump;
 
 namespace Teldalia.Tests.Client
 {
@@ -54,16 +55,6 @@ namespace Teldalia.Tests.Client
             typeof(BRANELORConnection).GetField("videoManager", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, video);
             video.StartVideoServices();
             return connection;
-        }
-
-        private static void Pump(int milliseconds)
-        {
-            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         // The grey level of a frame of that time, as the engine paints it.

@@ -37,6 +37,7 @@ using Teldalia.Tests.StorageServer;
 using Xunit;
 using static Teldalia.Tests.Client.StoredEntities;
 using static Teldalia.Tests.Client.TestReflection;
+using static Teldalia.Tests.Client.MessagePump;
 
 namespace Teldalia.Tests.Client
 {
@@ -74,16 +75,6 @@ namespace Teldalia.Tests.Client
             // the data loading step of the Remote Client's start, with its user settings
             connection.Data.Initialize(typeof(RemoteClientSettings));
             return connection;
-        }
-
-        private static void Pump(int milliseconds)
-        {
-            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         // The Live module of a new main model in a shown form.

@@ -16,6 +16,7 @@ using Teldalia.Servers.StorageServer.DataObjects;
 using Teldalia.Tests.MediaControlServer;
 using Teldalia.Tests.StorageServer;
 using Xunit;
+using static Teldalia.Tests.Client.MessagePump;
 
 namespace Teldalia.Tests.Client
 {
@@ -33,16 +34,6 @@ namespace Teldalia.Tests.Client
         public PreviewTileTests(SsServerFixture ss)
         {
             this.ss = ss;
-        }
-
-        private static void Pump(int milliseconds)
-        {
-            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         private static Color ScreenColor(Control control)

@@ -29,6 +29,7 @@ using Teldalia.Common.Protocols;
 using Teldalia.Tests.MediaControlServer;
 using Xunit;
 using static Teldalia.Tests.Client.TestReflection;
+using static Teldalia.Tests.Client.MessagePump;
 
 namespace Teldalia.Tests.Client
 {
@@ -186,7 +187,7 @@ namespace Teldalia.Tests.Client
         private static void Click(BarItem item)
         {
             typeof(BarItem).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] { null });
-            RemoteClientProgram.Pump(300);
+            Pump(300);
         }
 
         private static string[] WithMainForm(Func<RemoteClientMainForm, PmodRemoteClient, List<string>> job)
@@ -200,7 +201,7 @@ namespace Teldalia.Tests.Client
             finally
             {
                 mainForm.Close();
-                RemoteClientProgram.Pump(300);
+                Pump(300);
                 connection.Dispose();
             }
         }
@@ -216,7 +217,7 @@ namespace Teldalia.Tests.Client
 
                 // the layout item's call below its title update, which reads the licence's capacity
                 model.UpdateLayoutForLiveView(LayoutEnum.Layout2x2);
-                RemoteClientProgram.Pump(300);
+                Pump(300);
                 result.Add("layout " + view.Layout.ActualTileCount);
 
                 bool stretching = view.AllowStretching;
@@ -228,7 +229,7 @@ namespace Teldalia.Tests.Client
                 Form fullScreen = panel.FindForm();
                 result.Add("full screen " + fullScreen.GetType().Name);
                 fullScreen.Close();
-                RemoteClientProgram.Pump(300);
+                Pump(300);
                 result.Add("back " + panel.FindForm().GetType().Name);
                 return result;
             });
@@ -242,7 +243,7 @@ namespace Teldalia.Tests.Client
                 Control resources = Field<Control>(mainForm, "pageResourceView1");
                 Click(Field<BarItem>(mainForm, "iShowResourse"));
                 result.Add(resources.Visible ? "resources shown" : "resources hidden");
-                RemoteClientProgram.Pump(2000);
+                Pump(2000);
                 result.Add(Field<Label>(resources, "labelCPU").Text);
 
                 Click(Field<BarItem>(mainForm, "iCriticalSystemView"));
@@ -313,7 +314,7 @@ namespace Teldalia.Tests.Client
                 PmodRemoteClient model = (PmodRemoteClient)((IMainForm)mainForm).MainFormModel;
                 ClientContextBase context = (ClientContextBase)model.Context;
                 Click(Field<BarItem>(mainForm, "iLogOff"));
-                RemoteClientProgram.Pump(1000);
+                Pump(1000);
                 return new[] { "logged off " + model.IsLogOff, "windows " + context.MainWindows.Count, "main window closed " + mainForm.IsDisposed,
                     "restart " + context.ClientApplication.IsRestartRequested };
             }
@@ -390,7 +391,7 @@ namespace Teldalia.Tests.Client
                 DateTime at = DateTime.Now.AddMinutes(-5);
                 at = at.AddTicks(-(at.Ticks % TimeSpan.TicksPerSecond));
                 search.SearchInLive(model.DataModel.FindEntityByID<Device>(2), at);
-                RemoteClientProgram.Pump(500);
+                Pump(500);
                 SentTasks sent = new SentTasks { At = at, Result = result };
                 // the user's OK in the modal export form, whose task is read on its way to the
                 // Export Monitor; any other window is closed
@@ -474,7 +475,7 @@ namespace Teldalia.Tests.Client
                 model.Connection.EventService.DispatchAction(ActionTypeEnum.SendMessage, ActionTargetType.User, model.CurrentUser.ID,
                     new ActionSendMessage { Title = title, Contents = "sent to " + model.CurrentUser.UserName });
                 for (int i = 0; i < 50 && item.Caption != title; i++)
-                    RemoteClientProgram.Pump(100);
+                    Pump(100);
                 return new List<string> { item.Caption };
             });
         }
@@ -486,7 +487,7 @@ namespace Teldalia.Tests.Client
                 // the rule the server keeps on the user
                 PasswordRule rule = new PasswordRule((int)ExpirationMethodType.ExpireDate, DateTime.UtcNow.AddDays(2), true, 3, 1, DateTime.UtcNow, null);
                 model.CurrentUser.PasswordRule = rule;
-                RemoteClientProgram.Pump(6000);
+                Pump(6000);
                 List<string> result = new List<string>();
                 foreach (ErrorForm message in Application.OpenForms.OfType<ErrorForm>().ToList())
                 {

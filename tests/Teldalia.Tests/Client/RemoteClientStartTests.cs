@@ -14,6 +14,7 @@ using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common.Client;
 using Teldalia.Tests.MediaControlServer;
 using Xunit;
+using static Teldalia.Tests.Client.MessagePump;
 
 namespace Teldalia.Tests.Client
 {
@@ -70,16 +71,6 @@ namespace Teldalia.Tests.Client
                     programPath = Path.Combine(folder, name.Name + ".exe");
                 }
                 return programPath;
-            }
-        }
-
-        internal static void Pump(int milliseconds)
-        {
-            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
             }
         }
 

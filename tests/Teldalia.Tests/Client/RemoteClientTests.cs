@@ -31,6 +31,7 @@ using Teldalia.Servers.StorageServer.DataObjects;
 using Teldalia.Tests.MediaControlServer;
 using Teldalia.Tests.StorageServer;
 using Xunit;
+using static Teldalia.Tests.Client.MessagePump;
 
 namespace Teldalia.Tests.Client
 {
@@ -63,16 +64,6 @@ namespace Teldalia.Tests.Client
             // the data loading step of the Remote Client's start, with its user settings
             connection.Data.Initialize(typeof(RemoteClientSettings));
             return connection;
-        }
-
-        private static void Pump(int milliseconds)
-        {
-            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         // LV2: in the Live module a named view is saved with the camera its tile shows (the view
