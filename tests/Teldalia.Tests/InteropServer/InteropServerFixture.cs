@@ -111,6 +111,9 @@ namespace Teldalia.Tests.InteropServer
             catch (InvalidOperationException)
             {
             }
+            // Stop ends IsListening (under Mono Close alone leaves it true, and the listening
+            // loop would spin on GetContext's ObjectDisposedException for the rest of the run)
+            listener.Stop();
             listener.Close();
             listenThread.Join(5000);
         }
