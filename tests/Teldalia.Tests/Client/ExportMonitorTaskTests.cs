@@ -10,6 +10,7 @@ using Teldalia.Client.Shared.Export;
 using Teldalia.Common.Entities;
 using Teldalia.Tests.MediaControlServer;
 using Xunit;
+using static Teldalia.Tests.Client.MessagePump;
 
 namespace Teldalia.Tests.Client
 {
@@ -24,17 +25,6 @@ namespace Teldalia.Tests.Client
         public ExportMonitorTaskTests(ClientServerFixture fixture)
         {
             this.fixture = fixture;
-        }
-
-        private static bool PumpUntil(Func<bool> condition, int milliseconds)
-        {
-            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
-            while (!condition() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return condition();
         }
 
         private static IEnumerable<Control> Descendants(Control control)

@@ -9,12 +9,19 @@ namespace Teldalia.Tests.Client
     {
         public static void Pump(int milliseconds)
         {
+            PumpUntil(() => false, milliseconds);
+        }
+
+        // Until the condition holds or the time is up; whether it holds.
+        public static bool PumpUntil(Func<bool> condition, int milliseconds)
+        {
             DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < until)
+            while (!condition() && DateTime.Now < until)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
+            return condition();
         }
     }
 }

@@ -23,6 +23,7 @@ using Teldalia.Tests.MediaControlServer;
 using Teldalia.Tests.StorageServer;
 using Xunit;
 using static Teldalia.Tests.Client.TestReflection;
+using static Teldalia.Tests.Client.MessagePump;
 
 namespace Teldalia.Tests.Client
 {
@@ -51,22 +52,6 @@ namespace Teldalia.Tests.Client
             video.StartVideoServices();
             connection.Data.Initialize(ClientApplicationType.ConfigManager);
             return connection;
-        }
-
-        private static bool PumpUntil(Func<bool> condition, int milliseconds)
-        {
-            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
-            while (!condition() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return condition();
-        }
-
-        private static void Pump(int milliseconds)
-        {
-            PumpUntil(() => false, milliseconds);
         }
 
         // The Search module opened by the main model in a window, as SR1 opens it.

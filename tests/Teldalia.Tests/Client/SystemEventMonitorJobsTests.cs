@@ -23,6 +23,7 @@ using Teldalia.Servers.MediaControlServer.Data;
 using Teldalia.Tests.MediaControlServer;
 using Xunit;
 using static Teldalia.Tests.Client.TestReflection;
+using static Teldalia.Tests.Client.MessagePump;
 
 namespace Teldalia.Tests.Client
 {
@@ -88,12 +89,12 @@ namespace Teldalia.Tests.Client
                 task.Commit();
             }
             Failure failure = null;
-            Pump(() => (failure = pmod.Failures.FindByID(id)) != null && list.FindNodeByData(failure) != null, 10000);
+            PumpUntil(() => (failure = pmod.Failures.FindByID(id)) != null && list.FindNodeByData(failure) != null, 10000);
             Assert.NotNull(list.FindNodeByData(failure));
 
             list.FocusNodeByData(failure);
             Key(DeviceStatus, "treeFailures_KeyDown", list, Keys.Control | Keys.A);
-            Pump(() => failure.CheckStatus != null, 10000);
+            PumpUntil(() => failure.CheckStatus != null, 10000);
             Assert.Equal((int)AlarmStatusEnum.Confirmed, failure.CheckStatus.AlarmStatusID);
 
             string comment = "sem3 " + Guid.NewGuid().ToString("N");
@@ -114,7 +115,7 @@ namespace Teldalia.Tests.Client
         private static Device FocusDevice(int id)
         {
             TeldaliaTreeList tree = DeviceTree;
-            Pump(() => tree.TreeData != null && tree.TreeData.Count > 0, 10000);
+            PumpUntil(() => tree.TreeData != null && tree.TreeData.Count > 0, 10000);
             Device device = DeviceStatusModel.DataModel.Devices.First(d => d.ID == id);
             Assert.NotNull(tree.FocusNodeByData(device));
             return device;
@@ -123,7 +124,7 @@ namespace Teldalia.Tests.Client
         private static void Command(DeviceStatusCommandEnum command)
         {
             DeviceStatusModel.CommandsModel.ExecuteCommand(DeviceStatus, command, null);
-            Pump(() => false, 300);
+            Pump(300);
         }
 
         private static Control DockPage(ClientDockPanelType type)
@@ -167,12 +168,12 @@ namespace Teldalia.Tests.Client
         {
             Device encoder = FocusDevice(1);
             Click(DeviceStatus, "miStatusInstalling_ItemClick");
-            Pump(() => encoder.DeviceStatus == DeviceStatusType.Installing, 10000);
+            PumpUntil(() => encoder.DeviceStatus == DeviceStatusType.Installing, 10000);
             using (BranelorDataStore store = McsServerFixture.OpenDataStore())
                 Assert.Equal(DeviceStatusType.Installing, store.FindEntityInDB<Device>(1).DeviceStatus);
 
             Click(DeviceStatus, "miStatusNone_ItemClick");
-            Pump(() => encoder.DeviceStatus == DeviceStatusType.None, 10000);
+            PumpUntil(() => encoder.DeviceStatus == DeviceStatusType.None, 10000);
             Assert.Equal(DeviceStatusType.None, encoder.DeviceStatus);
         }
 
@@ -200,7 +201,7 @@ namespace Teldalia.Tests.Client
         private static void Click(object target, string handler)
         {
             target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { null, null });
-            Pump(() => false, 300);
+            Pump(300);
         }
 
         // Answers the next file dialog with the given path, as a user typing it and saving.
@@ -238,7 +239,7 @@ namespace Teldalia.Tests.Client
             AnswerFileDialog(path);
             Answer<CustomMessageBox>(box => box.Close());
             Command(DeviceStatusCommandEnum.Save);
-            Pump(() => System.IO.File.Exists(path), 5000);
+            PumpUntil(() => System.IO.File.Exists(path), 5000);
 
             Assert.Contains("Encoder 1", System.IO.File.ReadAllText(path));
             System.IO.File.Delete(path);
@@ -260,7 +261,7 @@ namespace Teldalia.Tests.Client
             }
             string commandLine = null;
             int launched = 0;
-            Pump(() =>
+            PumpUntil(() =>
             {
                 foreach (string dir in System.IO.Directory.GetDirectories("/proc"))
                 {
@@ -289,19 +290,19 @@ namespace Teldalia.Tests.Client
             AssetHistoryModule module = (AssetHistoryModule)Model.ActiveModule;
             PmodAssetHistoryModule pmod = (PmodAssetHistoryModule)module.PresentationModel;
             TeldaliaTreeList sites = Field<TeldaliaTreeList>(module, "treeMain");
-            Pump(() => sites.TreeData != null && sites.TreeData.OfType<SiteInfo>().Any(i => i.SiteID == 900), 10000);
+            PumpUntil(() => sites.TreeData != null && sites.TreeData.OfType<SiteInfo>().Any(i => i.SiteID == 900), 10000);
             sites.FocusNodeByData(sites.TreeData.OfType<SiteInfo>().First(i => i.SiteID == 900));
             pmod.CommandsModel.ExecuteCommand(module, AssetHistoryCommandEnum.ShowDetailInfo, null);
 
             PageAssetHistoryDetailInfo page = (PageAssetHistoryDetailInfo)Field<DockToolManager>(module, "dockToolManager1").GetDockPage(ClientDockPanelType.DetailInfo);
-            Pump(() => page.TreeList.Nodes.Count > 0, 10000);
+            PumpUntil(() => page.TreeList.Nodes.Count > 0, 10000);
             Assert.True(page.TreeList.Nodes.Cast<TreeListNode>().Any(n => ((AssetHistory)page.TreeList.GetDataRecordByNode(n)).Description == "Encoder 1 installed"), "the site's asset history");
 
             string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "sem10-" + Guid.NewGuid().ToString("N") + ".csv");
             AnswerFileDialog(path);
             Answer<CustomMessageBox>(box => box.Close());
             pmod.CommandsModel.ExecuteCommand(module, AssetHistoryCommandEnum.SaveAseetHistory, null);
-            Pump(() => System.IO.File.Exists(path), 5000);
+            PumpUntil(() => System.IO.File.Exists(path), 5000);
 
             Assert.Contains("Encoder 1 installed", System.IO.File.ReadAllText(path));
             System.IO.File.Delete(path);

@@ -17,6 +17,7 @@ using Teldalia.Tests.MediaControlServer;
 using McsSettings = Teldalia.Servers.MediaControlServer.Properties.Settings;
 using Xunit;
 using static Teldalia.Tests.Client.TestReflection;
+using static Teldalia.Tests.Client.MessagePump;
 
 namespace Teldalia.Tests.Client
 {
@@ -67,22 +68,12 @@ namespace Teldalia.Tests.Client
             Global.ClientContext = context;
             Assert.True(context.StartApplication(new List<string>()));
             mainForm = (MainForm)context.MainWindows[0];
-            Pump(() => Model.ActiveModule != null, 20000);
+            PumpUntil(() => Model.ActiveModule != null, 20000);
         }
 
         private static void SetField(object target, string name, object value)
         {
             typeof(ClientApplicationBase).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
-        }
-
-        private static void Pump(Func<bool> until, int milliseconds)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (!until() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         private static PmodSystemEventMonitor Model
@@ -102,7 +93,7 @@ namespace Teldalia.Tests.Client
         private static void Click(string handler)
         {
             typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mainForm, new object[] { null, null });
-            Pump(() => false, 300);
+            Pump(300);
         }
 
         // SEM2: the device status tree draws a node for the storage server's encoder of the
@@ -112,7 +103,7 @@ namespace Teldalia.Tests.Client
         {
             DeviceStatusModule module = (DeviceStatusModule)Model.ClientModels.Select(m => m.ClientModule).First(m => m is DeviceStatusModule);
             TeldaliaTreeList tree = Field<TeldaliaTreeList>(module, "treeDevice");
-            Pump(() => tree.TreeData != null && tree.TreeData.Count > 0, 10000);
+            PumpUntil(() => tree.TreeData != null && tree.TreeData.Count > 0, 10000);
 
             Device encoder = tree.TreeData.OfType<Device>().First(d => d.ID == 1 && d.StorageServerID > 0);
             Assert.NotNull(tree.FindNodeByData(encoder));
@@ -143,11 +134,11 @@ namespace Teldalia.Tests.Client
             // The search reads the database the program's settings name (DbProviderType,
             // TeldaliaConnectionString); this process's settings are the test runner's, so the
             // log source is the one the model makes from the Media Control Server's settings.
-            Pump(() => false, 1000);
+            Pump(1000);
             typeof(PmodLogSearchModule).GetField("logData", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(pmod,
                 new SystemLogData(pmod.DataModel, (string)McsSettings.Default["DbProviderType"], (string)McsSettings.Default["TeldaliaConnectionString"]));
             IList<EventLog> logs = null;
-            Pump(() =>
+            PumpUntil(() =>
             {
                 logs = pmod.GetLogs(DateTime.Today).Cast<EventLog>().ToList();
                 return logs.Any(l => l.LogDescription.StartsWith(description));
