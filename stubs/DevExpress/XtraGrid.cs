@@ -159,6 +159,19 @@ namespace DevExpress.XtraGrid
             if (mainView != null) mainView.RaiseDoubleClick();
         }
 
+        // A cell shows its column's display format ("{0:F2} %" formats the value) and what the main
+        // view's CustomDrawCell handlers make of its text and colours.
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            base.OnCellFormatting(e);
+            GridView view = mainView as GridView;
+            GridColumn column = e.ColumnIndex >= 0 && e.RowIndex >= 0 ? Columns[e.ColumnIndex].Tag as GridColumn : null;
+            if (view == null || column == null || Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) return;
+            string format = column.DisplayFormat.FormatString;
+            if (e.Value != null && !string.IsNullOrEmpty(format) && format.Contains("{")) { e.Value = string.Format(format, e.Value); e.FormattingApplied = true; }
+            view.RaiseCustomDrawCell(e, column);
+        }
+
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
             GridView view = mainView as GridView;
@@ -395,6 +408,24 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void OnSelectionChanged()
         {
             if (SelectionChanged != null) SelectionChanged(this, new DevExpress.Data.SelectionChangedEventArgs());
+        }
+
+        internal void RaiseCustomDrawCell(DataGridViewCellFormattingEventArgs cell, GridColumn column)
+        {
+            if (CustomDrawCell == null) return;
+            IFormattable value = cell.Value as IFormattable;
+            string text = cell.FormattingApplied || value == null || string.IsNullOrEmpty(cell.CellStyle.Format) ? Convert.ToString(cell.Value) : value.ToString(cell.CellStyle.Format, cell.CellStyle.FormatProvider);
+            RowCellCustomDrawEventArgs e = new RowCellCustomDrawEventArgs { RowHandle = cell.RowIndex, Column = column, Cell = new GridCellInfo(), DisplayText = text, Bounds = GridControl.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, false) };
+            bool selected = IsRowSelected(cell.RowIndex);
+            e.Appearance.BackColor = selected ? cell.CellStyle.SelectionBackColor : cell.CellStyle.BackColor;
+            e.Appearance.ForeColor = selected ? cell.CellStyle.SelectionForeColor : cell.CellStyle.ForeColor;
+            e.Appearance.Font = cell.CellStyle.Font;
+            CustomDrawCell(this, e);
+            cell.Value = e.DisplayText;
+            cell.FormattingApplied = true;
+            if (selected) { cell.CellStyle.SelectionBackColor = e.Appearance.BackColor; cell.CellStyle.SelectionForeColor = e.Appearance.ForeColor; }
+            else { cell.CellStyle.BackColor = e.Appearance.BackColor; cell.CellStyle.ForeColor = e.Appearance.ForeColor; }
+            cell.CellStyle.Font = e.Appearance.Font;
         }
 
         internal bool RaiseShowingEditor()
