@@ -416,13 +416,13 @@ namespace Teldalia.Client.ExportMonitor
                     // The last-file status is sent once and then retried at most 3 more times
                     // while it returns Fail, so there are at most 4 calls. vesftpEndTaskItem is
                     // cleared afterwards, whatever the outcome.
-                    VESResponse res = veshttp.SetVesStatus(vesftpEndTaskItem, vesitem, VESStatus.Upload);
+                    VESResponse res = veshttp.SetVesStatus(vesftpEndTaskItem, vesitem, VESStatus.Complete);
                     int count = 0;
                     while (res == VESResponse.Fail)
                     {
                         if (count >= 3)
                             break;
-                        res = veshttp.SetVesStatus(vesftpEndTaskItem, vesitem, VESStatus.Upload);
+                        res = veshttp.SetVesStatus(vesftpEndTaskItem, vesitem, VESStatus.Complete);
                         count++;
                     }
                     vesftpEndTaskItem = null;
@@ -627,9 +627,9 @@ namespace Teldalia.Client.ExportMonitor
                         if (veshttp == null)
                             veshttp = new VESHttpRequest();
 
-                        // Only the storage-server archive path reports StartDownload to the upload
+                        // Only the storage-server archive path reports Processing to the upload
                         // service. veshttp is created here on first use.
-                        veshttp.SetVesStatus(taskItem, taskItem.EncryptItem, VESStatus.StartDownload);
+                        veshttp.SetVesStatus(taskItem, taskItem.EncryptItem, VESStatus.Processing);
                     }
                 }
             }

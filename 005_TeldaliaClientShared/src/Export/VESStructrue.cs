@@ -74,7 +74,5 @@ namespace Teldalia.Client.Shared.Export
         Processing,
         Complete,
         Reject,
-        StartDownload,
-        Upload,
     }
 }

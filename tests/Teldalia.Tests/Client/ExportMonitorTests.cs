@@ -1,9 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using Teldalia.Client.ExportMonitor;
 using Teldalia.Client.Shared.Export;
+using Teldalia.Common.Data;
+using Teldalia.Common.Entities;
 using Xunit;
+using static Teldalia.Tests.Client.MessagePump;
 
 namespace Teldalia.Tests.Client
 {
@@ -43,6 +51,77 @@ namespace Teldalia.Tests.Client
                     uploader.Disconnect();
                     Directory.Delete(root, true);
                 }
+            }
+        }
+
+        private static int FreePort()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            return port;
+        }
+
+        // EM5: a VES archive task taken by the action handler tells the VES web host (a listener on
+        // 127.0.0.1) the status of its request as its download begins (Processing, 1) and as its
+        // last upload ends (Complete, 2); its download, with no Media Control Server to log in to,
+        // fails, after which the upload ends with no file (and no FTP server).
+        [Fact]
+        public void VesTaskReportsTheStartOfItsDownloadAndTheEndOfItsUpload()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "teldalia-em5-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            List<string> statuses = new List<string>();
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + FreePort() + "/");
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        lock (statuses) statuses.Add(context.Request.QueryString["req_status"]);
+                        context.Response.OutputStream.Write(Encoding.ASCII.GetBytes("OK"), 0, 2);
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception) { }   // the listener stopped
+            }) { IsBackground = true }.Start();
+            ExportActionHandler handler = new ExportActionHandler();
+            ExportMonitorForm form = new ExportMonitorForm();
+            try
+            {
+                // as ExportMonitorApp joins its window to the handler, and a client subscribes
+                handler.SynchronizationContext = SynchronizationContext.Current;
+                form.LoadData(handler);
+                handler.SetNotifyEventReciever(new RemoteNotifyEventReceiver());
+                ArchiveFormatOption option = new ArchiveFormatOption();
+                option.CameraDevices.Add(new Device { DeviceID = 2, DeviceName = "Camera1", StorageServerID = 1 });
+                handler.AddExportTask(new ExportTaskItem(ExportFormat.Archive, "127.0.0.1", FreePort(), DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(-4), DateTime.MinValue)
+                {
+                    TaskOwner = new User { UserName = "admin" },
+                    ExportOwnerName = "admin",
+                    ExportOption = option,
+                    ExportPath = root,
+                    IsVES = true,
+                    veshost = new VESHostInfo { VesWebHost = listener.Prefixes.Single().TrimEnd('/'), VesFtpHost = "127.0.0.1", VesFtpPort = FreePort(), VesFtpID = "ves", VesFtpPW = "ves-pw" },
+                    EncryptItem = new VESItem { EncryptID = "7" }
+                });
+
+                PumpUntil(() => { lock (statuses) return statuses.Count >= 2; }, 60000);
+                lock (statuses)
+                    Assert.Equal(new[] { "1", "2" }, statuses);
+            }
+            finally
+            {
+                handler.Dispose();
+                form.Dispose();
+                listener.Stop();
+                listener.Close();
+                Directory.Delete(root, true);
             }
         }
     }
