@@ -103,7 +103,7 @@ namespace Teldalia.Client.ExportMonitor
 			}
 		}
 
-        public string OwnerName { get { return exportTaskItem.TaskOwner.Name; } }
+        public string OwnerName { get { return exportTaskItem.ExportOwnerName; } }
 		public Shared.Export.ExportTaskItem ExportTaskItem { get { return exportTaskItem; } }
 	}
 }

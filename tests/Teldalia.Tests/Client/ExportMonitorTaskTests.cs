@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraTab;
 using Teldalia.Client.ExportMonitor;
 using Teldalia.Client.ExportMonitor.Pages;
 using Teldalia.Client.Shared.Export;
@@ -81,6 +83,49 @@ namespace Teldalia.Tests.Client
 
                 page.CancelDownloadItem();
                 Assert.True(PumpUntil(() => retried.TaskResult == ExportTaskResult.Canceled, 20000));
+            }
+            finally
+            {
+                handler.StopDownload();
+                handler.Dispose();
+                form.Dispose();
+                if (Directory.Exists(exportPath)) Directory.Delete(exportPath, true);
+            }
+        }
+
+        // EM1: a task whose export owner (the export form's editable field) is not the login name
+        // is queued and runs, shown under its export owner's tab.
+        [Fact]
+        public void TaskOfAnotherExportOwnerRunsUnderItsOwnersTab()
+        {
+            string exportPath = Path.Combine(Path.GetTempPath(), "teldalia-em1-" + Guid.NewGuid().ToString("N"));
+            ExportActionHandler handler = new ExportActionHandler();
+            ExportMonitorForm form = new ExportMonitorForm();
+            try
+            {
+                handler.SynchronizationContext = SynchronizationContext.Current;
+                form.LoadData(handler);
+                form.Show();
+
+                User admin = new User { UserName = McsServerFixture.AdminName, Password = McsServerFixture.PasswordHash("") };
+                Device camera = new Device { DeviceID = 2, DeviceName = "Camera1" };
+                AviFormatOption option = new AviFormatOption { CameraDevice = camera, PrefixFileName = "Camera1" };
+                option.AviExportFileNames.Add(camera.ID, camera.DeviceName);
+                DateTime start = DateTime.Now.AddMinutes(-5);
+                handler.AddExportTask(new ExportTaskItem(ExportFormat.Avi, McsServerFixture.Host, McsServerFixture.Port, start, start.AddMinutes(1), DateTime.MinValue)
+                {
+                    TaskOwner = admin,
+                    ExportOwnerName = "Officer Kim",
+                    ExportOption = option,
+                    ExportPath = exportPath
+                });
+
+                Assert.Single(handler.DicExportTaskStatusDetailItems["Officer Kim"]);
+                StreamDownloader downloader = (StreamDownloader)typeof(ExportActionHandler).GetField("streamDownloader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(handler);
+                Assert.True(downloader.IsActive);
+                PageExportModule page = Descendants(form).OfType<PageExportModule>().Single();
+                Assert.Equal("Officer Kim", ((XtraTabPage)page.Parent).Text);
+                Assert.True(PumpUntil(() => page.GetGridRowCount() == 1, 2000), "grid rows " + page.GetGridRowCount());
             }
             finally
             {
