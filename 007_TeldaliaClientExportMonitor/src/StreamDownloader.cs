@@ -260,7 +260,7 @@ namespace Teldalia.Client.ExportMonitor
         {
             AviFormatOption option = (AviFormatOption)exportTaskItem.ExportOption;
             aviDevice = option.CameraDevice;
-            aviPath = Path.Combine(exportTaskItem.ExportPath, option.GetFileName(exportTaskItem.StartTime, exportTaskItem.EndTime));
+            aviPath = Path.Combine(exportTaskItem.ExportPath, Path.ChangeExtension(option.AviExportFileNames[aviDevice.ID], ".avi"));
             Directory.CreateDirectory(Path.GetDirectoryName(aviPath));
             if (option.UseDigitalSignature && !string.IsNullOrEmpty(option.DigitalSignature))
                 aviPath = Path.ChangeExtension(aviPath, ".tmp");

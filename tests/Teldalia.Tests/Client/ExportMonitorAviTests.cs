@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -22,8 +23,10 @@ using Xunit;
 
 namespace Teldalia.Tests.Client
 {
-    // EM2: an AVI export task taken by the Export Monitor's action handler plays the recorded span
-    // of camera 1 (device 2) back and writes its frames, at their size, into the camera's AVI.
+    // EM2: an AVI export task of two cameras taken by the Export Monitor's action handler plays
+    // the recorded span of camera 1 (device 2) and of the PTZ camera (device 71) back and writes
+    // each camera's frames, at their size, into that camera's own AVI, named as the export form
+    // names it.
     // The storage server process streams nothing behind its licence check, so, as in the display
     // tests, the playback goes below it: the stream downloader's connection is the monitor's
     // login to the fixture's Media Control Server with its video manager on the engine of this
@@ -31,7 +34,7 @@ namespace Teldalia.Tests.Client
     [Collection("SS")]
     public class ExportMonitorAviTests
     {
-        private const int CameraDeviceID = 2;
+        private static readonly int[] CameraDeviceIDs = { 2, 71 };
 
         private readonly SsServerFixture ss;
 
@@ -51,13 +54,13 @@ namespace Teldalia.Tests.Client
         }
 
         [Fact]
-        public void RecordedSpanIsWrittenAsTheCamerasAvi()
+        public void RecordedSpanIsWrittenAsEachCamerasAvi()
         {
             SSDataStore store;
             SSServerProxy proxy;
-            DateTime recorded = ss.RecordCamera(out store, out proxy);
+            DateTime recorded = ss.RecordCamera(out store, out proxy, CameraDeviceIDs[1]);
             ss.LocalSystem(out store);
-            DateTime start = recorded, end = recorded.AddSeconds(2);
+            DateTime start = recorded, end = recorded.AddSeconds(4);
             string exportPath = Path.Combine(Path.GetTempPath(), "teldalia-em2-" + Guid.NewGuid().ToString("N"));
 
             BRANELORConnection connection = BRANELORConnection.GetBRANELORConnection(ClientApplicationType.ExportMonitor, SsServerFixture.Host, McsServerFixture.Port,
@@ -66,13 +69,13 @@ namespace Teldalia.Tests.Client
             typeof(BRANELORConnection).GetField("videoManager", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, video);
             video.StartVideoServices();
 
-            // the playback frames of the camera within the span, as the engine raises them
-            List<DateTime> played = new List<DateTime>();
+            // the playback frames of each camera within the span, as the engine raises them
+            Dictionary<int, int> played = CameraDeviceIDs.ToDictionary(id => id, id => 0);
             VideoAdapterBase.OnStreamHandler onStream = (proxyID, session, device, width, height, time, type, size, data, play) =>
             {
                 DateTime at = BasicTypes.StringToDateTime(time);
-                if (device == CameraDeviceID && play != BasicTypes.PlayCommand.Live && at >= start && at <= end)
-                    lock (played) played.Add(at);
+                if (played.ContainsKey(device) && play != BasicTypes.PlayCommand.Live && at >= start && at <= end)
+                    lock (played) played[device]++;
             };
             VideoAdapterCOM.Instance.OnStream += onStream;
             ExportActionHandler handler = new ExportActionHandler();
@@ -85,9 +88,14 @@ namespace Teldalia.Tests.Client
                 Join((StreamDownloader)typeof(ExportActionHandler).GetField("streamDownloader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(handler), connection);
 
                 // as the Remote Client's export form sends it
-                Device camera = connection.Data.FindEntityByID<Device>(CameraDeviceID);
-                AviFormatOption option = new AviFormatOption { CameraDevice = camera, PrefixFileName = camera.DeviceName };
-                option.AviExportFileNames.Add(camera.ID, camera.DeviceName);
+                AviFormatOption option = new AviFormatOption();
+                foreach (int id in CameraDeviceIDs)
+                {
+                    Device camera = connection.Data.FindEntityByID<Device>(id);
+                    option.CameraDevices.Add(camera);
+                    option.AviExportFileNames.Add(camera.ID, camera.DeviceName + ".avi");
+                }
+                option.PrefixFileName = option.CameraDevice.DeviceName;
                 User admin = new User { UserName = McsServerFixture.AdminName, Password = McsServerFixture.PasswordHash("") };
                 handler.AddExportTask(new ExportTaskItem(ExportFormat.Avi, SsServerFixture.Host, McsServerFixture.Port, start, end, DateTime.MinValue)
                 {
@@ -96,7 +104,8 @@ namespace Teldalia.Tests.Client
                     ExportOption = option,
                     ExportPath = exportPath
                 });
-                ExportTaskStatusDetailItem row = Assert.Single(handler.DicExportTaskStatusDetailItems[admin.UserName]);
+                List<ExportTaskStatusDetailItem> rows = handler.DicExportTaskStatusDetailItems[admin.UserName].ToList();
+                Assert.Equal(2, rows.Count);
 
                 DateTime until = DateTime.Now.AddSeconds(30);
                 while (handler.HasExportTasks() && DateTime.Now < until)
@@ -104,10 +113,11 @@ namespace Teldalia.Tests.Client
                     Application.DoEvents();
                     Thread.Sleep(20);
                 }
-                Assert.Equal(ExportTaskResult.Success, row.TaskResult);
+                Assert.All(rows, row => Assert.Equal(ExportTaskResult.Success, row.TaskResult));
 
-                string avi = Assert.Single(Directory.GetFiles(exportPath, "*.avi", SearchOption.AllDirectories));
-                using (BinaryReader reader = new BinaryReader(File.OpenRead(avi)))
+                Assert.Equal(2, Directory.GetFiles(exportPath, "*.avi", SearchOption.AllDirectories).Length);
+                foreach (int id in CameraDeviceIDs)
+                using (BinaryReader reader = new BinaryReader(File.OpenRead(Path.Combine(exportPath, connection.Data.FindEntityByID<Device>(id).DeviceName + ".avi"))))
                 {
                     Assert.Equal("RIFF", Encoding.ASCII.GetString(reader.ReadBytes(4)));
                     reader.ReadBytes(4);
@@ -121,10 +131,10 @@ namespace Teldalia.Tests.Client
                     Assert.Equal(240, reader.ReadInt32());
                     lock (played)
                     {
-                        Assert.True(played.Count > 5, "frames played: " + played.Count);
+                        Assert.True(played[id] > 5, "frames played: " + played[id]);
                         // the frame the engine raises as the download stops may miss the file, or
                         // lie just past the span's end
-                        Assert.InRange(frames, played.Count - 1, played.Count + 1);
+                        Assert.InRange(frames, played[id] - 1, played[id] + 1);
                     }
                 }
             }

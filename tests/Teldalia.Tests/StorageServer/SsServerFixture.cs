@@ -90,8 +90,9 @@ namespace Teldalia.Tests.StorageServer
 
         // A proxy of the test's own on the mirrored configuration with its hardware and recording
         // sub systems joined, as the proxy joins them, after camera 1 (device 2) has been recorded
-        // for two seconds; returns when the recording began.
-        public DateTime RecordCamera(out SSDataStore store, out SSServerProxy proxy)
+        // for two seconds (and then the other camera given for two more); returns when the
+        // recording began.
+        public DateTime RecordCamera(out SSDataStore store, out SSServerProxy proxy, int otherCamera = 0)
         {
             store = LoadMirror();
             proxy = ServerProxy();
@@ -107,6 +108,13 @@ namespace Teldalia.Tests.StorageServer
             Assert.True(recording.StartNormalRecording(2, 1));
             Thread.Sleep(2000);
             recording.StopNormalRecording(2, 1);
+            if (otherCamera > 0)
+            {
+                // the sample's one recording schedule is active for one camera at a time
+                Assert.True(recording.StartNormalRecording(otherCamera, 1));
+                Thread.Sleep(2000);
+                recording.StopNormalRecording(otherCamera, 1);
+            }
             return recorded;
         }
 
