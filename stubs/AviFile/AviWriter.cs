@@ -45,7 +45,7 @@ namespace Teldalia.Client.Shared.Export.AVI
     internal class AviWriter
     {
         /// <summary>
-        /// Room kept before the movi list for the header list written on Close.
+        /// Room kept before the movi list for the header list written after each chunk.
         /// </summary>
         private const int HeaderRoom = 8192;
 
@@ -91,9 +91,9 @@ namespace Teldalia.Client.Shared.Export.AVI
 
             public void Write(byte[] data, int samples, bool keyFrame)
             {
-                file.WriteChunk(this, data, keyFrame);
                 Length += IsVideo ? 1 : samples;
                 MaxChunkSize = Math.Max(MaxChunkSize, data.Length);
+                file.WriteChunk(this, data, keyFrame);
             }
         }
 
@@ -102,6 +102,7 @@ namespace Teldalia.Client.Shared.Export.AVI
         private readonly List<Stream> streams = new List<Stream>();
         private readonly List<IndexEntry> index = new List<IndexEntry>();
         private readonly long moviStart;
+        private long moviEnd;
         private bool closed;
 
         public AviWriter(string path)
@@ -113,6 +114,7 @@ namespace Teldalia.Client.Shared.Export.AVI
             WriteFourCC("LIST");
             writer.Write(0);
             WriteFourCC("movi");
+            moviEnd = output.Position;
         }
 
         public List<Stream> Streams { get { return streams; } }
@@ -133,6 +135,7 @@ namespace Teldalia.Client.Shared.Export.AVI
         {
             lock (this)
             {
+                output.Position = moviEnd;
                 index.Add(new IndexEntry
                 {
                     ChunkId = stream.ChunkId,
@@ -145,18 +148,29 @@ namespace Teldalia.Client.Shared.Export.AVI
                 writer.Write(data.Length);
                 writer.Write(data);
                 if ((data.Length & 1) != 0) writer.Write((byte)0);
+                moviEnd = output.Position;
+                Finish();
             }
         }
 
         /// <summary>
-        /// Writes idx1, the header list and the sizes, then closes the file.
+        /// Closes the file, whole since its last chunk.
         /// </summary>
         public void Close()
         {
             if (closed) return;
             closed = true;
+            lock (this) Finish();
+            output.Close();
+        }
 
-            long moviEnd = output.Position;
+        /// <summary>
+        /// Writes idx1, the header list and the sizes after the last chunk, so that the file is a
+        /// whole AVI after every chunk.
+        /// </summary>
+        private void Finish()
+        {
+            output.Position = moviEnd;
             WriteFourCC("idx1");
             writer.Write(index.Count * 16);
             foreach (IndexEntry entry in index)
@@ -184,7 +198,6 @@ namespace Teldalia.Client.Shared.Export.AVI
             writer.Write((int)(moviStart - output.Position - 4));
 
             writer.Flush();
-            output.Close();
         }
 
         private byte[] BuildHeaderList()

@@ -294,7 +294,7 @@ namespace Teldalia.Tests.Client
         }
 
         // BV4: the viewer reports the package intact, and changed after it was written; an AVI
-        // exported with a key verifies with that key and not once changed.
+        // exported with a key, whole with its frames, verifies with that key and not once changed.
         [Fact]
         public void VerifiesThePackageAndTheSignatureOfAnExport()
         {
@@ -338,6 +338,7 @@ namespace Teldalia.Tests.Client
                 Assert.Equal(new[] { true, false }, results);
 
             string avi = Path.Combine(folder, "Camera1.avi");
+            Assert.InRange(AviFrames(avi), 4, 6);
             PageVerifyDigitalSignature page = new PageVerifyDigitalSignature();
             Func<string, string> verify = key =>
             {
