@@ -100,8 +100,7 @@ namespace Teldalia.Tests.Client
 
         // RC5: the Config Manager, Export Monitor and System Event Monitor items start the
         // programs beside this one with the session's user and server (ClientContextBase
-        // .ExecuteClient); its next call, a user32 one that brings the program to the front,
-        // fails under Mono, and the main window's exception handler would take it.
+        // .ExecuteClient), which then brings the program to the front and ends without an exception.
         [Fact]
         public void ProgramItemsLaunchTheProgramsWithTheSession()
         {
@@ -268,13 +267,7 @@ namespace Teldalia.Tests.Client
                 foreach (string[] item in items)
                 {
                     Dictionary<int, string> before = CommandLines();
-                    try
-                    {
-                        Click(Field<BarItem>(mainForm, item[0]));
-                    }
-                    catch (TargetInvocationException e) when (e.InnerException is DllNotFoundException || e.InnerException is EntryPointNotFoundException)
-                    {
-                    }
+                    Click(Field<BarItem>(mainForm, item[0]));
                     // The program may take a moment to appear among the processes.
                     Dictionary<int, string> now = CommandLines();
                     for (int i = 0; i < 50 && !now.Any(p => !before.ContainsKey(p.Key) && p.Value.Contains(item[1] + " ")); i++)

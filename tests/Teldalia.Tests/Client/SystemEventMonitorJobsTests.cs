@@ -246,19 +246,12 @@ namespace Teldalia.Tests.Client
         }
 
         // SEM12: the Config Manager command starts ConfigManager.exe with this session's user and
-        // Media Control Server as its arguments. (Bringing its window forward goes through
-        // user32, which Mono lacks: the launch has happened when that call fails.)
+        // Media Control Server as its arguments, and brings it to the front without an exception.
         [Fact]
         public void ConfigManagerIsLaunchedWithTheSession()
         {
             HashSet<int> before = new HashSet<int>(System.Diagnostics.Process.GetProcesses().Select(p => p.Id));
-            try
-            {
-                typeof(MainForm).GetMethod("barItemConfigManager_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mainForm, new object[] { null, null });
-            }
-            catch (TargetInvocationException e) when (e.InnerException is DllNotFoundException || e.InnerException is EntryPointNotFoundException)
-            {
-            }
+            typeof(MainForm).GetMethod("barItemConfigManager_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mainForm, new object[] { null, null });
             string commandLine = null;
             int launched = 0;
             PumpUntil(() =>
