@@ -128,15 +128,7 @@ namespace Teldalia.Tests.Client
             string description = "sem log " + Guid.NewGuid().ToString("N");
             connection.EventReporter.ReportEvent(new EventMessage(EventTypeEnum.DataPrinted, EventSourceType.User, connection.User.ID, description, "", null, connection.GetSession()));
 
-            Click("barItemSystemLog_ItemClick");
-            PmodLogSearchModule pmod = (PmodLogSearchModule)Model.ActiveModule.PresentationModel;
-            Assert.IsType<LogSearchModule>(Model.ActiveModule);
-            // The search reads the database the program's settings name (DbProviderType,
-            // TeldaliaConnectionString); this process's settings are the test runner's, so the
-            // log source is the one the model makes from the Media Control Server's settings.
-            Pump(1000);
-            typeof(PmodLogSearchModule).GetField("logData", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(pmod,
-                new SystemLogData(pmod.DataModel, (string)McsSettings.Default["DbProviderType"], (string)McsSettings.Default["TeldaliaConnectionString"]));
+            PmodLogSearchModule pmod = OpenLogSearch("barItemSystemLog_ItemClick", typeof(SystemLogData));
             IList<EventLog> logs = null;
             PumpUntil(() =>
             {
@@ -145,6 +137,40 @@ namespace Teldalia.Tests.Client
             }, 15000);
 
             Assert.Contains(logs, l => l.LogDescription.StartsWith(description));
+        }
+
+        // A log search module opened by its command, on a log source of the given type.
+        private static PmodLogSearchModule OpenLogSearch(string handler, Type logData)
+        {
+            Click(handler);
+            PmodLogSearchModule pmod = (PmodLogSearchModule)Model.ActiveModule.PresentationModel;
+            Assert.IsType<LogSearchModule>(Model.ActiveModule);
+            // The search reads the database the program's settings name (DbProviderType,
+            // TeldaliaConnectionString); this process's settings are the test runner's, so the
+            // log source is the one the model makes from the Media Control Server's settings, on
+            // the fixture's database.
+            Pump(1000);
+            string connectionString = ((string)McsSettings.Default["TeldaliaConnectionString"]).Replace(McsServerFixture.DefaultDatabase, McsServerFixture.Database);
+            typeof(PmodLogSearchModule).GetField("logData", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(pmod,
+                Activator.CreateInstance(logData, pmod.DataModel, (string)McsSettings.Default["DbProviderType"], connectionString));
+            return pmod;
+        }
+
+        // SEM9: a device log search with a keyword and "apply filter" (the range's logs that
+        // hold it) finds the device log row holding it, and none for a keyword no row holds.
+        [Fact]
+        public void DeviceLogSearchFindsTheRowsOfAKeyword()
+        {
+            string keyword = "Neustart" + Guid.NewGuid().ToString("N");
+            using (var db = McsServerFixture.OpenDbDataService())
+                db.AddEntity(new EndPointLog { DeviceID = 1, EventDateTime = DateTime.UtcNow, LogDateTime = DateTime.UtcNow, Description = "Encoder 1 " + keyword });
+
+            PmodLogSearchModule pmod = OpenLogSearch("barItemGeneralDeviceLog_ItemClick", typeof(EndPointLogData));
+            Func<string, IEnumerable<EndPointLog>> search = text => pmod.GetLogs(DateTime.Now.AddHours(-1), DateTime.Now.AddHours(1),
+                new List<SearchCondition> { new SearchCondition(LogicOperator.NONE, text) }).Cast<EndPointLog>();
+
+            Assert.Contains(search(keyword), l => l.Description == "Encoder 1 " + keyword);
+            Assert.Empty(search(keyword + "x"));
         }
     }
 }

@@ -64,7 +64,8 @@ namespace Teldalia.Common.Data.Sql.QueryBuilder
 
         public void AddFromTables(params object[] tables)
         {
-            _selectedTables.AddRange(tables);
+            foreach (object table in tables)
+                _selectedTables.Add(table is string ? new TableClause(table) : table);
         }
 
         public void ClearFromTables()
