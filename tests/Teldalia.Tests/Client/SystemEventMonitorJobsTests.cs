@@ -21,6 +21,7 @@ using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Servers.MediaControlServer.Data;
 using Teldalia.Tests.MediaControlServer;
+using Teldalia.Tests.StorageServer;
 using Xunit;
 using static Teldalia.Tests.Client.TestReflection;
 using static Teldalia.Tests.Client.MessagePump;
@@ -278,6 +279,16 @@ namespace Teldalia.Tests.Client
             Assert.Contains("ConfigManager.exe", commandLine);
             Assert.Contains("/username:" + Model.CurrentUser.UserName + " ", commandLine);
             Assert.Contains("/mcsport:" + Global.BRANELORConnection.Port, commandLine);
+        }
+
+        // SEM12: the programs the Config Manager and Remote Client items start stand beside
+        // SystemEventMonitor.exe, where RunConfigManager and RunRemoteClient look for them (this
+        // process finds them beside the tests).
+        [Fact]
+        public void LaunchedProgramsStandBesideTheProgram()
+        {
+            foreach (string program in new[] { "ConfigManager.exe", "RemoteClient.exe" })
+                Assert.True(System.IO.File.Exists(SsServerFixture.RepoPath("020_TeldaliaClientSystemEventMonitor", "bin", "Debug", "net48", program)), program);
         }
 
         // SEM10: the asset history module lists the sample site; its detail page shows the site's
