@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Watchdog;
@@ -158,7 +160,9 @@ namespace Teldalia.Tests.Watchdog
         }
 
         // WD5: each pass of the resource monitor records the machine's CPU and network use and
-        // the memory of its watched processes.
+        // the memory of its watched processes; the second pass measures them since the first (the
+        // network use on the interface of the machine's IP, the loopback, which the test sends on
+        // in between).
         [Fact]
         public void ResourceMonitorRecordsCpuAndNetwork()
         {
@@ -169,16 +173,23 @@ namespace Teldalia.Tests.Watchdog
             machine.AddWatchedProcess(process);
             var monitor = new ResourceMonitor();
             int passes = 0;
+            var onePass = new ManualResetEvent(false);
             var twoPasses = new ManualResetEvent(false);
-            monitor.InformationUpdated += (s, e) => { if (Interlocked.Increment(ref passes) == 2) twoPasses.Set(); };
+            monitor.InformationUpdated += (s, e) => { int n = Interlocked.Increment(ref passes); if (n == 1) onePass.Set(); if (n == 2) twoPasses.Set(); };
             try
             {
                 monitor.Start(machine);
+                Assert.True(onePass.WaitOne(60000));
+                TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                using (TcpClient client = new TcpClient("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port))
+                    client.GetStream().Write(new byte[65536], 0, 65536);
+                listener.Stop();
                 Assert.True(twoPasses.WaitOne(60000));
 
                 MachineStatRecord stat = machine.CurrentMachineStat;
-                Assert.InRange(stat.CpuUtilization, 0, 100);
-                Assert.True(stat.NetworkUtilization >= 0);
+                Assert.True(stat.CpuUtilization > 0 && stat.CpuUtilization <= 100, "CPU " + stat.CpuUtilization);
+                Assert.True(stat.NetworkUtilization > 0, "network " + stat.NetworkUtilization);
                 Assert.True(process.MemoryUtilization > 0);
             }
             finally
