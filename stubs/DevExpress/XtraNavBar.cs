@@ -289,7 +289,8 @@ namespace DevExpress.XtraNavBar
                 Control content = ContentOf(group);
                 int proposed = paintStyleKind == NavBarViewKind.NavigationPane ? Math.Max(0, Height - visibleGroups * CaptionHeight) : content.PreferredSize.Height;
                 groupPainter.CalcFooterBounds(info, info.Bounds);
-                content.Height = group.ClientHeight(proposed);
+                // The navigation pane's active group fills the pane; explorer-bar groups take their client height.
+                content.Height = paintStyleKind == NavBarViewKind.NavigationPane ? proposed : group.ClientHeight(proposed);
                 content.Visible = true;
                 order.Add(content);
                 top += content.Height;
@@ -298,7 +299,7 @@ namespace DevExpress.XtraNavBar
             {
                 order[i].Dock = DockStyle.Top;
                 if (!Controls.Contains(order[i])) Controls.Add(order[i]);
-                order[i].BringToFront();
+                order[i].SendToBack();
             }
             ResumeLayout();
         }
@@ -324,7 +325,7 @@ namespace DevExpress.XtraNavBar
         protected override void OnResize(EventArgs eventargs)
         {
             base.OnResize(eventargs);
-            if (paintStyleKind == NavBarViewKind.NavigationPane) Rebuild();
+            Rebuild();
         }
 
         public void BeginInit() { updating++; }
