@@ -176,7 +176,7 @@ namespace DevExpress.XtraBars.Ribbon
             applicationItem = null;
             if (ApplicationButtonDropDownControl != null || ApplicationIcon != null)
             {
-                applicationItem = new ToolStripMenuItem(ApplicationIcon == null ? "\u2261" : "", ApplicationIcon);
+                applicationItem = new ToolStripMenuItem("\u2261", ApplicationIcon);
                 applicationItem.Click += delegate { ShowApplicationMenu(); };
                 base.Items.Add(applicationItem);
             }
