@@ -161,6 +161,13 @@ namespace DevExpress.XtraBars.Ribbon
             Rebuild();
         }
 
+        // The ribbon sizes its height itself, as DevExpress does: a height given from outside (a
+        // form's OnLoad setting the ribbon's Size to its own) is not taken.
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, width, GetPreferredSize(new Size(width, 0)).Height, specified);
+        }
+
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
