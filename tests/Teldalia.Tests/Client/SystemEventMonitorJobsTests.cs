@@ -13,6 +13,7 @@ using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Client.Shared.Controls.PTZControl;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.Forms;
+using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.SystemEventMonitor.Pages;
 using Teldalia.Client.SystemEventMonitor;
@@ -243,6 +244,45 @@ namespace Teldalia.Tests.Client
 
             Assert.Contains("Encoder 1", System.IO.File.ReadAllText(path));
             System.IO.File.Delete(path);
+        }
+
+        // SEM11: a saved host list and failure list carry their columns' captions as the header.
+        [Fact]
+        public void SavedHostAndFailureListsCarryTheirCaptions()
+        {
+            Click("barItemHostStatus_ItemClick");
+            HostStatusModule hosts = Opened<HostStatusModule>(ClientModuleType.HostStatus);
+            string hostHeader = SavedHeader(hosts, HostStatusCommandEnum.Save);
+
+            Click("barItemGeneralFailures_ItemClick");
+            LogSearchModule failures = Opened<LogSearchModule>(ClientModuleType.FailureSearch);
+            typeof(LogSearchModule).GetMethod("OpenNewLogs", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(DateTime), typeof(System.Collections.IList) }, null)
+                .Invoke(failures, new object[] { DateTime.Today, new List<Failure> { new Failure { DeviceID = 1, DateTimeAdded = DateTime.UtcNow } } });
+            string failureHeader = SavedHeader(failures, LogSearchCommandEnum.Save);
+            // The other tests open their modules by the same commands.
+            Model.CloseClientModule(hosts.PresentationModel, true);
+            Model.CloseClientModule(failures.PresentationModel, true);
+
+            Assert.Equal("Address,User Name,User Real Name,Host Type,Server,Disconnected Time", hostHeader);
+            Assert.Equal("Start Time,End Time,Related Device,Last User,Last Status,Last Notes", failureHeader);
+        }
+
+        private static T Opened<T>(ClientModuleType type) where T : IClientModuleEx
+        {
+            return Model.ClientModels.Select(m => m.ClientModule).OfType<T>().First(m => m.ClientModuleType == type);
+        }
+
+        // The first line of the CSV file that the module's save command writes.
+        private static string SavedHeader(IClientModuleEx module, Enum save)
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "sem11-" + Guid.NewGuid().ToString("N") + ".csv");
+            AnswerFileDialog(path);
+            Answer<CustomMessageBox>(box => box.Close());
+            module.PresentationModel.CommandsModel.ExecuteCommand(module, save, null);
+            PumpUntil(() => System.IO.File.Exists(path), 5000);
+            string header = System.IO.File.ReadAllLines(path)[0];
+            System.IO.File.Delete(path);
+            return header;
         }
 
         // SEM12: the Config Manager command starts ConfigManager.exe with this session's user and
