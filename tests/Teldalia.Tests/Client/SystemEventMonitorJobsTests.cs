@@ -260,8 +260,8 @@ namespace Teldalia.Tests.Client
                 .Invoke(failures, new object[] { DateTime.Today, new List<Failure> { new Failure { DeviceID = 1, DateTimeAdded = DateTime.UtcNow } } });
             string failureHeader = SavedHeader(failures, LogSearchCommandEnum.Save);
             // The other tests open their modules by the same commands.
-            Model.CloseClientModule(hosts.PresentationModel, true);
-            Model.CloseClientModule(failures.PresentationModel, true);
+            Model.CloseClientModule(hosts.PresentationModel, false);
+            Model.CloseClientModule(failures.PresentationModel, false);
 
             Assert.Equal("Address,User Name,User Real Name,Host Type,Server,Disconnected Time", hostHeader);
             Assert.Equal("Start Time,End Time,Related Device,Last User,Last Status,Last Notes", failureHeader);
