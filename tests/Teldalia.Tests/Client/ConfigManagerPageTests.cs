@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
+using System.Windows.Forms;
+using Teldalia.Client.ConfigManager.Pages.GroupPages;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls.ScheduleViewControl;
+using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Client.Shared.Interfaces;
@@ -16,6 +19,7 @@ using Teldalia.Servers.MediaControlServer.Data;
 using Teldalia.Tests.MediaControlServer;
 using Xunit;
 using static Teldalia.Tests.Client.StoredEntities;
+using static Teldalia.Tests.Client.TestReflection;
 
 namespace Teldalia.Tests.Client
 {
@@ -164,6 +168,17 @@ namespace Teldalia.Tests.Client
             Schedule storedPattern = Stored<Schedule>(sc => sc.ScheduleName == pattern);
             Assert.True(storedPattern.IsAdvanced);
             Assert.Equal(Recurrence.Monthly, storedPattern.RecurrencePattern);
+        }
+
+        [Fact]
+        public void CM15_ScheduleGroupPageListsTheSchedules()
+        {
+            using (Panel container = new Panel())
+            using (PageScheduleGroup page = new PageScheduleGroup())
+            {
+                page.LoadData(configManager, container, ConfigManagerNavGroup.Schedule);
+                Assert.NotNull(Field<TeldaliaTreeList>(page, "lstSchedule").FindNodeByData(configManager.DataModel.Schedules.FindByID(1)));
+            }
         }
 
         [Fact]
