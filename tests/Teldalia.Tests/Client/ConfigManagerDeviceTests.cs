@@ -103,6 +103,37 @@ namespace Teldalia.Tests.Client
         }
 
         [Fact]
+        public void CM12_CustomGroupAndSiteViewsShowTheirChildGroupsAndDevices()
+        {
+            DataModel data = configManager.DataModel;
+            List<Device> encoder = new List<Device> { data.Devices.FindByID(1) };
+            List<Device> camera = new List<Device> { data.Devices.FindByID(2) };
+            CustomGroup parkingDeck = data.CustomGroups.FindByID(111);
+            Site carPark = data.Sites.FindByID(110);
+            using (PmodDeviceGroup model = new PmodDeviceGroup(configManager, ConfigManagerNavGroup.SystemOrganization))
+            using (Panel container = new Panel())
+            using (PageDeviceGroup page = new PageDeviceGroup())
+            {
+                RunAndWait(model, () => model.ChangeCustomGroupOfDevice(camera, parkingDeck));
+                RunAndWait(model, () => model.ChangeSiteOfDevice(encoder, carPark));
+                page.LoadData(configManager, container, ConfigManagerNavGroup.SystemOrganization);
+                PropertyInfo active = typeof(PageDeviceGroup).GetProperty("ActiveTreeList", BindingFlags.NonPublic | BindingFlags.Instance);
+                Field<DevExpress.XtraEditors.LookUpEdit>(page, "cboViewType").EditValue = TeldaliaViewType.SystemCustomGroupView;
+                TeldaliaTreeList tree = (TeldaliaTreeList)active.GetValue(page, null);
+                TreeListNode deck = tree.FindNodeByData(parkingDeck);
+                Assert.Same(tree.FindNodeByData(data.CustomGroups.FindByID(110)), deck.ParentNode);
+                Assert.Same(deck, tree.FindNodeByData(camera[0]).ParentNode);
+
+                Field<DevExpress.XtraEditors.LookUpEdit>(page, "cboViewType").EditValue = TeldaliaViewType.SystemSiteView;
+                tree = (TeldaliaTreeList)active.GetValue(page, null);
+                Assert.Same(tree.FindNodeByData(carPark), tree.FindNodeByData(encoder[0]).ParentNode);
+
+                RunAndWait(model, () => model.ChangeCustomGroupOfDevice(camera, null));
+                RunAndWait(model, () => model.ChangeSiteOfDevice(encoder, null));
+            }
+        }
+
+        [Fact]
         public void CM6_EncoderWithItsCameraIsAddedEditedMovedAndDeleted()
         {
             DataModel data = configManager.DataModel;

@@ -19,7 +19,10 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
     /// ExcludedDisplayTypes. Nodes of a type in DeniedFocusTypes cannot take the focus. With
     /// ShowCheckBoxes each node has a check box; CheckedItems are the records whose boxes are set.
     /// A right click on a node asks PopupHandler for its context menu. VirtualTreeGetCustomChildData
-    /// lets a handler leave out the child nodes of a record.
+    /// asks a handler before the children of a record are shown; one that clears UseDefaultNodes
+    /// (for a custom group or a site) takes the children the record builds from its data, its
+    /// ChildNodes (child groups and member devices, a site's devices), which this tree shows for
+    /// every record.
     /// A filter text (from a TreeListController) keeps the records whose text holds it: with
     /// FilterSettings.PreserveTreeStructure their parents stay, otherwise they are listed flat;
     /// with ShowMatchChildren the children of a match stay too. With EnableFilteredNodes only
@@ -408,7 +411,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             bool anyChild = false;
             VirtualTreeGetCustomChildDataEventArgs e = new VirtualTreeGetCustomChildDataEventArgs(record);
             if (VirtualTreeGetCustomChildData != null) VirtualTreeGetCustomChildData(this, e);
-            if (e.UseDefaultNodes && record.ChildNodes != null && !deniedDisplayChildNodes.Contains(type))
+            if (record.ChildNodes != null && !deniedDisplayChildNodes.Contains(type))
                 foreach (ITeldaliaTreeNode child in record.ChildNodes)
                     anyChild |= AppendRecord(child, flat ? null : node, showAll || (filtering && matched && filterSettings.ShowMatchChildren));
             if (filtering && !matched && !anyChild && node != null)

@@ -4,7 +4,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
 {
     /// <summary>
     /// Asked before the tree shows the children of a record: a handler clears UseDefaultNodes to
-    /// leave out the record's own child nodes.
+    /// have them come from the record's own ChildNodes rather than default nodes.
     /// </summary>
     public class VirtualTreeGetCustomChildDataEventArgs : EventArgs
     {
