@@ -176,7 +176,13 @@ namespace DevExpress.XtraTab
                 List<XtraTabPage> visible = new List<XtraTabPage>();
                 foreach (XtraTabPage page in pages) if (page.PageVisible) visible.Add(page);
                 for (int i = base.TabPages.Count - 1; i >= 0; i--)
-                    if (!visible.Contains(base.TabPages[i] as XtraTabPage)) base.TabPages.RemoveAt(i);
+                    if (!visible.Contains(base.TabPages[i] as XtraTabPage))
+                    {
+                        // Mono's TabControl moves the selection off a removed last page only after the removal,
+                        // where focus leaving the page may enter the tab control and read the page: moved first.
+                        if (i > 0 && i == SelectedIndex && i == base.TabPages.Count - 1) SelectedIndex = i - 1;
+                        base.TabPages.RemoveAt(i);
+                    }
                 for (int i = 0; i < visible.Count; i++)
                 {
                     int at = base.TabPages.IndexOf(visible[i]);

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraTab;
 using Teldalia.Client.PresentationModel.SystemEventMonitor;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Interfaces;
@@ -171,6 +172,22 @@ namespace Teldalia.Tests.Client
 
             Assert.Contains(search(keyword), l => l.Description == "Encoder 1 " + keyword);
             Assert.Empty(search(keyword + "x"));
+        }
+
+        // SEM12: the last, selected tab closes while its module is the window's active control and
+        // the focus is on the tab control (where Mono's TabControl read the removed page); after
+        // it the tabs work and a module opens again.
+        [Fact]
+        public void ClosingTheLastTabLeavesTheTabsWorking()
+        {
+            OpenLogSearch("barItemSystemLog_ItemClick", typeof(SystemLogData));
+            XtraTabControl tabs = Field<XtraTabControl>(mainForm, "tabControlModules");
+            tabs.Focus();
+            ((Control)Model.ActiveModule).Select();
+            Click("tabControlModules_CloseButtonClick");
+
+            OpenLogSearch("barItemSystemLog_ItemClick", typeof(SystemLogData));
+            Assert.Same(Model.ActiveModule, tabs.SelectedTabPage.Tag);
         }
     }
 }
