@@ -33,7 +33,8 @@ namespace DevExpress.XtraTreeList
         public bool ShowFocusedFrame { get; set; }
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
-        public bool AutoWidth { get; set; }
+        // As the tree list's: the columns stretch to the tree's width unless switched off.
+        public bool AutoWidth { get; set; } = true;
         public bool AutoCalcPreviewLineCount { get; set; }
         internal TreeList Owner { get; set; }
         public bool ShowCheckBoxes { get { return Owner.CheckBoxes; } set { Owner.CheckBoxes = value; } }
@@ -401,9 +402,18 @@ namespace DevExpress.XtraTreeList
             int x = e.Bounds.Left;
             bool selected = (e.State & TreeNodeStates.Selected) != 0;
             if (selected) e.Graphics.FillRectangle(SystemBrushes.Highlight, new Rectangle(x, e.Bounds.Top, ClientSize.Width - x, e.Bounds.Height));
+            // With AutoWidth the first column of no fixed width takes the room the others leave.
+            int spare = ClientSize.Width - x;
+            TreeListColumn stretched = null;
             foreach (TreeListColumn column in VisibleColumns)
             {
-                int width = column.Width > 0 ? column.Width : 75;
+                spare -= column.Width > 0 ? column.Width : 75;
+                if (stretched == null && !column.OptionsColumn.FixedWidth) stretched = column;
+            }
+            if (!optionsView.AutoWidth) stretched = null;
+            foreach (TreeListColumn column in VisibleColumns)
+            {
+                int width = (column.Width > 0 ? column.Width : 75) + (column == stretched ? Math.Max(0, spare) : 0);
                 Rectangle cell = new Rectangle(x, e.Bounds.Top, width, e.Bounds.Height);
                 CustomDrawNodeCellEventArgs args = new CustomDrawNodeCellEventArgs(cache, cell, node, column, node.GetDisplayText(column));
                 args.Appearance.ForeColor = selected ? SystemColors.HighlightText : ForeColor;
