@@ -289,7 +289,8 @@ namespace DevExpress.XtraNavBar
                 Control content = ContentOf(group);
                 int proposed = paintStyleKind == NavBarViewKind.NavigationPane ? Math.Max(0, Height - visibleGroups * CaptionHeight) : content.PreferredSize.Height;
                 groupPainter.CalcFooterBounds(info, info.Bounds);
-                content.Height = group.ClientHeight(proposed);
+                // The navigation pane's active group fills the pane; GroupClientHeight is the explorer view's.
+                content.Height = paintStyleKind == NavBarViewKind.NavigationPane ? proposed : group.ClientHeight(proposed);
                 content.Visible = true;
                 order.Add(content);
                 top += content.Height;
