@@ -73,7 +73,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
                 tree.Columns.Add(new TreeListColumn() { FieldName = "DisplayText", Caption = "Name", Visible = true });
                 foreach (StatusImageColumn column in Enum.GetValues(typeof(StatusImageColumn)))
                     if (column != StatusImageColumn.None)
-                        tree.Columns.Add(new TreeListColumn() { FieldName = column.ToString(), Name = column.ToString(), Visible = false });
+                        tree.Columns.Add(new TreeListColumn() { FieldName = column.ToString(), Name = column.ToString(), Visible = false, Width = 20 });
                 tree.TreeNodeDoubleClicked += delegate(ITeldaliaTreeNode node) { if (TreeNodeDoubleClicked != null) TreeNodeDoubleClicked(node); };
                 tree.NodeDragDropped += delegate(ITeldaliaTreeNode source, ITeldaliaTreeNode target, DragDropEffects effects) { if (NodeDragDropped != null) NodeDragDropped(source, target, effects); };
                 tree.QueryNodeSelectImage += delegate(object sender, QueryNodeImageEventArgs e) { if (QueryNodeSelectImage != null) QueryNodeSelectImage(sender, e); };
