@@ -39,6 +39,25 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // An AVI export task of camera 1 (device 2) over the last five minutes, by admin for the
+        // export owner.
+        private static User AddCameraTask(ExportActionHandler handler, string exportOwnerName, string exportPath)
+        {
+            User admin = new User { UserName = McsServerFixture.AdminName, Password = McsServerFixture.PasswordHash("") };
+            Device camera = new Device { DeviceID = 2, DeviceName = "Camera1" };
+            AviFormatOption option = new AviFormatOption { CameraDevice = camera, PrefixFileName = "Camera1" };
+            option.AviExportFileNames.Add(camera.ID, camera.DeviceName);
+            DateTime start = DateTime.Now.AddMinutes(-5);
+            handler.AddExportTask(new ExportTaskItem(ExportFormat.Avi, McsServerFixture.Host, McsServerFixture.Port, start, start.AddMinutes(1), DateTime.MinValue)
+            {
+                TaskOwner = admin,
+                ExportOwnerName = exportOwnerName,
+                ExportOption = option,
+                ExportPath = exportPath
+            });
+            return admin;
+        }
+
         [Fact]
         public void CancelAndRetryChangeTheTasksRow()
         {
@@ -53,18 +72,7 @@ namespace Teldalia.Tests.Client
 
                 // an AVI export of camera 1 (device 2) over the fixture's Media Control Server, which
                 // plays nothing back here: the download waits for its stream
-                User admin = new User { UserName = McsServerFixture.AdminName, Password = McsServerFixture.PasswordHash("") };
-                Device camera = new Device { DeviceID = 2, DeviceName = "Camera1" };
-                AviFormatOption option = new AviFormatOption { CameraDevice = camera, PrefixFileName = "Camera1" };
-                option.AviExportFileNames.Add(camera.ID, camera.DeviceName);
-                DateTime start = DateTime.Now.AddMinutes(-5);
-                handler.AddExportTask(new ExportTaskItem(ExportFormat.Avi, McsServerFixture.Host, McsServerFixture.Port, start, start.AddMinutes(1), DateTime.MinValue)
-                {
-                    TaskOwner = admin,
-                    ExportOwnerName = admin.UserName,
-                    ExportOption = option,
-                    ExportPath = exportPath
-                });
+                User admin = AddCameraTask(handler, McsServerFixture.AdminName, exportPath);
 
                 PageExportModule page = Descendants(form).OfType<PageExportModule>().Single();
                 ExportTaskStatusDetailItem row = Assert.Single(handler.DicExportTaskStatusDetailItems[admin.UserName]);
@@ -107,18 +115,7 @@ namespace Teldalia.Tests.Client
                 form.LoadData(handler);
                 form.Show();
 
-                User admin = new User { UserName = McsServerFixture.AdminName, Password = McsServerFixture.PasswordHash("") };
-                Device camera = new Device { DeviceID = 2, DeviceName = "Camera1" };
-                AviFormatOption option = new AviFormatOption { CameraDevice = camera, PrefixFileName = "Camera1" };
-                option.AviExportFileNames.Add(camera.ID, camera.DeviceName);
-                DateTime start = DateTime.Now.AddMinutes(-5);
-                handler.AddExportTask(new ExportTaskItem(ExportFormat.Avi, McsServerFixture.Host, McsServerFixture.Port, start, start.AddMinutes(1), DateTime.MinValue)
-                {
-                    TaskOwner = admin,
-                    ExportOwnerName = "Officer Kim",
-                    ExportOption = option,
-                    ExportPath = exportPath
-                });
+                AddCameraTask(handler, "Officer Kim", exportPath);
 
                 Assert.Single(handler.DicExportTaskStatusDetailItems["Officer Kim"]);
                 StreamDownloader downloader = (StreamDownloader)typeof(ExportActionHandler).GetField("streamDownloader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(handler);
