@@ -1,10 +1,12 @@
 /* Stands in for the user32 calls of Teldalia.Common's Win32/API.cs that the clients reach under
  * Mono: the message loop calls of Utilities.Delay and of a page's teardown (PeekMessageA,
- * DispatchMessage, RegisterWindowMessage) and the foreground calls of a program's launch and of
- * the PTZ drag on a tile (AllowSetForegroundWindow, SetForegroundWindow, GetForegroundWindow);
- * Teldalia.Common.dll.config maps them here under Mono. Mono's WinForms keeps no window message
- * queue that a native call could read, so no message is ever waiting; the foreground window is
- * the one last brought forward through this library (none at first). */
+ * DispatchMessage, RegisterWindowMessage), the foreground calls of a program's launch and of
+ * the PTZ drag on a tile (AllowSetForegroundWindow, SetForegroundWindow, GetForegroundWindow),
+ * the click a page sends itself after a cancelled validation (SendMessage) and the key test of
+ * a held PTZ key (GetKeyState); Teldalia.Common.dll.config maps them here under Mono. Mono's
+ * WinForms keeps no window message queue that a native call could read or reach, so no message
+ * is ever waiting and none is delivered; the foreground window is the one last brought forward
+ * through this library (none at first). */
 #include <pthread.h>
 #include <stdlib.h>
 #include <string.h>
@@ -74,4 +76,20 @@ int SetForegroundWindow(void *hWnd)
 void *GetForegroundWindow(void)
 {
     return foreground;
+}
+
+/* Every overload of API.SendMessage comes here; no window of Mono's WinForms is reachable, so
+ * nothing is delivered. */
+int SendMessage(void *hWnd, unsigned int msg, void *wParam, void *lParam)
+{
+    (void)hWnd; (void)msg; (void)wParam; (void)lParam;
+    return 0;
+}
+
+/* The keyboard cannot be read: every key answers down (0x8000), so that PTZKeyController's own
+ * check stops a held move two intervals after its last key-down. */
+short GetKeyState(int key)
+{
+    (void)key;
+    return (short)0x8000;
 }

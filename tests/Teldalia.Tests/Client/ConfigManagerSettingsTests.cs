@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -223,6 +224,47 @@ namespace Teldalia.Tests.Client
 
             ResourceText text = Stored<ResourceText>(rt => rt.Text == name);
             Assert.NotNull(Stored<AlarmCategory>(c => c.CategoryNameResID == text.ResourceID));
+        }
+
+        // A page's cancelled validation: the changed SMTP page loses focus to a box beside it and
+        // the user answers Cancel in "Changed Property Save It"; the page's validation routine
+        // then sends the page its click (user32 SendMessage) and ends, and focus stays on the page.
+        [Fact]
+        public void CM16_SmtpPageLeftWithCancelStays()
+        {
+            using (Form form = new Form { ClientSize = new System.Drawing.Size(800, 640) })
+            {
+                PageSMTP page = new PageSMTP { Dock = DockStyle.Fill };
+                TextBox outside = new TextBox { Dock = DockStyle.Bottom };
+                form.Controls.Add(page);
+                form.Controls.Add(outside);
+                form.Show();
+                page.LoadData(configManager);
+                TextEdit server = Field<TextEdit>(page, "txtSMTPServer");
+                server.Focus();
+                server.Text = "changed.example.test";
+
+                string shown = null;
+                using (Timer user = new Timer { Interval = 200 })
+                {
+                    user.Tick += (sender, e) =>
+                    {
+                        foreach (Form open in new ArrayList(Application.OpenForms))
+                            if (open is CustomMessageBox)
+                            {
+                                shown = Texts(open);
+                                open.Controls[0].Controls.OfType<PageButtons>().Single().GetButton(PageButton.Cancel).PerformClick();
+                            }
+                    };
+                    user.Start();
+                    outside.Focus();
+                    MessagePump.Pump(1000);
+                }
+
+                Assert.Contains("Changed Property Save It", shown);
+                Assert.True(page.ContainsFocus, "focus stays on the page");
+                Raise(page, "pageButtons1_ButtonClick", new ButtonEventArgs(PageButton.Cancel, null));
+            }
         }
 
         private static T Model<T>(Control page)

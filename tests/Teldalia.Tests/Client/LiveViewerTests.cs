@@ -20,10 +20,12 @@ using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Controls.DisplayControl;
+using Teldalia.Client.Shared.Controls.KeyMaps;
 using Teldalia.Client.Shared.Controls.PTZControl;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Client.Shared.KeyMaps;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Servers.MediaControlServer.Data;
@@ -50,6 +52,7 @@ namespace Teldalia.Tests.Client
     public class LiveViewerTests
     {
         private const int CameraDeviceID = 2;
+        private const int PtzCameraDeviceID = 71;
 
         private readonly SsServerFixture ss;
 
@@ -258,12 +261,47 @@ namespace Teldalia.Tests.Client
             }
         }
 
-        private static string SourcePTZCommand()
+        // LV3: a PTZ key held on the selected tile of the sample's PTZ camera (Ctrl+Up, the module's
+        // key map): the module's key controller sends the camera's source its Move and, once the
+        // key-downs stop, its Stop.
+        [Fact]
+        public void PtzKeyHeldAndReleasedMovesAndStopsTheCamera()
+        {
+            using (BRANELORConnection connection = Connect())
+            try
+            {
+                using (Form form = new Form { ClientSize = new Size(1024, 768) })
+                {
+                    PmodLiveViewer live;
+                    LiveViewerModule module = OpenModule(connection, form, out live);
+                    Device device = live.DataModel.FindEntityByID<Device>(PtzCameraDeviceID);
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.ChangeDisplayChannel, device);
+                    Pump(300);
+
+                    PTZKeyController keys = Field<PTZKeyController>(module, "ptzKeyController1");
+                    Message down = Message.Create(module.Handle, (int)SMsg.WM_KEYDOWN, (IntPtr)Keys.Up, IntPtr.Zero);
+                    // held for a second, the key repeating: the camera moves all the while
+                    for (int i = 0; i < 10; i++)
+                    {
+                        Assert.True(keys.ProcessCmdKey(ref down, Keys.Control | Keys.Up));
+                        Pump(100);
+                        Assert.Equal("Move", SourcePTZCommand(PtzCameraDeviceID));
+                    }
+                    Assert.True(PumpUntil(() => SourcePTZCommand(PtzCameraDeviceID) == "Stop", 3000), "stopped after the release");
+                }
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
+        private static string SourcePTZCommand(int deviceID = CameraDeviceID)
         {
             BasicTypes.SourceInfo info = new BasicTypes.SourceInfo();
             CommandResult result = VideoCore.Device.GetSourceInfo(1, ref info);
             Assert.True(result.Context.IsSucceed());
-            return result.ResultParameters.GetAsString("PTZ[" + CameraDeviceID + "]");
+            return result.ResultParameters.GetAsString("PTZ[" + deviceID + "]");
         }
 
         // LV4: the snapshot item of the live tile's menu opens the image form on the tile's
