@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using Teldalia.Client.PresentationModel.SystemEventMonitor;
 using Teldalia.Client.Shared;
@@ -172,6 +173,32 @@ namespace Teldalia.Tests.Client
 
             Assert.Contains(search(keyword), l => l.Description == "Encoder 1 " + keyword);
             Assert.Empty(search(keyword + "x"));
+        }
+
+        // SEM9, SEM11: a device log search with a keyword and "apply filter" opens its result
+        // list, whose saved header carries the captions of the columns it shows. The keyword
+        // finds no row: with rows the save first looks for its report file beside the entry
+        // assembly, which a test's application domain lacks.
+        [Fact]
+        public void SavedDeviceLogResultCarriesItsCaptions()
+        {
+            OpenLogSearch("barItemGeneralDeviceLog_ItemClick", typeof(EndPointLogData));
+            LogSearchModule module = (LogSearchModule)Model.ActiveModule;
+            Field<TextEdit>(module, "txtSearchKeyword").Text = "Wartung" + Guid.NewGuid().ToString("N");
+            Handler(module, "btnSearchAdd_Click");
+            Field<CheckEdit>(module, "chkApplyFilter").Checked = true;
+            Handler(module, "btnRangeSearch_Click");
+            PumpUntil(() => Field<XtraTabControl>(module, "tabLogResult").SelectedTabPage != null, 10000);
+
+            string header = SavedHeader(module, LogSearchCommandEnum.Save);
+            Model.CloseClientModule(module.PresentationModel, false);
+
+            Assert.Equal("Log Time,Related Device,Log Content", header);
+        }
+
+        private static void Handler(object owner, string name)
+        {
+            owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
         }
 
         // SEM12: the last, selected tab closes while its module is the window's active control and
