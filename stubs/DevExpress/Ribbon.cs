@@ -202,6 +202,13 @@ namespace DevExpress.XtraBars.Ribbon
                 item.Alignment = ToolStripItemAlignment.Right;
                 base.Items.Add(item);
             }
+            // DevExpress's ribbon paints from its skin, not from the control's BackColor and
+            // ForeColor (a form may give both one colour): its items keep the default colours.
+            foreach (ToolStripItem item in base.Items)
+            {
+                item.BackColor = DefaultBackColor;
+                item.ForeColor = DefaultForeColor;
+            }
         }
 
         static void FillPage(RibbonPage page, ToolStripItemCollection target)
