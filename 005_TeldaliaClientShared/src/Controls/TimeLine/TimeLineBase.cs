@@ -550,6 +550,18 @@ namespace Teldalia.Client.Shared.Controls.TimeLine
 
         protected virtual void DrawTimeLineData(Graphics g, Bitmap bitmap, int pointX, DateTime utcTime)
         {
+            // The scale: a tick whose height follows its unit, and at each big unit its local time
+            // (its date at midnight and on the week scale) to its right.
+            DateTime localTime = utcTime.ToLocalTime();
+            ScaleUnitType unitType = GetScaleUnitType(localTime);
+            int tickHeight = unitType == ScaleUnitType.BigUnit ? bitmap.Height / 2 : unitType == ScaleUnitType.SmallUnit ? bitmap.Height / 3 : bitmap.Height / 6;
+            using (Pen pen = new Pen(ForeColor))
+                g.DrawLine(pen, pointX, bitmap.Height - tickHeight, pointX, bitmap.Height);
+            if (unitType == ScaleUnitType.BigUnit)
+            {
+                string label = localTime.TimeOfDay == TimeSpan.Zero || TimeScaleType == TimeScaleTypeEnum.Hour6 ? localTime.ToShortDateString() : localTime.ToShortTimeString();
+                TextRenderer.DrawText(g, label, Font, new Point(pointX + 2, 1), ForeColor);
+            }
         }
 
         protected virtual void DrawHorzTimeLine(Graphics g, Bitmap bitmap, DateTime utcBaseTime)
