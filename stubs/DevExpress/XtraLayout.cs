@@ -1,5 +1,7 @@
-// Stand-in for DevExpress.XtraLayout (DevExpress WinForms): a layout panel. The designer places the controls
-// itself; the items and groups keep that layout and show or hide their controls (Visibility, Expanded).
+// Stand-in for DevExpress.XtraLayout (DevExpress WinForms): a layout panel. Its items and groups show or hide
+// their controls (Visibility, Expanded) and place them: the designer's item rows stacked down the control, a
+// row of fixed height (MinSize = MaxSize, a splitter, a collapsed group) keeping it and the others sharing the
+// rest by their designer heights; a group with borders draws its caption, which expands or collapses it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,7 +40,7 @@ namespace DevExpress.XtraLayout
         public LayoutVisibility Visibility
         {
             get { return visibility; }
-            set { visibility = value; Apply(); }
+            set { visibility = value; Apply(); Relayout(); }
         }
 
         // Shown when it and every group above it are visible and expanded.
@@ -53,7 +55,33 @@ namespace DevExpress.XtraLayout
             }
         }
 
+        // Where the layout put it (empty until laid out or while hidden).
+        internal Rectangle Bounds { get; set; }
+
+        // A height it keeps whatever the room, or -1 when it takes a share of the room.
+        internal virtual int FixedHeight { get { return -1; } }
+
         internal virtual void Apply() { }
+
+        internal virtual void Arrange(Rectangle bounds) { Bounds = bounds; }
+
+        // The control laying it out, found through the root group.
+        internal LayoutControl OwnerControl
+        {
+            get
+            {
+                BaseLayoutItem g = this;
+                while (g.Parent != null) g = g.Parent;
+                LayoutControlGroup root = g as LayoutControlGroup;
+                return root != null ? root.Owner : null;
+            }
+        }
+
+        internal void Relayout()
+        {
+            LayoutControl owner = OwnerControl;
+            if (owner != null) { owner.PerformLayout(); owner.Invalidate(); }
+        }
 
         public void BeginInit() { }
         public void EndInit() { Apply(); }
@@ -76,11 +104,24 @@ namespace DevExpress.XtraLayout
         }
 
         internal override void Apply() { if (control != null) control.Visible = Visible; }
+
+        internal override int FixedHeight
+        {
+            get { return MaxSize.Height > 0 && MinSize.Height == MaxSize.Height ? MaxSize.Height : -1; }
+        }
+
+        internal override void Arrange(Rectangle bounds)
+        {
+            base.Arrange(bounds);
+            if (control != null && bounds.Width > 0 && bounds.Height > 0) control.Bounds = bounds;
+        }
     }
 
     public class SplitterItem : BaseLayoutItem
     {
         public bool AllowHotTrack { get; set; }
+
+        internal override int FixedHeight { get { return Size.Height; } }
     }
 
     public class EmptySpaceItem : BaseLayoutItem { }
@@ -112,6 +153,10 @@ namespace DevExpress.XtraLayout
         readonly LayoutGroupItemCollection items;
         readonly OptionsItemText optionsItemText = new OptionsItemText();
         bool expanded = true;
+        bool groupBordersVisible = true;
+
+        internal const int CaptionHeight = 20;
+        const int Border = 2;
 
         public LayoutControlGroup() { items = new LayoutGroupItemCollection(this); }
 
@@ -119,7 +164,7 @@ namespace DevExpress.XtraLayout
         public OptionsItemText OptionsItemText { get { return optionsItemText; } }
         public bool ExpandButtonVisible { get; set; }
         public GroupElementLocation ExpandButtonLocation { get; set; }
-        public bool GroupBordersVisible { get; set; }
+        public bool GroupBordersVisible { get { return groupBordersVisible; } set { groupBordersVisible = value; } }
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
         internal LayoutControl Owner { get; set; }
 
@@ -131,22 +176,96 @@ namespace DevExpress.XtraLayout
                 if (expanded == value) return;
                 expanded = value;
                 Apply();
+                Relayout();
                 LayoutControl owner = OwnerControl;
                 if (owner != null) owner.RaiseGroupExpandChanged(this);
             }
         }
 
-        LayoutControl OwnerControl
+        internal override void Apply() { foreach (BaseLayoutItem item in items) item.Apply(); }
+
+        internal override int FixedHeight { get { return groupBordersVisible && !expanded ? CaptionHeight : -1; } }
+
+        // The caption's strip, where a click expands or collapses the group.
+        internal Rectangle CaptionBounds
         {
-            get
+            get { return groupBordersVisible ? new Rectangle(Bounds.X, Bounds.Y, Bounds.Width, CaptionHeight) : Rectangle.Empty; }
+        }
+
+        internal override void Arrange(Rectangle bounds)
+        {
+            base.Arrange(bounds);
+            Rectangle client = bounds;
+            if (groupBordersVisible)
             {
-                LayoutControlGroup g = this;
-                while (g.Parent != null) g = g.Parent;
-                return g.Owner;
+                if (!expanded) return;
+                client = new Rectangle(bounds.X + Border, bounds.Y + CaptionHeight, bounds.Width - 2 * Border, bounds.Height - CaptionHeight - Border);
+            }
+
+            // The designer's rows, top to bottom; a hidden item takes no room.
+            List<BaseLayoutItem> shown = new List<BaseLayoutItem>();
+            foreach (BaseLayoutItem item in items)
+            {
+                if (item.Visibility == LayoutVisibility.Never) { item.Bounds = Rectangle.Empty; continue; }
+                shown.Add(item);
+            }
+            shown.Sort((a, b) => a.Location.Y != b.Location.Y ? a.Location.Y.CompareTo(b.Location.Y) : a.Location.X.CompareTo(b.Location.X));
+            SortedDictionary<int, List<BaseLayoutItem>> rows = new SortedDictionary<int, List<BaseLayoutItem>>();
+            int designWidth = 1;
+            foreach (BaseLayoutItem item in shown)
+            {
+                if (!rows.ContainsKey(item.Location.Y)) rows[item.Location.Y] = new List<BaseLayoutItem>();
+                rows[item.Location.Y].Add(item);
+                designWidth = Math.Max(designWidth, item.Location.X + item.Size.Width);
+            }
+
+            int fixedTotal = 0, shared = 0;
+            Dictionary<int, int> rowFixed = new Dictionary<int, int>();
+            foreach (KeyValuePair<int, List<BaseLayoutItem>> row in rows)
+            {
+                int height = -1;
+                foreach (BaseLayoutItem item in row.Value)
+                {
+                    int h = item.FixedHeight;
+                    if (h < 0) { height = -1; break; }
+                    height = Math.Max(height, h);
+                }
+                rowFixed[row.Key] = height;
+                if (height >= 0) fixedTotal += height;
+                else foreach (BaseLayoutItem item in row.Value) { shared += Math.Max(1, item.Size.Height); break; }
+            }
+
+            int room = Math.Max(0, client.Height - fixedTotal), y = client.Y, left = shared;
+            foreach (KeyValuePair<int, List<BaseLayoutItem>> row in rows)
+            {
+                int height = rowFixed[row.Key];
+                if (height < 0)
+                {
+                    int design = Math.Max(1, row.Value[0].Size.Height);
+                    height = left <= design ? room : room * design / left;
+                    room -= height;
+                    left -= design;
+                }
+                foreach (BaseLayoutItem item in row.Value)
+                {
+                    int x = client.X + client.Width * item.Location.X / designWidth;
+                    int right = client.X + client.Width * (item.Location.X + item.Size.Width) / designWidth;
+                    item.Arrange(new Rectangle(x, y, right - x, height));
+                }
+                y += height;
             }
         }
 
-        internal override void Apply() { foreach (BaseLayoutItem item in items) item.Apply(); }
+        internal IEnumerable<LayoutControlGroup> Groups()
+        {
+            yield return this;
+            foreach (BaseLayoutItem item in items)
+            {
+                LayoutControlGroup group = item as LayoutControlGroup;
+                if (group == null || item.Visibility == LayoutVisibility.Never) continue;
+                foreach (LayoutControlGroup g in group.Groups()) yield return g;
+            }
+        }
     }
 
     public class LayoutControl : Panel, ISupportInitialize
@@ -173,7 +292,38 @@ namespace DevExpress.XtraLayout
         }
 
         public void BeginInit() { }
-        public void EndInit() { if (root != null) root.Apply(); }
+        public void EndInit() { if (root != null) root.Apply(); PerformLayout(); }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            if (root != null) root.Arrange(ClientRectangle);
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (root == null) return;
+            foreach (LayoutControlGroup group in root.Groups())
+            {
+                if (!group.GroupBordersVisible || group.Bounds.Width <= 0) continue;
+                Rectangle caption = group.CaptionBounds;
+                e.Graphics.FillRectangle(SystemBrushes.Control, caption);
+                e.Graphics.DrawRectangle(SystemPens.ControlDark, group.Bounds.X, group.Bounds.Y, group.Bounds.Width - 1, group.Bounds.Height - 1);
+                string text = group.Text ?? string.Empty;
+                if (group.ExpandButtonVisible) text += group.Expanded ? "  \u25B2" : "  \u25BC";
+                TextRenderer.DrawText(e.Graphics, text, Font, new Rectangle(caption.X + 4, caption.Y, caption.Width - 8, caption.Height), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            }
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            if (root == null) return;
+            foreach (LayoutControlGroup group in root.Groups())
+                if (group.ExpandButtonVisible && group.CaptionBounds.Contains(e.Location)) { group.Expanded = !group.Expanded; break; }
+        }
     }
 
     // Items the user hid from the layout: their controls are not shown.
