@@ -345,7 +345,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
 
         /// <summary>
         /// Rebuilds the nodes from TreeData. With keepStatus the expanded, checked and focused
-        /// records stay so.
+        /// records stay so. A tree fed through DataSource (no TreeData) rebuilds from it.
         /// </summary>
         public void CustomRefreshDataSource(bool keepStatus)
         {
@@ -355,6 +355,11 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
                 return;
             }
             reloadPending = false;
+            if (treeData == null && DataSource != null)
+            {
+                base.RefreshDataSource();
+                return;
+            }
             List<object> expanded = new List<object>();
             List<ITeldaliaTreeNode> checkedItems = null;
             object focused = null;
