@@ -344,8 +344,8 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         }
 
         /// <summary>
-        /// Rebuilds the nodes from TreeData. With keepStatus the expanded, checked and focused
-        /// records stay so.
+        /// Rebuilds the nodes from TreeData, or from DataSource when there is none. With keepStatus
+        /// the expanded, checked and focused records of TreeData stay so.
         /// </summary>
         public void CustomRefreshDataSource(bool keepStatus)
         {
@@ -355,6 +355,14 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
                 return;
             }
             reloadPending = false;
+            // A list bound through DataSource rather than TreeData (PageExceptionVehicles) shows
+            // the nodes of its records, as RefreshDataSource does.
+            if (treeData == null && DataSource != null)
+            {
+                base.RefreshDataSource();
+                if (NodesReloaded != null) NodesReloaded(this, EventArgs.Empty);
+                return;
+            }
             List<object> expanded = new List<object>();
             List<ITeldaliaTreeNode> checkedItems = null;
             object focused = null;
