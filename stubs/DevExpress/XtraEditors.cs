@@ -273,7 +273,8 @@ namespace DevExpress.XtraEditors
             base.OnMouseWheel(e);
             properties.RaiseMouseWheel(this, e);
         }
-        public object EditValue { get { return Value; } set { Value = Convert.ToInt32(value); } }
+        // A value outside the range moves the thumb to its nearer end, as the track bar does.
+        public object EditValue { get { return Value; } set { Value = Math.Max(Minimum, Math.Min(Maximum, Convert.ToInt32(value))); } }
         public event EventHandler EditValueChanged;
         protected override void OnValueChanged(EventArgs e)
         {
@@ -404,11 +405,14 @@ namespace DevExpress.XtraEditors
     }
 
     // A text editor over the WinForms TextBox.
+    [TypeDescriptionProvider(typeof(TextEditDescriptionProvider))]
     public class TextEdit : TextBox
     {
         readonly RepositoryItem properties;
         object editValue;
         bool settingValue;
+        internal int bindingSettingValue;
+        internal bool raisingValueChanged;
 
         readonly TextBoxMaskBox maskBox;
 
@@ -461,12 +465,14 @@ namespace DevExpress.XtraEditors
             set
             {
                 object old = EditValue;
+                // An empty editor holds no value: null set on it again is no change.
+                bool wasEmpty = editValue == null && Text.Length == 0;
                 if (!RaiseEditValueChanging(old, ref value)) return;
                 editValue = value;
                 settingValue = true;
                 try { Text = DisplayTextOf(value); }
                 finally { settingValue = false; }
-                if (!Equals(old, value)) RaiseEditValueChanged();
+                if (!Equals(old, value) && !(wasEmpty && value == null)) RaiseEditValueChanged();
             }
         }
 
@@ -510,18 +516,91 @@ namespace DevExpress.XtraEditors
             properties.RaiseKeyDown(this, e);
         }
 
+        // A binding that sets EditValue is not told of the changes the editor makes meanwhile (as .NET's
+        // Binding ignores them, where Mono's reads them back).
         internal void RaiseEditValueChanged()
         {
-            if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty);
+            bool raising = raisingValueChanged;
+            raisingValueChanged = true;
+            try
+            {
+                if (EditValueChanged != null)
+                    foreach (EventHandler handler in EditValueChanged.GetInvocationList())
+                        if (bindingSettingValue == 0 || !(handler.Target is Binding)) handler(this, EventArgs.Empty);
+            }
+            finally { raisingValueChanged = raising; }
             properties.RaiseEditValueChanged(this);
         }
 
         protected virtual void OnLoaded() { }
 
+        // DevExpress draws its editors and raises OnPaint, which Mono's TextBox does not: an editor that places its
+        // parts while it paints (the IP address editor's four fields) gets OnPaint once the text box has drawn.
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            if (m.Msg == 0x000F && IsHandleCreated)
+                using (Graphics graphics = CreateGraphics())
+                    OnPaint(new PaintEventArgs(graphics, ClientRectangle));
+        }
+
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
             OnLoaded();
+        }
+    }
+
+    // EditValue as bindings set it: not while the editor reports its own change (the value read from it coming
+    // back), and marked on the editor while set, as .NET's Binding does; Mono's loops on an editor that changes its
+    // value in steps (the IP address editor, field by field).
+    class TextEditDescriptionProvider : TypeDescriptionProvider
+    {
+        public TextEditDescriptionProvider() : base(TypeDescriptor.GetProvider(typeof(TextBox))) { }
+
+        public override ICustomTypeDescriptor GetTypeDescriptor(Type objectType, object instance)
+        {
+            return new Descriptor(base.GetTypeDescriptor(objectType, instance));
+        }
+
+        class Descriptor : CustomTypeDescriptor
+        {
+            public Descriptor(ICustomTypeDescriptor parent) : base(parent) { }
+            public override PropertyDescriptorCollection GetProperties() { return Wrap(base.GetProperties()); }
+            public override PropertyDescriptorCollection GetProperties(Attribute[] attributes) { return Wrap(base.GetProperties(attributes)); }
+
+            static PropertyDescriptorCollection Wrap(PropertyDescriptorCollection properties)
+            {
+                PropertyDescriptor[] list = new PropertyDescriptor[properties.Count];
+                for (int i = 0; i < list.Length; i++)
+                    list[i] = properties[i].Name == "EditValue" ? new EditValueDescriptor(properties[i]) : properties[i];
+                return new PropertyDescriptorCollection(list, true);
+            }
+        }
+
+        class EditValueDescriptor : PropertyDescriptor
+        {
+            readonly PropertyDescriptor inner;
+            public EditValueDescriptor(PropertyDescriptor inner) : base(inner) { this.inner = inner; }
+            public override Type ComponentType { get { return inner.ComponentType; } }
+            public override bool IsReadOnly { get { return inner.IsReadOnly; } }
+            public override Type PropertyType { get { return inner.PropertyType; } }
+            public override bool CanResetValue(object component) { return inner.CanResetValue(component); }
+            public override object GetValue(object component) { return inner.GetValue(component); }
+            public override void ResetValue(object component) { inner.ResetValue(component); }
+            public override bool ShouldSerializeValue(object component) { return inner.ShouldSerializeValue(component); }
+            public override void AddValueChanged(object component, EventHandler handler) { inner.AddValueChanged(component, handler); }
+            public override void RemoveValueChanged(object component, EventHandler handler) { inner.RemoveValueChanged(component, handler); }
+
+            public override void SetValue(object component, object value)
+            {
+                TextEdit edit = component as TextEdit;
+                if (edit == null) { inner.SetValue(component, value); return; }
+                if (edit.raisingValueChanged) return;
+                edit.bindingSettingValue++;
+                try { inner.SetValue(component, value); }
+                finally { edit.bindingSettingValue--; }
+            }
         }
     }
 
