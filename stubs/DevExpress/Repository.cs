@@ -167,7 +167,9 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemPopupContainerEdit : RepositoryItemButtonEdit
     {
-        public PopupContainerControl PopupControl { get; set; }
+        PopupContainerControl popupControl;
+        // As in DevExpress, the editor's popup control shows only in its popup, not where the form holds it.
+        public PopupContainerControl PopupControl { get { return popupControl; } set { popupControl = value; if (value != null) value.Visible = false; } }
         public bool CloseOnLostFocus { get; set; }
         public bool CloseOnOuterMouseClick { get; set; }
         public AppearanceObject AppearanceDropDown { get { return Appearance; } }

@@ -649,7 +649,8 @@ namespace DevExpress.XtraBars
         readonly DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel();
         ToolStripDropDown dropDown;
 
-        public PopupControlContainer() { }
+        // As in DevExpress, the container shows only in its popup, not where the form holds it.
+        public PopupControlContainer() { Visible = false; }
         public PopupControlContainer(IContainer container) : this() { container.Add(this); }
 
         public AppearanceObject Appearance { get { return appearance; } }
