@@ -114,6 +114,7 @@ namespace DevExpress.XtraTab
         DefaultBoolean showTabHeader = DefaultBoolean.Default;
         int updating;
         bool syncing;
+        bool reselecting;
 
         public XtraTabControl() { pages = new XtraTabPageCollection(this); }
 
@@ -173,6 +174,7 @@ namespace DevExpress.XtraTab
             try
             {
                 XtraTabPage keep = SelectedTabPage;
+                TabPage before = SelectedTab;
                 List<XtraTabPage> visible = new List<XtraTabPage>();
                 foreach (XtraTabPage page in pages) if (page.PageVisible) visible.Add(page);
                 for (int i = base.TabPages.Count - 1; i >= 0; i--)
@@ -192,6 +194,15 @@ namespace DevExpress.XtraTab
                 }
                 if (pendingSelection != null && base.TabPages.Contains(pendingSelection)) { keep = pendingSelection; pendingSelection = null; }
                 if (keep != null && keep.PageVisible && base.TabPages.Contains(keep)) SelectedTab = keep;
+                // Mono's TabControl shows a page only when the selected index changes: a page that comes to the
+                // selected index when the one before it leaves the strip stays hidden, so the index is set again.
+                if (SelectedIndex >= 0 && SelectedTab != before)
+                {
+                    int at = SelectedIndex;
+                    reselecting = true;
+                    try { SelectedIndex = -1; SelectedIndex = at; }
+                    finally { reselecting = false; }
+                }
             }
             finally { syncing = false; }
             RaiseChanged();
@@ -209,7 +220,7 @@ namespace DevExpress.XtraTab
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            RaiseChanged();
+            if (!reselecting) RaiseChanged();
         }
 
         void RaiseChanged()
