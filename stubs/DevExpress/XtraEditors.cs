@@ -131,6 +131,14 @@ namespace DevExpress.XtraEditors
         public BorderStyles ButtonStyle { get; set; }
         public new ImageLocation ImageLocation { get; set; }
         public string ToolTip { get; set; }
+
+        // An image index past the images of the button's image list draws no image, as in DevExpress (Mono's
+        // button throws reading it, and the button is not drawn).
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (ImageList != null && ImageIndex >= ImageList.Images.Count) ImageIndex = -1;
+            base.OnPaint(e);
+        }
     }
 
     // A button that drops its DropDownControl down below itself when clicked.
