@@ -28,7 +28,9 @@ namespace DevExpress.XtraTreeList
         public bool ShowVertLines { get; set; }
         public bool ShowIndicator { get; set; }
         public bool ShowRoot { get; set; }
-        public bool ShowColumns { get; set; }
+        // As the tree list's: the column header panel shows unless switched off.
+        bool showColumns = true;
+        public bool ShowColumns { get { return showColumns; } set { showColumns = value; if (Owner != null) Owner.UpdateHeader(); } }
         public bool ShowButtons { get; set; }
         public bool ShowFocusedFrame { get; set; }
         public bool EnableAppearanceEvenRow { get; set; }
@@ -390,39 +392,125 @@ namespace DevExpress.XtraTreeList
         // Cells are drawn by the handler: the tree draws its nodes' text itself once one is attached.
         public event CustomDrawNodeCellEventHandler CustomDrawNodeCell
         {
-            add { customDrawNodeCell += value; DrawMode = TreeViewDrawMode.OwnerDrawText; }
-            remove { customDrawNodeCell -= value; if (customDrawNodeCell == null) DrawMode = TreeViewDrawMode.Normal; }
+            add { customDrawNodeCell += value; UpdateDrawMode(); }
+            remove { customDrawNodeCell -= value; UpdateDrawMode(); }
         }
 
-        protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+        // The tree draws its nodes' cells itself, in the columns' places, when a handler draws them or
+        // the header strip shows two columns or more; otherwise a node shows its text.
+        void UpdateDrawMode()
         {
-            TreeListNode node = e.Node as TreeListNode;
-            if (node == null || customDrawNodeCell == null || e.Bounds.IsEmpty) { e.DrawDefault = true; base.OnDrawNode(e); return; }
-            GraphicsCache cache = new GraphicsCache(e.Graphics);
-            int x = e.Bounds.Left;
-            bool selected = (e.State & TreeNodeStates.Selected) != 0;
-            if (selected) e.Graphics.FillRectangle(SystemBrushes.Highlight, new Rectangle(x, e.Bounds.Top, ClientSize.Width - x, e.Bounds.Height));
-            // With AutoWidth the first column of no fixed width takes the room the others leave.
-            int spare = ClientSize.Width - x;
+            DrawMode = customDrawNodeCell != null || ((header != null || paintedParent != null) && VisibleColumns.Count > 1) ? TreeViewDrawMode.OwnerDrawText : TreeViewDrawMode.Normal;
+        }
+
+        // The visible columns' places across the tree's client area: with AutoWidth the first column
+        // of no fixed width takes the room the others leave.
+        internal List<KeyValuePair<TreeListColumn, Rectangle>> ColumnCells(int top, int height)
+        {
+            List<TreeListColumn> visible = VisibleColumns;
+            int spare = ClientSize.Width;
             TreeListColumn stretched = null;
-            foreach (TreeListColumn column in VisibleColumns)
+            foreach (TreeListColumn column in visible)
             {
                 spare -= column.Width > 0 ? column.Width : 75;
                 if (stretched == null && !column.OptionsColumn.FixedWidth) stretched = column;
             }
             if (!optionsView.AutoWidth) stretched = null;
-            foreach (TreeListColumn column in VisibleColumns)
+            List<KeyValuePair<TreeListColumn, Rectangle>> cells = new List<KeyValuePair<TreeListColumn, Rectangle>>();
+            int x = 0;
+            foreach (TreeListColumn column in visible)
             {
                 int width = (column.Width > 0 ? column.Width : 75) + (column == stretched ? Math.Max(0, spare) : 0);
-                Rectangle cell = new Rectangle(x, e.Bounds.Top, width, e.Bounds.Height);
+                cells.Add(new KeyValuePair<TreeListColumn, Rectangle>(column, new Rectangle(x, top, width, height)));
+                x += width;
+            }
+            return cells;
+        }
+
+        // The column header panel: the tree view has no room above its nodes, so where the tree fills
+        // its parent the strip docks there just before the tree, above it; in a table cell the tree
+        // leaves a strip of its cell above it and the table paints the captions there.
+        TreeListHeader header;
+        Control paintedParent;
+        const int HeaderHeight = 20;
+
+        internal void UpdateHeader()
+        {
+            bool show = optionsView.ShowColumns && Parent != null && VisibleColumns.Count > 0;
+            bool docked = show && !(Parent is TableLayoutPanel) && Dock == DockStyle.Fill;
+            bool inCell = show && Parent is TableLayoutPanel;
+            if (!docked && header != null) { header.Dispose(); header = null; }
+            if (docked)
+            {
+                if (header == null) header = new TreeListHeader(this) { Visible = headerVisible };
+                if (header.Parent != Parent) Parent.Controls.Add(header);
+                Parent.Controls.SetChildIndex(header, Parent.Controls.GetChildIndex(this) + 1);
+                header.Invalidate();
+            }
+            if (paintedParent != null && (!inCell || paintedParent != Parent))
+            {
+                paintedParent.Paint -= PaintHeaderOnParent;
+                Margin = new Padding(Margin.Left, Math.Max(0, Margin.Top - HeaderHeight), Margin.Right, Margin.Bottom);
+                paintedParent = null;
+            }
+            if (inCell && paintedParent == null)
+            {
+                paintedParent = Parent;
+                paintedParent.Paint += PaintHeaderOnParent;
+                Margin = new Padding(Margin.Left, Margin.Top + HeaderHeight, Margin.Right, Margin.Bottom);
+            }
+            if (paintedParent != null) paintedParent.Invalidate(new Rectangle(Left, Top - HeaderHeight, Width, HeaderHeight));
+            UpdateDrawMode();
+        }
+
+        void PaintHeaderOnParent(object sender, PaintEventArgs e)
+        {
+            if (!Visible) return;
+            e.Graphics.TranslateTransform(Left, Top - HeaderHeight);
+            TreeListHeader.Draw(this, e.Graphics, Width, HeaderHeight, ForeColor);
+            e.Graphics.ResetTransform();
+        }
+
+        bool headerVisible = true;
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value);
+            headerVisible = value;
+            if (header != null) header.Visible = value;
+        }
+
+        protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); UpdateHeader(); }
+        protected override void OnDockChanged(EventArgs e) { base.OnDockChanged(e); UpdateHeader(); }
+        protected override void OnClientSizeChanged(EventArgs e) { base.OnClientSizeChanged(e); if (header != null) header.Invalidate(); }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && header != null) { header.Dispose(); header = null; }
+            if (disposing && paintedParent != null) { paintedParent.Paint -= PaintHeaderOnParent; paintedParent = null; }
+            base.Dispose(disposing);
+        }
+
+        protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+        {
+            TreeListNode node = e.Node as TreeListNode;
+            if (node == null || DrawMode == TreeViewDrawMode.Normal || e.Bounds.IsEmpty) { e.DrawDefault = true; base.OnDrawNode(e); return; }
+            GraphicsCache cache = new GraphicsCache(e.Graphics);
+            int x = e.Bounds.Left;
+            bool selected = (e.State & TreeNodeStates.Selected) != 0;
+            if (selected) e.Graphics.FillRectangle(SystemBrushes.Highlight, new Rectangle(x, e.Bounds.Top, ClientSize.Width - x, e.Bounds.Height));
+            // The first cell starts after the node's indent and ends where its column does.
+            foreach (KeyValuePair<TreeListColumn, Rectangle> place in ColumnCells(e.Bounds.Top, e.Bounds.Height))
+            {
+                TreeListColumn column = place.Key;
+                Rectangle cell = place.Value;
+                if (cell.Left < x) cell = new Rectangle(x, cell.Top, Math.Max(cell.Right - x, 40), cell.Height);
                 CustomDrawNodeCellEventArgs args = new CustomDrawNodeCellEventArgs(cache, cell, node, column, node.GetDisplayText(column));
                 args.Appearance.ForeColor = selected ? SystemColors.HighlightText : ForeColor;
                 args.Appearance.Font = Font;
                 if (NodeCellStyle != null) NodeCellStyle(this, new GetCustomNodeCellStyleEventArgs { Node = node, Column = column, Appearance = args.Appearance });
-                customDrawNodeCell(this, args);
+                if (customDrawNodeCell != null) customDrawNodeCell(this, args);
                 if (!args.Handled)
                     TextRenderer.DrawText(e.Graphics, args.CellText, args.Appearance.Font, cell, args.Appearance.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
-                x += width;
             }
         }
 
@@ -468,6 +556,7 @@ namespace DevExpress.XtraTreeList
 
         internal void RaiseColumnChanged(TreeListColumn column, bool width)
         {
+            UpdateHeader();
             if (width) { if (ColumnWidthChanged != null) ColumnWidthChanged(this, new ColumnChangedEventArgs(column)); }
             else if (ColumnChanged != null) ColumnChanged(this, new ColumnChangedEventArgs(column));
         }
@@ -831,6 +920,42 @@ namespace DevExpress.XtraTreeList
 namespace DevExpress.XtraTreeList.Nodes
 {
     // A node of a TreeList: a TreeNode holding one value per column (or a data record).
+    // The header strip of a tree list: its visible columns' captions in their places.
+    internal class TreeListHeader : Control
+    {
+        readonly TreeList owner;
+
+        public TreeListHeader(TreeList owner)
+        {
+            this.owner = owner;
+            Dock = DockStyle.Top;
+            Height = 20;
+            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw, true);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            e.Graphics.TranslateTransform(owner.Left - Left, 0);
+            Draw(owner, e.Graphics, Width, Height, ForeColor);
+            e.Graphics.ResetTransform();
+        }
+
+        // The strip at the tree's left, its captions over the tree's cells.
+        internal static void Draw(TreeList owner, Graphics g, int width, int height, Color foreColor)
+        {
+            g.FillRectangle(SystemBrushes.Control, 0, 0, width, height);
+            int left = (owner.Width - owner.ClientSize.Width) / 2;
+            foreach (KeyValuePair<TreeListColumn, Rectangle> place in owner.ColumnCells(0, height))
+            {
+                Rectangle cell = place.Value;
+                cell.Offset(left, 0);
+                TextRenderer.DrawText(g, place.Key.Caption, owner.Font, Rectangle.Inflate(cell, -3, 0), foreColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                g.DrawLine(SystemPens.ControlDark, cell.Right - 1, 2, cell.Right - 1, height - 3);
+            }
+            g.DrawLine(SystemPens.ControlDark, 0, height - 1, width, height - 1);
+        }
+    }
+
     public class TreeListNode : TreeNode
     {
         readonly Dictionary<TreeListColumn, object> values = new Dictionary<TreeListColumn, object>();
