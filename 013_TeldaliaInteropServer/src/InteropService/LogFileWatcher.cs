@@ -220,6 +220,9 @@ public class LogFileWatcher : IDisposable {
                 }
 
                 this.workers.Start();
+                // Started before the first scan is queued: a scan reschedules itself only while
+                // the watcher is started.
+                this.isStarted = true;
                 // The first scan runs with recover = true. It moves files without queuing them and
                 // then queues OnPredispatchCheck, which picks up every file left in predispatch
                 // folders, including files from before a restart.
@@ -227,7 +230,6 @@ public class LogFileWatcher : IDisposable {
                 // Maintenance reschedules itself, so it is queued only once here.
                 this.workers.QueueUserWorkItem(new WaitCallback(this.OnStoreMaintenance), this); // 저장소 관리
                 
-                this.isStarted = true;
                 LogWriter.InfoWrite("File watcher started.(Upload: {0}, Store: {1})", this.ftpRootPath, this.fileStorePath);
             }
         }
