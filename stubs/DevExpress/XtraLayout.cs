@@ -80,7 +80,7 @@ namespace DevExpress.XtraLayout
         internal void Relayout()
         {
             LayoutControl owner = OwnerControl;
-            if (owner != null) { owner.PerformLayout(); owner.Invalidate(); }
+            if (owner != null) owner.PerformLayout();
         }
 
         public void BeginInit() { }
@@ -232,7 +232,7 @@ namespace DevExpress.XtraLayout
                 }
                 rowFixed[row.Key] = height;
                 if (height >= 0) fixedTotal += height;
-                else foreach (BaseLayoutItem item in row.Value) { shared += Math.Max(1, item.Size.Height); break; }
+                else shared += Math.Max(1, row.Value[0].Size.Height);
             }
 
             int room = Math.Max(0, client.Height - fixedTotal), y = client.Y, left = shared;

@@ -432,7 +432,7 @@ namespace DevExpress.XtraTreeList
         // leaves a strip of its cell above it and the table paints the captions there.
         TreeListHeader header;
         Control paintedParent;
-        const int HeaderHeight = 20;
+        internal const int HeaderHeight = 20;
 
         internal void UpdateHeader()
         {
@@ -556,7 +556,7 @@ namespace DevExpress.XtraTreeList
 
         internal void RaiseColumnChanged(TreeListColumn column, bool width)
         {
-            UpdateHeader();
+            if (updating == 0) UpdateHeader();
             if (width) { if (ColumnWidthChanged != null) ColumnWidthChanged(this, new ColumnChangedEventArgs(column)); }
             else if (ColumnChanged != null) ColumnChanged(this, new ColumnChangedEventArgs(column));
         }
@@ -909,17 +909,17 @@ namespace DevExpress.XtraTreeList
         {
             if (updating > 0) updating--;
             RefreshTexts();
+            if (updating == 0) UpdateHeader();
             base.EndUpdate();
         }
 
         public void BeginInit() { updating++; }
-        public void EndInit() { if (updating > 0) updating--; RefreshTexts(); }
+        public void EndInit() { if (updating > 0) updating--; RefreshTexts(); if (updating == 0) UpdateHeader(); }
     }
 }
 
 namespace DevExpress.XtraTreeList.Nodes
 {
-    // A node of a TreeList: a TreeNode holding one value per column (or a data record).
     // The header strip of a tree list: its visible columns' captions in their places.
     internal class TreeListHeader : Control
     {
@@ -929,7 +929,7 @@ namespace DevExpress.XtraTreeList.Nodes
         {
             this.owner = owner;
             Dock = DockStyle.Top;
-            Height = 20;
+            Height = TreeList.HeaderHeight;
             SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw, true);
         }
 
@@ -956,6 +956,7 @@ namespace DevExpress.XtraTreeList.Nodes
         }
     }
 
+    // A node of a TreeList: a TreeNode holding one value per column (or a data record).
     public class TreeListNode : TreeNode
     {
         readonly Dictionary<TreeListColumn, object> values = new Dictionary<TreeListColumn, object>();
