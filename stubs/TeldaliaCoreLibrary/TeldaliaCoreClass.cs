@@ -5,6 +5,7 @@
 // streams of a session are plain generated RGB frames: live ones while the device's source is
 // connected, playback ones at the times that its record files cover (the stored frames of a backup
 // file added as a storage); playback reports its time, and a play up to a given time ends with a stop.
+// A record detail work item is answered from the record files, with the task result events.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,7 +26,8 @@ namespace TeldaliaCoreLibrary
                   RunHealthCheck = 231, CreateDevice = 301, DeleteDevice = 302, MapDevice = 303, DeleteAllDevices = 304, ControlOutput = 401, ControlPanTilt = 402, StartTalkListen = 601, StopTalkListen = 602,
                   SetProperty = 1001, GetProperty = 1002;
         const int OpenSession = 101, CloseSession = 102, StartVideo = 201, StopVideo = 202,
-                  SeekTime = 301, PlayFWD = 311, StopPlay = 313, SetSpeed = 320, CaptureToFile = 512, GetStreamInformation = 521;
+                  SeekTime = 301, PlayFWD = 311, StopPlay = 313, SetSpeed = 320, QueueWorkItemToTask = 403,
+                  CaptureToFile = 512, GetStreamInformation = 521, QueryRecordDetail = 2;
         const int OpenFileSystem = 101, CloseFileSystem = 102, LoadFileSystem = 103, AddStorage = 104, DeleteStorage = 105,
                   AddFileSystemDevice = 108, DeleteFileSystemDevice = 109,
                   SetStorageOption = 122, OpenRecorder = 201, CloseRecorder = 202,
@@ -42,7 +44,7 @@ namespace TeldaliaCoreLibrary
         const int StreamingStopped = 11, StreamTimeChanged = 12, StopExceedRange = 2, StopNoMoreData = 3;
         const int FrameInterval = 200, FrameWidth = 320, FrameHeight = 240;
         // event IDs
-        const int SourceConnected = 0, SourceDisconnected = 1, RecordingStatusChanged = 0, SessionOpened = 15, SessionClosed = 16;
+        const int SourceConnected = 0, SourceDisconnected = 1, RecordingStatusChanged = 0, TaskResult = 14, SessionOpened = 15, SessionClosed = 16;
 
         class Recording
         {
@@ -413,6 +415,8 @@ namespace TeldaliaCoreLibrary
                 return StreamInformation(id, input.GetAsInteger("DeviceID"), output) ? 0 : -1;
             if (command == CaptureToFile)
                 return CaptureFrame(id, input.GetAsInteger("DeviceID"), input.GetAsString("Filename"), input.GetAsInteger("PictureType")) ? 0 : -1;
+            if (command == QueueWorkItemToTask && input.GetAsInteger("TaskCommandID") == QueryRecordDetail)
+                RecordDetail(input);
             if (command != StartVideo && command != StopVideo && command != SeekTime && command != PlayFWD
                 && command != StopPlay && command != SetSpeed)
                 return 0;
@@ -447,6 +451,59 @@ namespace TeldaliaCoreLibrary
                     return 0;
             }
             return 0;
+        }
+
+        /// <summary>
+        /// Answers a record detail work item (its condition as XML: the devices and the span): for
+        /// each device and each hour of the span that its record files cover, a task result part
+        /// with the recorded seconds of the hour (a RecordDetailTaskResult as XML), then the part
+        /// whose WorkIndex equals WorkCount.
+        /// </summary>
+        void RecordDetail(TeldaliaParameters input)
+        {
+            System.Xml.XmlDocument condition = new System.Xml.XmlDocument();
+            condition.LoadXml(input.GetAsString("TaskParameters"));
+            System.Xml.XmlElement root = condition.DocumentElement;
+            DateTime from = ParseUtc(root.GetAttribute("StartOfTime")), to = ParseUtc(root.GetAttribute("EndOfTime"));
+            List<string> parts = new List<string>();
+            foreach (string text in root["DeviceList"].InnerText.Split(';'))
+            {
+                int device;
+                if (!int.TryParse(text, out device)) continue;
+                List<RecordFile> files = _files.FindAll(f => f.DeviceID == device && f.From <= to && f.To >= from);
+                SortedDictionary<DateTime, bool[]> hours = new SortedDictionary<DateTime, bool[]>();
+                foreach (RecordFile f in files)
+                {
+                    DateTime end = f.To < to ? f.To : to, t = f.From > from ? f.From : from;
+                    for (t = t.AddTicks(-(t.Ticks % TimeSpan.TicksPerSecond)); t <= end; t = t.AddSeconds(1))
+                    {
+                        DateTime hour = t.Date.AddHours(t.Hour);
+                        if (!hours.ContainsKey(hour)) hours[hour] = new bool[3600];
+                        hours[hour][(int)(t - hour).TotalSeconds] = true;
+                    }
+                }
+                foreach (KeyValuePair<DateTime, bool[]> hour in hours)
+                {
+                    StringBuilder seconds = new StringBuilder();
+                    int first = -1, last = 0, count = 0;
+                    for (int s = 0; s < 3600; s++)
+                    {
+                        if (!hour.Value[s]) continue;
+                        if (first < 0) first = s;
+                        last = s;
+                        count++;
+                        seconds.AppendFormat("<TimeInfo FromSeconds=\"{0}\" FrameCount=\"{1}\" SaveType=\"1\" />", s, 1000 / FrameInterval);
+                    }
+                    parts.Add(string.Format("<RecordDetailTaskResult DeviceID=\"{0}\" BaseTime=\"{1}\" StartOfTime=\"{2}\" EndOfTime=\"{3}\" TotalFileCount=\"{4}\" "
+                        + "TotalFrameCount=\"{5}\" TotalRecordedSize=\"{6}\"><TimeInfos>{7}</TimeInfos></RecordDetailTaskResult>", device, TimeText(hour.Key),
+                        TimeText(hour.Key.AddSeconds(first)), TimeText(hour.Key.AddSeconds(last)), files.Count, count * 1000 / FrameInterval, SizeOf(files), seconds));
+                }
+            }
+            List<object[]> events = new List<object[]>();
+            for (int i = 0; i <= parts.Count; i++)
+                events.Add(new object[] { "TaskID", input.GetAsInteger("TaskID"), "TaskCommandID", QueryRecordDetail, "WorkIndex", i, "WorkCount", parts.Count,
+                    "WorkItemGUID", input.GetAsString("WorkItemID"), "TaskResult", i < parts.Count ? parts[i] : "" });
+            Fire(Streaming, TaskResult, events);
         }
 
         /// <summary>
@@ -840,14 +897,28 @@ namespace TeldaliaCoreLibrary
         /// </summary>
         void Fire(int serviceID, int eventID, params object[] values)
         {
+            Fire(serviceID, eventID, new List<object[]> { values });
+        }
+
+        /// <summary>Raises events (each its names and values) one after another on a pool thread.</summary>
+        void Fire(int serviceID, int eventID, List<object[]> events)
+        {
             ITeldaliaCallback callback = _callback;
             if (callback == null || _disabledEvents.Contains(serviceID + ":" + eventID)) return;
-            TeldaliaParametersClass input = new TeldaliaParametersClass();
-            for (int i = 0; i + 1 < values.Length; i += 2) input.SetValue((string)values[i], values[i + 1]);
+            List<TeldaliaParametersClass> inputs = new List<TeldaliaParametersClass>();
+            foreach (object[] values in events)
+            {
+                TeldaliaParametersClass input = new TeldaliaParametersClass();
+                for (int i = 0; i + 1 < values.Length; i += 2) input.SetValue((string)values[i], values[i + 1]);
+                inputs.Add(input);
+            }
             ThreadPool.QueueUserWorkItem(delegate
             {
-                try { callback.OnFiredEvent(serviceID, eventID, input, new TeldaliaParametersClass()); }
-                catch (Exception) { }
+                foreach (TeldaliaParametersClass input in inputs)
+                {
+                    try { callback.OnFiredEvent(serviceID, eventID, input, new TeldaliaParametersClass()); }
+                    catch (Exception) { }
+                }
             });
         }
 
