@@ -79,6 +79,9 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                 pmodUserGroup.MessageRaised += PresentationModel_MessageRaised;
                 pmodUserGroup.CommandExecuted += PresentationModel_CommandExecuted;
                 userPopupHandler = new UserTreePopupHandler(this, model);
+                // The data model tells of changes only to views that are built: this one is
+                // PmodUserGroup's, so that an added or deleted role or user refreshes the tree.
+                DataModel.GetView(TeldaliaViewType.UserRoleView);
             }
 
             nodePageContainer = container;
@@ -174,7 +177,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
             if (newForm.ShowDialog() == DialogResult.OK && newForm.DialogValue != null)
             {
-                lstUserRole.FocusNodeByData(newForm.DialogValue);
+                lstUserRole.FocusNodeByData(PresentationModel.GetTeldaliaTreeNodeByID(nodeType, ((ITeldaliaTreeNode)newForm.DialogValue).ID));
             }
             newForm.Dispose();
         }
@@ -226,7 +229,9 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             TreeStatusData? savedStatusData = lstUserRole.SaveTreeStatus();
             lstUserRole.FocusedNodeChanged -= lstUserRole_FocusedNodeChanged;
             lstUserRole.TreeData = MakeTreeData();
-            if (savedStatusData != null) lstUserRole.RestoreTreeStatus(savedStatusData);
+            // The group nodes are made anew: they open as LoadData opens them, and the focus stays.
+            lstUserRole.ExpandAll();
+            if (savedStatusData != null) lstUserRole.RestoreTreeStatus(savedStatusData, false, true);
             lstUserRole.FocusedNodeChanged += lstUserRole_FocusedNodeChanged;
 
             if (lstUserRole.FocusedNode != null) OnTreeNodeSelected(lstUserRole.FocusedNode);
