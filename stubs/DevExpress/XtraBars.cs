@@ -672,7 +672,11 @@ namespace DevExpress.XtraBars
             if (dropDown == null)
             {
                 dropDown = new ToolStripDropDown();
-                dropDown.Items.Add(new ToolStripControlHost(this));
+                // Mono sizes a hosted control to its preferred size, none for a panel, so the
+                // host keeps the container's size.
+                ToolStripControlHost host = new ToolStripControlHost(this) { AutoSize = false };
+                host.Size = Size;
+                dropDown.Items.Add(host);
             }
             Visible = true;
             if (Popup != null) Popup(this, EventArgs.Empty);
