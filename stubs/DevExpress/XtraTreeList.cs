@@ -116,6 +116,7 @@ namespace DevExpress.XtraTreeList
         {
             get
             {
+                nodes.RemoveAll(n => n.TreeView != TreeList);
                 if (nodes.Count == 0 && TreeList.FocusedNode != null) return new List<TreeListNode> { TreeList.FocusedNode };
                 return nodes;
             }
@@ -123,8 +124,14 @@ namespace DevExpress.XtraTreeList
 
         public int Count { get { return Current.Count; } }
         public TreeListNode this[int index] { get { return Current[index]; } }
-        public void Add(TreeListNode node) { if (!nodes.Contains(node)) nodes.Add(node); }
-        public void Clear() { nodes.Clear(); }
+        // A change of the selection made by code tells the tree list's SelectionChanged handlers.
+        public void Add(TreeListNode node) { if (!nodes.Contains(node)) { nodes.Add(node); TreeList.RaiseSelectionChanged(); } }
+        public void Clear() { if (nodes.Count == 0) return; nodes.Clear(); TreeList.RaiseSelectionChanged(); }
+        internal void Toggle(TreeListNode focused, TreeListNode node)
+        {
+            if (nodes.Count == 0 && focused != null) nodes.Add(focused);
+            if (!nodes.Remove(node)) nodes.Add(node);
+        }
         public bool Contains(TreeListNode node) { return Current.Contains(node); }
         internal void Reset() { nodes.Clear(); }
         public IEnumerator<TreeListNode> GetEnumerator() { return Current.GetEnumerator(); }
@@ -403,24 +410,27 @@ namespace DevExpress.XtraTreeList
             DrawMode = customDrawNodeCell != null || ((header != null || paintedParent != null) && VisibleColumns.Count > 1) ? TreeViewDrawMode.OwnerDrawText : TreeViewDrawMode.Normal;
         }
 
-        // The visible columns' places across the tree's client area: with AutoWidth the first column
-        // of no fixed width takes the room the others leave.
+        // The visible columns' places across the tree's client area: with AutoWidth the columns of no
+        // fixed width share the room the others leave in proportion to their widths.
         internal List<KeyValuePair<TreeListColumn, Rectangle>> ColumnCells(int top, int height)
         {
             List<TreeListColumn> visible = VisibleColumns;
-            int spare = ClientSize.Width;
-            TreeListColumn stretched = null;
+            int room = ClientSize.Width, shared = 0;
             foreach (TreeListColumn column in visible)
-            {
-                spare -= column.Width > 0 ? column.Width : 75;
-                if (stretched == null && !column.OptionsColumn.FixedWidth) stretched = column;
-            }
-            if (!optionsView.AutoWidth) stretched = null;
+                if (optionsView.AutoWidth && !column.OptionsColumn.FixedWidth) shared += column.Width > 0 ? column.Width : 75;
+                else room -= column.Width > 0 ? column.Width : 75;
             List<KeyValuePair<TreeListColumn, Rectangle>> cells = new List<KeyValuePair<TreeListColumn, Rectangle>>();
             int x = 0;
             foreach (TreeListColumn column in visible)
             {
-                int width = (column.Width > 0 ? column.Width : 75) + (column == stretched ? Math.Max(0, spare) : 0);
+                int width = column.Width > 0 ? column.Width : 75;
+                if (optionsView.AutoWidth && !column.OptionsColumn.FixedWidth)
+                {
+                    int share = shared == width ? room : (int)((long)room * width / shared);
+                    shared -= width;
+                    room -= share;
+                    width = Math.Max(share, Math.Max(column.MinWidth, 20));
+                }
                 cells.Add(new KeyValuePair<TreeListColumn, Rectangle>(column, new Rectangle(x, top, width, height)));
                 x += width;
             }
@@ -428,8 +438,10 @@ namespace DevExpress.XtraTreeList
         }
 
         // The column header panel: the tree view has no room above its nodes, so where the tree fills
-        // its parent the strip docks there just before the tree, above it; in a table cell the tree
-        // leaves a strip of its cell above it and the table paints the captions there.
+        // its parent the strip docks there just before the tree, above it; where the tree is placed (not
+        // docked) the strip takes the top of its place, the tree the rest (from its initialisation's end
+        // on, once the designer has placed it); in a table cell the tree leaves a strip of its cell above
+        // it and the table paints the captions there.
         TreeListHeader header;
         Control paintedParent;
         internal const int HeaderHeight = 20;
@@ -438,13 +450,24 @@ namespace DevExpress.XtraTreeList
         {
             bool show = optionsView.ShowColumns && Parent != null && VisibleColumns.Count > 0;
             bool docked = show && !(Parent is TableLayoutPanel) && Dock == DockStyle.Fill;
+            bool placed = show && !(Parent is TableLayoutPanel) && Dock == DockStyle.None && (updating == 0 || header != null && header.Dock == DockStyle.None);
             bool inCell = show && Parent is TableLayoutPanel;
-            if (!docked && header != null) { header.Dispose(); header = null; }
-            if (docked)
+            if (header != null && (header.Dock == DockStyle.None ? !placed : !docked))
             {
-                if (header == null) header = new TreeListHeader(this) { Visible = headerVisible };
+                if (header.Dock == DockStyle.None) Bounds = new Rectangle(Left, Top - HeaderHeight, Width, Height + HeaderHeight);
+                header.Dispose();
+                header = null;
+            }
+            if (docked || placed)
+            {
+                if (header == null)
+                {
+                    header = new TreeListHeader(this) { Visible = headerVisible };
+                    if (placed) { header.Dock = DockStyle.None; Bounds = new Rectangle(Left, Top + HeaderHeight, Width, Math.Max(0, Height - HeaderHeight)); }
+                }
                 if (header.Parent != Parent) Parent.Controls.Add(header);
                 Parent.Controls.SetChildIndex(header, Parent.Controls.GetChildIndex(this) + 1);
+                PlaceHeader();
                 header.Invalidate();
             }
             if (paintedParent != null && (!inCell || paintedParent != Parent))
@@ -479,6 +502,13 @@ namespace DevExpress.XtraTreeList
             if (header != null) header.Visible = value;
         }
 
+        void PlaceHeader()
+        {
+            if (header != null && header.Dock == DockStyle.None) { header.Bounds = new Rectangle(Left, Top - HeaderHeight, Width, HeaderHeight); header.Anchor = Anchor & ~AnchorStyles.Bottom | AnchorStyles.Top; }
+        }
+
+        protected override void OnLocationChanged(EventArgs e) { base.OnLocationChanged(e); PlaceHeader(); }
+        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); PlaceHeader(); }
         protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); UpdateHeader(); }
         protected override void OnDockChanged(EventArgs e) { base.OnDockChanged(e); UpdateHeader(); }
         protected override void OnClientSizeChanged(EventArgs e) { base.OnClientSizeChanged(e); if (header != null) header.Invalidate(); }
@@ -487,6 +517,7 @@ namespace DevExpress.XtraTreeList
         {
             if (disposing && header != null) { header.Dispose(); header = null; }
             if (disposing && paintedParent != null) { paintedParent.Paint -= PaintHeaderOnParent; paintedParent = null; }
+            if (disposing && boundList != null) { boundList.ListChanged -= BoundListChanged; boundList = null; }
             base.Dispose(disposing);
         }
 
@@ -496,7 +527,7 @@ namespace DevExpress.XtraTreeList
             if (node == null || DrawMode == TreeViewDrawMode.Normal || e.Bounds.IsEmpty) { e.DrawDefault = true; base.OnDrawNode(e); return; }
             GraphicsCache cache = new GraphicsCache(e.Graphics);
             int x = e.Bounds.Left;
-            bool selected = (e.State & TreeNodeStates.Selected) != 0;
+            bool selected = (e.State & TreeNodeStates.Selected) != 0 || optionsSelection.MultiSelect && selection.Contains(node);
             if (selected) e.Graphics.FillRectangle(SystemBrushes.Highlight, new Rectangle(x, e.Bounds.Top, ClientSize.Width - x, e.Bounds.Height));
             // The first cell starts after the node's indent and ends where its column does.
             foreach (KeyValuePair<TreeListColumn, Rectangle> place in ColumnCells(e.Bounds.Top, e.Bounds.Height))
@@ -586,7 +617,20 @@ namespace DevExpress.XtraTreeList
         public void ForceInitialize() { CreateControl(); }
         public void ClearSorting() { foreach (TreeListColumn c in columns) c.SortOrder = SortOrder.None; }
         public void BestFitColumns() { BestFitColumns(false); }
-        public void BestFitColumns(bool applyAutoWidth) { foreach (TreeListColumn c in columns) c.Width = Math.Max(c.MinWidth, 75); RefreshTexts(); }
+        // Each visible column as wide as its caption and its cells' texts, the first with the nodes' indent.
+        public void BestFitColumns(bool applyAutoWidth)
+        {
+            List<TreeListColumn> visible = VisibleColumns;
+            foreach (TreeListColumn c in visible)
+            {
+                int width = TextRenderer.MeasureText(c.Caption ?? "", Font).Width;
+                foreach (TreeListNode node in AllNodes(nodes))
+                    width = Math.Max(width, TextRenderer.MeasureText(GetCellDisplayText(node, c, node.GetDisplayText(c)), Font).Width
+                        + (c == visible[0] ? Indent * (node.Level + (ShowRootLines ? 1 : 0)) + (ImageList == null ? 0 : ImageList.ImageSize.Width) : 0));
+                c.Width = Math.Max(c.MinWidth, width + 10);
+            }
+            RefreshTexts();
+        }
         public void EndCurrentEdit() { PostEditor(); }
         public void CancelCurrentEdit() { CloseEditor(); }
         public void HideEditor() { CloseEditor(); }
@@ -703,11 +747,41 @@ namespace DevExpress.XtraTreeList
 
         public void ClearNodes() { base.Nodes.Clear(); }
 
-        // The records of the data source become nodes; KeyFieldName/ParentFieldName nest them.
+        // The records of the data source become nodes; KeyFieldName/ParentFieldName nest them. The
+        // nodes follow the changes of a binding list.
         public object DataSource
         {
             get { return dataSource; }
-            set { dataSource = value; RefreshDataSource(); }
+            set
+            {
+                if (boundList != null) boundList.ListChanged -= BoundListChanged;
+                dataSource = value;
+                boundList = (value is IListSource ? ((IListSource)value).GetList() : value) as IBindingList;
+                if (boundList != null) boundList.ListChanged += BoundListChanged;
+                RefreshDataSource();
+            }
+        }
+
+        IBindingList boundList;
+
+        // An added record gets its node (under its parent's), a removed one loses it, a changed one
+        // shows its values; other changes rebuild the nodes.
+        void BoundListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (InvokeRequired) { Invoke(new ListChangedEventHandler(BoundListChanged), sender, e); return; }
+            if (e.ListChangedType == ListChangedType.ItemAdded)
+            {
+                object record = boundList[e.NewIndex], parent = ReadField(record, ParentFieldName);
+                TreeListNode parentNode = null;
+                if (parent != null) foreach (TreeListNode node in AllNodes(nodes)) if (Equals(ReadField(node.DataRecord, KeyFieldName), parent)) parentNode = node;
+                (parentNode == null ? nodes : parentNode.Nodes).Add(new TreeListNode(this, nextId++, null, record));
+            }
+            else if (e.ListChangedType == ListChangedType.ItemDeleted)
+            {
+                foreach (TreeListNode node in new List<TreeListNode>(AllNodes(nodes))) if (!boundList.Contains(node.DataRecord)) node.Remove();
+            }
+            else if (e.ListChangedType == ListChangedType.ItemChanged) InvalidateNodes();
+            else RefreshDataSource();
         }
 
         public void RefreshDataSource()
@@ -754,16 +828,8 @@ namespace DevExpress.XtraTreeList
             Rectangle bounds = node == null ? Rectangle.Empty : node.Bounds;
             TreeListColumn column = null;
             if (node != null)
-            {
-                List<TreeListColumn> visible = VisibleColumns;
-                int x = bounds.Left;
-                foreach (TreeListColumn c in visible)
-                {
-                    int width = c.Width > 0 ? c.Width : 75;
-                    if (point.X < x + width || c == visible[visible.Count - 1]) { column = c; break; }
-                    x += width;
-                }
-            }
+                foreach (KeyValuePair<TreeListColumn, Rectangle> place in ColumnCells(0, 0))
+                    if (column == null || point.X >= place.Value.Left) column = place.Key;
             return new TreeListHitInfo(node, column, node == null ? HitInfoType.Empty : HitInfoType.Cell, point, bounds);
         }
 
@@ -879,17 +945,30 @@ namespace DevExpress.XtraTreeList
                 e.Cancel = !args.CanFocus;
             }
             base.OnBeforeSelect(e);
-            if (!e.Cancel) previousFocused = FocusedNode;
+            if (!e.Cancel) { previousFocused = FocusedNode; selectAction = e.Action; }
         }
 
         TreeListNode previousFocused;
+        // How the focus moves: Mono tells it before the move only.
+        TreeViewAction selectAction;
+
+        internal void RaiseSelectionChanged()
+        {
+            Invalidate();
+            if (SelectionChanged != null) SelectionChanged(this, EventArgs.Empty);
+        }
 
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             CloseEditor();
-            selection.Reset();
+            // With MultiSelect a focus moved by code keeps the selection and Ctrl+click adds the node
+            // to it (or takes it out); otherwise the focused node is the selection.
+            bool byUser = selectAction != TreeViewAction.Unknown;
+            selectAction = TreeViewAction.Unknown;
+            if (!optionsSelection.MultiSelect || byUser && (ModifierKeys & Keys.Control) == 0) selection.Reset();
+            else if (byUser) selection.Toggle(previousFocused, e.Node as TreeListNode);
             base.OnAfterSelect(e);
-            if (SelectionChanged != null) SelectionChanged(this, EventArgs.Empty);
+            RaiseSelectionChanged();
             if (FocusedNodeChanged != null) FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(previousFocused, e.Node as TreeListNode));
         }
 
