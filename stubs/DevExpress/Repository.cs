@@ -258,37 +258,11 @@ namespace DevExpress.XtraEditors.Repository
             set { valueMember = value ?? ""; Bind(); }
         }
 
-        // The owning combo box lists the data source, showing DisplayMember and keeping ValueMember.
+        // The owning look-up lists the data source, showing DisplayMember and keeping ValueMember.
         void Bind()
         {
-            ComboBox combo = Owner as ComboBox;
-            if (combo == null) return;
-            object source = dataSource;
-            if (source != null && !(source is IList) && !(source is IListSource) && source is IEnumerable)
-                source = ToList((IEnumerable)source);
-            // A new data source leaves EditValue empty and raises no EditValueChanged, as the
-            // look-up does; the combo's own selection while it binds is not the user's.
-            LookUpEdit edit = combo as LookUpEdit;
-            if (edit != null) edit.Binding = true;
-            try
-            {
-                combo.DataSource = null;
-                combo.DisplayMember = displayMember;
-                combo.ValueMember = valueMember;
-                if (source != null) combo.DataSource = source;
-                combo.SelectedIndex = -1;
-            }
-            finally
-            {
-                if (edit != null) edit.Binding = false;
-            }
-        }
-
-        static ArrayList ToList(IEnumerable items)
-        {
-            ArrayList list = new ArrayList();
-            foreach (object item in items) list.Add(item);
-            return list;
+            LookUpEdit edit = Owner as LookUpEdit;
+            if (edit != null) edit.SetList(dataSource);
         }
 
         public event ProcessNewValueEventHandler ProcessNewValue;

@@ -915,9 +915,15 @@ namespace DevExpress.XtraEditors
     }
 
     // A drop-down list of a data source (Properties.DataSource, DisplayMember, ValueMember).
+    // The look-up keeps its own EditValue and lists its data source's rows itself (each editor on
+    // a list of its own, following the list's changes), selecting the row whose ValueMember equals
+    // EditValue, or none; only the user's choice of a row changes EditValue.
     public class LookUpEdit : ComboBox
     {
         readonly RepositoryItemLookUpEdit properties = new RepositoryItemLookUpEdit();
+        object editValue;
+        IEnumerable source;
+        bool selecting;
 
         public LookUpEdit()
         {
@@ -937,36 +943,72 @@ namespace DevExpress.XtraEditors
 
         public object EditValue
         {
-            get
-            {
-                if (SelectedIndex < 0) return null;
-                return string.IsNullOrEmpty(ValueMember) ? SelectedItem : SelectedValue;
-            }
+            get { return editValue; }
             set
             {
+                if (Equals(value, editValue)) return;
                 if (EditValueChanging != null)
                 {
-                    ChangingEventArgs e = new ChangingEventArgs(EditValue, value);
+                    ChangingEventArgs e = new ChangingEventArgs(editValue, value);
                     EditValueChanging(this, e);
-                    if (e.Cancel) return;
+                    if (e.Cancel) { ShowValue(); return; }
                 }
-                if (value == null) SelectedIndex = -1;
-                else if (string.IsNullOrEmpty(ValueMember)) SelectedItem = value;
-                else SelectedValue = value;
+                editValue = value;
+                ShowValue();
+                if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty);
+                properties.RaiseEditValueChanged(this);
             }
         }
 
         public int ItemIndex { get { return SelectedIndex; } set { SelectedIndex = value; } }
         public object GetSelectedDataRow() { return SelectedItem; }
 
-        internal bool Binding;
+        // A new data source, display or value member: the rows are listed again, EditValue stays.
+        internal void SetList(object dataSource)
+        {
+            IListSource listSource = dataSource as IListSource;
+            if (listSource != null) dataSource = listSource.GetList();
+            IBindingList list = source as IBindingList;
+            if (list != null) list.ListChanged -= ListChanged;
+            source = dataSource as IEnumerable;
+            list = source as IBindingList;
+            if (list != null) list.ListChanged += ListChanged;
+            ListChanged(null, null);
+        }
+
+        void ListChanged(object sender, ListChangedEventArgs e)
+        {
+            selecting = true;
+            try
+            {
+                Items.Clear();
+                DisplayMember = properties.DisplayMember;
+                if (source != null) foreach (object item in source) Items.Add(item);
+            }
+            finally { selecting = false; }
+            ShowValue();
+        }
+
+        void ShowValue()
+        {
+            int index = -1;
+            for (int i = 0; i < Items.Count && index < 0; i++)
+                if (Equals(FilterItemOnProperty(Items[i], properties.ValueMember), editValue)) index = i;
+            selecting = true;
+            try { SelectedIndex = index; }
+            finally { selecting = false; }
+        }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            if (Binding) return;
-            if (EditValueChanged != null) EditValueChanged(this, e);
-            properties.RaiseEditValueChanged(this);
+            if (!selecting) EditValue = SelectedIndex < 0 ? null : FilterItemOnProperty(SelectedItem, properties.ValueMember);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) SetList(null);
+            base.Dispose(disposing);
         }
 
         protected override void OnDropDown(EventArgs e)
