@@ -253,6 +253,14 @@ namespace DevExpress.XtraTab
             return new XtraTabHitInfo(null, DisplayRectangle.Contains(point) ? XtraTabHitTest.PageClient : XtraTabHitTest.None, point);
         }
 
+        // Shown for the first time, a docked control takes its place in its parent, as it would have when the
+        // designer's set-up resumed its parent's layout (Mono leaves it at its designed size until the parent resizes).
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            if (Dock != DockStyle.None && Parent != null) Parent.PerformLayout(this, "Dock");
+        }
+
         public void BeginUpdate() { updating++; SuspendLayout(); }
         public void EndUpdate() { if (updating > 0) updating--; ResumeLayout(); SyncPages(); }
         public void BeginInit() { updating++; }
