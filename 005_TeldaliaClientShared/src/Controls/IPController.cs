@@ -265,7 +265,7 @@ namespace Teldalia.Client.Shared.Controls
         {
             if (addrEdits.Count <= 0)
                 return false;
-            if (index + 1 < addrEdits.Count && addrEdits[index].Text.Length > 0)
+            if (index + 1 < addrEdits.Count && addrEdits[index].Text.Length > addrEdits[index].SelectionLength)
             {
                 addrEdits[index].Select(addrEdits[index].Text.Length, 0);
                 addrEdits[index + 1].Focus();
