@@ -146,8 +146,9 @@ namespace DevExpress.XtraTab
         public event TabPageChangingEventHandler SelectedPageChanging;
         public event EventHandler CloseButtonClick;
 
-        // A page chosen before it is on the tab strip (during initialization) is selected once it is.
-        XtraTabPage pendingSelection;
+        // A page chosen before it is on the tab strip (during initialization) is selected once it is; the page
+        // chosen last is the one shown when the control is first shown.
+        XtraTabPage pendingSelection, chosen;
 
         public XtraTabPage SelectedTabPage
         {
@@ -155,6 +156,7 @@ namespace DevExpress.XtraTab
             set
             {
                 if (value == null || !value.PageVisible) return;
+                chosen = value;
                 if (base.TabPages.Contains(value)) SelectedTab = value;
                 else pendingSelection = value;
             }
@@ -254,11 +256,13 @@ namespace DevExpress.XtraTab
         }
 
         // Shown for the first time, a docked control takes its place in its parent, as it would have when the
-        // designer's set-up resumed its parent's layout (Mono leaves it at its designed size until the parent resizes).
+        // designer's set-up resumed its parent's layout (Mono leaves it at its designed size until the parent resizes),
+        // and shows the page chosen last.
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
             if (Dock != DockStyle.None && Parent != null) Parent.PerformLayout(this, "Dock");
+            if (chosen != null && chosen != SelectedTabPage) SelectedTabPage = chosen;
         }
 
         public void BeginUpdate() { updating++; SuspendLayout(); }
