@@ -1,7 +1,7 @@
 /* Input for the Config Manager's recording jobs (CM10), loaded after
    016_TeldaliaServersStorageServer/Sample/storage-server.sql: a second storage server, kept
    disabled so that no running server takes up its devices, with an encoder, two camera channels
-   and a sensor input; a night schedule to record on; the trigger-alarm action that alarm
+   and a sensor input, the cameras in a custom group (the copy form's targets); a night schedule to record on; the trigger-alarm action that alarm
    recording adds; an alarm priority and category for the alarm it makes. Each row is matched on
    its key, so the file loads again without harm:
      isql-fb -user SYSDBA -password masterkey localhost:/var/lib/firebird/3.0/data/teldalia.fdb -i config-manager-recording.sql */
@@ -12,15 +12,16 @@ UPDATE OR INSERT INTO "StorageServers" ("StorageServerID", "ServerID", "Name", "
   VALUES (70, 70, 'Storage Server B', '127.0.0.70', 8740, 8741, 30, 0, 0, 0, 0) MATCHING ("StorageServerID");
 /* A sensor input (DeviceTypeID 5) */
 UPDATE OR INSERT INTO "DeviceModels" ("DeviceModelID", "DeviceTypeID", "ModelName", "IsDeleted") VALUES (70, 5, 'Sensor', 0) MATCHING ("DeviceModelID");
+UPDATE OR INSERT INTO "CustomGroups" ("CustomGroupID", "ParentCustomGroupID", "Name", "GroupType", "IsDeleted") VALUES (70, NULL, 'Gate and yard', 0, 0) MATCHING ("CustomGroupID");
 UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "StorageServerID", "Enabled", "NetAddress", "Port", "LoginName", "Password", "DateTimeAdded", "IsDeleted")
   VALUES (70, 100, 'Encoder B', 70, 1, '127.0.0.71', 80, 'admin', '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
-UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
-  VALUES (71, 101, 'Gate camera', 70, 70, 1, 1, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "CustomGroupID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
+  VALUES (71, 101, 'Gate camera', 70, 70, 70, 1, 1, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
 UPDATE OR INSERT INTO "Cameras" ("CameraID", "DeviceID", "PreEventRecording", "PostEventRecording", "ManualRecordingLength", "PTZEnabled", "EnableTourTypes",
   "IsRecordDayOverride", "MaximumRecordDays", "UseRecompress", "LiveStreamNo", "RecordStreamNo", "IsDeleted")
   VALUES (71, 71, 5, 10, 60, 0, 0, 0, 30, 0, 1, 1, 0) MATCHING ("CameraID");
-UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
-  VALUES (72, 101, 'Yard camera', 70, 70, 1, 2, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "CustomGroupID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
+  VALUES (72, 101, 'Yard camera', 70, 70, 70, 1, 2, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
 UPDATE OR INSERT INTO "Cameras" ("CameraID", "DeviceID", "PreEventRecording", "PostEventRecording", "ManualRecordingLength", "PTZEnabled", "EnableTourTypes",
   "IsRecordDayOverride", "MaximumRecordDays", "UseRecompress", "LiveStreamNo", "RecordStreamNo", "IsDeleted")
   VALUES (72, 72, 5, 10, 60, 0, 0, 0, 30, 0, 1, 1, 0) MATCHING ("CameraID");

@@ -4,8 +4,10 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Threading;
+using Teldalia.Client.ConfigManager;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Client.Shared.Interfaces;
@@ -19,6 +21,7 @@ using SsServerFixture = Teldalia.Tests.StorageServer.SsServerFixture;
 using Xunit;
 using StorageVolume = Teldalia.Common.VideoSystem.Types.StorageInformations.StorageVolume;
 using static Teldalia.Tests.Client.StoredEntities;
+using static Teldalia.Tests.Client.TestReflection;
 
 namespace Teldalia.Tests.Client
 {
@@ -255,6 +258,52 @@ namespace Teldalia.Tests.Client
             RecordingSchedule copy = Stored<RecordingSchedule>(r => r.CameraID == yardCamera.Camera.ID && r.ScheduleID == night.ID);
             Assert.True(copy != null, "no copy on the yard camera");
             Assert.True(copy.HasSensorInput);
+        }
+
+        [Fact]
+        public void CM10_ScheduleIsCopiedToACameraCheckedInTheCopyFormsTargetTree()
+        {
+            Device gateCamera = configManager.DataModel.Devices.FindByID(71);
+            Device yardCamera = configManager.DataModel.Devices.FindByID(72);
+            Schedule night = configManager.DataModel.Schedules.FindByID(70);
+            // The gate camera records on the night schedule, the yard camera not (yet).
+            foreach (Device camera in new[] { gateCamera, yardCamera })
+                using (PmodRecording model = new PmodRecording(configManager))
+                {
+                    model.Load(camera);
+                    RecordingSchedule schedule = model.RelatedRecordingSchedules.Find(EntityField.RecordingSchedule_ScheduleID, night.ID);
+                    if (camera == gateCamera && schedule == null) model.AddNewRecordingSchedule(night);
+                    else if (camera == yardCamera && schedule != null)
+                    {
+                        model.CurrentRecordingSchedule = schedule;
+                        model.RemoveRecordingSchedules(schedule);
+                    }
+                    Assert.True(model.IsSaveOK());
+                    model.SaveChanges();
+                }
+            Assert.Null(Stored<RecordingSchedule>(r => r.CameraID == yardCamera.Camera.ID && r.ScheduleID == night.ID));
+
+            // PageRecording's Copy button: the form lists the cameras of the custom groups (not the
+            // gate camera itself); the yard camera is checked and Copy Schedules pressed.
+            using (PmodRecording model = new PmodRecording(configManager))
+            using (CopyScheduleForm form = new CopyScheduleForm(configManager, gateCamera))
+            {
+                model.Load(gateCamera);
+                model.CurrentRecordingSchedule = model.RelatedRecordingSchedules.Find(EntityField.RecordingSchedule_ScheduleID, night.ID);
+                form.Show();
+                TeldaliaTreeList targets = Field<TeldaliaTreeList>(form, "lstCustomGroups");
+                Assert.Null(targets.FindNodeByData(gateCamera));
+                targets.FindNodeByData(yardCamera).Checked = true;
+                DevExpress.XtraEditors.SimpleButton copy = Field<DevExpress.XtraEditors.SimpleButton>(form, "butCopySchedules");
+                Assert.True(copy.Enabled);
+                copy.PerformClick();
+                Assert.Equal(new[] { yardCamera }, form.CopyScheduleOption.TargetDevices.ToArray());
+                ManualResetEvent copied = new ManualResetEvent(false);
+                model.CopyRecordingSuccessed += (sender, e) => copied.Set();
+                model.CopyRecordingSchedulesTo(form.CopyScheduleOption);
+                Assert.True(copied.WaitOne(30000));
+            }
+            Assert.NotNull(Stored<RecordingSchedule>(r => r.CameraID == yardCamera.Camera.ID && r.ScheduleID == night.ID));
         }
     }
 }

@@ -9,15 +9,17 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common.Client;
+using Teldalia.Common.Entities;
 
 namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
 {
     /// <summary>
     /// Tree list of the client trees. TreeData holds the root ITeldaliaTreeNode records;
     /// CustomRefreshDataSource builds one node for each record and, below it, for its ChildNodes,
-    /// leaving out the types not in AllowedDisplayTypes (when that list is not empty) and those in
-    /// ExcludedDisplayTypes. Nodes of a type in DeniedFocusTypes cannot take the focus. With
-    /// ShowCheckBoxes each node has a check box; CheckedItems are the records whose boxes are set.
+    /// leaving out the types not in AllowedDisplayTypes (when that list is not empty; such a record
+    /// still shows as the parent of children that show) and those in ExcludedDisplayTypes. Nodes
+    /// of a type in DeniedFocusTypes cannot take the focus. With ShowCheckBoxes each node has a
+    /// check box; CheckedItems are the records whose boxes are set.
     /// A right click on a node asks PopupHandler for its context menu. VirtualTreeGetCustomChildData
     /// asks a handler before the children of a record are shown; one that clears UseDefaultNodes
     /// (for a custom group or a site) takes the children the record builds from its data, its
@@ -33,6 +35,8 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
     /// </summary>
     public class TeldaliaTreeList : TreeList
     {
+        static readonly TeldaliaNodeType[] deviceKinds = { TeldaliaNodeType.IPCamera, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.DVR,
+            TeldaliaNodeType.VideoServer, TeldaliaNodeType.AVR, TeldaliaNodeType.Relay, TeldaliaNodeType.Sensor, TeldaliaNodeType.AudioIn, TeldaliaNodeType.AudioOut };
         readonly List<TeldaliaNodeType> allowedDisplayTypes = new List<TeldaliaNodeType>();
         readonly List<TeldaliaNodeType> excludedDisplayTypes = new List<TeldaliaNodeType>();
         readonly List<TeldaliaNodeType> deniedFocusTypes = new List<TeldaliaNodeType>();
@@ -404,10 +408,13 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         {
             if (record == null || deniedFilterNodes.Contains(record)) return false;
             TeldaliaNodeType type = record.GetNodeType();
-            if ((allowedDisplayTypes.Count > 0 && !allowedDisplayTypes.Contains(type)) || excludedDisplayTypes.Contains(type))
-                return false;
+            if (excludedDisplayTypes.Contains(type)) return false;
+            // A record whose type the list does not let through still shows as the parent of
+            // children that show (PageAssociatedAudios' microphones under their storage server and
+            // encoder).
+            bool allowed = allowedDisplayTypes.Count == 0 || allowedDisplayTypes.Contains(type) || (record is Device && DevicesAllowed());
             bool filtering = !showAll && (filterText != null || EnableFilteredNodes);
-            bool matched = !filtering || Matches(record);
+            bool matched = allowed && (!filtering || Matches(record));
             bool flat = filtering && filterText != null && !filterSettings.PreserveTreeStructure;
             TreeListNode node = null;
             if (!flat || matched)
@@ -422,12 +429,24 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             if (record.ChildNodes != null && !deniedDisplayChildNodes.Contains(type))
                 foreach (ITeldaliaTreeNode child in record.ChildNodes)
                     anyChild |= AppendRecord(child, flat ? null : node, showAll || (filtering && matched && filterSettings.ShowMatchChildren));
-            if (filtering && !matched && !anyChild && node != null)
+            if ((filtering || !allowed) && !matched && !anyChild && node != null)
             {
                 DeleteNode(node);
                 return false;
             }
             return matched || anyChild;
+        }
+
+        /// <summary>
+        /// A list that names storage servers but no kind of device (CopyScheduleForm's, whose
+        /// targets are the cameras under the custom groups) lets the devices through.
+        /// </summary>
+        bool DevicesAllowed()
+        {
+            if (!allowedDisplayTypes.Contains(TeldaliaNodeType.StorageServer)) return false;
+            foreach (TeldaliaNodeType kind in deviceKinds)
+                if (allowedDisplayTypes.Contains(kind)) return false;
+            return true;
         }
 
         bool Matches(ITeldaliaTreeNode record)
