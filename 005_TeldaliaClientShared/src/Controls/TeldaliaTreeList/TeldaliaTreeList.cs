@@ -367,6 +367,16 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
                 if (NodesReloaded != null) NodesReloaded(this, EventArgs.Empty);
                 return;
             }
+            // A tree whose designer gives it no column (the emergency tree, the macro action's
+            // type tree) shows each node's text in a column of its own, without a header.
+            if (Columns.Count == 0)
+            {
+                TreeListColumn column = new TreeListColumn();
+                column.FieldName = "DisplayText";
+                Columns.Add(column);
+                column.Visible = true;
+                OptionsView.ShowColumns = false;
+            }
             List<object> expanded = new List<object>();
             List<ITeldaliaTreeNode> checkedItems = null;
             object focused = null;
