@@ -143,19 +143,23 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
             switch (nodeType)
             {
-                case TeldaliaNodeType.RoleGroup:
-                    nodeControl = GetConfigNodePage<PageRoleGroupNode>(ConfigManager, nodeType, this);
-                    break;
-                case TeldaliaNodeType.UserGroup:
+                // The URL maps are the web maps: their page edits the web map's settings, which
+                // PageWebMapGeneral loads for a web-map provider's node.
+                case TeldaliaNodeType.URLMapGroup:
+                case TeldaliaNodeType.URLMap:
+                    nodeType = TeldaliaNodeType.YahooMap;
                     nodeControl = GetConfigNodePage<PageMapGroupNode>(ConfigManager, nodeType, this);
                     break;
-                case TeldaliaNodeType.DefaultPermissions:
-                    nodeControl = GetConfigNodePage<PageDefaultPermissions>(ConfigManager, nodeType, this);
-                    break;
+                // A marker opens the page of its map.
+                case TeldaliaNodeType.Marker:
                 case TeldaliaNodeType.ImageMap:
                 case TeldaliaNodeType.CADMap:
                 case TeldaliaNodeType.NaverMap:
+                    if (nodeData is Marker) nodeType = ((Marker)nodeData).Map.GetNodeType();
                     nodeControl = GetConfigNodePage<PageMapSettings>(ConfigManager, nodeType, this);
+                    break;
+                case TeldaliaNodeType.MapOrgGroup:
+                    nodeControl = GetConfigNodePage<PageMapOrgGroupSetting>(ConfigManager, nodeType, this);
                     break;
                 default:
                     nodeControl = GetConfigNodePage<PageEmpty>(ConfigManager, nodeType, this);
