@@ -242,7 +242,14 @@ namespace DevExpress.XtraBars.Docking
             else
             {
                 panel.Dock = style;
-                if (Form != null) { Form.Controls.Add(panel); panel.BringToFront(); }
+                // As DevExpress docks it: at the side of the container, outside its other controls
+                // (which take the room the panel leaves), within those named in TopZIndexControls.
+                if (Form != null)
+                {
+                    Form.Controls.Add(panel);
+                    foreach (Control control in Form.Controls)
+                        if (topZIndexControls.Contains(control.GetType().FullName)) { Form.Controls.SetChildIndex(panel, Form.Controls.GetChildIndex(control)); break; }
+                }
             }
             return panel;
         }
