@@ -736,17 +736,20 @@ namespace DevExpress.XtraEditors
         public decimal Value
         {
             get { return value; }
-            set
-            {
-                decimal v = Clamp(value);
-                if (v == this.value && Text == Format(v)) return;
-                this.value = v;
-                // The new text raises EditValueChanged.
-                ShowValue();
-                Properties.RaiseValueChanged(this);
-            }
+            set { SetValue(Clamp(value)); }
         }
 
+        void SetValue(decimal v)
+        {
+            if (v == this.value && Text == Format(v)) return;
+            this.value = v;
+            // The new text raises EditValueChanged.
+            ShowValue();
+            Properties.RaiseValueChanged(this);
+        }
+
+        // As in DevExpress, MinValue and MaxValue hold the values a user steps or types, not an
+        // EditValue set in code (a bound value below the range stays as it is).
         public override object EditValue
         {
             get { return value; }
@@ -754,7 +757,7 @@ namespace DevExpress.XtraEditors
             {
                 object v = value == null ? 0m : Convert.ToDecimal(value);
                 if (!RaiseEditValueChanging(this.value, ref v)) return;
-                Value = Convert.ToDecimal(v);
+                SetValue(Convert.ToDecimal(v));
             }
         }
 
