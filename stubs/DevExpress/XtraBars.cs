@@ -223,9 +223,18 @@ namespace DevExpress.XtraBars
         }
     }
 
+    // On a bar it shows its caption only while ShowCaptionOnBar is on (a menu shows it always).
     public class BarLargeButtonItem : BarButtonItem
     {
-        public bool ShowCaptionOnBar { get; set; }
+        bool showCaptionOnBar = true;
+
+        public bool ShowCaptionOnBar { get { return showCaptionOnBar; } set { showCaptionOnBar = value; Update(); } }
+
+        internal override void UpdateItem(ToolStripItem item)
+        {
+            base.UpdateItem(item);
+            if (item is ToolStripButton) item.DisplayStyle = showCaptionOnBar ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
+        }
     }
 
     public class BarCheckItem : BarItem
