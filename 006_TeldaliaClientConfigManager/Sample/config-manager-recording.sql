@@ -33,9 +33,12 @@ COMMIT;
 UPDATE OR INSERT INTO "Schedules" ("ScheduleID", "ScheduleName", "ScheduleType", "IsAdvanced", "UseRecurrence", "RecurrencePattern", "DateCoveragePeriod",
   "TimeCoveragePeriod", "MonthNumber", "UseSunriseToSunset", "CalendarType", "DateTimeAdded", "IsDefault", "IsUserDefined", "IsDeleted")
   VALUES (70, 'Night', 0, 0, 0, 0, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 0, 1, 0) MATCHING ("ScheduleID");
-/* TriggerAlarm (ActionTypeEnum 401, group 4 System), run by the Media Control Server (ActionHandlerType 1) */
+/* TriggerAlarm (ActionTypeEnum 401, group 4 System), run by the Media Control Server (ActionHandlerType 1),
+   named by its resource 10401, as the schema names its action types */
+UPDATE OR INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10401, 'TriggerAlarm') MATCHING ("ResourceID");
+UPDATE OR INSERT INTO "ResourceTexts" ("ResourceTextID", "ResourceID", "LanguageID", "Text") VALUES (10401, 10401, 1, 'TriggerAlarm') MATCHING ("ResourceTextID");
 UPDATE OR INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted")
-  VALUES (401, 0, 4, 1, 1, 1, 1, 0, 0) MATCHING ("ActionTypeID");
+  VALUES (401, 10401, 4, 1, 1, 1, 1, 0, 0) MATCHING ("ActionTypeID");
 UPDATE OR INSERT INTO "AlarmPriorities" ("AlarmPriorityID", "AlarmPriorityNameResID", "IsDeleted") VALUES (1, 0, 0) MATCHING ("AlarmPriorityID");
 UPDATE OR INSERT INTO "AlarmCategories" ("AlarmCategoryID", "CategoryNameResID", "IsDeleted") VALUES (1, 0, 0) MATCHING ("AlarmCategoryID");
 COMMIT;

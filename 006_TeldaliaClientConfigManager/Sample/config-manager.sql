@@ -8,8 +8,10 @@ COMMIT;
 
 /* The send-mail action (ActionTypeEnum.SendMail 404, ActionBehaviorType.ActionSendMail 4, run by the
    Media Control Server's action handler: ActionHandlerType 1) that alarm and macro actions offer, and a
-   macro to hold actions. */
+   macro to hold actions. The action's name is its resource 10404, as the schema names its action types. */
+UPDATE OR INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10404, 'SendMail') MATCHING ("ResourceID");
+UPDATE OR INSERT INTO "ResourceTexts" ("ResourceTextID", "ResourceID", "LanguageID", "Text") VALUES (10404, 10404, 1, 'SendMail') MATCHING ("ResourceTextID");
 UPDATE OR INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted")
-  VALUES (404, 0, 1, 4, 1, 1, 1, 1, 0) MATCHING ("ActionTypeID");
+  VALUES (404, 10404, 1, 4, 1, 1, 1, 1, 0) MATCHING ("ActionTypeID");
 UPDATE OR INSERT INTO "Macros" ("MacroID", "MacroName", "MacroDescription", "IsDeleted") VALUES (60, 'Night round', 'Mail the operator', 0) MATCHING ("MacroID");
 COMMIT;

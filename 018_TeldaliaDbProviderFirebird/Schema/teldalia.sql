@@ -1840,7 +1840,8 @@ COMMIT;
 /* Static rows the servers and clients read: the default administrator (password: the MD5 of the
    empty password, which Config Manager asks to change), the device, event and host types of the
    code's enums (DeviceTypeEnum, EventGroupEnum, EventTypeEnum, ClientApplicationType) and the
-   database version. Names of types come from the resource tables, left empty here. */
+   database version. Names of types come from the resource tables: those of the event and action
+   types are given below the action types, the others are left empty. */
 INSERT INTO "Roles" ("RoleID", "RoleName", "Description", "Administrator", "DateTimeAdded", "ActiveDirectoryRole", "IsDeleted") VALUES (1, 'Administrators', 'Administrators', 1, CURRENT_TIMESTAMP, 0, 0);
 INSERT INTO "Users" ("UserID", "UserName", "Password", "ActiveDirectoryLogin", "DateTimeAdded", "IsDeleted", "UserKind") VALUES (1, 'admin', 'd41d8cd98f00b204e9800998ecf8427e', 0, CURRENT_TIMESTAMP, 0, 0);
 INSERT INTO "UserRoles" ("UserRoleID", "UserID", "RoleID") VALUES (1, 1, 1);
@@ -1873,129 +1874,129 @@ INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") V
 INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (13, 0, 0); /* Setup */
 INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (14, 0, 0); /* RecognitionServer */
 INSERT INTO "EventGroups" ("EventGroupID", "EventGroupNameResID", "IsDeleted") VALUES (15, 0, 0); /* InteropServer */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (101, 1, 0, 1, 1, 0, 1, 0); /* MotionDetected */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (102, 1, 0, 1, 1, 0, 1, 0); /* PTZTourStarted */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (103, 1, 0, 1, 1, 0, 1, 0); /* PTZTourStopped */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (104, 1, 0, 1, 1, 0, 1, 0); /* PTZPresetMoved */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (105, 1, 0, 1, 1, 0, 1, 0); /* PTZLightOn */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (106, 1, 0, 1, 1, 0, 1, 0); /* PTZLightOff */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (107, 1, 0, 1, 1, 0, 1, 0); /* PTZWiperOn */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (108, 1, 0, 1, 1, 0, 1, 0); /* PTZWiperOff */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (109, 1, 0, 1, 1, 0, 1, 0); /* PTZLockAcquired */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (110, 1, 0, 1, 1, 0, 1, 0); /* PTZLockReleased */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (111, 1, 0, 1, 1, 0, 1, 0); /* PTZActionRecord */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (120, 12, 0, 1, 1, 0, 1, 0); /* VAObjectPresense */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (121, 12, 0, 1, 1, 0, 1, 0); /* VAObjectEntered */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (122, 12, 0, 1, 1, 0, 1, 0); /* VAObjectExited */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (123, 12, 0, 1, 1, 0, 1, 0); /* VAObjectAppear */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (124, 12, 0, 1, 1, 0, 1, 0); /* VAObjectDisappear */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (125, 12, 0, 1, 1, 0, 1, 0); /* VAObjectStopped */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (126, 12, 0, 1, 1, 0, 1, 0); /* VADwell */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (127, 12, 0, 1, 1, 0, 1, 0); /* VADirectionViolation */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (128, 12, 0, 1, 1, 0, 1, 0); /* VASpeedViolation */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (129, 12, 0, 1, 1, 0, 1, 0); /* VATailgating */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (130, 12, 0, 1, 1, 0, 1, 0); /* VACameraTamper */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (131, 12, 0, 1, 1, 0, 1, 0); /* VASmoke */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (132, 12, 0, 1, 1, 0, 1, 0); /* VAFire */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (133, 12, 0, 1, 1, 0, 1, 0); /* VACrashing */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (134, 12, 0, 1, 1, 0, 1, 0); /* VAFalling */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (135, 12, 0, 1, 1, 0, 1, 0); /* VAFighting */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (136, 12, 0, 1, 1, 0, 1, 0); /* VACrowding */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (137, 12, 0, 1, 1, 0, 1, 0); /* VAAbandoned */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (138, 12, 0, 1, 1, 0, 1, 0); /* VARemoved */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (139, 12, 0, 1, 1, 0, 1, 0); /* VAColor */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (140, 1, 0, 1, 1, 0, 1, 0); /* TrafficJaywalk */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (141, 1, 0, 1, 1, 0, 1, 0); /* TrafficFlowCongest */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (142, 1, 0, 1, 1, 0, 1, 0); /* TrafficDelays */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (143, 1, 0, 1, 1, 0, 1, 0); /* TrafficSlow */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (144, 1, 0, 1, 1, 0, 1, 0); /* TrafficFlowSmooth */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (145, 1, 0, 1, 1, 0, 1, 0); /* TrafficNoneInformation */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (146, 1, 0, 1, 1, 0, 1, 0); /* LPRDetection */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (147, 1, 0, 1, 1, 0, 1, 0); /* GetawayCar */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (148, 1, 0, 1, 1, 0, 1, 0); /* RemoteIPSControl */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (149, 1, 0, 1, 1, 0, 1, 0); /* WaterLevel */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (171, 12, 0, 1, 1, 0, 1, 0); /* VALineCounterDirectionIN */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (172, 12, 0, 1, 1, 0, 1, 0); /* VALineCounterDirectionOUT */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (201, 2, 0, 1, 1, 0, 1, 0); /* DeviceConnectionOK */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (202, 2, 0, 1, 1, 0, 1, 0); /* DeviceConnectionLoss */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (203, 2, 0, 1, 1, 0, 1, 0); /* DeviceConnectionWarning */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (204, 2, 0, 1, 1, 0, 1, 0); /* DeviceSignalLoss */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (205, 2, 0, 1, 1, 0, 1, 0); /* DeviceSignalOK */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (206, 2, 0, 1, 1, 0, 1, 0); /* DeviceSignalWarning */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (301, 3, 0, 1, 1, 0, 1, 0); /* StorageWriteFail */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (302, 3, 0, 1, 1, 0, 1, 0); /* RecordingDriveUnplugged */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (303, 3, 0, 1, 1, 0, 1, 0); /* RecordingDriveRecovered */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (304, 3, 0, 1, 1, 0, 1, 0); /* ScheduleRecordingStarted */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (305, 3, 0, 1, 1, 0, 1, 0); /* ScheduleRecordingStopped */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (306, 3, 0, 1, 1, 0, 1, 0); /* InstantRecordingStarted */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (307, 3, 0, 1, 1, 0, 1, 0); /* InstantRecordingStopped */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (308, 3, 0, 1, 1, 0, 1, 0); /* RecordingFolderRemoved */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (309, 3, 0, 1, 1, 0, 1, 0); /* RecordingFolderCreated */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (310, 3, 0, 1, 1, 0, 1, 0); /* RecordingFileDeleted */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (311, 3, 0, 1, 1, 0, 1, 0); /* RecordingFileAdded */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (312, 3, 0, 1, 1, 0, 1, 0); /* RecordingSpaceIsLow */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (313, 3, 0, 1, 1, 0, 1, 0); /* RecordingSignalLoss */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (314, 3, 0, 1, 1, 0, 1, 0); /* RecordingSignalOK */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (401, 4, 0, 1, 1, 0, 1, 0); /* RelayOn */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (402, 4, 0, 1, 1, 0, 1, 0); /* RelayOff */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (501, 5, 0, 1, 1, 0, 1, 0); /* SensorAck */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (601, 6, 0, 1, 1, 0, 1, 0); /* Undefined */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (602, 6, 0, 1, 1, 0, 1, 0); /* BackupStarted */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (603, 6, 0, 1, 1, 0, 1, 0); /* BackupStopped */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (604, 6, 0, 1, 1, 0, 1, 0); /* BackupFailed */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (605, 6, 0, 1, 1, 0, 1, 0); /* RemoteBackupStarted */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (606, 6, 0, 1, 1, 0, 1, 0); /* RemoteBackupStopped */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (607, 6, 0, 1, 1, 0, 1, 0); /* RemoteBackupFailed */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (608, 6, 0, 1, 1, 0, 1, 0); /* RemoteBackupCanceled */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (609, 6, 0, 1, 1, 0, 1, 0); /* DatabaseConnectionLost */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (610, 6, 0, 1, 1, 0, 1, 0); /* DatabaseConnectionRecovered */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (611, 6, 0, 1, 1, 0, 1, 0); /* DatabaseSpaceFull */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (612, 6, 0, 1, 1, 0, 1, 0); /* ServerConnected */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (613, 6, 0, 1, 1, 0, 1, 0); /* ServerDisconnected */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (614, 6, 0, 1, 1, 0, 1, 0); /* ConfigurationChanged */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (615, 6, 0, 1, 1, 0, 1, 0); /* AlarmTriggered */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (616, 6, 0, 1, 1, 0, 1, 0); /* ErrorWritingApplicationLog */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (617, 6, 0, 1, 1, 0, 1, 0); /* SearchModuleRecord */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (701, 7, 0, 1, 1, 0, 1, 0); /* DataExported */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (702, 7, 0, 1, 1, 0, 1, 0); /* DataPrinted */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (703, 7, 0, 1, 1, 0, 1, 0); /* DataSentToMail */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (704, 7, 0, 1, 1, 0, 1, 0); /* UserLoggedIn */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (705, 7, 0, 1, 1, 0, 1, 0); /* UserLoggedOff */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (706, 7, 0, 1, 1, 0, 1, 0); /* UserAccessDenied */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (707, 7, 0, 1, 1, 0, 1, 0); /* DeviceLoginFailed */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (708, 7, 0, 1, 1, 0, 1, 0); /* DeviceLoginSucceed */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (709, 7, 0, 1, 1, 0, 1, 0); /* DeviceLoggedOff */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (710, 7, 0, 1, 1, 0, 1, 0); /* DeviceSetupStarted */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (711, 7, 0, 1, 1, 0, 1, 0); /* DeviceSetupEnded */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (712, 7, 0, 1, 1, 0, 1, 0); /* DeviceSearchStarted */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (713, 7, 0, 1, 1, 0, 1, 0); /* DeviceSearchEnded */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (714, 7, 0, 1, 1, 0, 1, 0); /* DeviceBackupExecuted */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (715, 7, 0, 1, 1, 0, 1, 0); /* DeviceLiveStarted */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (716, 7, 0, 1, 1, 0, 1, 0); /* DeviceLiveEnded */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (717, 7, 0, 1, 1, 0, 1, 0); /* MasterPasswordCreated */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (801, 8, 0, 1, 1, 0, 1, 0); /* HighCPU */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (802, 8, 0, 1, 1, 0, 1, 0); /* CPUOK */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (803, 8, 0, 1, 1, 0, 1, 0); /* HighNetworkUtilization */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (804, 8, 0, 1, 1, 0, 1, 0); /* NetworkOK */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (901, 9, 0, 1, 1, 0, 1, 0); /* ScheduleRise */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (902, 9, 0, 1, 1, 0, 1, 0); /* ScheduleFall */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1001, 10, 0, 1, 1, 0, 1, 0); /* MetadataReceived */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1101, 11, 0, 1, 1, 0, 1, 0); /* USBInserted */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1102, 11, 0, 1, 1, 0, 1, 0); /* USBRemoved */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1103, 11, 0, 1, 1, 0, 1, 0); /* TCPConnected */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1104, 11, 0, 1, 1, 0, 1, 0); /* TCPDisconnected */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1301, 13, 0, 1, 1, 0, 1, 0); /* UserAdded */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1302, 13, 0, 1, 1, 0, 1, 0); /* UserDeleted */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1303, 13, 0, 1, 1, 0, 1, 0); /* UserChanged */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1304, 13, 0, 1, 1, 0, 1, 0); /* DeviceAdded */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1305, 13, 0, 1, 1, 0, 1, 0); /* DeviceDeleted */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1401, 14, 0, 1, 1, 0, 1, 0); /* LPRServerDetected */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1402, 14, 0, 1, 1, 0, 1, 0); /* FaceRecognitionDetected */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1501, 15, 0, 1, 1, 0, 1, 0); /* RequestMobileAlarm */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1502, 15, 0, 1, 1, 0, 1, 0); /* CompletedMobileAlarm */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1503, 15, 0, 1, 1, 0, 1, 0); /* MobileEmergencyNotification */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1504, 15, 0, 1, 1, 0, 1, 0); /* MobileRequestSearchVideo */
-INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1706, 15, 0, 1, 1, 0, 1, 0); /* OBSTACLE_DETECTION */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (101, 1, 101, 1, 1, 0, 1, 0); /* MotionDetected */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (102, 1, 102, 1, 1, 0, 1, 0); /* PTZTourStarted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (103, 1, 103, 1, 1, 0, 1, 0); /* PTZTourStopped */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (104, 1, 104, 1, 1, 0, 1, 0); /* PTZPresetMoved */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (105, 1, 105, 1, 1, 0, 1, 0); /* PTZLightOn */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (106, 1, 106, 1, 1, 0, 1, 0); /* PTZLightOff */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (107, 1, 107, 1, 1, 0, 1, 0); /* PTZWiperOn */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (108, 1, 108, 1, 1, 0, 1, 0); /* PTZWiperOff */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (109, 1, 109, 1, 1, 0, 1, 0); /* PTZLockAcquired */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (110, 1, 110, 1, 1, 0, 1, 0); /* PTZLockReleased */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (111, 1, 111, 1, 1, 0, 1, 0); /* PTZActionRecord */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (120, 12, 120, 1, 1, 0, 1, 0); /* VAObjectPresense */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (121, 12, 121, 1, 1, 0, 1, 0); /* VAObjectEntered */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (122, 12, 122, 1, 1, 0, 1, 0); /* VAObjectExited */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (123, 12, 123, 1, 1, 0, 1, 0); /* VAObjectAppear */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (124, 12, 124, 1, 1, 0, 1, 0); /* VAObjectDisappear */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (125, 12, 125, 1, 1, 0, 1, 0); /* VAObjectStopped */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (126, 12, 126, 1, 1, 0, 1, 0); /* VADwell */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (127, 12, 127, 1, 1, 0, 1, 0); /* VADirectionViolation */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (128, 12, 128, 1, 1, 0, 1, 0); /* VASpeedViolation */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (129, 12, 129, 1, 1, 0, 1, 0); /* VATailgating */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (130, 12, 130, 1, 1, 0, 1, 0); /* VACameraTamper */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (131, 12, 131, 1, 1, 0, 1, 0); /* VASmoke */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (132, 12, 132, 1, 1, 0, 1, 0); /* VAFire */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (133, 12, 133, 1, 1, 0, 1, 0); /* VACrashing */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (134, 12, 134, 1, 1, 0, 1, 0); /* VAFalling */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (135, 12, 135, 1, 1, 0, 1, 0); /* VAFighting */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (136, 12, 136, 1, 1, 0, 1, 0); /* VACrowding */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (137, 12, 137, 1, 1, 0, 1, 0); /* VAAbandoned */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (138, 12, 138, 1, 1, 0, 1, 0); /* VARemoved */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (139, 12, 139, 1, 1, 0, 1, 0); /* VAColor */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (140, 1, 140, 1, 1, 0, 1, 0); /* TrafficJaywalk */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (141, 1, 141, 1, 1, 0, 1, 0); /* TrafficFlowCongest */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (142, 1, 142, 1, 1, 0, 1, 0); /* TrafficDelays */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (143, 1, 143, 1, 1, 0, 1, 0); /* TrafficSlow */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (144, 1, 144, 1, 1, 0, 1, 0); /* TrafficFlowSmooth */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (145, 1, 145, 1, 1, 0, 1, 0); /* TrafficNoneInformation */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (146, 1, 146, 1, 1, 0, 1, 0); /* LPRDetection */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (147, 1, 147, 1, 1, 0, 1, 0); /* GetawayCar */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (148, 1, 148, 1, 1, 0, 1, 0); /* RemoteIPSControl */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (149, 1, 149, 1, 1, 0, 1, 0); /* WaterLevel */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (171, 12, 171, 1, 1, 0, 1, 0); /* VALineCounterDirectionIN */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (172, 12, 172, 1, 1, 0, 1, 0); /* VALineCounterDirectionOUT */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (201, 2, 201, 1, 1, 0, 1, 0); /* DeviceConnectionOK */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (202, 2, 202, 1, 1, 0, 1, 0); /* DeviceConnectionLoss */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (203, 2, 203, 1, 1, 0, 1, 0); /* DeviceConnectionWarning */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (204, 2, 204, 1, 1, 0, 1, 0); /* DeviceSignalLoss */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (205, 2, 205, 1, 1, 0, 1, 0); /* DeviceSignalOK */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (206, 2, 206, 1, 1, 0, 1, 0); /* DeviceSignalWarning */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (301, 3, 301, 1, 1, 0, 1, 0); /* StorageWriteFail */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (302, 3, 302, 1, 1, 0, 1, 0); /* RecordingDriveUnplugged */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (303, 3, 303, 1, 1, 0, 1, 0); /* RecordingDriveRecovered */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (304, 3, 304, 1, 1, 0, 1, 0); /* ScheduleRecordingStarted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (305, 3, 305, 1, 1, 0, 1, 0); /* ScheduleRecordingStopped */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (306, 3, 306, 1, 1, 0, 1, 0); /* InstantRecordingStarted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (307, 3, 307, 1, 1, 0, 1, 0); /* InstantRecordingStopped */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (308, 3, 308, 1, 1, 0, 1, 0); /* RecordingFolderRemoved */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (309, 3, 309, 1, 1, 0, 1, 0); /* RecordingFolderCreated */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (310, 3, 310, 1, 1, 0, 1, 0); /* RecordingFileDeleted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (311, 3, 311, 1, 1, 0, 1, 0); /* RecordingFileAdded */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (312, 3, 312, 1, 1, 0, 1, 0); /* RecordingSpaceIsLow */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (313, 3, 313, 1, 1, 0, 1, 0); /* RecordingSignalLoss */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (314, 3, 314, 1, 1, 0, 1, 0); /* RecordingSignalOK */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (401, 4, 401, 1, 1, 0, 1, 0); /* RelayOn */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (402, 4, 402, 1, 1, 0, 1, 0); /* RelayOff */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (501, 5, 501, 1, 1, 0, 1, 0); /* SensorAck */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (601, 6, 601, 1, 1, 0, 1, 0); /* Undefined */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (602, 6, 602, 1, 1, 0, 1, 0); /* BackupStarted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (603, 6, 603, 1, 1, 0, 1, 0); /* BackupStopped */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (604, 6, 604, 1, 1, 0, 1, 0); /* BackupFailed */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (605, 6, 605, 1, 1, 0, 1, 0); /* RemoteBackupStarted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (606, 6, 606, 1, 1, 0, 1, 0); /* RemoteBackupStopped */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (607, 6, 607, 1, 1, 0, 1, 0); /* RemoteBackupFailed */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (608, 6, 608, 1, 1, 0, 1, 0); /* RemoteBackupCanceled */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (609, 6, 609, 1, 1, 0, 1, 0); /* DatabaseConnectionLost */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (610, 6, 610, 1, 1, 0, 1, 0); /* DatabaseConnectionRecovered */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (611, 6, 611, 1, 1, 0, 1, 0); /* DatabaseSpaceFull */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (612, 6, 612, 1, 1, 0, 1, 0); /* ServerConnected */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (613, 6, 613, 1, 1, 0, 1, 0); /* ServerDisconnected */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (614, 6, 614, 1, 1, 0, 1, 0); /* ConfigurationChanged */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (615, 6, 615, 1, 1, 0, 1, 0); /* AlarmTriggered */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (616, 6, 616, 1, 1, 0, 1, 0); /* ErrorWritingApplicationLog */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (617, 6, 617, 1, 1, 0, 1, 0); /* SearchModuleRecord */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (701, 7, 701, 1, 1, 0, 1, 0); /* DataExported */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (702, 7, 702, 1, 1, 0, 1, 0); /* DataPrinted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (703, 7, 703, 1, 1, 0, 1, 0); /* DataSentToMail */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (704, 7, 704, 1, 1, 0, 1, 0); /* UserLoggedIn */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (705, 7, 705, 1, 1, 0, 1, 0); /* UserLoggedOff */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (706, 7, 706, 1, 1, 0, 1, 0); /* UserAccessDenied */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (707, 7, 707, 1, 1, 0, 1, 0); /* DeviceLoginFailed */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (708, 7, 708, 1, 1, 0, 1, 0); /* DeviceLoginSucceed */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (709, 7, 709, 1, 1, 0, 1, 0); /* DeviceLoggedOff */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (710, 7, 710, 1, 1, 0, 1, 0); /* DeviceSetupStarted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (711, 7, 711, 1, 1, 0, 1, 0); /* DeviceSetupEnded */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (712, 7, 712, 1, 1, 0, 1, 0); /* DeviceSearchStarted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (713, 7, 713, 1, 1, 0, 1, 0); /* DeviceSearchEnded */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (714, 7, 714, 1, 1, 0, 1, 0); /* DeviceBackupExecuted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (715, 7, 715, 1, 1, 0, 1, 0); /* DeviceLiveStarted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (716, 7, 716, 1, 1, 0, 1, 0); /* DeviceLiveEnded */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (717, 7, 717, 1, 1, 0, 1, 0); /* MasterPasswordCreated */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (801, 8, 801, 1, 1, 0, 1, 0); /* HighCPU */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (802, 8, 802, 1, 1, 0, 1, 0); /* CPUOK */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (803, 8, 803, 1, 1, 0, 1, 0); /* HighNetworkUtilization */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (804, 8, 804, 1, 1, 0, 1, 0); /* NetworkOK */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (901, 9, 901, 1, 1, 0, 1, 0); /* ScheduleRise */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (902, 9, 902, 1, 1, 0, 1, 0); /* ScheduleFall */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1001, 10, 1001, 1, 1, 0, 1, 0); /* MetadataReceived */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1101, 11, 1101, 1, 1, 0, 1, 0); /* USBInserted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1102, 11, 1102, 1, 1, 0, 1, 0); /* USBRemoved */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1103, 11, 1103, 1, 1, 0, 1, 0); /* TCPConnected */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1104, 11, 1104, 1, 1, 0, 1, 0); /* TCPDisconnected */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1301, 13, 1301, 1, 1, 0, 1, 0); /* UserAdded */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1302, 13, 1302, 1, 1, 0, 1, 0); /* UserDeleted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1303, 13, 1303, 1, 1, 0, 1, 0); /* UserChanged */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1304, 13, 1304, 1, 1, 0, 1, 0); /* DeviceAdded */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1305, 13, 1305, 1, 1, 0, 1, 0); /* DeviceDeleted */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1401, 14, 1401, 1, 1, 0, 1, 0); /* LPRServerDetected */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1402, 14, 1402, 1, 1, 0, 1, 0); /* FaceRecognitionDetected */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1501, 15, 1501, 1, 1, 0, 1, 0); /* RequestMobileAlarm */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1502, 15, 1502, 1, 1, 0, 1, 0); /* CompletedMobileAlarm */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1503, 15, 1503, 1, 1, 0, 1, 0); /* MobileEmergencyNotification */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1504, 15, 1504, 1, 1, 0, 1, 0); /* MobileRequestSearchVideo */
+INSERT INTO "EventTypes" ("EventTypeID", "EventGroupID", "EventTypeNameResID", "LogByDefault", "AllowCustomLogSetting", "IsDeleted", "InSystemLog", "InAlarmLog") VALUES (1706, 15, 1706, 1, 1, 0, 1, 0); /* OBSTACLE_DETECTION */
 INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (1, 'ConfigManager');
 INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (2, 'RemoteClient');
 INSERT INTO "HostTypes" ("HostTypeID", "Name") VALUES (3, 'BackupClient');
@@ -2025,23 +2026,168 @@ INSERT INTO "ActionGroups" ("ActionGroupID", "ActionGroupNameResID", "IsDeleted"
 INSERT INTO "ActionGroups" ("ActionGroupID", "ActionGroupNameResID", "IsDeleted") VALUES (2, 0, 0); /* Recording */
 INSERT INTO "ActionGroups" ("ActionGroupID", "ActionGroupNameResID", "IsDeleted") VALUES (3, 0, 0); /* Relay */
 INSERT INTO "ActionGroups" ("ActionGroupID", "ActionGroupNameResID", "IsDeleted") VALUES (4, 0, 0); /* System */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (101, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZGotoPreset */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (102, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZStartTour */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (103, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZStopTour */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (104, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZLightOn */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (105, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZLightOff */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (106, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZWiperOn */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (107, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZWiperOff */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (108, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZAuxOn */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (109, 0, 1, 1, 1, 1, 0, 0, 0); /* PTZAuxOff */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (201, 0, 2, 1, 1, 1, 0, 0, 0); /* StartRecording */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (202, 0, 2, 1, 1, 1, 0, 0, 0); /* StopRecording */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (203, 0, 2, 1, 1, 1, 0, 0, 0); /* StartInstantRecording */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (204, 0, 2, 1, 1, 1, 0, 0, 0); /* StopInstantRecording */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (301, 0, 3, 1, 1, 1, 0, 0, 0); /* RelayOn */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (302, 0, 3, 1, 1, 1, 0, 0, 0); /* RelayOff */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (411, 0, 5, 10, 1, 1, 0, 0, 0); /* AssignAlarm, handled by the Interop Server */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (403, 0, 2, 2, 1, 1, 0, 0, 0); /* SendMessage, shown by the Remote Client (ActionHandlerType 2 = Client) */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (101, 10101, 1, 1, 1, 1, 0, 0, 0); /* PTZGotoPreset */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (102, 10102, 1, 1, 1, 1, 0, 0, 0); /* PTZStartTour */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (103, 10103, 1, 1, 1, 1, 0, 0, 0); /* PTZStopTour */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (104, 10104, 1, 1, 1, 1, 0, 0, 0); /* PTZLightOn */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (105, 10105, 1, 1, 1, 1, 0, 0, 0); /* PTZLightOff */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (106, 10106, 1, 1, 1, 1, 0, 0, 0); /* PTZWiperOn */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (107, 10107, 1, 1, 1, 1, 0, 0, 0); /* PTZWiperOff */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (108, 10108, 1, 1, 1, 1, 0, 0, 0); /* PTZAuxOn */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (109, 10109, 1, 1, 1, 1, 0, 0, 0); /* PTZAuxOff */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (201, 10201, 2, 1, 1, 1, 0, 0, 0); /* StartRecording */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (202, 10202, 2, 1, 1, 1, 0, 0, 0); /* StopRecording */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (203, 10203, 2, 1, 1, 1, 0, 0, 0); /* StartInstantRecording */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (204, 10204, 2, 1, 1, 1, 0, 0, 0); /* StopInstantRecording */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (301, 10301, 3, 1, 1, 1, 0, 0, 0); /* RelayOn */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (302, 10302, 3, 1, 1, 1, 0, 0, 0); /* RelayOff */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (411, 10411, 5, 10, 1, 1, 0, 0, 0); /* AssignAlarm, handled by the Interop Server */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (403, 10403, 2, 2, 1, 1, 0, 0, 0); /* SendMessage, shown by the Remote Client (ActionHandlerType 2 = Client) */
+/* The names of the event and action types above, in the one language (en-US) that
+   Utilities.GetLocalizedResourceText looks them up in: an event type's name resource is its ID,
+   an action type's 10000 + its ID. */
+INSERT INTO "Languages" ("LanguageID", "CultureName") VALUES (1, 'en-US');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (101, 'MotionDetected');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (102, 'PTZTourStarted');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (103, 'PTZTourStopped');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (104, 'PTZPresetMoved');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (105, 'PTZLightOn');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (106, 'PTZLightOff');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (107, 'PTZWiperOn');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (108, 'PTZWiperOff');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (109, 'PTZLockAcquired');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (110, 'PTZLockReleased');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (111, 'PTZActionRecord');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (120, 'VAObjectPresense');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (121, 'VAObjectEntered');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (122, 'VAObjectExited');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (123, 'VAObjectAppear');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (124, 'VAObjectDisappear');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (125, 'VAObjectStopped');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (126, 'VADwell');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (127, 'VADirectionViolation');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (128, 'VASpeedViolation');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (129, 'VATailgating');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (130, 'VACameraTamper');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (131, 'VASmoke');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (132, 'VAFire');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (133, 'VACrashing');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (134, 'VAFalling');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (135, 'VAFighting');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (136, 'VACrowding');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (137, 'VAAbandoned');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (138, 'VARemoved');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (139, 'VAColor');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (140, 'TrafficJaywalk');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (141, 'TrafficFlowCongest');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (142, 'TrafficDelays');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (143, 'TrafficSlow');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (144, 'TrafficFlowSmooth');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (145, 'TrafficNoneInformation');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (146, 'LPRDetection');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (147, 'GetawayCar');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (148, 'RemoteIPSControl');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (149, 'WaterLevel');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (171, 'VALineCounterDirectionIN');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (172, 'VALineCounterDirectionOUT');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (201, 'DeviceConnectionOK');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (202, 'DeviceConnectionLoss');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (203, 'DeviceConnectionWarning');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (204, 'DeviceSignalLoss');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (205, 'DeviceSignalOK');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (206, 'DeviceSignalWarning');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (301, 'StorageWriteFail');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (302, 'RecordingDriveUnplugged');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (303, 'RecordingDriveRecovered');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (304, 'ScheduleRecordingStarted');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (305, 'ScheduleRecordingStopped');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (306, 'InstantRecordingStarted');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (307, 'InstantRecordingStopped');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (308, 'RecordingFolderRemoved');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (309, 'RecordingFolderCreated');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (310, 'RecordingFileDeleted');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (311, 'RecordingFileAdded');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (312, 'RecordingSpaceIsLow');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (313, 'RecordingSignalLoss');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (314, 'RecordingSignalOK');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (401, 'RelayOn');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (402, 'RelayOff');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (501, 'SensorAck');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (601, 'Undefined');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (602, 'BackupStarted');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (603, 'BackupStopped');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (604, 'BackupFailed');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (605, 'RemoteBackupStarted');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (606, 'RemoteBackupStopped');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (607, 'RemoteBackupFailed');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (608, 'RemoteBackupCanceled');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (609, 'DatabaseConnectionLost');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (610, 'DatabaseConnectionRecovered');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (611, 'DatabaseSpaceFull');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (612, 'ServerConnected');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (613, 'ServerDisconnected');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (614, 'ConfigurationChanged');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (615, 'AlarmTriggered');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (616, 'ErrorWritingApplicationLog');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (617, 'SearchModuleRecord');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (701, 'DataExported');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (702, 'DataPrinted');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (703, 'DataSentToMail');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (704, 'UserLoggedIn');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (705, 'UserLoggedOff');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (706, 'UserAccessDenied');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (707, 'DeviceLoginFailed');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (708, 'DeviceLoginSucceed');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (709, 'DeviceLoggedOff');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (710, 'DeviceSetupStarted');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (711, 'DeviceSetupEnded');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (712, 'DeviceSearchStarted');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (713, 'DeviceSearchEnded');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (714, 'DeviceBackupExecuted');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (715, 'DeviceLiveStarted');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (716, 'DeviceLiveEnded');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (717, 'MasterPasswordCreated');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (801, 'HighCPU');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (802, 'CPUOK');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (803, 'HighNetworkUtilization');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (804, 'NetworkOK');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (901, 'ScheduleRise');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (902, 'ScheduleFall');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1001, 'MetadataReceived');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1101, 'USBInserted');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1102, 'USBRemoved');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1103, 'TCPConnected');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1104, 'TCPDisconnected');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1301, 'UserAdded');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1302, 'UserDeleted');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1303, 'UserChanged');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1304, 'DeviceAdded');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1305, 'DeviceDeleted');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1401, 'LPRServerDetected');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1402, 'FaceRecognitionDetected');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1501, 'RequestMobileAlarm');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1502, 'CompletedMobileAlarm');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1503, 'MobileEmergencyNotification');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1504, 'MobileRequestSearchVideo');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (1706, 'OBSTACLE_DETECTION');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10101, 'PTZGotoPreset');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10102, 'PTZStartTour');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10103, 'PTZStopTour');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10104, 'PTZLightOn');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10105, 'PTZLightOff');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10106, 'PTZWiperOn');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10107, 'PTZWiperOff');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10108, 'PTZAuxOn');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10109, 'PTZAuxOff');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10201, 'StartRecording');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10202, 'StopRecording');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10203, 'StartInstantRecording');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10204, 'StopInstantRecording');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10301, 'RelayOn');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10302, 'RelayOff');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10411, 'AssignAlarm');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10403, 'SendMessage');
+INSERT INTO "ResourceTexts" ("ResourceTextID", "ResourceID", "LanguageID", "Text") SELECT "ResourceID", "ResourceID", 1, "Description" FROM "Resources";
 /* The Media Control Server of this machine (ServerType 1, the gateway on port 8738): without its
    record the server does not start. */
 INSERT INTO "Servers" ("ServerID", "ServerType", "Priority", "HostName", "IP", "Port", "IsGatewayBRANELOR", "DateTimeAdded", "Enabled", "IsDeleted")
