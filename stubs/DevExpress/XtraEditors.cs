@@ -690,7 +690,10 @@ namespace DevExpress.XtraEditors
             popup.OwnerEdit = this;
             dropDown = new ToolStripDropDown();
             dropDown.AutoClose = Properties.CloseOnOuterMouseClick || Properties.CloseOnLostFocus;
-            ToolStripControlHost host = new ToolStripControlHost(popup);
+            // Mono sizes a hosted control to its preferred size, none for a panel, so the host
+            // keeps the container's size.
+            ToolStripControlHost host = new ToolStripControlHost(popup) { AutoSize = false };
+            host.Size = popup.Size;
             popup.Visible = true;
             dropDown.Items.Add(host);
             dropDown.Closed += delegate { OnPopupClosed(); };
