@@ -681,11 +681,7 @@ namespace DevExpress.XtraBars
             if (dropDown == null)
             {
                 dropDown = new ToolStripDropDown();
-                // Mono sizes a hosted control to its preferred size, none for a panel, so the
-                // host keeps the container's size.
-                ToolStripControlHost host = new ToolStripControlHost(this) { AutoSize = false };
-                host.Size = Size;
-                dropDown.Items.Add(host);
+                dropDown.Items.Add(DevExpress.XtraEditors.PopupContainerEdit.SizedHost(this));
             }
             Visible = true;
             if (Popup != null) Popup(this, EventArgs.Empty);

@@ -690,12 +690,8 @@ namespace DevExpress.XtraEditors
             popup.OwnerEdit = this;
             dropDown = new ToolStripDropDown();
             dropDown.AutoClose = Properties.CloseOnOuterMouseClick || Properties.CloseOnLostFocus;
-            // Mono sizes a hosted control to its preferred size, none for a panel, so the host
-            // keeps the container's size.
-            ToolStripControlHost host = new ToolStripControlHost(popup) { AutoSize = false };
-            host.Size = popup.Size;
             popup.Visible = true;
-            dropDown.Items.Add(host);
+            dropDown.Items.Add(SizedHost(popup));
             dropDown.Closed += delegate { OnPopupClosed(); };
             dropDown.Show(this, new Point(0, Height));
         }
@@ -703,6 +699,13 @@ namespace DevExpress.XtraEditors
         public void ClosePopup()
         {
             if (dropDown != null) dropDown.Close();
+        }
+
+        // Mono sizes a hosted control to its preferred size, none for a panel, so the host keeps
+        // the control's size.
+        internal static ToolStripControlHost SizedHost(Control control)
+        {
+            return new ToolStripControlHost(control) { AutoSize = false, Size = control.Size };
         }
 
         void OnPopupClosed()
