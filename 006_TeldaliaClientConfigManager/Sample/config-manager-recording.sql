@@ -16,15 +16,15 @@ UPDATE OR INSERT INTO "CustomGroups" ("CustomGroupID", "ParentCustomGroupID", "N
 UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "StorageServerID", "Enabled", "NetAddress", "Port", "LoginName", "Password", "DateTimeAdded", "IsDeleted")
   VALUES (70, 100, 'Encoder B', 70, 1, '127.0.0.71', 80, 'admin', '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
 UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "CustomGroupID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
-  VALUES (71, 101, 'Gate camera', 70, 70, 70, 1, 1, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+  VALUES (74, 101, 'Gate camera', 70, 70, 70, 1, 1, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
 UPDATE OR INSERT INTO "Cameras" ("CameraID", "DeviceID", "PreEventRecording", "PostEventRecording", "ManualRecordingLength", "PTZEnabled", "EnableTourTypes",
   "IsRecordDayOverride", "MaximumRecordDays", "UseRecompress", "LiveStreamNo", "RecordStreamNo", "IsDeleted")
-  VALUES (71, 71, 5, 10, 60, 0, 0, 0, 30, 0, 1, 1, 0) MATCHING ("CameraID");
+  VALUES (74, 74, 5, 10, 60, 0, 0, 0, 30, 0, 1, 1, 0) MATCHING ("CameraID");
 UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "CustomGroupID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
-  VALUES (72, 101, 'Yard camera', 70, 70, 70, 1, 2, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+  VALUES (75, 101, 'Yard camera', 70, 70, 70, 1, 2, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
 UPDATE OR INSERT INTO "Cameras" ("CameraID", "DeviceID", "PreEventRecording", "PostEventRecording", "ManualRecordingLength", "PTZEnabled", "EnableTourTypes",
   "IsRecordDayOverride", "MaximumRecordDays", "UseRecompress", "LiveStreamNo", "RecordStreamNo", "IsDeleted")
-  VALUES (72, 72, 5, 10, 60, 0, 0, 0, 30, 0, 1, 1, 0) MATCHING ("CameraID");
+  VALUES (75, 75, 5, 10, 60, 0, 0, 0, 30, 0, 1, 1, 0) MATCHING ("CameraID");
 UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
   VALUES (73, 70, 'Gate sensor', 70, 70, 1, 1, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
 UPDATE OR INSERT INTO "Sensors" ("SensorID", "DeviceID", "IsDeleted") VALUES (73, 73, 0) MATCHING ("SensorID");

@@ -185,8 +185,8 @@ namespace Teldalia.Tests.Client
         [Fact]
         public void CM10_SensorAlarmRecordingIsScheduledAndCopiedToAnotherCamera()
         {
-            Device gateCamera = configManager.DataModel.Devices.FindByID(71);
-            Device yardCamera = configManager.DataModel.Devices.FindByID(72);
+            Device gateCamera = configManager.DataModel.Devices.FindByID(74);
+            Device yardCamera = configManager.DataModel.Devices.FindByID(75);
             Device sensor = configManager.DataModel.Devices.FindByID(73);
             Schedule night = configManager.DataModel.Schedules.FindByID(70);
 
@@ -263,8 +263,8 @@ namespace Teldalia.Tests.Client
         [Fact]
         public void CM10_ScheduleIsCopiedToACameraCheckedInTheCopyFormsTargetTree()
         {
-            Device gateCamera = configManager.DataModel.Devices.FindByID(71);
-            Device yardCamera = configManager.DataModel.Devices.FindByID(72);
+            Device gateCamera = configManager.DataModel.Devices.FindByID(74);
+            Device yardCamera = configManager.DataModel.Devices.FindByID(75);
             Schedule night = configManager.DataModel.Schedules.FindByID(70);
             // The gate camera records on the night schedule, the yard camera not (yet).
             foreach (Device camera in new[] { gateCamera, yardCamera })
