@@ -403,11 +403,12 @@ namespace DevExpress.XtraTreeList
             remove { customDrawNodeCell -= value; UpdateDrawMode(); }
         }
 
-        // The tree draws its nodes' cells itself, in the columns' places, when a handler draws them or
-        // the header strip shows two columns or more; otherwise a node shows its text.
+        // The tree draws its nodes' cells itself, in the columns' places, when a handler draws them, the
+        // header strip shows two columns or more or a column shows check boxes; otherwise a node shows its text.
         void UpdateDrawMode()
         {
-            DrawMode = customDrawNodeCell != null || ((header != null || paintedParent != null) && VisibleColumns.Count > 1) ? TreeViewDrawMode.OwnerDrawText : TreeViewDrawMode.Normal;
+            DrawMode = customDrawNodeCell != null || ((header != null || paintedParent != null) && VisibleColumns.Count > 1)
+                || VisibleColumns.Exists(c => c.ColumnEdit is RepositoryItemCheckEdit) ? TreeViewDrawMode.OwnerDrawText : TreeViewDrawMode.Normal;
         }
 
         // The visible columns' places across the tree's client area: with AutoWidth the columns of no
@@ -529,19 +530,61 @@ namespace DevExpress.XtraTreeList
             int x = e.Bounds.Left;
             bool selected = (e.State & TreeNodeStates.Selected) != 0 || optionsSelection.MultiSelect && selection.Contains(node);
             if (selected) e.Graphics.FillRectangle(SystemBrushes.Highlight, new Rectangle(x, e.Bounds.Top, ClientSize.Width - x, e.Bounds.Height));
-            // The first cell starts after the node's indent and ends where its column does.
             foreach (KeyValuePair<TreeListColumn, Rectangle> place in ColumnCells(e.Bounds.Top, e.Bounds.Height))
             {
                 TreeListColumn column = place.Key;
-                Rectangle cell = place.Value;
-                if (cell.Left < x) cell = new Rectangle(x, cell.Top, Math.Max(cell.Right - x, 40), cell.Height);
+                Rectangle cell = NodeCell(place.Value, x);
                 CustomDrawNodeCellEventArgs args = new CustomDrawNodeCellEventArgs(cache, cell, node, column, node.GetDisplayText(column));
                 args.Appearance.ForeColor = selected ? SystemColors.HighlightText : ForeColor;
                 args.Appearance.Font = Font;
                 if (NodeCellStyle != null) NodeCellStyle(this, new GetCustomNodeCellStyleEventArgs { Node = node, Column = column, Appearance = args.Appearance });
                 if (customDrawNodeCell != null) customDrawNodeCell(this, args);
-                if (!args.Handled)
+                // A check edit's cell shows its value as a check box, the others their text.
+                if (!args.Handled && column.ColumnEdit is RepositoryItemCheckEdit)
+                    ControlPaint.DrawCheckBox(e.Graphics, CheckBoxBounds(cell), ButtonState.Flat | (Equals(node.GetValue(column), true) ? ButtonState.Checked : ButtonState.Normal));
+                else if (!args.Handled)
                     TextRenderer.DrawText(e.Graphics, args.CellText, args.Appearance.Font, cell, args.Appearance.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            }
+        }
+
+        // The first cell of a node starts after the node's indent (x) and ends where its column does.
+        static Rectangle NodeCell(Rectangle cell, int x)
+        {
+            return cell.Left < x ? new Rectangle(x, cell.Top, Math.Max(cell.Right - x, 40), cell.Height) : cell;
+        }
+
+        static Rectangle CheckBoxBounds(Rectangle cell)
+        {
+            return new Rectangle(cell.Left + (cell.Width - 13) / 2, cell.Top + (cell.Height - 13) / 2, 13, 13);
+        }
+
+        // A click on a check box toggles it as the tree list's in-place check edit does: the node and
+        // column take the focus, the editor opens unless a ShowingEditor handler cancels it, its
+        // repository item tells of the new state (CheckedChanged, the editor the sender, the cell still
+        // holding the old value) and the editor posts the value as the other editors do.
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            TreeListNode node = GetNodeAt(e.Location) as TreeListNode;
+            if (e.Button != MouseButtons.Left || node == null || DrawMode == TreeViewDrawMode.Normal) return;
+            foreach (KeyValuePair<TreeListColumn, Rectangle> place in ColumnCells(node.Bounds.Top, node.Bounds.Height))
+            {
+                RepositoryItemCheckEdit item = place.Key.ColumnEdit as RepositoryItemCheckEdit;
+                if (item == null || place.Key.OptionsColumn.ReadOnly || !CheckBoxBounds(NodeCell(place.Value, node.Bounds.Left)).Contains(e.Location)) continue;
+                FocusedNode = node;
+                if (FocusedNode != node) return;
+                FocusedColumn = place.Key;
+                CloseEditor();
+                CancelEventArgs showing = new CancelEventArgs();
+                if (ShowingEditor != null) ShowingEditor(this, showing);
+                if (showing.Cancel) return;
+                CheckEdit editor = new CheckEdit();
+                activeEditor = editor;
+                editor.Checked = !Equals(node.GetValue(place.Key), true);
+                item.RaiseCheckedChanged(editor);
+                PostEditor(node, place.Key);
+                CloseEditor();
+                return;
             }
         }
 
