@@ -202,7 +202,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             // Check state comes from the data model's stored assignments, not from the copied
             // list. Roles are listed before users.
-            SortedBindingList<SendGroupAssignment> sendGroups = DataModel.SendGroupAssignments.Filter( EntityField.SendGroupAssignment_SendGroupAssignmentID, msgGroup.ID );
+            SortedBindingList<SendGroupAssignment> sendGroups = DataModel.SendGroupAssignments.Filter( EntityField.SendGroupAssignment_MessageSendGroupID, msgGroup.ID );
             this.views = new List<ListCheckItem>();
             foreach (Role r in DataModel.Roles)
             {
