@@ -97,6 +97,7 @@ namespace DevExpress.XtraBars
     {
         readonly List<ToolStripItem> shown = new List<ToolStripItem>();
         string caption = "";
+        string hint;
         bool enabled = true;
         BarItemVisibility visibility;
         Image glyph;
@@ -118,7 +119,7 @@ namespace DevExpress.XtraBars
         public DevExpress.XtraBars.Ribbon.RibbonItemStyles RibbonStyle { get; set; }
         public int ImageIndexDisabled { get; set; }
         public int LargeImageIndexDisabled { get; set; }
-        public string Hint { get; set; }
+        public string Hint { get { return hint; } set { hint = value; Update(); } }
 
         public string Caption { get { return caption; } set { caption = value ?? ""; Update(); } }
         public bool Enabled { get { return enabled; } set { enabled = value; Update(); } }
@@ -159,7 +160,8 @@ namespace DevExpress.XtraBars
             item.Text = caption;
             item.Enabled = enabled;
             item.Visible = visibility == BarItemVisibility.Always || visibility == BarItemVisibility.OnlyInRuntime;
-            item.ToolTipText = superTip != null ? superTip.Text : Hint;
+            // As the bar's screen tip: the super tip, else the hint, else the caption.
+            item.ToolTipText = superTip != null ? superTip.Text : string.IsNullOrEmpty(hint) ? caption : hint;
             item.Image = Image;
         }
 
@@ -437,6 +439,7 @@ namespace DevExpress.XtraBars
             if (Strip != null) return;
             Strip = DockStyle == BarDockStyle.Bottom && manager.StatusBar == this ? new StatusStrip() : new ToolStrip();
             Strip.GripStyle = ToolStripGripStyle.Hidden;
+            Strip.ShowItemToolTips = true;
             Strip.Text = Text;
             Strip.Visible = visible;
             Strip.Dock = DockStyle == BarDockStyle.Bottom ? System.Windows.Forms.DockStyle.Bottom : System.Windows.Forms.DockStyle.Top;
