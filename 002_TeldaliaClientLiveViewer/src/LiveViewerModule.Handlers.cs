@@ -428,6 +428,8 @@ namespace Teldalia.Client.LiveViewer
                     PresentationModel.LiveCameraHandler.RegisterPTZControl(ptz);
                     ptz.LoadData(PresentationModel.Connection, SelectedCamera, PresentationModel.DataModel.SystemSettings.PTZCommandInterval);
                     e.Panel.Text = Resources.PTZController;
+                    // The bottom panel takes the controller's height, so that its groups show.
+                    e.Panel.Height = ptz.Height;
                     page = ptz;
                     break;
                 case ClientDockPanelType.Hotspot:
