@@ -659,6 +659,8 @@ namespace Teldalia.Client.SystemEventMonitor
                     e.Panel.Options.AllowFloating = false;
 
                     PageAssetHistoryDetailInfo page = new PageAssetHistoryDetailInfo();
+                    // The side panel takes the page's width, so that its columns read.
+                    e.Panel.Width = page.Width;
                     ChangeSelectEntity(treeMain.FocusedDataRecord as SiteInfo);
                     control = page;
                     break;
