@@ -138,6 +138,11 @@ namespace DevExpress.XtraEditors
         {
             if (ImageList != null && ImageIndex >= ImageList.Images.Count) ImageIndex = -1;
             base.OnPaint(e);
+            // Mono's button draws its caption only where a whole line fits within a 4-pixel margin;
+            // DevExpress centres it in a button of any height.
+            if (Text.Length > 0 && ClientSize.Height - 8 <= Font.Height)
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
         }
     }
 
