@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Teldalia.Common.Client;
+using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Generic;
 using Teldalia.Client.Shared.EventHandlers;
@@ -163,6 +164,51 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             this.DataModel.EmergencyGroupAgents.ListChanged += new ListChangedEventHandler(EmergencyGroupAgents_ListChanged);
         }
 
+        /// <summary>
+        /// Stores the selected agent (added while new, else updated) and the tracked
+        /// EmergencyGroupAgents list in one transaction; a failure is reported and gives false.
+        /// </summary>
+        private bool StoreChanges()
+        {
+            try
+            {
+                EmergencyAgent agent = this.SelectedEmergencyAgent;
+                int tempID = agent.ID;
+                using (TransactionTask saveTask = new TransactionTask(this.DataModel))
+                {
+                    if (this.IsAddingNew)
+                    {
+                        // The links ticked while the agent was new still carry the ID it had then.
+                        saveTask.AddEntity<EmergencyAgent>(agent);
+                        foreach (EmergencyGroupAgent emergencyGroupAgent in this.DataModel.EmergencyGroupAgents.GetAddedItems())
+                        {
+                            if (emergencyGroupAgent.EmergencyAgentID == tempID)
+                            {
+                                emergencyGroupAgent.EmergencyAgentID = agent.ID;
+                            }
+                        }
+                        PmodEmergencyGroup.KeepUnderStoredIDs(this.DataModel.EmergencyAgents, new EmergencyAgent[] { agent });
+                    }
+                    else
+                    {
+                        saveTask.UpdateEntity<EmergencyAgent>(agent);
+                    }
+                    saveTask.SaveEntityList<EmergencyGroupAgent>(this.DataModel.EmergencyGroupAgents);
+                    PmodEmergencyGroup.KeepUnderStoredIDs(this.DataModel.EmergencyGroupAgents, this.DataModel.EmergencyGroupAgents.GetAddedItems());
+                    saveTask.Commit();
+                }
+                // A link removed was out of the list at the commit, which so leaves it tracked.
+                this.DataModel.EmergencyGroupAgents.ClearChangeTrackingLists();
+                return true;
+            }
+            catch (Exception e)
+            {
+                LogWriter.WriteLogEntry(e);
+                OnErrorMessageRaised(Properties.Resources.SaveFailedWithError, Properties.Resources.Save, e);
+                return false;
+            }
+        }
+
         #endregion
         #region Static Methods
         protected override void InitPmod()
@@ -204,6 +250,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public void SaveChanges()
         {
+            if (!StoreChanges()) return;
             OnSaveChangesFinished();
         }
         public void CancelChanges()
@@ -257,8 +304,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         public void EndNew()
         {
             // Acts only between AddNew, which sets isAddingNew, and the next Load, which clears
-            // it.
-            if (!this.IsAddingNew) return;
+            // it; nothing more when the store fails.
+            if (!this.IsAddingNew || !StoreChanges()) return;
             OnSaveChangesFinished();
         }
         public void CancelNew()

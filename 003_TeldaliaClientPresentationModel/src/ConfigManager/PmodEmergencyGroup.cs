@@ -215,6 +215,64 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         }
 
 
+        /// <summary>
+        /// Stores the selected group (added while new, else updated) and the tracked
+        /// EmergencyGroupAgents list in one transaction; a failure is reported and gives false.
+        /// </summary>
+        bool StoreChanges()
+        {
+            try
+            {
+                EmergencyGroup group = SelectedEmergencyGroup;
+                int tempID = group.ID;
+                using (TransactionTask saveTask = new TransactionTask(this.DataModel))
+                {
+                    if (IsAddingNew)
+                    {
+                        // The links ticked while the group was new still carry the ID it had then.
+                        saveTask.AddEntity<EmergencyGroup>(group);
+                        foreach (EmergencyGroupAgent emergencyGroupAgent in DataModel.EmergencyGroupAgents.GetAddedItems())
+                            if (emergencyGroupAgent.EmergencyGroupID == tempID)
+                                emergencyGroupAgent.EmergencyGroupID = group.ID;
+                        KeepUnderStoredIDs(DataModel.EmergencyGroups, new EmergencyGroup[] { group });
+                    }
+                    else
+                    {
+                        saveTask.UpdateEntity<EmergencyGroup>(group);
+                    }
+                    saveTask.SaveEntityList<EmergencyGroupAgent>(DataModel.EmergencyGroupAgents);
+                    KeepUnderStoredIDs(DataModel.EmergencyGroupAgents, DataModel.EmergencyGroupAgents.GetAddedItems());
+                    saveTask.Commit();
+                }
+                // A link removed was out of the list at the commit, which so leaves it tracked.
+                DataModel.EmergencyGroupAgents.ClearChangeTrackingLists();
+                return true;
+            }
+            catch (Exception e)
+            {
+                LogWriter.WriteLogEntry(e);
+                OnErrorMessageRaised(Resources.SaveFailedWithError, Resources.Save, e);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The data model's lists, which these models edit, index an item by the ID it had when it
+        /// was added, and a commit adds a second copy of a stored item that it does not find there
+        /// by its stored ID: the items added are put back in their list under the IDs they got.
+        /// </summary>
+        internal static void KeepUnderStoredIDs<T>(SortedBindingList<T> list, IEnumerable<T> items) where T : TeldaliaBase
+        {
+            bool raise = list.RaiseListChangedEvents;
+            list.RaiseListChangedEvents = false;
+            foreach (T item in items)
+            {
+                list.Remove(item, false);
+                list.Add(item, false);
+            }
+            list.RaiseListChangedEvents = raise;
+        }
+
         #endregion
         #region Public Methods
 
@@ -224,8 +282,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         public void SaveChanges()
         {
-            // The event is raised first so subscribers finish their save before the check list is
-            // rebuilt from the link list.
+            if (!StoreChanges())
+                return;
+            // The event is raised first, then the check list is rebuilt from the stored link list.
             OnSaveChangesFinished();
             MakeViews(SelectedEmergencyGroup);
         }
@@ -298,8 +357,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         public void EndNew()
         {
-            // Does nothing unless an add is in progress; isAddingNew is not cleared here.
-            if (!this.IsAddingNew)
+            // Does nothing unless an add is in progress, or when the store fails; isAddingNew is
+            // not cleared here.
+            if (!this.IsAddingNew || !StoreChanges())
                 return;
             OnSaveChangesFinished();
             MakeViews(SelectedEmergencyGroup);

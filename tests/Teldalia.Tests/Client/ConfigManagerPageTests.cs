@@ -141,6 +141,33 @@ namespace Teldalia.Tests.Client
         }
 
         [Fact]
+        public void CM14_EmergencyGroupIsAddedWithItsAgent()
+        {
+            string group = Unique("Breakwater patrol ");
+            string agent = Unique("Pier agent ");
+            using (PmodEmergencyGroup groupModel = new PmodEmergencyGroup(configManager))
+            using (PmodEmergencyAgent agentModel = new PmodEmergencyAgent(configManager))
+            {
+                groupModel.AddNew();
+                groupModel.SelectedEmergencyGroup.Description = group;
+                Assert.True(groupModel.IsSaveOK());
+                groupModel.EndNew();
+
+                agentModel.AddNew();
+                agentModel.SelectedEmergencyAgent.Description = agent;
+                agentModel.SelectedEmergencyAgent.Address = "10.0.0.57";
+                agentModel.AssignHostToGroup(groupModel.SelectedEmergencyGroup);
+                Assert.True(agentModel.IsSaveOK());
+                agentModel.EndNew();
+            }
+
+            EmergencyGroup storedGroup = Stored<EmergencyGroup>(g => g.Description == group);
+            EmergencyAgent storedAgent = Stored<EmergencyAgent>(a => a.Description == agent);
+            Assert.NotNull(Stored<EmergencyGroupAgent>(l => l.EmergencyGroupID == storedGroup.ID && l.EmergencyAgentID == storedAgent.ID));
+            Assert.Equal(storedGroup.ID, Assert.Single(configManager.DataModel.EmergencyGroups, g => g.Description == group).ID);
+        }
+
+        [Fact]
         public void CM15_WeeklyAndPatternSchedulesAreSaved()
         {
             string weekly = Unique("Office hours ");
