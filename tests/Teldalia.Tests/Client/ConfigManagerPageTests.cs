@@ -155,7 +155,7 @@ namespace Teldalia.Tests.Client
 
                 agentModel.AddNew();
                 agentModel.SelectedEmergencyAgent.Description = agent;
-                agentModel.SelectedEmergencyAgent.Address = "10.0.0.57";
+                agentModel.SelectedEmergencyAgent.Address = "127.0.0.57";
                 agentModel.AssignHostToGroup(groupModel.SelectedEmergencyGroup);
                 Assert.True(agentModel.IsSaveOK());
                 agentModel.EndNew();
