@@ -216,6 +216,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 {
                     TeldaliaNodeType.VideoServer, 
                     TeldaliaNodeType.IPCamera,
+                    TeldaliaNodeType.AnalogCamera,
                 });
 
             lstAssociatedSystemCustomGroupView.EnableFilteredNodes = true;
@@ -224,9 +225,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             lstAssociatedSystemCustomGroupView.AllowedDisplayTypes.AddRange(
                 new List<TeldaliaNodeType>
                         {
-                            TeldaliaNodeType.CameraGroup,
+                            TeldaliaNodeType.CustomGroup,
                             TeldaliaNodeType.VideoServer,  
-                            TeldaliaNodeType.IPCamera
+                            TeldaliaNodeType.IPCamera,
+                            TeldaliaNodeType.AnalogCamera
                         });
             lstAssociatedSystemCustomGroupView.ClearAllowedDragDropTypes();
             lstAssociatedSystemCustomGroupView.AddAllowedDragDropTypes(
@@ -234,6 +236,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 {
                     TeldaliaNodeType.VideoServer, 
                     TeldaliaNodeType.IPCamera,
+                    TeldaliaNodeType.AnalogCamera,
                 });
             #endregion // Initialize treelist data source
 

@@ -195,7 +195,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 TeldaliaNodeType.StorageServer,
                 TeldaliaNodeType.DVR,
                 TeldaliaNodeType.VideoServer,
-                TeldaliaNodeType.IPCamera
+                TeldaliaNodeType.IPCamera,
+                TeldaliaNodeType.AnalogCamera
             });
 
             this.lstFindSystemCustomGroupView.ShowCheckBoxes = true;
@@ -206,7 +207,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             {
                 TeldaliaNodeType.CustomGroup,
                 TeldaliaNodeType.VideoServer,
-                TeldaliaNodeType.DVR
+                TeldaliaNodeType.DVR,
+                TeldaliaNodeType.IPCamera,
+                TeldaliaNodeType.AnalogCamera
             });
 
             // Associated TreeList 설정
@@ -219,7 +222,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 TeldaliaNodeType.StorageServer,
                 TeldaliaNodeType.DVR,
                 TeldaliaNodeType.VideoServer,
-                TeldaliaNodeType.IPCamera
+                TeldaliaNodeType.IPCamera,
+                TeldaliaNodeType.AnalogCamera
             });
 
             this.lstAssociatedSystemCustomGroupView.ShowCheckBoxes = true;
@@ -230,7 +234,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             {
                 TeldaliaNodeType.CustomGroup,
                 TeldaliaNodeType.VideoServer,
-                TeldaliaNodeType.DVR
+                TeldaliaNodeType.DVR,
+                TeldaliaNodeType.IPCamera,
+                TeldaliaNodeType.AnalogCamera
             });
 
             // Both trees are refreshed only after all four tree lists are configured, because each
