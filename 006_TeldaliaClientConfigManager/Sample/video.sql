@@ -16,15 +16,23 @@ UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "Ena
   VALUES (52, 52, 'Microphone 1', 1, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
 UPDATE OR INSERT INTO "Audios" ("AudioID", "DeviceID", "IsDeleted") VALUES (52, 52, 0) MATCHING ("AudioID");
 
-/* A tracking group (DeviceTypeID 12) whose metadata device model takes 4 cameras and 3 scenarios */
+/* A tracking group (DeviceTypeID 12) on the first channel of a tracking server, a disabled IP
+   device whose model's metadata device model takes 2 groups of 4 cameras and 3 scenarios (a child
+   device reads its limits through its parent's model, and the system tree lists it under its
+   parent); neither has a storage server, so that no running server takes them up */
 UPDATE OR INSERT INTO "DeviceModels" ("DeviceModelID", "DeviceTypeID", "ModelName", "IsDeleted") VALUES (120, 12, 'Tracking Group', 0) MATCHING ("DeviceModelID");
-UPDATE OR INSERT INTO "MetadataDeviceModels" ("MetadataDeviceModelID", "DeviceModelID") VALUES (120, 120) MATCHING ("MetadataDeviceModelID");
+UPDATE OR INSERT INTO "DeviceModels" ("DeviceModelID", "DeviceTypeID", "ModelName", "IsDeleted") VALUES (121, 3, 'Tracking Server', 0) MATCHING ("DeviceModelID");
+UPDATE OR INSERT INTO "MetadataDeviceModels" ("MetadataDeviceModelID", "DeviceModelID") VALUES (120, 121) MATCHING ("MetadataDeviceModelID");
 UPDATE OR INSERT INTO "MetadataDeviceModelSettings" ("MetadataDeviceModelSettingID", "MetadataDeviceModelID", "Attribute", "Value")
   VALUES (120, 120, 'Tracking_MaxTrackingGroupMemberCount', '4') MATCHING ("MetadataDeviceModelSettingID");
 UPDATE OR INSERT INTO "MetadataDeviceModelSettings" ("MetadataDeviceModelSettingID", "MetadataDeviceModelID", "Attribute", "Value")
   VALUES (121, 120, 'Tracking_MaxScenarioCount', '3') MATCHING ("MetadataDeviceModelSettingID");
-UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "Enabled", "NetAddress", "DateTimeAdded", "IsDeleted")
-  VALUES (120, 120, 'Tracking group 1', 1, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+UPDATE OR INSERT INTO "MetadataDeviceModelSettings" ("MetadataDeviceModelSettingID", "MetadataDeviceModelID", "Attribute", "Value")
+  VALUES (122, 120, 'Tracking_MaxTrackingGroupCount', '2') MATCHING ("MetadataDeviceModelSettingID");
+UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "Enabled", "NetAddress", "Port", "LoginName", "Password", "DateTimeAdded", "IsDeleted")
+  VALUES (121, 121, 'Tracking server', 0, '127.0.0.121', 80, 'admin', '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
+UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
+  VALUES (120, 120, 'Tracking group 1', 121, 1, 1, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
 
 /* An Interop Server (ServerType 4) whose channels are set; disabled, so that the Media Control
    Server does not try to register with it */

@@ -317,6 +317,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                 case TeldaliaNodeType.AudioIn:
                 case TeldaliaNodeType.AudioOut:
                 case TeldaliaNodeType.AVR:
+                case TeldaliaNodeType.TrackingGroup:
                     {
                         nodePage = GetConfigNodePage<Teldalia.Client.ConfigManager.Pages.NodePages.PageDeviceSettings>(this.ConfigManager, TeldaliaNodeType.IPCamera, this);
                     } break;
