@@ -623,16 +623,23 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
                 NodeDragDropped(GetDataRecordByNode(source) as ITeldaliaTreeNode, GetDataRecordByNode(target) as ITeldaliaTreeNode, e.Effect);
         }
 
+        // Mono raises a node's click on the mouse's release before it focuses the node (by mouse,
+        // so that a multi-select tree keeps its Ctrl+click), and TreeNodeClicked's handlers read the
+        // focused node: the click is told once the release has focused it.
+        TreeListNode clickedNode;
+
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
         {
             base.OnNodeMouseClick(e);
-            ITeldaliaTreeNode record = GetDataRecordByNode(e.Node as TreeListNode) as ITeldaliaTreeNode;
-            if (record != null && TreeNodeClicked != null) TreeNodeClicked(record);
+            clickedNode = e.Node as TreeListNode;
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
+            ITeldaliaTreeNode record = GetDataRecordByNode(clickedNode) as ITeldaliaTreeNode;
+            clickedNode = null;
+            if (record != null && TreeNodeClicked != null) TreeNodeClicked(record);
             if (e.Button != MouseButtons.Right || PopupHandler == null) return;
             TreeListNode node = GetNodeAt(e.Location) as TreeListNode;
             if (node != null) PopupHandler.DisplayContextMenu(this, node, e.Location);
