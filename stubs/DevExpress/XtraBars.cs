@@ -688,7 +688,7 @@ namespace DevExpress.XtraBars
             dropDown.Show(screenPoint);
         }
 
-        public void HidePopup() { if (dropDown != null) dropDown.Close(); }
+        public void HidePopup() { if (dropDown != null) DevExpress.XtraEditors.PopupContainerEdit.CloseDropDown(dropDown); }
         internal bool IsPopupOpen { get { return dropDown != null && dropDown.Visible; } }
 
         public void BeginInit() { }

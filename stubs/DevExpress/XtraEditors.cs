@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
@@ -698,7 +699,19 @@ namespace DevExpress.XtraEditors
 
         public void ClosePopup()
         {
-            if (dropDown != null) dropDown.Close();
+            if (dropDown != null) CloseDropDown(dropDown);
+        }
+
+        // Mono gives the keys back to the form only when a drop-down is dismissed (a click outside
+        // it, Escape), not when it is closed by code; until then every key typed in the form went
+        // to the hidden drop-down (the SendMail action's To and Title stayed empty after its Action
+        // Type list closed). So the drop-down is dismissed where Mono has that (internal) call.
+        internal static void CloseDropDown(ToolStripDropDown dropDown)
+        {
+            MethodInfo dismiss = typeof(ToolStripDropDown).GetMethod("Dismiss", BindingFlags.NonPublic | BindingFlags.Instance,
+                null, new[] { typeof(ToolStripDropDownCloseReason) }, null);
+            if (dismiss != null) dismiss.Invoke(dropDown, new object[] { ToolStripDropDownCloseReason.CloseCalled });
+            else dropDown.Close();
         }
 
         // Mono sizes a hosted control to its preferred size, none for a panel, so the host keeps
