@@ -103,6 +103,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			this.labelTitle.Location = new Point(0, 31);
 			this.labelBody.Text = "Body";
 			this.labelBody.Location = new Point(0, 59);
+			// Sized to their text, as DevExpress labels are (a label's default width of 100 covered
+			// the first characters typed into the fields at 80).
+			this.labelTo.AutoSize = this.labelTitle.AutoSize = this.labelBody.AutoSize = true;
 			this.txtTo.Location = new Point(80, 0);
 			this.txtTo.Width = 300;
 			this.txtTo.TextChanged += new EventHandler(this.txtTo_TextChanged);
