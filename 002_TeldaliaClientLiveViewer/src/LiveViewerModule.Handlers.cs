@@ -37,6 +37,9 @@ namespace Teldalia.Client.LiveViewer
     /// </summary>
     public partial class LiveViewerModule
     {
+        /// <summary>The controller on the PTZ dock panel while it is shown.</summary>
+        private PTZController ptzDockController;
+
         #region Set-up and tear-down
         /// <summary>
         /// The live display joins the session's video with the user's display settings; its tiles'
@@ -95,6 +98,7 @@ namespace Teldalia.Client.LiveViewer
             PresentationModel.DataModel.GetDataChangeByEntity<SystemPermission>().DataChanged -= SystemPermissions_DataChanged;
             PresentationModel.Context.KeyboardCommandFired -= Context_KeyboardCommandFired;
             PresentationModel.VideoManager.LocalDeviceStatusChanged -= VideoManager_LocalDeviceStatusChanged;
+            PresentationModel.LiveCameraHandler.ActiveCameraChanged -= LiveCameraHandler_ActiveCameraChanged;
 
             if (pageSequenceMain != null)
                 pageSequenceMain.StopSequence();
@@ -427,6 +431,9 @@ namespace Teldalia.Client.LiveViewer
                     PTZController ptz = new PTZController();
                     PresentationModel.LiveCameraHandler.RegisterPTZControl(ptz);
                     ptz.LoadData(PresentationModel.Connection, SelectedCamera, PresentationModel.DataModel.SystemSettings.PTZCommandInterval);
+                    // The controller follows the active camera, as the hotspot panel's does.
+                    ptzDockController = ptz;
+                    PresentationModel.LiveCameraHandler.ActiveCameraChanged += LiveCameraHandler_ActiveCameraChanged;
                     e.Panel.Text = Resources.PTZController;
                     // The bottom panel takes the controller's height, so that its groups show.
                     e.Panel.Height = ptz.Height;
@@ -462,7 +469,21 @@ namespace Teldalia.Client.LiveViewer
         private void dockToolManager1_DockPanelRemoved(object sender, DockToolEventArgs e)
         {
             if (e.Page is PTZController)
+            {
+                PresentationModel.LiveCameraHandler.ActiveCameraChanged -= LiveCameraHandler_ActiveCameraChanged;
+                ptzDockController = null;
                 PresentationModel.LiveCameraHandler.UnregisterPTZControl((PTZController)e.Page);
+            }
+        }
+
+        /// <summary>
+        /// The PTZ panel shows and drives the camera of the tile selected now (greyed for a camera
+        /// without PTZ).
+        /// </summary>
+        private void LiveCameraHandler_ActiveCameraChanged(object sender, EventArgs e)
+        {
+            if (ptzDockController != null)
+                ptzDockController.LoadData(PresentationModel.Connection, PresentationModel.LiveCameraHandler.ActiveCamera, PresentationModel.DataModel.SystemSettings.PTZCommandInterval);
         }
         #endregion
 
