@@ -2043,9 +2043,59 @@ INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (302, 10302, 3, 1, 1, 1, 0, 0, 0); /* RelayOff */
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (411, 10411, 5, 10, 1, 1, 0, 0, 0); /* AssignAlarm, handled by the Interop Server */
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (403, 10403, 2, 2, 1, 1, 0, 0, 0); /* SendMessage, shown by the Remote Client (ActionHandlerType 2 = Client) */
+/* The permissions (PermissionsEnum) that the permission pages list and the servers and clients
+   check, with their PermissionStyle (0 AllowDeny, 1 AccessLevel), PermissionTypeEnum (0 System,
+   1 Site, 2 Device, 3 Macro, 4 ViewLayout, 5 NetworkDevice), default level and list/edit flags: the
+   system and device ones denied by default but the access to a site or a device (allowed, as
+   without their rows), the access levels at 1. */
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (1, 'System_Search', 20001, 21001, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (2, 'System_ViewAlarms', 20002, 21002, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (3, 'System_EditAlarms', 20003, 21003, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (4, 'System_ViewMaps', 20004, 21004, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (5, 'System_ConfigManager', 20005, 21005, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (6, 'System_AdminTool', 20006, 21006, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (7, 'System_ModifyLayouts', 20007, 21007, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (8, 'Site_AccessSite', 20008, 21008, 0, 1, 1, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (9, 'Site_PTZLockAccessLevel', 20009, 21009, 1, 1, 1, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (10, 'Site_InstantRecordingAccessLvl', 20010, 21010, 1, 1, 1, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (11, 'Device_AccessDevice', 20011, 21011, 0, 2, 1, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (12, 'Device_PTZControl', 20012, 21012, 0, 2, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (13, 'Device_PTZExclusiveLock', 20013, 21013, 0, 2, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (14, 'Device_InstantRecording', 20014, 21014, 0, 2, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (15, 'Device_ExportVideo', 20015, 21015, 0, 2, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (16, 'Device_PrintImages', 20016, 21016, 0, 2, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (17, 'Macro_AccessMacro', 20017, 21017, 0, 3, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (18, 'System_Recognition', 20018, 21018, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (19, 'ViewLayout_ViewLayout', 20019, 21019, 0, 4, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (20, 'System_ModifyPresets', 20020, 21020, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (21, 'NetworkDevice_EndPointLogin', 20021, 21021, 0, 5, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (22, 'Device_ExportImage', 20022, 21022, 0, 2, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (23, 'System_ChangeExportExpiration', 20023, 21023, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (24, 'System_RestartNetworkDevice', 20024, 21024, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (25, 'System_ReconnectNetworkDevice', 20025, 21025, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (26, 'System_DefaultAccessSite', 20026, 21026, 0, 0, 1, 0, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (27, 'System_DefaultAccessDevice', 20027, 21027, 0, 0, 1, 0, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (28, 'System_ExportViewImage', 20028, 21028, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (29, 'PlatesAccess', 20029, 21029, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (30, 'ImageMapCalibration', 20030, 21030, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (31, 'SystemAllowArchiveRecordings', 20031, 21031, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (32, 'SystemChangeDefaultDevicePerms', 20032, 21032, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (33, 'SystemChangeDefaultSystemPerms', 20033, 21033, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (34, 'SystemMailboxChangeSettings', 20034, 21034, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (35, 'DeviceChangePrivacySettings', 20035, 21035, 0, 2, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (36, 'DeviceChangeMaskSettings', 20036, 21036, 0, 2, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (101, 'General_UseOpenAPI', 20101, 21101, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (102, 'Video_RealtimePlayback', 20102, 21102, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (103, 'ReadLiveVideo', 20103, 21103, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (104, 'UploadToAirSync', 20104, 21104, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (105, 'RunPropertyManager', 20105, 21105, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (106, 'RunForensicMode', 20106, 21106, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (107, 'RunForensicSearchManager', 20107, 21107, 0, 0, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (108, 'RecordingIndication', 20108, 21108, 0, 2, 0, 1, 1);
+INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "DescriptionResID", "PermissionStyle", "PermissionType", "DefaultPrivLevel", "IsListPermission", "IsEditableByDefault") VALUES (109, 'SpotMonitorAlarm', 20109, 21109, 0, 2, 0, 1, 1);
 /* The names of the event and action types above, in the one language (en-US) that
    Utilities.GetLocalizedResourceText looks them up in: an event type's name resource is its ID,
-   an action type's 10000 + its ID. */
+   an action type's 10000 + its ID, a permission's 20000 + its ID (its description 21000 + its ID). */
 INSERT INTO "Languages" ("LanguageID", "CultureName") VALUES (1, 'en-US');
 INSERT INTO "Resources" ("ResourceID", "Description") VALUES (101, 'MotionDetected');
 INSERT INTO "Resources" ("ResourceID", "Description") VALUES (102, 'PTZTourStarted');
@@ -2187,6 +2237,96 @@ INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10301, 'RelayOn');
 INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10302, 'RelayOff');
 INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10411, 'AssignAlarm');
 INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10403, 'SendMessage');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20001, 'Search');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21001, 'Search recorded video');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20002, 'View Alarms');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21002, 'View the alarms');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20003, 'Edit Alarms');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21003, 'Acknowledge and edit the alarms');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20004, 'View Maps');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21004, 'View the maps');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20005, 'Config Manager');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21005, 'Run the Config Manager');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20006, 'Admin Tool');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21006, 'Run the administration tool');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20007, 'Modify Layouts');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21007, 'Change the view layouts');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20008, 'Access Site');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21008, 'See the site and its devices');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20009, 'PTZ Lock Access Level');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21009, 'Level of PTZ control and lock on the site (1-10)');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20010, 'Instant Recording Access Level');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21010, 'Level of instant recording on the site (1-10)');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20011, 'Access Device');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21011, 'See the device and its video');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20012, 'PTZ Control');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21012, 'Move the PTZ camera');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20013, 'PTZ Exclusive Lock');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21013, 'Lock the PTZ camera for oneself');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20014, 'Instant Recording');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21014, 'Start an instant recording');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20015, 'Export Video');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21015, 'Export recorded video');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20016, 'Print Images');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21016, 'Print images of the video');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20017, 'Access Macro');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21017, 'Run the macro');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20018, 'Recognition');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21018, 'Use the recognition module');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20019, 'View Layout');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21019, 'Open the view layout');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20020, 'Modify Presets');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21020, 'Change the PTZ presets');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20021, 'End Point Login');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21021, 'Log in to the network device');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20022, 'Export Image');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21022, 'Export images of the video');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20023, 'Change Export Expiration Date');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21023, 'Change the expiration date of exported video');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20024, 'Restart Network Device');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21024, 'Restart a network device');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20025, 'Reconnect Network Device');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21025, 'Reconnect a network device');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20026, 'Default Access Site');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21026, 'Access the sites without a site permission of their own');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20027, 'Default Access Device');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21027, 'Access the devices without a device permission of their own');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20028, 'Export View Image');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21028, 'Export the image of the screen');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20029, 'Plates Access');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21029, 'See the recognized plates');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20030, 'Image Map Calibration');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21030, 'Calibrate the image maps');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20031, 'Archive Recordings');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21031, 'Archive recorded video');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20032, 'Change Default Device Permissions');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21032, 'Change the default device permissions');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20033, 'Change Default System Permissions');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21033, 'Change the default system permissions');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20034, 'Change Mailbox Settings');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21034, 'Change the mailbox settings');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20035, 'Change Privacy Settings');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21035, 'Change the privacy settings of the camera');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20036, 'Change Mask Settings');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21036, 'Change the mask settings of the camera');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20101, 'Use Open API');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21101, 'Receive events through the Open API');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20102, 'Realtime Playback');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21102, 'Play back video on a mobile client');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20103, 'Read Live Video');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21103, 'Watch live video on a mobile client');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20104, 'Upload To AirSync');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21104, 'Upload to AirSync');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20105, 'Run Property Manager');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21105, 'Run the Property Manager');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20106, 'Run Forensic Mode');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21106, 'Run the forensic mode');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20107, 'Run Forensic Search Manager');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21107, 'Run the Forensic Search Manager');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20108, 'Recording Indication');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21108, 'Show that the camera records');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20109, 'Spot Monitor Alarm');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21109, 'Show the alarms of the camera on the spot monitor');
 INSERT INTO "ResourceTexts" ("ResourceTextID", "ResourceID", "LanguageID", "Text") SELECT "ResourceID", "ResourceID", 1, "Description" FROM "Resources";
 /* The Media Control Server of this machine (ServerType 1, the gateway on port 8738): without its
    record the server does not start. */

@@ -44,7 +44,8 @@ namespace DevExpress.XtraTreeList
 
     public class TreeListOptionsBehavior
     {
-        public bool Editable { get; set; }
+        // As the tree list's: its cells are editable unless switched off.
+        public bool Editable { get; set; } = true;
         public bool DragNodes { get; set; }
         public bool AllowExpandOnDblClick { get; set; }
         public bool PopulateServiceColumns { get; set; }
@@ -586,6 +587,20 @@ namespace DevExpress.XtraTreeList
                 CloseEditor();
                 return;
             }
+            // A click on a cell whose column has an editor of its own opens that editor, as the tree
+            // list's in-place editors do (where the tree and the column are editable).
+            if (!optionsBehavior.Editable) return;
+            foreach (KeyValuePair<TreeListColumn, Rectangle> place in ColumnCells(node.Bounds.Top, node.Bounds.Height))
+            {
+                TreeListColumn column = place.Key;
+                if (column.ColumnEdit == null || column.ColumnEdit is RepositoryItemCheckEdit || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly
+                    || !NodeCell(place.Value, node.Bounds.Left).Contains(e.Location)) continue;
+                FocusedNode = node;
+                if (FocusedNode != node) return;
+                FocusedColumn = column;
+                ShowEditor();
+                return;
+            }
         }
 
         // A right click asks the handler for the menu of the point, then shows its items.
@@ -860,7 +875,10 @@ namespace DevExpress.XtraTreeList
         {
             if (record == null || string.IsNullOrEmpty(field)) return null;
             PropertyDescriptor property = TypeDescriptor.GetProperties(record).Find(field, true);
-            return property == null ? null : property.GetValue(record);
+            // A property that throws (Permission.IsAllow of an access level) shows an empty cell,
+            // as in the tree list.
+            try { return property == null ? null : property.GetValue(record); }
+            catch (Exception) { return null; }
         }
 
         public object GetDataRecordByNode(TreeListNode node) { return node == null ? null : node.DataRecord; }
@@ -895,6 +913,10 @@ namespace DevExpress.XtraTreeList
             }
             Control editor = CreateEditor(item, node.GetValue(column));
             editor.Bounds = node.Bounds;
+            // Over its cell where the tree draws its cells in the columns' places.
+            if (DrawMode != TreeViewDrawMode.Normal)
+                foreach (KeyValuePair<TreeListColumn, Rectangle> place in ColumnCells(node.Bounds.Top, node.Bounds.Height))
+                    if (place.Key == column) editor.Bounds = NodeCell(place.Value, node.Bounds.Left);
             editor.Leave += delegate { PostEditor(node, column); };
             activeEditor = editor;
             Controls.Add(editor);
@@ -1128,7 +1150,8 @@ namespace DevExpress.XtraTreeList.Nodes
             if (DataRecord != null)
             {
                 PropertyDescriptor property = TypeDescriptor.GetProperties(DataRecord).Find(c.FieldName, true);
-                if (property != null && !property.IsReadOnly) property.SetValue(DataRecord, value);
+                // An editor's value (a spin edit's decimal) takes the type of the record's field.
+                if (property != null && !property.IsReadOnly) property.SetValue(DataRecord, value is IConvertible && property.PropertyType.IsPrimitive ? Convert.ChangeType(value, property.PropertyType) : value);
             }
             RefreshText();
         }
@@ -1210,7 +1233,8 @@ namespace DevExpress.XtraTreeList.Columns
 {
     public class TreeListOptionsColumn
     {
-        public bool AllowEdit { get; set; }
+        // As the tree list's: a column is editable unless switched off.
+        public bool AllowEdit { get; set; } = true;
         public bool AllowFocus { get; set; }
         public bool AllowMove { get; set; }
         public bool AllowMoveToCustomizationForm { get; set; }

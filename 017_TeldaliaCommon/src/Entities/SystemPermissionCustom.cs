@@ -1,8 +1,10 @@
 using System;
+using Teldalia.Common.Client;
+using Teldalia.Common.Generic;
 
 namespace Teldalia.Common.Entities
 {
-	public partial class SystemPermission
+	public partial class SystemPermission : ITeldaliaTreeNode, ICustomPermission
 	{
 		/// <summary>
 		/// Allowed is the allow level; setting it stores the allow or deny level.
@@ -23,5 +25,66 @@ namespace Teldalia.Common.Entities
 			else
 				this.RoleID = owner.ID;
 		}
+			#region ITeldaliaTreeNode, ICustomPermission
+
+		/// <summary>
+		/// A row of a permission list: a tree node of type Permission, shown by the name and
+		/// description of its Permission.
+		/// </summary>
+		public TeldaliaNodeType GetNodeType()
+		{
+			return TeldaliaNodeType.Permission;
+		}
+
+		public TeldaliaNodeType GetImageType()
+		{
+			return GetNodeType();
+		}
+
+		public string DisplayText
+		{
+			get { return this.PermissionName; }
+		}
+
+		[NonSerialized]
+		private SortedBindingList<ITeldaliaTreeNode> childNodes;
+		public SortedBindingList<ITeldaliaTreeNode> ChildNodes
+		{
+			get { return childNodes; }
+			set { childNodes = value; }
+		}
+
+		public string PermissionName
+		{
+			get { return this.Permission == null ? string.Empty : this.Permission.DisplayName; }
+		}
+
+		public string PermissionDescription
+		{
+			get { return this.Permission == null ? string.Empty : this.Permission.Description; }
+		}
+
+		public IPrivilegeOwner PrivilegeOwner
+		{
+			get { return this.UserID > 0 ? (IPrivilegeOwner)this.User : this.Role; }
+		}
+
+		public int PrivilegeOwnerID
+		{
+			get { return this.UserID > 0 ? this.UserID : this.RoleID; }
+		}
+
+		public int RelatedTargetEntityID
+		{
+			get { return 0; }
+			set {  }
+		}
+
+		public bool IsPrevilegeOwner(int ownerID, PrivilegeOwnerType ownerType)
+		{
+			return ownerType == PrivilegeOwnerType.User ? this.UserID == ownerID : this.RoleID == ownerID;
+		}
+
+		#endregion
 	}
 }

@@ -110,7 +110,22 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         public bool UseFindFilterAttribute { get; set; }
         public TreeListDragNodesMode DragNodesMode { get; set; }
 
-        public string CheckboxColumn { get; set; }
+        /// <summary>
+        /// The column (field name) whose cells show each node's check box, in its
+        /// TreeNodeExtendedData's state (three states with UseThreeStateCheckboxes); a click on the
+        /// cell focuses the node, turns the box to its next state and raises CheckedChanged.
+        /// </summary>
+        public string CheckboxColumn
+        {
+            get { return checkboxColumn; }
+            set
+            {
+                checkboxColumn = value;
+                CustomDrawNodeCell -= DrawCheckboxColumn;
+                if (!string.IsNullOrEmpty(value)) CustomDrawNodeCell += DrawCheckboxColumn;
+            }
+        }
+        string checkboxColumn;
         public bool AllowCopyByDragDrop { get; set; }
         public bool ReadOnly { get; set; }
         public bool UseCustomCellDrawing { get; set; }
@@ -162,7 +177,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             {
                 List<ITeldaliaTreeNode> result = new List<ITeldaliaTreeNode>();
                 foreach (TreeListNode node in EveryNode(Nodes))
-                    if (node.Checked && GetDataRecordByNode(node) is ITeldaliaTreeNode)
+                    if (IsChecked(node) && GetDataRecordByNode(node) is ITeldaliaTreeNode)
                         result.Add((ITeldaliaTreeNode)GetDataRecordByNode(node));
                 return result;
             }
@@ -254,7 +269,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
 
         /// <summary>
         /// Checks each node as GetNodeInitialValue (else GetNodeDefaultValue) gives it; unchecked
-        /// when neither gives a value.
+        /// when neither gives a value. The node's check state follows (ShowCheckState).
         /// </summary>
         public void ResetCheckedStatus()
         {
@@ -265,6 +280,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
                 if (record != null && GetNodeInitialValue != null) GetNodeInitialValue(record, out value);
                 if (value == null && record != null && GetNodeDefaultValue != null) GetNodeDefaultValue(record, out value);
                 node.Checked = value == true;
+                ShowCheckState(node, record);
             }
         }
 
@@ -392,6 +408,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             try
             {
                 Nodes.Clear();
+                pendingCheckStates.Clear();
                 if (treeData != null)
                     foreach (object record in treeData)
                         AppendRecord(record as ITeldaliaTreeNode, null, false);
@@ -399,7 +416,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
                 {
                     foreach (TreeListNode node in EveryNode(Nodes))
                         if (expanded.Contains(GetDataRecordByNode(node))) node.Expanded = true;
-                    CheckedItems = checkedItems;
+                    if (GetNodeInitialValue == null) CheckedItems = checkedItems;
                     if (focused != null) FocusNodeByData(focused);
                 }
             }
@@ -431,6 +448,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             {
                 node = AppendNode(record, flat ? null : parent);
                 node.Tag = new TreeNodeExtendedData(this, node, CheckState.Unchecked);
+                if (!ShowCheckState(node, record)) pendingCheckStates.Add(node);
                 ShowNode(node, record);
             }
             bool anyChild = false;
@@ -457,6 +475,84 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             foreach (TeldaliaNodeType kind in deviceKinds)
                 if (allowedDisplayTypes.Contains(kind)) return false;
             return true;
+        }
+
+        /// <summary>
+        /// Gives the node the check state that GetNodeInitialValue gives its record: true checked,
+        /// false unchecked, none (inherited) indeterminate with UseThreeStateCheckboxes, otherwise
+        /// as GetNodeDefaultValue gives it; a check box of the tree view shows the value (an
+        /// indeterminate node its default). Without these handlers the node stays as it is (false).
+        /// </summary>
+        bool ShowCheckState(TreeListNode node, ITeldaliaTreeNode record)
+        {
+            TreeNodeExtendedData data = node.Tag as TreeNodeExtendedData;
+            if (record == null || data == null || (GetNodeInitialValue == null && GetNodeDefaultValue == null)) return false;
+            bool? value = null, defaultValue = null;
+            if (GetNodeInitialValue != null) GetNodeInitialValue(record, out value);
+            if (GetNodeDefaultValue != null) GetNodeDefaultValue(record, out defaultValue);
+            bool check = (value ?? defaultValue) == true;
+            data.CheckState = value == null && UseThreeStateCheckboxes ? CheckState.Indeterminate : check ? CheckState.Checked : CheckState.Unchecked;
+            if (node.Checked == check) return true;
+            settingChecks = true;
+            try { node.Checked = check; }
+            finally { settingChecks = false; }
+            return true;
+        }
+
+        bool settingChecks;
+
+        // Nodes made before their page joined GetNodeInitialValue (PageSystemPermission joins it
+        // after it sets TreeData) take their check state when first drawn, focused or read.
+        readonly HashSet<TreeListNode> pendingCheckStates = new HashSet<TreeListNode>();
+
+        void ResolveCheckState(TreeListNode node)
+        {
+            if (node != null && (GetNodeInitialValue != null || GetNodeDefaultValue != null) && pendingCheckStates.Remove(node))
+                ShowCheckState(node, GetDataRecordByNode(node) as ITeldaliaTreeNode);
+        }
+
+        bool IsChecked(TreeListNode node)
+        {
+            ResolveCheckState(node);
+            TreeNodeExtendedData data = node.Tag as TreeNodeExtendedData;
+            return string.IsNullOrEmpty(checkboxColumn) || data == null ? node.Checked : data.CheckState == CheckState.Checked;
+        }
+
+        /// <summary>
+        /// The check box of a CheckboxColumn cell, in the node's check state.
+        /// </summary>
+        void DrawCheckboxColumn(object sender, CustomDrawNodeCellEventArgs e)
+        {
+            ResolveCheckState(e.Node);
+            TreeNodeExtendedData data = e.Node.Tag as TreeNodeExtendedData;
+            if (e.Column.FieldName != checkboxColumn || data == null) return;
+            Rectangle box = new Rectangle(e.Bounds.Left + (e.Bounds.Width - 13) / 2, e.Bounds.Top + (e.Bounds.Height - 13) / 2, 13, 13);
+            if (data.CheckState == CheckState.Indeterminate)
+                ControlPaint.DrawMixedCheckBox(e.Graphics, box, ButtonState.Checked | ButtonState.Flat);
+            else
+                ControlPaint.DrawCheckBox(e.Graphics, box, ButtonState.Flat | (data.CheckState == CheckState.Checked ? ButtonState.Checked : ButtonState.Normal));
+            e.Handled = true;
+        }
+
+        /// <summary>
+        /// A click on a CheckboxColumn cell focuses its node (the page reads the focused node) and
+        /// turns its box to the next state: unchecked, checked, then indeterminate with
+        /// UseThreeStateCheckboxes.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (string.IsNullOrEmpty(checkboxColumn) || e.Button != MouseButtons.Left) return;
+            TreeListHitInfo hit = CalcHitInfo(e.Location);
+            TreeNodeExtendedData data = hit.Node == null ? null : hit.Node.Tag as TreeNodeExtendedData;
+            if (data == null || hit.Column == null || hit.Column.FieldName != checkboxColumn) return;
+            ResolveCheckState(hit.Node);
+            FocusedNode = hit.Node;
+            if (FocusedNode != hit.Node) return;
+            data.CheckState = data.CheckState == CheckState.Unchecked ? CheckState.Checked
+                : data.CheckState == CheckState.Checked && UseThreeStateCheckboxes ? CheckState.Indeterminate : CheckState.Unchecked;
+            Invalidate();
+            if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
         }
 
         bool Matches(ITeldaliaTreeNode record)
@@ -563,6 +659,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
 
         void TeldaliaTreeList_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {
+            ResolveCheckState(e.Node);
             ITeldaliaTreeNode record = GetDataRecordByNode(e.Node) as ITeldaliaTreeNode;
             if (record != null && TreeNodeSelected != null) TreeNodeSelected(record);
         }
@@ -588,6 +685,10 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         protected override void OnAfterCheck(TreeViewEventArgs e)
         {
             base.OnAfterCheck(e);
+            if (settingChecks) return;
+            // A click on a box leaves the focus where it was under Mono; the handlers act on the
+            // focused node.
+            if (e.Action != TreeViewAction.Unknown && e.Node != null && FocusedNode != e.Node) FocusedNode = e.Node as TreeListNode;
             TreeNodeExtendedData data = e.Node == null ? null : e.Node.Tag as TreeNodeExtendedData;
             if (data != null) data.CheckState = e.Node.Checked ? CheckState.Checked : CheckState.Unchecked;
             if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
