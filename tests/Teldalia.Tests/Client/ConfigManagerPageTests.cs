@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;
+using Teldalia.Client.ConfigManager.Pages.ComponentPages;
 using Teldalia.Client.ConfigManager.Pages.GroupPages;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
@@ -119,6 +120,30 @@ namespace Teldalia.Tests.Client
             Assert.NotNull(stored);
             Assert.Equal(Teldalia.Common.Generic.TeldaliaEncryption.GetMd5Hash("secret1!"), stored.Password);
             Assert.NotNull(Stored<UserRole>(ur => ur.UserID == stored.ID && ur.RoleID == role.ID));
+        }
+
+        [Fact]
+        public void CM13_SystemPermissionTabOfARoleListsThePermissionsByName()
+        {
+            string name = Unique("Harbour masters ");
+            using (PmodRole model = new PmodRole(configManager))
+            {
+                model.AddNew();
+                model.SelectedRole.RoleName = name;
+                model.EndNew();
+            }
+            Role role = configManager.DataModel.Roles.FindByMethod(r => r.RoleName == name);
+
+            List<string> listed = new List<string>();
+            using (PageSystemPermission page = new PageSystemPermission())
+            {
+                page.LoadData(configManager, role);
+                foreach (var node in Field<TeldaliaTreeList>(page, "lstPermissions").Nodes)
+                    listed.Add(node.GetDisplayText("PermissionName"));
+            }
+
+            Assert.Contains("Search", listed);
+            Assert.Contains("View Alarms", listed);
         }
 
         [Fact]
