@@ -440,7 +440,7 @@ namespace DevExpress.XtraTreeList
         }
 
         // The column header panel: the tree view has no room above its nodes, so where the tree fills
-        // its parent the strip docks there just before the tree, above it; where the tree is placed (not
+        // its parent (or docks at its top) the strip docks there just before the tree, above it; where the tree is placed (not
         // docked) the strip takes the top of its place, the tree the rest (from its initialisation's end
         // on, once the designer has placed it); in a table cell the tree leaves a strip of its cell above
         // it and the table paints the captions there.
@@ -451,7 +451,7 @@ namespace DevExpress.XtraTreeList
         internal void UpdateHeader()
         {
             bool show = optionsView.ShowColumns && Parent != null && VisibleColumns.Count > 0;
-            bool docked = show && !(Parent is TableLayoutPanel) && Dock == DockStyle.Fill;
+            bool docked = show && !(Parent is TableLayoutPanel) && (Dock == DockStyle.Fill || Dock == DockStyle.Top);
             bool placed = show && !(Parent is TableLayoutPanel) && Dock == DockStyle.None && (updating == 0 || header != null && header.Dock == DockStyle.None);
             bool inCell = show && Parent is TableLayoutPanel;
             if (header != null && (header.Dock == DockStyle.None ? !placed : !docked))

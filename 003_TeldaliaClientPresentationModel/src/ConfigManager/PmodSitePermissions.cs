@@ -57,7 +57,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             get
             {
                 List<ITeldaliaTreeNode> tree = new List<ITeldaliaTreeNode>();
-                GroupNode sg = new GroupNode("Sites", TeldaliaNodeType.Site);
+                GroupNode sg = new GroupNode("Sites", TeldaliaNodeType.TopSiteGroup);
                 sg.ChildNodes = new SortedBindingList<ITeldaliaTreeNode>();
                 foreach (Site site in DataModel.Sites.Sort("DisplayText"))
                     sg.ChildNodes.Add(site);
