@@ -561,8 +561,8 @@ namespace DevExpress.XtraTreeList
 
         // A click on a check box toggles it as the tree list's in-place check edit does: the node and
         // column take the focus, the editor opens unless a ShowingEditor handler cancels it, its
-        // repository item tells of the new state (CheckedChanged, the editor the sender, the cell still
-        // holding the old value) and the editor posts the value as the other editors do.
+        // repository item tells of the new state (CheckedChanged and EditValueChanged, the editor the
+        // sender, the cell still holding the old value) and the editor posts the value as the other editors do.
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
@@ -583,6 +583,7 @@ namespace DevExpress.XtraTreeList
                 activeEditor = editor;
                 editor.Checked = !Equals(node.GetValue(place.Key), true);
                 item.RaiseCheckedChanged(editor);
+                item.RaiseEditValueChanged(editor);
                 PostEditor(node, place.Key);
                 CloseEditor();
                 return;
