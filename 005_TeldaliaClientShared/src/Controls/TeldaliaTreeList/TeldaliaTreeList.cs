@@ -19,7 +19,9 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
     /// leaving out the types not in AllowedDisplayTypes (when that list is not empty; such a record
     /// still shows as the parent of children that show) and those in ExcludedDisplayTypes. Nodes
     /// of a type in DeniedFocusTypes cannot take the focus. With ShowCheckBoxes each node has a
-    /// check box; CheckedItems are the records whose boxes are set.
+    /// check box; CheckedItems are the records whose boxes are set. With a CheckboxColumn the box
+    /// stands in that column's cells instead, in three states with UseThreeStateCheckboxes; either
+    /// box starts as GetNodeInitialValue (else GetNodeDefaultValue) gives it.
     /// A right click on a node asks PopupHandler for its context menu. VirtualTreeGetCustomChildData
     /// asks a handler before the children of a record are shown; one that clears UseDefaultNodes
     /// (for a custom group or a site) takes the children the record builds from its data, its
