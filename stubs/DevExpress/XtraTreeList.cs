@@ -44,7 +44,8 @@ namespace DevExpress.XtraTreeList
 
     public class TreeListOptionsBehavior
     {
-        public bool Editable { get; set; }
+        // As the tree list's: its cells are editable unless switched off.
+        public bool Editable { get; set; } = true;
         public bool DragNodes { get; set; }
         public bool AllowExpandOnDblClick { get; set; }
         public bool PopulateServiceColumns { get; set; }
@@ -439,7 +440,7 @@ namespace DevExpress.XtraTreeList
         }
 
         // The column header panel: the tree view has no room above its nodes, so where the tree fills
-        // its parent the strip docks there just before the tree, above it; where the tree is placed (not
+        // its parent (or docks at its top) the strip docks there just before the tree, above it; where the tree is placed (not
         // docked) the strip takes the top of its place, the tree the rest (from its initialisation's end
         // on, once the designer has placed it); in a table cell the tree leaves a strip of its cell above
         // it and the table paints the captions there.
@@ -450,7 +451,7 @@ namespace DevExpress.XtraTreeList
         internal void UpdateHeader()
         {
             bool show = optionsView.ShowColumns && Parent != null && VisibleColumns.Count > 0;
-            bool docked = show && !(Parent is TableLayoutPanel) && Dock == DockStyle.Fill;
+            bool docked = show && !(Parent is TableLayoutPanel) && (Dock == DockStyle.Fill || Dock == DockStyle.Top);
             bool placed = show && !(Parent is TableLayoutPanel) && Dock == DockStyle.None && (updating == 0 || header != null && header.Dock == DockStyle.None);
             bool inCell = show && Parent is TableLayoutPanel;
             if (header != null && (header.Dock == DockStyle.None ? !placed : !docked))
@@ -560,8 +561,8 @@ namespace DevExpress.XtraTreeList
 
         // A click on a check box toggles it as the tree list's in-place check edit does: the node and
         // column take the focus, the editor opens unless a ShowingEditor handler cancels it, its
-        // repository item tells of the new state (CheckedChanged, the editor the sender, the cell still
-        // holding the old value) and the editor posts the value as the other editors do.
+        // repository item tells of the new state (CheckedChanged and EditValueChanged, the editor the
+        // sender, the cell still holding the old value) and the editor posts the value as the other editors do.
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
@@ -582,8 +583,23 @@ namespace DevExpress.XtraTreeList
                 activeEditor = editor;
                 editor.Checked = !Equals(node.GetValue(place.Key), true);
                 item.RaiseCheckedChanged(editor);
+                item.RaiseEditValueChanged(editor);
                 PostEditor(node, place.Key);
                 CloseEditor();
+                return;
+            }
+            // A click on a cell whose column has an editor of its own opens that editor, as the tree
+            // list's in-place editors do (where the tree and the column are editable).
+            if (!optionsBehavior.Editable) return;
+            foreach (KeyValuePair<TreeListColumn, Rectangle> place in ColumnCells(node.Bounds.Top, node.Bounds.Height))
+            {
+                TreeListColumn column = place.Key;
+                if (column.ColumnEdit == null || column.ColumnEdit is RepositoryItemCheckEdit || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly
+                    || !NodeCell(place.Value, node.Bounds.Left).Contains(e.Location)) continue;
+                FocusedNode = node;
+                if (FocusedNode != node) return;
+                FocusedColumn = column;
+                ShowEditor();
                 return;
             }
         }
@@ -860,7 +876,10 @@ namespace DevExpress.XtraTreeList
         {
             if (record == null || string.IsNullOrEmpty(field)) return null;
             PropertyDescriptor property = TypeDescriptor.GetProperties(record).Find(field, true);
-            return property == null ? null : property.GetValue(record);
+            // A property that throws (Permission.IsAllow of an access level) shows an empty cell,
+            // as in the tree list.
+            try { return property == null ? null : property.GetValue(record); }
+            catch (Exception) { return null; }
         }
 
         public object GetDataRecordByNode(TreeListNode node) { return node == null ? null : node.DataRecord; }
@@ -895,6 +914,10 @@ namespace DevExpress.XtraTreeList
             }
             Control editor = CreateEditor(item, node.GetValue(column));
             editor.Bounds = node.Bounds;
+            // Over its cell where the tree draws its cells in the columns' places.
+            if (DrawMode != TreeViewDrawMode.Normal)
+                foreach (KeyValuePair<TreeListColumn, Rectangle> place in ColumnCells(node.Bounds.Top, node.Bounds.Height))
+                    if (place.Key == column) editor.Bounds = NodeCell(place.Value, node.Bounds.Left);
             editor.Leave += delegate { PostEditor(node, column); };
             activeEditor = editor;
             Controls.Add(editor);
@@ -1128,7 +1151,8 @@ namespace DevExpress.XtraTreeList.Nodes
             if (DataRecord != null)
             {
                 PropertyDescriptor property = TypeDescriptor.GetProperties(DataRecord).Find(c.FieldName, true);
-                if (property != null && !property.IsReadOnly) property.SetValue(DataRecord, value);
+                // An editor's value (a spin edit's decimal) takes the type of the record's field.
+                if (property != null && !property.IsReadOnly) property.SetValue(DataRecord, value is IConvertible && property.PropertyType.IsPrimitive ? Convert.ChangeType(value, property.PropertyType) : value);
             }
             RefreshText();
         }
@@ -1210,7 +1234,8 @@ namespace DevExpress.XtraTreeList.Columns
 {
     public class TreeListOptionsColumn
     {
-        public bool AllowEdit { get; set; }
+        // As the tree list's: a column is editable unless switched off.
+        public bool AllowEdit { get; set; } = true;
         public bool AllowFocus { get; set; }
         public bool AllowMove { get; set; }
         public bool AllowMoveToCustomizationForm { get; set; }
