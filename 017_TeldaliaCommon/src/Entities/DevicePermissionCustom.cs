@@ -40,7 +40,8 @@ namespace Teldalia.Common.Entities
 			get { return this.PrivLevel != (int)PrivilegeLevel.Denied; }
 			set { this.PrivLevel = value ? (int)PrivilegeLevel.Allowed : (int)PrivilegeLevel.Denied; }
 		}
-			#region ITeldaliaTreeNode, ICustomPermission
+
+		#region ITeldaliaTreeNode, ICustomPermission
 
 		/// <summary>
 		/// A row of a permission list: a tree node of type Permission, shown by the name and

@@ -18,7 +18,8 @@ namespace Teldalia.Common.Entities
 			get { return _IsInherited; }
 			set { _IsInherited = value; }
 		}
-			#region ITeldaliaTreeNode, ICustomPermission
+
+		#region ITeldaliaTreeNode, ICustomPermission
 
 		/// <summary>
 		/// A row of a permission list: a tree node of type Permission, shown by the name and

@@ -25,7 +25,8 @@ namespace Teldalia.Common.Entities
 			else
 				this.RoleID = owner.ID;
 		}
-			#region ITeldaliaTreeNode, ICustomPermission
+
+		#region ITeldaliaTreeNode, ICustomPermission
 
 		/// <summary>
 		/// A row of a permission list: a tree node of type Permission, shown by the name and
