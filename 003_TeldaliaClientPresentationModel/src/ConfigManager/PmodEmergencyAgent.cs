@@ -187,14 +187,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                 emergencyGroupAgent.EmergencyAgentID = agent.ID;
                             }
                         }
-                        PmodEmergencyGroup.KeepUnderStoredIDs(this.DataModel.EmergencyAgents, new EmergencyAgent[] { agent });
                     }
                     else
                     {
                         saveTask.UpdateEntity<EmergencyAgent>(agent);
                     }
                     saveTask.SaveEntityList<EmergencyGroupAgent>(this.DataModel.EmergencyGroupAgents);
-                    PmodEmergencyGroup.KeepUnderStoredIDs(this.DataModel.EmergencyGroupAgents, this.DataModel.EmergencyGroupAgents.GetAddedItems());
                     saveTask.Commit();
                 }
                 // A link removed was out of the list at the commit, which so leaves it tracked.

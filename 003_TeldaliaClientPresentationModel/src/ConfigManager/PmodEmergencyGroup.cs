@@ -234,14 +234,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         foreach (EmergencyGroupAgent emergencyGroupAgent in DataModel.EmergencyGroupAgents.GetAddedItems())
                             if (emergencyGroupAgent.EmergencyGroupID == tempID)
                                 emergencyGroupAgent.EmergencyGroupID = group.ID;
-                        KeepUnderStoredIDs(DataModel.EmergencyGroups, new EmergencyGroup[] { group });
                     }
                     else
                     {
                         saveTask.UpdateEntity<EmergencyGroup>(group);
                     }
                     saveTask.SaveEntityList<EmergencyGroupAgent>(DataModel.EmergencyGroupAgents);
-                    KeepUnderStoredIDs(DataModel.EmergencyGroupAgents, DataModel.EmergencyGroupAgents.GetAddedItems());
                     saveTask.Commit();
                 }
                 // A link removed was out of the list at the commit, which so leaves it tracked.
@@ -254,23 +252,6 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 OnErrorMessageRaised(Resources.SaveFailedWithError, Resources.Save, e);
                 return false;
             }
-        }
-
-        /// <summary>
-        /// The data model's lists, which these models edit, index an item by the ID it had when it
-        /// was added, and a commit adds a second copy of a stored item that it does not find there
-        /// by its stored ID: the items added are put back in their list under the IDs they got.
-        /// </summary>
-        internal static void KeepUnderStoredIDs<T>(SortedBindingList<T> list, IEnumerable<T> items) where T : TeldaliaBase
-        {
-            bool raise = list.RaiseListChangedEvents;
-            list.RaiseListChangedEvents = false;
-            foreach (T item in items)
-            {
-                list.Remove(item, false);
-                list.Add(item, false);
-            }
-            list.RaiseListChangedEvents = raise;
         }
 
         #endregion

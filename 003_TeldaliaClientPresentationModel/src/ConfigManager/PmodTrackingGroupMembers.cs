@@ -62,9 +62,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 MetadataDeviceModel model = SelectedDevice == null ? null : SelectedDevice.MetadataDeviceModel;
                 if (model == null) return 0;
-                // The model's own TrackingModelSetting reads through a manager it has disposed.
-                using (MetadataDeviceModelSettingsManager settings = new MetadataDeviceModelSettingsManager(DataModel, model))
-                    return settings.TrackingModelSetting.MaxTrackingGroupMemberCount;
+                return model.TrackingModelSetting.MaxTrackingGroupMemberCount;
             }
         }
 
@@ -130,10 +128,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             MetadataDeviceModel model = device.MetadataDeviceModel;
             int scenarioCount = 0;
             if (model != null)
-            {
-                using (MetadataDeviceModelSettingsManager settings = new MetadataDeviceModelSettingsManager(DataModel, model))
-                    scenarioCount = settings.TrackingModelSetting.MaxScenarioCount;
-            }
+                scenarioCount = model.TrackingModelSetting.MaxScenarioCount;
             for (int i = 1; i <= scenarioCount; i++)
                 scenarios.Add(new GenericListItem(i.ToString(), i));
             LoadMembers();
@@ -220,19 +215,19 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     transaction.Commit();
                 }
                 // The members' settings and the group's setting name the members and the group by
-                // their IDs, which the store has given now.
-                using (MetadataSettingsManager settings = new MetadataSettingsManager(DataModel))
+                // their IDs, which the store has given now. A settings manager indexes the settings
+                // of the entity it is made for, so each member has its own.
+                foreach (MetadataGroupMember member in members)
                 {
-                    settings.UseTransaction = true;
-                    settings.BeginChanges();
-                    foreach (MetadataGroupMember member in members)
+                    using (MetadataSettingsManager settings = new MetadataSettingsManager(DataModel, member))
                     {
-                        settings.RelatedEntity = member;
+                        settings.UseTransaction = true;
+                        settings.BeginChanges();
                         bool isMaster = member.CameraID == masterCameraID;
                         if (settings.TrackingMemberSetting.IsTrackingCamera != isMaster)
                             settings.TrackingMemberSetting.IsTrackingCamera = isMaster;
+                        settings.SaveChanges();
                     }
-                    settings.SaveChanges();
                 }
                 using (DeviceSettingsManager settings = new DeviceSettingsManager(DataModel, SelectedDevice))
                 {

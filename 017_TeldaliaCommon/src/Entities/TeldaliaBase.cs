@@ -195,6 +195,9 @@ namespace Teldalia.Common.Entities
 
 		#region Handling Id Change Events ================================================================
 
+		// Lists that hold the entity subscribe to it (SortedBindingList re-keys its ID index), and
+		// a Clone serializes the entity: as with PropertyChanged, its subscribers stay behind.
+		[field: NonSerialized]
 		public event IdChangeHandler IdChanged;
 
 		public void SetEntityID(int newID)

@@ -627,6 +627,11 @@ namespace Teldalia.Common.Generic
 		{
 			if (changeNotificationEnabled)
 			{
+				if (eventIdChanged != null)
+				{
+					eventIdChanged.RemoveEventHandler(item, new IdChangeHandler(Item_IdChanged));
+					eventIdChanged.AddEventHandler(item, new IdChangeHandler(Item_IdChanged));
+				}
 				INotifyPropertyChanged notifyPropItem = item as System.ComponentModel.INotifyPropertyChanged;
 				if (notifyPropItem == null) { return; }
 				notifyPropItem.PropertyChanged -= delPropertyChanged;
@@ -637,6 +642,8 @@ namespace Teldalia.Common.Generic
 		{
 			if (changeNotificationEnabled)
 			{
+				if (eventIdChanged != null)
+					eventIdChanged.RemoveEventHandler(item, new IdChangeHandler(Item_IdChanged));
 				INotifyPropertyChanged notifyPropItem = item as System.ComponentModel.INotifyPropertyChanged;
 				if (notifyPropItem == null) { return; }
 				notifyPropItem.PropertyChanged -= delPropertyChanged;

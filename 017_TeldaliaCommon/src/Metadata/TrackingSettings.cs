@@ -17,50 +17,58 @@ namespace Teldalia.Common.Metadata
     }
 
     /// <summary>
-    /// Object-tracking limits of a metadata device model, read from its model settings.
+    /// Object-tracking limits of a metadata device model, read from its model settings when the
+    /// manager makes this object (MetadataDeviceModel.TrackingModelSetting disposes the manager
+    /// before its callers read a limit).
     /// </summary>
     public class TrackingModelSetting
     {
-        private MetadataDeviceModelSettingsManager manager;
+        private int maxTrackingGroupCount, maxZoomStep, minZoomStep, maxDelay, minDelay, maxTrackingGroupMemberCount, maxScenarioCount;
 
         public TrackingModelSetting(MetadataDeviceModelSettingsManager manager)
         {
-            this.manager = manager;
+            maxTrackingGroupCount = SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxTrackingGroupCount));
+            maxZoomStep = SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxZoomStep));
+            minZoomStep = SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MinZoomStep));
+            maxDelay = SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxDelay));
+            minDelay = SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MinDelay));
+            maxTrackingGroupMemberCount = SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxTrackingGroupMemberCount));
+            maxScenarioCount = SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxScenarioCount));
         }
 
         public int MaxTrackingGroupCount
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxTrackingGroupCount)); }
+            get { return maxTrackingGroupCount; }
         }
 
         public int MaxZoomStep
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxZoomStep)); }
+            get { return maxZoomStep; }
         }
 
         public int MinZoomStep
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MinZoomStep)); }
+            get { return minZoomStep; }
         }
 
         public int MaxDelay
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxDelay)); }
+            get { return maxDelay; }
         }
 
         public int MinDelay
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MinDelay)); }
+            get { return minDelay; }
         }
 
         public int MaxTrackingGroupMemberCount
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxTrackingGroupMemberCount)); }
+            get { return maxTrackingGroupMemberCount; }
         }
 
         public int MaxScenarioCount
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxScenarioCount)); }
+            get { return maxScenarioCount; }
         }
     }
 
