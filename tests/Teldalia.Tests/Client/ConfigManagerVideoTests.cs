@@ -193,6 +193,28 @@ namespace Teldalia.Tests.Client
             Assert.Equal("2", Stored<DeviceSetting>(s => s.DeviceID == 120 && s.Attribute == DeviceSettingNames.TrackingGroup_Scenario.ToString())[0].Value);
         }
 
+        // The tracking camera moved from the first member to the second is stored on each member's
+        // own settings row.
+        [Fact]
+        public void CM9_TrackingCameraMovedToTheSecondMemberIsStoredOnItsRow()
+        {
+            using (PmodTrackingGroupMembers model = new PmodTrackingGroupMembers(configManager))
+            {
+                model.Load(Device(120));
+                model.RemoveMetadataGroupMembers(new List<ITeldaliaTreeNode>(model.AssignedDevices.ConvertAll(d => (ITeldaliaTreeNode)d)));
+                model.AddNewMetadataGroupMembers(new List<ITeldaliaTreeNode> { Device(53), Device(71) });
+                NoError(model, model.SaveChanges);
+                model.SetMasterCamera(Device(71));
+                NoError(model, model.SaveChanges);
+            }
+
+            SortedBindingList<MetadataGroupMember> members = Stored<MetadataGroupMember>(m => m.DeviceID == 120);
+            Assert.Equal(2, members.Count);
+            foreach (MetadataGroupMember member in members)
+                Assert.Equal(SettingConverter.FromBool(member.CameraID == Device(71).Camera.ID), Assert.Single(Stored<MetadataSetting>(s => s.MetadataGroupMemberID == member.ID
+                    && s.Attribute == MetadataSettingNames.TrackingMember_IsTrackingCamera.ToString())).Value);
+        }
+
         [Fact]
         public void CM5_InteropServerChannelsAreNumberedByKind()
         {
