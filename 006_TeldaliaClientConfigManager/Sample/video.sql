@@ -19,8 +19,10 @@ UPDATE OR INSERT INTO "Audios" ("AudioID", "DeviceID", "IsDeleted") VALUES (52, 
 /* A tracking group (DeviceTypeID 12) on the first channel of a tracking server, a disabled IP
    device whose model's metadata device model takes 2 groups of 4 cameras and 3 scenarios (a child
    device reads its limits through its parent's model, and the system tree lists it under its
-   parent); neither has a storage server, so that no running server takes them up */
-UPDATE OR INSERT INTO "DeviceModels" ("DeviceModelID", "DeviceTypeID", "ModelName", "IsDeleted") VALUES (120, 12, 'Tracking Group', 0) MATCHING ("DeviceModelID");
+   parent); neither has a storage server, so that no running server takes them up. The tracking
+   group's model is Generic's (manufacturer 1), where a child device added takes its model */
+UPDATE OR INSERT INTO "Manufacturers" ("ManufacturerID", "Name") VALUES (1, 'Generic') MATCHING ("ManufacturerID");
+UPDATE OR INSERT INTO "DeviceModels" ("DeviceModelID", "DeviceTypeID", "ManufacturerID", "ModelName", "IsDeleted") VALUES (120, 12, 1, 'Tracking Group', 0) MATCHING ("DeviceModelID");
 UPDATE OR INSERT INTO "DeviceModels" ("DeviceModelID", "DeviceTypeID", "ModelName", "IsDeleted") VALUES (121, 3, 'Tracking Server', 0) MATCHING ("DeviceModelID");
 UPDATE OR INSERT INTO "MetadataDeviceModels" ("MetadataDeviceModelID", "DeviceModelID") VALUES (120, 121) MATCHING ("MetadataDeviceModelID");
 UPDATE OR INSERT INTO "MetadataDeviceModelSettings" ("MetadataDeviceModelSettingID", "MetadataDeviceModelID", "Attribute", "Value")
