@@ -143,7 +143,10 @@ namespace DevExpress.XtraGrid
         {
             base.OnCurrentCellChanged(e);
             GridView view = mainView as GridView;
-            if (view != null) view.OnFocusedRowChanged(CurrentCell == null ? InvalidRowHandle : CurrentCell.RowIndex);
+            if (view == null) return;
+            // The clicked cell's column is focused before its editor shows, as the real control does.
+            view.FocusedColumn = CurrentCell == null ? null : Columns[CurrentCell.ColumnIndex].Tag as GridColumn;
+            view.OnFocusedRowChanged(CurrentCell == null ? InvalidRowHandle : CurrentCell.RowIndex);
         }
 
         protected override void OnSelectionChanged(EventArgs e)
@@ -170,6 +173,15 @@ namespace DevExpress.XtraGrid
             string format = column.DisplayFormat.FormatString;
             if (e.Value != null && !string.IsNullOrEmpty(format) && format.Contains("{")) { e.Value = string.Format(format, e.Value); e.FormattingApplied = true; }
             view.RaiseCustomDrawCell(e, column);
+        }
+
+        // A click that toggles a check cell's editor raises its column's RepositoryItemCheckEdit.CheckedChanged.
+        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+        {
+            base.OnCellContentClick(e);
+            GridColumn column = e.ColumnIndex >= 0 ? Columns[e.ColumnIndex].Tag as GridColumn : null;
+            RepositoryItemCheckEdit checkEdit = column == null ? null : column.ColumnEdit as RepositoryItemCheckEdit;
+            if (checkEdit != null && IsCurrentCellInEditMode) checkEdit.RaiseCheckedChanged(this);
         }
 
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
