@@ -91,6 +91,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			this.labelTitle.Location = new Point(0, 31);
 			this.labelBody.Text = "Contents";
 			this.labelBody.Location = new Point(0, 59);
+			// Sized to their text, as DevExpress labels are (a label's default width of 100 covered
+			// the first characters typed into the fields at 80).
+			this.labelTitle.AutoSize = this.labelBody.AutoSize = true;
 			this.txtTitle.Location = new Point(80, 28);
 			this.txtTitle.Width = 300;
 			this.txtTitle.Properties.MaxLength = ActionSendMessage.MaxLengthTitle;
