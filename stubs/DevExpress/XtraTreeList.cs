@@ -604,10 +604,23 @@ namespace DevExpress.XtraTreeList
             }
         }
 
+        // Mono raises a click on the mouse's release before the tree view's own release handler
+        // focuses the node under it, and MouseClick's handlers read the focused node: the click is
+        // raised once the release has run.
+        MouseEventArgs releasedClick;
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            releasedClick = e;
+        }
+
         // A right click asks the handler for the menu of the point, then shows its items.
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
+            MouseEventArgs click = releasedClick;
+            releasedClick = null;
+            if (click != null) base.OnMouseClick(click);
             if (e.Button != MouseButtons.Right || ShowTreeListMenu == null) return;
             DevExpress.Utils.Menu.DXPopupMenu menu = new DevExpress.Utils.Menu.DXPopupMenu();
             TreeListMenuEventArgs args = new TreeListMenuEventArgs(menu, e.Location);

@@ -467,6 +467,10 @@ namespace Teldalia.Client.LiveViewer.Pages
 
                     break;
 
+                // The sequence tree sends a click on its Sequences or Global Sequences group as
+                // SelectSequenceUser or SelectSequenceGlobal.
+                case CommandEnum.SelectSequenceUser:
+                case CommandEnum.SelectSequenceGlobal:
                 case CommandEnum.SequenceGroup: //Selected group contains set of Sequences
                     CurrentEnum = CommandEnum.SequenceGroup;
                     var sequenceNodeGroup = e.Value as GroupNode;
