@@ -1141,6 +1141,8 @@ namespace Teldalia.Client.Search
                     FullScreen.ShowForm(this.FindForm(), this.panSearchModule);
                     this.ShowUndockedToolbars();
                     break;
+                // A search tile's Hotspot menu item asks for the hotspot panel as ShowSearchHostpotPanel.
+                case CommandEnum.ShowSearchHostpotPanel:
                 case CommandEnum.ShowDockPanel:
                     {
                         ShowDockPanelEventArgs args = (ShowDockPanelEventArgs)e.Value;

@@ -76,7 +76,7 @@ namespace Teldalia.Client.Shared.Pages
         }
 
         /// <summary>
-        /// location: in the display control's client coordinates.
+        /// location: the screen point of the click, as a menu's Show takes it.
         /// </summary>
         public void DisplayContextMenu(TileBinding tb, Point location)
         {
@@ -95,7 +95,7 @@ namespace Teldalia.Client.Shared.Pages
                 link.Item.Visibility = BarItemVisibility.Never;
             if (!ArrangeMenuItems())
                 return;
-            menu.ShowPopup(displayControl != null ? displayControl.Control.PointToScreen(location) : location);
+            menu.ShowPopup(location);
         }
     }
 }

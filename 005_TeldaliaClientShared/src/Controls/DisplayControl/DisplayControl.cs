@@ -1009,7 +1009,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             {
                 SelectedTile = tb;
                 if (TileRightClick != null) TileRightClick(this, tb, e);
-                if (PopupHandler != null) PopupHandler.DisplayContextMenu(tb, PointToClient(tb.DisplayTile.PointToScreen(e.Location)));
+                if (PopupHandler != null) PopupHandler.DisplayContextMenu(tb, tb.DisplayTile.PointToScreen(e.Location));
             };
             tb.TileMouseDown += delegate (object sender, MouseEventArgs e)
             {
