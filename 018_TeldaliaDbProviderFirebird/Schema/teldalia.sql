@@ -1284,6 +1284,7 @@ CREATE TABLE "SignalStatuses" (
   "DeviceID" INTEGER,
   "StatusType" INTEGER,
   "DateTimeChecked" TIMESTAMP NOT NULL,
+  "IsFailed" SMALLINT DEFAULT 0 NOT NULL,
   "StatisticsPeriod" INTEGER,
   PRIMARY KEY ("SignalStatusID"));
 CREATE TABLE "SitePermissions" (
@@ -1409,9 +1410,13 @@ CREATE TABLE "SystemSpecs" (
 CREATE TABLE "TileAssignments" (
   "TileAssignmentID" INTEGER NOT NULL,
   "ViewLayoutID" INTEGER NOT NULL,
+  "LocationX" INTEGER DEFAULT 1 NOT NULL,
+  "LocationY" INTEGER DEFAULT 1 NOT NULL,
+  "IsAutoAssign" SMALLINT DEFAULT 0 NOT NULL,
   "CameraID" INTEGER,
   "MapID" INTEGER,
   "SharedFileID" INTEGER,
+  "Page" INTEGER DEFAULT 0 NOT NULL,
   "PresetNo" INTEGER,
   PRIMARY KEY ("TileAssignmentID"));
 CREATE TABLE "TimeCoverages" (
