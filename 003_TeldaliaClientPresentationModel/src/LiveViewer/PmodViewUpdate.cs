@@ -72,7 +72,10 @@ namespace Teldalia.Client.PresentationModel.LiveViewer
         {
             ViewLayout view = this.Mode == ViewsMode.Update ? this.ViewerLayout : new ViewLayout();
             view.Description = name;
-            view.LayoutID = layout.ID;
+            // The Live display's own grid (its LayoutString, "4;") is no stored layout: the view
+            // takes the stored layout of that grid, which opening the view lays out again.
+            Layout stored = layout.ID > 0 ? layout : this.Layouts.FindByMethod(l => l.GetLayoutString() == layout.GetLayoutString());
+            view.LayoutID = (stored ?? layout).ID;
             if (this.Mode == ViewsMode.Create && isUserView)
                 view.UserID = this.Connection.User.ID;
 
