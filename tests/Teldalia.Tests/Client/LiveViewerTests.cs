@@ -224,6 +224,49 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // LV2 tiles: two cameras in different tiles of the display's own 4x4 grid are saved as a
+        // view with their tiles' places and the stored 4x4 layout; opened on a 2x2 display, the
+        // view lays the 4x4 grid out again with each camera in its tile.
+        [Fact]
+        public void ViewReopensEachCameraInItsTile()
+        {
+            string name = "LV2 tiles " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (BRANELORConnection connection = Connect(true))
+            try
+            {
+                using (Form form = new Form { ClientSize = new Size(1024, 768) })
+                {
+                    PmodLiveViewer live;
+                    LiveViewerModule module = OpenModule(connection, form, out live);
+                    LiveView liveView = Find<LiveView>(module);
+                    liveView.LayoutString = "4;";
+                    Camera first = live.DataModel.FindEntityByID<Device>(CameraDeviceID).Camera;
+                    Camera second = live.DataModel.FindEntityByID<Device>(PtzCameraDeviceID).Camera;
+                    Assert.True(liveView.StartVideoInSpecifiedTile(first, new Point(2, 1), false));
+                    Assert.True(liveView.StartVideoInSpecifiedTile(second, new Point(4, 3), false));
+
+                    live.AddNewViewLayout(name, liveView.Layout, liveView.TileBindings);
+                    ViewLayout stored = Stored<ViewLayout>(v => v.Description == name);
+                    Assert.NotNull(stored);
+                    Assert.Equal("4;", live.DataModel.FindEntityByID<Layout>(stored.LayoutID).GetLayoutString());
+                    Assert.NotNull(Stored<TileAssignment>(t => t.ViewLayoutID == stored.ID && t.CameraID == first.ID && t.LocationX == 2 && t.LocationY == 1));
+                    Assert.NotNull(Stored<TileAssignment>(t => t.ViewLayoutID == stored.ID && t.CameraID == second.ID && t.LocationX == 4 && t.LocationY == 3));
+
+                    liveView.LayoutString = "2;";
+                    ViewLayout view = McsServerFixture.OpenDataStore().GetEntityList<ViewLayout>().Find(EntityField.ViewLayout_Description, name);
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.ReturnToLiveViewWithViewLayout, view);
+                    Pump(300);
+                    Assert.Equal("4;", liveView.Layout.GetLayoutString());
+                    Assert.Equal(first.ID, liveView.TileBindings.FindByMethod(tb => tb.Position == new Point(2, 1)).TileAssignment.CameraID);
+                    Assert.Equal(second.ID, liveView.TileBindings.FindByMethod(tb => tb.Position == new Point(4, 3)).TileAssignment.CameraID);
+                }
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
         // LV3: the Live module's PTZ panel (shown for the selected tile's camera, as the ribbon's
         // PTZ button asks) moves the camera while its dial is pressed.
         [Fact]
