@@ -540,6 +540,9 @@ namespace DevExpress.XtraTreeList
                 args.Appearance.Font = Font;
                 if (NodeCellStyle != null) NodeCellStyle(this, new GetCustomNodeCellStyleEventArgs { Node = node, Column = column, Appearance = args.Appearance });
                 if (customDrawNodeCell != null) customDrawNodeCell(this, args);
+                // A back color the handlers gave the cell fills it under its content.
+                if (!args.Handled && !args.Appearance.BackColor.IsEmpty)
+                    using (SolidBrush brush = new SolidBrush(args.Appearance.BackColor)) e.Graphics.FillRectangle(brush, cell);
                 // A check edit's cell shows its value as a check box, the others their text.
                 if (!args.Handled && column.ColumnEdit is RepositoryItemCheckEdit)
                     ControlPaint.DrawCheckBox(e.Graphics, CheckBoxBounds(cell), ButtonState.Flat | (Equals(node.GetValue(column), true) ? ButtonState.Checked : ButtonState.Normal));
