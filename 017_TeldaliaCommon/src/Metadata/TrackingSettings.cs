@@ -75,39 +75,67 @@ namespace Teldalia.Common.Metadata
     /// <summary>
     /// Object-tracking settings of one tracking group member (a camera): its base point, the
     /// corners of its base and adjusted edges, and its tracking mode, zoom step and delay. Each
-    /// value is read from and written to the member's metadata settings.
+    /// value is read from the member's metadata settings when the manager makes this object
+    /// (MetadataGroupMember.TrackingMemberSetting disposes the manager before its callers read a
+    /// value) and written through that manager.
     /// </summary>
     public class TrackingMemberSetting
     {
         private MetadataSettingsManager manager;
+        private bool isTrackingCamera, isAutoTrackingMode, haveBasePoint;
+        private int basePointX, basePointY, basePointZ, edgeBaseLeftTopX, edgeBaseLeftTopY, edgeBaseRightTopX, edgeBaseRightTopY, edgeBaseRightBottomX, edgeBaseRightBottomY, edgeBaseLeftBottomX, edgeBaseLeftBottomY, edgeAdjustLeftTopX, edgeAdjustLeftTopY, edgeAdjustRightTopX, edgeAdjustRightTopY, edgeAdjustRightBottomX, edgeAdjustRightBottomY, edgeAdjustLeftBottomX, edgeAdjustLeftBottomY, zoomStep, delayTime;
 
         public TrackingMemberSetting(MetadataSettingsManager manager)
         {
             this.manager = manager;
+            isTrackingCamera = SettingConverter.ToBool(manager.GetSettingValue(MetadataSettingNames.TrackingMember_IsTrackingCamera));
+            basePointX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_X));
+            basePointY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_Y));
+            basePointZ = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_Z));
+            edgeBaseLeftTopX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftTop_X));
+            edgeBaseLeftTopY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftTop_Y));
+            edgeBaseRightTopX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightTop_X));
+            edgeBaseRightTopY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightTop_Y));
+            edgeBaseRightBottomX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightBottom_X));
+            edgeBaseRightBottomY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightBottom_Y));
+            edgeBaseLeftBottomX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftBottom_X));
+            edgeBaseLeftBottomY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftBottom_Y));
+            edgeAdjustLeftTopX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftTop_X));
+            edgeAdjustLeftTopY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftTop_Y));
+            edgeAdjustRightTopX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightTop_X));
+            edgeAdjustRightTopY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightTop_Y));
+            edgeAdjustRightBottomX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightBottom_X));
+            edgeAdjustRightBottomY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightBottom_Y));
+            edgeAdjustLeftBottomX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftBottom_X));
+            edgeAdjustLeftBottomY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftBottom_Y));
+            isAutoTrackingMode = SettingConverter.ToBool(manager.GetSettingValue(MetadataSettingNames.TrackingMember_Tracking_AutoMode));
+            zoomStep = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_Tracking_ZoomStep));
+            delayTime = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_Tracking_DelayTime));
+            haveBasePoint = !string.IsNullOrEmpty(manager.GetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_X));
         }
 
         public bool IsTrackingCamera
         {
-            get { return SettingConverter.ToBool(manager.GetSettingValue(MetadataSettingNames.TrackingMember_IsTrackingCamera)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_IsTrackingCamera, SettingConverter.FromBool(value)); }
+            get { return isTrackingCamera; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_IsTrackingCamera, SettingConverter.FromBool(value)); isTrackingCamera = value; }
         }
 
         public int BasePointX
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_X)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_X, SettingConverter.FromInt(value)); }
+            get { return basePointX; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_X, SettingConverter.FromInt(value)); basePointX = value; haveBasePoint = true; }
         }
 
         public int BasePointY
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_Y)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_Y, SettingConverter.FromInt(value)); }
+            get { return basePointY; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_Y, SettingConverter.FromInt(value)); basePointY = value; }
         }
 
         public int BasePointZ
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_Z)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_Z, SettingConverter.FromInt(value)); }
+            get { return basePointZ; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_Z, SettingConverter.FromInt(value)); basePointZ = value; }
         }
 
         /// <summary>
@@ -115,121 +143,121 @@ namespace Teldalia.Common.Metadata
         /// </summary>
         public bool HaveBasePoint
         {
-            get { return !string.IsNullOrEmpty(manager.GetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_X)); }
+            get { return haveBasePoint; }
         }
 
         public int EdgeBaseLeftTopX
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftTop_X)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftTop_X, SettingConverter.FromInt(value)); }
+            get { return edgeBaseLeftTopX; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftTop_X, SettingConverter.FromInt(value)); edgeBaseLeftTopX = value; }
         }
 
         public int EdgeBaseLeftTopY
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftTop_Y)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftTop_Y, SettingConverter.FromInt(value)); }
+            get { return edgeBaseLeftTopY; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftTop_Y, SettingConverter.FromInt(value)); edgeBaseLeftTopY = value; }
         }
 
         public int EdgeBaseRightTopX
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightTop_X)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightTop_X, SettingConverter.FromInt(value)); }
+            get { return edgeBaseRightTopX; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightTop_X, SettingConverter.FromInt(value)); edgeBaseRightTopX = value; }
         }
 
         public int EdgeBaseRightTopY
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightTop_Y)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightTop_Y, SettingConverter.FromInt(value)); }
+            get { return edgeBaseRightTopY; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightTop_Y, SettingConverter.FromInt(value)); edgeBaseRightTopY = value; }
         }
 
         public int EdgeBaseRightBottomX
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightBottom_X)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightBottom_X, SettingConverter.FromInt(value)); }
+            get { return edgeBaseRightBottomX; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightBottom_X, SettingConverter.FromInt(value)); edgeBaseRightBottomX = value; }
         }
 
         public int EdgeBaseRightBottomY
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightBottom_Y)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightBottom_Y, SettingConverter.FromInt(value)); }
+            get { return edgeBaseRightBottomY; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightBottom_Y, SettingConverter.FromInt(value)); edgeBaseRightBottomY = value; }
         }
 
         public int EdgeBaseLeftBottomX
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftBottom_X)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftBottom_X, SettingConverter.FromInt(value)); }
+            get { return edgeBaseLeftBottomX; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftBottom_X, SettingConverter.FromInt(value)); edgeBaseLeftBottomX = value; }
         }
 
         public int EdgeBaseLeftBottomY
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftBottom_Y)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftBottom_Y, SettingConverter.FromInt(value)); }
+            get { return edgeBaseLeftBottomY; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftBottom_Y, SettingConverter.FromInt(value)); edgeBaseLeftBottomY = value; }
         }
 
         public int EdgeAdjustLeftTopX
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftTop_X)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftTop_X, SettingConverter.FromInt(value)); }
+            get { return edgeAdjustLeftTopX; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftTop_X, SettingConverter.FromInt(value)); edgeAdjustLeftTopX = value; }
         }
 
         public int EdgeAdjustLeftTopY
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftTop_Y)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftTop_Y, SettingConverter.FromInt(value)); }
+            get { return edgeAdjustLeftTopY; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftTop_Y, SettingConverter.FromInt(value)); edgeAdjustLeftTopY = value; }
         }
 
         public int EdgeAdjustRightTopX
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightTop_X)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightTop_X, SettingConverter.FromInt(value)); }
+            get { return edgeAdjustRightTopX; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightTop_X, SettingConverter.FromInt(value)); edgeAdjustRightTopX = value; }
         }
 
         public int EdgeAdjustRightTopY
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightTop_Y)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightTop_Y, SettingConverter.FromInt(value)); }
+            get { return edgeAdjustRightTopY; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightTop_Y, SettingConverter.FromInt(value)); edgeAdjustRightTopY = value; }
         }
 
         public int EdgeAdjustRightBottomX
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightBottom_X)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightBottom_X, SettingConverter.FromInt(value)); }
+            get { return edgeAdjustRightBottomX; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightBottom_X, SettingConverter.FromInt(value)); edgeAdjustRightBottomX = value; }
         }
 
         public int EdgeAdjustRightBottomY
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightBottom_Y)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightBottom_Y, SettingConverter.FromInt(value)); }
+            get { return edgeAdjustRightBottomY; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightBottom_Y, SettingConverter.FromInt(value)); edgeAdjustRightBottomY = value; }
         }
 
         public int EdgeAdjustLeftBottomX
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftBottom_X)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftBottom_X, SettingConverter.FromInt(value)); }
+            get { return edgeAdjustLeftBottomX; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftBottom_X, SettingConverter.FromInt(value)); edgeAdjustLeftBottomX = value; }
         }
 
         public int EdgeAdjustLeftBottomY
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftBottom_Y)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftBottom_Y, SettingConverter.FromInt(value)); }
+            get { return edgeAdjustLeftBottomY; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftBottom_Y, SettingConverter.FromInt(value)); edgeAdjustLeftBottomY = value; }
         }
 
         public bool IsAutoTrackingMode
         {
-            get { return SettingConverter.ToBool(manager.GetSettingValue(MetadataSettingNames.TrackingMember_Tracking_AutoMode)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_Tracking_AutoMode, SettingConverter.FromBool(value)); }
+            get { return isAutoTrackingMode; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_Tracking_AutoMode, SettingConverter.FromBool(value)); isAutoTrackingMode = value; }
         }
 
         public int ZoomStep
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_Tracking_ZoomStep)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_Tracking_ZoomStep, SettingConverter.FromInt(value)); }
+            get { return zoomStep; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_Tracking_ZoomStep, SettingConverter.FromInt(value)); zoomStep = value; }
         }
 
         public int DelayTime
         {
-            get { return SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_Tracking_DelayTime)); }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_Tracking_DelayTime, SettingConverter.FromInt(value)); }
+            get { return delayTime; }
+            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_Tracking_DelayTime, SettingConverter.FromInt(value)); delayTime = value; }
         }
     }
 }
