@@ -38,6 +38,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private List<GenericListItem> staticDevices = new List<GenericListItem>();
         private Device trackingDevice;
         private MetadataSettingsManager metadataSettings;
+        // A settings manager indexes the settings of the entity it is made for, so each member has
+        // its own; metadataSettings is the selected member's.
+        private Dictionary<MetadataGroupMember, MetadataSettingsManager> memberSettings = new Dictionary<MetadataGroupMember, MetadataSettingsManager>();
         private MetadataGroupMember selectedMetadataMember;
         private bool isDetailSetup;
         private bool hasChanges;
@@ -91,10 +94,18 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 if (selectedMetadataMember == value) return;
                 selectedMetadataMember = value;
-                // Re-pointing RelatedEntity makes every TrackingMemberSetting read and write below
-                // go to this member. metadataSettings must already exist, so InitPmod has to run
-                // before a member is selected.
-                metadataSettings.RelatedEntity = selectedMetadataMember;
+                // Every TrackingMemberSetting read and write below goes to this member's manager.
+                metadataSettings = null;
+                if (selectedMetadataMember != null && !memberSettings.TryGetValue(selectedMetadataMember, out metadataSettings))
+                {
+                    metadataSettings = new MetadataSettingsManager(DataModel, selectedMetadataMember);
+                    // Edits are held in a transaction that SaveChanges commits and CancelChanges
+                    // discards.
+                    metadataSettings.UseTransaction = true;
+                    // This subscription is the only place HasChanges becomes true.
+                    metadataSettings.ListChanged += metadataSettings_ListChanged;
+                    memberSettings.Add(selectedMetadataMember, metadataSettings);
+                }
             }
         }
 
@@ -382,20 +393,22 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
         }
         #region Metadata Settings
-        private void InitMetadataSettings()
+        /// <summary>
+        /// Disposes the members' managers; a member selected next gets a new one, which reads its
+        /// settings as stored (a TrackingMemberSetting holds the values read when it was made).
+        /// </summary>
+        private void ClearMemberSettings()
         {
-            metadataSettings = new MetadataSettingsManager(DataModel);
-            // Edits are held in a transaction that SaveChanges commits and CancelChanges discards,
-            // both through this manager.
-            metadataSettings.UseTransaction = true;
-            // This subscription is the only place HasChanges becomes true.
-            metadataSettings.ListChanged += metadataSettings_ListChanged;
+            foreach (MetadataSettingsManager settings in memberSettings.Values)
+                settings.Dispose();
+            memberSettings.Clear();
+            metadataSettings = null;
+            selectedMetadataMember = null;
         }
         #endregion
         #region Base
         protected override void InitPmod()
         {
-            InitMetadataSettings();
         }
         #endregion
         #region IEditableItem Members
@@ -404,7 +417,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             try
             {
                 // Save Metadata Tracking Settings
-                metadataSettings.SaveChanges();
+                // A manager's SaveChanges reloads its list but leaves its index on the rows it held
+                // before, so a value edited again after Apply was lost; BeginChanges indexes the
+                // stored rows.
+                foreach (MetadataSettingsManager settings in memberSettings.Values)
+                {
+                    settings.SaveChanges();
+                    settings.BeginChanges();
+                }
 
                 // Listeners run before HasChanges is cleared, so IsUnsavedChanges still reads true
                 // inside a SaveChangesFinished handler. If SaveChanges throws, neither the event
@@ -421,7 +441,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         public void CancelChanges()
         {
             // Cancel Metadata Tracking Settings
-            metadataSettings.CancelChanges();
+            ClearMemberSettings();
 
             OnCancelChangesFinished();
             HasChanges = false;
@@ -445,7 +465,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             MakeStaticDevices(loadArgs.Device, isDetailSetup);
 
             // Begin Changes Metadata
-            metadataSettings.BeginChanges();
+            ClearMemberSettings();
 
             // Refresh Device
             SelectedDevice = loadArgs.Device;
@@ -474,8 +494,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public override void Dispose()
         {
-            // metadataSettings is created only by InitPmod, so it may still be null here.
-            if (metadataSettings != null) metadataSettings.Dispose();
+            ClearMemberSettings();
         }
         #region PTZ Control Interface Method
         public void RegisterPTZControl(IPTZControl control)

@@ -215,6 +215,43 @@ namespace Teldalia.Tests.Client
                     && s.Attribute == MetadataSettingNames.TrackingMember_IsTrackingCamera.ToString())).Value);
         }
 
+        // Base points typed for two members on the tracking options page (PageTrackingOption, its
+        // second member the tracking camera) are stored each on its own member's settings row.
+        [Fact]
+        public void CM9_BasePointsOfTwoMembersAreStoredOnTheirRows()
+        {
+            using (PmodTrackingGroupMembers model = new PmodTrackingGroupMembers(configManager))
+            {
+                model.Load(Device(120));
+                model.RemoveMetadataGroupMembers(new List<ITeldaliaTreeNode>(model.AssignedDevices.ConvertAll(d => (ITeldaliaTreeNode)d)));
+                model.AddNewMetadataGroupMembers(new List<ITeldaliaTreeNode> { Device(53), Device(71), Device(72) });
+                NoError(model, model.SaveChanges);
+                model.SetMasterCamera(Device(71));
+                NoError(model, model.SaveChanges);
+            }
+
+            int x = 10 + (int)(DateTime.Now.Ticks % 50);
+            using (PmodTrackingOptions model = new PmodTrackingOptions(configManager))
+            {
+                model.LoadData(Device(120), false);
+                Assert.Equal(71, model.TrackingDevice.ID);
+                Assert.Equal(2, model.StaticDevices.Count);
+                foreach (GenericListItem item in model.StaticDevices)
+                {
+                    model.SelectedMetadataMember = (MetadataGroupMember)item.Tag;
+                    Assert.Equal(0, model.BasePointX);
+                    model.BasePointX = x + model.SelectedMetadataMember.CameraID;
+                }
+                NoError(model, model.SaveChanges);
+            }
+
+            SortedBindingList<MetadataGroupMember> members = Stored<MetadataGroupMember>(m => m.DeviceID == 120 && m.CameraID != 71);
+            Assert.Equal(2, members.Count);
+            foreach (MetadataGroupMember member in members)
+                Assert.Equal(SettingConverter.FromInt(x + member.CameraID), Assert.Single(Stored<MetadataSetting>(s => s.MetadataGroupMemberID == member.ID
+                    && s.Attribute == MetadataSettingNames.TrackingMember_BasePoint_X.ToString())).Value);
+        }
+
         [Fact]
         public void CM5_InteropServerChannelsAreNumberedByKind()
         {
