@@ -174,15 +174,19 @@ namespace Teldalia.Client.LiveViewer
 
         public void LoadData(PmodLiveViewer pmod)
         {
-            // Only the first call stores the model, sets PTZ visibility and subscribes to
-            // ActiveCameraChanged; later calls just resync the active camera. A different model
-            // passed later is ignored.
+            // Only the first call stores the model, sets PTZ visibility, subscribes to
+            // ActiveCameraChanged and joins the hotspot; later calls just resync the active camera.
+            // A different model passed later is ignored.
             if (LiveViewerModel == null)
             {
                 LiveViewerModel = pmod;
                 ptzController1.Visible = pmod.DataModel.SystemSettings.Live_ShowHotSpotPtz;
 
                 VideoManager.LiveCameraHandler.ActiveCameraChanged += LiveCameraHandler_ActiveCameraChanged;
+
+                // The live camera handler hands the hotspot the camera of each tile selected.
+                hotspotControl1.InitializeControl(pmod.Connection, HotspotMode.Live, -1);
+                VideoManager.LiveCameraHandler.RegisterHotspotControl(hotspotControl1);
             }
 
             // Picks up the camera already active at load time, since the ActiveCameraChanged event

@@ -442,6 +442,9 @@ namespace Teldalia.Client.LiveViewer
                 case ClientDockPanelType.Hotspot:
                     HotspotDockPanel hotspot = new HotspotDockPanel();
                     hotspot.LoadData(PresentationModel);
+                    // The hotspot starts on the selected tile's camera, as the PTZ page does.
+                    if (displayControl1.SelectedTile != null && displayControl1.SelectedTile.HasAssignedCamera)
+                        hotspot.HotspotControl.SetActiveDisplay(displayControl1.SelectedTile.DisplayID, displayControl1.SelectedTile.AssignedCamera);
                     e.Panel.Text = Resources.Hotspot;
                     page = hotspot;
                     break;
@@ -474,6 +477,8 @@ namespace Teldalia.Client.LiveViewer
                 ptzDockController = null;
                 PresentationModel.LiveCameraHandler.UnregisterPTZControl((PTZController)e.Page);
             }
+            else if (e.Page is HotspotDockPanel)
+                PresentationModel.LiveCameraHandler.UnregisterHotspotControl(((HotspotDockPanel)e.Page).HotspotControl);
         }
 
         /// <summary>

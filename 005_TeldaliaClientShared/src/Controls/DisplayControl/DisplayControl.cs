@@ -1023,6 +1023,8 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             tb.TileMouseUp += delegate (object sender, MouseEventArgs e)
             {
                 if (TileMouseUp != null) TileMouseUp(this, tb, e);
+                // the tile's release is the display's as well (a hotspot starts on it)
+                OnMouseUp(e);
             };
             tb.TileMouseLeave += delegate (object sender, EventArgs e)
             {
