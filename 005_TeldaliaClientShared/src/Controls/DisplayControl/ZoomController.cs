@@ -7,14 +7,15 @@ using Teldalia.Client.Shared.Interfaces;
 namespace Teldalia.Client.Shared.Controls.DisplayControl
 {
     /// <summary>
-    /// Digital zoom of the selected tile of a display control: ZoomPercent (100 is none) around a
-    /// centre in the picture, set through the video manager; the wheel over the tile zooms when
-    /// ChangeZoomUseMouseWheel is set, and dragging a zoomed tile moves the centre unless LockZoom
-    /// is set. ZoomChanged reports each change.
+    /// Digital zoom of the selected tile of a display control: ZoomPercent (the part of the picture
+    /// shown, 100 the whole of it and lower a narrower part) around a centre in the picture, set
+    /// through the video manager; the wheel over the tile zooms when ChangeZoomUseMouseWheel is set
+    /// (turned forward, in), and dragging a zoomed tile moves the centre unless LockZoom is set.
+    /// ZoomChanged reports each change.
     /// </summary>
     public class ZoomController : Component
     {
-        private const int MinimumPercent = 100, MaximumPercent = 1600, WheelStep = 10;
+        private const int MinimumPercent = 10, MaximumPercent = 100, WheelStep = 10;
 
         private IVideoManager videoManager;
         private IDisplayControl displayControl;
@@ -97,7 +98,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
         }
 
         /// <summary>
-        /// Zooms to the percent (kept within 100..1600) with the centre moved by (moveX, moveY)
+        /// Zooms to the percent (kept within 10..100) with the centre moved by (moveX, moveY)
         /// pixels of the picture; at 100 the zoom is reset.
         /// </summary>
         public void SetZoom(int percent, int moveX, int moveY)
@@ -109,12 +110,12 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                 return;
             }
             TileBinding tb = displayControl.SelectedTile;
-            if (center.IsEmpty || zoomPercent == MinimumPercent)
+            if (center.IsEmpty || zoomPercent == MaximumPercent)
                 center = new Point(tb.Width / 2, tb.Height / 2);
             center.Offset(moveX, moveY);
             center = new Point(Math.Max(0, Math.Min(tb.Width, center.X)), Math.Max(0, Math.Min(tb.Height, center.Y)));
             zoomPercent = percent;
-            if (percent == MinimumPercent)
+            if (percent == MaximumPercent)
             {
                 videoManager.ResetDigitalZoom(tb.DisplayID);
                 center = Point.Empty;
@@ -150,14 +151,14 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
         /// </summary>
         private void displayControl_SelectedTileChanged(IDisplayControl control, TileBinding tileBinding)
         {
-            zoomPercent = MinimumPercent;
+            zoomPercent = MaximumPercent;
             center = Point.Empty;
         }
 
         private void displayControl_TileMouseDown(object sender, TileBinding tileBinding, MouseEventArgs e)
         {
             if (AutoFocus && tileBinding.DisplayTile != null) tileBinding.DisplayTile.Focus();
-            dragging = e.Button == MouseButtons.Left && !LockZoom && zoomPercent > MinimumPercent;
+            dragging = e.Button == MouseButtons.Left && !LockZoom && zoomPercent < MaximumPercent;
             dragPoint = e.Location;
         }
 
@@ -165,8 +166,8 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
         {
             if (!dragging || tileBinding != displayControl.SelectedTile) return;
             // the picture follows the mouse: the centre moves the other way, scaled by the zoom
-            int moveX = (dragPoint.X - e.X) * 100 / zoomPercent;
-            int moveY = (dragPoint.Y - e.Y) * 100 / zoomPercent;
+            int moveX = (dragPoint.X - e.X) * zoomPercent / 100;
+            int moveY = (dragPoint.Y - e.Y) * zoomPercent / 100;
             if (moveX == 0 && moveY == 0) return;
             dragPoint = e.Location;
             SetZoom(zoomPercent, moveX, moveY);
@@ -180,7 +181,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
         private void control_MouseWheel(object sender, MouseEventArgs e)
         {
             if (!ChangeZoomUseMouseWheel || LockZoom) return;
-            SetZoom(zoomPercent + Math.Sign(e.Delta) * WheelStep, 0, 0);
+            SetZoom(zoomPercent - Math.Sign(e.Delta) * WheelStep, 0, 0);
         }
 
         protected override void Dispose(bool disposing)
