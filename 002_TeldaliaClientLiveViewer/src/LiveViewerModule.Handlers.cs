@@ -446,6 +446,8 @@ namespace Teldalia.Client.LiveViewer
                     if (displayControl1.SelectedTile != null && displayControl1.SelectedTile.HasAssignedCamera)
                         hotspot.HotspotControl.SetActiveDisplay(displayControl1.SelectedTile.DisplayID, displayControl1.SelectedTile.AssignedCamera);
                     e.Panel.Text = Resources.Hotspot;
+                    // The side panel takes the page's width, so that the hotspot's buttons read whole.
+                    e.Panel.Width = hotspot.Width;
                     page = hotspot;
                     break;
                 case ClientDockPanelType.DetectionCamera:
