@@ -442,7 +442,12 @@ namespace Teldalia.Client.LiveViewer
                 case ClientDockPanelType.Hotspot:
                     HotspotDockPanel hotspot = new HotspotDockPanel();
                     hotspot.LoadData(PresentationModel);
+                    // The hotspot starts on the selected tile's camera, as the PTZ page does.
+                    if (displayControl1.SelectedTile != null && displayControl1.SelectedTile.HasAssignedCamera)
+                        hotspot.HotspotControl.SetActiveDisplay(displayControl1.SelectedTile.DisplayID, displayControl1.SelectedTile.AssignedCamera);
                     e.Panel.Text = Resources.Hotspot;
+                    // The side panel takes the page's width, so that the hotspot's buttons read whole.
+                    e.Panel.Width = hotspot.Width;
                     page = hotspot;
                     break;
                 case ClientDockPanelType.DetectionCamera:
@@ -474,6 +479,8 @@ namespace Teldalia.Client.LiveViewer
                 ptzDockController = null;
                 PresentationModel.LiveCameraHandler.UnregisterPTZControl((PTZController)e.Page);
             }
+            else if (e.Page is HotspotDockPanel)
+                PresentationModel.LiveCameraHandler.UnregisterHotspotControl(((HotspotDockPanel)e.Page).HotspotControl);
         }
 
         /// <summary>
