@@ -846,7 +846,7 @@ namespace DevExpress.XtraTreeList
                 object record = boundList[e.NewIndex], parent = ReadField(record, ParentFieldName);
                 TreeListNode parentNode = null;
                 if (parent != null) foreach (TreeListNode node in AllNodes(nodes)) if (Equals(ReadField(node.DataRecord, KeyFieldName), parent)) parentNode = node;
-                (parentNode == null ? nodes : parentNode.Nodes).Add(new TreeListNode(this, nextId++, null, record));
+                (parentNode == null ? nodes : parentNode.Nodes).Add(CreateDataNode(record));
             }
             else if (e.ListChangedType == ListChangedType.ItemDeleted)
             {
@@ -869,7 +869,7 @@ namespace DevExpress.XtraTreeList
                 List<KeyValuePair<TreeListNode, object>> pending = new List<KeyValuePair<TreeListNode, object>>();
                 foreach (object record in list)
                 {
-                    TreeListNode node = new TreeListNode(this, nextId++, null, record);
+                    TreeListNode node = CreateDataNode(record);
                     object key = ReadField(record, KeyFieldName);
                     object parent = ReadField(record, ParentFieldName);
                     if (key != null && !byKey.ContainsKey(key)) byKey[key] = node;
@@ -884,6 +884,9 @@ namespace DevExpress.XtraTreeList
             }
             EndUpdate();
         }
+
+        // The node of a data source's record; a derived list may give it its tag.
+        protected virtual TreeListNode CreateDataNode(object record) { return new TreeListNode(this, nextId++, null, record); }
 
         internal static object ReadField(object record, string field)
         {

@@ -2249,7 +2249,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     }
                     else
                     {
-                        RemoveAlarmCore(alarm);
+                        if (alarm != null)
+                            RemoveAlarmCore(alarm);
 
                         if (recordingSchedule.HasMotionInput)
                         {
@@ -2322,7 +2323,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         {
                             if (eventType.IsAllowAlarm)
                             {
-                                if (alarm == null)
+                                if (alarm == null && recordingSchedule.RaiseAlarm)
                                 {
                                     alarm = AddNewAlarmCore(device);
                                     OnNewAlarmAdded();

@@ -366,6 +366,17 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         }
 
         /// <summary>
+        /// A node made from a DataSource record carries its TreeNodeExtendedData too, whose
+        /// CustomData is the record.
+        /// </summary>
+        protected override TreeListNode CreateDataNode(object record)
+        {
+            TreeListNode node = base.CreateDataNode(record);
+            node.Tag = new TreeNodeExtendedData(this, node, CheckState.Unchecked);
+            return node;
+        }
+
+        /// <summary>
         /// Rebuilds the nodes from TreeData, or from DataSource when there is none. With keepStatus
         /// the expanded, checked and focused records of TreeData stay so.
         /// </summary>
