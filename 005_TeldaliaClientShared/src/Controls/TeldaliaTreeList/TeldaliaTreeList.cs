@@ -287,11 +287,20 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         }
 
         /// <summary>
-        /// Sets the check of the top-level node at index (the record at that index of TreeData).
+        /// Sets the check of the top-level node at index (the record at that index of TreeData): the
+        /// state its TreeNodeExtendedData keeps (which a CheckboxColumn box shows, in three states)
+        /// and the node's check, in place of the state GetNodeInitialValue would give it.
         /// </summary>
         public void UpdateCheck(int index, CheckState state)
         {
-            if (index >= 0 && index < Nodes.Count) Nodes[index].Checked = state == CheckState.Checked;
+            if (index < 0 || index >= Nodes.Count) return;
+            TreeListNode node = Nodes[index];
+            TreeNodeExtendedData data = node.Tag as TreeNodeExtendedData;
+            pendingCheckStates.Remove(node);
+            if (data != null) data.CheckState = state;
+            settingChecks = true;
+            try { node.Checked = state == CheckState.Checked; }
+            finally { settingChecks = false; }
         }
 
         public TreeStatusData SaveTreeStatus()
