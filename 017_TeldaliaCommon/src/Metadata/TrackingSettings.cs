@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 
@@ -23,52 +25,48 @@ namespace Teldalia.Common.Metadata
     /// </summary>
     public class TrackingModelSetting
     {
-        private int maxTrackingGroupCount, maxZoomStep, minZoomStep, maxDelay, minDelay, maxTrackingGroupMemberCount, maxScenarioCount;
+        // The model's values as read when the manager made this object.
+        private Dictionary<MetadataDeviceModelSettingNames, string> values = new Dictionary<MetadataDeviceModelSettingNames, string>();
 
         public TrackingModelSetting(MetadataDeviceModelSettingsManager manager)
         {
-            maxTrackingGroupCount = SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxTrackingGroupCount));
-            maxZoomStep = SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxZoomStep));
-            minZoomStep = SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MinZoomStep));
-            maxDelay = SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxDelay));
-            minDelay = SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MinDelay));
-            maxTrackingGroupMemberCount = SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxTrackingGroupMemberCount));
-            maxScenarioCount = SettingConverter.ToInt(manager.GetSettingValue(MetadataDeviceModelSettingNames.Tracking_MaxScenarioCount));
+            foreach (MetadataDeviceModelSettingNames setting in Enum.GetValues(typeof(MetadataDeviceModelSettingNames)))
+                values[setting] = manager.GetSettingValue(setting);
         }
 
         public int MaxTrackingGroupCount
         {
-            get { return maxTrackingGroupCount; }
+            get { return SettingConverter.ToInt(values[MetadataDeviceModelSettingNames.Tracking_MaxTrackingGroupCount]); }
         }
 
         public int MaxZoomStep
         {
-            get { return maxZoomStep; }
+            get { return SettingConverter.ToInt(values[MetadataDeviceModelSettingNames.Tracking_MaxZoomStep]); }
         }
 
         public int MinZoomStep
         {
-            get { return minZoomStep; }
+            get { return SettingConverter.ToInt(values[MetadataDeviceModelSettingNames.Tracking_MinZoomStep]); }
         }
 
         public int MaxDelay
         {
-            get { return maxDelay; }
+            get { return SettingConverter.ToInt(values[MetadataDeviceModelSettingNames.Tracking_MaxDelay]); }
         }
 
         public int MinDelay
         {
-            get { return minDelay; }
+            get { return SettingConverter.ToInt(values[MetadataDeviceModelSettingNames.Tracking_MinDelay]); }
         }
 
         public int MaxTrackingGroupMemberCount
         {
-            get { return maxTrackingGroupMemberCount; }
+            get { return SettingConverter.ToInt(values[MetadataDeviceModelSettingNames.Tracking_MaxTrackingGroupMemberCount]); }
         }
 
         public int MaxScenarioCount
         {
-            get { return maxScenarioCount; }
+            get { return SettingConverter.ToInt(values[MetadataDeviceModelSettingNames.Tracking_MaxScenarioCount]); }
         }
     }
 
@@ -82,60 +80,44 @@ namespace Teldalia.Common.Metadata
     public class TrackingMemberSetting
     {
         private MetadataSettingsManager manager;
-        private bool isTrackingCamera, isAutoTrackingMode, haveBasePoint;
-        private int basePointX, basePointY, basePointZ, edgeBaseLeftTopX, edgeBaseLeftTopY, edgeBaseRightTopX, edgeBaseRightTopY, edgeBaseRightBottomX, edgeBaseRightBottomY, edgeBaseLeftBottomX, edgeBaseLeftBottomY, edgeAdjustLeftTopX, edgeAdjustLeftTopY, edgeAdjustRightTopX, edgeAdjustRightTopY, edgeAdjustRightBottomX, edgeAdjustRightBottomY, edgeAdjustLeftBottomX, edgeAdjustLeftBottomY, zoomStep, delayTime;
+        // The member's values as read when the manager made this object, and as set since.
+        private Dictionary<MetadataSettingNames, string> values = new Dictionary<MetadataSettingNames, string>();
 
         public TrackingMemberSetting(MetadataSettingsManager manager)
         {
             this.manager = manager;
-            isTrackingCamera = SettingConverter.ToBool(manager.GetSettingValue(MetadataSettingNames.TrackingMember_IsTrackingCamera));
-            basePointX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_X));
-            basePointY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_Y));
-            basePointZ = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_Z));
-            edgeBaseLeftTopX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftTop_X));
-            edgeBaseLeftTopY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftTop_Y));
-            edgeBaseRightTopX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightTop_X));
-            edgeBaseRightTopY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightTop_Y));
-            edgeBaseRightBottomX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightBottom_X));
-            edgeBaseRightBottomY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightBottom_Y));
-            edgeBaseLeftBottomX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftBottom_X));
-            edgeBaseLeftBottomY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftBottom_Y));
-            edgeAdjustLeftTopX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftTop_X));
-            edgeAdjustLeftTopY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftTop_Y));
-            edgeAdjustRightTopX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightTop_X));
-            edgeAdjustRightTopY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightTop_Y));
-            edgeAdjustRightBottomX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightBottom_X));
-            edgeAdjustRightBottomY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightBottom_Y));
-            edgeAdjustLeftBottomX = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftBottom_X));
-            edgeAdjustLeftBottomY = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftBottom_Y));
-            isAutoTrackingMode = SettingConverter.ToBool(manager.GetSettingValue(MetadataSettingNames.TrackingMember_Tracking_AutoMode));
-            zoomStep = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_Tracking_ZoomStep));
-            delayTime = SettingConverter.ToInt(manager.GetSettingValue(MetadataSettingNames.TrackingMember_Tracking_DelayTime));
-            haveBasePoint = !string.IsNullOrEmpty(manager.GetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_X));
+            foreach (MetadataSettingNames setting in Enum.GetValues(typeof(MetadataSettingNames)))
+                values[setting] = manager.GetSettingValue(setting);
+        }
+
+        private void SetSettingValue(MetadataSettingNames setting, string value)
+        {
+            manager.SetSettingValue(setting, value);
+            values[setting] = value;
         }
 
         public bool IsTrackingCamera
         {
-            get { return isTrackingCamera; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_IsTrackingCamera, SettingConverter.FromBool(value)); isTrackingCamera = value; }
+            get { return SettingConverter.ToBool(values[MetadataSettingNames.TrackingMember_IsTrackingCamera]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_IsTrackingCamera, SettingConverter.FromBool(value)); }
         }
 
         public int BasePointX
         {
-            get { return basePointX; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_X, SettingConverter.FromInt(value)); basePointX = value; haveBasePoint = true; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_BasePoint_X]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_X, SettingConverter.FromInt(value)); }
         }
 
         public int BasePointY
         {
-            get { return basePointY; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_Y, SettingConverter.FromInt(value)); basePointY = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_BasePoint_Y]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_Y, SettingConverter.FromInt(value)); }
         }
 
         public int BasePointZ
         {
-            get { return basePointZ; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_Z, SettingConverter.FromInt(value)); basePointZ = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_BasePoint_Z]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_BasePoint_Z, SettingConverter.FromInt(value)); }
         }
 
         /// <summary>
@@ -143,121 +125,121 @@ namespace Teldalia.Common.Metadata
         /// </summary>
         public bool HaveBasePoint
         {
-            get { return haveBasePoint; }
+            get { return !string.IsNullOrEmpty(values[MetadataSettingNames.TrackingMember_BasePoint_X]); }
         }
 
         public int EdgeBaseLeftTopX
         {
-            get { return edgeBaseLeftTopX; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftTop_X, SettingConverter.FromInt(value)); edgeBaseLeftTopX = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_EdgeBase_LeftTop_X]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftTop_X, SettingConverter.FromInt(value)); }
         }
 
         public int EdgeBaseLeftTopY
         {
-            get { return edgeBaseLeftTopY; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftTop_Y, SettingConverter.FromInt(value)); edgeBaseLeftTopY = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_EdgeBase_LeftTop_Y]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftTop_Y, SettingConverter.FromInt(value)); }
         }
 
         public int EdgeBaseRightTopX
         {
-            get { return edgeBaseRightTopX; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightTop_X, SettingConverter.FromInt(value)); edgeBaseRightTopX = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_EdgeBase_RightTop_X]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightTop_X, SettingConverter.FromInt(value)); }
         }
 
         public int EdgeBaseRightTopY
         {
-            get { return edgeBaseRightTopY; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightTop_Y, SettingConverter.FromInt(value)); edgeBaseRightTopY = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_EdgeBase_RightTop_Y]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightTop_Y, SettingConverter.FromInt(value)); }
         }
 
         public int EdgeBaseRightBottomX
         {
-            get { return edgeBaseRightBottomX; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightBottom_X, SettingConverter.FromInt(value)); edgeBaseRightBottomX = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_EdgeBase_RightBottom_X]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightBottom_X, SettingConverter.FromInt(value)); }
         }
 
         public int EdgeBaseRightBottomY
         {
-            get { return edgeBaseRightBottomY; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightBottom_Y, SettingConverter.FromInt(value)); edgeBaseRightBottomY = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_EdgeBase_RightBottom_Y]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_RightBottom_Y, SettingConverter.FromInt(value)); }
         }
 
         public int EdgeBaseLeftBottomX
         {
-            get { return edgeBaseLeftBottomX; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftBottom_X, SettingConverter.FromInt(value)); edgeBaseLeftBottomX = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_EdgeBase_LeftBottom_X]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftBottom_X, SettingConverter.FromInt(value)); }
         }
 
         public int EdgeBaseLeftBottomY
         {
-            get { return edgeBaseLeftBottomY; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftBottom_Y, SettingConverter.FromInt(value)); edgeBaseLeftBottomY = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_EdgeBase_LeftBottom_Y]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_EdgeBase_LeftBottom_Y, SettingConverter.FromInt(value)); }
         }
 
         public int EdgeAdjustLeftTopX
         {
-            get { return edgeAdjustLeftTopX; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftTop_X, SettingConverter.FromInt(value)); edgeAdjustLeftTopX = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_EdgeAdjust_LeftTop_X]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftTop_X, SettingConverter.FromInt(value)); }
         }
 
         public int EdgeAdjustLeftTopY
         {
-            get { return edgeAdjustLeftTopY; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftTop_Y, SettingConverter.FromInt(value)); edgeAdjustLeftTopY = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_EdgeAdjust_LeftTop_Y]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftTop_Y, SettingConverter.FromInt(value)); }
         }
 
         public int EdgeAdjustRightTopX
         {
-            get { return edgeAdjustRightTopX; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightTop_X, SettingConverter.FromInt(value)); edgeAdjustRightTopX = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_EdgeAdjust_RightTop_X]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightTop_X, SettingConverter.FromInt(value)); }
         }
 
         public int EdgeAdjustRightTopY
         {
-            get { return edgeAdjustRightTopY; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightTop_Y, SettingConverter.FromInt(value)); edgeAdjustRightTopY = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_EdgeAdjust_RightTop_Y]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightTop_Y, SettingConverter.FromInt(value)); }
         }
 
         public int EdgeAdjustRightBottomX
         {
-            get { return edgeAdjustRightBottomX; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightBottom_X, SettingConverter.FromInt(value)); edgeAdjustRightBottomX = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_EdgeAdjust_RightBottom_X]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightBottom_X, SettingConverter.FromInt(value)); }
         }
 
         public int EdgeAdjustRightBottomY
         {
-            get { return edgeAdjustRightBottomY; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightBottom_Y, SettingConverter.FromInt(value)); edgeAdjustRightBottomY = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_EdgeAdjust_RightBottom_Y]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_RightBottom_Y, SettingConverter.FromInt(value)); }
         }
 
         public int EdgeAdjustLeftBottomX
         {
-            get { return edgeAdjustLeftBottomX; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftBottom_X, SettingConverter.FromInt(value)); edgeAdjustLeftBottomX = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_EdgeAdjust_LeftBottom_X]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftBottom_X, SettingConverter.FromInt(value)); }
         }
 
         public int EdgeAdjustLeftBottomY
         {
-            get { return edgeAdjustLeftBottomY; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftBottom_Y, SettingConverter.FromInt(value)); edgeAdjustLeftBottomY = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_EdgeAdjust_LeftBottom_Y]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_EdgeAdjust_LeftBottom_Y, SettingConverter.FromInt(value)); }
         }
 
         public bool IsAutoTrackingMode
         {
-            get { return isAutoTrackingMode; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_Tracking_AutoMode, SettingConverter.FromBool(value)); isAutoTrackingMode = value; }
+            get { return SettingConverter.ToBool(values[MetadataSettingNames.TrackingMember_Tracking_AutoMode]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_Tracking_AutoMode, SettingConverter.FromBool(value)); }
         }
 
         public int ZoomStep
         {
-            get { return zoomStep; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_Tracking_ZoomStep, SettingConverter.FromInt(value)); zoomStep = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_Tracking_ZoomStep]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_Tracking_ZoomStep, SettingConverter.FromInt(value)); }
         }
 
         public int DelayTime
         {
-            get { return delayTime; }
-            set { manager.SetSettingValue(MetadataSettingNames.TrackingMember_Tracking_DelayTime, SettingConverter.FromInt(value)); delayTime = value; }
+            get { return SettingConverter.ToInt(values[MetadataSettingNames.TrackingMember_Tracking_DelayTime]); }
+            set { SetSettingValue(MetadataSettingNames.TrackingMember_Tracking_DelayTime, SettingConverter.FromInt(value)); }
         }
     }
 }

@@ -298,9 +298,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             TreeNodeExtendedData data = node.Tag as TreeNodeExtendedData;
             pendingCheckStates.Remove(node);
             if (data != null) data.CheckState = state;
-            settingChecks = true;
-            try { node.Checked = state == CheckState.Checked; }
-            finally { settingChecks = false; }
+            SetCheckedSilently(node, state == CheckState.Checked);
         }
 
         public TreeStatusData SaveTreeStatus()
@@ -514,14 +512,19 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             if (GetNodeDefaultValue != null) GetNodeDefaultValue(record, out defaultValue);
             bool check = (value ?? defaultValue) == true;
             data.CheckState = value == null && UseThreeStateCheckboxes ? CheckState.Indeterminate : check ? CheckState.Checked : CheckState.Unchecked;
-            if (node.Checked == check) return true;
-            settingChecks = true;
-            try { node.Checked = check; }
-            finally { settingChecks = false; }
+            if (node.Checked != check) SetCheckedSilently(node, check);
             return true;
         }
 
         bool settingChecks;
+
+        // Sets the node's check box without the handling of a user's check (OnAfterCheck).
+        void SetCheckedSilently(TreeListNode node, bool check)
+        {
+            settingChecks = true;
+            try { node.Checked = check; }
+            finally { settingChecks = false; }
+        }
 
         // Nodes made before their page joined GetNodeInitialValue (PageSystemPermission joins it
         // after it sets TreeData) take their check state when first drawn, focused or read.
