@@ -7,8 +7,9 @@ namespace Teldalia.Client.Shared.Export.AVI
 {
     /// <summary>
     /// Writes the decoded frames of one camera into an AVI as they come (through the AVI writer):
-    /// frames keep their size, the frame rate is taken from the first two frames, and with
-    /// SubtitleType.BottomLeft each frame carries its time at the bottom left.
+    /// frames keep their size, a frame not later than the one before is left out, the frame rate
+    /// is taken from the first two frames, and with SubtitleType.BottomLeft each frame carries its
+    /// time at the bottom left.
     /// </summary>
     public class CompressedStreamWriter : IDisposable
     {
@@ -21,6 +22,7 @@ namespace Teldalia.Client.Shared.Export.AVI
         private VideoStream videoStream;
         private Bitmap firstFrame;
         private DateTime firstFrameTime;
+        private DateTime lastFrameTime = DateTime.MinValue;
         private long writeAVISize;
 
         public CompressedStreamWriter(string fileName, int quality, int width, int height, int codec,
@@ -51,6 +53,11 @@ namespace Teldalia.Client.Shared.Export.AVI
         /// </summary>
         public void AddFrameData(DateTime time, IntPtr data, int size)
         {
+            // a frame raised again (a seek of each device raises the frames of the devices
+            // seeked before once more) is no new frame
+            if (time <= lastFrameTime)
+                return;
+            lastFrameTime = time;
             Bitmap frame = new Bitmap(width, height, PixelFormat.Format24bppRgb);
             BitmapData bits = frame.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
             byte[] row = new byte[width * 3];

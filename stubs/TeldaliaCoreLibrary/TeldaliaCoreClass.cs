@@ -69,6 +69,8 @@ namespace TeldaliaCoreLibrary
             public readonly Dictionary<int, int> Devices = new Dictionary<int, int>();
             public DateTime Position, PlayTo = DateTime.MaxValue;
             public bool Playing;
+            /// <summary>Seeks whose frames are not raised yet: the play goes on after them.</summary>
+            public int Seeks;
             /// <summary>Playback rate in percent (100 is real time); 0 or less plays at real time.</summary>
             public int Speed = 100;
         }
@@ -436,7 +438,12 @@ namespace TeldaliaCoreLibrary
                     List<object[]> frames = new List<object[]>();
                     foreach (int device in session.Devices.Keys)
                         if (RecordAt(device, session.Position)) frames.Add(new object[] { id, device, session.Position, PlaySeek });
-                    ThreadPool.QueueUserWorkItem(delegate { RaiseFrames(frames); });
+                    session.Seeks++;
+                    ThreadPool.QueueUserWorkItem(delegate
+                    {
+                        RaiseFrames(frames);
+                        lock (_sync) session.Seeks--;
+                    });
                     return 0;
                 case PlayFWD:
                     if (session.Type != PlaybackSession) return -1;
@@ -509,11 +516,12 @@ namespace TeldaliaCoreLibrary
         /// <summary>
         /// Every frame interval: a frame of each device of each session that has one now, live
         /// while its source is connected, playback at the play position while a record file of the
-        /// device covers it; playing ends past the last record or the requested end.
+        /// device covers it (once the frames of its seeks are raised); playing ends past the last
+        /// record or the requested end.
         /// </summary>
         void PumpFrames(object state)
         {
-            List<object[]> frames = new List<object[]>();
+            List<object[]> frames = new List<object[]>(), stops = new List<object[]>();
             lock (_sync)
             {
                 foreach (KeyValuePair<int, Session> pair in _sessions)
@@ -524,7 +532,7 @@ namespace TeldaliaCoreLibrary
                         foreach (int device in session.Devices.Keys)
                             if (IsDeviceConnected(device)) frames.Add(new object[] { pair.Key, device, DateTime.UtcNow, PlayLive });
                     }
-                    else if (session.Type == PlaybackSession && session.Playing)
+                    else if (session.Type == PlaybackSession && session.Playing && session.Seeks == 0)
                     {
                         session.Position = session.Position.AddMilliseconds(session.Speed > 0 ? FrameInterval * session.Speed / 100.0 : FrameInterval);
                         bool more = false, raised = false;
@@ -537,14 +545,15 @@ namespace TeldaliaCoreLibrary
                         if (!more || session.Position >= session.PlayTo)
                         {
                             session.Playing = false;
-                            // a play up to a given time ends with a stop notice
+                            // a play up to a given time ends with a stop notice, after its last frames
                             if (session.PlayTo != DateTime.MaxValue)
-                                Fire(Streaming, StreamingStopped, "SessionID", pair.Key, "PlayStopReason", more ? StopExceedRange : StopNoMoreData);
+                                stops.Add(new object[] { "SessionID", pair.Key, "PlayStopReason", more ? StopExceedRange : StopNoMoreData });
                         }
                     }
                 }
             }
             RaiseFrames(frames);
+            foreach (object[] stop in stops) Fire(Streaming, StreamingStopped, stop);
         }
 
         /// <summary>
@@ -592,10 +601,10 @@ namespace TeldaliaCoreLibrary
         }
 
         /// <summary>
-        /// The picture of the last frame at or before the time in a backup file of the device;
-        /// null when no backup file covers it.
+        /// The picture of the last frame at or before the time in a backup file of the device,
+        /// with that frame's own time; null when no backup file covers it.
         /// </summary>
-        byte[] ArchivedFrameAt(int device, DateTime time, ref int width, ref int height)
+        byte[] ArchivedFrameAt(int device, ref DateTime time, ref int width, ref int height)
         {
             ArchivedFrame found = null;
             string path = null;
@@ -619,6 +628,7 @@ namespace TeldaliaCoreLibrary
                 }
                 width = found.Width;
                 height = found.Height;
+                time = found.Time;
                 return data;
             }
             catch (IOException) { return null; }
@@ -630,8 +640,9 @@ namespace TeldaliaCoreLibrary
         }
 
         /// <summary>
-        /// Hands each frame (session, device, time, play command) to OnStream: a plain RGB24
-        /// picture whose grey level follows the frame time, pinned for the call.
+        /// Hands each frame (session, device, time, play command) to OnStream: the stored frame of
+        /// a backup file at or before the time, with its own time, or else a plain RGB24 picture
+        /// whose grey level follows the frame time, pinned for the call.
         /// </summary>
         void RaiseFrames(List<object[]> frames)
         {
@@ -642,7 +653,7 @@ namespace TeldaliaCoreLibrary
             {
                 DateTime time = (DateTime)frame[2];
                 int width = FrameWidth, height = FrameHeight;
-                byte[] data = ArchivedFrameAt((int)frame[1], time, ref width, ref height);
+                byte[] data = ArchivedFrameAt((int)frame[1], ref time, ref width, ref height);
                 if (data == null)
                 {
                     data = generated;

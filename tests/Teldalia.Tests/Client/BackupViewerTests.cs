@@ -19,8 +19,8 @@ using static Teldalia.Tests.Client.MessagePump;
 namespace Teldalia.Tests.Client
 {
     // The Backup Viewer (BackupViewer.exe /F file) on a package that ExeViewerMaker writes: two
-    // channels of 160x120 frames, one each 200 ms over 4 s, channel 2 a different picture each
-    // frame.
+    // channels of 160x120 frames, one each 200 ms over 4 s (channel 3's later by the delay given),
+    // a different picture each frame.
     [Collection("Backup Viewer")]
     public class BackupViewerTests : IDisposable
     {
@@ -45,7 +45,7 @@ namespace Teldalia.Tests.Client
             return (byte)(x + i * 8);
         }
 
-        private string WritePackage(string password)
+        private string WritePackage(string password, int channel3Delay = 0)
         {
             string package = Path.Combine(dir, "backup.exe");
             using (ExeViewerMaker maker = new ExeViewerMaker())
@@ -66,10 +66,10 @@ namespace Teldalia.Tests.Client
                             {
                                 frame[p * 3] = channel == 2 ? (byte)0x40 : (byte)0;
                                 frame[p * 3 + 1] = (byte)(channel * 30);
-                                frame[p * 3 + 2] = channel == 2 ? Red(i, p % Width) : (byte)0x80;
+                                frame[p * 3 + 2] = Red(i, p % Width);
                             }
                             Marshal.Copy(frame, 0, data, frame.Length);
-                            DateTime time = Start.AddMilliseconds(200 * i);
+                            DateTime time = Start.AddMilliseconds(200 * i + (channel == 3 ? channel3Delay : 0));
                             ExeViewerMaker.EVMTIMESTAMP stamp = new ExeViewerMaker.EVMTIMESTAMP
                             {
                                 wYear = (ushort)time.Year, wMonth = (ushort)time.Month, wDay = (ushort)time.Day,
@@ -285,6 +285,37 @@ namespace Teldalia.Tests.Client
                 finally
                 {
                     Close(second);
+                }
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        // BV3: each AVI of a range export states its camera's rate (a frame each 200 ms) in its
+        // header and holds the five frames of the range, the first of them first: channel 2's
+        // seek falls on a frame (raised again by the second device's seek), channel 3's between
+        // two frames.
+        [Fact]
+        public void RangeExportedToAviStatesTheFrameRateAndStartsInTheRange()
+        {
+            string package = WritePackage(null, 100);
+            MainContext context = new MainContext(new MainApp());
+            MainForm form = StartViewer(context, package);
+            try
+            {
+                string folder = Path.Combine(dir, "rate");
+                RunExport(new ExportForm(context, Start.AddSeconds(1), Start.AddSeconds(1)), folder, null);
+                foreach (string camera in new[] { "Camera1", "Camera2" })
+                {
+                    string avi = Path.Combine(folder, camera + ".avi");
+                    byte[] data = File.ReadAllBytes(avi);
+                    Assert.Equal(200000, BitConverter.ToInt32(data, 32));      // avih: µs a frame
+                    Assert.Equal(5, AviFrames(avi));
+                    // the first frame's top row (the last of its bottom-up rows): frame 5, at 1 s
+                    int movi = System.Text.Encoding.ASCII.GetString(data).IndexOf("movi", StringComparison.Ordinal);
+                    Assert.Equal(Red(5, 10), data[movi + 12 + (Height - 1) * Width * 3 + 10 * 3 + 2]);
                 }
             }
             finally
