@@ -2,8 +2,8 @@
 // display service. A display is opened under an ID and given a window; a channel of it shows the
 // frames one session raises for one device. Each frame is drawn into the display's window (on the
 // window's own thread) unless the channel is paused, and the last frame a session raised for a
-// device can be written to a picture file (CaptureToFile of the streaming service), its size
-// and time told (GetStreamInformation). A display keeps the analytics overlay it is told to draw
+// device can be written to a picture file (CaptureToFile of the streaming service), its size,
+// time, codec family and recording told (GetStreamInformation). A display keeps the analytics overlay it is told to draw
 // (on/off and the overlay parts) and tells it back.
 using System;
 using System.Collections.Generic;
@@ -22,6 +22,8 @@ namespace TeldaliaCoreLibrary
                   PauseVideo = 421, RestartVideo = 422, GetChannelInfo = 451,
                   EnableMetaRender = 321, GetMetaRenderOptions = 322;
         const int JpegPicture = 1;
+        // the codec family and record save modes of a stream as the adapters read them
+        const int OtherCodecFamily = 0xff, NoRecording = 0, EventSaveMode = 2, NormalSaveMode = 5, ManualSaveMode = 6;
 
         class Channel
         {
@@ -185,16 +187,24 @@ namespace TeldaliaCoreLibrary
         }
 
         /// <summary>
-        /// Size and time of the last frame of the session's device; false when it raised none.
+        /// Size and time of the last frame of the session's device, its codec family (a plain RGB
+        /// picture is of none of the listed families) and how the device is recorded now (none,
+        /// normal, manual or event, with the event's type and device); false when it raised none.
         /// </summary>
         bool StreamInformation(int session, int device, TeldaliaParameters output)
         {
             Frame frame;
             if (!_lastFrames.TryGetValue(FrameKey(session, device), out frame)) return false;
+            Recording rec;
+            _recordings.TryGetValue(device, out rec);
             output.SetValue("Width", frame.Width);
             output.SetValue("Height", frame.Height);
             output.SetValue("StreamTime", TimeText(frame.Time));
             output.SetValue("DeviceTime", TimeText(frame.Time));
+            output.SetValue("CODECFamily", OtherCodecFamily);
+            output.SetValue("RecordSaveMode", rec == null ? NoRecording : rec.Manual ? ManualSaveMode : rec.Event ? EventSaveMode : NormalSaveMode);
+            output.SetValue("RecordEventTypeID", rec != null && rec.Event ? rec.EventType : 0);
+            output.SetValue("RecordEventDeviceID", rec != null && rec.Event ? rec.EventDeviceID : 0);
             return true;
         }
 
