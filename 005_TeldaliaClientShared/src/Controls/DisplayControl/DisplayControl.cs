@@ -902,7 +902,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
         /// <summary>
         /// The picture the tile shows now, or null when it shows none.
         /// </summary>
-        public Bitmap SaveImage(TileBinding tb, out DateTime imageTime)
+        public virtual Bitmap SaveImage(TileBinding tb, out DateTime imageTime)
         {
             imageTime = DateTime.Now;
             if (!isInitialized || tb == null || !tb.HasAssignedCamera || tb.AssignedCamera == null) return null;

@@ -112,6 +112,19 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             return sessionID;
         }
 
+        /// <summary>
+        /// The picture the tile shows now, taken at the time of that frame (a played-back frame
+        /// was not taken now).
+        /// </summary>
+        public override System.Drawing.Bitmap SaveImage(TileBinding tb, out DateTime imageTime)
+        {
+            System.Drawing.Bitmap image = base.SaveImage(tb, out imageTime);
+            VideoInformation info = image != null ? VideoManager.GetVideoInformation(StreamSessionID, tb.AssignedCamera.DeviceID) : null;
+            if (info != null)
+                imageTime = info.StreamTime.ToLocalTime();
+            return image;
+        }
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // Tile key mappings win over the base shortcuts; base handling runs only when the tile
