@@ -764,7 +764,7 @@ namespace DevExpress.XtraTreeList
             System.Xml.XmlDocument document = new System.Xml.XmlDocument();
             document.Load(path);
             BeginUpdate();
-            base.Nodes.Clear();
+            nodes.Clear();
             if (document.DocumentElement != null) ReadNodes(document.DocumentElement, null);
             EndUpdate();
         }
@@ -820,7 +820,7 @@ namespace DevExpress.XtraTreeList
             node.Remove();
         }
 
-        public void ClearNodes() { base.Nodes.Clear(); }
+        public void ClearNodes() { nodes.Clear(); }
 
         // The records of the data source become nodes; KeyFieldName/ParentFieldName nest them. The
         // nodes follow the changes of a binding list.
@@ -865,7 +865,7 @@ namespace DevExpress.XtraTreeList
             IListSource source = dataSource as IListSource;
             if (source != null) list = source.GetList();
             BeginUpdate();
-            base.Nodes.Clear();
+            nodes.Clear();
             if (list != null)
             {
                 Dictionary<object, TreeListNode> byKey = new Dictionary<object, TreeListNode>();
@@ -1150,6 +1150,19 @@ namespace DevExpress.XtraTreeList.Nodes
             set { if (value) Expand(); else Collapse(); }
         }
 
+        // A hidden node (a filter's) leaves the tree view; its siblings' collection keeps it and
+        // puts it back in its place when it shows again.
+        internal TreeListNodes HiddenIn;
+        public bool Visible
+        {
+            get { return HiddenIn == null; }
+            set
+            {
+                if (value == Visible || !value && Parent == null && TreeView == null) return;
+                (value ? HiddenIn : ParentNode != null ? ParentNode.Nodes : Owner.Nodes).SetVisible(this, value);
+            }
+        }
+
         // A value by column, column index (AbsoluteIndex) or field name.
         public object GetValue(object column)
         {
@@ -1216,6 +1229,8 @@ namespace DevExpress.XtraTreeList.Nodes
         readonly TreeList treeList;
         readonly TreeListNode parent;
         readonly TreeNodeCollection inner;
+        // The hidden nodes, in the order they were made (the order of the siblings).
+        readonly List<TreeListNode> hidden = new List<TreeListNode>();
 
         internal TreeListNodes(TreeList treeList, TreeListNode parent, TreeNodeCollection inner)
         {
@@ -1236,13 +1251,39 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         public TreeListNode Add(object nodeData) { return treeList.AppendNode(nodeData, parent); }
-        public void Remove(TreeListNode node) { inner.Remove(node); }
-        public void Clear() { inner.Clear(); }
+        public void Remove(TreeListNode node) { inner.Remove(node); if (hidden.Remove(node)) node.HiddenIn = null; }
+        public void Clear() { inner.Clear(); hidden.Clear(); }
         public int IndexOf(TreeListNode node) { return inner.IndexOf(node); }
 
+        internal void SetVisible(TreeListNode node, bool visible)
+        {
+            int index = 0;
+            if (visible)
+            {
+                while (index < inner.Count && ((TreeListNode)inner[index]).Id < node.Id) index++;
+                hidden.Remove(node);
+                node.HiddenIn = null;
+                inner.Insert(index, node);
+            }
+            else
+            {
+                while (index < hidden.Count && hidden[index].Id < node.Id) index++;
+                inner.Remove(node);
+                node.HiddenIn = this;
+                hidden.Insert(index, node);
+            }
+        }
+
+        // Every node, the hidden ones too, in order.
         public IEnumerator<TreeListNode> GetEnumerator()
         {
-            foreach (TreeNode node in inner) yield return (TreeListNode)node;
+            int next = 0;
+            foreach (TreeNode node in inner)
+            {
+                while (next < hidden.Count && hidden[next].Id < ((TreeListNode)node).Id) yield return hidden[next++];
+                yield return (TreeListNode)node;
+            }
+            while (next < hidden.Count) yield return hidden[next++];
         }
 
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }

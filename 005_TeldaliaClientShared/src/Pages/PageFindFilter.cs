@@ -12,7 +12,8 @@ namespace Teldalia.Client.Shared.Pages
     /// <summary>
     /// The find bar above a tree list: a column to search in and a text (or a value picked from the
     /// column's drop-down items). The nodes that match the find text, the fixed criteria
-    /// (FindCriterias) and the filter items set by the page are selected and the first is focused.
+    /// (FindCriterias) and the filter items set by the page show, with their parents; the others are
+    /// hidden and the first match is focused.
     /// Columns in DenyFindFilterFields are not offered; columns in ComparisonFields are compared whole
     /// instead of by part.
     /// </summary>
@@ -102,6 +103,7 @@ namespace Teldalia.Client.Shared.Pages
         public void ResetFilter()
         {
             filterItems = new List<FilterItem>();
+            comboText.SelectedIndex = -1;
             comboText.Text = string.Empty;
             ApplyFilter();
         }
@@ -125,7 +127,8 @@ namespace Teldalia.Client.Shared.Pages
         }
 
         /// <summary>
-        /// Selects the nodes that pass every criterion and focuses the first.
+        /// Shows the nodes that pass every criterion, with their parents, and hides the others
+        /// (all show when there is no criterion); the first match is focused.
         /// </summary>
         private void ApplyFilter()
         {
@@ -139,16 +142,23 @@ namespace Teldalia.Client.Shared.Pages
                 items.Add(new FilterItem(FindFilterColumn.FieldName, FindFilterColumn.Caption, comparison, text, text));
             }
 
-            treeList.Selection.Clear();
+            // Children come after their parent: from the last node back, a parent knows whether a child shows.
+            List<TreeListNode> nodes = new List<TreeListNode>(AllNodes(treeList.Nodes));
+            HashSet<TreeListNode> shown = new HashSet<TreeListNode>();
             TreeListNode first = null;
-            foreach (TreeListNode node in AllNodes(treeList.Nodes))
+            for (int i = nodes.Count - 1; i >= 0; i--)
             {
-                if (!Matches(node, items)) continue;
-                treeList.Selection.Add(node);
-                if (first == null) first = node;
+                TreeListNode node = nodes[i];
+                bool match = items.Count > 0 && Matches(node, items);
+                if (match) first = node;
+                if (items.Count == 0 || match) shown.Add(node);
+                else foreach (TreeListNode child in node.Nodes) if (shown.Contains(child)) { shown.Add(node); break; }
             }
+            treeList.BeginUpdate();
+            treeList.Selection.Clear();
+            foreach (TreeListNode node in nodes) node.Visible = shown.Contains(node);
             if (first != null) treeList.SetFocusedNode(first);
-            treeList.Invalidate();
+            treeList.EndUpdate();
         }
 
         private bool Matches(TreeListNode node, List<FilterItem> items)

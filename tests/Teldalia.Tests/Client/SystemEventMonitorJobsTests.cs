@@ -179,6 +179,62 @@ namespace Teldalia.Tests.Client
             Assert.Equal(DeviceStatusType.None, encoder.DeviceStatus);
         }
 
+        // The rows the device tree shows (its tree view's nodes).
+        private static List<TreeNode> Shown(TreeNodeCollection nodes)
+        {
+            List<TreeNode> shown = new List<TreeNode>();
+            foreach (TreeNode node in nodes)
+            {
+                shown.Add(node);
+                shown.AddRange(Shown(node.Nodes));
+            }
+            return shown;
+        }
+
+        // SEM2: a device name typed in the find bar and Enter leave the matching camera with its
+        // parents; the network-devices counter shows every row again.
+        [Fact]
+        public void FindFilterHidesTheDevicesThatDoNotMatch()
+        {
+            Device camera = FocusDevice(2);
+            TreeView tree = DeviceTree;
+            int all = Shown(tree.Nodes).Count;
+            PageFindFilter find = Field<PageFindFilter>(DeviceStatus, "pageFindFilter1");
+            ComboBox text = Field<ComboBox>(find, "comboText");
+            Field<ComboBox>(find, "comboColumn").SelectedIndex = 0;
+            Assert.Equal("DisplayText", find.FindFilterColumn.FieldName);
+
+            text.Text = camera.DeviceName;
+            Key(find, "comboText_KeyDown", text, Keys.Enter);
+            List<TreeNode> shown = Shown(tree.Nodes);
+            TreeListNode node = DeviceTree.FindNodeByData(camera);
+            Assert.Contains(node, shown);
+            Assert.True(shown.All(n => n == node || n.Nodes.Contains(node) || n.Nodes.Cast<TreeNode>().Any(c => c.Nodes.Contains(node))), "the camera and its parents only");
+            Assert.True(shown.Count < all);
+
+            Click(DeviceStatus, "picNetworkDevices_Click");
+            Assert.Equal(all, Shown(tree.Nodes).Count);
+        }
+
+        // SEM6: a right-click on the camera opens the device tree's menu, which the module fills
+        // for the device under the pointer (Ping among its items).
+        [Fact]
+        public void RightClickOnADeviceOpensTheDeviceMenu()
+        {
+            Device camera = FocusDevice(2);
+            TeldaliaTreeList tree = DeviceTree;
+            TreeListNode node = tree.FindNodeByData(camera);
+            System.Drawing.Point point = new System.Drawing.Point(node.Bounds.Left + 5, node.Bounds.Top + node.Bounds.Height / 2);
+            Cursor.Position = tree.PointToScreen(point);
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, point.X, point.Y, 0) });
+            Pump(300);
+
+            DevExpress.XtraBars.PopupMenu menu = Field<DevExpress.XtraBars.PopupMenu>(DeviceStatus, "popupMenu1");
+            Assert.True(menu.Opened, "the device menu");
+            Assert.Contains(Field<ContextMenuStrip>(menu, "menu").Items.Cast<ToolStripItem>(), i => i.Available && i.Text == Field<DevExpress.XtraBars.BarItem>(DeviceStatus, "miCheckPing").Caption);
+            menu.HidePopup();
+        }
+
         // SEM7: the setting command on the encoder opens its storage server's health-check
         // options; an interval applied there is stored as the server's setting.
         [Fact]

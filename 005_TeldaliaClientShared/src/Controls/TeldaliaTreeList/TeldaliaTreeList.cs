@@ -22,7 +22,8 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
     /// check box; CheckedItems are the records whose boxes are set. With a CheckboxColumn the box
     /// stands in that column's cells instead, in three states with UseThreeStateCheckboxes; either
     /// box starts as GetNodeInitialValue (else GetNodeDefaultValue) gives it.
-    /// A right click on a node asks PopupHandler for its context menu at the screen point of the click. VirtualTreeGetCustomChildData
+    /// A right click on a node asks PopupHandler for its context menu at the screen point of the click
+    /// (without one, PopupMenu opens there). VirtualTreeGetCustomChildData
     /// asks a handler before the children of a record are shown; one that clears UseDefaultNodes
     /// (for a custom group or a site) takes the children the record builds from its data, its
     /// ChildNodes (child groups and member devices, a site's devices), which this tree shows for
@@ -766,6 +767,8 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             ITeldaliaTreeNode record = GetDataRecordByNode(clickedNode) as ITeldaliaTreeNode;
             clickedNode = null;
             if (record != null && TreeNodeClicked != null) TreeNodeClicked(record);
+            // Without a PopupHandler the tree's PopupMenu opens at the click (its BeforePopup reads the point).
+            if (e.Button == MouseButtons.Right && PopupHandler == null && PopupMenu != null) PopupMenu.ShowPopup(PointToScreen(e.Location));
             if (e.Button != MouseButtons.Right || PopupHandler == null) return;
             TreeListNode node = GetNodeAt(e.Location) as TreeListNode;
             if (node != null) PopupHandler.DisplayContextMenu(this, node, PointToScreen(e.Location));
