@@ -570,6 +570,8 @@ namespace DevExpress.XtraTreeList
         {
             base.OnMouseDown(e);
             TreeListNode node = GetNodeAt(e.Location) as TreeListNode;
+            // A right click focuses the node under it, as the tree list's does, before a menu opens there.
+            if (e.Button == MouseButtons.Right && node != null) FocusedNode = node;
             if (e.Button != MouseButtons.Left || node == null || DrawMode == TreeViewDrawMode.Normal) return;
             foreach (KeyValuePair<TreeListColumn, Rectangle> place in ColumnCells(node.Bounds.Top, node.Bounds.Height))
             {
