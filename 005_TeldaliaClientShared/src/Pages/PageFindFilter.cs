@@ -87,10 +87,20 @@ namespace Teldalia.Client.Shared.Pages
             comboText.Focus();
         }
 
+        /// <summary>
+        /// A value given by the caption of one of the column's drop-down items (a counter's text)
+        /// is compared as that item's value, as a pick from the drop-down is.
+        /// </summary>
         public void SetFilter(TreeListColumn column, DbComparison comparison, string value)
         {
+            string hiddenValue = value;
+            DropDownItemsEventArgs args = new DropDownItemsEventArgs(column);
+            if (QueryDropDownItems != null) QueryDropDownItems(this, args);
+            if (args.Items != null)
+                foreach (TreeListItem item in args.Items)
+                    if (item.Caption == value) hiddenValue = item.Value;
             List<FilterItem> items = new List<FilterItem>();
-            items.Add(new FilterItem(column.FieldName, column.Caption, comparison, value, value));
+            items.Add(new FilterItem(column.FieldName, column.Caption, comparison, value, hiddenValue));
             SetFilter(items);
         }
 
