@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
+using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Common.Data;
 
 namespace Teldalia.Client.Shared.Pages
@@ -61,7 +62,9 @@ namespace Teldalia.Client.Shared.Pages
             get { return treeList; }
             set
             {
+                if (treeList is TeldaliaTreeList) ((TeldaliaTreeList)treeList).NodesReloaded -= treeList_NodesReloaded;
                 treeList = value;
+                if (treeList is TeldaliaTreeList) ((TeldaliaTreeList)treeList).NodesReloaded += treeList_NodesReloaded;
                 comboColumn.Items.Clear();
                 if (treeList == null) return;
                 foreach (TreeListColumn column in treeList.Columns)
@@ -116,6 +119,12 @@ namespace Teldalia.Client.Shared.Pages
             comboText.SelectedIndex = -1;
             comboText.Text = string.Empty;
             ApplyFilter();
+        }
+
+        // A tree that rebuilds its nodes (its data changed) is filtered again, as the tree list keeps its filter.
+        private void treeList_NodesReloaded(object sender, EventArgs e)
+        {
+            if (filterItems.Count > 0 || !string.IsNullOrEmpty(comboText.Text)) ApplyFilter();
         }
 
         private void comboText_KeyDown(object sender, KeyEventArgs e)
