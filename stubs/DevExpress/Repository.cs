@@ -335,11 +335,12 @@ namespace DevExpress.XtraEditors.Repository
             if (ValueChanged != null) ValueChanged(sender, EventArgs.Empty);
         }
 
-        // Both bounds zero means no limit, as in the editor this stands in for.
+        // Both bounds zero means no limit, as in the editor this stands in for. A minimum above the
+        // maximum is a range half set (a designer's MinValue before its MaxValue): the value waits for the other bound.
         internal void ApplyRange()
         {
             SpinEdit spin = Owner as SpinEdit;
-            if (spin != null) spin.Value = spin.Clamp(spin.Value);
+            if (spin != null && minValue <= maxValue) spin.Value = spin.Clamp(spin.Value);
         }
     }
 

@@ -132,24 +132,27 @@ namespace Teldalia.Tests.Client
         {
             EventType eventType = configManager.DataModel.EventTypes.FindByMethod(t => t.AllowCustomLogSetting && !t.IsDeleted);
             bool logged = !eventType.IsEventTypeLogged;
-            Action<bool> save = value =>
+            // The System Settings group opens its first page, then the Event Type link its own.
+            using (Panel container = new Panel())
+            using (PageSystemGroup group = new PageSystemGroup())
             {
-                using (PageEventTypeSetting page = new PageEventTypeSetting())
-                {
-                    page.LoadData(configManager);
-                    CheckedListBox list = (CheckedListBox)page.Controls["lstEventTypes"];
-                    list.SetItemChecked(0, value);
-                    page.SaveChanges();
-                }
-            };
-            save(logged);
+                group.LoadData(configManager, container, ConfigManagerNavGroup.SystemSettings);
+                DevExpress.XtraNavBar.NavBarGroup links = Field<DevExpress.XtraNavBar.NavBarGroup>(group, "navBarGroup1");
+                links.SelectedLink = links.ItemLinks[4];
+                Control settings = (Control)Field<Dictionary<TeldaliaNodeType, Teldalia.Client.ConfigManager.IConfigNodePage>>(group, "dicConfigNodePages")[TeldaliaNodeType.EventTypeSetting];
+                PageEventTypeSetting page = Field<PageEventTypeSetting>(settings, "pageEventTypeSetting1");
+                CheckedListBox list = (CheckedListBox)page.Controls["lstEventTypes"];
+                list.SetItemChecked(0, logged);
+                page.SaveChanges();
 
-            Assert.Equal(logged, eventType.IsEventTypeLogged);
-            SystemSetting stored = Stored<SystemSetting>(s => s.Attribute == "LogEventType_" + eventType.EventTypeID);
-            Assert.Equal(logged, bool.Parse(stored.Value));
-            Assert.Null(Stored<SystemSetting>(s => s.Attribute.StartsWith("LogEventType_") && s.Attribute != stored.Attribute));
-            // set back: the servers of the later tests log this event type as before
-            save(!logged);
+                Assert.Equal(logged, eventType.IsEventTypeLogged);
+                SystemSetting stored = Stored<SystemSetting>(s => s.Attribute == "LogEventType_" + eventType.EventTypeID);
+                Assert.Equal(logged, bool.Parse(stored.Value));
+                Assert.Null(Stored<SystemSetting>(s => s.Attribute.StartsWith("LogEventType_") && s.Attribute != stored.Attribute));
+                // set back: the servers of the later tests log this event type as before
+                list.SetItemChecked(0, !logged);
+                page.SaveChanges();
+            }
         }
 
         [Fact]
