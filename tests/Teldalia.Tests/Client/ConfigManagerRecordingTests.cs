@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using Teldalia.Client.ConfigManager;
+using Teldalia.Client.ConfigManager.Pages.ComponentPages;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
@@ -258,6 +259,65 @@ namespace Teldalia.Tests.Client
             RecordingSchedule copy = Stored<RecordingSchedule>(r => r.CameraID == yardCamera.Camera.ID && r.ScheduleID == night.ID);
             Assert.True(copy != null, "no copy on the yard camera");
             Assert.True(copy.HasSensorInput);
+        }
+
+        // PageRecordingAlarmTriggers' event list on a motion schedule with Raise Alarm: two events
+        // ticked and Apply, then one unticked and Apply.
+        [Fact]
+        public void CM10_VideoAnalysisEventUntickedWithRaiseAlarmLosesItsAlarmItem()
+        {
+            Device gateCamera = configManager.DataModel.Devices.FindByID(74);
+            Schedule night = configManager.DataModel.Schedules.FindByID(70);
+            EventType unticked, kept;
+            using (PmodRecording model = new PmodRecording(configManager))
+            using (PageRecordingAlarmTriggers page = new PageRecordingAlarmTriggers())
+            {
+                model.Load(gateCamera);
+                RecordingSchedule schedule = model.RelatedRecordingSchedules.Find(EntityField.RecordingSchedule_ScheduleID, night.ID);
+                if (schedule != null)
+                {
+                    model.CurrentRecordingSchedule = schedule;
+                    model.RemoveRecordingSchedules(schedule);
+                    model.SaveChanges();
+                    model.Load(gateCamera);
+                }
+                schedule = model.AddNewRecordingSchedule(night);
+                model.CurrentRecordingSchedule = schedule;
+                schedule.HasMotionInput = true;
+                model.UpdateRecordingSchedule(schedule, EntityField.RecordingSchedule_HasMotionInput);
+                schedule.RaiseAlarm = true;
+                model.UpdateRecordingSchedule(schedule, EntityField.RecordingSchedule_RaiseAlarm);
+                page.LoadData(model);
+                unticked = model.VAEventTypes[0];
+                kept = model.VAEventTypes[1];
+                Tick(page, unticked, true);
+                Tick(page, kept, true);
+                model.SaveChanges();
+
+                model.Load(gateCamera);
+                model.CurrentRecordingSchedule = model.RelatedRecordingSchedules.Find(EntityField.RecordingSchedule_ScheduleID, night.ID);
+                Tick(page, unticked, false);
+                Assert.True(model.IsUnsavedChanges);
+                model.SaveChanges();
+            }
+
+            RecordingSchedule stored = Stored<RecordingSchedule>(r => r.CameraID == gateCamera.Camera.ID && r.ScheduleID == night.ID);
+            List<ActionItem> alarmItems = StoredAll<ActionItem>(a => a.RecordingScheduleID == stored.ID && a.ActionTypeID == (int)ActionTypeEnum.TriggerAlarm);
+            Assert.Single(alarmItems);
+            EventAction link = Stored<EventAction>(ea => ea.ActionItemID == alarmItems[0].ID);
+            Assert.Equal(kept.EventTypeID, Stored<Event>(e => e.EventID == link.EventID).EventTypeID);
+            Assert.DoesNotContain(StoredAll<EventAction>(ea => ea.RecordingScheduleID == stored.ID),
+                ea => Stored<Event>(e => e.EventID == ea.EventID).EventTypeID == unticked.EventTypeID);
+        }
+
+        // A click on the event's check box: its row takes the focus and the column's check edit
+        // tells of the new state.
+        private static void Tick(PageRecordingAlarmTriggers page, EventType eventType, bool ticked)
+        {
+            TeldaliaTreeList events = Field<TeldaliaTreeList>(page, "lstVAEvents");
+            events.FocusedNode = events.FindNodeByData(eventType);
+            page.GetType().GetMethod("checkAlarmAllowLog_EditValueChanged", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(page, new object[] { new DevExpress.XtraEditors.CheckEdit { Checked = ticked }, EventArgs.Empty });
         }
 
         [Fact]

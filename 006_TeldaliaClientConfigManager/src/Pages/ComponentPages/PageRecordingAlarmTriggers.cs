@@ -550,12 +550,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 }
             }
 
-            // The alarm setting is written first. The destination recorder is written only if the
-            // schedule reports RaiseAlarm after that first update.
-            this.PresentationModel.UpdateRecordingSchedule(this.PresentationModel.CurrentRecordingSchedule, EntityField.RecordingSchedule_RaiseAlarm, eventType);
+            // As the model's Select All VA does: the event type's own triggers are added or removed
+            // first, then, with RaiseAlarm, the alarm's items of the allowed types.
+            this.PresentationModel.UpdateRecordingSchedule(this.PresentationModel.CurrentRecordingSchedule, EntityField.RecordingSchedule_HasMotionInput, eventType);
             if (this.PresentationModel.CurrentRecordingSchedule.RaiseAlarm)
             {
-                this.PresentationModel.UpdateRecordingSchedule(this.PresentationModel.CurrentRecordingSchedule, EntityField.DstRecorderID, eventType);
+                this.PresentationModel.UpdateRecordingSchedule(this.PresentationModel.CurrentRecordingSchedule, EntityField.RecordingSchedule_RaiseAlarm, eventType);
             }
         }
 
