@@ -417,13 +417,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             try
             {
                 // Save Metadata Tracking Settings
-                // A manager's SaveChanges reloads its list but leaves its index on the rows it held
-                // before, so a value edited again after Apply was lost; BeginChanges indexes the
-                // stored rows.
                 foreach (MetadataSettingsManager settings in memberSettings.Values)
                 {
                     settings.SaveChanges();
-                    settings.BeginChanges();
                 }
 
                 // Listeners run before HasChanges is cleared, so IsUnsavedChanges still reads true

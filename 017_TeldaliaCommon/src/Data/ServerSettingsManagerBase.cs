@@ -425,9 +425,11 @@ namespace Teldalia.Common.Data
                 transaction.Commit();
             }
 
-            // After a commit the list is reloaded, which picks up the IDs assigned by the store.
+            // After a commit the list is reloaded, which picks up the IDs assigned by the store,
+            // and the index is rebuilt to match it.
             _settings.Reload();
             dicAddedRelatedEntities.Clear();
+            this.LoadRelatedSettings();
         }
 
         public void CancelChanges()

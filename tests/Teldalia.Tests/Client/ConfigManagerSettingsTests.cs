@@ -19,6 +19,7 @@ using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Actions;
 using Teldalia.Common.Client;
+using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Interfaces;
 using Teldalia.Servers.MediaControlServer.Data;
@@ -227,6 +228,27 @@ namespace Teldalia.Tests.Client
 
             ResourceText text = Stored<ResourceText>(rt => rt.Text == name);
             Assert.NotNull(Stored<AlarmCategory>(c => c.CategoryNameResID == text.ResourceID));
+        }
+
+        // The Database page's model (PageDatabase, PmodDatabase on one ServerSettingsManager): a
+        // retention period applied, then another applied on the same page.
+        [Fact]
+        public void CM3_DatabaseRetentionAppliedTwiceIsStoredBothTimes()
+        {
+            string attribute = ServerSettingsManager.GetAttributeName(MediaControlServerSettingNames.EventActionRetentionPeriod, ServerSettingKeys.MediaControlServer);
+            Func<string> stored = () => Stored<ServerSetting>(s => s.ServerID == 1 && s.Attribute == attribute).Value;
+            using (PmodDatabase model = new PmodDatabase(configManager))
+            {
+                model.Load(configManager.DataModel.Servers.FindByID(1));
+                int days = model.EventActionRetentionPeriod;
+                model.EventActionRetentionPeriod = days + 1;
+                NoError(model, model.SaveChanges);
+                Assert.Equal((days + 1).ToString(), stored());
+
+                model.EventActionRetentionPeriod = days;
+                NoError(model, model.SaveChanges);
+                Assert.Equal(days.ToString(), stored());
+            }
         }
 
         // A page's cancelled validation: the changed SMTP page loses focus to a box beside it and
