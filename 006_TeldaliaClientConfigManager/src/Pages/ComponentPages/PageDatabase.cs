@@ -25,7 +25,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         public PageDatabase()
         {
-            TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2 };
+            TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2 };
             AddRow(table, "Health check log (days)", spinHealthCheckRetention);
             AddRow(table, "Event and action log (days)", spinEventActionRetention);
             AddRow(table, "End point log (days)", spinEndPointLogRetention);
