@@ -114,6 +114,9 @@ namespace DevExpress.XtraEditors
     {
         readonly AppearanceObject appearance = new AppearanceObject();
         readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
+        // A label fits its text unless AutoSizeMode says otherwise, as LabelControl's default mode does (the designer's
+        // 14-pixel height for a 9-point font is a line short under Mono, whose label then draws no line at all).
+        public LabelControl() { AutoSize = true; }
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
         public AppearanceObject Appearance { get { return appearance; } }
         public new LabelAutoSizeMode AutoSizeMode { get { return AutoSize ? LabelAutoSizeMode.Default : LabelAutoSizeMode.None; } set { AutoSize = value != LabelAutoSizeMode.None; } }
