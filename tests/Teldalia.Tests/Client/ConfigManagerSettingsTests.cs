@@ -19,6 +19,7 @@ using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Actions;
 using Teldalia.Common.Client;
+using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Interfaces;
 using Teldalia.Servers.MediaControlServer.Data;
@@ -132,24 +133,27 @@ namespace Teldalia.Tests.Client
         {
             EventType eventType = configManager.DataModel.EventTypes.FindByMethod(t => t.AllowCustomLogSetting && !t.IsDeleted);
             bool logged = !eventType.IsEventTypeLogged;
-            Action<bool> save = value =>
+            // The System Settings group opens its first page, then the Event Type link its own.
+            using (Panel container = new Panel())
+            using (PageSystemGroup group = new PageSystemGroup())
             {
-                using (PageEventTypeSetting page = new PageEventTypeSetting())
-                {
-                    page.LoadData(configManager);
-                    CheckedListBox list = (CheckedListBox)page.Controls["lstEventTypes"];
-                    list.SetItemChecked(0, value);
-                    page.SaveChanges();
-                }
-            };
-            save(logged);
+                group.LoadData(configManager, container, ConfigManagerNavGroup.SystemSettings);
+                DevExpress.XtraNavBar.NavBarGroup links = Field<DevExpress.XtraNavBar.NavBarGroup>(group, "navBarGroup1");
+                links.SelectedLink = links.ItemLinks[4];
+                Control settings = (Control)Field<Dictionary<TeldaliaNodeType, Teldalia.Client.ConfigManager.IConfigNodePage>>(group, "dicConfigNodePages")[TeldaliaNodeType.EventTypeSetting];
+                PageEventTypeSetting page = Field<PageEventTypeSetting>(settings, "pageEventTypeSetting1");
+                CheckedListBox list = (CheckedListBox)page.Controls["lstEventTypes"];
+                list.SetItemChecked(0, logged);
+                page.SaveChanges();
 
-            Assert.Equal(logged, eventType.IsEventTypeLogged);
-            SystemSetting stored = Stored<SystemSetting>(s => s.Attribute == "LogEventType_" + eventType.EventTypeID);
-            Assert.Equal(logged, bool.Parse(stored.Value));
-            Assert.Null(Stored<SystemSetting>(s => s.Attribute.StartsWith("LogEventType_") && s.Attribute != stored.Attribute));
-            // set back: the servers of the later tests log this event type as before
-            save(!logged);
+                Assert.Equal(logged, eventType.IsEventTypeLogged);
+                SystemSetting stored = Stored<SystemSetting>(s => s.Attribute == "LogEventType_" + eventType.EventTypeID);
+                Assert.Equal(logged, bool.Parse(stored.Value));
+                Assert.Null(Stored<SystemSetting>(s => s.Attribute.StartsWith("LogEventType_") && s.Attribute != stored.Attribute));
+                // set back: the servers of the later tests log this event type as before
+                list.SetItemChecked(0, !logged);
+                page.SaveChanges();
+            }
         }
 
         [Fact]
@@ -224,6 +228,27 @@ namespace Teldalia.Tests.Client
 
             ResourceText text = Stored<ResourceText>(rt => rt.Text == name);
             Assert.NotNull(Stored<AlarmCategory>(c => c.CategoryNameResID == text.ResourceID));
+        }
+
+        // The Database page's model (PageDatabase, PmodDatabase on one ServerSettingsManager): a
+        // retention period applied, then another applied on the same page.
+        [Fact]
+        public void CM3_DatabaseRetentionAppliedTwiceIsStoredBothTimes()
+        {
+            string attribute = ServerSettingsManager.GetAttributeName(MediaControlServerSettingNames.EventActionRetentionPeriod, ServerSettingKeys.MediaControlServer);
+            Func<string> stored = () => Stored<ServerSetting>(s => s.ServerID == 1 && s.Attribute == attribute).Value;
+            using (PmodDatabase model = new PmodDatabase(configManager))
+            {
+                model.Load(configManager.DataModel.Servers.FindByID(1));
+                int days = model.EventActionRetentionPeriod;
+                model.EventActionRetentionPeriod = days + 1;
+                NoError(model, model.SaveChanges);
+                Assert.Equal((days + 1).ToString(), stored());
+
+                model.EventActionRetentionPeriod = days;
+                NoError(model, model.SaveChanges);
+                Assert.Equal(days.ToString(), stored());
+            }
         }
 
         // A page's cancelled validation: the changed SMTP page loses focus to a box beside it and
