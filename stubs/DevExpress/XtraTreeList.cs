@@ -788,9 +788,10 @@ namespace DevExpress.XtraTreeList
         public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
         public event ValidateNodeEventHandler ValidateNode;
 
+        // A node removed from the tree (its nodes cleared on a reload) is focused no longer.
         public TreeListNode FocusedNode
         {
-            get { return SelectedNode as TreeListNode; }
+            get { TreeListNode node = SelectedNode as TreeListNode; return node != null && node.TreeView == this ? node : null; }
             set { SelectedNode = value; }
         }
 
