@@ -417,7 +417,7 @@ namespace Teldalia.Common {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The hardware at this IP address is not a &apos;{0}&apos;..
+        ///   Looks up a localized string similar to The hardware at this IP address is not the registered model..
         /// </summary>
         internal static string NetworkDeviceInfo_ModelDoesNotMatch {
             get {
@@ -426,7 +426,7 @@ namespace Teldalia.Common {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The hardware is not listening on port {0}..
+        ///   Looks up a localized string similar to The hardware is not listening on the registered port..
         /// </summary>
         internal static string NetworkDeviceInfo_PortDoesNotMatch {
             get {

@@ -1005,7 +1005,7 @@ namespace Teldalia.Client.PresentationModel.Properties
 		}
 		
 		/// <summary>
-		///   Looks up a localized string similar to Entered host name is already registered. {0}.
+		///   Looks up a localized string similar to Entered host name is already registered..
 		/// </summary>
 		public static string MsgAlreadyExistHostName
 		{
@@ -2167,7 +2167,7 @@ namespace Teldalia.Client.PresentationModel.Properties
 		}
 		
 		/// <summary>
-		///   Looks up a localized string similar to Save Fail with error {0}.
+		///   Looks up a localized string similar to Save failed with an error..
 		/// </summary>
 		public static string SaveFailedWithError
 		{
@@ -2739,7 +2739,7 @@ namespace Teldalia.Client.PresentationModel.Properties
 		}
 		
 		/// <summary>
-		///   Looks up a localized string similar to System CPU Usage is over  {0}%..
+		///   Looks up a localized string similar to System CPU Usage is over its threshold..
 		/// </summary>
 		public static string WarningCPU
 		{
