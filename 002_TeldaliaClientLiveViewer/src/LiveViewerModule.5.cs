@@ -155,6 +155,7 @@ namespace Teldalia.Client.LiveViewer
                     }
 
                 case CommandEnum.All1For1ViewFullScreen:
+                case CommandEnum.FullScreen:
                     {
                         ShowFullScreen();
                         break;
@@ -460,6 +461,7 @@ namespace Teldalia.Client.LiveViewer
                     }
 
                 case CommandEnum.AddNewViewLayout:
+                case CommandEnum.LayoutSave:
                     {
                         // The current view is saved as a new layout first, then the tiles are
                         // cleared. Swapping the two calls would save an empty layout.
@@ -618,6 +620,7 @@ namespace Teldalia.Client.LiveViewer
                         break;
                     }
                 case CommandEnum.SelectPlaySequenceTimes:
+                case CommandEnum.ChangeStream:
                     {
                         // Stream selection applies only to a selected camera whose device is
                         // connected locally over a Normal connection.
@@ -641,6 +644,7 @@ namespace Teldalia.Client.LiveViewer
                         break;
                     }
                 case CommandEnum.CancelSelectPlaySequenceTimes:
+                case CommandEnum.ChangeAllStream:
                     {
                         if (null != this.SelectedCamera && this.SelectedCamera.Device.GetNetworkDevice().IsLocalConnected(ConnectionType.Normal))
                         {
@@ -659,6 +663,7 @@ namespace Teldalia.Client.LiveViewer
                 // ZoomIn on this page produces a snapshot and opens the print form. PrintView
                 // further down opens the save form instead.
                 case CommandEnum.ZoomIn:
+                case CommandEnum.PrintImage:
                     {
                         switch (CurrentPage)
                         {
@@ -711,6 +716,7 @@ namespace Teldalia.Client.LiveViewer
                     }
                 // PrintView opens the save-image form, while ZoomIn opens the print form.
                 case CommandEnum.PrintView:
+                case CommandEnum.ExportImage:
                     {
                         switch (CurrentPage)
                         {

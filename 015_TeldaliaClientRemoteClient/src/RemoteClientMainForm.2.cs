@@ -552,7 +552,7 @@ namespace Teldalia.Client.RemoteClient
         private void iDefaultStream_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // Stream argument: -1 selects the default stream, 0 the first and 1 the second.
-            // iAllDefaultStream sends -1 with SwitchAllStreamingMode.
+            // iAllDefaultStream sends -1 with ChangeAllStream.
             pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ChangeStream, -1);
         }
 
@@ -822,22 +822,22 @@ namespace Teldalia.Client.RemoteClient
 
         private void iSearchTimeLine_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.PreviewTimeLine);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ShowStatusSearchList);
         }
 
         private void iSearchMotion_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.PreviewMotion);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ShowNormalSearchList);
         }
 
         private void iSearchPreview_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.PreviewEvent);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ShowPreviewSearchList);
         }
 
         private void iSearchSmart_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.ThumbnailHearch);
+            pmodRemoteClient.ExecuteCommandForActiveModule(sender, CommandEnum.SearchSmart);
         }
 
         #endregion Barbutton "Search" event
