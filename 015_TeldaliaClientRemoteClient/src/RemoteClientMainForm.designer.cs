@@ -383,7 +383,7 @@ namespace Teldalia.Client.RemoteClient
 			switch (e.ActionItem.ActionTypeEnum)
 			{
 				case ActionTypeEnum.SendMessage:
-				ShowReceivedMessage(e);
+				ShowReceivedMessage((object)e);
 				break;
 			}
 		}

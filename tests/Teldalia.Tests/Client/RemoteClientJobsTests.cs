@@ -18,6 +18,7 @@ using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Client.Shared.Export;
 using Teldalia.Client.Shared.Forms;
+using Teldalia.Client.Shared.Forms.ReportMessage;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Actions;
@@ -121,15 +122,17 @@ namespace Teldalia.Tests.Client
             Assert.Equal(new[] { "logged off True", "windows 0", "main window closed True", "restart True" }, jobs.LogOff());
         }
 
-        // RC6: a message sent through the Media Control Server (its event service dispatches a
-        // send-message action to the user) reaches the session's action handler, and the main
-        // window's status bar shows its title.
+        // RC6: messages sent through the Media Control Server (its event service dispatches
+        // send-message actions to the sample's send groups: 71 of another user, then 70 of admin)
+        // reach the session's action handler; the main window's message item opens the message
+        // window, which lists admin's message only.
         [Fact]
-        public void MessageSentThroughTheServerShowsInTheMainWindow()
+        public void MessageShowsOnlyForTheUsersSendGroup()
         {
+            SampleRows.Load(Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("015_TeldaliaClientRemoteClient", "Sample", "remote-client.sql"));
             RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
 
-            Assert.Equal(new[] { "RC6 message" }, jobs.ReceiveMessage("RC6 message"));
+            Assert.Equal(new[] { "RC6 for admin" }, jobs.ReceiveMessages());
         }
 
         // RC6: a Pelco-D joystick on the serial port set in the client's options: a frame of
@@ -460,16 +463,28 @@ namespace Teldalia.Tests.Client
             public void Show() { }
         }
 
-        public string[] ReceiveMessage(string title)
+        public string[] ReceiveMessages()
         {
             return WithMainForm((mainForm, model) =>
             {
                 BarItem item = Field<BarItem>(mainForm, "iReciveMessage");
-                model.Connection.EventService.DispatchAction(ActionTypeEnum.SendMessage, ActionTargetType.User, model.CurrentUser.ID,
-                    new ActionSendMessage { Title = title, Contents = "sent to " + model.CurrentUser.UserName });
-                for (int i = 0; i < 50 && item.Caption != title; i++)
+                string caption = item.Caption;
+                model.Connection.EventService.DispatchAction(ActionTypeEnum.SendMessage, ActionTargetType.MessageSendGroup, 71,
+                    new ActionSendMessage { Title = "RC6 for operator70", Contents = "sent to the night shift" });
+                model.Connection.EventService.DispatchAction(ActionTypeEnum.SendMessage, ActionTargetType.MessageSendGroup, 70,
+                    new ActionSendMessage { Title = "RC6 for admin", Contents = "sent to the control room" });
+                for (int i = 0; i < 50 && item.Caption == caption; i++)
                     Pump(100);
-                return new List<string> { item.Caption };
+                Pump(1000);
+                Click(item);
+                List<string> result = new List<string>();
+                foreach (ReportMessageForm window in Application.OpenForms.OfType<ReportMessageForm>().ToList())
+                {
+                    foreach (ConfirmReportItem message in Field<System.Collections.IList>(window, "reportItems"))
+                        result.Add(message.Name);
+                    window.Close();
+                }
+                return result;
             });
         }
 
