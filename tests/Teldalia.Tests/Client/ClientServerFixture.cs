@@ -21,7 +21,8 @@ namespace Teldalia.Tests.Client
             // form under test is logged, not shown in a modal dialog that no one closes.
             System.Windows.Forms.Application.ThreadException += (sender, e) => Console.WriteLine(e.Exception);
             SampleRows.Load(SsServerFixture.RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql"),
-                SsServerFixture.RepoPath("020_TeldaliaClientSystemEventMonitor", "Sample", "system-event-monitor.sql"));
+                SsServerFixture.RepoPath("020_TeldaliaClientSystemEventMonitor", "Sample", "system-event-monitor.sql"),
+                SsServerFixture.RepoPath("015_TeldaliaClientRemoteClient", "Sample", "remote-client.sql"));
             Mcs = new McsServerFixture();
         }
 

@@ -123,13 +123,12 @@ namespace Teldalia.Tests.Client
         }
 
         // RC6: messages sent through the Media Control Server (its event service dispatches
-        // send-message actions to the sample's send groups: 71 of another user, then 70 of admin)
+        // send-message actions to the send groups of remote-client.sql: 71 of another user, then 70 of admin)
         // reach the session's action handler; the main window's message item opens the message
         // window, which lists admin's message only.
         [Fact]
         public void MessageShowsOnlyForTheUsersSendGroup()
         {
-            SampleRows.Load(Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("015_TeldaliaClientRemoteClient", "Sample", "remote-client.sql"));
             RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
 
             Assert.Equal(new[] { "RC6 for admin" }, jobs.ReceiveMessages());
