@@ -102,9 +102,9 @@ namespace Teldalia.Client.LiveViewer {
             // Initialize runs after the node types, drag rules and columns are set, and the data
             // source is refreshed only after the popup handlers are attached.
             systemViewer1.Initialize(PresentationModel.DataModel);
-            systemViewer1.SetPopupHandler(SystemViewerMode.CustomGroupView, new SystemTreePopupHandler(this, this.PresentationModel, displayControl1, TeldaliaViewType.SystemView));
-            systemViewer1.SetPopupHandler(SystemViewerMode.ServiceTree, new SystemTreePopupHandler(this, this.PresentationModel, displayControl1, TeldaliaViewType.CustomGroupView));
-            systemViewer1.SetPopupHandler(SystemViewerMode.AllServiceTree, new SystemTreePopupHandler(this, this.PresentationModel, displayControl1, TeldaliaViewType.SystemCustomGroupView));
+            systemViewer1.SetPopupHandler(SystemViewerMode.SystemView, new SystemTreePopupHandler(this, this.PresentationModel, displayControl1, TeldaliaViewType.SystemView));
+            systemViewer1.SetPopupHandler(SystemViewerMode.CustomGroupView, new SystemTreePopupHandler(this, this.PresentationModel, displayControl1, TeldaliaViewType.CustomGroupView));
+            systemViewer1.SetPopupHandler(SystemViewerMode.SystemSiteView, new SystemTreePopupHandler(this, this.PresentationModel, displayControl1, TeldaliaViewType.SystemSiteView));
 
             systemViewer1.RefreshDataSource();
             // Trees are expanded one level for every product type except Owl.

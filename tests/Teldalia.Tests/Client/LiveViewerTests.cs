@@ -513,6 +513,40 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // LV6: a right click on the sample camera in the system tree's default mode (the system
+        // view) opens the tree's device menu, with its ping and add group items.
+        [Fact]
+        public void RightClickOnADeviceInTheDefaultTreeOpensItsMenu()
+        {
+            using (BRANELORConnection connection = Connect())
+            try
+            {
+                using (Form form = new Form { ClientSize = new Size(1024, 768) })
+                {
+                    PmodLiveViewer live;
+                    LiveViewerModule module = OpenModule(connection, form, out live);
+                    TeldaliaTreeList tree = Find<SystemViewer>(module).GetTreeListByViewMode(SystemViewerMode.SystemView);
+                    tree.ExpandAll();
+                    TreeListNode node = tree.FindNodeByData(live.DataModel.FindEntityByID<Device>(CameraDeviceID));
+                    Assert.NotNull(node);
+                    Assert.NotNull(tree.PopupHandler);
+                    Point at = new Point(node.Bounds.X + 5, node.Bounds.Y + node.Bounds.Height / 2);
+                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0) });
+                    Pump(200);
+                    DevExpress.XtraBars.PopupMenu menu = Field<DevExpress.XtraBars.PopupMenu>(tree.PopupHandler, "deviceGroupPopupMenu");
+                    Assert.True(menu.Opened);
+                    Assert.Equal(BarItemVisibility.Always, Field<BarItem>(tree.PopupHandler, "bmiCheckPing").Visibility);
+                    Assert.Equal(BarItemVisibility.Always, Field<BarItem>(tree.PopupHandler, "bmiAddGroup").Visibility);
+                    menu.HidePopup();
+                }
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
         // The context a main window's model is made in, as RemoteClientContext gives it.
         private class SessionContext : IRemoteClientContext
         {
