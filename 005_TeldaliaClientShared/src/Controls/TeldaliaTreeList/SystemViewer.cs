@@ -88,6 +88,18 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             }
         }
 
+        /// <summary>
+        /// A tree that got its window before the viewer had one (Mono makes it when a node of a
+        /// hidden tree is expanded, as the modules do before the viewer is shown) is added again,
+        /// so that its window moves into the viewer's and the tree shows where it is placed.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            foreach (TeldaliaTreeList tree in trees.Values)
+                if (tree.IsHandleCreated) { Controls.Remove(tree); Controls.Add(tree); }
+        }
+
         public ViewerUsingType UsingType { get; set; }
 
         public bool ReadOnly
@@ -114,6 +126,10 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
                 if (viewMode == value || !trees.ContainsKey(value))
                     return;
                 viewMode = value;
+                // The modules refresh only the tree shown when its view changes, so the tree
+                // shown now takes its view's records when the view was rebuilt meanwhile.
+                if (dataModel != null && trees[value].TreeData != ViewOf(value))
+                    RefreshDataSource(value);
                 foreach (KeyValuePair<SystemViewerMode, TeldaliaTreeList> pair in trees)
                     pair.Value.Visible = pair.Key == value;
                 if (ViewModeChanged != null)
