@@ -72,7 +72,7 @@ namespace Teldalia.Client.LiveViewer.Pages
 			this.treeListControllerEx1.SetTreeList(availableTreeList);
 			this.availableTreeList.AllowedDisplayTypes.AddRange(new Teldalia.Common.Client.TeldaliaNodeType[]
 			{
-				Common.Client.TeldaliaNodeType.View, Common.Client.TeldaliaNodeType.Map, Common.Client.TeldaliaNodeType.AnalogCamera, Common.Client.TeldaliaNodeType.Graphic, 
+				Common.Client.TeldaliaNodeType.ViewLayout, Common.Client.TeldaliaNodeType.Map, Common.Client.TeldaliaNodeType.AnalogCamera, Common.Client.TeldaliaNodeType.Graphic, 
 				Common.Client.TeldaliaNodeType.AlarmZone, Common.Client.TeldaliaNodeType.ExitZone, Common.Client.TeldaliaNodeType.Ptz, Common.Client.TeldaliaNodeType.EventGroup    
 			});
 			if (SequenceUpdateModel.SystemSettings.General_UseImageMap && System.IO.File.Exists(Common.Generic.GlobalProperties.MapMoudlePath))
