@@ -308,7 +308,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
 					// another user started the recording, that user's name is appended to the
 					// caption. Enabled is decided separately by CanExecuteInstantRecording for
 					// this session and device.
-					bmiInstantRecording.Down = device.Camera.IsInstantRecordOn;
+					bmiInstantRecording.Down = device.IsCamera && device.Camera.IsInstantRecordOn;
 					if (bmiInstantRecording.Down && device.Camera.InstantRecordUserID != CurrentUser.ID)
 					{
 						User instUser = DataModel.Users.FindByID(device.Camera.InstantRecordUserID);
