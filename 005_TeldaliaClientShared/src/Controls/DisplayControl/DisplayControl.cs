@@ -655,6 +655,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                 StopVideoInTile(tb, false);
 
             TileAssignment assignment = new TileAssignment();
+            assignment.DataStore = camera.DataStore;
             assignment.Position = tb.Position;
             assignment.Page = PageOf(tb);
             assignment.Camera = camera;
