@@ -1045,7 +1045,9 @@ namespace DevExpress.XtraTreeList
 
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
-            CloseEditor();
+            // The editor closes when the focus moves to another node; Mono selects the clicked node
+            // again on the release of the click that opened the editor on the focused node.
+            if (e.Node != previousFocused) CloseEditor();
             // With MultiSelect a focus moved by code keeps the selection and Ctrl+click adds the node
             // to it (or takes it out); otherwise the focused node is the selection.
             bool byUser = selectAction != TreeViewAction.Unknown;

@@ -245,7 +245,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     return;
             }
            
-            PresentationModel.LoadData(TourType.Hardware, device);
+            PresentationModel.LoadData(TourType.None, device);
 
             repositoryItemComboBoxTourType.Items.Clear();
             // Software tours are offered only when the device has a storage server and at least
