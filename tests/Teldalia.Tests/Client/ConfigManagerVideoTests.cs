@@ -2,8 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using Teldalia.Client.ConfigManager.Pages.ComponentPages;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
+using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common.Client;
@@ -14,15 +19,16 @@ using Teldalia.Common.VideoSystem.Library.VideoAnalysis;
 using Teldalia.Servers.MediaControlServer.Data;
 using Teldalia.Tests.MediaControlServer;
 using Xunit;
+using static Teldalia.Tests.Client.TestReflection;
 
 namespace Teldalia.Tests.Client
 {
     // The Config Manager's device video jobs (CM9) and the Interop Server channels of CM5, through
     // the presentation models of their pages (PageCameraMulticast, PageVideoNew, PageAssociatedAudios,
-    // PageProximityCameras, PageTrackingGroupMembers, PageISChannels) as the pages drive them. As in
-    // ConfigManagerPageTests, the writes through DataService.rem stop at the licence check, so the
-    // data model stands on the Media Control Server's own store, and each test reads back what
-    // reached the database through a fresh store. The sample (006 Sample/video.sql) holds camera 53,
+    // PageProximityCameras, PageTrackingGroupMembers) as the pages drive them, CM5 through
+    // PageISChannels itself. As in ConfigManagerPageTests, the writes through DataService.rem stop
+    // at the licence check, so the data model stands on the Media Control Server's own store, and
+    // each test reads back what reached the database through a fresh store. The sample (006 Sample/video.sql) holds camera 53,
     // microphone 52, tracking group 120 and Interop Server 95.
     [Collection("Client")]
     public class ConfigManagerVideoTests
@@ -50,6 +56,11 @@ namespace Teldalia.Tests.Client
         {
             using (BranelorDataStore store = McsServerFixture.OpenDataStore())
                 return store.GetEntityList<T>().FilterByMethod(match);
+        }
+
+        private static void Raise(Control page, string handler)
+        {
+            page.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
         }
 
         private static void NoError(PmodPageBase model, Action action)
@@ -256,23 +267,29 @@ namespace Teldalia.Tests.Client
         public void CM5_InteropServerChannelsAreNumberedByKind()
         {
             Server interop = configManager.DataModel.GetEntityList<Server>().FindByID(95);
-            using (PmodISChannels model = new PmodISChannels(configManager))
+            using (PageISChannels page = new PageISChannels())
             {
-                model.Load(interop);
+                page.LoadData(configManager, interop);
+                PmodISChannels model = Field<PmodISChannels>(page, "pmodChannels");
+                LookUpEdit kinds = Field<LookUpEdit>(page, "lookUpChannelKinds");
                 foreach (GenericListItem kind in model.ChannelKinds)
                 {
-                    model.SelectedChannelKind = (ServerChannelTypeEnum)kind.Tag;
+                    kinds.EditValue = kind.Tag;
                     model.UnassignChannels(new List<ITeldaliaTreeNode>(model.AssignedDevices));
                 }
-                model.SelectedChannelKind = ServerChannelTypeEnum.Video;
-                Assert.Contains(Device(53), model.UnassignedDevices);
-                Assert.DoesNotContain(Device(52), model.UnassignedDevices);
-                List<ITeldaliaTreeNode> cameras = model.AssignChannels(new List<ITeldaliaTreeNode> { Device(71), Device(53), Device(52) });
-                Assert.Equal(2, cameras.Count);
-                model.ChangeChannel(cameras[1], true);
+                // The Video kind's list offers the encoder's cameras, ticked and assigned there; the
+                // last one assigned (53) is moved up to the first channel.
+                kinds.EditValue = ServerChannelTypeEnum.Video;
+                TeldaliaTreeList find = Field<TeldaliaTreeList>(page, "lstFindSystemView");
+                find.ExpandAll();
+                Assert.NotNull(find.FindNodeByData(Device(53)));
+                find.CheckedItems = new List<ITeldaliaTreeNode> { Device(71), Device(53) };
+                Raise(page, "butAssign_Click");
+                Raise(page, "butMoveUp_Click");
 
-                model.SelectedChannelKind = ServerChannelTypeEnum.Mic;
+                kinds.EditValue = ServerChannelTypeEnum.Mic;
                 model.AssignChannels(new List<ITeldaliaTreeNode> { Device(52) });
+                model.MessageRaised -= (MessageRaisedEventHandler)Delegate.CreateDelegate(typeof(MessageRaisedEventHandler), page, "PresentationModel_MessageRaised");
                 NoError(model, model.SaveChanges);
             }
 

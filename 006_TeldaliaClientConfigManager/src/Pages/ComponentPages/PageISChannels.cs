@@ -294,6 +294,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                         break;
                     case ServerChannelTypeEnum.Video:
                         GetActiveFindTreeList().AllowedDisplayTypes.Add(TeldaliaNodeType.IPCamera);
+                        GetActiveFindTreeList().AllowedDisplayTypes.Add(TeldaliaNodeType.AnalogCamera);
                         break;
                 }
 
