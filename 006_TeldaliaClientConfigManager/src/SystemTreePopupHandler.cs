@@ -249,14 +249,14 @@ namespace Teldalia.Client.ConfigManager
         {
             switch (viewType)
             {
-                // DevicesView falls through so it shares the device menu with ServersView. Any
+                // DeviceNameView falls through so it shares the device menu with SystemView. Any
                 // unlisted view gets no menu.
-                case TeldaliaViewType.DeviceView:
+                case TeldaliaViewType.DeviceNameView:
 
-                case TeldaliaViewType.ServerMachineView:
+                case TeldaliaViewType.SystemView:
                     return devicePopupMenu;
 
-                case TeldaliaViewType.CustomGroupView:
+                case TeldaliaViewType.SystemCustomGroupView:
                     return groupPopupMenu;
 
                 case TeldaliaViewType.SystemSiteView:
@@ -288,7 +288,7 @@ namespace Teldalia.Client.ConfigManager
 
             switch (viewType)
             {
-                case TeldaliaViewType.CustomGroupView:
+                case TeldaliaViewType.SystemCustomGroupView:
                     bmiAddCustomGroup.Visibility = BarItemVisibility.Always;
                     break;
 

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using Teldalia.Client.ConfigManager;
 using Teldalia.Client.ConfigManager.Pages.ComponentPages;
 using Teldalia.Client.ConfigManager.Pages.GroupPages;
 using Teldalia.Client.PresentationModel.ConfigManager;
@@ -186,6 +187,21 @@ namespace Teldalia.Tests.Client
                 RunAndWait(model, () => model.DeleteEntities(new List<TeldaliaBase> { added }));
             }
             Assert.Null(Stored<Device>(d => d.ID == encoder.ID));
+        }
+
+        [Fact]
+        public void CM6_SystemTreeGivesTheDeviceMenuOfACameraInTheSystemView()
+        {
+            Device camera = configManager.DataModel.Devices.FindByID(2);
+            using (Panel container = new Panel())
+            using (PageDeviceGroup page = new PageDeviceGroup())
+            {
+                page.LoadData(configManager, container, ConfigManagerNavGroup.SystemOrganization);
+                TeldaliaTreeList tree = Field<TeldaliaTreeList>(page, "treeSystem");
+                // The device menu's edit items (its add items read the licence's capacity).
+                SystemTreePopupHandler handler = (SystemTreePopupHandler)tree.PopupHandler;
+                Assert.True(handler.ExistEditMenuItems(camera, camera.ParentDevice));
+            }
         }
 
         [Fact]
