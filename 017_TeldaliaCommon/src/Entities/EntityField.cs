@@ -1246,7 +1246,6 @@ namespace Teldalia.Common.Entities
 		Host_IsConnected,
 		User_MasterPasswordEnabled,
 		User_RemoteAccessEnabled,
-		User_RemoteAccessUserID,
-		DstRecorderID
+		User_RemoteAccessUserID
 	}
 }
