@@ -69,13 +69,27 @@ namespace Teldalia.Client.Search.Pages
             this.PresentationModel.ChangedSelectedCamera += this.PresentationModel_ChangedSelectedCamera;
             this.MediaController = mediaController;
             this.streamSessionID = sessionID;
+            this.previewPanel.LoadData(this.PresentationModel.Connection, new PmodPreviewPanel(), this.PresentationModel, sessionID);
         }
 
+        /// <summary>
+        /// Shows the camera's preview tiles around the time, from the first level.
+        /// </summary>
         public void LoadData(Camera selectedCamera, DateTime dateTime)
         {
-            this.PresentationModel.SelectedCamera = selectedCamera;
             this.PresentationModel.LoadData(SearchTypeEnum.Preview, dateTime);
             this.MediaController.SearchTime = dateTime;
+            if (this.PresentationModel.SelectedCamera == selectedCamera)
+            {
+                this.ShowSelectedCamera();
+            }
+            this.PresentationModel.SelectedCamera = selectedCamera;
+        }
+
+        private void ShowSelectedCamera()
+        {
+            Camera camera = this.PresentationModel.SelectedCamera;
+            this.previewPanel.SetDevice(camera == null ? null : camera.Device, this.PresentationModel.DateTime);
         }
 
         public void SetFailoverSearchTime(DateTime dateTime)
@@ -91,6 +105,7 @@ namespace Teldalia.Client.Search.Pages
 
         private void PresentationModel_ChangedSelectedCamera(object sender, EventArgs e)
         {
+            this.ShowSelectedCamera();
             if (this.ChangedSelectedCamera != null) this.ChangedSelectedCamera(this, EventArgs.Empty);
         }
 

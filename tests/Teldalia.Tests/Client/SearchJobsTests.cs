@@ -11,6 +11,7 @@ using Teldalia.Client.PresentationModel.Interfaces;
 using Teldalia.Client.PresentationModel.Search;
 using Teldalia.Client.Search;
 using Teldalia.Client.Search.Pages;
+using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Client.Shared.Controls.TimeLine;
 using Teldalia.Client.Shared.Interfaces;
@@ -221,6 +222,41 @@ namespace Teldalia.Tests.Client
             }
             using (BRANELORConnection other = BRANELORConnection.GetBRANELORConnection(ClientApplicationType.ConfigManager, SsServerFixture.Host, 8738, "admin", "", McsServerFixture.PasswordHash(""), false))
                 Assert.Null(other.Data.GetEntityList<Bookmark>().Find(EntityField.Bookmark_Name, name));
+        }
+
+        // SR1's preview search: the ribbon's Preview opens the module's preview page on the
+        // status page's camera and session. At the level of ten seconds, the tile whose span
+        // starts inside the recorded two seconds shows the frame recorded at its start, and the
+        // later tiles, whose spans are not recorded, show none.
+        [Fact]
+        public void PreviewTileWhoseSpanStartIsRecordedShowsThatFrame()
+        {
+            while (DateTime.UtcNow.Second % 10 != 8 || DateTime.UtcNow.Millisecond < 500)
+                Thread.Sleep(20);
+            SSDataStore store;
+            Teldalia.Servers.StorageServer.SubSystems.SSServerProxy proxy;
+            DateTime recorded = ss.RecordCamera(out store, out proxy);
+            DateTime spanStart = new DateTime(recorded.Ticks - recorded.Ticks % (10 * TimeSpan.TicksPerSecond), DateTimeKind.Utc).AddSeconds(10);
+            using (BRANELORConnection connection = Connect())
+            using (Form form = new Form { ClientSize = new Size(1000, 700) })
+            {
+                PmodSearch search = OpenSearch(connection, form);
+                search.SearchInLive(connection.Data.FindEntityByID<Device>(CameraDeviceID), recorded);
+                Pump(500);
+                search.CommandsModel.ExecuteCommand(this, Teldalia.Client.Shared.Commands.CommandEnum.ShowPreviewSearchList, null);
+                PreviewPanel panel = Field<PreviewPanel>(Assert.IsType<PagePreviewSearch>(search.ActiveSearchPage), "previewPanel");
+                panel.SetSearchTime(spanStart);
+                panel.LevelChange(PreviewEnum.Second10);
+
+                // the first tile is selected once the last tile's image is handed on
+                Assert.True(PumpUntil(() => panel.CurrentTiles[0].Selected, 8000));
+                TileForPreview tile = panel.CurrentTiles.Single(t => t.StartTime == spanStart);
+                Assert.True(tile.HavePreviewImage);
+                Assert.InRange(tile.PreviewImageTime, recorded, spanStart);
+                Assert.DoesNotContain(panel.CurrentTiles, t => t.StartTime > spanStart && t.HavePreviewImage);
+                using (Bitmap image = (Bitmap)tile.SaveImage())
+                    Assert.Equal((byte)(tile.PreviewImageTime.Ticks / TimeSpan.TicksPerSecond), image.GetPixel(image.Width / 2, image.Height / 2).R);
+            }
         }
 
         private static T FindControl<T>(Control parent) where T : Control
