@@ -1722,8 +1722,8 @@ namespace Teldalia.Client.Search
         {
             switch (treeNode.GetNodeType())
             {
-                case TeldaliaNodeType.VideoServer:
-                case TeldaliaNodeType.IOBoard:
+                case TeldaliaNodeType.AnalogCamera:
+                case TeldaliaNodeType.IPCamera:
                     Device device = treeNode as Device;
                     if (device != null && device.Camera != null)
                     {

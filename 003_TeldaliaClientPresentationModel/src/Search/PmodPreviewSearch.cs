@@ -208,7 +208,7 @@ namespace Teldalia.Client.PresentationModel.Search
 			}
 		}
 		/// <summary>
-		/// Requires SelectedCamera to be set. It stays null until a SelectedDeviceChanged command
+		/// Requires SelectedCamera to be set. It stays null until a SelectedDeviceChanged or AssignDeviceToTile command
 		/// carries a Device, and reading this before then throws.
 		/// </summary>
 		public bool HasExportPermission
@@ -410,6 +410,7 @@ namespace Teldalia.Client.PresentationModel.Search
 				this.OnBookmarkSelectedEvent();
 				break;
 			case Teldalia.Client.Shared.Commands.CommandEnum.SelectedDeviceChanged:
+			case Teldalia.Client.Shared.Commands.CommandEnum.AssignDeviceToTile:
 				// Values that are not a Device are ignored, and the previous camera stays
 				// selected.
 				if (e.Value is Teldalia.Common.Entities.Device)

@@ -1008,6 +1008,7 @@ namespace Teldalia.Client.Search.Pages
 
                         /// Add Open in selcted tile
                         case CommandEnum.SearchOpenDevices:
+                        case CommandEnum.AssignDeviceToTile:
                             // Single devices are opened directly. From a list of devices, only
                             // cameras are opened. A list of cameras opens each camera's device.
                             // Any other value is ignored.

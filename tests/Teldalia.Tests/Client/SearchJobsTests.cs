@@ -35,6 +35,7 @@ namespace Teldalia.Tests.Client
     public class SearchJobsTests
     {
         private const int CameraDeviceID = 2;
+        private const int OtherCameraDeviceID = 72;
 
         private readonly SsServerFixture ss;
 
@@ -256,7 +257,32 @@ namespace Teldalia.Tests.Client
                 Assert.DoesNotContain(panel.CurrentTiles, t => t.StartTime > spanStart && t.HavePreviewImage);
                 using (Bitmap image = (Bitmap)tile.SaveImage())
                     Assert.Equal((byte)(tile.PreviewImageTime.Ticks / TimeSpan.TicksPerSecond), image.GetPixel(image.Width / 2, image.Height / 2).R);
+
+                // a camera double-clicked in the tree becomes the page's camera
+                Device other = connection.Data.FindEntityByID<Device>(OtherCameraDeviceID);
+                DoubleClickInTree((SearchModule)form.Controls[0], other);
+                Assert.Same(other, panel.Device);
             }
+        }
+
+        // SR1: a camera double-clicked in the module's tree opens in the status page.
+        [Fact]
+        public void CameraDoubleClickedInTheTreeOpensInTheStatusPage()
+        {
+            using (BRANELORConnection connection = Connect())
+            using (Form form = new Form { ClientSize = new Size(1000, 700) })
+            {
+                PmodSearch search = OpenSearch(connection, form);
+                Device camera = connection.Data.FindEntityByID<Device>(OtherCameraDeviceID);
+                DoubleClickInTree((SearchModule)form.Controls[0], camera);
+                Pump(500);
+                Assert.Contains(camera, Assert.IsType<PageStatusSearch>(search.ActiveSearchPage).GetAssignedDevices());
+            }
+        }
+
+        private static void DoubleClickInTree(SearchModule module, Device device)
+        {
+            typeof(SearchModule).GetMethod("systemViewer1_TreeNodeDoubleClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, new object[] { device });
         }
 
         private static T FindControl<T>(Control parent) where T : Control
