@@ -572,7 +572,8 @@ namespace DevExpress.XtraTreeList
             TreeListNode node = GetNodeAt(e.Location) as TreeListNode;
             // A right click focuses the node under it, as the tree list's does, before a menu opens there.
             if (e.Button == MouseButtons.Right && node != null) FocusedNode = node;
-            if (e.Button != MouseButtons.Left || node == null || DrawMode == TreeViewDrawMode.Normal) return;
+            // A tree that shows its nodes' text draws its one column across the node, where a click opens its editor.
+            if (e.Button != MouseButtons.Left || node == null || DrawMode == TreeViewDrawMode.Normal && VisibleColumns.Count > 1) return;
             foreach (KeyValuePair<TreeListColumn, Rectangle> place in ColumnCells(node.Bounds.Top, node.Bounds.Height))
             {
                 RepositoryItemCheckEdit item = place.Key.ColumnEdit as RepositoryItemCheckEdit;
@@ -936,8 +937,8 @@ namespace DevExpress.XtraTreeList
             }
             Control editor = CreateEditor(item, node.GetValue(column));
             editor.Bounds = node.Bounds;
-            // Over its cell where the tree draws its cells in the columns' places.
-            if (DrawMode != TreeViewDrawMode.Normal)
+            // Over its cell where the tree draws its cells in the columns' places, or its one column's.
+            if (DrawMode != TreeViewDrawMode.Normal || VisibleColumns.Count == 1)
                 foreach (KeyValuePair<TreeListColumn, Rectangle> place in ColumnCells(node.Bounds.Top, node.Bounds.Height))
                     if (place.Key == column) editor.Bounds = NodeCell(place.Value, node.Bounds.Left);
             editor.Leave += delegate { PostEditor(node, column); };

@@ -310,6 +310,26 @@ namespace Teldalia.Tests.Client
                 ea => Stored<Event>(e => e.EventID == ea.EventID).EventTypeID == unticked.EventTypeID);
         }
 
+        // The alarm resources page's priority list (PageAlarmResources on PmodResource): the sample's
+        // priority named and applied there is listed by that name in the Alarm tab's priority box
+        // (PageRecordingAlarm's lookup on PmodRecording.AlarmPriorities, showing AlarmPriorityName).
+        [Fact]
+        public void CM10_PriorityNamedOnTheAlarmResourcesPageIsListedByThatNameOnTheAlarmTab()
+        {
+            string name = "Urgent " + DateTime.Now.Ticks % 100000000;
+            using (PmodResource resources = new PmodResource(configManager))
+            {
+                resources.Load();
+                resources.GetResourceItems(TeldaliaNodeType.AlarmPriority).Find(i => ((AlarmPriority)i.EditableResource).ID == 1).CurrentResourceText = name;
+                Assert.True(resources.IsUnsavedChanges);
+                resources.SaveChanges();
+            }
+
+            Assert.Equal(name, Stored<ResourceText>(t => t.ResourceID == 82001).Text);
+            using (PmodRecording model = new PmodRecording(configManager))
+                Assert.Equal(name, model.AlarmPriorities.FindByID(1).AlarmPriorityName);
+        }
+
         // A click on the event's check box: its row takes the focus and the column's check edit
         // tells of the new state.
         private static void Tick(PageRecordingAlarmTriggers page, EventType eventType, bool ticked)
