@@ -30,8 +30,8 @@ namespace Teldalia.Client.PresentationModel.Search
         private DateTime[] imageTimes = new DateTime[0];
         private readonly List<int> playChannels = new List<int>();
         /// <summary>
-        /// Raised by each SearchCaptureImage and by Dispose: a capture of an earlier round stops
-        /// and hands on nothing more.
+        /// Raised by each SearchCaptureImage (which the panel calls right after SetViewListCount)
+        /// and by Dispose: a capture of an earlier round stops and hands on nothing more.
         /// </summary>
         private int round;
         private readonly AutoResetEvent frameArrived = new AutoResetEvent(false);
@@ -196,7 +196,7 @@ namespace Teldalia.Client.PresentationModel.Search
         {
             SendOrPostCallback handOn = delegate
             {
-                if (thisRound != this.round || channel >= this.images.Length)
+                if (thisRound != this.round)
                 {
                     return;
                 }
