@@ -2750,7 +2750,7 @@ namespace Teldalia.Client.PresentationModel.Properties
 		}
 		
 		/// <summary>
-		///   Looks up a localized string similar to Last event detected {0} times over {1} seconds..
+		///   Looks up a localized string similar to Last event detected at {0}..
 		/// </summary>
 		public static string WarningCPUEvnetTime
 		{

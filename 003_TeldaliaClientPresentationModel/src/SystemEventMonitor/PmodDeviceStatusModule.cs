@@ -1522,7 +1522,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 
 			lock (dicFailures)
 			{
-				foreach (FailureType type in Enum.GetValues(typeof(FailureType)))
+				foreach (FailureType type in new HashSet<FailureType>((FailureType[])Enum.GetValues(typeof(FailureType))))
 				{
 					if (excepts != null && excepts.Contains(type)) continue;
 					if (!dicFailures.ContainsKey(type)) continue;
@@ -1738,7 +1738,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 		{
 			string msg = string.Empty;
 
-			foreach (FailureType type in Enum.GetValues(typeof(FailureType)))
+			foreach (FailureType type in new HashSet<FailureType>((FailureType[])Enum.GetValues(typeof(FailureType))))
 			{
 				if (excepts != null && excepts.Contains(type)) continue;
 				msg += GetFailureMessage(type, device);

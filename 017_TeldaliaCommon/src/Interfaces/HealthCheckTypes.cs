@@ -45,26 +45,27 @@ namespace Teldalia.Common.Interfaces
     }
 
     /// <summary>
-    /// Kind of a device failure found by the health check.
+    /// Kind of a device failure found by the health check. The files name each kind under
+    /// several names (the model records one, the views read another): they are one value.
     /// </summary>
     public enum FailureType
     {
         Connection,
-        ConnectionFail,
-        ConnectionError,
-        Disconnected,
-        NetworkFailure,
+        ConnectionFail = Connection,
+        ConnectionError = Connection,
+        Disconnected = Connection,
+        NetworkFailure = Connection,
         Recording,
-        RecordingFail,
-        RecordingServerFileWriteError,
+        RecordingFail = Recording,
+        RecordingServerFileWriteError = Recording,
         VideoLoss,
-        CameraError,
+        CameraError = VideoLoss,
         Disk,
-        DiskFailure,
-        DiskOther,
+        DiskFailure = Disk,
+        DiskOther = Disk,
         Temperature,
-        DiskTemperature,
-        OverTemperature
+        DiskTemperature = Temperature,
+        OverTemperature = Temperature
     }
 
     /// <summary>

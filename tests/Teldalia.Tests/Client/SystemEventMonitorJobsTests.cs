@@ -20,6 +20,7 @@ using Teldalia.Client.SystemEventMonitor;
 using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
+using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Servers.MediaControlServer.Data;
 using Teldalia.Tests.MediaControlServer;
 using Teldalia.Tests.StorageServer;
@@ -106,6 +107,31 @@ namespace Teldalia.Tests.Client
 
             using (BranelorDataStore store = McsServerFixture.OpenDataStore())
                 Assert.True(store.GetEntityList<FailureCheck>().Any(c => c.FailureID == id && c.AlarmStatusID == (int)AlarmStatusEnum.Confirmed && c.Notes == comment), "the acknowledgement with its comment");
+        }
+
+        // SEM2: the sample camera's lost signal in a storage server's health sample is recorded
+        // by the model as a connection failure, which the view's connection counter counts; a
+        // sample without it takes the count back to none.
+        [Fact]
+        public void ConnectionFailureOfACameraIsCountedByTheConnectionCounter()
+        {
+            PmodDeviceStatusModule pmod = DeviceStatusModel;
+            DevExpress.XtraEditors.LabelControl counter = Field<DevExpress.XtraEditors.LabelControl>(DeviceStatus, "lblConnectionFailures");
+            Server server = pmod.DataModel.Servers.First(s => s.StorageServer != null && s.StorageServer.ID == pmod.DataModel.Devices.First(d => d.ID == 2).StorageServerID);
+            MethodInfo addHealthData = typeof(PmodDeviceStatusModule).GetMethod("AddHealthData", BindingFlags.NonPublic | BindingFlags.Instance, null,
+                new[] { typeof(Server), typeof(Teldalia.Common.Watchdog.IHealthData) }, null);
+            foreach (bool connected in new[] { false, true })
+            {
+                RecordingStatistics sample = new RecordingStatistics();
+                RecordingDeviceStatistics camera = new RecordingDeviceStatistics { DeviceID = 2, IsConnected = connected, HasSignal = true };
+                camera.SetThreshold(new RecordingStatisticsThreshold { RecordSignalLossDuration = 30 });
+                sample.Devices.Add(camera);
+                addHealthData.Invoke(pmod, new object[] { server, sample });
+                typeof(PmodDeviceStatusModule).GetMethod("UpdateFailures", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pmod, null);
+                string count = connected ? "0" : "1";
+                PumpUntil(() => counter.Text == count, 5000);
+                Assert.Equal(count, counter.Text);
+            }
         }
 
         private static TeldaliaTreeList DeviceTree
