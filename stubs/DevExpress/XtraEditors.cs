@@ -1416,9 +1416,52 @@ namespace DevExpress.XtraEditors
             {
                 NavigatorButtonClickEventArgs e = new NavigatorButtonClickEventArgs(button);
                 if (ButtonClick != null) ButtonClick(this, e);
+                if (!e.Handled) DoAction(button.ButtonType);
             };
             button.Item = item;
             Items.Add(item);
+        }
+
+        // A button the handler leaves unhandled does its own work on the tree list it navigates, whose
+        // records are a binding list: the moves focus another node, Append adds a record through the
+        // list and focuses its node, Remove removes the focused node's record (its editor closing with
+        // it), Edit, EndEdit and CancelEdit open, post and cancel the cell editor.
+        void DoAction(NavigatorButtonType type)
+        {
+            DevExpress.XtraTreeList.TreeList list = NavigatableControl as DevExpress.XtraTreeList.TreeList;
+            if (list == null) return;
+            DevExpress.XtraTreeList.Nodes.TreeListNode node = list.FocusedNode;
+            TreeNode target = null;
+            IBindingList records = list.DataSource as IBindingList;
+            bool down = type == NavigatorButtonType.Next || type == NavigatorButtonType.NextPage;
+            int steps = type == NavigatorButtonType.PrevPage || type == NavigatorButtonType.NextPage ? Math.Max(1, list.VisibleCount) : 1;
+            switch (type)
+            {
+                case NavigatorButtonType.First: if (list.Nodes.Count > 0) target = list.Nodes[0]; break;
+                case NavigatorButtonType.Last: list.MoveLast(); break;
+                case NavigatorButtonType.Prev:
+                case NavigatorButtonType.PrevPage:
+                case NavigatorButtonType.Next:
+                case NavigatorButtonType.NextPage:
+                    for (TreeNode n = node; steps-- > 0 && n != null; )
+                        if ((n = down ? n.NextVisibleNode : n.PrevVisibleNode) != null) target = n;
+                    break;
+                case NavigatorButtonType.Append:
+                    if (records == null) return;
+                    object record = records.AddNew();
+                    foreach (DevExpress.XtraTreeList.Nodes.TreeListNode added in DevExpress.XtraTreeList.TreeList.AllNodes(list.Nodes))
+                        if (added.DataRecord == record) target = added;
+                    break;
+                case NavigatorButtonType.Remove:
+                    if (records == null || node == null) return;
+                    records.Remove(list.GetDataRecordByNode(node));
+                    list.CloseEditor();
+                    break;
+                case NavigatorButtonType.Edit: list.ShowEditor(); break;
+                case NavigatorButtonType.EndEdit: list.EndCurrentEdit(); break;
+                case NavigatorButtonType.CancelEdit: list.CancelCurrentEdit(); break;
+            }
+            if (target != null) list.SetFocusedNode(target);
         }
     }
 

@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using Teldalia.Client.ConfigManager;
+using Teldalia.Client.ConfigManager.Pages.ComponentPages;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Forms;
@@ -16,6 +19,7 @@ using Teldalia.Servers.MediaControlServer.Data;
 using Teldalia.Tests.MediaControlServer;
 using Xunit;
 using static Teldalia.Tests.Client.StoredEntities;
+using static Teldalia.Tests.Client.TestReflection;
 
 namespace Teldalia.Tests.Client
 {
@@ -96,6 +100,23 @@ namespace Teldalia.Tests.Client
             Assert.NotNull(stored);
             Assert.Equal(camera.Camera.ID, stored.CameraID);
             Assert.Equal(CameraItemType.Preset, stored.ItemType);
+        }
+
+        // With no row focused the page leaves Append to the navigator, whose own Append adds the
+        // row through the list (PTZ camera 71 of the sample has no preset).
+        [Fact]
+        public void CM8_AppendWithNoFocusedRowAddsAPreset()
+        {
+            using (PageCameraItems page = new PageCameraItems())
+            {
+                page.LoadData(configManager, configManager.DataModel.Devices.FindByID(71), CameraItemType.Preset);
+                page.CreateControl();
+                PmodCameraItems model = Field<PmodCameraItems>(page, "pmodCameraItems");
+                int before = model.CustomCameraItems.Count;
+                Field<ControlNavigator>(page, "controlNavigator1").Items.Cast<ToolStripItem>().Single(i => i.Text == "Append").PerformClick();
+                Assert.Equal(before + 1, model.CustomCameraItems.Count);
+                Assert.Equal(CameraItemType.Preset, model.CustomCameraItems[before].ItemType);
+            }
         }
     }
 
