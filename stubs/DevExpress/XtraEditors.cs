@@ -1126,6 +1126,19 @@ namespace DevExpress.XtraEditors
 
         public DateEdit() { properties.Owner = this; Format = DateTimePickerFormat.Short; }
 
+        // The picker shows and types the date in the format the properties name (a standard one,
+        // as "G" for the date and time, or a pattern); the short date without one.
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            string format = properties.DisplayFormat.FormatString;
+            if (!string.IsNullOrEmpty(format))
+            {
+                CustomFormat = format.Length == 1 ? System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetAllDateTimePatterns(format[0])[0] : format;
+                Format = DateTimePickerFormat.Custom;
+            }
+            base.OnHandleCreated(e);
+        }
+
         public RepositoryItemDateEdit Properties { get { return properties; } }
         public string ErrorText { get; set; }
         // A date the picker cannot show (DateTime.MinValue, an unset time) is held as it is.
