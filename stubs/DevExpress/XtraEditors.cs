@@ -683,10 +683,11 @@ namespace DevExpress.XtraEditors
         public event QueryResultValueEventHandler QueryResultValue;
         public event ClosedEventHandler Closed;
 
+        // The button closes the open popup, as in DevExpress, and opens it when closed.
         internal override void PerformClick(EditorButton button)
         {
             base.PerformClick(button);
-            if (button.Kind == ButtonPredefines.Combo || button.Kind == ButtonPredefines.Down) ShowPopup();
+            if (button.Kind == ButtonPredefines.Combo || button.Kind == ButtonPredefines.Down) { if (dropDown != null) ClosePopup(); else ShowPopup(); }
         }
 
         public void ShowPopup()
