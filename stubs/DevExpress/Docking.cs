@@ -103,7 +103,8 @@ namespace DevExpress.XtraBars.Docking
 
         public event DockPanelEventHandler ClosedPanel;
 
-        public new void Show() { Visibility = DockVisibility.Visible; }
+        // A panel in a container also comes to its front, as its tab is activated.
+        public new void Show() { Visibility = DockVisibility.Visible; if (ParentPanel != null) BringToFront(); }
 
         // Closes the panel as its close button does.
         public void Close()
@@ -116,11 +117,32 @@ namespace DevExpress.XtraBars.Docking
 
         public void HideImmediately() { Visibility = DockVisibility.Hidden; }
 
-        // A new panel docked inside this one, shown as a tab of it.
+        internal bool HoldsPanels
+        {
+            get { foreach (Control control in Controls) if (control is DockPanel) return true; return false; }
+        }
+
+        // A new panel docked beside this one, as a tab. A panel that holds no panels is first put,
+        // with the new one, in a new container docked where it was, as DevExpress does.
         public DockPanel AddPanel()
         {
+            DockPanel container = this;
+            if (!HoldsPanels)
+            {
+                container = new DockPanel();
+                container.DockManager = DockManager;
+                container.Size = Size;
+                container.Dock = dock;
+                if (Parent != null)
+                {
+                    Control parent = Parent;
+                    parent.Controls.Add(container);
+                    parent.Controls.SetChildIndex(container, parent.Controls.GetChildIndex(this));
+                }
+                container.DockAsTab(this);
+            }
             DockPanel panel = new DockPanel();
-            DockAsTab(panel);
+            container.DockAsTab(panel);
             return panel;
         }
 
@@ -259,7 +281,10 @@ namespace DevExpress.XtraBars.Docking
             panels.Remove(panel);
             rootPanels.Remove(panel);
             hiddenPanels.Remove(panel);
+            DockPanel container = panel.ParentPanel;
             if (panel.Parent != null) panel.Parent.Controls.Remove(panel);
+            // A container left without panels goes too.
+            if (container != null && !container.HoldsPanels) RemovePanel(container);
         }
 
         public void BeginUpdate() { if (Form != null) Form.SuspendLayout(); }
