@@ -70,10 +70,10 @@ namespace Teldalia.Client.LiveViewer {
                 // In package mode the user tree and the service tree get separate node-type lists.
                 // Other modes use one list for every tree and also turn on connection status for
                 // each tree that exists.
-                systemViewer1.SetAllowedNodeTypes(SystemViewerMode.CustomGroupView, SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.CustomGroup, TeldaliaNodeType.AudioIn, TeldaliaNodeType.LPRMotionData, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.VideoServer, TeldaliaNodeType.View });
-                systemViewer1.SetAllowedNodeTypes(SystemViewerMode.ServiceTree, SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.VideoServer, TeldaliaNodeType.View });
+                systemViewer1.SetAllowedNodeTypes(SystemViewerMode.CustomGroupView, SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.CustomGroup, TeldaliaNodeType.AudioIn, TeldaliaNodeType.LPRMotionData, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.IPCamera, TeldaliaNodeType.VideoServer, TeldaliaNodeType.View });
+                systemViewer1.SetAllowedNodeTypes(SystemViewerMode.ServiceTree, SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.IPCamera, TeldaliaNodeType.VideoServer, TeldaliaNodeType.View });
             }else{
-                systemViewer1.SetAllowedNodeTypes(SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.CustomGroup, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.VideoServer, TeldaliaNodeType.View, TeldaliaNodeType.Map, TeldaliaNodeType.StorageServer });
+                systemViewer1.SetAllowedNodeTypes(SystemViewer.AllowedType.Visible, new List<TeldaliaNodeType> { TeldaliaNodeType.CustomGroup, TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.IPCamera, TeldaliaNodeType.VideoServer, TeldaliaNodeType.View, TeldaliaNodeType.Map, TeldaliaNodeType.StorageServer });
 				if(systemViewer1.GetTreeListByViewMode(SystemViewerMode.CustomGroupView)!=null){
 					systemViewer1.GetTreeListByViewMode(SystemViewerMode.CustomGroupView).ShowConnectionStatus = true;
 				}
@@ -89,10 +89,10 @@ namespace Teldalia.Client.LiveViewer {
             // the source types are restricted.
             if(PresentationModel.SupportEditDevices) {
                 systemViewer1.AddAllowedDragDropTypes( new List<TeldaliaNodeType> { TeldaliaNodeType.CustomGroup, TeldaliaNodeType.Map });
-                systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.AudioIn, TeldaliaNodeType.LPRMotionData }, new List<TeldaliaNodeType> { TeldaliaNodeType.CustomGroup, TeldaliaNodeType.View, TeldaliaNodeType.Root });
+                systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.IPCamera, TeldaliaNodeType.AudioIn, TeldaliaNodeType.LPRMotionData }, new List<TeldaliaNodeType> { TeldaliaNodeType.CustomGroup, TeldaliaNodeType.View, TeldaliaNodeType.Root });
                 systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.View, TeldaliaNodeType.VideoServer }, new List<TeldaliaNodeType> { TeldaliaNodeType.View });
             }else {
-                systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.LPRMotionData, TeldaliaNodeType.AudioIn, TeldaliaNodeType.VideoServer,TeldaliaNodeType.View,TeldaliaNodeType.CustomGroup,TeldaliaNodeType.Map });
+                systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType> { TeldaliaNodeType.AnalogCamera, TeldaliaNodeType.IPCamera, TeldaliaNodeType.LPRMotionData, TeldaliaNodeType.AudioIn, TeldaliaNodeType.VideoServer,TeldaliaNodeType.View,TeldaliaNodeType.CustomGroup,TeldaliaNodeType.Map });
             }
             (systemViewer1.GetTreeListByViewMode(SystemViewerMode.CustomGroupView) as DevExpress.XtraTreeList.TreeList).OptionsSelection.MultiSelect = true;
             (systemViewer1.GetTreeListByViewMode(SystemViewerMode.ServiceTree) as DevExpress.XtraTreeList.TreeList).OptionsSelection.MultiSelect = true;

@@ -161,6 +161,34 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // LV1: an IP camera (a camera device with its own address and no encoder above it) is
+        // listed in the system tree the Live module builds.
+        [Fact]
+        public void IPCameraIsListedInTheSystemTree()
+        {
+            int deviceID;
+            using (Teldalia.Common.Data.IDbDataService db = McsServerFixture.OpenDbDataService())
+                deviceID = db.AddEntity(new Device { DeviceModelID = 101, DeviceName = "LV1 IP camera", StorageServerID = 1, Enabled = true, NetAddress = "127.0.0.9", Port = 80, DateTimeAdded = DateTime.UtcNow });
+            try
+            {
+                using (BRANELORConnection connection = Connect(true))
+                using (Form form = new Form { ClientSize = new Size(1024, 768) })
+                {
+                    PmodLiveViewer live;
+                    LiveViewerModule module = OpenModule(connection, form, out live);
+                    Device camera = live.DataModel.FindEntityByID<Device>(deviceID);
+                    Assert.Equal(TeldaliaNodeType.IPCamera, camera.GetNodeType());
+                    Assert.NotNull(Find<SystemViewer>(module).ActiveTreeList.FindNodeByData(camera));
+                }
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+                using (Teldalia.Common.Data.IDbDataService db = McsServerFixture.OpenDbDataService())
+                    db.DeleteEntity<Device>(deviceID);
+            }
+        }
+
         // LV2: the tiles' camera is saved as a named view (the module's "new view" after its name
         // dialog); a new layout empties the tiles and the view chosen in the view list shows the
         // camera again. A sequence of the view saved from the sequence editor's model is stored
