@@ -423,21 +423,23 @@ namespace Teldalia.Client.Search
                 new List<TeldaliaNodeType>
                     {
                         TeldaliaNodeType.StorageServer,
-                        TeldaliaNodeType.VideoServer,
-                        TeldaliaNodeType.IOBoard,
                         TeldaliaNodeType.AnalogCamera,
-                        TeldaliaNodeType.ViewLayout,
+                        TeldaliaNodeType.IPCamera,
+                        TeldaliaNodeType.IOBoard,
+                        TeldaliaNodeType.VideoServer,
+                        TeldaliaNodeType.DVR,
                         TeldaliaNodeType.CustomGroup
                     });
 
             this.systemViewer1.AddAllowedDragDropTypes(new List<TeldaliaNodeType>
 			{
-				TeldaliaNodeType.AnalogCamera,
 				TeldaliaNodeType.VideoServer,
+				TeldaliaNodeType.AnalogCamera,
+				TeldaliaNodeType.IPCamera,
 				TeldaliaNodeType.IOBoard,
 				TeldaliaNodeType.CustomGroup,
 				TeldaliaNodeType.Display,
-				TeldaliaNodeType.ViewLayout
+				TeldaliaNodeType.DVR
 			});
 
             // Check 컬럼 설정
@@ -731,13 +733,13 @@ namespace Teldalia.Client.Search
 
             switch (device.GetNodeType())
             {
-                case TeldaliaNodeType.VideoServer:
-                case TeldaliaNodeType.IOBoard:
+                case TeldaliaNodeType.AnalogCamera:
+                case TeldaliaNodeType.IPCamera:
                     if (!statusSearch.GetAssignedDevices().Contains(device))
                         return true;
                     break;
-                case TeldaliaNodeType.AnalogCamera:
-                case TeldaliaNodeType.ViewLayout:
+                case TeldaliaNodeType.DVR:
+                case TeldaliaNodeType.VideoServer:
                     foreach (Camera camera in device.ChildCameras)
                     {
                         if (!statusSearch.GetAssignedDevices().Contains(camera.Device))
@@ -1813,8 +1815,8 @@ namespace Teldalia.Client.Search
                     case SystemViewer.StatusImageColumn.RecordingSchedule:
                         switch (dataNode.GetNodeType())
                         {
-                            case TeldaliaNodeType.VideoServer:
-                            case TeldaliaNodeType.IOBoard:
+                            case TeldaliaNodeType.AnalogCamera:
+                            case TeldaliaNodeType.IPCamera:
                                 Device camera = dataNode as Device;
                                 if (camera != null && camera.IsCamera == true && camera.StorageServerID > 0)
                                 {
@@ -2036,8 +2038,8 @@ namespace Teldalia.Client.Search
                 case SystemViewer.StatusImageColumn.RecordingSchedule:
                     switch (dataNode.GetNodeType())
                     {
-                        case TeldaliaNodeType.VideoServer:
-                        case TeldaliaNodeType.IOBoard:
+                        case TeldaliaNodeType.AnalogCamera:
+                        case TeldaliaNodeType.IPCamera:
                             Device device = dataNode as Device;
                             if (device.Camera != null && device.StorageServerID > 0)
                             {
