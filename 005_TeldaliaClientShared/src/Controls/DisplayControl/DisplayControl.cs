@@ -1084,6 +1084,10 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             {
                 Camera camera = e.Data.GetData(typeof(Camera)) as Camera;
                 Device device = e.Data.GetData(typeof(Device)) as Device;
+                // A node dragged from a tree carries its record in its tag, as the modules' drop handlers read it
+                // (one that a TileItemDropping handler refused, setting the effect to None, stays out).
+                DevExpress.XtraTreeList.Nodes.TreeListNode node = e.Data.GetData(typeof(DevExpress.XtraTreeList.Nodes.TreeListNode)) as DevExpress.XtraTreeList.Nodes.TreeListNode;
+                if (device == null && node != null && node.Tag is TeldaliaTreeList.TreeNodeExtendedData && e.Effect != DragDropEffects.None) device = ((TeldaliaTreeList.TreeNodeExtendedData)node.Tag).CustomData as Device;
                 if (camera == null && device != null && device.IsCamera) camera = device.Camera;
                 if (camera != null)
                 {
