@@ -131,7 +131,14 @@ namespace DevExpress.XtraEditors.Repository
         readonly EditorButtonCollection buttons = new EditorButtonCollection();
         TextEditStyles textEditStyle;
 
-        public RepositoryItemButtonEdit() { buttons.Changed += delegate { ButtonEdit edit = Owner as ButtonEdit; if (edit != null) edit.LayoutButtons(); }; }
+        public RepositoryItemButtonEdit()
+        {
+            buttons.Changed += delegate
+            {
+                ButtonEdit edit = Owner as ButtonEdit; if (edit != null) edit.LayoutButtons();
+                LookUpEdit lookUp = Owner as LookUpEdit; if (lookUp != null) lookUp.LayoutButtons();
+            };
+        }
 
         public EditorButtonCollection Buttons { get { return buttons; } }
         public BorderStyles ButtonsStyle { get; set; }

@@ -632,12 +632,16 @@ namespace DevExpress.XtraEditors
         public event ButtonPressedEventHandler ButtonClick;
         public event ButtonPressedEventHandler ButtonPressed;
 
-        internal void LayoutButtons()
+        internal void LayoutButtons() { LayoutButtons(this, buttonControls, Properties.Buttons, 0, PerformClick); }
+
+        // The owner's visible buttons from the first given on, docked at its sides; a click on one runs click.
+        internal static void LayoutButtons(Control owner, List<Button> buttonControls, EditorButtonCollection buttons, int first, Action<EditorButton> click)
         {
-            foreach (Button b in buttonControls) { Controls.Remove(b); b.Dispose(); }
+            foreach (Button b in buttonControls) { owner.Controls.Remove(b); b.Dispose(); }
             buttonControls.Clear();
-            foreach (EditorButton button in Properties.Buttons)
+            for (int i = first; i < buttons.Count; i++)
             {
+                EditorButton button = buttons[i];
                 if (!button.Visible) continue;
                 Button b = new Button();
                 b.Text = string.IsNullOrEmpty(button.Caption) ? button.GlyphText : button.Caption;
@@ -647,9 +651,9 @@ namespace DevExpress.XtraEditors
                 b.Dock = button.IsLeft ? DockStyle.Left : DockStyle.Right;
                 b.Cursor = Cursors.Default;
                 b.Tag = button;
-                b.Click += delegate { PerformClick(button); };
+                b.Click += delegate { click(button); };
                 buttonControls.Add(b);
-                Controls.Add(b);
+                owner.Controls.Add(b);
             }
         }
 
@@ -951,6 +955,7 @@ namespace DevExpress.XtraEditors
     public class LookUpEdit : ComboBox
     {
         readonly RepositoryItemLookUpEdit properties = new RepositoryItemLookUpEdit();
+        readonly List<Button> buttonControls = new List<Button>();
         object editValue;
         IEnumerable source;
         bool selecting;
@@ -1033,6 +1038,36 @@ namespace DevExpress.XtraEditors
         {
             base.OnSelectedIndexChanged(e);
             if (!selecting) EditValue = SelectedIndex < 0 ? null : FilterItemOnProperty(SelectedItem, properties.ValueMember);
+        }
+
+        // The buttons after the first (the drop-down arrow the combo box draws) stand left of the arrow;
+        // a click on one raises ButtonClick with the button.
+        internal void LayoutButtons()
+        {
+            ButtonEdit.LayoutButtons(this, buttonControls, properties.Buttons, 1, button =>
+            {
+                if (ButtonClick != null) ButtonClick(this, new ButtonPressedEventArgs(button));
+                properties.RaiseButtonClick(this, button);
+            });
+            PlaceButtons();
+        }
+
+        // Mono's combo box lays out no docked children: the buttons are placed as it is sized.
+        void PlaceButtons()
+        {
+            int x = ClientSize.Width - SystemInformation.VerticalScrollBarWidth;
+            for (int i = buttonControls.Count - 1; i >= 0; i--)
+            {
+                x -= buttonControls[i].Width;
+                buttonControls[i].Dock = DockStyle.None;
+                buttonControls[i].SetBounds(x, 0, buttonControls[i].Width, ClientSize.Height);
+            }
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            PlaceButtons();
         }
 
         protected override void Dispose(bool disposing)

@@ -149,6 +149,20 @@ namespace Teldalia.Client.Shared.Forms
             this.Size = formSize;
         }
 
+        // With AutoSize, Mono sizes the form to what its children's bounds ask (no bounds specified),
+        // nothing for the page docked to fill it, so the form shrank to 1x1: it takes the size that
+        // shows the page beside the rest of the form (the status panel) instead.
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            if (AutoSize && specified == BoundsSpecified.None && childPage != null)
+            {
+                Size size = SizeFromClientSize(childPage.Size + (ClientSize - xtraScrollableControl1.Size));
+                width = size.Width;
+                height = size.Height;
+            }
+            base.SetBoundsCore(x, y, width, height, specified);
+        }
+
         public void LoadConfigPage(Control page) {
             Size newSize;
 

@@ -447,16 +447,17 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.tableLayoutPanel1.AccessibleName = null;
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
             this.tableLayoutPanel1.BackgroundImage = null;
+            // The column styles stand here rather than in the resources (Mono refuses a
+            // TableLayoutSettings set as the resource LayoutSettings), before the controls, which
+            // give the columns still without a style AutoSize ones; ExpandResource reads the first
+            // column's width as the collapsed list width.
+            this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 200F));
+            this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.tableLayoutPanel1.Controls.Add(this.lstResources, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.butEditResource, 0, 2);
             this.tableLayoutPanel1.Controls.Add(this.lookUpLanguages, 1, 0);
             this.tableLayoutPanel1.Controls.Add(this.layoutTopButton, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.pageButtons1, 0, 3);
-            // The column styles stand here rather than in the resources (Mono refuses a
-            // TableLayoutSettings set as the resource LayoutSettings); ExpandResource reads the
-            // first column's width as the collapsed list width.
-            this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 200F));
-            this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.tableLayoutPanel1.Font = null;
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
             // 
