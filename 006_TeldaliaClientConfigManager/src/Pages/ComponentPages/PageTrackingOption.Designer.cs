@@ -155,7 +155,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.tabControlOption.PaintStyleName = "Flat";
             this.tabControlOption.SelectedTabPage = this.tabPageEdgePoint;
             this.tabControlOption.ShowTabHeader = DevExpress.Utils.DefaultBoolean.False;
-            this.tabControlOption.Size = new System.Drawing.Size(322, 281);
+            this.tabControlOption.Size = new System.Drawing.Size(327, 281);
             this.tabControlOption.TabIndex = 13;
             this.tabControlOption.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
             this.tabPageBasePoint,
@@ -224,7 +224,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.teldaliaGroupBox1.ShadowThickness = 3;
             this.teldaliaGroupBox1.ShowTitleGroupBox = true;
             this.teldaliaGroupBox1.ShowTitleGroupBoxBackground = false;
-            this.teldaliaGroupBox1.Size = new System.Drawing.Size(322, 148);
+            this.teldaliaGroupBox1.Size = new System.Drawing.Size(322, 161);
             this.teldaliaGroupBox1.TabIndex = 11;
             stringFormat1.Alignment = System.Drawing.StringAlignment.Near;
             stringFormat1.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.None;
@@ -657,7 +657,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.teldaliaGroupBox2.FixTopPositionOfBody = true;
             this.teldaliaGroupBox2.GroupImage = null;
             this.teldaliaGroupBox2.GroupTitle = "Etc Options";
-            this.teldaliaGroupBox2.Location = new System.Drawing.Point(0, 148);
+            this.teldaliaGroupBox2.Location = new System.Drawing.Point(0, 161);
             this.teldaliaGroupBox2.Name = "teldaliaGroupBox2";
             this.teldaliaGroupBox2.PaintGroupBox = false;
             this.teldaliaGroupBox2.RoundCorners = 5;
@@ -666,7 +666,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.teldaliaGroupBox2.ShadowThickness = 3;
             this.teldaliaGroupBox2.ShowTitleGroupBox = true;
             this.teldaliaGroupBox2.ShowTitleGroupBoxBackground = false;
-            this.teldaliaGroupBox2.Size = new System.Drawing.Size(322, 133);
+            this.teldaliaGroupBox2.Size = new System.Drawing.Size(322, 120);
             this.teldaliaGroupBox2.TabIndex = 12;
             stringFormat2.Alignment = System.Drawing.StringAlignment.Near;
             stringFormat2.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.None;
@@ -679,7 +679,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // 
             this.trkBarZoomStep.Appearance.Options.UseFont = true;
             this.trkBarZoomStep.CurrentValue = 0;
-            this.trkBarZoomStep.Location = new System.Drawing.Point(102, 72);
+            this.trkBarZoomStep.Location = new System.Drawing.Point(102, 78);
             this.trkBarZoomStep.Maximum = 10;
             this.trkBarZoomStep.Minimum = 0;
             this.trkBarZoomStep.Name = "trkBarZoomStep";
@@ -696,7 +696,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // 
             this.trkBarDelay.Appearance.Options.UseFont = true;
             this.trkBarDelay.CurrentValue = 0;
-            this.trkBarDelay.Location = new System.Drawing.Point(102, 40);
+            this.trkBarDelay.Location = new System.Drawing.Point(102, 46);
             this.trkBarDelay.Maximum = 10;
             this.trkBarDelay.Minimum = 0;
             this.trkBarDelay.Name = "trkBarDelay";
@@ -711,7 +711,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // 
             // chkAutoMode
             // 
-            this.chkAutoMode.Location = new System.Drawing.Point(15, 15);
+            this.chkAutoMode.Location = new System.Drawing.Point(15, 22);
             this.chkAutoMode.Name = "chkAutoMode";
             this.chkAutoMode.Properties.Appearance.Options.UseFont = true;
             this.chkAutoMode.Properties.AppearanceDisabled.Options.UseFont = true;
@@ -725,7 +725,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // labelControl13
             // 
             this.labelControl13.Appearance.Options.UseFont = true;
-            this.labelControl13.Location = new System.Drawing.Point(17, 79);
+            this.labelControl13.Location = new System.Drawing.Point(17, 85);
             this.labelControl13.Name = "labelControl13";
             this.labelControl13.Size = new System.Drawing.Size(73, 14);
             this.labelControl13.TabIndex = 0;
@@ -734,7 +734,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // labelControl10
             // 
             this.labelControl10.Appearance.Options.UseFont = true;
-            this.labelControl10.Location = new System.Drawing.Point(17, 46);
+            this.labelControl10.Location = new System.Drawing.Point(17, 52);
             this.labelControl10.Name = "labelControl10";
             this.labelControl10.Size = new System.Drawing.Size(41, 14);
             this.labelControl10.TabIndex = 0;
