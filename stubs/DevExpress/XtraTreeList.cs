@@ -942,6 +942,16 @@ namespace DevExpress.XtraTreeList
                 foreach (KeyValuePair<TreeListColumn, Rectangle> place in ColumnCells(node.Bounds.Top, node.Bounds.Height))
                     if (place.Key == column) editor.Bounds = NodeCell(place.Value, node.Bounds.Left);
             editor.Leave += delegate { PostEditor(node, column); };
+            // Enter posts the value and Escape drops it, closing the editor (before a form's accept
+            // or cancel button takes the key); the tree takes the focus back.
+            editor.PreviewKeyDown += delegate(object sender, PreviewKeyDownEventArgs e) { e.IsInputKey |= e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape; };
+            editor.KeyDown += delegate(object sender, KeyEventArgs e)
+            {
+                if (e.KeyCode != Keys.Enter && e.KeyCode != Keys.Escape) return;
+                e.SuppressKeyPress = true;
+                if (e.KeyCode == Keys.Enter) PostEditor(node, column); else CloseEditor();
+                if (activeEditor == null) Focus();
+            };
             activeEditor = editor;
             Controls.Add(editor);
             editor.Focus();
