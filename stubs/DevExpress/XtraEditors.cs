@@ -1474,7 +1474,7 @@ namespace DevExpress.XtraEditors
         // A button the handler leaves unhandled does its own work on the tree list it navigates, whose
         // records are a binding list: the moves focus another node, Append adds a record through the
         // list and focuses its node, Remove removes the focused node's record (its editor closing with
-        // it), Edit, EndEdit and CancelEdit open, post and cancel the cell editor.
+        // it unposted), Edit, EndEdit and CancelEdit open, post and cancel the cell editor.
         void DoAction(NavigatorButtonType type)
         {
             DevExpress.XtraTreeList.TreeList list = NavigatableControl as DevExpress.XtraTreeList.TreeList;
@@ -1504,7 +1504,7 @@ namespace DevExpress.XtraEditors
                 case NavigatorButtonType.Remove:
                     if (records == null || node == null) return;
                     records.Remove(list.GetDataRecordByNode(node));
-                    list.CloseEditor();
+                    list.HideEditor();
                     break;
                 case NavigatorButtonType.Edit: list.ShowEditor(); break;
                 case NavigatorButtonType.EndEdit: list.EndCurrentEdit(); break;

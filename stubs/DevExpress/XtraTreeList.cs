@@ -581,7 +581,7 @@ namespace DevExpress.XtraTreeList
                 FocusedNode = node;
                 if (FocusedNode != node) return;
                 FocusedColumn = place.Key;
-                CloseEditor();
+                HideEditor();
                 CancelEventArgs showing = new CancelEventArgs();
                 if (ShowingEditor != null) ShowingEditor(this, showing);
                 if (showing.Cancel) return;
@@ -591,7 +591,7 @@ namespace DevExpress.XtraTreeList
                 item.RaiseCheckedChanged(editor);
                 item.RaiseEditValueChanged(editor);
                 PostEditor(node, place.Key);
-                CloseEditor();
+                HideEditor();
                 return;
             }
             // A click on a cell whose column has an editor of its own opens that editor, as the tree
@@ -710,8 +710,7 @@ namespace DevExpress.XtraTreeList
             RefreshTexts();
         }
         public void EndCurrentEdit() { PostEditor(); }
-        public void CancelCurrentEdit() { CloseEditor(); }
-        public void HideEditor() { CloseEditor(); }
+        public void CancelCurrentEdit() { HideEditor(); }
 
         public void DestroyCustomization()
         {
@@ -924,7 +923,7 @@ namespace DevExpress.XtraTreeList
             TreeListNode node = FocusedNode;
             TreeListColumn column = FocusedColumn ?? (VisibleColumns.Count > 0 ? VisibleColumns[0] : null);
             if (node == null || column == null || !optionsBehavior.Editable && activeEditor == null) return;
-            CloseEditor();
+            HideEditor();
             CancelEventArgs showing = new CancelEventArgs();
             if (ShowingEditor != null) ShowingEditor(this, showing);
             if (showing.Cancel) return;
@@ -949,7 +948,7 @@ namespace DevExpress.XtraTreeList
             {
                 if (e.KeyCode != Keys.Enter && e.KeyCode != Keys.Escape) return;
                 e.SuppressKeyPress = true;
-                if (e.KeyCode == Keys.Enter) PostEditor(node, column); else CloseEditor();
+                if (e.KeyCode == Keys.Enter) PostEditor(node, column); else HideEditor();
                 if (activeEditor == null) Focus();
             };
             activeEditor = editor;
@@ -1022,10 +1021,17 @@ namespace DevExpress.XtraTreeList
                 if (ValidateNode != null) ValidateNode(this, validate);
                 if (!validate.Valid && InvalidNodeException != null) InvalidNodeException(this, new InvalidNodeExceptionEventArgs());
             }
-            CloseEditor();
+            HideEditor();
         }
 
+        // CloseEditor stores the editor's value, HideEditor drops it.
         public void CloseEditor()
+        {
+            PostEditor();
+            HideEditor();
+        }
+
+        public void HideEditor()
         {
             Control editor = activeEditor;
             activeEditor = null;
@@ -1061,7 +1067,7 @@ namespace DevExpress.XtraTreeList
         {
             // The editor closes when the focus moves to another node; Mono selects the clicked node
             // again on the release of the click that opened the editor on the focused node.
-            if (e.Node != previousFocused) CloseEditor();
+            if (e.Node != previousFocused) HideEditor();
             // With MultiSelect a focus moved by code keeps the selection and Ctrl+click adds the node
             // to it (or takes it out); otherwise the focused node is the selection.
             bool byUser = selectAction != TreeViewAction.Unknown;
