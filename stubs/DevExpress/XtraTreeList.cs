@@ -867,6 +867,8 @@ namespace DevExpress.XtraTreeList
             IEnumerable list = dataSource as IEnumerable;
             IListSource source = dataSource as IListSource;
             if (source != null) list = source.GetList();
+            // The focused record keeps the focus on its new node, as in the tree list.
+            object focused = FocusedNode != null ? FocusedNode.DataRecord : null;
             BeginUpdate();
             nodes.Clear();
             if (list != null)
@@ -889,6 +891,9 @@ namespace DevExpress.XtraTreeList
                 }
             }
             EndUpdate();
+            if (focused != null)
+                foreach (TreeListNode node in AllNodes(nodes))
+                    if (node.DataRecord == focused) { SetFocusedNode(node); break; }
         }
 
         // The node of a data source's record; a derived list may give it its tag.
