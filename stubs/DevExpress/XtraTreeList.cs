@@ -562,6 +562,14 @@ namespace DevExpress.XtraTreeList
             return new Rectangle(cell.Left + (cell.Width - 13) / 2, cell.Top + (cell.Height - 13) / 2, 13, 13);
         }
 
+        // F2 opens the editor of the focused cell, where the tree and its column are editable, as in the tree list.
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            TreeListColumn column = FocusedColumn ?? (VisibleColumns.Count > 0 ? VisibleColumns[0] : null);
+            if (e.KeyCode == Keys.F2 && optionsBehavior.Editable && column != null && column.OptionsColumn.AllowEdit && !column.OptionsColumn.ReadOnly) ShowEditor();
+        }
+
         // A click on a check box toggles it as the tree list's in-place check edit does: the node and
         // column take the focus, the editor opens unless a ShowingEditor handler cancels it, its
         // repository item tells of the new state (CheckedChanged and EditValueChanged, the editor the
@@ -867,8 +875,10 @@ namespace DevExpress.XtraTreeList
             IEnumerable list = dataSource as IEnumerable;
             IListSource source = dataSource as IListSource;
             if (source != null) list = source.GetList();
-            // The focused record keeps the focus on its new node, as in the tree list.
+            // The focus stays on the focused record's new node, or on the node in its place where the
+            // list holds new records, as in the tree list.
             object focused = FocusedNode != null ? FocusedNode.DataRecord : null;
+            int focusedIndex = focused == null ? -1 : new List<TreeListNode>(AllNodes(nodes)).IndexOf(FocusedNode);
             BeginUpdate();
             nodes.Clear();
             if (list != null)
@@ -891,9 +901,10 @@ namespace DevExpress.XtraTreeList
                 }
             }
             EndUpdate();
-            if (focused != null)
-                foreach (TreeListNode node in AllNodes(nodes))
-                    if (node.DataRecord == focused) { SetFocusedNode(node); break; }
+            List<TreeListNode> all = new List<TreeListNode>(AllNodes(nodes));
+            TreeListNode place = focused == null ? null : all.Find(node => node.DataRecord == focused);
+            if (place == null && focusedIndex >= 0 && all.Count > 0) place = all[Math.Min(focusedIndex, all.Count - 1)];
+            if (place != null) SetFocusedNode(place);
         }
 
         // The node of a data source's record; a derived list may give it its tag.
