@@ -562,11 +562,14 @@ namespace DevExpress.XtraTreeList
             return new Rectangle(cell.Left + (cell.Width - 13) / 2, cell.Top + (cell.Height - 13) / 2, 13, 13);
         }
 
+        // The column whose cell an editor opens on: the focused one, or the first shown.
+        TreeListColumn EditedColumn { get { return FocusedColumn ?? (VisibleColumns.Count > 0 ? VisibleColumns[0] : null); } }
+
         // F2 opens the editor of the focused cell, where the tree and its column are editable, as in the tree list.
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
-            TreeListColumn column = FocusedColumn ?? (VisibleColumns.Count > 0 ? VisibleColumns[0] : null);
+            TreeListColumn column = EditedColumn;
             if (e.KeyCode == Keys.F2 && optionsBehavior.Editable && column != null && column.OptionsColumn.AllowEdit && !column.OptionsColumn.ReadOnly) ShowEditor();
         }
 
@@ -937,7 +940,7 @@ namespace DevExpress.XtraTreeList
         public void ShowEditor()
         {
             TreeListNode node = FocusedNode;
-            TreeListColumn column = FocusedColumn ?? (VisibleColumns.Count > 0 ? VisibleColumns[0] : null);
+            TreeListColumn column = EditedColumn;
             if (node == null || column == null || !optionsBehavior.Editable && activeEditor == null) return;
             HideEditor();
             CancelEventArgs showing = new CancelEventArgs();
@@ -1009,7 +1012,7 @@ namespace DevExpress.XtraTreeList
 
         public void PostEditor()
         {
-            if (activeEditor != null && FocusedNode != null) PostEditor(FocusedNode, FocusedColumn ?? (VisibleColumns.Count > 0 ? VisibleColumns[0] : null));
+            if (activeEditor != null && FocusedNode != null) PostEditor(FocusedNode, EditedColumn);
         }
 
         void PostEditor(TreeListNode node, TreeListColumn column)
