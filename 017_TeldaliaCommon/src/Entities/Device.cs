@@ -596,14 +596,15 @@ namespace Teldalia.Common.Entities {
             get
             {
                 DateTime timeRefreshed = _ChildrenUpdatedTime;
+                // The list is not serialized, so a device that came over remoting or from a cache
+                // file starts without one.
+                if (_Children == null)
+                    _Children = new SortedBindingList<Device>();
                 // Obtain entity list from data store if primary key field has data
                 if (DataStore != null && _DeviceID > 0 && CheckEntityChangedTime<Device>(ref timeRefreshed) && _ParentDeviceID == 0)
                 {
                     // The list is cleared and refilled in place rather than replaced, so tree
-                    // bindings that hold this instance see the update. The list is not serialized,
-                    // so a device that came over remoting or from a cache file starts without one.
-                    if (_Children == null)
-                        _Children = new SortedBindingList<Device>();
+                    // bindings that hold this instance see the update.
                     _Children.Clear();
                     // Scans every Device in the store and keeps those whose ParentDeviceID equals
                     // this ID. A failure on one item is logged and skipped.

@@ -164,9 +164,16 @@ namespace Teldalia.Tests.Client
             Assert.Equal(111, camera.DeviceModelID);
             Assert.NotNull(Stored<Camera>(c => c.DeviceID == camera.ID));
 
-            // The system tree's device, as the page opens it.
+            // The system tree's device, as the page opens it, with the added camera under it.
             Device added = data.Devices.FindByID(encoder.ID);
             Assert.NotNull(added);
+            using (Panel container = new Panel())
+            using (PageDeviceGroup page = new PageDeviceGroup())
+            {
+                page.LoadData(configManager, container, ConfigManagerNavGroup.SystemOrganization);
+                TeldaliaTreeList tree = Field<TeldaliaTreeList>(page, "treeSystem");
+                Assert.Same(tree.FindNodeByData(added), tree.FindNodeByData(data.Devices.FindByID(camera.ID)).ParentNode);
+            }
             using (PmodDeviceConnection model = new PmodDeviceConnection(configManager))
             {
                 model.MessageRaised += (sender, e) => error = e.Messages[0].Exception;
