@@ -105,9 +105,11 @@ namespace Teldalia.Common.Entities
 
         /// <summary>
         /// Cached localized text. It has no changed flag and is never serialized or loaded from the
-        /// database.
+        /// database. It is read again once the resource texts have changed.
         /// </summary>
         private string _CategoryName = string.Empty;
+        [NonSerialized]
+        private DateTime _CategoryNameUpdatedTime = DateTime.MinValue;
 
         private bool _IsDeleted  = false;
         private bool _IsDeletedChanged  = false;
@@ -184,10 +186,10 @@ namespace Teldalia.Common.Entities
         public string CategoryName
         {
             // An empty string means not loaded yet. If the lookup returns an empty string, the
-            // lookup runs again on every read.
+            // lookup runs again on every read. A renamed category is read again.
             get
             {
-                if (_CategoryName == string.Empty)
+                if (CheckEntityChangedTime<ResourceText>(ref _CategoryNameUpdatedTime) || _CategoryName == string.Empty)
                 {
                     _CategoryName = Utilities.GetLocalizedResourceText(DataStore, _CategoryNameResID);
                 }

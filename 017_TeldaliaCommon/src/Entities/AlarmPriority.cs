@@ -42,10 +42,12 @@ namespace Teldalia.Common.Entities
 		private bool _AlarmPriorityNameResIDChanged;
 		
 		/// <summary>
-		/// Starts as string.Empty and is filled on first read of AlarmPriorityName; after that it
-		/// is kept.
+		/// Starts as string.Empty and is filled on first read of AlarmPriorityName; it is read
+		/// again once the resource texts have changed.
 		/// </summary>
 		private string _AlarmPriorityName = string.Empty;
+		[NonSerialized]
+		private DateTime _AlarmPriorityNameUpdatedTime = DateTime.MinValue;
 		private bool _IsDeleted;
 		private bool _IsDeletedChanged;
 		
@@ -288,9 +290,8 @@ namespace Teldalia.Common.Entities
 			get
 			{
 				// This uses string.Empty as the "not loaded" mark. If the lookup returns empty,
-				// the lookup runs again on every read. A later change to AlarmPriorityNameResID
-				// does not refresh the cached text.
-				if (_AlarmPriorityName == string.Empty) _AlarmPriorityName = Utilities.GetLocalizedResourceText(DataStore, _AlarmPriorityNameResID);
+				// the lookup runs again on every read. A renamed priority is read again.
+				if (CheckEntityChangedTime<ResourceText>(ref _AlarmPriorityNameUpdatedTime) || _AlarmPriorityName == string.Empty) _AlarmPriorityName = Utilities.GetLocalizedResourceText(DataStore, _AlarmPriorityNameResID);
 				return _AlarmPriorityName;
 			}
 		}

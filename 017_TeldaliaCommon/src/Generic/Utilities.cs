@@ -39,6 +39,7 @@ namespace Teldalia.Common.Generic
         private static Language curLanguage = null;
         private static Language defaultLanguage = null;
         private static Dictionary<int, string> languageTexts = new Dictionary<int, string>();
+        private static DateTime languageTextsTime = DateTime.MinValue;
 
         [DllImport("kernel32.dll", EntryPoint = "WritePrivateProfileString")]
         static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
@@ -114,12 +115,16 @@ namespace Teldalia.Common.Generic
         {
             try
             {
-                if (curDataStore == null || curDataStore != dataStore)
+                // The cached texts are dropped when the store's resource texts have changed.
+                ISupportsEntityChangedTime changedTimes = dataStore as ISupportsEntityChangedTime;
+                DateTime textsTime = changedTimes != null ? changedTimes.GetLastChangedTime<ResourceText>() : DateTime.MinValue;
+                if (curDataStore == null || curDataStore != dataStore || textsTime != languageTextsTime)
                 {
                     curDataStore = dataStore;
                     curLanguage = dataStore.GetEntityList<Language>().Find(EntityField.Language_CultureName, GlobalProperties.CurrentLanguageCode);
                     defaultLanguage = dataStore.GetEntityList<Language>().Find(EntityField.Language_CultureName, "en-US");
                     languageTexts.Clear();
+                    languageTextsTime = textsTime;
                 }
 
                 //Retrieve text resource from cache.

@@ -312,11 +312,13 @@ namespace Teldalia.Tests.Client
 
         // The alarm resources page's priority list (PageAlarmResources on PmodResource): the sample's
         // priority named and applied there is listed by that name in the Alarm tab's priority box
-        // (PageRecordingAlarm's lookup on PmodRecording.AlarmPriorities, showing AlarmPriorityName).
+        // (PageRecordingAlarm's lookup on PmodRecording.AlarmPriorities, showing AlarmPriorityName),
+        // which had shown its old name.
         [Fact]
         public void CM10_PriorityNamedOnTheAlarmResourcesPageIsListedByThatNameOnTheAlarmTab()
         {
             string name = "Urgent " + DateTime.Now.Ticks % 100000000;
+            Assert.NotEqual(name, configManager.DataModel.AlarmPriorities.FindByID(1).AlarmPriorityName);
             using (PmodResource resources = new PmodResource(configManager))
             {
                 resources.Load();
