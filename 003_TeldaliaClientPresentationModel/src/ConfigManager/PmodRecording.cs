@@ -2205,6 +2205,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         void UpdateRecordingSchedule(Device device, RecordingSchedule recordingSchedule, EntityField entityField, EventType eventType)
         {
             Alarm alarm = GetAssociateAlarmForRecordingSchedule(recordingSchedule);
+            // A new alarm is told of once its trigger actions tie it to the schedule.
+            bool alarmAdded = false;
 
             switch (entityField)
             {
@@ -2217,7 +2219,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         if (alarm == null)
                         {
                             alarm = AddNewAlarmCore(device);
-                            OnNewAlarmAdded();
+                            alarmAdded = true;
                         }
 
                         if (recordingSchedule.HasMotionInput)
@@ -2326,7 +2328,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                 if (alarm == null && recordingSchedule.RaiseAlarm)
                                 {
                                     alarm = AddNewAlarmCore(device);
-                                    OnNewAlarmAdded();
+                                    alarmAdded = true;
                                 }
                                 AddEventActionsForVideoAnalysisRecording(recordingSchedule, device, eventType.EventTypeEnum, alarm);
                             }
@@ -2417,6 +2419,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         break;
                     }
             }
+
+            if (alarmAdded)
+                OnNewAlarmAdded();
         }
         #endregion
 

@@ -214,6 +214,8 @@ namespace Teldalia.Tests.Client
                 schedule.HasSensorInput = true;
                 model.UpdateRecordingSchedule(schedule, EntityField.RecordingSchedule_HasSensorInput);
                 Assert.Single(model.AddSensorEvents(new SortedBindingList<ITeldaliaTreeNode> { sensor }));
+                // The Alarm tab binds the schedule's alarm when a new one is added; a name is typed.
+                model.NewAlarmAdded += (sender, e) => model.SelectedAlarm.AlarmName = "Gate sensor alarm";
                 schedule.RaiseAlarm = true;
                 model.UpdateRecordingSchedule(schedule, EntityField.RecordingSchedule_RaiseAlarm);
                 Assert.True(model.IsSaveOK());
@@ -232,7 +234,7 @@ namespace Teldalia.Tests.Client
                 ActionItem action = Stored<ActionItem>(a => a.ID == eventAction.ActionItemID);
                 actions.Add((ActionTypeEnum)action.ActionTypeID);
                 if (action.ActionTypeID == (int)ActionTypeEnum.TriggerAlarm)
-                    Assert.True(Stored<Alarm>(a => a.ID == action.AlarmID) != null, "no alarm " + action.AlarmID + " of the alarm action");
+                    Assert.Equal("Gate sensor alarm", Stored<Alarm>(a => a.ID == action.AlarmID).AlarmName);
             }
             actions.Sort();
             Assert.Equal(new[] { ActionTypeEnum.StartRecording, ActionTypeEnum.TriggerAlarm }, actions.ToArray());
