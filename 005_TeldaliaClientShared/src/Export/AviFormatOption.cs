@@ -54,6 +54,11 @@ namespace Teldalia.Client.Shared.Export
             }
         }
 
+        public string CameraName
+        {
+            get { return CameraDevice == null ? string.Empty : CameraDevice.DisplayText; }
+        }
+
         public string AudioName
         {
             get { return AudioDevice == null ? string.Empty : AudioDevice.DisplayText; }
