@@ -352,6 +352,8 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 		private Dictionary<int, Dictionary<string, List<HealthData>>> dicHealthDatas = new Dictionary<int, Dictionary<string, List<HealthData>>>();
 
 
+		// Each kind once: FailureType names some kinds under several names of one value.
+		private static readonly HashSet<FailureType> failureTypes = new HashSet<FailureType>((FailureType[])Enum.GetValues(typeof(FailureType)));
 		private Dictionary<FailureType, Dictionary<int, TeldaliaBase>> dicFailures = new Dictionary<FailureType, Dictionary<int, TeldaliaBase>>();
 		private Dictionary<FailureType, Dictionary<int, TeldaliaBase>> dicChildFailures = new Dictionary<FailureType, Dictionary<int, TeldaliaBase>>();
 
@@ -1522,7 +1524,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 
 			lock (dicFailures)
 			{
-				foreach (FailureType type in new HashSet<FailureType>((FailureType[])Enum.GetValues(typeof(FailureType))))
+				foreach (FailureType type in failureTypes)
 				{
 					if (excepts != null && excepts.Contains(type)) continue;
 					if (!dicFailures.ContainsKey(type)) continue;
@@ -1738,7 +1740,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 		{
 			string msg = string.Empty;
 
-			foreach (FailureType type in new HashSet<FailureType>((FailureType[])Enum.GetValues(typeof(FailureType))))
+			foreach (FailureType type in failureTypes)
 			{
 				if (excepts != null && excepts.Contains(type)) continue;
 				msg += GetFailureMessage(type, device);
