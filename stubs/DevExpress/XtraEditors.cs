@@ -643,7 +643,7 @@ namespace DevExpress.XtraEditors
             {
                 EditorButton button = buttons[i];
                 if (!button.Visible) continue;
-                Button b = new Button();
+                Button b = new SimpleButton();
                 b.Text = string.IsNullOrEmpty(button.Caption) ? button.GlyphText : button.Caption;
                 b.Image = button.Image;
                 b.Enabled = button.Enabled;
