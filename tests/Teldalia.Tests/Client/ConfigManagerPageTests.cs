@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraTreeList.Nodes;
 using Teldalia.Client.ConfigManager.Pages.ComponentPages;
 using Teldalia.Client.ConfigManager.Pages.GroupPages;
 using Teldalia.Client.PresentationModel.ConfigManager;
@@ -269,6 +270,20 @@ namespace Teldalia.Tests.Client
             Marker marker = Stored<Marker>(m => m.MapID == stored.ID);
             Assert.Equal(camera.ID, marker.DeviceID);
             Assert.Equal(120, marker.PointX);
+
+            // Renamed and applied, the map shows its new name in the map tree of PageMapGroup.
+            string renamed = Unique("First floor ");
+            using (Panel container = new Panel())
+            using (PageMapGroup page = new PageMapGroup())
+            using (PmodImageMap model = new PmodImageMap(configManager))
+            {
+                page.LoadData(configManager, container, ConfigManagerNavGroup.MapSettings);
+                model.Load(configManager.DataModel.Maps.FindByID(stored.ID));
+                model.SelectedMap.MapName = renamed;
+                model.SaveChanges();
+                TreeListNode node = Field<TeldaliaTreeList>(page, "lstMap").FindNodeByData(configManager.DataModel.Maps.FindByID(stored.ID));
+                Assert.Equal(renamed, node.Text);
+            }
         }
 
         [Fact]

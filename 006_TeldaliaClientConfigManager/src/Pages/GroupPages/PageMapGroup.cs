@@ -109,8 +109,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         }
 
         /// <summary>
-        /// The map view groups the maps under their map types; the group view is the data model's
-        /// map group tree.
+        /// The map view groups the maps of the data model's map view (rebuilt, with ViewListChanged,
+        /// when a map changes) under their map types; the group view is the data model's map group tree.
         /// </summary>
         private List<ITeldaliaTreeNode> MakeTreeData()
         {
@@ -127,7 +127,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         private GroupNode MakeMapTypeNode(string name, TeldaliaNodeType nodeType, MapTypeEnum mapType)
         {
             GroupNode node = new GroupNode(name, nodeType);
-            node.ChildNodes = DataModel.Maps.FilterByMethod(m => m.MapTypeEnum == mapType).ConvertItemType<ITeldaliaTreeNode>();
+            node.ChildNodes.AddRange(DataModel.GetView(TeldaliaViewType.MapView).FindAll(m => ((Map)m).MapTypeEnum == mapType));
             return node;
         }
 
