@@ -35,11 +35,12 @@ UPDATE OR INSERT INTO "Schedules" ("ScheduleID", "ScheduleName", "ScheduleType",
   "TimeCoveragePeriod", "MonthNumber", "UseSunriseToSunset", "CalendarType", "DateTimeAdded", "IsDefault", "IsUserDefined", "IsDeleted")
   VALUES (70, 'Night', 0, 0, 0, 0, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 0, 1, 0) MATCHING ("ScheduleID");
 /* TriggerAlarm (ActionTypeEnum 401, group 4 System), run by the Media Control Server (ActionHandlerType 1),
+   naming its alarm on the action page (ActionBehaviorType.ActionAlarm 8),
    named by its resource 10401, as the schema names its action types */
 UPDATE OR INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10401, 'TriggerAlarm') MATCHING ("ResourceID");
 UPDATE OR INSERT INTO "ResourceTexts" ("ResourceTextID", "ResourceID", "LanguageID", "Text") VALUES (10401, 10401, 1, 'TriggerAlarm') MATCHING ("ResourceTextID");
-UPDATE OR INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted")
-  VALUES (401, 10401, 4, 1, 1, 1, 1, 0, 0) MATCHING ("ActionTypeID");
+UPDATE OR INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted")
+  VALUES (401, 10401, 4, 1, 8, 1, 1, 1, 0, 0) MATCHING ("ActionTypeID");
 /* The alarm priority and category, named by their resources in the ranges of AlarmPriorityResourceRange (82001-83000)
    and of AlarmCategoryResourceRange's system categories (81001-81500) */
 UPDATE OR INSERT INTO "Resources" ("ResourceID", "Description") VALUES (82001, 'High') MATCHING ("ResourceID");

@@ -14,4 +14,10 @@ UPDATE OR INSERT INTO "ResourceTexts" ("ResourceTextID", "ResourceID", "Language
 UPDATE OR INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted")
   VALUES (404, 10404, 1, 4, 1, 1, 1, 1, 0) MATCHING ("ActionTypeID");
 UPDATE OR INSERT INTO "Macros" ("MacroID", "MacroName", "MacroDescription", "IsDeleted") VALUES (60, 'Night round', 'Mail the operator', 0) MATCHING ("MacroID");
+/* The trigger-macro action (ActionTypeEnum.TriggerMacro 402, group 4 System, ActionBehaviorType.ActionMacro 7:
+   its page lists the macros) that macro actions offer, named by its resource 10402. */
+UPDATE OR INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10402, 'TriggerMacro') MATCHING ("ResourceID");
+UPDATE OR INSERT INTO "ResourceTexts" ("ResourceTextID", "ResourceID", "LanguageID", "Text") VALUES (10402, 10402, 1, 'TriggerMacro') MATCHING ("ResourceTextID");
+UPDATE OR INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted")
+  VALUES (402, 10402, 4, 0, 7, 1, 1, 0, 1, 0) MATCHING ("ActionTypeID");
 COMMIT;

@@ -2031,15 +2031,15 @@ INSERT INTO "ActionGroups" ("ActionGroupID", "ActionGroupNameResID", "IsDeleted"
 INSERT INTO "ActionGroups" ("ActionGroupID", "ActionGroupNameResID", "IsDeleted") VALUES (2, 0, 0); /* Recording */
 INSERT INTO "ActionGroups" ("ActionGroupID", "ActionGroupNameResID", "IsDeleted") VALUES (3, 0, 0); /* Relay */
 INSERT INTO "ActionGroups" ("ActionGroupID", "ActionGroupNameResID", "IsDeleted") VALUES (4, 0, 0); /* System */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (101, 10101, 1, 1, 1, 1, 0, 0, 0); /* PTZGotoPreset */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (102, 10102, 1, 1, 1, 1, 0, 0, 0); /* PTZStartTour */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (103, 10103, 1, 1, 1, 1, 0, 0, 0); /* PTZStopTour */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (101, 10101, 1, 1, 1, 1, 1, 1, 1, 0); /* PTZGotoPreset */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (102, 10102, 1, 1, 1, 1, 1, 1, 1, 0); /* PTZStartTour */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (103, 10103, 1, 1, 1, 1, 1, 1, 1, 0); /* PTZStopTour */
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (104, 10104, 1, 1, 1, 1, 0, 0, 0); /* PTZLightOn */
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (105, 10105, 1, 1, 1, 1, 0, 0, 0); /* PTZLightOff */
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (106, 10106, 1, 1, 1, 1, 0, 0, 0); /* PTZWiperOn */
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (107, 10107, 1, 1, 1, 1, 0, 0, 0); /* PTZWiperOff */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (108, 10108, 1, 1, 1, 1, 0, 0, 0); /* PTZAuxOn */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (109, 10109, 1, 1, 1, 1, 0, 0, 0); /* PTZAuxOff */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (108, 10108, 1, 1, 1, 1, 1, 1, 1, 0); /* PTZAuxOn */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (109, 10109, 1, 1, 1, 1, 1, 1, 1, 0); /* PTZAuxOff */
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (201, 10201, 2, 1, 1, 1, 0, 0, 0); /* StartRecording */
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (202, 10202, 2, 1, 1, 1, 0, 0, 0); /* StopRecording */
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (203, 10203, 2, 1, 1, 1, 0, 0, 0); /* StartInstantRecording */
@@ -2047,7 +2047,10 @@ INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (301, 10301, 3, 1, 1, 1, 0, 0, 0); /* RelayOn */
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (302, 10302, 3, 1, 1, 1, 0, 0, 0); /* RelayOff */
 INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (411, 10411, 5, 10, 1, 1, 0, 0, 0); /* AssignAlarm, handled by the Interop Server */
-INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (403, 10403, 2, 2, 1, 1, 0, 0, 0); /* SendMessage, shown by the Remote Client (ActionHandlerType 2 = Client) */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (403, 10403, 2, 2, 1, 1, 1, 1, 0); /* SendMessage, shown by the Remote Client (ActionHandlerType 2 = Client) */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (408, 10408, 4, 1, 9, 1, 1, 1, 1, 0); /* PlaySoundtoDevice, played by the storage server of the device */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (409, 10409, 4, 1, 9, 1, 1, 1, 1, 0); /* PlaySoundtoServer, played by the storage server it names */
+INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "ActionBehaviorType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted") VALUES (410, 10410, 4, 2, 9, 1, 1, 1, 1, 0); /* PlaySoundtoUser, played by the Remote Client of the user or role */
 /* The permissions (PermissionsEnum) that the permission pages list and the servers and clients
    check, with their PermissionStyle (0 AllowDeny, 1 AccessLevel), PermissionTypeEnum (0 System,
    1 Site, 2 Device, 3 Macro, 4 ViewLayout, 5 NetworkDevice), default level and list/edit flags: the
@@ -2242,6 +2245,9 @@ INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10301, 'RelayOn');
 INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10302, 'RelayOff');
 INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10411, 'AssignAlarm');
 INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10403, 'SendMessage');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10408, 'PlaySoundtoDevice');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10409, 'PlaySoundtoServer');
+INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10410, 'PlaySoundtoUser');
 INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20001, 'Search');
 INSERT INTO "Resources" ("ResourceID", "Description") VALUES (21001, 'Search recorded video');
 INSERT INTO "Resources" ("ResourceID", "Description") VALUES (20002, 'View Alarms');

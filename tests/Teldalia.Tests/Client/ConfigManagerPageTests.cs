@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using Teldalia.Client.ConfigManager.Pages.ComponentPages;
 using Teldalia.Client.ConfigManager.Pages.GroupPages;
@@ -15,7 +16,9 @@ using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Common.Actions;
 using Teldalia.Common.Client;
+using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
+using Teldalia.Common.Generic;
 using Teldalia.Common.Interfaces;
 using Teldalia.Servers.MediaControlServer.Data;
 using Teldalia.Tests.MediaControlServer;
@@ -41,7 +44,8 @@ namespace Teldalia.Tests.Client
         public ConfigManagerPageTests(ClientServerFixture fixture)
         {
             if (configManager != null) return;
-            SampleRows.Load(Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager.sql"));
+            SampleRows.Load(Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager.sql"),
+                Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager-recording.sql"));
             connection = fixture.Connect(ClientApplicationType.ConfigManager);
             DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
             data.Initialize(ClientApplicationType.ConfigManager);
@@ -77,6 +81,38 @@ namespace Teldalia.Tests.Client
             ActionItem stored = Stored<ActionItem>(a => a.MacroID == 60 && a.ActionBehaviorXml != null && a.ActionBehaviorXml.Contains(to));
             Assert.NotNull(stored);
             Assert.Equal((int)ActionTypeEnum.SendMail, stored.ActionTypeID);
+        }
+
+        // An alarm's new action of the type TriggerAlarm (offered to alarms) names a second alarm on
+        // its page, PageActionMacros, which lists the alarms.
+        [Fact]
+        public void CM11_TriggerAlarmActionOfAnAlarmNamesASecondAlarm()
+        {
+            Alarm first = new Alarm { AlarmName = Unique("Quay alarm "), AlarmPriorityID = 1 };
+            Alarm second = new Alarm { AlarmName = Unique("Pier alarm "), AlarmPriorityID = 1 };
+            using (TransactionTask task = new TransactionTask(configManager.DataModel))
+            {
+                first.AlarmID = task.AddEntity(first);
+                second.AlarmID = task.AddEntity(second);
+                task.Commit();
+            }
+            ActionType trigger = configManager.DataModel.ActionTypes.FindByID((int)ActionTypeEnum.TriggerAlarm);
+            using (PmodMacroAction model = new PmodMacroAction(configManager))
+            using (PageActionMacros page = new PageActionMacros())
+            {
+                model.AddNew(configManager.DataModel.Alarms.FindByID(first.ID));
+                Assert.Contains(trigger, model.ActionTypeViewList);
+                model.SetActionType(trigger);
+                page.LoadData(configManager, trigger, model.SelectedActionItem);
+                LookUpEdit box = Field<LookUpEdit>(page, "cboMacros");
+                box.EditValue = ((SortedBindingList<IMacro>)box.Properties.DataSource).FindByMethod(a => a.ID == second.ID);
+                Assert.True(model.IsSaveOK());
+                model.EndNew();
+            }
+
+            ActionItem stored = Stored<ActionItem>(a => a.ParentAlarmID == first.ID);
+            Assert.Equal((int)ActionTypeEnum.TriggerAlarm, stored.ActionTypeID);
+            Assert.Equal(second.ID, stored.AlarmID);
         }
 
         [Fact]
