@@ -11,13 +11,17 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 	/// <summary>
 	/// Settings page of a send-message action (PageMacroAction shows it for SendMessage): the
 	/// title and contents of the message to the users, kept as an ActionSendMessage serialized into the
-	/// action item as PageActionPTZ keeps its ActionCamera.
+	/// action item as PageActionPTZ keeps its ActionCamera, and the send group of those users, the
+	/// action's MessageSendGroupID (which PmodMacroAction.IsSaveOK asks for), picked as
+	/// PageActionSound picks its file.
 	/// </summary>
 	public class PageActionSendMessage : ConfigPageBase, IConfigActionPage
 	{
 		IActionItem selectedActionItem = null;
 		ActionSendMessage actionSendMessage = null;
 
+		private DevExpress.XtraEditors.LabelControl labelGroup;
+		private DevExpress.XtraEditors.LookUpEdit lookUpGroup;
 		private DevExpress.XtraEditors.LabelControl labelTitle;
 		private DevExpress.XtraEditors.LabelControl labelBody;
 		private DevExpress.XtraEditors.TextEdit txtTitle;
@@ -45,9 +49,17 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			if (actionSendMessage == null)
 				actionSendMessage = new ActionSendMessage();
 
+			lookUpGroup.Properties.DataSource = model.DataModel.MessageSendGroups;
+			lookUpGroup.EditValue = model.DataModel.MessageSendGroups.FindByID(((ActionItem)selectedActionItem).MessageSendGroupID);
 			txtTitle.Text = actionSendMessage.Title;
 			txtBody.Text = actionSendMessage.Contents;
 			actionSendMessage.PropertyChanged += actionSendMessage_PropertyChanged;
+		}
+
+		private void lookUpGroup_EditValueChanged(object sender, EventArgs e)
+		{
+			MessageSendGroup group = lookUpGroup.EditValue as MessageSendGroup;
+			((ActionItem)selectedActionItem).MessageSendGroupID = group == null ? 0 : group.ID;
 		}
 
 		private void txtTitle_TextChanged(object sender, EventArgs e)
@@ -82,11 +94,24 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
 		private void InitializeComponent()
 		{
+			this.labelGroup = new DevExpress.XtraEditors.LabelControl();
+			this.lookUpGroup = new DevExpress.XtraEditors.LookUpEdit();
 			this.labelTitle = new DevExpress.XtraEditors.LabelControl();
 			this.labelBody = new DevExpress.XtraEditors.LabelControl();
 			this.txtTitle = new DevExpress.XtraEditors.TextEdit();
 			this.txtBody = new DevExpress.XtraEditors.MemoEdit();
 			this.SuspendLayout();
+			this.labelGroup.Text = "Send Group";
+			this.labelGroup.Location = new Point(0, 3);
+			this.labelGroup.AutoSize = true;
+			this.lookUpGroup.Location = new Point(80, 0);
+			this.lookUpGroup.Width = 300;
+			this.lookUpGroup.Properties.DisplayMember = "Description";
+			this.lookUpGroup.EditValueChanged += new EventHandler(this.lookUpGroup_EditValueChanged);
+			this.labelGroup.Name = "labelGroup";
+			this.lookUpGroup.Name = "lookUpGroup";
+			this.Controls.Add(this.labelGroup);
+			this.Controls.Add(this.lookUpGroup);
 			this.labelTitle.Text = "Title";
 			this.labelTitle.Location = new Point(0, 31);
 			this.labelBody.Text = "Contents";
