@@ -85,6 +85,33 @@ namespace Teldalia.Tests.Client
             Assert.Equal(new[] { "refused LicenseException" }, jobs.ChangeOptions());
             using (BRANELORConnection other = fixture.Connect(ClientApplicationType.ConfigManager))
                 Assert.False(other.Data.GetEntityList<UserSetting>().Any(s => s.UserID == other.User.ID && s.Attribute.Contains("AutoCloseSecond")), "auto-close time stored");
+
+            // below the check (the session's data on the server's own store) the form that the
+            // item opens (ClientOptionForm.Execute) opens, and its OSD button shows the OSD page
+            BRANELORConnection connection = fixture.Connect(ClientApplicationType.ConfigManager);
+            DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
+            data.Initialize(typeof(RemoteClientSettings));
+            typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
+            string page = null;
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 500 };
+            user.Tick += delegate
+            {
+                ClientOptionForm form = Application.OpenForms.OfType<ClientOptionForm>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                user.Stop();
+                Field<SimpleButton>(form, "btnOSD").PerformClick();
+                page = Field<DevExpress.XtraTab.XtraTabControl>(form, "xtraTabControl1").SelectedTabPage.Name;
+                form.Close();
+            };
+            user.Start();
+            ClientOptionForm.Execute(connection, "");
+            user.Dispose();
+            Assert.Equal("xtraTabOSD", page);
+            // the settings the pages stored as they loaded are taken back, so that the form
+            // without licence meets them unset again
+            foreach (UserSetting setting in data.GetEntityList<UserSetting>().Where(s => s.UserID == connection.User.ID).ToList())
+                data.DeleteEntity<UserSetting>(setting.UserSettingID);
         }
 
         // RC3: the clip export item over the Search module's tile starts the Export Monitor and
