@@ -1870,7 +1870,7 @@ namespace Teldalia.Client.Search
         private void bookmarkDockPanel1_BookmarkSelected(object sender, BookmarkSelectedEventArgs e)
         {
 			((ClientModulePresentationBase)this.PresentationModel).CommandsModel.ExecuteCommand(
-				this, CommandEnum.ScheduleBookmarkClip, e.SelectedBookmark);
+				this, CommandEnum.OpenBookmark, e.SelectedBookmark);
         }
 
         private void page_ChangedDockControl(object sender, EventArgs e)

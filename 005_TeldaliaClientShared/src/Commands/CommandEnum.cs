@@ -349,7 +349,6 @@ namespace Teldalia.Client.Shared.Commands
         SET_CUSTOMGROUP_TOP,
         SaveEvent,
         SaveTileInfo,
-        ScheduleBookmarkClip,
         ScreenDisplayControl,
         ScreenDisplayTileController,
         ScreenTargetPTZController,

@@ -44,11 +44,16 @@ namespace Teldalia.Tests.Client
             this.ss = ss;
         }
 
-        private BRANELORConnection Connect()
+        // onServerStore: the session's data model stands on the server's own data store (the
+        // classes below the licence check of DataService.rem), so the module's writes are stored.
+        private BRANELORConnection Connect(bool onServerStore = false)
         {
             SSDataStore store;
             ss.LocalSystem(out store);
             BRANELORConnection connection = BRANELORConnection.GetBRANELORConnection(ClientApplicationType.ConfigManager, SsServerFixture.Host, 8738, "admin", "", McsServerFixture.PasswordHash(""), false);
+            if (onServerStore)
+                typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .SetValue(connection, new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User));
             VideoManager video = new VideoManager(connection.Data, null, connection.EventService);
             typeof(BRANELORConnection).GetField("videoManager", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, video);
             video.StartVideoServices();
@@ -223,6 +228,52 @@ namespace Teldalia.Tests.Client
             }
             using (BRANELORConnection other = BRANELORConnection.GetBRANELORConnection(ClientApplicationType.ConfigManager, SsServerFixture.Host, 8738, "admin", "", McsServerFixture.PasswordHash(""), false))
                 Assert.Null(other.Data.GetEntityList<Bookmark>().Find(EntityField.Bookmark_Name, name));
+        }
+
+        // SR3: a bookmark of the camera's tile over two recorded seconds, stored below the licence
+        // check, is listed in the module's Bookmarks panel; a double-click on it, and then its
+        // Apply, open its view with the camera and select its range on the timeline.
+        [Fact]
+        public void StoredBookmarkOpensFromTheBookmarksPanel()
+        {
+            SSDataStore store;
+            Teldalia.Servers.StorageServer.SubSystems.SSServerProxy proxy;
+            DateTime recorded = ss.RecordCamera(out store, out proxy);
+            using (BRANELORConnection connection = Connect(true))
+            using (Form form = new Form { ClientSize = new Size(1000, 700) })
+            {
+                PmodSearch search = OpenSearch(connection, form);
+                Device camera = connection.Data.FindEntityByID<Device>(CameraDeviceID);
+                search.SearchInLive(camera, recorded);
+                Pump(500);
+                PageStatusSearch page = Assert.IsType<PageStatusSearch>(search.ActiveSearchPage);
+                Bookmark bookmark = (Bookmark)search.PmodBookmark.AddNew(recorded, recorded.AddSeconds(2), page.DisplayControl);
+                bookmark.Name = "SR3 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                search.PmodBookmark.SaveData();
+                bookmark = connection.Data.GetEntityList<Bookmark>().Find(EntityField.Bookmark_Name, bookmark.Name);
+                search.CommandsModel.ExecuteCommand(this, Teldalia.Client.Shared.Commands.CommandEnum.ShowDockPanel,
+                    new Teldalia.Client.Shared.Commands.ShowDockPanelEventArgs(ClientDockPanelType.Bookmarks, true));
+                Pump(500);
+                Control panel = Field<System.Collections.Generic.Dictionary<ClientDockPanelType, Control>>(form.Controls[0], "dicDockPages")[ClientDockPanelType.Bookmarks];
+                Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList list = Field<Teldalia.Client.Shared.Controls.TeldaliaTreeList.TeldaliaTreeList>(panel, "lstBookmarks");
+                PageVideoInformation timeline = Field<PageVideoInformation>(page, "pageVideoInformation1");
+                Action[] opens =
+                {
+                    () => typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(list, new object[] { new TreeNodeMouseClickEventArgs(list.FindNodeByData(bookmark), MouseButtons.Left, 2, 0, 0) }),
+                    () => { list.FocusedNode = list.FindNodeByData(bookmark); Field<SimpleButton>(panel, "butApply").PerformClick(); },
+                };
+                foreach (Action open in opens)
+                {
+                    search.CommandsModel.ExecuteCommand(this, Teldalia.Client.Shared.Commands.CommandEnum.ClearAllAssignedCameras, null);
+                    timeline.ResetSelection();
+                    Pump(300);
+                    open();
+                    Pump(500);
+                    Assert.Contains(camera, page.GetAssignedDevices());
+                    Assert.Equal(new[] { bookmark.LocalStartTime, bookmark.LocalEndTime }, new[] { timeline.SelectionStartTime, timeline.SelectionEndTime });
+                }
+            }
         }
 
         // SR1's preview search: the ribbon's Preview opens the module's preview page on the
