@@ -40,12 +40,15 @@ UPDATE OR INSERT INTO "Resources" ("ResourceID", "Description") VALUES (10401, '
 UPDATE OR INSERT INTO "ResourceTexts" ("ResourceTextID", "ResourceID", "LanguageID", "Text") VALUES (10401, 10401, 1, 'TriggerAlarm') MATCHING ("ResourceTextID");
 UPDATE OR INSERT INTO "ActionTypes" ("ActionTypeID", "ActionTypeNameResID", "ActionGroupID", "ActionHandlerType", "LogByDefault", "AllowCustomLogSetting", "IsAlarmAction", "IsMacroAction", "IsDeleted")
   VALUES (401, 10401, 4, 1, 1, 1, 1, 0, 0) MATCHING ("ActionTypeID");
-/* The alarm priority and category, named by their resources in the ranges of AlarmPriorityResourceRange (82001-83000)
+/* The alarm priorities and category, named by their resources in the ranges of AlarmPriorityResourceRange (82001-83000)
    and of AlarmCategoryResourceRange's system categories (81001-81500) */
 UPDATE OR INSERT INTO "Resources" ("ResourceID", "Description") VALUES (82001, 'High') MATCHING ("ResourceID");
 UPDATE OR INSERT INTO "ResourceTexts" ("ResourceTextID", "ResourceID", "LanguageID", "Text") VALUES (82001, 82001, 1, 'High') MATCHING ("ResourceTextID");
 UPDATE OR INSERT INTO "Resources" ("ResourceID", "Description") VALUES (81001, 'Intrusion') MATCHING ("ResourceID");
 UPDATE OR INSERT INTO "ResourceTexts" ("ResourceTextID", "ResourceID", "LanguageID", "Text") VALUES (81001, 81001, 1, 'Intrusion') MATCHING ("ResourceTextID");
 UPDATE OR INSERT INTO "AlarmPriorities" ("AlarmPriorityID", "AlarmPriorityNameResID", "IsDeleted") VALUES (1, 82001, 0) MATCHING ("AlarmPriorityID");
+UPDATE OR INSERT INTO "Resources" ("ResourceID", "Description") VALUES (82002, 'Low') MATCHING ("ResourceID");
+UPDATE OR INSERT INTO "ResourceTexts" ("ResourceTextID", "ResourceID", "LanguageID", "Text") VALUES (82002, 82002, 1, 'Low') MATCHING ("ResourceTextID");
+UPDATE OR INSERT INTO "AlarmPriorities" ("AlarmPriorityID", "AlarmPriorityNameResID", "IsDeleted") VALUES (2, 82002, 0) MATCHING ("AlarmPriorityID");
 UPDATE OR INSERT INTO "AlarmCategories" ("AlarmCategoryID", "CategoryNameResID", "IsDeleted") VALUES (1, 81001, 0) MATCHING ("AlarmCategoryID");
 COMMIT;

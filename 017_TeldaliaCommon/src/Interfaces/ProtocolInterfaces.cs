@@ -53,7 +53,7 @@ namespace Teldalia.Common.Interfaces
     /// <summary>
     /// An object whose changes since its last load or save are tracked.
     /// </summary>
-    public interface ITrackChanges
+    public interface ITrackChanges : System.ComponentModel.INotifyPropertyChanged
     {
         bool HasChanged();
         void ResetChangeFlags();

@@ -239,6 +239,19 @@ namespace Teldalia.Tests.Client
             actions.Sort();
             Assert.Equal(new[] { ActionTypeEnum.StartRecording, ActionTypeEnum.TriggerAlarm }, actions.ToArray());
 
+            // The stored alarm (priority High) on the Alarm tab: Low picked in its box is applied.
+            Alarm alarm;
+            using (PmodRecording model = new PmodRecording(configManager))
+            {
+                model.Load(gateCamera);
+                model.CurrentRecordingSchedule = model.RelatedRecordingSchedules.Find(EntityField.RecordingSchedule_ScheduleID, night.ID);
+                alarm = model.SelectedAlarm;
+                alarm.AlarmPriorityID = 2;
+                Assert.True(model.IsUnsavedChanges);
+                model.SaveChanges();
+            }
+            Assert.Equal(2, Stored<Alarm>(a => a.ID == alarm.ID).AlarmPriorityID);
+
             // CopyScheduleForm: the gate camera's schedules overwrite the yard camera's, with the
             // event and alarm settings; the copy is saved in the background. The page's grid has
             // a schedule focused.
