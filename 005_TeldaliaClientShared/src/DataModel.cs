@@ -667,7 +667,7 @@ namespace Teldalia.Client.Shared
                 device.ParentDeviceID = parentDevice.ID;
                 device.DeviceModelID = childModel.ID;
                 device.DeviceModel = childModel;
-                device.DeviceName = String.Format("{0} - {1} {2}", parentDevice.DeviceName, childModel.ModelName, channel);
+                device.DeviceName = Device.AppendDeviceName(parentDevice.DeviceName, String.Format(" - {0} {1}", childModel.ModelName, channel));
                 device.ChannelNo = channel;
                 device.StorageServerID = parentDevice.StorageServerID;
                 device.InteropServerID = parentDevice.InteropServerID;
