@@ -1129,10 +1129,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                 }
                             }
 
-                            // StorageServerID is matched here against the storage servers'
-                            // ServerID. Each child then receives that storage server's own ID, or
+                            // StorageServerID is matched here against the storage servers' own
+                            // ID. Each child then receives that storage server's own ID, or
                             // 0 when nothing matches, together with the parent's site.
-                            StorageServer ss = DataModel.StorageServers.Find(EntityField.StorageServer_ServerID, SelectedDevice.StorageServerID);
+                            StorageServer ss = DataModel.StorageServers.Find(EntityField.StorageServer_StorageServerID, SelectedDevice.StorageServerID);
                             foreach (Device camera in SelectedDevice.Children)
                             {
                                 Device clone = camera.Clone();

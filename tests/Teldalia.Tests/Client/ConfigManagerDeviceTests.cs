@@ -138,7 +138,8 @@ namespace Teldalia.Tests.Client
         public void CM6_EncoderWithItsCameraIsAddedEditedMovedAndDeleted()
         {
             DataModel data = configManager.DataModel;
-            string name = Unique("Gate encoder ");
+            // Up to 30 characters: its camera's "<name> - SM Camera 1" is cut to the 40 of DeviceName.
+            string name = Unique("Tasting room gate enc ");
             Exception error = null;
             using (PmodDeviceConnection model = new PmodDeviceConnection(configManager))
             {
@@ -152,6 +153,7 @@ namespace Teldalia.Tests.Client
                 model.SelectedDevice.NetAddress = "127.0.0.9";
                 model.SelectedDevice.Port = 80;
                 model.SelectedDevice.LoginName = "admin";
+                model.SelectedDevice.Enabled = false;
                 Assert.True(model.IsSaveOK());
                 model.EndNew();
             }
@@ -179,11 +181,14 @@ namespace Teldalia.Tests.Client
                 model.MessageRaised += (sender, e) => error = e.Messages[0].Exception;
                 model.LoadData(TeldaliaNodeType.VideoServer, added);
                 model.SelectedDevice.Description = "North gate";
+                // Storage Server 1 picked in its box (its own ID 1; its ServerID is 2).
+                model.SelectedDevice.StorageServerID = 1;
                 Assert.True(model.IsSaveOK());
                 model.SaveChanges();
             }
             Assert.Null(error);
             Assert.Equal("North gate", Stored<Device>(d => d.ID == encoder.ID).Description);
+            Assert.Equal(1, Stored<Device>(d => d.ID == camera.ID).StorageServerID);
 
             using (PmodDeviceGroup model = new PmodDeviceGroup(configManager, ConfigManagerNavGroup.SystemOrganization))
             {
