@@ -1263,7 +1263,7 @@ namespace DevExpress.XtraTreeList.Nodes
     // The child nodes of a TreeList or of a node.
     public class TreeListNodes : IEnumerable<TreeListNode>, ICollection
     {
-        void ICollection.CopyTo(Array array, int index) { foreach (TreeNode node in inner) array.SetValue(node, index++); }
+        void ICollection.CopyTo(Array array, int index) { foreach (TreeListNode node in this) array.SetValue(node, index++); }
         bool ICollection.IsSynchronized { get { return false; } }
         object ICollection.SyncRoot { get { return this; } }
 
@@ -1280,8 +1280,9 @@ namespace DevExpress.XtraTreeList.Nodes
             this.inner = inner;
         }
 
-        public int Count { get { return inner.Count; } }
-        public TreeListNode this[int index] { get { return (TreeListNode)inner[index]; } }
+        // Every node, the hidden ones too, as the enumeration gives them.
+        public int Count { get { return inner.Count + hidden.Count; } }
+        public TreeListNode this[int index] { get { return new List<TreeListNode>(this)[index]; } }
         public TreeList TreeList { get { return treeList; } }
         public TreeListNode ParentNode { get { return parent; } }
 

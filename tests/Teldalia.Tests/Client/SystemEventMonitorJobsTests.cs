@@ -314,18 +314,25 @@ namespace Teldalia.Tests.Client
             }
         }
 
-        // SEM11: the save command writes the device list to the file chosen, as CSV.
+        // SEM11: the save command writes the device list to the file chosen, as CSV: every
+        // device, with its children, those the find box filters out too.
         [Fact]
         public void DeviceListIsSavedToAFile()
         {
             FocusDevice(1);
+            PageFindFilter find = Field<PageFindFilter>(DeviceStatus, "pageFindFilter1");
+            Field<ComboBox>(find, "comboColumn").SelectedIndex = 0;
+            Field<ComboBox>(find, "comboText").Text = "sem11 matches no device";
+            Key(find, "comboText_KeyDown", null, Keys.Enter);
             string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "sem11-" + Guid.NewGuid().ToString("N") + ".csv");
             AnswerFileDialog(path);
             Answer<CustomMessageBox>(box => box.Close());
             Command(DeviceStatusCommandEnum.Save);
             PumpUntil(() => System.IO.File.Exists(path), 5000);
+            find.ResetFilter();
 
             Assert.Contains("Encoder 1", System.IO.File.ReadAllText(path));
+            Assert.Contains("Camera 1", System.IO.File.ReadAllText(path));
             System.IO.File.Delete(path);
         }
 
