@@ -816,8 +816,17 @@ namespace DevExpress.XtraTreeList
             object[] values = nodeData as object[];
             TreeListNode node = new TreeListNode(this, nextId++, values, values == null ? nodeData : null);
             (parentNode == null ? nodes : parentNode.Nodes).Add(node);
+            FocusFirstNode();
             return node;
         }
+
+        // The tree list focuses its first node once it has one, from its initialisation on (shown, or ForceInitialize).
+        void FocusFirstNode()
+        {
+            if (IsHandleCreated && FocusedNode == null && base.Nodes.Count > 0) SetFocusedNode(base.Nodes[0]);
+        }
+
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); FocusFirstNode(); }
 
         internal static IEnumerable<TreeListNode> AllNodes(TreeListNodes level)
         {
@@ -908,6 +917,7 @@ namespace DevExpress.XtraTreeList
             TreeListNode place = focused == null ? null : all.Find(node => node.DataRecord == focused);
             if (place == null && focusedIndex >= 0 && all.Count > 0) place = all[Math.Min(focusedIndex, all.Count - 1)];
             if (place != null) SetFocusedNode(place);
+            FocusFirstNode();
         }
 
         // The node of a data source's record; a derived list may give it its tag.

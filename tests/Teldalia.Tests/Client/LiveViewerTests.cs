@@ -240,6 +240,19 @@ namespace Teldalia.Tests.Client
                     NavBarControl navBar = Find<NavBarControl>(module);
                     navBar.ActiveGroup = Field<NavBarGroup>(module, "navBarGroupSequenceViews");
                     Pump(300);
+                    // The sequence panel's Add, before any node of its tree is clicked, opens the sequence editor.
+                    bool editorOpened = false;
+                    System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+                    answer.Tick += (sender, e) =>
+                    {
+                        foreach (Form open in Application.OpenForms)
+                            if (open is FormSequenceUpdate && open.Visible) { editorOpened = true; answer.Stop(); open.Close(); return; }
+                    };
+                    answer.Start();
+                    object sequences = Field<object>(module, "sequenceTreeSystemViews");
+                    sequences.GetType().GetMethod("barLargeButtonItem1_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sequences, new object[] { null, null });
+                    answer.Stop();
+                    Assert.True(editorOpened, "sequence editor");
                     PageSequenceMain page = Field<PageSequenceMain>(module, "pageSequenceMain");
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.SelectSequenceView, sequence);
                     Pump(300);
