@@ -837,6 +837,12 @@ namespace DevExpress.XtraTreeList
             }
         }
 
+        // A derived tree asks the VirtualTreeGetChildNodes handlers for a record's children (e.Children).
+        protected void RaiseVirtualTreeGetChildNodes(VirtualTreeGetChildNodesInfo e)
+        {
+            if (VirtualTreeGetChildNodes != null) VirtualTreeGetChildNodes(this, e);
+        }
+
         public void DeleteNode(TreeListNode node)
         {
             if (node == null) return;

@@ -229,6 +229,23 @@ namespace Teldalia.Tests.Client
                 Assert.Null(error);
                 Assert.Equal(description, Stored<Device>(d => d.ID == 1).Description);
 
+                // With child devices shown, the camera has one row, the model's copy: its
+                // description typed there is stored.
+                Field<DevExpress.XtraEditors.CheckEdit>(page, "chkHideChildDevices").Checked = false;
+                TeldaliaTreeList tree = Field<TeldaliaTreeList>(page, "treeDevices");
+                List<TreeListNode> rows = new List<TreeListNode>();
+                Action<TreeListNodes> collect = null;
+                collect = nodes => { foreach (TreeListNode node in nodes) { if ((tree.GetDataRecordByNode(node) as Device).ID == 2) rows.Add(node); collect(node.Nodes); } };
+                collect(tree.Nodes);
+                Assert.Single(rows);
+                tree.FocusedNode = rows[0];
+                tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(page, "colDescription");
+                tree.ShowEditor();
+                ((DevExpress.XtraEditors.TextEdit)tree.ActiveEditor).EditValue = description + " camera";
+                tree.PostEditor();
+                model.SaveChanges();
+                Assert.Equal(description + " camera", Stored<Device>(d => d.ID == 2).Description);
+
                 // The page's export button, past its save dialog: the export thread writes the file
                 // and ends with a message box, closed as a user closes it.
                 page.LoadData(configManager);

@@ -27,7 +27,7 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
     /// asks a handler before the children of a record are shown; one that clears UseDefaultNodes
     /// (for a custom group or a site) takes the children the record builds from its data, its
     /// ChildNodes (child groups and member devices, a site's devices), which this tree shows for
-    /// every record.
+    /// every record unless a VirtualTreeGetChildNodes handler gives it other children (none: a flat list).
     /// A filter text (from a TreeListController) keeps the records whose text holds it: with
     /// FilterSettings.PreserveTreeStructure their parents stay, otherwise they are listed flat;
     /// with ShowMatchChildren the children of a match stay too. With EnableFilteredNodes only
@@ -91,6 +91,16 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
         {
             get { return treeData; }
             set { treeData = value; CustomRefreshDataSource(false); }
+        }
+
+        /// <summary>
+        /// A handler joined after TreeData (PageCustomGroup's parent picker) decides the children
+        /// of the nodes made before it too, as the tree list asks for a record's children when it shows it.
+        /// </summary>
+        public new event VirtualTreeGetChildNodesEventHandler VirtualTreeGetChildNodes
+        {
+            add { base.VirtualTreeGetChildNodes += value; if (treeData != null) CustomRefreshDataSource(true); }
+            remove { base.VirtualTreeGetChildNodes -= value; }
         }
 
         public List<TeldaliaNodeType> AllowedDisplayTypes { get { return allowedDisplayTypes; } }
@@ -475,8 +485,10 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             bool anyChild = false;
             VirtualTreeGetCustomChildDataEventArgs e = new VirtualTreeGetCustomChildDataEventArgs(record);
             if (VirtualTreeGetCustomChildData != null) VirtualTreeGetCustomChildData(this, e);
-            if (record.ChildNodes != null && !deniedDisplayChildNodes.Contains(type))
-                foreach (ITeldaliaTreeNode child in record.ChildNodes)
+            VirtualTreeGetChildNodesInfo children = new VirtualTreeGetChildNodesInfo(record) { Children = record.ChildNodes };
+            RaiseVirtualTreeGetChildNodes(children);
+            if (children.Children != null && !deniedDisplayChildNodes.Contains(type))
+                foreach (ITeldaliaTreeNode child in children.Children)
                     anyChild |= AppendRecord(child, flat ? null : node, showAll || (filtering && matched && filterSettings.ShowMatchChildren));
             if ((filtering || !allowed) && !matched && !anyChild && node != null)
             {
