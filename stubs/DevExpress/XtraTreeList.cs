@@ -816,8 +816,17 @@ namespace DevExpress.XtraTreeList
             object[] values = nodeData as object[];
             TreeListNode node = new TreeListNode(this, nextId++, values, values == null ? nodeData : null);
             (parentNode == null ? nodes : parentNode.Nodes).Add(node);
+            FocusFirstNode();
             return node;
         }
+
+        // The tree list focuses its first node once it has one, from its initialisation on (shown, or ForceInitialize).
+        void FocusFirstNode()
+        {
+            if (IsHandleCreated && FocusedNode == null && base.Nodes.Count > 0) SetFocusedNode(base.Nodes[0]);
+        }
+
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); FocusFirstNode(); }
 
         internal static IEnumerable<TreeListNode> AllNodes(TreeListNodes level)
         {
@@ -826,6 +835,12 @@ namespace DevExpress.XtraTreeList
                 yield return node;
                 foreach (TreeListNode child in AllNodes(node.Nodes)) yield return child;
             }
+        }
+
+        // A derived tree asks the VirtualTreeGetChildNodes handlers for a record's children (e.Children).
+        protected void RaiseVirtualTreeGetChildNodes(VirtualTreeGetChildNodesInfo e)
+        {
+            if (VirtualTreeGetChildNodes != null) VirtualTreeGetChildNodes(this, e);
         }
 
         public void DeleteNode(TreeListNode node)
@@ -908,6 +923,7 @@ namespace DevExpress.XtraTreeList
             TreeListNode place = focused == null ? null : all.Find(node => node.DataRecord == focused);
             if (place == null && focusedIndex >= 0 && all.Count > 0) place = all[Math.Min(focusedIndex, all.Count - 1)];
             if (place != null) SetFocusedNode(place);
+            FocusFirstNode();
         }
 
         // The node of a data source's record; a derived list may give it its tag.
@@ -1263,7 +1279,7 @@ namespace DevExpress.XtraTreeList.Nodes
     // The child nodes of a TreeList or of a node.
     public class TreeListNodes : IEnumerable<TreeListNode>, ICollection
     {
-        void ICollection.CopyTo(Array array, int index) { foreach (TreeNode node in inner) array.SetValue(node, index++); }
+        void ICollection.CopyTo(Array array, int index) { foreach (TreeListNode node in this) array.SetValue(node, index++); }
         bool ICollection.IsSynchronized { get { return false; } }
         object ICollection.SyncRoot { get { return this; } }
 
@@ -1280,8 +1296,9 @@ namespace DevExpress.XtraTreeList.Nodes
             this.inner = inner;
         }
 
-        public int Count { get { return inner.Count; } }
-        public TreeListNode this[int index] { get { return (TreeListNode)inner[index]; } }
+        // Every node, the hidden ones too, as the enumeration gives them.
+        public int Count { get { return inner.Count + hidden.Count; } }
+        public TreeListNode this[int index] { get { return new List<TreeListNode>(this)[index]; } }
         public TreeList TreeList { get { return treeList; } }
         public TreeListNode ParentNode { get { return parent; } }
 
