@@ -252,8 +252,9 @@ namespace Teldalia.Tests.Client
         }
 
         // A page's cancelled validation: the changed SMTP page loses focus to a box beside it and
-        // the user answers Cancel in "Changed Property Save It"; the page's validation routine
-        // then sends the page its click (user32 SendMessage) and ends, and focus stays on the page.
+        // the user answers Cancel in "The settings have changed. Do you want to save the changes?";
+        // the page's validation routine then sends the page its click (user32 SendMessage) and ends,
+        // and focus stays on the page.
         [Fact]
         public void CM16_SmtpPageLeftWithCancelStays()
         {
@@ -286,7 +287,7 @@ namespace Teldalia.Tests.Client
                     MessagePump.Pump(1000);
                 }
 
-                Assert.Contains("Changed Property Save It", shown);
+                Assert.Contains("The settings have changed. Do you want to save the changes?", shown);
                 Assert.True(page.ContainsFocus, "focus stays on the page");
                 Raise(page, "pageButtons1_ButtonClick", new ButtonEventArgs(PageButton.Cancel, null));
             }
