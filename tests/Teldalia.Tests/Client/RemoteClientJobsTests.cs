@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -77,6 +78,8 @@ namespace Teldalia.Tests.Client
         // RC4: the options item opens the client options, whose alarm page first sets the user's
         // unset auto-close time (5 s) in the user's settings on the Media Control Server: its
         // writes stay behind the licence check, so the refusal comes back and nothing is stored.
+        // Below the check, Beep clicked where the alarm page shows it and OK store the user's
+        // PlayBeepOption.
         [Fact]
         public void ClientOptionsReachTheServerWhichRefusesThemWithoutLicence()
         {
@@ -102,12 +105,22 @@ namespace Teldalia.Tests.Client
                 user.Stop();
                 Field<SimpleButton>(form, "btnOSD").PerformClick();
                 page = Field<DevExpress.XtraTab.XtraTabControl>(form, "xtraTabControl1").SelectedTabPage.Name;
-                form.Close();
+                // the user's click lands on the control shown at the middle of Beep
+                Field<SimpleButton>(form, "btnAlarm").PerformClick();
+                Control beep = Field<Control>(Field<PageAlarmOption>(form, "pageAlarmOption1"), "m_checkBeep");
+                Control shown = form;
+                Point at = form.PointToClient(beep.PointToScreen(new Point(beep.Width / 2, beep.Height / 2)));
+                for (Control child; (child = shown.GetChildAtPoint(at, GetChildAtPointSkip.Invisible)) != null; shown = child)
+                    at = child.PointToClient(shown.PointToScreen(at));
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shown, new object[] { EventArgs.Empty });
+                Field<PageButtons>(form, "pageButtons2").GetButton(PageButton.OK).PerformClick();
             };
             user.Start();
             ClientOptionForm.Execute(connection, "");
             user.Dispose();
             Assert.Equal("xtraTabOSD", page);
+            Assert.True(McsServerFixture.OpenDataStore().GetEntityList<UserSetting>().Any(s => s.UserID == connection.User.ID
+                && s.Attribute == "ClientOption.PlayBeepOption" && s.Value == "True"), "beep not stored");
             // the settings the pages stored as they loaded are taken back, so that the form
             // without licence meets them unset again
             foreach (UserSetting setting in data.GetEntityList<UserSetting>().Where(s => s.UserID == connection.User.ID).ToList())
