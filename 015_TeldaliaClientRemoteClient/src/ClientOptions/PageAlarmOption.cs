@@ -182,6 +182,9 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
         }
         private void Manager_CancelChangesFinished(object sender, EventArgs e)
         {
+            // The boxes show the settings the cancel restored, so that the form's closing
+            // validation writes those back and not the discarded clicks.
+            bindingSourceUserSetting.ResetBindings(false);
         }
 
         /// <summary>

@@ -93,6 +93,14 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
             Manager = optionManager;
             InitControls();
             bindingSource.DataSource = optionManager.ClientConfig;
+            Manager.CancelChangesFinished += new EventHandler(Manager_CancelChangesFinished);
+        }
+
+        // The boxes show the port settings the cancel restored, so that the form's closing
+        // validation writes those back and not the discarded choices.
+        private void Manager_CancelChangesFinished(object sender, EventArgs e)
+        {
+            bindingSource.ResetBindings(false);
         }
 
         private void m_comboProtocol_SelectedIndexChanged(object sender, EventArgs e)

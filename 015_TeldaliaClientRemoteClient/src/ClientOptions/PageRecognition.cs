@@ -29,6 +29,16 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
             // on this object, so ClientConfig must expose those properties; edits write straight
             // into it.
             bindingSource1.DataSource = Manager.ClientConfig;
+            Manager.CancelChangesFinished += new System.EventHandler(Manager_CancelChangesFinished);
+        }
+
+        /// <summary>
+        /// The fields show the addresses and ports the cancel restored, so that the form's closing
+        /// validation writes those back and not the discarded edits.
+        /// </summary>
+        private void Manager_CancelChangesFinished(object sender, System.EventArgs e)
+        {
+            bindingSource1.ResetBindings(false);
         }
     }
 }
