@@ -25,8 +25,8 @@ namespace Teldalia.Tests.Client
 {
     // The Config Manager's device video jobs (CM9) and the Interop Server channels of CM5, through
     // the presentation models of their pages (PageCameraMulticast, PageVideoNew, PageAssociatedAudios,
-    // PageProximityCameras, PageTrackingGroupMembers) as the pages drive them, CM5 through
-    // PageISChannels itself. As in ConfigManagerPageTests, the writes through DataService.rem stop
+    // PageProximityCameras, PageTrackingGroupMembers) as the pages drive them, CM5 and the
+    // proximity cameras' find tree through PageISChannels and PageProximityCameras themselves. As in ConfigManagerPageTests, the writes through DataService.rem stop
     // at the licence check, so the data model stands on the Media Control Server's own store, and
     // each test reads back what reached the database through a fresh store. The sample (006 Sample/video.sql) holds camera 53,
     // microphone 52, tracking group 120 and Interop Server 95.
@@ -157,15 +157,23 @@ namespace Teldalia.Tests.Client
             Assert.NotNull(stored.FindByMethod(c => c.AudioID == 51));
         }
 
+        // Camera 2 is picked in the page's find tree (its System View) and added there.
         [Fact]
         public void CM9_ProximityCamerasAreSavedInTheirOrder()
         {
-            using (PmodProximityCameras model = new PmodProximityCameras(configManager))
+            using (PageProximityCameras page = new PageProximityCameras())
             {
-                model.Load(Device(53));
+                page.LoadData(configManager, Device(53));
+                PmodProximityCameras model = Field<PmodProximityCameras>(page, "pmodProximityCameras");
                 model.RemoveProximityCameras(new List<ITeldaliaTreeNode>(model.AssignedDevices.ConvertAll(d => (ITeldaliaTreeNode)d)));
-                List<Device> added = model.AddNewProximityCameras(new List<ITeldaliaTreeNode> { Device(2), Device(71), Device(53) });
-                Assert.Equal(new[] { Device(2), Device(71) }, added);
+                TeldaliaTreeList find = Field<TeldaliaTreeList>(page, "lstFindSystemView");
+                find.ExpandAll();
+                Assert.NotNull(find.FindNodeByData(Device(2)));
+                find.CheckedItems = new List<ITeldaliaTreeNode> { Device(2) };
+                Raise(page, "butAddProximityCameras_Click");
+                Assert.Equal(new[] { Device(2) }, model.AssignedDevices);
+                List<Device> added = model.AddNewProximityCameras(new List<ITeldaliaTreeNode> { Device(71), Device(53) });
+                Assert.Equal(new[] { Device(71) }, added);
                 ProximityCamera second = model.ProximityCameraView[1].ProximityCamera;
                 Assert.False(model.CanChangeSequence(second, false));
                 model.ChangeProximityCameraSequence(second, true);

@@ -17,7 +17,8 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
     /// Tree list of the client trees. TreeData holds the root ITeldaliaTreeNode records;
     /// CustomRefreshDataSource builds one node for each record and, below it, for its ChildNodes,
     /// leaving out the types not in AllowedDisplayTypes (when that list is not empty; such a record
-    /// still shows as the parent of children that show) and those in ExcludedDisplayTypes. Nodes
+    /// still shows as the parent of children that show, and with EnableFilteredNodes one of
+    /// AllowedFilterNodes shows) and those in ExcludedDisplayTypes. Nodes
     /// of a type in DeniedFocusTypes cannot take the focus. With ShowCheckBoxes each node has a
     /// check box; CheckedItems are the records whose boxes are set. With a CheckboxColumn the box
     /// stands in that column's cells instead, in three states with UseThreeStateCheckboxes; either
@@ -469,8 +470,10 @@ namespace Teldalia.Client.Shared.Controls.TeldaliaTreeList
             if (excludedDisplayTypes.Contains(type)) return false;
             // A record whose type the list does not let through still shows as the parent of
             // children that show (PageAssociatedAudios' microphones under their storage server and
-            // encoder).
-            bool allowed = allowedDisplayTypes.Count == 0 || allowedDisplayTypes.Contains(type) || (record is Device && DevicesAllowed());
+            // encoder). A node that EnableFilteredNodes lets through shows whatever its type
+            // (PageProximityCameras lists its sites, not the cameras it offers).
+            bool allowed = allowedDisplayTypes.Count == 0 || allowedDisplayTypes.Contains(type) || (record is Device && DevicesAllowed())
+                || (EnableFilteredNodes && allowedFilterNodes.Contains(record));
             bool filtering = !showAll && (filterText != null || EnableFilteredNodes);
             bool matched = allowed && (!filtering || Matches(record));
             bool flat = filtering && filterText != null && !filterSettings.PreserveTreeStructure;
