@@ -25,7 +25,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager {
 
 		private DeviceSettingsManager deviceSettings;
 	
-		private IVCPSettingData ivcpSettingData;
+		// The page binds its boxes to it before a device loads; Mono's Binding finds the property on the object.
+		private IVCPSettingData ivcpSettingData = new IVCPSettingData();
 		private ParkingViolationSettingData parkingViolationSettingData;
 		private InterLockingDeviceType selectedDeviceType = InterLockingDeviceType.None;
 

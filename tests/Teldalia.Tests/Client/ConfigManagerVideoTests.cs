@@ -11,6 +11,7 @@ using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
@@ -25,8 +26,9 @@ namespace Teldalia.Tests.Client
 {
     // The Config Manager's device video jobs (CM9) and the Interop Server channels of CM5, through
     // the presentation models of their pages (PageCameraMulticast, PageVideoNew, PageAssociatedAudios,
-    // PageProximityCameras, PageTrackingGroupMembers) as the pages drive them, CM5 and the
-    // proximity cameras' find tree through PageISChannels and PageProximityCameras themselves. As in ConfigManagerPageTests, the writes through DataService.rem stop
+    // PageProximityCameras, PageTrackingGroupMembers) as the pages drive them, CM5, the proximity
+    // cameras' find tree and the interlocking through PageISChannels, PageProximityCameras and
+    // PageInterlockingDevice themselves. As in ConfigManagerPageTests, the writes through DataService.rem stop
     // at the licence check, so the data model stands on the Media Control Server's own store, and
     // each test reads back what reached the database through a fresh store. The sample (006 Sample/video.sql) holds camera 53,
     // microphone 52, tracking group 120 and Interop Server 95.
@@ -184,6 +186,36 @@ namespace Teldalia.Tests.Client
             Assert.Equal(2, stored.Count);
             Assert.Equal(1, stored.FindByMethod(p => p.RelatedCameraID == 71).Sequence);
             Assert.Equal(2, stored.FindByMethod(p => p.RelatedCameraID == Device(2).Camera.ID).Sequence);
+        }
+
+        // The Interlocking Device tab of a camera: the type IVCP picked binds the connection boxes,
+        // and what is typed there is applied as the camera's DeviceSettings rows.
+        [Fact]
+        public void CM9_IvcpInterlockingSettingsAreStored()
+        {
+            int port = 7000 + (int)(DateTime.Now.Ticks % 1000);
+            using (Form form = new Form { ClientSize = new System.Drawing.Size(900, 700) })
+            {
+                PageInterlockingDevice page = new PageInterlockingDevice { Dock = DockStyle.Fill };
+                form.Controls.Add(page);
+                form.Show();
+                page.LoadData(configManager, Device(53));
+                Field<ComboBoxEdit>(page, "comboBoxEditType").SelectedIndex = (int)PmodInterlockingDevice.InterLockingDeviceType.IVCP;
+                Field<TextEdit>(page, "txtInterlockingIP").EditValue = "127.0.0.93";
+                Field<TextEdit>(page, "txtInterlockingPort").EditValue = port;
+                Field<TextEdit>(page, "txtInterlockingID").EditValue = "ivcp93";
+                Field<TextEdit>(page, "txtInterlockingPassword").EditValue = "pw93";
+                page.ValidateChildren();
+                PmodInterlockingDevice model = Field<PmodInterlockingDevice>(page, "pmodInterlockingDevice");
+                NoError(model, () => page.GetType().GetMethod("pageButtons1_ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(page, new object[] { null, new ButtonEventArgs(PageButton.Apply, null) }));
+            }
+
+            SortedBindingList<DeviceSetting> stored = Stored<DeviceSetting>(s => s.DeviceID == 53);
+            Assert.Equal("127.0.0.93", stored.FindByMethod(s => s.Attribute == "IVCPSettingData.IVCPIP").Value);
+            Assert.Equal(port.ToString(), stored.FindByMethod(s => s.Attribute == "IVCPSettingData.IVCPPort").Value);
+            Assert.Equal("ivcp93", stored.FindByMethod(s => s.Attribute == "IVCPSettingData.IVCPID").Value);
+            Assert.Equal("pw93", stored.FindByMethod(s => s.Attribute == "IVCPSettingData.IVCPPassword").Value);
         }
 
         // A tracking group takes cameras up to its model's limit; the first is its master until
