@@ -168,7 +168,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 if (FindByRelatedCamera(device.Camera.ID) != null) continue;
                 ProximityCamera proximityCamera = new ProximityCamera();
                 proximityCamera.CameraID = SelectedDevice.Camera.ID;
-                proximityCamera.RelatedCameraID = device.Camera.ID;
+                proximityCamera.RelatedCamera = device.Camera;
                 proximityCamera.Sequence = proximityCameras.Count + 1;
                 proximityCamera.ProximityCameraType = ProximityCamera.ProximityCameraTypeEnum.Normal;
                 proximityCameras.Add(proximityCamera);

@@ -174,6 +174,7 @@ namespace Teldalia.Tests.Client
                 find.CheckedItems = new List<ITeldaliaTreeNode> { Device(2) };
                 Raise(page, "butAddProximityCameras_Click");
                 Assert.Equal(new[] { Device(2) }, model.AssignedDevices);
+                Assert.Equal(Device(2).DisplayText, model.ProximityCameraView[0].DisplayText);
                 List<Device> added = model.AddNewProximityCameras(new List<ITeldaliaTreeNode> { Device(71), Device(53) });
                 Assert.Equal(new[] { Device(71) }, added);
                 ProximityCamera second = model.ProximityCameraView[1].ProximityCamera;
