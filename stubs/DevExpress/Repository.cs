@@ -370,7 +370,8 @@ namespace DevExpress.XtraEditors.Repository
         string caption = "";
 
         public CheckStyles CheckStyle { get; set; }
-        public int RadioGroupIndex { get; set; }
+        // -1: no group; check edits of one index from 0 on act as radio buttons.
+        public int RadioGroupIndex { get; set; } = -1;
         public string DisplayValueChecked { get; set; }
         public string DisplayValueGrayed { get; set; }
         public string DisplayValueUnchecked { get; set; }

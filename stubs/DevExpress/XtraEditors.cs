@@ -306,6 +306,12 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get { return appearance; } }
         public object GetItem(int index) { return index >= 0 && index < Items.Count ? Items[index] : null; }
         public object GetItemValue(int index) { return GetItem(index); }
+        // The selected item's value (its ValueMember value where bound); set, it selects the item of that value.
+        public new object SelectedValue
+        {
+            get { return DataSource != null ? base.SelectedValue : GetItemValue(SelectedIndex); }
+            set { if (DataSource != null) base.SelectedValue = value; else SelectedIndex = Items.IndexOf(value); }
+        }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -1258,14 +1264,14 @@ namespace DevExpress.XtraEditors
                 EditValueChanging(this, args);
                 if (args.Cancel) return;
             }
-            if (properties.RadioGroupIndex > 0 && Checked) return;
+            if (properties.RadioGroupIndex >= 0 && Checked) return;
             base.OnClick(e);
         }
 
         // Check edits of one RadioGroupIndex act like radio buttons.
         protected override void OnCheckedChanged(EventArgs e)
         {
-            if (Checked && properties.RadioGroupIndex > 0 && Parent != null)
+            if (Checked && properties.RadioGroupIndex >= 0 && Parent != null)
                 foreach (Control control in Parent.Controls)
                 {
                     CheckEdit other = control as CheckEdit;

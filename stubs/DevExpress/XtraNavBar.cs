@@ -266,12 +266,14 @@ namespace DevExpress.XtraNavBar
             foreach (NavBarGroup g in groups) if (g.Visible) visibleGroups++;
             int top = 0;
             List<Control> order = new List<Control>();
+            // The navigation pane shows a button for each group whatever HideGroupCaptions says (it hides the other views' captions).
+            bool captions = !HideGroupCaptions || paintStyleKind == NavBarViewKind.NavigationPane;
             foreach (NavBarGroup group in groups)
             {
                 if (!group.Visible) continue;
-                NavGroupInfoArgs info = new NavGroupInfoArgs(group, new Rectangle(0, top, Width, HideGroupCaptions ? 0 : CaptionHeight));
+                NavGroupInfoArgs info = new NavGroupInfoArgs(group, new Rectangle(0, top, Width, captions ? CaptionHeight : 0));
                 viewInfo.Groups.Add(info);
-                if (!HideGroupCaptions)
+                if (captions)
                 {
                     if (CustomDrawGroupCaption != null) CustomDrawGroupCaption(this, new CustomDrawNavBarElementEventArgs(info));
                     Button caption = new Button();

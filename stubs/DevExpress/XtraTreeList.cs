@@ -355,7 +355,9 @@ namespace DevExpress.XtraTreeList
             get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : base.BorderStyle == System.Windows.Forms.BorderStyle.FixedSingle ? BorderStyles.Simple : BorderStyles.Default; }
             set { base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Simple || value == BorderStyles.Flat || value == BorderStyles.HotFlat || value == BorderStyles.UltraFlat ? System.Windows.Forms.BorderStyle.FixedSingle : System.Windows.Forms.BorderStyle.Fixed3D; }
         }
-        public TreeListColumn FocusedColumn { get; set; }
+        TreeListColumn focusedColumn;
+        // The first shown column until another is focused, as in the tree list.
+        public TreeListColumn FocusedColumn { get { return focusedColumn ?? (VisibleColumns.Count > 0 ? VisibleColumns[0] : null); } set { focusedColumn = value; } }
         public Control ActiveEditor { get { return activeEditor; } }
         public DevExpress.XtraTreeList.ViewInfo.TreeListViewInfo ViewInfo { get { return new DevExpress.XtraTreeList.ViewInfo.TreeListViewInfo(this); } }
 
@@ -562,14 +564,11 @@ namespace DevExpress.XtraTreeList
             return new Rectangle(cell.Left + (cell.Width - 13) / 2, cell.Top + (cell.Height - 13) / 2, 13, 13);
         }
 
-        // The column whose cell an editor opens on: the focused one, or the first shown.
-        TreeListColumn EditedColumn { get { return FocusedColumn ?? (VisibleColumns.Count > 0 ? VisibleColumns[0] : null); } }
-
         // F2 opens the editor of the focused cell, where the tree and its column are editable, as in the tree list.
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
-            TreeListColumn column = EditedColumn;
+            TreeListColumn column = FocusedColumn;
             if (e.KeyCode == Keys.F2 && optionsBehavior.Editable && column != null && column.OptionsColumn.AllowEdit && !column.OptionsColumn.ReadOnly) ShowEditor();
         }
 
@@ -956,7 +955,7 @@ namespace DevExpress.XtraTreeList
         public void ShowEditor()
         {
             TreeListNode node = FocusedNode;
-            TreeListColumn column = EditedColumn;
+            TreeListColumn column = FocusedColumn;
             if (node == null || column == null || !optionsBehavior.Editable && activeEditor == null) return;
             HideEditor();
             CancelEventArgs showing = new CancelEventArgs();
@@ -1028,13 +1027,15 @@ namespace DevExpress.XtraTreeList
 
         public void PostEditor()
         {
-            if (activeEditor != null && FocusedNode != null) PostEditor(FocusedNode, EditedColumn);
+            if (activeEditor != null && FocusedNode != null) PostEditor(FocusedNode, FocusedColumn);
         }
 
         void PostEditor(TreeListNode node, TreeListColumn column)
         {
             Control editor = activeEditor;
             if (editor == null || column == null) return;
+            // The editor of a node that is gone (its record removed) stores nothing.
+            if (node.TreeView != this) { HideEditor(); return; }
             object value = editor is CheckEdit ? ((CheckEdit)editor).EditValue
                 : editor is SpinEdit ? ((SpinEdit)editor).EditValue
                 : editor is LookUpEdit ? ((LookUpEdit)editor).EditValue
@@ -1237,7 +1238,7 @@ namespace DevExpress.XtraTreeList.Nodes
             TreeListColumn c = ColumnOf(column);
             if (c == null) return;
             values[c] = value;
-            if (DataRecord != null)
+            if (DataRecord != null && !string.IsNullOrEmpty(c.FieldName))
             {
                 PropertyDescriptor property = TypeDescriptor.GetProperties(DataRecord).Find(c.FieldName, true);
                 // An editor's value (a spin edit's decimal) takes the type of the record's field.

@@ -237,9 +237,13 @@ namespace Teldalia.Tests.Client
                     Assert.NotNull(sequence);
                     Assert.NotNull(Stored<Sequence_x_View>(x => x.SequenceID == sequence.ID && x.ViewLayoutID == view.ID));
 
+                    // The navigation pane's button of the Sequence Views group opens it.
                     NavBarControl navBar = Find<NavBarControl>(module);
-                    navBar.ActiveGroup = Field<NavBarGroup>(module, "navBarGroupSequenceViews");
+                    NavBarGroup sequenceViews = Field<NavBarGroup>(module, "navBarGroupSequenceViews");
+                    foreach (Control control in navBar.Controls)
+                        if (control is Button && control.Text == sequenceViews.Caption) ((Button)control).PerformClick();
                     Pump(300);
+                    Assert.Same(sequenceViews, navBar.ActiveGroup);
                     // The sequence panel's Add, before any node of its tree is clicked, opens the sequence editor.
                     bool editorOpened = false;
                     System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };

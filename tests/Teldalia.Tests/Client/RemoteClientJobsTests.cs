@@ -114,16 +114,53 @@ namespace Teldalia.Tests.Client
                 data.DeleteEntity<UserSetting>(setting.UserSettingID);
         }
 
+        // RC4: a font picked in the OSD page's font popup (a double-click on it) shows in the
+        // font box and is the user's stored OSD font after OK (below the licence check, as above).
+        [Fact]
+        public void OsdFontPickedInThePopupIsStored()
+        {
+            BRANELORConnection connection = fixture.Connect(ClientApplicationType.ConfigManager);
+            DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
+            data.Initialize(typeof(RemoteClientSettings));
+            typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
+            string font = null, shown = null;
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 500 };
+            user.Tick += delegate
+            {
+                ClientOptionForm form = Application.OpenForms.OfType<ClientOptionForm>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                user.Stop();
+                Field<SimpleButton>(form, "btnOSD").PerformClick();
+                PageDisplayOption page = Field<PageDisplayOption>(form, "pageDisplayOption1");
+                PopupContainerEdit box = Field<PopupContainerEdit>(page, "popupContainerFont");
+                ImageListBoxControl fonts = Field<ImageListBoxControl>(page, "ilbFont");
+                box.ShowPopup();
+                fonts.SelectedIndex = fonts.SelectedIndex == 0 ? 1 : 0;
+                font = fonts.GetItemValue(fonts.SelectedIndex).ToString();
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fonts, new object[] { EventArgs.Empty });
+                shown = box.Text;
+                Field<PageButtons>(form, "pageButtons2").GetButton(PageButton.OK).PerformClick();
+            };
+            user.Start();
+            ClientOptionForm.Execute(connection, "");
+            user.Dispose();
+            Assert.StartsWith(font, shown);
+            Assert.NotNull(StoredEntities.Stored<UserSetting>(s => s.UserID == connection.User.ID && s.Attribute.Contains("OSDFontNameOption") && s.Value == font));
+            foreach (UserSetting setting in data.GetEntityList<UserSetting>().Where(s => s.UserID == connection.User.ID).ToList())
+                data.DeleteEntity<UserSetting>(setting.UserSettingID);
+        }
+
         // RC3: the clip export item over the Search module's tile starts the Export Monitor and
-        // opens the export form on the tile's camera and the ten seconds from the search time;
-        // its OK sends the task for that camera and range to the monitor, which queues it; the
+        // opens the export form on the tile's camera and the ten seconds from the search time,
+        // whose format checks are a choice of one (Exe ticked after Avi unticks it); its OK sends the task for that camera and range to the monitor, which queues it; the
         // export settings it then stores are refused by the server without licence.
         [Fact]
         public void ClipExportReachesTheExportMonitorWithTheCameraAndRange()
         {
             RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
 
-            Assert.Equal(new[] { "form OK", "sent camera 2 from 0 s for 10 s", "settings refused LicenseException", "queued True" }, jobs.ExportClip());
+            Assert.Equal(new[] { "form OK", "exe True, avi False", "sent camera 2 from 0 s for 10 s", "settings refused LicenseException", "queued True" }, jobs.ExportClip());
         }
 
         // RC5: the Config Manager, Export Monitor and System Event Monitor items start the
@@ -425,6 +462,12 @@ namespace Teldalia.Tests.Client
                         if (open is NewExportVideoForm && !result.Contains("form OK"))
                         {
                             result.Add("form OK");
+                            // the format checks are a choice of one: a click on Exe unticks Avi, whose click then takes it back
+                            CheckEdit avi = Field<CheckEdit>(open, "chkAviFormat"), exe = Field<CheckEdit>(open, "chkExeFormat");
+                            MethodInfo click = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                            click.Invoke(exe, new object[] { EventArgs.Empty });
+                            result.Add("exe " + exe.Checked + ", avi " + avi.Checked);
+                            click.Invoke(avi, new object[] { EventArgs.Empty });
                             typeof(ExportMonitorHandler).GetField("service", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Field<ExportMonitorHandler>(open, "exportMonitorHandler"), sent);
                             try
                             {
