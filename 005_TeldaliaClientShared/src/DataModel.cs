@@ -257,7 +257,16 @@ namespace Teldalia.Client.Shared
                 case TeldaliaViewType.MapOrgGroupView:
                     return Nodes(MapOrgGroups.FilterByMethod(g => g.IsTopLevelMapOrgGroup));
                 case TeldaliaViewType.UserRoleView:
-                    return Nodes(Roles);
+                    {
+                        // Each role with its users (UserRoles) under it.
+                        List<ITeldaliaTreeNode> roles = Nodes(Roles);
+                        foreach (Role role in roles)
+                        {
+                            role.ChildNodes = new SortedBindingList<ITeldaliaTreeNode>();
+                            role.ChildNodes.AddRange(Nodes(Users.FilterByMethod(u => UserRoles.FindByMethod(ur => ur.UserID == u.ID && ur.RoleID == role.ID) != null)));
+                        }
+                        return roles;
+                    }
                 case TeldaliaViewType.ScheduleView:
                     return Nodes(Schedules.FilterByMethod(s => s.ScheduleType != ScheduleType.Template));
                 case TeldaliaViewType.TemplateScheduleView:

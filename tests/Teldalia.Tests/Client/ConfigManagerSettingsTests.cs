@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraTreeList.Nodes;
 using Teldalia.Client.ConfigManager.Pages.ComponentPages;
 using Teldalia.Client.ConfigManager.Pages.GroupPages;
 using Teldalia.Client.ConfigManager.Pages.NodePages;
@@ -212,6 +213,52 @@ namespace Teldalia.Tests.Client
             Apply(page);
 
             Assert.NotNull(Stored<ActionItem>(a => a.MacroID == 60 && a.ActionBehaviorXml != null && a.ActionBehaviorXml.Contains(to)));
+        }
+
+        // A PlaySoundtoUser action: the actor tree lists a role with its users under it, and the
+        // user picked there is the stored action's user.
+        [Fact]
+        public void CM11_PlaySoundToUserActionStoresAUserPickedUnderItsRole()
+        {
+            string roleName = "Shotfirers " + DateTime.Now.Ticks % 100000000;
+            using (PmodRole roles = new PmodRole(configManager))
+            {
+                roles.AddNew();
+                roles.SelectedRole.RoleName = roleName;
+                roles.EndNew();
+            }
+            Role role = configManager.DataModel.Roles.FindByMethod(r => r.RoleName == roleName);
+            User user;
+            using (PmodUser users = new PmodUser(configManager))
+            {
+                users.AddNew();
+                users.SelectedUser.UserName = "blaster" + DateTime.Now.Ticks % 100000000;
+                users.SelectedUser.Password = "secret1!";
+                users.AddUserRole(role.ID);
+                users.EndNew();
+                user = users.SelectedUser;
+            }
+            SharedFile siren = new SharedFile(connection.User.ID, SharedTypeEnum.EventAction, "siren.wav", "siren.wav", "", FileType.WAV, 100, "");
+            using (TransactionTask task = new TransactionTask(configManager.DataModel))
+            {
+                siren.SharedFileID = task.AddEntity(siren);
+                task.Commit();
+            }
+
+            PageMacroAction page = new PageMacroAction(); // a saved new action closes its page
+            page.LoadNewData(configManager, configManager.DataModel.Macros.FindByID(60));
+            ActionType play = configManager.DataModel.ActionTypes.FindByID((int)ActionTypeEnum.PlaySoundtoUser);
+            Field<Teldalia.Client.ConfigManager.Pages.ComponentPages.PageTreeView>(page, "pageTreeViewForType").TreeList.FocusNodeByData(play);
+            Raise(page, "popupContainerEditActionType_QueryResultValue", new QueryResultValueEventArgs(null));
+            var actors = Field<Teldalia.Client.ConfigManager.Pages.ComponentPages.PageTreeView>(page, "pageTreeViewForActor").TreeList;
+            TreeListNode userNode = actors.FindNodeByData(configManager.DataModel.Users.FindByID(user.ID));
+            Assert.Same(actors.FindNodeByData(role), userNode.ParentNode);
+            actors.FocusedNode = userNode;
+            Raise(page, "popupContainerEditActionActor_QueryResultValue", new QueryResultValueEventArgs(null));
+            Field<LookUpEdit>(Field<Control>(page, "grpActionDetailSetup").Controls[0], "lookUpSoundFiles").EditValue = configManager.DataModel.SharedFiles.FindByID(siren.ID);
+            Apply(page);
+
+            Assert.Equal(user.ID, Stored<ActionItem>(a => a.SharedFileID == siren.ID).UserID);
         }
 
         [Fact]
