@@ -25,6 +25,15 @@ UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "Par
 UPDATE OR INSERT INTO "Cameras" ("CameraID", "DeviceID", "PreEventRecording", "PostEventRecording", "ManualRecordingLength", "PTZEnabled", "EnableTourTypes",
   "IsRecordDayOverride", "MaximumRecordDays", "UseRecompress", "LiveStreamNo", "RecordStreamNo", "IsDeleted")
   VALUES (75, 75, 5, 10, 60, 0, 0, 0, 30, 0, 1, 1, 0) MATCHING ("CameraID");
+/* The cameras' recording by the always-on default schedule (of the schema), as cameras added in the Config Manager */
+UPDATE OR INSERT INTO "RecordingSchedules" ("RecordingScheduleID", "CameraID", "ScheduleID", "IsContinuousRecord", "IsAudioRecord", "IsVCAMetaRecord",
+  "ConserveSpaceContinuous", "FrameRateMJPEG", "HasMotionInput", "HasSensorInput", "HasOtherCameraInput", "HasMetadataInput", "ConserveSpaceEvent",
+  "RaiseAlarm", "PreRecord", "PostRecord", "Priority", "IsDefault", "IsDeleted")
+  VALUES (74, 74, 1, 0, 0, 0, 0, 10, 0, 0, 0, 0, 0, 0, 0, 10, 100, 1, 0) MATCHING ("RecordingScheduleID");
+UPDATE OR INSERT INTO "RecordingSchedules" ("RecordingScheduleID", "CameraID", "ScheduleID", "IsContinuousRecord", "IsAudioRecord", "IsVCAMetaRecord",
+  "ConserveSpaceContinuous", "FrameRateMJPEG", "HasMotionInput", "HasSensorInput", "HasOtherCameraInput", "HasMetadataInput", "ConserveSpaceEvent",
+  "RaiseAlarm", "PreRecord", "PostRecord", "Priority", "IsDefault", "IsDeleted")
+  VALUES (75, 75, 1, 0, 0, 0, 0, 10, 0, 0, 0, 0, 0, 0, 0, 10, 100, 1, 0) MATCHING ("RecordingScheduleID");
 UPDATE OR INSERT INTO "Devices" ("DeviceID", "DeviceModelID", "DeviceName", "ParentDeviceID", "StorageServerID", "Enabled", "ChannelNo", "NetAddress", "DateTimeAdded", "IsDeleted")
   VALUES (73, 70, 'Gate sensor', 70, 70, 1, 1, '', CURRENT_TIMESTAMP, 0) MATCHING ("DeviceID");
 UPDATE OR INSERT INTO "Sensors" ("SensorID", "DeviceID", "IsDeleted") VALUES (73, 73, 0) MATCHING ("SensorID");

@@ -89,4 +89,14 @@ UPDATE OR INSERT INTO "Cameras" ("CameraID", "DeviceID", "VideoAnalysisSettingID
   VALUES (72, 72, 70, 71, 5, 10, 60, 0, 0, 0, 30, 0, 1, 1, 0) MATCHING ("CameraID");
 UPDATE OR INSERT INTO "TrackingCoordinatesSettings" ("TrackingCoordinatesSettingID", "CameraID", "PositionNumber", "AbsolutePan", "AbsoluteTilt", "AbsoluteZoom", "AbsoluteFocus", "PresetNo", "TolerancePan", "ToleranceTilt")
   VALUES (70, 72, 1, 0, 0, 0, 0, 1, 10, 10) MATCHING ("TrackingCoordinatesSettingID");
+/* The two cameras record by the always-on schedule as a camera the Config Manager adds does
+   (DataModel.AddDefaultRecordingSchedules: no recording until a trigger is set) */
+UPDATE OR INSERT INTO "RecordingSchedules" ("RecordingScheduleID", "CameraID", "ScheduleID", "IsContinuousRecord", "IsAudioRecord", "IsVCAMetaRecord",
+  "ConserveSpaceContinuous", "FrameRateMJPEG", "HasMotionInput", "HasSensorInput", "HasOtherCameraInput", "HasMetadataInput", "ConserveSpaceEvent",
+  "RaiseAlarm", "PreRecord", "PostRecord", "Priority", "IsDefault", "IsDeleted")
+  VALUES (71, 71, 1, 0, 0, 0, 0, 10, 0, 0, 0, 0, 0, 0, 0, 10, 100, 1, 0) MATCHING ("RecordingScheduleID");
+UPDATE OR INSERT INTO "RecordingSchedules" ("RecordingScheduleID", "CameraID", "ScheduleID", "IsContinuousRecord", "IsAudioRecord", "IsVCAMetaRecord",
+  "ConserveSpaceContinuous", "FrameRateMJPEG", "HasMotionInput", "HasSensorInput", "HasOtherCameraInput", "HasMetadataInput", "ConserveSpaceEvent",
+  "RaiseAlarm", "PreRecord", "PostRecord", "Priority", "IsDefault", "IsDeleted")
+  VALUES (72, 72, 1, 0, 0, 0, 0, 10, 0, 0, 0, 0, 0, 0, 0, 10, 100, 1, 0) MATCHING ("RecordingScheduleID");
 COMMIT;

@@ -2356,4 +2356,9 @@ INSERT INTO "Layouts" ("LayoutID", "Description", "BaseSize", "IsUserDefined") V
 INSERT INTO "Layouts" ("LayoutID", "Description", "BaseSize", "IsUserDefined") VALUES (6, '6x6', 6, 0);
 INSERT INTO "Layouts" ("LayoutID", "Description", "BaseSize", "IsUserDefined") VALUES (7, '7x7', 7, 0);
 INSERT INTO "Layouts" ("LayoutID", "Description", "BaseSize", "IsUserDefined") VALUES (8, '8x8', 8, 0);
+/* The default recording schedule (IsDefault), always on: a camera added through the Config Manager
+   records by the default schedules (DataModel.AddDefaultRecordingSchedules) */
+INSERT INTO "Schedules" ("ScheduleID", "ScheduleName", "ScheduleType", "IsAdvanced", "UseRecurrence", "RecurrencePattern", "DateCoveragePeriod",
+  "TimeCoveragePeriod", "MonthNumber", "UseSunriseToSunset", "CalendarType", "DateTimeAdded", "IsDefault", "IsUserDefined", "IsDeleted")
+  VALUES (1, 'Always', 0, 0, 0, 0, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1, 0, 0);
 COMMIT;
