@@ -488,8 +488,8 @@ Area_Info=100";
             else if (selectedNode is Server)
             {
                 targetParent = (Server)selectedNode;
-                // A server that is itself a storage server returns null, so no target is selected.
-                if (targetParent.StorageServer != null)
+                // A server that is not a storage server returns null, so no target is selected.
+                if (targetParent.StorageServer == null)
                 {
                     return null;
                 }
