@@ -592,6 +592,46 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // LV6: with a storage server focused in the system tree, a found device double-clicked in
+        // the Discovered group opens the ID/password form with that server as its target (the form
+        // reads the target's storage server as it loads).
+        [Fact]
+        public void FoundDeviceIsAddedToTheFocusedStorageServer()
+        {
+            using (BRANELORConnection connection = Connect())
+            try
+            {
+                using (Form form = new Form { ClientSize = new Size(1024, 768) })
+                {
+                    PmodLiveViewer live;
+                    LiveViewerModule module = OpenModule(connection, form, out live);
+                    Server server = live.DataModel.FindEntityByID<Device>(CameraDeviceID).StorageServer.Server;
+                    Find<SystemViewer>(module).SetFocusNodeByValueNode(server);
+                    Server target = null;
+                    EventHandler idle = null;
+                    idle = (sender, e) =>
+                    {
+                        foreach (Form open in Application.OpenForms)
+                            if (open is EnterIDandPWForm)
+                            {
+                                Application.Idle -= idle;
+                                target = ((EnterIDandPWForm)open).TargetServer;
+                                open.DialogResult = DialogResult.Cancel;
+                                return;
+                            }
+                    };
+                    Application.Idle += idle;
+                    typeof(LiveViewerModule).GetMethod("pageDiscoverred1_NodeDoubleClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(module, new object[] { null, EventArgs.Empty });
+                    Assert.Equal(server.ID, target == null ? 0 : target.ID);
+                }
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
         // The context a main window's model is made in, as RemoteClientContext gives it.
         private class SessionContext : IRemoteClientContext
         {
