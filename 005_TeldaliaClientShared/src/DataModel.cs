@@ -263,7 +263,8 @@ namespace Teldalia.Client.Shared
                         foreach (Role role in roles)
                         {
                             role.ChildNodes = new SortedBindingList<ITeldaliaTreeNode>();
-                            role.ChildNodes.AddRange(Nodes(Users.FilterByMethod(u => UserRoles.FindByMethod(ur => ur.UserID == u.ID && ur.RoleID == role.ID) != null)));
+                            SortedBindingList<UserRole> members = UserRoles.Filter(EntityField.UserRole_RoleID, role.ID);
+                            role.ChildNodes.AddRange(Nodes(Users.FilterByMethod(u => members.FindByMethod(ur => ur.UserID == u.ID) != null)));
                         }
                         return roles;
                     }
