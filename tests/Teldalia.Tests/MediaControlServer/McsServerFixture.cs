@@ -126,10 +126,12 @@ namespace Teldalia.Tests.MediaControlServer
         public readonly int StorageServerID;
         public readonly int StoragePort;
 
+        // The tests hold many stores open at once, and each loads its lists on a thread per type:
+        // past the provider's default pool of 100, a list fails to load and reads as empty.
         internal static IDbDataService OpenDbDataService()
         {
             IDbDataService db = DbDataServiceFactory.GetDataService("Firebird",
-                "DataSource=127.0.0.1;Port=3050;Database=" + Database + ";User=SYSDBA;Password=masterkey;Charset=UTF8", 60);
+                "DataSource=127.0.0.1;Port=3050;Database=" + Database + ";User=SYSDBA;Password=masterkey;Charset=UTF8;MaxPoolSize=1000", 60);
             db.InitializeDataService();
             return db;
         }
