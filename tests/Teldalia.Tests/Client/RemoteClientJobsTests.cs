@@ -91,10 +91,7 @@ namespace Teldalia.Tests.Client
 
             // below the check (the session's data on the server's own store) the form that the
             // item opens (ClientOptionForm.Execute) opens, and its OSD button shows the OSD page
-            BRANELORConnection connection = fixture.Connect(ClientApplicationType.ConfigManager);
-            DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
-            data.Initialize(typeof(RemoteClientSettings));
-            typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
+            BRANELORConnection connection = ConnectBelowLicence();
             string page = null;
             System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 500 };
             user.Tick += delegate
@@ -119,12 +116,11 @@ namespace Teldalia.Tests.Client
             ClientOptionForm.Execute(connection, "");
             user.Dispose();
             Assert.Equal("xtraTabOSD", page);
-            Assert.True(McsServerFixture.OpenDataStore().GetEntityList<UserSetting>().Any(s => s.UserID == connection.User.ID
-                && s.Attribute == "ClientOption.PlayBeepOption" && s.Value == "True"), "beep not stored");
+            Assert.NotNull(StoredEntities.Stored<UserSetting>(s => s.UserID == connection.User.ID
+                && s.Attribute == "ClientOption.PlayBeepOption" && s.Value == "True"));
             // the settings the pages stored as they loaded are taken back, so that the form
             // without licence meets them unset again
-            foreach (UserSetting setting in data.GetEntityList<UserSetting>().Where(s => s.UserID == connection.User.ID).ToList())
-                data.DeleteEntity<UserSetting>(setting.UserSettingID);
+            DeleteUserSettings(connection);
         }
 
         // RC4: a font picked in the OSD page's font popup (a double-click on it) shows in the
@@ -132,10 +128,7 @@ namespace Teldalia.Tests.Client
         [Fact]
         public void OsdFontPickedInThePopupIsStored()
         {
-            BRANELORConnection connection = fixture.Connect(ClientApplicationType.ConfigManager);
-            DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
-            data.Initialize(typeof(RemoteClientSettings));
-            typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
+            BRANELORConnection connection = ConnectBelowLicence();
             string font = null, shown = null;
             System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 500 };
             user.Tick += delegate
@@ -160,8 +153,23 @@ namespace Teldalia.Tests.Client
             user.Dispose();
             Assert.StartsWith(font, shown);
             Assert.NotNull(StoredEntities.Stored<UserSetting>(s => s.UserID == connection.User.ID && s.Attribute.Contains("OSDFontNameOption") && s.Value == font));
-            foreach (UserSetting setting in data.GetEntityList<UserSetting>().Where(s => s.UserID == connection.User.ID).ToList())
-                data.DeleteEntity<UserSetting>(setting.UserSettingID);
+            DeleteUserSettings(connection);
+        }
+
+        // A session whose data stands on the server's own store, below the licence check of its writes.
+        private BRANELORConnection ConnectBelowLicence()
+        {
+            BRANELORConnection connection = fixture.Connect(ClientApplicationType.ConfigManager);
+            DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
+            data.Initialize(typeof(RemoteClientSettings));
+            typeof(BRANELORConnection).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, data);
+            return connection;
+        }
+
+        private static void DeleteUserSettings(BRANELORConnection connection)
+        {
+            foreach (UserSetting setting in connection.Data.GetEntityList<UserSetting>().Where(s => s.UserID == connection.User.ID).ToList())
+                connection.Data.DeleteEntity<UserSetting>(setting.UserSettingID);
         }
 
         // RC3: the clip export item over the Search module's tile starts the Export Monitor and
