@@ -61,7 +61,7 @@ namespace Teldalia.Client.ConfigManager.Forms
         {
             IPAddress address;
             bool valid = IPAddress.TryParse(this.Address, out address);
-            this.errorProvider.SetError(this.txtAddress, valid ? string.Empty : Resources.VerifyOnlineDevice);
+            this.errorProvider.SetError(this.txtAddress, valid ? string.Empty : "Enter a valid IP address.");
             e.Cancel = !valid;
         }
 
