@@ -13,8 +13,8 @@
 UPDATE OR INSERT INTO "SystemSettings" ("SystemSettingID", "Attribute", "Value") VALUES (90, 'General.UseSmartPolice', 'True') MATCHING ("SystemSettingID");
 UPDATE OR INSERT INTO "SmartPolices" ("SmartPoliceID", "MobileProjectKey", "MobileRegisterKey", "MobileName", "DateTimeAdded")
   VALUES (90, 'officer90-project-key', 'officer90-register-key', 'Officer 90', CURRENT_TIMESTAMP) MATCHING ("SmartPoliceID");
-UPDATE OR INSERT INTO "Users" ("UserID", "UserName", "Password", "ActiveDirectoryLogin", "DateTimeAdded", "IsDeleted", "UserKind", "SmartPoliceID")
-  VALUES (90, 'officer90', 'd41d8cd98f00b204e9800998ecf8427e', 0, CURRENT_TIMESTAMP, 0, 0, 90) MATCHING ("UserID");
+UPDATE OR INSERT INTO "Users" ("UserID", "UserName", "Password", "ActiveDirectoryLogin", "DateTimeAdded", "IsDeleted", "UserKind", "SmartPoliceID", "LanguageID")
+  VALUES (90, 'officer90', 'd41d8cd98f00b204e9800998ecf8427e', 0, CURRENT_TIMESTAMP, 0, 0, 90, 1) MATCHING ("UserID");
 
 /* A network device (an encoder model) whose logs are uploaded to the folder named by its code (IS6) */
 UPDATE OR INSERT INTO "DeviceModels" ("DeviceModelID", "DeviceTypeID", "ModelName", "IsDeleted") VALUES (90, 3, 'Interop Encoder', 0) MATCHING ("DeviceModelID");

@@ -2105,6 +2105,7 @@ INSERT INTO "Permissions" ("PermissionID", "Name", "DisplayNameResID", "Descript
    Utilities.GetLocalizedResourceText looks them up in: an event type's name resource is its ID,
    an action type's 10000 + its ID, a permission's 20000 + its ID (its description 21000 + its ID). */
 INSERT INTO "Languages" ("LanguageID", "CultureName") VALUES (1, 'en-US');
+UPDATE "Users" SET "LanguageID" = 1 WHERE "UserID" = 1; /* admin's language, as a user added by the Config Manager gets the one in use */
 INSERT INTO "Resources" ("ResourceID", "Description") VALUES (101, 'MotionDetected');
 INSERT INTO "Resources" ("ResourceID", "Description") VALUES (102, 'PTZTourStarted');
 INSERT INTO "Resources" ("ResourceID", "Description") VALUES (103, 'PTZTourStopped');
