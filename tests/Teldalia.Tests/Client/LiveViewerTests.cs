@@ -439,6 +439,57 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // LV4: the print item of the live tile's menu opens the print form on the tile's picture,
+        // whose Print, as the schema's admin (its language read there), opens the print preview.
+        [Fact]
+        public void SnapshotOfTheLiveTilePrintOpensThePreview()
+        {
+            using (BRANELORConnection connection = Connect())
+            try
+            {
+                using (Form form = new Form { ClientSize = new Size(1024, 768) })
+                {
+                    PmodLiveViewer live;
+                    LiveViewerModule module = OpenModule(connection, form, out live);
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.ChangeDisplayChannel, live.DataModel.FindEntityByID<Device>(CameraDeviceID));
+                    Pump(1000);
+                    object popup = Field<object>(module, "liveDisplayPopupHandler");
+                    ((IDisplayControlPopupHandler)popup).DisplayContextMenu(Find<LiveView>(module).SelectedTile, new Point(10, 10));
+                    Pump(200);
+                    typeof(BarItem).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<BarItem>(popup, "bmiSnapshotPrint"), new object[] { null });
+                    Pump(300);
+                    ImagePrintForm printForm = null;
+                    foreach (Form open in Application.OpenForms)
+                        if (open is ImagePrintForm) printForm = (ImagePrintForm)open;
+                    Assert.NotNull(printForm);
+
+                    // the modal preview is closed once seen with its document, and so is the
+                    // message its preview shows here, where no printer is installed
+                    bool previewed = false;
+                    System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+                    user.Tick += delegate
+                    {
+                        foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+                            if (open.Modal && open.Visible)
+                            {
+                                if (open is RibbonPrintForm)
+                                    previewed = Field<DevExpress.XtraPrinting.Control.PrintControl>(open, "printControl").Document != null;
+                                open.Close();
+                            }
+                    };
+                    user.Start();
+                    using (printForm)
+                        Field<TeldaliaButton>(printForm, "btnPrint").PerformClick();
+                    user.Stop();
+                    Assert.True(previewed, "print preview");
+                }
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
         // LV5: the hotspot and detection-camera panels the ribbon asks for open beside the sample
         // camera's tile; the overlay part unticked in the tile menu's VCA render options dialog
         // leaves the overlay the tile draws.
