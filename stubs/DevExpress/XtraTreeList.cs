@@ -969,6 +969,10 @@ namespace DevExpress.XtraTreeList
                 item = e.RepositoryItem;
             }
             Control editor = CreateEditor(item, node.GetValue(column));
+            // The editor of a column whose field is read-only in the node's record (SystemViewer's DisplayText)
+            // is read-only, as in the tree list: its buttons still work (PageAssetHistory's device), its text stays.
+            PropertyDescriptor field = node.DataRecord == null || string.IsNullOrEmpty(column.FieldName) ? null : TypeDescriptor.GetProperties(node.DataRecord).Find(column.FieldName, true);
+            if (field != null && field.IsReadOnly && editor is TextBoxBase) ((TextBoxBase)editor).ReadOnly = true;
             editor.Bounds = node.Bounds;
             // Over its cell where the tree draws its cells in the columns' places, or its one column's.
             if (DrawMode != TreeViewDrawMode.Normal || VisibleColumns.Count == 1)
@@ -1243,6 +1247,8 @@ namespace DevExpress.XtraTreeList.Nodes
                 PropertyDescriptor property = TypeDescriptor.GetProperties(DataRecord).Find(c.FieldName, true);
                 // An editor's value (a spin edit's decimal) takes the type of the record's field.
                 if (property != null && !property.IsReadOnly) property.SetValue(DataRecord, value is IConvertible && property.PropertyType.IsPrimitive ? Convert.ChangeType(value, property.PropertyType) : value);
+                // A field that is read-only in the record keeps showing the record's value, as in the tree list.
+                else if (property != null) values.Remove(c);
             }
             RefreshText();
         }
