@@ -1256,7 +1256,8 @@ namespace DevExpress.XtraTreeList.Nodes
         public string GetDisplayText(object column)
         {
             TreeListColumn c = ColumnOf(column);
-            return c == null ? "" : c.Format.Format(GetValue(c));
+            // A column editor's display format, where one is set ("t" of a time edit), shows the value, as in the tree list.
+            return c == null ? "" : (c.ColumnEdit != null && !string.IsNullOrEmpty(c.ColumnEdit.DisplayFormat.FormatString) ? c.ColumnEdit.DisplayFormat : c.Format).Format(GetValue(c));
         }
 
         TreeListColumn ColumnOf(object column)
