@@ -7,7 +7,8 @@ namespace Teldalia.Common.Data
 {
     /// <summary>
     /// Converts setting values to and from the strings they are stored as. Numbers use the
-    /// invariant culture, booleans "True"/"False", colors their ARGB number and points "x,y".
+    /// invariant culture, booleans "True"/"False", colors their ARGB number (an empty color an
+    /// empty string) and points "x,y".
     /// A missing or unreadable string gives the default given (0, false or an empty color).
     /// </summary>
     public static class SettingConverter
@@ -34,7 +35,7 @@ namespace Teldalia.Common.Data
             if (value is Enum)
                 return Convert.ToInt64(value).ToString(CultureInfo.InvariantCulture);
             if (value is Color)
-                return ((Color)value).ToArgb().ToString(CultureInfo.InvariantCulture);
+                return ((Color)value).IsEmpty ? string.Empty : ((Color)value).ToArgb().ToString(CultureInfo.InvariantCulture);
             if (value is Point)
             {
                 Point point = (Point)value;

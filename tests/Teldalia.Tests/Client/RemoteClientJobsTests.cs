@@ -17,6 +17,7 @@ using Teldalia.Client.RemoteClient.ClientOptions;
 using Teldalia.Client.Search;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls.DisplayControl;
+using Teldalia.Client.Shared.Controls.ResourceControl;
 using Teldalia.Client.Shared.Export;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Forms.ReportMessage;
@@ -154,6 +155,26 @@ namespace Teldalia.Tests.Client
             Assert.StartsWith(font, shown);
             Assert.NotNull(StoredEntities.Stored<UserSetting>(s => s.UserID == connection.User.ID && s.Attribute.Contains("OSDFontNameOption") && s.Value == font));
             DeleteUserSettings(connection);
+        }
+
+        // RC4: a colour picked in the resource strip's Option popup is stored on OK in the user's
+        // local settings with the unset ones; after a restart (a new session and main window) the
+        // popup opens again with the stored colours, and a second colour picked there is stored too.
+        [Fact]
+        public void ResourceOptionColoursAreStoredAndThePopupOpensAgain()
+        {
+            RemoteClientJobs jobs = RemoteClientProgram.InDomain<RemoteClientJobs>();
+            int cpu = Color.FromArgb(255, 200, 40, 40).ToArgb(), memory = Color.FromArgb(255, 40, 120, 220).ToArgb();
+            jobs.UnsetResourceColours();
+            try
+            {
+                Assert.Equal(new[] { "stored", "cpu " + cpu, "memory Empty", "cpu warning Empty" }, jobs.PickResourceColour("m_colorEditCpuNormal", cpu));
+                Assert.Equal(new[] { "stored", "cpu " + cpu, "memory " + memory, "cpu warning Empty" }, jobs.PickResourceColour("m_colorEditMemNormal", memory));
+            }
+            finally
+            {
+                jobs.UnsetResourceColours();
+            }
         }
 
         // A session whose data stands on the server's own store, below the licence check of its writes.
@@ -460,6 +481,68 @@ namespace Teldalia.Tests.Client
                 }
                 return result;
             });
+        }
+
+        // The resource strip's Option item in the main window; in its popup the colour box takes
+        // the colour (as its colour dialog gives it) and OK is clicked. The colours stored are read
+        // back from the settings' file, as the next start reads them.
+        public string[] PickResourceColour(string box, int argb)
+        {
+            return WithMainForm((mainForm, model) =>
+            {
+                List<string> result = new List<string> { "no popup" };
+                System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 300 };
+                user.Tick += delegate
+                {
+                    PopupForm popup = Application.OpenForms.OfType<PopupForm>().FirstOrDefault(f => f.Visible);
+                    if (popup == null)
+                        return;
+                    user.Stop();
+                    PageResourceOption page = Find<PageResourceOption>(popup);
+                    Field<ColorEdit>(page, box).Color = Color.FromArgb(argb);
+                    Field<PageButtons>(page, "pageButtons1").GetButton(PageButton.OK).PerformClick();
+                    result[0] = "stored";
+                };
+                user.Start();
+                try
+                {
+                    Field<ToolStripMenuItem>(Field<Control>(mainForm, "pageResourceView1"), "toolTipOption").PerformClick();
+                }
+                catch (ArgumentException e)
+                {
+                    result[0] = "threw " + e.Message;
+                }
+                user.Dispose();
+                model.UserSettings.CancelLocalSettings();
+                result.Add("cpu " + (model.UserSettings.CPUNormalColor.IsEmpty ? "Empty" : model.UserSettings.CPUNormalColor.ToArgb().ToString()));
+                result.Add("memory " + (model.UserSettings.MemNormalColor.IsEmpty ? "Empty" : model.UserSettings.MemNormalColor.ToArgb().ToString()));
+                result.Add("cpu warning " + (model.UserSettings.CPUWarningColor.IsEmpty ? "Empty" : model.UserSettings.CPUWarningColor.ToArgb().ToString()));
+                return result;
+            });
+        }
+
+        // The strip's colours unset in the user's local settings, as its Option popup's OK stores
+        // the colours not picked.
+        public string[] UnsetResourceColours()
+        {
+            return WithMainForm((mainForm, model) =>
+            {
+                foreach (ResourceMeterSettings name in Enum.GetValues(typeof(ResourceMeterSettings)))
+                    model.UserSettings.SetUserSettingValue(ClientUserSettingCategory.ResourceMeter, name, Color.Empty);
+                model.UserSettings.SaveLocalSettings();
+                return new List<string>();
+            });
+        }
+
+        private static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                T found = child as T ?? Find<T>(child);
+                if (found != null)
+                    return found;
+            }
+            return null;
         }
 
         public string[] ExportClip()
