@@ -855,6 +855,8 @@ namespace DevExpress.XtraEditors
     public class ComboBoxEdit : ComboBox
     {
         readonly RepositoryItemComboBox properties;
+        int toldIndex = -1;
+        string toldText = "";
 
         public ComboBoxEdit()
         {
@@ -894,11 +896,22 @@ namespace DevExpress.XtraEditors
         {
             base.OnSelectedIndexChanged(e);
             properties.RaiseSelectedIndexChanged(this);
+            OnEditValueChanged(e);
         }
 
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
+            OnEditValueChanged(e);
+        }
+
+        // A pick raises SelectedIndexChanged, and TextChanged too where the box has a text of its own
+        // (a list-only box raises none): the value's change is told once.
+        void OnEditValueChanged(EventArgs e)
+        {
+            if (SelectedIndex == toldIndex && Text == toldText) return;
+            toldIndex = SelectedIndex;
+            toldText = Text;
             if (EditValueChanged != null) EditValueChanged(this, e);
             properties.RaiseEditValueChanged(this);
         }
