@@ -90,17 +90,6 @@ namespace Teldalia.Tests.Client
             return package;
         }
 
-        private static T Find<T>(Control parent) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                T found = child as T ?? Find<T>(child);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
         // A button's click handler, as a click on it runs it.
         private static void Click(object target, string handler)
         {

@@ -534,17 +534,6 @@ namespace Teldalia.Tests.Client
             });
         }
 
-        private static T Find<T>(Control parent) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                T found = child as T ?? Find<T>(child);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
         public string[] ExportClip()
         {
             return WithMainForm((mainForm, model) =>
