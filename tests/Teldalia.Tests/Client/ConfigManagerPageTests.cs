@@ -259,6 +259,45 @@ namespace Teldalia.Tests.Client
             Assert.Equal(Recurrence.Monthly, storedPattern.RecurrencePattern);
         }
 
+        // An advanced schedule's periods (time coverages with no weekday) are drawn again on the
+        // advanced page's grid when it is opened, so a click that lengthens one keeps the others.
+        [Fact]
+        public void CM15_AdvancedPeriodsSurviveAChangeOfOne()
+        {
+            string name = Unique("Night rounds ");
+            using (PmodSchedule model = new PmodSchedule(configManager))
+            {
+                model.AddNew(new PmodSchedule.AddNewArgs(TeldaliaNodeType.Schedule, null, true));
+                model.SelectedSchedule.ScheduleName = name;
+                model.UpdateTimeCoverages(new List<ScheduleData>() { Period(1, 2), Period(9, 11), Period(20, 22) });
+                model.EndNew();
+            }
+
+            using (PmodSchedule model = new PmodSchedule(configManager))
+            using (PageScheduleAdvanced page = new PageScheduleAdvanced())
+            {
+                model.Load(configManager.DataModel.Schedules.FindByMethod(sc => sc.ScheduleName == name));
+                page.LoadData(model);
+                ScheduleViewControl grid = Field<ScheduleViewControl>(page, "scheduleView");
+                // Monday's 11:00-11:15 cell (the 45th of 96) clicked: 09:00-11:00 becomes 09:00-11:15.
+                int x = grid.RowHeaderWidth + (int)(44.5 * (grid.Width - grid.RowHeaderWidth) / 96);
+                int y = grid.ColHeaderHeight + (int)(1.5 * (grid.Height - grid.ColHeaderHeight) / 7);
+                foreach (string method in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+                model.SaveChanges();
+            }
+
+            int id = Stored<Schedule>(sc => sc.ScheduleName == name).ID;
+            Assert.NotNull(Stored<TimeCoverage>(tc => tc.ScheduleID == id && tc.TimeFrom.Hour == 1 && tc.TimeTo.Hour == 2));
+            Assert.NotNull(Stored<TimeCoverage>(tc => tc.ScheduleID == id && tc.TimeFrom.Hour == 9 && tc.TimeTo.TimeOfDay == new TimeSpan(11, 15, 0)));
+            Assert.NotNull(Stored<TimeCoverage>(tc => tc.ScheduleID == id && tc.TimeFrom.Hour == 20 && tc.TimeTo.Hour == 22));
+        }
+
+        private static ScheduleData Period(int from, int to)
+        {
+            return new ScheduleData(WeekdayEnum.Monday, DateTime.MinValue.AddHours(from), DateTime.MinValue.AddHours(to), false);
+        }
+
         [Fact]
         public void CM15_ScheduleGroupPageListsTheSchedules()
         {

@@ -215,15 +215,17 @@ namespace Teldalia.Client.Shared.Controls.ScheduleViewControl
 
         /// <summary>
         /// Shows the time coverages of a schedule: each covers its weekday's cells from TimeFrom
-        /// to TimeTo.
+        /// to TimeTo. An advanced coverage has no weekday: it covers the cells of its TimeFrom's
+        /// day (GetScheduledData's times fall on DateTime.MinValue, a Monday), so it shows once.
         /// </summary>
         public void SetScheduledData(IEnumerable<TimeCoverage> timeCoverages)
         {
             List<ScheduleData> data = new List<ScheduleData>();
             foreach (TimeCoverage coverage in timeCoverages)
             {
-                if (coverage.Weekday < WeekdayEnum.Sunday || coverage.Weekday > WeekdayEnum.Saturday) continue;
-                data.Add(new ScheduleData(coverage.Weekday, coverage.TimeFrom, coverage.TimeTo, coverage.IsDayAfter));
+                WeekdayEnum weekday = coverage.Weekday == WeekdayEnum.None ? (WeekdayEnum)coverage.TimeFrom.DayOfWeek : coverage.Weekday;
+                if (weekday < WeekdayEnum.Sunday || weekday > WeekdayEnum.Saturday) continue;
+                data.Add(new ScheduleData(weekday, coverage.TimeFrom, coverage.TimeTo, coverage.IsDayAfter));
             }
             cells = new bool[7, CellCount];
             SetCells(data);
