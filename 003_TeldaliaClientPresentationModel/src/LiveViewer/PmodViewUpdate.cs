@@ -27,6 +27,7 @@ namespace Teldalia.Client.PresentationModel.LiveViewer
         {
             this.liveViewModel = liveViewModel;
             this.Mode = ViewsMode.Create;
+            this.ViewerLayout = new ViewLayout();
         }
 
         public PmodViewUpdate(PmodLiveViewer liveViewModel, ViewLayout viewLayout)
@@ -39,7 +40,8 @@ namespace Teldalia.Client.PresentationModel.LiveViewer
         public ViewsMode Mode { get; private set; }
 
         /// <summary>
-        /// The view being edited; after SaveViewLayout, the view saved.
+        /// The view being edited (in Create mode a new one, not stored yet); after SaveViewLayout,
+        /// the view saved.
         /// </summary>
         public ViewLayout ViewerLayout { get; private set; }
 

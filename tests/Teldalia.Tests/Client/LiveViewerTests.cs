@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -214,6 +215,16 @@ namespace Teldalia.Tests.Client
                     ViewLayout stored = Stored<ViewLayout>(v => v.Description == name);
                     Assert.NotNull(stored);
                     Assert.NotNull(Stored<TileAssignment>(t => t.ViewLayoutID == stored.ID && t.CameraID == device.Camera.ID));
+
+                    // New view (the view tree's menu) as admin, with the view stored: the editor's
+                    // constructor stops at the licence's tile count; its user list, filled from
+                    // there for the view it is about to make, names no one.
+                    using (FormViewUpdate viewEditor = (FormViewUpdate)FormatterServices.GetUninitializedObject(typeof(FormViewUpdate)))
+                    {
+                        Assert.Throws<TargetInvocationException>(() => typeof(FormViewUpdate).GetConstructors()[0].Invoke(viewEditor, new object[] { new PmodViewUpdate(live) }));
+                        typeof(FormViewUpdate).GetMethod("UpdateUserTreeDataSet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(viewEditor, null);
+                        Assert.Equal(string.Empty, Field<DevExpress.XtraEditors.PopupContainerEdit>(viewEditor, "popupContainerUser").Text);
+                    }
 
                     live.CommandsModel.ExecuteCommand(module, CommandEnum.ClearAllAssignedCameras, null);
                     Pump(300);
