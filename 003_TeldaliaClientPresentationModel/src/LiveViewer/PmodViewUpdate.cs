@@ -132,6 +132,8 @@ namespace Teldalia.Client.PresentationModel.LiveViewer
                     ViewLayoutPermission permission = new ViewLayoutPermission();
                     permission.ViewLayoutID = view.ID;
                     permission.UserID = userID;
+                    permission.PermissionID = (int)PermissionsEnum.ViewLayout_ViewLayout;
+                    permission.PrivLevel = (int)PrivilegeLevel.Allowed;
                     task.AddEntity(permission);
                 }
                 task.Commit();
