@@ -37,6 +37,12 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
         /// </summary>
         public object DragData { get; set; }
 
+        /// <summary>
+        /// Set while a drawing control draws on this tile (its DrawAreaControl): a drag over the
+        /// tile is the drawing's, and the tile starts none.
+        /// </summary>
+        public bool IsDrawArea { get; set; }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             Focus();
@@ -48,7 +54,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            if (!mouseDown || !allowDrag || DragData == null)
+            if (!mouseDown || !allowDrag || DragData == null || IsDrawArea)
                 return;
             Size dragSize = SystemInformation.DragSize;
             if (Math.Abs(e.X - mouseDownPoint.X) < dragSize.Width && Math.Abs(e.Y - mouseDownPoint.Y) < dragSize.Height)

@@ -472,6 +472,7 @@ namespace Teldalia.Client.Shared.Controls.DrawingControl
         private void InitializeDrawAreaControl(Control control)
         {
             if (control == null) return;
+            if (control is DisplayControl.DisplayTile) ((DisplayControl.DisplayTile)control).IsDrawArea = true;
             //
             control.Paint += new System.Windows.Forms.PaintEventHandler(DrawAreaControl_Paint);
             control.MouseDown += new MouseEventHandler(DrawAreaControl_MouseDown);
@@ -484,6 +485,7 @@ namespace Teldalia.Client.Shared.Controls.DrawingControl
         private void UninitializeDrawAreaControl(Control control)
         {
             if (control == null) return;
+            if (control is DisplayControl.DisplayTile) ((DisplayControl.DisplayTile)control).IsDrawArea = false;
             //
             control.Paint -= new System.Windows.Forms.PaintEventHandler(DrawAreaControl_Paint);
             control.MouseDown -= new MouseEventHandler(DrawAreaControl_MouseDown);
