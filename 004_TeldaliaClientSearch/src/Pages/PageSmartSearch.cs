@@ -489,7 +489,8 @@ namespace Teldalia.Client.Search.Pages
 
             UpdateDrawingControl();
             // Region editing is locked while searching, so the analysed regions cannot change
-            // mid-search. SmartStop or a finished background search unlocks it.
+            // mid-search. SmartStop, the end of the range or a finished background search
+            // unlocks it.
             this.drawingControl.Enabled = false;
             this.drawingTools.Enabled = false;
             this.isReDraw = false;
@@ -1561,6 +1562,8 @@ namespace Teldalia.Client.Search.Pages
                     // Reaching or passing the end of the range finishes the search and publishes
                     // the results collected from the range start.
                     MotionStop(true, this.PresentationModel.StartDateTime);
+                    this.drawingControl.Enabled = true;
+                    this.drawingTools.Enabled = true;
                 }
             }
 
