@@ -1195,7 +1195,29 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItemDateEdit Properties { get { return properties; } }
-        public string ErrorText { get; set; }
+        // The error text shows as an error icon in the box, left of its drop-down button, whose
+        // tip is the text, until the value changes.
+        string errorText = string.Empty;
+        PictureBox errorIcon;
+        ToolTip errorTip;
+        public string ErrorText
+        {
+            get { return errorText; }
+            set
+            {
+                errorText = value ?? string.Empty;
+                if (errorIcon == null)
+                {
+                    if (errorText.Length == 0) return;
+                    errorIcon = new PictureBox { Image = new Bitmap(SystemIcons.Error.ToBitmap(), 16, 16), Size = new Size(16, 16), Anchor = AnchorStyles.Top | AnchorStyles.Right };
+                    errorIcon.Location = new Point(ClientSize.Width - SystemInformation.VerticalScrollBarWidth - 18, (ClientSize.Height - 16) / 2);
+                    errorTip = new ToolTip { ShowAlways = true };
+                    Controls.Add(errorIcon);
+                }
+                errorTip.SetToolTip(errorIcon, errorText);
+                errorIcon.Visible = errorText.Length > 0;
+            }
+        }
         // A date the picker cannot show (DateTime.MinValue, an unset time) is held as it is.
         DateTime? held;
         public DateTime DateTime { get { return held ?? Value; } set { if (value < MinDate || value > MaxDate) held = value; else { held = null; Value = value; } } }
@@ -1212,6 +1234,7 @@ namespace DevExpress.XtraEditors
         protected override void OnValueChanged(EventArgs e)
         {
             base.OnValueChanged(e);
+            if (errorText.Length > 0) ErrorText = string.Empty;
             if (DateTimeChanged != null) DateTimeChanged(this, e);
             if (EditValueChanged != null) EditValueChanged(this, e);
             properties.RaiseEditValueChanged(this);
