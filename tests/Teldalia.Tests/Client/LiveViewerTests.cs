@@ -94,19 +94,6 @@ namespace Teldalia.Tests.Client
             return module;
         }
 
-        private static T Find<T>(Control parent) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (child is T)
-                    return (T)child;
-                T found = Find<T>(child);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
         // LV1: the sample camera, shown under its server in the Live module's system tree, is
         // double-clicked there: it goes to a tile of the module's live display, which draws the
         // frames the camera's session raises.

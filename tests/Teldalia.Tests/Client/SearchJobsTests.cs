@@ -198,7 +198,7 @@ namespace Teldalia.Tests.Client
                 {
                     foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Modal).ToList())
                     {
-                        Teldalia.Client.Shared.Pages.PageBookmark dialog = open.Controls.Count > 0 ? FindControl<Teldalia.Client.Shared.Pages.PageBookmark>(open) : null;
+                        Teldalia.Client.Shared.Pages.PageBookmark dialog = open.Controls.Count > 0 ? Find<Teldalia.Client.Shared.Pages.PageBookmark>(open) : null;
                         if (dialog != null && !named)
                         {
                             named = true;
@@ -334,17 +334,6 @@ namespace Teldalia.Tests.Client
         private static void DoubleClickInTree(SearchModule module, Device device)
         {
             typeof(SearchModule).GetMethod("systemViewer1_TreeNodeDoubleClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, new object[] { device });
-        }
-
-        private static T FindControl<T>(Control parent) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                T found = child as T ?? FindControl<T>(child);
-                if (found != null)
-                    return found;
-            }
-            return null;
         }
 
         // SR4: the failover history page, asked for the camera, searches the failovers of the
