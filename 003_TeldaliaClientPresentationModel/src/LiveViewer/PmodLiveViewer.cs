@@ -182,11 +182,11 @@ namespace Teldalia.Client.PresentationModel
 
         /// <summary>
         /// The selected view follows the cameras its tiles now show (until it is saved again in
-        /// the view editor).
+        /// the view editor); the display stopping all its video is no change of them.
         /// </summary>
         public void UpdateViewLayout(IList<TileBinding> tileBindings)
         {
-            if (this.selectedViewLayout == null)
+            if (this.selectedViewLayout == null || (tileBindings.Count > 0 && ((DisplayControl)tileBindings[0].DisplayControl).IsStoppingAllVideo))
                 return;
             // A new list: the display may be going through the view's old one as it opens it.
             SortedBindingList<TileAssignment> assignments = new SortedBindingList<TileAssignment>();

@@ -310,6 +310,42 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // LV2 Edit view: a stored view of two cameras is opened, then the display's video is
+        // stopped as Edit view does before its editor opens: the open view still holds both.
+        [Fact]
+        public void StoppingAllVideoKeepsTheOpenViewsCameras()
+        {
+            string name = "LV2 stop " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (BRANELORConnection connection = Connect(true))
+            try
+            {
+                using (Form form = new Form { ClientSize = new Size(1024, 768) })
+                {
+                    PmodLiveViewer live;
+                    LiveViewerModule module = OpenModule(connection, form, out live);
+                    LiveView liveView = Find<LiveView>(module);
+                    Camera first = live.DataModel.FindEntityByID<Device>(CameraDeviceID).Camera;
+                    Camera second = live.DataModel.FindEntityByID<Device>(PtzCameraDeviceID).Camera;
+                    Assert.True(liveView.StartVideoInSpecifiedTile(first, new Point(1, 1), false));
+                    Assert.True(liveView.StartVideoInSpecifiedTile(second, new Point(2, 1), false));
+                    live.AddNewViewLayout(name, liveView.Layout, liveView.TileBindings);
+                    ViewLayout view = live.DataModel.FindEntityByID<ViewLayout>(Stored<ViewLayout>(v => v.Description == name).ID);
+
+                    live.CommandsModel.ExecuteCommand(module, CommandEnum.ReturnToLiveViewWithViewLayout, view);
+                    Pump(300);
+                    Assert.Same(view, live.SelectedViewLayout);
+                    liveView.StopAllVideo();
+                    Pump(300);
+                    Assert.NotNull(view.TileAssignments.FindByMethod(t => t.CameraID == first.ID));
+                    Assert.NotNull(view.TileAssignments.FindByMethod(t => t.CameraID == second.ID));
+                }
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
         // LV3: the Live module's PTZ panel (shown for the selected tile's camera, as the ribbon's
         // PTZ button asks) moves the camera while its dial is pressed.
         [Fact]

@@ -147,6 +147,8 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
 
         [Browsable(false)]
         public bool IsTileSwitching { get; private set; }
+        [Browsable(false)]
+        public bool IsStoppingAllVideo { get; private set; }
 
         public Color SelectionColor
         {
@@ -860,8 +862,16 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
 
         public void StopAllVideo()
         {
-            foreach (TileBinding tb in tileBindings)
-                StopVideoInTile(tb, true);
+            IsStoppingAllVideo = true;
+            try
+            {
+                foreach (TileBinding tb in tileBindings)
+                    StopVideoInTile(tb, true);
+            }
+            finally
+            {
+                IsStoppingAllVideo = false;
+            }
         }
 
         public void SetTileAssignment(TileBinding tb, Camera camera)
