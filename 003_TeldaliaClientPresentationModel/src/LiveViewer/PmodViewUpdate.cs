@@ -85,7 +85,7 @@ namespace Teldalia.Client.PresentationModel.LiveViewer
             {
                 if (this.Mode == ViewsMode.Update)
                 {
-                    foreach (TileAssignment old in new List<TileAssignment>(view.TileAssignments))
+                    foreach (TileAssignment old in this.DataModel.TileAssignments.Filter(EntityField.TileAssignment_ViewLayoutID, view.ID))
                         task.DeleteEntityBy(old);
                     task.UpdateEntityBy(view);
                 }
