@@ -220,6 +220,10 @@ namespace DevExpress.XtraBars
             base.UpdateItem(item);
             ToolStripButton button = item as ToolStripButton;
             if (button != null) button.Checked = down;
+            // On a tool bar (not the ribbon nor its status bar) a Standard or CaptionInMenu button shows its image alone when it has one,
+            // Caption its caption alone, CaptionGlyph both; the caption stays its tip. A menu shows both.
+            if (button != null && button.Owner != null && button.Owner.Tag is Bar)
+                button.DisplayStyle = PaintStyle == BarItemPaintStyle.Caption ? ToolStripItemDisplayStyle.Text : PaintStyle == BarItemPaintStyle.CaptionGlyph || button.Image == null ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
             ToolStripMenuItem menu = item as ToolStripMenuItem;
             if (menu != null) menu.Checked = down;
         }
@@ -440,6 +444,9 @@ namespace DevExpress.XtraBars
             Strip = DockStyle == BarDockStyle.Bottom && manager.StatusBar == this ? new StatusStrip() : new ToolStrip();
             Strip.GripStyle = ToolStripGripStyle.Hidden;
             Strip.ShowItemToolTips = true;
+            Strip.Tag = this;
+            // As the bar shows, its items are shown again on it, with the images that reached the manager's collection after EndInit (a resource provider's).
+            Strip.HandleCreated += delegate { foreach (BarItemLink link in itemLinks) link.Item.Update(); };
             Strip.Text = Text;
             Strip.Visible = visible;
             Strip.Dock = DockStyle == BarDockStyle.Bottom ? System.Windows.Forms.DockStyle.Bottom : System.Windows.Forms.DockStyle.Top;
