@@ -1249,6 +1249,16 @@ namespace DevExpress.XtraEditors
         public TimeEdit() { properties.Owner = this; Format = DateTimePickerFormat.Time; ShowUpDown = true; }
 
         public RepositoryItemTimeEdit Properties { get { return properties; } }
+
+        // Up and Down raise the properties' Spin before the picker steps its selected part; a spin
+        // the handler takes leaves the picker as it is.
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            SpinEventArgs spin = new SpinEventArgs(e.KeyCode == Keys.Up);
+            if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) properties.RaiseSpin(this, spin);
+            if (spin.Handled) e.Handled = true; else base.OnKeyDown(e);
+        }
+
         // A time the picker cannot show (DateTime.MinValue) is held as it is.
         DateTime? held;
         public DateTime Time { get { return held ?? Value; } set { if (value < MinDate || value > MaxDate) held = value; else { held = null; Value = value; } } }

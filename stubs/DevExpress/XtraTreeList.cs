@@ -969,6 +969,15 @@ namespace DevExpress.XtraTreeList
                 item = e.RepositoryItem;
             }
             Control editor = CreateEditor(item, node.GetValue(column));
+            // A time edit's change and spin are its item's (PageScheduleAdvanced's bounds); a spin the
+            // item's handler takes (the record's time moved) shows the cell's new time.
+            TimeEdit time = editor as TimeEdit;
+            if (time != null)
+            {
+                RepositoryItemTimeEdit p = (RepositoryItemTimeEdit)item;
+                time.Properties.EditValueChanging += p.RaiseEditValueChanging;
+                time.Properties.Spin += delegate(object sender, SpinEventArgs e) { p.RaiseSpin(sender, e); if (e.Handled) time.Value = DateTime.Today + Convert.ToDateTime(node.GetValue(column)).TimeOfDay; };
+            }
             // The editor of a column whose field is read-only in the node's record (SystemViewer's DisplayText)
             // is read-only, as in the tree list: its buttons still work (PageAssetHistory's device), its text stays.
             PropertyDescriptor field = node.DataRecord == null || string.IsNullOrEmpty(column.FieldName) ? null : TypeDescriptor.GetProperties(node.DataRecord).Find(column.FieldName, true);
@@ -998,6 +1007,8 @@ namespace DevExpress.XtraTreeList
         {
             if (item is RepositoryItemCheckEdit) { CheckEdit edit = new CheckEdit(); edit.EditValue = value; return edit; }
             if (item is RepositoryItemSpinEdit) { SpinEdit edit = new SpinEdit(); edit.EditValue = value; return edit; }
+            // A time cell's picker shows its time of day (no date before 1753 shows, as DateTime.MinValue's).
+            if (item is RepositoryItemTimeEdit) { TimeEdit edit = new TimeEdit(); edit.Value = DateTime.Today + Convert.ToDateTime(value).TimeOfDay; return edit; }
             if (item is RepositoryItemLookUpEdit)
             {
                 RepositoryItemLookUpEdit p = (RepositoryItemLookUpEdit)item;
@@ -1044,7 +1055,17 @@ namespace DevExpress.XtraTreeList
                 : editor is SpinEdit ? ((SpinEdit)editor).EditValue
                 : editor is LookUpEdit ? ((LookUpEdit)editor).EditValue
                 : editor is ComboBoxEdit ? ((ComboBoxEdit)editor).EditValue
+                : editor is TimeEdit ? Convert.ToDateTime(node.GetValue(column)).Date + ((TimeEdit)editor).Value.TimeOfDay
                 : ((TextEdit)editor).EditValue;
+            // A new time goes through the item's EditValueChanging, which may refuse it (the cell
+            // keeps its time) or change it.
+            if (editor is TimeEdit && !Equals(value, node.GetValue(column)))
+            {
+                ChangingEventArgs changing = new ChangingEventArgs(node.GetValue(column), value);
+                ((TimeEdit)editor).Properties.RaiseEditValueChanging(editor, changing);
+                if (changing.Cancel) { HideEditor(); return; }
+                value = changing.NewValue;
+            }
             if (ValidatingEditor != null)
             {
                 BaseContainerValidateEditorEventArgs validating = new BaseContainerValidateEditorEventArgs(value);
@@ -1247,8 +1268,9 @@ namespace DevExpress.XtraTreeList.Nodes
                 PropertyDescriptor property = TypeDescriptor.GetProperties(DataRecord).Find(c.FieldName, true);
                 // An editor's value (a spin edit's decimal) takes the type of the record's field.
                 if (property != null && !property.IsReadOnly) property.SetValue(DataRecord, value is IConvertible && property.PropertyType.IsPrimitive ? Convert.ChangeType(value, property.PropertyType) : value);
-                // A field that is read-only in the record keeps showing the record's value, as in the tree list.
-                else if (property != null) values.Remove(c);
+                // The cell of a field in the record shows the record's value (read-only there, its own;
+                // changed later, as a spin handler's time, the new one), as in the tree list.
+                if (property != null) values.Remove(c);
             }
             RefreshText();
         }
