@@ -236,13 +236,23 @@ namespace DevExpress.XtraBars.Ribbon
         }
     }
 
-    // The application menu of a ribbon: a popup menu with an optional bottom pane.
+    // The application menu of a ribbon: a popup menu with an optional bottom pane, whose container
+    // shows below the item links while the menu is open (in a new host each time: under Mono a host
+    // added again after the menu's items were cleared does not take its control back).
     public class ApplicationMenu : PopupMenu
     {
         public ApplicationMenu() { }
         public ApplicationMenu(IContainer container) : base(container) { }
         public PopupControlContainer BottomPaneControlContainer { get; set; }
         public MenuDrawMode MenuDrawMode { get; set; }
+
+        internal override void FillPanes(ToolStripItemCollection items)
+        {
+            if (BottomPaneControlContainer == null) return;
+            BottomPaneControlContainer.Visible = true;
+            items.Add(new ToolStripSeparator());
+            items.Add(DevExpress.XtraEditors.PopupContainerEdit.SizedHost(BottomPaneControlContainer));
+        }
     }
 
     public class RibbonStatusBar : StatusStrip

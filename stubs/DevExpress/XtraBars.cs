@@ -645,9 +645,13 @@ namespace DevExpress.XtraBars
             }
             if (Manager != null) foreach (BarItemLink link in itemLinks) if (link.Item.Manager == null) link.Item.Manager = Manager;
             itemLinks.Fill(menu.Items, true);
+            FillPanes(menu.Items);
             if (Popup != null) Popup(this, EventArgs.Empty);
             menu.Show(screenPoint);
         }
+
+        // What a menu shows besides its item links (the application menu's bottom pane).
+        internal virtual void FillPanes(ToolStripItemCollection items) { }
 
         public void HidePopup() { if (menu != null) menu.Close(); }
 
