@@ -80,7 +80,7 @@ namespace Teldalia.Client.ConfigManager
                 return false;
 
             Schedule schedule = treeNode as Schedule;
-            if (schedule != null && !schedule.IsDefault)
+            if (schedule != null && schedule.IsDefault)
                 return false;
 
             bmiDeleteItem.Visibility = BarItemVisibility.Always;
