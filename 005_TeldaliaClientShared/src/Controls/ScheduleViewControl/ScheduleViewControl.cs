@@ -144,6 +144,7 @@ namespace Teldalia.Client.Shared.Controls.ScheduleViewControl
     public class ScheduleViewControl : Control, IScheduleViewControl
     {
         private bool[,] cells = new bool[7, 24 * (int)TimeIntervals.Minutes15];
+        private List<ScheduleData> givenData = new List<ScheduleData>();
         private SelectionType dragType = SelectionType.None;
 
         public event ScheduleItemChangedHandler ScheduleItemChanged;
@@ -228,13 +229,15 @@ namespace Teldalia.Client.Shared.Controls.ScheduleViewControl
                 data.Add(new ScheduleData(weekday, coverage.TimeFrom, coverage.TimeTo, coverage.IsDayAfter));
             }
             cells = new bool[7, CellCount];
+            givenData = data;
             SetCells(data);
             Redraw();
         }
 
         /// <summary>
         /// The selected cells of each weekday as time ranges; a range that runs to midnight ends
-        /// at 23:59:59.
+        /// at 23:59:59. A range whose cells are those of a time range given to SetScheduledData
+        /// comes back as that range, with its times.
         /// </summary>
         public List<ScheduleData> GetScheduledData()
         {
@@ -250,7 +253,8 @@ namespace Teldalia.Client.Shared.Controls.ScheduleViewControl
                     {
                         DateTime from = DateTime.MinValue.AddMinutes(start * CellMinutes);
                         DateTime to = cell == CellCount ? DateTime.MinValue.AddDays(1).AddSeconds(-1) : DateTime.MinValue.AddMinutes(cell * CellMinutes);
-                        data.Add(new ScheduleData((WeekdayEnum)day, from, to, false));
+                        ScheduleData given = givenData.Find(item => (int)item.WeekDay == day && FirstCell(item) == start && EndCell(item) == cell);
+                        data.Add(given ?? new ScheduleData((WeekdayEnum)day, from, to, false));
                         start = -1;
                     }
                 }
@@ -267,11 +271,19 @@ namespace Teldalia.Client.Shared.Controls.ScheduleViewControl
         {
             foreach (ScheduleData item in data)
             {
-                int from = (int)(item.TimeFrom.TimeOfDay.TotalMinutes / CellMinutes);
-                int to = (int)Math.Ceiling(item.TimeTo.TimeOfDay.TotalMinutes / CellMinutes);
-                if (to <= from || item.IsDayAfter) to = CellCount;
-                for (int cell = from; cell < to && cell < CellCount; cell++) cells[(int)item.WeekDay, cell] = true;
+                for (int cell = FirstCell(item); cell < EndCell(item); cell++) cells[(int)item.WeekDay, cell] = true;
             }
+        }
+
+        private int FirstCell(ScheduleData item)
+        {
+            return (int)(item.TimeFrom.TimeOfDay.TotalMinutes / CellMinutes);
+        }
+
+        private int EndCell(ScheduleData item)
+        {
+            int to = (int)Math.Ceiling(item.TimeTo.TimeOfDay.TotalMinutes / CellMinutes);
+            return to <= FirstCell(item) || item.IsDayAfter ? CellCount : to;
         }
 
         private System.Drawing.RectangleF CellBounds(int day, int cell)
