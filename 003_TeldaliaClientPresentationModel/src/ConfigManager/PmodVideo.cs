@@ -265,9 +265,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <summary>
         /// Switches the detection type. Software motion and video analytics need an analysis
         /// setting of their kind: the camera's own one, or a new one made here (saved with the
-        /// camera). With raiseEvent the pages are told of the change.
+        /// camera). A user's switch (loading false) is told to the pages; a type forced while a
+        /// page loads the camera (loading true) is not.
         /// </summary>
-        public void ChangeMotionDetectionType(VADetectType detectType, bool raiseEvent)
+        public void ChangeMotionDetectionType(VADetectType detectType, bool loading)
         {
             if (selectedCamera == null) return;
             bool changed = selectedCamera.VADetectType != detectType;
@@ -299,7 +300,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
             if (changed)
             {
-                if (raiseEvent && VADetectTypeChanged != null) VADetectTypeChanged(this, EventArgs.Empty);
+                if (!loading && VADetectTypeChanged != null) VADetectTypeChanged(this, EventArgs.Empty);
                 OnEditableDataChanged();
             }
         }
