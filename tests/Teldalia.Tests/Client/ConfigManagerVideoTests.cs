@@ -107,7 +107,7 @@ namespace Teldalia.Tests.Client
             using (PmodVideo model = new PmodVideo(configManager))
             {
                 model.LoadData(Device(53));
-                model.ChangeMotionDetectionType(VADetectType.SoftwareMotion, true);
+                model.ChangeMotionDetectionType(VADetectType.SoftwareMotion, false);
                 model.DetectionLevel = level;
                 model.NoiseMinSize = 80;
                 model.TrackingPTZCameraID = 71;
@@ -126,7 +126,7 @@ namespace Teldalia.Tests.Client
                 Assert.Equal(level, setup.DetectionLevel);
                 Assert.Equal(80, setup.MinSize);
 
-                model.ChangeMotionDetectionType(VADetectType.Disable, true);
+                model.ChangeMotionDetectionType(VADetectType.Disable, false);
                 NoError(model, model.SaveChanges);
             }
             Camera disabled = Stored<Camera>(c => c.ID == 53)[0];
