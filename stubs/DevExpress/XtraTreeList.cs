@@ -875,13 +875,15 @@ namespace DevExpress.XtraTreeList
             if (e.ListChangedType == ListChangedType.ItemAdded)
             {
                 object record = boundList[e.NewIndex], parent = ReadField(record, ParentFieldName);
+                // The records after it have moved one place on.
+                foreach (TreeListNode node in AllNodes(nodes)) if (node.Bound && node.Id >= e.NewIndex) node.Id++;
                 TreeListNode parentNode = null;
                 if (parent != null) foreach (TreeListNode node in AllNodes(nodes)) if (Equals(ReadField(node.DataRecord, KeyFieldName), parent)) parentNode = node;
-                (parentNode == null ? nodes : parentNode.Nodes).Add(CreateDataNode(record));
+                (parentNode == null ? nodes : parentNode.Nodes).Add(CreateDataNode(record, e.NewIndex));
             }
             else if (e.ListChangedType == ListChangedType.ItemDeleted)
             {
-                foreach (TreeListNode node in new List<TreeListNode>(AllNodes(nodes))) if (!boundList.Contains(node.DataRecord)) node.Remove();
+                foreach (TreeListNode node in new List<TreeListNode>(AllNodes(nodes))) if (node.Bound && node.Id == e.NewIndex) node.Remove(); else if (node.Bound && node.Id > e.NewIndex) node.Id--;
             }
             else if (e.ListChangedType == ListChangedType.ItemChanged) InvalidateNodes();
             else RefreshDataSource();
@@ -902,9 +904,10 @@ namespace DevExpress.XtraTreeList
             {
                 Dictionary<object, TreeListNode> byKey = new Dictionary<object, TreeListNode>();
                 List<KeyValuePair<TreeListNode, object>> pending = new List<KeyValuePair<TreeListNode, object>>();
+                int index = 0;
                 foreach (object record in list)
                 {
-                    TreeListNode node = CreateDataNode(record);
+                    TreeListNode node = CreateDataNode(record, index++);
                     object key = ReadField(record, KeyFieldName);
                     object parent = ReadField(record, ParentFieldName);
                     if (key != null && !byKey.ContainsKey(key)) byKey[key] = node;
@@ -927,6 +930,19 @@ namespace DevExpress.XtraTreeList
 
         // The node of a data source's record; a derived list may give it its tag.
         protected virtual TreeListNode CreateDataNode(object record) { return new TreeListNode(this, nextId++, null, record); }
+
+        // The node of the record at index in the data source: it stands for the list's record in
+        // that place (its Id), as in the tree list.
+        TreeListNode CreateDataNode(object record, int index)
+        {
+            TreeListNode node = CreateDataNode(record);
+            node.Id = index;
+            node.Bound = true;
+            return node;
+        }
+
+        // The data source's list (an IListSource's), whose records the bound nodes read and write by index.
+        internal IList DataList { get { return (dataSource is IListSource ? ((IListSource)dataSource).GetList() : dataSource) as IList; } }
 
         internal static object ReadField(object record, string field)
         {
@@ -1208,6 +1224,7 @@ namespace DevExpress.XtraTreeList.Nodes
     {
         readonly Dictionary<TreeListColumn, object> values = new Dictionary<TreeListColumn, object>();
         readonly object[] initialValues;
+        readonly object record;
         TreeListNodes nodes;
 
         internal TreeListNode(TreeList treeList, int id, object[] values, object record)
@@ -1215,12 +1232,15 @@ namespace DevExpress.XtraTreeList.Nodes
             Owner = treeList;
             Id = id;
             initialValues = values;
-            DataRecord = record;
+            this.record = record;
         }
 
-        public int Id { get; private set; }
+        public int Id { get; internal set; }
         internal TreeList Owner { get; private set; }
-        internal object DataRecord { get; private set; }
+        // A node of the data source stands for the record at its index in the list (Id), as in the
+        // tree list: its cells are read and written through the list's record in that place.
+        internal bool Bound { get; set; }
+        internal object DataRecord { get { IList list = Bound ? Owner.DataList : null; return list == null ? record : Id < list.Count ? list[Id] : null; } }
         public new TreeList TreeList { get { return Owner; } }
         public TreeListNode ParentNode { get { return Parent as TreeListNode; } }
         public new TreeListNodes Nodes { get { return nodes ?? (nodes = new TreeListNodes(Owner, this, base.Nodes)); } }
