@@ -859,7 +859,8 @@ namespace DevExpress.XtraTreeList
             {
                 if (boundList != null) boundList.ListChanged -= BoundListChanged;
                 dataSource = value;
-                boundList = (value is IListSource ? ((IListSource)value).GetList() : value) as IBindingList;
+                DataList = (value is IListSource ? ((IListSource)value).GetList() : value) as IList;
+                boundList = DataList as IBindingList;
                 if (boundList != null) boundList.ListChanged += BoundListChanged;
                 RefreshDataSource();
             }
@@ -942,7 +943,7 @@ namespace DevExpress.XtraTreeList
         }
 
         // The data source's list (an IListSource's), whose records the bound nodes read and write by index.
-        internal IList DataList { get { return (dataSource is IListSource ? ((IListSource)dataSource).GetList() : dataSource) as IList; } }
+        internal IList DataList { get; private set; }
 
         internal static object ReadField(object record, string field)
         {
