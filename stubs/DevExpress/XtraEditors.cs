@@ -857,6 +857,9 @@ namespace DevExpress.XtraEditors
         readonly RepositoryItemComboBox properties;
         int toldIndex = -1;
         string toldText = "";
+        object toldValue;
+        int settingIndex;
+        bool keeping;
 
         public ComboBoxEdit()
         {
@@ -892,8 +895,36 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        // Code sets the selection through SelectedIndex (SelectedItem and the item list too); a
+        // user's pick in the list or by key sets it past this.
+        public override int SelectedIndex
+        {
+            get { return base.SelectedIndex; }
+            set
+            {
+                settingIndex++;
+                try { base.SelectedIndex = value; }
+                finally { settingIndex--; }
+            }
+        }
+
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
+            // A user's pick raises EditValueChanging first; a cancel keeps the previous item, which
+            // is put back unannounced.
+            if (keeping) return;
+            if (settingIndex == 0 && SelectedIndex != toldIndex && EditValueChanging != null)
+            {
+                ChangingEventArgs changing = new ChangingEventArgs(toldValue, EditValue);
+                EditValueChanging(this, changing);
+                if (changing.Cancel)
+                {
+                    keeping = true;
+                    try { SelectedIndex = toldIndex < Items.Count ? toldIndex : -1; }
+                    finally { keeping = false; }
+                    return;
+                }
+            }
             base.OnSelectedIndexChanged(e);
             properties.RaiseSelectedIndexChanged(this);
             OnEditValueChanged(e);
@@ -912,6 +943,7 @@ namespace DevExpress.XtraEditors
             if (SelectedIndex == toldIndex && Text == toldText) return;
             toldIndex = SelectedIndex;
             toldText = Text;
+            toldValue = EditValue;
             if (EditValueChanged != null) EditValueChanged(this, e);
             properties.RaiseEditValueChanged(this);
         }
