@@ -43,6 +43,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private readonly List<GenericListItem> associatedViewTypes = new List<GenericListItem>();
         private readonly List<ProximityCamera> proximityCameras = new List<ProximityCamera>();
         private readonly List<ProximityCamera> removedItems = new List<ProximityCamera>();
+        private List<ProximityCameraViewItem> viewItems = new List<ProximityCameraViewItem>();
         private bool hasChanges;
 
         public event EventHandler SaveChangesFinished;
@@ -116,9 +117,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             get
             {
+                // A proximity camera keeps its row item from read to read, so a page finds the row
+                // of an item it holds after the list is read again.
                 SortedBindingList<ProximityCameraViewItem> items = new SortedBindingList<ProximityCameraViewItem>();
                 foreach (ProximityCamera proximityCamera in proximityCameras)
-                    items.Add(new ProximityCameraViewItem(proximityCamera));
+                    items.Add(viewItems.Find(item => item.ProximityCamera == proximityCamera) ?? new ProximityCameraViewItem(proximityCamera));
+                viewItems = new List<ProximityCameraViewItem>(items);
                 return items;
             }
         }
