@@ -115,8 +115,8 @@ namespace Teldalia.Client.BackupViewer
                 }
 
                 // The exe destination defaults to a timestamped file in the data folder. The hour
-                // is formatted as "hh", which is 12-hour.
-                btnEditSelPath.Text = System.IO.Path.Combine(btnEditSelPath.Text, DateTime.Now.ToString("yyyyMMddhhmmss") + ".exe");
+                // is formatted as "HH", which is 24-hour.
+                btnEditSelPath.Text = System.IO.Path.Combine(btnEditSelPath.Text, DateTime.Now.ToString("yyyyMMddHHmmss") + ".exe");
             }
 
             foreach (Device d in mainContext.TargetDevices)
@@ -160,6 +160,12 @@ namespace Teldalia.Client.BackupViewer
 
             StopDownload();
 
+            if (e.Result is bool && !(bool)e.Result)
+            {
+                this.DialogResult = DialogResult.Cancel;
+                return;
+            }
+
             DialogResult result = XtraMessageBox.Show(this, Resources.ExportCompleteMsg, Resources.BackupViewer, MessageBoxButtons.YesNo);
 
             if (result == DialogResult.Yes)
@@ -179,7 +185,7 @@ namespace Teldalia.Client.BackupViewer
                 // FileSystemID is -1 for the backup viewer, 0 for the system manager and above 0
                 // for a storage server; only the storage server case marks the session as a backup
                 // session.
-                if (this.MainContext.FileSystemID > 0) // backup viewer = -1 System manager = 0  Storage server > 0
+                if (this.MainContext.FileSystemID > 0 && sessionID >= 0) // backup viewer = -1 System manager = 0  Storage server > 0
                 {
                     this.MainContext.VideoManager.SetBackupSession(sessionID, true);
                 }
@@ -187,6 +193,7 @@ namespace Teldalia.Client.BackupViewer
                 if (sessionID < 0)
                 {
                     LogWriter.WriteLogEntry("Can't open session for search");
+                    e.Result = false;
                     return;
                 }
 
@@ -202,6 +209,7 @@ namespace Teldalia.Client.BackupViewer
                         if (!this.MainContext.VideoManager.StartCaptureStream(sessionID, d, (d.StorageServerID > 0) ? StreamType.AllStream : StreamType.ExportStream))
                         {
                             LogWriter.WriteLogEntry("Can't capture stream");
+                            e.Result = false;
                             return;
                         }
                         this.MainContext.VideoManager.StartVideo(sessionID, d);
@@ -213,12 +221,12 @@ namespace Teldalia.Client.BackupViewer
                     }
                 }
 
-                // Blocks the worker thread until the stream handler reports Stopped or Error. The
-                // exe viewer is only finalized after this, so every captured frame has been added
-                // before the file is closed.
+                // Blocks the worker thread until the stream handler reports Stopped or Error, or
+                // the form is closed. The exe viewer is only finalized after this, so every
+                // captured frame has been added before the file is closed.
                 continueWorkEvent.WaitOne();
 
-                if (exportType == ExportType.etExe)
+                if (exportType == ExportType.etExe && exeViewerMaker != null)
                 {
                     exeViewerMaker.Finalize();
                     exeViewerMaker.Close();
@@ -258,28 +266,13 @@ namespace Teldalia.Client.BackupViewer
                                 {
                                     if (kvp.Value.AviWriter != null)
                                     {
-                                        // The signature mark is written into a .tmp copy, and the
-                                        // original is only replaced when that copy exists, so a
-                                        // failed marking leaves the unsigned file in place rather
-                                        // than deleting it.
-                                        if (signKey != string.Empty)
-                                        {
-                                        	if(File.Exists(kvp.Value.AviWriter.FileName))
-                                            {
-                                                string szTemp = Path.ChangeExtension(kvp.Value.AviWriter.FileName, ".tmp");
-                                                DigitalSignature.AddMarkToAvi(signKey, kvp.Value.AviWriter.FileName, szTemp);
-                                                if (File.Exists(szTemp))
-                                                {
-                                                    File.Delete(kvp.Value.AviWriter.FileName);
-                                                    File.Move(szTemp, kvp.Value.AviWriter.FileName);
-                                                }
-                                            }
-                                        }
-                                        // Writers are disposed after marking, and the dictionary
+                                        // Writers are disposed before marking, and the dictionary
                                         // is cleared so StopDownload finds nothing left to
                                         // dispose.
+                                        string aviFileName = kvp.Value.AviWriter.FileName;
                                         kvp.Value.AviWriter.Dispose();
                                         kvp.Value.AviWriter = null;
+                                        MarkAviFile(aviFileName);
                                     }
                                 }
                                 dicDownloadItems.Clear();
@@ -288,8 +281,8 @@ namespace Teldalia.Client.BackupViewer
                             break;
                         }
 
-                        // If cancellation is pending the event is not set, leaving the worker
-                        // waiting; an Error status still sets it unconditionally.
+                        // If cancellation is pending the event is not set here, as UnInitialize
+                        // releases the worker; an Error status still sets it unconditionally.
                         if (!downloadWorker.CancellationPending)
                         {
                             continueWorkEvent.Set();
@@ -343,8 +336,10 @@ namespace Teldalia.Client.BackupViewer
                         {
                             if (writer != null)
                             {
+                                string closedFileName = writer.FileName;
                                 writer.Dispose();
                                 writer = null;
+                                MarkAviFile(closedFileName);
                             }
                         }
                     }
@@ -533,6 +528,22 @@ namespace Teldalia.Client.BackupViewer
             }
         }
 
+        // The signature mark is written into a .tmp copy, and the original is only replaced when
+        // that copy exists, so a failed marking leaves the unsigned file in place rather than
+        // deleting it.
+        private void MarkAviFile(string fileName)
+        {
+            if (signKey == string.Empty || !File.Exists(fileName)) return;
+
+            string szTemp = Path.ChangeExtension(fileName, ".tmp");
+            DigitalSignature.AddMarkToAvi(signKey, fileName, szTemp);
+            if (File.Exists(szTemp))
+            {
+                File.Delete(fileName);
+                File.Move(szTemp, fileName);
+            }
+        }
+
         protected override void OnClosed(System.EventArgs e)
         {
             UnInitialize();
@@ -547,6 +558,7 @@ namespace Teldalia.Client.BackupViewer
                 StopDownload();
 
                 downloadWorker.CancelAsync();
+                continueWorkEvent.Set();
                 downloadWorker.DoWork -= new DoWorkEventHandler(downloadWorker_DoWork);
                 downloadWorker.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(downloadWorker_RunWorkerCompleted);
                 downloadWorker.ProgressChanged -= new ProgressChangedEventHandler(downloadWorker_ProgressChanged);
