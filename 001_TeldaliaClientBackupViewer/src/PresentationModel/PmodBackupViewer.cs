@@ -55,6 +55,8 @@ namespace Teldalia.Client.BackupViewer.PresentationModel
         private void ExecuteVerifyCheck()
         {
             // When the data file does not exist, no event is raised.
+            try
+            {
             if (System.IO.File.Exists(MainContext.DataFilePath))
             {
                 // Read-only, sharing reads, so other readers of the same file are not blocked.
@@ -73,6 +75,11 @@ namespace Teldalia.Client.BackupViewer.PresentationModel
                     }
                     OnVerifyData(true);
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                LogWriter.WriteLogEntry(ex);
             }
         }
 
