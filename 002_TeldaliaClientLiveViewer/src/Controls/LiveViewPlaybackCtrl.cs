@@ -460,11 +460,11 @@ namespace Teldalia.Client.LiveViewer.Controls
         /// <param name="percentage">percentage of zoom. </param>
         private void SetZoomValue(int percentage)
         {
-            // The zoom-changed handler is attached only around the slider update and removed
+            // The zoom-changed handler is detached only around the slider update and reattached
             // straight after; ZoomController_ZoomChanged itself calls this method.
-            ZoomController.ZoomChanged += new ZoomControllerEventHandler(ZoomController_ZoomChanged);
-            this.sliderZoom.Value = percentage;
             ZoomController.ZoomChanged -= new ZoomControllerEventHandler(ZoomController_ZoomChanged);
+            this.sliderZoom.Value = percentage;
+            ZoomController.ZoomChanged += new ZoomControllerEventHandler(ZoomController_ZoomChanged);
         }
 
         /// <summary>
@@ -546,6 +546,7 @@ namespace Teldalia.Client.LiveViewer.Controls
             // One command group id is taken per load and reused by every seek from this control.
             this.commandGroupID = this.VideoManager.GetNextCommandGroupID();
 
+            this.ZoomController.ZoomChanged -= new ZoomControllerEventHandler(ZoomController_ZoomChanged);
             this.ZoomController.ZoomChanged += new ZoomControllerEventHandler(ZoomController_ZoomChanged);
             this.VideoManager.SeekEventResultReceived += new SeekEventEventHandler(videoManager_SeekEventResultReceived);
             this.VideoManager.StreamStatusChanged += new StreamStatusEventHandler(videoManager_StreamStatusChanged);
@@ -950,11 +951,12 @@ namespace Teldalia.Client.LiveViewer.Controls
                     return;
                 }
                 using (SolidBrush font = new SolidBrush(Color.Yellow))
+                using (System.Drawing.Font textFont = new System.Drawing.Font("Tahoma", 10))
                 {
                     Rectangle tileRect = this.searchView1.DisplayRectangle;
                     // The text is inset two pixels from the view border.
                     tileRect.Inflate(-2, -2);
-                    e.Graphics.DrawString(nonAlarmMsg, new System.Drawing.Font("Tahoma", 10), font, tileRect);
+                    e.Graphics.DrawString(nonAlarmMsg, textFont, font, tileRect);
                 }
             }
             catch (System.Exception ex)
