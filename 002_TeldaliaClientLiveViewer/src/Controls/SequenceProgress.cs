@@ -26,7 +26,13 @@ namespace Teldalia.Client.LiveViewer.Controls
 
         private void Reset()
         {
+            Control[] oldControls = new Control[this.flowLayoutPanel1.Controls.Count];
+            this.flowLayoutPanel1.Controls.CopyTo(oldControls, 0);
             this.flowLayoutPanel1.Controls.Clear();
+            foreach (Control oldControl in oldControls)
+            {
+                oldControl.Dispose();
+            }
         }
 
         private void MakeLabelControl(int index, bool selecetd)
