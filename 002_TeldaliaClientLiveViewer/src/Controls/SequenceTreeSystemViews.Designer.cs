@@ -81,7 +81,7 @@ namespace Teldalia.Client.LiveViewer.Controls
             userSequenceGroup.ChildNodes.AddRange(model.UserSequence.ToArray());
             view.Add(userSequenceGroup);
 
-            globalSequenceGroup = new GroupNode(Properties.Resources.GlobalSequences, TeldaliaNodeType.View);
+            globalSequenceGroup = new GroupNode(Properties.Resources.GlobalSequences, TeldaliaNodeType.Global);
             globalSequenceGroup.ChildNodes.AddRange(model.SystemSequences.ToArray());
             view.Add(globalSequenceGroup);
 
@@ -176,14 +176,15 @@ namespace Teldalia.Client.LiveViewer.Controls
             {
                 if (sequence != null)
                 {
-                    FormSequenceUpdate dlg = new FormSequenceUpdate(
+                    using (FormSequenceUpdate dlg = new FormSequenceUpdate(
                         new Client.PresentationModel.LiveViewer.PmodSequenceUpdate(
                             model.LiveViewModel,
-                            sequence));
-
-                    if (dlg.ShowDialog() == DialogResult.OK)
+                            sequence)))
                     {
-                        UpdateTreeData();
+                        if (dlg.ShowDialog() == DialogResult.OK)
+                        {
+                            UpdateTreeData();
+                        }
                     }
                 }
             }
@@ -314,7 +315,7 @@ namespace Teldalia.Client.LiveViewer.Controls
                 return;
             }
 
-            if (hitInfo.HitInfoType != HitInfoType.RowIndicator)
+            if (hitInfo.HitInfoType != HitInfoType.Cell)
             {
                 toolTipControllerSequence.HideHint();
                 return;
