@@ -339,9 +339,12 @@ namespace Teldalia.Client.LiveViewer
     /// false to release only unmanaged resources.</param>
     protected override void Dispose(bool disposing)
     {
-      // Video is stopped before the child components are disposed. This also runs when disposing
-      // is false.
-      this.BeforeDisposeComponents(disposing);
+      // Video is stopped before the child components are disposed. This runs only when disposing
+      // is true.
+      if (disposing)
+      {
+        this.BeforeDisposeComponents(disposing);
+      }
       if (disposing && (this.components != null))
       {
         this.components.Dispose();
