@@ -237,6 +237,9 @@ namespace Teldalia.Client.LiveViewer
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                BeforeDisposeComponents(disposing);
+
             if (disposing && components != null)
             {
                 components.Dispose();
