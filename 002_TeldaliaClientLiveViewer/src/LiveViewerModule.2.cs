@@ -134,16 +134,16 @@ namespace Teldalia.Client.LiveViewer {
             UpdateRibbonControl();
             if(this.PresentationModel != null) {
                 // Devices are initialized before the start-up view is focused, so FocusNodeByData
-                // can find the node. The null check here is not repeated in
-                // InitializeStartingViewer, which reads PresentationModel directly.
+                // can find the node. InitializeStartingViewer reads PresentationModel directly, so
+                // it runs only inside this null check.
                 this.PresentationModel.CommandsModel.ExecuteCommand(this.PresentationModel, CommandEnum.InitializeDevices, this);
+                InitializeStartingViewer();
             }
-            InitializeStartingViewer();
             this.ptzKeyController1.Load();
             tileKeyController1.Load();
             // Discovery is loaded only when both editing and discovery are supported. It starts at
             // once only if its layout group is visible and expanded.
-            if(PresentationModel.SupportEditDevices && PresentationModel.SupportDiscovery) {
+            if(PresentationModel != null && PresentationModel.SupportEditDevices && PresentationModel.SupportDiscovery) {
                 pageDiscoverred1.DiscoveryHardwareTypes.AddRange(PresentationModel.DataModel.SystemSettings.General_DiscoveryDSITypes);
                 pageDiscoverred1.LoadData(PresentationModel.DataModel, GetDiscoveryMethod(), PresentationModel.DataModel.SystemSettings.General_DefaultDiscoveryMethod);
                 if(layoutDiscoverredGroup.Visibility == LayoutVisibility.Always && layoutDiscoverredGroup.Expanded) {
@@ -230,6 +230,8 @@ namespace Teldalia.Client.LiveViewer {
                     this.PresentationModel.RibbonLayout.Enabled = true;
                     this.PresentationModel.RibbonStretching.Enabled = true;
                     this.PresentationModel.RibbonLockTile.Enabled = true;
+                    this.PresentationModel.RibbonFixedLayout.Enabled = this.displayControl1.Layout.IsStandardLayout;
+                    this.PresentationModel.RibbonRecognitions.Enabled = true;
                     // In full-screen mode the stretching check is left as it is instead of being
                     // synced from the display control.
                     if(!IsFullScreenMode) {
