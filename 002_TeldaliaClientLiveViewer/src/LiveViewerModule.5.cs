@@ -551,6 +551,7 @@ namespace Teldalia.Client.LiveViewer
                         form.StartPosition = FormStartPosition.Manual;
                         form.Location = MousePosition;
                         form.ShowDialog();
+                        form.Dispose();
                         break;
                     }
                 case CommandEnum.DeleteEntity:
@@ -589,6 +590,7 @@ namespace Teldalia.Client.LiveViewer
                                         // do nothing.
                                         this.addedCusomGroup = form.AddNewGroup;
                                     }
+                                    form.Dispose();
                                     break;
                                 }
                         }
@@ -669,9 +671,8 @@ namespace Teldalia.Client.LiveViewer
                         {
                             case TabPage.LiveView:
                                 {
-                                    // SelectedTile is dereferenced without a null check. A tile
-                                    // without a camera is skipped.
-                                    if (displayControl1.SelectedTile.AssignedCamera == null)
+                                    // A missing tile or a tile without a camera is skipped.
+                                    if (displayControl1.SelectedTile == null || displayControl1.SelectedTile.AssignedCamera == null)
                                     {
                                         break;
                                     }
@@ -722,7 +723,7 @@ namespace Teldalia.Client.LiveViewer
                         {
                             case TabPage.LiveView:
                                 {
-                                    if (displayControl1.SelectedTile.AssignedCamera == null)
+                                    if (displayControl1.SelectedTile == null || displayControl1.SelectedTile.AssignedCamera == null)
                                     {
                                         break;
                                     }
@@ -1103,8 +1104,8 @@ namespace Teldalia.Client.LiveViewer
 
                 case CommandEnum.OpenRecognitionForm:
                     {
-                        // SelectedTile is used without a null check.
-                        if (this.displayControl1.SelectedTile.AssignedCamera == null)
+                        // A missing tile or a tile without a camera is skipped.
+                        if (this.displayControl1.SelectedTile == null || this.displayControl1.SelectedTile.AssignedCamera == null)
                             break;
                         this.StartRecognition(this.displayControl1.SelectedTile.AssignedCamera);
                         break;
@@ -1158,7 +1159,7 @@ namespace Teldalia.Client.LiveViewer
 
                 case CommandEnum.OpenSearchObjectForm:
                     {
-                        Device device = this.displayControl1.SelectedTile.AssignedCamera != null ? this.displayControl1.SelectedTile.AssignedCamera.Device : null;
+                        Device device = this.displayControl1.SelectedTile != null && this.displayControl1.SelectedTile.AssignedCamera != null ? this.displayControl1.SelectedTile.AssignedCamera.Device : null;
                         if (device == null)
                         {
                             break;
@@ -1176,12 +1177,17 @@ namespace Teldalia.Client.LiveViewer
                         form.LoadData(this.PresentationModel.Connection, device, img, true);
 
                         form.ShowDialog();
+                        form.Dispose();
+                        if (img != null)
+                        {
+                            img.Dispose();
+                        }
                         break;
                     }
 
                 case CommandEnum.AnalyseObject:
                     {
-                        Device device = this.displayControl1.SelectedTile.AssignedCamera != null ? this.displayControl1.SelectedTile.AssignedCamera.Device : null;
+                        Device device = this.displayControl1.SelectedTile != null && this.displayControl1.SelectedTile.AssignedCamera != null ? this.displayControl1.SelectedTile.AssignedCamera.Device : null;
                         if (device == null)
                         {
                             break;
@@ -1200,6 +1206,11 @@ namespace Teldalia.Client.LiveViewer
                         form.LoadData(this.PresentationModel.Connection, device, img, false);
 
                         form.ShowDialog();
+                        form.Dispose();
+                        if (img != null)
+                        {
+                            img.Dispose();
+                        }
                         break;
                     }
                 case CommandEnum.ScreenTargetPTZController:
