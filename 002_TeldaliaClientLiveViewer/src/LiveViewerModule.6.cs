@@ -264,6 +264,7 @@ namespace Teldalia.Client.LiveViewer
                                 beforeLoginDevice.Password = deviceLoginForm.Password;
                                 this.PresentationModel.DataModel.UpdateEntity(beforeLoginDevice);
                             }
+                            deviceLoginForm.Dispose();
                         }
                         #endregion
                         break;
@@ -683,9 +684,9 @@ namespace Teldalia.Client.LiveViewer
                 return;
             }
 
-            // Hints are considered only when the pointer is over a cell button area. Anywhere else
+            // Hints are considered only when the pointer is over a status cell. Anywhere else
             // on a device row, reset stays true and the hint is hidden.
-            if (hitInfo.HitInfoType == HitInfoType.Button)
+            if (hitInfo.HitInfoType == HitInfoType.Cell)
             {
                 switch (SystemViewer.GetStatusImageColumnByName(hitInfo.Column.FieldName))
                 {
