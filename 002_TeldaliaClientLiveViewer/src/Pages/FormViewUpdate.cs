@@ -314,7 +314,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             // tiles through TileBindings.
             Layout layout = model.Layouts.Find(EntityField.Layout_Description, ((DevExpress.XtraEditors.Controls.ImageComboBoxItem)imageComboBoxEdit1.SelectedItem).Description);
 
-            this.model.SaveViewLayout(name, layout, true, this.liveView1.TileBindings);
+            this.model.SaveViewLayout(name, layout, viewLayoutType.SelectedIndex == 1, this.liveView1.TileBindings);
 
             // Save Permission
             model.SaveViewLayoutPermission(model.ViewerLayout, teldaliaTreeListUser.CheckedItems);
