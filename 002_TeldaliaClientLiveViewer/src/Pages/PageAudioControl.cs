@@ -317,6 +317,8 @@ namespace Teldalia.Client.LiveViewer.Pages
             this.liveDevice = liveDevice;
             // These fields are assigned directly rather than through SelectedAudio, so reloading
             // never restarts listening here.
+            if ( selectedAudio != null )
+                selectedAudio.PropertyChanged -= selectedAudio_PropertyChanged;
             selectedAudio = null;
             selectedMike = null;
             audioDevices = new SortedBindingList<Device>();
@@ -573,8 +575,8 @@ namespace Teldalia.Client.LiveViewer.Pages
                 {
                     e.IsCancel = true;
                     this.videoManager.StopAudioIn( selectedAudio );
-                    SetVolume();
                 }
+                SetVolume();
 
                 // Only a result of exactly zero shows the device message. A negative result is
                 // cancelled silently.
@@ -582,7 +584,8 @@ namespace Teldalia.Client.LiveViewer.Pages
                 {
                     // The message box is owned by a new TopMost form so it appears above the
                     // viewer.
-                    MessageBox.Show( new Form() { TopMost = true }, Resources.AudioOutputDeviceError, "Audio", MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
+                    using ( Form owner = new Form() { TopMost = true } )
+                        MessageBox.Show( owner, Resources.AudioOutputDeviceError, "Audio", MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
                 }
             }
         }
@@ -593,7 +596,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             // stop the right sessions before the fields are cleared.
             btnPushToListen.Checked = false;
             btnPushToTalk.Checked = false;
-            selectedAudio = null;
+            SelectedAudio = null;
             selectedMike = null;
             liveDevice = null;
         }
@@ -635,7 +638,8 @@ namespace Teldalia.Client.LiveViewer.Pages
 
                 if ( result == 0 )
                 {
-                    MessageBox.Show( new Form() { TopMost = true }, Resources.AudioInputDeviceError, "Audio", MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
+                    using ( Form owner = new Form() { TopMost = true } )
+                        MessageBox.Show( owner, Resources.AudioInputDeviceError, "Audio", MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
                 }
             }
         }
@@ -653,7 +657,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             // change microphone off button regions
             UpdateAudioControl();
 
-            OnChangedAudioOutEvent( btnPushToTalk.Enabled );
+            OnChangedAudioOutEvent( btnPushToTalk.Checked );
         }
 
         #endregion
