@@ -24,6 +24,10 @@ namespace Teldalia.Client.LiveViewer.Pages
 		
 		private void BeforeDisposeComponents(bool disposing)
 		{
+			if (disposing) {
+				eventTimer.Stop();
+				eventTimer.Dispose();
+			}
 		}
 		
 		/// <summary>
