@@ -101,7 +101,7 @@ namespace Teldalia.Client.LiveViewer.Pages
 
         private void EanbleSearchButton()
         {
-            searchButton.Enabled = StartTime <= EndTime;
+            searchButton.Enabled = PresentationModel != null && PresentationModel.SelectedDevice != null && StartTime <= EndTime;
         }
 
         /// <summary>
