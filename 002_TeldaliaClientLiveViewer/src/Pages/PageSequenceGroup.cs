@@ -135,7 +135,8 @@ namespace Teldalia.Client.LiveViewer.Pages
 
                         if (!flag)
                         {
-                            flowLayoutPanel.Controls.Remove(p);                            
+                            flowLayoutPanel.Controls.Remove(p);
+                            p.Dispose();
                         }
                             
                     }
