@@ -499,7 +499,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
             this.bmiSnapshotSave.Visibility = ConvertToVisibility(this.CurrentUser.CanExecuteExportImage(this.SelectedCamera.DeviceID));
 
             // Hide Snapshot Sub-item if no visible item bliew it.
-            this.bmiSnapshot.Visibility = ConvertToVisibility(this.HaveVisibleSubItem(this.bmiSnapshot));
+            this.bmiSnapshot.Visibility = ConvertToVisibility(haveVideo && this.HaveVisibleSubItem(this.bmiSnapshot));
 
             // Set Resolution
             if (this.DataModel.SystemSettings.Live_UseAutoSelectStream && this.SelectedCamera.Device.GetNetworkDevice().DeviceModel.DeviceTypeEnum == DeviceTypeEnum.Camera &&
@@ -939,7 +939,9 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
             popupForm.Text = Resources.VCADisplayOption;
             // The overlays are redrawn only when the dialog ends with OK; any other result leaves
             // rendering as it was.
-            if (popupForm.ShowDialog() != DialogResult.OK)
+            DialogResult result = popupForm.ShowDialog();
+            popupForm.Dispose();
+            if (result != DialogResult.OK)
             {
                 return;
             }
