@@ -175,6 +175,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
             {
                 this.model.UpdateSeqViewLists();
             }
+            updatePage.Dispose();
         }
 
         public void ShowSequenceDelete(object node)
@@ -307,6 +308,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
                 {
                     FormSequenceUpdate updatePage = new FormSequenceUpdate(new Client.PresentationModel.LiveViewer.PmodSequenceUpdate(this.model.LiveViewModel, sequence));
                     updatePage.ShowDialog();
+                    updatePage.Dispose();
                 }
             }
         }
