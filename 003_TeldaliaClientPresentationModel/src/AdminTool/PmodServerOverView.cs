@@ -92,7 +92,7 @@ namespace Teldalia.Client.PresentationModel.AdminTool
     {
       get
       {
-        if (SelectedServer != null)
+        if (SelectedServer != null && SelectedServer.Machine != null)
           return SelectedServer.Machine.OS;
         else
           return string.Empty;
@@ -117,7 +117,7 @@ namespace Teldalia.Client.PresentationModel.AdminTool
     {
       get
       {
-        if (SelectedServer != null && SelectedServer.Machine.HasMachineStats)
+        if (SelectedServer != null && SelectedServer.Machine != null && SelectedServer.Machine.HasMachineStats)
           return SelectedServer.Machine.CurrentMachineStat.CpuUtilization;
         else
           return 0;
@@ -128,7 +128,7 @@ namespace Teldalia.Client.PresentationModel.AdminTool
     {
       get
       {
-        if (SelectedServer != null)
+        if (SelectedServer != null && SelectedServer.Machine != null)
           return SelectedServer.Machine.AverageCpuUtilization;
         else
           return 0;
@@ -139,7 +139,7 @@ namespace Teldalia.Client.PresentationModel.AdminTool
     {
       get
       {
-        if (SelectedServer != null && SelectedServer.Machine.HasMachineStats)
+        if (SelectedServer != null && SelectedServer.Machine != null && SelectedServer.Machine.HasMachineStats)
           return SelectedServer.Machine.CurrentMachineStat.NetworkUtilization;
         else
           return 0;
@@ -150,7 +150,7 @@ namespace Teldalia.Client.PresentationModel.AdminTool
     {
       get
       {
-        if (SelectedServer != null)
+        if (SelectedServer != null && SelectedServer.Machine != null)
           return SelectedServer.Machine.AverageNetworkUtilization;
         else
           return 0;
@@ -161,7 +161,7 @@ namespace Teldalia.Client.PresentationModel.AdminTool
     {
       get
       {
-        if (SelectedServer != null && SelectedServer.Machine.HasMachineStats)
+        if (SelectedServer != null && SelectedServer.Machine != null && SelectedServer.Machine.HasMachineStats)
           return SelectedServer.Machine.CurrentMemoryUtilization;
         else
           return 0;
@@ -172,7 +172,7 @@ namespace Teldalia.Client.PresentationModel.AdminTool
     {
       get
       {
-        if (SelectedServer != null && SelectedServer.Machine.HasMachineStats)
+        if (SelectedServer != null && SelectedServer.Machine != null && SelectedServer.Machine.HasMachineStats)
           return SelectedServer.Machine.AverageMemoryUtilization;
         else
           return 0;
