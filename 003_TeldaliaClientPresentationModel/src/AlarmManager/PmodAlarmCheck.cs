@@ -89,8 +89,9 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
       }
       catch (Exception ex)
       {
-        // Failures are only logged, so the caller cannot tell that the save did not happen.
+        // Failures are logged and passed on to the caller.
         LogWriter.WriteLogEntry(ex);
+        throw;
       }
     }
 
