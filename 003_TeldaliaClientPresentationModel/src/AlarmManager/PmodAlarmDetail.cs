@@ -89,7 +89,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
 
 		/// <summary>
 		/// count is the number of open detail modules; alarmData must hold at least one element,
-		/// because LoadData reads alarmData[0] and its AlarmCamera.
+		/// because LoadData reads alarmData[0] and its device.
 		/// </summary>
 		public PmodAlarmDetail(int count, PmodRemoteClient model,
 			List<EventInstance> alarmData)
@@ -277,8 +277,8 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
 			if (this.recordDataByDetail == null)
 			{
 				this.recordDataByDetail = alarmData;
-				// Unlike the selection handler, this assumes the first alarm has an AlarmCamera.
-				this.selectedDevice = alarmData[0].AlarmCamera.Device;
+				// Like the selection handler, this prefers the AlarmCamera device and falls back to the event-log device.
+				this.selectedDevice = alarmData[0].AlarmCamera != null ? alarmData[0].AlarmCamera.Device : alarmData[0].EventLog.Device;
 				this.SelectedEventData = alarmData[0];
 
 				#region - Init Child -
