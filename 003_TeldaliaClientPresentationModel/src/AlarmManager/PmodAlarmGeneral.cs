@@ -298,6 +298,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             if (this._currentFilter != null && this._currentFilter != new List<FilterSetting>())
             {
                 this._pmodAlarmList.SetLiveFilter(new List<FilterSetting>());
+                this._currentFilter = null;
             }
         }
 
