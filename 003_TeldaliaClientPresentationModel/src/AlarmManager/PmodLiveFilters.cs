@@ -199,8 +199,8 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
         public void SaveNewFilter(string name, bool userOnly)
         {
             Filter filter = new Filter();
-            // Settings come only from displayed filter items. An item with nothing checked and no
-            // text produces no setting.
+            // Settings come from displayed filter items, plus IncludeNonAlarmEvents when on. An
+            // item with nothing checked and no text produces no setting.
             List<FilterSetting> FilterSettings = new List<FilterSetting>();
             FilterSetting fs;
 
@@ -214,6 +214,11 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
                         FilterSettings.Add(fs);
                     }
                 }
+            }
+
+            if (IncludeNonAlarmEvents)
+            {
+                FilterSettings.Add(new FilterSetting(FilterSettingType.IncludeNonAlarmEvent, "true"));
             }
 
             filter.Description = name;
