@@ -312,6 +312,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         private void CustomAlarmOrgGroups_ListChanged(object sender, ListChangedEventArgs e)
         {
+            HasChanges = true;
             OnEditableDataChanged();
         }
 
