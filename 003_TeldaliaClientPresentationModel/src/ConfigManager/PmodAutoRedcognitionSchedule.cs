@@ -23,6 +23,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         #region Private and Protected Member Variables
 
         private Camera _selectedCamera = null;
+        private Camera _sourceCamera = null;
 
         #endregion Private and Protected Member Variables
 
@@ -53,13 +54,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
             set
             {
-                if (_selectedCamera == value)
+                if (_sourceCamera == value)
                 {
                     return;
                 }
                 // The property keeps what Clone returns, while the event receives the value passed
-                // in. Setting null when a camera is already selected throws here.
-                _selectedCamera = value.Clone();
+                // in. Setting null clears the selection.
+                _sourceCamera = value;
+                _selectedCamera = value == null ? null : value.Clone();
                 OnSelectedObjectChanged(value);
             }
         }
