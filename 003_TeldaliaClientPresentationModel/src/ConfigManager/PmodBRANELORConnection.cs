@@ -215,6 +215,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
             catch (Exception ex)
             {
+                Server.ResolveHostname = false;
+
                 LogWriter.WriteLogEntry(ex);
 
                 OnErrorMessageRaised(Resources.SaveFailedWithError, Resources.Save, ex);
@@ -338,6 +340,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
             catch (Exception ex)
             {
+                Server.ResolveHostname = false;
+
                 LogWriter.WriteLogEntry(ex);
 
                 OnErrorMessageRaised(
