@@ -203,6 +203,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 // Listeners are told of the save before the copies are rebuilt.
                 OnSaveChangesFinished();
                 MakeBRANELORServers();
+                MakeGWServers(true);
+                MakeNotGWServers(true);
             }
             catch (Exception e)
             {
