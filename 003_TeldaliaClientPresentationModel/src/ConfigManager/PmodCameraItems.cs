@@ -180,14 +180,16 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <returns></returns>
         private CameraItem CreateCameraItem()
         {
-            // Takes one more than the last item's number, or 1 on an empty list. For example,
+            // Takes one more than the highest item's number, or 1 on an empty list. For example,
             // numbers 1, 2 and 5 give 6. SelectedDevice must be set, because SelectedCamera is
             // read below.
             CameraItem result = new CameraItem();
 
             if (customCameraItems.Count > 0)
             {
-                result.Number = customCameraItems[customCameraItems.Count - 1].Number + 1;
+                result.Number = customCameraItems[0].Number + 1;
+                foreach (CameraItem item in customCameraItems)
+                    result.Number = Math.Max(result.Number, item.Number + 1);
             }
             else
             {
