@@ -46,9 +46,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public bool IsUnsavedChanges {
             get {
-                // Only the list entity's own change flag is checked here; changes to the item list
-                // are not consulted.
-                if (SelectedCameraList != null && SelectedCameraList.HasChanged())
+                // The list entity's own change flag and changes to the item list are both checked.
+                if (customCameraListItems.IsListChanged || (SelectedCameraList != null && SelectedCameraList.HasChanged()))
                 {
                     return true;
                 }
