@@ -368,6 +368,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 				{
 					task.AddEntity(SelectedCustomGroup);
 					task.Commit();
+					isAddingNew = false;
 					OnSaveChangesFinished();
 				}
 			}
@@ -390,6 +391,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 			SelectedCustomGroup.ResetChangeFlags();
 
 			OnCancelChangesFinished();
+			isAddingNew = false;
 		}
 
 		public void Save()
