@@ -71,9 +71,15 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             get
             {
-                // Only list-level tracking is checked here, with no per-item HasChanged test.
+                // List-level tracking is checked first, then each item's HasChanged.
                 if (copiedPermissions.IsListChanged)
                     return true;
+
+                foreach (Permission item in copiedPermissions)
+                {
+                    if (item.HasChanged())
+                        return true;
+                }
 
                 return false;
             }
