@@ -940,7 +940,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                                 foreach (Device childDevice in relatedChildDevices)
                                 {
                                     Device newChildDevice = childDevice.Clone();
-                                    newDevice.ResetAllCustomFields();
+                                    newChildDevice.ResetAllCustomFields();
                                     newChildDevice.DataStore = DataModel;
                                     newChildDevice.DeviceID = 0;
                                     newChildDevice.DeviceModelID = childDevice.DeviceModelID;
