@@ -51,8 +51,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
 		public bool IsUnsavedChanges
 		{
-			// An empty copy never reports unsaved changes, whatever its tracking state says.
-			get { return this.CustomDevices.Count <= 0 ? false : CustomDevices.IsListChanged; }
+			// Unsaved changes follow the copy's tracking state, even when the copy is empty.
+			get { return CustomDevices.IsListChanged; }
 		}
 
 		public SortedBindingList<Device> CustomDevices
