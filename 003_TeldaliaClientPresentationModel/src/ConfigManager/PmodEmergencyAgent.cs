@@ -353,9 +353,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             newEmergencyGroupAgent.EmergencyAgentID = SelectedEmergencyAgent.ID;
             newEmergencyGroupAgent.EmergencyAgent = SelectedEmergencyAgent;
 
-            // Gives the new link a temporary negative ID from the number of links already added,
-            // taken before this Add. For example, with two added links the ID is -3.
-            newEmergencyGroupAgent.EmergencyGroupAgentID = (this.DataModel.EmergencyGroupAgents.GetAddedItems().Count + 1) * -1;
+            // Gives the new link a temporary negative ID one below the lowest ID held by any link
+            // in the list, taken before this Add. For example, with links at -1 and -3 the ID is -4.
+            int newID = -1;
+            foreach (EmergencyGroupAgent item in this.DataModel.EmergencyGroupAgents)
+            {
+                if (item.EmergencyGroupAgentID <= newID) newID = item.EmergencyGroupAgentID - 1;
+            }
+            newEmergencyGroupAgent.EmergencyGroupAgentID = newID;
 
             this.DataModel.EmergencyGroupAgents.Add(newEmergencyGroupAgent);
         }
