@@ -406,9 +406,15 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             emergencyGroupAgent.EmergencyGroup = this.SelectedEmergencyGroup;
             emergencyGroupAgent.EmergencyAgentID = emergencyAgent.ID;
             emergencyGroupAgent.EmergencyAgent = emergencyAgent;
-            // Temporary negative ID from the count of pending added links, read before Add: none
-            // pending gives -1, two pending gives -3.
-            emergencyGroupAgent.EmergencyGroupAgentID = (DataModel.EmergencyGroupAgents.GetAddedItems().Count + 1) * (-1);
+            // Temporary negative ID one below the lowest ID in the link list, read before Add:
+            // none negative gives -1.
+            int minID = 0;
+            foreach (EmergencyGroupAgent existing in DataModel.EmergencyGroupAgents)
+            {
+                if (existing.EmergencyGroupAgentID < minID)
+                    minID = existing.EmergencyGroupAgentID;
+            }
+            emergencyGroupAgent.EmergencyGroupAgentID = minID - 1;
 
             DataModel.EmergencyGroupAgents.Add(emergencyGroupAgent);
         }
