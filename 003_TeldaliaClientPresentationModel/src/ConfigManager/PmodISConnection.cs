@@ -413,7 +413,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     return;
 
                 serverSettings.InteropServer_SupportFailureServer = value;
-                OnPropertyChanged("InteropServer_SupportFailureServer");
+                OnPropertyChanged("SupportFailureServer");
             }
         }
 
@@ -426,7 +426,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     return;
 
                 serverSettings.InteropServer_FailureReportUrl = value;
-                OnPropertyChanged("InteropServer_FailureReportUrl");
+                OnPropertyChanged("FailureReportUrl");
             }
         }
 
@@ -458,7 +458,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     return;
 
                 serverSettings.InteropServer_HealthCheckPollingInterval = value * 60;
-                OnPropertyChanged("InteropServer_HealthCheckPollingInterval");
+                OnPropertyChanged("HealthCheckInterval");
             }
         }
         
@@ -512,11 +512,17 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     // The static ResolveHostname flag is raised only around these calls and
                     // lowered straight after, matching the false value set in InitPmod.
                     Server.ResolveHostname = true;
-                    if (UseHostName)
-                        SelectedServer.SetIPByHostName();
-                    else
-                        SelectedServer.SetHostNameByIP();
-                    Server.ResolveHostname = false;
+                    try
+                    {
+                        if (UseHostName)
+                            SelectedServer.SetIPByHostName();
+                        else
+                            SelectedServer.SetHostNameByIP();
+                    }
+                    finally
+                    {
+                        Server.ResolveHostname = false;
+                    }
                 }
                 #endregion
 
@@ -614,6 +620,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             serverSettings = new ServerSettingsManager(DataModel, server);
             serverSettings.UseTransaction = true;
             serverSettings.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(serverSettings_PropertyChanged);
+            serverSettings.ListChanged += new System.ComponentModel.ListChangedEventHandler(serverSettings_ListChanged);
             serverSettings.BeginChanges();
 
             MakeCustomSites();
