@@ -118,7 +118,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 if (marker.UserIcon != null)
                 {
                     tmpIcon = marker.UserIcon.Clone();
-                    marker.UserIcon = tmpIcon;
+                    tmpMarker.UserIcon = tmpIcon;
                 }
             }
 
