@@ -360,6 +360,15 @@ namespace Teldalia.Client.PresentationModel.ConfigManager {
 								SaveSettingData(trans, lstAvailDeviceSettings, item.Name);
 							}
 						}
+						string otherPrefix = (selectedDeviceType == InterLockingDeviceType.IVCP
+							? typeof(ParkingViolationSettingData).Name : typeof(IVCPSettingData).Name) + ".";
+						foreach (DeviceSetting setting in lstAvailDeviceSettings)
+						{
+							if (setting.Attribute != null && setting.Attribute.StartsWith(otherPrefix, StringComparison.Ordinal))
+							{
+								trans.DeleteEntity<DeviceSetting>(setting.ID);
+							}
+						}
 						trans.Commit();
 					}
 				}
@@ -404,6 +413,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager {
 			// Discards edits on the cloned camera, so IsUnsavedChanges turns false.
 			SelectedCamera.ResetChangeFlags();
 			LoadDeviceSettingData();
+			ivcpSettingData.PropertyChanged += ivcpSettingData_PropertyChanged;
 			OnCancelChangesFinished();
 		}
 
@@ -473,7 +483,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager {
 				if (string.IsNullOrEmpty((objData as ParkingViolationSettingData).ParkingViolationIP) &&
 					(objData as ParkingViolationSettingData).ParkingViolationPort == 0 &&
 					string.IsNullOrEmpty((objData as ParkingViolationSettingData).ParkingViolationID) &&
-						string.IsNullOrEmpty(parkingViolationSettingData.ParkingViolationPassword))
+						string.IsNullOrEmpty(parkingViolationSettingData.ParkingViolationPassword) &&
+					string.IsNullOrEmpty((objData as ParkingViolationSettingData).ParkingViolationUniqueCode))
 				{
 					return false;
 				}
