@@ -360,6 +360,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             MakeActionTypeViewList(actionItem);
 
+            if (SelectedActionItem != null)
+                SelectedActionItem.PropertyChanged -= newActionItem_PropertyChanged;
+
             // An item already in the shared DataModel list is edited as a clone, so changes never
             // touch the listed instance; any other item is edited in place.
             if (DataModel.ActionItems.Contains(actionItem))
