@@ -22,6 +22,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
     {
         Server selectedServer;
         NetworkFolder networkFolder = new NetworkFolder();
+        string loadedNetworkPath;
         /// <summary>
         /// Maps a server-side test request ID to the folder path it tested. TestConnection adds
         /// entries and the reply handler removes them, both under a lock on this dictionary.
@@ -137,6 +138,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // The server comes from the passed entity. Later duplicate checks and server-side
             // tests use it.
             selectedServer = networkDrive.StorageServer.Server;
+            loadedNetworkPath = networkDrive.NetworkPath;
             // Edits go to the object returned by Clone, not to the entity passed in. CancelChanges
             // resets that object.
             this.SelectedNetworkDrive = networkDrive.Clone();
@@ -231,7 +233,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 ValidataionList.Add(new Client.Shared.EventHandlers.ValidationError("NetworkPath", Resources.MsgEmptyNetFolderPath));
             else if (!IsUncPath(SelectedNetworkDrive.NetworkPath))
                 ValidataionList.Add(new Client.Shared.EventHandlers.ValidationError("NetworkPath", Resources.MsgInvalidUncPath));
-            else if (FindNetworkDrive(SelectedNetworkDrive.NetworkPath) != null)
+            else if (FindNetworkDrive(SelectedNetworkDrive.NetworkPath) != null
+                && (isAddingNew || !string.Equals(SelectedNetworkDrive.NetworkPath, loadedNetworkPath, StringComparison.OrdinalIgnoreCase)))
                 ValidataionList.Add(new Client.Shared.EventHandlers.ValidationError("NetworkPath", Resources.MsgAlreadyExistNetFolder));
 
             if (ValidataionList.Count > 0)
@@ -280,11 +283,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 // The server answers later through StorageConfigurationReceived, matched by
                 // ContextID. An ID of 0 or less means the request was not sent.
-                int requestID = VideoManager.RequestNetworkStroageInformation(selectedServer.StorageServer.ID, folderPath, loginName, loginPassword);
-                if (requestID <= 0)
-                    throw new Exception("Request network storage information failed");
                 lock (requestIDs)
                 {
+                    int requestID = VideoManager.RequestNetworkStroageInformation(selectedServer.StorageServer.ID, folderPath, loginName, loginPassword);
+                    if (requestID <= 0)
+                        throw new Exception("Request network storage information failed");
                     // Dictionary.Add throws if the same request ID is already pending.
                     requestIDs.Add(requestID, folderPath);
                 }
