@@ -197,6 +197,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // Cleared before the event is raised, so handlers already see IsUnsavedChanges as
             // false.
             hasChanges = false;
+            OnPropertyChanged("EnableVideoLoss");
+            OnPropertyChanged("VideoLossPeriod");
+            OnPropertyChanged("EnableDeviceConnectionLost");
+            OnPropertyChanged("DeviceConnectionLostPeriod");
+            OnPropertyChanged("EnableSSConnectionLost");
+            OnPropertyChanged("SSConnectionLostPeriod");
             OnCancelChangesFinished();
         }
 
