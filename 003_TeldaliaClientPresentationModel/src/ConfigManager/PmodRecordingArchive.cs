@@ -393,8 +393,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             // Pending request IDs are dropped, so replies to requests made for a previously
             // selected server are ignored.
-            requestIDsForNonNetMedias.Clear();
-            requestIDsForNetMedias.Clear();
+            lock (requestIDsForNonNetMedias)
+            {
+                requestIDsForNonNetMedias.Clear();
+                requestIDsForNetMedias.Clear();
+            }
             this.SelectedServer = server;
             this.RefreshStorageInformation();
         }
