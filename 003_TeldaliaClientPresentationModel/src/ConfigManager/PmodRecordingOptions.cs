@@ -192,7 +192,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
 		/// <summary>
 		/// A RecompressDays value of 0 means recompression is off. Enabling it overwrites any
-		/// earlier value with the 15-day default.
+		/// earlier value with the 15-day default, capped at RecompressDaysMaxValue.
 		/// </summary>
 		public bool EnableRecompress
 		{
@@ -210,7 +210,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
 				if (value)
                 { 
-					this.SelectedStorageServer.RecompressDays = this.RecompressDaysDefault;
+					this.SelectedStorageServer.RecompressDays = Math.Min(this.RecompressDaysDefault, this.RecompressDaysMaxValue);
                 }
                 else
                 {
@@ -311,17 +311,18 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 			try
 			{
 				// Restores the clone's changed fields from the model's storage server with the
-				// same ID. If the lookup or restore throws, the error is only logged.
+				// same ID. If the lookup or restore throws, the error is logged and the cancel stops.
 				StorageServer storageServerClone = this.StorageServers.FindByID(this.SelectedStorageServer.ID);
 				this.SelectedStorageServer.UpdateChangedFields(this.SelectedStorageServer.GetChangedFields(storageServerClone, false));
 			}
 			catch (Exception ex)
 			{
 				LogWriter.WriteLogEntry(ex);
+				return;
 			}
 
-            // This also runs after a failed restore, so IsUnsavedChanges reads false afterwards
-            // and the cancel event still fires.
+            // This runs only after a successful restore, so IsUnsavedChanges reads false afterwards
+            // and the cancel event fires.
             this.SelectedStorageServer.ResetChangeFlags();
 			OnCancelChangesFinished();
 		}
