@@ -738,8 +738,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         /// <summary>
         /// Returns the lowest free ID in the user-defined range. IDs below the range start are
-        /// skipped, and the IDs at or above it are read in the list's current order. The first
-        /// value that breaks the run of consecutive IDs is returned. Examples: no user-defined rows
+        /// skipped. For categories the lowest ID not used by any category is returned; for action
+        /// types the IDs at or above the range start are read in the list's current order and the
+        /// first value that breaks the run of consecutive IDs is returned. Examples: no user-defined rows
         /// gives 81501; 81501, 81502 gives 81503; 81501, 81502, 81504 gives 81503. Any node type
         /// other than categories and action types throws.
         /// </summary>
@@ -750,14 +751,18 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             { 
                 case TeldaliaNodeType.AlarmCategory:
                     resourceID = 81501;
-                    foreach (AlarmCategory category in customAlarmCategories)
+                    bool idTaken = true;
+                    while (idTaken)
                     {
-                        if (category.CategoryNameResID >= 81501)
+                        idTaken = false;
+                        foreach (AlarmCategory category in customAlarmCategories)
                         {
                             if (category.CategoryNameResID == resourceID)
+                            {
+                                idTaken = true;
                                 resourceID++;
-                            else
-                                return resourceID;
+                                break;
+                            }
                         }
                     }
                     break;
