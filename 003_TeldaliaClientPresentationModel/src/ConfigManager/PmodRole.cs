@@ -17,6 +17,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
     public class PmodRole : PmodPageBase, IEditableItem, IEditableNewItem
     {
         private Teldalia.Common.Entities.PasswordRule selectedPasswordRule;
+        // Set by an edit of the loaded rule. A new rule's defaults already mark it changed.
+        private bool passwordRuleEdited;
         public event EventHandler SaveChangesFinished;
         private void OnSaveChangesFinished()
         {
@@ -81,7 +83,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 // && binds before ||, so membership edits count as unsaved even when no role is
                 // selected.
-                if (this.SelectedRole != null && this.SelectedRole.HasChanged() || this.relatedUserRoles.IsListChanged)
+                if (this.SelectedRole != null && this.SelectedRole.HasChanged() || this.relatedUserRoles.IsListChanged
+                    || (Capability.IsSupportPasswordRule && this.passwordRuleEdited && this.selectedPasswordRule.HasChanged()))
                     return true;
                 else
                     return false;
@@ -171,6 +174,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
 
             // Rule edits must mark the page as changed, like role and membership edits.
+            this.passwordRuleEdited = false;
             this.selectedPasswordRule.PropertyChanged += new PropertyChangedEventHandler(this.SelectedPasswordRule_PropertyChanged);
         }
 
@@ -307,6 +311,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
                 this.MakeRelatedUserRoles(this.SelectedRole);
                 this.OnSaveChangesFinished();
+                // Cleared after the event: PageRole's handler reads IsAddingNew to close the
+                // new-role popup with OK.
+                this.isAddingNew = false;
             }
             catch (Exception e)
             {
@@ -446,7 +453,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         private void relatedUserRoles_ListChanged(object sender, ListChangedEventArgs e) { this.OnEditableDataChanged(); }
 
-        private void SelectedPasswordRule_PropertyChanged(object sender, PropertyChangedEventArgs e) { this.OnEditableDataChanged(); }
+        private void SelectedPasswordRule_PropertyChanged(object sender, PropertyChangedEventArgs e) { this.passwordRuleEdited = true; this.OnEditableDataChanged(); }
         #endregion 
     }
 }
