@@ -409,35 +409,48 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 return;
             }
 
+            string plainRemotePassword = null;
             try
             {
                 using (TransactionTask task = new TransactionTask(DataModel))
                 {
                     Server.ResolveHostname = true;
-                    if (useHostName)
+                    try
                     {
-                        SelectedServer.SetIPByHostName();
+                        if (useHostName)
+                        {
+                            SelectedServer.SetIPByHostName();
+                        }
+                        else
+                        {
+                            SelectedServer.SetHostNameByIP();
+                        }
                     }
-                    else
+                    finally
                     {
-                        SelectedServer.SetHostNameByIP();
+                        Server.ResolveHostname = false;
                     }
-                    Server.ResolveHostname = false;
                     task.AddEntity<Server>(SelectedServer);
                     SelectedStorageServer.ServerID = SelectedServer.ID;
 
                     if (SelectedStorageServer.IsRemoteServer)
                     {
+                        plainRemotePassword = SelectedStorageServer.RemotePassword;
                         SelectedStorageServer.RemotePassword
                             = TeldaliaEncryption.GetMd5Hash(SelectedStorageServer.RemotePassword);
                     }
                     task.AddEntity<StorageServer>(SelectedStorageServer);
                     task.Commit();
+                    plainRemotePassword = null;
                     OnSaveChangesFinished();
                 }
             }
             catch (Exception ex)
             {
+                if (plainRemotePassword != null)
+                {
+                    SelectedStorageServer.RemotePassword = plainRemotePassword;
+                }
                 LogWriter.WriteLogEntry(ex);
                 OnMessageRaised(new MessageInformation(MessageType.Error,
                     Properties.Resources.ServerConnectionSetup,
