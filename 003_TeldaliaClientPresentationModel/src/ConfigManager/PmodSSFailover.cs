@@ -355,10 +355,17 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public void CancelChanges()
         {
+            // The clone is restored in place, because the page's binding source keeps it. The
+            // handler is off meanwhile, so the restore is not taken for an edit.
+            this.selectedServer.PropertyChanged -= new PropertyChangedEventHandler(this.selectedServer_PropertyChanged);
+            this.selectedServer.UpdateChangedFields(this.selectedServer.GetChangedFields(this.SelectedEntity as Server, false));
+            this.selectedServer.ResetChangeFlags();
+            this.selectedServer.PropertyChanged += new PropertyChangedEventHandler(this.selectedServer_PropertyChanged);
+
             this.OnCancelChangesFinished();
 
             // Rebuilt in the same order as in Load, so the node lists filter the fresh copy. The
-            // failover server list and the selected server are not rebuilt here.
+            // failover server list is not rebuilt here.
             this.MakeCustomSSFailovers(this.SelectedStorageServer);
             this.MakeDeviceNodeFailovers(this.SelectedStorageServer);
             this.MakeSSNodeFailovers(this.SelectedStorageServer);
@@ -477,14 +484,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         private void deviceNodeFailovers_ListChanged(object sender, ListChangedEventArgs e)
         {
-            NodeFailover nodeFailover = this.deviceNodeFailovers[e.NewIndex];
-
             // Only property edits on a node are acted on. Events without a property, such as adds
             // or resets, are ignored.
             if (e.PropertyDescriptor == null)
             {
                 return;
             }
+
+            NodeFailover nodeFailover = this.deviceNodeFailovers[e.NewIndex];
 
             if (e.PropertyDescriptor.Name == "FirstSSID")
             {
@@ -518,12 +525,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         private void ssNodeFailovers_ListChanged(object sender, ListChangedEventArgs e)
         {
-            NodeFailover nodeFailover = this.ssNodeFailovers[e.NewIndex];
-
             if (e.PropertyDescriptor == null)
             {
                 return;
             }
+
+            NodeFailover nodeFailover = this.ssNodeFailovers[e.NewIndex];
 
             if (e.PropertyDescriptor.Name == "FirstSSID")
             {
