@@ -538,9 +538,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     this.SelectedCamera.Tours = this.customTours;
                     trans.UpdateEntity(this.SelectedCamera);
 
-                    enabledTourChanged = false;
-
                     trans.Commit();
+
+                    enabledTourChanged = false;
                 }
 
                 // Rebuilt from the DataModel after the commit, so the clones pick up saved IDs and
@@ -860,7 +860,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         }
 
         /// <summary>
-        /// Stops are matched by PresetTourID, and only the first match in each list is removed.
+        /// Stops are matched by instance, or by PresetTourID when the instance is not in the list,
+        /// and only the first match in each list is removed.
         /// </summary>
         public void RemovePresetsForTour(Tour tour, SortedBindingList<PresetTour> presetTours, List<PresetTour> removeItems, bool checkTourType)
         {
@@ -876,7 +877,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 foreach (PresetTour item in presetTours)
                 {
-                    if (item.PresetTourID == removeItem.PresetTourID)
+                    if (IsSameStop(presetTours, item, removeItem))
                     {
                         presetTours.Remove(item);
                         // The break is required, since removing from the list being enumerated
@@ -887,7 +888,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
                 foreach (PresetTour item in cameraPresetTours)
                 {
-                    if (item.PresetTourID == removeItem.PresetTourID)
+                    if (IsSameStop(cameraPresetTours, item, removeItem))
                     {
                         cameraPresetTours.Remove(item);
                         break;
@@ -982,14 +983,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         }
 
         /// <summary>
-        /// Updates the first stop in cameraPresetTours with the same PresetTourID; if none matches,
-        /// nothing changes and no event is raised.
+        /// Updates the same stop in cameraPresetTours, or the first with the same PresetTourID when
+        /// that instance is not in the list; if none matches, nothing changes and no event is raised.
         /// </summary>
         public void ChangeDwellTime(PresetTour presetTour, int dwellTime)
         {
             foreach (PresetTour item in cameraPresetTours)
             {
-                if (item.PresetTourID == presetTour.PresetTourID)
+                if (IsSameStop(cameraPresetTours, item, presetTour))
                 {
                     item.DwellTime = dwellTime;
                     OnEditableDataChanged();
@@ -998,6 +999,18 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
         }
         #endregion ==============  Public Methods ==============
+
+        private static bool IsSameStop(IEnumerable<PresetTour> list, PresetTour item, PresetTour target)
+        {
+            if (ReferenceEquals(item, target))
+            {
+                return true;
+            }
+
+            // Matched by ID only when the target instance itself is not in the list.
+            return item.PresetTourID == target.PresetTourID
+                && !list.Any(p => ReferenceEquals(p, target));
+        }
 
         #region ==============  Eevents  ==============
         private void cameraPresetTours_ListChanged(object sender, ListChangedEventArgs e)
