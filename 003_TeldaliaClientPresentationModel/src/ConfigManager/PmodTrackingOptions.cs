@@ -366,12 +366,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         private void MakeStaticDevices(Device metadataGroup, bool filter)
         {
-            // Only the list is cleared here; trackingDevice is not reset.
+            // The list and trackingDevice are both reset here.
             staticDevices.Clear();
+            trackingDevice = null;
 
             // The tracking camera never enters the list. If the group has several tracking members
-            // the last one wins. If it has none, trackingDevice keeps whatever a previous Load
-            // set.
+            // the last one wins. If it has none, trackingDevice stays null.
             foreach (MetadataGroupMember itemMember in metadataGroup.MetadataGroupMembers)
             {
                 if (itemMember.TrackingMemberSetting.IsTrackingCamera)
