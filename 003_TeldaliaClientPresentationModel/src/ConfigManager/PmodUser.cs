@@ -450,7 +450,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     if (_isChangedSharedFile)
                     {
                         SaveSharedFiles(transaction);
-                        _isChangedSharedFile = true;
+                        _isChangedSharedFile = false;
                     }
 
                     transaction.Commit();
@@ -604,6 +604,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         item.UserID = SelectedUser.ID;
                     }
                     transaction.SaveEntityList(relatedUserRoles);
+
+                    if (_isChangedSharedFile)
+                    {
+                        SaveSharedFiles(transaction);
+                        _isChangedSharedFile = false;
+                    }
 
                     transaction.Commit();
                 }
