@@ -149,7 +149,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 if (tmpMarker.UserIcon != null)
                 {
                     UserIcon newUserIcon = tmpMarker.UserIcon.Clone();
-                    tmpMarker.UserIcon = newUserIcon;
+                    newMarker.UserIcon = newUserIcon;
                 }
             }
 
