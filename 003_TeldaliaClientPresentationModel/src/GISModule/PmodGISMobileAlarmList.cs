@@ -349,6 +349,8 @@ namespace Teldalia.Client.PresentationModel.GISModule
 
                 // UploadString with an empty body sends a POST on the client that logged in. The
                 // page size of 1000 is part of the URL.
+                if (!string.IsNullOrEmpty(cookie))
+                    _webClientEmergency.Headers[HttpRequestHeader.Cookie] = cookie;
                 string responseEmergencyData = _webClientEmergency.UploadString(GetEmergencyListURL, string.Empty);
                 if(responseEmergencyData.Length>0 && responseEmergencyData.Substring(0, 1) != "%")
                 {
@@ -366,20 +368,23 @@ namespace Teldalia.Client.PresentationModel.GISModule
 
                 _jSonEmergencyAlarm = JSonCommonUtility.DeserializeObject<JSonWebAlarm>(JSonCommonUtility.ConvertToUrlDecode(responseEmergencyData));
 
-                // 첫번째 data query
-                if (_emergencyList == null)
+                RunOnContext(delegate
                 {
-                    _emergencyList = new SortedBindingList<List>();
-                    _emergencyList.AddRange(_jSonEmergencyAlarm.Data.List);
-                    // Drops entries with status 99 or 98 from the initial load, so the list starts
-                    // with open items only.
-                    RemoveCompleteData(_emergencyList);
-                    OnRefreshEmergencyEvent();
-                }
-                else
-                {
-                    CheckEmergencyData();
-                }
+                    // 첫번째 data query
+                    if (_emergencyList == null)
+                    {
+                        _emergencyList = new SortedBindingList<List>();
+                        _emergencyList.AddRange(_jSonEmergencyAlarm.Data.List);
+                        // Drops entries with status 99 or 98 from the initial load, so the list starts
+                        // with open items only.
+                        RemoveCompleteData(_emergencyList);
+                        OnRefreshEmergencyEvent();
+                    }
+                    else
+                    {
+                        CheckEmergencyData();
+                    }
+                });
 
             }
             catch (Exception exception)
@@ -605,6 +610,14 @@ namespace Teldalia.Client.PresentationModel.GISModule
             {
                 originalData.Remove(temp);
             }
+        }
+
+        private void RunOnContext(SendOrPostCallback callback)
+        {
+            if (_context != null)
+                _context.Send(callback, null);
+            else
+                callback(null);
         }
 
         #region Dispose
