@@ -558,9 +558,6 @@ namespace Teldalia.Client.PresentationModel.GISModule
                                 if (srcMarker.AreFieldsEqual(marker) == false)
                                 {
                                     task.DeleteEntity<Marker>(srcMarker.ID);
-                                    // Removed from the web map immediately, even though the
-                                    // database delete only takes effect at Commit below.
-                                    MapController.RemoveMarker(srcMarker);
                                     marker.MarkerID = 0;
                                     marker.MapLinkXml = string.Empty;
                                     task.AddEntity<Marker>(marker);
@@ -578,10 +575,12 @@ namespace Teldalia.Client.PresentationModel.GISModule
                     task.Commit();
                 }
                 // External services are updated only after the local commit. On any exception, the
-                // whole input list is appended to the ignore list, so callers see every marker as
+                // ignore list is replaced by the whole input list, so callers see every marker as
                 // not applied.
                 foreach (var item in deleteMarker)
                 {
+                    // Removed from the web map only once the database delete has been committed.
+                    MapController.RemoveMarker(item);
                     RemoveVESMarker(item);
                 }
                 foreach (var item in newMarker)
@@ -592,6 +591,7 @@ namespace Teldalia.Client.PresentationModel.GISModule
             catch (Exception ex)
             {
                 LogWriter.WriteLogEntry(ex);
+                ignoreList = new SortedBindingList<Marker>();
                 ignoreList.AddRange(markers);
             }
 
@@ -764,7 +764,7 @@ namespace Teldalia.Client.PresentationModel.GISModule
         }
 
         /// <summary>
-        /// Its guard returns on group markers, so this only reaches the service for non-group
+        /// Its guard returns on non-group markers, so this only reaches the service for group
         /// markers.
         /// </summary>
         public void SaveAddVESGroup(Marker marker)
@@ -773,7 +773,7 @@ namespace Teldalia.Client.PresentationModel.GISModule
                 return;
             if (_vesSetting == null || marker.Device == null)
                 return;
-            if (marker.MarkerType == MarkerType.Group)
+            if (marker.MarkerType != MarkerType.Group)
                 return;
 
             try
@@ -821,7 +821,7 @@ namespace Teldalia.Client.PresentationModel.GISModule
                 {
                     if (camera.PTZEnabled)
                         ptz = 1;
-                    vesWebHost = string.Format("http://{0}/addcamera.php?mode=add&item_type={1}&vms_code={2}&title={3}&vms_managecode={4}&ptz={5}", ipInfo.AddressList[0], 0, camera.DeviceID, camera.Device.Camera.Name, camera.Device.DeviceCode, ptz);
+                    vesWebHost = string.Format("http://{0}/addcamera.php?mode=add&item_type={1}&vms_code={2}&title={3}&vms_managecode={4}&ptz={5}", ipInfo.AddressList[0], 0, camera.DeviceID, Uri.EscapeDataString(camera.Device.Camera.Name ?? string.Empty), camera.Device.DeviceCode, ptz);
                     WebRequest webRequest = WebRequest.Create(vesWebHost);
                     WebResponse webResponse = webRequest.GetResponse();
                     webResponse.Close();
