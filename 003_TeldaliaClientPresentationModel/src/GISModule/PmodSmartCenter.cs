@@ -434,11 +434,16 @@ namespace Teldalia.Client.PresentationModel.GISModule
             {
                 ((IDataChangeNotification)_pmodGISModule.Connection.Data).GetDataChangeByEntity<SmartPolice>().DataChanged -= new EntityListChangeHandler(PmodGISAlarmList_DataChanged);
 
-                // device must be non-null when receiveEVent is false.
-                smartPolice.DeviceID = device.DeviceID;
-                ((IRemoteDataServiceAdapter)DataModel.DataService).UpdateCustomField(smartPolice);
-
-                ((IDataChangeNotification)_pmodGISModule.Connection.Data).GetDataChangeByEntity<SmartPolice>().DataChanged += new EntityListChangeHandler(PmodGISAlarmList_DataChanged);
+                try
+                {
+                    // device must be non-null when receiveEVent is false.
+                    smartPolice.DeviceID = device.DeviceID;
+                    ((IRemoteDataServiceAdapter)DataModel.DataService).UpdateCustomField(smartPolice);
+                }
+                finally
+                {
+                    ((IDataChangeNotification)_pmodGISModule.Connection.Data).GetDataChangeByEntity<SmartPolice>().DataChanged += new EntityListChangeHandler(PmodGISAlarmList_DataChanged);
+                }
             }
         }
 
@@ -683,7 +688,7 @@ namespace Teldalia.Client.PresentationModel.GISModule
                     {
                         // processTransferSmartPolice can be null here when the sender has no user
                         // record. The resulting exception is caught below and yields false.
-                        if (incidentData.SmartPolice.ID == processTransferSmartPolice.ID)
+                        if (incidentData.SmartPolice != null && incidentData.SmartPolice.ID == processTransferSmartPolice.ID)
                         {
                             if (e.ActionItem.DeviceID > 0)
                             {
@@ -895,7 +900,7 @@ namespace Teldalia.Client.PresentationModel.GISModule
                             imspRequestSmartAlarm = new IMSPRequestSmartAlarm();
                             imspRequestSmartAlarm.CommandType = IMSPRequestSmartAlarm.RequestCommandType.Search;
 
-                            if (e.EventInstance.EventType == EventTypeEnum.IMSPRequestVOD)
+                            if (e.EventInstance.EventType == EventTypeEnum.IMSPEmergencyNotificationAlarm)
                                 imspRequestSmartAlarm.CommandType = IMSPRequestSmartAlarm.RequestCommandType.Emergency;
 
                             if (smartPolice != null)
@@ -1227,7 +1232,8 @@ namespace Teldalia.Client.PresentationModel.GISModule
             e.IsStandbyAlarm = IsStandbyAlarm(e);
             if (e.IsStandbyAlarm)
             {
-                _standByList.Add(new IncidentData(this.Connection, e.EventInstance, e.ActionItem, e.ActionAssignAlarm, e.IMSPRequestSmartAlarm));
+                IncidentData standByData = new IncidentData(this.Connection, e.EventInstance, e.ActionItem, e.ActionAssignAlarm, e.IMSPRequestSmartAlarm);
+                _context.Send(delegate(object state) { _standByList.Add(standByData); }, null);
             }
             
             if (EventActionHandlerReceived != null)
