@@ -272,7 +272,7 @@ namespace Teldalia.Client.PresentationModel.Generic {
         }
 
         protected virtual void Uninitialize() {
-            pmodApp.ClientModuleActivated -= new EventHandler<ClientModuleEventArgs>(pmodApp_ClientModuleActivated);
+            if (pmodApp != null) pmodApp.ClientModuleActivated -= new EventHandler<ClientModuleEventArgs>(pmodApp_ClientModuleActivated);
 
             commandModel.CommandExecuted -= new EventHandler<CommandEventArgsEx>(DefCommandProc);
         }
