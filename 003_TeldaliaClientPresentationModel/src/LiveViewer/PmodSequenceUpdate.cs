@@ -271,8 +271,8 @@ namespace Teldalia.Client.PresentationModel.LiveViewer
 				// was stored before.
 				sortedBindingListTemp[i].ItemOrder = i;
 
-				// A negative ID marks an item not yet stored; every other ID is updated.
-				if (sortedBindingListTemp[i].ID < 0)
+				// An ID of zero or below marks an item not yet stored; every other ID is updated.
+				if (sortedBindingListTemp[i].ID <= 0)
 				{
 					// Add it to the database, this is a new sequence_x_view we creating for this sequence
 					LiveViewerModel.DataModel.AddEntity<Sequence_x_View>(sortedBindingListTemp[i]);
