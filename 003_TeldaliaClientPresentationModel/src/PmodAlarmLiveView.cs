@@ -219,17 +219,20 @@ namespace Teldalia.Client.PresentationModel
 
        
         /// <summary>
-        /// Only one reconnect timer exists at a time. It fires once after 5000 ms, because a period
+        /// Only one reconnect timer exists per client at a time. It fires once after 5000 ms, because a period
         /// of -1 disables repeating.
         /// </summary>
         private void PmodAlarmLiveView_ClientConnectFail(object sender, EventArgs e)
         {
             SyncTCPClient client = sender as SyncTCPClient;
-            if (reconnectTimer != null)
-                return;
+            lock (reconnectTimers)
+            {
+                if (reconnectTimers.ContainsKey(client))
+                    return;
 
-            reconnectTimer = new System.Threading.Timer(ReconnectDownloadServer,
-                client, 5000, -1);
+                reconnectTimers[client] = new System.Threading.Timer(ReconnectDownloadServer,
+                    client, 5000, -1);
+            }
 
             // In-flight requests are forgotten so that the same files can be requested again after
             // reconnecting.
@@ -243,11 +246,14 @@ namespace Teldalia.Client.PresentationModel
         private void PmodAlarmLiveView_ClientDisconnected(object sender, EventArgs e)
         {
             SyncTCPClient client = sender as SyncTCPClient;
-            if (reconnectTimer != null)
-                return;
+            lock (reconnectTimers)
+            {
+                if (reconnectTimers.ContainsKey(client))
+                    return;
 
-            reconnectTimer = new System.Threading.Timer(ReconnectDownloadServer,
-                client, 5000, -1);
+                reconnectTimers[client] = new System.Threading.Timer(ReconnectDownloadServer,
+                    client, 5000, -1);
+            }
 
             lock (downloadingFiles)
             {
@@ -256,7 +262,8 @@ namespace Teldalia.Client.PresentationModel
             }
         }
 
-        private System.Threading.Timer reconnectTimer = null;
+        private Dictionary<SyncTCPClient, System.Threading.Timer> reconnectTimers =
+            new Dictionary<SyncTCPClient, System.Threading.Timer>();
         /// <summary>
         /// Reconnects to the address and port the client last used. The timer is cleared
         /// afterwards, so the next failure can schedule another attempt.
@@ -266,8 +273,11 @@ namespace Teldalia.Client.PresentationModel
             SyncTCPClient client = state as SyncTCPClient;
             client.Connect(client.ServerIP, client.ServerPort,
                 typeof(Teldalia.Common.Protocols.Export.ExportClientProtocol));
-            reconnectTimer.Dispose();
-            reconnectTimer = null;
+            lock (reconnectTimers)
+            {
+                reconnectTimers[client].Dispose();
+                reconnectTimers.Remove(client);
+            }
         }
 
         /// <summary>
@@ -312,9 +322,9 @@ namespace Teldalia.Client.PresentationModel
         {
             bool hasNext = false;
             SavedFile currentRequestFile = null;
-            try
+            while (!stopReceiver)
             {
-                while (!stopReceiver)
+                try
                 {
                     if (findImageEvent.WaitOne(1000))
                     {
@@ -342,7 +352,8 @@ namespace Teldalia.Client.PresentationModel
 
                             // Requests for servers that are unknown or not connected are dropped,
                             // not requeued. A later DownloadImage call can ask again.
-                            if (server != null && dicClients[server.ServerID].Connected)
+                            if (server != null && dicClients.ContainsKey(server.ServerID) &&
+                                dicClients[server.ServerID].Connected)
                             {
                                 ExportClientProtocol newProtocol = dicClients[server.ServerID].Protocol as
                                     ExportClientProtocol;
@@ -360,10 +371,10 @@ namespace Teldalia.Client.PresentationModel
                         } while (hasNext);
                     }
                 }
-            }
-            catch(Exception e)
-            {
-                LogWriter.WriteLogEntry(e);
+                catch(Exception e)
+                {
+                    LogWriter.WriteLogEntry(e);
+                }
             }
         }
 
