@@ -317,6 +317,7 @@ namespace Teldalia.Client.PresentationModel
         private void Uninitialize()
         {
             Context.MainWindowsUpdated -= Context_MainWindowsUpdated;
+            context.AutoLogOffSetting.AutoLogOffHandlerEvent -= this.AutoLogOffSetting_AutoLogOffHandlerEvent;
         }
 
         /// <summary>
