@@ -177,10 +177,9 @@ namespace Teldalia.Client.PresentationModel
 			{
 				List<IClientModule> clientModules = liveViewerModel.ClientMainModel.FindAllClientModules(ClientModuleType.Search);
 				if (clientModules.Count <= 0) return;
-				// Activates the first search module but searches in the last one; with a single
-				// module these are the same.
+				// Activates the first search module and searches in that same module.
 				liveViewerModel.ClientMainModel.ChangeActiveModule(clientModules[0].ModulePresentationModel);
-				searchModel = clientModules[clientModules.Count - 1].ModulePresentationModel as PmodSearch;
+				searchModel = clientModules[0].ModulePresentationModel as PmodSearch;
 			}
             
             if (searchModel == null) return;
