@@ -189,24 +189,33 @@ namespace Teldalia.Client.PresentationModel.RecognitionAdminToolModel
             // be serializable, and on reading it must pass ConfigurationBinder, or loading throws
             // SerializationException.
             Stream stream = File.Create(GlobalProperties.RecognitionAdminToolConfigPath);
+            try
+            {
+                BinaryFormatter bf = new BinaryFormatter();
 
-            BinaryFormatter bf = new BinaryFormatter();
-
-            bf.Serialize(stream, configuration);
-
-            stream.Close();
+                bf.Serialize(stream, configuration);
+            }
+            finally
+            {
+                stream.Close();
+            }
         }
         public void ReadClassBinaryDeserialize()
         {
             if (!File.Exists(GlobalProperties.RecognitionAdminToolConfigPath)) return;
             Stream stream = File.OpenRead(GlobalProperties.RecognitionAdminToolConfigPath);
-
-            BinaryFormatter bf = new BinaryFormatter();
-            bf.Binder = new ConfigurationBinder();
-            // A file that fails to deserialize throws here, and through InitControl the
-            // constructor throws too.
-            configuration = (RecognitionAdminToolConfiguration)bf.Deserialize(stream);
-            stream.Close();
+            try
+            {
+                BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new ConfigurationBinder();
+                // A file that fails to deserialize throws here, and through InitControl the
+                // constructor throws too.
+                configuration = (RecognitionAdminToolConfiguration)bf.Deserialize(stream);
+            }
+            finally
+            {
+                stream.Close();
+            }
         }
         /// <summary>
         /// 문자열의 바이트를 재는 함수
