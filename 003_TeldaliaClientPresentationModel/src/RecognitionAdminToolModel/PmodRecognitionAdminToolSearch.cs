@@ -98,13 +98,6 @@ namespace Teldalia.Client.PresentationModel.RecognitionAdminToolModel
         //! If the result is from a event search we asume its from us and show the result in the UI
         private void Connection_LogSearchResult(object sender, LogSearchEventArgs e)
         {
-            // The finished check comes before the id check. Any search's finished batch raises the
-            // event, and rows carried in that batch are never added.
-            if (e.IsFinished)
-            {
-                OnLogSearchResultEvent();
-                return;
-            }
             try
             {
                 // A batch for another search id adds nothing.
@@ -139,6 +132,11 @@ namespace Teldalia.Client.PresentationModel.RecognitionAdminToolModel
             catch (Exception exc)
             {
                 LogWriter.WriteLogEntry(exc, LogType.FILE);
+            }
+            // Only the current search's finished batch raises the event, after its rows are added.
+            if (e.IsFinished)
+            {
+                OnLogSearchResultEvent();
             }
         }
         #region INotifyPropertyChanged Members
