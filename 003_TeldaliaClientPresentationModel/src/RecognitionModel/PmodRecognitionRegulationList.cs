@@ -232,6 +232,8 @@ namespace Teldalia.Client.PresentationModel.RecognitionModel
                         catch (Exception ex)
                         {
                             LogWriter.WriteLogEntry(ex);
+                            if (lprClient != null)
+                                lprClient.Disconnect();
                         }
                     }
                 }
@@ -240,13 +242,17 @@ namespace Teldalia.Client.PresentationModel.RecognitionModel
             {
                 LogWriter.WriteLogEntry(ex);
             }
-            _interlockingThread = null;
+            finally
+            {
+                _interlockingThread = null;
+            }
         }
 
         public void RecognitionSearch(RecognitionSearchCriteria recognitionLogcriteria)
         {
             OnStartLogSearch();
             _recognitionModule.TodaysRecognitionLogList.Clear();
+            Connection.LogSearchResult -= new EventHandler<LogSearchEventArgs>(Connection_LogSearchResult);
             Connection.LogSearchResult += new EventHandler<LogSearchEventArgs>(Connection_LogSearchResult);
             _searchID = this.Connection.EventService.StartRecognitionLogSearch(recognitionLogcriteria);
         }
@@ -274,8 +280,15 @@ namespace Teldalia.Client.PresentationModel.RecognitionModel
 
                     Stream fs = File.OpenRead(fileInfo.FullName);
                     BinaryFormatter fmt = new BinaryFormatter();
-                    RegulationData data = (RegulationData)fmt.Deserialize(fs);
-                    fs.Close();
+                    RegulationData data;
+                    try
+                    {
+                        data = (RegulationData)fmt.Deserialize(fs);
+                    }
+                    finally
+                    {
+                        fs.Close();
+                    }
                     fs.Dispose();
                     fs = null;
 
@@ -594,9 +607,11 @@ namespace Teldalia.Client.PresentationModel.RecognitionModel
                     LogWriter.WriteLogEntry(ex, LogType.OnlyFile);
                 }
             }
-            string dateFolder = string.Format("{0}{1}{2}", DateTime.Now.Year, DateTime.Now.Month.ToString("00"), DateTime.Now.Day.ToString("00"));
+            string dateFolder = string.Format("{0}{1}{2}", dateTime.Year, dateTime.Month.ToString("00"), dateTime.Day.ToString("00"));
 
             DirectoryInfo dictInfo = new DirectoryInfo(Path.Combine(GlobalProperties.TempRecognitionFolder, dateFolder));
+            if (!dictInfo.Exists)
+                return;
             foreach (FileInfo fileInfo in dictInfo.GetFiles("*.local"))
             {
                 try
