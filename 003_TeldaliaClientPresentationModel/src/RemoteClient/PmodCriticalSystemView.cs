@@ -228,7 +228,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                                             Camera creatCamera = Connection.Data.FindEntityByID<Camera>(item.ID);
 
                                             if (creatCamera == null)
-                                                return;
+                                                continue;
 
                                             OnUpdateCameraNodeEvent(creatCamera);
                                         }
@@ -241,7 +241,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                                             Device creatDevice = Connection.Data.FindEntityByID<Device>(item.ID);
 
                                             if (creatDevice == null)
-                                                return;
+                                                continue;
 
                                             OnUpdateCameraNodeEvent(creatDevice);
                                         }
@@ -254,7 +254,7 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                                             Server creatServer = Connection.Data.FindEntityByID<Server>(item.ID);
 
                                             if (creatServer == null)
-                                                return;
+                                                continue;
 
                                             OnUpdateServerNodeEvent(creatServer);
                                         }
