@@ -27,9 +27,9 @@ namespace Teldalia.Client.PresentationModel.RiverEye
         {
             this.remoteClientModel = remoteModel;
             this.count = moduleCount;
-            // The title uses the Live module's display name, not RiverEye's; a suffix such as " -
+            // The title uses the RiverEye module's display name; a suffix such as " -
             // 2" is added only when count is above 1.
-            title = Global.GetClientModuleTypeDisplayName(ClientModuleType.Live) + ((this.count > 1) ? " - " + this.count : "");
+            title = Global.GetClientModuleTypeDisplayName(ClientModuleType.RiverEye) + ((this.count > 1) ? " - " + this.count : "");
             // This runs after the base constructor, so DataModel must already be set by then.
             InitializeFilterItems();
         }
