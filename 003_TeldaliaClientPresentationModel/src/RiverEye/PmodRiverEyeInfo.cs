@@ -229,9 +229,8 @@ namespace Teldalia.Client.PresentationModel.RiverEye
         public double WaterDistance
         {
             get { return _waterDistance; }
-            // Shifts the history the same way as WaterPixelLevel. CalculationWaterLevel can assign
-            // this twice in one pass when it resets NaN to 0, which shifts the history a second
-            // time.
+            // Shifts the history the same way as WaterPixelLevel. CalculationWaterLevel assigns
+            // this once per pass, with NaN already reset to 0.
             set 
             {
                 this.BeforeBeforeWaterDistance = this.BeforeWaterDistance;
@@ -355,6 +354,10 @@ namespace Teldalia.Client.PresentationModel.RiverEye
                 }
                 catch (Exception)
                 {
+                    if (capturedBitmap != null)
+                    {
+                        capturedBitmap.Dispose();
+                    }
                 }
 
                 return new Bitmap(1, 1);
@@ -412,8 +415,8 @@ namespace Teldalia.Client.PresentationModel.RiverEye
 
         /// <summary>
         /// Converts the pixel row of the water line into metres above the bottom of the area. It
-        /// assumes the area's top edge is StartAreaPoint.Y and its bottom maps to 0 m and the top
-        /// to MaxAltitude.
+        /// takes the smaller Y of the two points as the area's top edge; its bottom maps to 0 m and
+        /// the top to MaxAltitude.
         /// </summary>
         public void CalculationWaterLevel(DeviceWaterLevelAreaValue deviceValue)
         {
@@ -450,8 +453,8 @@ namespace Teldalia.Client.PresentationModel.RiverEye
 
             // Continuing the example: start Y 100 and end Y 300 become display rows 50 and 150, so
             // imageHeight is 50 and areaHeight is 100.
-            imageHeight = (int)((double)deviceValue.StartAreaPoint.Y / rateY);
-            areaHeight = (int)((double)deviceValue.StartAreaPoint.Y / rateY) + (int)height;
+            imageHeight = (int)((double)Math.Min(deviceValue.StartAreaPoint.Y, deviceValue.EndAreaPoint.Y) / rateY);
+            areaHeight = (int)((double)Math.Min(deviceValue.StartAreaPoint.Y, deviceValue.EndAreaPoint.Y) / rateY) + (int)height;
             areaHeight = areaHeight - imageHeight;
             // Measures from the bottom of the area upward: 100 - (120 - 50) = 30 display pixels of
             // water.
@@ -461,11 +464,12 @@ namespace Teldalia.Client.PresentationModel.RiverEye
             // 1.5 m. A zero-height area with zero water gives 0/0, which is NaN.
             val = tmpWaterPixelLevel / (areaHeight / (double)deviceValue.MaxAltitude);
             // Rounded to one decimal, with halves away from zero, e.g. 1.25 becomes 1.3.
-            this.WaterDistance = Math.Round(val, 1, MidpointRounding.AwayFromZero);
-            if (double.IsNaN(this.WaterDistance))
+            val = Math.Round(val, 1, MidpointRounding.AwayFromZero);
+            if (double.IsNaN(val))
             {
-                this.WaterDistance = 0;
+                val = 0;
             }
+            this.WaterDistance = val;
         }
         #endregion
 
@@ -676,15 +680,15 @@ namespace Teldalia.Client.PresentationModel.RiverEye
             // marks the edges.
             using (SolidBrush brush = new SolidBrush(Color.FromArgb(15, 255, 255, 0)))
             {
-                g.FillRectangle(brush, (int)((double)deviceValue.StartAreaPoint.X / rateX),
-                        (int)((double)deviceValue.StartAreaPoint.Y / rateY), (int)width, (int)height);
+                g.FillRectangle(brush, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX),
+                        (int)((double)Math.Min(deviceValue.StartAreaPoint.Y, deviceValue.EndAreaPoint.Y) / rateY), (int)width, (int)height);
                 using (SolidBrush brush1 = new SolidBrush(Color.FromArgb(100, 0, 255, 0)))
                 {
                     using (Pen pen = new Pen(brush1, 2))
                     {
                         pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-                        g.DrawRectangle(pen, (int)((double)deviceValue.StartAreaPoint.X / rateX),
-                                (int)((double)deviceValue.StartAreaPoint.Y / rateY), (int)width, (int)height);
+                        g.DrawRectangle(pen, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX),
+                                (int)((double)Math.Min(deviceValue.StartAreaPoint.Y, deviceValue.EndAreaPoint.Y) / rateY), (int)width, (int)height);
                     }
                 }
 
@@ -919,8 +923,14 @@ namespace Teldalia.Client.PresentationModel.RiverEye
                 // The database row is still written when the copy failed, with the path that was
                 // intended for the snapshot.
                 WaterLevelDBData dbHelper = new WaterLevelDBData(this.SelectedDevice.DeviceID, this.SelectedDevice.DeviceName, this._waterPixelLevel, this._waterDistance, imagePath);
-                dbHelper.InsertData();
-                dbHelper.Dispose();
+                try
+                {
+                    dbHelper.InsertData();
+                }
+                finally
+                {
+                    dbHelper.Dispose();
+                }
                 dbHelper = null;
             }
             catch (Exception ex)
