@@ -399,6 +399,9 @@ namespace Teldalia.Client.PresentationModel.Search
         /// </summary>
         private void SystemEvents_TimeChanged(object sender, EventArgs e)
         {
+            if (searchTime == DateTime.MinValue)
+                return;
+
             SearchTime = searchUtcTime.ToLocalTime();
         }
 
