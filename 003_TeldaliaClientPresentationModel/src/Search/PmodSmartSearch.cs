@@ -323,6 +323,7 @@ namespace Teldalia.Client.PresentationModel.Search
 				var imagePrintForm = new ImagePrintForm() { StartPosition = FormStartPosition.CenterParent };
 				imagePrintForm.LoadData(this.Connection, SelectedCamera.Device, image, time);
 				imagePrintForm.ShowDialog();
+				imagePrintForm.Dispose();
 				// The print form is modal, so the bitmap is released only after it closes.
 				image.Dispose();
 				break;
