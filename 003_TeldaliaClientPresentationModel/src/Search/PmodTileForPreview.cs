@@ -37,10 +37,11 @@ namespace Teldalia.Client.PresentationModel.Search
       get { return selectedDevice; }
       set
       {
-        // Setting the same device does nothing, and no PropertyChanged is raised either way.
+        // Setting the same device does nothing; a different device raises PropertyChanged.
         if (selectedDevice != value)
         {
           selectedDevice = value;
+          OnPropertyChanged(this, new PropertyChangedEventArgs("SelectedDevice"));
         }
       }
     }
