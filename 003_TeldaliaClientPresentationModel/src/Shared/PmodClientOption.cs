@@ -84,6 +84,9 @@ namespace Teldalia.Client.PresentationModel.Shared
 
         private Rectangle workAreaRectangle = new Rectangle();
 
+        private Font popupTitleFont = new Font("Tahoma", 11, FontStyle.Bold);
+        private Font popupContentFont = new Font("Tahoma", 9, FontStyle.Bold);
+
         public PmodClientOption(BRANELORConnection branelorConnect, IntPtr handler)
         {            
             Handler = handler;
@@ -187,7 +190,15 @@ namespace Teldalia.Client.PresentationModel.Shared
             TaskFormdelayTimer.Stop();
             TaskbarBlinkTimer.Stop();
 
+            if (BranelorConnect.Data != null)
+            {
+                BranelorConnect.Data.UserSettings.PropertyChanged -= new PropertyChangedEventHandler(UserSettings_PropertyChanged);
+            }
+            cpuValue.Dispose();
+
             taskPopupForm.Dispose();
+            popupTitleFont.Dispose();
+            popupContentFont.Dispose();
         }
 
         public void ShowTaskForm(EventInstance eventInstance,Device device,Rectangle? areaRectangle)
@@ -681,8 +692,14 @@ namespace Teldalia.Client.PresentationModel.Shared
                     taskPopupForm.TitleRectangle = new Rectangle(12, 3, 200, 40);
                     taskPopupForm.ContentRectangle = new Rectangle(8, 31, 200, 48);
 
-                    taskPopupForm.NormalTitleFont = new Font("Tahoma", 11, FontStyle.Bold);
-                    taskPopupForm.NormalContentFont = new Font("Tahoma", 9, FontStyle.Bold);
+                    taskPopupForm.NormalTitleFont = popupTitleFont;
+                    taskPopupForm.NormalContentFont = popupContentFont;
+
+                    taskPopupForm.HideForm -= new EventHandler(taskPopupForm_HideForm);
+                    taskPopupForm.TitleClick -= new EventHandler(TitleClick);
+                    taskPopupForm.ContentClick -= new EventHandler(ContentClick);
+                    taskPopupForm.CloseClick -= new EventHandler(CloseClick);
+                    taskPopupForm.OpenAlarmDetail -= new EventHandler(taskPopupForm_OpenAlarmDetail);
 
                     taskPopupForm.HideForm += new EventHandler(taskPopupForm_HideForm);
                     taskPopupForm.TitleClick += new EventHandler(TitleClick);
