@@ -209,12 +209,12 @@ namespace Teldalia.Client.PresentationModel.Shared
 			if(this.exportMovieRoutine == null)
 			{
 				this.exportMovieRoutine = new ExportAvi();
-				this.exportMovieRoutine.UseDigitalSignature = this.ExportSetting.CanUseDigitalSignature;
-				this.exportMovieRoutine.DigitalSignatureKey = this.ExportSetting.DigitalSignatureKey;
 
 				this.exportMovieRoutine.ExportFinished += new ExportFinishEventHandler(exportMovieRoutine_ExportFinished);
 			}
 
+			this.exportMovieRoutine.UseDigitalSignature = this.ExportSetting.CanUseDigitalSignature;
+			this.exportMovieRoutine.DigitalSignatureKey = this.ExportSetting.DigitalSignatureKey;
 			this.exportMovieRoutine.TargetPath = this.SaveFilePath;
 		}
 
@@ -394,6 +394,12 @@ namespace Teldalia.Client.PresentationModel.Shared
 			this.exportStartTime = startTime;
 			this.exportEndTime = endTime;
 			this.exportRunningTime = startTime;
+			if(this.sessionID >= 0 && this.exportDataType != dataType)
+			{
+				if(this.exportDataType == ExportDataType.SearchData)
+					this.VideoManager.CloseSession(this.sessionID);
+				this.sessionID = -1;
+			}
 			this.exportDataType = dataType;
 
 			this.LoadExportSettings();
