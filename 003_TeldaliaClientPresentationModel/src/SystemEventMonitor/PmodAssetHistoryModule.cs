@@ -6,6 +6,7 @@ using Teldalia.Common;
 using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
+using Teldalia.Common.Generic;
 using Teldalia.Common.Logs;
 
 using Teldalia.Client.Shared;
@@ -180,29 +181,27 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 
         #region getDetailInfoWorker
         /// <summary>
-        /// A cancelled run raises no event, so subscribers never see a list that was abandoned for
-        /// a newer site.
+        /// A cancelled or failed run raises no event, so subscribers never see a list that was
+        /// abandoned for a newer site or left incomplete. A failure is logged.
         /// </summary>
         private void getDetailInfoWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (!e.Cancelled)
+            if (e.Error != null)
+                LogWriter.WriteLogEntry(e.Error);
+            if (!e.Cancelled && e.Error == null)
             {
                 this.OnAssetHistoryViewChanged(this.assetHistoryList);
             }
         }
         /// <summary>
         /// Runs on a worker thread and fills the shared assetHistoryList in place; any exception
-        /// from the log query is swallowed, leaving the list as it stood.
+        /// from the log query is passed on to the completion handler as the run's error.
         /// </summary>
         void getDetailInfoWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            try
-            {
-                SetAssetHistorList(ref assetHistoryList, (int)e.Argument, true);
-            }
-            catch (Exception)
-            {
-            }
+            SetAssetHistorList(ref assetHistoryList, (int)e.Argument, true);
+            if (getDetailInfoWorker.CancellationPending)
+                e.Cancel = true;
         }
         
         #endregion
