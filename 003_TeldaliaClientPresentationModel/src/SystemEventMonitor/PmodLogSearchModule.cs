@@ -93,6 +93,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
                 // after SelectedEntityChanged.
                 thread.QueueUserWorkItem((obj) =>
                 {
+                    ILogData oldLogData = logData;
                     switch (clientModule.ClientModuleType)
                     {
                         case ClientModuleType.HostLogSearch:
@@ -120,6 +121,9 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
                             logData = new FailureLogData(this.DataModel, this.Connection.DBProviderType, this.Connection.DBConnectionString);
                             break;
                     }
+
+                    if (oldLogData != null && !ReferenceEquals(oldLogData, logData))
+                        oldLogData.Dispose();
 
                     // Raised on the worker thread, not the UI thread. Handlers that touch controls
                     // have to marshal the call themselves.
@@ -250,7 +254,8 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
         {
             base.Dispose();
             this.thread.Stop();
-            this.logData.Dispose();
+            if (this.logData != null)
+                this.logData.Dispose();
         }
         #endregion
     }
