@@ -317,6 +317,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
                 serverSettings.StorageServer_HCDiskWritingBPSValue = value;
 
                 OnPropertyChanged("HCDiskWritingBPSValue");
+                OnPropertyChanged("HCDiskWritingKBPSValue");
             }
         }
 
@@ -367,7 +368,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
                     HCWritingFailDuration = DefaultHCWritingFailDuration;
                 }
 
-                OnPropertyChanged("IsHCWritingFailEnabled");
+                OnPropertyChanged("IsHCWritingFailEanbled");
             }
         }
 
@@ -441,7 +442,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
                     }
                 }
 
-                OnPropertyChanged("HCRecordingLostEnabled");
+                OnPropertyChanged("IsHCRecordingLostEnabled");
             }
         }
 
