@@ -202,12 +202,15 @@ namespace Teldalia.Client.PresentationModel.Ves
             try
             {
                 WebRequest request = WebRequest.Create(xmlPath);
-                WebResponse response = request.GetResponse();
+                string responseText;
+                using (WebResponse response = request.GetResponse())
                 // Decoded with the system default code page, not any charset the response
                 // declares.
-                StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.Default);
-                string responseText = reader.ReadToEnd();
-                reader.Close();
+                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.Default))
+                {
+                    responseText = reader.ReadToEnd();
+                    reader.Close();
+                }
 
                 XmlDocument xmlDoc = new XmlDocument();
                 // No resolver, so external entities and DTDs in the response are not fetched.
@@ -281,10 +284,9 @@ namespace Teldalia.Client.PresentationModel.Ves
                         }
                         else if (xmlnode.Name == VesData.VesDataEnum.StartTime.ToString())
                         {
-                            // StartTime is not pre-checked with TryParse, so an unparsable value
-                            // throws, is logged below, and ends the whole load with only the items
-                            // added so far.
-                            if (!string.IsNullOrEmpty(xmlnode.InnerText))
+                            // An unparsable StartTime leaves the field at its default.
+                            DateTime datetime;
+                            if (!string.IsNullOrEmpty(xmlnode.InnerText) && DateTime.TryParse(xmlnode.InnerText, out datetime))
                                 vesData.StartTime = Convert.ToDateTime(xmlnode.InnerText);
                         }
                         else if (xmlnode.Name == VesData.VesDataEnum.EndTime.ToString())
