@@ -36,8 +36,8 @@ namespace Teldalia.Client.Search.Controls
         private DateTime compareDateTime = DateTime.MinValue;
 
         /// <summary>
-        /// Holds the values of the group still being collected; it is cleared only when a group is
-        /// moved into dicMotionResult.
+        /// Holds the values of the group still being collected; it is cleared when a group is
+        /// closed by a motion frame in a later second.
         /// </summary>
         private List<int> detectMotionList = new List<int>();
         /// <summary>
@@ -385,16 +385,17 @@ namespace Teldalia.Client.Search.Controls
                 }
                 else
                 {
-                    // The finished group is stored under the new frame's second, not under
-                    // compareDateTime. The new frame's value is not added, and compareDateTime is
-                    // not moved forward.
-                    if (dicMotionResult.ContainsKey(currentTime) == false)
+                    // The finished group is stored under compareDateTime, and the new frame
+                    // opens the next group in its own second.
+                    if (dicMotionResult.ContainsKey(compareDateTime) == false)
                     {
                         List<int> tempList = new List<int>();
                         tempList.AddRange(detectMotionList);
-                        dicMotionResult.Add(currentTime, tempList);
-                        this.detectMotionList.Clear();
+                        dicMotionResult.Add(compareDateTime, tempList);
                     }
+                    this.detectMotionList.Clear();
+                    compareDateTime = currentTime;
+                    detectMotionList.Add(result);
                 }
             }
 
