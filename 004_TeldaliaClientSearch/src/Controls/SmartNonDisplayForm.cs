@@ -115,7 +115,8 @@ namespace Teldalia.Client.Search.Controls
 
         private void UnInitialize()
         {
-            smartSearch.Dispose();
+            if (smartSearch != null)
+                smartSearch.Dispose();
             smartSearch = null;
         }
 
@@ -178,8 +179,8 @@ namespace Teldalia.Client.Search.Controls
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            // Runs on both dispose paths. smartSearch must be set by LoadData before the form is
-            // disposed, or this call fails.
+            // Runs on both dispose paths. smartSearch is left unset when LoadData was never called,
+            // and this call then skips it.
             this.UnInitialize();
 
             if (disposing && (components != null))
