@@ -59,6 +59,8 @@ namespace Teldalia.Client.Search.DockPanels
         {
             // A new page is built each time the drop-down opens; clearing first keeps only one
             // page in the container.
+            while (this.popupControlContainer1.Controls.Count > 0)
+                this.popupControlContainer1.Controls[0].Dispose();
             this.popupControlContainer1.Controls.Clear();
             // The page edits a clone, so cancelling the drop-down leaves the model's options
             // unchanged until Ok raises SearchOptionChanged.
