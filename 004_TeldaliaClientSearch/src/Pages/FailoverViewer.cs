@@ -19,6 +19,7 @@ namespace Teldalia.Client.Search.Pages
     public partial class FailoverViewer : XtraUserControl
     {
         PmodSearch pmodSearch;
+        bool targetStorageServerFound;
 
         protected PmodSearch PresentationModel
         {
@@ -35,6 +36,7 @@ namespace Teldalia.Client.Search.Pages
 
         private void SetTargetStorageServer(TreeListNode node)
         {
+            targetStorageServerFound = false;
             try
             {
                 // The server is taken from the camera's parent group, so this expects a device
@@ -48,6 +50,7 @@ namespace Teldalia.Client.Search.Pages
                     if (storage.Name == treeNode.Name)
                     {
                         PresentationModel.VideoManager.TargetFailoverStorageServerID = storage.StorageServerID;
+                        targetStorageServerFound = true;
                         return;
                     }
             }
@@ -61,7 +64,7 @@ namespace Teldalia.Client.Search.Pages
             TreeNodeExtendedData tagData = null;
             GroupNode treeNode = null;
 
-            if (targetNode != null)
+            if (targetNode != null && targetNode.ParentNode != null)
             {
                 // The group is read from the target's parent, as in SetTargetStorageServer, so
                 // both compare the same level of the tree.
@@ -161,7 +164,9 @@ namespace Teldalia.Client.Search.Pages
                 return;
 
             SetTargetStorageServer(lstFailover.FocusedNode);
-            // The target server is set on the line before this one so that this command runs
+            if (!targetStorageServerFound)
+                return;
+            // The target server is set just above so that this command runs
             // against the camera's own server group.
             PresentationModel.CommandsModel.ExecuteCommand(this, CommandEnum.ForceNextCameraToFailoverServer, lstFailover.FocusedDataRecord as Device);
             // This re-greys the other groups around the camera just sent, using the focused node
