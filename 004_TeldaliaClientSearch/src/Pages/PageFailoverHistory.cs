@@ -28,6 +28,7 @@ namespace Teldalia.Client.Search.Pages
         private FailoverHistory _selectedFailoverHistory = null;
         private SortedBindingList<FailoverHistory> failoverHistoryResults = new SortedBindingList<FailoverHistory>();
         private int searchID;
+        private volatile bool searchActive;
         private Teldalia.Common.Entities.Device selectedDevice;
 
         #region Waiting Form
@@ -140,6 +141,10 @@ namespace Teldalia.Client.Search.Pages
         }
         private void StartLoadingForm()
         {
+            if (waitForm != null)
+            {
+                WaitingFormCreater.Close(waitForm);
+            }
             waitForm = WaitingFormCreater.AsyncCreate(Teldalia.Client.Shared.Forms.WaitingFormStyle.Circle, Resources.LoadingData, Resources.PleaseWait);
         }
 
@@ -262,7 +267,11 @@ namespace Teldalia.Client.Search.Pages
 
             StartLoadingForm();
 
-            failoverHistoryResults.Clear();
+            lock (this.failoverHistoryResults)
+            {
+                this.searchActive = false;
+                failoverHistoryResults.Clear();
+            }
             this.lstFailoverHistory.TreeData = null;
 
             int deviceID = selectedDevice.DeviceID;
@@ -277,6 +286,7 @@ namespace Teldalia.Client.Search.Pages
             // The returned ID is stored before any results are accepted, and is how the result
             // handler tells this search from any other.
             this.searchID = this._connection.EventService.StartFailoverHistorySearch(100000, -1, deviceID);
+            this.searchActive = true;
         }
 
         private void _connection_LogSearchResult(object sender, LogSearchEventArgs e)
@@ -309,7 +319,13 @@ namespace Teldalia.Client.Search.Pages
                         failoverHistory.FailedSSID = Convert.ToInt32(record["FailedSSID"]);
                         failoverHistory.FailoverSSID = Convert.ToInt32(record["FailoverSSID"]);
                         failoverHistory.Description = Convert.ToString(record["Description"]);
-                        this.failoverHistoryResults.Add(failoverHistory);
+                        lock (this.failoverHistoryResults)
+                        {
+                            if (e.ID == searchID && searchActive)
+                            {
+                                this.failoverHistoryResults.Add(failoverHistory);
+                            }
+                        }
                     }
                 }
             }
@@ -326,7 +342,14 @@ namespace Teldalia.Client.Search.Pages
                 // field can be cleared by the next search or by reset without changing what is
                 // bound.
                 var failoverHistories = new SortedBindingList<FailoverHistory>();
-                failoverHistories.AddRange(failoverHistoryResults);
+                lock (this.failoverHistoryResults)
+                {
+                    if (e.ID != searchID || !searchActive)
+                    {
+                        return;
+                    }
+                    failoverHistories.AddRange(failoverHistoryResults);
+                }
                 if (failoverHistories.DataStore == null)
                     failoverHistories.DataStore = this._connection.Data;
 
@@ -335,7 +358,7 @@ namespace Teldalia.Client.Search.Pages
                 this.Invoke(new VoidDelegate(() =>
                 {
                     this.lstFailoverHistory.TreeData = failoverHistories;
-                    if (failoverHistoryResults.Count > 0)
+                    if (failoverHistories.Count > 0)
                     {
                         lstFailoverHistory.SetFocusedNode(this.lstFailoverHistory.Nodes[0]);
                     }
@@ -351,7 +374,11 @@ namespace Teldalia.Client.Search.Pages
 
         private void btnReset_Click(object sender, EventArgs e)
         {
-            failoverHistoryResults.Clear();
+            lock (this.failoverHistoryResults)
+            {
+                this.searchActive = false;
+                failoverHistoryResults.Clear();
+            }
             this.lstFailoverHistory.TreeData = null;
             // Reset reloads every record, dropping the device filter; the chosen device stays set
             // for the next search.
