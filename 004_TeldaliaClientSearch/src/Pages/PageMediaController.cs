@@ -308,6 +308,10 @@ namespace Teldalia.Client.Search.Pages
             dateEdit1.DateTime = PresentationModel.SearchTime;
             dateEdit1.Focus();
             dateEdit1.ShowPopup();
+            VistaPopupDateEditForm calForm = ((DevExpress.Utils.Win.IPopupControl)dateEdit1).PopupWindow as VistaPopupDateEditForm;
+            VistaDateEditCalendar calendar = calForm.Calendar as VistaDateEditCalendar;
+            calendar.MouseDown -= dateEdit1_MouseDown;
+            calendar.MouseDown += dateEdit1_MouseDown;
             // The timer keeps the calendar repainting while the summary for this month is loading.
             dateEditTimer.Start();
             // The summary is keyed to the first day of the shown month at 00:00 UTC. Passing true
@@ -654,10 +658,12 @@ namespace Teldalia.Client.Search.Pages
                         if (e.Selected)
                         {
                             Color c = Color.LightGreen;
-                            e.Graphics.FillRectangle(new SolidBrush(c), drawRect);
+                            using (SolidBrush fillBrush = new SolidBrush(c))
+                                e.Graphics.FillRectangle(fillBrush, drawRect);
                         }
-                        Font drawFont = new Font(e.Style.Font, FontStyle.Bold);
-                        e.Graphics.DrawString(e.Date.Day.ToString(), drawFont, new SolidBrush(Color.Red), drawRect, e.Style.GetStringFormat());
+                        using (Font drawFont = new Font(e.Style.Font, FontStyle.Bold))
+                        using (SolidBrush textBrush = new SolidBrush(Color.Red))
+                            e.Graphics.DrawString(e.Date.Day.ToString(), drawFont, textBrush, drawRect, e.Style.GetStringFormat());
                         e.Handled = true;
                     }
                 }
@@ -713,8 +719,8 @@ namespace Teldalia.Client.Search.Pages
             // match the DevExpress build in use, or GetField returns null.
             FieldInfo fieldInfo = typeof(DateEditCalendarBase).GetField("calendars", BindingFlags.Instance | BindingFlags.NonPublic);
             CalendarCollection ptrCalendars = fieldInfo.GetValue(calendar) as CalendarCollection;
-            // A click that is not on a month arrow requests the summary for the current UTC month.
-            DateTime utcTime = DateTime.Now.ToUniversalTime();
+            // A click that is not on a month arrow requests the summary for the month already shown.
+            DateTime utcTime = ((CalendarObjectInfoArgs)ptrCalendars[0]).CurrentMonth;
 
             switch (hitInfo.InfoType)
             {
