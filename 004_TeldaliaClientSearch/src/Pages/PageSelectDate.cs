@@ -42,7 +42,7 @@ namespace Teldalia.Client.Search.Pages
             this.InitializeComponent();
             // InitializeComponent sets SelectedDate to tick 0, so this line must follow it to
             // start the calendar on the current date and time.
-            this.calendarControl1.SelectedDate = this.selectedDate;
+            this.SelectedDate = this.selectedDate;
             this.calendarControl1.DayCellDoubleClicked +=new Shared.Controls.CalendarControl.CalendarControl.DayCellEventHandler(calendarControl1_SelectedDateDoubleClicked);
         }
 
@@ -100,7 +100,7 @@ namespace Teldalia.Client.Search.Pages
             this.calendarControl1.AppearanceNavigate.WordWrap = true;
             this.calendarControl1.AppearanceSelectedDay.BackgroundColor = Color.Black;
             this.calendarControl1.AppearanceSelectedDay.FontStyle = new Font("Tahoma", 7F);
-            this.calendarControl1.AppearanceSelectedDay.ForegroundColor = Color.Black;
+            this.calendarControl1.AppearanceSelectedDay.ForegroundColor = Color.White;
             this.calendarControl1.AppearanceSelectedDay.HAlignment = StringAlignment.Near;
             this.calendarControl1.AppearanceSelectedDay.Trimming = StringTrimming.Character;
             this.calendarControl1.AppearanceSelectedDay.VAlignment = StringAlignment.Near;
