@@ -106,7 +106,9 @@ namespace Teldalia.Client.Search.Pages
             // The Del column's Tag is set to "Del" at design time, so only clicks on the icon
             // column unassign; the whole current selection is sent, not just the clicked row, and
             // non-Device records are skipped.
-            if (hitInfo.Column.Tag.ToString() == "Del" && lstSelectedCamera.Selection.Count > 0)
+            if (hitInfo.Column.Tag.ToString() == "Del" && lstSelectedCamera.Selection.Count > 0
+                && this.PresentationModel.SearchType != SearchTypeEnum.VideoSearch
+                && this.PresentationModel.SearchType != SearchTypeEnum.ManualSearch)
             {
                 List<Device> devices = new List<Device>();
                 foreach (TreeListNode node in lstSelectedCamera.Selection)
