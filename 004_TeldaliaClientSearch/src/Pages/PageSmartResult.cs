@@ -206,6 +206,7 @@ namespace Teldalia.Client.Search.Pages
                                 // redraws once and not once per row. The finally block makes sure
                                 // drawing resumes even if a row throws.
                                 lstSmartResult.BeginUpdate();
+                                lstSmartResult.Nodes.Clear();
 
                                 try
                                 {
@@ -235,6 +236,7 @@ namespace Teldalia.Client.Search.Pages
                     else
                     {
                         lstSmartResult.BeginUpdate();
+                        lstSmartResult.Nodes.Clear();
 
                         try
                         {
