@@ -576,6 +576,7 @@ namespace Teldalia.Client.Search.Pages
             // form uses the first camera assigned to the tile.
             printForm.LoadData(this.PresentationModel.Connection, this.searchView.SelectedTile.AssignedCamera.Device, bitmap, imageTime);
             printForm.ShowDialog();
+            printForm.Dispose();
             bitmap.Dispose();
         }
 
@@ -614,6 +615,7 @@ namespace Teldalia.Client.Search.Pages
                 ErrorForm errorForm = new ErrorForm(Properties.Resources.PermissionProblem, Properties.Resources.ExportPermissionDeny);
                 errorForm.StartPosition = FormStartPosition.CenterParent;
                 errorForm.ShowDialog();
+                errorForm.Dispose();
                 return;
             }
 
@@ -1112,7 +1114,7 @@ namespace Teldalia.Client.Search.Pages
                 // Stop playback to Motion
                 foreach (Camera camera in this.searchView.GetAllAssignedCameras())
                 {
-                    if (this.SelectedCamera.ID != camera.ID)
+                    if (this.SelectedCamera == null || this.SelectedCamera.ID != camera.ID)
                     {
                         this.stoppedVideos.Add(camera.Device);
                         this.PresentationModel.VideoManager.StopVideo(this.searchView.StreamSessionID, camera.Device);
@@ -1214,6 +1216,7 @@ namespace Teldalia.Client.Search.Pages
                         updatedDevice.Password = form.Password;
                         PresentationModel.DataModel.UpdateEntity(updatedDevice);
                     }
+                    form.Dispose();
                 }
             }
 
