@@ -156,8 +156,8 @@ namespace Teldalia.Client.Shared
         [NodeColumn("DeviceName")]
         public string DeviceName
         {
-            // The value comes from Device, so Device must be set before this is read.
-            get { return fDevice.DeviceName; }
+            // An assigned name is returned; otherwise the value comes from Device, if any.
+            get { return fDeviceName ?? (fDevice != null ? fDevice.DeviceName : null); }
             set { fDeviceName = value; }
         }
 
