@@ -375,7 +375,11 @@ namespace Teldalia.Client.Shared
                 this.Invoke(new EventHandler(PresentationModel_ReadOnlyModeLeave), sender, e);
                 return;
             }
-            this.UpdateControlsStateForMode(false);
+            Bookmark bookmark = this.lstBookmarks.FocusedTeldaliaTreeNode as Bookmark;
+            bool editable = bookmark != null && PresentationModel.IsBookmarkEditable(bookmark);
+            this.butApply.Enabled = bookmark != null;
+            this.butModify.Enabled = editable;
+            this.butDelete.Enabled = editable;
         }
         #endregion
 
