@@ -94,7 +94,7 @@ namespace Teldalia.Client.Shared
         public void SetActiveDisplayCamera(Camera camera, int displayID)
         {
             // nothing to do
-            if (this.activeCamera == camera)
+            if (this.activeCamera == camera && this.activeDisplayID == displayID)
             {
                 return;
             }
