@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
@@ -553,7 +554,10 @@ namespace Teldalia.Client.Shared
 			{
 				if (!MultiExecute)
 				{
-					if (!mutex.WaitOne(0, false))
+					bool acquired;
+					try { acquired = mutex.WaitOne(0, false); }
+					catch (AbandonedMutexException) { acquired = true; }
+					if (!acquired)
 					{
 						IClientInstance lPrevInst = GetExistingInstance();
 						if (lPrevInst != null)
@@ -606,8 +610,11 @@ namespace Teldalia.Client.Shared
 				catch
 				{
 					//Config Corrupted, must remove config
-					Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
-					File.Delete(config.FilePath);
+					string filePath = null;
+					try { filePath = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath; }
+					catch (ConfigurationErrorsException cex) { filePath = cex.Filename; }
+					if (!String.IsNullOrEmpty(filePath))
+						File.Delete(filePath);
 					return false;
 				}
 			return true;
@@ -617,12 +624,32 @@ namespace Teldalia.Client.Shared
 		{
 			ProcessStartInfo processStartInfo = new ProcessStartInfo();
 			processStartInfo.FileName = Assembly.GetEntryAssembly().Location;
-			processStartInfo.Arguments = string.Join(" ", Environment.GetCommandLineArgs());
+			string[] cmdArgs = Environment.GetCommandLineArgs();
+			List<string> quotedArgs = new List<string>();
+			for (int i = 1; i < cmdArgs.Length; i++)
+				quotedArgs.Add(QuoteArgument(cmdArgs[i]));
+			processStartInfo.Arguments = string.Join(" ", quotedArgs.ToArray());
 
 			Process process = new Process();
 			process.StartInfo = processStartInfo;
 			process.Start();
 
+		}
+
+		private static string QuoteArgument(string arg)
+		{
+			StringBuilder sb = new StringBuilder("\"");
+			int backslashes = 0;
+			foreach (char c in arg)
+			{
+				if (c == '\\') { backslashes++; continue; }
+				if (c == '"') sb.Append('\\', backslashes * 2 + 1);
+				else sb.Append('\\', backslashes);
+				backslashes = 0;
+				sb.Append(c);
+			}
+			sb.Append('\\', backslashes * 2);
+			return sb.Append('"').ToString();
 		}
 
 		/// <summary>
