@@ -72,10 +72,15 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager
             {
                 // Invoke is synchronous, so the loader thread waits here until the list has been
                 // filled.
-                Invoke(new MethodInvoker(() =>
+                try
                 {
-                    LoadHistory(actionLogs);
-                }));
+                    Invoke(new MethodInvoker(() =>
+                    {
+                        LoadHistory(actionLogs);
+                    }));
+                }
+                catch (ObjectDisposedException) { }
+                catch (InvalidOperationException) { }
                 return;
             }
 
@@ -94,7 +99,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager
 
             try
             {
-                if (actionLogs.Count > 1)
+                if (actionLogs.Count > 0)
                 {
                     foreach (ActionLog actionlog in actionLogs)
                     {
@@ -227,7 +232,10 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void GetData()
