@@ -52,6 +52,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
         /// </summary>
         private string _statisticsKey = "123456789";
         private SqlConnection _sqlConnection;
+        private volatile IDbCommand _runningCommand;
         private WaitingForm _waitingForm = new WaitingForm();
         private BackgroundWorker _bgWork;
         private TimeZoneInfo _tz = TimeZoneInfo.Local;
@@ -83,7 +84,10 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
 
         private void EndProgress()
         {
-            if (_sqlConnection.State == ConnectionState.Open)
+            IDbCommand runningCommand = _runningCommand;
+            if (runningCommand != null)
+                runningCommand.Cancel();
+            if (_sqlConnection != null && _sqlConnection.State == ConnectionState.Open)
                 _sqlConnection.Close();
         }
 
@@ -496,8 +500,8 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
 
             _searchStartUtc = utcTime;
             _searchEndUtc = utcTimeEnd;
-            // These name the SQL parameters that DoBackgroundWork adds for MSSQL. The comparisons
-            // are strict, so a log stamped exactly on a bound is not counted.
+            // These name the SQL parameters that DoBackgroundWork adds for MSSQL and Firebird.
+            // The comparisons are strict, so a log stamped exactly on a bound is not counted.
             _searchStartTime = "sel.t > @searchStartTime";
             _searchEndTime = "sel.t < @searchEndTime";
             _searchYearStartTime = "sel.t >'" + utcTime.ToString("yyyy-01-01 00:00:01") + "'";
@@ -513,6 +517,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
             // Runs on the UI thread after DoBackgroundWork returns, so it reads the dictionaries
             // only once the worker has finished with them. It reads _report now, not when the
             // search started, so changing the report type during a search changes what is shown.
+            _runningCommand = null;
             SmartAlarmStatistics total = new SmartAlarmStatistics();
             SmartAlarmStatistics temp = new SmartAlarmStatistics();
             List<SmartAlarmStatistics> smartAlarmStatistics = new List<SmartAlarmStatistics>();
@@ -645,6 +650,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
 
                         var command = dataAdapter.CreateDbCommand();
                         command.Connection = connection;
+                        _runningCommand = command;
 
                         // 실행, 알림으로 구분하기 위해서 ActionsTaken을 가져옴
                         if (Connection.DBProviderType == "MSSQL")
@@ -804,6 +810,15 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
                         }
                         else if (Connection.DBProviderType == "Firebird")
                         {
+                            var startParameter = command.CreateParameter();
+                            startParameter.ParameterName = "@searchStartTime";
+                            startParameter.Value = _searchStartUtc;
+                            command.Parameters.Add(startParameter);
+                            var endParameter = command.CreateParameter();
+                            endParameter.ParameterName = "@searchEndTime";
+                            endParameter.Value = _searchEndUtc;
+                            command.Parameters.Add(endParameter);
+
                             command.CommandText =
                                 string.Format(
                                 "SELECT a.\"AlarmCategoryID\", a.\"TakenType\", a.\"AlarmStatusID\", a.cnt "+
@@ -829,6 +844,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
                                 ") sel " +
                                 "WHERE ac.\"AlarmCategoryID\" is not null " +
                                 "AND ac.\"ActionTakenID\" is not null " +
+                                "AND {0} AND {1} " +
                                 "AND ac.\"ActionTakenID\" = att.\"ActionTakenID\" " +
                                 "AND ac.\"ActionTakenID\" IN ( " +
                                 "SELECT \"ActionTakenID\" FROM \"ActionsTaken\" WHERE \"IsDeleted\" = 0 " +
@@ -844,7 +860,9 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
                                 "AND rt.\"LanguageID\" = 2 " +
                                 "AND ac.\"IsDeleted\" = 0 " +
                                 ") b " +
-                                "WHERE a.\"AlarmCategoryID\" = b.\"AlarmCategoryID\" ");
+                                "WHERE a.\"AlarmCategoryID\" = b.\"AlarmCategoryID\" AND a.{2} " +
+                                "ORDER BY b.\"GroupName\", b.\"Text\", a.t "
+                                , _searchStartTime, _searchEndTime, _selectCategory.Replace("AlarmCategoryID", "\"AlarmCategoryID\""));
                         }
                         // 쿼리문 실행 후 정리
                         using (var dataReader = command.ExecuteReader())
@@ -895,7 +913,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
                                         searchKey = String.Format("{0}-{1}", groupName, tempText);
                                         // Rows are summed into smartAlarmStatistics while the key
                                         // stays the same and are stored when it changes, so rows
-                                        // of one key must arrive next to each other. The MSSQL
+                                        // of one key must arrive next to each other. The
                                         // ORDER BY on group and text provides that. A key that
                                         // appears in two separate runs keeps only the counts of
                                         // the last run, because the store replaces the entry.
@@ -1148,6 +1166,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
                                     ") sel " +
                                     "WHERE ac.\"AlarmCategoryID\" is not null " +
                                     "AND ac.\"ActionTakenID\" is not null " +
+                                    "AND {0} AND {1} " +
                                     "AND ac.\"ActionTakenID\" = att.\"ActionTakenID\" " +
                                     "AND ac.\"ActionTakenID\" IN ( " +
                                     "SELECT \"ActionTakenID\" FROM \"ActionsTaken\" WHERE \"IsDeleted\" = 0 " +
@@ -1164,7 +1183,8 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
                                     "AND ac.\"IsDeleted\" = 0 " +
                                     ") name " +
                                     "WHERE alarmseparate.\"AlarmCategoryID\" = name.\"AlarmCategoryID\" " +
-                                ") nameseparate WHERE alarmcamera.\"AlarmID\" = nameseparate.\"AlarmID\" ");
+                                ") nameseparate WHERE alarmcamera.\"AlarmID\" = nameseparate.\"AlarmID\" AND nameseparate.{2} " +
+                                "ORDER BY alarmcamera.\"DeviceName\", alarmcamera.\"DeviceCode\" ", _searchStartTime, _searchEndTime, _selectCategory.Replace("AlarmCategoryID", "\"AlarmCategoryID\""));
                         }
 
                         using (var dataReader = command.ExecuteReader())
