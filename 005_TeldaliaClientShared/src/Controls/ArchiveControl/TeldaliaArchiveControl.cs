@@ -107,6 +107,9 @@ namespace Teldalia.Client.Shared.Controls.ArchiveControl
                 if (this.selectedRecordingStorage == value)
                     return;
 
+                if (this.selectedRecordingStorage != null)
+                    this.selectedRecordingStorage.PropertyChanged -= new PropertyChangedEventHandler(RecordingStorage_PropertyChanged);
+
                 this.selectedRecordingStorage = value;
 
                 if (this.selectedRecordingStorage != null)
@@ -275,6 +278,7 @@ namespace Teldalia.Client.Shared.Controls.ArchiveControl
                 {
                     if (fixedArchiveItem != null)
                     {
+                        notRecordingItems.Remove(fixedArchiveItem);
                         fixedArchiveItem.Dispose();
                         fixedArchiveItem = null;
                     }
@@ -290,6 +294,7 @@ namespace Teldalia.Client.Shared.Controls.ArchiveControl
                 {
                     if (availableArchiveItem != null)
                     {
+                        notRecordingItems.Remove(availableArchiveItem);
                         availableArchiveItem.Dispose();
                         availableArchiveItem = null;
                     }
@@ -503,7 +508,7 @@ namespace Teldalia.Client.Shared.Controls.ArchiveControl
                     continue;
                 }
 
-                this.SelectedItem = targetItem;
+                this.SelectedItem = item;
                 item.Selection = true;
             }
         }
@@ -619,9 +624,9 @@ namespace Teldalia.Client.Shared.Controls.ArchiveControl
 
         private void panTotalRecording_Paint(object sender, PaintEventArgs e)
         {
-            Rectangle rect = e.ClipRectangle;
+            Rectangle rect = this.panTotalRecording.ClientRectangle;
             // Pulls the rectangle in by 1 pixel on each side so more of the 3-pixel pen falls
-            // inside the clip area.
+            // inside the panel.
             rect.Inflate(new Size(-1, -1));
             using (Pen pen = new Pen(Color.Red, 3F))
             {
