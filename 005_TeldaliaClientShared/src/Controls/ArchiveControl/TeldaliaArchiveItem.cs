@@ -148,6 +148,7 @@ namespace Teldalia.Client.Shared.Controls.ArchiveControl
                 }
                 this.spaceSize = value;
                 UpdateSizeValueText(value);
+                OnSpaceSizeChanged();
             }
         }
 
