@@ -63,6 +63,16 @@ namespace Teldalia.Client.Shared.Controls
                 components.Dispose();
             }
 
+            if (disposing)
+            {
+                mFadeInTimer.Dispose();
+                mFadeOutTimer.Dispose();
+                if (gp != null)
+                {
+                    gp.Dispose();
+                }
+            }
+
             base.Dispose(disposing);
         }
 
