@@ -357,6 +357,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             m_Pep.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 
             g.DrawLine(m_Pep, CenterPoint, mouseMovePoint);
+            m_Pep.Dispose();
         }
 
         private void DrawZoomBox(Graphics g)
@@ -399,6 +400,8 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                 new Point(liveView1.Width / 4, liveView1.Height / 2),
                 new Point(liveView1.Width / 4 * 3, liveView1.Height / 2)
                 );
+            m_Pep.Dispose();
+            m_crossLine.Dispose();
         }
 
         private void DrawCrossHelpLine(Graphics g)
@@ -435,6 +438,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             m_Pep.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 
             g.DrawRectangle(m_Pep, drawRect);
+            m_Pep.Dispose();
         }
 
         /// <summary>
@@ -508,7 +512,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
 
             if (nDrawLineWidth + mouseOneClickTestPoint.X < 0)
             {
-                nDrawLineWidth = mouseOneClickTestPoint.X;
+                nDrawLineWidth = -mouseOneClickTestPoint.X;
             }
 
             // The centre is taken before Abs, so it lies on the side the user dragged towards.
@@ -516,8 +520,8 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             nDrawLineWidth = Math.Abs(nDrawLineWidth);
 
             int nDrawLineHeight = Convert.ToInt32(nDrawLineWidth * nRatio);
-            mouseOneClickTestCenterPoint.Y = mouseOneClickTestPoint.Y + nDrawLineHeight / 2;
-            this.fZoomPercentage = (double)nWidth / (double)nDrawLineWidth;
+            mouseOneClickTestCenterPoint.Y = bZoomIn ? mouseOneClickTestPoint.Y + nDrawLineHeight / 2 : mouseOneClickTestPoint.Y - nDrawLineHeight / 2;
+            this.fZoomPercentage = nDrawLineWidth == 0 ? 1.0 : (double)nWidth / (double)nDrawLineWidth;
 
             Rectangle drawRectangle;
 
@@ -574,7 +578,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             }
             else
             {
-                PanText = Teldalia.Client.Shared.Properties.Resources.CalibrationFailGetPosition;
+                TiltText = Teldalia.Client.Shared.Properties.Resources.CalibrationFailGetPosition;
                 bGetPosition = false;
             }
 
@@ -585,7 +589,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             }
             else
             {
-                PanText = Teldalia.Client.Shared.Properties.Resources.CalibrationFailGetPosition;
+                ZoomText = Teldalia.Client.Shared.Properties.Resources.CalibrationFailGetPosition;
                 bGetPosition = false;
             }
         }
@@ -643,6 +647,35 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             }// END for
         }
 
+        private Image<Gray, byte> GrabFrame(out DateTime dt)
+        {
+            using (Bitmap bmp = liveView1.SaveImageForSelectedTile(out dt))
+            using (Image<Gray, byte> frame = new Image<Gray, byte>(bmp))
+            {
+                return frame.Resize(640, 480, Emgu.CV.CvEnum.INTER.CV_INTER_LINEAR);
+            }
+        }
+
+        private void ShowMatchImage(Image<Bgr, byte> result)
+        {
+            if (InvokeRequired)
+            {
+                this.Invoke(new Action<Image<Bgr, byte>>(ShowMatchImage), result);
+                return;
+            }
+
+            if (dataLayoutControl1.Root.Expanded)
+            {
+                Image oldImage = pictureBox1.Image;
+                pictureBox1.Image = result.ToBitmap();
+                pictureBox1.Invalidate();
+                if (oldImage != null)
+                {
+                    oldImage.Dispose();
+                }
+            }
+        }
+
         /// <summary>
         /// Runs on a worker thread in two phases. First it steers pan/tilt until the patch under
         /// the clicked point is back at the image centre, adding up the steps in fMaxPan/fMaxTilt.
@@ -654,7 +687,8 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             DateTime dt = DateTime.MinValue;
             // Every frame is resized to 640x480, so the pixel constants below (320/240, 160/120)
             // are in this space whatever the view size is.
-            Image<Gray, byte> emguImage = new Image<Gray, byte>(liveView1.SaveImageForSelectedTile(out dt)).Resize(640, 480, Emgu.CV.CvEnum.INTER.CV_INTER_LINEAR);
+            Image<Gray, byte> emguImage = GrabFrame(out dt);
+            string failMessage = null;
 
             try
             {
@@ -682,11 +716,8 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                     while (true)
                     {
                         Image<Bgr, byte> emguResult = DrawMatches.FindPanTiltValue(emguROI, emguImage, out nLenX, out nLenY);
-                        if (dataLayoutControl1.Root.Expanded)
-                        {
-                            pictureBox1.Image = emguResult.ToBitmap();
-                            pictureBox1.Invalidate();
-                        }
+                        ShowMatchImage(emguResult);
+                        emguResult.Dispose();
 
                         // When both readings are zero, the phase ends and the range is scaled
                         // without the doubling that the converged branch applies.
@@ -798,7 +829,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                             Thread.Sleep(500);
 
                             emguImage.Dispose();
-                            emguImage = new Image<Gray, byte>(liveView1.SaveImageForSelectedTile(out dt)).Resize(640, 480, Emgu.CV.CvEnum.INTER.CV_INTER_LINEAR);
+                            emguImage = GrabFrame(out dt);
 
                             // Adapts the step size. An unchanged offset means the last step did
                             // nothing visible, so the step grows by 10. A change of more than 2 px
@@ -824,7 +855,8 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
 
                 // Takes a fresh frame after pan/tilt has settled, so the zoom template comes from
                 // the centred view.
-                emguImage = new Image<Gray, byte>(liveView1.SaveImageForSelectedTile(out dt)).Resize(640, 480, Emgu.CV.CvEnum.INTER.CV_INTER_LINEAR);
+                emguImage.Dispose();
+                emguImage = GrabFrame(out dt);
                 /////////////////////Zoom/////////////////////
                 double dCoefficient = 1;
                 double dScale = 2;
@@ -871,11 +903,8 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
 
                     nPrevPanPosition = nLenZoom;
 
-                    if (dataLayoutControl1.Root.Expanded)
-                    {
-                        pictureBox1.Image = emguZoomResult.ToBitmap();
-                        pictureBox1.Invalidate();
-                    }
+                    ShowMatchImage(emguZoomResult);
+                    emguZoomResult.Dispose();
 
                     // 0 값이 나온 경우 음수 값이 나오면 잠시 기다려보도록 한다.
                     // 카메라의 동작 상태를 기다림.
@@ -888,6 +917,8 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                         {
                             break;
                         }
+                        emguImage.Dispose();
+                        emguImage = GrabFrame(out dt);
                         continue;
                     }
                     else if (nLenZoom < 0)
@@ -898,6 +929,8 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                         {
                             break;
                         }
+                        emguImage.Dispose();
+                        emguImage = GrabFrame(out dt);
                         continue;
                     }
                     else
@@ -981,7 +1014,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                         Thread.Sleep(2000);
 
                         emguImage.Dispose();
-                        emguImage = new Image<Gray, byte>(liveView1.SaveImageForSelectedTile(out dt)).Resize(640, 480, Emgu.CV.CvEnum.INTER.CV_INTER_LINEAR);
+                        emguImage = GrabFrame(out dt);
                     }
                 }
 
@@ -1000,6 +1033,10 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             }
             catch (Exception ex)
             {
+                if (!(ex is ThreadAbortException))
+                {
+                    failMessage = ex.Message;
+                }
                 bStartCalibration = false;
                 videoManager.EnableRenderEvent(liveView1.DisplayID, true);
                 GC.Collect();
@@ -1024,7 +1061,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
 
                 oPTZCalibrationSetting.CameraID = _device.Camera.CameraID;
 
-                if (CustomMessageBox.Show(Teldalia.Client.Shared.Properties.Resources.SaveCalibration,
+                if (failMessage == null && CustomMessageBox.Show(Teldalia.Client.Shared.Properties.Resources.SaveCalibration,
                     Teldalia.Client.Shared.Properties.Resources.MsgTitleSave, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == CustomDialogResult.Yes)
                 {
                     using (var transaction = new TransactionTask(_connection.Data))
@@ -1090,6 +1127,18 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                 }
                 else
                     SetCalibrationBtnText();
+            }
+
+            if (failMessage != null)
+            {
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    _waitingTimer.Stop();
+                    loadingCircle.Visible = false;
+                    loadingCircle.Active = false;
+                    CustomMessageBox.Show(failMessage);
+                }));
+                return;
             }
 
             // Runs after the finally block and switches to the UI thread. It refreshes the
@@ -1571,18 +1620,18 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                     if (zoomLevelList.Count <= 0)
                         return;
 
-                    double nMax100 = zoomLevelList.Keys[zoomLevelList.Count - 1] / 10;
+                    double nMax100 = zoomLevelList.Keys[zoomLevelList.Count - 1] / 10.0;
                     double nMax100ZoomValue = (double)zoomLevelList.Values[zoomLevelList.Count - 1];
 
                     double nRatioWidth = nWidth / nMax100;
                     double nRatioHeigth = nHeight / nMax100ZoomValue;
 
-                    for (int i = 0; i < zoomLevelList.Count - 2; i++)
+                    for (int i = 0; i < zoomLevelList.Count - 1; i++)
                     {
                         g.DrawLine(pen,
-                            Convert.ToInt32(zoomLevelList.Keys[i] / 10 * nRatioWidth),
+                            Convert.ToInt32(zoomLevelList.Keys[i] / 10.0 * nRatioWidth),
                             Convert.ToInt32(nHeight - zoomLevelList.Values[i] / 65535.0 * nHeight),
-                            Convert.ToInt32(zoomLevelList.Keys[i + 1] / 10 * nRatioWidth),
+                            Convert.ToInt32(zoomLevelList.Keys[i + 1] / 10.0 * nRatioWidth),
                             Convert.ToInt32(nHeight - zoomLevelList.Values[i + 1] / 65535.0 * nHeight));
                     }
 
@@ -1595,7 +1644,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                     nRatioWidth = (double)nWidth / (interpolationList.Count - 1);
                     nRatioHeigth = nHeight / nMax100ZoomValueInter;
 
-                    for (int i = 0; i < interpolationList.Count - 2; i++)
+                    for (int i = 0; i < interpolationList.Count - 1; i++)
                     {
                         g.DrawLine(bluePen,
                                 Convert.ToInt32(nRatioWidth * i),
@@ -1609,18 +1658,18 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                     if (zoomLevelList.Count <= 0)
                         return;
 
-                    double nMax100 = zoomLevelList.Keys[zoomLevelList.Count - 1] / 10;
+                    double nMax100 = zoomLevelList.Keys[zoomLevelList.Count - 1] / 10.0;
                     double nMax100ZoomValue = (double)zoomLevelList.Values[zoomLevelList.Count - 1];
 
                     double nRatioWidth = nWidth / nMax100;
                     double nRatioHeigth = nHeight / nMax100ZoomValue;
 
-                    for (int i = 0; i < zoomLevelList.Count - 2; i++)
+                    for (int i = 0; i < zoomLevelList.Count - 1; i++)
                     {
                         g.DrawLine(pen,
-                            Convert.ToInt32(zoomLevelList.Keys[i] / 10 * nRatioWidth),
+                            Convert.ToInt32(zoomLevelList.Keys[i] / 10.0 * nRatioWidth),
                             Convert.ToInt32(nHeight - zoomLevelList.Values[i] / 65535.0 * nHeight),
-                            Convert.ToInt32(zoomLevelList.Keys[i + 1] / 10 * nRatioWidth),
+                            Convert.ToInt32(zoomLevelList.Keys[i + 1] / 10.0 * nRatioWidth),
                             Convert.ToInt32(nHeight - zoomLevelList.Values[i + 1] / 65535.0 * nHeight));
                     }
                 }
@@ -1635,7 +1684,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                     double nRatioWidth = (double)nWidth / (interpolationList.Count - 1);
                     double nRatioHeigth = nHeight / nMax100ZoomValueInter;
 
-                    for (int i = 0; i < interpolationList.Count - 2; i++)
+                    for (int i = 0; i < interpolationList.Count - 1; i++)
                     {
                         g.DrawLine(bluePen,
                                 Convert.ToInt32(nRatioWidth * i),
