@@ -69,6 +69,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
         {
             container.Add(this);
             InitializeComponent();
+            this.Disposed += new EventHandler(ScreenPTZController_Disposed);
         }
         #endregion
 
@@ -634,7 +635,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
         {
             // animationPerc starts at 100, so nothing is drawn in Hardware mode before the first
             // press.
-            if (animationPerc >= 100)
+            if (animationPerc >= 100 || !this.clickTimer.Enabled)
                 return;
             DrawClickCircle(g);
             DrawAnimationCircle(g);
@@ -774,8 +775,8 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                 // The zone is 250 / VideoWidth of the tile width. Example: 1920-pixel video on a
                 // 640-pixel tile gives 25000 / 1920 / 100, about 0.13, so the zone is about 83
                 // pixels wide. The height follows 50 / VideoHeight.
-                double widthRate = Convert.ToDouble(25000 / SelectedDevice.Camera.VideoWidth / 100.0);
-                double heightRate = Convert.ToDouble(5000 / SelectedDevice.Camera.VideoHeight / 100.0);
+                double widthRate = Convert.ToDouble(25000.0 / SelectedDevice.Camera.VideoWidth / 100.0);
+                double heightRate = Convert.ToDouble(5000.0 / SelectedDevice.Camera.VideoHeight / 100.0);
                 recognitionZoneWidth = Convert.ToInt32((double)SelectedTileBinding.Width * widthRate);
                 recognitionZoneHeight = Convert.ToInt32((double)SelectedTileBinding.Height * heightRate);
 
@@ -799,29 +800,30 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             int xWidth = 110;
             int yHeight = 40;
             
+            // A missing video size is read from the channel info and written back to the
+            // camera. This also lets later DrawRecognitionZone calls pass their zero check.
+            if (SelectedDevice.Camera.VideoWidth == 0 || SelectedDevice.Camera.VideoHeight == 0)
+            {
+                if (this.DisplayControl.SelectedTile != null)
+                {
+                    ChannelInfo info = new ChannelInfo();
+                    videoManager.GetChannelInfo(this.DisplayControl.SelectedTile.DisplayID, 0, ref info);
+                    SelectedDevice.Camera.VideoWidth = info.ImageSize.Width;
+                    SelectedDevice.Camera.VideoHeight = info.ImageSize.Height;
+                }
+            }
+
             // Until a zone has been drawn at a positive position, the corner marks sit at the
             // fixed offsets of 110 by 40 pixels from the centre.
             if (recognitionZoneX > 0 && recognitionZoneY > 0 && recognitionZoneWidth > 0 && recognitionZoneHeight > 0)
             {
-                // A missing video size is read from the channel info and written back to the
-                // camera. This also lets later DrawRecognitionZone calls pass their zero check.
-                if (SelectedDevice.Camera.VideoWidth == 0 || SelectedDevice.Camera.VideoHeight == 0)
-                {
-                    if (this.DisplayControl.SelectedTile != null)
-                    {
-                        ChannelInfo info = new ChannelInfo();
-                        videoManager.GetChannelInfo(this.DisplayControl.SelectedTile.DisplayID, 0, ref info);
-                        SelectedDevice.Camera.VideoWidth = info.ImageSize.Width;
-                        SelectedDevice.Camera.VideoHeight = info.ImageSize.Height;
-                    }
-                }
                 
                 // xWidth and yHeight are half-extents from the centre: 325 / VideoWidth of the
                 // tile width and 150 / VideoHeight of its height. For 1920-pixel video on a
                 // 640-pixel tile, xWidth is about 108.
                 double widthRate = Convert.ToDouble(32500.0 / SelectedDevice.Camera.VideoWidth / 100.0);
                 xWidth = Convert.ToInt32((double)SelectedTileBinding.Width * widthRate);
-                double heightRate = Convert.ToDouble(15000 / SelectedDevice.Camera.VideoHeight / 100.0);
+                double heightRate = Convert.ToDouble(15000.0 / SelectedDevice.Camera.VideoHeight / 100.0);
                 yHeight = Convert.ToInt32((double)SelectedTileBinding.Height * heightRate);
             }
 
@@ -964,9 +966,8 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
 
         private void targetDisplayControl_TileMouseUp(object sender, TileBinding tile, MouseEventArgs e)
         {
-            // Outside Software mode, a release without a tracked press is ignored. Software mode
-            // always processes the release.
-            if (!this.isMouseDown && this.AbsoluteMoveType != AbsoluteMoveType.Software)
+            // A release without a tracked press is ignored.
+            if (!this.isMouseDown)
             {   
                 return;
             }
@@ -1117,7 +1118,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                     return;
                 default:
                     // One notch is 120 and only the sign is used. The zoom speed is fixed at 4.
-                    int num = e.Delta / 120;
+                    int num = Math.Sign(e.Delta);
                     if (num < 0)
                         this.PTZCommandFired(PTZCommand.ZoomOut, 4);
                     else
@@ -1158,7 +1159,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             {
                 // The same readiness rule as the Enabled setter, applied only to the selected
                 // tile's camera.
-                if (this.Enabled && displayControl.SelectedTile.AssignedCamera.PTZCalibrationSetting != null && this.videoManager.IsEnableOneClickMove)
+                if (this.Enabled && displayControl.SelectedTile.AssignedCamera.PTZCalibrationSetting != null && this.videoManager != null && this.videoManager.IsEnableOneClickMove)
                 {
                     displayControl.SelectedTile.AssignedCamera.IsReadyToMoveOneClick = true;                    
                 }
