@@ -190,7 +190,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             {
                 return;
             }
-                isHighStream = isHigh;
+                IsHighStream = isHigh;
         }
 
         public void InitializeController(VideoManager manager)
