@@ -393,7 +393,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             }
             else
             {
-                this.ParentControl.Invalidate(this.TileRectangle, false);
+                this.ParentControl.Invalidate(false);
             }
         }
 
