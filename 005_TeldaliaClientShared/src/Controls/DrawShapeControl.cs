@@ -218,7 +218,8 @@ namespace Teldalia.Client.Shared.Controls
                         break;
 
                     case DrawShapeTypeEnum.Triangle:
-                        GraphicsPath path_obj = new GraphicsPath();
+                        using (GraphicsPath path_obj = new GraphicsPath())
+                        {
                         // The apex is at the top centre and the base runs along the bottom edge.
                         // With a left of 1 and a width of 48, the apex x is 1 + 24 = 25.
                         path_obj.AddLine(new Point(rc1.Left + (int)rc1.Width / 2, rc1.Top),
@@ -251,7 +252,7 @@ namespace Teldalia.Client.Shared.Controls
                             pe.Graphics.DrawPath(the_pen, path_obj);
                         }
 
-                        path_obj.Dispose();
+                        }
                         break;
                 }
             }
