@@ -27,7 +27,7 @@ namespace Teldalia.Client.Shared.Controls.DrawingControl
         /// initial value as changed.
         /// </summary>
         [Description("Alpha value for figure.")]
-        [DefaultValue(typeof(Single), "0.5f")]
+        [DefaultValue(typeof(Single), "0.5")]
         public Single Alpha
         {
             get 
