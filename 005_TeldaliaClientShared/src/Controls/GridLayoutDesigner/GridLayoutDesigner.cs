@@ -218,7 +218,7 @@ namespace Teldalia.Client.Shared.Controls.GridLayoutDesigner
 
         private void ViewGridLayout2_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left && mouseSelecting)
             {
                 MatrixCell cell = GetCurrentCell(e.Location);
                 if (cell != null)
@@ -317,7 +317,7 @@ namespace Teldalia.Client.Shared.Controls.GridLayoutDesigner
             int right = int.MinValue;
             int bottom = int.MinValue;
 
-            // Tracks the columns of the start positions. Because the block is square, the column
+            // Tracks the columns covered by the blocks. Because the block is square, the column
             // span is also its row span.
             int minSize = int.MaxValue;
             int maxSize = 1;
@@ -325,7 +325,7 @@ namespace Teldalia.Client.Shared.Controls.GridLayoutDesigner
             foreach (MatrixCell cell in removeAll)
             {
                 minSize = (cell.StartGridLocation.X < minSize) ? cell.StartGridLocation.X : minSize;
-                maxSize = (cell.StartGridLocation.X > maxSize) ? cell.StartGridLocation.X : maxSize;
+                maxSize = (cell.StartGridLocation.X + cell.AspectSize - 1 > maxSize) ? cell.StartGridLocation.X + cell.AspectSize - 1 : maxSize;
 
                 left = (cell.Cell.Left < left) ? cell.Cell.Left : left;
                 top = (cell.Cell.Top < top) ? cell.Cell.Top : top;
