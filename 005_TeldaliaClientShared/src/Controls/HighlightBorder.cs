@@ -117,7 +117,7 @@ namespace Teldalia.Client.Shared.Controls
             }
 
             //get the relative point for the control
-            Point relativePoint = GetRelativePoint( sizeControl.Location );
+            Point relativePoint = GetRelativePoint( Point.Empty );
 
             //set the size and position for the left panel
             sides[ LEFT ].Location = relativePoint;
