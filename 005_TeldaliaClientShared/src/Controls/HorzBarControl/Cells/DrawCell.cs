@@ -457,7 +457,7 @@ namespace Teldalia.Client.Shared.Controls.HorzBarControl.Cells {
 
             //画边框
             if (DrawBorder)
-                cellGraphics.DrawRectangle(pen, ClientRectangle);
+                cellGraphics.DrawRectangle(pen, 0, 0, ClientRectangle.Width - 1, ClientRectangle.Height - 1);
 
             //画文本
             DrawText(cellGraphics);
@@ -679,6 +679,7 @@ namespace Teldalia.Client.Shared.Controls.HorzBarControl.Cells {
                 cellGraphics.Dispose();
             if (cellBitmap != null)
                 cellBitmap.Dispose();
+            imageAttr.Dispose();
         }
 
         #endregion
