@@ -79,6 +79,8 @@ namespace Teldalia.Client.Shared.Controls.HorzBarControl
         public int AddBarItem(int percent, bool enable)
         {
             int nIndex = AddBarItem(percent);
+            if (nIndex < 0)
+                return nIndex;
             DrawCellList[nIndex].Enabled = enable;
             return nIndex;
         }
@@ -130,7 +132,7 @@ namespace Teldalia.Client.Shared.Controls.HorzBarControl
                     e.Graphics.DrawLine(p, DrawCellList[DrawCellList.Count - 1].Right, 0, DrawCellList[DrawCellList.Count - 1].Right, picBars.Top);
                     e.Graphics.DrawLine(p, DrawCellList[0].Left, picBars.Top / 2, DrawCellList[DrawCellList.Count - 1].Right, picBars.Top / 2);
 
-                    int x = (DrawCellList[DrawCellList.Count - 1].Right - DrawCellList[0].Left) / 2;
+                    int x = DrawCellList[0].Left + (DrawCellList[DrawCellList.Count - 1].Right - DrawCellList[0].Left) / 2;
                     SizeF sizef = e.Graphics.MeasureString("Test", this.Font);
                     e.Graphics.DrawString("Test", this.Font, sb, new Point(x - (int)sizef.Width / 2, picBars.Top / 2 - (int)sizef.Height / 2));
                 }
@@ -255,12 +257,12 @@ namespace Teldalia.Client.Shared.Controls.HorzBarControl
             // zero. addSize gives the first xcount cells one extra pixel in the direction of the
             // change.
             int currentCount = (picBars.Width - barOldSize.Width) / DrawCellList.Count;
-            int xcount = Math.Abs(picBars.Width - barOldSize.Width) / DrawCellList.Count;
+            int xcount = Math.Abs(picBars.Width - barOldSize.Width) % DrawCellList.Count;
 
             int ycount = picBars.Height - barOldSize.Height;
 
             int addSize = 1;
-            if (currentCount < 0)
+            if (picBars.Width < barOldSize.Width)
                 addSize *= -1;
 
             int leftSize = 0;
