@@ -234,9 +234,15 @@ namespace Teldalia.Client.Shared.Controls
             {
                 h = this.Height - this.layoutControls.Height - this.panView.Margin.Top - this.panView.Margin.Bottom;
                 // Keeps the tiles at 4:3, limited by the height when the control is wider than
-                // tall, e.g. a height of 400 with a 40-pixel button row and margins of 3 and 3
-                // gives 354 by 472. Integer division drops any remainder.
+                // tall and by the width when that would be too wide, e.g. a height of 400 with a
+                // 40-pixel button row and margins of 3 and 3 gives 354 by 472. Integer division
+                // drops any remainder.
                 w = (4 * h) / 3;
+                if (w > this.Width - this.panView.Margin.Left - this.panView.Margin.Right)
+                {
+                    w = this.Width - this.panView.Margin.Left - this.panView.Margin.Right;
+                    h = (w * 3) / 4;
+                }
             }
             else
             {
