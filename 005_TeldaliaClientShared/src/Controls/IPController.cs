@@ -64,7 +64,7 @@ namespace Teldalia.Client.Shared.Controls
                         int i = 0;
                         foreach (TextEdit edit in addrEdits)
                         {
-                            edit.Text = addrs[i++];
+                            edit.Text = (i < addrs.Length) ? addrs[i++] : string.Empty;
                         }
                     }
                 }
@@ -163,7 +163,7 @@ namespace Teldalia.Client.Shared.Controls
                 // limit.
                 edit.Properties.MaxLength = 3;
                 edit.TabIndex = i;
-                if (addrs!=null)
+                if (addrs != null && i < addrs.Length)
                     edit.Text = addrs[i];
                 edit.BringToFront();
                 edit.Anchor = AnchorStyles.None;
@@ -462,12 +462,12 @@ namespace Teldalia.Client.Shared.Controls
             string ipString = string.Empty;
             foreach (TextEdit address in addrEdits)
             {
-                if (ipString.Length > 0)
+                if (addrEdits.IndexOf(address) > 0)
                     ipString = ipString + this.separateChar;
                 if (address.Text.Length > 0)
                     ipString = ipString + address.Text;
             }
-            return ipString;
+            return ipString.Trim(this.separateChar).Length == 0 ? string.Empty : ipString;
         }
 
         /// <summary>
