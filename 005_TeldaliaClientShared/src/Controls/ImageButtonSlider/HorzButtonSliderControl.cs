@@ -187,7 +187,11 @@ namespace Teldalia.Client.Shared.Controls.ImageButtonSlider
         public int VisibleMinimumValue
         {
             get { return imageButtonSlider1.VisibleMinimumValue; }
-            set { imageButtonSlider1.VisibleMinimumValue = value; }
+            set
+            {
+                imageButtonSlider1.VisibleMinimumValue = value;
+                UpdateNavigatorControls();
+            }
         }
 
         /// <summary>
@@ -244,8 +248,8 @@ namespace Teldalia.Client.Shared.Controls.ImageButtonSlider
 
         /// <summary>
         /// Sets visibility directly. The next UpdateNavigatorControls call (paging, a change to
-        /// VisibleButtonCount, MinimumValue, MaximumValue or AutoHideNavigatorButton, or load)
-        /// reassigns Visible, so this holds only until then.
+        /// VisibleButtonCount, VisibleMinimumValue, MinimumValue, MaximumValue or
+        /// AutoHideNavigatorButton, or load) reassigns Visible, so this holds only until then.
         /// </summary>
         public void ShowNavigatorButtons(bool visible)
         {
