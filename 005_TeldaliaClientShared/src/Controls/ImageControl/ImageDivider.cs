@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Windows.Forms;
 
 namespace Teldalia.Client.Shared.Controls.ImageControl
@@ -148,7 +149,7 @@ namespace Teldalia.Client.Shared.Controls.ImageControl
                 }
 
                 showCellGuideLine = value;
-                OnPropertyChanged("ShowCellGuidLine");
+                OnPropertyChanged("ShowCellGuideLine");
             }
         }
 
@@ -224,7 +225,7 @@ namespace Teldalia.Client.Shared.Controls.ImageControl
                 }
 
                 cellGuideLineColor = value;
-                OnPropertyChanged("CellGuidLineColor");
+                OnPropertyChanged("CellGuideLineColor");
             }
         }
 
@@ -239,7 +240,7 @@ namespace Teldalia.Client.Shared.Controls.ImageControl
                 }
 
                 selectedCellGuideLineColor = value;
-                OnPropertyChanged("SelectedCellGuidLineColor");
+                OnPropertyChanged("SelectedCellGuideLineColor");
             }
         }
 
@@ -466,8 +467,8 @@ namespace Teldalia.Client.Shared.Controls.ImageControl
                     CellImage dimg = new CellImage();
 
                     dimg.Position = new Point(
-                        (colIndex * unitCellSize.Width) + (colIndex < unitCellSizeRemain.Width ? (colIndex + 1) : unitCellSizeRemain.Width),
-                        (rowIndex * unitCellSize.Height) + (rowIndex < unitCellSizeRemain.Height ? (rowIndex + 1) : unitCellSizeRemain.Height)
+                        (colIndex * unitCellSize.Width) + (colIndex < unitCellSizeRemain.Width ? colIndex : unitCellSizeRemain.Width),
+                        (rowIndex * unitCellSize.Height) + (rowIndex < unitCellSizeRemain.Height ? rowIndex : unitCellSizeRemain.Height)
                         );
                     dimg.Size = new Size(
                          unitCellSize.Width + (colIndex < unitCellSizeRemain.Width ? 1 : 0),
@@ -479,13 +480,13 @@ namespace Teldalia.Client.Shared.Controls.ImageControl
                         // The cell bitmap takes the cell's on-screen size, not the source slice's
                         // size. DrawImage stretches the cellImageSize slice of the source to fill
                         // it, so cell images are at control scale.
-                        dimg.Image = new Bitmap(dimg.Size.Width, dimg.Size.Height, sourceImage.PixelFormat);
+                        dimg.Image = new Bitmap(dimg.Size.Width, dimg.Size.Height, (sourceImage.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format32bppArgb : sourceImage.PixelFormat);
                         using (Graphics g = Graphics.FromImage(dimg.Image))
                         {
                             g.DrawImage(sourceImage,
                                 new Rectangle(0, 0, dimg.Image.Width, dimg.Image.Height),
-                                (colIndex * cellImageSize.Width) + (colIndex < cellImageSizeRemain.Width ? (colIndex + 1) : cellImageSizeRemain.Width),
-                                (rowIndex * cellImageSize.Height) + (rowIndex < cellImageSizeRemain.Height ? (rowIndex + 1) : cellImageSizeRemain.Height),
+                                (colIndex * cellImageSize.Width) + (colIndex < cellImageSizeRemain.Width ? colIndex : cellImageSizeRemain.Width),
+                                (rowIndex * cellImageSize.Height) + (rowIndex < cellImageSizeRemain.Height ? rowIndex : cellImageSizeRemain.Height),
                                 cellImageSize.Width,
                                 cellImageSize.Height,
                                 GraphicsUnit.Pixel);
@@ -499,7 +500,7 @@ namespace Teldalia.Client.Shared.Controls.ImageControl
 
         protected override void OnLoad(EventArgs e)
         {
-            MakeCellImages();
+            if (cellImages.Count <= 0) MakeCellImages();
 
             base.OnLoad(e);
         }
