@@ -155,7 +155,7 @@ namespace Teldalia.Client.Shared.Controls
 				linePen.Dispose();
 			}
 
-			linePen = new Pen(new SolidBrush(this.LineColor), this.FitLineToArea ? this.DisplayRectangle.Width : this.LineWidth);
+			linePen = new Pen(this.LineColor, this.FitLineToArea ? (this.LineDirection == LineDirectionType.Horizontal ? this.DisplayRectangle.Height : this.DisplayRectangle.Width) : this.LineWidth);
 			linePen.DashStyle = this.LineDashStyle;
 		}
 
@@ -210,6 +210,17 @@ namespace Teldalia.Client.Shared.Controls
 			}
 
 			this.Invalidate(false);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && linePen != null)
+			{
+				linePen.Dispose();
+				linePen = null;
+			}
+
+			base.Dispose(disposing);
 		}
 
 		#endregion
