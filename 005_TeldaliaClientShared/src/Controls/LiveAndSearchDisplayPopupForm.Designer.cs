@@ -135,6 +135,7 @@ namespace Teldalia.Client.Shared.Controls
 			if (connection != null)
 			{
 				connection.EventFired -= new EventHandler<Teldalia.Common.EventSystem.EventFiredArgs>(branelorConnection_EventFired);
+				connection.VideoManager.StreamStatusChanged -= new EventHandlers.StreamStatusEventHandler(videoManager_StreamStatusChanged);
 			}
 		}
 
