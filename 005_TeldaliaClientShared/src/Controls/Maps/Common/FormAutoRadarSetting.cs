@@ -240,7 +240,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
         /// </summary>
         private void RemoveMapPoint(int index)
         {
-            if (_autoRadarSetting == null)
+            if (_autoRadarSetting == null || _autoRadarSetting.MapPoints.Count <= 1)
             {
                 return;
             }
@@ -305,7 +305,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             }
             this.checkEditInterval.Checked = !autoRadarSetting.UseRadarRotationCount;
             this.checkEditRotationCount.Checked = autoRadarSetting.UseRadarRotationCount;
-            this.spinEditRadarCount.Enabled = false;
+            this.spinEditRadarCount.Enabled = autoRadarSetting.UseRadarRotationCount;
             lstAutoRadarList.Visible = false;
             this.panelSchedule.Visible = false;
         }
