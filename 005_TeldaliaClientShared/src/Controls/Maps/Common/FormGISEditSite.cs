@@ -67,15 +67,15 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             // The list is cleared first so points from the previously selected site do not carry
             // over.
             lstAdministrativeDistrict.Nodes.Clear();
-            // The polygon is redrawn only when the site has at least one district.
+            // The polygon is redrawn even when the site has no districts, so the old one is cleared.
             if (site.AdministrativeDistricts != null && site.AdministrativeDistricts.Count > 0)
             {
                 foreach (AdministrativeDistrict district in site.AdministrativeDistricts)
                 {
                     lstAdministrativeDistrict.AppendNode(new object[] { district.DistrictLatitude, district.DistrictLongitude }, null);
                 }
-                DrawTreePloygon();
             }
+            DrawTreePloygon();
         }
 
         private void DrawTreePloygon()
@@ -280,7 +280,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                     SortedBindingList<AdministrativeDistrict> districts = _selectedSite.AdministrativeDistricts;
                     int nodeCount = lstAdministrativeDistrict.Nodes.Count;
 
-                    if (districts.Count == 0)
+                    if (districts == null || districts.Count == 0)
                     {
                         foreach (TreeListNode node in lstAdministrativeDistrict.Nodes)
                         {
