@@ -367,6 +367,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                 if (this._gisConfiguration.VTalkService == true &&
                     this._device.Camera.CameraCode != string.Empty &&
                     GISVTalkServiceManager.GetDeviceType(this._gisConfiguration.VTalkModelType) == GISVTalkServiceManager.VTalkDeviceType.NewSOL &&
+                    this.vTalkServiceManager != null &&
                     this.vTalkServiceManager.Connected == true)
                 {
                     this.vTalkServiceManager.Disconnect();
@@ -467,10 +468,19 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
 
             WebRequest request = WebRequest.Create(streamID);
             // Synchronous, so the UI thread waits for the server's answer.
-            WebResponse response = request.GetResponse();
-            StreamReader sr = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8);
-            string result = sr.ReadToEnd();
-            sr.Close();
+            try
+            {
+                using (WebResponse response = request.GetResponse())
+                using (StreamReader sr = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
+                {
+                    string result = sr.ReadToEnd();
+                    sr.Close();
+                }
+            }
+            catch (WebException ex)
+            {
+                LogWriter.WriteLogEntry(ex);
+            }
         }
 
         /// <summary>
