@@ -68,6 +68,8 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             foreach (var item in _liveViewList)
             {
                 item.StopAllVideo();
+                flowLayoutPanel1.Controls.Remove(item);
+                item.Dispose();
             }
             _liveViewList.Clear();
         }
