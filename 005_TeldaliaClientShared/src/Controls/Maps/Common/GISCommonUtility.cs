@@ -378,7 +378,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                 }
             }
 
-            var ub = new UriBuilder(mapURL);
+            var ub = new UriBuilder(Path.IsPathRooted(mapURL) ? BasicURL : mapURL);
             ub.Path = string.Format("{0}/{1}", ImageFolderName, imageURL);
             return ub.ToString();
         }
@@ -1301,6 +1301,10 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                 }
 
                 var n1 = content.IndexOf("fullName\":\"", StringComparison.Ordinal);
+                if (n1 < 0)
+                {
+                    return string.Empty;
+                }
                 // 11 is the length of the key text fullName":" that precedes the value. The value
                 // ends at the next double quote after it.
                 var n2 = content.Substring(n1 + 11).IndexOf("\"", StringComparison.Ordinal);
