@@ -58,11 +58,11 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
         /// </summary>
         public void OwnerChange(Form Owner, Form thisForm)
             {
-            Owner.Move -= new EventHandler(Owner_Move);
+            this.Owner.Move -= new EventHandler(Owner_Move);
             this.Child.Move -= new EventHandler(Child_Move);
 
             Owner.Move += new EventHandler(Owner_Move);
-            this.Child.Move += new EventHandler(Child_Move);
+            thisForm.Move += new EventHandler(Child_Move);
             this.Owner = Owner;
             this.Child = thisForm;
 
