@@ -352,7 +352,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
                         if (_radarTimerCircleCount <= 601 + _radarRadiusSpeed) {
                             DrawRadarLine(fixedDistance);
                         }
-                    } else if (_radarTimerCircleCount > 800 && _radarTimerCircleCount < 1001) {
+                    } else if (_radarTimerCircleCount > 800) {
                         rAngStr = GISCommonUtility.String_RadarCir5;
                         if (_radarTimerCircleCount <= 801 + _radarRadiusSpeed) {
                             DrawRadarLine(fixedDistance);
@@ -532,7 +532,8 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
                     }
                     // The camera must lie between the wedge edges: secondAngle is the current
                     // sweep angle and firstAngle is the angle 2° ahead.
-                    if (rangle <= firstAngle && rangle >= secondAngle) {
+                    if ((firstAngle >= secondAngle && rangle <= firstAngle && rangle >= secondAngle)
+                        || (firstAngle < secondAngle && (rangle <= firstAngle || rangle >= secondAngle))) {
                         existCameraList.Add(camera);
                     } 
                 }
@@ -549,7 +550,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
             // its radius changes. Otherwise it is rebuilt only within about 2° of a quadrant edge,
             // for example 271–273 or 358–360 for the 270–360 quadrant.
             if (!fixedDistance && _radarTimerCircleCount < 1000) {
-                if (_radarTimerPolygonCount < 359 && _radarTimerPolygonCount > 270) {
+                if (_radarTimerPolygonCount <= 360 && _radarTimerPolygonCount > 270) {
                     for (int i = 270; i < 361; i++) {
                         // A vertex is placed every 10° across the quadrant. 360 is looked up as
                         // key 0. Key presence only decides whether a vertex is included; the point
