@@ -98,6 +98,11 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
 
                 lock (_smartPoliceList)
                 {
+                    if (!_isViewSmartPolice)
+                    {
+                        return;
+                    }
+
                     if (_smartCenterLocalData.SmartPolices == null)
                     {
                         _smartCenterLocalData.SmartPolices = new List<SmartPoliceLocalData>();
@@ -298,6 +303,12 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                 _declareMobileAlarmTimer.Stop();
                 _declareMobileAlarmTimer.Dispose();
                 _declareMobileAlarmTimer = null;
+            }
+
+            if (_showMobileTimer != null)
+            {
+                _showMobileTimer.Dispose();
+                _showMobileTimer = null;
             }
 
             if (_mapManager != null)
@@ -820,7 +831,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             {
                 // A speed above 5 counts as fast, and each step up shortens the interval by 20 ms:
                 // 6 gives 80 ms and 9 gives 20 ms.
-                detectSpeed = (10 - _gisConfiguration.RadarDetectSpeed) * 20;
+                detectSpeed = Math.Max(1, (10 - _gisConfiguration.RadarDetectSpeed) * 20);
             }
 
             _radarTimer.Interval = detectSpeed;
@@ -841,15 +852,18 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             else
             {
                 //마크관련 지우기
-                foreach (SmartPoliceLocalData smartPoliceItem in _smartPoliceList)
+                lock (_smartPoliceList)
                 {
-                    if (!string.IsNullOrEmpty(GISCommonUtility.GetMarkerName(smartPoliceItem)))
+                    foreach (SmartPoliceLocalData smartPoliceItem in _smartPoliceList)
                     {
-                        this.MapManager.DelMarker(GISCommonUtility.GetMarkerName(smartPoliceItem));
+                        if (!string.IsNullOrEmpty(GISCommonUtility.GetMarkerName(smartPoliceItem)))
+                        {
+                            this.MapManager.DelMarker(GISCommonUtility.GetMarkerName(smartPoliceItem));
+                        }
                     }
-                }
 
-                _smartPoliceList.Clear();
+                    _smartPoliceList.Clear();
+                }
 
                 if (_showMobileTimer != null)
                 {
@@ -924,6 +938,10 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                 _popUpList.Add(popupForm);
                 popupForm.Show();
             }
+            else
+            {
+                popupForm.Dispose();
+            }
         }
 
         #endregion PopUp
@@ -966,7 +984,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                             if (facilityValueItem.FacilityAttributes != null &&
                                 facilityValueItem.Value != string.Empty)
                             {
-                                string val = string.Format("{0}", facilityValueItem.Value);
+                                string val = System.Net.WebUtility.HtmlEncode(string.Format("{0}", facilityValueItem.Value));
                                 html += string.Format("    <li style=\"background:yellow; color: blue; cursor: pointer; height:25px; line-height: 25px; text-indent: 10px; text-decoration:none; width:100%;\">{0}</li>",
                                     val);
                             }
