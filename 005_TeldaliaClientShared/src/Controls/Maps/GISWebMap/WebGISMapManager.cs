@@ -622,23 +622,30 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         {
             try
             {
-                System.Windows.Forms.SaveFileDialog save = new SaveFileDialog();
-                save.Filter = "jpg files|*.jpg";
-                // The dialog result is not checked. A cancelled dialog leaves FileName empty,
-                // which the next check treats as "do nothing".
-                save.ShowDialog();
-
-                if (save.FileName == string.Empty)
+                using (System.Windows.Forms.SaveFileDialog save = new SaveFileDialog())
                 {
-                    return;
-                }
+                    save.Filter = "jpg files|*.jpg";
+                    // The dialog result is not checked. A cancelled dialog leaves FileName empty,
+                    // which the next check treats as "do nothing".
+                    save.ShowDialog();
 
-                // Captures the browser window's screen area, not the page content. Parts covered
-                // by other windows or off screen may not come out as the map.
-                Image sImage = GISCommonUtility.CaptureWindow(_webBrowser.Handle);
-                sImage.Save(save.FileName, ImageFormat.Jpeg);
+                    if (save.FileName == string.Empty)
+                    {
+                        return;
+                    }
+
+                    // Captures the browser window's screen area, not the page content. Parts covered
+                    // by other windows or off screen may not come out as the map.
+                    using (Image sImage = GISCommonUtility.CaptureWindow(_webBrowser.Handle))
+                    {
+                        sImage.Save(save.FileName, ImageFormat.Jpeg);
+                    }
+                }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         /// <summary>웹맵 화면의 이미지를 반환함</summary>
