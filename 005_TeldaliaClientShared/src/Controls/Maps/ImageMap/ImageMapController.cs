@@ -335,7 +335,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
             // keeps it, because the exception is thrown before assignment.
             if (imagePath == null)
             {
-                this.MapImage.Dispose();
+                if (this.MapImage != null) this.MapImage.Dispose();
                 MapImage = null;
                 return;
             }
@@ -708,7 +708,8 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
                                 g.FillEllipse(alarmFillColor2, new Rectangle(lpr.X, lpr.Y, iconWidth / 2, iconWidth / 2));
                             }
                         }
-                        imgFlag.RotateFlip(GetRotationObject(objCam.Rotation));
+                        if (imgFlag != null)
+                            imgFlag.RotateFlip(GetRotationObject(objCam.Rotation));
 
                         // The alarm clears here once BlinkCount reaches AlarmMaxCount - 1, which
                         // is 9 for the default value.
@@ -787,9 +788,16 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
                         if (selectedMarker != null && objCam.Marker.DeviceID == selectedMarker.Marker.DeviceID)
                             selected = true;
 
-                        g.DrawImage(new Bitmap(imgFlag,imgFlag.Width,imgFlag.Height), newp); //need to redraw the image since we are using a gillegal bitmap
+                        using (Bitmap flagBitmap = new Bitmap(imgFlag,imgFlag.Width,imgFlag.Height)) g.DrawImage(flagBitmap, newp); //need to redraw the image since we are using a gillegal bitmap
                         g.DrawString(GetStringLimit(objCam.CameraName), objCam.MarkerFont, selected ? selectPanColor : objCam.CurrentTextColor, new PointF(newp.X, newp.Y + offsetIconCenter));
                     }
+
+                    if ((newFlag == true) && (imgFlag != null))
+                    {
+                        imgFlag.Dispose();
+                    }
+                    imgFlag = null;
+                    newFlag = false;
                 }
             }
 
@@ -985,7 +993,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
                     run = true;
                 }
             }
-            if (run)
+            if (!run)
             {
                 markerTimer.Stop();
             }
@@ -1103,7 +1111,11 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
                 Marker marker = selectedMarker.Marker;
             }
 
-            if (linkMap == null) return;
+            if (linkMap == null)
+            {
+                form.Dispose();
+                return;
+            }
 
             if (linkMap.GetNodeType() == TeldaliaNodeType.ImageMap)
             {
@@ -1124,13 +1136,9 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
                 form.LoadConfigPage(imageMap);
             }
 
-            // ShowDialog blocks until the popup closes. The form is disposed only on OK or Cancel.
-            DialogResult result = form.ShowDialog();
-            if (result == DialogResult.OK || result == DialogResult.Cancel)
-            {
-                form.Dispose();
-                form = null;
-            }
+            // ShowDialog blocks until the popup closes. The form is disposed whatever the result.
+            form.ShowDialog();
+            form.Dispose();
         }
 
         /// <summary>
@@ -1227,6 +1235,12 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
 
             if (camMarkerList == null) return;
 
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new EventHandler<EventFiredArgs>(this.BranelorConnect_EventFired), sender, e);
+                return;
+            }
+
             // Alarms are shown only on a locked map. An event arriving while unlocked clears every
             // alarm instead of setting one.
             if ((e.EventInstance.EventLog == null && SelectedMap == null) || isLock == false)
@@ -1245,7 +1259,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
             {
                 // A marker alarms when its device is the event's logged device or its event
                 // device, or when it is the parent of the event's device.
-                if ((cam.Marker.DeviceID == e.EventInstance.EventLog.DeviceID) ||
+                if ((e.EventInstance.EventLog != null && cam.Marker.DeviceID == e.EventInstance.EventLog.DeviceID) ||
                     (cam.Marker.DeviceID == e.EventInstance.DeviceID) ||
                     ((e.EventInstance.Device != null) && e.EventInstance.Device.ParentDevice != null && cam.Marker.DeviceID == e.EventInstance.Device.ParentDeviceID))
                 {
@@ -1266,7 +1280,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
                 {
                     foreach (Marker marker in cam.Marker.TargetMap.Markers)
                     {
-                        if (marker.DeviceID == e.EventInstance.EventLog.DeviceID)
+                        if (e.EventInstance.EventLog != null && marker.DeviceID == e.EventInstance.EventLog.DeviceID)
                         {
                             cam.AlarmEvent = true;
                             cam.BlinkCount = 0;
@@ -1763,10 +1777,17 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
                     camInfo.BlinkCount = 0; 
                 }
             }            
+            if (valid && m_imgback != null) SetPictureBox(false);
+            StopTimer(markerIndex);
         }
         
         //Sets the Picture box displaying the map with the Markers
         public void SetPictureBox()
+        {
+            SetPictureBox(true);
+        }
+
+        private void SetPictureBox(bool takeFocus)
         {
             // Rebuilds the whole view from scratch: a control-sized 24-bit bitmap is cleared to
             // black, then the background image and markers are drawn on it. When zoomed, the
@@ -1775,8 +1796,8 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
             try
             {
                 // Taking focus here is what lets the control receive the key events that set
-                // isPressedCtrl for Ctrl+wheel zoom.
-                this.Focus();
+                // isPressedCtrl for Ctrl+wheel zoom. A blink tick redraws without taking it.
+                if (takeFocus) this.Focus();
                 if (this.teldaliaScrollableControl1.Visible == false) this.teldaliaScrollableControl1.Visible = true;
                 if (pictureBox1.Visible == false) pictureBox1.Visible = true;
            
@@ -1912,9 +1933,11 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
                     }
                     scaledxpForCenter = 0;
                     scaledypForCenter = 0;
+                    Bitmap prevOriginImage = originImage;
                     originImage = new Bitmap(newOrigImage);
                     pictureBox1.SizeMode = PictureBoxSizeMode.AutoSize;
                     pictureBox1.Image = originImage;
+                    if (prevOriginImage != null) prevOriginImage.Dispose();
                     //지도확대 상태로 변화시 중앙으로 이동 처리
                     if (oldOriginImgSize.Height < originImage.Height || oldOriginImgSize.Width < originImage.Width)
                     {
@@ -1939,8 +1962,10 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
                     {
                         oldOriginImgSize = originImage.Size;
                     }                    
+                    Bitmap prevOriginImage = originImage;
                     originImage = new Bitmap(myBitmap);
                     pictureBox1.Image = originImage;
+                    if (prevOriginImage != null) prevOriginImage.Dispose();
                     pictureBox1.Left = 0;
                     pictureBox1.Top = 0;
                 }
