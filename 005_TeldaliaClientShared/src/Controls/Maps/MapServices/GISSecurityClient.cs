@@ -21,8 +21,8 @@ namespace Teldalia.Client.Shared.Controls.Maps.MapServices
             this._clientSocket = soc;
             this._serverManager = serverManager;
             this._clientID = id;
-            // Only one receive is posted here. ReceiveCallBack does not re-arm it; the next
-            // receive is posted only after a send completes.
+            // Only one receive is posted here. ReceiveCallBack re-arms it after each packet is
+            // handed to the manager.
             this.Receive();
         }
 
@@ -63,6 +63,10 @@ namespace Teldalia.Client.Shared.Controls.Maps.MapServices
                 // The whole 4096-byte array is handed over, not just iLen bytes. Bytes past iLen
                 // are zero because each receive uses a new array.
                 this._serverManager.ReceiveMsg(_clientID, data);
+                if (this._clientSocket != null)
+                {
+                    this.Receive();
+                }
             }
             catch (Exception ex)
             {
@@ -79,10 +83,6 @@ namespace Teldalia.Client.Shared.Controls.Maps.MapServices
                 if (iSend == 0)
                 {
                     this.Disconnect();
-                }
-                else
-                {
-                    this.Receive();
                 }
             }
             catch
