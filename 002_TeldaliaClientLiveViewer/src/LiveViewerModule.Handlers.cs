@@ -109,7 +109,8 @@ namespace Teldalia.Client.LiveViewer
 
         protected override void Dispose(bool disposing)
         {
-            BeforeDisposeComponents(disposing);
+            if (disposing)
+                BeforeDisposeComponents(disposing);
             if (disposing && components != null)
                 components.Dispose();
             base.Dispose(disposing);

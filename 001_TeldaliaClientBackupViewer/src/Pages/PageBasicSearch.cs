@@ -557,7 +557,8 @@ namespace Teldalia.Client.BackupViewer.Pages
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            BeforeDisposeComponents(disposing);
+            if (disposing)
+                BeforeDisposeComponents(disposing);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -6,7 +6,8 @@ namespace Teldalia.Client.Shared.Controls
 
         protected override void Dispose(bool disposing)
         {
-            BeforeDisposeComponents(disposing);
+            if (disposing)
+                BeforeDisposeComponents(disposing);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -18,7 +18,8 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            BeforeDisposeComponents(disposing);
+            if (disposing)
+                BeforeDisposeComponents(disposing);
 
             if (disposing && (components != null))
             {
