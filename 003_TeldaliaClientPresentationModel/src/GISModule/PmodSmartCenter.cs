@@ -224,7 +224,7 @@ namespace Teldalia.Client.PresentationModel.GISModule
 
         /// <summary>
         /// The clone is written inside a transaction, so the caller's instance is left untouched.
-        /// Failures are only logged.
+        /// Failures are logged and passed on to the caller.
         /// </summary>
         public void SaveChanges(AlarmCheck alarmcheck)
         {
@@ -242,6 +242,7 @@ namespace Teldalia.Client.PresentationModel.GISModule
             catch (Exception ex)
             {
                 LogWriter.WriteLogEntry(ex);
+                throw;
             }
         }
 
