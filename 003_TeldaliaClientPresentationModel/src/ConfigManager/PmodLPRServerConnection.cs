@@ -319,6 +319,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
             catch (Exception e)
             {
+                Server.ResolveHostname = false;
                 LogWriter.WriteLogEntry(e);
                 OnErrorMessageRaised(Resources.SaveFailedWithError, Resources.Save, e);
             }
@@ -443,6 +444,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
             catch (Exception e)
             {
+                Server.ResolveHostname = false;
                 LogWriter.WriteLogEntry(e);
                 OnErrorMessageRaised(
                     string.Format(Resources.SaveFailedWithError, Resources.Save),
