@@ -649,11 +649,17 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     // A new server always resolves its missing address before it is added, whether
                     // or not the fields were edited.
                     Server.ResolveHostname = true;
-                    if (UseHostName)
-                        SelectedServer.SetIPByHostName();
-                    else
-                        SelectedServer.SetHostNameByIP();
-                    Server.ResolveHostname = false;
+                    try
+                    {
+                        if (UseHostName)
+                            SelectedServer.SetIPByHostName();
+                        else
+                            SelectedServer.SetHostNameByIP();
+                    }
+                    finally
+                    {
+                        Server.ResolveHostname = false;
+                    }
 
                     // The server and its settings are written in the same task, so both are
                     // committed together.
