@@ -439,7 +439,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     return;
 
                 serverSettings.InteropServer_FailureRefreshInterval = value;
-                OnPropertyChanged("InteropServer_FailureRefreshInterval");
+                OnPropertyChanged("FailureRefreshInterval");
             }
         }
 
