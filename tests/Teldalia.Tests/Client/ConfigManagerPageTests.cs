@@ -229,6 +229,41 @@ namespace Teldalia.Tests.Client
             Assert.Equal(storedGroup.ID, Assert.Single(configManager.DataModel.EmergencyGroups, g => g.Description == group).ID);
         }
 
+        // A pending link unassigned before saving leaves a gap in the temporary IDs; the next
+        // link must not take the ID another pending link still holds.
+        [Fact]
+        public void CM14_AgentIsAssignedAgainAfterAPendingGroupIsUnassigned()
+        {
+            string agent = Unique("Quay agent ");
+            List<EmergencyGroup> groups = new List<EmergencyGroup>();
+            using (PmodEmergencyGroup groupModel = new PmodEmergencyGroup(configManager))
+            using (PmodEmergencyAgent agentModel = new PmodEmergencyAgent(configManager))
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    groupModel.AddNew();
+                    groupModel.SelectedEmergencyGroup.Description = Unique("Quay group " + i + " ");
+                    groupModel.EndNew();
+                    groups.Add(groupModel.SelectedEmergencyGroup);
+                }
+
+                agentModel.AddNew();
+                agentModel.SelectedEmergencyAgent.Description = agent;
+                agentModel.SelectedEmergencyAgent.Address = "127.0.0.58";
+                agentModel.AssignHostToGroup(groups[0]);
+                agentModel.AssignHostToGroup(groups[1]);
+                agentModel.UnassignHostFromGroup(groups[0]);
+                agentModel.AssignHostToGroup(groups[2]);
+                Assert.True(agentModel.IsSaveOK());
+                agentModel.EndNew();
+            }
+
+            EmergencyAgent storedAgent = Stored<EmergencyAgent>(a => a.Description == agent);
+            Assert.Null(Stored<EmergencyGroupAgent>(l => l.EmergencyGroupID == groups[0].ID && l.EmergencyAgentID == storedAgent.ID));
+            Assert.NotNull(Stored<EmergencyGroupAgent>(l => l.EmergencyGroupID == groups[1].ID && l.EmergencyAgentID == storedAgent.ID));
+            Assert.NotNull(Stored<EmergencyGroupAgent>(l => l.EmergencyGroupID == groups[2].ID && l.EmergencyAgentID == storedAgent.ID));
+        }
+
         [Fact]
         public void CM15_WeeklyAndPatternSchedulesAreSaved()
         {
