@@ -400,6 +400,8 @@ namespace Teldalia.Client.PresentationModel.GISModule
             {
                 _isJSonDeclarePending = true;
 
+                if (!string.IsNullOrEmpty(cookie))
+                    _webClientDeclare.Headers[HttpRequestHeader.Cookie] = cookie;
                 string responseDisasterData = _webClientDeclare.UploadString(GetDisasterListURL, string.Empty); ;
                 if (responseDisasterData.Length > 0 && responseDisasterData.Substring(0, 1) != "%")
                 {
@@ -414,18 +416,21 @@ namespace Teldalia.Client.PresentationModel.GISModule
 
                 _jSonDeclareAlarm = JSonCommonUtility.DeserializeObject<JSonWebAlarm>(JSonCommonUtility.ConvertToUrlDecode(responseDisasterData));
 
-                // 첫번째 data query
-                if (_declareList == null)
+                RunOnContext(delegate
                 {
-                    _declareList = new SortedBindingList<List>();
-                    _declareList.AddRange(_jSonDeclareAlarm.Data.List);
-                    RemoveCompleteData(_declareList);
-                    OnRefreshDisasterEvent();
-                }
-                else
-                {
-                    CheckDisasterData();
-                }
+                    // 첫번째 data query
+                    if (_declareList == null)
+                    {
+                        _declareList = new SortedBindingList<List>();
+                        _declareList.AddRange(_jSonDeclareAlarm.Data.List);
+                        RemoveCompleteData(_declareList);
+                        OnRefreshDisasterEvent();
+                    }
+                    else
+                    {
+                        CheckDisasterData();
+                    }
+                });
 
             }
             catch (Exception exception)
