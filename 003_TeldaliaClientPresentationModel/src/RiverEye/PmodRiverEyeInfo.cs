@@ -523,7 +523,7 @@ namespace Teldalia.Client.PresentationModel.RiverEye
             double width;
 
             // Uses the absolute width so an area drawn right to left still gets a positive width.
-            // The lines, however, always start at StartAreaPoint.X.
+            // The lines start at the area's left edge.
             if (deviceValue.StartAreaPoint.X > deviceValue.EndAreaPoint.X)
             {
                 width = ((double)deviceValue.StartAreaPoint.X / rateX) - ((double)deviceValue.EndAreaPoint.X / rateX);
@@ -545,8 +545,8 @@ namespace Teldalia.Client.PresentationModel.RiverEye
                 {
                     // The red line marks the current level across the area width in display
                     // coordinates.
-                    g.DrawLine(pen, (int)((double)deviceValue.StartAreaPoint.X / rateX), (int)((double)this.WaterPixelLevel / rateY),
-                                    (int)((double)deviceValue.StartAreaPoint.X / rateX) + (int)width, (int)((double)this.WaterPixelLevel / rateY));
+                    g.DrawLine(pen, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX), (int)((double)this.WaterPixelLevel / rateY),
+                                    (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width, (int)((double)this.WaterPixelLevel / rateY));
                 }
 
                 using (Font font = new Font("Tahoma", 8, FontStyle.Bold))
@@ -557,21 +557,21 @@ namespace Teldalia.Client.PresentationModel.RiverEye
                     {
                         // The leader goes 20 pixels right and 20 up from the line's right end,
                         // then runs along under the label for the width of the text.
-                        g.DrawLine(pen1, (int)((double)deviceValue.StartAreaPoint.X / rateX) + (int)width,
+                        g.DrawLine(pen1, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width,
                                    (int)((double)this.WaterPixelLevel / rateY),
-                                   (int)((double)deviceValue.StartAreaPoint.X / rateX) + (int)width + 20,
+                                   (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width + 20,
                                    (int)((double)this.WaterPixelLevel / rateY) - 20);
 
-                        g.DrawLine(pen1, (int)((double)deviceValue.StartAreaPoint.X / rateX) + (int)width + 20,
+                        g.DrawLine(pen1, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width + 20,
                                    (int)((double)this.WaterPixelLevel / rateY) - 20,
-                                   (int)((double)deviceValue.StartAreaPoint.X / rateX) + (int)width + 20 + size.Width,
+                                   (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width + 20 + size.Width,
                                    (int)((double)this.WaterPixelLevel / rateY) - 20);
 
                         using (SolidBrush brush1 = new SolidBrush(Color.FromArgb(100, 255, 0, 0)))
                         {
                             // The 16 and 2 pixel offsets put the text box just above the leader,
                             // roughly one text line high at this font size.
-                            g.FillRectangle(brush1, (int)((double)deviceValue.StartAreaPoint.X / rateX) + (int)width + 20,
+                            g.FillRectangle(brush1, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width + 20,
                                                     (int)((double)this.WaterPixelLevel / rateY) - 20 - 16 - 2,
                                                     size.Width,
                                                     size.Height);
@@ -579,7 +579,7 @@ namespace Teldalia.Client.PresentationModel.RiverEye
 
                         using (SolidBrush brush1 = new SolidBrush(Color.FromArgb(255, 0, 255, 0)))
                         {
-                            g.DrawString(string.Format("{0}m(최근수위)", this.WaterDistance), font, brush1, (int)((double)deviceValue.StartAreaPoint.X / rateX) + (int)width + 20,
+                            g.DrawString(string.Format("{0}m(최근수위)", this.WaterDistance), font, brush1, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width + 20,
                                                     (int)((double)this.WaterPixelLevel / rateY) - 20 - 16 - 1);
                         }
                     }
@@ -601,8 +601,8 @@ namespace Teldalia.Client.PresentationModel.RiverEye
                 {
                     using (Pen pen = new Pen(brush, 2))
                     {
-                        g.DrawLine(pen, (int)((double)deviceValue.StartAreaPoint.X / rateX), (int)((double)this.BeforeWaterPixelLevel / rateY),
-                                        (int)((double)deviceValue.StartAreaPoint.X / rateX) + (int)width, (int)((double)this.BeforeWaterPixelLevel / rateY));
+                        g.DrawLine(pen, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX), (int)((double)this.BeforeWaterPixelLevel / rateY),
+                                        (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width, (int)((double)this.BeforeWaterPixelLevel / rateY));
                     }
 
                     using (Font font = new Font("Tahoma", 8, FontStyle.Bold))
@@ -614,21 +614,21 @@ namespace Teldalia.Client.PresentationModel.RiverEye
                             // This label starts at a quarter of the width and its leader goes
                             // down, so it stays clear of the current-level label on the right,
                             // which goes up.
-                            g.DrawLine(pen1, (int)((double)deviceValue.StartAreaPoint.X / rateX) + (int)width/4,
+                            g.DrawLine(pen1, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width/4,
                                        (int)((double)this.BeforeWaterPixelLevel / rateY),
-                                       (int)((double)deviceValue.StartAreaPoint.X / rateX) + (int)width/4 + 20,
+                                       (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width/4 + 20,
                                        (int)((double)this.BeforeWaterPixelLevel / rateY) + 20);
 
-                            g.DrawLine(pen1, (int)((double)deviceValue.StartAreaPoint.X / rateX) + (int)width/4 + 20,
+                            g.DrawLine(pen1, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width/4 + 20,
                                        (int)((double)this.BeforeWaterPixelLevel / rateY) + 20,
-                                       (int)((double)deviceValue.StartAreaPoint.X / rateX) + (int)width/4 + 20 + size.Width,
+                                       (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width/4 + 20 + size.Width,
                                        (int)((double)this.BeforeWaterPixelLevel / rateY) + 20);
 
                             using (SolidBrush brush1 = new SolidBrush(Color.FromArgb(100, 0, 0, 255)))
                             {
                                 // The 3 and 4 pixel offsets put the box and text just below the
                                 // leader.
-                                g.FillRectangle(brush1, (int)((double)deviceValue.StartAreaPoint.X / rateX) + (int)width/4 + 20,
+                                g.FillRectangle(brush1, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width/4 + 20,
                                                         (int)((double)this.BeforeWaterPixelLevel / rateY) + 20 + 3,
                                                         size.Width,
                                                         size.Height);
@@ -636,7 +636,7 @@ namespace Teldalia.Client.PresentationModel.RiverEye
 
                             using (SolidBrush brush1 = new SolidBrush(Color.FromArgb(255, 0, 255, 0)))
                             {
-                                g.DrawString(string.Format("{0}m(직전수위)", this.BeforeWaterDistance), font, brush1, (int)((double)deviceValue.StartAreaPoint.X / rateX) + (int)width/4 + 20,
+                                g.DrawString(string.Format("{0}m(직전수위)", this.BeforeWaterDistance), font, brush1, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width/4 + 20,
                                                         (int)((double)this.BeforeWaterPixelLevel / rateY) + 20 + 4);
                             }
                         }
@@ -698,7 +698,7 @@ namespace Teldalia.Client.PresentationModel.RiverEye
         }
 
         /// <summary>
-        /// Draws a vertical scale 50 pixels left of the area's start X. It has end ticks at top and
+        /// Draws a vertical scale 50 pixels left of the area's left edge. It has end ticks at top and
         /// bottom, a longer middle tick, and four minor ticks in each half, so each half is split
         /// into fifths.
         /// </summary>
@@ -728,8 +728,8 @@ namespace Teldalia.Client.PresentationModel.RiverEye
                 using (SolidBrush brush = new SolidBrush(Color.FromArgb(200, 0, 0, 255)))
                 {
                     int tmpstartx, tmpstarty;
-                    tmpstartx = (int)((double)deviceValue.StartAreaPoint.X / rateX) - 50;
-                    tmpstarty = (int)((double)deviceValue.StartAreaPoint.Y / rateY);
+                    tmpstartx = (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) - 50;
+                    tmpstarty = (int)((double)Math.Min(deviceValue.StartAreaPoint.Y, deviceValue.EndAreaPoint.Y) / rateY);
                     using (Pen pen = new Pen(brush, 2))
                     {
                         g.DrawLine(pen, tmpstartx + 20, tmpstarty, tmpstartx + 40, tmpstarty);
@@ -797,8 +797,8 @@ namespace Teldalia.Client.PresentationModel.RiverEye
                     int width;
                     int height;
 
-                    // The absolute size is used, but the rectangle is still anchored at the start
-                    // point, so a drag up or to the left draws on the other side of the pointer.
+                    // The absolute size is used, and the rectangle is anchored at the top-left of
+                    // the two points, so a drag up or to the left stays under the pointer.
                     if (this.StartAreaPoint.X > this.EndAreaPoint.X)
                     {
                         width = this.StartAreaPoint.X - this.EndAreaPoint.X;
@@ -817,7 +817,7 @@ namespace Teldalia.Client.PresentationModel.RiverEye
                         height = this.EndAreaPoint.Y - this.StartAreaPoint.Y;
                     }
 
-                    g.DrawRectangle(pen, this.StartAreaPoint.X, this.StartAreaPoint.Y, width, height);
+                    g.DrawRectangle(pen, Math.Min(this.StartAreaPoint.X, this.EndAreaPoint.X), Math.Min(this.StartAreaPoint.Y, this.EndAreaPoint.Y), width, height);
                 }
                 brush.Dispose();
             }
