@@ -55,6 +55,7 @@ namespace Teldalia.Client.LiveViewer
             form.LoadData(PresentationModel.Connection, device, image, imageTime);
             form.StartPosition = FormStartPosition.CenterParent;
             form.ShowDialog();
+            form.Dispose();
         }
         #endregion
 
