@@ -291,10 +291,10 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
         protected virtual void Uninitialize()
         {
             // Removing a new delegate works because delegates compare equal by target and method.
-            // This unhooks from the current ClientMainModel, which must be non-null when Dispose
-            // runs.
+            // This unhooks from the current ClientMainModel, if any.
             this.commandModel.CommandExecuted -= new CommandEventHandler(DefCommandProc);
-            this.clientMainModel.ClientModuleActivated -= new EventHandler(remoteClientModel_ClientModuleActivated);
+            if (this.clientMainModel != null)
+                this.clientMainModel.ClientModuleActivated -= new EventHandler(remoteClientModel_ClientModuleActivated);
         }
 		
 		/// <summary>
