@@ -141,6 +141,19 @@ namespace Teldalia.Tests.Client
             Assert.Contains(logs, l => l.LogDescription.StartsWith(description));
         }
 
+        // SEM9: a device log search opened on a tree node that is no device (its selection stays
+        // empty, so it makes no log source) closes and is disposed.
+        [Fact]
+        public void LogSearchWithoutASelectionCloses()
+        {
+            PmodLogSearchModule pmod = (PmodLogSearchModule)Model.OpenNewClientModule(ClientModuleType.DeviceLogSearch);
+            pmod.SelectedEntity = null;
+            Model.CloseClientModule(pmod, true);
+            Pump(300);
+
+            Assert.DoesNotContain(pmod, Model.ClientModels);
+        }
+
         // A log search module opened by its command, on a log source of the given type.
         private static PmodLogSearchModule OpenLogSearch(string handler, Type logData)
         {
