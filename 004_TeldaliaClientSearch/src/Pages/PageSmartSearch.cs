@@ -1433,8 +1433,6 @@ namespace Teldalia.Client.Search.Pages
                     }
 
                     // With an empty list, the first frame scoring above 1 opens a new second.
-                    // compareDateTime is only set here, so later frames are compared against this
-                    // opening second.
                     if (this.detectMotionList.Count == 0)
                     {
                         if (motionResult > 1)
@@ -1479,11 +1477,11 @@ namespace Teldalia.Client.Search.Pages
                         }
                         else
                         {
-                            // Only one list is stored per whole-second key, because
-                            // Dictionary-style Add would throw on a duplicate key. If the key
-                            // already exists, the collected samples stay in detectMotionList and
-                            // are not recorded.
-                            if (this.PresentationModel.MotionResult.ContainsKey(nowDateTime) == false)
+                            // The finished second is stored under compareDateTime, and this frame
+                            // opens the next second. Only one list is stored per whole-second key,
+                            // because Dictionary-style Add would throw on a duplicate key. If the
+                            // key already exists, the collected samples are not recorded.
+                            if (this.PresentationModel.MotionResult.ContainsKey(this.compareDateTime) == false)
                             {
                                 // FrameAnalysis caps how many samples are kept for one second, and
                                 // 30 or more means no cap. The loop drops entries from the end, so
@@ -1510,9 +1508,11 @@ namespace Teldalia.Client.Search.Pages
                                 List<int> datas = new List<int>();
                                 datas.AddRange(this.detectMotionList);
 
-                                this.PresentationModel.MotionResult.Add(nowDateTime, datas);
-                                this.detectMotionList.Clear();
+                                this.PresentationModel.MotionResult.Add(this.compareDateTime, datas);
                             }
+                            this.detectMotionList.Clear();
+                            this.compareDateTime = nowDateTime;
+                            this.detectMotionList.Add(motionResult);
                         }
                     }
 
