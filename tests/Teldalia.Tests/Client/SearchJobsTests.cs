@@ -386,5 +386,13 @@ namespace Teldalia.Tests.Client
                 }
             }
         }
+
+        // The smart search's scan window closed before a scan was loaded into it, as the page
+        // does when the scan's loading failed: the window goes without an error.
+        [Fact]
+        public void SmartScanWindowClosedBeforeItsScanWasLoaded()
+        {
+            new Teldalia.Client.Search.Controls.SmartNonDisplayForm().Dispose();
+        }
     }
 }
