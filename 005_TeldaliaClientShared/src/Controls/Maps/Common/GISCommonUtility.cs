@@ -449,7 +449,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
 				return Path.Combine(Path.Combine(BasicLocalPath, ImageFolderName), imageURL);
             }
 			
-            var ub = new UriBuilder(mapURL);
+            var ub = new UriBuilder(Path.IsPathRooted(mapURL) ? BasicURL : mapURL);
             ub.Path = string.Format("{0}/{1}", ImageFolderName, imageURL);
             return ub.ToString();
         }
