@@ -429,15 +429,17 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWeb3DMap
         {
             try
             {
-                SaveFileDialog saveDialog = new SaveFileDialog();
-                saveDialog.Filter = "jpg files|*.jpg|bmp files|*.bmp";
-                // The dialog result is ignored. Cancelling leaves FileName empty, which ends the
-                // method here. The chosen filter is not passed on, only the path.
-                saveDialog.ShowDialog();
-                if (saveDialog.FileName == string.Empty)
-                    return;
-                _webBrowser.Document.InvokeScript("SaveImage", new object[] { saveDialog.FileName });
-                ScriptCount++;
+                using (SaveFileDialog saveDialog = new SaveFileDialog())
+                {
+                    saveDialog.Filter = "jpg files|*.jpg|bmp files|*.bmp";
+                    // The dialog result is ignored. Cancelling leaves FileName empty, which ends the
+                    // method here. The chosen filter is not passed on, only the path.
+                    saveDialog.ShowDialog();
+                    if (saveDialog.FileName == string.Empty)
+                        return;
+                    _webBrowser.Document.InvokeScript("SaveImage", new object[] { saveDialog.FileName });
+                    ScriptCount++;
+                }
             }
             catch { }
         }
