@@ -54,5 +54,15 @@ namespace Teldalia.Tests.Client
                 Assert.Same(marker, Assert.Single(removed));
             }
         }
+
+        // The fastest radar detect speed, 10, the top of its 0-10 range, loads like the others.
+        [Fact]
+        public void ConfigurationWithTheFastestRadarSpeedLoads()
+        {
+            using (GISWebMapController map = new GISWebMapController())
+            {
+                map.LoadGISConfiguration(new GISClientConfiguration { RadarDetectSpeed = 10 });
+            }
+        }
     }
 }
