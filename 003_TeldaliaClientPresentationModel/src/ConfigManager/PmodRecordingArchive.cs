@@ -431,15 +431,19 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 return;
             }
-            int requestID = VideoManager.RequestStorageDiskInformations(SelectedStorageServer.ID, CoreServiceVideoSystem.StorageInfoEnum.LocalDiskInfo);
-            // A request ID of 0 or less is treated as a failed request. It is not tracked, and
-            // RequestedStorageInformation is not raised.
+            int requestID;
+            // The request is sent under the lock, so a reply on another thread waits until its
+            // ID is tracked.
+            lock (requestIDsForNonNetMedias)
+            {
+                requestID = VideoManager.RequestStorageDiskInformations(SelectedStorageServer.ID, CoreServiceVideoSystem.StorageInfoEnum.LocalDiskInfo);
+                // A request ID of 0 or less is treated as a failed request. It is not tracked, and
+                // RequestedStorageInformation is not raised.
+                if (requestID > 0)
+                    requestIDsForNonNetMedias.Add(requestID);
+            }
             if (requestID > 0)
             {
-                lock (requestIDsForNonNetMedias)
-                {
-                    requestIDsForNonNetMedias.Add(requestID);
-                }
                 OnRequestedStorageInformation();
             }
 
@@ -449,16 +453,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 {
                     // One request is sent for each network folder of the server. Each reply is
                     // matched back to its path through the request ID.
-                    requestID = VideoManager.RequestNetworkStroageInformation(this.SelectedStorageServer.ID, item.NetworkPath, item.NetworkLogin, item.NetworkPassword);
-                    if (requestID > 0)
+                    // Both request collections are guarded by the one lock on
+                    // requestIDsForNonNetMedias, the same object the reply handler locks.
+                    lock (requestIDsForNonNetMedias)
                     {
-                        // Both request collections are guarded by the one lock on
-                        // requestIDsForNonNetMedias, the same object the reply handler locks.
-                        lock (requestIDsForNonNetMedias)
-                        {
-                            // Dictionary.Add throws if the same request ID is returned twice.
+                        requestID = VideoManager.RequestNetworkStroageInformation(this.SelectedStorageServer.ID, item.NetworkPath, item.NetworkLogin, item.NetworkPassword);
+                        // Dictionary.Add throws if the same request ID is returned twice.
+                        if (requestID > 0)
                             requestIDsForNetMedias.Add(requestID, item.NetworkPath);
-                        }
                     }
                 }
             }
