@@ -738,9 +738,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         /// <summary>
         /// Returns the lowest free ID in the user-defined range. IDs below the range start are
-        /// skipped. For categories the lowest ID not used by any category is returned; for action
-        /// types the IDs at or above the range start are read in the list's current order and the
-        /// first value that breaks the run of consecutive IDs is returned. Examples: no user-defined rows
+        /// skipped, and the lowest ID not used by any row of the kind is returned, whatever the
+        /// list's order. Examples: no user-defined rows
         /// gives 81501; 81501, 81502 gives 81503; 81501, 81502, 81504 gives 81503. Any node type
         /// other than categories and action types throws.
         /// </summary>
@@ -768,14 +767,18 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     break;
                 case TeldaliaNodeType.ActionTaken:
                     resourceID = 83501;
-                    foreach (ActionTaken actionTaken in customActionTakens)
+                    idTaken = true;
+                    while (idTaken)
                     {
-                        if (actionTaken.ActionTakenNameResID >= 83501)
+                        idTaken = false;
+                        foreach (ActionTaken actionTaken in customActionTakens)
                         {
                             if (actionTaken.ActionTakenNameResID == resourceID)
+                            {
+                                idTaken = true;
                                 resourceID++;
-                            else
-                                return resourceID;
+                                break;
+                            }
                         }
                     }
                     break;
