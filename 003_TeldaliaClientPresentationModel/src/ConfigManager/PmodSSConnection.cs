@@ -264,6 +264,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         #region IEditableItem Members
         public void SaveChanges()
         {
+            string plainRemotePassword = null;
             try
             {
                 using (TransactionTask task = new TransactionTask(this.DataModel))
@@ -271,19 +272,26 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     if (SelectedServer.IPChanged() || SelectedServer.HostNameChanged())
                     {
                         Server.ResolveHostname = true;
-                        if (useHostName)
+                        try
                         {
-                            SelectedServer.SetIPByHostName();
+                            if (useHostName)
+                            {
+                                SelectedServer.SetIPByHostName();
+                            }
+                            else
+                            {
+                                SelectedServer.SetHostNameByIP();
+                            }
                         }
-                        else
+                        finally
                         {
-                            SelectedServer.SetHostNameByIP();
+                            Server.ResolveHostname = false;
                         }
-                        Server.ResolveHostname = false;
                     }
                     if (SelectedStorageServer.IsRemoteServer &&
                         SelectedStorageServer.RemotePasswordChanged())
                     {
+                        plainRemotePassword = SelectedStorageServer.RemotePassword;
                         SelectedStorageServer.RemotePassword 
                             = TeldaliaEncryption.GetMd5Hash(SelectedStorageServer.RemotePassword);
                     }
@@ -291,12 +299,17 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     task.UpdateEntity<StorageServer>(SelectedStorageServer);
                     task.SaveEntityList<StreamingRelayServer>(streamingRelayServers);
                     task.Commit();
+                    plainRemotePassword = null;
                     MakeStreamingRelayServer();
                     OnSaveChangesFinished();
                 }
             }
             catch (Exception ex)
             {
+                if (plainRemotePassword != null)
+                {
+                    SelectedStorageServer.RemotePassword = plainRemotePassword;
+                }
                 LogWriter.WriteLogEntry(ex);
                 OnErrorMessageRaised(Properties.Resources.SaveFailedWithError, Properties.Resources.Save, ex);
             }
