@@ -219,6 +219,33 @@ namespace Teldalia.Tests.Client
             Assert.Equal("pw93", stored.FindByMethod(s => s.Attribute == "IVCPSettingData.IVCPPassword").Value);
         }
 
+        // A camera linked to IVCP and then switched to the parking-violation viewer keeps the
+        // parking link when it is loaded again.
+        [Fact]
+        public void CM9_InterlockingSwitchedFromIvcpToParkingViolationStaysParkingViolation()
+        {
+            using (PmodInterlockingDevice model = new PmodInterlockingDevice(configManager))
+            {
+                model.Load(Device(53));
+                model.SelectedDeviceType = PmodInterlockingDevice.InterLockingDeviceType.IVCP;
+                model.IVCPSettingData.IVCPIP = "127.0.0.96";
+                NoError(model, model.SaveChanges);
+            }
+            using (PmodInterlockingDevice model = new PmodInterlockingDevice(configManager))
+            {
+                model.Load(Device(53));
+                model.SelectedDeviceType = PmodInterlockingDevice.InterLockingDeviceType.ParkingViolationViewer;
+                model.ParkingViolationSettingData.ParkingViolationIP = "127.0.0.97";
+                NoError(model, model.SaveChanges);
+            }
+            using (PmodInterlockingDevice model = new PmodInterlockingDevice(configManager))
+            {
+                model.Load(Device(53));
+                Assert.Equal(PmodInterlockingDevice.InterLockingDeviceType.ParkingViolationViewer, model.SelectedDeviceType);
+                Assert.Equal("127.0.0.97", model.ParkingViolationSettingData.ParkingViolationIP);
+            }
+        }
+
         // A tracking group takes cameras up to its model's limit; the first is its master until
         // another is set, and the group's scenario is saved with it.
         [Fact]
