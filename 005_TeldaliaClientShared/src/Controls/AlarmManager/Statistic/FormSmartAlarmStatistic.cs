@@ -750,17 +750,17 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
                         }
                         // The parameters are added to the shared command here and stay on it. The
                         // camera query below uses the same names and relies on them too.
+                        var startParameter = command.CreateParameter();
+                        startParameter.ParameterName = "@searchStartTime";
+                        startParameter.Value = _searchStartUtc;
+                        command.Parameters.Add(startParameter);
+                        var endParameter = command.CreateParameter();
+                        endParameter.ParameterName = "@searchEndTime";
+                        endParameter.Value = _searchEndUtc;
+                        command.Parameters.Add(endParameter);
+
                         if (Connection.DBProviderType == "MSSQL")
                         {
-                            var startParameter = command.CreateParameter();
-                            startParameter.ParameterName = "@searchStartTime";
-                            startParameter.Value = _searchStartUtc;
-                            command.Parameters.Add(startParameter);
-                            var endParameter = command.CreateParameter();
-                            endParameter.ParameterName = "@searchEndTime";
-                            endParameter.Value = _searchEndUtc;
-                            command.Parameters.Add(endParameter);
-
                             // sel holds, per EventLogID, the lowest ActionLogID and the earliest
                             // LogDateTime, each taken independently. Joining AlarmChecks on
                             // ActionLogID = v_min counts only the check recorded on an event's
@@ -810,15 +810,6 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
                         }
                         else if (Connection.DBProviderType == "Firebird")
                         {
-                            var startParameter = command.CreateParameter();
-                            startParameter.ParameterName = "@searchStartTime";
-                            startParameter.Value = _searchStartUtc;
-                            command.Parameters.Add(startParameter);
-                            var endParameter = command.CreateParameter();
-                            endParameter.ParameterName = "@searchEndTime";
-                            endParameter.Value = _searchEndUtc;
-                            command.Parameters.Add(endParameter);
-
                             command.CommandText =
                                 string.Format(
                                 "SELECT a.\"AlarmCategoryID\", a.\"TakenType\", a.\"AlarmStatusID\", a.cnt "+
