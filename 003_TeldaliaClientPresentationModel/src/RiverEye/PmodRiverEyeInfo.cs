@@ -539,14 +539,16 @@ namespace Teldalia.Client.PresentationModel.RiverEye
 
         private void DrawCurrentThreshold(Graphics g, DeviceWaterLevelAreaValue deviceValue, double rateX, double rateY, double width)
         {
+            // The area is drawn from its left edge, whichever way it was dragged.
+            int areaLeft = (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX);
             using (SolidBrush brush = new SolidBrush(Color.FromArgb(150, 255, 0, 0)))
             {
                 using (Pen pen = new Pen(brush, 3))
                 {
                     // The red line marks the current level across the area width in display
                     // coordinates.
-                    g.DrawLine(pen, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX), (int)((double)this.WaterPixelLevel / rateY),
-                                    (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width, (int)((double)this.WaterPixelLevel / rateY));
+                    g.DrawLine(pen, areaLeft, (int)((double)this.WaterPixelLevel / rateY),
+                                    areaLeft + (int)width, (int)((double)this.WaterPixelLevel / rateY));
                 }
 
                 using (Font font = new Font("Tahoma", 8, FontStyle.Bold))
@@ -557,21 +559,21 @@ namespace Teldalia.Client.PresentationModel.RiverEye
                     {
                         // The leader goes 20 pixels right and 20 up from the line's right end,
                         // then runs along under the label for the width of the text.
-                        g.DrawLine(pen1, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width,
+                        g.DrawLine(pen1, areaLeft + (int)width,
                                    (int)((double)this.WaterPixelLevel / rateY),
-                                   (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width + 20,
+                                   areaLeft + (int)width + 20,
                                    (int)((double)this.WaterPixelLevel / rateY) - 20);
 
-                        g.DrawLine(pen1, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width + 20,
+                        g.DrawLine(pen1, areaLeft + (int)width + 20,
                                    (int)((double)this.WaterPixelLevel / rateY) - 20,
-                                   (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width + 20 + size.Width,
+                                   areaLeft + (int)width + 20 + size.Width,
                                    (int)((double)this.WaterPixelLevel / rateY) - 20);
 
                         using (SolidBrush brush1 = new SolidBrush(Color.FromArgb(100, 255, 0, 0)))
                         {
                             // The 16 and 2 pixel offsets put the text box just above the leader,
                             // roughly one text line high at this font size.
-                            g.FillRectangle(brush1, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width + 20,
+                            g.FillRectangle(brush1, areaLeft + (int)width + 20,
                                                     (int)((double)this.WaterPixelLevel / rateY) - 20 - 16 - 2,
                                                     size.Width,
                                                     size.Height);
@@ -579,7 +581,7 @@ namespace Teldalia.Client.PresentationModel.RiverEye
 
                         using (SolidBrush brush1 = new SolidBrush(Color.FromArgb(255, 0, 255, 0)))
                         {
-                            g.DrawString(string.Format("{0}m(최근수위)", this.WaterDistance), font, brush1, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width + 20,
+                            g.DrawString(string.Format("{0}m(최근수위)", this.WaterDistance), font, brush1, areaLeft + (int)width + 20,
                                                     (int)((double)this.WaterPixelLevel / rateY) - 20 - 16 - 1);
                         }
                     }
@@ -589,6 +591,8 @@ namespace Teldalia.Client.PresentationModel.RiverEye
 
         private void DrawBeforeThreshold(Graphics g, DeviceWaterLevelAreaValue deviceValue, double rateX, double rateY, double width)
         {
+            // The area is drawn from its left edge, whichever way it was dragged.
+            int areaLeft = (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX);
             // Skips drawing the previous level when there is no earlier reading, or when the level
             // has not changed, so the two labels never overlap on one line.
             if (this.BeforeWaterPixelLevel == 0)
@@ -601,8 +605,8 @@ namespace Teldalia.Client.PresentationModel.RiverEye
                 {
                     using (Pen pen = new Pen(brush, 2))
                     {
-                        g.DrawLine(pen, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX), (int)((double)this.BeforeWaterPixelLevel / rateY),
-                                        (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width, (int)((double)this.BeforeWaterPixelLevel / rateY));
+                        g.DrawLine(pen, areaLeft, (int)((double)this.BeforeWaterPixelLevel / rateY),
+                                        areaLeft + (int)width, (int)((double)this.BeforeWaterPixelLevel / rateY));
                     }
 
                     using (Font font = new Font("Tahoma", 8, FontStyle.Bold))
@@ -614,21 +618,21 @@ namespace Teldalia.Client.PresentationModel.RiverEye
                             // This label starts at a quarter of the width and its leader goes
                             // down, so it stays clear of the current-level label on the right,
                             // which goes up.
-                            g.DrawLine(pen1, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width/4,
+                            g.DrawLine(pen1, areaLeft + (int)width/4,
                                        (int)((double)this.BeforeWaterPixelLevel / rateY),
-                                       (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width/4 + 20,
+                                       areaLeft + (int)width/4 + 20,
                                        (int)((double)this.BeforeWaterPixelLevel / rateY) + 20);
 
-                            g.DrawLine(pen1, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width/4 + 20,
+                            g.DrawLine(pen1, areaLeft + (int)width/4 + 20,
                                        (int)((double)this.BeforeWaterPixelLevel / rateY) + 20,
-                                       (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width/4 + 20 + size.Width,
+                                       areaLeft + (int)width/4 + 20 + size.Width,
                                        (int)((double)this.BeforeWaterPixelLevel / rateY) + 20);
 
                             using (SolidBrush brush1 = new SolidBrush(Color.FromArgb(100, 0, 0, 255)))
                             {
                                 // The 3 and 4 pixel offsets put the box and text just below the
                                 // leader.
-                                g.FillRectangle(brush1, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width/4 + 20,
+                                g.FillRectangle(brush1, areaLeft + (int)width/4 + 20,
                                                         (int)((double)this.BeforeWaterPixelLevel / rateY) + 20 + 3,
                                                         size.Width,
                                                         size.Height);
@@ -636,7 +640,7 @@ namespace Teldalia.Client.PresentationModel.RiverEye
 
                             using (SolidBrush brush1 = new SolidBrush(Color.FromArgb(255, 0, 255, 0)))
                             {
-                                g.DrawString(string.Format("{0}m(직전수위)", this.BeforeWaterDistance), font, brush1, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) + (int)width/4 + 20,
+                                g.DrawString(string.Format("{0}m(직전수위)", this.BeforeWaterDistance), font, brush1, areaLeft + (int)width/4 + 20,
                                                         (int)((double)this.BeforeWaterPixelLevel / rateY) + 20 + 4);
                             }
                         }
@@ -676,19 +680,22 @@ namespace Teldalia.Client.PresentationModel.RiverEye
             {
                 height = ((double)deviceValue.EndAreaPoint.Y / rateY) - ((double)deviceValue.StartAreaPoint.Y / rateY);
             }
+            // The area is drawn from its top-left corner, whichever way it was dragged.
+            int areaLeft = (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX);
+            int areaTop = (int)((double)Math.Min(deviceValue.StartAreaPoint.Y, deviceValue.EndAreaPoint.Y) / rateY);
             // Alpha 15 leaves the video visible through the area fill. The dashed green border
             // marks the edges.
             using (SolidBrush brush = new SolidBrush(Color.FromArgb(15, 255, 255, 0)))
             {
-                g.FillRectangle(brush, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX),
-                        (int)((double)Math.Min(deviceValue.StartAreaPoint.Y, deviceValue.EndAreaPoint.Y) / rateY), (int)width, (int)height);
+                g.FillRectangle(brush, areaLeft,
+                        areaTop, (int)width, (int)height);
                 using (SolidBrush brush1 = new SolidBrush(Color.FromArgb(100, 0, 255, 0)))
                 {
                     using (Pen pen = new Pen(brush1, 2))
                     {
                         pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-                        g.DrawRectangle(pen, (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX),
-                                (int)((double)Math.Min(deviceValue.StartAreaPoint.Y, deviceValue.EndAreaPoint.Y) / rateY), (int)width, (int)height);
+                        g.DrawRectangle(pen, areaLeft,
+                                areaTop, (int)width, (int)height);
                     }
                 }
 
