@@ -355,12 +355,13 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             // Gives the new link a temporary negative ID one below the lowest ID held by any link
             // in the list, taken before this Add. For example, with links at -1 and -3 the ID is -4.
-            int newID = -1;
+            int minID = 0;
             foreach (EmergencyGroupAgent item in this.DataModel.EmergencyGroupAgents)
             {
-                if (item.EmergencyGroupAgentID <= newID) newID = item.EmergencyGroupAgentID - 1;
+                if (item.EmergencyGroupAgentID < minID)
+                    minID = item.EmergencyGroupAgentID;
             }
-            newEmergencyGroupAgent.EmergencyGroupAgentID = newID;
+            newEmergencyGroupAgent.EmergencyGroupAgentID = minID - 1;
 
             this.DataModel.EmergencyGroupAgents.Add(newEmergencyGroupAgent);
         }
