@@ -46,6 +46,8 @@ namespace Teldalia.Client.Shared.Controls.Maps.MapServices {
 
 		private bool bSocketEnd = false;
 
+		private readonly object _packetLock = new object();
+
 		public GISSecurityServerManager(BRANELORConnection connection) {
 			_connection = connection;
 		}
@@ -69,7 +71,13 @@ namespace Teldalia.Client.Shared.Controls.Maps.MapServices {
 				
 				while(!bSocketEnd) {
 					Socket client = _serverSocket.Accept();
-					ClientProcess(client);						
+					ThreadPool.QueueUserWorkItem(delegate {
+						try {
+							ClientProcess(client);
+						} catch(Exception ex) {
+							Teldalia.Common.Generic.LogWriter.WriteLogEntry(ex);
+						}
+					});
 				}
 
 			} catch(Exception e) {
@@ -84,11 +92,15 @@ namespace Teldalia.Client.Shared.Controls.Maps.MapServices {
 			bytePReceiveData.Initialize();
 
 			string strClientID = ((IPEndPoint)socTClient.RemoteEndPoint).Address.ToString();
-			if(_clientList.ContainsKey(strClientID))
-				return;
+			lock(_clientList.SyncRoot) {
+				if(_clientList.ContainsKey(strClientID)) {
+					socTClient.Close();
+					return;
+				}
 
-			GISSecurityClient client = new GISSecurityClient(socTClient, strClientID, this);
-			_clientList.Add(strClientID, client);
+				GISSecurityClient client = new GISSecurityClient(socTClient, strClientID, this);
+				_clientList.Add(strClientID, client);
+			}
 			
 			ReceiveMsg(strClientID, bytePReceiveData);
 		}
@@ -285,8 +297,11 @@ namespace Teldalia.Client.Shared.Controls.Maps.MapServices {
 					_serverThread.Abort();
 				_serverThread = null;
 
-				foreach(DictionaryEntry de in _clientList)
-					((GISSecurityClient)_clientList[de.Key]).Disconnect();
+				Hashtable clients;
+				lock(_clientList.SyncRoot)
+					clients = new Hashtable(_clientList);
+				foreach(DictionaryEntry de in clients)
+					((GISSecurityClient)de.Value).Disconnect();
 			}
 			catch {}
 		}
@@ -295,8 +310,10 @@ namespace Teldalia.Client.Shared.Controls.Maps.MapServices {
 			if(_clientList.Count == 0)
 				return;
 			
-			if(_clientList.ContainsKey(strClientID))
-				_clientList.Remove(strClientID);
+			lock(_clientList.SyncRoot) {
+				if(_clientList.ContainsKey(strClientID))
+					_clientList.Remove(strClientID);
+			}
 		}
 
 		public void ReceiveMsg( string receiveID, byte[] receiveData) {
@@ -310,7 +327,8 @@ namespace Teldalia.Client.Shared.Controls.Maps.MapServices {
 			int nPacketLength = (int)System.BitConverter.ToInt16(byLength, 0);
 
 			if(receiveData[2] == 0x01) {
-				EmergencySOSPacket(receiveID, receiveData );
+				lock(_packetLock)
+					EmergencySOSPacket(receiveID, receiveData );
 			}
 			else if(receiveData[2] == 0x03) {
 				SendData(receiveID, receiveData);
