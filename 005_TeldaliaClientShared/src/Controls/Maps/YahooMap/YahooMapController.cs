@@ -497,6 +497,8 @@ namespace Teldalia.Client.Shared.Controls.Maps.YahooMap
                 for (int i = 0; i < count; i++)
                 {
                     Marker setmarker = this.MapManager.MarkerList[i].Marker;
+                    W = 16;
+                    H = 16;
                     if (setmarker.UserIcon != null && File.Exists(setmarker.UserIcon.SharedFile.LocalPath))
                     {
                         // Image.FromFile keeps the file locked until the image is disposed, so
