@@ -499,7 +499,7 @@ namespace Teldalia.Client.Shared.Controls.PTZControl
 			this.otherTours = camera.Tours.Filter(EntityField.Tour_TourType, TourType.Other);
 			this.softwareTours = camera.Tours.Filter(EntityField.Tour_TourType, TourType.Software);
 			this.allTours = camera.Tours.Sort(EntityField.Tour_TourName);
-			this.SupportsSWTour = this.allTours.Count > 0;
+			this.SupportsSWTour = this.softwareTours != null && this.softwareTours.Count > 0;
 		}
 
 		/// <summary>
