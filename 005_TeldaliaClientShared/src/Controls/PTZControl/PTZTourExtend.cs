@@ -51,7 +51,7 @@ namespace Teldalia.Client.Shared.Controls.PTZControl
                 this.visibleTours = tours;
                 List<Teldalia.Common.Client.GenericListItem> dataSource = new List<Teldalia.Common.Client.GenericListItem>();
                 TourType selected = TourType.ALL;
-                if (Convert.ToBoolean(TourType.Software))
+                if (Convert.ToBoolean(tours & TourType.Software))
                 {
                     // Each match is inserted at the front and overwrites the selection, so the
                     // last matching check becomes both the top item and the default.
