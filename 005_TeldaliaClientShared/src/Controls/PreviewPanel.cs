@@ -140,7 +140,7 @@ namespace Teldalia.Client.Shared.Controls
     {
       get
       {
-        if (ViewList.Count <= PresentationModel.SelectedChannel)
+        if (PresentationModel.SelectedChannel < 0 || ViewList.Count <= PresentationModel.SelectedChannel)
         {
           return ViewList[0].DisplayControl;
         }
@@ -349,24 +349,45 @@ namespace Teldalia.Client.Shared.Controls
     {
       if (PresentationModel.CurrentLevel == PreviewEnum.Hour)
       {
+        TileForPreview trimmedTile = ViewList[ViewList.Count - 1];
         ViewList.RemoveAt(ViewList.Count - 1);
         tableLayoutPanel1.Controls.RemoveAt(tableLayoutPanel1.RowCount * tableLayoutPanel1.ColumnCount - 1);
+        DisposeTrimmedTile(trimmedTile);
       }
       else if (PresentationModel.CurrentLevel == PreviewEnum.Minutes10 || PresentationModel.CurrentLevel == PreviewEnum.Second10)
       {
       }
       else if (PresentationModel.CurrentLevel == PreviewEnum.Minutes || PresentationModel.CurrentLevel == PreviewEnum.Second)
       {
+        TileForPreview lastTile = ViewList[ViewList.Count - 1];
+        TileForPreview secondLastTile = ViewList[ViewList.Count - 2];
         ViewList.RemoveAt(ViewList.Count - 1);
         ViewList.RemoveAt(ViewList.Count - 1);
         for (int i = 0; i < 2; i++)
         {
           tableLayoutPanel1.Controls.RemoveAt(tableLayoutPanel1.RowCount * tableLayoutPanel1.ColumnCount - (i + 1));
         }
+        DisposeTrimmedTile(lastTile);
+        DisposeTrimmedTile(secondLastTile);
 
       }
 
       ReSize();
+    }
+
+    private void DisposeTrimmedTile(TileForPreview view)
+    {
+      view.DoLevelUp -= new EventHandler(tile_DoLevelUp);
+      view.DoLevelDown -= new EventHandler(tile_DoLevelDown);
+      view.PlayModeChanged -= new EventHandler(tile_PlayModeChanged);
+      view.SelectionChanged -= new EventHandler(tile_SelectionChanged);
+      view.SearchingStatusChanged -= new EventHandler(tile_SearchingStatusChanged);
+      view.SearchTimeChanged -= new EventHandler(tile_SearchTimeChanged);
+      if (view.IsPlaying)
+      {
+        view.StopPlay();
+      }
+      view.Dispose();
     }
 
     private void PreviewLevel1()
@@ -535,7 +556,7 @@ namespace Teldalia.Client.Shared.Controls
         // Below Finally, playback starts only if the tile already has a preview image.
         if (PresentationModel.CurrentLevel != PreviewEnum.Finally)
         {
-            if (ViewList.Count <= PresentationModel.SelectedChannel)
+            if (PresentationModel.SelectedChannel < 0 || ViewList.Count <= PresentationModel.SelectedChannel)
             {
                 if (ViewList[0].HavePreviewImage)
                 {
@@ -564,7 +585,7 @@ namespace Teldalia.Client.Shared.Controls
         // A negative selection means nothing is stopped.
         if (PresentationModel.SelectedChannel >= 0)
         {
-          ViewList[PresentationModel.SelectedChannel].StopPlay();
+          ViewList[ViewList.Count <= PresentationModel.SelectedChannel ? 0 : PresentationModel.SelectedChannel].StopPlay();
         }
       }
       else
