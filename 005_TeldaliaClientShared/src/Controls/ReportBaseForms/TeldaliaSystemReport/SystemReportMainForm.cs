@@ -56,7 +56,7 @@ namespace Teldalia.Client.Shared.Controls.ReportBaseForms.TeldaliaSystemReport
                 else
                 {
                     // Cancelling the site dialog leaves the form without any preview control.
-                    Close();
+                    Shown += (sender, e) => Close();
                 }
             }
             else
