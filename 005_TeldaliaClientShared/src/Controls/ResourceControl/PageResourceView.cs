@@ -415,15 +415,23 @@ namespace Teldalia.Client.Shared.Controls.ResourceControl
 
                 // With several processes of this name, the first one returned is used.
                 Process[] processes = Process.GetProcessesByName(processName);
-                if (processes.Length > 0)
+                try
                 {
-                    var item = new ProcessItem(processes[0]);
+                    if (processes.Length > 0)
+                    {
+                        var item = new ProcessItem(processes[0]);
 
-                    SetCPUColor(item);
+                        SetCPUColor(item);
 
-                    SetMemoryColor(item);
+                        SetMemoryColor(item);
 
-                    SetNetworkColor();
+                        SetNetworkColor();
+                    }
+                }
+                finally
+                {
+                    foreach (var p in processes)
+                        p.Dispose();
                 }
 
                 // The charts update even when no process matched. This runs after SetNetworkColor,
@@ -547,6 +555,7 @@ namespace Teldalia.Client.Shared.Controls.ResourceControl
             popupForm.StartPosition = FormStartPosition.CenterParent;
             // Modal; the colours change through page_ChangeResourceEvent while the popup is open.
             popupForm.ShowDialog();
+            popupForm.Dispose();
         }
         #endregion 이벤트 핸들러.
 
