@@ -80,7 +80,7 @@ namespace Teldalia.Client.Shared.Controls.ResourceProvider
 				this.editorService = (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
 
 				ResourceImageItem ici = context.Instance as ResourceImageItem;
-				if (ici.ResourceType != null)
+				if (ici != null && ici.ResourceType != null)
 				{
 					// Detached while filling so that preselecting the current icon does not close
 					// the drop-down; reattached before it is shown.
