@@ -24,7 +24,7 @@ namespace Teldalia.Client.Shared.Controls
         Bitmap drawImage =null;
         Bitmap shapeImage =null;
         RotateFlipType rotateFlipType = RotateFlipType.RotateNoneFlipNone;
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         [Category("TouchScrolling")]
 
@@ -134,6 +134,7 @@ namespace Teldalia.Client.Shared.Controls
             {
                 // The image is cloned so RotateFlip works on a copy and leaves the caller's
                 // ShapeImage unchanged.
+                if (drawImage != null) drawImage.Dispose();
                 drawImage = (Bitmap)shapeImage.Clone();
                 if (rotateFlipType != RotateFlipType.RotateNoneFlipNone)
                 {
@@ -161,7 +162,11 @@ namespace Teldalia.Client.Shared.Controls
                         // ARGB 0 (fully transparent black) is passed as the colour argument.
                         GraphicsPath myPath = BitmapToGraphicsPath.Convert(drawBmp, Color.FromArgb(0));
 
+                        Region oldRegion = this.Region;
                         this.Region = new Region(myPath);
+                        if (oldRegion != null) oldRegion.Dispose();
+                        myPath.Dispose();
+                        drawBmp.Dispose();
                     }
                 }
 
@@ -220,7 +225,7 @@ namespace Teldalia.Client.Shared.Controls
             if (m.Msg == 0x101)
             {
                 CmdKeyEventArgs args = new CmdKeyEventArgs(m, Keys.None);
-                OnBeforeProcessCmdKey(args);
+                OnBeforeProcessKeyPreview(args);
 
             }
             return base.ProcessKeyPreview(ref m);
