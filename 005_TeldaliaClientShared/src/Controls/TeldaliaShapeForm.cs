@@ -91,6 +91,10 @@ namespace Teldalia.Client.Shared.Controls
 
         public void SetParentControl(Control control)
         {
+            if (this.parentControl != null)
+            {
+                this.parentControl.Paint -= new PaintEventHandler(this.parentControl_Paint);
+            }
             this.parentControl = control;
             this.parentControl.Paint += new PaintEventHandler(this.parentControl_Paint);
             this.SetRelativeLocation();
@@ -146,6 +150,10 @@ namespace Teldalia.Client.Shared.Controls
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+            }
+            if (disposing && (this.parentControl != null))
+            {
+                this.parentControl.Paint -= new PaintEventHandler(this.parentControl_Paint);
             }
             base.Dispose(disposing);
         }
