@@ -89,7 +89,7 @@ namespace Teldalia.Client.Shared.Controls
 							break;
 						default:
 							// условие целевого ограничения по максимальной длине числа
-							if (MaskBoxSelectionLength <= 0)
+							if (MaskBoxSelectionLength <= 0 && c != '\b')
 							{
 								if (EditText.Length >= ((TextBoxBase)this).MaxLength)
 								{
@@ -110,7 +110,7 @@ namespace Teldalia.Client.Shared.Controls
 			{
 				// условие целевого ограничения по диапазону допустимых значений
 				TeldaliaSpinEdit spinEdit = CustomOwnerEdit;
-				if (spinEdit.HaveValueRange)
+				if (spinEdit.HaveValueRange && EditValue is decimal)
 				{
 					// A typed value outside the range is clamped to the nearest bound before
 					// text-change listeners are notified.
