@@ -16,6 +16,8 @@ namespace Teldalia.Client.Shared.Controls
         private int oldTrackBarWidth = 0;
         private int oldTrackBarX = 0;
         private object currentValue = 0;
+        private bool nameLabelShown = true;
+        private bool rangeLabelShown = true;
 
         #endregion
 
@@ -32,6 +34,9 @@ namespace Teldalia.Client.Shared.Controls
             this.InitializeComponent();
 
             this.Disposed += new EventHandler(TeldaliaTrackBar_Disposed);
+
+            nameLabelShown = this.lblName.Visible;
+            rangeLabelShown = this.lblRange.Visible;
 
             // Event Handler 등록 또는 Call
             ChangedMinimumValue(trkControl.Properties.Minimum);
@@ -130,9 +135,10 @@ namespace Teldalia.Client.Shared.Controls
             set
             {
                 this.lblName.Visible = value;
+                nameLabelShown = value;
                 // The header panel stays visible while either the name label or the range label is
                 // shown.
-                this.panelControl1.Visible = this.lblName.Visible || this.lblRange.Visible;
+                this.panelControl1.Visible = nameLabelShown || rangeLabelShown;
             }
         }
 
@@ -145,7 +151,8 @@ namespace Teldalia.Client.Shared.Controls
             set
             {
                 this.lblRange.Visible = value;
-                this.panelControl1.Visible = this.lblName.Visible || this.lblRange.Visible;
+                rangeLabelShown = value;
+                this.panelControl1.Visible = nameLabelShown || rangeLabelShown;
             }
         }
 
