@@ -132,7 +132,7 @@ namespace Teldalia.Client.Shared.Controls.TimeLine
             Disposed += new EventHandler(TimeLineBase_Disposed);
         }
 
-        [DefaultValue(typeof(TimeScaleTypeEnum), "Seconds")]
+        [DefaultValue(typeof(TimeScaleTypeEnum), "Second")]
         public virtual TimeScaleTypeEnum TimeScaleType
         {
             get { return timeScaleType; }
