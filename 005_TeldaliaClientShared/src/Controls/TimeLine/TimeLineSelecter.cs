@@ -570,8 +570,12 @@ namespace Teldalia.Client.Shared.Controls.TimeLine
 
 						// The round trip through a time snaps the moving edge to a slot position.
 						// CreateRectangle lets the edge cross the fixed one.
-						selectionRect = CreateRectangle(fixedCornerPoint1
+						Rectangle resizedRect = CreateRectangle(fixedCornerPoint1
 							, new Point(GetPointXByDateTime(GetDateTimeByPointX(temp.X)), temp.Y));
+						// A zero-width result keeps the previous rectangle, so the bar stays at
+						// least one slot wide.
+						if (resizedRect.Width > 0)
+							selectionRect = resizedRect;
 						UpdateTimes(selectionRect);
 
 						shouldRedraw = true;
