@@ -330,6 +330,11 @@ namespace Teldalia.Client.Shared.Export
 
                 bCreateReturn = CreateAviSave(saveFilePath);
 
+                if (!bCreateReturn && File.Exists(saveFilePath))
+                {
+                    File.Delete(saveFilePath);
+                }
+
                 if (UseDigitalSignature && digitalSignatureKey != String.Empty)
                 {
                     // The status change is made under the same lock Cancel takes, so a cancel
@@ -404,6 +409,10 @@ namespace Teldalia.Client.Shared.Export
                 // File.Move fails when the destination exists, so the target is removed first.
                 File.Delete(fullPath);
                 File.Move(tempFilePath, fullPath);
+            }
+            else
+            {
+                throw new Exception("Can't add digital signature");
             }
         }
 
@@ -633,7 +642,7 @@ namespace Teldalia.Client.Shared.Export
                         continue;
                     }
 
-                    OnExportStatusChanged(new ExportStatusEventArgs(ExportStatus, (int)((time - this.streamStartTime).TotalSeconds * 100 / totalTimeSpan.TotalSeconds)));
+                    OnExportStatusChanged(new ExportStatusEventArgs(ExportStatus, (int)((time - this.streamStartTime).TotalSeconds * 100 / Math.Max(totalTimeSpan.TotalSeconds, 1))));
                 }
             }
             catch (Exception e)
@@ -713,13 +722,15 @@ namespace Teldalia.Client.Shared.Export
 
             int result = 0;
 
+            IntPtr silencePtr = IntPtr.Zero;
+
             TimeSpan totalTimeSpan = this.streamEndTime - this.streamStartTime;
 
             try
             {
                 // Patching the header with the final length turns the temp file into a WAV file,
                 // so AviManager can open it and supply a matching AVISTREAMINFO.
-                this.WriteWaveHeader(waveFormat, (uint)tempAudioFile.Length - WaveHeaderSize);
+                this.WriteWaveHeader(waveFormat, (uint)tempAudioFile.Length - WaveHeaderSize - 8);
 
                 // The buffer stream is closed so AviManager can open the same file. It is reopened
                 // afterwards because AudioStreamWriteByBuffer reads the samples back through
@@ -754,7 +765,7 @@ namespace Teldalia.Client.Shared.Export
                 }
 
                 //get samplesize
-                int sampleSize = waveFormat.wBitsPerSample / 8;
+                int sampleSize = waveFormat.wBitsPerSample / 8 * waveFormat.nChannels;
 
                 //first sample index in audio stream
                 int lPosition = 0;
@@ -763,12 +774,28 @@ namespace Teldalia.Client.Shared.Export
 
                 bool isPreaudio = true;
 
+                DateTime nextTime = streamStartTime;
+
                 foreach (DateTime time in dicAudioIndexs.Keys)
                 {
+                    // A second with no audio at all gets one full second of silence, as the video
+                    // repeats frames for it.
+                    while (nextTime < time)
+                    {
+                        silencePtr = aviManager.CreateSilence(waveFormat.nSamplesPerSec, ref tempAudioStreamInfo);
+                        Avi.AVIStreamWrite(aviStream, lPosition, waveFormat.nSamplesPerSec, silencePtr, waveFormat.nSamplesPerSec * tempAudioStreamInfo.dwSampleSize, Avi.AVIIF_KEYFRAME, 0, 0);
+                        Marshal.FreeHGlobal(silencePtr);
+                        silencePtr = IntPtr.Zero;
+                        lPosition += waveFormat.nSamplesPerSec;
+                        nextTime = nextTime.AddSeconds(1);
+                    }
+
+                    nextTime = time.AddSeconds(1);
+
                     List<BufferIndex> indexs = dicAudioIndexs[time];
 
-                    // nSamples counts samples of wBitsPerSample / 8 bytes each. For 16-bit audio,
-                    // a 3200-byte buffer counts as 1600.
+                    // nSamples counts sample frames of wBitsPerSample / 8 bytes per channel. For
+                    // 16-bit mono audio, a 3200-byte buffer counts as 1600.
                     int nSamples = GetTotalSamples(indexs, sampleSize);
 
                     if ((preExtraSecond + nSamples) >= waveFormat.nSamplesPerSec)
@@ -805,7 +832,7 @@ namespace Teldalia.Client.Shared.Export
                         // samples.
                         int silenceSamplesCount = (waveFormat.nSamplesPerSec - nSamples - preExtraSecond);
 
-                        IntPtr silencePtr = aviManager.CreateSilence(silenceSamplesCount, ref tempAudioStreamInfo);
+                        silencePtr = aviManager.CreateSilence(silenceSamplesCount, ref tempAudioStreamInfo);
 
                         // isPreaudio alternates where the padding goes. After a full second, the
                         // short second's data comes first and the silence after it. The next short
@@ -848,12 +875,14 @@ namespace Teldalia.Client.Shared.Export
                             isPreaudio = false;
                         }
 
-                        // Every silence buffer from CreateSilence is freed here after its write.
+                        // Each silence buffer from CreateSilence is freed here after its write, or
+                        // in finally if a write throws.
                         // Its byte length was silenceSamplesCount * dwSampleSize.
                         Marshal.FreeHGlobal(silencePtr);
+                        silencePtr = IntPtr.Zero;
                     }
 
-                    OnExportStatusChanged(new ExportStatusEventArgs(ExportStatus, (int)((time - this.streamStartTime).TotalSeconds * 100 / totalTimeSpan.TotalSeconds)));
+                    OnExportStatusChanged(new ExportStatusEventArgs(ExportStatus, (int)((time - this.streamStartTime).TotalSeconds * 100 / Math.Max(totalTimeSpan.TotalSeconds, 1))));
                 }
 
                 OnExportStatusChanged(new ExportStatusEventArgs(ExportStatus, 100));
@@ -865,6 +894,12 @@ namespace Teldalia.Client.Shared.Export
             }
             finally
             {
+                if (silencePtr != IntPtr.Zero)
+                {
+                    Marshal.FreeHGlobal(silencePtr);
+                    silencePtr = IntPtr.Zero;
+                }
+
                 if (tempAviManager != null)
                 {
                     tempAviManager.Close();
@@ -1052,7 +1087,7 @@ namespace Teldalia.Client.Shared.Export
 
                     this.ExportStatus = global::Teldalia.Client.Shared.Export.ExportStatus.WritingAudioStream;
 
-                    this.SaveAudio(aviManager);
+                    success = this.SaveAudio(aviManager);
                 }
                 else
                 {
@@ -1123,7 +1158,10 @@ namespace Teldalia.Client.Shared.Export
                     // at once. During writing, the loops see isExportStopped and throw.
                     if (ExportStatus == global::Teldalia.Client.Shared.Export.ExportStatus.Bufferring)
                     {
-                        ClearBuffer();
+                        lock (lockStreamTime)
+                        {
+                            ClearBuffer();
+                        }
 
                         ExportStatus = global::Teldalia.Client.Shared.Export.ExportStatus.None;
                     }
@@ -1134,6 +1172,15 @@ namespace Teldalia.Client.Shared.Export
         }
 
         public void AddVideoDataToBuffer(byte[] bufImage, int bufSize, DateTime time)
+        {
+            // Buffering and Cancel share this lock, so the temp files are not cleared mid-write.
+            lock (lockStreamTime)
+            {
+                AddVideoDataToBufferLocked(bufImage, bufSize, time);
+            }
+        }
+
+        private void AddVideoDataToBufferLocked(byte[] bufImage, int bufSize, DateTime time)
         {
             if (!IsMakingBuffer)
             {
@@ -1194,6 +1241,15 @@ namespace Teldalia.Client.Shared.Export
 
         public void AddAudioDataToBuffer(byte[] bufAudio, int bufSize, DateTime time)
         {
+            // Buffering and Cancel share this lock, so the temp files are not cleared mid-write.
+            lock (lockStreamTime)
+            {
+                AddAudioDataToBufferLocked(bufAudio, bufSize, time);
+            }
+        }
+
+        private void AddAudioDataToBufferLocked(byte[] bufAudio, int bufSize, DateTime time)
+        {
             if (!IsMakingBuffer)
             {
                 return;
@@ -1230,14 +1286,14 @@ namespace Teldalia.Client.Shared.Export
                 dicAudioIndexs.Add(newTime, new List<BufferIndex>());
             }
 
-            // The offset is taken before the WAVE header and the data are written.
-            dicAudioIndexs[newTime].Add(new BufferIndex(time, bufSize, tempAudioFile.Position));
             // The header is first written with a zero data length and patched in SaveAudio once
             // the total is known.
             if (tempAudioFile.Position == 0)
             {
                 this.WriteWaveHeader(waveFormat, 0);
             }
+            // The offset is taken after the WAVE header and before the data are written.
+            dicAudioIndexs[newTime].Add(new BufferIndex(time, bufSize, tempAudioFile.Position));
             tempAudioFile.Write(bufAudio, 0, bufSize);
         }
 
