@@ -148,6 +148,10 @@ namespace Teldalia.Client.Shared.Export
         public virtual void Dispose()
         {
             this.Cancel();
+            if (this.waterMarkFont != null)
+            {
+                this.waterMarkFont.Dispose();
+            }
         }
     }
 }
