@@ -604,6 +604,9 @@ namespace Teldalia.Client.Shared.Export
         private void dteStartTime_EditValueChanged (object sender, EventArgs e)
         {
             StartTime = dteStartTime.DateTime;
+
+            if (chkElapsedTime.Checked && lookUpElapsedTimeType.EditValue != null)
+                EndTime = StartTime + GetElapsedTimeSpan ();
         }
         private void dteStartTime_Validating (object sender, System.ComponentModel.CancelEventArgs e)
         {
@@ -843,6 +846,8 @@ namespace Teldalia.Client.Shared.Export
                                                 if (contextID <= 0)
                                                 {
                                                     findTaskContextIDs.Clear ();
+                                                    if (waitingForm.IsHandleCreated)
+                                                        waitingForm.Close ();
                                                     CustomMessageBox.Show (Properties.Resources.ExportDataFindError,
                                                         Properties.Resources.ExportTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                                     return;
@@ -870,6 +875,13 @@ namespace Teldalia.Client.Shared.Export
                                             foreach (Device camera in exeOption.CameraDevices)
                                                 option.CameraDevices.Add (camera);
                                         }
+                                    }
+
+                                    if (option == null)
+                                    {
+                                        CustomMessageBox.Show (Properties.Resources.NoSelectedCamera,
+                                            Properties.Resources.ExportTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                        return;
                                     }
 
                                     // Every pair of merged cameras must have the same
