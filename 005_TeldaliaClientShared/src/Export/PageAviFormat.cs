@@ -374,7 +374,9 @@ namespace Teldalia.Client.Shared.Export
 
                     popupForm.Text = "Find Mic";
                     popupForm.LoadConfigPage(pageFindNode);
-                    if (popupForm.ShowDialog() == DialogResult.Cancel) break;
+                    DialogResult micResult = popupForm.ShowDialog();
+                    popupForm.Dispose();
+                    if (micResult == DialogResult.Cancel) break;
                     formatOption.AudioDevice = pmodFindData.SelectedNode as Device;
                     editHasValue = true;
                     break;
@@ -455,7 +457,9 @@ namespace Teldalia.Client.Shared.Export
 
             popupForm.Text = Client.Shared.Properties.Resources.FindCamera;
             popupForm.LoadConfigPage(pageFindNode);
-            if (popupForm.ShowDialog() == DialogResult.Cancel) return;
+            DialogResult findResult = popupForm.ShowDialog();
+            popupForm.Dispose();
+            if (findResult == DialogResult.Cancel) return;
             Device chosenDevice = pmodFindData.SelectedNode as Device;
             // A selected node that is not a Device, such as a channel, is ignored.
             if (chosenDevice == null) return;
