@@ -122,15 +122,17 @@ namespace Teldalia.Client.Shared.Export
             page.InitConfigPage(pmodFindData);
             FindForm.Text = "Find Camera";
             FindForm.LoadConfigPage(page);
-            // Only Cancel aborts; any other dialog result goes on to read the selection.
-            if (FindForm.ShowDialog() == DialogResult.Cancel)
+            DialogResult findResult = FindForm.ShowDialog();
+            // The selection may be a camera group or nothing; only a single Device is added, and
+            // anything else is dropped without a message.
+            Device Device = pmodFindData.SelectedNode as Device;
+            FindForm.Dispose();
+            // Only Cancel aborts; any other dialog result goes on to use the selection.
+            if (findResult == DialogResult.Cancel)
             {
                 return;
             }
 
-            // The selection may be a camera group or nothing; only a single Device is added, and
-            // anything else is dropped without a message.
-            Device Device = pmodFindData.SelectedNode as Device;
             if (Device == null)
             {
                 return;
