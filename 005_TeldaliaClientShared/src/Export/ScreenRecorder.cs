@@ -527,6 +527,10 @@ namespace Teldalia.Client.Shared.Export
                 if (resizedImages.Count > 2 || (resizedImages.ContainsKey(capturedTime) && resizedImages[capturedTime].Count >= 10))
                 {
                     LogWriter.DebugWrite("Resize procedure is fest then encoding procedure.");
+                    if (data.Data != IntPtr.Zero)
+                    {
+                        ffMpeg.FreeMemory(ref data.Data);
+                    }
                     return false;
                 }
 
