@@ -174,7 +174,7 @@ namespace Teldalia.Client.Shared.Forms
             if(this.useMultiCheck == false)
             {
                 if(this.SelectedDevice != null)
-                    this.Close();
+                    this.DialogResult = DialogResult.OK;
             }
         }
         private void teldaliaTreeList1_FocusedNodeChanged(object sender, DevExpress.XtraTreeList.FocusedNodeChangedEventArgs e)
