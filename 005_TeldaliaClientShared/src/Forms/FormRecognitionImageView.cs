@@ -6,16 +6,22 @@ namespace Teldalia.Client.Shared.Forms
 {
     public partial class FormRecognitionImageView : CustomXtraForm
     {
+        private Image loadedImage;
+
         public FormRecognitionImageView()
         {
             InitializeComponent();
             Text = String.Empty;
+            Disposed += (sender, e) => loadedImage?.Dispose();
         }
 
         public void LoadData(Image image)
         {
             // Shows a copy, so the caller keeps ownership of the original image.
-            pictureEdit.Image = image.Clone() as Image;
+            Image previous = loadedImage;
+            loadedImage = image.Clone() as Image;
+            pictureEdit.Image = loadedImage;
+            previous?.Dispose();
         }
     }
 }
