@@ -104,7 +104,7 @@ namespace Teldalia.Client.Shared.Forms
         /// <summary>
         /// Replaces the camera's schedule inside one transaction: the old record is removed first,
         /// so a camera keeps at most one, and none if nothing is checked. Errors are only logged,
-        /// and the buttons are disabled either way.
+        /// and the buttons then stay enabled so the change remains unsaved.
         /// </summary>
         private void SaveChanges() {
 
@@ -132,6 +132,7 @@ namespace Teldalia.Client.Shared.Forms
             catch (Exception ex)
             {
                 LogWriter.WriteLogEntry(ex);
+                return;
             }
             pageButtons1.Enabled = false;
         }
