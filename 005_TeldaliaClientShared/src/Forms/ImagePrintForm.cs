@@ -136,7 +136,7 @@ namespace Teldalia.Client.Shared.Forms
             
             PrintImageData preData = new PrintImageData(this.textTitle.Text, this.memoEdit1.Text);
 
-            preData.Items.Add(new PrintImageItem(this.labelCameraName.Text, capturedDateTime, PicImage));
+            preData.Items.Add(new PrintImageItem(this.labelCameraName.Text, capturedDateTime, this.pictureEdit1.Image ?? PicImage));
             
             if (LogoImage != null)
             {
@@ -178,6 +178,9 @@ namespace Teldalia.Client.Shared.Forms
             e.Graphics.DrawString("Notes :", print_font1, Brushes.Black, 50f, 900f);
 
             e.Graphics.DrawString(this.memoEdit1.Text, print_font2, Brushes.Black, 50f, 950f);
+
+            print_font1.Dispose();
+            print_font2.Dispose();
 		}
 
 		private void pictureEdit1_ImageChanged(object sender, EventArgs e)
@@ -230,7 +233,7 @@ namespace Teldalia.Client.Shared.Forms
                     this.pictureEdit1.Image.RotateFlip(RotateFlipType.Rotate270FlipX);
                     break;
                 case 3:
-                    this.pictureEdit1.Image.RotateFlip(RotateFlipType.Rotate90FlipX);
+                    this.pictureEdit1.Image.RotateFlip(RotateFlipType.Rotate180FlipNone);
                     break;
                 case 4:
                     this.pictureEdit1.Image.RotateFlip(RotateFlipType.RotateNoneFlipX);
