@@ -213,6 +213,8 @@ namespace Teldalia.Client.Shared.Forms
             e.Cancel = !Validate();
             if (e.Cancel)
                 childPage.Disposed += new EventHandler(page_Disposed);
+            else
+                AutoCloseTimer.Stop();
 
             // Raised on every closing attempt, whether cancelled or not.
             OnCloseFinished();
@@ -221,7 +223,6 @@ namespace Teldalia.Client.Shared.Forms
         private void OnTimer(object sender, EventArgs e) {
             if (autoCloseCountCheck > AutoCloseSecond) {
                 AutoCloseTimer.Stop();
-                OnCloseFinished();
                 DialogResult = DialogResult.OK;
                 Close();
             } else {
@@ -251,6 +252,7 @@ namespace Teldalia.Client.Shared.Forms
             {
                 if (components != null)
                     components.Dispose();
+                AutoCloseTimer.Dispose();
             }
             base.Dispose(disposing);
         }
