@@ -24,10 +24,12 @@ namespace Teldalia.Client.Shared.Forms.ReportMessage
 		/// </summary>
 		public static DialogResult ShowDialog( IConfirmReportItem reportItem )
 		{
-			ReportConfirmForm dialog = new ReportConfirmForm();
-			dialog.LoadData( reportItem );
+			using ( ReportConfirmForm dialog = new ReportConfirmForm() )
+			{
+				dialog.LoadData( reportItem );
 
-			return dialog.ShowDialog();
+				return dialog.ShowDialog();
+			}
 		}
 
 		private void pageButtons1_ButtonClick( object sender, Teldalia.Client.Shared.Pages.ButtonEventArgs e )
