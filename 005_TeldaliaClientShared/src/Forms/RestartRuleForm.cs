@@ -106,9 +106,15 @@ namespace Teldalia.Client.Shared.Forms
         /// </summary>
         private void LoadRules()
         {
+            // The same list set again is not rebound, so the binding is dropped first.
+            lstRules.DataSource = null;
+
             // Check if there are any rules to load
             if (_rules.Count < 1)
+            {
+                lstRules.Items.Clear();
                 return;
+            }
 
             lstRules.DisplayMember = "DisplayName";
             // The data source is set again after every change so the list shows the current
