@@ -30,7 +30,7 @@ namespace Teldalia.Client.Shared.Forms {
 		}
 
 		protected string GetTargetFileName() {
-			return string.Format("SR_{0}.avi", DateTime.Now.ToString("yyyyMMddhhmmss"));
+			return string.Format("SR_{0}.avi", DateTime.Now.ToString("yyyyMMddHHmmss"));
 		}
 
 		/// <summary>
@@ -74,6 +74,7 @@ namespace Teldalia.Client.Shared.Forms {
 			chkShowCursor.Checked = option.ShowCursor;
 			// Changing Checked raises CheckedChanged, which enables or disables the key controls.
 			chkUseDigitalSignature.Checked = option.UseDigitalSignature;
+			UpdateSignatureControls();
 			txtSignatureKey.Text = option.SignatureKey;
 		}
 
