@@ -168,7 +168,7 @@ namespace Teldalia.Client.Shared.Forms
         {
             List<Site> allList = new List<Site>();
 
-            // A site checked in both lists is added twice, so it receives two messages.
+            // A site checked in both lists is added only once, so it receives one message.
             foreach (ITeldaliaTreeNode node in CheckedDeviceSMS)
             {
                 allList.Add(node as Site);
@@ -176,7 +176,11 @@ namespace Teldalia.Client.Shared.Forms
 
             foreach (ITeldaliaTreeNode node in CheckedAllSMS)
             {
-                allList.Add(node as Site);
+                Site site = node as Site;
+                if (!allList.Contains(site))
+                {
+                    allList.Add(site);
+                }
             }
 
             return allList;
@@ -203,12 +207,13 @@ namespace Teldalia.Client.Shared.Forms
         /// </summary>
         private void SendSMSByDB()
         {
+            SqlConnection con = null;
             try
             {
                 // Address serves as the SQL Server data source here, while the web path uses it as
                 // a URL.
                 string strCon = string.Format("Data Source={0}; Initial Catalog={1};User ID={2};Password={3};Max Pool Size = 500;Pooling = True;", _smsSettings.Address, _smsSettings.DbName, _smsSettings.LoginID, _smsSettings.LoginPassword);
-                SqlConnection con = new SqlConnection(strCon);
+                con = new SqlConnection(strCon);
                 con.Open();
 
                 SqlCommand cmd = new SqlCommand();
@@ -216,8 +221,9 @@ namespace Teldalia.Client.Shared.Forms
 
                 // This is a 14-digit timestamp in year, month, day, hour, minute, second order.
                 // Each part after the year is padded to two digits, so month 3 becomes 03.
-                string nowDate = string.Format("{0}{1}{2}{3}{4}{5}", DateTime.Now.Year, DateTime.Now.Month.ToString("00"), DateTime.Now.Day.ToString("00"),
-                                                               DateTime.Now.Hour.ToString("00"), DateTime.Now.Minute.ToString("00"), DateTime.Now.Second.ToString("00"));
+                DateTime now = DateTime.Now;
+                string nowDate = string.Format("{0}{1}{2}{3}{4}{5}", now.Year, now.Month.ToString("00"), now.Day.ToString("00"),
+                                                               now.Hour.ToString("00"), now.Minute.ToString("00"), now.Second.ToString("00"));
 
                 // The selected page decides the recipient source: checked sites on the marker
                 // page, checked officers otherwise.
@@ -292,6 +298,13 @@ namespace Teldalia.Client.Shared.Forms
                 LogWriter.WriteLogEntry(exception);
                 CustomMessageBox.Show(exception.Message);
             }
+            finally
+            {
+                if (con != null)
+                {
+                    con.Dispose();
+                }
+            }
         }
 
         /// <summary>
@@ -346,7 +359,7 @@ namespace Teldalia.Client.Shared.Forms
             param[5] = "1";
 
             // The form field names mirror the database columns of the other send path.
-            string query = string.Format("USER_ID={0}&SUBJECT={1}&SMS_MSG={2}&CALLBACK={3}&DEST_INFO={4}&CDR_ID={5}", param[0], param[1], param[2], param[3], param[4], param[5]);
+            string query = string.Format("USER_ID={0}&SUBJECT={1}&SMS_MSG={2}&CALLBACK={3}&DEST_INFO={4}&CDR_ID={5}", UrlEncodeEucKr(param[0]), UrlEncodeEucKr(param[1]), UrlEncodeEucKr(param[2]), UrlEncodeEucKr(param[3]), UrlEncodeEucKr(param[4]), UrlEncodeEucKr(param[5]));
 
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(_smsSettings.Address);
             // The body is EUC-KR bytes to match the declared charset. ContentLength must be the
@@ -357,19 +370,47 @@ namespace Teldalia.Client.Shared.Forms
             request.Method = "POST";
             request.ContentLength = sendData.Length;
 
-            Stream requestStream = request.GetRequestStream();
-            requestStream.Write(sendData, 0, sendData.Length);
-            requestStream.Close();
+            using (Stream requestStream = request.GetRequestStream())
+            {
+                requestStream.Write(sendData, 0, sendData.Length);
+                requestStream.Close();
+            }
 
             // GetResponse throws a WebException on an error status, which aborts the batch through
             // the caller's catch.
-            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+            {
+                using (StreamReader responseStreamReader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding("EUC-KR")))
+                {
+                    // The reply body is read and discarded, so any 2xx response counts as sent.
+                    responseStreamReader.ReadToEnd();
+                    responseStreamReader.Close();
+                }
+                response.Close();
+            }
+        }
 
-            StreamReader responseStreamReader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding("EUC-KR"));
-            // The reply body is read and discarded, so any 2xx response counts as sent.
-            responseStreamReader.ReadToEnd();
-            responseStreamReader.Close();
-            response.Close();
+        private static string UrlEncodeEucKr(string value)
+        {
+            StringBuilder builder = new StringBuilder();
+            foreach (byte b in Encoding.GetEncoding("EUC-KR").GetBytes(value ?? string.Empty))
+            {
+                char c = (char)b;
+                if ((c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z') || (c >= '0' && c <= '9') || c == '-' || c == '_' || c == '.' || c == '*')
+                {
+                    builder.Append(c);
+                }
+                else if (c == ' ')
+                {
+                    builder.Append('+');
+                }
+                else
+                {
+                    builder.AppendFormat("%{0:X2}", b);
+                }
+            }
+
+            return builder.ToString();
         }
         #endregion
 
