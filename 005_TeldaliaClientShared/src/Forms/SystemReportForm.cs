@@ -136,8 +136,10 @@ namespace Teldalia.Client.Shared.Forms
                     attachments.Add(file);
                 }
             }
-            EmailForm form = new EmailForm(smtpInfo, "",smtpInfo.FromAddress, "", subject, reportSummary, attachments);
-            form.ShowDialog();
+            using (EmailForm form = new EmailForm(smtpInfo, "",smtpInfo.FromAddress, "", subject, reportSummary, attachments))
+            {
+                form.ShowDialog();
+            }
         }
 
         private void xtraTabControl_SelectedPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e)
