@@ -19,23 +19,24 @@ namespace Teldalia.Client.Shared.Forms
             if (!CanHandleCommand(command, control))
                 return;
 
-            WatermarkEditorForm editor = new WatermarkEditorForm();
-            PrintControl printControl = control as PrintControl;
-            // Non-PrintControl hosts return without setting handled, so the command stays
-            // available to other handlers.
-            if (printControl == null)
-                return;
-            editor.LookAndFeel.ParentLookAndFeel = printControl.LookAndFeel;
-            editor.Assign(control.PrintingSystem.Watermark);
-            // The printing system's watermark changes only when the dialog ends with OK, and the
-            // page view is then refreshed to show it.
-            if (editor.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (WatermarkEditorForm editor = new WatermarkEditorForm())
             {
-                control.PrintingSystem.Watermark.CopyFrom(editor.Watermark);
-                printControl.UpdatePageView();
+                PrintControl printControl = control as PrintControl;
+                // Non-PrintControl hosts return without setting handled, so the command stays
+                // available to other handlers.
+                if (printControl == null)
+                    return;
+                editor.LookAndFeel.ParentLookAndFeel = printControl.LookAndFeel;
+                editor.Assign(control.PrintingSystem.Watermark);
+                // The printing system's watermark changes only when the dialog ends with OK, and
+                // the page view is then refreshed to show it.
+                if (editor.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    control.PrintingSystem.Watermark.CopyFrom(editor.Watermark);
+                    printControl.UpdatePageView();
+                }
+                handled = true;
             }
-            editor.Dispose();
-            handled = true;
         }
         public virtual bool CanHandleCommand(PrintingSystemCommand command, IPrintControl printControl)
         {
