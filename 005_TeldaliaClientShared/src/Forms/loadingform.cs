@@ -34,6 +34,9 @@ namespace Teldalia.Client.Shared.Forms {
             this.InitializeComponent();
             // Clears the designer placeholder text.
             this.labelLoadingMsg.Text = string.Empty;
+            // The handle is created on the constructing thread before the notifier is hooked, so
+            // the event handlers can always marshal to it.
+            this.CreateHandle();
 
             // A null notifier throws here.
             this.itfLoadingNotifier = itfLoadingStatus;
@@ -189,8 +192,9 @@ namespace Teldalia.Client.Shared.Forms {
         /// </summary>
         static void ShowDialog(object objParam) {
             ShowParam param = objParam as ShowParam;
-            LoadingForm form = new LoadingForm(param.LoadingStatus);
-            form.ShowDialog(param.TopImage, param.BottomImage);
+            using(LoadingForm form = new LoadingForm(param.LoadingStatus)) {
+                form.ShowDialog(param.TopImage, param.BottomImage);
+            }
         }
 
         /// <summary>
