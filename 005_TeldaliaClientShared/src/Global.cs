@@ -121,7 +121,7 @@ namespace Teldalia.Client.Shared
                 {
                     var isSeperator = false;
                     foreach(var character in seperateChars)
-                        if(character == args[i][0])
+                        if(args[i].Length > 0 && character == args[i][0])
                         {
                             isSeperator = true;
                             break;
