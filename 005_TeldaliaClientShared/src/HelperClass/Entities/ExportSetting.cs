@@ -131,7 +131,7 @@ namespace Teldalia.Client.Shared.HelperClass.Entities
 
             try
             {
-                _UseDigitalSignature = info.GetBoolean("UseWatermark");
+                _UseDigitalSignature = info.GetBoolean("UseDigitalSignature");
             }
             catch
             {
@@ -140,7 +140,7 @@ namespace Teldalia.Client.Shared.HelperClass.Entities
 
             try
             {
-                _DigitalSignatureKey = info.GetString("WatermarkKey");
+                _DigitalSignatureKey = info.GetString("DigitalSignature");
             }
             catch
             {
