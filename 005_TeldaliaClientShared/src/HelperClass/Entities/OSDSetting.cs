@@ -490,6 +490,7 @@ namespace Teldalia.Client.Shared.HelperClass.Entities
             info.AddValue("GDIModeOption", gdiMode);
             info.AddValue("ShowCameraNameOption", showCameraNameOption);
             info.AddValue("ShowDeviceCodeOption", showDeviceCodeOption);
+            info.AddValue("DeviceCodeType", deviceCodeType);
             info.AddValue("ShowDateOption", showDateOption);
             info.AddValue("ShowTimeOption", showTimeOption);
             info.AddValue("ShowResolutionOption", showResolutionOption);
@@ -498,6 +499,7 @@ namespace Teldalia.Client.Shared.HelperClass.Entities
             info.AddValue("ShowSearchBPSOption", showSearchBPS);
             info.AddValue("ShowSearchCameraNameOption", showSearchCameraNameOption);
             info.AddValue("ShowSearchDeviceCodeOption", showSearchDeviceCodeOption);
+            info.AddValue("SearchDeviceCodeType", searchDeviceCodeType);
             info.AddValue("ShowSearchDateOption", showSearchDateOption);
             info.AddValue("ShowSearchTimeOption", showSearchTimeOption);
             info.AddValue("ShowSearchResolutionOption", showSearchResolutionOption);
