@@ -174,7 +174,13 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
                     catch (Exception ex1)
                     {
                         LogWriter.WriteLogEntry(ex1);
+
+                        Disconnect();
                     }
+                }
+                else
+                {
+                    Disconnect();
                 }
             }
             catch (Exception ex)
@@ -326,6 +332,11 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
                     {
                         _smartCenterLocalData.SmartPolices = new System.Collections.Generic.List<SmartPoliceLocalData>();
                     }
+                    _smartCenterLocalData.SmartPolices.Add(new SmartPoliceLocalData(smartPolice, data.Latitude, data.Longitude));
+                }
+                else
+                {
+                    _smartCenterLocalData.SmartPolices.Remove(find);
                     _smartCenterLocalData.SmartPolices.Add(new SmartPoliceLocalData(smartPolice, data.Latitude, data.Longitude));
                 }
 
@@ -604,8 +615,8 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
                 _connectThread.Abort();
                 _connectThread = null;
             }
-            Disconnect();
             _isExist = true;
+            Disconnect();
         }
         #endregion
     }
