@@ -364,7 +364,10 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
                 AlarmType = _alarmType,
                 Device = _device,
                 SmartPolice = _smartPolice,
-                IncidentCardType = _incidentCardType
+                IncidentCardType = _incidentCardType,
+                PreAlarmCatoryID = _preAlarmCatoryID,
+                PreAlarmNote = _preAlarmNote,
+                _updateDeviceTime = _updateDeviceTime
             };
         }
 
