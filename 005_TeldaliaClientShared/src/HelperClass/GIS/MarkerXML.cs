@@ -181,17 +181,17 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
                 try
                 {
                     // FileMode.Create replaces an existing file with the same name.
-                    FileStream myFileStream = new FileStream(sfd.FileName, FileMode.Create);
+                    using (FileStream myFileStream = new FileStream(sfd.FileName, FileMode.Create))
+                    using (TextWriter myFileWriter = new StreamWriter(myFileStream))
+                    {
+                        // Serialize the object, and close the TextWriter 
+                        SerializerObj.Serialize(myFileWriter, lstMarkerXML);
+                        // Closing the writer flushes its buffer into the stream. The extra close of
+                        // the stream after that has no further effect.
+                        myFileWriter.Close();
 
-                    TextWriter myFileWriter = new StreamWriter(myFileStream);
-
-                    // Serialize the object, and close the TextWriter 
-                    SerializerObj.Serialize(myFileWriter, lstMarkerXML);
-                    // Closing the writer flushes its buffer into the stream. The extra close of
-                    // the stream after that has no further effect.
-                    myFileWriter.Close();
-
-                    myFileStream.Close();
+                        myFileStream.Close();
+                    }
 
                 }
                 catch (Exception exc)
@@ -209,23 +209,24 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
         public List<Marker> DeserializeFromXML(string filepath)
         {
             XmlSerializer SerializerObj = new XmlSerializer(typeof(List<MarkerXML>));
-            FileStream myFileStream = new System.IO.FileStream(filepath, System.IO.FileMode.OpenOrCreate);
-            TextReader myFileReader = new StreamReader(myFileStream);
-
             List<MarkerXML> lstMarkerXML = new List<MarkerXML>();
 
-            // A file that carries a DTD fails to load, and no external resource is resolved while
-            // reading.
-            XmlReaderSettings readerSettings = new XmlReaderSettings();
-            readerSettings.DtdProcessing = DtdProcessing.Prohibit;
-            readerSettings.XmlResolver = null;
-            XmlReader myXmlReader = XmlReader.Create(myFileReader, readerSettings);
+            using (FileStream myFileStream = new System.IO.FileStream(filepath, System.IO.FileMode.Open))
+            using (TextReader myFileReader = new StreamReader(myFileStream))
+            {
+                // A file that carries a DTD fails to load, and no external resource is resolved while
+                // reading.
+                XmlReaderSettings readerSettings = new XmlReaderSettings();
+                readerSettings.DtdProcessing = DtdProcessing.Prohibit;
+                readerSettings.XmlResolver = null;
+                XmlReader myXmlReader = XmlReader.Create(myFileReader, readerSettings);
 
-            lstMarkerXML = (List<MarkerXML>)SerializerObj.Deserialize(myXmlReader);
+                lstMarkerXML = (List<MarkerXML>)SerializerObj.Deserialize(myXmlReader);
 
-            myXmlReader.Close();
-            myFileReader.Close();
-            myFileStream.Close();
+                myXmlReader.Close();
+                myFileReader.Close();
+                myFileStream.Close();
+            }
 
             List<Marker> lstMarker = new List<Marker>();
 
