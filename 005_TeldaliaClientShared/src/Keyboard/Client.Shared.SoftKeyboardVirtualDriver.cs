@@ -41,8 +41,9 @@ namespace Teldalia.Client.Shared.Keyboard
         }
 
         protected void OnCommandFired(String command, Object[] param) {
-            if (myCommandFired != null)
-                myCommandFired(this, new KeyboardEventArgs(command, param));
+            EventHandler<KeyboardEventArgs> handler = myCommandFired;
+            if (handler != null)
+                handler(this, new KeyboardEventArgs(command, param));
         }
         #endregion
 
