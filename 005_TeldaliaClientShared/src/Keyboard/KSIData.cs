@@ -271,6 +271,12 @@ namespace Teldalia.Client.Shared.Keyboard
             object adapter = _ksiData.CreateAdapterCore();
             if (adapter == null)
             {
+                if (_refCount <= 0 && _domain != null)
+                {
+                    _ksiData = null;
+                    AppDomain.Unload(_domain);
+                    _domain = null;
+                }
                 return null;
             }
             // Only successful creations are counted.
