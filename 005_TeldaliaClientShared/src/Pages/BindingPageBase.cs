@@ -134,7 +134,7 @@ namespace Teldalia.Client.Shared.Pages
 			// also sees it emptied.
 			IBindingList oldBindingList = bindingSource.DataSource as IBindingList;
 			bindingSource.DataSource = newBindingList;
-			if (oldBindingList != null)
+			if (oldBindingList != null && !object.ReferenceEquals(oldBindingList, newBindingList))
 			{
 				oldBindingList.Clear();
 			}
