@@ -48,6 +48,7 @@ namespace Teldalia.Client.Shared.Pages
         private List<ushort> discoveryDSITypes = new List<ushort>();
         private Dictionary<string, int> dicDiscoverManufacturers = new Dictionary<string, int>();
         private bool isDiscoveryStarted = false;
+        private Font onvifFont = null;
         #endregion
 
         #region IEvents
@@ -156,7 +157,7 @@ namespace Teldalia.Client.Shared.Pages
                 // and AddWin4netDiscoveryDevice treat 0 as "no manufacturer filter".
                 List<GenericListItem> types = new List<GenericListItem>();
                 // 기본값 
-                types.Add(new GenericListItem("Default", 0, this.ipFinder.GetWin4netDevices()));
+                types.Add(new GenericListItem("Default", 0, this.ipFinder != null ? this.ipFinder.GetWin4netDevices() : new List<ushort>()));
 
                 // 각 Manufacturer 별로 보고 싶은 것.
 
@@ -271,6 +272,11 @@ namespace Teldalia.Client.Shared.Pages
         #region IPublicMethods
         public void LoadData(DataModel data, DiscoveryMethod methods, DiscoveryMethod defaultMethod)
         {
+            if (!this.isFirst && this.dataModel != null && this.dataModel != data)
+            {
+                this.dataModel.GetDataChangeByEntity<Device>().DataChanged -= new EntityListChangeHandler(Devices_DataChanged);
+                data.GetDataChangeByEntity<Device>().DataChanged += new EntityListChangeHandler(Devices_DataChanged);
+            }
             this.dataModel = data;
 
             // Initialize runs once. Later calls only replace the data model and reread the
@@ -463,7 +469,7 @@ namespace Teldalia.Client.Shared.Pages
             // dropped, and a kept device gets the mapped manufacturer and its name.
             if (dicDiscoverManufacturers.Count > 0)
             {
-                if (!dicDiscoverManufacturers.ContainsKey(foundDevice.ManufacturerName)) return;
+                if (foundDevice.ManufacturerName == null || !dicDiscoverManufacturers.ContainsKey(foundDevice.ManufacturerName)) return;
 
                 Manufacturer mfg = dataModel.Manufacturers.FindByID(dicDiscoverManufacturers[foundDevice.ManufacturerName]);
                 if (mfg == null) return;
@@ -543,16 +549,18 @@ namespace Teldalia.Client.Shared.Pages
 
         private void chkOnvif_CheckedChanged(object sender, EventArgs e)
         {
+            Font oldFont = this.onvifFont;
             if (this.chkOnvif.Checked)
             {
-                this.chkOnvif.Font = new Font(this.chkOnvif.Font.FontFamily, this.chkOnvif.Font.Size, FontStyle.Bold);
+                this.chkOnvif.Font = this.onvifFont = new Font(this.chkOnvif.Font.FontFamily, this.chkOnvif.Font.Size, FontStyle.Bold);
                 this.chkOnvif.ImageIndex = 1;
             }
             else
             {
-                this.chkOnvif.Font = new Font(this.chkOnvif.Font.FontFamily, this.chkOnvif.Font.Size, FontStyle.Regular);
+                this.chkOnvif.Font = this.onvifFont = new Font(this.chkOnvif.Font.FontFamily, this.chkOnvif.Font.Size, FontStyle.Regular);
                 this.chkOnvif.ImageIndex = -1;
             }
+            if (oldFont != null) oldFont.Dispose();
 
             this.lueDSITypes.Visible = false;
 
