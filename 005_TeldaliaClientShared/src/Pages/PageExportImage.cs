@@ -43,6 +43,7 @@ namespace Teldalia.Client.Shared.Pages
 
         //우측(아래) 상세정보 표시 패널의 높이
         private MemoryStream capturedMemStream = null;
+        private Bitmap capturedBitmap = null;
 
         //메모리상의 캡처된 파일 스트림(캡처된 이미지 파잀 Pic Control에 등록하기 위해 사용)
         private event EventHandler SelectedImageFormatChanged;
@@ -86,7 +87,8 @@ namespace Teldalia.Client.Shared.Pages
             // GDI+ needs the source stream to stay open for as long as the Bitmap lives, so it is
             // kept here and closed only in the Disposed handler.
             capturedMemStream = new MemoryStream(capturedImage);
-            Initialize(imageTime, new Bitmap(capturedMemStream));
+            capturedBitmap = new Bitmap(capturedMemStream);
+            Initialize(imageTime, capturedBitmap);
         }
 
         private ImageFormat SelectedImageFormat
@@ -127,7 +129,7 @@ namespace Teldalia.Client.Shared.Pages
             // shrinks the form by exactly this amount.
             panDetailHeight = panDetail.Size.Height;//최초 표시할 때 Height를 기억해 두었다가 표시/미표시 때 사용함
 
-            EnableWatermarkKey(true);//최초는 체크되어 있는 상태이므로.
+            EnableWatermarkKey(chkWatermark.Checked);//최초 체크 상태에 맞춤.
             ShowDetailInformation(true);//최초는 전체 내용이 보이는 상태이므로.
             // The slider range is 0..100, so this starts at full quality.
             trkQuality.CurrentValue = 100;
@@ -377,6 +379,9 @@ namespace Teldalia.Client.Shared.Pages
         
         private void PageExportImage_Disposed(object sender, EventArgs e)
         {
+            if (capturedBitmap != null)
+                capturedBitmap.Dispose();
+
             if (capturedMemStream != null)
             {
                 capturedMemStream.Close();
