@@ -302,9 +302,17 @@ namespace Teldalia.Client.Shared.Pages
 
 			// Validate node types 
 			//
-			if (selectedFindType != null && selectedFindType is TeldaliaNodeType
-				&& this.treeFoundNodes.FocusedTeldaliaTreeNode.GetNodeType() != (TeldaliaNodeType)selectedFindType)
-				return false;
+			if (selectedFindType != null && selectedFindType is TeldaliaNodeType)
+			{
+				if (AllowMultiSelection)
+				{
+					foreach (ITeldaliaTreeNode checkedNode in this.treeFoundNodes.CheckedItems)
+						if (checkedNode.GetNodeType() != (TeldaliaNodeType)selectedFindType)
+							return false;
+				}
+				else if (this.treeFoundNodes.FocusedTeldaliaTreeNode.GetNodeType() != (TeldaliaNodeType)selectedFindType)
+					return false;
+			}
 
 			return true;
 		}
