@@ -77,6 +77,7 @@ namespace Teldalia.Client.Shared.Pages
             formInformation.StartPosition = FormStartPosition.CenterScreen;
             formInformation.TopMost = true;
             formInformation.ShowDialog();
+            formInformation.Dispose();
         }
 
     }
