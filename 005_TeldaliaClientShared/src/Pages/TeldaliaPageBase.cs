@@ -269,7 +269,19 @@ namespace Teldalia.Client.Shared.Pages
             AsyncMethodCaller caller = (AsyncMethodCaller)((AsyncResult)result).AsyncDelegate;
 
             int returnvalue = 0;
-            returnvalue = caller.EndInvoke(result);
+            try
+            {
+                returnvalue = caller.EndInvoke(result);
+            }
+            catch (Exception)
+            {
+                // The page was closed or its handle destroyed before the recovery could run.
+                if (IsUsableInvoke)
+                {
+                    throw;
+                }
+                return;
+            }
             // Raised on the pool thread, not the UI thread, so handlers must marshal themselves.
             OnAsyncEndJob(returnvalue, (AsyncType)result.AsyncState);
         }
