@@ -29,6 +29,7 @@ namespace Teldalia.Client.Shared.Watchdog
         /// ones do nothing.
         /// </summary>
         private bool isRetrievingReport = false;
+        private readonly object reportLock = new object();
         private string selectedIP = string.Empty;
         private WaitingForm waitingForm = new WaitingForm();
 
@@ -94,9 +95,11 @@ namespace Teldalia.Client.Shared.Watchdog
                 LogWriter.WriteLogEntry(ex);
             }
 
+            timer.Dispose();
+
             // If the timer or Cancel already cleared the flag, a late result is dropped without
             // any message.
-            if (isRetrievingReport)
+            if (TryEndRetrieving())
             {
                 // indicate that we aren't retrieving a report now
                 isRetrievingReport = false;
@@ -127,7 +130,7 @@ namespace Teldalia.Client.Shared.Watchdog
         /// </summary>
         public void EndReportProgress()
         {
-            if (isRetrievingReport)
+            if (TryEndRetrieving())
             {
                 // indicate that we aren't retrieving a report now
                 isRetrievingReport = false;
@@ -156,9 +159,9 @@ namespace Teldalia.Client.Shared.Watchdog
                 return;
             }
 
-            if (isRetrievingReport)
+            if (TryEndRetrieving())
             {
-                EndReportProgress();
+                HideWaitingForm();
 
                 // MessageBox with errors
                 CustomMessageBox.Show(form,
@@ -169,12 +172,24 @@ namespace Teldalia.Client.Shared.Watchdog
             }
         }
 
+        private bool TryEndRetrieving()
+        {
+            lock (reportLock)
+            {
+                if (!isRetrievingReport)
+                    return false;
+                isRetrievingReport = false;
+                return true;
+            }
+        }
+
         private void ShowReportResults(ReportResult result)
         {
             SystemReportForm form = new SystemReportForm(smtpSettings, MachineName, result.ReportFilePath, result.ReportSummary, result.LogFilePaths);
             HideWaitingForm();
             if (form != null)
-                form.ShowDialog(this.form);
+                using (form)
+                    form.ShowDialog(this.form);
         }
 
         private void ShowWaitingForm()
