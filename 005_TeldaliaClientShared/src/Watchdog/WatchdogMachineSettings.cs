@@ -95,6 +95,12 @@ namespace Teldalia.Client.Shared.Watchdog
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && model != null)
+            {
+                model.Validating -= new EventHandler(model_Validating);
+                model.ValidatingError -= new ValidationErrorHandler(model_ValidatingError);
+                model.LiveDataUpdated -= new EventHandler(model_LiveDataUpdated);
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
