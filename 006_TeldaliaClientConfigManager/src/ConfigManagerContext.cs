@@ -98,7 +98,7 @@ namespace Teldalia.Client.ConfigManager
             {
                 CustomMessageBox.Hide("DB_CONNECTION_RESTORED");
                 CustomDialogResult result = CustomMessageBox.Show(new CustomMessageBoxOptions(
-                    mainWindows[0] as IWin32Window,
+                    mainWindows.Count > 0 ? mainWindows[0] as IWin32Window : null,
                     Teldalia.Client.ConfigManager.Properties.Resources.DBConnectionLostWithBRANELOR,
                     false,
                     String.Empty,
