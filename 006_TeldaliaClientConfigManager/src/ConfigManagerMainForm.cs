@@ -316,6 +316,7 @@ namespace Teldalia.Client.ConfigManager
             aboutForm.StartPosition = FormStartPosition.CenterScreen;
             aboutForm.Text = Properties.Resources.AboutForm_Title;
             aboutForm.ShowDialog(this);
+            aboutForm.Dispose();
         }
 
         protected override void OnLoad(EventArgs e)
