@@ -169,12 +169,12 @@ namespace Teldalia.Client.ConfigManager
             }
             
             bool hasDevice = false; //is any camera selected
-            // A checked group alone does not enable the button; at least one Device node must be
-            // checked, because only devices become copy targets.
+            // A checked group alone does not enable the button; at least one camera Device node
+            // must be checked, because only camera devices become copy targets.
             foreach (ITeldaliaTreeNode node in lstCustomGroups.CheckedItems)
             {
                 Device dev = node as Device;
-                if( dev != null)
+                if( dev != null && dev.IsCamera)
                 {
                     hasDevice = true;
                     break;
