@@ -115,6 +115,8 @@ namespace Teldalia.Client.ConfigManager.Forms
 			if(treeListSession.FocusedNode == null)
 				return;
 
+			_selectedSession = null;
+
 			foreach(Session session in Global.BRANELORConnection.GetSessions())
 			{
 				if(session is ClientSession)
