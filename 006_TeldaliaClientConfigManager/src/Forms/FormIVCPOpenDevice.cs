@@ -68,6 +68,7 @@ namespace Teldalia.Client.ConfigManager.Forms
             if (e.EventID == EventIDs.IVCPSourceConnected)
             {
                 var gDev = new IVCPSourceConnected(e.InputParameters);
+                lstIVCP.ClearNodes();
                 foreach (IVCPCameraInfo ci in gDev.Cameras)
                 {
                     bool flag = false;
