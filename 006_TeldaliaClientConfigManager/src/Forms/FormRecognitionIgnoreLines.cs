@@ -382,6 +382,7 @@ namespace Teldalia.Client.ConfigManager.Forms
                 _areaRectangles.Remove(deleteAreaRectangle);
                 lstAreaSetting.Nodes.Remove(lstAreaSetting.FocusedNode);
                 pictureBox.Invalidate();
+                btnSave.Enabled = true;
             }
         }
 
