@@ -123,6 +123,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // Playback is stopped here so beeps do not continue after the page is gone.
             if (SelectedActionBeep != null && SelectedActionBeep.IsPlaying)
                 SelectedActionBeep.Stop();
+
+            if (SelectedActionBeep != null)
+            {
+                SelectedActionBeep.Played -= ActionBeep_Played;
+                SelectedActionBeep.Stopped -= ActionBeep_Stopped;
+            }
             
             Uninitialize();
         }
@@ -209,6 +215,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // setters such as RepeatPlay, bound through chkRepeatPlay, persist with no separate
             // save step. The handler is attached on every LoadData call.
             actionBeepForActionItem.PropertyChanged += actionBeepForActionItem_PropertyChanged;
+            actionBeepForActionItem.Played += ActionBeep_Played;
+            actionBeepForActionItem.Stopped += ActionBeep_Stopped;
 
             // If the model has not been initialized, initializes the model.
             if (dataModel == null)
@@ -302,8 +310,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             if (!SelectedActionBeep.IsPlaying)
                 return;
 
-            // The links are not re-evaluated here.
+            // The links are re-evaluated right after stopping, so Play enables and Stop disables.
             SelectedActionBeep.Stop();
+
+            EnableEditControls();
         }
 
         /// <summary>
