@@ -78,6 +78,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
             }
             SharedFile file = lookUpSoundFiles.EditValue as SharedFile;
+            if (file == null)
+            {
+                return;
+            }
             selectedActionItem.SharedFileID = file.ID;
             selectedActionItem.SharedFile = file;
         }
