@@ -188,11 +188,13 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.lookUpFindViews.EditValueChanged -= this.lookUpFindViews_EditValueChanged;
             this.lookUpFindViews.Properties.DataSource = this.PresentationModel.ViewTypes;
             this.lookUpFindViews.EditValue = this.PresentationModel.ViewTypes[0].Tag;
+            this.curFindViewType = (TeldaliaViewType)this.lookUpFindViews.EditValue;
             this.lookUpFindViews.EditValueChanged += this.lookUpFindViews_EditValueChanged;
 
             this.lookUpAssociatedViews.EditValueChanged -= this.lookUpAssociatedViews_EditValueChanged;
             this.lookUpAssociatedViews.Properties.DataSource = this.PresentationModel.ViewTypes;
             this.lookUpAssociatedViews.EditValue = this.PresentationModel.ViewTypes[0].Tag;
+            this.curAssociatedViewType = (TeldaliaViewType)this.lookUpAssociatedViews.EditValue;
             this.lookUpAssociatedViews.EditValueChanged += this.lookUpAssociatedViews_EditValueChanged;
 
             // find views
@@ -255,6 +257,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.butAddAudioConnection.Enabled = this.GetActiveFindTreeList().CheckedItems.Count > 0;
             this.butRemoveAudioConnection.Enabled = this.GetActiveAssociatedTreeList().CheckedItems.Count > 0;
             this.butSetDefaultMic.Enabled = this.PresentationModel.RelatedMics.Count > 1;
+
+            if (this.butSetDefaultMic.Enabled)
+            {
+                this.UpdateSetDefaultButton();
+            }
         }
         #endregion Enabling
 
