@@ -52,6 +52,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     // removed, so index 2 and grpExpireDate cannot be reached from the UI.
                     if(radioGroupType.Properties.Items.Count >2)
                         radioGroupType.Properties.Items.RemoveAt(2);
+            UnInitialize();
             _logOffSetting = logOffSetting;
 
             if (logOffSetting != null)
@@ -78,7 +79,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         private void UnInitialize()
         {
-
+            if (_logOffSetting != null)
+                _logOffSetting.PropertyChanged -= logOffSetting_PropertyChanged;
         }
 
         private void BeforeDisposeComponents(bool disposing)
