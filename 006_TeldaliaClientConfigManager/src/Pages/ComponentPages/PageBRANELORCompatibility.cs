@@ -325,9 +325,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             catch (Exception ex)
             {
-                // Failures are only logged; no message is shown and a partly written file may
+                // Failures are logged and shown to the user; a partly written file may
                 // remain.
                 Teldalia.Common.Generic.LogWriter.WriteLogEntry(ex);
+                XtraMessageBox.Show(this, ex.Message, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
