@@ -58,8 +58,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         private void InitDataBindingSource()
         {
+            cboGWMCSServer.EditValueChanged -= new EventHandler(cboGWMCSServer_EditValueChanged);
             cboGWMCSServer.Properties.DataSource = this.PresentationModel.BRANELORServers;
             cboGWMCSServer.EditValue = this.PresentationModel.GatewayServer;
+            cboGWMCSServer.EditValueChanged += new EventHandler(cboGWMCSServer_EditValueChanged);
 
             // 填入非「集中監控閘道」
             UpdateNotGatewayServersList(false);
