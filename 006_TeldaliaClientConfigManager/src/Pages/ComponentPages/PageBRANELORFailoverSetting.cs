@@ -69,6 +69,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         protected override void Dispose(bool disposing)
         {
+            this.BeforeDisposeComponents(disposing);
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
