@@ -339,53 +339,52 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// </summary>
         private void butCopyStreamSetting_Click(object sender, EventArgs e)
         {
-            PopupForm popupForm = new PopupForm();
-            PageFindNode pageFindNode = new PageFindNode();
-
-            PmodFindData pmodFindData = new PmodFindData(PresentationModel.ConfigManager.Connection);
-            pmodFindData.DeniedChildNodes.Add(Common.Client.TeldaliaNodeType.LPRViolation);
-            pmodFindData.SetViewTypes(new List<FindViewType>()
-                                            {
-                                                FindViewType.System,
-                                                FindViewType.CustomGroup
-                                            });
-            pmodFindData.SetFindNodeTypes(new List<Common.Client.TeldaliaNodeType>()
-                                              {
-                                                  Common.Client.TeldaliaNodeType.IPCamera,
-                                                  Common.Client.TeldaliaNodeType.VideoServer
-                                              });
-            pmodFindData.SetExcludedNodeTypes(new List<Common.Client.TeldaliaNodeType>()
-                                                  {
-                                                      Common.Client.TeldaliaNodeType.CameraGroup
-                                                  });
-            pmodFindData.SetDeniedNodes(new List<Common.Client.ITeldaliaTreeNode>()
-                                            {
-                                                PresentationModel.SelectedDevice
-                                            });
-
-            pageFindNode.AllowMultiSelection = true;
-            pageFindNode.InitConfigPage(pmodFindData);
-
-            popupForm.Text = this.butCopyStreamSetting.Text;
-            popupForm.LoadConfigPage(pageFindNode);
-
-            if (popupForm.ShowDialog() == DialogResult.OK)
+            // A modal form is not disposed automatically when it closes.
+            using (PopupForm popupForm = new PopupForm())
             {
-                // Choosing OK with nothing selected does nothing. A success message appears only
-                // when CopyStreamSettings returns true.
-                if (pmodFindData.SelectedNodes.Count > 0)
+                PageFindNode pageFindNode = new PageFindNode();
+
+                PmodFindData pmodFindData = new PmodFindData(PresentationModel.ConfigManager.Connection);
+                pmodFindData.DeniedChildNodes.Add(Common.Client.TeldaliaNodeType.LPRViolation);
+                pmodFindData.SetViewTypes(new List<FindViewType>()
+                                                {
+                                                    FindViewType.System,
+                                                    FindViewType.CustomGroup
+                                                });
+                pmodFindData.SetFindNodeTypes(new List<Common.Client.TeldaliaNodeType>()
+                                                  {
+                                                      Common.Client.TeldaliaNodeType.IPCamera,
+                                                      Common.Client.TeldaliaNodeType.VideoServer
+                                                  });
+                pmodFindData.SetExcludedNodeTypes(new List<Common.Client.TeldaliaNodeType>()
+                                                      {
+                                                          Common.Client.TeldaliaNodeType.CameraGroup
+                                                      });
+                pmodFindData.SetDeniedNodes(new List<Common.Client.ITeldaliaTreeNode>()
+                                                {
+                                                    PresentationModel.SelectedDevice
+                                                });
+
+                pageFindNode.AllowMultiSelection = true;
+                pageFindNode.InitConfigPage(pmodFindData);
+
+                popupForm.Text = this.butCopyStreamSetting.Text;
+                popupForm.LoadConfigPage(pageFindNode);
+
+                if (popupForm.ShowDialog() == DialogResult.OK)
                 {
-                    if (PresentationModel.CopyStreamSettings(pmodFindData.SelectedNodes))
+                    // Choosing OK with nothing selected does nothing. A success message appears only
+                    // when CopyStreamSettings returns true.
+                    if (pmodFindData.SelectedNodes.Count > 0)
                     {
-                        CustomMessageBox.Show(this, Teldalia.Client.ConfigManager.Properties.Resources.Success,
-                            Teldalia.Client.ConfigManager.Properties.Resources.CopySettings, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        if (PresentationModel.CopyStreamSettings(pmodFindData.SelectedNodes))
+                        {
+                            CustomMessageBox.Show(this, Teldalia.Client.ConfigManager.Properties.Resources.Success,
+                                Teldalia.Client.ConfigManager.Properties.Resources.CopySettings, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        }
                     }
                 }
             }
-
-            // The popup is disposed after ShowDialog, because a modal form is not disposed
-            // automatically when it closes.
-            popupForm.Dispose();
         }
 
         #endregion
