@@ -350,7 +350,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             txtDeviceCode.Properties.Buttons[0].Visible = PresentationModel.DataModel.SystemSettings.Config_ShowLastDeviceCode;
             // The camera code row is hidden when the capability does not support device codes,
             // even if the IsCamera binding made it visible.
-            if (lblCameraCode.Visible && !PresentationModel.Capability.IsSupportDeviceCode)
+            if (!PresentationModel.Capability.IsSupportDeviceCode)
             {
                 lblCameraCode.Visible = false;
                 txtCameraCode.Visible = false;
