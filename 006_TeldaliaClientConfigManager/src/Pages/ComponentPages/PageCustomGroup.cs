@@ -326,10 +326,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
             }
 
-            // Cancelling a new group closes the page and reports Cancel to the parent popup.
-            // Cancelling edits to an existing group keeps the page open with both buttons
-            // disabled.
-            if (PresentationModel.IsAddingNew)
+            // When the page is to close, it reports Cancel to the parent popup. Otherwise the
+            // page stays open with both buttons disabled.
+            if (closePage)
             {
                 IPopupForm parent = this.FindForm() as IPopupForm;
                 if (parent != null)
@@ -511,6 +510,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // virtual-children handler is removed before it is added so repeated popups never
             // attach it twice.
             this.pageTreeView.TreeList.TreeNodeClicked -= TreeList_TreeNodeClicked;
+            this.pageTreeView.TreeList.VirtualTreeGetChildNodes -= TreeList_VirtualTreeGetChildNodes;
+            this.pageTreeView.TreeList.VirtualTreeGetChildNodes += TreeList_VirtualTreeGetChildNodes;
 
             this.pageTreeView.TreeList.TreeData = PresentationModel.GroupView;
             this.pageTreeView.TreeList.ExpandAll();
@@ -521,8 +522,6 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             
             this.pageTreeView.TreeList.TreeNodeClicked += TreeList_TreeNodeClicked;
-            this.pageTreeView.TreeList.VirtualTreeGetChildNodes -= TreeList_VirtualTreeGetChildNodes;
-            this.pageTreeView.TreeList.VirtualTreeGetChildNodes += TreeList_VirtualTreeGetChildNodes;
 
             // The popup width follows the editor width on every open, and its height stays fixed
             // at 400.
