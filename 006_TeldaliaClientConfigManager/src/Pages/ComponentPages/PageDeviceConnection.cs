@@ -553,14 +553,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                         form.DialogValue = PresentationModel.AddedDevices;
                     }
 
-                    Dispose();//cannot find the object after Saving.
-
                     if (this.PresentationModel.SaveMobile())
                     {
                         UpdateManufacturer(PresentationModel.ManufacturerName, true);
                         UpdateDeviceModel(PresentationModel.DeviceModelName, true);
                         UpdateMobiles(PresentationModel.MobileName);
                     }
+
+                    Dispose();//cannot find the object after Saving.
                 }
                 else
                 {
@@ -901,7 +901,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // This returns early when the spin value already equals the link's port, including the
             // scheme default that Uri reports when no port is written. That stops the link and the
             // spin edit from updating each other in a loop.
-            Uri uri = new Uri(configURL);
+            Uri uri;
+            if (!Uri.TryCreate(configURL, UriKind.Absolute, out uri))
+                return;
             if (Convert.ToInt32(port) == uri.Port)
                 return;
             
@@ -1284,11 +1286,15 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             popupForm.AutoSize = true;
             popupForm.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             if (popupForm.ShowDialog() != DialogResult.OK)
+            {
+                popupForm.Dispose();
                 return;
+            }
 
             // Writing to the editors lets the binding carry the new login into the device.
             txtLoginName.Text = page.UserName;
             txtPassword.Text = page.NewPassword;
+            popupForm.Dispose();
         }
 
         private void mruManufacturer_AddingMRUItem(object sender, AddingMRUItemEventArgs e)
@@ -1392,8 +1398,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             FormVerifyDevice form = new FormVerifyDevice();
             form.StartPosition = FormStartPosition.CenterParent;
             if (form.ShowDialog(this) != DialogResult.OK)
+            {
+                form.Dispose();
                 return;
+            }
 
+            using (form)
             using (SysInfoReader reader = new SysInfoReader())
             {
                 SysInfoData data = reader.Read(form.Address, form.WebPort);
@@ -1505,8 +1515,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             FormVerifyDevice form = new FormVerifyDevice();
             form.StartPosition = FormStartPosition.CenterParent;
             if (form.ShowDialog(this) != DialogResult.OK)
+            {
+                form.Dispose();
                 return;
+            }
 
+            using (form)
             using (SysInfoReader reader = new SysInfoReader())
             {
                 SysInfoData data = reader.Read(form.Address, form.WebPort);
