@@ -625,8 +625,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     string value = Clipboard.GetText();
                     object convertedValue = null;
 
-                    // Text for any other field is not converted here, so convertedValue stays null
-                    // for those columns.
+                    // Text columns take the text as it is; other field types are not converted here,
+                    // so the paste is skipped for those columns.
                     if (pi.PropertyType == typeof(int))
                     {
                         int port = 0;
@@ -643,6 +643,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                             return;
 
                         convertedValue = ipAddr.ToString();
+                    }
+                    else if (pi.PropertyType == typeof(string))
+                    {
+                        convertedValue = value;
+                    }
+                    else
+                    {
+                        return;
                     }
 
                     foreach (TreeListNode node in treeDevices.Selection)
@@ -756,7 +764,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         /// <summary>
         /// Nothing is exported from an empty list, and nothing is exported if the save dialog
-        /// returns no file name. The export runs on a separate thread.
+        /// returns no file name. The export is started from a separate thread and runs on the UI thread.
         /// </summary>
         private void btnExportExcel_Click(object sender, EventArgs e)
         {
@@ -773,13 +781,16 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             sf.RestoreDirectory = true;
             sf.ShowDialog();
 
-            if (sf.FileName == "")
+            string fileName = sf.FileName;
+            sf.Dispose();
+
+            if (fileName == "")
             {
                 return;
             }
 
             var myThread = new Thread(ReportExcelThread);
-            myThread.Start(sf.FileName);
+            myThread.Start(fileName);
         }
 
         /// <summary>
@@ -788,6 +799,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// </summary>
         private void ReportExcelThread(Object objectItem)
         {
+            if (base.InvokeRequired)
+            {
+                base.Invoke(new Action<Object>(ReportExcelThread), new object[] { objectItem });
+                return;
+            }
+
             ExportDeviceExcel log = new ExportDeviceExcel();
 
             for (int i = 0; i < treeDevices.Nodes.Count; i++)
