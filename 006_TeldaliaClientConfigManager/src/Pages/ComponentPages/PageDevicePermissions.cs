@@ -529,7 +529,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             dialog.Text = Resources.LoginInformation;
             dialog.LoadConfigPage(loginPage);
             // Rows are refreshed only after OK. A cancelled dialog leaves the list as it was.
-            if (dialog.ShowDialog() != DialogResult.OK) 
+            DialogResult result = dialog.ShowDialog();
+            dialog.Dispose();
+            if (result != DialogResult.OK) 
                 return;
 
             //refresh lstPermission
@@ -1170,7 +1172,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         #region Properties
 
         /// <summary>
-        /// The Close-kind button opens the settings. The Right-kind button removes the stored
+        /// The Ellipsis-kind or Close-kind button opens the settings. The Right-kind button removes the stored
         /// settings and redraws the rows.
         /// </summary>
         private void repItemButtonEditProperty_ButtonPressed(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
@@ -1181,6 +1183,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             switch (e.Button.Kind)
             {
+                case DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis:     //setting
                 case DevExpress.XtraEditors.Controls.ButtonPredefines.Close:        //setting
                     this.ShowEndPointLoginProperty(selectedNode);
                     break;
