@@ -349,8 +349,19 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             string strDescription = this.textEditDescription.Text;
             
             // Modify is delete-then-add, so the text box values are read first; deleting clears
-            // the boxes when the list becomes empty, and the row then stays removed if Add rejects
-            // the edited entry.
+            // the boxes when the list becomes empty. The edited entry is checked before the row is
+            // removed, so a rejected edit leaves the original row in place.
+            string strOriginalNumber = this.lstExceptionVehicle.FocusedNode.GetDisplayText(this.columnVehicleNumber);
+            ExceptionVehicle editedVehicle = new ExceptionVehicle { RegistrationNumber = strVehicleNumber, RegistrationDateTime = DateTime.Now, VehicleTypeName = strVehicleType, Description = strDescription };
+            if (!this.PresentationModel.IsSaveOK(editedVehicle))
+            {
+                return;
+            }
+            if (strVehicleNumber != strOriginalNumber && this.PresentationModel.IsRedundantData(strVehicleNumber))
+            {
+                CustomMessageBox.Show(Resources.MsgDuplicateVehicleNumber);
+                return;
+            }
             this.btnDelete_Click(null, null);
             this.Add(strVehicleNumber, strVehicleType, strDescription);
         }
