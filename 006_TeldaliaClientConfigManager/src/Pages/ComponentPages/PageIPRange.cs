@@ -153,6 +153,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                         SetError(ipControllerStart, Teldalia.Client.ConfigManager.Properties.Resources.IPRange_NotValidStartIP);
                         return;
                     }
+                    if (Convert.ToInt32(txtLast.EditValue) < Convert.ToInt32(txtLast.MinRange))
+                    {
+                        SetError(txtLast, lblRange.Text);
+                        return;
+                    }
                     string baseIPStr = ipControllerStart.Text;
                     startIP = IPAddress.Parse(baseIPStr);
                     endIP = IPAddress.Parse(baseIPStr.Substring(0, baseIPStr.LastIndexOf('.') + 1) + Convert.ToInt32(txtLast.EditValue).ToString());
