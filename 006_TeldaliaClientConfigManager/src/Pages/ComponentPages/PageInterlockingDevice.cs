@@ -561,6 +561,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 PresentationModel = null;
             }
 
+            if (formIVCPOpenDevice != null)
+            {
+                formIVCPOpenDevice.Disposed -= formIVCPOpenDevice_Disposed;
+                formIVCPOpenDevice = null;
+            }
+
             RemoveBindingSourceInstance<IVCPSettingData>();
         }
 
