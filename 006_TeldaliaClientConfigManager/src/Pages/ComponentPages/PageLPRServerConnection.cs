@@ -380,6 +380,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         #region " Dispose "
         protected override void Dispose(bool disposing)
         {
+            BeforeDisposeComponents(disposing);
             if (disposing && (components != null))
             {
                 components.Dispose();
