@@ -279,10 +279,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             ChangeButtonStatus(false, false);
             this.PresentationModel.SelectedMapOrgGroup.CustomGroup = CurrentOrgGroup;
             this.PresentationModel.SelectedMapOrgGroup.Map = CurrentMap;
-            // The ID fields are copied from CurrentOrgGroup.CustomGroupID and CurrentMap.MapID,
-            // which are not the ID properties used by SetOrgGroupData and the map popup.
-            this.PresentationModel.SelectedMapOrgGroup.MapOrgGroupID = CurrentOrgGroup.CustomGroupID;
-            this.PresentationModel.SelectedMapOrgGroup.MapID = CurrentMap.MapID;
+            // The ID fields are copied from CurrentOrgGroup.ID and CurrentMap.ID, the same ID
+            // properties used by SetOrgGroupData and the map popup.
+            this.PresentationModel.SelectedMapOrgGroup.CustomGroupID = CurrentOrgGroup.ID;
+            this.PresentationModel.SelectedMapOrgGroup.MapID = CurrentMap.ID;
             PageTextDisplay(this.PresentationModel.SelectedMapOrgGroup);
         }
 
