@@ -364,9 +364,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             switch (result)
             {
                 case CustomDialogResult.Yes:
-                    // Leaving the page with Yes only runs the model's IsSaveOK, not the
-                    // register-key uniqueness check that Apply also runs.
+                    // Leaving the page with Yes runs the model's IsSaveOK and the
+                    // register-key uniqueness check, as Apply does.
                     if (PresentationModel.IsSaveOK() == false)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
+                    if (IsSaveOk() == false)
                     {
                         e.Cancel = true;
                         return;
