@@ -35,6 +35,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// </summary>
         bool isNewLoadMap = false;
 
+        /// <summary>
+        /// 로드 시 이동할 센터 좌표.
+        /// </summary>
+        private double loadCenterLat, loadCenterLon;
+
         #endregion
 
 
@@ -270,6 +275,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                               Teldalia.Common.Entities.Map map, 
                               double centerLat, double centerLon)
         {
+            loadCenterLat = centerLat;
+            loadCenterLon = centerLon;
             if (this.PresentationModel == null)
             {
                 Initialize(model);
@@ -296,8 +303,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// <param name="map"></param>
         public void LoadData(PmodConfigManager model, Teldalia.Common.Entities.Map map)
         {
-            // Both public overloads pass a centre, but the private LoadData does not use it; the
-            // map is positioned in MapCompleted instead.
+            // Both public overloads pass a centre, which the private LoadData stores; the map is
+            // positioned there in MapCompleted.
             LoadData(model, map, map.CenterLat, map.CenterLong);
         }
 
@@ -570,14 +577,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             //DB에 입력된 Map정보를 불러와 연결되었으나 맵의 센터가 없으므로 초기로드해준다.
             if (isNewLoadMap)
             {
-                this.LoadMap(centerPoint[0], centerPoint[1]);
+                this.LoadMap(loadCenterLat, loadCenterLon);
             }
             //완성된 맵에서 사용하는 Move
             else
             {
                 EnableControlInit();
                 naverMapController1.LoadMarkers(this.PresentationModel.Markers);
-                naverMapController1.MoveToPoint(centerPoint[0], centerPoint[1]);
+                naverMapController1.MoveToPoint(loadCenterLat, loadCenterLon);
             }
             #endregion
         }
