@@ -384,6 +384,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             {
                 // If the field is not found the dialog is never shown, so the button does nothing
                 // rather than browsing from the default root.
+                folderBrowserDialog.Dispose();
                 return;
             }
 
@@ -394,6 +395,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 // hides the previous test result.
                 txtNetworkPath.EditValue = folderBrowserDialog.SelectedPath;
             }
+
+            folderBrowserDialog.Dispose();
         }
 
         private void pageButtons1_ButtonClick(object sender, ButtonEventArgs e)
@@ -466,7 +469,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             {
                 PresentationModel.TestConnection(txtNetworkPath.Text,
                                                  string.IsNullOrEmpty(txtLoginID.Text) ? null : txtLoginID.Text,
-                                                 string.IsNullOrEmpty(txtLoginID.Text) ? null : txtLoginID.Text,
+                                                 string.IsNullOrEmpty(txtLoginPassword.Text) ? null : txtLoginPassword.Text,
                                                  rdoOnServer.Checked);
             }
             catch(Exception ex)
