@@ -344,6 +344,7 @@ namespace DevExpress.XtraEditors
         // value, as DevExpress gives them.
         public object GetItem(int index) { return index >= 0 && index < base.Items.Count ? base.Items[index] : null; }
         public object GetItemValue(int index) { object item = GetItem(index); return item == null ? null : FilterItemOnProperty(item, ValueMember); }
+        public void UnCheckAll() { for (int i = 0; i < base.Items.Count; i++) SetItemChecked(i, false); }
         public event GetItemEnabledEventHandler GetItemEnabled;
         public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
 

@@ -295,7 +295,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
                 seSize.Value = (int)OSDFont.Size;
 
-                // Only sets check marks. Boxes for styles the font lacks are not cleared here.
+                // Clears every box first, then checks the styles the font has.
+                clbStyle.UnCheckAll();
                 SetFontStype(OSDFont);
 
                 // An empty stored colour shows as white.
