@@ -114,7 +114,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // day count is derived from that date.
             if (dbCapability.IsSupportNewPasswordRule)
             {
+                // The changing handler is detached so a stored 0 is shown instead of being
+                // rejected, which would leave the previous rule's count in the spinner.
+                this.spValidDay.EditValueChanging -= new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.spValidDay_EditValueChanging);
                 this.spValidDay.EditValue = this.selectedRule.ExpirationDuration;
+                this.spValidDay.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.spValidDay_EditValueChanging);
             }
             else
             {
@@ -171,15 +175,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.grpValidDate.Enabled = chkValidDate.Checked;
             if (isLoading == false && chkValidDate.Checked == true )
             {
-                if (!dbCapability.IsSupportNewPasswordRule)
+                if (Convert.ToInt32(this.spValidDay.EditValue) <= 0)
                 {
-                    if (Convert.ToInt32(this.spValidDay.EditValue) <= 0)
-                    {
-                        // On a database without the new rule, load may have left 0 when there is
-                        // no future date. 30 is used as a starting count, and it goes through the
-                        // attached handlers so ExpirationDate is recomputed.
-                        this.spValidDay.EditValue = 30;
-                    }
+                    // Load may have left 0 when there is no stored duration or no future date.
+                    // 30 is used as a starting count, and it goes through the attached handlers
+                    // so the duration or ExpirationDate is recomputed.
+                    this.spValidDay.EditValue = 30;
                 }
 
                 this.selectedRule.ExpirationMethodEnum = ExpirationMethodType.ValidDate;
