@@ -467,6 +467,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
                 //취소로 roll back 시킴.
                 CancelChanges();
+                return;
             }
 
 
@@ -930,14 +931,15 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         private void butCopyRecordingSchedulesTo_Click(object sender, EventArgs e)
         {
-            CopyScheduleForm copyScheduleForm = new CopyScheduleForm(this.PresentationModel.ConfigManager, this.PresentationModel.SelectedDevice);
-
-            if (copyScheduleForm.ShowDialog() == DialogResult.Cancel)
+            using (CopyScheduleForm copyScheduleForm = new CopyScheduleForm(this.PresentationModel.ConfigManager, this.PresentationModel.SelectedDevice))
             {
-                return;
-            }
+                if (copyScheduleForm.ShowDialog() == DialogResult.Cancel)
+                {
+                    return;
+                }
 
-            this.PresentationModel.CopyRecordingSchedulesTo(copyScheduleForm.CopyScheduleOption);
+                this.PresentationModel.CopyRecordingSchedulesTo(copyScheduleForm.CopyScheduleOption);
+            }
         }
 
         #endregion
@@ -1138,7 +1140,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			{
 				// A new Pen is created on every paint. When focusRect is empty this still runs and
 				// draws a degenerate rectangle.
-				e.Graphics.DrawRectangle(new Pen(focusBorderColor), focusRect);
+				using (Pen focusPen = new Pen(focusBorderColor))
+				{
+					e.Graphics.DrawRectangle(focusPen, focusRect);
+				}
 			}
 			catch (Exception ex)
 			{
