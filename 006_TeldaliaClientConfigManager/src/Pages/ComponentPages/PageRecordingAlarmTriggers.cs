@@ -164,13 +164,13 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// </summary>
         private void Uninitialize()
         {
-            // Exit immediately if control is disposing.
-            if (this.ControlDisposing == true)
+            // Exit immediately if no presentation model was bound.
+            if (this.PresentationModel == null)
             {
                 return;
             }
 
-            // Unsubscribing is skipped while the control is disposing.
+            // Unsubscribing also runs while the control is disposing.
             this.PresentationModel.RecordingScheduleSelectChanged -= PresentationModel_RecordingScheduleSelectChanged;
             this.PresentationModel.RecordingScheduleUpdated -= PresentationModel_RecordingScheduleUpdated;
         }
@@ -204,8 +204,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// <param name="disposing">A value indicating whether object is disposing.</param>
         private void BeforeDisposeComponents(bool disposing)
         {
-            // The flag must be set before Uninitialize runs, because Uninitialize and the focus
-            // handlers read it to decide whether to exit early.
+            // The flag must be set before Uninitialize runs, because the focus handlers read it to
+            // decide whether to exit early.
             this.ControlDisposing = disposing;
 
             Uninitialize();
