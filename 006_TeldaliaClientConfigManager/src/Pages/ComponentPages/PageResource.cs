@@ -90,7 +90,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         /// <summary>
         /// Detaches the handlers attached in Initialize before disposing the model.
-        /// SelectedLanguageChanged is attached there but is not detached here.
+        /// SelectedLanguageChanged is detached here as well.
         /// </summary>
         private void Uninitialize()
         {
@@ -100,6 +100,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 PresentationModel.ValidationError -= PresentationModel_ValidationError;
                 PresentationModel.SaveChangesFinished -= PresentationModel_SaveChangesFinished;
                 PresentationModel.CancelChangesFinished -= PresentationModel_CancelChangesFinished;
+                PresentationModel.SelectedLanguageChanged -= PresentationModel_SelectedLanguageChanged;
                 PresentationModel.EditableDataChanged -= PresentationModel_EditableDataChanged;
                 PresentationModel.MessageRaised -= PresentationModel_MessageRaised;
                 PresentationModel.PropertyChanged -= PresentationModel_PropertyChanged;
@@ -201,14 +202,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private void CloseParentForm(bool isOK)
         {
             IPopupForm parentForm = FindForm() as IPopupForm;
-            // The focused record is read before Dispose; with isOK true it must not be null,
-            // because its EditableResource becomes the popup's DialogValue.
+            // The focused record is read before Dispose; with isOK true its EditableResource
+            // becomes the popup's DialogValue, and no value is set when no record is focused.
             PmodResource.ResourceItem item = lstResources.FocusedDataRecord as PmodResource.ResourceItem;
 
             if (parentForm != null)
             {
                 parentForm.DialogResult = (isOK ? DialogResult.OK : DialogResult.Cancel);
-                if (isOK)
+                if (isOK && item != null)
                     parentForm.DialogValue = item.EditableResource;
             }
             // The page disposes itself after setting the result, whether or not it is hosted in an
@@ -372,6 +373,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     // record that ShowEditor then opens for editing.
                     lstResources.SetFocusedNode(lstResources.MoveLast());
                     lstResources.FocusedNodeChanged += lstResources_FocusedNodeChanged;
+                    UpdateEditControls();
                     lstResources.ShowEditor();
                 }
             }
@@ -416,6 +418,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         protected override void Dispose(bool disposing)
         {
+            BeforeDisposeComponents(disposing);
             if (disposing && components != null) components.Dispose();
             base.Dispose(disposing);
         }
