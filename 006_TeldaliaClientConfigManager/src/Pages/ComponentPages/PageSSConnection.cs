@@ -221,6 +221,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             else
             {
+                ClearErrors();
                 LoadRelayServer();
                 ChangeButtonStatus(false, false);
                 Focus();
@@ -264,6 +265,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private void PresentationModel_SelectedObjectChanged(object selectedObject)
         {
             InitControlsRange();
+            ClearErrors();
             InitDataBindingSource();
             chkHostName.Checked = PresentationModel.IsUseHostName();
             chkUseStreamingAddress.Checked = PresentationModel.UseStreamingAddress;
@@ -279,6 +281,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         }
         private void PresentationModel_ValidationError(List<ValidationError> errorList)
         {
+            ClearErrors();
             foreach (ValidationError error in errorList)
             {
                 // A property name that is not an EntityField has no control to flag, so it is
