@@ -765,7 +765,6 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 		{
 			// Check whether or not this is an edit node.
 			ButtonEdit buttonEdit = this.lstTours.ActiveEditor as ButtonEdit;
-			if (buttonEdit == null) return;
 
 			// Check whether or not the mouse is over an edit node.
 			TreeList tl = sender as TreeList;
