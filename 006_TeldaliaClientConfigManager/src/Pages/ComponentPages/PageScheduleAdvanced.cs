@@ -31,6 +31,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             Yearly
         };
 
+        private static readonly Font specificDateFont = new Font("Tahoma", 9, FontStyle.Bold);
+
         Teldalia.Client.PresentationModel.ConfigManager.PmodSchedule pmodSchedule;
         protected Teldalia.Client.PresentationModel.ConfigManager.PmodSchedule PresentationModel
         {
@@ -506,7 +508,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     return;
 
                 e.Style.ForeColor = Color.Brown;
-                e.Style.Font = new Font("Tahoma", 9, FontStyle.Bold);
+                e.Style.Font = specificDateFont;
             }
             catch (Exception ex)
             {
