@@ -114,11 +114,15 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // The list is rebuilt on every load, so servers that became gateways since the last
             // load drop out.
             cboNotGatewayBRANELOR.Properties.DataSource = MakeBRANELORServers();
-            // With no candidates the edit value stays as it was, and saving then shows the
+            // With no candidates the edit value is cleared, and saving then shows the
             // warning.
             if (branelorServers.Count > 0)
             {
                 cboNotGatewayBRANELOR.EditValue = branelorServers[0];
+            }
+            else
+            {
+                cboNotGatewayBRANELOR.EditValue = null;
             }
 
             // Registration needs the page to already sit inside its popup form; if FindForm
