@@ -200,6 +200,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 CancelEditBindingSources();
                 ResetEditBindingSources();
                 InitDataBindingSource();
+                ChangeButtonStatus(false, false);
             }
         }
 
