@@ -88,6 +88,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // not subscribe twice.
             if (PresentationModel != model)
             {
+                if (PresentationModel != null)
+                {
+                    Uninitialize();
+                }
                 Initialize(model);
             }
 
