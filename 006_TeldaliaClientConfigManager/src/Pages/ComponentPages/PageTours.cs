@@ -640,10 +640,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private void repositoryItemComboBoxTourType_SelectedValueChanged(object sender, EventArgs e)
         {
             SortedBindingList<Tour> customTours = lstTours.DataSource as SortedBindingList<Tour>;
-            // The selected index is cast straight to TourType, so this relies on the combo items
-            // matching the enum order. The items are filled conditionally in LoadData, so the
-            // index and the enum value can drift apart when a type is left out.
-            TourType tourType = (TourType)(sender as ComboBoxEdit).SelectedIndex;
+            // The selected text is looked up in the full list of type texts, which follows the
+            // enum order, so types left out in LoadData do not shift the value.
+            TourType tourType = (TourType)Array.IndexOf(new string[] { Resources.Software, Resources.Hardware, Resources.Pattern, Resources.Swing, Resources.Other }, (sender as ComboBoxEdit).EditValue.ToString());
             Tour selTour = lstTours.GetDataRecordByNode(lstTours.FocusedNode) as Tour;
             // Assigns repeatedly until the value reads back equal, so a setter that does not take
             // the value on the first try still ends on the chosen type.
