@@ -117,7 +117,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.configPagePanel1.Controls.Add(this.labelControl3);
             this.configPagePanel1.Controls.Add(this.labelControl1);
             this.configPagePanel1.Location = new System.Drawing.Point(0, 0);
-            this.configPagePanel1.MaximumSize = new System.Drawing.Size(838, 582);
+            this.configPagePanel1.MaximumSize = new System.Drawing.Size(838, 634);
             this.configPagePanel1.MinimumSize = new System.Drawing.Size(760, 634);
             this.configPagePanel1.Name = "configPagePanel1";
             this.configPagePanel1.Size = new System.Drawing.Size(780, 634);
