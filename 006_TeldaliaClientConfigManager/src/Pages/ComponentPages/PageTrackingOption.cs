@@ -359,6 +359,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             {
                 this.lookUpStaticCameras.Enabled = false;
                 this.tabControlOption.Enabled = false;
+                this.ptzController1.Enabled = false;
+
+                // Video and tracking details of the previously selected device are cleared.
+                this.liveViewStatic.StopAllVideo();
+                this.liveViewTracking.StopAllVideo();
+                this.lblTrackingCamera.Text = string.Empty;
 
                 // The selection is cleared with the change handler detached, so LoadStaticCamera
                 // runs only once, through the explicit call below.
@@ -378,6 +384,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             {
                 this.lookUpStaticCameras.Enabled = true;
                 this.tabControlOption.Enabled = true;
+                this.ptzController1.Enabled = true;
             }
 
             // Tracking Camera
