@@ -126,6 +126,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 PresentationModel.SaveChangesFinished -= new EventHandler(PresentationModel_SaveChangesFinished);
                 PresentationModel.CancelChangesFinished -= new EventHandler(PresentationModel_CancelChangesFinished);
                 PresentationModel.MessageRaised -= new MessageRaisedEventHandler(PresentationModel_MessageRaised);
+                DetachDownloadComplete();
                 PresentationModel.Dispose();
             }
             RemoveBindingSourceInstance<User>();
@@ -261,6 +262,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
             }
 
+            DetachDownloadComplete();
             this.PresentationModel.LoadData(user);
             InitPasswordRule();
             // The photo is loaded only for existing users. LoadNewData does not call this.
@@ -273,6 +275,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             {
                 Initialize(model);
             }
+            DetachDownloadComplete();
             this.PresentationModel.AddNew();
             InitPasswordRule();
         }
@@ -338,13 +341,24 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // requested and the image is set later in PageUser_DownloadComplete.
             if (File.Exists(this.PresentationModel.SelectedUser.SharedFiles[0].LocalPath))
             {
+                System.Drawing.Image oldImage = imageEdit.Image;
                 imageEdit.Image = System.Drawing.Image.FromFile(this.PresentationModel.SelectedUser.SharedFiles[0].LocalPath);
+                if (oldImage != null) oldImage.Dispose();
                 this.PresentationModel.ImageFullPathName = this.PresentationModel.SelectedUser.SharedFiles[0].LocalPath;
             }
             else
             {
                 this.PresentationModel.DataModel.DownloadSharedFile(this.PresentationModel.SelectedUser.SharedFiles[0]);
+                DetachDownloadComplete();
                 this.PresentationModel.SelectedUser.SharedFiles[0].DownloadComplete += new EventHandler<FileDownloadEventArgs>(PageUser_DownloadComplete);
+            }
+        }
+
+        private void DetachDownloadComplete()
+        {
+            if (this.PresentationModel.SelectedUser != null && this.PresentationModel.SelectedUser.SharedFiles.Count > 0)
+            {
+                this.PresentationModel.SelectedUser.SharedFiles[0].DownloadComplete -= new EventHandler<FileDownloadEventArgs>(PageUser_DownloadComplete);
             }
         }
 
@@ -477,6 +491,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                         popupForm.DialogResult = DialogResult.Cancel;
                     }
                     this.Dispose();
+                    return;
                 }
                 else
                 {
@@ -537,7 +552,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 // into the downloader.
                 if (File.Exists(this.PresentationModel.SelectedUser.SharedFiles[0].LocalPath))
                 {
+                    System.Drawing.Image oldImage = imageEdit.Image;
                     imageEdit.Image = System.Drawing.Image.FromFile(this.PresentationModel.SelectedUser.SharedFiles[0].LocalPath);
+                    if (oldImage != null) oldImage.Dispose();
                     this.PresentationModel.ImageFullPathName = this.PresentationModel.SelectedUser.SharedFiles[0].LocalPath;
                 }
             }
@@ -664,7 +681,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // The chosen path is stored for saving. Enabling the buttons by hand is needed because
             // picking an image does not go through the bound user.
             this.PresentationModel.ImageFullPathName = dialog.FileName;
+            System.Drawing.Image oldImage = imageEdit.Image;
             imageEdit.Image = System.Drawing.Image.FromFile(this.PresentationModel.ImageFullPathName);
+            if (oldImage != null) oldImage.Dispose();
             ChangeButtonStatus(true, true);
         }
 
