@@ -59,7 +59,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         private const string VA_METADATA = "VCA_MetaDataSample.xml";
         private const string VA_CONFIG = "VCAConf1.xml";
-        private const uint FOURCC = 844977497;
+        private const uint FOURCC = 844715353;
         private const int SESSIONID = 0;
         private const string defVCAConfig = "<Root schema_version=\"1.3\"><ChannelSettings Enable=\"0\" EnableStb=\"0\" EnableAbObj=\"1\" EnableMovObj=\"1\" EnableCntLine=\"0\" EnableSmokeFire=\"1\" DetectionPoint=\"0\" TrackMode=\"surv\" MetadataFormat=\"631\" RetrigTime=\"5\" MeasurementUnits=\"1\" StatHoldonTime=\"60\" MinObjectArea=\"10\" AlarmDwell=\"2000\" FadeoutDwell=\"1000\" TotalLicenses=\"0\"></ChannelSettings><ZoneSettings TotalZones=\"0\"></ZoneSettings><EventSettings TotalEvents=\"0\"></EventSettings><CounterSettings TotalCounters=\"0\"></CounterSettings><CalibrationSettings Mode=\"2\" TiltAngle=\"87.000000\" RollAngle=\"0.000000\" PanAngle=\"0.000000\" CamHeight=\"15.000000\" FOV=\"86.000000\"></CalibrationSettings><ClassificationSettings TotalClassifications=\"4\"><Classification Id=\"0\" Name=\"Person\" Enable=\"1\" Position=\"0\"><Area LowerThreshold=\"5.000000\" UpperThreshold=\"20.000000\"></Area><Speed LowerThreshold=\"0.000000\" UpperThreshold=\"20.000000\"></Speed></Classification><Classification Id=\"1\" Name=\"Vehicle\" Enable=\"1\" Position=\"1\"><Area LowerThreshold=\"40.000000\" UpperThreshold=\"1000.000000\"></Area><Speed LowerThreshold=\"0.000000\" UpperThreshold=\"200.000000\"></Speed></Classification><Classification Id=\"2\" Name=\"Clutter\" Enable=\"1\" Position=\"2\"><Area LowerThreshold=\"0.000000\" UpperThreshold=\"4.000000\"></Area><Speed LowerThreshold=\"0.000000\" UpperThreshold=\"50.000000\"></Speed></Classification><Classification Id=\"3\" Name=\"Group of People\" Enable=\"1\" Position=\"3\"><Area LowerThreshold=\"21.000000\" UpperThreshold=\"39.000000\"></Area><Speed LowerThreshold=\"0.000000\" UpperThreshold=\"20.000000\"></Speed></Classification></ClassificationSettings></Root>";
 
@@ -307,6 +307,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 this.PresentationModel.CameraVideoSignalChanged -= new EventHandler(PresentationModel_CameraVideoSignalChanged);
                 this.PresentationModel.MessageRaised -= new MessageRaisedEventHandler(PresentationModel_MessageRaised);
                 this.PresentationModel.StreamVideoDataCaptured -= new StreamVideoDataEventHandler(PresentationModel_StreamVideoDataCaptured);
+                this.PresentationModel.StreamMetaDataCaptured -= new StreamMetaDataEventHandler(PresentationModel_StreamMetaDataCaptured);
 
                 this.PresentationModel.Dispose();
                 this.PresentationModel = null;
@@ -1560,11 +1561,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             bool motionDetected = false;
 
-            if (pmodVideo == null) return;
+            PmodVideo model = pmodVideo;
+            if (model == null) return;
 
             lock (lockVmdLibrary)
             {
-                if (this.pmodVideo.SelectedDevice.DeviceID != e.DeviceID)
+                if (model.SelectedDevice.DeviceID != e.DeviceID)
                     return;
 
                 if (vmdLibrary == null)
@@ -1768,7 +1770,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             SetRibbonItemSupperToolTip(this.barItemEllipse, Resources.barItemEllipseToolbar, Resources.barItemEllipseToolTip);
             SetRibbonItemSupperToolTip(this.barItemPolygon, Resources.barItemPolygonToolbar, Resources.barItemPolygonToolTip);
             SetRibbonItemSupperToolTip(this.barItemFull, Resources.barItemFullToolbar, Resources.barItemFullToolTip);
-            SetRibbonItemSupperToolTip(this.barItemErase, Resources.barItemEraseToolbar, Resources.barItemEllipseToolTip);
+            SetRibbonItemSupperToolTip(this.barItemErase, Resources.barItemEraseToolbar, Resources.barItemEraseToolTip);
             SetRibbonItemSupperToolTip(this.barItemEraseAll, Resources.barItemEraseAllToolbar, Resources.barItemEraseAllToolTip);
 
             SetRibbonItemSupperToolTip(this.barItemSWMotionSettings, Resources.barItemSWMotionSettingsToolbar, Resources.barItemSWMotionSettingsToolTip);
