@@ -295,6 +295,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                 // On cancel nothing is added. Any other result goes on to add the devices.
                 if (enterIdandPw.ShowDialog() == DialogResult.Cancel)
                 {
+                    enterIdandPw.Dispose();
                     return;
                 }
 
@@ -303,6 +304,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                 this.PresentationModel.AddDiscoverredDevices(
                     enterIdandPw.TargetServer != null ? enterIdandPw.TargetServer.StorageServer.ID : 0,
                     enterIdandPw.Devices);
+
+                enterIdandPw.Dispose();
             }
         }
 
