@@ -331,6 +331,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 				serverInfoForm.LoadData(localInformation);
 				serverInfoForm.StartPosition = FormStartPosition.CenterScreen;
 				serverInfoForm.ShowDialog();
+				serverInfoForm.Dispose();
 			}
 		}
 
