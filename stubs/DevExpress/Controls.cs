@@ -142,6 +142,8 @@ namespace DevExpress.XtraEditors.Controls
     public class LookUpColumnInfoCollection : Collection<LookUpColumnInfo>
     {
         public void AddRange(LookUpColumnInfo[] columns) { foreach (LookUpColumnInfo c in columns) Add(c); }
+        // The column of that field name, or null.
+        public LookUpColumnInfo this[string fieldName] { get { foreach (LookUpColumnInfo c in this) if (c.FieldName == fieldName) return c; return null; } }
     }
 
     public class RadioGroupItem

@@ -40,8 +40,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         /// <summary>
         /// Builds the list from the tree's selection and then adds the focused record too, so a
         /// command still acts on the focused row when the selection does not include it. Nodes
-        /// whose record is not of type T are skipped in the loop. The focused record itself is cast
-        /// with "as" and added without a null check, so it is added as null when it is not a T.
+        /// whose record is not of type T are skipped in the loop. The focused record itself is
+        /// skipped the same way when it is not a T.
         /// </summary>
         private List<T> GetSelectedItems<T>(TeldaliaTreeList control) where T : class
         {
@@ -64,7 +64,11 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             }
 
             if (control.FocusedNode != null && added == false)
-                result.Add(control.FocusedDataRecord as T);
+            {
+                entity = control.FocusedDataRecord as T;
+                if (entity != null)
+                    result.Add(entity);
+            }
 
             return result;
         }
@@ -114,14 +118,16 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         private void AddDiscoverredDevices(Server server)
         {
             List<NetworkDeviceInformation> selectedItems = GetSelectedItems<NetworkDeviceInformation>(pageDiscoverred1.TreeList);
-            EnterIDandPWForm frm = new EnterIDandPWForm(this.PresentationModel.DataModel, server, selectedItems);
-            if (frm.ShowDialog() == DialogResult.Cancel)
-                return;
+            using (EnterIDandPWForm frm = new EnterIDandPWForm(this.PresentationModel.DataModel, server, selectedItems))
+            {
+                if (frm.ShowDialog() == DialogResult.Cancel)
+                    return;
 
-            server = frm.TargetServer;
-            pageDiscoverred1.UpdateOnvifDeviceInformation(frm.Devices);
-            // A null server is passed on as storage server ID 0.
-            this.PresentationModel.AddDiscoverredDevices(server == null ? 0 : server.StorageServer.ID, frm.Devices);
+                server = frm.TargetServer;
+                pageDiscoverred1.UpdateOnvifDeviceInformation(frm.Devices);
+                // A null server is passed on as storage server ID 0.
+                this.PresentationModel.AddDiscoverredDevices(server == null ? 0 : server.StorageServer.ID, frm.Devices);
+            }
         }
 
         /// <summary>
@@ -239,13 +245,15 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                 model.DataModel.EnableReloadViews(true);
             }
 
-            // The lookup is wired up after the finally block, outside the first-load guard, so
-            // every call to LoadData adds another column and another EditValueChanged handler.
+            // The lookup is wired up after the finally block, outside the first-load guard; the
+            // column and the EditValueChanged handler are each attached only once.
             // Setting EditValue last raises that handler for the starting view.
-            cboViewType.Properties.Columns.Add(new LookUpColumnInfo("DisplayText"));
+            if (cboViewType.Properties.Columns["DisplayText"] == null)
+                cboViewType.Properties.Columns.Add(new LookUpColumnInfo("DisplayText"));
             cboViewType.Properties.DisplayMember = "DisplayText";
             cboViewType.Properties.DataSource = this.PresentationModel.ViewTypes;
             cboViewType.Properties.ValueMember = "Tag";
+            cboViewType.EditValueChanged -= new EventHandler(cboViewType_EditValueChanged);
             cboViewType.EditValueChanged += new EventHandler(cboViewType_EditValueChanged);
             cboViewType.EditValue = curViewType;
             
