@@ -93,13 +93,12 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     break;
 
                 case Keys.Right:
-                    // FocusedNode is dereferenced without a check, so these keys assume a node has
-                    // focus.
-                    ActiveTreeList.FocusedNode.Expanded = true;
+                    // These keys do nothing when no node has focus.
+                    if (ActiveTreeList.FocusedNode != null) { ActiveTreeList.FocusedNode.Expanded = true; }
                     break;
 
                 case Keys.Left:
-                    ActiveTreeList.FocusedNode.Expanded = false;
+                    if (ActiveTreeList.FocusedNode != null) { ActiveTreeList.FocusedNode.Expanded = false; }
                     break;
 
                 case Keys.C:
@@ -115,13 +114,13 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                 case Keys.V:
                     if (e.Control)
                     {
-                        // curNode is used below without a null check, so Ctrl+V expects a focused
-                        // record that implements ITeldaliaTreeNode.
+                        // Ctrl+V does nothing unless a focused record implements
+                        // ITeldaliaTreeNode.
                         ITeldaliaTreeNode curNode = ActiveTreeList.FocusedDataRecord as ITeldaliaTreeNode;
 
                         List<Device> devices = Clipboard.GetDataObject().GetData(typeof(List<Device>)) as List<Device>;
 
-                        if (devices == null)
+                        if (devices == null || curNode == null)
                         {
                             return;
                         }
