@@ -302,7 +302,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                 // Moves the customization form so its bottom-right corner lines up with the tree's
                 // bottom-right corner on screen. For example, a right edge of 800, a bottom of 600
                 // and a 200 by 300 form give a position of (600, 300).
-                var rect = ActiveTreeList.RectangleToScreen(ActiveTreeList.Bounds);
+                var rect = ActiveTreeList.Parent.RectangleToScreen(ActiveTreeList.Bounds);
                 int X = rect.Right;
                 int Y = rect.Bottom;
                 int width = ActiveTreeList.CustomizationFormBounds.Width;
@@ -350,8 +350,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             foreach (var column in activeTree.VisibleColumns)
             {
                 var property = dataRecord.GetType().GetProperty(column.FieldName);
-                // A property that returns null makes ToString throw here.
-                if (property != null && !string.IsNullOrEmpty(property.GetValue(dataRecord, null).ToString()))
+                // A property that returns null counts as empty.
+                if (property != null && !string.IsNullOrEmpty(Convert.ToString(property.GetValue(dataRecord, null))))
                 {
                     changed = false;
                 }
