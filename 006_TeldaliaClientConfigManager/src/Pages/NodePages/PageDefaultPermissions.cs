@@ -83,8 +83,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
         }
 
         /// <summary>
-        /// Detaches the navigation and selection handlers; nothing here attaches them, so these
-        /// removals find no handler of this page.
+        /// Detaches the navigation and selection handlers attached in InitConfigNodePage.
         /// </summary>
         private void Uninitialize()
         {
@@ -109,14 +108,15 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
 
         #region IConfigNodePage interface
         /// <summary>
-        /// Only stores the references; no event is subscribed here, so the handlers below run only
-        /// if attached elsewhere.
+        /// Stores the references and subscribes the navigation and selection handlers below.
         /// </summary>
         public void InitConfigNodePage(PmodConfigManager pmodConfMng, IConfigGroupPage groupPage)
         {
             this.pmodConfigManager = pmodConfMng;
             this.configGroupPage = groupPage;
             
+            this.ConfigManager.NavGroupSelected += new Teldalia.Client.Shared.NavGroupSelectedHandler(ConfigManager_NavGroupSelected);
+            this.configGroupPage.SelectedObjectChanged += new EventHandler(configGroupPage_SelectedObjectChanged);
         }
 
         public void LoadData(TeldaliaNodeType nodeType, object dataObject)
