@@ -536,6 +536,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
 
         public void LoadData(TeldaliaNodeType nodeType, object dataObject)
         {
+            Form waitingForm = null;
             try
             {
                 // A data object that is not a Device gives null here.
@@ -548,7 +549,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                 curNodeType = nodeType;
 
                 // Caution: must display wating form start in here.
-                Form waitingForm = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Circle, Properties.Resources.PleaseWaiting, Properties.Resources.LoadingStep_LoadDataFromServer, false, true);
+                waitingForm = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Circle, Properties.Resources.PleaseWaiting, Properties.Resources.LoadingStep_LoadDataFromServer, false, true);
 
                 SelectedTabPageLoadData();
                 // Remember the shown tab for this node kind so the next device of the same kind
@@ -556,12 +557,17 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                 SetSelectedTabPage((TabPages)tabPageAll.IndexOf(tabControl.SelectedTabPage));
 
                 SetTopPageText(curDevice);
-
-                WaitingFormCreater.Close(waitingForm);
             }
             catch (Exception ex)
             {
                 LogWriter.WriteLogEntry(ex, LogType.Error);
+            }
+            finally
+            {
+                if (waitingForm != null)
+                {
+                    WaitingFormCreater.Close(waitingForm);
+                }
             }
         }
 
