@@ -243,15 +243,20 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
             Form formWait = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Progress
                 , Resources.PleaseWaiting, Resources.LoadingStep_LoadDataFromServer, false, true);
             
-            // Rearranging may change the selected tab, which raises SelectedPageChanged; that
-            // handler runs before curRole is updated below.
-            this.RearrangeTabPage(curRole);
+            try
+            {
+                // Rearranging may change the selected tab, which raises SelectedPageChanged; that
+                // handler runs before curRole is updated below.
+                this.RearrangeTabPage(curRole);
 
-            this.curRole = curRole;
-            this.pageConfigTop1.Title = this.curRole.DisplayText;
-            this.SelectedTabPageLoadData();
-
-            WaitingFormCreater.Close(formWait);
+                this.curRole = curRole;
+                this.pageConfigTop1.Title = this.curRole.DisplayText;
+                this.SelectedTabPageLoadData();
+            }
+            finally
+            {
+                WaitingFormCreater.Close(formWait);
+            }
         }
 
         #endregion
