@@ -61,8 +61,8 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                 || pmodConfigManager.DataModel.StorageServers.Count <= 0)
             {
                 // Devices-only mode: the device page is moved out of its tab onto this page and
-                // laid over the tab control's spot, and the tab control is hidden. Nothing in this
-                // class moves it back or shows the tabs again.
+                // laid over the tab control's spot, and the tab control is hidden. A later load in
+                // the other mode moves it back and shows the tabs again.
                 pageDeviceInformations1.Parent = this;
                 pageDeviceInformations1.LoadData(pmodConfigManager);
                 pageDeviceInformations1.BringToFront();
@@ -70,10 +70,19 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                 pageDeviceInformations1.Size = xtraTabControlInfo.Size;
                 xtraTabControlInfo.Visible = false;
             }
-            else if (xtraTabControlInfo.SelectedTabPageIndex == 1)
-                this.pageDeviceInformations1.LoadData(pmodConfigManager);
             else
-                LoadServersInfo(false);
+            {
+                if (pageDeviceInformations1.Parent != xtraTabPageDevicesInfo)
+                {
+                    pageDeviceInformations1.Parent = xtraTabPageDevicesInfo;
+                    new ComponentResourceManager(typeof(PageSSGroupNode)).ApplyResources(pageDeviceInformations1, "pageDeviceInformations1");
+                }
+                xtraTabControlInfo.Visible = true;
+                if (xtraTabControlInfo.SelectedTabPageIndex == 1)
+                    this.pageDeviceInformations1.LoadData(pmodConfigManager);
+                else
+                    LoadServersInfo(false);
+            }
 
             WaitingFormCreater.Close(f);
         }
@@ -88,7 +97,8 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
             // as it arrives. It is made visible again after the try block, even when loading
             // fails.
             flowLayoutPanel1.Visible = false;
-            flowLayoutPanel1.Controls.Clear();
+            while (flowLayoutPanel1.Controls.Count > 0)
+                flowLayoutPanel1.Controls[0].Dispose();
             try
             {
                 // Cards appear in the server list sorted by DisplayText.
