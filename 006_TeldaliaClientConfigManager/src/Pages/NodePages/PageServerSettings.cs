@@ -227,11 +227,14 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
 
             // Scroll minimum = editor minimum plus the tab frame margins measured in the
             // constructor. For example, MinimumSize 600x400 with margins 4, 28, 4, 4 gives
-            // 608x432. A zero dimension turns scrolling off on that axis. activedPage must not be
-            // null here.
-            xtraScrollableControl1.AutoScrollMinSize = new System.Drawing.Size(
-                activedPage.MinimumSize.Width > 0 ? activedPage.MinimumSize.Width + gabTabLeft +gabTabRight : 0,
-                activedPage.MinimumSize.Height > 0 ? activedPage.MinimumSize.Height + gabTabTop + gabTabBottom : 0);
+            // 608x432. A zero dimension turns scrolling off on that axis. Nothing is set while no
+            // editor has been loaded.
+            if (activedPage != null)
+            {
+                xtraScrollableControl1.AutoScrollMinSize = new System.Drawing.Size(
+                    activedPage.MinimumSize.Width > 0 ? activedPage.MinimumSize.Width + gabTabLeft +gabTabRight : 0,
+                    activedPage.MinimumSize.Height > 0 ? activedPage.MinimumSize.Height + gabTabTop + gabTabBottom : 0);
+            }
         }
 
         /// <summary>
@@ -355,12 +358,12 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                 , Resources.LoadingStep_LoadDataFromServer);
 
             // Tabs are rebuilt when the node type changes. For BRANELOR they are rebuilt every time,
-            // because the gateway flag differs per server. curNodeType is updated after the
-            // rebuild, so RearrangeTabPage still sees the old value.
+            // because the gateway flag differs per server. curNodeType is updated before the
+            // rebuild, so selection changes during it are recorded under the new type.
             if (curNodeType != nodeType)
             {
-                this.RearrangeTabPage(nodeType);
                 this.curNodeType = nodeType;
+                this.RearrangeTabPage(nodeType);
             }
             else if (curNodeType == TeldaliaNodeType.MediaControlServer)
             {
