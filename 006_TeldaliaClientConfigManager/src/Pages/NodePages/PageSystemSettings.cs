@@ -332,7 +332,6 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
 						{
 							this.tabControlSettings.TabPages.Add(this.tabPageAll[(int)TabPages.PageGlobalSystemSettings]);// 全局系统设置
 							// 补传服务器和通讯管理服务器都有这个 配置项
-							this.tabControlSettings.TabPages.Add(this.tabPageAll[(int)TabPages.PageGlobalSystemSettings]);// 全局系统设置
 							break;
 						}
 					default:
@@ -474,6 +473,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
 
 			// 判断设置保留之前选择的页面
 			if (this.tabPageAll.IndexOf(this.tabControlSettings.SelectedTabPage) == (int)this.activedPageType ||
+				(int)this.activedPageType < 0 ||
 				!this.tabControlSettings.TabPages.Contains(this.tabPageAll[(int)this.activedPageType]))
 			{
 				SelectedTabPageLoadData();
