@@ -261,16 +261,21 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
 
 
             Form waitingForm = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Progress, Teldalia.Client.ConfigManager.Properties.Resources.PleaseWaiting, Teldalia.Client.ConfigManager.Properties.Resources.LoadingStep_LoadDataFromServer, false, true);
-            // Tabs are rearranged before curUser is set, so a selection change raised here still
-            // loads data for the previous user; the full load follows below.
-            RearrangeTabPage(theUser);
+            try
+            {
+                // Tabs are rearranged before curUser is set, so a selection change raised here still
+                // loads data for the previous user; the full load follows below.
+                RearrangeTabPage(theUser);
 
-            curUser = theUser;
-            pageConfigTop1.Title = curUser.DisplayText;
+                curUser = theUser;
+                pageConfigTop1.Title = curUser.DisplayText;
 
-            SelectedTabPageLoadData();
-
-            WaitingFormCreater.Close(waitingForm);
+                SelectedTabPageLoadData();
+            }
+            finally
+            {
+                WaitingFormCreater.Close(waitingForm);
+            }
         }
 
         #endregion
