@@ -279,7 +279,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
 
             DataModel.ViewListChanged += DataModel_ViewListChanged;
 
-            if (CustomGroups.Count < 0)
+            if (CustomGroups.Count == 0)
             {
                 AddNewData(null);
             }
@@ -486,7 +486,8 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             switch (e.KeyCode)
             {
                 case Keys.Delete :
-                    DeleteData(lstCustomGroups.FocusedDataRecord as CustomGroup);
+                    if (!lockCustomGroups.Contains(lstCustomGroups.FocusedDataRecord as CustomGroup))
+                        DeleteData(lstCustomGroups.FocusedDataRecord as CustomGroup);
                     break;
                 case Keys.Right :
                     lstCustomGroups.FocusedNode.Expanded = true;
