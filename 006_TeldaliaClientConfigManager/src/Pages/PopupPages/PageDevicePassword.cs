@@ -72,6 +72,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             this.panLoginUser.Visible = this.chkUseLoginUser.Checked;
             this.lblUserPassword.Visible = !this.chkUseLoginUser.Checked;
             this.txtPassword.Visible = !this.chkUseLoginUser.Checked;
+            this.UpdateControls();
         }
 
         private void DoChange()
@@ -293,6 +294,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             {
                 this.butChange.Focus();
                 this.DoChange();
+                return true;
             }
             return base.ProcessDialogKey(keyData);
         }
@@ -324,6 +326,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
         /// </summary>
         private void UpdateControls()
         {
+            this.butOK.Enabled = false;
             if (this.chkUseLoginUser.Checked && string.IsNullOrEmpty(this.txtLoginUser.Text))
             {
                 this.butChange.Enabled = false;
