@@ -214,11 +214,8 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
 			//Update link control			
 			this.UpdateLinkControl(true, true);
 
-			// Only the link last focused or last created is taken out of the local view; the data
-			// model keeps it, so a link saved earlier stays in effect even after Cancel.
-			if (this.selectedMapOrgGroup != null)
-				this.customOrgGroupView.Remove(this.selectedMapOrgGroup);
-
+			// Nothing was added on this page, so no link is taken out; a link saved earlier stays
+			// in the list as it stays in the data model.
 			this.UpdateList();
 		}
 
