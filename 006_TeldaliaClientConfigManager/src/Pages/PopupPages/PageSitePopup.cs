@@ -618,6 +618,11 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             switch (e.KeyCode)
             {
                 case Keys.Delete:
+                    Site focusedSite = lstSites.FocusedDataRecord as Site;
+                    if (focusedSite != null && lockSites.Contains(focusedSite))
+                    {
+                        break;
+                    }
                     DeleteEntity(lstSites.FocusedDataRecord as TeldaliaBase);
                     break;
                 case Keys.Right:
