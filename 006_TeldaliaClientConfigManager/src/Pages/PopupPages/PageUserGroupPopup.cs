@@ -285,7 +285,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
 
             this.DataModel.ViewListChanged += DataModel_ViewListChanged;
 
-            if (CustomGroups.Count < 0)
+            if (CustomGroups.Count == 0)
             {
                 AddNewData();
             }
@@ -444,7 +444,8 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             switch (e.KeyCode)
             {
                 case Keys.Delete:
-                    DeleteData(lstCustomGroups.FocusedDataRecord as CustomGroup);
+                    if (!lockCustomGroups.Contains(lstCustomGroups.FocusedDataRecord as CustomGroup))
+                        DeleteData(lstCustomGroups.FocusedDataRecord as CustomGroup);
                     break;
 
                 case Keys.Right:
