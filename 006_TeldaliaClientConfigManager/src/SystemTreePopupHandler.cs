@@ -1017,6 +1017,7 @@ namespace Teldalia.Client.ConfigManager
             popup       .LoadConfigPage                  (popupPage); 
             popup       .Text                            = Resources.ChangeDevicePassword;
             popup       .ShowDialog                      ();
+            popup       .Dispose                         ();
         }
 
         #endregion UpdateDevicePasswords
