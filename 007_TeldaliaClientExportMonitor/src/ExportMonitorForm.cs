@@ -107,7 +107,7 @@ namespace Teldalia.Client.ExportMonitor
         }
 
         /// <summary>
-        /// This detaches from the handler's list-change event before the components are disposed,
+        /// This detaches from the handler's events before the components are disposed,
         /// so later changes do not reach this form.
         /// </summary>
         void BeforeDisposeComponents(bool disposing)
@@ -115,6 +115,9 @@ namespace Teldalia.Client.ExportMonitor
             if (exportActionHandler != null)
             {
                 exportActionHandler.ExportTaskStatusDetailItems_ListChanged -= new ListChangedEventHandler(actionHandler_ExportTaskStatusDetailItems_ListChanged);
+                exportActionHandler.UploadList.ListChanged -= UploadList_ListChanged;
+                exportActionHandler.progchange -= new ExportActionHandler.ProgressChanged(actionHandler_progchange);
+                exportActionHandler.exportDownloadChanged -= new ExportActionHandler.ExportDownloadChanged(actionHandler_exportDownloadChanged);
             }
         }
 
