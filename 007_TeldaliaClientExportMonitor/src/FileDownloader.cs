@@ -805,6 +805,8 @@ namespace Teldalia.Client.ExportMonitor
             }
             else
             {
+                try
+                {
                 int serverIndex = 0;
                 this.WriteLogEntry(String.Format("Find record data wait from video manager(FileCount = {0})", dicDownloadFilesForServer.Count), LogType.Info);
                 while (downloadWorker.CancellationPending == false)
@@ -1121,8 +1123,8 @@ namespace Teldalia.Client.ExportMonitor
                                     String AviExportName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(exportPath), null);
                                     // Drops a trailing "(n)" suffix of one digit, e.g. "cam1(2)"
                                     // becomes "cam1", so numbering restarts from the base name; a
-                                    // name shorter than two characters would make Substring throw.
-                                    if (AviExportName.Substring(AviExportName.Length - 2, 1) == "(")
+                                    // name of three characters or fewer is kept as it is.
+                                    if (AviExportName.Length > 3 && AviExportName.Substring(AviExportName.Length - 3, 1) == "(")
                                     {
                                         AviExportName = AviExportName.Substring(0, AviExportName.Length - 3);
                                     }
@@ -1205,6 +1207,7 @@ namespace Teldalia.Client.ExportMonitor
                                 timeoutRetry = true;
                                 i = 0;
                                 retrycount++;
+                                if (retrycount >= 3) break;
                             }
                         }
                     }
@@ -1248,10 +1251,14 @@ namespace Teldalia.Client.ExportMonitor
                     }
                 }
 
-                if (exportVf12Avi != null)
+                }
+                finally
                 {
-                    exportVf12Avi.Dispose();
-                    exportVf12Avi = null;
+                    if (exportVf12Avi != null)
+                    {
+                        exportVf12Avi.Dispose();
+                        exportVf12Avi = null;
+                    }
                 }
             }
         }
@@ -1314,7 +1321,12 @@ namespace Teldalia.Client.ExportMonitor
         {
             try
             {
-                if (e.Cancelled == false)
+                if (e.Error != null)
+                {
+                    LogWriter.WriteLogEntry(e.Error);
+                    TaskResult = ExportTaskResult.Failed;
+                }
+                else if (e.Cancelled == false)
                 {
                     // Any failed file makes the overall result Failed even when the worker
                     // returned true.
@@ -1464,11 +1476,14 @@ namespace Teldalia.Client.ExportMonitor
         private void newProtocol_FileTransmissionCompleted(object sender, TransmissionCompleteEventArgs e)
         {
             FileInformation info = null;
-            // Read without the lock, unlike the other handlers that use dicDownloadingFiles.
-            if (dicDownloadingFiles.ContainsKey(e.RequestID))
+            // Read under the same lock as the other handlers that use dicDownloadingFiles.
+            lock (dicDownloadingFiles)
             {
-                info = dicDownloadingFiles[e.RequestID];
-                info.DownloadStatus = e.Result == true ? FileDownloadStatus.Success : FileDownloadStatus.Failed;
+                if (dicDownloadingFiles.ContainsKey(e.RequestID))
+                {
+                    info = dicDownloadingFiles[e.RequestID];
+                    info.DownloadStatus = e.Result == true ? FileDownloadStatus.Success : FileDownloadStatus.Failed;
+                }
             }
 
             if (info != null && info.DownloadStatus == FileDownloadStatus.Failed)
