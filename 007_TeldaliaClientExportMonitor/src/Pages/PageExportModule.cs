@@ -15,6 +15,8 @@ namespace Teldalia.Client.ExportMonitor.Pages
         #region local variant
         private string ownerName;
         private ExportActionHandler exportActionHandler;
+        private Font boldCellFont;
+        private Font regularCellFont;
         #endregion
         
         #region interface
@@ -22,6 +24,11 @@ namespace Teldalia.Client.ExportMonitor.Pages
         {
             InitializeComponent();
             exportActionHandler = actionHandler;
+            this.Disposed += (s, a) =>
+            {
+                if (boldCellFont != null) boldCellFont.Dispose();
+                if (regularCellFont != null) regularCellFont.Dispose();
+            };
         }
         #endregion
 
@@ -87,12 +94,14 @@ namespace Teldalia.Client.ExportMonitor.Pages
             // 染後Clear
 
             List<Teldalia.Client.Shared.Export.ExportTaskItem> list = new List<Teldalia.Client.Shared.Export.ExportTaskItem>();
+            SortedBindingList<ExportTaskStatusDetailItem> itemList = exportActionHandler.DicExportTaskStatusDetailItems[ownerName];
+            ExportTaskStatusDetailItem focusedItem = itemList[gridView1.FocusedRowHandle];
             // 檢查濃度此uer是否有Status處理
             foreach(ExportTaskStatusDetailItem item in exportActionHandler.DicExportTaskStatusDetailItems[ownerName])
             {
-                // Collects each of this owner's tasks only once, even when several rows share one
+                // Collects the focused row's task only once, even when several rows share one
                 // task.
-                if(item.OwnerName == this.ownerName)
+                if(item.OwnerName == this.ownerName && item.ExportTaskItem == focusedItem.ExportTaskItem)
                 {
                     if(!list.Contains(item.ExportTaskItem))
                     {
@@ -102,9 +111,13 @@ namespace Teldalia.Client.ExportMonitor.Pages
                 }
             }
 
-            // Tasks are gathered before clearing because clearing drops the rows they are read
+            // Tasks are gathered before removing because removing drops the rows they are read
             // from.
-            exportActionHandler.ClearExportTaskStatusDetailItemList(ownerName);
+            for (int i = itemList.Count - 1; i >= 0; i--)
+            {
+                if (list.Contains(itemList[i].ExportTaskItem))
+                    itemList.Remove(itemList[i]);
+            }
 
             foreach (var item in list)
             {
@@ -197,7 +210,7 @@ namespace Teldalia.Client.ExportMonitor.Pages
                         // Selection colours take precedence over the result colours below.
                         e.Appearance.BackColor = Color.CornflowerBlue;
                         e.Appearance.ForeColor = Color.White;
-                        e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Bold);
+                        e.Appearance.Font = GetCellFont(ref boldCellFont, e.Appearance.Font, FontStyle.Bold);
                     }
                     else
                     {
@@ -219,7 +232,7 @@ namespace Teldalia.Client.ExportMonitor.Pages
 
                         // Set foreColor, if not, it's not work
                         e.Appearance.ForeColor = Color.Black;
-                        e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Regular);
+                        e.Appearance.Font = GetCellFont(ref regularCellFont, e.Appearance.Font, FontStyle.Regular);
                     }
                 }
             }
@@ -231,6 +244,16 @@ namespace Teldalia.Client.ExportMonitor.Pages
             }
         }
         
+        private Font GetCellFont(ref Font cache, Font baseFont, FontStyle style)
+        {
+            if (cache == null || cache.Name != baseFont.Name || cache.Size != baseFont.Size)
+            {
+                if (cache != null && cache != baseFont) cache.Dispose();
+                cache = new Font(baseFont, style);
+            }
+            return cache;
+        }
+
         private void gridView1_MasterRowGetLevelDefaultView(object sender, DevExpress.XtraGrid.Views.Grid.MasterRowGetLevelDefaultViewEventArgs e)
         {
             // Every detail level is shown with gridView2.
