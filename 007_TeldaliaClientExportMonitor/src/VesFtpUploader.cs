@@ -107,7 +107,7 @@ namespace Teldalia.Client.ExportMonitor
         private void _bgwUploader_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
 
-            if (vesUploadItems.Count > 0)
+            if (e.Cancelled == false && vesUploadItems.Count > 0)
             {
                 RunUpload();
             }
@@ -227,7 +227,10 @@ namespace Teldalia.Client.ExportMonitor
             while (vesUploadItems.Count > 0)
             {
                 if (backGroundWorker.CancellationPending)
+                {
+                    e.Cancel = true;
                     return;
+                }
 
                 lock (vesUploadItems)
                 {
@@ -262,7 +265,12 @@ namespace Teldalia.Client.ExportMonitor
 
                 if (currentUploadItem.IsLastFile == true)
                 {
-                    if (vesAddUploadOriginFiles.ContainsKey(currentUploadItem.RequestNo) == true && vesAddUploadOriginFiles[currentUploadItem.RequestNo].Count > 0)
+                    bool hasOriginFiles;
+                    lock (vesAddUploadOriginFiles)
+                    {
+                        hasOriginFiles = vesAddUploadOriginFiles.ContainsKey(currentUploadItem.RequestNo) == true && vesAddUploadOriginFiles[currentUploadItem.RequestNo].Count > 0;
+                    }
+                    if (hasOriginFiles)
                     {
                         continue;
                     }
@@ -315,12 +323,20 @@ namespace Teldalia.Client.ExportMonitor
                     UpdateUploadOriginFile(currentUploadItem.RequestNo, currentUploadItem.OriginFileName, false);
                 }
 
-                if (vesUploadItems.Exists(item => item == currentUploadItem) == true)
-                    vesUploadItems.Remove(currentUploadItem);
+                lock (vesUploadItems)
+                {
+                    if (vesUploadItems.Exists(item => item == currentUploadItem) == true)
+                        vesUploadItems.Remove(currentUploadItem);
+                }
 
                 OnUploadCompleted(currentUploadItem);
 
-                if (vesUploadItems.Count == 0)
+                bool isEmpty;
+                lock (vesUploadItems)
+                {
+                    isEmpty = vesUploadItems.Count == 0;
+                }
+                if (isEmpty)
                     contiuneWorkerEvent.WaitOne();
             }
 
