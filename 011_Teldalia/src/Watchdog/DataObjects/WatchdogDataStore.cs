@@ -40,6 +40,7 @@ namespace Teldalia.Watchdog.DataObjects
                 LoadEntityData<StorageServer>();
                 LoadEntityList<MonitoredProc>();
 
+                _isDataLoaded = true;
                 return _isDataLoaded;
             }
             catch (Exception ex)
