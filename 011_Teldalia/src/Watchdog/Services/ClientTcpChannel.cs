@@ -25,6 +25,7 @@ namespace Teldalia.Watchdog.Services
                         break;
                     channelNumber++;
                 }
+                channelIndexs.Insert(channelNumber, channelNumber);
             }
             RegisterChannel(channelNumber);
         }
