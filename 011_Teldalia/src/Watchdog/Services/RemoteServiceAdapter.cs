@@ -204,8 +204,9 @@ namespace Teldalia.Watchdog.Services
 				}
 				catch ( Exception x )
 				{
-					// Disconnect returns early while isConnected is still false, so a failed setup
-					// leaves the event subscription and any created services in place.
+					// Disconnect returns early while isConnected is false, so it is set first to let
+					// a failed setup remove the event subscription and any created services.
+					this.isConnected = true;
 					this.Disconnect(false);
 					// Rethrowing with throw x resets the stack trace to this line.
 					throw x;
