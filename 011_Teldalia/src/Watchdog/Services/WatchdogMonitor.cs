@@ -295,7 +295,7 @@ namespace Teldalia.Watchdog.Services
 				}
 				catch
 				{
-					return true;
+					return false;
 				}
 			}
 			else
@@ -312,6 +312,9 @@ namespace Teldalia.Watchdog.Services
         public bool StartProcess(string processName)
         {
             WatchedProcess process = GetProcessByName(processName);
+
+            if (process == null)
+                return false;
 
             return StartProcess(process);
         }
@@ -367,6 +370,9 @@ namespace Teldalia.Watchdog.Services
         public bool StopProcess(string processName)
         {
             WatchedProcess process = GetProcessByName(processName);
+
+            if (process == null)
+                return false;
 
             return StopProcess(process);
         }
@@ -602,9 +608,10 @@ namespace Teldalia.Watchdog.Services
             try
             {
                 // Windows OS 정보 수집
-                ManagementObjectSearcher searcher1 = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem");
-
-                foreach (ManagementObject obj in searcher1.Get())
+                using (ManagementObjectSearcher searcher1 = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem"))
+                using (ManagementObjectCollection results1 = searcher1.Get())
+                {
+                foreach (ManagementObject obj in results1)
                 {
                     report.AppendLine("System Information File");
                     report.AppendLine("------------------------------------------");
@@ -628,6 +635,7 @@ namespace Teldalia.Watchdog.Services
                     report.AppendLine("WindowsDirectory: " + obj["WindowsDirectory"]); //Windows 설치폴더
 
                     break;
+                }
                 }
 
                 try
@@ -679,9 +687,11 @@ namespace Teldalia.Watchdog.Services
 
                     // Watchdog Report File 생성
                     Utilities.CreateDirectory(reportFileName);
-                    TextWriter writer = new StreamWriter(reportFileName);
-                    writer.Write(report.ToString());
-                    writer.Close();
+                    using (TextWriter writer = new StreamWriter(reportFileName))
+                    {
+                        writer.Write(report.ToString());
+                        writer.Close();
+                    }
                 }
                 catch (Exception exc)
                 {
