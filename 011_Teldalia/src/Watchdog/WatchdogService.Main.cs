@@ -127,7 +127,8 @@ namespace Teldalia.Watchdog
 					// store and server ID.
 					this.localServiceManager.StopGatewayServices();
 
-					this.localServiceManager.StartGatewayServices(this.remoteServiceAdapter.DataStore, remoteServiceAdapter.ServerID);
+					if (this.remoteServiceAdapter.IsGatewayServer)
+						this.localServiceManager.StartGatewayServices(this.remoteServiceAdapter.DataStore, remoteServiceAdapter.ServerID);
 
 					LogWriter.InfoWrite(this.GetType(), "Remote service connected.");
 				}
