@@ -57,13 +57,14 @@ namespace Teldalia.Servers.Common.Net
         /// </summary>
         public static string FindServerUri(int ServerID)
         {
-            lock (_clients.SyncRoot)
+            lock (_clients)
             {
                 foreach (IDictionary dict in _clients.Values)
                 {
-                    if (((ClientConnection)dict["ClientConnection"]).Server != null)
+                    ClientConnection conn = (ClientConnection)dict["ClientConnection"];
+                    if (conn != null && conn.Server != null)
                     {
-                        if (((ClientConnection)dict["ClientConnection"]).ID == ServerID)
+                        if (conn.ID == ServerID)
                             return (string)dict["Key"];
                     }
                 }
