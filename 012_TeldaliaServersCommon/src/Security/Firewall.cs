@@ -90,11 +90,11 @@ namespace Teldalia.Servers.Common.Security
                 object fwPolicy2 = Activator.CreateInstance(typepolicy2);
                 object Rules = iPolicyType.GetProperty("Rules").GetValue(fwPolicy2, null);
                 System.Collections.IEnumerator iter = (System.Collections.IEnumerator)iRuleType_Col.GetMethod("GetEnumerator").Invoke(Rules, null);
-                // Rule names act as the key. An existing rule named title ends the call with true
-                // and leaves that rule untouched.
+                // Rule names act as the key. When adding, an existing rule named title ends the call
+                // with true and leaves that rule untouched.
                 while (iter.MoveNext())
                 {
-                    if ((String)iRuleType.GetProperty("Name").GetValue(iter.Current, null) == title)
+                    if (isAdd && (String)iRuleType.GetProperty("Name").GetValue(iter.Current, null) == title)
                         return true;
                 }
 
