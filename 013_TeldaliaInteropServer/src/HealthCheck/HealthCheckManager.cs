@@ -1036,19 +1036,26 @@ namespace Teldalia.InteropServer.HealthCheck
                 // Synchronous connect, so the password change can run right after Connect returns
                 // true.
                 setupChecker.SyncMode = true;
-                // The port falls back from the spec's setup port to the device's setup port and
-                // then to the device port. This order is not the same as GetHealthCheckSetupPort.
+                // The port is chosen in the same order as GetHealthCheckSetupPort.
                 if (!setupChecker.Connect(device.Address,
-                    spec.SetupPort > 0 ? spec.SetupPort : device.SetupPort > 0 ? device.SetupPort : device.Port,
+                    this.GetHealthCheckSetupPort(spec, device),
                     param.LoginUser, param.LoginPassword, "ChangePassword"))
                 {
                     LogWriter.ErrorWrite("Can't connect to device.({0}, {1}, {2})",
-                        device.Address, device.SetupPort > 0 ? device.SetupPort : device.Port,
+                        device.Address, this.GetHealthCheckSetupPort(spec, device),
                         param.LoginUser);
                     return "ConnectionFail";
                 }
 
-                string result = setupChecker.ChangePassword(param.UserName, param.NewPassword);
+                string result;
+                try
+                {
+                    result = setupChecker.ChangePassword(param.UserName, param.NewPassword);
+                }
+                finally
+                {
+                    setupChecker.Disconnect();
+                }
                 if (!string.IsNullOrEmpty(result))
                 {
                     return result;
