@@ -580,16 +580,16 @@ namespace Teldalia.InteropServer.HealthCheck
             if (string.IsNullOrEmpty(reportUrl))
                 return;
 
-            // The values are concatenated without URL encoding, so names containing '&' or '='
-            // would split into extra form fields.
+            // The text values are URL encoded, so names containing '&' or '=' stay in one form
+            // field.
             string eventMessage = string.Format("IsError={0}", !isRecovered);
             eventMessage += string.Format("&ErrorType=Camera");
             eventMessage += string.Format("&DeviceID={0}", device.ID);
-            eventMessage += string.Format("&DeviceCode={0}", device.DeviceCode);
-            eventMessage += string.Format("&DeviceNo={0}", device.Camera.CameraCode);
-            eventMessage += string.Format("&DeviceName={0}", device.DeviceName);
-            eventMessage += string.Format("&DeviceIP={0}", device.Address);
-            eventMessage += string.Format("&Manufacturer={0}", device.Manufacturer.Name);
+            eventMessage += string.Format("&DeviceCode={0}", WebUtility.UrlEncode(Convert.ToString(device.DeviceCode)));
+            eventMessage += string.Format("&DeviceNo={0}", WebUtility.UrlEncode(Convert.ToString(device.Camera.CameraCode)));
+            eventMessage += string.Format("&DeviceName={0}", WebUtility.UrlEncode(Convert.ToString(device.DeviceName)));
+            eventMessage += string.Format("&DeviceIP={0}", WebUtility.UrlEncode(Convert.ToString(device.Address)));
+            eventMessage += string.Format("&Manufacturer={0}", WebUtility.UrlEncode(Convert.ToString(device.Manufacturer.Name)));
             eventMessage += string.Format("&ErrorCode={0}", type);
             eventMessage += string.Format("&ErrorDesc={0}", "");
 
