@@ -16,6 +16,7 @@ namespace Teldalia.InteropServer.InteropService
         public static string WebSaveTempFolder = Path.Combine(Properties.Settings.Default.DefaultWebServerDir, "Recognition");
         private int _eventLogID;
         private IDataService _dataService;
+        private DateTime _imageDate = DateTime.Now;
 
         /// <summary>
         /// The constructor does all the work: it creates the folder and starts the copy or download
@@ -58,9 +59,9 @@ namespace Teldalia.InteropServer.InteropService
                 return string.Format("{0}\\{1}\\{2}\\{3}\\{4}\\{5}",
                     Properties.Settings.Default.DefaultWebServerDir,
                     "Recognition", //code of module name
-                    DateTime.Now.Year,
-                    DateTime.Now.Month.ToString("00"),
-                    DateTime.Now.Day.ToString("00"),
+                    _imageDate.Year,
+                    _imageDate.Month.ToString("00"),
+                    _imageDate.Day.ToString("00"),
                     _eventLogID);
             }
         }
@@ -79,9 +80,9 @@ namespace Teldalia.InteropServer.InteropService
                 return string.Format("http://{0}/{1}/{2}/{3}/{4}/{5}/{6}.jpg",
                     serverIP,
                     "Recognition", //code of module name
-                    DateTime.Now.Year,
-                    DateTime.Now.Month.ToString("00"),
-                    DateTime.Now.Day.ToString("00"),
+                    _imageDate.Year,
+                    _imageDate.Month.ToString("00"),
+                    _imageDate.Day.ToString("00"),
                     _eventLogID,
                     _eventLogID);
             }
