@@ -75,6 +75,7 @@ namespace Teldalia.InteropServer.InteropService
         {
             lock (_options)
             {
+                EnsureIndex();
                 // A null name makes ContainsKey throw ArgumentNullException.
                 if (!_keyValues.ContainsKey(name))
                     return null;
@@ -87,6 +88,7 @@ namespace Teldalia.InteropServer.InteropService
         {
             lock (_options)
             {
+                EnsureIndex();
                 // Names are keys, so a duplicate name updates the existing option in place instead
                 // of adding a second entry.
                 if (_keyValues.ContainsKey(name))
@@ -100,6 +102,19 @@ namespace Teldalia.InteropServer.InteropService
                     _keyValues[name] = o;
                 }
             }
+        }
+
+        /// <summary>
+        /// Rebuilds the name index when items were added to the list directly.
+        /// </summary>
+        private void EnsureIndex()
+        {
+            if (_keyValues.Count == _options.Count)
+                return;
+
+            _keyValues.Clear();
+            foreach (IMSPOption o in _options)
+                _keyValues[o.Name] = o;
         }
         #endregion
     }
