@@ -341,7 +341,10 @@ namespace Teldalia.InteropServer.InteropService
 				this.OnDataSend(command, IMSPErrorCode.InvalidContent, true);
 				return false;
 			}
-			this.options.Options = optionInfos.Options;
+			if (optionInfos != null)
+			{
+				this.options.Options = optionInfos.Options;
+			}
 			this.OnDataSend(command, IMSPErrorCode.OK);
 			return true;
 
