@@ -125,6 +125,8 @@ namespace Teldalia.InteropServer.InteropService
                     if (dbServerCh != null)
                         OpenAPIServiceManager.Instance.StopSearch(this.SessionID, IMSPChildSessionType.PlayBackSession, message.StreamSessionID, dbServerCh.DeviceID, 1, dbServerChNo);
                 }
+
+                OnDataSend(command, IMSPErrorCode.OK);
             }
             catch (Exception ex)
             {
