@@ -375,7 +375,7 @@ namespace Teldalia.InteropServer.InteropService
                     string content2 = string.Empty;
                     Utilities.SerializeXml<IMSPResponseSmartAlarm>(response, out content2);
                     LogWriter.InfoWrite(String.Format("OnDataSend = {0}", IMSPCommandType.ResponseSmartAlarm.ToString()));
-                    content = MakeContents<IMSPResponseSmartAlarm>(response, IMSPConentEncodingType.UTF8);
+                    content = MakeContents<IMSPResponseSmartAlarm>(response, EventEncodingType);
                     OnDataSend(EventFieldType, IMSPCommandType.ResponseSmartAlarm, content, EventEncodingType);
                 }
             }
@@ -451,6 +451,8 @@ namespace Teldalia.InteropServer.InteropService
             catch (Exception ex)
             {
                 ErrorWrite(command, "Mobile Info Notify error. The error is : {0}", ex);
+                OnDataSend(command, IMSPErrorCode.RequestDataNotFound);
+                return false;
             }
             return true;
         }
@@ -570,6 +572,8 @@ namespace Teldalia.InteropServer.InteropService
                 catch (Exception ex)
                 {
                     ErrorWrite(command, "Mobile Info Notify error. The error is : {0}", ex);
+                    OnDataSend(command, IMSPErrorCode.RequestDataNotFound);
+                    return false;
                 }
             }
             return true;
