@@ -225,7 +225,7 @@ namespace Teldalia.InteropServer.InteropService
                         endPointLog.DeviceID = deviceID;
                     }
 
-                    endPointLog.EventDateTime = DateTime.UtcNow;
+                    endPointLog.EventDateTime = eventTime;
                     endPointLog.Description = description;
                     endPointLog.LogDateTime = DateTime.UtcNow;
                     DbDataService.AddEntity<EndPointLog>(endPointLog);
@@ -974,8 +974,9 @@ namespace Teldalia.InteropServer.InteropService
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                LogWriter.ErrorWrite("Error occured when forward record data. the exception is : {0}", e);
             }
         }
 
