@@ -381,14 +381,14 @@ namespace Teldalia.InteropServer.InteropService.OpenAPI
         [XmlIgnore]
         public DateTime SeekTime
         {
-            // Unlike StartTime, there is no Kind handling and no zero guard. The input's clock
-            // reading is counted from the epoch as is, and a result of 0 is stored. Values before
-            // the epoch or past the uint range throw OverflowException.
+            // Unlike StartTime, there is no zero guard. The input is converted to UTC (an
+            // Unspecified kind counts as local) and counted from the epoch, and a result of 0 is
+            // stored. Values before the epoch or past the uint range throw OverflowException.
             set
             {
                 DateTime time1 = value;
                 DateTime time2 = new DateTime(1970, 1, 1);
-                TimeSpan span = (TimeSpan)(time1 - time2);
+                TimeSpan span = (TimeSpan)(time1.ToUniversalTime() - time2);
                 _seekTime = Convert.ToUInt32(span.TotalSeconds);
             }
             get
