@@ -475,6 +475,7 @@ namespace Teldalia.InteropServer.InteropService
 
             this.VideoManager.LocalVideoAdapter.OnStream -= new VideoAdapterBase.OnStreamHandler(Instance.Instance_OnStream);
             VideoManager.SeekEventResultReceived -= new SeekEventEventHandler(Instance.VideoManager_SeekEventResultReceived);
+            OpenAPIServiceManager.Instance.VideoManager.StreamStatusChanged -= new StreamStatusEventHandler(Instance.VideoManager_StreamStatusChanged);
             OpenAPIServiceManager.Instance.VideoManager.LocalVideoAdapter.OnResult -= new VideoAdapterBase.OnAsyncResultHandler(Instance.Instance_RemoteOnResult);
             OpenAPIServiceManager.Instance.VideoManager.LocalVideoAdapter.OnFireEvent -= new VideoAdapterBase.OnFiredEventHandler(Instance.Instance_OnFiredEventHandler);
             OpenAPIServiceManager.Instance.VideoManager.TalkListenErrorEvent -= new TalkListenEventHandler(Instance.VideoManager_TalkListenErrorEvent);
