@@ -117,8 +117,14 @@ namespace Teldalia.InteropServer.InteropService
             readBuffer = null;
 
             //Release the session queue and send, receive buffer..
-            sendBuffers.Clear();
-            _streamQueue.Clear();
+            lock (sendBuffers)
+            {
+                sendBuffers.Clear();
+            }
+            lock (((ICollection)_streamQueue).SyncRoot)
+            {
+                _streamQueue.Clear();
+            }
 
             // Threads are stopped last, after the queue is cleared, so the sender finds no work
             // left when it wakes.
@@ -194,6 +200,7 @@ namespace Teldalia.InteropServer.InteropService
         {
             SessionInfo sessionInfo = (SessionInfo)ar.AsyncState;
             SendBufferInfo buffer = null;
+            bool sendNext = true;
 
             try
             {
@@ -217,6 +224,7 @@ namespace Teldalia.InteropServer.InteropService
                     lock (sendBuffers)
                     {
                         sendBuffers.RemoveAt(0);
+                        sendNext = sendBuffers.Count > 0;
                     } // end lock.
 
                     // A reply marked AfterDisconnect closes the session only after its last byte
@@ -233,7 +241,7 @@ namespace Teldalia.InteropServer.InteropService
                 lock (sendBuffers)
                 {
                     // If any more buffers, send them..
-                    if (sendBuffers.Count > 0)
+                    if (sendNext && sendBuffers.Count > 0)
                     {
                         // The rest of the head buffer, or the next one, is sent from its SentSize
                         // offset.
@@ -416,6 +424,7 @@ namespace Teldalia.InteropServer.InteropService
                         int count = Math.Min(_streamQueue.Count, maxFrameCount);
                         enumerator = _streamQueue.GetRange(0, count);
                         _streamQueue.RemoveRange(0, count);
+                        isStop = false;
                     }//by end lock object.....
 
                     foreach (IServerStreamPacketBase dataPacket in enumerator)
@@ -425,7 +434,8 @@ namespace Teldalia.InteropServer.InteropService
                         // to release it.
                         if (isPause)
                         {
-                            _syncEvent.PauseEvent.WaitOne();
+                            if (WaitHandle.WaitAny(new WaitHandle[] { _syncEvent.PauseEvent, _syncEvent.ExitThreadEvent }) == 1)
+                                return;
                         }
 
                         // A stop request drops the rest of the batch already taken from the queue,
@@ -506,10 +516,15 @@ namespace Teldalia.InteropServer.InteropService
                     #endregion
                 }
 
-                // The event is reset before waiting, so a packet queued between the empty check
-                // and the Reset only wakes the thread on the next Set.
-                _syncEvent.NewItemEvent.Reset();
-                _syncEvent.NewItemEvent.WaitOne();
+                // The event is reset under the queue lock and only while the queue is empty, so a
+                // packet queued meanwhile sets it again. It stays set while packets are drained,
+                // so the monitor thread keeps checking the queue. The outer wait resumes on a new
+                // packet or on the exit event.
+                lock (((ICollection)_streamQueue).SyncRoot)
+                {
+                    if (_streamQueue.Count == 0)
+                        _syncEvent.NewItemEvent.Reset();
+                }
             }
         }
 
@@ -543,9 +558,8 @@ namespace Teldalia.InteropServer.InteropService
                 while (sentBytes < totalCount)
                 {
                     // Sending stops early, returning the byte count, when the transporter is
-                    // disposed, the socket is gone, or the client has sent data that is waiting to
-                    // be read.
-                    if (Disposed || remoteSessionInfo.Socket == null || remoteSessionInfo.Socket.Available > 0)
+                    // disposed or the socket is gone.
+                    if (Disposed || remoteSessionInfo.Socket == null)
                         return sentBytes;
 
                     // Send may write fewer bytes than asked; sentBytes moves the offset so the
@@ -654,12 +668,15 @@ namespace Teldalia.InteropServer.InteropService
             {
 	            // The buffer is queued before BeginSend so SendCallback can find it and count its
 	            // bytes when the send finishes.
+	            bool startSend;
 	            lock (sendBuffers)
 	            {
 	                sendBuffers.Add(new SendBufferInfo(e.Buffer, e.Size, e.AfterDisconnect));
+	                startSend = sendBuffers.Count == 1;
 	            }
-                // BeginSend starts for every new reply even when one is already pending, so a
-                // reply may be sent while earlier ones are still queued.
+                // BeginSend starts only when no earlier reply is pending; otherwise SendCallback
+                // sends this reply after the ones queued before it.
+                if (startSend)
                 remoteSessionInfo.Socket.BeginSend(e.Buffer, 0, e.Size
                        , SocketFlags.None
                        , new AsyncCallback(SendCallback)
