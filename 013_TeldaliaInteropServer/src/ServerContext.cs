@@ -28,6 +28,7 @@ namespace Teldalia.InteropServer
             new SimpleThreadPool("ServiceConnectionThread", 1);
         private Guid[] workKeys;
         private bool isStarted;
+        private bool isServiceConnected;
 
         #endregion Fields
 
@@ -104,8 +105,15 @@ namespace Teldalia.InteropServer
         /// </summary>
         private void RefreshSettingProc(object obj)
         {
-            LocalSettings.Default.Load();
-            LogWriter.EnableDebugWrite = LocalSettings.Default.Logger_EnableDebugWrite;
+            try
+            {
+                LocalSettings.Default.Load();
+                LogWriter.EnableDebugWrite = LocalSettings.Default.Logger_EnableDebugWrite;
+            }
+            catch (Exception ex)
+            {
+                LogWriter.ErrorWrite("RefreshSettingProc. The error is {0}", ex);
+            }
 
             connectionThread.QueueUserWorkItem(RefreshSettingProc, this, 60 * 1000);
         }
@@ -120,7 +128,7 @@ namespace Teldalia.InteropServer
 
             // Already connected to the same host, port and security key, so reconnecting would
             // only drop a working link.
-            if (remoteServiceAdapter.IsConnected &&
+            if (isServiceConnected && remoteServiceAdapter.IsConnected &&
                 captainService.MediaControlServer.Port == remoteServiceAdapter.Port &&
                 captainService.SecurityKey == remoteServiceAdapter.SecurityKey &&
                 NetUtilities.IsSameHost(captainService.MediaControlServer.RealIP, remoteServiceAdapter.Address))
@@ -129,6 +137,7 @@ namespace Teldalia.InteropServer
             }
 
             LogWriter.InfoWrite("Try connect remote services.");
+            isServiceConnected = false;
 
             try
             {
@@ -223,6 +232,7 @@ namespace Teldalia.InteropServer
                 }
 
                 LogWriter.InfoWrite("Remote service connected.");
+                isServiceConnected = true;
             }
             catch (Exception ex)
             {
@@ -343,12 +353,13 @@ namespace Teldalia.InteropServer
         {
             // Before the first successful connect there is no health manager, and HealthData stays
             // unset.
-            if (healthCheckManager == null)
+            HealthCheckManager manager = healthCheckManager;
+            if (manager == null)
             {
                 return;
             }
 
-            e.HealthData = healthCheckManager.GetHealthData();
+            e.HealthData = manager.GetHealthData();
         }
 
         private void remoteServiceAdapter_Disconnected(object sender, EventArgs e)
