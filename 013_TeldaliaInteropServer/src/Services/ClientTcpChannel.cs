@@ -26,13 +26,17 @@ namespace Teldalia.InteropServer.Services
 
         private GenuineTcpChannel tcpChannel;
 
+        private int channelIndex;
+
+        private TrackingHandler trackingHandler;
+
         #endregion
 
         #region Constructors
 
         /// <summary>
         /// Picks the first channel number missing from the list, counting from 0: with 0, 1 and 3
-        /// in the list it picks 2. The list is only read here, never updated.
+        /// in the list it picks 2. The number picked is added to the list and removed again on Dispose.
         /// </summary>
         public ClientTcpChannel()
         {
@@ -47,7 +51,9 @@ namespace Teldalia.InteropServer.Services
                     }
                     newChannelNum++;
                 }
+                channelIndexs.Insert(newChannelNum, newChannelNum);
             }
+            channelIndex = newChannelNum;
             RegisterChannel(newChannelNum);
         }
 
@@ -68,6 +74,7 @@ namespace Teldalia.InteropServer.Services
         {
             TrackingHandler handler = new TrackingHandler();
             TrackingServices.RegisterTrackingHandler(handler);
+            trackingHandler = handler;
 
             IDictionary channelParameters = new Hashtable();
             // Reconnection is turned off in the channel itself; reconnecting is handled by the
@@ -131,6 +138,15 @@ namespace Teldalia.InteropServer.Services
 
         public void Dispose()
         {
+            if (trackingHandler != null)
+            {
+                TrackingServices.UnregisterTrackingHandler(trackingHandler);
+                trackingHandler = null;
+            }
+            lock (channelIndexs)
+            {
+                channelIndexs.Remove(channelIndex);
+            }
             ChannelServices.UnregisterChannel(tcpChannel);
         }
 
