@@ -53,7 +53,7 @@ namespace Teldalia.InteropServer.Streams
             {
                 // Entries are read at base + i * structSize, so the native block must be
                 // contiguous with no padding between entries.
-                IntPtr itemPointer = new IntPtr(pointerToStruct.ToInt32() + i * structSize);
+                IntPtr itemPointer = new IntPtr(pointerToStruct.ToInt64() + (long)i * structSize);
                 maps[i] = (RecordSummaryTimeMap)Marshal.PtrToStructure(itemPointer, typeof(RecordSummaryTimeMap));
             }
             return maps;
@@ -452,7 +452,7 @@ namespace Teldalia.InteropServer.Streams
                             // The detail array starts right after the header, at offset
                             // Marshal.SizeOf(RecordDetailTaskData). The resolution read from the
                             // header decides how many slots are read there.
-                            IntPtr pointer = new IntPtr(result.TaskResultPtr.ToInt32() + Marshal.SizeOf(task));
+                            IntPtr pointer = new IntPtr(result.TaskResultPtr.ToInt64() + Marshal.SizeOf(task));
 
                             Byte[] bTemp = null;
 
@@ -863,7 +863,7 @@ namespace Teldalia.InteropServer.Streams
 
                             RecordsTimeTaskData recordSummaryTask = (RecordsTimeTaskData)Marshal.PtrToStructure(result.TaskResultPtr, typeof(RecordsTimeTaskData));
 
-                            IntPtr pointer2 = new IntPtr(result.TaskResultPtr.ToInt32() + Marshal.SizeOf(recordSummaryTask));
+                            IntPtr pointer2 = new IntPtr(result.TaskResultPtr.ToInt64() + Marshal.SizeOf(recordSummaryTask));
 
                             Byte[] bTemp2 = null;
 
