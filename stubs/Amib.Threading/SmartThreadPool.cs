@@ -14,6 +14,7 @@ namespace Amib.Threading
     {
         object State { get; }
         object Result { get; }
+        Exception Exception { get; }
         bool IsCanceled { get; }
     }
 
@@ -97,6 +98,15 @@ namespace Amib.Threading
                     if (exception != null)
                         throw new InvalidOperationException("The work item threw an exception", exception);
                     return result;
+                }
+            }
+
+            public Exception Exception
+            {
+                get
+                {
+                    Done.WaitOne();
+                    return exception;
                 }
             }
 

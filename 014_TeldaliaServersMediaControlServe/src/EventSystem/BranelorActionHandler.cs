@@ -243,7 +243,7 @@ namespace Teldalia.Servers.MediaControlServer.EventSystem
         {
             ActionMessage actionMessage = (ActionMessage) result.State;
             // Assumes the work item produced a bool, which is what ExecuteAction returns.
-            bool action = (bool) result.Result;
+            bool action = result.Exception == null && (bool) result.Result;
             data.SetActionResult(actionMessage.ActionLogID, action);
         }
         #endregion
