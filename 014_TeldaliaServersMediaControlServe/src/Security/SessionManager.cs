@@ -428,7 +428,7 @@ namespace Teldalia.Servers.MediaControlServer.Security
 		{
 			get
 			{
-				// Each getter looks up the current session twice. It is null unless that session
+				// Server and UserPermissionManager look up the current session twice. It is null unless that session
 				// is of the matching kind.
 				if (GetCurrentSession() is ServerSession == false)
 					return null;
@@ -440,9 +440,10 @@ namespace Teldalia.Servers.MediaControlServer.Security
 		{
 			get
 			{
-				if (GetCurrentSession() is ClientSession == false)
+				ClientSession session = GetCurrentSession() as ClientSession;
+				if (session == null)
 					return null;
-				return ((ClientSession)GetCurrentSession()).User;
+				return session.User;
 			}
 		}
 
