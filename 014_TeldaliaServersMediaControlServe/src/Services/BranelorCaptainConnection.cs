@@ -411,10 +411,14 @@ namespace Teldalia.Servers.MediaControlServer.Services
                     //Get the server connection service.
                     remoteConServer = Remoting.ActivateRemotedService<IServerConnectionService>(_server.Address,
                         _server.Port, "CaptainService.rem", out _ConnectionServiceInfo);
-                    // Registration is only attempted when IsAlive returns true, yet the connection
-                    // is still stored as Connected when IsAlive returns false.
-                    if (((IRemoteService)remoteConServer).IsAlive())
-                        remoteConServer.RegisterGatewayBRANELOR(gatewayBRANELOR, _server, securityKey);
+                    // Registration is only attempted when IsAlive returns true. Otherwise the
+                    // service is dropped and the connect counts as failed.
+                    if (!((IRemoteService)remoteConServer).IsAlive())
+                    {
+                        remoteConServer = null;
+                        return;
+                    }
+                    remoteConServer.RegisterGatewayBRANELOR(gatewayBRANELOR, _server, securityKey);
                     remoteHostInfo = Belikov.GenuineChannels.GenuineUtility.FetchHostInformationFromMbr((MarshalByRefObject)(object)remoteConServer);
                 });
                 // Success resets all failure tracking, so the next failure starts the check
@@ -429,8 +433,8 @@ namespace Teldalia.Servers.MediaControlServer.Services
                     _PingFailCount = 0;
                     if (remoteHostInfo != null)
                         UpdateRemoteHost(remoteHostInfo);
+                    return true;
                 }
-                return true;
             }
             catch
             {
