@@ -140,9 +140,16 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
 		public void Uninitialize()
 		{
-			// Stop notify threads.
+			// Stop worker threads.
 			try
 			{
+				if (this.eventReceiveThread != null)
+				{
+					this.eventReceiveThread.Abort();
+					this.eventReceiveThread.Join();
+					this.eventReceiveThread = null;
+				}
+
 				if (this.notifyThread != null)
 				{
 					this.notifyThread.Abort();
@@ -1194,7 +1201,11 @@ namespace Teldalia.Servers.MediaControlServer.Services
 		{
 			ActionItem executableActionItem = branelorData.FindEntityByID<ActionItem>(actionItemID);
 
-			EventMessage eventMessage = this.receivedEvents.ContainsKey(eventMessageID) ? this.receivedEvents[eventMessageID] : null;
+			EventMessage eventMessage = null;
+			lock (this.receivedEventGuids)
+			{
+				eventMessage = this.receivedEvents.ContainsKey(eventMessageID) ? this.receivedEvents[eventMessageID] : null;
+			}
 			int foriegnEventLogID = (eventMessage != null && eventMessage.EventLogID > 0) ? eventMessage.EventLogID : 0;
 			
 			if (executableActionItem != null)
@@ -1350,6 +1361,11 @@ namespace Teldalia.Servers.MediaControlServer.Services
 					throw new Exception("Did not subscribe event receiver.");
 				}
 			}
+			catch (PermissionException e)
+			{
+				LogWriter.WriteLogEntry(e);
+				throw;
+			}
 			catch (Exception e)
 			{
 				LogWriter.WriteLogEntry(e);
@@ -1490,57 +1506,60 @@ namespace Teldalia.Servers.MediaControlServer.Services
         {
             try
             {
-                _gisActionManager.GISActionType = gisActionManager.GISActionType;
+                lock (this._gisActionManager)
+                {
+                    _gisActionManager.GISActionType = gisActionManager.GISActionType;
 
-                if (gisActionManager.GISActionType == GISActionType.GISClientMapChanged)
-                {
-                    _gisActionManager.UserSessionID = gisActionManager.UserSessionID;
-                    _gisActionManager.GISClientMapType = gisActionManager.GISClientMapType;
-                }
-                else
-                {
-                    _gisActionManager.DeviceID = gisActionManager.DeviceID;
-                    _gisActionManager.MapPoint = gisActionManager.MapPoint;
-                    _gisActionManager.MapLevel = gisActionManager.MapLevel;
-                    _gisActionManager.Altitude = gisActionManager.Altitude;
-                    _gisActionManager.GISRadarSequenceGroupID = gisActionManager.GISRadarSequenceGroupID;
-                    _gisActionManager.RemoteClientSessionID = gisActionManager.RemoteClientSessionID;
-                    _gisActionManager.GISSafetyServiceID = gisActionManager.GISSafetyServiceID;
-                    _gisActionManager.SendMessage = gisActionManager.SendMessage;
-                    _gisActionManager.RadarSearchRadius = gisActionManager.RadarSearchRadius;
-                }
-
-                List<IEventReceiver> receivers = new List<IEventReceiver>();
-                foreach (Session session in SessionManager.GetSessions())
-                {
-                    if (this._gisActionManager.GISActionType == GISActionType.GISRadarSequenceStarted)
+                    if (gisActionManager.GISActionType == GISActionType.GISClientMapChanged)
                     {
-                        if ((session is ClientSession)
-                            && ((session as ClientSession).ClientApplicationType == ClientApplicationType.Mobile)
-                            && (String.IsNullOrEmpty(gisActionManager.RemoteClientSessionID) || session.SessionID == gisActionManager.RemoteClientSessionID))
+                        _gisActionManager.UserSessionID = gisActionManager.UserSessionID;
+                        _gisActionManager.GISClientMapType = gisActionManager.GISClientMapType;
+                    }
+                    else
+                    {
+                        _gisActionManager.DeviceID = gisActionManager.DeviceID;
+                        _gisActionManager.MapPoint = gisActionManager.MapPoint;
+                        _gisActionManager.MapLevel = gisActionManager.MapLevel;
+                        _gisActionManager.Altitude = gisActionManager.Altitude;
+                        _gisActionManager.GISRadarSequenceGroupID = gisActionManager.GISRadarSequenceGroupID;
+                        _gisActionManager.RemoteClientSessionID = gisActionManager.RemoteClientSessionID;
+                        _gisActionManager.GISSafetyServiceID = gisActionManager.GISSafetyServiceID;
+                        _gisActionManager.SendMessage = gisActionManager.SendMessage;
+                        _gisActionManager.RadarSearchRadius = gisActionManager.RadarSearchRadius;
+                    }
+
+                    List<IEventReceiver> receivers = new List<IEventReceiver>();
+                    foreach (Session session in SessionManager.GetSessions())
+                    {
+                        if (this._gisActionManager.GISActionType == GISActionType.GISRadarSequenceStarted)
                         {
+                            if ((session is ClientSession)
+                                && ((session as ClientSession).ClientApplicationType == ClientApplicationType.Mobile)
+                                && (String.IsNullOrEmpty(gisActionManager.RemoteClientSessionID) || session.SessionID == gisActionManager.RemoteClientSessionID))
+                            {
+                            }
+                            else
+                            {
+                                continue;
+                            }
                         }
-                        else
+                        else if (!(session is ClientSession)
+                            || ((session as ClientSession).ClientApplicationType != ClientApplicationType.AdminTool))
                         {
                             continue;
                         }
-                    }
-                    else if (!(session is ClientSession)
-                        || ((session as ClientSession).ClientApplicationType != ClientApplicationType.AdminTool))
-                    {
-                        continue;
-                    }
 
-                    List<EventReceiverInfo> eventReceivers = session.GetEventReceivers();
-                    foreach (EventReceiverInfo received in eventReceivers)
-                    {
-                        if (received.IsOldReceiver || received.IsGISReceiver)
+                        List<EventReceiverInfo> eventReceivers = session.GetEventReceivers();
+                        foreach (EventReceiverInfo received in eventReceivers)
                         {
-                            receivers.Add(received.EventReceiver);
+                            if (received.IsOldReceiver || received.IsGISReceiver)
+                            {
+                                receivers.Add(received.EventReceiver);
+                            }
                         }
                     }
+                    this.BroadcastEvents(receivers, new GISActionEventArgs(this._gisActionManager));
                 }
-                this.BroadcastEvents(receivers, new GISActionEventArgs(this._gisActionManager));
             }
             catch (Exception e)
             {
