@@ -35,6 +35,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
         #region Fields
 
         private Timer securityKeyTimer;
+        private Timer clearPreviousKeyTimer;
         private SecurityTokenService tokenService;
         private BranelorServiceManager serviceManager;
 
@@ -240,7 +241,8 @@ namespace Teldalia.Servers.MediaControlServer.Services
         protected int OnHostLoggined(ClientApplicationType appType, User user)
         {
             System.Net.IPEndPoint iep = GenuineUtility.CurrentRemoteHost.PhysicalAddress as System.Net.IPEndPoint;
-            string hostIP = NetUtilities.IsLocalAddress(iep.Address.ToString()) ? "127.0.0.1" : iep.Address.ToString();            
+            string remoteAddress = iep != null ? iep.Address.ToString() : GenuineUtility.CurrentRemoteHost.PhysicalAddress.ToString();
+            string hostIP = NetUtilities.IsLocalAddress(remoteAddress) ? "127.0.0.1" : remoteAddress;            
             SortedBindingList<Host> hostList = data.GetEntityList<Host>().Filter(EntityField.Host_NetAddress, hostIP);
             HostType ht = data.GetEntityList<HostType>().Find(EntityField.HostType_Name, appType.ToString());
             if (ht == null)			//Host type is not stored for Admin, Web, Token, ...
@@ -434,7 +436,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
         private void SetSecurityKey(object obj)
         {
             previousSecurityKey = securityKey;
-            Timer t = new Timer(ClearPreviousSecurityKey, null, 2 * 60 * 1000, Timeout.Infinite);
+            clearPreviousKeyTimer = new Timer(ClearPreviousSecurityKey, null, 2 * 60 * 1000, Timeout.Infinite);
             securityKey = Guid.NewGuid().ToString();
         }
 
@@ -450,7 +452,8 @@ namespace Teldalia.Servers.MediaControlServer.Services
                 _mediaControlServerInfo = new ServerLocalInformation();
                 _mediaControlServerInfo.OSVersion = System.Environment.OSVersion.VersionString;
                 _mediaControlServerInfo.ProcessorCount = System.Environment.ProcessorCount;
-                _mediaControlServerInfo.Processor = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0").GetValue("ProcessorNameString").ToString();
+                using (Microsoft.Win32.RegistryKey cpuKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0"))
+                    _mediaControlServerInfo.Processor = cpuKey.GetValue("ProcessorNameString").ToString();
                 _mediaControlServerInfo.MachineName = System.Environment.MachineName;
                 _mediaControlServerInfo.MachineUserName = System.Environment.UserName;
                 _mediaControlServerInfo.FrameworkVersion = System.Environment.Version.ToString();
