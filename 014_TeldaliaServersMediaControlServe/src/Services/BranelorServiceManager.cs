@@ -215,8 +215,9 @@ namespace Teldalia.Servers.MediaControlServer.Services
             typeof(BRANELORFailoverService).Name, WellKnownObjectMode.Singleton);
 
       }
-      catch (Exception )
+      catch (Exception e)
       {
+        LogWriter.ErrorWrite(this.GetType(), "Failed to register the Failover channel: " + e.Message);
       }
     }
 
