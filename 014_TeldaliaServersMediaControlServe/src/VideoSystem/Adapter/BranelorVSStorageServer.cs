@@ -999,9 +999,10 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                     SendResultToRemoteHost(commandItem);
                     result = CommandResult.Reconnect;
                 }
-                catch (UserAuthenticationException)
+                catch (UserAuthenticationException ex)
                 {
                     logmessage = string.Format("Process Command({0}) FAIL because failed to User authentication ", CommandName);
+                    SendCommandErrorToRemoteHost(commandItem, ex);
                     result = CommandResult.Reconnect;
                 }
                 catch (VideoSystemException ex)
@@ -1194,7 +1195,12 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
             if (LifeTime == 0)
             {
                 // Direct call
-                DispatchCommand(ref commandItem);
+                CommandContext dispatchContext = DispatchCommand(ref commandItem);
+                if (commandItem.SSContext == null)
+                {
+                    commandItem.Context.State = dispatchContext.State;
+                    return commandItem.Context;
+                }
                 if (commandItem.SSContext.ContextID == 0)
                 {
                     commandItem.Context.ContextID = 0;
