@@ -167,6 +167,11 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
                         {
                             _SSRemotingConnections.Remove(storageServerID);
                         }
+
+                        if (_storageServerLocalHost == ss)
+                        {
+                            _storageServerLocalHost = null;
+                        }
                     }
 
                     ss.Stop(true);
@@ -419,12 +424,15 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
         }
 
         /// <summary>
-        /// Reads the dictionary without taking the lock.
+        /// Copies the dictionary values under the lock.
         /// </summary>
         public List<BranelorVSStorageServer> GetStorageServerList()
         {
             List<BranelorVSStorageServer> ssList = new List<BranelorVSStorageServer>();
-            ssList.AddRange(_SSRemotingConnections.Values);
+            lock (_SSRemotingConnections)
+            {
+                ssList.AddRange(_SSRemotingConnections.Values);
+            }
             return ssList;
         }
 
