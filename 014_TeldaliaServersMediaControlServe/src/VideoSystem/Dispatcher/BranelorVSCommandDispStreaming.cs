@@ -68,7 +68,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                     if (taskID > 0)
                     {
                         streamSession.DeleteTask(taskID);
-                        goto default;
+                        return CommandContext.NewSucceedContext(commandItem.ServiceID, commandItem.CommandID);
                     }
                     else
                     {
