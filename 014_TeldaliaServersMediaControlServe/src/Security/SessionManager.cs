@@ -428,11 +428,11 @@ namespace Teldalia.Servers.MediaControlServer.Security
 		{
 			get
 			{
-				// Server and UserPermissionManager look up the current session twice. It is null unless that session
-				// is of the matching kind.
-				if (GetCurrentSession() is ServerSession == false)
+				// Each getter is null unless the current session is of the matching kind.
+				ServerSession session = GetCurrentSession() as ServerSession;
+				if (session == null)
 					return null;
-				return ((ServerSession)GetCurrentSession()).Server;
+				return session.Server;
 			}
 		}
 
@@ -451,9 +451,10 @@ namespace Teldalia.Servers.MediaControlServer.Security
 		{
 			get
 			{
-				if (GetCurrentSession() is ClientSession == false)
+				ClientSession session = GetCurrentSession() as ClientSession;
+				if (session == null)
 					return null;
-				return ((ClientSession)GetCurrentSession()).UserPermissionManager;
+				return session.UserPermissionManager;
 			}
 		}
 
