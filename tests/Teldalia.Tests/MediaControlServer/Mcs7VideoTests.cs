@@ -48,5 +48,21 @@ namespace Teldalia.Tests.MediaControlServer
             ptz.SetValue("DeviceID", 999999);
             Assert.Throws<VideoSystemException>(() => video.ControlService(0, CoreServiceDevice.ServiceID, (int)CoreServiceDevice.CommandIDs.ControlPanTilt, ptz, ref output, 0, 0));
         }
+
+        [Fact]
+        public void PlaybackTaskIsDeleted()
+        {
+            mcs.Connect<ISecurityService>("SecurityService.rem").Login(ClientApplicationType.AdminTool, McsServerFixture.AdminName, McsServerFixture.PasswordHash(""), false);
+            IMCSVideoService video = mcs.Connect<IMCSVideoService>("BRANELORVideoService.rem");
+            video.RegisterCallback(new Callback());
+
+            IVideoParameters input = new VideoParametersNET();
+            input.SetValue("SessionID", 7);
+            input.SetValue("SessionType", (int)BasicTypes.SessionType.Playback);
+            input.SetValue("TaskID", 3);
+            IVideoParameters output = new VideoParametersNET();
+            foreach (CoreServiceStreaming.CommandIDs command in new[] { CoreServiceStreaming.CommandIDs.OpenSession, CoreServiceStreaming.CommandIDs.CreateTask, CoreServiceStreaming.CommandIDs.DeleteTask })
+                Assert.Equal(CommandContext.ContextState.Success, video.ControlService(0, CoreServiceStreaming.ServiceID, (int)command, input, ref output, 0, 0).State);
+        }
     }
 }
