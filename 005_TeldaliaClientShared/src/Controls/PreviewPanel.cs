@@ -604,7 +604,7 @@ namespace Teldalia.Client.Shared.Controls
 
     public void BackPlayForward()
     {
-      if (ViewList.Count <= PresentationModel.SelectedChannel)
+      if (PresentationModel.SelectedChannel < 0 || ViewList.Count <= PresentationModel.SelectedChannel)
       {
         if (ViewList[0].IsPlaying)
         {
@@ -627,7 +627,7 @@ namespace Teldalia.Client.Shared.Controls
 
     public void SeekNextFrame()
     {
-      if (ViewList.Count <= PresentationModel.SelectedChannel)
+      if (PresentationModel.SelectedChannel < 0 || ViewList.Count <= PresentationModel.SelectedChannel)
       {
         ViewList[0].SeekNextFrame();
       }
@@ -639,7 +639,7 @@ namespace Teldalia.Client.Shared.Controls
 
     public void SeekPreviousFrame()
     {
-      if (ViewList.Count <= PresentationModel.SelectedChannel)
+      if (PresentationModel.SelectedChannel < 0 || ViewList.Count <= PresentationModel.SelectedChannel)
       {
         ViewList[0].SeekPreviousFrame();
       }
@@ -653,7 +653,7 @@ namespace Teldalia.Client.Shared.Controls
     {
       // Stored so later play calls use it. Only the selected tile changes speed now.
       PlaySpeed = percent;
-      if (ViewList.Count <= PresentationModel.SelectedChannel)
+      if (PresentationModel.SelectedChannel < 0 || ViewList.Count <= PresentationModel.SelectedChannel)
       {
         ViewList[0].SetPlaybackSpeed(PlaySpeed);
       }
