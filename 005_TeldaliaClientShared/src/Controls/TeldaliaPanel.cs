@@ -72,7 +72,9 @@ namespace Teldalia.Client.Shared.Controls
                     }
                 }
             }
+            Region oldRegion = this.Region;
             this.Region = region;
+            if (oldRegion != null) oldRegion.Dispose();
             Invalidate();
         }
     }
