@@ -316,6 +316,27 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // SR1: a tile double-clicked at the hour level opens the ten-minute grid with no tile
+        // selected; the preview page still names a display (the first tile's), as the hotspot
+        // panel asks it.
+        [Fact]
+        public void PreviewPageWithNoTileSelectedNamesTheFirstTilesDisplay()
+        {
+            using (BRANELORConnection connection = Connect())
+            using (Form form = new Form { ClientSize = new Size(1000, 700) })
+            {
+                PmodSearch search = OpenSearch(connection, form);
+                search.SearchInLive(connection.Data.FindEntityByID<Device>(CameraDeviceID), DateTime.UtcNow);
+                Pump(500);
+                search.CommandsModel.ExecuteCommand(this, Teldalia.Client.Shared.Commands.CommandEnum.ShowPreviewSearchList, null);
+                PreviewPanel panel = Field<PreviewPanel>(Assert.IsType<PagePreviewSearch>(search.ActiveSearchPage), "previewPanel");
+                typeof(PreviewPanel).GetMethod("tile_DoLevelUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { panel.CurrentTiles[0], EventArgs.Empty });
+                Assert.Equal(PreviewEnum.Minutes10, panel.CurrentLevel);
+                Assert.Equal(-1, panel.SelectedChannel);
+                Assert.Same(panel.CurrentTiles[0].DisplayControl, search.ActiveSearchPage.DisplayControl);
+            }
+        }
+
         // SR1: a camera double-clicked in the module's tree opens in the status page.
         [Fact]
         public void CameraDoubleClickedInTheTreeOpensInTheStatusPage()
