@@ -29,6 +29,7 @@ using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.KeyMaps;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
+using Teldalia.Common.IPFinder;
 using Teldalia.Servers.MediaControlServer.Data;
 using Teldalia.Common.Protocols.Keyboard;
 using Teldalia.Common.VideoSystem.Library;
@@ -709,6 +710,27 @@ namespace Teldalia.Tests.Client
                     typeof(LiveViewerModule).GetMethod("pageDiscoverred1_NodeDoubleClicked", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(module, new object[] { null, EventArgs.Empty });
                     Assert.Equal(server.ID, target == null ? 0 : target.ID);
+                }
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
+        // LV6 with only the ONVIF discovery switched on (no IP finder): the Discovered group loads.
+        [Fact]
+        public void DiscoveredGroupLoadsWithOnvifDiscoveryOnly()
+        {
+            using (BRANELORConnection connection = Connect())
+            try
+            {
+                using (Form form = new Form { ClientSize = new Size(1024, 768) })
+                using (PageDiscoverred page = new PageDiscoverred())
+                {
+                    form.Controls.Add(page);
+                    page.LoadData(connection.Data, DiscoveryMethod.Onvif, DiscoveryMethod.Onvif);
+                    Assert.True(page.IsLoaded);
                 }
             }
             finally
