@@ -617,8 +617,8 @@ namespace Teldalia.InteropServer.HealthCheck
             eventMessage += string.Format("&DeviceID={0}", server.ID);
             eventMessage += string.Format("&DeviceCode=");
             eventMessage += string.Format("&DeviceNo=");
-            eventMessage += string.Format("&DeviceName={0}", server.ServerName);
-            eventMessage += string.Format("&DeviceIP={0}", server.IP);
+            eventMessage += string.Format("&DeviceName={0}", WebUtility.UrlEncode(Convert.ToString(server.ServerName)));
+            eventMessage += string.Format("&DeviceIP={0}", WebUtility.UrlEncode(Convert.ToString(server.IP)));
             eventMessage += string.Format("&ErrorCode={0}", type);
             eventMessage += string.Format("&ErrorDesc={0}", "");
 
