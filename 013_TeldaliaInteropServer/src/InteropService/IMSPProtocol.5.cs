@@ -480,6 +480,8 @@ namespace Teldalia.InteropServer.InteropService
                 catch (Exception ex)
                 {
                     ErrorWrite(command, "Mobile Info Notify error. The error is : {0}", ex);
+                    OnDataSend(command, IMSPErrorCode.RequestDataNotFound);
+                    return false;
                 }
             }
             return true;
@@ -508,6 +510,8 @@ namespace Teldalia.InteropServer.InteropService
                 catch (Exception ex)
                 {
                     ErrorWrite(command, "Mobile Info Notify error. The error is : {0}", ex);
+                    OnDataSend(command, IMSPErrorCode.RequestDataNotFound);
+                    return false;
                 }
             }
             return true;
