@@ -63,9 +63,16 @@ namespace Teldalia.Watchdog
 
 		private void RefreshSettingProc(object obj)
 		{
-			LocalSettings.Default.Load();
+			try
+			{
+				LocalSettings.Default.Load();
 
-			LogWriter.EnableDebugWrite = LocalSettings.Default.Logger_EnableDebugWrite;
+				LogWriter.EnableDebugWrite = LocalSettings.Default.Logger_EnableDebugWrite;
+			}
+			catch (Exception ex)
+			{
+				LogWriter.ErrorWrite(this.GetType(), "Error raised when refresh settings. The error is {0}", ex);
+			}
 
 			// 将刷新设置的工作队列重新加入等待计划
 			this.threadPool.QueueUserWorkItem(
