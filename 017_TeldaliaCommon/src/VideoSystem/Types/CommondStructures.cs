@@ -454,9 +454,7 @@ namespace Teldalia.Common.VideoSystem.Types
 		public void LoadFromPtr(IntPtr data, int dataSize)
 		{
 			RecordDetailTaskData frameData = (RecordDetailTaskData)Marshal.PtrToStructure(data, typeof(RecordDetailTaskData));
-			// ToInt32 truncates pointers in a 64-bit process, so this address arithmetic only
-			// holds in a 32-bit process.
-			IntPtr sd = (new IntPtr(data.ToInt32()+Marshal.SizeOf(frameData)));
+			IntPtr sd = (new IntPtr(data.ToInt64()+Marshal.SizeOf(frameData)));
 			IEnumerable<RecordDetailFrameDataDWord> datalist = null;
 
 			// Clearing first makes repeated loads replace the intervals rather than append to

@@ -103,7 +103,7 @@ namespace Teldalia.Common.VideoSystem.Types
                 return;
             }
             RecordsTimeTaskData td = (RecordsTimeTaskData)Marshal.PtrToStructure(data, typeof(RecordsTimeTaskData));
-            IntPtr p = new IntPtr(data.ToInt32() + lenthOfTimeTaskData);
+            IntPtr p = new IntPtr(data.ToInt64() + lenthOfTimeTaskData);
             // The header's DataSize is later capped by this, so records never run past dataSize.
             uint availableRecordBytes = (uint)(dataSize - lenthOfTimeTaskData);
             StartOfTime = td.StartOfTime;
@@ -211,7 +211,7 @@ namespace Teldalia.Common.VideoSystem.Types
             
             for (int i = 0; i < dataCount; i++)
             {
-                IntPtr ptr = new IntPtr(pointerToStruct.ToInt32() + i * sizeOfRecordSummaryTimeMap);
+                IntPtr ptr = new IntPtr(pointerToStruct.ToInt64() + (long)i * sizeOfRecordSummaryTimeMap);
                 array[i] = (RecordSummaryTimeMap)Marshal.PtrToStructure(ptr, typeof(RecordSummaryTimeMap));
             }
             return array;
