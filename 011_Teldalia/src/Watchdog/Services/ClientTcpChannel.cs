@@ -14,6 +14,8 @@ namespace Teldalia.Watchdog.Services
     {
         private static List<int> channelIndexs = new List<int>();
         GenuineTcpChannel tcpChannel;
+        int channelIndex;
+        TrackingHandler trackingHandler;
         public ClientTcpChannel()
         {
             int channelNumber = 0;
@@ -27,6 +29,7 @@ namespace Teldalia.Watchdog.Services
                 }
                 channelIndexs.Insert(channelNumber, channelNumber);
             }
+            channelIndex = channelNumber;
             RegisterChannel(channelNumber);
         }
 
@@ -38,7 +41,7 @@ namespace Teldalia.Watchdog.Services
         private void RegisterChannel(int channelNumber)
         {
             // register common Tracking Handler
-            var trackingHandler = new TrackingHandler();
+            trackingHandler = new TrackingHandler();
             System.Runtime.Remoting.Services.TrackingServices.RegisterTrackingHandler(trackingHandler);
 
             // register channel
@@ -94,6 +97,15 @@ namespace Teldalia.Watchdog.Services
 
         public void Dispose()
         {
+            if (trackingHandler != null)
+            {
+                System.Runtime.Remoting.Services.TrackingServices.UnregisterTrackingHandler(trackingHandler);
+                trackingHandler = null;
+            }
+            lock (channelIndexs)
+            {
+                channelIndexs.Remove(channelIndex);
+            }
         	System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(tcpChannel);
         }
     }
