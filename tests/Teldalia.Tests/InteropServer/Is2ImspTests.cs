@@ -46,5 +46,22 @@ namespace Teldalia.Tests.InteropServer
                 Assert.StartsWith("IMSP/1.0 408 InvalidPassword", refused);
             }
         }
+
+        // SetOption without content changes no option and is answered, and the session stays open.
+        [Fact]
+        public void SetOptionWithoutContentIsAnswered()
+        {
+            InteropServerProcess.Ensure(mcs);
+            using (TcpClient client = new TcpClient(InteropServerProcess.Host, InteropServerProcess.ImspPort))
+            {
+                NetworkStream net = client.GetStream();
+                net.ReadTimeout = 30000;
+                Assert.StartsWith("IMSP/1.0 200", InteropServerProcess.Imsp(net, "Login",
+                    "<?xml version=\"1.0\"?><LoginInfo><Name>admin</Name><Password></Password><HostType>@test</HostType></LoginInfo>"));
+
+                Assert.StartsWith("IMSP/1.0 200", InteropServerProcess.Imsp(net, "SetOption", string.Empty));
+                Assert.StartsWith("IMSP/1.0 200", InteropServerProcess.Imsp(net, "KeepAlive", string.Empty));
+            }
+        }
     }
 }
