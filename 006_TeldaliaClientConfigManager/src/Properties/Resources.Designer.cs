@@ -353,6 +353,15 @@ namespace Teldalia.Client.ConfigManager.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Bar Item Erase Tool Tip.
+        /// </summary>
+        internal static string barItemEraseToolTip {
+            get {
+                return ResourceManager.GetString("barItemEraseToolTip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Bar Item Full Toolbar.
         /// </summary>
         internal static string barItemFullToolbar {

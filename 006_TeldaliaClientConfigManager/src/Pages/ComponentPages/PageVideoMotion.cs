@@ -1001,7 +1001,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             SetRibbonItemSupperToolTip(barItemFull, Resources.barItemFullToolbar, Resources.barItemFullToolTip);
 
-            SetRibbonItemSupperToolTip(barItemErase, Resources.barItemEraseToolbar, Resources.barItemEllipseToolTip);
+            SetRibbonItemSupperToolTip(barItemErase, Resources.barItemEraseToolbar, Resources.barItemEraseToolTip);
 
             SetRibbonItemSupperToolTip(barItemEraseAll, Resources.barItemEraseAllToolbar, Resources.barItemEraseAllToolTip);
 
