@@ -508,6 +508,7 @@ Area_Info=100";
             EnterIDandPWForm form = new EnterIDandPWForm(PresentationModel.DataModel, server, deviceList);
             if (form.ShowDialog() == DialogResult.Cancel)
             {
+                form.Dispose();
                 return;
             }
 
@@ -517,6 +518,7 @@ Area_Info=100";
             int serverID = form.TargetServer != null ? form.TargetServer.StorageServer.ID : 0;
 
             PresentationModel.AddDiscoverredDevices(serverID, form.Devices);
+            form.Dispose();
         }
 
         /// <summary>
@@ -606,11 +608,13 @@ Area_Info=100";
             EnterIDandPWForm form = new EnterIDandPWForm(PresentationModel.DataModel, server, new List<NetworkDeviceInformation>() { info });
             if (form.ShowDialog() == DialogResult.Cancel)
             {
+                form.Dispose();
                 return;
             }
 
             int serverID = form.TargetServer != null ? form.TargetServer.StorageServer.ID : 0;
             PresentationModel.AddDiscoverredDevices(serverID, form.Devices);
+            form.Dispose();
         }
         #endregion
 
