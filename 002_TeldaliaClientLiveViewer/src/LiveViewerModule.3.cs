@@ -467,9 +467,12 @@ Area_Info=100";
 
             if (control.FocusedNode != null && !skipFocused)
             {
-                // The focused record is added even when it does not cast to T, so the list can end
-                // up holding a null.
-                list.Add(control.FocusedDataRecord as T);
+                // The focused record is skipped, like the selected ones, when it does not cast to T.
+                T focused = control.FocusedDataRecord as T;
+                if (focused != null)
+                {
+                    list.Add(focused);
+                }
             }
 
             return list;
