@@ -699,11 +699,11 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     break;
 
                 case Keys.Right:
-                    ActiveTreeList.FocusedNode.Expanded = true;
+                    if (ActiveTreeList.FocusedNode != null) { ActiveTreeList.FocusedNode.Expanded = true; }
                     break;
 
                 case Keys.Left:
-                    ActiveTreeList.FocusedNode.Expanded = false;
+                    if (ActiveTreeList.FocusedNode != null) { ActiveTreeList.FocusedNode.Expanded = false; }
                     break;
             }
         }

@@ -626,10 +626,10 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
                     DeleteEntity(lstSites.FocusedDataRecord as TeldaliaBase);
                     break;
                 case Keys.Right:
-                    lstSites.FocusedNode.Expanded = true;
+                    if (lstSites.FocusedNode != null) { lstSites.FocusedNode.Expanded = true; }
                     break;
                 case Keys.Left:
-                    lstSites.FocusedNode.Expanded = false;
+                    if (lstSites.FocusedNode != null) { lstSites.FocusedNode.Expanded = false; }
                     break;
             }
         }

@@ -449,11 +449,11 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
                     break;
 
                 case Keys.Right:
-                    lstCustomGroups.FocusedNode.Expanded = true;
+                    if (lstCustomGroups.FocusedNode != null) { lstCustomGroups.FocusedNode.Expanded = true; }
                     break;
 
                 case Keys.Left:
-                    lstCustomGroups.FocusedNode.Expanded = false;
+                    if (lstCustomGroups.FocusedNode != null) { lstCustomGroups.FocusedNode.Expanded = false; }
                     break;
 
                 case Keys.Up:
