@@ -125,7 +125,7 @@ namespace Teldalia.Client.ConfigManager
             {
                 CustomMessageBox.Hide("DB_CONNECTION_LOST");
                 CustomMessageBox.Show(new CustomMessageBoxOptions(
-                    mainWindows[0] as IWin32Window,
+                    mainWindows.Count > 0 ? mainWindows[0] as IWin32Window : null,
                     Teldalia.Client.ConfigManager.Properties.Resources.DBConnectionRestoredWithBRANELOR,
                     false,
                     String.Empty,
@@ -145,7 +145,7 @@ namespace Teldalia.Client.ConfigManager
             if (CustomMessageBox.IsShowing("DB_DATABASE_MIRRORING_ERROR") == false)
             {
                 CustomMessageBox.Show(new CustomMessageBoxOptions(
-                                            mainWindows[0] as IWin32Window,
+                                            mainWindows.Count > 0 ? mainWindows[0] as IWin32Window : null,
                                             Teldalia.Client.ConfigManager.Properties.Resources.MirroringMainDBConnectionLost,
                                             false,
                                             String.Empty,
@@ -167,7 +167,7 @@ namespace Teldalia.Client.ConfigManager
             if (CustomMessageBox.IsShowing("DB_DATABASE_MIRRORING_ERROR") == false)
             {
                 CustomMessageBox.Show(new CustomMessageBoxOptions(
-                                            mainWindows[0] as IWin32Window,
+                                            mainWindows.Count > 0 ? mainWindows[0] as IWin32Window : null,
                                             Teldalia.Client.ConfigManager.Properties.Resources.MirroringSubDBConnectionLost,
                                             false,
                                             String.Empty,
