@@ -432,9 +432,9 @@ namespace Teldalia.Client.SystemEventMonitor
             {
                 CustomMessageBox.Hide("DB_CONNECTION_RESTORED");
 
-                // Expects at least one main window; the arguments set a 60 second timeout that
+                // With no main window open the box has no owner; the arguments set a 60 second timeout that
                 // falls back to LogOff.
-                CustomDialogResult cdRet = CustomMessageBox.Show(new CustomMessageBoxOptions(mainWindows[0] as IWin32Window,
+                CustomDialogResult cdRet = CustomMessageBox.Show(new CustomMessageBoxOptions(mainWindows.Count > 0 ? mainWindows[0] as IWin32Window : null,
                     Teldalia.SharedResources.SharedResources.DBConnectionLostWithBRANELOR,
                     false,
                     string.Empty,
@@ -461,7 +461,7 @@ namespace Teldalia.Client.SystemEventMonitor
             {
                 CustomMessageBox.Hide("DB_CONNECTION_LOST");
 
-                CustomMessageBox.Show(new CustomMessageBoxOptions(mainWindows[0] as IWin32Window,
+                CustomMessageBox.Show(new CustomMessageBoxOptions(mainWindows.Count > 0 ? mainWindows[0] as IWin32Window : null,
                     Teldalia.SharedResources.SharedResources.DBConnectionRestoredWithBRANELOR,
                     false,
                     string.Empty,
