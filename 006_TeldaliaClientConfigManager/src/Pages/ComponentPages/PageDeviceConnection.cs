@@ -697,7 +697,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             // The camera code row is bound to IsCamera. It is hidden again when device codes are
             // not supported.
-            if (lblCameraCode.Visible && PresentationModel.Capability.IsSupportDeviceCode == false)
+            if (PresentationModel.Capability.IsSupportDeviceCode == false)
             {
                 lblCameraCode.Visible = false;
                 txtCameraCode.Visible = false;
