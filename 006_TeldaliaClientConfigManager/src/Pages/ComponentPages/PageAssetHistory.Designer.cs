@@ -6,6 +6,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         protected override void Dispose(bool disposing)
         {
+            BeforeDisposeComponents(disposing);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -10,6 +10,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// <param name="disposing">if set to true, dispose managed resources; otherwise false.</param>
         protected override void Dispose(bool disposing)
         {
+            BeforeDisposeComponents(disposing);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -13,6 +13,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
 		protected override void Dispose(bool disposing)
 		{
+			BeforeDisposeComponents(disposing);
 			if (disposing && (components != null))
 			{
 				components.Dispose();
