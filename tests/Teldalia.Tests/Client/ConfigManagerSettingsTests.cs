@@ -261,6 +261,31 @@ namespace Teldalia.Tests.Client
             Assert.Equal(user.ID, Stored<ActionItem>(a => a.SharedFileID == siren.ID).UserID);
         }
 
+        // A sound action's file lookup cleared by the user: the page keeps the picked file
+        // instead of failing on the empty value.
+        [Fact]
+        public void CM11_SoundActionPageTakesAClearedFileLookup()
+        {
+            SharedFile chime = new SharedFile(connection.User.ID, SharedTypeEnum.EventAction, "chime.wav", "chime.wav", "", FileType.WAV, 100, "");
+            using (TransactionTask task = new TransactionTask(configManager.DataModel))
+            {
+                chime.SharedFileID = task.AddEntity(chime);
+                task.Commit();
+            }
+
+            using (PmodMacroAction model = new PmodMacroAction(configManager))
+            using (PageActionSound page = new PageActionSound())
+            {
+                model.AddNew(configManager.DataModel.Macros.FindByID(60));
+                model.SelectedActionItem.ActionTypeID = (int)ActionTypeEnum.PlaySoundtoServer;
+                page.LoadData(configManager, model.SelectedActionItem.ActionType, model.SelectedActionItem);
+                LookUpEdit files = Field<LookUpEdit>(page, "lookUpSoundFiles");
+                files.EditValue = configManager.DataModel.SharedFiles.FindByID(chime.ID);
+                files.EditValue = null;
+                Assert.Equal(chime.ID, model.SelectedActionItem.SharedFileID);
+            }
+        }
+
         [Fact]
         public void CM16_AlarmCategoryIsAddedOnTheResourcePage()
         {
