@@ -16,6 +16,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// </summary>
         public PageLinkedChild()
         {
+			InitializeComponent();
 		}
         #endregion
 
