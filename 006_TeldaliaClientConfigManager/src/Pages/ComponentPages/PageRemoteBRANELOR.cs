@@ -271,6 +271,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 }
                 else
                 {
+                    this.ClearErrors();
                     this.ChangeButtonStatus(false, false);
                     this.Focus();
                     this.SelectNextControl(this.pageButtons1, true, true, true, true);
@@ -332,6 +333,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // That last step fires chkHostName_CheckedChanged, which writes UseHostName back to
             // the model and toggles the fields.
             this.InitControlsRange();
+            this.ClearErrors();
             this.InitDataBindingSource();
             chkHostName.Checked = this.PresentationModel.IsUseHostName();
             if (this.PresentationModel.IsAddingNew)
@@ -347,6 +349,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// </summary>
         void PresentationModel_ValidationError(List<ValidationError> errorList)
         {
+            this.ClearErrors();
             foreach (ValidationError error in errorList)
             {
                 EntityField field = (EntityField)Enum.Parse(typeof(EntityField), error.PropertyName);
