@@ -442,5 +442,42 @@ namespace Teldalia.Tests.Client
             Assert.NotNull(stored);
             Assert.NotEqual(DateTime.MinValue, stored.RegistrationDateTime);
         }
+
+        // Modify on the exempt-vehicle page is delete-then-add: a vehicle renamed to a number that
+        // the list holds already is refused as a duplicate (the box is closed), and the vehicle
+        // stays in the list.
+        [Fact]
+        public void CM18_ExemptVehicleRenamedToAListedNumberStays()
+        {
+            ExceptionVehicle first = new ExceptionVehicle { RegistrationNumber = Unique("34NA") };
+            ExceptionVehicle second = new ExceptionVehicle { RegistrationNumber = Unique("56DA") };
+            using (Form form = new Form())
+            {
+                PageExceptionVehicles page = new PageExceptionVehicles { Dock = DockStyle.Fill };
+                form.Controls.Add(page);
+                form.Show();
+                page.LoadData(configManager);
+                PmodExceptionVehicles model = Field<PmodExceptionVehicles>(page, "pmodExceptionVehicles");
+                model.ExceptionVehicles.Add(first);
+                model.ExceptionVehicles.Add(second);
+                TeldaliaTreeList list = Field<TeldaliaTreeList>(page, "lstExceptionVehicle");
+                list.FocusedNode = list.FindNodeByData(first);
+                Field<TextEdit>(page, "textEditVehicleNumber").Text = second.RegistrationNumber;
+
+                using (Timer closer = new Timer { Interval = 200 })
+                {
+                    closer.Tick += (sender, e) =>
+                    {
+                        for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
+                            if (Application.OpenForms[i] is Teldalia.Client.Shared.Forms.CustomMessageBox) Application.OpenForms[i].Close();
+                    };
+                    closer.Start();
+                    typeof(PageExceptionVehicles).GetMethod("btnModify_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
+                }
+
+                Assert.Contains(first, model.ExceptionVehicles);
+                model.CancelChanges();
+            }
+        }
     }
 }
