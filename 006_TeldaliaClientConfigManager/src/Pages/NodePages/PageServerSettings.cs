@@ -357,29 +357,34 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                 , Resources.PleaseWaiting
                 , Resources.LoadingStep_LoadDataFromServer);
 
-            // Tabs are rebuilt when the node type changes. For BRANELOR they are rebuilt every time,
-            // because the gateway flag differs per server. curNodeType is updated before the
-            // rebuild, so selection changes during it are recorded under the new type.
-            if (curNodeType != nodeType)
+            try
             {
-                this.curNodeType = nodeType;
-                this.RearrangeTabPage(nodeType);
+                // Tabs are rebuilt when the node type changes. For BRANELOR they are rebuilt every time,
+                // because the gateway flag differs per server. curNodeType is updated before the
+                // rebuild, so selection changes during it are recorded under the new type.
+                if (curNodeType != nodeType)
+                {
+                    this.curNodeType = nodeType;
+                    this.RearrangeTabPage(nodeType);
+                }
+                else if (curNodeType == TeldaliaNodeType.MediaControlServer)
+                {
+                    this.RearrangeTabPage(nodeType);
+                    this.curNodeType = nodeType;
+                }
+
+                pageConfigTop1.Title = curServer.DisplayText;
+
+                // Selection changes during the rearrange may already have loaded an editor through
+                // tabControl_SelectedPageChanged. This call loads again for the current server.
+                this.SelectedTabPageLoadData();
+                // Remembers the shown tab per node type, for the next RearrangeTabPage.
+                this.SetSelectedTabPage((TabPages)this.tabPageAll.IndexOf(tabControl.SelectedTabPage));
             }
-            else if (curNodeType == TeldaliaNodeType.MediaControlServer)
+            finally
             {
-                this.RearrangeTabPage(nodeType);
-                this.curNodeType = nodeType;
+                WaitingFormCreater.Close(waitingFormLoading);
             }
-
-            pageConfigTop1.Title = curServer.DisplayText;
-
-            // Selection changes during the rearrange may already have loaded an editor through
-            // tabControl_SelectedPageChanged. This call loads again for the current server.
-            this.SelectedTabPageLoadData();
-            // Remembers the shown tab per node type, for the next RearrangeTabPage.
-            this.SetSelectedTabPage((TabPages)this.tabPageAll.IndexOf(tabControl.SelectedTabPage));
-
-            WaitingFormCreater.Close(waitingFormLoading);
         }
 
         bool IConfigNodePage.Visible
