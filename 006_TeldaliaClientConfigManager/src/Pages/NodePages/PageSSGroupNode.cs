@@ -51,40 +51,45 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
 
         private void LoadData()
         {
-            // The waiting form is closed at the end without a try/finally, so an exception from
-            // the device page would leave it open.
+            // The waiting form is closed in the finally block, so an exception from the device
+            // page still closes it.
             System.Windows.Forms.Form f = WaitingFormCreater.AsyncCreate(WaitingFormStyle.Progress,
                 ConfigManager.Properties.Resources.PleaseWaiting,
                 ConfigManager.Properties.Resources.LoadingStep_LoadDataFromServer);
 
-            if (showServerInformation == false
-                || pmodConfigManager.DataModel.StorageServers.Count <= 0)
+            try
             {
-                // Devices-only mode: the device page is moved out of its tab onto this page and
-                // laid over the tab control's spot, and the tab control is hidden. A later load in
-                // the other mode moves it back and shows the tabs again.
-                pageDeviceInformations1.Parent = this;
-                pageDeviceInformations1.LoadData(pmodConfigManager);
-                pageDeviceInformations1.BringToFront();
-                pageDeviceInformations1.Location = xtraTabControlInfo.Location;
-                pageDeviceInformations1.Size = xtraTabControlInfo.Size;
-                xtraTabControlInfo.Visible = false;
-            }
-            else
-            {
-                if (pageDeviceInformations1.Parent != xtraTabPageDevicesInfo)
+                if (showServerInformation == false
+                    || pmodConfigManager.DataModel.StorageServers.Count <= 0)
                 {
-                    pageDeviceInformations1.Parent = xtraTabPageDevicesInfo;
-                    new ComponentResourceManager(typeof(PageSSGroupNode)).ApplyResources(pageDeviceInformations1, "pageDeviceInformations1");
+                    // Devices-only mode: the device page is moved out of its tab onto this page and
+                    // laid over the tab control's spot, and the tab control is hidden. A later load in
+                    // the other mode moves it back and shows the tabs again.
+                    pageDeviceInformations1.Parent = this;
+                    pageDeviceInformations1.LoadData(pmodConfigManager);
+                    pageDeviceInformations1.BringToFront();
+                    pageDeviceInformations1.Location = xtraTabControlInfo.Location;
+                    pageDeviceInformations1.Size = xtraTabControlInfo.Size;
+                    xtraTabControlInfo.Visible = false;
                 }
-                xtraTabControlInfo.Visible = true;
-                if (xtraTabControlInfo.SelectedTabPageIndex == 1)
-                    this.pageDeviceInformations1.LoadData(pmodConfigManager);
                 else
-                    LoadServersInfo(false);
+                {
+                    if (pageDeviceInformations1.Parent != xtraTabPageDevicesInfo)
+                    {
+                        pageDeviceInformations1.Parent = xtraTabPageDevicesInfo;
+                        new ComponentResourceManager(typeof(PageSSGroupNode)).ApplyResources(pageDeviceInformations1, "pageDeviceInformations1");
+                    }
+                    xtraTabControlInfo.Visible = true;
+                    if (xtraTabControlInfo.SelectedTabPageIndex == 1)
+                        this.pageDeviceInformations1.LoadData(pmodConfigManager);
+                    else
+                        LoadServersInfo(false);
+                }
             }
-
-            WaitingFormCreater.Close(f);
+            finally
+            {
+                WaitingFormCreater.Close(f);
+            }
         }
 
         private void LoadServersInfo(bool reload)
