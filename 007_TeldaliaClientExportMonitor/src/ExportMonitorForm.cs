@@ -33,6 +33,7 @@ namespace Teldalia.Client.ExportMonitor
     {
 
         ExportActionHandler exportActionHandler;
+        Font boldCellFont;
         private System.Windows.Forms.NotifyIcon notifyIcon1;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem miOpen;
@@ -119,6 +120,8 @@ namespace Teldalia.Client.ExportMonitor
                 exportActionHandler.progchange -= new ExportActionHandler.ProgressChanged(actionHandler_progchange);
                 exportActionHandler.exportDownloadChanged -= new ExportActionHandler.ExportDownloadChanged(actionHandler_exportDownloadChanged);
             }
+            if (disposing && boldCellFont != null)
+                boldCellFont.Dispose();
         }
 
         private void OpenFolder(int rowHandle)
@@ -372,7 +375,9 @@ namespace Teldalia.Client.ExportMonitor
                 // Any result other than None is drawn in bold.
                 if (exportActionHandler.ExportTaskStatusDetailAddItems[e.RowHandle].TaskResult != ExportTaskResult.None)
                 {
-                    e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Bold);
+                    if (boldCellFont == null)
+                        boldCellFont = new Font(e.Appearance.Font, FontStyle.Bold);
+                    e.Appearance.Font = boldCellFont;
                 }
                 switch (exportActionHandler.ExportTaskStatusDetailAddItems[e.RowHandle].TaskResult)
                 {
