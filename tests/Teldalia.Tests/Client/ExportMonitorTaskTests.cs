@@ -101,6 +101,49 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // Retrying queues only the focused row's task again; another finished task of the owner
+        // keeps its row and is not queued again.
+        [Fact]
+        public void RetryQueuesOnlyTheFocusedTask()
+        {
+            string exportPath = Path.Combine(Path.GetTempPath(), "teldalia-em6-" + Guid.NewGuid().ToString("N"));
+            ExportActionHandler handler = new ExportActionHandler();
+            ExportMonitorForm form = new ExportMonitorForm();
+            try
+            {
+                handler.SynchronizationContext = SynchronizationContext.Current;
+                form.LoadData(handler);
+                form.Show();
+
+                User admin = AddCameraTask(handler, McsServerFixture.AdminName, exportPath);
+                PageExportModule page = Descendants(form).OfType<PageExportModule>().Single();
+                ExportTaskStatusDetailItem first = Assert.Single(handler.DicExportTaskStatusDetailItems[admin.UserName]);
+                page.CancelDownloadItem();
+                Assert.True(PumpUntil(() => first.TaskResult == ExportTaskResult.Canceled, 20000));
+
+                AddCameraTask(handler, McsServerFixture.AdminName, exportPath);
+                ExportTaskStatusDetailItem second = handler.DicExportTaskStatusDetailItems[admin.UserName].Single(item => item != first);
+                page.CancelDownloadItem();
+                Assert.True(PumpUntil(() => second.TaskResult == ExportTaskResult.Canceled && page.GetGridRowCount() == 2, 20000));
+
+                // the first row is focused; what the retry queued is cancelled before the check
+                page.RestartDownloadItem();
+                List<ExportTaskStatusDetailItem> rows = handler.DicExportTaskStatusDetailItems[admin.UserName].ToList();
+                Assert.True(PumpUntil(() => { if (handler.HasExportTasks()) page.CancelDownloadItem(); return !handler.HasExportTasks(); }, 40000));
+                Assert.Equal(2, rows.Count);
+                Assert.Contains(second, rows);
+                Assert.DoesNotContain(first, rows);
+                Assert.Equal(ExportTaskResult.Canceled, second.TaskResult);
+            }
+            finally
+            {
+                handler.StopDownload();
+                handler.Dispose();
+                form.Dispose();
+                if (Directory.Exists(exportPath)) Directory.Delete(exportPath, true);
+            }
+        }
+
         // EM1: a task whose export owner (the export form's editable field) is not the login name
         // is queued and runs, shown under its export owner's tab.
         [Fact]
