@@ -263,17 +263,7 @@ namespace Teldalia.Client.Shared.Controls
         tableLayoutPanel1.Controls.Clear();
       foreach (TileForPreview view in ViewList)
       {
-        view.DoLevelUp -= new EventHandler(tile_DoLevelUp);
-        view.DoLevelDown -= new EventHandler(tile_DoLevelDown);
-        view.PlayModeChanged -= new EventHandler(tile_PlayModeChanged);
-        view.SelectionChanged -= new EventHandler(tile_SelectionChanged);
-        view.SearchingStatusChanged -= new EventHandler(tile_SearchingStatusChanged);
-        view.SearchTimeChanged -= new EventHandler(tile_SearchTimeChanged);
-        if (view.IsPlaying)
-        {
-          view.StopPlay();
-        }
-        view.Dispose();
+        DisposeTile(view);
       }
       ViewList.Clear();
     }
@@ -352,7 +342,7 @@ namespace Teldalia.Client.Shared.Controls
         TileForPreview trimmedTile = ViewList[ViewList.Count - 1];
         ViewList.RemoveAt(ViewList.Count - 1);
         tableLayoutPanel1.Controls.RemoveAt(tableLayoutPanel1.RowCount * tableLayoutPanel1.ColumnCount - 1);
-        DisposeTrimmedTile(trimmedTile);
+        DisposeTile(trimmedTile);
       }
       else if (PresentationModel.CurrentLevel == PreviewEnum.Minutes10 || PresentationModel.CurrentLevel == PreviewEnum.Second10)
       {
@@ -367,15 +357,15 @@ namespace Teldalia.Client.Shared.Controls
         {
           tableLayoutPanel1.Controls.RemoveAt(tableLayoutPanel1.RowCount * tableLayoutPanel1.ColumnCount - (i + 1));
         }
-        DisposeTrimmedTile(lastTile);
-        DisposeTrimmedTile(secondLastTile);
+        DisposeTile(lastTile);
+        DisposeTile(secondLastTile);
 
       }
 
       ReSize();
     }
 
-    private void DisposeTrimmedTile(TileForPreview view)
+    private void DisposeTile(TileForPreview view)
     {
       view.DoLevelUp -= new EventHandler(tile_DoLevelUp);
       view.DoLevelDown -= new EventHandler(tile_DoLevelDown);
