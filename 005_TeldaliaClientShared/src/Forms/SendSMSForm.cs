@@ -358,14 +358,17 @@ namespace Teldalia.Client.Shared.Forms
             param[4] = string.Format("{0}^{1}", name, phone);
             param[5] = "1";
 
-            // The form field names mirror the database columns of the other send path.
-            string query = string.Format("USER_ID={0}&SUBJECT={1}&SMS_MSG={2}&CALLBACK={3}&DEST_INFO={4}&CDR_ID={5}", UrlEncodeEucKr(param[0]), UrlEncodeEucKr(param[1]), UrlEncodeEucKr(param[2]), UrlEncodeEucKr(param[3]), UrlEncodeEucKr(param[4]), UrlEncodeEucKr(param[5]));
+            // The form field names mirror the database columns of the other send path. Each value
+            // is URL-encoded from its EUC-KR bytes, the charset that the request declares.
+            Encoding eucKr = Encoding.GetEncoding("EUC-KR");
+            string[] values = Array.ConvertAll(param, value => System.Web.HttpUtility.UrlEncode(value, eucKr));
+            string query = string.Format("USER_ID={0}&SUBJECT={1}&SMS_MSG={2}&CALLBACK={3}&DEST_INFO={4}&CDR_ID={5}", values);
 
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(_smsSettings.Address);
             // The body is EUC-KR bytes to match the declared charset. ContentLength must be the
             // byte count, not the character count, because a Hangul character takes two bytes in
             // EUC-KR.
-            byte[] sendData = Encoding.GetEncoding("EUC-KR").GetBytes(query);
+            byte[] sendData = eucKr.GetBytes(query);
             request.ContentType = "application/x-www-form-urlencoded; charset=EUC-KR";
             request.Method = "POST";
             request.ContentLength = sendData.Length;
@@ -388,29 +391,6 @@ namespace Teldalia.Client.Shared.Forms
                 }
                 response.Close();
             }
-        }
-
-        private static string UrlEncodeEucKr(string value)
-        {
-            StringBuilder builder = new StringBuilder();
-            foreach (byte b in Encoding.GetEncoding("EUC-KR").GetBytes(value ?? string.Empty))
-            {
-                char c = (char)b;
-                if ((c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z') || (c >= '0' && c <= '9') || c == '-' || c == '_' || c == '.' || c == '*')
-                {
-                    builder.Append(c);
-                }
-                else if (c == ' ')
-                {
-                    builder.Append('+');
-                }
-                else
-                {
-                    builder.AppendFormat("%{0:X2}", b);
-                }
-            }
-
-            return builder.ToString();
         }
         #endregion
 
