@@ -186,11 +186,6 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
                     {
                         // Serialize the object, and close the TextWriter 
                         SerializerObj.Serialize(myFileWriter, lstMarkerXML);
-                        // Closing the writer flushes its buffer into the stream. The extra close of
-                        // the stream after that has no further effect.
-                        myFileWriter.Close();
-
-                        myFileStream.Close();
                     }
 
                 }
@@ -224,8 +219,6 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
                 lstMarkerXML = (List<MarkerXML>)SerializerObj.Deserialize(myXmlReader);
 
                 myXmlReader.Close();
-                myFileReader.Close();
-                myFileStream.Close();
             }
 
             List<Marker> lstMarker = new List<Marker>();
