@@ -1279,22 +1279,20 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             PageDevicePassword page = new PageDevicePassword();
             page.LoadData(this.PresentationModel.ConfigManager.Connection, this.PresentationModel.SelectedDevice);
-            PopupForm popupForm = new PopupForm();  
-            popupForm.LoadConfigPage(page);
-            popupForm.StartPosition = FormStartPosition.CenterParent;
-            popupForm.Text = Resources.ChangeDevicePassword;
-            popupForm.AutoSize = true;
-            popupForm.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            if (popupForm.ShowDialog() != DialogResult.OK)
+            using (PopupForm popupForm = new PopupForm())
             {
-                popupForm.Dispose();
-                return;
-            }
+                popupForm.LoadConfigPage(page);
+                popupForm.StartPosition = FormStartPosition.CenterParent;
+                popupForm.Text = Resources.ChangeDevicePassword;
+                popupForm.AutoSize = true;
+                popupForm.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+                if (popupForm.ShowDialog() != DialogResult.OK)
+                    return;
 
-            // Writing to the editors lets the binding carry the new login into the device.
-            txtLoginName.Text = page.UserName;
-            txtPassword.Text = page.NewPassword;
-            popupForm.Dispose();
+                // Writing to the editors lets the binding carry the new login into the device.
+                txtLoginName.Text = page.UserName;
+                txtPassword.Text = page.NewPassword;
+            }
         }
 
         private void mruManufacturer_AddingMRUItem(object sender, AddingMRUItemEventArgs e)
@@ -1395,17 +1393,13 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// <param name="e"></param>
         private void mruManufacturer_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
-            FormVerifyDevice form = new FormVerifyDevice();
-            form.StartPosition = FormStartPosition.CenterParent;
-            if (form.ShowDialog(this) != DialogResult.OK)
-            {
-                form.Dispose();
-                return;
-            }
-
-            using (form)
+            using (FormVerifyDevice form = new FormVerifyDevice())
             using (SysInfoReader reader = new SysInfoReader())
             {
+                form.StartPosition = FormStartPosition.CenterParent;
+                if (form.ShowDialog(this) != DialogResult.OK)
+                    return;
+
                 SysInfoData data = reader.Read(form.Address, form.WebPort);
                 // Each failed check of the device reply shows its own message and stops: no reply,
                 // no model name, no command port, or no interface type or model.
@@ -1512,17 +1506,13 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             if (e.Button.Kind != ButtonPredefines.Plus)
                 return;
 
-            FormVerifyDevice form = new FormVerifyDevice();
-            form.StartPosition = FormStartPosition.CenterParent;
-            if (form.ShowDialog(this) != DialogResult.OK)
-            {
-                form.Dispose();
-                return;
-            }
-
-            using (form)
+            using (FormVerifyDevice form = new FormVerifyDevice())
             using (SysInfoReader reader = new SysInfoReader())
             {
+                form.StartPosition = FormStartPosition.CenterParent;
+                if (form.ShowDialog(this) != DialogResult.OK)
+                    return;
+
                 SysInfoData data = reader.Read(form.Address, form.WebPort);
                 if (data == SysInfoData.Empty)
                 {
