@@ -101,9 +101,6 @@ namespace Teldalia.Client.Shared.Watchdog
             // any message.
             if (TryEndRetrieving())
             {
-                // indicate that we aren't retrieving a report now
-                isRetrievingReport = false;
-
                 // Hide waiting form when we are done getting report
                 form.Invoke(new MethodInvoker( delegate
                 {
@@ -132,9 +129,6 @@ namespace Teldalia.Client.Shared.Watchdog
         {
             if (TryEndRetrieving())
             {
-                // indicate that we aren't retrieving a report now
-                isRetrievingReport = false;
-
                 // Hide waiting form when we are done getting report
                 HideWaitingForm();
             }
