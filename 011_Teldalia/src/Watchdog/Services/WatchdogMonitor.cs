@@ -611,31 +611,31 @@ namespace Teldalia.Watchdog.Services
                 using (ManagementObjectSearcher searcher1 = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem"))
                 using (ManagementObjectCollection results1 = searcher1.Get())
                 {
-                foreach (ManagementObject obj in results1)
-                {
-                    report.AppendLine("System Information File");
-                    report.AppendLine("------------------------------------------");
-                    report.AppendLine("Created: " + System.DateTime.Now.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString());
+                    foreach (ManagementObject obj in results1)
+                    {
+                        report.AppendLine("System Information File");
+                        report.AppendLine("------------------------------------------");
+                        report.AppendLine("Created: " + System.DateTime.Now.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString());
                     
-                    string name = Convert.ToString(obj["name"]);
-                    string[] split = name.Split('|');
+                        string name = Convert.ToString(obj["name"]);
+                        string[] split = name.Split('|');
 
-                    report.AppendLine("OS: " + split[0]);
-                    report.AppendLine("BootDevice: " + obj["BootDevice"]);
-                    report.AppendLine("CSDVersion: " + obj["CSDVersion"]);
-                    report.AppendLine("Computer Name: " + obj["CSName"]); // 컴퓨터명
-                    report.AppendLine("FreePhysicalMemory: " + obj["FreePhysicalMemory"]);
-                    report.AppendLine("FreeSpaceInPagingFiles: " + obj["FreeSpaceInPagingFiles"]);  //페이징 파일의 공간(kbyte)
-                    report.AppendLine("FreeVirtualMemory: " + obj["FreeVirtualMemory"]); //사용가능한 제한된 크기의 메모리
-                    report.AppendLine("OSLanguage: " + obj["OSLanguage"]);  //언어
-                    report.AppendLine("Status: " + obj["Status"]);
-                    report.AppendLine("TotalSwapSpaceSize: " + obj["TotalSwapSpaceSize"]);
-                    report.AppendLine("TotalVisibleMemorySize: " + obj["TotalVisibleMemorySize"]);
-                    report.AppendLine("Version: " + obj["Version"]);
-                    report.AppendLine("WindowsDirectory: " + obj["WindowsDirectory"]); //Windows 설치폴더
+                        report.AppendLine("OS: " + split[0]);
+                        report.AppendLine("BootDevice: " + obj["BootDevice"]);
+                        report.AppendLine("CSDVersion: " + obj["CSDVersion"]);
+                        report.AppendLine("Computer Name: " + obj["CSName"]); // 컴퓨터명
+                        report.AppendLine("FreePhysicalMemory: " + obj["FreePhysicalMemory"]);
+                        report.AppendLine("FreeSpaceInPagingFiles: " + obj["FreeSpaceInPagingFiles"]);  //페이징 파일의 공간(kbyte)
+                        report.AppendLine("FreeVirtualMemory: " + obj["FreeVirtualMemory"]); //사용가능한 제한된 크기의 메모리
+                        report.AppendLine("OSLanguage: " + obj["OSLanguage"]);  //언어
+                        report.AppendLine("Status: " + obj["Status"]);
+                        report.AppendLine("TotalSwapSpaceSize: " + obj["TotalSwapSpaceSize"]);
+                        report.AppendLine("TotalVisibleMemorySize: " + obj["TotalVisibleMemorySize"]);
+                        report.AppendLine("Version: " + obj["Version"]);
+                        report.AppendLine("WindowsDirectory: " + obj["WindowsDirectory"]); //Windows 설치폴더
 
-                    break;
-                }
+                        break;
+                    }
                 }
 
                 try
