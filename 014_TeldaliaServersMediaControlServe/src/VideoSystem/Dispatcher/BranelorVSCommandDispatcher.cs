@@ -194,6 +194,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
             catch (Exception e)
             {
                 LogWriter.WriteLogEntry(e);
+                throw new VideoSystemException(VideoSystemExceptionCode.InvalidParamter, "DeviceList", commandItem.ServiceID, commandItem.CommandID);
             }
             return RedirectCommandByDeviceList(commandItem, ExecuteMode, deviceIDList);
         }
@@ -240,14 +241,14 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
             }
             else
             {
-                // This path returns an error context, which is not null, so RedirectCommand stops
-                // here and never reaches the StorageServer or broadcast modes.
+                // This path returns null, so RedirectCommand goes on to the StorageServer or
+                // broadcast modes.
                 if (exceptionOnNoDeviceID)
                 {
                     throw new VideoSystemException(VideoSystemExceptionCode.ParameterNotFound, "DeviceID", commandItem.ServiceID, commandItem.CommandID);
                 }else
                 {
-                    return CommandContext.NewErrorContext(commandItem.ServiceID, commandItem.CommandID);
+                    return null;
                 }
             }
         }
@@ -268,9 +269,10 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
 
             if (targetStorageServerID == 0)
             {
-                // The device is not null-checked on this path, so an unknown DeviceID combined
-                // with no target server fails here.
+                // An unknown DeviceID combined with no target server is rejected here.
                 Device device = _dataStore.FindEntityByID<Device>(deviceID);
+                if (device == null)
+                    throw new VideoSystemException(VideoSystemExceptionCode.CanNotFoundDeviceConnectionFromStorageServers, commandItem.ServiceID, commandItem.CommandID);
                 targetStorageServerID = device.ConnectedStorageServerID;
             }
 
@@ -411,8 +413,8 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
         }
 
         /// <summary>
-        /// These values are bit flags, so combinations are bitwise ORs. AllExceptBroadcating equals
-        /// DeviceOrListOrBroadcating and does include Broadcating.
+        /// These values are bit flags, so combinations are bitwise ORs. AllExceptBroadcating
+        /// includes StorageServer and does not include Broadcating.
         /// </summary>
         protected enum RedirectDeviceMode
         {
@@ -423,7 +425,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
             DeviceOrList = Device | DeviceList,
             DeviceOrListOrBroadcating = Device | DeviceList | Broadcating,
             All = Device | DeviceList | StorageServer | Broadcating,
-            AllExceptBroadcating = Device | DeviceList | Broadcating
+            AllExceptBroadcating = Device | DeviceList | StorageServer
         }
 
         /// <summary>
