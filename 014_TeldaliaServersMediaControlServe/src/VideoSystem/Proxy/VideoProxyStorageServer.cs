@@ -31,7 +31,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Proxy
 
                                 // For these two device commands a missing device returns false
                                 // directly, unlike the streaming cases below, which break out and
-                                // end at the final true.
+                                // end at the final false.
                                 return(device1!=null);
 
                             case CoreServiceDevice.CommandIDs.GetDeviceCommandsState:
@@ -64,7 +64,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Proxy
                                 Device device3=_storageServer.Devices.FindByID(deviceID3);
 
                                 // A missing device does not return false here; break leaves the
-                                // switch and the method still ends by returning true.
+                                // switch and the method ends by returning false.
                                 if(device3!=null)
                                     return(true);
                                 else
@@ -109,13 +109,13 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Proxy
             catch(Exception ex)
             {
                 // An exception, for example from reading DeviceID or from the device lookup, is
-                // only logged here; the method then falls through to return true.
+                // only logged here; the method then falls through to return false.
                 LogWriter.WriteLogEntry(ex);
             }
 
             // Reached when the service or command is not listed, when a listed device lookup finds
-            // nothing, or after any exception is logged; all of these still answer true.
-            return(true);
+            // nothing, or after any exception is logged; all of these answer false.
+            return(false);
         }
     }
 }
