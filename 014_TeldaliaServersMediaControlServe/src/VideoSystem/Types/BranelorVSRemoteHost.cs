@@ -339,18 +339,21 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Types
 
                 // The first failure of a new kind is not written here. It is only stored and
                 // counted, and it is logged later with its count.
-                if (message != previousSendResultMessage)
+                lock (sendResultLock)
                 {
-                    if (sendRepeatCount != 0)
+                    if (message != previousSendResultMessage)
                     {
-                        WriteLog("{0}, REPEAT COUNT={1}", previousSendResultMessage, sendRepeatCount);
+                        if (sendRepeatCount != 0)
+                        {
+                            WriteLog("{0}, REPEAT COUNT={1}", previousSendResultMessage, sendRepeatCount);
+                        }
+                        sendRepeatCount = 1;
+                        previousSendResultMessage = message;
                     }
-                    sendRepeatCount = 1;
-                    previousSendResultMessage = message;
-                }
-                else
-                {
-                    sendRepeatCount++;
+                    else
+                    {
+                        sendRepeatCount++;
+                    }
                 }
 
             }
@@ -358,6 +361,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Types
 
         private string previousSendResultMessage = "";
         private int sendRepeatCount = 0;
+        private readonly object sendResultLock = new object();
 
         /// <summary>
         /// Send response to Remote Host.
