@@ -98,12 +98,15 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Types
             }
 
             /// <summary>
-            /// Unlike the other lookups, this one reads the dictionary without taking its lock.
+            /// Like the other lookups, this one reads the dictionary under its lock.
             /// </summary>
             public SessionTaskInfoForSS FindStorageServerTask(int storageServerID)
             {
-                if(_storageTaskInfos.ContainsKey(storageServerID))
-                    return _storageTaskInfos[storageServerID];
+                lock(_storageTaskInfos)
+                {
+                    if(_storageTaskInfos.ContainsKey(storageServerID))
+                        return _storageTaskInfos[storageServerID];
+                }
 
                 return null;
             }
@@ -458,13 +461,15 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Types
             /// </summary>
             public SessionInfoForRemote CreateStreamSession(int remoteSessionID, SessionType sessionType,bool loadFrameWithStartVideo)
             {
-                // The lookup and the add take the lock separately, so two concurrent calls with
-                // the same ID can both pass the check and the second Add throws.
+                // The lookup and the add take the lock separately, so the ID is checked again
+                // under the lock before the add.
                 SessionInfoForRemote remoteSession = FindStreamSession(remoteSessionID);
                 if(remoteSession == null)
                 {
                     lock(_streamSessions)
                     {
+                        if (_streamSessions.ContainsKey(remoteSessionID))
+                            return null;
                         remoteSession = new SessionInfoForRemote(remoteSessionID, sessionType, loadFrameWithStartVideo);
                         _streamSessions.Add(remoteSessionID, remoteSession);
                         return remoteSession;
