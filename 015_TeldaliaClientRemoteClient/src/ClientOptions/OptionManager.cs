@@ -687,6 +687,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                 showMetaNonAlarmed = DataModel.UserSettings.ShowMetaNonAlarmed;
                 showMetaHeights = DataModel.UserSettings.ShowMetaHeights;
                 showMetaSpeed = DataModel.UserSettings.ShowMetaSpeed;
+                showMetaMasking = DataModel.UserSettings.ShowMetaMasking;
                 showMetaZones = DataModel.UserSettings.ShowMetaZones;
                 showMetaArea = DataModel.UserSettings.ShowMetaArea;
                 showMetaClassification = DataModel.UserSettings.ShowMetaClassification;
@@ -836,6 +837,9 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                 catch (Exception ex)
                 {
                     LogWriter.WriteLogEntry(ex);
+                    isChangeCameraNameOSDColor = true;
+                    WaitingFormCreater.Close(frm);
+                    throw;
                 }
 
                 WaitingFormCreater.Close(frm);
@@ -885,8 +889,11 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
                     case TabType.Alarm:
                     case TabType.Display:
-                        popupAlarmFilter = GetCheckedValues(FilterItems[0].Items);
-                        DataModel.UserSettings.PopupAlarmFilterOption = popupAlarmFilter;
+                        if (FilterItems.Count > 0)
+                        {
+                            popupAlarmFilter = GetCheckedValues(FilterItems[0].Items);
+                            DataModel.UserSettings.PopupAlarmFilterOption = popupAlarmFilter;
+                        }
 
                         InitializeData();
                         SaveCameraNameOSDSetting();
@@ -991,6 +998,8 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                     DataModel.UserSettings.ShowSearchTimeOption = showSearchTime;
                     DataModel.UserSettings.ShowSearchResolutionOption = showSearchResolution;
                     DataModel.UserSettings.ShowSearchRecordingModeOption = showSearchRecordingMode;
+                    DataModel.UserSettings.ShowSearchDeviceCodeOption = showSearchDeviceCode;
+                    DataModel.UserSettings.SearchDeviceCodeType = searchDeviceCodeType;
 
                     DataModel.UserSettings.ShowMetaUse = showMetaUse;
                     DataModel.UserSettings.ShowMetaNonAlarmed = showMetaNonAlarmed;
