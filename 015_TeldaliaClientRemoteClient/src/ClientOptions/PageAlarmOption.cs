@@ -27,6 +27,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
         /// </summary>
         private OptionManager Manager = null;
         private bool isChangedPermittedDevice = false;
+        private bool isFilterControlAdded = false;
         /// <summary>
         /// Class constructor
         /// </summary>
@@ -135,6 +136,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
             if (optionManager.DataModel.UserSettings.AutoCloseSecondOption == 0)
             {
                 optionManager.DataModel.UserSettings.AutoCloseSecondOption = 5;
+                InitializeControl(optionManager.DataModel.UserSettings);
             }
             // A stored 0 is treated as unset and becomes 70. That is inside the spin editor's
             // range of 1 to 100.
@@ -350,7 +352,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
             FilterControlModel fcm = this.Manager.FilterItems[0];
 
-            if (fcm != null)
+            if (fcm != null && m_checkAlarmPopupFilterEnable.Checked && !isFilterControlAdded)
             {
                 BaseFilterControl fc = this.FilterControlFactory(fcm);
                 fc.Dock = DockStyle.Fill;
@@ -358,6 +360,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                 {
                     this.panelAlarmFilter.Controls.Add(fc);
                     fc.FilterRemoved += new FilterRemoveHandler(filter_FilterShowHide);
+                    isFilterControlAdded = true;
                 }
             }
             ChangedData();
