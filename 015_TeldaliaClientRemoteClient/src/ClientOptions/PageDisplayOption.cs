@@ -646,6 +646,8 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 				viewLayout2 = Manager.DataModel.FindEntityByID<ViewLayout>(Manager.ClientConfig.StartingSecondLiveViewerID);
 			}
 			viewers = new SortedBindingList<ViewLayout>();
+			comboBoxEditViewLayout.Properties.Items.Clear();
+			comboBoxEditViewLayout2.Properties.Items.Clear();
 			int num = 0;
 			foreach (var item in Manager.DataModel.GetEntityList<ViewLayout>())
 			{
@@ -678,6 +680,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 		private void LoadSecondViewerMoudle()
 		{
 			comboBoxEditSecondMoudle.SelectedIndexChanged -= comboBoxEditSecondMoudle_SelectedIndexChanged;
+			comboBoxEditSecondMoudle.Properties.Items.Clear();
 			// num is the index of the last item added. It starts at -1, so the first module that
 			// qualifies gets index 0.
 			int num = -1;
@@ -1583,7 +1586,6 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 			m_checkResolution.Properties.Appearance.Options.UseFont = true;
 			m_checkResolution.Properties.Caption = componentResourceManager.GetString("m_checkResolution.Properties.Caption");
 			componentResourceManager.ApplyResources(m_chkUseCameraNameColor, "m_chkUseCameraNameColor");
-			m_chkUseCameraNameColor.DataBindings.Add(new Binding("EditValue", bindingSourceUserSetting, "ShowRecordingModeOption", true, DataSourceUpdateMode.OnPropertyChanged));
 			m_chkUseCameraNameColor.Name = "m_chkUseCameraNameColor";
 			m_chkUseCameraNameColor.Properties.Appearance.Font = (Font) componentResourceManager.GetObject("m_chkUseCameraNameColor.Properties.Appearance.Font");
 			m_chkUseCameraNameColor.Properties.Appearance.Options.UseFont = true;
