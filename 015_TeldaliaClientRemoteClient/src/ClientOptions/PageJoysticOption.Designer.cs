@@ -61,6 +61,13 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
             m_comboDataBit.Properties.Items.Add("8");
             m_comboDataBit.SelectedIndex = -1;
 
+            m_comboParity.Properties.Items.Add("None");
+            m_comboParity.Properties.Items.Add("Odd");
+            m_comboParity.Properties.Items.Add("Even");
+            m_comboParity.Properties.Items.Add("Mark");
+            m_comboParity.Properties.Items.Add("Space");
+            m_comboParity.SelectedIndex = -1;
+
             m_comboStopBit.Properties.Items.Add("1");
             m_comboStopBit.Properties.Items.Add("1.5");
             m_comboStopBit.Properties.Items.Add("2");
