@@ -55,10 +55,11 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
             Manager.SaveChangesFinished += new EventHandler(Manager_SaveChangesFinished);
 
             bindingSourceUserSetting.DataSource = optionManager.DataModel.UserSettings;
-            // This assignment fires CheckedChanged, because the designer attached the handler in
-            // InitializeComponent, so Manager must already be set above or the handler
-            // dereferences null.
+            // This assignment would fire CheckedChanged, because the designer attached the handler in
+            // InitializeComponent, so the handler is detached while the loaded value is set.
+            chkAutoSelectHighResolution.CheckedChanged -= new EventHandler(chkAutoSelectHighResolution_CheckedChanged);
             chkAutoSelectHighResolution.Checked = optionManager.ClientConfig.AutoSelectHighResolution;
+            chkAutoSelectHighResolution.CheckedChanged += new EventHandler(chkAutoSelectHighResolution_CheckedChanged);
         }
 
         private void Manager_SaveChangesFinished(object sender, EventArgs e)
