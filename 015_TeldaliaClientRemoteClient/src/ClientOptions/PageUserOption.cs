@@ -50,7 +50,8 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
             foreach (Language language in Manager.DataModel.Languages)
                 comboBoxLanguage.Properties.Items.Add(language.LanguageName);
 
-            comboBoxLanguage.Text = Manager.SelectedUser.LanguageName;
+            if (Manager.SelectedUser != null)
+                comboBoxLanguage.Text = Manager.SelectedUser.LanguageName;
         }
 
         private void BeforeDisposeComponents(bool disposing)
@@ -154,6 +155,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
         {
             lblLanguageChangeWarning.Visible = false;
             userBindingSource.DataSource = Manager.SelectedUser;
+            autoLoginUser = GetCurrentAutoLoginUser();
 
             lookUpAutoLogin.EditValueChanging -= new DevExpress.XtraEditors.Controls.ChangingEventHandler(lookUpAutoLogin_EditValueChanging);
             lookUpAutoLogin.EditValueChanged -= new EventHandler(lookUpAutoLogin_EditValueChanged);
@@ -215,6 +217,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                         string.Empty, 
                         Manager.Connect.BranelorServerRecord.Port, 
                         Manager.Connect.BranelorServerRecord.NetAddress);
+                    loginForm.Dispose();
                     if (connection == null)
                     {
                         e.Cancel = true;
