@@ -213,7 +213,11 @@ namespace Teldalia.Client.RemoteClient
 
                 // A cancelled wait ends the session start without logging in.
                 if (cancelNetChecking)
+                {
+                    (ProgramArguments as RemoteClientArgs).IsAutoLogin = false;
+                    Global.AppStartRequested -= new StartRequestHandler(Global_AppStartRequested);
                     return false;
+                }
 
                 // An empty password is replaced by its hash, so auto-login always passes a hashed
                 // value.
