@@ -387,14 +387,18 @@ namespace Teldalia.Client.RemoteClient
         {
             // Take a copy so the check and the re-queue below compare against the command this
             // repeat started with.
-            var refKeyboardEventArgs = lastKeyboardEventArgs;
+            KeyboardEventArgs refKeyboardEventArgs;
+            lock (keyboardThread)
+            {
+                refKeyboardEventArgs = lastKeyboardEventArgs;
+            }
             if (!refKeyboardEventArgs.IsRepeatPtzCommand)
             {
                 return;
             }
             if( KeyboardCommandFired != null )
             {
-                KeyboardCommandFired(this, lastKeyboardEventArgs);
+                KeyboardCommandFired(this, refKeyboardEventArgs);
             }
             lock (keyboardThread)
             {
