@@ -797,11 +797,13 @@ namespace Teldalia.Client.RemoteClient
         {
             // Only the selected tab's caption changes, and only when the dialog returns OK. A
             // cancelled dialog leaves the name untouched.
-            FormTabName formTabName = new FormTabName();
-            formTabName.ShowDialog();
-            if(formTabName.DialogResult == DialogResult.OK)
+            using (FormTabName formTabName = new FormTabName())
             {
-                tabControlClientModules.SelectedTabPage.Text = formTabName.TabName;
+                formTabName.ShowDialog();
+                if(formTabName.DialogResult == DialogResult.OK)
+                {
+                    tabControlClientModules.SelectedTabPage.Text = formTabName.TabName;
+                }
             }
         }
 
