@@ -85,9 +85,9 @@ namespace Teldalia.Client.RemoteClient
             ShowFailoverStatus();
             this.panelConnectionError.LoadData(model.Connection);
             ribbonGalleryBarItem1.Visibility = BarItemVisibility.Never;
-            // This runs after the UseVESOnly branch, so it can show the Application page again
-            // even in export-only mode, as long as the package type is not set.
-            ribbonPageApplication.Visible = !this.PresentationModel.DataModel.SystemSettings.General_IsPackageType;
+            // This runs after the UseVESOnly branch, so the Application page stays hidden in
+            // export-only mode and otherwise shows only when the package type is not set.
+            ribbonPageApplication.Visible = !Settings.Default.UseVESOnly && !this.PresentationModel.DataModel.SystemSettings.General_IsPackageType;
 
             this.ribbonPageGroupLiveSnapshot.Text = OEMResourcesEx.GetString("SnapShot", this.ribbonPageGroupLiveSnapshot.Text);
         }
