@@ -325,10 +325,10 @@ namespace Teldalia.Client.RemoteClient
                         }
                     }
 
-                    // If there is no tracking PTZ, or the selected camera lacks PTZ, the camera
+                    // If there is no tracking PTZ, or the tracking camera lacks PTZ, the camera
                     // can still track by itself when CheckSupportIVCP passes. Otherwise the
                     // buttons stay hidden.
-                    if (trackingCamera == null || !canera.SupportsPTZ)
+                    if (trackingCamera == null || !trackingCamera.SupportsPTZ)
                     {
                         if (canera.CheckSupportIVCP())
                         {
