@@ -152,8 +152,8 @@ namespace Teldalia.Client.RemoteClient
             pmodClientOption.ClientSize = this.ClientSize;
             pmodClientOption.OpenAlarmDetail += pmodClientOption_OpenAlarmDetail;
 
-            // Each of these subscriptions is removed in UnInitialize except ActionFired; handlers
-            // added here stay attached for as long as the connection holds this form.
+            // Each of these subscriptions is removed in UnInitialize, so the connection does not
+            // keep holding this form after it closes.
             pmodRemoteClient.Connection.EventFired += Connection_EventFired;
             pmodRemoteClient.Connection.ConnectionGhost += Connection_ConnectionGhost;
             pmodRemoteClient.Connection.ConnectionRestored += Connection_ConnectionRestored;
@@ -238,10 +238,12 @@ namespace Teldalia.Client.RemoteClient
                             }
 
                             group.Visible = !groupEmpty;
-                            // This marks the page non-empty for any visible group, even one just
-                            // hidden above. A page is therefore hidden only when it started with
-                            // no visible groups.
-                            allGroupEmpty = false;
+                            // This marks the page non-empty only for a group that stays visible. A
+                            // page is therefore hidden when none of its groups remain visible.
+                            if (!groupEmpty)
+                            {
+                                allGroupEmpty = false;
+                            }
                         }
                     }
 
@@ -285,12 +287,15 @@ namespace Teldalia.Client.RemoteClient
                 Connection.ConnectionGhost -= Connection_ConnectionGhost;
                 Connection.ConnectionRestored -= Connection_ConnectionRestored;
                 Connection.GISActionEvent -= Connection_GISActionEvent;
+                Connection.ActionFired -= Connection_ActionFired;
 
                 pmodRemoteClient.ClientModuleOpened -= PresentationModel_ClientModuleOpened;
                 pmodRemoteClient.ClosingCurrentModule -= PresentationModel_ClosingCurrentModule;
                 pmodRemoteClient.ClientModuleClosed -= PresentationModel_ClientModuleClosed;
                 pmodRemoteClient.ClientModuleActivated -= PresentationModel_ClientModuleActivated;
                 pmodRemoteClient.ClientModuleLoaded -= PresentationModel_ClientModuleLoaded;
+                this.PresentationModel.RibbonManager.RibbonStatusChanged -= RibbonManager_RibbonStatusChanged;
+                this.PresentationModel.AppModuleListChanged -= this.PresentationModel_AppModuleListChanged;
 
                 pmodRemoteClient.ClientModuleUndocked -= PresentationModel_ClientModuleUndocked;
                 this.PresentationModel.MapModuleOpened -= new ClientModuleOpenedHandler(PresentationModel_MapModuleOpened);
@@ -327,10 +332,9 @@ namespace Teldalia.Client.RemoteClient
                 }
                 else
                 {
-                    // Returning here with the default font skips the DirectDraw and OSD-visibility
-                    // settings below; they are applied only when a user font is chosen.
+                    // With the default font the DirectDraw and OSD-visibility settings below are
+                    // still applied.
                     Connection.VideoManager.SetOSDFont(-1, Connection.UserSettings.DefaultFont);
-                    return;
                 }
 
                 Connection.VideoManager.SetUseDirectDraw(-1, !PresentationModel.UserSettings.UseGDIMode);
@@ -468,6 +472,7 @@ namespace Teldalia.Client.RemoteClient
             // This is modal, so the method returns only after the popup closes; the queued modules
             // are closed in form_CloseFinished.
             form.ShowDialog();
+            form.Dispose();
         }
 
         void form_CloseFinished(object sender, EventArgs e)
