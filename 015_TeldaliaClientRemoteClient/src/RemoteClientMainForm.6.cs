@@ -89,6 +89,8 @@ namespace Teldalia.Client.RemoteClient
                     {
                         LogWriter.ErrorWrite(this.GetType(), "Error raised when set usage purpose. the error is {0}", ex);
                     }
+
+                    selectForm.Dispose();
                 }
 
                 //如果上次退出的时候,有开启第二个viewer,则重新开启第二个viewer
