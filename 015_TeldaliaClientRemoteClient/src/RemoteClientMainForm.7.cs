@@ -213,12 +213,14 @@ namespace Teldalia.Client.RemoteClient
             GISActionManager gisAction = e.GISActionManager;
             if (gisAction == null) return;
 
-            FormUSafetyInfo frm = new FormUSafetyInfo();
-            frm.LoadData(this.PresentationModel.Connection, gisAction);
-            frm.StartPosition = FormStartPosition.CenterScreen;
-            // This is shown as a modal dialog, so the handler does not return until the user
-            // closes it.
-            frm.ShowDialog();
+            using (FormUSafetyInfo frm = new FormUSafetyInfo())
+            {
+                frm.LoadData(this.PresentationModel.Connection, gisAction);
+                frm.StartPosition = FormStartPosition.CenterScreen;
+                // This is shown as a modal dialog, so the handler does not return until the user
+                // closes it.
+                frm.ShowDialog();
+            }
         }
 
 
