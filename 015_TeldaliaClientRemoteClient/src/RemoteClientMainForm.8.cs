@@ -86,6 +86,7 @@ namespace Teldalia.Client.RemoteClient
                 {
                     LogWriter.ErrorWrite(GetType(), "Error raised when set usage purpose. the error is {0}", ex);
                 }
+                frm.Dispose();
             }
 
             // A second live viewer opens only when both the viewer and the second-live-viewer
