@@ -474,6 +474,7 @@ namespace Teldalia.Client.RemoteClient
 			// The dialog is shown modally with this form as owner, which blocks the main window
 			// until the box is closed.
 			aboutForm.ShowDialog(this);
+			aboutForm.Dispose();
 		}
 
 		protected void iVES_ItemClick(object sender, ItemClickEventArgs e)
@@ -516,7 +517,9 @@ namespace Teldalia.Client.RemoteClient
 
 			// Cancel or any other result leaves the stored options unchanged and does not start
 			// recording.
-			if (optionForm.ShowDialog() != DialogResult.OK)
+			DialogResult result = optionForm.ShowDialog();
+			optionForm.Dispose();
+			if (result != DialogResult.OK)
 			{
 				return;
 			}
