@@ -34,6 +34,7 @@ namespace Teldalia.Client.RemoteClient
 				AlarmIconBlinkTimer.Stop();
 				iconBlinkCount = 0;
 				this.iCurrentAlarmCheck.Glyph = null;
+				return;
 			}
 			if (iconBlinkCount % 2 == 0)
 			{
