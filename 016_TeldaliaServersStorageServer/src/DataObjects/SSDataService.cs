@@ -103,9 +103,10 @@ namespace Teldalia.Servers.StorageServer.DataObjects
 		}
 		public void UpdateCustomField(TeldaliaBase entity)
 		{
-			// Nothing happens when only the local store is attached. Unlike the other calls, an
-			// authentication failure here is not rethrown, and any other exception is only written
-			// to debug output.
+			// Nothing happens when only the local store is attached. Its only caller is the
+			// background queue worker of SSDataStore, which has no handler, so an exception here is
+			// not rethrown: an authentication failure is logged, any other exception is written to
+			// debug output.
 			if(this.IsRemoteService())
 			{
 				try
@@ -126,8 +127,8 @@ namespace Teldalia.Servers.StorageServer.DataObjects
 		}
 		public void UpdateCustomField(ISortedBindingList entityList)
 		{
-			// Same rules as the single-entity overload: no-op without a remote adapter, and
-			// exceptions are not rethrown.
+			// No-op without a remote adapter. Unlike the single-entity overload, exceptions are
+			// rethrown, so the gateway sync that calls this fails and is retried.
 			if(this.IsRemoteService())
 			{
 				try
@@ -139,10 +140,12 @@ namespace Teldalia.Servers.StorageServer.DataObjects
 					//session has expired
 					LogWriter.WriteLogEntry(ex);
 					this.OnSessionLost();
+					throw;
 				}
 				catch(Exception ex)
 				{
 					Global.DebugWrite("UpdateCustomField EXCEPTION : ", ex);
+					throw;
 				}
 			}
 		}
