@@ -554,11 +554,14 @@ namespace Teldalia.Servers.StorageServer.DataObjects
         private Dictionary<EntityType, Dictionary<int, TeldaliaBase>> _cachedForCurrentData = new Dictionary<EntityType, Dictionary<int, TeldaliaBase>>();
         public TeldaliaBase FindEntityFromCache(EntityType entityType, int ID)
         {
-            if (IsEntityExsitsInCache(entityType, ID))
+            lock (_cachedForCurrentData)
             {
-                // This read happens outside the lock, so an entry removed between the check and
-                // the read makes the indexer throw.
-                return _cachedForCurrentData[entityType][ID];
+                if (IsEntityExsitsInCache(entityType, ID))
+                {
+                    // This read happens inside the lock, so the entry cannot be removed between
+                    // the check and the read.
+                    return _cachedForCurrentData[entityType][ID];
+                }
             }
             return null;
         }
