@@ -124,6 +124,7 @@ namespace Teldalia.Servers.StorageServer.Interfaces {
             if (_hostInformation != null && _hostInformation.ITransportContext != null) {
                 _hostInformation.ITransportContext.KnownHosts.ReleaseHostResources(_hostInformation, new Exception("RemoteBRANELOR Release Exception!"));
             }
+            StopCallbackThread();
         }
 
         public void AddRemoteHost(SSRemoteHost remoteHost) {
@@ -220,20 +221,23 @@ namespace Teldalia.Servers.StorageServer.Interfaces {
                 // to end.
                 _branelorCallbackThread.Abort();
                 _branelorCallbackThread.Join();
+                _branelorCallbackThread = null;
             }
         }
 
         private void BRANELORCallbackThread() {
             // Checks its own thread, so the loop ends only when the thread is aborted.
             while (_branelorCallbackThread.IsAlive) {
-                // Count and Dequeue on the queue run without a lock, at the same time as Enqueue
-                // from the send methods.
+                // Dequeue and Enqueue from the send methods are serialised by locking the queue.
                 if (_callbackItemList.Count == 0) {
                     _branelorCallbackEvent.WaitOne();
                 }
                 else {
                     try {
-                        CallbackItem callbackItem = _callbackItemList.Dequeue();
+                        CallbackItem callbackItem;
+                        lock (_callbackItemList) {
+                            callbackItem = _callbackItemList.Dequeue();
+                        }
 
                         if (VideoCallback != null) {
                             if (callbackItem.IsEvent) {
@@ -282,7 +286,9 @@ namespace Teldalia.Servers.StorageServer.Interfaces {
             // drops them.
             StartCallbackThread();
 
-            _callbackItemList.Enqueue(new CallbackItem(commandItem.Context, ResultParameters, commandItem.ContextID));
+            lock (_callbackItemList) {
+                _callbackItemList.Enqueue(new CallbackItem(commandItem.Context, ResultParameters, commandItem.ContextID));
+            }
 
             _branelorCallbackEvent.Set();
         }
@@ -293,7 +299,9 @@ namespace Teldalia.Servers.StorageServer.Interfaces {
             if (VideoCallback != null && IsEnableEvent(ServiceID, EventID)) {
                 StartCallbackThread();
 
-                _callbackItemList.Enqueue(new CallbackItem(ServiceID, EventID, InputParameters));
+                lock (_callbackItemList) {
+                    _callbackItemList.Enqueue(new CallbackItem(ServiceID, EventID, InputParameters));
+                }
 
                 _branelorCallbackEvent.Set();
             }
