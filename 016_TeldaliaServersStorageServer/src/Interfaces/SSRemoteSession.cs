@@ -25,13 +25,13 @@ namespace Teldalia.Servers.StorageServer.Interfaces
 			this.ServerSessionID = SSRemoteSession.NextServerSessionID();
 			// Zero is never issued, and ids already in _sessionIDs are skipped. The mask keeps
 			// values non-negative, which leaves -1 free for ConvertToSessionID's "not found".
-			while (ServerSessionID == 0 || SSRemoteSession._sessionIDs.Contains(ServerSessionID))
-			{
-				ServerSessionID = SSRemoteSession.NextServerSessionID();
-			}
-
 			lock (_sessionIDMap)
 			{
+				while (ServerSessionID == 0 || SSRemoteSession._sessionIDs.Contains(ServerSessionID))
+				{
+					ServerSessionID = SSRemoteSession.NextServerSessionID();
+				}
+
 				if (!SSRemoteSession._sessionIDMap.ContainsKey(ServerSessionID))
 				{
 					SSRemoteSession._sessionIDMap.Add(ServerSessionID, new SessionMap(sessionID, remoteHostID));
@@ -48,10 +48,10 @@ namespace Teldalia.Servers.StorageServer.Interfaces
 		/// </summary>
 		~SSRemoteSession()
 		{
-			SSRemoteSession._sessionIDs.Remove(this.ServerSessionID);
-
 			lock (_sessionIDMap)
 			{
+				SSRemoteSession._sessionIDs.Remove(this.ServerSessionID);
+
 				if (SSRemoteSession._sessionIDMap.ContainsKey(this.ServerSessionID))
 				{
 					SSRemoteSession._sessionIDMap.Remove(this.ServerSessionID);
