@@ -98,6 +98,8 @@ namespace Teldalia.Servers.StorageServer.Services
 					}
 					else
 					{
+						if (restartTourItemThread == Thread.CurrentThread)
+							restartTourItemThread = null;
 						break;
 					}
 				}
@@ -185,7 +187,14 @@ namespace Teldalia.Servers.StorageServer.Services
 						}
 					}
 
-					this._serverProxy.ExecuteAction(actionMessage);
+					try
+					{
+						this._serverProxy.ExecuteAction(actionMessage);
+					}
+					catch (Exception e)
+					{
+						LogWriter.WriteLogEntry(e);
+					}
 				}
 			}
 		}
@@ -627,14 +636,15 @@ namespace Teldalia.Servers.StorageServer.Services
 				actionDispatchThread.Join();
 			}
 
-			if (restartTourItemThread != null)
+			Thread restartThread = restartTourItemThread;
+			if (restartThread != null)
 			{
-				if (restartTourItemThread.IsAlive)
+				if (restartThread.IsAlive)
 				{
-					restartTourItemThread.Abort();
+					restartThread.Abort();
 				}
 				
-				restartTourItemThread.Join();
+				restartThread.Join();
 			}
 		}
 	}
