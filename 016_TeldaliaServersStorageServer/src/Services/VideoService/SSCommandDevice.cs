@@ -407,7 +407,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 								int nObjectHeight = Teldalia.Common.VideoSystem.Types.SafeParameter.AsInteger(InputParameters, "ObjectHeight", -1);
 								int nCorrectPixelX = Teldalia.Common.VideoSystem.Types.SafeParameter.AsInteger(InputParameters, "CorrectPixelX", -1);
 								int nCorrectPixelY = Teldalia.Common.VideoSystem.Types.SafeParameter.AsInteger(InputParameters, "CorrectPixelY", -1);
-								Teldalia.Common.VideoSystem.Types.SafeParameter.AsInteger(InputParameters, "PanPosition", -1);
+								int nPanPosition = Teldalia.Common.VideoSystem.Types.SafeParameter.AsInteger(InputParameters, "PanPosition", -1);
 								int nTiltPosition = Teldalia.Common.VideoSystem.Types.SafeParameter.AsInteger(InputParameters, "TiltPosition", -1);
 								int nZoomPosition = Teldalia.Common.VideoSystem.Types.SafeParameter.AsInteger(InputParameters, "ZoomPosition", -1);
 								int nObjectExpansion = Teldalia.Common.VideoSystem.Types.SafeParameter.AsInteger(InputParameters, "ObjectExpansion", -1);
@@ -415,7 +415,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 								cresult = hwSubSys.PTZAreaZoomMove(camera.DeviceID, nZoomType, nSPointX1, nSPointY1,
 											 nEPointX2, nEPointY2, nTileWidth, nTileHeight, nImageWidth, nImageHeight,
 											 nUseCorrectValue, nObjectWidth, nObjectHeight, nCorrectPixelX, nCorrectPixelY,
-											 nTiltPosition, nTiltPosition, nZoomPosition, nObjectExpansion, remoteHost, "");
+											 nPanPosition, nTiltPosition, nZoomPosition, nObjectExpansion, remoteHost, "");
 							}
 							break;
 
