@@ -69,14 +69,15 @@ namespace Teldalia.Servers.StorageServer
 
         private void StopWindowsService()
         {
-            ServiceController serviceController = new System.ServiceProcess.ServiceController(this.ServiceName);
-
-            while (serviceController.Status != System.ServiceProcess.ServiceControllerStatus.Stopped)
+            using (ServiceController serviceController = new System.ServiceProcess.ServiceController(this.ServiceName))
             {
-                Global.DebugWrite("################################################# [ Try service stop process...] #########################################");
-                serviceController.Stop();
-                Thread.Sleep(1000);
-                serviceController.Refresh();
+                while (serviceController.Status != System.ServiceProcess.ServiceControllerStatus.Stopped)
+                {
+                    Global.DebugWrite("################################################# [ Try service stop process...] #########################################");
+                    serviceController.Stop();
+                    Thread.Sleep(1000);
+                    serviceController.Refresh();
+                }
             }
 
             Global.WriteLog("STORAGE SERVER SERVICE STOPPED");
