@@ -219,7 +219,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                                             }
                                             else
                                             {
-                                                Global.DebugWrite(String.Format("Fail to Run Software Tour - Device not connected [DeviceID={0}, Preset={1}, DwellTime={2}]", deviceID, presetTour.CameraItem.Number, presetTour.DwellTime));
+                                                Global.DebugWrite(String.Format("Fail to Run Software Tour - Device not connected [DeviceID={0}, Preset={1}, DwellTime={2}]", deviceID, presetTour.CameraItem == null ? (object)null : presetTour.CameraItem.Number, presetTour.DwellTime));
                                             }
                                         }
                                         catch (ThreadAbortException)
@@ -320,6 +320,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                                             // This runs on a background thread with a 256 KB
                                             // stack, so a running tour does not keep the process
                                             // alive.
+                                            _tourType = tourType;
+                                            _tourNumber = tourNumber;
                                             _tourThread = new Thread(this.RunSoftwarePresetTour, 256 * 1024);
                                             _tourThread.IsBackground = true;
                                             _tourThread.Start();
@@ -452,6 +454,11 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                         {
                             // For IVCP tours, pausing starts a thread that turns control off and
                             // then restarts the tour after the auto-restart delay.
+                            if (_tourThread != null)
+                            {
+                                _tourThread.Abort();
+                                _tourThread.Join();
+                            }
                             _tourThread = new Thread(this.RunIVCPTour, 256 * 1024);
                             _tourThread.IsBackground = true;
                             _tourThread.Start();
