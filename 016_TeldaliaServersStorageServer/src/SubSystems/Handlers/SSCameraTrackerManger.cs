@@ -103,7 +103,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
             try
             {
                 Camera cam = _dataStore.FindEntityByID<Device>(anEvent.DeviceID).Camera;
-                Camera trackingCam = cam.TrackingPTZCamera;
+                Camera trackingCam = cam != null ? cam.TrackingPTZCamera : null;
                 SSCameraTracker runTread = null;
 
 
@@ -140,10 +140,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                                                                                 _SSHardwareSubSystem, trackingCam.DeviceID);
 
                                 DicThreadMGR.Add(trackingCam.DeviceID, runTread);
-                                if (DicThreadMGR.ContainsKey(trackingCam.DeviceID) && DicThreadMGR[trackingCam.DeviceID].isRuuning == false)
-                                {
-                                    DicThreadMGR[trackingCam.DeviceID].StartThread();
-                                }
+                            }
+                            if (DicThreadMGR.ContainsKey(trackingCam.DeviceID) && DicThreadMGR[trackingCam.DeviceID].isRuuning == false)
+                            {
+                                DicThreadMGR[trackingCam.DeviceID].StartThread();
                             }
 
                         }
@@ -159,9 +159,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                         trackingCam.TRKObjectAdd(evt.Object.Id, td);
 
 
-                        if (DicThreadMGR.ContainsKey(trackingCam.DeviceID) && DicThreadMGR[trackingCam.DeviceID].isRuuning == false)
+                        lock (DicThreadMGR)
                         {
-                            DicThreadMGR[trackingCam.DeviceID].StartThread();
+                            if (DicThreadMGR.ContainsKey(trackingCam.DeviceID) && DicThreadMGR[trackingCam.DeviceID].isRuuning == false)
+                            {
+                                DicThreadMGR[trackingCam.DeviceID].StartThread();
+                            }
                         }
                     }
                 }
