@@ -210,14 +210,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
             catch { return; }
         }
         /// <summary>
-        /// Settings are replaced on each call, but a second call while the thread exists starts no
+        /// Settings are replaced on each call, but a second call while the thread is alive starts no
         /// new thread; the new interval is picked up after the current sleep.
         /// </summary>
         public void StartHealthCheck(ISSDataStore dataStore, int checkDuration)
         {
             _dataStore = dataStore;
             _checkDuration = checkDuration;
-            if (_healthCheckThread == null)
+            if (_healthCheckThread == null || !_healthCheckThread.IsAlive)
             {
                 _healthCheckThread = new Thread(RunHealthCheck);
                 _healthCheckThread.Start();
