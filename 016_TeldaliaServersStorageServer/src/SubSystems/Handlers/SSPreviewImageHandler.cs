@@ -180,13 +180,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
             }
             finally
             {
-                // The finally block closes the stream even when capture fails or no update is
-                // needed, so a preview stream stays open for only one frame.
+                // The finally block closes a stream opened for preview even when capture fails or
+                // no update is needed, so a preview stream stays open for only one frame.
+                bool openedForPreview = false;
                 lock (_streamOpenList)
                 {
-                    if (_streamOpenList.Contains(deviceID)) _streamOpenList.Remove(deviceID);
+                    openedForPreview = sessionID == 0 && _streamOpenList.Remove(deviceID);
                 }
-                VideoCore.Streaming.CloseStream(0, deviceID);
+                if (openedForPreview) VideoCore.Streaming.CloseStream(0, deviceID);
             }
         }
     }
