@@ -34,7 +34,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
         bool ISSBaseSubSystem.Initialize(ISSServerProxy serverProxy, ISSDataStore dataStore)
         {
-            // Initialize works only once; later calls return false and leave the running export
+            // Initialize works only once until Uninitialize; later calls return false and leave the running export
             // server as it is.
             if (!_isStarted)
             {
@@ -54,6 +54,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         void ISSBaseSubSystem.Uninitialize()
         {
             exportServer.Stop();
+            _isStarted = false;
         }
 
         /// <summary>
