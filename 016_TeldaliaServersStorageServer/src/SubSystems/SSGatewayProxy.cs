@@ -228,7 +228,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         if (_isReconnect)
                         {
                             _isReconnect = false;
-                            DisconnectToGateway();
+                            try
+                            {
+                                DisconnectToGateway();
+                            }
+                            catch (Exception ex)
+                            {
+                                Global.WriteLog("FAIL to disconnect from Gateway!", ex);
+                            }
                         }
 
                         // No connect attempt is made with an empty security key.
@@ -464,7 +471,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             try
             {
-                if (_isConnected && _gatewayEventReporter != null)
+                var reporter = _gatewayEventReporter;
+                if (_isConnected && reporter != null)
                 {
                     lock (_eventMessages)
                     {
@@ -472,13 +480,13 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         {
                             foreach (EventMessage pendingMessage in _eventMessages)
                             {
-                                _gatewayEventReporter.ReportEvent(pendingMessage);
+                                reporter.ReportEvent(pendingMessage);
                             }
                             _eventMessages.Clear();
                         }
                     }
 
-                    _gatewayEventReporter.ReportEvent(message);
+                    reporter.ReportEvent(message);
                 }
                 else
                 {
