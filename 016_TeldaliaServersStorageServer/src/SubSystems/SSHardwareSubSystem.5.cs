@@ -296,6 +296,9 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
         #region PTZ Functions
 
+        // Set under the _ptzActivityCameraList lock when the expire thread decides to exit.
+        private bool _ptzLockExpireCheckExiting;
+
         /// <summary>
         /// Background loop that releases automatic PTZ locks after 5 seconds with no activity. The
         /// thread exits once the activity list is empty, and UpdatePTZCameraActive restarts it.
@@ -313,7 +316,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         // Exiting on empty means no thread keeps running while no camera has PTZ
                         // activity.
                         if (_ptzActivityCameraList.Count == 0)
+                        {
+                            _ptzLockExpireCheckExiting = true;
                             break;
+                        }
 
                         foreach (Camera camera in _ptzActivityCameraList.Values)
                         {
@@ -355,12 +361,16 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         /// </summary>
         private void StartPtzLockExpireCheck()
         {
-            if (_ptzLockExpireCheckThread == null || !_ptzLockExpireCheckThread.IsAlive)
+            lock (_ptzActivityCameraList)
             {
-                _ptzLockExpireCheckThread = new System.Threading.Thread(PtzLockExpireCheckHandler);
-                _ptzLockExpireCheckThread.IsBackground = true;
+                if (_ptzLockExpireCheckThread == null || !_ptzLockExpireCheckThread.IsAlive || _ptzLockExpireCheckExiting)
+                {
+                    _ptzLockExpireCheckExiting = false;
+                    _ptzLockExpireCheckThread = new System.Threading.Thread(PtzLockExpireCheckHandler);
+                    _ptzLockExpireCheckThread.IsBackground = true;
 
-                _ptzLockExpireCheckThread.Start();
+                    _ptzLockExpireCheckThread.Start();
+                }
             }
         }
 
