@@ -692,7 +692,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 {
                     // The entry and its trailing comma are cut out. For example, turning off 3
                     // when the list is "1,3," leaves "1,".
-                    int pos = camera.PtzActiveAuxiliary.IndexOf(auxId);
+                    int pos = ("," + camera.PtzActiveAuxiliary).IndexOf("," + auxId);
 
                     camera.PtzActiveAuxiliary = camera.PtzActiveAuxiliary.Substring(0, pos) + camera.PtzActiveAuxiliary.Substring(pos + auxId.Length);
                 }
@@ -807,7 +807,11 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         if (_trackingPauseList.Count == 0)
                         {
                             resetTimeCount++;
-                            if (resetTimeCount == 30) break;
+                            if (resetTimeCount == 30)
+                            {
+                                _trackingRestartThread = null;
+                                break;
+                            }
                             continue;
                         }
                         else
@@ -834,7 +838,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     // that lock itself and also removes the entry.
                     foreach (int deviceID in abortingDevice)
                     {
-                        PTZStartObjectTracking(deviceID);
+                        try
+                        {
+                            PTZStartObjectTracking(deviceID);
+                        }
+                        catch (Exception ex)
+                        {
+                            LogWriter.WriteLogEntry(string.Format("TrackingRestartThread: restart failed : Device={0}, {1}", deviceID, ex.Message), LogType.Debug);
+                        }
 
                         lock (_trackingPauseList)
                         {
@@ -870,12 +881,13 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         /// </summary>
         void StopTrackingAutoRestart()
         {
-            if (_trackingRestartThread != null)
+            Thread restartThread = _trackingRestartThread;
+            if (restartThread != null)
             {
                 // Join waits until the thread has actually ended, so no restart runs after this
                 // method returns.
-                _trackingRestartThread.Abort();
-                _trackingRestartThread.Join();
+                restartThread.Abort();
+                restartThread.Join();
             }
         }
 
