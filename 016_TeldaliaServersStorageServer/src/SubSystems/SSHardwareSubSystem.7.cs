@@ -601,6 +601,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         // again when a new record is needed.
                         if (_cameraPTZActionRecords == null || _cameraPTZActionRecords.Count == 0)
                         {
+                            if (_ptzActionRecordThread == Thread.CurrentThread)
+                            {
+                                _ptzActionRecordThread = null;
+                            }
                             break;
                         }
 
@@ -648,7 +652,6 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 return;
             }
 
-            PTZActionRecordThread();
             try
             {
                 lock (_cameraPTZActionRecords)
@@ -672,6 +675,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         if (server != null)
                         {
                             _cameraPTZActionRecords.Add(camera.CameraID, new PTZActionRecord(DateTime.Now, remoteHost.UserID, remoteHost.UserName, camera, server.ServerID, remoteHost.PeerIP));
+                            PTZActionRecordThread();
                         }
                     }
                 }
