@@ -119,8 +119,12 @@ namespace Teldalia.Common.Actions
 
         private void SetField(FieldInfo field)
         {
-            // Fields marked NoRollbackSupport have no entry, so the indexer yields null and that
-            // field is set to null on cancel.
+            // Fields marked NoRollbackSupport have no entry, so they keep their current value on
+            // cancel.
+            if (!this.state.ContainsKey(this.CreateUniqueKey(field)))
+            {
+                return;
+            }
             object obj2 = this.state[this.CreateUniqueKey(field)];
             if (obj2 is IEditableObject)
             {
