@@ -81,14 +81,19 @@ namespace Teldalia.Common.Actions
             // effect on the next round.
             do
             {
-                count = beep.BeepItems.Count;
+                BeepItem[] items;
+                lock (beep._BeepItems)
+                {
+                    items = beep._BeepItems.ToArray();
+                }
+                count = items.Length;
                 if (count <= 0)
                 {
                     break;
                 }
                 for (int i = 0; i < count; i++)
                 {
-                    item = beep.BeepItems[i];
+                    item = items[i];
                     if (item != null)
                     {
                         Console.Beep(item.Frequency, item.Duration);
@@ -115,6 +120,10 @@ namespace Teldalia.Common.Actions
             if (this.BeepItems.Count <= 0)
             {
                 return false;
+            }
+            if (this.threadBeepPlay != null && this.threadBeepPlay.IsAlive)
+            {
+                this.threadBeepPlay.Abort();
             }
             this.threadBeepPlay = new Thread(new ParameterizedThreadStart(ActionBeep.BeepPlayRoutine));
             this.isPlaying = true;
@@ -188,8 +197,9 @@ namespace Teldalia.Common.Actions
                 {
                     // The setter copies into the existing list instead of replacing it, so the
                     // list object the getter returned and the lock target stay the same.
+                    BeepItem[] items = value.ToArray();
                     this._BeepItems.Clear();
-                    foreach (BeepItem item in value)
+                    foreach (BeepItem item in items)
                     {
                         this._BeepItems.Add(item);
                     }
