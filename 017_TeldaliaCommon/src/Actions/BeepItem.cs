@@ -174,9 +174,10 @@ namespace Teldalia.Common.Actions
         public static int GetFrequencyBy(int octave, CMajorScale scale)
         {
             // Equal-tempered pitch from A4 = 440 Hz. Octave 4 with a scale value of 0 gives
-            // exponent (44 - 4 + 0 - 49) / 12 = -0.75, so 440 * 0.5946 = 261.6, truncated to 261.
-            // The 12.0 keeps the division fractional.
-            return (int)(440 * Math.Pow(2, ((11 * octave - 4 + (int)scale - 49) / 12.0)));
+            // exponent (48 - 8 + 0 - 49) / 12 = -0.75, so 440 * 0.5946 = 261.6, truncated to 261.
+            // The 12.0 keeps the division fractional. The result is kept within the 37 to 32767 Hz
+            // that Console.Beep accepts, so octave 1 C and octave 10 B still play.
+            return Math.Min(32767, Math.Max(37, (int)(440 * Math.Pow(2, ((12 * octave - 8 + (int)scale - 49) / 12.0)))));
         }
         #endregion
 
