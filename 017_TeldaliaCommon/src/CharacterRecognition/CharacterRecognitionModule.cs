@@ -86,7 +86,7 @@ namespace Teldalia.Common.CharacterRecognition
                 }
 
                 //비사업 흰색번호판
-                if (iStrLen == 8)
+                if (iStrLen == 8 && IsDigit(strCode[3]))
                 {
                     cCodeArr = strCode.ToCharArray();
                     i = 0; bCondition[i] = IsAlphaNum(cCodeArr[i]);
@@ -107,7 +107,7 @@ namespace Teldalia.Common.CharacterRecognition
                     if (!(bCondition[i])) return false;
                 }
 
-                if (iStrLen == 8)
+                if (iStrLen == 8 && !IsDigit(strCode[3]))
                 {
                     cCodeArr = strCode.ToCharArray();
                     i = 0; bCondition[i] = IsAlphaNum(cCodeArr[i]);
@@ -334,7 +334,7 @@ namespace Teldalia.Common.CharacterRecognition
                         // code page and cutting at the first NUL leaves only the plate text.
                         OCRResult = Encoding.Default.GetString(szPlateNumber, 0, szPlateNumber.Length);
 
-                        if (OCRResult.IndexOf("\0", StringComparison.Ordinal) > 0)
+                        if (OCRResult.IndexOf("\0", StringComparison.Ordinal) >= 0)
                         {
                             OCRResult = OCRResult.Substring(0, OCRResult.IndexOf("\0", StringComparison.Ordinal));
                         }
@@ -491,7 +491,7 @@ namespace Teldalia.Common.CharacterRecognition
                             + ".jpg";
                         // The native call takes an ANSI byte path. The path is reported back only
                         // if the engine writes the crop.
-                        byte[] fileNameByteArray = System.Text.Encoding.Default.GetBytes(path);
+                        byte[] fileNameByteArray = System.Text.Encoding.Default.GetBytes(path + "\0");
                         if (IplateSavePlateJPG(session_num, fileNameByteArray))
                         {
                             carNumberImagePath = path;
