@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.ComponentModel;
 using OpenCvSharp;              // OpenCvlib
@@ -54,6 +55,12 @@ namespace Teldalia.Common.CharacterRecognition
         {
             _approxpolyParam = 3;
         }
+
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            _objZones = new object();
+        }
         #endregion
 
         #endregion
@@ -88,11 +95,12 @@ namespace Teldalia.Common.CharacterRecognition
         /// </summary>
         protected void OnPropertyChanged(string propName)
         {
-            if (m_PropertyChanged == null)
+            PropertyChangedEventHandler handler = m_PropertyChanged;
+            if (handler == null)
             {
                 return;
             }
-            m_PropertyChanged(this, new PropertyChangedEventArgs(propName));
+            handler(this, new PropertyChangedEventArgs(propName));
         }
 
         #region PROPERTY
@@ -262,7 +270,11 @@ namespace Teldalia.Common.CharacterRecognition
                 if ((object)_deviceZones == (object)value)
                     return;
                 
-                _deviceZones = value;
+                lock (_objZones)
+                {
+                    _deviceZones = value;
+                    _dicZones = null;
+                }
                 OnPropertyChanged("DeviceZones");
             }
         }
