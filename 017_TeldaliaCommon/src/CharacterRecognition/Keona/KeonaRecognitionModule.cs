@@ -142,11 +142,11 @@ namespace Teldalia.Common.CharacterRecognition.Keona
                         for (int i = 0; i < dataSize; i += bytesPerPixel)
                         {
                             //칼라
-                            r = rgbData[i];
+                            r = rgbData[i + 2];
                             int g = rgbData[i + 1];
-                            int b = rgbData[i + 2];
+                            int b = rgbData[i];
 
-                            val = r;
+                            val = 0.2989 * r + 0.587 * g + 0.114 * b;
                             grayData[j] = Convert.ToByte(Convert.ToInt32(Math.Round(val)));
 
                             j++;
@@ -165,8 +165,8 @@ namespace Teldalia.Common.CharacterRecognition.Keona
                 }
                 else
                 {
-                    // A negative pitch means bottom-up rows. Reading from the end backwards emits
-                    // the pixels in reverse order, last byte first.
+                    // A negative pitch means bottom-up rows. Rows are read from the last one
+                    // backwards, and pixels within each row left to right.
                     int r, g, b;
                     double val;
                     int j = 0;
@@ -174,8 +174,9 @@ namespace Teldalia.Common.CharacterRecognition.Keona
 
                     if (bytesPerPixel != 1)
                     {
-                        for (int i = dataSize; i >= bytesPerPixel; i -= bytesPerPixel)
+                        for (int p = 0; p < width * height; p++)
                         {
+                            int i = ((height - 1 - p / width) * width + p % width + 1) * bytesPerPixel;
                             r = rgbData[i - 1];
                             g = rgbData[i - 2];
                             b = rgbData[i - 3];
@@ -190,8 +191,9 @@ namespace Teldalia.Common.CharacterRecognition.Keona
                     }
                     else
                     {
-                        for (int i = dataSize; i >= bytesPerPixel; i -= bytesPerPixel)
+                        for (int p = 0; p < width * height; p++)
                         {
+                            int i = ((height - 1 - p / width) * width + p % width + 1) * bytesPerPixel;
                             grayData[j] = rgbData[i - 1];
                             j++;
                         }
