@@ -28,6 +28,7 @@ namespace Teldalia.Common.Client
     private Timer radarTimer;
     [NonSerialized]
     private int compareRotationCount;
+    [NonSerialized]
     private EventHandler dg;
 
     public AutoRadarSetting()
@@ -181,6 +182,7 @@ namespace Teldalia.Common.Client
     /// </summary>
     public void StartRadar()
     {
+      this.StopRadar();
       this.currentRadarIndex = 0;
       if (this.UseRadarRotationCount)
       {
