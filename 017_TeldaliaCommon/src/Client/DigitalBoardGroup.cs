@@ -25,11 +25,13 @@ namespace Teldalia.Common.Client
       this._wordDetails = new List<DigitalBoardWordDetail>();
       for (int index = 0; index < 5; ++index)
         this._words.Add(string.Empty);
-      // All five detail slots point to this one instance. Changing a property through any slot
-      // shows in all of them until that slot is replaced.
-      DigitalBoardWordDetail boardWordDetail = new DigitalBoardWordDetail();
+      // Each of the five detail slots holds its own instance, so a change through one slot
+      // does not show in the others.
       for (int index = 0; index < 5; ++index)
+      {
+        DigitalBoardWordDetail boardWordDetail = new DigitalBoardWordDetail();
         this._wordDetails.Add(boardWordDetail);
+      }
     }
 
     public string GroupName
