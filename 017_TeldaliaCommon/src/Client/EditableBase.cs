@@ -85,7 +85,7 @@ namespace Teldalia.Common.Client
                 }
                 baseType = baseType.BaseType;
             }
-            while (!typeof(EditableBase).IsAssignableFrom(baseType));
+            while (baseType != typeof(EditableBase));
             // Drops the snapshot, so the next BeginEdit always takes a fresh one.
             Cleanup();
         }
@@ -111,7 +111,7 @@ namespace Teldalia.Common.Client
             if (inBindingEdit)
             {
                 //abort if we're cancelled
-                EditTransactionEventArgs args = new EditTransactionEventArgs(EditType.EndEdit);
+                EditTransactionEventArgs args = new EditTransactionEventArgs(EditType.CancelEdit);
                 OnBeforeEditTransaction(ref args);
                 if (args.IsCancel)
                 {
@@ -147,7 +147,7 @@ namespace Teldalia.Common.Client
 
                 baseType = baseType.BaseType;
 
-            } while (!typeof(EditableBase).IsAssignableFrom(baseType));
+            } while (baseType != typeof(EditableBase));
 
 
             Cleanup();
@@ -156,7 +156,14 @@ namespace Teldalia.Common.Client
         private void SetField(FieldInfo field)
         {
             // The Hashtable indexer returns null for a key that was never stored.
-            object value = state[CreateUniqueKey(field)];
+            string key = CreateUniqueKey(field);
+            if (!state.ContainsKey(key))
+                return;
+            object value = state[key];
+            if (value is IEditableObject)
+            {
+                ((IEditableObject)value).CancelEdit();
+            }
             field.SetValue(this, value);
         }
 
@@ -183,7 +190,7 @@ namespace Teldalia.Common.Client
             if (!inBindingEdit)
             {
                 //abort if we're cancelled
-                EditTransactionEventArgs args = new EditTransactionEventArgs(EditType.EndEdit);
+                EditTransactionEventArgs args = new EditTransactionEventArgs(EditType.BeginEdit);
                 OnBeforeEditTransaction(ref args);
                 if (args.IsCancel)
                 {
@@ -223,7 +230,7 @@ namespace Teldalia.Common.Client
 
                 baseType = baseType.BaseType;
 
-            } while (!typeof(EditableBase).IsAssignableFrom(baseType));
+            } while (baseType != typeof(EditableBase));
 
         }
 
