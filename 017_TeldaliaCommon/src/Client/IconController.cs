@@ -127,7 +127,7 @@ namespace Teldalia.Common.Client
 				{
 					// The distance is the product of the width and height differences. For a
 					// request of 32x32, a 16x48 entry scores 16 * 16 = 256.
-					if (Math.Abs(entry.Width - size.Width) * Math.Abs(entry.Height - size.Height) < Math.Abs(bestEntry.Width - size.Width) * Math.Abs(bestEntry.Height - size.Height))
+					if (bestEntry.BitCount == entry.BitCount && Math.Abs(entry.Width - size.Width) * Math.Abs(entry.Height - size.Height) < Math.Abs(bestEntry.Width - size.Width) * Math.Abs(bestEntry.Height - size.Height))
 					{
 						bestEntry = entry;
 					}
