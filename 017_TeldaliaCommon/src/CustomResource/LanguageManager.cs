@@ -557,12 +557,18 @@ namespace Teldalia.Common.CustomResource
 
 
 
-                // Both objects are used here without a null check, so a failure before the
-                // workbook is assigned makes finally throw instead of returning false.
-                objBook.Close(false, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
-                objBook = null;
-                objApp.Quit();
-                objApp = null;
+                // Each object is released only if it was created, so a failure before the
+                // workbook is assigned still returns false.
+                if (objBook != null)
+                {
+                    objBook.Close(false, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+                    objBook = null;
+                }
+                if (objApp != null)
+                {
+                    objApp.Quit();
+                    objApp = null;
+                }
 
 
 
@@ -594,12 +600,12 @@ namespace Teldalia.Common.CustomResource
             container.SuspendLayout();
             string strClassName = container.GetType().Name.ToString();
             // The form title comes from the "$this.Text" row under the form's type name. An empty
-            // string means no translation, but it is still assigned, because only null is guarded
-            // against here.
+            // string means no translation, so the title is assigned only when the value is not
+            // null or empty.
             string strValue = GetInstance().GetMyString(strClassName, "$this.Text");
 
             //씬루트참조 관련 오류수정
-            if (strValue != null)
+            if (!string.IsNullOrEmpty(strValue))
                 container.Text = strValue;
 
             ApplyLanguageToContain(container);
@@ -858,8 +864,14 @@ namespace Teldalia.Common.CustomResource
             XmlSerializer deserializer = new XmlSerializer(typeof(List<ResxInfoListXML>));
             TextReader textReader = new StreamReader("C:\\lang.xml");
             List<ResxInfoListXML> langs;
-            langs = (List<ResxInfoListXML>)deserializer.Deserialize(textReader);
-            textReader.Close();
+            try
+            {
+                langs = (List<ResxInfoListXML>)deserializer.Deserialize(textReader);
+            }
+            finally
+            {
+                textReader.Close();
+            }
             return langs;
         }
         #endregion
