@@ -78,7 +78,7 @@ namespace Teldalia.Common.CustomResource
                 // property instead.
                 if (container.ParentForm != null)
                 {
-                    name = container.ToString();
+                    name = container.GetType().FullName;
                     name = name.Substring(name.LastIndexOf(".", StringComparison.Ordinal) + 1);
                 }
                 else
@@ -115,15 +115,18 @@ namespace Teldalia.Common.CustomResource
                         key = key.Substring(1);
                     }
                     // The text before the first dot is the control field name and the rest is the
-                    // property name; a key with no dot throws and stops the whole update, which is
-                    // logged below.
+                    // property name; a key with no dot is skipped.
                     int i = key.IndexOf('.');
+                    if (i < 0)
+                        continue;
                     string controlName = key.Substring(0, i);
                     string resourceName = key.Substring(i + 1);
                     // "this" entries set properties on the container itself.
                     if (controlName == "this")
                     {
-                        container.GetType().GetProperty(resourceName).SetValue(container, enumerator.Value, null);
+                        PropertyInfo prop = container.GetType().GetProperty(resourceName);
+                        if (prop != null)
+                            prop.SetValue(container, enumerator.Value, null);
                     }
                     else
                     {
@@ -134,7 +137,11 @@ namespace Teldalia.Common.CustomResource
                         {
                             object subField = fieldInfo.GetValue(container);
                             if (subField != null)
-                                subField.GetType().GetProperty(resourceName).SetValue(subField, enumerator.Value, null);
+                            {
+                                PropertyInfo subProp = subField.GetType().GetProperty(resourceName);
+                                if (subProp != null)
+                                    subProp.SetValue(subField, enumerator.Value, null);
+                            }
                         }
                     }
                 }
