@@ -182,7 +182,7 @@ namespace Teldalia.Common.Data
         }
 
         /// <summary>
-        /// Unlike the other builders, failures here are not logged.
+        /// As with the other builders, failures here are logged.
         /// </summary>
         public static IInsertQueryBuilder GetInsertQueryBuilder(string providerName, ISqlAdapter sqlAdapter)
         {
@@ -194,8 +194,9 @@ namespace Teldalia.Common.Data
 
                 return sqlQueryBuilder;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogWriter.WriteLogEntry(ex);
             }
             return null;
         }
