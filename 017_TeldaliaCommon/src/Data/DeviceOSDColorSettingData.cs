@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Runtime.Serialization;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
@@ -78,11 +79,17 @@ namespace Teldalia.Common.Data
         {
             get
             {
-                // An empty or unrecognised name does not throw; it yields a colour with all ARGB
-                // components zero, so White only covers exceptions.
+                // A stored hex ARGB value is read back as that colour. Any other unrecognised name,
+                // or an empty one, does not throw; it yields a colour with all ARGB components
+                // zero, so White only covers exceptions.
                 try
                 {
-                    return Color.FromName(CameraNameColor);
+                    Color named = Color.FromName(CameraNameColor);
+                    int argb;
+                    if (!named.IsKnownColor
+                        && int.TryParse(CameraNameColor, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
+                        return Color.FromArgb(argb);
+                    return named;
                 }
                 catch
                 {
@@ -159,8 +166,8 @@ namespace Teldalia.Common.Data
 
             DeviceOSDColorSettingData folpData = new DeviceOSDColorSettingData();
             
-            // device must be non-null. The colour is assigned through the property, so a freshly
-            // loaded object already reports HasChanged as true.
+            // device must be non-null. The colour is assigned to the field, so a freshly
+            // loaded object reports HasChanged as false.
             var deviceSettings = dataStore.GetEntityList<DeviceSetting>()
                 .Filter(EntityField.DeviceSetting_DeviceID, device.DeviceID);
 
@@ -169,7 +176,7 @@ namespace Teldalia.Common.Data
                 // The first setting whose Attribute begins with this type's name wins; with none,
                 // the colour stays empty.
                 if (s.Attribute.IndexOf(typeof(DeviceOSDColorSettingData).Name, StringComparison.Ordinal) != 0) continue;
-                folpData.CameraNameColor = s.Value;
+                folpData._CameraNameColor = s.Value;
                 break;
             }
             
