@@ -253,9 +253,9 @@ namespace Teldalia.Common.Data
                     return false;
                 }
 
-                // In a transaction every entry must be a state-only update. An empty list returns
-                // false, since the flag starts false.
-                if (TransactionID > 0 && this.TransactionChanges != null)
+                // In a transaction every entry must be a state-only update. An empty list falls
+                // back to UpdateChanges.
+                if (TransactionID > 0 && this.transactionChanges != null && this.transactionChanges.Count > 0)
                 {
                     bool allStateChanges = false;
                     foreach (EntityListChangedEventArgs change in this.TransactionChanges)
@@ -294,8 +294,8 @@ namespace Teldalia.Common.Data
                 }
 
                 // Any single entry with a foreign-key change is enough. An empty transaction list
-                // returns false.
-                if (TransactionID > 0 && TransactionChanges != null)
+                // falls back to UpdateChanges.
+                if (TransactionID > 0 && transactionChanges != null && transactionChanges.Count > 0)
                 {
                     foreach (EntityListChangedEventArgs change in TransactionChanges)
                     {
