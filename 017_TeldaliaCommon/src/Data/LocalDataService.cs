@@ -174,8 +174,9 @@ namespace Teldalia.Common.Data
 
         protected void OnDataChanged(Type entityType, EntityListChangedEventArgs e)
         {
-            if (_DataChanged != null)
-                _DataChanged(this, entityType, e);
+            EntityListChangeHandler handler = _DataChanged;
+            if (handler != null)
+                handler(this, entityType, e);
         }
         public IDataChangeReceiver GetDataChangeByEntity<T>() where T : TeldaliaBase
         {
