@@ -201,6 +201,12 @@ namespace Teldalia.Common.Data
         /// </summary>
         protected void LoadUserSettings()
         {
+            if (RelatedEntity == null || !File.Exists(UserSettingFilePath))
+            {
+                _userSettings.ListChanged -= new ListChangedEventHandler(_settings_ListChanged);
+                _userSettings = new SortedBindingList<LocalClientSetting>();
+                _dicUserSettingIndex = new Dictionary<string, LocalClientSetting>();
+            }
             if (RelatedEntity == null)
                 return;
 
@@ -307,8 +313,10 @@ namespace Teldalia.Common.Data
             }
             // 변경된 설정 값에는 없지만, 미리 저장되어 있는 설정 파일에는 존재하는 경우
             // 추가 시킨다.
+            Dictionary<string, LocalClientSetting> targetIndex = (targetSettings == _userSettings) ? _dicUserSettingIndex : _dicAppSettingIndex;
             foreach (LocalClientSetting s in dicIndex.Values)
             {
+                targetIndex[s.Attribute] = s;
                 targetSettings.Add(s);
             }
         }
@@ -470,13 +478,18 @@ namespace Teldalia.Common.Data
         {
             if (setting == null) return;
 
+            LocalClientSetting local = setting as LocalClientSetting;
             if (relatedEntity != null)
             {
-                _userSettings.Remove(setting as LocalClientSetting);
+                _userSettings.Remove(local);
+                if (local != null && _dicUserSettingIndex.ContainsKey(local.Attribute) && _dicUserSettingIndex[local.Attribute] == local)
+                    _dicUserSettingIndex.Remove(local.Attribute);
             }
             else
             {
-                _appSettings.Remove(setting as LocalClientSetting);
+                _appSettings.Remove(local);
+                if (local != null && _dicAppSettingIndex.ContainsKey(local.Attribute) && _dicAppSettingIndex[local.Attribute] == local)
+                    _dicAppSettingIndex.Remove(local.Attribute);
             }
         }
 
