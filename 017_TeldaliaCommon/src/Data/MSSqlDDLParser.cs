@@ -131,7 +131,7 @@ namespace Teldalia.Common.Data
                 }
                 column.ExtendedProperties[SqlDataColumnProperty.DBType] = dataType;
 
-                switch (GetAlphabeticChars(metaInfo[2]).ToLowerInvariant())
+                switch (GetAlphabeticChars(GetLeft(metaInfo[2], '(')).ToLowerInvariant())
                 {
                     case "identity":
                         column.AutoIncrement = true;
