@@ -6,7 +6,7 @@ namespace Teldalia.Common.Data
 	/// Serializable, so instances cross a remoting boundary as copies rather than references.
 	/// </summary>
 	[Serializable]
-	public class ReadOnlyException
+	public class ReadOnlyException : Exception
 	{
 		public ReadOnlyException ()
 		{
