@@ -163,7 +163,10 @@ namespace Teldalia.Common.Data
 
         public int AddEntity<T>(T entityToAdd) where T : TeldaliaBase
         {
-            return ((IDataStore)remoteData).AddEntity(entityToAdd);
+            int newID = ((IDataStore)remoteData).AddEntity(entityToAdd);
+            if (entityToAdd.ID != newID)
+                entityToAdd.ID = newID;
+            return newID;
         }
 
         public int AddEntity<T>(T entityToAdd, int transID) where T : TeldaliaBase
