@@ -56,9 +56,9 @@ namespace Teldalia.Common.Data.Sql.QueryBuilder
                             }
                             break;
                         default:
-                            // Other types use ToString(), which for numbers follows the current
-                            // culture's decimal separator.
-                            result = someValue.ToString();
+                            // Other types use ToString() with the invariant culture, so numbers
+                            // always use a period as decimal separator.
+                            result = Convert.ToString(someValue, CultureInfo.InvariantCulture);
                             break;
                     }
                 }
