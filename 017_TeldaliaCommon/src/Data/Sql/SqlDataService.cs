@@ -108,6 +108,9 @@ namespace Teldalia.Common.Data.Sql
 		/// </summary>
 		public void Dispose()
 		{
+            if (timerCheckConnection != null)
+                timerCheckConnection.Dispose();
+
             DeleteTransactionManager();
 
 			if (sqlAdapter != null)
@@ -541,8 +544,7 @@ namespace Teldalia.Common.Data.Sql
         /// <returns></returns>
         public SortedBindingList<T> GetEntityList<T>() where T : TeldaliaBase
         {
-            // On failure, the error is logged and an empty list is returned instead of an
-            // exception, so callers cannot tell a failed read from an empty table.
+            // On failure, the error is logged and the exception is passed on to the caller.
             if (!this.isConnectionAvailable)
                 throw new InvalidOperationException("Cannot execute GetEntityList because the DB is currently not available");
 
@@ -599,9 +601,8 @@ namespace Teldalia.Common.Data.Sql
                 LogWriter.WriteLogEntry(ex);
                 if(sqlAdapter.CheckConnectionLost(ex))
                     HandleConnectionLoss();
+                throw (ex);
             }
-
-			return new SortedBindingList<T>();
         }
 
         // non-generic version of GetEntityList ...
@@ -1202,13 +1203,16 @@ namespace Teldalia.Common.Data.Sql
         }
 
         /// <summary>
-        /// Returns a 1-based sequence number for the current day. The increment happens after
-        /// UpdateEventDayInfo has released its lock.
+        /// Returns a 1-based sequence number for the current day. The update and the increment
+        /// run under the same lock.
         /// </summary>
         public int GetNextDayCountForLog()
         {
-            UpdateEventDayInfo();
-            return ++dayCountForLog;
+            lock (lockDayInfo)
+            {
+                UpdateEventDayInfo();
+                return ++dayCountForLog;
+            }
         }
 
         /// <summary>
@@ -1712,6 +1716,7 @@ namespace Teldalia.Common.Data.Sql
 				// Delete must run before Create, because CreateTransactionManager returns early
 				// while a manager still exists.
 				CreateTransactionManager();
+				this.isConnectionAvailable = true;
 				OnConnectionRestored();
 			}
 			else
@@ -1723,8 +1728,7 @@ namespace Teldalia.Common.Data.Sql
 
         /// <summary>
         /// Polls CanAccessDatabase every 2 seconds until it succeeds. isConnectionAvailable is set
-        /// back to true here, on the background thread, before EndReconnect rebuilds the
-        /// transaction manager.
+        /// back to true by EndReconnect, after it rebuilds the transaction manager.
         /// </summary>
         private bool Reconnect()
         {
@@ -1744,9 +1748,10 @@ namespace Teldalia.Common.Data.Sql
                     // checks whether the local SQL Server service has stopped and starts it.
                     if (isSQLServer && (counter % 30) == 0)
                     {
+                        DbConnection connection = null;
                         try
                         {
-                            DbConnection connection = this.sqlAdapter.CreateDbConnection(this.sqlAdapter.ConnectionString);
+                            connection = this.sqlAdapter.CreateDbConnection(this.sqlAdapter.ConnectionString);
                             int firstSlashIndex = connection.DataSource.ToUpperInvariant().LastIndexOf("\\", StringComparison.Ordinal);
                             string serverIP = firstSlashIndex == -1 ? connection.DataSource : connection.DataSource.Substring(0, firstSlashIndex);
 
@@ -1758,7 +1763,7 @@ namespace Teldalia.Common.Data.Sql
                                 // any instance part, the service name is always MSSQL$SQLEXPRESS,
                                 // whatever instance name follows the backslash.
                                 string serviceName = firstSlashIndex == -1 ? "MSSQLSERVER" : "MSSQL$SQLEXPRESS";
-                                ServiceController ctlr = new ServiceController(serviceName);
+                                using (ServiceController ctlr = new ServiceController(serviceName))
                                 if (ctlr.Status == ServiceControllerStatus.Stopped)
                                 {
                                     LogWriter.WriteLogEntry(String.Format("SQL Service was Stopped : Try to starting service [{0}]...", ctlr.ServiceName));
@@ -1775,12 +1780,15 @@ namespace Teldalia.Common.Data.Sql
                             LogWriter.WriteLogEntry(String.Format("DB RECONNECT FAIL: {0}.", ex.Message));
                             LogWriter.WriteLogEntry(ex);
                         }
+                        finally
+                        {
+                            if (connection != null)
+                                connection.Dispose();
+                        }
                     }
                 }
 
                 LogWriter.WriteLogEntry("DB RECONNECT SUCCESS: Connection to the database has been reestablished.");
-
-                this.isConnectionAvailable = true;
 
                 return true;
             }
