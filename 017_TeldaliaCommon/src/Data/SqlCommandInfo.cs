@@ -160,8 +160,11 @@ namespace Teldalia.Common.Data
                             else
                             {
                                 // A leading word that is not a keyword lands under the "" key.
-                                // That key exists only if a keyword was seen earlier, so otherwise
-                                // the lookup throws.
+                                // That key is created on first use.
+                                if (!_dicKeyValues.ContainsKey(currentKeyword))
+                                {
+                                    _dicKeyValues[currentKeyword] = string.Empty;
+                                }
                                 if (_dicKeyValues[currentKeyword].Length > 0)
                                 {                                    
                                     _dicKeyValues[currentKeyword] += " ";
@@ -193,6 +196,10 @@ namespace Teldalia.Common.Data
             }
             if (!string.IsNullOrEmpty(currentStr))
             {
+                if (!_dicKeyValues.ContainsKey(currentKeyword))
+                {
+                    _dicKeyValues[currentKeyword] = string.Empty;
+                }
                 if (_dicKeyValues[currentKeyword].Length > 0)
                 {
                     _dicKeyValues[currentKeyword] += " ";
