@@ -87,6 +87,14 @@ namespace Teldalia.Common.Data
             }
             return false;
         }
+        private static string GetConditionValue(string value)
+        {
+            if (string.IsNullOrEmpty(value))
+            {
+                return value;
+            }
+            return value.Trim().TrimEnd(';').Trim();
+        }
         /// <summary>
         /// Parse source statement.
         /// </summary>
@@ -118,9 +126,11 @@ namespace Teldalia.Common.Data
                     if (IsLogicalOperator(currentStr))
                     {
                         where.LogicOperator = strClause.Trim();
-                        // The same WhereClause instance is added and then keeps being filled, so
-                        // every later condition overwrites the one already in the list.
+                        // Each condition is added when its logical operator is reached and a
+                        // new WhereClause is started for the next one.
+                        where.Value = GetConditionValue(where.Value);
                         _whereClauses.Add(where);
+                        where = new WhereClause();
                     }
                     else if (IsComparisonOperator(currentStr))
                     {
@@ -132,11 +142,12 @@ namespace Teldalia.Common.Data
                     }
                     else
                     {
-                        where.Value = GetAlphabeticChars(strClause.Trim());
+                        where.Value = string.IsNullOrEmpty(where.Value) ? strClause.Trim() : where.Value + " " + strClause.Trim();
                     }
                 }
                 if (!string.IsNullOrEmpty(where.Column))
                 {
+                    where.Value = GetConditionValue(where.Value);
                     _whereClauses.Add(where);
                 }
             }
