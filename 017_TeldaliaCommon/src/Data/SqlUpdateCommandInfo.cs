@@ -56,7 +56,7 @@ namespace Teldalia.Common.Data
 
             // Each comma-separated SET item is split at its first '=' only, so a value may itself
             // contain '='.
-            string[] cArray = KeyValues["set"].Split(',');
+            List<string> cArray = SplitOutsideQuotes(KeyValues["set"]);
             int i; string cName; string cValue;
             foreach (string c in cArray)
             {
@@ -67,6 +67,27 @@ namespace Teldalia.Common.Data
                 // by column name, not by position in the SET list.
                 _columnValues.Add(cName, cValue);
             }
+        }
+
+        private static List<string> SplitOutsideQuotes(string text)
+        {
+            List<string> parts = new List<string>();
+            bool inQuotes = false;
+            int start = 0;
+            for (int k = 0; k < text.Length; k++)
+            {
+                if (text[k] == '\'')
+                {
+                    inQuotes = !inQuotes;
+                }
+                else if (text[k] == ',' && !inQuotes)
+                {
+                    parts.Add(text.Substring(start, k - start));
+                    start = k + 1;
+                }
+            }
+            parts.Add(text.Substring(start));
+            return parts;
         }
 
         #endregion
