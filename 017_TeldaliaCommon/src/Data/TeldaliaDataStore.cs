@@ -674,7 +674,7 @@ namespace Teldalia.Common.Data
         {
             // Uses the per-type settings last passed to EnableChangeNotification and
             // EnableListChangeTracking.
-            return this.LoadEntityList<T>(this.lstChangeNotification.Contains(typeof(T)), this.lstListChangeTracking.Contains(typeof(T)));
+            return this.LoadEntityList<T>(this.lstListChangeTracking.Contains(typeof(T)), this.lstChangeNotification.Contains(typeof(T)));
         }
         
         protected bool LoadEntityListServerStyle<T>()
@@ -2035,7 +2035,7 @@ namespace Teldalia.Common.Data
                     GetEntityList<U>().EnableListChangeTracking(false);
                     foreach (U theEntity in GetEntityList<U>())
                     {
-                        if ((int)relatedProp.GetValue(theEntity, null) == entityID)
+                        if (entityID.Equals(relatedProp.GetValue(theEntity, null)))
                         {
                             // Look for a currently deleted related entity in the change list
                             // committed entities are not returned by GetDeletedItems
@@ -2416,9 +2416,9 @@ namespace Teldalia.Common.Data
                 {
                     transactionChanges[transID].Add(typeof(T), new List<ChangedStackItem<T>>());
                 }
-            }
 
-            return (List<ChangedStackItem<T>>)transactionChanges[transID][typeof(T)];
+                return (List<ChangedStackItem<T>>)transactionChanges[transID][typeof(T)];
+            }
         }
 
         /// <summary>
