@@ -80,16 +80,13 @@ namespace Teldalia.Common.Data
 
         public static EntitySchema GetEntitySchema(Type entityType)
         {
-            if (!entitySchemas.ContainsKey(entityType.Name))
+            lock (lockObj)
             {
-                lock (lockObj)
-                {
-                    if (!(entitySchemas.ContainsKey(entityType.Name)))
-                        entitySchemas.Add(entityType.Name, new EntitySchema(entityType));
-                }
-            }
+                if (!(entitySchemas.ContainsKey(entityType.Name)))
+                    entitySchemas.Add(entityType.Name, new EntitySchema(entityType));
 
-            return entitySchemas[entityType.Name];
+                return entitySchemas[entityType.Name];
+            }
         }
 
         public static EntitySchema GetEntitySchemaByTableName(string tableName)
@@ -171,7 +168,7 @@ namespace Teldalia.Common.Data
                 {
                     EntitySchema schema = EntitySchemas[entityName];
                     ColumnSchema column = schema.GetColumnByName(names[1]);
-                    return new string[] { schema.TableName, column.ColumnName };
+                    return column != null ? new string[] { schema.TableName, column.ColumnName } : null;
                 }
                 else
                     return null;
@@ -209,6 +206,7 @@ namespace Teldalia.Common.Data
         public static void UpdateSchemaSupported(Teldalia.Common.Data.Sql.Adapter.DbSchema dbSchema)
         {
 
+            lock (lockObj)
             foreach (EntitySchema schema in EntitySchemas.Values)
             {
                 String tableName = schema.TableName;
