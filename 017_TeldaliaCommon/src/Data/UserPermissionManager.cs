@@ -60,8 +60,10 @@ namespace Teldalia.Common.Data
 
             if (_privilegeOwner != null)
             {
-                // The owner's system defaults are not cleared first. A default found on an earlier
-                // run stays in place if its row has since gone.
+                // The owner's system defaults are cleared first, so a default whose row has since
+                // gone does not stay in place.
+                _systemDeviceAccessPermission = null;
+                _systemSiteAccessPermission = null;
                 foreach (SystemPermission p in _dataStore.GetEntityList<SystemPermission>())
                 {
                     if (p.UserID == _privilegeOwner.ID)
