@@ -588,7 +588,9 @@ namespace Teldalia.Common.Data
         {
             get
             {
-                if (OSDFontNameOption == string.Empty && OSDFontSizeOption == 0 && OSDFontStyleOption == string.Empty)
+                if (string.IsNullOrEmpty(GetSettingValue(OSDUserSettings.OSDFontNameOption, UserSettingKeys.ClientOption))
+                    && SettingConverter.ToInt(GetSettingValue(OSDUserSettings.OSDFontSizeOption, UserSettingKeys.ClientOption)) == 0
+                    && string.IsNullOrEmpty(GetSettingValue(OSDUserSettings.OSDFontStyleOption, UserSettingKeys.ClientOption)))
                     return false;
                 else
                     return true;
