@@ -179,9 +179,11 @@ namespace Teldalia.Common.Entities
 
             RestoreCustomObjectData(serializedValues);
 
-            // This runs last so the per-field change flags end up false and the restored object
-            // reports no pending field edits. ResetChangeFlags also sets EntityChanged to false.
+            // This runs after the restore so the per-field change flags end up false and the restored object
+            // reports no pending field edits. ResetChangeFlags also sets EntityChanged to false,
+            // so the stored value is applied again afterwards.
             ResetChangeFlags();
+            EntityChanged = (bool)Convert.ChangeType(serializedValues["EntityChanged"], typeof(bool));
         }
 
         public void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) {
@@ -860,6 +862,7 @@ namespace Teldalia.Common.Entities
 
             // This runs after the restore so the per-field flags end up false.
             ResetChangeFlags();
+            EntityChanged = (bool)Convert.ChangeType(serializedValues["EntityChanged"], typeof(bool));
         }
 
         public void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) {
