@@ -134,13 +134,15 @@ namespace Teldalia.Common.Entities
 			// Unlike the fields above, this lookup is not guarded: a payload without an
 			// "EntityChanged" entry throws KeyNotFoundException, so GetObjectData must always
 			// write it.
-			EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));			
+			bool entityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
+			EntityChanged = entityChanged;
 
 			// custom serialization processing
 			RestoreCustomObjectData(values);
-			// Runs last, so any change flags raised while restoring custom data are cleared and
-			// the object arrives looking freshly loaded.
+			// Runs after restoring custom data, so any change flags raised while restoring are
+			// cleared; the serialized EntityChanged value is then applied again.
 			ResetChangeFlags();
+			EntityChanged = entityChanged;
 		}
 
 		/// <summary>
