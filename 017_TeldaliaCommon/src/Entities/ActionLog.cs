@@ -161,6 +161,7 @@ namespace Teldalia.Common.Entities
             else
             {
                 this._ActionLogXml = actionItem.MakeActionLogXml(out aActionType);
+                this._ActionLogXmlType = aActionType;
             }
             this._AlarmID = actionItem.AlarmID;
             // The description is the action text with the event suffix; ActionLogTypeEnum later
