@@ -271,12 +271,15 @@ namespace Teldalia.Common.Entities
             // Unlike the field blocks above, this read is not guarded, so a stream written without
             // an "EntityChanged" entry makes deserialization throw. GetObjectData always writes
             // it.
-            EntityChanged = (Boolean)Convert.ChangeType(lDict["EntityChanged"], typeof(Boolean));
+            Boolean lEntityChanged = (Boolean)Convert.ChangeType(lDict["EntityChanged"], typeof(Boolean));
+            EntityChanged = lEntityChanged;
             RestoreCustomObjectData(lDict);
-            // Runs last so that the restored field values are not reported as pending edits. The
-            // field assignments above write the backing fields directly and never set the
-            // per-field change flags.
+            // Runs after the field reads so that the restored field values are not reported as
+            // pending edits. The field assignments above write the backing fields directly and
+            // never set the per-field change flags. The stored EntityChanged value is applied again
+            // afterwards.
             ResetChangeFlags();
+            EntityChanged = lEntityChanged;
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
