@@ -551,7 +551,7 @@ namespace Teldalia.Common.Entities
                 if (DataStore != null && this._AlarmID > 0 &&
                     CheckEntityChangedTime<ActionItem>(ref checkTime))
                 {
-                    _ActionItems = DataStore.GetEntityList<ActionItem>().Filter(EntityField.ActionItem_AlarmID, _AlarmID);
+                    _ActionItems = DataStore.GetEntityList<ActionItem>().Filter(EntityField.ActionItem_AlarmID, _AlarmID) ?? new SortedBindingList<ActionItem>();
                     _ActionItemsUpdatedTime = checkTime;
                 }
                 return _ActionItems;
@@ -640,8 +640,9 @@ namespace Teldalia.Common.Entities
 
             this.RestoreCustomObjectData(values);
             // Resets the changed flags last, which also sets EntityChanged back to false, so the
-            // value restored just above does not last.
+            // restored value is applied again afterwards.
             this.ResetChangeFlags();
+            this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
         }
 
         #endregion Constructors/Destructors
