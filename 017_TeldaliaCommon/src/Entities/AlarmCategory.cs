@@ -173,6 +173,7 @@ namespace Teldalia.Common.Entities
                         TrackFieldValueChange("CategoryNameResID", _CategoryNameResID, value);
                     this.EntityChanged = true;
                     _CategoryNameResID = value;
+                    _CategoryName = string.Empty;
                     _CategoryNameResIDChanged = true;
                     OnPropertyChanged("CategoryNameResID");
 		        }
