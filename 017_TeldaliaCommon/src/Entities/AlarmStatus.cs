@@ -158,6 +158,7 @@ namespace Teldalia.Common.Entities
 		
 		public override void ResetRelatedRefreshTimes()
 		{
+			_FailureChecksUpdatedTime = DateTime.MinValue;
 			ResetCustomRelatedRefreshTimes();
 		}
 
