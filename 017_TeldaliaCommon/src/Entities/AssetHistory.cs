@@ -280,9 +280,10 @@ namespace Teldalia.Common.Entities
 
             RestoreCustomObjectData(fields);
 
-            // Change flags are cleared last. EntityChanged restored above is also reset to false
-            // here, so a deserialized object always starts out unchanged.
+            // Change flags are cleared last, and then EntityChanged is set again from the stream,
+            // so a deserialized object keeps its pending state.
             ResetChangeFlags();
+            EntityChanged = (Boolean)(Convert.ChangeType(fields["EntityChanged"], typeof(Boolean)));
         }
 
         /// <summary>
