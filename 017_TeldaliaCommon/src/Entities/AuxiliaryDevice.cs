@@ -159,10 +159,10 @@ namespace Teldalia.Common.Entities
             RestoreCustomObjectData(values);
 
             // Change flags are cleared last, after the custom restore, so a freshly deserialized
-            // object reports no per-field changes. EntityChanged is assigned first, but
-            // ResetChangeFlags sets it to false as well, so the restored value does not survive
-            // this call.
+            // object reports no per-field changes. ResetChangeFlags sets EntityChanged to false as
+            // well, so the restored value is assigned again after this call.
             ResetChangeFlags();
+            EntityChanged = Convert.ToBoolean(values["EntityChanged"]);
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
