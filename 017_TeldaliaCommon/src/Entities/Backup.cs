@@ -227,13 +227,14 @@ namespace Teldalia.Common.Entities
 			// EntityChanged is read without a key check, so a stream lacking it throws here;
 			// GetObjectData always writes it, and this exception is not swallowed the way the
 			// field reads are.
-			EntityChanged = (bool) Convert.ChangeType(values["EntityChanged"], typeof(bool));
+			bool entityChanged = (bool) Convert.ChangeType(values["EntityChanged"], typeof(bool));
 			RestoreCustomObjectData(values);
 			
 			// Runs after all fields and custom data are restored so that rebuilding the object
 			// does not leave it marked as edited; only the EntityChanged value read above reflects
 			// the sender's state.
 			ResetChangeFlags();
+			EntityChanged = entityChanged;
 		}
 
 		public void GetObjectData(SerializationInfo info, StreamingContext context)
