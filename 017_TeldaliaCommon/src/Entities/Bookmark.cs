@@ -101,6 +101,8 @@ namespace Teldalia.Common.Entities
 		/// </summary>
 		public Bookmark(SerializationInfo info, StreamingContext context)
 		{
+			CustomConstructor();
+
 			Dictionary<string, object> serVals = new Dictionary<string, object>();
 			foreach (SerializationEntry val in info) {
 				serVals[val.Name] = val.Value;
@@ -165,13 +167,14 @@ namespace Teldalia.Common.Entities
 			// Unlike the optional fields above, EntityChanged is read without a ContainsKey check
 			// or try/catch, so a payload lacking it fails deserialization; GetObjectData always
 			// writes it.
-			this.EntityChanged = (bool)Convert.ChangeType(serVals["EntityChanged"], typeof(bool));
+			bool entityChanged = (bool)Convert.ChangeType(serVals["EntityChanged"], typeof(bool));
 
 			this.RestoreCustomObjectData(serVals);
 
 			// Change flags are cleared last, so a freshly deserialized object reports no per-field
 			// edits even though its fields were just assigned.
 			this.ResetChangeFlags();
+			this.EntityChanged = entityChanged;
 		}
 
 		/// <summary>
@@ -782,9 +785,8 @@ namespace Teldalia.Common.Entities
 
 		private void Bookmark_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
-			// The handler is subscribed in CustomConstructor, which the deserializing constructor
-			// does not call, so on a deserialized instance edits to StartTime or EndTime do not
-			// refresh the cached local times.
+			// The handler is subscribed in CustomConstructor, which every constructor calls, so
+			// edits to StartTime or EndTime refresh the cached local times.
 			if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(EntityField.Bookmark_StartTime))
 			{
 				// Recomputes unconditionally, so a start of DateTime.MinValue becomes
