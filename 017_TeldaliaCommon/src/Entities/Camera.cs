@@ -1431,7 +1431,6 @@ namespace Teldalia.Common.Entities {
                         eventTypes.Add(EventTypeEnum.VAObjectEntered);
                         eventTypes.Add(EventTypeEnum.VAObjectExited);
 
-                        eventTypes.Add(EventTypeEnum.VAObjectAppear);
                         eventTypes.Add(EventTypeEnum.VAObjectDisappear); 
                         eventTypes.Add(EventTypeEnum.VAObjectStopped); 
 
@@ -1463,7 +1462,6 @@ namespace Teldalia.Common.Entities {
                         eventTypes.Add(EventTypeEnum.VAObjectEntered);
                         eventTypes.Add(EventTypeEnum.VAObjectExited);
 
-                        eventTypes.Add(EventTypeEnum.VAObjectAppear);
                         eventTypes.Add(EventTypeEnum.VAObjectDisappear);
                         eventTypes.Add(EventTypeEnum.VAObjectStopped);
 
@@ -1624,7 +1622,7 @@ namespace Teldalia.Common.Entities {
         {
             TrackingObjectData TrackingObject = null;
             if (TrkObjectsList == null)
-                TrkObjectsList = new List<TrackingObjectData>();
+                System.Threading.Interlocked.CompareExchange(ref TrkObjectsList, new List<TrackingObjectData>(), null);
             lock (TrkObjectsList) {
                 for (int i = 0; i < TrkObjectsList.Count; i++) {
                     if (TrkObjectsList[i].VCAEvent.Object.Id == TOD.VCAEvent.Object.Id) {
@@ -1644,13 +1642,13 @@ namespace Teldalia.Common.Entities {
                         TrackingObject.OccurTime = Environment.TickCount;
 
                         TrackingObject.VCAEvent = TOD.VCAEvent;
+
+                        // An object reported unchanged more than 15 times in a row is dropped from the
+                        // list.
+                        if ((TrackingObject != null) && (TrackingObject.NoChangeCount > 15))
+                            TrkObjectsList.Remove(TrackingObject);
                         break;
                     }
-
-                    // An object reported unchanged more than 15 times in a row is dropped from the
-                    // list.
-                    if ((TrackingObject != null) && (TrackingObject.NoChangeCount > 15))
-                        TrkObjectsList.Remove(TrackingObject);
                 }
                 if (TrackingObject == null) {
                     TOD.FirstOccurTime = System.DateTime.Now;
@@ -1726,10 +1724,9 @@ namespace Teldalia.Common.Entities {
                 this._IsInterpolated = false;
                 return false;
             }
-            // The table is not cleared before a rebuild. ContainsKey checks below keep existing
-            // keys and only add new ones.
-            if(this._PTZInterpolatedData == null)
-                this._PTZInterpolatedData = new SortedList<int, double>();
+            // The table is started afresh on each rebuild. ContainsKey checks below keep the
+            // first value found for each key.
+            this._PTZInterpolatedData = new SortedList<int, double>();
 
             SortedList<int, double> refData = new SortedList<int, double>();
             int i;
@@ -1980,8 +1977,8 @@ namespace Teldalia.Common.Entities {
         /// <summary>
         /// Steps the zoom along the interpolated table. One standard wheel notch is 120. Direction
         /// adds or subtracts 1, and ratio adds the notch count on top, so one notch up moves 2
-        /// levels. The result is clamped to 0 .. Count-1. Only a changed zoom updates
-        /// AbsolutionPosition.
+        /// levels. The result is clamped to 0 .. the highest zoom level (key) of the table; without a
+        /// table the position is returned unchanged. Only a changed zoom updates AbsolutionPosition.
         /// </summary>
         public sAbsCurrentPositionInfo InstantZoom(int wheelDeltaValue) {
             sAbsCurrentPositionInfo retVal = this.AbsolutionPosition;
@@ -1997,8 +1994,11 @@ namespace Teldalia.Common.Entities {
             newZoom += ratio;
             if (newZoom < 0)
                 newZoom = 0;
-            if (newZoom > this.ptzInterpolatedData.Count-1)
-                newZoom = this.ptzInterpolatedData.Count-1;
+            SortedList<int, double> zoomTable = this.ptzInterpolatedData;
+            if (zoomTable == null || zoomTable.Count == 0)
+                return retVal;
+            if (newZoom > zoomTable.Keys[zoomTable.Count-1])
+                newZoom = zoomTable.Keys[zoomTable.Count-1];
 
             int newintzoom = (int)GetZoomValue(Convert.ToInt32(newZoom));
             if(retVal.nZoom!=newintzoom)
