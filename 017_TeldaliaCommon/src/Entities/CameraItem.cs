@@ -116,13 +116,14 @@ namespace Teldalia.Common.Entities
 			try { if (ht.ContainsKey("ItemType")) { _ItemType = (CameraItemType)Convert.ChangeType(ht["ItemType"], typeof(CameraItemType)); } } catch { }
 			// GetObjectData always writes this key, so it is read without a guard; a stream
 			// lacking it makes this constructor throw.
-			EntityChanged = (bool)Convert.ChangeType(ht["EntityChanged"], typeof(bool));
+			bool entityChanged = (bool)Convert.ChangeType(ht["EntityChanged"], typeof(bool));
 			RestoreCustomObjectData(ht);
 
 
 			// Runs after every field is restored, so each per-field Changed flag reads false on
 			// the received copy.
 			ResetChangeFlags();
+			EntityChanged = entityChanged;
 		}
 
 		public void GetObjectData(SerializationInfo info, StreamingContext context)
