@@ -114,12 +114,14 @@ namespace Teldalia.Common.Entities {
 
 			// EntityChanged is required here. A stream without it throws instead of being skipped
 			// like the other fields.
-			EntityChanged = (bool)Convert.ChangeType(serializedValues["EntityChanged"], typeof(bool));
+			bool entityChanged = (bool)Convert.ChangeType(serializedValues["EntityChanged"], typeof(bool));
+			EntityChanged = entityChanged;
 
 			RestoreCustomObjectData(serializedValues);
 			// Resets the per-field changed flags after the restore, so a freshly deserialized
 			// setting shows no field changes.
 			ResetChangeFlags();
+			EntityChanged = entityChanged;
 		}
 		//Serialize to specified location |
 		// |info| is the parameter passed in from GetObjectData
