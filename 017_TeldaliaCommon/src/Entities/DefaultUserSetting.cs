@@ -96,11 +96,12 @@ namespace Teldalia.Common.Entities
 
       // Unlike the fields above, this read is not guarded: a stream without an "EntityChanged"
       // entry throws here. GetObjectData always writes it, so streams it produced carry it.
-      EntityChanged = (Boolean)Convert.ChangeType(entries["EntityChanged"], typeof(Boolean));
+      bool entityChanged = (Boolean)Convert.ChangeType(entries["EntityChanged"], typeof(Boolean));
       RestoreCustomObjectData(entries);
-      // Runs last so that loading field values through this constructor never leaves them marked
-      // as changed.
+      // Runs after the fields are loaded so that loading field values through this constructor
+      // never leaves them marked as changed; the stored EntityChanged is then applied.
       ResetChangeFlags();
+      EntityChanged = entityChanged;
     }
     #endregion
 
