@@ -131,7 +131,8 @@ namespace Teldalia.Common.Entities
 			catch {}
 			// Unlike the fields above, EntityChanged is read without a key check or try block.
 			// GetObjectData always writes it, so a stream that lacks it throws here.
-			EntityChanged = (bool) Convert.ChangeType(ActualValues["EntityChanged"], typeof(bool));
+			bool restoredEntityChanged = (bool) Convert.ChangeType(ActualValues["EntityChanged"], typeof(bool));
+			EntityChanged = restoredEntityChanged;
 			// Restoring custom data comes before ResetChangeFlags, so flags raised while restoring
 			// are cleared as well.
 			RestoreCustomObjectData(ActualValues);
@@ -140,6 +141,7 @@ namespace Teldalia.Common.Entities
 			// to reset any potentially erroneous flags which will arise from
 			// the deserialization process
 			ResetChangeFlags();
+			EntityChanged = restoredEntityChanged;
 		}
 
 		/// <summary>
@@ -270,9 +272,10 @@ namespace Teldalia.Common.Entities
 		{
 			get
 			{
-				// This throws NullReferenceException when Manufacturer resolves to null, for
-				// example when ManufacturerID is 0 or there is no DataStore.
-				string ManufacturerName = this.Manufacturer.Name;
+				// Manufacturer can resolve to null, for example when ManufacturerID is 0 or there
+				// is no DataStore; the manufacturer name is then left empty.
+				Manufacturer manufacturer = this.Manufacturer;
+				string ManufacturerName = manufacturer != null ? manufacturer.Name : String.Empty;
 
 				return ManufacturerName + " " + _ModelName;
 			}
