@@ -122,11 +122,13 @@ namespace Teldalia.Common.Entities
             // Unlike the optional fields above, EntityChanged is read without a key check or try
             // block, so a stream lacking it makes the lookup throw and deserialization fails;
             // GetObjectData always writes it for that reason.
-            this.EntityChanged = ((Boolean)(Convert.ChangeType(hashInfo[@"EntityChanged"], typeof(Boolean))));
+            Boolean entityChanged = ((Boolean)(Convert.ChangeType(hashInfo[@"EntityChanged"], typeof(Boolean))));
+            this.EntityChanged = entityChanged;
             RestoreCustomObjectData(hashInfo);
             // Flags are cleared after restoring, so a freshly deserialized object reports no
-            // per-field changes even though EntityChanged was just copied from the stream.
+            // per-field changes; EntityChanged is then set again to the value from the stream.
             ResetChangeFlags();
+            this.EntityChanged = entityChanged;
         }
         
         public void GetObjectData(SerializationInfo info, StreamingContext context) {
