@@ -25,7 +25,7 @@ namespace Teldalia.Common.Entities
     {
         #region Member Variables
 
-        const string IPpattern = @"^([1]?\d\d|2[0-4]\d|25[0-5])\." +
+        const string IPpattern = @"^([1]?\d\d|2[0-4]\d|25[0-5]|\d)\." +
                                  @"([01]?\d\d|2[0-4]\d|25[0-5]|\d)\." +
                                  @"([01]?\d\d|2[0-4]\d|25[0-5]|\d)\." +
                                  @"([01]?\d\d|2[0-4]\d|25[0-5]|\d)$";
