@@ -178,6 +178,7 @@ namespace Teldalia.Common.Entities
 
             // reset the flags that tell whether an individual field has changed
             ResetChangeFlags();
+            EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
         }
 
         /// <summary>
