@@ -124,7 +124,7 @@ namespace Teldalia.Common.Entities
 			// A missing column or a value of the wrong type leaves the field unchanged, so a
 			// reader with only some of the columns still loads what it can.
 			try { this._EventGroupID = (int)dr["EventGroupID"]; } catch {}
-			try { this._EventGroupNameResID = (int)dr["EventGroupNameResID"]; } catch {}
+			try { this._EventGroupNameResID = (int)dr["EventGroupNameResID"]; this._EventGroupName = string.Empty; } catch {}
 			// A NULL IsDeleted column is read as false.
 			try { this._IsDeleted = dr["IsDeleted"] != DBNull.Value && Convert.ToBoolean(dr["IsDeleted"]); } catch {}
 
@@ -217,6 +217,7 @@ namespace Teldalia.Common.Entities
 				    if (IsTrackingFieldChanges) TrackFieldValueChange("EventGroupNameResID", _EventGroupNameResID, value);
 					EntityChanged = true;
 					this._EventGroupNameResID = value;
+					this._EventGroupName = string.Empty;
 					this._EventGroupNameResIDChanged = true;
 				    OnPropertyChanged("EventGroupNameResID");
 				}
@@ -232,7 +233,7 @@ namespace Teldalia.Common.Entities
 			{
 				// An empty string means "not yet looked up", so the resource text is fetched on
 				// first read and cached. A lookup that returns empty is repeated on every read,
-				// and a later change to EventGroupNameResID does not clear the cached name.
+				// and a later change to EventGroupNameResID clears the cached name.
 				if (_EventGroupName == string.Empty)
                     _EventGroupName = Utilities.GetLocalizedResourceText(DataStore, _EventGroupNameResID);
 
