@@ -74,11 +74,13 @@ namespace Teldalia.Common.Entities
 
             // Unlike the fields above, EntityChanged is read without a key check, so a stream
             // lacking it throws KeyNotFoundException.
-            this.EntityChanged = (bool)Convert.ChangeType(entries["EntityChanged"], typeof(bool));
+            bool entityChanged = (bool)Convert.ChangeType(entries["EntityChanged"], typeof(bool));
+            this.EntityChanged = entityChanged;
             RestoreCustomObjectData(entries);
             // Flags are cleared after the restore, so a deserialized record reports no per-field
-            // changes even though EntityChanged may have been true when it was read.
+            // changes; EntityChanged is then set back to the value that was read.
             ResetChangeFlags();
+            this.EntityChanged = entityChanged;
         }
 
         /// <summary>
@@ -276,11 +278,11 @@ namespace Teldalia.Common.Entities
             }
             set
             {
-                _Camera = value;
-                // The cached object is stored first; the CameraID setter clears it only when the
-                // ID becomes zero and sets the refresh time back to MinValue, so the next get
-                // still fetches from the store.
+                // The CameraID setter runs first; it clears the cache when the ID becomes zero and
+                // sets the refresh time back to MinValue, so the next get still fetches from the
+                // store for a positive key. The object is cached after it.
                 CameraID = (value == null) ? 0 : value.ID;
+                _Camera = value;
             }
         }
         /// <summary>
