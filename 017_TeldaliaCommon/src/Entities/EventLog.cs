@@ -111,10 +111,10 @@ namespace Teldalia.Common.Entities
             //event information    
             EventTypeID = evt.EventTypeID;
 
-            // The out value is required by the call signature but is not stored; the
-            // EventLogXmlType field keeps its default.
+            // The out value gives the XML type, which is stored in the EventLogXmlType field.
             LogXmlTypeEnum logDetailType = LogXmlTypeEnum.Undefined;
             _EventLogXml = evt.MakeEventLogXml(out logDetailType, additionalLogs);
+            _EventLogXmlType = logDetailType;
             // For example, "Camera 3 - Motion" when the related entity name is "Camera 3" and the
             // event type name is "Motion".
             _LogDescription = string.Format("{0} - {1}", evt.RelatedEntityName, evt.EventTypeName);
@@ -184,23 +184,20 @@ namespace Teldalia.Common.Entities
         }
 
         /// <summary>
-        /// The type is read from the first two characters of LogDescription as an integer, not from
-        /// the EventLogXmlType field. A description of two characters or fewer gives Undefined, and
-        /// a description whose first two characters are not digits makes Convert.ToInt32 throw.
+        /// The type is read from the EventLogXmlType field.
         /// </summary>
         public LogXmlTypeEnum EventLogTypeEnum
         {
             get
             {
-                if ((this._LogDescription == null) || (this._LogDescription.Length <= 2))
+                if (this._EventLogXmlType == LogXmlTypeEnum.Undefined)
                 {
                     return LogXmlTypeEnum.Undefined;
                 }
                 else
                 {
-                    // For example, a description starting with "07" casts 7 to LogXmlTypeEnum,
-                    // whether or not 7 is a defined member.
-                    return (LogXmlTypeEnum)Convert.ToInt32(this._LogDescription.Substring(0, 2));
+                    // The stored type is returned as it is, whether or not it is a defined member.
+                    return this._EventLogXmlType;
                 }
             }
         }
@@ -759,13 +756,16 @@ namespace Teldalia.Common.Entities
 
             // EntityChanged is read without a presence check, so data without this entry throws
             // KeyNotFoundException. It is also the only entry read without a try/catch.
-            this.EntityChanged = (bool)Convert.ChangeType(_values["EntityChanged"], typeof(bool));     
+            bool entityChanged = (bool)Convert.ChangeType(_values["EntityChanged"], typeof(bool));
+            this.EntityChanged = entityChanged;
             // Custom data is restored before the change flags are reset, so anything those custom
             // fields flag is also cleared.
             this.RestoreCustomObjectData(_values);
             // Deserializing sets fields directly, and then every change flag is cleared, so a
-            // freshly deserialized object reports no per-field changes.
+            // freshly deserialized object reports no per-field changes. The restored EntityChanged
+            // value is then applied again.
             this.ResetChangeFlags();
+            this.EntityChanged = entityChanged;
         }
 
         /// <summary>
