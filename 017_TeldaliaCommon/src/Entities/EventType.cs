@@ -547,8 +547,11 @@ namespace Teldalia.Common.Entities
 
         public override void ResetRelatedRefreshTimes()
         {
-            // Resets only the group refresh time; the related list times are left as they are.
+            // Resets the group refresh time and the related list times.
             this._EventGroupUpdatedTime = DateTime.MinValue;
+            this._EventActionRelationsUpdatedTime = DateTime.MinValue;
+            this._EventDataTypesUpdatedTime = DateTime.MinValue;
+            this._EventsUpdatedTime = DateTime.MinValue;
 
             this.ResetCustomRelatedRefreshTimes();
         }
