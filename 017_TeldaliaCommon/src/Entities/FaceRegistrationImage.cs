@@ -89,6 +89,7 @@ namespace Teldalia.Common.Entities
             // Runs after the restore, so per-field change flags always start false on a
             // deserialized image.
             ResetChangeFlags();
+            this.EntityChanged = (bool)Convert.ChangeType(entries["EntityChanged"], typeof(bool));
         }
 
         /// <summary>
@@ -288,10 +289,10 @@ namespace Teldalia.Common.Entities
             }
             set
             {
-                _FaceRegistrations = value;
                 // A null value sets the key to 0, which also clears the cached object through the
                 // ID setter.
                 FaceRegistrationsID = (value == null) ? 0 : value.ID;
+                _FaceRegistrations = value;
             }
         }
         /// <summary>
