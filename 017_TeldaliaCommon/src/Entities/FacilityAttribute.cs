@@ -75,7 +75,8 @@ namespace Teldalia.Common.Entities
 				}
 				// Not guarded like the fields above: GetObjectData always writes EntityChanged, so
 				// a stream without it throws KeyNotFoundException here.
-				EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
+				bool restoredEntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
+				EntityChanged = restoredEntityChanged;
 				#endregion // code to handle missing field values properly (if value missing, won't be originally stored)
 
 				// Custom data is restored before the flags are reset, so anything the custom
@@ -83,8 +84,9 @@ namespace Teldalia.Common.Entities
 				RestoreCustomObjectData(values);
 
 				// Field setters are bypassed above, so only this reset leaves the per-field flags
-				// false; note it also clears the EntityChanged value just restored.
+				// false; the restored EntityChanged value is applied again after it.
 				ResetChangeFlags();
+				EntityChanged = restoredEntityChanged;
 			}
 
 		// required by .NET Framework for object serialization support
@@ -388,10 +390,10 @@ namespace Teldalia.Common.Entities
 				} // get
 				set 
 				{
-					_FacilityType = value;
 					// Goes through the FacilityTypeID setter, so the same editability check,
 					// change tracking and events apply; a null type sets the link to 0.
 					FacilityTypeID = (value == null) ? 0 : value.ID;
+					_FacilityType = value;
 				}
 			} // FacilityType
 
