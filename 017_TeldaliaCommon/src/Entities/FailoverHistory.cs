@@ -141,8 +141,9 @@ namespace Teldalia.Common.Entities
 
             // Runs last, after every field has been assigned. It clears all per-field flags and
             // EntityChanged, so the object comes out of deserialization with no pending field
-            // changes recorded.
+            // changes recorded. EntityChanged is then restored from the stream.
             ResetChangeFlags();
+            EntityChanged = (bool)Convert.ChangeType(entries["EntityChanged"], typeof(bool));
         }
         #endregion //Serialization Constructor
 
