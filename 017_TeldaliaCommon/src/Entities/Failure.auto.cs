@@ -321,13 +321,15 @@ namespace Teldalia.Common.Entities
 			
 			// EntityChanged has no guard. GetObjectData always writes it, so a stream without it
 			// makes this throw.
-			EntityChanged = (bool) Convert.ChangeType(values["EntityChanged"], typeof(bool));
+			bool entityChanged = (bool) Convert.ChangeType(values["EntityChanged"], typeof(bool));
+			EntityChanged = entityChanged;
 
 			RestoreCustomObjectData(values);
 
 			// Resets the per-field flags after restoring, so a deserialized entity reports no
-			// field as changed.
+			// field as changed. The entity-level flag keeps its serialized value.
 			ResetChangeFlags();
+			EntityChanged = entityChanged;
 		}
 		
 		public void GetObjectData(	SerializationInfo info,	StreamingContext context)
