@@ -188,9 +188,10 @@ namespace Teldalia.Common.Entities
    
 			RestoreCustomObjectData(values);
 			// Runs after the values are restored, so a deserialized entity begins with every
-			// per-field Changed flag cleared and EntityChanged false, whatever value was read
+			// per-field Changed flag cleared; EntityChanged is then set back to the value read
 			// above.
 			ResetChangeFlags();
+			EntityChanged = (bool) Convert.ChangeType(values["EntityChanged"], typeof(bool));
 		}
 		
 		/// <summary>
