@@ -221,12 +221,12 @@ namespace Teldalia.Common.Entities
 			// Unlike the other fields, EntityChanged is read without a ContainsKey check or try
 			// block, so a stream lacking it throws KeyNotFoundException and the object is not
 			// built; GetObjectData always writes it.
-			EntityChanged = (bool) Convert.ChangeType( fields["EntityChanged"] , typeof( bool ) );
+			bool entityChanged = (bool) Convert.ChangeType( fields["EntityChanged"] , typeof( bool ) );
 			RestoreCustomObjectData( fields );
 			// Flags are cleared last so that nothing set while restoring fields or custom data
-			// counts as a user edit; EntityChanged read from the stream is then also reset to
-			// false by _ResetChangeFlags.
+			// counts as a user edit; EntityChanged read from the stream is then applied again.
 			ResetChangeFlags();
+			EntityChanged = entityChanged;
 		}
 		
 		/// <summary>
