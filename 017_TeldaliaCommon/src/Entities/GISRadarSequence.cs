@@ -180,13 +180,15 @@ namespace Teldalia.Common.Entities
             #region EntityChanged
             // This entry is read without a key check, so a stream that lacks it throws and
             // deserialization fails; GetObjectData always writes it.
-            this.EntityChanged = (bool)Convert.ChangeType(dic["EntityChanged"], typeof(bool));
+            bool restoredEntityChanged = (bool)Convert.ChangeType(dic["EntityChanged"], typeof(bool));
+            this.EntityChanged = restoredEntityChanged;
             #endregion
 
             // Custom data is restored before the change flags are reset, so anything it sets is
             // cleared as well.
             RestoreCustomObjectData(dic);
             ResetChangeFlags();
+            this.EntityChanged = restoredEntityChanged;
         }
         #endregion // End of Constructors Region
 
@@ -374,8 +376,8 @@ namespace Teldalia.Common.Entities
         }
         private void _ResetChangeFlags()
         {
-            // Clearing EntityChanged here also overrides any value restored during
-            // deserialization, because the constructor calls this last.
+            // Clearing EntityChanged here does not lose the value restored during
+            // deserialization, because the constructor sets it again after calling this.
             EntityChanged = false;
             _GISRadarSequenceIDChanged = false;
             _LatitudeChanged = false;
