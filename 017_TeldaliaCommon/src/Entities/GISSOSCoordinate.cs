@@ -156,12 +156,14 @@ namespace Teldalia.Common.Entities
 
 			// Unlike the column entries, this read has no key check or catch. A stream without an
 			// "EntityChanged" entry makes deserialization throw.
-			this.EntityChanged = (bool)Convert.ChangeType(deserializedProperties["EntityChanged"], typeof(bool));
+			var entityChanged = (bool)Convert.ChangeType(deserializedProperties["EntityChanged"], typeof(bool));
+			this.EntityChanged = entityChanged;
 
 			RestoreCustomObjectData(deserializedProperties);
 			// Loaded state is treated as the baseline, so the per-field change flags start
 			// cleared.
 			ResetChangeFlags();
+			this.EntityChanged = entityChanged;
 
 		}
 
