@@ -298,15 +298,16 @@ namespace Teldalia.Common.Entities
             // Not guarded, unlike the fields above. GetObjectData always writes EntityChanged, so
             // a stream produced by this class carries it. A stream without it throws
             // KeyNotFoundException here.
-            this.EntityChanged = (bool)Convert.ChangeType(items["EntityChanged"], typeof(bool));
+            bool entityChanged = (bool)Convert.ChangeType(items["EntityChanged"], typeof(bool));
 
             // Restores the subclass and custom part after the schema fields, using the same
             // dictionary.
             this.RestoreCustomObjectData(items);
             // Clears the per-field flags last, so that nothing assigned during restore counts as a
-            // user edit. EntityChanged was reset too, even though it was just read from the
-            // stream.
+            // user edit. EntityChanged is reset too, so the value read from the stream is applied
+            // again afterwards.
             this.ResetChangeFlags();
+            this.EntityChanged = entityChanged;
         }
 
         #endregion
