@@ -323,6 +323,7 @@ namespace Teldalia.Common.Entities
 #endregion
 #region GISSafetyStateName (string)
       string _GISSafetyStateName = string.Empty;
+      int _GISSafetyStateNameLoadedResID;
       /// <summary>
       /// This localized read only field will use the GISSafetyStateNameResID field to return the localized 
       /// resource string.
@@ -333,11 +334,12 @@ namespace Teldalia.Common.Entities
          get 
          {
             // The empty string is used as the "not loaded yet" marker, so a lookup result that is
-            // empty will be fetched again on every read. The cached text is not cleared when
-            // GISSafetyStateNameResID changes.
-            if (_GISSafetyStateName == string.Empty)
+            // empty will be fetched again on every read. The cached text is fetched again when
+            // GISSafetyStateNameResID differs from the ID it was loaded for.
+            if (_GISSafetyStateName == string.Empty || _GISSafetyStateNameLoadedResID != _GISSafetyStateNameResID)
             {
                _GISSafetyStateName = Utilities.GetLocalizedResourceText(this.DataStore, _GISSafetyStateNameResID);
+               _GISSafetyStateNameLoadedResID = _GISSafetyStateNameResID;
             }
             return _GISSafetyStateName;
          }
