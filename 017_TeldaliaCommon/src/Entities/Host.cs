@@ -161,12 +161,13 @@ namespace Teldalia.Common.Entities
             // EntityChanged is read without a presence check or a try block, so a stream lacking
             // it fails the whole deserialisation; every other field here is optional and falls
             // back to its initialiser when absent or unconvertible.
-            this.EntityChanged = (bool)Convert.ChangeType(fieldTable["EntityChanged"], typeof(bool));
+            bool entityChanged = (bool)Convert.ChangeType(fieldTable["EntityChanged"], typeof(bool));
             this.RestoreCustomObjectData(fieldTable);
-            // Runs last so that the field assignments above and any custom restore leave no
-            // per-field change flags set; EntityChanged is then cleared as well, so the value
-            // restored just above does not survive this call.
+            // Runs after the restore so that the field assignments above and any custom restore
+            // leave no per-field change flags set; EntityChanged is cleared as well, so the value
+            // read above is applied again afterwards.
             this.ResetChangeFlags();
+            this.EntityChanged = entityChanged;
         }
         #endregion
 
