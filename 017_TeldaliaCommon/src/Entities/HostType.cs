@@ -78,9 +78,10 @@ namespace Teldalia.Common.Entities
             // HostTypeID and Name are optional.
             this.EntityChanged = (bool)Convert.ChangeType(fieldTable["EntityChanged"], typeof(bool));
             this.RestoreCustomObjectData(fieldTable);
-            // Called last so that the assignments above leave no change flags set, and
-            // EntityChanged ends up false as well.
+            // Called last so that the assignments above leave no change flags set;
+            // EntityChanged is then set back to its serialised value.
             this.ResetChangeFlags();
+            this.EntityChanged = (bool)Convert.ChangeType(fieldTable["EntityChanged"], typeof(bool));
         }
         #endregion
 
