@@ -66,11 +66,12 @@ namespace Teldalia.Common.Entities
 
             // Unlike the fields above, EntityChanged has no key check or catch: a stream without
             // this entry throws here and the object is not built.
-            EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
+            bool entityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
             RestoreCustomObjectData(values);
-            // Change flags are cleared last, after the custom data is restored, so a freshly
-            // deserialized entity starts with every field flag false and EntityChanged false.
+            // Change flags are cleared after the custom data is restored, so a freshly
+            // deserialized entity starts with every field flag false; EntityChanged is then set to the stored value.
             ResetChangeFlags();
+            EntityChanged = entityChanged;
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
@@ -217,6 +218,7 @@ namespace Teldalia.Common.Entities
                     if (IsTrackingFieldChanges) TrackFieldValueChange("LanguageNameResID", _LanguageNameResID, value);
 	                EntityChanged = true;
 	                _LanguageNameResID = value;
+	                _LanguageName = string.Empty;
 	                _LanguageNameResIDChanged = true;
 	                OnPropertyChanged("LanguageNameResID");
                 }
