@@ -116,11 +116,13 @@ namespace Teldalia.Common.Entities
             }
             // Unlike the fields above, EntityChanged is read without a key check or a try block,
             // so data that lacks this entry makes the constructor throw KeyNotFoundException.
-            EntityChanged = (Boolean)(Convert.ChangeType(serializedValues["EntityChanged"], typeof(Boolean)));
+            Boolean entityChanged = (Boolean)(Convert.ChangeType(serializedValues["EntityChanged"], typeof(Boolean)));
+            EntityChanged = entityChanged;
             RestoreCustomObjectData(serializedValues);
-            // Runs last so that restoring the fields and custom data does not leave the tile
-            // marked as having changed fields.
+            // Runs after restoring the fields and custom data so the tile is not left marked as
+            // having changed fields; the serialized EntityChanged value is then put back.
             ResetChangeFlags();
+            EntityChanged = entityChanged;
         }
 
         /// <summary>
