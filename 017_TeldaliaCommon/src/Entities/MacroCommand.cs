@@ -154,9 +154,10 @@ namespace Teldalia.Common.Entities
 
 			this.RestoreCustomObjectData( oMap );
 			// Change flags are cleared after every field is restored, so the direct field writes
-			// above never leave the item marked as edited. This runs after the EntityChanged
-			// restore, so that value is set to false as well.
+			// above never leave the item marked as edited. EntityChanged is restored again
+			// afterwards, so its streamed value is kept.
 			this.ResetChangeFlags();
+			this.EntityChanged = (bool) Convert.ChangeType( oMap[ "EntityChanged" ], typeof( bool ) );
 		}
 
 		public void GetObjectData(SerializationInfo info, StreamingContext context)
