@@ -110,13 +110,14 @@ namespace Teldalia.Common.Entities
 
             // EntityChanged has no ContainsKey guard. GetObjectData always writes it, so a stream
             // from that method has the entry, but any other stream without it throws here.
-            EntityChanged = (bool)Convert.ChangeType(dict["EntityChanged"], typeof(bool));
+            bool entityChanged = (bool)Convert.ChangeType(dict["EntityChanged"], typeof(bool));
             // Custom data is restored before ResetChangeFlags runs, so anything it sets through
             // tracked setters is cleared as well.
             RestoreCustomObjectData(dict);
-            // This clears every change flag and also sets EntityChanged to false. The
-            // EntityChanged value restored just above is therefore lost.
+            // This clears every change flag and also sets EntityChanged to false, so the
+            // EntityChanged value read above is applied afterwards.
             ResetChangeFlags();
+            EntityChanged = entityChanged;
         }
 
         /// <summary>
