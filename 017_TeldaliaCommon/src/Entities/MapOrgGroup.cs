@@ -446,8 +446,8 @@ namespace Teldalia.Common.Entities
         public SortedBindingList<Map> GetAllChildMaps()
         {
             SortedBindingList<Map> ReturnList=new SortedBindingList<Map>();
-            // The list is passed by ref, but AddChildMaps only recurses through Children; it never
-            // adds an item.
+            // The list is passed by ref; AddChildMaps adds the Map of each child group while
+            // recursing through Children.
             AddChildMaps(this, ref ReturnList);
                 return ReturnList;            
               
@@ -456,9 +456,12 @@ namespace Teldalia.Common.Entities
         private void AddChildMaps(MapOrgGroup MaporgGroup, ref SortedBindingList<Map> maps)
         {
 
-            // Children is dereferenced without a null check here, unlike in ChildNodes.
+            // A node with no Children contributes nothing, as in ChildNodes.
+            if (MaporgGroup.Children == null) return;
             foreach (MapOrgGroup mapOrgGroup in MaporgGroup.Children)
             {
+                Map map = mapOrgGroup.Map;
+                if (map != null) maps.Add(map);
                 AddChildMaps(mapOrgGroup,ref maps);
             }
             
