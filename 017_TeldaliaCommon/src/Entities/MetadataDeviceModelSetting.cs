@@ -121,9 +121,10 @@ namespace Teldalia.Common.Entities
 			this.EntityChanged = (bool) Convert.ChangeType(infoList["EntityChanged"], typeof(bool));
 			this.RestoreCustomObjectData(infoList);
 			// This runs last, after RestoreCustomObjectData, so restoring data does not leave
-			// per-field change flags set. ResetChangeFlags also clears EntityChanged, so the value
-			// just read is overwritten with false.
+			// per-field change flags set. ResetChangeFlags also clears EntityChanged, so the stored
+			// value is applied again afterwards.
 			this.ResetChangeFlags();
+			this.EntityChanged = (bool) Convert.ChangeType(infoList["EntityChanged"], typeof(bool));
 		}
 
         /// <summary>
