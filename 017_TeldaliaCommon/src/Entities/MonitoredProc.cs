@@ -128,9 +128,10 @@ System.String
 			EntityChanged = (System.Boolean)System.Convert.ChangeType(values["EntityChanged"], typeof(System.Boolean));
 			
 			RestoreCustomObjectData( values );
-			// Field assignments above skip the change flags, and EntityChanged came from the
-			// stream, so flags are cleared last to present the restored object as unchanged.
+			// Field assignments above skip the change flags, so flags are cleared last and
+			// EntityChanged is then set back to the value from the stream.
 			ResetChangeFlags();
+			EntityChanged = (System.Boolean)System.Convert.ChangeType(values["EntityChanged"], typeof(System.Boolean));
 		}
 
 // Serialiation support 
