@@ -178,12 +178,13 @@ namespace Teldalia.Common.Entities
 			// This key is always written by GetObjectData and is read without a guard, so a stream
 			// lacking it throws. All other keys are optional and keep their defaults when absent
 			// or unconvertible.
-			this.EntityChanged = (bool)Convert.ChangeType(infoData["EntityChanged"], typeof(bool));
+			bool entityChanged = (bool)Convert.ChangeType(infoData["EntityChanged"], typeof(bool));
 
 			// Custom data is restored before the flags are reset, so whatever the restore marks as
 			// changed is cleared too.
 			this.RestoreCustomObjectData(infoData);
 			this.ResetChangeFlags();
+			this.EntityChanged = entityChanged;
 		}
 
 		/// <summary>
