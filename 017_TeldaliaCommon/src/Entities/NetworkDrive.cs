@@ -130,9 +130,10 @@ namespace Teldalia.Common.Entities
 
             RestoreCustomObjectData(values);
             // Flags are cleared after restoring fields and custom data so a freshly deserialized
-            // object reports no per-field changes, even though EntityChanged was just restored
-            // from the stream.
+            // object reports no per-field changes; EntityChanged is then set again to the value
+            // restored from the stream.
             ResetChangeFlags();
+            EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
         }
 
         #endregion
