@@ -186,13 +186,13 @@ namespace Teldalia.Common.Entities
 
 			// Unlike the other fields this key is read without a check or try block, so data
 			// written without EntityChanged throws KeyNotFoundException here.
-			EntityChanged = (bool)Convert.ChangeType(fieldValues["EntityChanged"], typeof(bool));
+			bool entityChanged = (bool)Convert.ChangeType(fieldValues["EntityChanged"], typeof(bool));
             
             RestoreCustomObjectData(fieldValues);
             // Change flags are cleared last, so a deserialized record starts with no field marked
-            // changed. EntityChanged is also reset to false, which overrides the value restored
-            // just above.
+            // changed. EntityChanged is then set back to the value read just above.
             ResetChangeFlags();
+            EntityChanged = entityChanged;
         }
 
         /// <summary>
