@@ -149,12 +149,14 @@ namespace Teldalia.Common.Entities
 
 			// Read without a check, so this key must always be present. GetObjectData always
 			// writes it.
-			EntityChanged = (bool)Convert.ChangeType(fieldValues["EntityChanged"], typeof(bool));
+			bool restoredEntityChanged = (bool)Convert.ChangeType(fieldValues["EntityChanged"], typeof(bool));
+			EntityChanged = restoredEntityChanged;
             
             RestoreCustomObjectData(fieldValues);
-            // Clearing the flags last means a deserialized pair begins with no tracked changes,
-            // and EntityChanged ends up false.
+            // Clearing the flags last means a deserialized pair begins with no tracked field changes,
+            // and EntityChanged keeps its serialized value.
             ResetChangeFlags();
+            EntityChanged = restoredEntityChanged;
         }
 
         /// <summary>
