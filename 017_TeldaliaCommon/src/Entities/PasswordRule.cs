@@ -159,12 +159,14 @@ namespace Teldalia.Common.Entities
 			
 			// Unlike the other fields, EntityChanged is read without a key check or try, so a
 			// stream lacking it throws here; GetObjectData always writes it.
-			EntityChanged = (bool) Convert.ChangeType(fieldValues["EntityChanged"], typeof(bool));
+			bool entityChanged = (bool) Convert.ChangeType(fieldValues["EntityChanged"], typeof(bool));
+			EntityChanged = entityChanged;
 			RestoreCustomObjectData(fieldValues);
 
-			// Runs last so that restoring fields and custom data leaves no edit flags set; the
-			// object starts out unchanged after deserialization.
+			// Runs after restoring fields and custom data so that no per-field edit flags are set;
+			// the serialized EntityChanged value is then put back.
 			ResetChangeFlags();
+			EntityChanged = entityChanged;
 		}
 
 		#endregion
