@@ -167,10 +167,12 @@ namespace Teldalia.Common.Entities {
             }
             // EntityChanged is read outside any try block: a stream without it throws and the
             // object is not built.
-            this.EntityChanged = ((bool)(Convert.ChangeType(members["EntityChanged"], typeof(bool))));
+            bool entityChanged = ((bool)(Convert.ChangeType(members["EntityChanged"], typeof(bool))));
             this.RestoreCustomObjectData(members);
-            // Change flags are cleared last, so restored values do not count as edits.
+            // Change flags are cleared after the fields are restored, so restored values do not
+            // count as edits; the saved EntityChanged is then put back.
             this.ResetChangeFlags();
+            this.EntityChanged = entityChanged;
         }
         
         /// <summary>
