@@ -102,15 +102,17 @@ namespace Teldalia.Common.Entities
 
                 // Unlike the field entries, EntityChanged is read without a key check or try
                 // block, so a payload lacking it throws here and deserialization fails.
-                EntityChanged = (bool)Convert.ChangeType(_dic["EntityChanged"], typeof(bool));
+                bool _entityChanged = (bool)Convert.ChangeType(_dic["EntityChanged"], typeof(bool));
+                EntityChanged = _entityChanged;
 
                 // Restore custom serialization
                 RestoreCustomObjectData(_dic);
 
                 // Restoring fields writes the backing fields directly, and ResetChangeFlags then
-                // clears EntityChanged as well, so the value restored just above does not survive
-                // construction.
+                // clears EntityChanged as well, so the value restored above is assigned again
+                // afterwards.
                 ResetChangeFlags();
+                EntityChanged = _entityChanged;
 			}
 
 		/// <summary>
