@@ -148,12 +148,13 @@ namespace Teldalia.Common.Entities {
             // Unlike the fields above, this read has no guard: a stream without an "EntityChanged"
             // entry throws here and the object is not created. GetObjectData always writes the
             // entry, so streams it produced always carry it.
-            this.EntityChanged = (bool)System.Convert.ChangeType(d["EntityChanged"], typeof(bool));
+            bool entityChanged = (bool)System.Convert.ChangeType(d["EntityChanged"], typeof(bool));
             RestoreCustomObjectData(d);
             // Change flags are cleared last, so the field copies and the custom restore above do
             // not leave any per-field Changed flag set. ResetChangeFlags also clears
-            // EntityChanged, so the value read two steps earlier does not outlive construction.
+            // EntityChanged, so the value read earlier is assigned again afterwards.
             this.ResetChangeFlags();
+            this.EntityChanged = entityChanged;
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context) {
@@ -212,11 +213,11 @@ namespace Teldalia.Common.Entities {
         }
 
         /// <summary>
-        /// Only the parent setting's refresh time is reset here. The ignore-lines refresh time is
-        /// left as it is.
+        /// The parent setting's refresh time and the ignore-lines refresh time are reset here.
         /// </summary>
         public override void ResetRelatedRefreshTimes() {
             this._RecognitionAreaSettingUpdatedTime = DateTime.MinValue;
+            this._RecognitionIgnoreLinesUpdatedTime = DateTime.MinValue;
             ResetCustomRelatedRefreshTimes();
         }
 
