@@ -241,10 +241,12 @@ namespace Teldalia.Common.Entities
 
             // Read without a key check; a stream that lacks EntityChanged throws and the object is
             // not created.
-            EntityChanged = (bool)Convert.ChangeType(_serializedMembers["EntityChanged"], typeof(bool));
+            bool entityChanged = (bool)Convert.ChangeType(_serializedMembers["EntityChanged"], typeof(bool));
+            EntityChanged = entityChanged;
             RestoreCustomObjectData(_serializedMembers);
-            // Runs last, so EntityChanged is cleared again after being restored above.
+            // Clears the change flags, then the restored EntityChanged is applied again.
             ResetChangeFlags();
+            EntityChanged = entityChanged;
         }
 
         /// <summary>
