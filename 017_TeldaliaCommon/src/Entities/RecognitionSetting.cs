@@ -134,13 +134,14 @@ namespace Teldalia.Common.Entities
 		// EntityChanged is always written by GetObjectData, so this is the one key read without a
 		// ContainsKey guard or try/catch; a stream lacking it throws here and the object is not
 		// built.
-		EntityChanged  =  (bool) Convert.ChangeType(values["EntityChanged"],typeof(bool));
+		bool entityChanged  =  (bool) Convert.ChangeType(values["EntityChanged"],typeof(bool));
 		// Custom data is restored before the change flags are reset, so any flags set while
 		// restoring it are cleared too.
 		RestoreCustomObjectData(values);
 		// Flags are cleared after every field is restored, so a freshly deserialized object
 		// reports no per-field changes even when EntityChanged came across as true.
 		ResetChangeFlags();
+		EntityChanged = entityChanged;
 	}
 
 	public void GetObjectData(SerializationInfo info, StreamingContext context)
