@@ -114,12 +114,13 @@ namespace Teldalia.Common.Entities
 
 			// Unlike the fields, EntityChanged is read without a key check or try block.
 			// GetObjectData always writes it, and a stream without it throws here.
-			EntityChanged = (bool)Convert.ChangeType(entries["EntityChanged"], typeof(bool));
+			bool entityChanged = (bool)Convert.ChangeType(entries["EntityChanged"], typeof(bool));
 			RestoreCustomObjectData(entries);
 
-			// The flags are reset after EntityChanged is restored, and _ResetChangeFlags sets
-			// EntityChanged back to false, so a deserialized instance always starts unchanged.
+			// The flags are reset first, and EntityChanged is then set to the restored value, so a
+			// deserialized instance keeps its changed state.
 			ResetChangeFlags();
+			EntityChanged = entityChanged;
 		}
 		public void GetObjectData(SerializationInfo info, StreamingContext context) 
 		{
