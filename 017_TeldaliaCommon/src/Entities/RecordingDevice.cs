@@ -45,12 +45,12 @@ namespace Teldalia.Common.Entities
 
         public TeldaliaNodeType GetImageType()
         {
-            // DisplayText has no such null check, so it throws while Device is null.
+            // Device can be null, so fall back to Undefined.
             return Device == null ? TeldaliaNodeType.Undefined : Device.GetImageType();
         }
 
         [NodeColumn("Displayed Text")]
-        public string DisplayText { get { return Device.DisplayText; } }
+        public string DisplayText { get { var device = Device; return device == null ? string.Empty : device.DisplayText; } }
 
         public SortedBindingList<ITeldaliaTreeNode> ChildNodes
         {
