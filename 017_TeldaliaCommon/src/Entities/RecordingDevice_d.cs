@@ -57,12 +57,14 @@ namespace Teldalia.Common.Entities
             try { if (infoValues.ContainsKey("RecordingSpaceID")) _RecordingSpaceID = (Int32)Convert.ChangeType(infoValues["RecordingSpaceID"], typeof(Int32)); } catch { }
             // Unlike the IDs, EntityChanged is always written by GetObjectData, so a missing entry
             // here throws instead of being skipped.
-            EntityChanged = (Boolean)Convert.ChangeType(infoValues["EntityChanged"], typeof(Boolean));
+            Boolean entityChanged = (Boolean)Convert.ChangeType(infoValues["EntityChanged"], typeof(Boolean));
+            EntityChanged = entityChanged;
             RestoreCustomObjectData(infoValues);
 
             // Restoring fields through the backing variables sets no change flags, but the flags
-            // are still reset so the deserialized object starts out unchanged.
+            // are still reset; EntityChanged then takes back the value read from the stream.
             ResetChangeFlags();
+            EntityChanged = entityChanged;
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
