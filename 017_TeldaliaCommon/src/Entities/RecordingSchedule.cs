@@ -263,15 +263,18 @@ namespace Teldalia.Common.Entities
 			
 			// GetObjectData always writes EntityChanged, unlike every other key, so this read
 			// assumes the stream came from that method and has no ContainsKey guard.
-			EntityChanged = (bool)Convert.ChangeType(dictInfo["EntityChanged"], typeof(bool));
+			bool entityChanged = (bool)Convert.ChangeType(dictInfo["EntityChanged"], typeof(bool));
+			EntityChanged = entityChanged;
 
 			// Custom fields are restored from the same dictionary, after the generated fields, so
 			// custom code can rely on them.
 			RestoreCustomObjectData(dictInfo);
 
-			// The change flags start cleared, so a copied entity does not report its fields as
-			// edited just because they were set during the copy.
+			// The per-field change flags start cleared, so a copied entity does not report its
+			// fields as edited just because they were set during the copy. EntityChanged is then
+			// set back to the value read above.
 			ResetChangeFlags();
+			EntityChanged = entityChanged;
 		}
 
 		public void GetObjectData(SerializationInfo info, StreamingContext context)
@@ -1339,7 +1342,7 @@ namespace Teldalia.Common.Entities
             {
                 // Without a resolved camera this reports false rather than guessing the device
                 // type.
-                if (this.Camera == null)
+                if (this.Camera == null || this.Camera.Device == null)
                     return false;   //Can't determine
 
                 if (this.Camera.Device.DeviceModel.DeviceTypeEnum== DeviceTypeEnum.MovableDevice)
