@@ -229,7 +229,7 @@ public class RecordingStatus : TeldaliaBase, INotifyPropertyChanged, ISerializab
 
         // Unlike the fields above, this key is required. GetObjectData always writes it, and a
         // missing key throws.
-        EntityChanged = (bool)Convert.ChangeType(valueMap["EntityChanged"], typeof(bool));
+        bool entityChanged = (bool)Convert.ChangeType(valueMap["EntityChanged"], typeof(bool));
 
         // Custom fields are restored before the change flags are reset, so they are not counted as
         // edits.
@@ -246,6 +246,7 @@ public class RecordingStatus : TeldaliaBase, INotifyPropertyChanged, ISerializab
         // run time.
 
         ResetChangeFlags();
+        EntityChanged = entityChanged;
     }
     #endregion
     
