@@ -195,9 +195,11 @@ namespace Teldalia.Common.Entities
             EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
 
 			// Custom data is restored before the flags are reset, so a freshly deserialized object
-			// starts with no field marked changed, whatever the restore step set.
+			// starts with no field marked changed, whatever the restore step set. EntityChanged then
+			// takes back its stored value.
 			RestoreCustomObjectData(values);
 			ResetChangeFlags();
+			EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
