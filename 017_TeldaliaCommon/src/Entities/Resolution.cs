@@ -198,13 +198,14 @@ namespace Teldalia.Common.Entities {
 			} catch { }
             // EntityChanged is always written by GetObjectData, so it is read without a guard; a
             // payload lacking it throws.
-            EntityChanged = (bool)Convert.ChangeType(dicInfo["EntityChanged"], typeof(bool));
+            bool entityChanged = (bool)Convert.ChangeType(dicInfo["EntityChanged"], typeof(bool));
 
 			// custom object de-serialization
 			RestoreCustomObjectData(dicInfo);
 
 			// reset change flags
 			ResetChangeFlags();
+			EntityChanged = entityChanged;
         }
 
 		/// <summary>
