@@ -637,7 +637,7 @@ namespace Teldalia.Common.Entities
             // Assigning null stores 0 as the ID; otherwise the ID comes from the assigned object
             // and goes through the PasswordRuleID setter, so the edit check, change tracking and
             // notification all apply.
-            set { _PasswordRule = value; PasswordRuleID = value == null ? 0 : value.ID; }
+            set { PasswordRuleID = value == null ? 0 : value.ID; _PasswordRule = value; }
         }
         
         [ForeignKey("RoleID", typeof(ActionItem))]
