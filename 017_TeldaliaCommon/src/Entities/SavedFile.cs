@@ -1076,10 +1076,10 @@ namespace Teldalia.Common.Entities
             else
                 completedDelegate += DataStore_DownloadCompleted;
 
-            downloadWorker = DownloadFileAsync(fileService, this, progressDelegate, completedDelegate);
-            // The status is set only after the worker has been started, so a very fast completion
-            // could be overwritten by Downloading.
+            // The status is set before the worker is started, so a very fast completion is not
+            // overwritten by Downloading.
             downloadStatus = DownloadStatus.Downloading;
+            downloadWorker = DownloadFileAsync(fileService, this, progressDelegate, completedDelegate);
 
             return downloadWorker;
         }
@@ -1160,6 +1160,7 @@ namespace Teldalia.Common.Entities
                 {
                     LogWriter.WriteLogEntry(String.Format("Can't download saved file : {0}", savedFile.LocalPath));
                     LogWriter.WriteLogEntry(ex);
+                    throw;
                 }
                 finally
                 {
@@ -1174,9 +1175,9 @@ namespace Teldalia.Common.Entities
                     // and unlocked before it is copied and deleted.
                     if (downloadResult)
                     {
+                        File.Copy(downloadFilePath, savedFile.LocalPath, true);
                         try
                         {
-                            File.Copy(downloadFilePath, savedFile.LocalPath, true);
                             File.Delete(downloadFilePath);
                         }
                         catch { }
@@ -1207,8 +1208,8 @@ namespace Teldalia.Common.Entities
         void DataStore_DownloadCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // A download counts as done only if the worker raised no error and the final file
-            // exists at LocalPath. A logged failure inside DoWork leaves no file, so it becomes
-            // DownloadFailed.
+            // exists at LocalPath. A failure inside DoWork is logged and passed on as Error, so it
+            // becomes DownloadFailed.
             bool downloadCompleted = (e.Error == null && File.Exists(LocalPath));
 
             // A cancel puts the status back to Unavailable rather than failed, so the file can be
@@ -1264,8 +1265,8 @@ namespace Teldalia.Common.Entities
             if (dataStore == null)
                 throw new ArgumentException("The IDataStore is null.");
 
-            // The precheck looks at SourceFilePath and FileSize, while the worker reads from
-            // LocalPath and takes its length from the file on disk.
+            // The precheck looks at SourceFilePath and FileSize, and the worker reads from
+            // SourceFilePath and takes its length from the file on disk.
             if (!File.Exists(savedFile.SourceFilePath))
                 throw new ArgumentException(String.Format("The file is not exist for upload : {0}", savedFile.SourceFilePath));
             if (savedFile.FileSize <= 0)
@@ -1287,10 +1288,10 @@ namespace Teldalia.Common.Entities
                 // FileShare.ReadWrite lets the upload read a file that another process still has
                 // open for writing.
                 using (BinaryReader br = new BinaryReader(
-                    File.Open(savedFile.LocalPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    File.Open(savedFile.SourceFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
                     long bytesRead = 0;
-                    long totalBytes = new FileInfo(savedFile.LocalPath).Length;
+                    long totalBytes = new FileInfo(savedFile.SourceFilePath).Length;
 
                     int writerID = fileService.OpenSavedFileWriter(savedFile.SavedFileID);
                     try
@@ -1324,12 +1325,13 @@ namespace Teldalia.Common.Entities
                     catch (Exception ex)
                     {
                         LogWriter.WriteLogEntry(ex, LogType.File);
+                        throw;
                     }
                     finally
                     {
                         // The writer is always closed, even after a cancel return or a write
-                        // error. Write errors are only logged, so the completed handler sees no
-                        // Error.
+                        // error. Write errors are logged and passed on, so the completed handler
+                        // sees the Error.
                         fileService.CloseSavedFileWriter(writerID);
                         br.Close();
                     }
