@@ -155,12 +155,13 @@ namespace Teldalia.Common.Entities
 		private DateTime _Sequence_x_ViewsUpdatedTime = DateTime.MinValue;
 
 		/// <summary>
-		/// Only the User time is reset; the Sequence_x_Views time is left as it is.
+		/// Both the User time and the Sequence_x_Views time are reset.
 		/// </summary>
 		public override void ResetRelatedRefreshTimes()
 		{
 			// Force refresh related data        
 			_UserUpdatedTime = DateTime.MinValue;
+			_Sequence_x_ViewsUpdatedTime = DateTime.MinValue;
 
             ResetCustomRelatedRefreshTimes();
 		}
