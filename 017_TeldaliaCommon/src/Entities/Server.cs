@@ -1617,23 +1617,25 @@ namespace Teldalia.Common.Entities
                 // Parse throws when Address is a host name rather than an IP literal. That case
                 // and any send failure both report IPStatus.Unknown.
                 IPAddress ipAddress = IPAddress.Parse(Address);
-                System.Net.NetworkInformation.Ping pingSender = new System.Net.NetworkInformation.Ping();
-                System.Net.NetworkInformation.PingOptions options = new System.Net.NetworkInformation.PingOptions();
-                // Use the default Ttl value which is 128,
-                // but change the fragmentation behavior.
-                options.DontFragment = true;
-                // The payload is the ASCII bytes of the address text, so its length varies with
-                // the address.
-                byte[] buffer = System.Text.Encoding.ASCII.GetBytes(this.Address);
-                // Wait 5 seconds for a reply.
-                int timeout = 5000;
-                System.Net.NetworkInformation.PingReply reply = pingSender.Send(
-                    ipAddress,
-                    timeout,
-                    buffer,
-                    options);
+                using (System.Net.NetworkInformation.Ping pingSender = new System.Net.NetworkInformation.Ping())
+                {
+                    System.Net.NetworkInformation.PingOptions options = new System.Net.NetworkInformation.PingOptions();
+                    // Use the default Ttl value which is 128,
+                    // but change the fragmentation behavior.
+                    options.DontFragment = true;
+                    // The payload is the ASCII bytes of the address text, so its length varies with
+                    // the address.
+                    byte[] buffer = System.Text.Encoding.ASCII.GetBytes(this.Address);
+                    // Wait 5 seconds for a reply.
+                    int timeout = 5000;
+                    System.Net.NetworkInformation.PingReply reply = pingSender.Send(
+                        ipAddress,
+                        timeout,
+                        buffer,
+                        options);
 
-                return reply.Status;
+                    return reply.Status;
+                }
             }
             catch
             {
