@@ -114,10 +114,11 @@ namespace Teldalia.Common.Entities
             catch { }
             // EntityChanged has no ContainsKey guard, because GetObjectData always writes it. A
             // stream without it throws here.
-            EntityChanged = (bool)Convert.ChangeType(propertyNames["EntityChanged"], typeof(bool));
+            bool entityChanged = (bool)Convert.ChangeType(propertyNames["EntityChanged"], typeof(bool));
             RestoreCustomObjectData(propertyNames);
-            // Runs last so that the property-level change flags start out clear after a restore.
+            // Runs after the fields are restored so that the property-level change flags start out clear after a restore.
             ResetChangeFlags();
+            EntityChanged = entityChanged;
 
         }
 
