@@ -105,9 +105,10 @@ namespace Teldalia.Common.Entities
             catch { }
             // Always present, because GetObjectData writes it unconditionally. It has no guard, so
             // a missing key throws.
-            EntityChanged = (bool)Convert.ChangeType(propertyNames["EntityChanged"], typeof(bool));
+            bool entityChanged = (bool)Convert.ChangeType(propertyNames["EntityChanged"], typeof(bool));
             RestoreCustomObjectData(propertyNames);
             ResetChangeFlags();
+            EntityChanged = entityChanged;
 
         }
 
