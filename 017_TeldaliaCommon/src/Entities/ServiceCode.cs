@@ -253,6 +253,7 @@ namespace Teldalia.Common.Entities
                     EntityChanged = true;
                     _ServiceCodeNameResID = value;
                     _ServiceCodeNameResIDChanged = true;
+                    _ServiceCodeName = string.Empty;
                     
                     OnPropertyChanged("ServiceCodeNameResID");
                 }
@@ -279,8 +280,8 @@ namespace Teldalia.Common.Entities
             {
                 if (_ServiceCodeName == string.Empty)
                 {
-                    // Needs the DataStore at first read. The result is kept and is not reloaded
-                    // when ServiceCodeNameResID changes afterwards.
+                    // Needs the DataStore at first read. The result is kept until
+                    // ServiceCodeNameResID is changed through its setter.
                     _ServiceCodeName = Utilities.GetLocalizedResourceText(this.DataStore, _ServiceCodeNameResID);
                 }
                 return _ServiceCodeName;
