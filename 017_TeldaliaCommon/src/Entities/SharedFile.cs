@@ -936,9 +936,9 @@ namespace Teldalia.Common.Entities
 
 			// This passes this object as the file to download, so its LocalPath and SharedFileID
 			// are used.
-			downloadWorker = DownloadFileAsync(fileService, this, progressDelegate, completedDelegate);
-			// The status is set after the worker has started.
+			// The status is set before the worker starts.
 			downloadStatus = DownloadStatus.Downloading;
+			downloadWorker = DownloadFileAsync(fileService, this, progressDelegate, completedDelegate);
 
 			return downloadWorker;
 		}
@@ -968,7 +968,6 @@ namespace Teldalia.Common.Entities
 				{
 					Directory.CreateDirectory(Path.GetDirectoryName(sharedFile.LocalPath));
 					writer = new BinaryWriter(new FileStream(downloadFilePath, System.IO.FileMode.Create));
-					e.Result = sharedFile;
 
 					readerId = fileService.OpenSharedFileReader(sharedFile.SharedFileID, out bytesTotal);
 					bool eof = false;
@@ -1006,6 +1005,7 @@ namespace Teldalia.Common.Entities
 					} while (!eof);
 
 					downloadResult = true;
+					e.Result = sharedFile;
 					LogWriter.WriteLogEntry("Downloaded shared file : " + sharedFile.LocalPath);
 				}
 				catch (Exception ex)
@@ -1054,8 +1054,8 @@ namespace Teldalia.Common.Entities
 			{
 				// A download counts as done only if the worker raised no error and the file now
 				// exists at LocalPath. Errors caught inside DoWork are logged, not rethrown, so
-				// the file check is what tells success from failure.
-				downloadStatus = (e.Error == null) && File.Exists(LocalPath) ?
+				// a result set only on a completed transfer is what tells success from failure.
+				downloadStatus = (e.Error == null) && (e.Result != null) && File.Exists(LocalPath) ?
 					DownloadStatus.Available :
 					DownloadStatus.Error;
 			}
@@ -1179,7 +1179,16 @@ namespace Teldalia.Common.Entities
 			long bytesUploaded = 0;
 			long fileLength = new FileInfo(sharedFile.LocalPath).Length;
 
-			int writer = fileService.OpenSharedFileWriter(sharedFile.SharedFileID);
+			int writer;
+			try
+			{
+				writer = fileService.OpenSharedFileWriter(sharedFile.SharedFileID);
+			}
+			catch
+			{
+				reader.Close();
+				throw;
+			}
 			try
 			{
 				bool eof = false;
