@@ -264,9 +264,10 @@ namespace Teldalia.Common.Entities
             // object then already sees the restored values.
             RestoreCustomObjectData(data);
 
-            // Runs last so that no per-field changed flag set during restore survives. The rebuilt
-            // object starts with no pending edits.
+            // Runs last so that no per-field changed flag set during restore survives. The
+            // serialized EntityChanged value is then applied again.
             ResetChangeFlags();
+            EntityChanged = (bool)Convert.ChangeType(data["EntityChanged"], typeof(bool));
         }
 
         /// <summary>
