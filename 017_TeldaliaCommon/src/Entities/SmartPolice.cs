@@ -1025,7 +1025,7 @@ namespace Teldalia.Common.Entities
 
 		static public string UtcDateTimeNow()
 		{
-			return DateTime.UtcNow.ToString(TypeDateUTC());
+			return DateTime.UtcNow.ToString(TypeDateUTC(), CultureInfo.InvariantCulture);
 		}
 
 		public static DateTime ConvertToMobileTime(string dateTimeString)
