@@ -80,12 +80,14 @@ namespace Teldalia.Common.Entities
       catch { }
       // EntityChanged is read without a key check, so a payload lacking it throws here and the
       // object cannot be deserialized.
-      this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
+      bool restoredEntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
+      this.EntityChanged = restoredEntityChanged;
 
       RestoreCustomObjectData(values);
       // Change flags are cleared last, after custom data is restored, so a freshly deserialized
       // entity reports no per-field changes.
       this.ResetChangeFlags();
+      this.EntityChanged = restoredEntityChanged;
     }
 
     public void GetObjectData(SerializationInfo info, StreamingContext context)
