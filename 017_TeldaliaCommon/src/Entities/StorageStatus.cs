@@ -129,8 +129,9 @@ namespace Teldalia.Common.Entities
             EntityChanged = (bool)Convert.ChangeType(dic["EntityChanged"], typeof(bool));
             RestoreCustomObjectData(dic);
             // Flags are reset after the restore, so a freshly deserialized object reports no field
-            // as changed, even though EntityChanged was just read from the stream.
+            // as changed; EntityChanged is then set again from the value read from the stream.
             ResetChangeFlags();
+            EntityChanged = (bool)Convert.ChangeType(dic["EntityChanged"], typeof(bool));
         }
 
         // Serialization function.
