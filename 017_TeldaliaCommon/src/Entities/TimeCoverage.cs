@@ -118,15 +118,17 @@ namespace Teldalia.Common.Entities
 			}catch{}
 
 			// Unlike the fields above, EntityChanged is read without a key check or catch, so a
-			// stream without an "EntityChanged" entry throws here. ResetChangeFlags below sets it
-			// back to false anyway.
-			EntityChanged = (System.Boolean)Convert.ChangeType(values["EntityChanged"], typeof(System.Boolean));
+			// stream without an "EntityChanged" entry throws here. The value is applied again after
+			// ResetChangeFlags below.
+			bool entityChanged = (System.Boolean)Convert.ChangeType(values["EntityChanged"], typeof(System.Boolean));
+			EntityChanged = entityChanged;
 			
 			RestoreCustomObjectData(values);
 			
-			// Runs last so that the fields restored above, and the custom data, are not reported
-			// as changes.
+			// Runs after the restore so that the fields restored above, and the custom data, are not
+			// reported as changes.
 			ResetChangeFlags();
+			EntityChanged = entityChanged;
 		}
 		#endregion constructors
 		
