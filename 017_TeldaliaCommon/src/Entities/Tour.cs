@@ -177,11 +177,13 @@ namespace Teldalia.Common.Entities
 
 			// EntityChanged is always written by GetObjectData, so it is read without a key check;
 			// a stream without it throws here.
-			EntityChanged = (bool) Convert.ChangeType(values["EntityChanged"], typeof(bool));
+			bool entityChanged = (bool) Convert.ChangeType(values["EntityChanged"], typeof(bool));
 			RestoreCustomObjectData(values);
 
-			// Change flags are cleared last, so the values restored above do not count as edits.
+			// Change flags are cleared after the values above are restored, so they do not count
+			// as edits; the stored EntityChanged state is applied afterwards.
 			ResetChangeFlags();
+			EntityChanged = entityChanged;
 		}
 
 		/// <summary>
@@ -658,6 +660,8 @@ namespace Teldalia.Common.Entities
             }
             set
             {
+                if (value == TourTypeStr)
+                    return;
                 // The type is first reset to None, so text that matches no resource leaves the
                 // tour as None instead of keeping the old type.
                 TourType = TourType.None;
