@@ -126,11 +126,12 @@ namespace Teldalia.Common.Entities
 
 			// EntityChanged is always serialized, so it is read without a key check; a stream
 			// without it throws.
-			EntityChanged = (bool) Convert.ChangeType(values["EntityChanged"], typeof(bool));
+			bool entityChanged = (bool) Convert.ChangeType(values["EntityChanged"], typeof(bool));
 			RestoreCustomObjectData(values);
 
 			// Flags are reset after the restore, so the loaded values are not counted as edits.
 			ResetChangeFlags();
+			EntityChanged = entityChanged;
 		}
 
 		/// <summary>
