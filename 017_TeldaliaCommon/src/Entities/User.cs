@@ -368,10 +368,12 @@ namespace Teldalia.Common.Entities
             catch {}
 
             //always restore last
-            EntityChanged = (bool)Convert.ChangeType(dictionary["EntityChanged"], typeof(bool));
+            bool entityChanged = (bool)Convert.ChangeType(dictionary["EntityChanged"], typeof(bool));
             RestoreCustomObjectData(dictionary);
-            // Change flags are cleared last so restored values do not count as edits.
+            // Change flags are cleared so restored values do not count as edits; EntityChanged
+            // then takes the value that was sent.
             ResetChangeFlags();
+            EntityChanged = entityChanged;
         }
 
         #endregion Constructor
@@ -2266,15 +2268,20 @@ namespace Teldalia.Common.Entities
                 {
                     // The directory is searched in the domain of the process's own account, not
                     // one stored on the user.
-                    DirectoryEntry entry = new DirectoryEntry("LDAP://" + Environment.UserDomainName);
-                    DirectorySearcher searcher = new DirectorySearcher(entry);
-                    // The user name is escaped so characters like '*' or '(' cannot widen or break
-                    // the ANR filter.
-                    searcher.Filter = "(anr= " + EscapeLdapFilterValue(_UserName) + ")";
-                    SearchResult result = searcher.FindOne();
-                    ActiveDirectoryPath = result.GetDirectoryEntry().Path;
-                    ActiveDirectoryFullname = (string)result.Properties["cn"][0];
-                    HasActiveDirectoryAccount = true;
+                    using (DirectoryEntry entry = new DirectoryEntry("LDAP://" + Environment.UserDomainName))
+                    using (DirectorySearcher searcher = new DirectorySearcher(entry))
+                    {
+                        // The user name is escaped so characters like '*' or '(' cannot widen or break
+                        // the ANR filter.
+                        searcher.Filter = "(anr= " + EscapeLdapFilterValue(_UserName) + ")";
+                        SearchResult result = searcher.FindOne();
+                        using (DirectoryEntry resultEntry = result.GetDirectoryEntry())
+                        {
+                            ActiveDirectoryPath = resultEntry.Path;
+                        }
+                        ActiveDirectoryFullname = (string)result.Properties["cn"][0];
+                        HasActiveDirectoryAccount = true;
+                    }
                     GetActiveDirectoryGroups();
                 }
                 catch
@@ -2286,7 +2293,8 @@ namespace Teldalia.Common.Entities
 
         private void GetActiveDirectoryGroups()
         {
-            DirectorySearcher _search = new DirectorySearcher("LDAP://" + Environment.UserDomainName);
+            using (DirectorySearcher _search = new DirectorySearcher("LDAP://" + Environment.UserDomainName))
+            {
             // Groups are found by the cn read earlier, so LoadActiveDirectory has to set
             // ActiveDirectoryFullname first.
             _search.Filter = "(cn=" + EscapeLdapFilterValue(ActiveDirectoryFullname) + ")";
@@ -2317,6 +2325,7 @@ namespace Teldalia.Common.Entities
             catch (Exception ex)
             {
                 LogWriter.WriteLogEntry(TypeName, "Error obtaining group names. " + ex.Message, LogType.File);
+            }
             }
             
         }
