@@ -97,8 +97,9 @@ namespace Teldalia.Common.Entities
       EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
       RestoreCustomObjectData(values);
       // Change flags are cleared after restoring, so a deserialized copy reports no per-field
-      // changes; EntityChanged is set just before this and is also cleared by the reset.
+      // changes; EntityChanged is set again after the reset to keep its serialized value.
       ResetChangeFlags();
+      EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
     }
 
     public void GetObjectData(SerializationInfo info, StreamingContext context)
