@@ -193,6 +193,7 @@ namespace Teldalia.Common.Entities
 
 
       // The fields above are set without change tracking or PropertyChanged events.
+      _videoAnalysisDetailSetting = null;
       CustomLoadFromReader();
     }
 
@@ -306,6 +307,7 @@ namespace Teldalia.Common.Entities
 
           EntityChanged = true;
           _AnalyzerDataXml = value;
+          _videoAnalysisDetailSetting = null;
           _AnalyzerDataXmlChanged = true;
           OnPropertyChanged("AnalyzerDataXml");
         }
@@ -438,6 +440,7 @@ namespace Teldalia.Common.Entities
 
           EntityChanged = true;
           _AnalysisSettingType = value;
+          _videoAnalysisDetailSetting = null;
           _AnalysisSettingTypeChanged = true;
           OnPropertyChanged("AnalysisSettingType");
         }
@@ -577,6 +580,7 @@ namespace Teldalia.Common.Entities
         {
           AnalyzerDataXml = VABase.SerializeToXml<VASetup>(_videoAnalysisDetailSetting);
         }
+        _videoAnalysisDetailSetting = value;
       }
     }
 
