@@ -32,6 +32,7 @@ namespace Teldalia.Common.EventSystem
        
         #region INotifyPropertyChanged Members
 
+        [NonSerialized]
         private PropertyChangedEventHandler ev;
 
         public event PropertyChangedEventHandler PropertyChanged
@@ -809,12 +810,12 @@ namespace Teldalia.Common.EventSystem
             {
                 if ( AlarmCheck == null )
                 {
-                    if ( this._AlarmStatusEntity == null )
+                    if ( this.AlarmStatusEntity == null )
                     {
                         return  string.Empty;
                     }
 
-                    return this._AlarmStatusEntity.AlarmStatusName;
+                    return this.AlarmStatusEntity.AlarmStatusName;
                 }
 
                 string alarmStatus = AlarmCheck.AlarmStatus.AlarmStatusName;
@@ -1483,9 +1484,9 @@ namespace Teldalia.Common.EventSystem
                     }
                 }
 
-                // The action log and check are attached only together. A row with just one of them
-                // becomes a plain event without it.
-                if (eLog != null && aLog != null && aCheck != null)
+                // The action log is attached with the check, if any. A row without an action log
+                // becomes a plain event.
+                if (eLog != null && aLog != null)
                 {
                     e = new EventInstance(eLog, aLog, aCheck);
                 }
