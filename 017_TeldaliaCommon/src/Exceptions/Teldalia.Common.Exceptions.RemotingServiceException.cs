@@ -7,6 +7,7 @@ namespace Teldalia.Common.Exceptions
     /// Only severity is chosen by the thrower. Caller is always empty and the logging level is
     /// always Production, whichever constructor is used.
     /// </summary>
+    [Serializable]
     public class RemotingServiceException : BaseBusinessException
     {
         public RemotingServiceException(SeverityLevel serverityevel, System.Exception callingException, string message) : base(serverityevel, LoggingLevel.Production, callingException, "", message)
