@@ -118,7 +118,7 @@ namespace Teldalia.Common.Exceptions
                     Message = "Session not found.";
                     break;
                 case VideoSystemExceptionCode.CanNotOpenSession:
-                    Message = "Task not found.";
+                    Message = "Can not open session.";
                     break;
                 case VideoSystemExceptionCode.TaskAlreadyExists:
                     Message = "Task already exists";
