@@ -368,7 +368,8 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                 if (exceptionOnNoStorageServerID)
                     throw new VideoSystemException(VideoSystemExceptionCode.ParameterNotFound, "StorageServerID", commandItem.ServiceID, commandItem.CommandID);
             }
-            return CommandContext.NewErrorContext(commandItem.ServiceID, commandItem.CommandID);
+            // Reached only without a StorageServerID; null lets RedirectCommand go on to broadcast.
+            return null;
         }
 
         /// <summary>
