@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using Teldalia.Common.Entities;
 using Teldalia.Common.VideoSystem.Events;
+using Teldalia.Common.VideoSystem.Library;
 using Teldalia.Common.VideoSystem.Library.VideoAnalysis;
 using Teldalia.Servers.StorageServer.DataObjects;
 using Teldalia.Servers.StorageServer.Interfaces;
@@ -53,6 +54,28 @@ namespace Teldalia.Tests.StorageServer
 
             proxy.LookupSubSystem<ISSHardwareSubSystem>().PTZStopObjectTracking(71, 0);
             Assert.False(ptz.PtzIsStartObjectTracking);
+        }
+
+        // An aux-off of 1 on the PTZ camera (its source connected in the engine) while auxes 21
+        // and 3 are on leaves both on.
+        [Fact]
+        public void AuxOffKeepsTheOtherAuxesOfThePtzCamera()
+        {
+            SSDataStore store;
+            var hardware = ss.LocalSystem(out store).LookupSubSystem<ISSHardwareSubSystem>();
+            Camera ptz = store.FindEntityByID<Camera>(71);
+            Assert.True(VideoCore.Device.StartSource(1).Context.IsSucceed());
+            try
+            {
+                ptz.PtzActiveAuxiliary = "21,3,1,";
+                Assert.True(hardware.PTZAuxOff(71, 1, null, "").Context.IsSucceed());
+                Assert.Equal("21,3,", ptz.PtzActiveAuxiliary);
+            }
+            finally
+            {
+                ptz.PtzActiveAuxiliary = "";
+                VideoCore.Device.StopSource(1);
+            }
         }
 
         [Fact]
