@@ -164,8 +164,7 @@ namespace Teldalia.Common.Entities
                 this._ActionLogXmlType = aActionType;
             }
             this._AlarmID = actionItem.AlarmID;
-            // The description is the action text with the event suffix; ActionLogTypeEnum later
-            // reads its first two characters as the log type.
+            // The description is the action text with the event suffix.
             this._LogDescription = string.Format("{0}{1}", actionItem.ActionDescription, aText);
             this._ActionTypeID = actionItem.ActionTypeID;
 
@@ -184,7 +183,7 @@ namespace Teldalia.Common.Entities
         private object actionLogEntity = null;
         /// <summary>
         /// Returns the stored XML turned back into its typed log object, or null when the XML is
-        /// empty or the type prefix resolves to Undefined.
+        /// empty or the stored type is Undefined.
         /// </summary>
         public object ActionLogEntity
         {
@@ -223,17 +222,8 @@ namespace Teldalia.Common.Entities
         {
             get 
             {
-                // A description of two characters or fewer has no type prefix to read, so the type
-                // is reported as Undefined rather than parsed.
-                if (_LogDescription == null || _LogDescription.Length <= 2 )
-                {
-                    return LogXmlTypeEnum.Undefined;
-                }
-                // The first two characters of LogDescription are read as a decimal number and cast
-                // to LogXmlTypeEnum; a description starting with "07" gives the member whose value
-                // is 7. Convert.ToInt32 throws FormatException if those two characters are not
-                // digits, and that exception leaves this getter uncaught.
-                return (LogXmlTypeEnum)Convert.ToInt32(_LogDescription.Substring(0, 2));
+                // The type is read from the stored ActionLogXmlType field.
+                return _ActionLogXmlType;
             }
         }
         protected Type GetLogEntityType(LogXmlTypeEnum logType)
