@@ -365,9 +365,9 @@ namespace Teldalia.Common.Entities
             }
             set
             {
-                _SharedFile = value;
                 // A null file stores key 0, and the ID setter then clears the cached object.
                 SharedFileID = (value == null) ? 0 : value.ID;
+                _SharedFile = value;
             }
         }
         [NonSerialized] private SharedFile _SharedFile;
