@@ -354,8 +354,8 @@ namespace Teldalia.Common.Entities
             }
             set
             {
-                _Device = value;
                 DeviceID = (value == null) ? 0 : value.ID;
+                _Device = value;
             }
         }
         [NonSerialized] private Device _Device;
