@@ -372,6 +372,7 @@ namespace Teldalia.Common.Entities
 					this.EntityChanged = true;
 						
 					this._ActionGroupNameResID = value;
+					this._ActionGroupName = string.Empty;
 					this._ActionGroupNameResIDChanged = true;
 					this.OnPropertyChanged("ActionGroupNameResID");
 				}
@@ -395,7 +396,7 @@ namespace Teldalia.Common.Entities
 			get
 			{
 				// Caches on first read; a resource text that comes back empty is looked up again
-				// on every read, and changing ActionGroupNameResID does not clear the cached text.
+				// on every read, and changing ActionGroupNameResID clears the cached text.
 				if (this._ActionGroupName == string.Empty)
 					this._ActionGroupName = Teldalia.Common.Generic.Utilities.GetLocalizedResourceText(this.DataStore, ActionGroupNameResID);
 				return _ActionGroupName;
