@@ -512,6 +512,7 @@ namespace Teldalia.Common.Entities
                         TrackFieldValueChange("ActionTypeNameResID", _ActionTypeNameResID, value);
                     EntityChanged = true;
                     _ActionTypeNameResID = value;
+                    _ActionTypeName = string.Empty;
                     _ActionTypeNameResIDChanged = true;
                     this.OnPropertyChanged("ActionTypeNameResID");
                 }
@@ -522,7 +523,7 @@ namespace Teldalia.Common.Entities
         /// <summary>
         /// The text is fetched once and cached. The cache is refilled only while it equals the
         /// empty string, so a resource lookup that returns empty text is repeated on every read.
-        /// Changing ActionTypeNameResID does not clear the cache.
+        /// Changing ActionTypeNameResID clears the cache.
         /// </summary>
         [LocalizedResource]
         public String ActionTypeName
