@@ -264,6 +264,7 @@ namespace Teldalia.Common.Entities
 					if (IsTrackingFieldChanges) TrackFieldValueChange("AlarmStatusNameResID", (object)_AlarmStatusNameResID, (object)value);
 					EntityChanged = true;
 					_AlarmStatusNameResID = value;
+					_AlarmStatusName = string.Empty;
 					_AlarmStatusNameResIDChanged = true;
 					OnPropertyChanged("AlarmStatusNameResID");
 				}
@@ -280,8 +281,8 @@ namespace Teldalia.Common.Entities
 			get
 			{
 				// This uses string.Empty as the "not loaded" mark. If the lookup returns empty,
-				// the lookup runs again on every read. A later change to AlarmStatusNameResID does
-				// not refresh the cached text.
+				// the lookup runs again on every read. A later change to AlarmStatusNameResID
+				// clears the cached text.
 				if (_AlarmStatusName == string.Empty) _AlarmStatusName = Utilities.GetLocalizedResourceText(DataStore, _AlarmStatusNameResID);
 				return _AlarmStatusName;
 			}
