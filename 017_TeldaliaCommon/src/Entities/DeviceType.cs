@@ -269,6 +269,7 @@ namespace Teldalia.Common.Entities
                     }
                     this.EntityChanged = true;
                     _DescriptionResID = value;
+                    _Description = String.Empty;
                     _DescriptionResIDChanged = true;
                     OnPropertyChanged(@"DescriptionResID");
                 }
@@ -286,8 +287,7 @@ namespace Teldalia.Common.Entities
         public String Description {
             get {
                 // The text is fetched once and cached; an empty lookup result is not cached, so it
-                // is retried on every read. Changing DescriptionResID does not clear the cached
-                // text.
+                // is retried on every read. Changing DescriptionResID clears the cached text.
                 if (_Description == String.Empty) {
                     _Description = Teldalia.Common.Generic.Utilities.GetLocalizedResourceText(DataStore, this._DescriptionResID);
                 }
