@@ -743,6 +743,7 @@ namespace Teldalia.Common.Entities
 
                     EntityChanged = true;
                     this._EventTypeNameResID = value;
+                    this._EventTypeName = string.Empty;
                     _EventTypeNameResIDChanged = true;
                     OnPropertyChanged("EventTypeNameResID");
                 }
