@@ -276,6 +276,22 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // SR3: a bookmark as the client receives it from the server (deserialized) shows the start
+        // time the user gives it in the bookmark page, not the one it came with.
+        [Fact]
+        public void EditedStartOfAReceivedBookmarkIsShown()
+        {
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            var stream = new System.IO.MemoryStream();
+            DateTime start = new DateTime(2026, 1, 1, 8, 0, 0, DateTimeKind.Utc);
+            formatter.Serialize(stream, new Bookmark(null, null, "b", "", start, start.AddHours(1), false, null));
+            stream.Position = 0;
+            Bookmark bookmark = (Bookmark)formatter.Deserialize(stream);
+            DateTime edited = bookmark.LocalStartTime.AddMinutes(30);
+            bookmark.LocalStartTime = edited;
+            Assert.Equal(edited, bookmark.LocalStartTime);
+        }
+
         // SR1's preview search: the ribbon's Preview opens the module's preview page on the
         // status page's camera and session. At the level of ten seconds, the tile whose span
         // starts inside the recorded two seconds shows the frame recorded at its start, and the
