@@ -414,6 +414,7 @@ namespace Teldalia.Common.Entities {
                     }
                     this.EntityChanged = true;
                     this._DisplayNameResID = value;
+                    this._DisplayName = string.Empty;
                     this._DisplayNameResIDChanged = true;
                     this.OnPropertyChanged("DisplayNameResID");
                 }
@@ -431,9 +432,8 @@ namespace Teldalia.Common.Entities {
 		[LocalizedResource()]
 		public string DisplayName {
 			get {
-				// The text is loaded once on first read and cached. Changing DisplayNameResID
-				// afterwards does not refresh it, and an empty result is fetched again on every
-				// read.
+				// The text is loaded on first read and cached until DisplayNameResID changes; an
+				// empty result is fetched again on every read.
 				if (this._DisplayName == string.Empty) {
                     this._DisplayName = Utilities.GetLocalizedResourceText(this.DataStore, this._DisplayNameResID);
 				}
@@ -459,6 +459,7 @@ namespace Teldalia.Common.Entities {
                     }
                     this.EntityChanged = true;
                     this._DescriptionResID = value;
+                    this._Description = string.Empty;
                     this._DescriptionResIDChanged = true;
                     this.OnPropertyChanged("DescriptionResID");
                 }
@@ -476,8 +477,7 @@ namespace Teldalia.Common.Entities {
 		[LocalizedResource()]
 		public string Description {
 			get {
-				// Cached in the same way as DisplayName: it is not refreshed when DescriptionResID
-				// changes.
+				// Cached in the same way as DisplayName, until DescriptionResID changes.
 				if (this._Description == string.Empty) {
                     this._Description = Utilities.GetLocalizedResourceText(this.DataStore, this._DescriptionResID);
 				}
