@@ -290,6 +290,7 @@ namespace Teldalia.Common.Entities
                    }
                    this.EntityChanged = true;
                    this._ActionTakenNameResID = value;
+                   this._ActionTakenName = string.Empty;
                    this._ActionTakenNameResIDChanged = true;
                    this.OnPropertyChanged("ActionTakenNameResID");
                }
@@ -306,7 +307,7 @@ namespace Teldalia.Common.Entities
         {
             get {
                 // An empty string doubles as the "not loaded" marker, so a lookup that returns an
-                // empty string is tried again on every read. The cache is not cleared when
+                // empty string is tried again on every read. The cache is cleared when
                 // ActionTakenNameResID changes.
                 if (_ActionTakenName == string.Empty) {
                     _ActionTakenName = Utilities.GetLocalizedResourceText(DataStore, this._ActionTakenNameResID);
