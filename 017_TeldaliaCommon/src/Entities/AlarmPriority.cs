@@ -274,6 +274,7 @@ namespace Teldalia.Common.Entities
 					if (IsTrackingFieldChanges) TrackFieldValueChange("AlarmPriorityNameResID", (object)_AlarmPriorityNameResID, (object)value);
 					EntityChanged = true;
 					_AlarmPriorityNameResID = value;
+					_AlarmPriorityName = string.Empty;
 					_AlarmPriorityNameResIDChanged = true;
 					OnPropertyChanged("AlarmPriorityNameResID");
 				}
