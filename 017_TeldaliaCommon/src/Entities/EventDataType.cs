@@ -413,6 +413,7 @@ namespace Teldalia.Common.Entities
                     if (IsTrackingFieldChanges) { TrackFieldValueChange("DataNameResID", _DataNameResID, value); }
                     EntityChanged = true;
                     _DataNameResID = value;
+                    _DataName = string.Empty;
                     _DataNameResIDChanged = true;
                     OnPropertyChanged("DataNameResID");
                 }
@@ -431,9 +432,8 @@ namespace Teldalia.Common.Entities
     	{
     		get
     		{
-    			// The localized text is fetched once and then cached. Changing DataNameResID does
-    			// not clear it, so the old text stays until this object is replaced. If the lookup
-    			// returns an empty string, it runs again on every access.
+    			// The localized text is fetched once and then cached; changing DataNameResID
+    			// clears it. If the lookup returns an empty string, it runs again on every access.
     			if (_DataName == string.Empty)
     			{
     				_DataName = Utilities.GetLocalizedResourceText(DataStore, _DataNameResID);
