@@ -258,6 +258,7 @@ namespace Teldalia.Common.Entities
 					}
 					EntityChanged = true;
 					_ViolationTypeNameResID = value;
+					_ViolationTypeName = string.Empty;
 					_ViolationTypeNameResIDChanged = true;
 					OnPropertyChanged("ViolationTypeNameResID");
 				}
@@ -272,8 +273,7 @@ namespace Teldalia.Common.Entities
         {
           get
           {
-            // Resolved lazily through DataStore. Changing ViolationTypeNameResID later does not
-            // clear this cache.
+            // Resolved lazily through DataStore. Changing ViolationTypeNameResID clears this cache.
             if (_ViolationTypeName == string.Empty)
             {
           	  _ViolationTypeName = Utilities.GetLocalizedResourceText(DataStore, _ViolationTypeNameResID);
