@@ -267,7 +267,7 @@ if (_UsagePurposeNameResID != value)
 					if (this.IsTrackingFieldChanges) TrackFieldValueChange("UsagePurposeNameResID", _UsagePurposeNameResID, value); 
 					EntityChanged = true; 
 
-					_UsagePurposeNameResID = value; _UsagePurposeNameResIDChanged = true; 
+					_UsagePurposeNameResID = value; _UsagePurposeName = string.Empty; _UsagePurposeNameResIDChanged = true; 
 					OnPropertyChanged("UsagePurposeNameResID"); 
 				} 
 			}
