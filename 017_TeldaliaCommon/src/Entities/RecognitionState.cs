@@ -270,6 +270,7 @@ namespace Teldalia.Common.Entities
 					}
 					EntityChanged = true;
 					_RecognitionStateNameResID = value;
+					_RecognitionStateName = string.Empty;
 					_RecognitionStateNameResIDChanged = true;
 					OnPropertyChanged("RecognitionStateNameResID");
 				}
@@ -284,8 +285,8 @@ namespace Teldalia.Common.Entities
         {
           get
           {
-            // Resolved lazily through DataStore. Changing RecognitionStateNameResID later does not
-            // clear this cache, so the old text stays.
+            // Resolved lazily through DataStore. The result is kept until RecognitionStateNameResID
+            // is changed through its setter.
             if (_RecognitionStateName == string.Empty)
             {
           	  _RecognitionStateName = Utilities.GetLocalizedResourceText(DataStore, _RecognitionStateNameResID);
