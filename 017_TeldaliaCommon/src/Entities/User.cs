@@ -924,8 +924,8 @@ namespace Teldalia.Common.Entities
                 return _Language; 
             }
             // Setting the object also sets the ID through the checked setter, so this throws on a
-            // non-editable item after _Language has already been replaced.
-            set { _Language = value; LanguageID = value == null ? 0 : value.ID; }
+            // non-editable item before _Language is replaced.
+            set { LanguageID = value == null ? 0 : value.ID; _Language = value; }
         }
         #endregion LanguageID
 
@@ -1202,7 +1202,7 @@ namespace Teldalia.Common.Entities
                 return _PasswordRule; 
             }
             // Setting null clears the rule by writing ID 0.
-            set { _PasswordRule = value; PasswordRuleID = value == null ? 0 : value.ID; }
+            set { PasswordRuleID = value == null ? 0 : value.ID; _PasswordRule = value; }
         }
         #endregion PasswordRuleID
 
@@ -1308,7 +1308,7 @@ namespace Teldalia.Common.Entities
                 }
                 return _SmartPolice; 
             }
-            set { _SmartPolice = value; SmartPoliceID = value == null ? 0 : value.ID; }
+            set { SmartPoliceID = value == null ? 0 : value.ID; _SmartPolice = value; }
         }
         #endregion SmartPoliceID
 
@@ -1372,7 +1372,7 @@ namespace Teldalia.Common.Entities
                 }
                 return _CustomGroup; 
             }
-            set { _CustomGroup = value; CustomGroupID = value == null ? 0 : value.ID; }
+            set { CustomGroupID = value == null ? 0 : value.ID; _CustomGroup = value; }
         }
         #endregion CustomGroupID
 
