@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using Teldalia.Common.Actions;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
@@ -65,6 +67,23 @@ namespace Teldalia.Tests.InteropServer
             // Any event type but obstacle detection and roaming alarms is pushed as an action log.
             string push = fixture.WaitForRequest("/gcm/send", body => body.Contains("officer90-project-key") && body.Contains("ACTION_LOG"), 60);
             Assert.True(push != null, "No push reached the listener:\n" + InteropServerProcess.Output);
+        }
+
+        // The mobile time stamps (event log, recognition) are written and read in one pattern; on a
+        // server whose culture has another calendar the year must still read back unchanged.
+        [Fact]
+        public void MobileTimeStampReadsBackUnderAThaiCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
+            try
+            {
+                Assert.Equal(DateTime.UtcNow.Year, SmartPolice.ConvertToMobileTime(SmartPolice.UtcDateTimeNow()).Year);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
