@@ -162,17 +162,17 @@ namespace Teldalia.Common.Entities
             catch { }
             try { if (dict.ContainsKey("IsDeleted")) _IsDeleted = (bool)Convert.ChangeType(dict["IsDeleted"], typeof(Boolean)); }
             catch { }
-            // Unlike the fields above, this read has no ContainsKey check and no try/catch.
-            // GetObjectData always writes EntityChanged, so streams produced by this class carry
-            // it.
-            EntityChanged = (bool)Convert.ChangeType(dict["EntityChanged"], typeof(Boolean));
 
             // Lets the custom part of the class read back whatever GetCustomObjectData added. It
             // is handed the same dictionary of all entries.
             RestoreCustomObjectData(dict);
             // Clears EntityChanged and every per-field flag, so the deserialized object starts
-            // with no recorded changes.
+            // with no recorded field changes; EntityChanged is restored after it.
             ResetChangeFlags();
+            // Unlike the fields above, this read has no ContainsKey check and no try/catch.
+            // GetObjectData always writes EntityChanged, so streams produced by this class carry
+            // it.
+            EntityChanged = (bool)Convert.ChangeType(dict["EntityChanged"], typeof(Boolean));
 		}
 
 		/// <summary>

@@ -494,13 +494,13 @@ namespace Teldalia.Common.Entities
             }
             catch { }
 
+            RestoreCustomObjectData(aSerializationData);
+            // Change flags are cleared after restoring, so a deserialized object starts with no
+            // changed fields; EntityChanged is then restored as it was written.
+            ResetChangeFlags();
             // EntityChanged is not guarded; GetObjectData always writes this key, and data without
             // it makes this constructor throw.
             this.EntityChanged = (bool) Convert.ChangeType(aSerializationData["EntityChanged"], typeof(bool));
-            RestoreCustomObjectData(aSerializationData);
-            // Change flags are cleared after restoring, so a deserialized object starts with no
-            // changed fields even if EntityChanged was true when it was written.
-            ResetChangeFlags();
         }
         #endregion
 

@@ -124,15 +124,15 @@ namespace Teldalia.Common.Entities
             }
             catch {
             }
+            RestoreCustomObjectData(__HashTable);
+
+            // Runs after the restore so that the values restored above do not count as edits: the
+            // per-field Changed flags and EntityChanged are all cleared, so EntityChanged is read
+            // after it.
+            ResetChangeFlags();
             // Unlike the fields above, this read has no guard, so a stream written without an
             // "EntityChanged" entry makes this line throw and the object cannot be deserialized.
             this.EntityChanged = (bool)Convert.ChangeType(__HashTable["EntityChanged"], typeof(bool));
-            RestoreCustomObjectData(__HashTable);
-
-            // Runs last so that the values restored above do not count as edits: the per-field
-            // Changed flags and EntityChanged are all cleared, which overrides the EntityChanged
-            // value just read.
-            ResetChangeFlags();
         }
         #endregion
 

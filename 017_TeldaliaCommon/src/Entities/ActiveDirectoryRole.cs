@@ -108,13 +108,13 @@ namespace Teldalia.Common.Entities {
 
             }
             
-            // EntityChanged is always written by GetObjectData and is read without a key check.
-            // ResetChangeFlags then clears it, together with every per-field flag.
-            EntityChanged = (bool) Convert.ChangeType(infoDict["EntityChanged"], typeof(bool));
-
             RestoreCustomObjectData(infoDict);
 
             ResetChangeFlags();
+            // EntityChanged is always written by GetObjectData and is read without a key check.
+            // It is read after ResetChangeFlags, which clears it together with every per-field
+            // flag.
+            EntityChanged = (bool) Convert.ChangeType(infoDict["EntityChanged"], typeof(bool));
 
         }
 

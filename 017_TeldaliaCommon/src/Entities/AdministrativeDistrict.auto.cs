@@ -129,13 +129,12 @@ namespace Teldalia.Common.Entities
 			
 			
 			
-			// Required key with no guard: a stream without EntityChanged throws here.
-			EntityChanged = (bool) Convert.ChangeType(values["EntityChanged"], typeof(bool));
-
 			RestoreCustomObjectData(values);
 
 			// Clears the flags raised while restoring, so the entity starts unchanged.
 			ResetChangeFlags();
+			// Required key with no guard: a stream without EntityChanged throws here.
+			EntityChanged = (bool) Convert.ChangeType(values["EntityChanged"], typeof(bool));
 		}
 		
 		public void GetObjectData(	SerializationInfo info,	StreamingContext context)

@@ -352,10 +352,10 @@ namespace Teldalia.Common.Entities
 
             try { if (values.ContainsKey("GroupName")) _GroupName = (string)Convert.ChangeType(values["GroupName"], typeof(string)); }
 			catch {}
-			this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
 
 			this.RestoreCustomObjectData(values);
 			this.ResetChangeFlags();
+			this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
         }
 
         #endregion Constructors/Destructors

@@ -226,11 +226,10 @@ namespace Teldalia.Common.Entities
 			}
 			catch {}
 
-			EntityChanged = (Boolean)Convert.ChangeType(dictValues["EntityChanged"], typeof(Boolean));
-
 			RestoreCustomObjectData(dictValues);
 
 			ResetChangeFlags();
+			EntityChanged = (Boolean)Convert.ChangeType(dictValues["EntityChanged"], typeof(Boolean));
 		}
 
 		public void GetObjectData(SerializationInfo info, StreamingContext context)

@@ -40,14 +40,14 @@ namespace Teldalia.Common.Entities {
 			if (entries.ContainsKey("CustomGroupID"))
 				_CustomGroupID = (int)Convert.ChangeType(entries["CustomGroupID"], typeof(int));
 			} catch { }
+			RestoreCustomObjectData(entries);
+			// Clears the per-field changed flags and sets EntityChanged back to false, so that flag
+			// is read after it.
+			ResetChangeFlags();
 			// Every field read above may be absent or fail to convert and is skipped, leaving the
 			// field at zero, but this key is required: a missing EntityChanged entry throws
 			// KeyNotFoundException and the record cannot be deserialized.
 			EntityChanged = (bool)Convert.ChangeType(entries["EntityChanged"], typeof(bool));
-			RestoreCustomObjectData(entries);
-			// Clears the per-field changed flags and sets EntityChanged back to false, so the flag
-			// read above does not survive the round trip.
-			ResetChangeFlags();
 		}
 		public void GetObjectData(SerializationInfo info, StreamingContext context) {
 			// Zero fields are left out of the stream; the deserializing constructor then leaves

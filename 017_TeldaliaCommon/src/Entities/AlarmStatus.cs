@@ -122,13 +122,13 @@ namespace Teldalia.Common.Entities
             catch
             {
             }
-            // This key has no guard because GetObjectData always writes it. If the key is missing,
-            // the indexer throws KeyNotFoundException.
-            EntityChanged = (bool)Convert.ChangeType(SerializedProperties["EntityChanged"], typeof(bool));
             RestoreCustomObjectData(SerializedProperties);
             // The change flags are cleared last, so building the object from data never counts as
             // an edit.
             ResetChangeFlags();
+            // This key has no guard because GetObjectData always writes it. If the key is missing,
+            // the indexer throws KeyNotFoundException.
+            EntityChanged = (bool)Convert.ChangeType(SerializedProperties["EntityChanged"], typeof(bool));
         }
         
         /// <summary>Serialization object required by the ISerializable interface.</summary>

@@ -210,13 +210,12 @@ namespace Teldalia.Common.Entities
             }
             catch { }
 
-            // Not guarded. The writer always includes EntityChanged, and it is cleared again by
-            // ResetChangeFlags below.
-            EntityChanged = (Boolean)(Convert.ChangeType(fields["EntityChanged"], typeof(Boolean)));
-
             RestoreCustomObjectData(fields);
 
             ResetChangeFlags();
+            // Not guarded. The writer always includes EntityChanged; it is read after
+            // ResetChangeFlags, which would clear it.
+            EntityChanged = (Boolean)(Convert.ChangeType(fields["EntityChanged"], typeof(Boolean)));
         }
 
         /// <summary>

@@ -2311,14 +2311,13 @@ namespace Teldalia.Common.Entities {
                 }
             } catch { }
         
-            // Restore Changed field flag
-            this.EntityChanged = (bool)Convert.ChangeType(dicInfo["EntityChanged"], typeof(bool));
-
             this.RestoreCustomObjectData(dicInfo);
 
             // Change flags are cleared after restoring, so a deserialized entity starts out
-            // unmodified. EntityChanged is cleared too.
+            // unmodified. EntityChanged is cleared too, and restored below.
             this.ResetChangeFlags();
+            // Restore Changed field flag
+            this.EntityChanged = (bool)Convert.ChangeType(dicInfo["EntityChanged"], typeof(bool));
         }
 
         /// <summary>

@@ -51,12 +51,11 @@ namespace Teldalia.Common.Entities
 			catch { }
 
 
-			this.EntityChanged = (bool)Convert.ChangeType(fields["EntityChanged"], typeof(bool));
-
 			// Change flags are reset last, so a freshly deserialized list reports no pending field
 			// changes.
 			RestoreCustomObjectData(fields);			
 			this.ResetChangeFlags();
+			this.EntityChanged = (bool)Convert.ChangeType(fields["EntityChanged"], typeof(bool));
 		}
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)

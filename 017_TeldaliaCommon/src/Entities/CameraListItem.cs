@@ -56,12 +56,11 @@ namespace Teldalia.Common.Entities
 			catch { }
 
 
-			this.EntityChanged = (bool)Convert.ChangeType(fields["EntityChanged"], typeof(bool));
-
 			RestoreCustomObjectData(fields);			
 			// Done after restoring custom data so nothing read from the stream counts as a pending
 			// change.
 			this.ResetChangeFlags();
+			this.EntityChanged = (bool)Convert.ChangeType(fields["EntityChanged"], typeof(bool));
 		}
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)

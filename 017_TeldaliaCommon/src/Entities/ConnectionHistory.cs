@@ -77,10 +77,9 @@ namespace Teldalia.Common.Entities
 			catch { }
 
 
-			this.EntityChanged = (bool)Convert.ChangeType(fields["EntityChanged"], typeof(bool));
-
 			RestoreCustomObjectData(fields);			
 			this.ResetChangeFlags();
+			this.EntityChanged = (bool)Convert.ChangeType(fields["EntityChanged"], typeof(bool));
 		}
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)

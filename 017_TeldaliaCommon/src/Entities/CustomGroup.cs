@@ -402,14 +402,13 @@ namespace Teldalia.Common.Entities {
 
 
 
+			RestoreCustomObjectData(serializedValues);
+			// Flags are reset after the restore, so the restore does not leave per-field changed
+			// flags set.
+			ResetChangeFlags();
 			// Unlike the other fields, EntityChanged is read without a guard, so a stream that
 			// lacks it throws KeyNotFoundException.
 			EntityChanged = (bool)Convert.ChangeType(serializedValues["EntityChanged"], typeof(bool));
-
-			RestoreCustomObjectData(serializedValues);
-			// Flags are reset after the restore, so setting EntityChanged above does not leave
-			// per-field changed flags set.
-			ResetChangeFlags();
 		}
 		//Serialize to specified location |
 		// |info| is the parameter passed in from GetObjectData

@@ -2286,9 +2286,6 @@ namespace Teldalia.Common.Entities {
                 }
 			}
 			catch {}						
-            // Must stay after the field reads. ResetChangeFlags below then clears it again, so a
-            // freshly deserialized device never reports itself as changed.
-            EntityChanged = (bool)Convert.ChangeType(dicInfo["EntityChanged"], typeof(bool));
 
             // Custom fields are restored after the table columns, from the same dictionary, using
             // the key names that GetCustomObjectData writes.
@@ -2296,6 +2293,8 @@ namespace Teldalia.Common.Entities {
             
             // Runs last so that none of the assignments above count as user edits.
             ResetChangeFlags();
+            // Must stay after the field reads and after ResetChangeFlags, which would clear it.
+            EntityChanged = (bool)Convert.ChangeType(dicInfo["EntityChanged"], typeof(bool));
 		}
 
 		/// <summary>

@@ -110,14 +110,14 @@ namespace Teldalia.Common.Entities
 					_Value = (string) Convert.ChangeType(ActualValues["Value"], typeof(string));
 			}
 			catch {}
-			// Read without a guard, so a stream missing EntityChanged makes deserialization throw.
-			EntityChanged = (bool) Convert.ChangeType(ActualValues["EntityChanged"], typeof(bool));
 			RestoreCustomObjectData(ActualValues);
 			// call ResetChangeFlags as per the documentation for
 			//TeldaliaObjectStore.OnDeserializeObjectSuccess(TeldaliaBase sender)
 			// to reset any potentially erroneous flags which will arise from
 			// the deserialization process
 			ResetChangeFlags();
+			// Read without a guard, so a stream missing EntityChanged makes deserialization throw.
+			EntityChanged = (bool) Convert.ChangeType(ActualValues["EntityChanged"], typeof(bool));
 		}
 
 		/// <summary>

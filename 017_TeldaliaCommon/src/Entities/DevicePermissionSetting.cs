@@ -78,9 +78,9 @@ namespace Teldalia.Common.Entities
       catch
       {
       }
-      EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
       RestoreCustomObjectData(values);
       ResetChangeFlags();
+      EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
     }
 
     public void GetObjectData(SerializationInfo info, StreamingContext context)

@@ -255,17 +255,17 @@ namespace Teldalia.Common.Entities
                 if (values.ContainsKey("ColorOption5")) { _ColorOption5 = (String)Convert.ChangeType(values["ColorOption5"], typeof(String)); }
             }
             catch { }
-            // Unlike every field above, EntityChanged is read without a ContainsKey check or
-            // try/catch, so a stream missing that entry makes this constructor throw.
-            // GetObjectData always writes it, so streams produced by this class carry it.
-            this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
 
            	// Restore custom data before the change flags are reset below, so anything it assigns
            	// is not left marked as an edit made after deserialization.
            	RestoreCustomObjectData(values);
-            // This runs last, so a freshly deserialized instance reports no changed fields,
-            // whatever EntityChanged was restored to above.
+            // This runs after the restore, so a freshly deserialized instance reports no changed
+            // fields, whatever EntityChanged is restored to below.
             ResetChangeFlags();
+            // Unlike every field above, EntityChanged is read without a ContainsKey check or
+            // try/catch, so a stream missing that entry makes this constructor throw.
+            // GetObjectData always writes it, so streams produced by this class carry it.
+            this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
         }
 
         #endregion

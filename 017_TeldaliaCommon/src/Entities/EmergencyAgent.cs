@@ -280,13 +280,13 @@ namespace Teldalia.Common.Entities
             {
             }
 
-            // EntityChanged is always written by GetObjectData, so a missing key here throws
-            // rather than being silently ignored.
-            EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
             RestoreCustomObjectData(values);
 
             // reset the flags that tell whether an individual field has changed
             ResetChangeFlags();
+            // EntityChanged is always written by GetObjectData, so a missing key here throws
+            // rather than being silently ignored.
+            EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
         }
 
         /// <summary>

@@ -117,11 +117,11 @@ namespace Teldalia.Common.Entities
 			}
 			catch { }
 
+			RestoreCustomObjectData(values);
+			ResetChangeFlags();
 			// Unlike the ID fields, this entry is required and read without a guard; GetObjectData
 			// always writes it.
 			this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
-			RestoreCustomObjectData(values);
-			ResetChangeFlags();
 		}
 
 		/// <summary>

@@ -281,14 +281,14 @@ namespace Teldalia.Common.Entities
             }
             catch { }
 
-            // Unlike the fields above, this key is read without a ContainsKey check. GetObjectData
-            // always writes it, and a stream without it throws here.
-            EntityChanged = (bool)Convert.ChangeType(propertyList["EntityChanged"], typeof(bool));
             // Custom data must be restored before ResetChangeFlags, which clears the custom change
             // flags as well.
             RestoreCustomObjectData(propertyList);
 
             ResetChangeFlags();
+            // Unlike the fields above, this key is read without a ContainsKey check. GetObjectData
+            // always writes it, and a stream without it throws here.
+            EntityChanged = (bool)Convert.ChangeType(propertyList["EntityChanged"], typeof(bool));
         }
 
         /// <summary>

@@ -195,12 +195,12 @@ namespace Teldalia.Common.Entities
 			}
 			catch { /* ignore missing/invalid values */ }
 
-			// EntityChanged is not inside a try and is always written by GetObjectData, so a
-			// stream without this key throws KeyNotFoundException.
-			EntityChanged = (bool)Convert.ChangeType(cache["EntityChanged"], typeof(bool));
 			RestoreCustomObjectData(cache);
 			// Change flags are cleared last, so the restored values do not count as edits.
 			ResetChangeFlags();
+			// EntityChanged is not inside a try and is always written by GetObjectData, so a
+			// stream without this key throws KeyNotFoundException.
+			EntityChanged = (bool)Convert.ChangeType(cache["EntityChanged"], typeof(bool));
 		}
 
 		/// <summary>

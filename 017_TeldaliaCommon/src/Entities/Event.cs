@@ -570,14 +570,13 @@ namespace Teldalia.Common.Entities
 			{
 			}
 
-			this.EntityChanged = (bool)System.Convert.ChangeType(keyValuePairs["EntityChanged"], typeof(bool));
-
 			// Custom data is restored before the flags are reset, so values restored there are not
 			// reported as changes.
 			this.RestoreCustomObjectData(keyValuePairs);
 
 			// A deserialized copy starts with its per-field change flags cleared.
 			this.ResetChangeFlags();
+			this.EntityChanged = (bool)System.Convert.ChangeType(keyValuePairs["EntityChanged"], typeof(bool));
 
 		}
 

@@ -222,13 +222,13 @@ namespace Teldalia.Common.Entities
             }
             catch { }
 
+            RestoreCustomObjectData(values);
+            // ResetChangeFlags sets EntityChanged to false, so the dirty state is restored after
+            // it.
+            ResetChangeFlags();
             // This key is always written by GetObjectData, so this line is not guarded. Data
             // without it throws KeyNotFoundException.
             EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool), CultureInfo.InvariantCulture);
-            RestoreCustomObjectData(values);
-            // The dirty state restored just above is cleared again here, because ResetChangeFlags
-            // sets EntityChanged to false. A deserialized copy therefore always starts out clean.
-            ResetChangeFlags();
         }
  
         // ISerializable routine used in deep copy operations

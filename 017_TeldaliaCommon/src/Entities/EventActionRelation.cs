@@ -112,12 +112,12 @@ namespace Teldalia.Common.Entities
 			}
 			catch { /* ignore missing/invalid values */ }
 
-			// Not guarded: a stream lacking EntityChanged throws here.
-			EntityChanged = (bool)Convert.ChangeType(cache["EntityChanged"], typeof(bool));
 			RestoreCustomObjectData(cache);
 			// Clears change flags after restoring, so deserialized values are not reported as
 			// edits.
 			ResetChangeFlags();
+			// Not guarded: a stream lacking EntityChanged throws here.
+			EntityChanged = (bool)Convert.ChangeType(cache["EntityChanged"], typeof(bool));
 		}
 
 		public void GetObjectData(SerializationInfo info, StreamingContext context)

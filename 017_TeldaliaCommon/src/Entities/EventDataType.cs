@@ -159,10 +159,10 @@ namespace Teldalia.Common.Entities
             }
             catch { }
 
-            // GetObjectData always writes this key, so it is read without a guard.
-            EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool), CultureInfo.InvariantCulture);
             RestoreCustomObjectData(values);
             ResetChangeFlags();
+            // GetObjectData always writes this key, so it is read without a guard.
+            EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool), CultureInfo.InvariantCulture);
         }
  
         // ISerializable routine used in deep copy operations

@@ -92,15 +92,14 @@ namespace Teldalia.Common.Entities
 			try { if (values.ContainsKey("EventGroupNameResID")) this._EventGroupNameResID = (int)Convert.ChangeType(values["EventGroupNameResID"], typeof(int)); } catch {}
 			try { if (values.ContainsKey("IsDeleted")) this._IsDeleted = (bool)Convert.ChangeType(values["IsDeleted"], typeof(bool)); } catch {}
 
-            // Unlike the fields above, this key is read without a guard, so a stream that lacks
-            // "EntityChanged" throws here and deserialization fails.
-            EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
-
             RestoreCustomObjectData(values);
 
             // Runs last so the restored fields do not count as edits; the object comes back with
             // no per-field change flags set.
             ResetChangeFlags();
+            // Unlike the fields above, this key is read without a guard, so a stream that lacks
+            // "EntityChanged" throws here and deserialization fails.
+            EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)

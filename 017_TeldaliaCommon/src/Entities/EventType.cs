@@ -460,17 +460,16 @@ namespace Teldalia.Common.Entities
             catch { }
 
 
-            // Unlike the fields above, this read has no guard: GetObjectData always writes
-            // "EntityChanged", so a stream without it throws KeyNotFoundException here and the
-            // object is not built.
-            this.EntityChanged = (bool)Convert.ChangeType(Keys["EntityChanged"], typeof(bool));
-
             //Restore Custom Class Specific members
             this.RestoreCustomObjectData(Keys);
 
             // Clear change flags last: the restored values are the stored state, not user edits,
             // so nothing should appear changed after deserialization.
             this.ResetChangeFlags();
+            // Unlike the fields above, this read has no guard: GetObjectData always writes
+            // "EntityChanged", so a stream without it throws KeyNotFoundException here and the
+            // object is not built.
+            this.EntityChanged = (bool)Convert.ChangeType(Keys["EntityChanged"], typeof(bool));
         }
 
 

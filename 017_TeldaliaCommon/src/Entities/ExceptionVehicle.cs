@@ -90,9 +90,9 @@ namespace Teldalia.Common.Entities
             }
             catch { }
 
-            this.EntityChanged = (bool)Convert.ChangeType(entries["EntityChanged"], typeof(bool));
             RestoreCustomObjectData(entries);
             ResetChangeFlags();
+            this.EntityChanged = (bool)Convert.ChangeType(entries["EntityChanged"], typeof(bool));
         }
 
         /// <summary>

@@ -203,16 +203,16 @@ namespace Teldalia.Common.Entities
 					_DateTimeAdded = (DateTime)Convert.ChangeType(values["DateTimeAdded"], typeof(DateTime));
 			}
 			catch {}
-			// EntityChanged is read without a ContainsKey guard or try block, so a stream lacking
-			// it throws here and the object is never built; GetObjectData always writes it, so
-			// streams from this class always carry it.
-			EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
 
 			// Restore any object data specified from custom (partial) classes for this entity
 			RestoreCustomObjectData(values);
 
 			// Reset change flags so we're starting fresh with this object from serialization data
 			ResetChangeFlags();
+			// EntityChanged is read without a ContainsKey guard or try block, so a stream lacking
+			// it throws here and the object is never built; GetObjectData always writes it, so
+			// streams from this class always carry it.
+			EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
 		}
 		#endregion
 		#region ISerializable & GetObjectData

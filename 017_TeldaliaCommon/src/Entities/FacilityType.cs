@@ -65,16 +65,16 @@ namespace Teldalia.Common.Entities
 				catch(Exception)
 				{
 				}
-				// Always written by GetObjectData, so it is read without a ContainsKey check; it
-				// throws when absent.
-				EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
 				#endregion // code to handle missing field values properly (if value missing, won't be originally stored)
 
 				RestoreCustomObjectData(values);
 
 				// Restore writes fields directly; this reset clears all change flags afterwards,
-				// EntityChanged included.
+				// EntityChanged included, so that flag is read after it.
 				ResetChangeFlags();
+				// Always written by GetObjectData, so it is read without a ContainsKey check; it
+				// throws when absent.
+				EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
 			}
 
 		// required by .NET Framework for object serialization support

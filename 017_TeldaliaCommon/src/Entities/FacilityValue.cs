@@ -115,14 +115,14 @@ namespace Teldalia.Common.Entities
             {
             }
 
+            this.RestoreCustomObjectData(values);
+            // Clears every per-field changed flag after restoring; this also sets EntityChanged
+            // back to false, so EntityChanged is read after it.
+            ResetChangeFlags();
             // Unlike the fields above, EntityChanged is read without a key check or try block, so
             // a stream lacking it makes this constructor throw a KeyNotFoundException.
             this.EntityChanged =
                 (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
-            this.RestoreCustomObjectData(values);
-            // Clears every per-field changed flag after restoring; this also sets EntityChanged
-            // back to false, so the value just read does not survive deserialization.
-            ResetChangeFlags();
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)

@@ -99,13 +99,13 @@ namespace Teldalia.Common.Entities
             {
             }
 
+            this.RestoreCustomObjectData(values);
+            // Clears the change flags and resets EntityChanged to false, so EntityChanged is read
+            // after it.
+            ResetChangeFlags();
             // EntityChanged has no key check or try block; a stream without it throws here.
             this.EntityChanged =
                 (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
-            this.RestoreCustomObjectData(values);
-            // Clears the change flags and resets EntityChanged to false, overwriting the value
-            // just read.
-            ResetChangeFlags();
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)

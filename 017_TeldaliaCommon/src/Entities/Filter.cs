@@ -298,15 +298,14 @@ namespace Teldalia.Common.Entities {
 
             }
             
-            // EntityChanged is always written by GetObjectData, so unlike the other fields it is
-            // read without a key check. ResetChangeFlags runs afterwards and clears it again.
-            EntityChanged = (bool) Convert.ChangeType(infoDict["EntityChanged"], typeof(bool));
-
             RestoreCustomObjectData(infoDict);
 
             // Per-field change flags are not transmitted, so a deserialized filter starts with
             // none set.
             ResetChangeFlags();
+            // EntityChanged is always written by GetObjectData, so unlike the other fields it is
+            // read without a key check. It is read after ResetChangeFlags, which would clear it.
+            EntityChanged = (bool) Convert.ChangeType(infoDict["EntityChanged"], typeof(bool));
 
         }
 

@@ -197,15 +197,15 @@ namespace Teldalia.Common.Entities
             }
             #endregion
 
+            RestoreCustomObjectData(dic);
+            // Runs last, so flags set while restoring custom data are cleared too.
+            ResetChangeFlags();
+
             #region EntityChanged
             // Read without a key check; a stream missing this entry throws. GetObjectData always
             // writes it.
             this.EntityChanged = (bool)Convert.ChangeType(dic["EntityChanged"], typeof(bool));
             #endregion
-
-            RestoreCustomObjectData(dic);
-            // Runs last, so flags set while restoring custom data are cleared too.
-            ResetChangeFlags();
         }
         #endregion // End of Constructors Region
 

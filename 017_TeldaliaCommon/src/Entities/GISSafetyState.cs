@@ -84,14 +84,14 @@ namespace Teldalia.Common.Entities
          {
          }
 
+         RestoreCustomObjectData(entityInfo);
+         // Resets the per-field flags after restoring, so a deserialized object reports no field
+         // as changed. EntityChanged is reset here too, by the ResetChangeFlags override, so it is
+         // read after this.
+         this.ResetChangeFlags();
          // EntityChanged is always written by GetObjectData, so it is read without a ContainsKey
          // check. A stream without it throws here.
          this.EntityChanged = (bool) Convert.ChangeType(entityInfo["EntityChanged"], typeof(bool));
-         RestoreCustomObjectData(entityInfo);
-         // Resets the per-field flags after restoring, so a deserialized object reports no field
-         // as changed. EntityChanged is reset here too, by the ResetChangeFlags override, which
-         // overwrites the value read above.
-         this.ResetChangeFlags();
       }
       
 

@@ -106,15 +106,15 @@ namespace Teldalia.Common.Entities
          {
          }
 
+         RestoreCustomObjectData(entityInfo);
+         // Resets the change flags after restoring, so a deserialized object reports no field as
+         // changed.
+         this.ResetChangeFlags();
          // EntityChanged is always written by GetObjectData, so it is read without a ContainsKey
          // check. The cached Schedule, User and GISRadarSequenceGroup objects are NonSerialized,
          // so after deserialization they are null. Their refresh times stay at DateTime.MinValue,
          // and only the IDs remain.
          this.EntityChanged = (bool) Convert.ChangeType(entityInfo["EntityChanged"], typeof(bool));
-         RestoreCustomObjectData(entityInfo);
-         // Resets the change flags after restoring, so a deserialized object reports no field as
-         // changed.
-         this.ResetChangeFlags();
       }
       
 

@@ -241,14 +241,14 @@ namespace Teldalia.Common.Entities
             catch
             {
             }
-            // EntityChanged is read without a ContainsKey guard or try block, so a payload lacking
-            // it throws out of the constructor; GetObjectData always writes it, so payloads
-            // produced by this class always carry it.
-            this.EntityChanged = (bool) Convert.ChangeType(dictionary["EntityChanged"], typeof(bool));
             this.RestoreCustomObjectData(dictionary);
             // Change flags are cleared last so that a freshly deserialized entity reports no
             // pending field changes, even though the fields above were filled.
             this.ResetChangeFlags();
+            // EntityChanged is read without a ContainsKey guard or try block, so a payload lacking
+            // it throws out of the constructor; GetObjectData always writes it, so payloads
+            // produced by this class always carry it.
+            this.EntityChanged = (bool) Convert.ChangeType(dictionary["EntityChanged"], typeof(bool));
         }
 
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)

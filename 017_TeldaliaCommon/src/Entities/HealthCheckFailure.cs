@@ -115,13 +115,13 @@ namespace Teldalia.Common.Entities
                 }
             }
             catch{}
+            RestoreCustomObjectData(serializationEntries);
+            // The flags are reset after the restore, so that the restored values count as
+            // unchanged; EntityChanged is copied from the stream after the reset.
+            ResetChangeFlags();
             // Unlike the fields above, EntityChanged is read without a guard, so a stream without
             // this entry throws KeyNotFoundException.
             EntityChanged = (bool)Convert.ChangeType(serializationEntries["EntityChanged"], typeof(bool));
-            RestoreCustomObjectData(serializationEntries);
-            // The flags are reset last, so that the restored values count as unchanged even though
-            // EntityChanged was just copied from the stream.
-            ResetChangeFlags();
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)

@@ -70,11 +70,11 @@ namespace Teldalia.Common.Entities
             try { if (values.ContainsKey("IsUserDefined")) _IsUserDefined = (bool)Convert.ChangeType(values["IsUserDefined"], typeof(bool)); }
             catch { }
 
+            RestoreCustomObjectData(values);
+            ResetChangeFlags();
             // This read has no key check: a stream without EntityChanged throws and the object is
             // not built.
             EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
-            RestoreCustomObjectData(values);
-            ResetChangeFlags();
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)

@@ -135,11 +135,11 @@ namespace Teldalia.Common.Entities
             catch
             {
             }
+            RestoreCustomObjectData(serializedValues);
+            ResetChangeFlags();
             // Read without a key check, so data without an EntityChanged entry makes this
             // constructor throw.
             EntityChanged = (Boolean)(Convert.ChangeType(serializedValues["EntityChanged"], typeof(Boolean)));
-            RestoreCustomObjectData(serializedValues);
-            ResetChangeFlags();
         }
 
         /// <summary>

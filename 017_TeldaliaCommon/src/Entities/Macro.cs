@@ -137,14 +137,13 @@ private	User	_User = null;
 			} catch {} 
 			
 			
-			// this needs to be set anyway
-			EntityChanged = (bool)(Convert.ChangeType(values["EntityChanged"], typeof(Boolean)));
-            
             RestoreCustomObjectData(values);
 
 			// Fields assigned here bypass the property setters, so change flags are cleared last
 			// to make a freshly deserialized entity report no field changes.
 			ResetChangeFlags();
+			// this needs to be set anyway
+			EntityChanged = (bool)(Convert.ChangeType(values["EntityChanged"], typeof(Boolean)));
 		}
 
 		#region ISerializable Members

@@ -64,9 +64,9 @@ namespace Teldalia.Common.Entities
             }
             catch { }
 
-            EntityChanged = (bool)Convert.ChangeType(dict["EntityChanged"], typeof(bool));
             RestoreCustomObjectData(dict);
             ResetChangeFlags();
+            EntityChanged = (bool)Convert.ChangeType(dict["EntityChanged"], typeof(bool));
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)

@@ -92,14 +92,14 @@ namespace Teldalia.Common.Entities
             try { if (dict.ContainsKey("CustomGroupID")) this._CustomGroupID = (int)Convert.ChangeType(dict["CustomGroupID"], typeof(int)); }
             catch { }
 
-            // Unlike the IDs, this key is read without a ContainsKey check. GetObjectData always
-            // writes it, so data missing it throws here.
-            this.EntityChanged = (bool)Convert.ChangeType(dict["EntityChanged"], typeof(bool));
             RestoreCustomObjectData(dict);
 
             // The fields above are set directly rather than through the property setters, so no
             // per-field change flag is raised while restoring.
             ResetChangeFlags();
+            // Unlike the IDs, this key is read without a ContainsKey check. GetObjectData always
+            // writes it, so data missing it throws here.
+            this.EntityChanged = (bool)Convert.ChangeType(dict["EntityChanged"], typeof(bool));
         }
 
 		#endregion Constructors

@@ -182,15 +182,15 @@ namespace Teldalia.Common.Entities
 					_SiteID = (int)Convert.ChangeType(dict["SiteID"], typeof(int));
 			}
 			catch {}
-			// EntityChanged is read outside any guard, so the key must be present. GetObjectData
-			// always writes it, so a stream from this class satisfies that.
-			EntityChanged = (bool)Convert.ChangeType(dict["EntityChanged"], typeof(bool));
 			// Custom data is restored before the flags are reset. As a result, anything
 			// RestoreCustomObjectData marks as changed is cleared as well.
 			RestoreCustomObjectData(dict);
 			// A freshly deserialized marker starts with every per-field Changed flag false.
-			// EntityChanged itself is also cleared here.
+			// EntityChanged itself is also cleared here, and restored below.
 			ResetChangeFlags();
+			// EntityChanged is read outside any guard, so the key must be present. GetObjectData
+			// always writes it, so a stream from this class satisfies that.
+			EntityChanged = (bool)Convert.ChangeType(dict["EntityChanged"], typeof(bool));
 		}
 		/// <summary>
 		/// Zero-valued IDs and points are not written, and the reader treats a missing key as 0.

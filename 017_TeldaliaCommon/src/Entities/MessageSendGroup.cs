@@ -88,14 +88,14 @@ namespace Teldalia.Common.Entities
                 }
             }
             catch { }
+
+            RestoreCustomObjectData(dict);
+            // Runs after the restore, so the flags set while restoring state start out cleared.
+            // Note that EntityChanged is also set back to false here, so it is restored below.
+            ResetChangeFlags();
             // EntityChanged is read without a key check, so a stream that lacks it throws here.
             // GetObjectData always writes it.
             EntityChanged = (bool)Convert.ChangeType(dict["EntityChanged"], typeof(bool));
-
-            RestoreCustomObjectData(dict);
-            // Runs last, so the flags set while restoring state start out cleared. Note that
-            // EntityChanged, restored just above, is also set back to false here.
-            ResetChangeFlags();
         }
 
         /// <summary>

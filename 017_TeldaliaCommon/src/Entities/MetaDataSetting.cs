@@ -122,15 +122,13 @@ int
 
 
 	
+			RestoreCustomObjectData( values );
+			// Assigning the private fields above never raised a change flag; the flags are cleared
+			// after the restore, and EntityChanged is then set from the stream.
+			ResetChangeFlags();
 			// This key is always written by GetObjectData, so it is read without a ContainsKey
 			// check; data lacking it makes the dictionary lookup throw and the constructor fails.
 			EntityChanged = (System.Boolean)System.Convert.ChangeType(values["EntityChanged"], typeof(System.Boolean));
-			
-			RestoreCustomObjectData( values );
-			// Assigning the private fields above never raised a change flag, but EntityChanged was
-			// set from the stream, so flags are cleared last to leave a freshly restored object
-			// unchanged.
-			ResetChangeFlags();
 		}
 
 // Serialiation support 

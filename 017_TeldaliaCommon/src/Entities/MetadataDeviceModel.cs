@@ -160,14 +160,14 @@ namespace Teldalia.Common.Entities
                 }
             }
             catch { }
+
+            RestoreCustomObjectData(dict);
+            // Clears all change flags after restoring, EntityChanged included, so EntityChanged is
+            // read after it.
+            ResetChangeFlags();
             // There is no key check on this entry, so a missing EntityChanged throws.
             // GetObjectData always writes it.
             EntityChanged = (bool)Convert.ChangeType(dict["EntityChanged"], typeof(bool));
-
-            RestoreCustomObjectData(dict);
-            // Clears all change flags after restoring, which includes the EntityChanged value read
-            // above.
-            ResetChangeFlags();
         }
 
         /// <summary>

@@ -115,11 +115,11 @@ namespace Teldalia.Common.Entities
 			catch {}
 			
 
-			// EntityChanged must be present in the stream, otherwise the lookup throws.
-			// ResetChangeFlags below then sets it back to false.
-			this.EntityChanged = (bool) Convert.ChangeType(infoList["EntityChanged"], typeof(bool));
 			this.RestoreCustomObjectData(infoList);
 			this.ResetChangeFlags();
+			// EntityChanged must be present in the stream, otherwise the lookup throws.
+			// It is read after ResetChangeFlags, which would set it back to false.
+			this.EntityChanged = (bool) Convert.ChangeType(infoList["EntityChanged"], typeof(bool));
 		}
         /// <summary>
 		/// This is used by the Serialization infrastructure. DO NOT USE IT directly in your code!

@@ -697,15 +697,15 @@ namespace Teldalia.Common.Entities
             }
             catch { }
 
-            // EntityChanged is read without a ContainsKey check, unlike the fields above.
-            // GetObjectData always writes this entry, so every stream written by this class
-            // carries it.
-            EntityChanged = (Boolean)Convert.ChangeType(list["EntityChanged"], typeof(Boolean));
             RestoreCustomObjectData(list);
             // Change flags are cleared after all values are restored, so the rebuilt object starts
             // with no field marked as edited. The assignments above go to the backing fields and
             // never through the setters, so nothing here is recorded by TrackFieldValueChange.
             ResetChangeFlags();
+            // EntityChanged is read without a ContainsKey check, unlike the fields above.
+            // GetObjectData always writes this entry, so every stream written by this class
+            // carries it.
+            EntityChanged = (Boolean)Convert.ChangeType(list["EntityChanged"], typeof(Boolean));
         }
 
         /// <summary>

@@ -107,16 +107,15 @@ namespace Teldalia.Common.Entities
                 catch { }
 
 
-                // Read with no key check or try block, so a payload without EntityChanged makes
-                // the constructor throw.
-                EntityChanged = (bool)Convert.ChangeType(_dic["EntityChanged"], typeof(bool));
-
                 // Restore custom serialization
                 RestoreCustomObjectData(_dic);
 
-                // Clearing change flags here also resets EntityChanged, so a deserialized instance
-                // starts unchanged regardless of the stored flag.
+                // Clearing change flags here also resets EntityChanged, so the stored flag is
+                // restored after it.
                 ResetChangeFlags();
+                // Read with no key check or try block, so a payload without EntityChanged makes
+                // the constructor throw.
+                EntityChanged = (bool)Convert.ChangeType(_dic["EntityChanged"], typeof(bool));
 			}
 
 		/// <summary>

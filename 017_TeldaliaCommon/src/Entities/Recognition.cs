@@ -171,14 +171,13 @@ namespace Teldalia.Common.Entities
 			{
 			}
 			
-			// Unlike the fields above, this key is read without a presence check or try block.
-			// GetObjectData always writes it, and a stream without it throws KeyNotFoundException.
-			EntityChanged = (bool) Convert.ChangeType(dicVals["EntityChanged"], typeof(bool));
-
 			RestoreCustomObjectData(dicVals);
 					
 			// Every per-field Changed flag starts out false on a deserialized instance.
 			ResetChangeFlags();
+			// Unlike the fields above, this key is read without a presence check or try block.
+			// GetObjectData always writes it, and a stream without it throws KeyNotFoundException.
+			EntityChanged = (bool) Convert.ChangeType(dicVals["EntityChanged"], typeof(bool));
 		}
 
 		/// <summary>

@@ -141,13 +141,13 @@ namespace Teldalia.Common.Entities
             {
             }
 
+            RestoreCustomObjectData(_serializedMembers);
+            // Clears EntityChanged together with every per-field flag, so EntityChanged is restored
+            // after it.
+            ResetChangeFlags();
             // Unlike the fields above, EntityChanged is read without a key check; a stream without
             // it throws KeyNotFoundException and the object is not created.
             EntityChanged = (bool)Convert.ChangeType(_serializedMembers["EntityChanged"], typeof(bool));
-            RestoreCustomObjectData(_serializedMembers);
-            // Runs last, so EntityChanged, which was just restored, is cleared again together with
-            // every per-field flag.
-            ResetChangeFlags();
         }
 
         /// <summary>

@@ -76,16 +76,15 @@ namespace Teldalia.Common.Entities
 			// try to assign a field called SavedFileID
             try { if(values.ContainsKey("SavedFileID")) _SavedFileID = (int) Convert.ChangeType(values["SavedFileID"], typeof(int)); } catch { }
 
-            // Unlike the ID fields this read is unguarded: a stream without an EntityChanged entry
-            // throws KeyNotFoundException and deserialization fails.
-            EntityChanged = (bool) Convert.ChangeType(values["EntityChanged"], typeof(bool));
-
             // Custom data is restored before ResetChangeFlags, so custom fields set during restore
             // are also left unflagged.
             RestoreCustomObjectData(values);
 
             // reset change flags after deserialization
             ResetChangeFlags();
+            // Unlike the ID fields this read is unguarded: a stream without an EntityChanged entry
+            // throws KeyNotFoundException and deserialization fails.
+            EntityChanged = (bool) Convert.ChangeType(values["EntityChanged"], typeof(bool));
         }
 
         /// <summary>

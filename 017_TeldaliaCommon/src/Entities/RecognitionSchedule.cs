@@ -75,16 +75,15 @@ namespace Teldalia.Common.Entities
 			// try to assign a field called CameraID
             try { if(values.ContainsKey("CameraID")) _CameraID = (int) Convert.ChangeType(values["CameraID"], typeof(int)); } catch { }
 
-            // This lookup has no guard: a stream lacking EntityChanged throws and deserialization
-            // fails.
-            EntityChanged = (bool) Convert.ChangeType(values["EntityChanged"], typeof(bool));
-
             // Restoring custom data comes before ResetChangeFlags, so nothing restored is reported
             // as changed.
             RestoreCustomObjectData(values);
 
             // reset change flags after deserialization
             ResetChangeFlags();
+            // This lookup has no guard: a stream lacking EntityChanged throws and deserialization
+            // fails.
+            EntityChanged = (bool) Convert.ChangeType(values["EntityChanged"], typeof(bool));
         }
 
         /// <summary>

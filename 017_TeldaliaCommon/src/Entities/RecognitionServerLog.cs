@@ -171,14 +171,13 @@ namespace Teldalia.Common.Entities
 			try { if (vals.ContainsKey("SavedFileID")) _SavedFileID = (int)Convert.ChangeType(vals["SavedFileID"], typeof(int)); } catch { ; }
 			try { if (vals.ContainsKey("RecognitionViolationTypeID")) _RecognitionViolationTypeID = (int)Convert.ChangeType(vals["RecognitionViolationTypeID"], typeof(int)); } catch { ; }
 
-			// Get base data
-			EntityChanged = (bool)Convert.ChangeType(vals["EntityChanged"], typeof(bool));
-
 			// Restore custom object data
 			RestoreCustomObjectData(vals);
 
 			// Reset change flags
 			ResetChangeFlags();
+			// Get base data
+			EntityChanged = (bool)Convert.ChangeType(vals["EntityChanged"], typeof(bool));
 	  }
 		/// <summary>
 		/// Serialization function for the RecognitionServerLog class.

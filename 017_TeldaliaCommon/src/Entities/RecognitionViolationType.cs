@@ -109,12 +109,12 @@ namespace Teldalia.Common.Entities
 			}
 			catch{}
 
-			// EntityChanged is always written, so it is read without a guard. Its value is then
-			// cleared by ResetChangeFlags, and the instance starts unchanged.
-			EntityChanged = (bool)Convert.ChangeType(entries["EntityChanged"], typeof(bool));
 			RestoreCustomObjectData(entries);
 
 			ResetChangeFlags();
+			// EntityChanged is always written, so it is read without a guard. It is read after
+			// ResetChangeFlags, which would clear it.
+			EntityChanged = (bool)Convert.ChangeType(entries["EntityChanged"], typeof(bool));
 		}
 		public void GetObjectData(SerializationInfo info, StreamingContext context) 
 		{

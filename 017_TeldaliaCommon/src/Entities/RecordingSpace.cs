@@ -119,14 +119,14 @@ namespace Teldalia.Common.Entities
                 }
             }
             catch { }
+            RestoreCustomObjectData(_values);
+            // Reset runs after the restore, so the restored values and custom data count as
+            // unchanged; this also clears EntityChanged, which is therefore restored after it.
+            this.ResetChangeFlags();
             // Unlike the column entries above, this read is not guarded: GetObjectData always
             // writes EntityChanged, so a stream without it throws here instead of falling back to
             // a default.
             this.EntityChanged = (bool)Convert.ChangeType(_values["EntityChanged"], typeof(bool));
-            RestoreCustomObjectData(_values);
-            // Reset runs last, so the restored values and custom data count as unchanged; this
-            // also clears the EntityChanged value just restored.
-            this.ResetChangeFlags();
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)

@@ -203,15 +203,15 @@ namespace Teldalia.Common.Entities {
 			try {
 				if (dicInfo.ContainsKey("IsDeleted")) _IsDeleted = (bool) Convert.ChangeType(dicInfo["IsDeleted"], typeof(bool));
 			} catch { }
-            // EntityChanged is always written by GetObjectData, so it is read without a guard; a
-            // payload lacking it throws here.
-            EntityChanged = (bool)Convert.ChangeType(dicInfo["EntityChanged"], typeof(bool));
 
 			// custom object de-serialization
 			RestoreCustomObjectData(dicInfo);
 
 			// reset change flags
 			ResetChangeFlags();
+            // EntityChanged is always written by GetObjectData, so it is read without a guard; a
+            // payload lacking it throws here.
+            EntityChanged = (bool)Convert.ChangeType(dicInfo["EntityChanged"], typeof(bool));
         }
 
 		/// <summary>

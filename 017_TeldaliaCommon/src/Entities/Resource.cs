@@ -149,15 +149,15 @@ namespace Teldalia.Common.Entities {
 			try {
 				if (dicInfo.ContainsKey("Description")) _Description = (string) Convert.ChangeType(dicInfo["Description"], typeof(string));
 			} catch { }
-            // EntityChanged is always written by GetObjectData, so it is read without a guard; a
-            // payload lacking it throws.
-            EntityChanged = (bool)Convert.ChangeType(dicInfo["EntityChanged"], typeof(bool));
 
 			// custom object de-serialization
 			RestoreCustomObjectData(dicInfo);
 
 			// reset change flags
 			ResetChangeFlags();
+            // EntityChanged is always written by GetObjectData, so it is read without a guard; a
+            // payload lacking it throws.
+            EntityChanged = (bool)Convert.ChangeType(dicInfo["EntityChanged"], typeof(bool));
         }
 
 		/// <summary>

@@ -167,16 +167,15 @@ namespace Teldalia.Common.Entities
 			try{if (serializationData.ContainsKey("ProcThreads")) _ProcThreads = (System.Int32)Convert.ChangeType(serializationData["ProcThreads"], typeof(System.Int32));}catch{}
 			try{if (serializationData.ContainsKey("DateTimeChecked")) _DateTimeChecked = (System.DateTime)Convert.ChangeType(serializationData["DateTimeChecked"], typeof(System.DateTime));}catch{}
 
-			// base class entity state
-			this.EntityChanged = (System.Boolean)Convert.ChangeType(serializationData["EntityChanged"], typeof(System.Boolean));
-
 			// custom data
 			this.RestoreCustomObjectData(serializationData);
 
-			// Clears every change flag and EntityChanged after the restore, so the tracked state
-			// is not carried across serialization. This runs after EntityChanged is read above, so
-			// it overwrites that value.
+			// Clears every change flag and EntityChanged after the restore, so the per-field state
+			// is not carried across serialization. EntityChanged is read after this, so its value
+			// is kept.
 			this.ResetChangeFlags();
+			// base class entity state
+			this.EntityChanged = (System.Boolean)Convert.ChangeType(serializationData["EntityChanged"], typeof(System.Boolean));
 		}
  
 		/// <summary>

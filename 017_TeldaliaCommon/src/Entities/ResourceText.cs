@@ -66,13 +66,13 @@ namespace Teldalia.Common.Entities {
 				if(a.ContainsKey("Text")) this._Text = (string)Convert.ChangeType(a["Text"],typeof(string));
 			}
 			catch {}
-			// Unlike the fields above, this read is not guarded: a stream without an
-			// "EntityChanged" entry throws here. GetObjectData always writes it.
-			EntityChanged = (bool)Convert.ChangeType(a["EntityChanged"],typeof(bool));
 			RestoreCustomObjectData(a);
 			// Flags are cleared last so that restoring fields and custom data does not leave the
 			// object marked as edited.
 			ResetChangeFlags();
+			// Unlike the fields above, this read is not guarded: a stream without an
+			// "EntityChanged" entry throws here. GetObjectData always writes it.
+			EntityChanged = (bool)Convert.ChangeType(a["EntityChanged"],typeof(bool));
 		}
 		public void GetObjectData(SerializationInfo info, StreamingContext context) {
 			// Zero ids and an empty Text are left out of the stream. On reading back, missing keys

@@ -235,15 +235,14 @@ namespace Teldalia.Common.Entities
             catch {}
 
 
-            // Unlike the fields above, EntityChanged is read without a guard, so a stream without
-            // that key throws KeyNotFoundException.
-            EntityChanged = (bool)Convert.ChangeType(_fieldDictionary["EntityChanged"], typeof(bool));
-            
             RestoreCustomObjectData(_fieldDictionary);
             
             // Flags are cleared last so that assignments made while restoring do not mark the role
             // as edited.
             ResetChangeFlags();
+            // Unlike the fields above, EntityChanged is read without a guard, so a stream without
+            // that key throws KeyNotFoundException.
+            EntityChanged = (bool)Convert.ChangeType(_fieldDictionary["EntityChanged"], typeof(bool));
             
         }
 

@@ -112,14 +112,14 @@ namespace Teldalia.Common.Entities
           _Sequence = (int)Convert.ChangeType(values["Sequence"], typeof(int));
       }
       catch { }
-      // EntityChanged is read without a key check, so a payload lacking it throws and
-      // deserialization fails.
-      this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
 
       RestoreCustomObjectData(values);
       // Change flags are cleared after custom data is restored, so the rebuilt entity reports no
       // per-field changes.
       this.ResetChangeFlags();
+      // EntityChanged is read without a key check, so a payload lacking it throws and
+      // deserialization fails.
+      this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
     }
 
     public void GetObjectData(SerializationInfo info, StreamingContext context)

@@ -175,14 +175,14 @@ namespace Teldalia.Common.Entities
                     this._Hash = (string)Convert.ChangeType(dix["Hash"], typeof(string));
             }
             catch { /* silent */ }
-            // Unlike the fields above, EntityChanged is read without a guard. A stream missing
-            // this entry throws out of the constructor. Its value is then overwritten by
-            // ResetChangeFlags.
-            this.EntityChanged = (bool)Convert.ChangeType(dix["EntityChanged"], typeof(bool));
             RestoreCustomObjectData(dix);
             // The object comes back in the freshly loaded state, so the values read above do not
             // count as edits.
             ResetChangeFlags();
+            // Unlike the fields above, EntityChanged is read without a guard. A stream missing
+            // this entry throws out of the constructor. It is read after ResetChangeFlags, which
+            // would overwrite it.
+            this.EntityChanged = (bool)Convert.ChangeType(dix["EntityChanged"], typeof(bool));
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)

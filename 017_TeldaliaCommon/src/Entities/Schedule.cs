@@ -240,13 +240,13 @@ namespace Teldalia.Common.Entities
             try { if (dictionary.ContainsKey("TimeZone")) _TimeZone = (string)Convert.ChangeType(dictionary["TimeZone"], typeof(string)); } catch { }
             try { if (dictionary.ContainsKey("IsUserDefined")) _IsUserDefined = (bool)Convert.ChangeType(dictionary["IsUserDefined"], typeof(bool)); } catch { }
             try { if (dictionary.ContainsKey("IsDeleted")) _IsDeleted = (bool)Convert.ChangeType(dictionary["IsDeleted"], typeof(bool)); } catch { }
-            // Unlike the other fields, this key is read without a guard. GetObjectData always
-            // writes it, so data from that method always carries it.
-            EntityChanged = (bool)Convert.ChangeType(dictionary["EntityChanged"], typeof(bool));
             RestoreCustomObjectData(dictionary);
             // The loaded values are the baseline, so every change flag is cleared after they are
             // restored.
             ResetChangeFlags();
+            // Unlike the other fields, this key is read without a guard. GetObjectData always
+            // writes it, so data from that method always carries it.
+            EntityChanged = (bool)Convert.ChangeType(dictionary["EntityChanged"], typeof(bool));
         }
 
         /// <summary>

@@ -107,13 +107,12 @@ namespace Teldalia.Common.Entities {
 			try { if (_tmp.ContainsKey("VAType"))
 				this._VAType = (VAType)Convert.ChangeType(_tmp["VAType"], typeof(VAType));
 			} catch { }
+			RestoreCustomObjectData(_tmp);
+			// ResetChangeFlags also clears EntityChanged, so its value is restored after it.
+			ResetChangeFlags();
 			// Unlike the other fields, EntityChanged is read unguarded: a stream without it throws
 			// KeyNotFoundException.
 			this.EntityChanged = (bool)Convert.ChangeType(_tmp["EntityChanged"], typeof(bool));
-			RestoreCustomObjectData(_tmp);
-			// ResetChangeFlags also clears EntityChanged, so the value restored just above does
-			// not survive construction.
-			ResetChangeFlags();
 		}
 		public void GetObjectData(SerializationInfo info, StreamingContext context) {
 			// Zero and empty values are not written. The reading constructor treats an absent key

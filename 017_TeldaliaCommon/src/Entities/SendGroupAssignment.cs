@@ -83,10 +83,11 @@ namespace Teldalia.Common.Entities {
 			try { if (_tmp.ContainsKey("RoleID"))
 				this._RoleID = (int)Convert.ChangeType(_tmp["RoleID"], typeof(int));
 			} catch { }
-			// Throws if the EntityChanged entry is missing. ResetChangeFlags then clears it again.
-			this.EntityChanged = (bool)Convert.ChangeType(_tmp["EntityChanged"], typeof(bool));
 			RestoreCustomObjectData(_tmp);
 			ResetChangeFlags();
+			// Throws if the EntityChanged entry is missing. Read after ResetChangeFlags, which
+			// would clear it.
+			this.EntityChanged = (bool)Convert.ChangeType(_tmp["EntityChanged"], typeof(bool));
 		}
 		public void GetObjectData(SerializationInfo info, StreamingContext context) {
 			// Zero IDs are omitted. The reading constructor restores them as 0 because their keys

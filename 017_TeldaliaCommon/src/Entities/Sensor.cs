@@ -98,16 +98,15 @@ namespace Teldalia.Common.Entities
 			}
 			catch { }
 
-            // TeldaliaBase deserialisation code for EntityChanged
-			val = Convert.ChangeType(dicInfo["EntityChanged"], typeof(Boolean));
-			EntityChanged = (Boolean)val;
-
             // Enable derived class to customise de-serialisation
             RestoreCustomObjectData(dicInfo);
 
-			// Clears every per-field changed flag, including EntityChanged set just above, so a
-			// freshly deserialised sensor starts out unchanged.
+			// Clears every per-field changed flag, including EntityChanged, which is restored
+			// below.
 			ResetChangeFlags();
+            // TeldaliaBase deserialisation code for EntityChanged
+			val = Convert.ChangeType(dicInfo["EntityChanged"], typeof(Boolean));
+			EntityChanged = (Boolean)val;
         }
 
 		public void GetObjectData(SerializationInfo info, StreamingContext context)

@@ -87,14 +87,13 @@ namespace Teldalia.Common.Entities
 			}
 			catch { }
 
-            // TeldaliaBase deserialisation code for EntityChanged
-			val = Convert.ChangeType(dicInfo["EntityChanged"], typeof(Boolean));
-			EntityChanged = (Boolean)val;
-
             // Enable derived class to customise de-serialisation
             RestoreCustomObjectData(dicInfo);
 
 			ResetChangeFlags();
+            // TeldaliaBase deserialisation code for EntityChanged
+			val = Convert.ChangeType(dicInfo["EntityChanged"], typeof(Boolean));
+			EntityChanged = (Boolean)val;
         }
 
 		public void GetObjectData(SerializationInfo info, StreamingContext context)

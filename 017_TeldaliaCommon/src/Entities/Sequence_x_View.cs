@@ -162,15 +162,15 @@ namespace Teldalia.Common.Entities
             {
             }
 
-            // EntityChanged is read without a ContainsKey check or try block, unlike every field
-            // above; GetObjectData always writes it, so a stream lacking it throws here and the
-            // object is not built.
-            EntityChanged = ((bool)(Convert.ChangeType(values["EntityChanged"], typeof(bool))));
             RestoreCustomObjectData(values);
             // Change flags are cleared last, after custom data is restored, so a freshly
             // deserialized object reports no pending edits even though every field was just
             // assigned.
             this.ResetChangeFlags();
+            // EntityChanged is read without a ContainsKey check or try block, unlike every field
+            // above; GetObjectData always writes it, so a stream lacking it throws here and the
+            // object is not built.
+            EntityChanged = ((bool)(Convert.ChangeType(values["EntityChanged"], typeof(bool))));
         }
         #endregion
 

@@ -286,17 +286,16 @@ namespace Teldalia.Common.Entities
             {
             }
             
+            RestoreCustomObjectData(fieldInfo);
+
+            // Change flags are cleared after the restore, so a freshly deserialized object reports
+            // no per-field edits; EntityChanged is restored from the stream after this. The restore
+            // steps above write the backing fields directly and raise no notifications.
+            ResetChangeFlags();
             // Unlike every field above, EntityChanged is read without a ContainsKey check or
             // try/catch, so a stream that lacks this entry makes deserialization throw.
             // GetObjectData always writes it, so streams produced by this class carry it.
             EntityChanged = (bool)Convert.ChangeType(fieldInfo["EntityChanged"], typeof(bool));
-
-            RestoreCustomObjectData(fieldInfo);
-
-            // Change flags are cleared last, so a freshly deserialized object reports no per-field
-            // edits even though EntityChanged was just restored from the stream. The restore steps
-            // above write the backing fields directly and raise no notifications.
-            ResetChangeFlags();
         } //Server(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)

@@ -98,10 +98,10 @@ namespace Teldalia.Common.Entities
                 if (propertyNames.ContainsKey("Color")) _Color = (string)Convert.ChangeType(propertyNames["Color"], typeof(string));
             }
             catch { }
-            // Always written by GetObjectData, and unguarded here, so a missing key throws.
-            EntityChanged = (bool)Convert.ChangeType(propertyNames["EntityChanged"], typeof(bool));
             RestoreCustomObjectData(propertyNames);
             ResetChangeFlags();
+            // Always written by GetObjectData, and unguarded here, so a missing key throws.
+            EntityChanged = (bool)Convert.ChangeType(propertyNames["EntityChanged"], typeof(bool));
 
         }
 

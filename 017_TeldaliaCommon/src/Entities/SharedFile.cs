@@ -112,15 +112,14 @@ namespace Teldalia.Common.Entities
 			try	{ if (serializationItems.ContainsKey("Hash")) this._Hash = (string) Convert.ChangeType(serializationItems["Hash"], typeof(string)); }
 			catch { }
 			
-			// Unlike the fields above, this key is read without a guard. Data lacking
-			// EntityChanged makes deserialization throw.
-			this.EntityChanged = (bool) Convert.ChangeType(serializationItems["EntityChanged"], typeof(bool));
-
 			// restore the custom object data
 			RestoreCustomObjectData(serializationItems);
 
 			// reset the internal field change flags
 			this.ResetChangeFlags();
+			// Unlike the fields above, this key is read without a guard. Data lacking
+			// EntityChanged makes deserialization throw.
+			this.EntityChanged = (bool) Convert.ChangeType(serializationItems["EntityChanged"], typeof(bool));
 		}
 
 		public void GetObjectData(SerializationInfo info, StreamingContext context)

@@ -139,13 +139,13 @@ namespace Teldalia.Common.Entities
             }
             catch{}
 
-            // Unlike the fields above, this key is read without a ContainsKey check. A stream
-            // without EntityChanged makes the constructor throw.
-            this.EntityChanged = (bool) Convert.ChangeType(v["EntityChanged"], typeof(bool));
             // Custom and base data are restored before the flags are reset, so nothing restored
             // here shows as a field change.
             RestoreCustomObjectData(v);
             this.ResetChangeFlags();
+            // Unlike the fields above, this key is read without a ContainsKey check. A stream
+            // without EntityChanged makes the constructor throw.
+            this.EntityChanged = (bool) Convert.ChangeType(v["EntityChanged"], typeof(bool));
         }
         #endregion
 

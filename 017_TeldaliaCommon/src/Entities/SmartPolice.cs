@@ -162,16 +162,15 @@ namespace Teldalia.Common.Entities
 			try { if (values.ContainsKey("DateTimeAdded")) { _DateTimeAdded = (DateTime)Convert.ChangeType(values["DateTimeAdded"], typeof(DateTime)); } } catch { }
 			try { if (values.ContainsKey("CameraID")) { _CameraID = (int)Convert.ChangeType(values["CameraID"], typeof(int)); } } catch { }
 			
-			// EntityChanged is read without the ContainsKey and try guard the fields use, so a
-			// stream that lacks it makes deserialization throw. GetObjectData always writes it.
-			EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
-
 			RestoreCustomObjectData(values);
 			
 			// Loading from the stream must not leave the per-field change flags set.
-			// ResetChangeFlags also sets EntityChanged to false, so the value restored above does
-			// not survive this call.
+			// ResetChangeFlags also sets EntityChanged to false, so that value is restored after
+			// this call.
 			ResetChangeFlags();
+			// EntityChanged is read without the ContainsKey and try guard the fields use, so a
+			// stream that lacks it makes deserialization throw. GetObjectData always writes it.
+			EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
 		}
 
 		public void GetObjectData(SerializationInfo info, StreamingContext context)

@@ -108,14 +108,14 @@ namespace Teldalia.Common.Entities
             try { if (values.ContainsKey("FailureReason")) _FailureReason = (string)Convert.ChangeType(values["FailureReason"], typeof(string)); }
                 catch { }
 
+            RestoreCustomObjectData(values);
+            // Flags are cleared before EntityChanged is restored, so the reset does not clear the
+            // restored value.
+            ResetChangeFlags();
             // Unlike the fields above, this read is not guarded: a stream without an
             // "EntityChanged" entry makes deserialization throw, so GetObjectData must always
             // write it.
             EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
-            RestoreCustomObjectData(values);
-            // Flags are cleared after EntityChanged is restored, so the restored value does not
-            // survive; it ends false once this constructor returns.
-            ResetChangeFlags();
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)

@@ -308,16 +308,16 @@ namespace Teldalia.Common.Entities
 				
             }catch{}
             
+            // Custom fields go back before ResetChangeFlags, so change flags set while restoring
+            // them are cleared too and the copy starts out unchanged.
+            this.RestoreCustomObjectData(values);
+            // Clearing the flags after the restore means only edits made after deserialization
+            // count as changes. EntityChanged is cleared here as well, so it is restored after it.
+            ResetChangeFlags();
             // EntityChanged is read with no ContainsKey check or try/catch, unlike every other
             // entry, so data that lacks it makes this constructor throw. GetObjectData always
             // writes it.
             this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"],typeof(bool));
-            // Custom fields go back before ResetChangeFlags, so change flags set while restoring
-            // them are cleared too and the copy starts out unchanged.
-            this.RestoreCustomObjectData(values);
-            // Clearing the flags last means only edits made after deserialization count as
-            // changes. The EntityChanged value just restored is cleared here as well.
-            ResetChangeFlags();
         }
         
         [System.Security.Permissions.SecurityPermission(System.Security.Permissions.SecurityAction.Demand, SerializationFormatter = true)]

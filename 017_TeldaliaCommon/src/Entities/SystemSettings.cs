@@ -100,16 +100,15 @@ namespace Teldalia.Common.Entities
 			}
 			catch { /* ignore any exceptions, leave field at default value */ }
 
+			RestoreCustomObjectData(properties);
+			// Change flags are cleared after custom data is restored. A freshly deserialized
+			// object therefore reports no field as changed; EntityChanged is cleared too, and gets
+			// its stored value back after this reset.
+			ResetChangeFlags();
 			// Unlike the field reads above, EntityChanged is read without a presence check, so
 			// every stream must carry it; GetObjectData always writes it, which keeps the two
 			// sides matched.
 			EntityChanged = (bool)Convert.ChangeType(properties["EntityChanged"], typeof(bool));
-
-			RestoreCustomObjectData(properties);
-			// Change flags are cleared last, after custom data is restored. A freshly deserialized
-			// object therefore reports no field as changed, while EntityChanged keeps its stored
-			// value only until this reset clears it too.
-			ResetChangeFlags();
 		}
 
 		#endregion
@@ -512,14 +511,13 @@ namespace Teldalia.Common.Entities
 			}
 			catch { /* ignore any exceptions, leave field at default value */ }
 
+			RestoreCustomObjectData(properties);
+			// Change flags are cleared after custom data is restored, so nothing restored counts
+			// as a pending field change; EntityChanged is restored after the reset.
+			ResetChangeFlags();
 			// EntityChanged is read without a presence check, so the stream must contain it;
 			// GetObjectData always writes it.
 			EntityChanged = (bool)Convert.ChangeType(properties["EntityChanged"], typeof(bool));
-
-			RestoreCustomObjectData(properties);
-			// Change flags are cleared after custom data is restored, so nothing restored counts
-			// as a pending field change, and EntityChanged ends up false as well.
-			ResetChangeFlags();
 		}
 
 		#endregion

@@ -172,9 +172,9 @@ namespace Teldalia.Common.Entities
             catch
             {
             }
-            this.EntityChanged = (bool) Convert.ChangeType(dictionary["EntityChanged"], typeof(bool));
             this.RestoreCustomObjectData(dictionary);
             this.ResetChangeFlags();
+            this.EntityChanged = (bool) Convert.ChangeType(dictionary["EntityChanged"], typeof(bool));
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)

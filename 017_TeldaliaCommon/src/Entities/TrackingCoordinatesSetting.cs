@@ -137,13 +137,13 @@ namespace Teldalia.Common.Entities
 			catch { }
 			try { if (values.ContainsKey("AdditionalParams")) _AdditionalParams = (string)Convert.ChangeType(values["AdditionalParams"], typeof(string)); }
 			catch { }
-			// No ContainsKey guard here, because GetObjectData always writes EntityChanged.
-			this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
 			// Custom fields are restored from the same dictionary, after the generated fields.
 			RestoreCustomObjectData(values);
 			// Clears the per-field change flags so the new copy starts with no pending field
 			// changes.
 			ResetChangeFlags();
+			// No ContainsKey guard here, because GetObjectData always writes EntityChanged.
+			this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
 		}
 
 		/// <summary>

@@ -94,12 +94,12 @@ namespace Teldalia.Common.Entities
 			// IsDeleted is only written when true, so a missing key keeps the default false.
 			try { if (values.ContainsKey("IsDeleted")) _IsDeleted = (bool)Convert.ChangeType(values["IsDeleted"], typeof(bool)); }
 			catch { }
-			// Read without a guard, because GetObjectData always writes EntityChanged.
-			this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
 			RestoreCustomObjectData(values);
 			// Clears the per-field change flags so the new copy starts with no pending field
 			// changes.
 			ResetChangeFlags();
+			// Read without a guard, because GetObjectData always writes EntityChanged.
+			this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
 		}
 
 		/// <summary>

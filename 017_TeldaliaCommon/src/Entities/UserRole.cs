@@ -85,10 +85,10 @@ namespace Teldalia.Common.Entities
       catch
       {
       }
-      EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
       RestoreCustomObjectData(values);
       // Field flags are cleared after restoring, so only later setter calls mark fields changed.
       ResetChangeFlags();
+      EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
     }
 
     /// <summary>

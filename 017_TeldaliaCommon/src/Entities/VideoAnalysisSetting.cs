@@ -119,14 +119,13 @@ namespace Teldalia.Common.Entities
       }
       catch { }
 
-      // This key is read without a ContainsKey check. GetObjectData always writes it, so a stream
-      // not produced by that method can throw here.
-      EntityChanged = (bool)Convert.ChangeType(dict["EntityChanged"], typeof(bool));
-
       RestoreCustomObjectData(dict);
       // Restoring fields writes the backing fields directly, so the per-field change flags are
       // cleared to match a freshly loaded entity.
       ResetChangeFlags();
+      // This key is read without a ContainsKey check. GetObjectData always writes it, so a stream
+      // not produced by that method can throw here.
+      EntityChanged = (bool)Convert.ChangeType(dict["EntityChanged"], typeof(bool));
     }
 
     /// <summary>

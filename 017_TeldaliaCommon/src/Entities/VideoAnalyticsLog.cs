@@ -224,9 +224,9 @@ public class VideoAnalyticsLog : TeldaliaBase, INotifyPropertyChanged, ISerializ
 				_ObjRecoName = (string)Convert.ChangeType(dict["ObjRecoName"], typeof(string));
 		}
 		catch{}
-		EntityChanged = (bool)Convert.ChangeType(dict["EntityChanged"], typeof(bool));
 		RestoreCustomObjectData(dict);
 		ResetChangeFlags();			
+		EntityChanged = (bool)Convert.ChangeType(dict["EntityChanged"], typeof(bool));
 	}
 
 	public void GetObjectData(SerializationInfo info, StreamingContext context)

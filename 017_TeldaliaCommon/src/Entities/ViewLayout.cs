@@ -183,14 +183,14 @@ namespace Teldalia.Common.Entities
             {
             }
             
-            // Unlike the fields above, EntityChanged is read without a ContainsKey check.
-            // GetObjectData always writes it.
-            this.EntityChanged = (Boolean)Convert.ChangeType(dct["EntityChanged"] , typeof(Boolean));
             this.RestoreCustomObjectData(dct);
 
             // Runs after RestoreCustomObjectData, so the rebuilt instance reports no changed
-            // fields, and EntityChanged is false, whatever was read above.
+            // fields; EntityChanged is restored after it.
             ResetChangeFlags();
+            // Unlike the fields above, EntityChanged is read without a ContainsKey check.
+            // GetObjectData always writes it.
+            this.EntityChanged = (Boolean)Convert.ChangeType(dct["EntityChanged"] , typeof(Boolean));
         }
         /// <summary>
         /// Zero IDs and an empty Description are left out to keep the payload small. The
