@@ -326,7 +326,7 @@ namespace Teldalia.Common.Entities
                 }
                 else
                 {
-                    throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "BackupStorage", "attempt to change ID value");
                 }
             }
         }
@@ -960,7 +960,7 @@ namespace Teldalia.Common.Entities
                 }
                 else
                 {
-                    throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "CameraAudioConnection", "attempt to change ID value");
                 }
             }
         }

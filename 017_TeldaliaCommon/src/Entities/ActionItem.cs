@@ -1101,7 +1101,7 @@ namespace Teldalia.Common.Entities
 					OnIdChanged(value);
 					return;
 				}
-				throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+				throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ActionItem", "attempt to change ID value");
 			}
 		}
 		new public ActionItem Clone()

@@ -725,8 +725,7 @@ namespace Teldalia.Common.Entities
             {
                 if (_ActionLogID > 0)
                 {
-                    // The entity name passed here reads "ActionType" although this is ActionLog.
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionLog", "attempt to change ID value");
                 }
                 else
                 {

@@ -215,7 +215,7 @@ namespace Teldalia.Common.Entities
                 }
                 throw new InvalidRequestException(SeverityLevel.Critical,
                     LoggingLevel.Production,
-                    "ActionType",
+                    "ActionTaken",
                     "attempt to change ID value");
             }
         }

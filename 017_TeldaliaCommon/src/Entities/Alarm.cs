@@ -727,7 +727,7 @@ namespace Teldalia.Common.Entities
                     return;
                 }
                 throw new InvalidRequestException(SeverityLevel.Critical,
-                    LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    LoggingLevel.Production, "Alarm", "attempt to change ID value");
             }
         }
 

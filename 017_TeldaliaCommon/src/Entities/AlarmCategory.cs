@@ -423,7 +423,7 @@ namespace Teldalia.Common.Entities
 					return;
                 }
                 throw new InvalidRequestException(SeverityLevel.Critical,
-					LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					LoggingLevel.Production, "AlarmCategory", "attempt to change ID value");
             }
         }
         #endregion Object Identity

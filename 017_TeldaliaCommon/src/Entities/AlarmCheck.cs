@@ -392,7 +392,7 @@ namespace Teldalia.Common.Entities
 					OnIdChanged(value);
 				}
 				else
-					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "AlarmCheck", "attempt to change ID value");
 			}
 			get { return _AlarmCheckID; } 
 		}

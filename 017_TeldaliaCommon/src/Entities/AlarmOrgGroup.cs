@@ -119,7 +119,7 @@ namespace Teldalia.Common.Entities {
 					return;
 				} else {
 				throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production,
-					  "ActionType", "attempt to change ID value");
+					  "AlarmOrgGroup", "attempt to change ID value");
 				}
 			}
 		}

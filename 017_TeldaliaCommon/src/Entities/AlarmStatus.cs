@@ -184,7 +184,7 @@ namespace Teldalia.Common.Entities
 					throw new InvalidRequestException(
 						SeverityLevel.Critical,
 						LoggingLevel.Production,
-						"ActionType",
+						"AlarmStatus",
 						"attempt to change ID value"
 					);
 				}

@@ -400,7 +400,7 @@ namespace Teldalia.Common.Entities
                     throw new Teldalia.Common.Exceptions.InvalidRequestException(
                     Teldalia.Common.Exceptions.SeverityLevel.Critical,
                     Teldalia.Common.Exceptions.LoggingLevel.Production,
-                    "ActionType",
+                    "AssetHistory",
                     "attempt to change ID value");
                 }
             }

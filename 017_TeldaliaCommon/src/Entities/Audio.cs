@@ -299,7 +299,7 @@ namespace Teldalia.Common.Entities
                     throw new Teldalia.Common.Exceptions.InvalidRequestException(
                     Teldalia.Common.Exceptions.SeverityLevel.Critical,
                     Teldalia.Common.Exceptions.LoggingLevel.Production,
-                    "ActionType",
+                    "Audio",
                     "attempt to change ID value");
                 }
             }

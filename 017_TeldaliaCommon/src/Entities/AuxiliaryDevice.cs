@@ -258,7 +258,7 @@ namespace Teldalia.Common.Entities
                 // The ID can only be set while it is still 0 or negative. Once it is positive, any
                 // further set throws, even when the value is the same.
                 if (_AuxiliaryDeviceID > 0) // This is not reversible!
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "AuxiliaryDevice", "attempt to change ID value");
                 // Unlike the AuxiliaryDeviceID property, this path skips the IsEditable check,
                 // change tracking, EntityChanged and PropertyChanged, and raises OnIdChanged
                 // instead.

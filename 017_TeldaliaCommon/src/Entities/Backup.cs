@@ -388,7 +388,7 @@ namespace Teldalia.Common.Entities
 				{
 					// Any attempt to replace an existing ID throws, even when the new value equals
 					// the current one.
-					throw new InvalidRequestException(SeverityLevel.Critical,LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new InvalidRequestException(SeverityLevel.Critical,LoggingLevel.Production, "Backup", "attempt to change ID value");
 				}
             }
         }

@@ -295,7 +295,7 @@ namespace Teldalia.Common.Entities
 					_BookmarkID = value;
 					OnIdChanged(value);
 				} else {
-					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "Bookmark", "attempt to change ID value");
 				}
 			}
 		}

@@ -2689,7 +2689,7 @@ namespace Teldalia.Common.Entities {
                 if(this._CameraID <= 0) {
                     this._CameraID = value;
                     this.OnIdChanged(value);
-                } else { throw new InvalidRequestException(SeverityLevel.Critical , LoggingLevel.Production , "ActionType", "attempt to change ID value"); }
+                } else { throw new InvalidRequestException(SeverityLevel.Critical , LoggingLevel.Production , "Camera", "attempt to change ID value"); }
             }
         }
         #endregion

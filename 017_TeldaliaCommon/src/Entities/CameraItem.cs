@@ -178,7 +178,7 @@ namespace Teldalia.Common.Entities
 					OnIdChanged(value);
 					return;
 				}
-				throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+				throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "CameraItem", "attempt to change ID value");
 			}
 		}
 

@@ -109,7 +109,7 @@ namespace Teldalia.Common.Entities
     			}
     			else throw new InvalidRequestException(SeverityLevel.Critical,
     									              LoggingLevel.Production,
-    									              "ActionType",
+    									              "CameraList",
                                                       "attempt to change ID value");
     		}
     	}        

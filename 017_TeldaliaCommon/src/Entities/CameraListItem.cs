@@ -122,7 +122,7 @@ namespace Teldalia.Common.Entities
     			}
     			else throw new InvalidRequestException(SeverityLevel.Critical,
     									              LoggingLevel.Production,
-    									              "ActionType",
+    									              "CameraListItem",
                                                       "attempt to change ID value");
     		}
     	}        

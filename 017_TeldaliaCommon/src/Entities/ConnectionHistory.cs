@@ -148,7 +148,7 @@ namespace Teldalia.Common.Entities
     			}
     			else throw new InvalidRequestException(SeverityLevel.Critical,
     									              LoggingLevel.Production,
-    									              "ActionType",
+    									              "ConnectionHistory",
                                                       "attempt to change ID value");
     		}
     	}        

@@ -200,7 +200,7 @@ namespace Teldalia.Common.Entities {
 				}
 				else
 				{
-					throw new InvalidRequestException (SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new InvalidRequestException (SeverityLevel.Critical, LoggingLevel.Production, "DefaultSystemSetting", "attempt to change ID value");
 				}
 			}
 		}

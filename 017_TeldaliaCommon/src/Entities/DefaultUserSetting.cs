@@ -176,7 +176,7 @@ namespace Teldalia.Common.Entities
         }
         else
         {
-          throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+          throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "DefaultUserSetting", "attempt to change ID value");
         }
       }
 

@@ -2454,7 +2454,7 @@ namespace Teldalia.Common.Entities {
 				}
 				else
 				{
-					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "Device", "attempt to change ID value");
 				}
 			}
 		}		

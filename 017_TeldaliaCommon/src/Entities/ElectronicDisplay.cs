@@ -395,7 +395,7 @@ namespace Teldalia.Common.Entities
                     this.OnIdChanged(value);
                 }
                 else
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ElectronicDisplay", "attempt to change ID value");
             }
 
         }

@@ -386,7 +386,7 @@ namespace Teldalia.Common.Entities
                 else
                 {
                     throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production,
-                                                      "ActionType", "attempt to change ID value");
+                                                      "EmergencyAgent", "attempt to change ID value");
                 }
             }
         }

@@ -246,7 +246,7 @@ namespace Teldalia.Common.Entities
                 else
                 {
                     throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production,
-                                                      "ActionType", "attempt to change ID value");
+                                                      "EmergencyGroup", "attempt to change ID value");
                 }
             }
         }

@@ -195,7 +195,7 @@ namespace Teldalia.Common.Entities
 					OnIdChanged(value);
 				}
 				else
-					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "EmergencyGroupAgent", "attempt to change ID value");
 			}
 		}
 

@@ -708,7 +708,7 @@ namespace Teldalia.Common.Entities
 				}
 				else
 				{
-					throw new Teldalia.Common.Exceptions.InvalidRequestException(Teldalia.Common.Exceptions.SeverityLevel.Critical, Teldalia.Common.Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new Teldalia.Common.Exceptions.InvalidRequestException(Teldalia.Common.Exceptions.SeverityLevel.Critical, Teldalia.Common.Exceptions.LoggingLevel.Production, "Event", "attempt to change ID value");
 				}
 			}
 		}

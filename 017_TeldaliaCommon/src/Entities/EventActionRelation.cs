@@ -182,7 +182,7 @@ namespace Teldalia.Common.Entities
                 }
                 else
                 {
-                    throw new Teldalia.Common.Exceptions.InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new Teldalia.Common.Exceptions.InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "EventActionRelation", "attempt to change ID value");
                 }
             }
         }

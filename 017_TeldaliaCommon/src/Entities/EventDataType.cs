@@ -260,7 +260,7 @@ namespace Teldalia.Common.Entities
                 {
                     // The same rule as EventAction.ID applies: the key can be assigned only while
                     // it is 0 or negative.
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "EventDataType", "attempt to change ID value");
                 }
             }
         }

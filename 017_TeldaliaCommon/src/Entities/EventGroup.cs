@@ -152,7 +152,7 @@ namespace Teldalia.Common.Entities
                     this._EventGroupID = value;
                     OnIdChanged(value);
                 }
-                else throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                else throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "EventGroup", "attempt to change ID value");
             }
         }
 

@@ -207,7 +207,7 @@ namespace Teldalia.Common.Entities
                 }
                 else
                 {
-                    throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "EventInputDevice", "attempt to change ID value");
                 }
             }
         }

@@ -965,7 +965,7 @@ namespace Teldalia.Common.Entities
                 else
                 {
                     throw new InvalidRequestException(
-                        SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                        SeverityLevel.Critical, LoggingLevel.Production, "EventLog", "attempt to change ID value");
                 }
             }
         }

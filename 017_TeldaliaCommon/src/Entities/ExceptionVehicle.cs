@@ -236,7 +236,7 @@ namespace Teldalia.Common.Entities
                 }
                 else
                 {
-                    throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ExceptionVehicle", "attempt to change ID value");
                 }
             }
         }

@@ -218,7 +218,7 @@ namespace Teldalia.Common.Entities
                 }
                 else
                 {
-                    throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "FaceRegistrationImage", "attempt to change ID value");
                 }
             }
         }

@@ -184,7 +184,7 @@ namespace Teldalia.Common.Entities
                 else
                 {
                     throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production,
-                        "ActionType", "attempt to change ID value");
+                        "FacilityAttribute", "attempt to change ID value");
                 }
             }
         }

@@ -158,7 +158,7 @@ namespace Teldalia.Common.Entities
                 else
                 {
                     throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production,
-                        "ActionType", "attempt to change ID value");
+                        "FacilityType", "attempt to change ID value");
                 }
             }
         }

@@ -439,7 +439,7 @@ namespace Teldalia.Common.Entities
                     throw new InvalidRequestException
                     (
                         SeverityLevel.Critical, LoggingLevel.Production,
-                        "ActionType", "attempt to change ID value"
+                        "FacilityValue", "attempt to change ID value"
                     );
                 else
                 {

@@ -366,7 +366,7 @@ namespace Teldalia.Common.Entities
                     throw new InvalidRequestException
                     (
                         SeverityLevel.Critical, LoggingLevel.Production,
-                        "ActionType", "attempt to change ID value"
+                        "FailoverDevice", "attempt to change ID value"
                     );
                 else
                 {

@@ -400,7 +400,7 @@ namespace Teldalia.Common.Entities {
                     OnIdChanged(value);
                 }
                 else
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "Filter", "attempt to change ID value");
             }
         }
         

@@ -331,7 +331,7 @@ namespace Teldalia.Common.Entities
 				}
 				else
 				{
-					throw new InvalidRequestException( SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value" );
+					throw new InvalidRequestException( SeverityLevel.Critical, LoggingLevel.Production, "GISBookmark", "attempt to change ID value" );
 				}
 			}
 		}

@@ -249,7 +249,7 @@ namespace Teldalia.Common.Entities
 					this._GISSOSCoordinateID = value; OnIdChanged(value); return;
 				}
 				throw new InvalidRequestException(SeverityLevel.Critical,
-					LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					LoggingLevel.Production, "GISSOSCoordinate", "attempt to change ID value");
 			}
 		}
 		#endregion 

@@ -179,7 +179,7 @@ namespace Teldalia.Common.Entities
             {
                throw new InvalidRequestException(SeverityLevel.Critical, 
                   LoggingLevel.Production, 
-                  "ActionType", 
+                  "GISSafetyState", 
                   "attempt to change ID value");
             }
          }

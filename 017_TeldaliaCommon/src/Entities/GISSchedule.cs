@@ -222,7 +222,7 @@ namespace Teldalia.Common.Entities
             {
                throw new InvalidRequestException(SeverityLevel.Critical, 
                   LoggingLevel.Production, 
-                  "ActionType", 
+                  "GISSchedule", 
                   "attempt to change ID value");
             }
          }

@@ -710,7 +710,7 @@ namespace Teldalia.Common.Entities
             {
                 if (this._HealthCheckID > 0)
                 {
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "HealthCheck", "attempt to change ID value");
                 }
                 this._HealthCheckID = value;
                 this.OnIdChanged(value);

@@ -391,7 +391,7 @@ namespace Teldalia.Common.Entities
                 }
                 else
                 {
-                    throw new Teldalia.Common.Exceptions.InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new Teldalia.Common.Exceptions.InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "Host", "attempt to change ID value");
                 }
             }
         }

@@ -136,7 +136,7 @@ namespace Teldalia.Common.Entities
                     _LanguageID = value;
                     OnIdChanged(value);
                 }
-                else throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                else throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "Language", "attempt to change ID value");
             }
         }
 

@@ -138,7 +138,7 @@ namespace Teldalia.Common.Entities
                     _LayoutID = value;
                     OnIdChanged(value);
                 }
-                else throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                else throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "Layout", "attempt to change ID value");
             }
         }
 

@@ -238,7 +238,7 @@ namespace Teldalia.Common.Entities
                 else
                 {
                     throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production,
-                        "ActionType", "attempt to change ID value");
+                        "LayoutTile", "attempt to change ID value");
                 }
             }
         }

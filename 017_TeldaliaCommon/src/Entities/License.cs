@@ -275,7 +275,7 @@ namespace Teldalia.Common.Entities
                 else
                 {
                     throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production,
-                        "ActionType", "attempt to change ID value");
+                        "License", "attempt to change ID value");
                 }
             }
         }

@@ -259,7 +259,7 @@ private	User	_User = null;
 				if (_MacroID <= 0) _MacroID = value; 
 				else
 					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production,
-					"ActionType", "attempt to change ID value");
+					"Macro", "attempt to change ID value");
 
 				// fire the custom code on OnIdChanged
 				OnIdChanged(value);

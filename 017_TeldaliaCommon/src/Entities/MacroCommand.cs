@@ -267,7 +267,7 @@ namespace Teldalia.Common.Entities
 					OnIdChanged( value );
 				}
 				else
-					throw new InvalidRequestException( SeverityLevel.Critical, LoggingLevel.Production, "ActionType",
+					throw new InvalidRequestException( SeverityLevel.Critical, LoggingLevel.Production, "MacroCommand",
 							"attempt to change ID value" );
 			}
 		}

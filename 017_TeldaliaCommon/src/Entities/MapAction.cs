@@ -151,7 +151,7 @@ namespace Teldalia.Common.Entities
                     OnIdChanged(value);
                 }
                 else
-                    throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "MapAction", "attempt to change ID value");
             }
         }
 

@@ -174,7 +174,7 @@ namespace Teldalia.Common.Entities
         /// assignment throws. Unlike the MapOrgGroupID setter, this path sets no change flag and
         /// does not mark EntityChanged.
         /// </summary>
-        public override int ID { get { return _MapOrgGroupID; } set { if (this._MapOrgGroupID <= 0) { this._MapOrgGroupID = value; OnIdChanged(value); } else throw new InvalidRequestException(Teldalia.Common.Exceptions.SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value"); } }
+        public override int ID { get { return _MapOrgGroupID; } set { if (this._MapOrgGroupID <= 0) { this._MapOrgGroupID = value; OnIdChanged(value); } else throw new InvalidRequestException(Teldalia.Common.Exceptions.SeverityLevel.Critical, LoggingLevel.Production, "MapOrgGroup", "attempt to change ID value"); } }
 
 
         #endregion ID/Value Property

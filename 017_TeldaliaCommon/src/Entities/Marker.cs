@@ -387,7 +387,7 @@ namespace Teldalia.Common.Entities
 				else
 					throw new InvalidRequestException (SeverityLevel.Critical
 						, LoggingLevel.Production
-						, "ActionType"
+						, "Marker"
 						, "attempt to change ID value" );
 			}
 		}

@@ -151,7 +151,7 @@ namespace Teldalia.Common.Entities
                 }
                 else
                 {
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, EntityType.ActionType.ToString(), "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, EntityType.MessageSendGroup.ToString(), "attempt to change ID value");
                 }
             }
         }

@@ -237,7 +237,7 @@ int
 					(
 					Teldalia.Common.Exceptions.SeverityLevel.Critical,
 					Teldalia.Common.Exceptions.LoggingLevel.Production,
-					"ActionType",
+					"MetadataSetting",
 					"attempt to change ID value"
 					);
 				}

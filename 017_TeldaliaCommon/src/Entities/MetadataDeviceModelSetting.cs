@@ -208,7 +208,7 @@ namespace Teldalia.Common.Entities
 				throw new InvalidRequestException(
 					SeverityLevel.Critical,
 					LoggingLevel.Production,
-					"ActionType",
+					"MetadataDeviceModelSetting",
 					"attempt to change ID value");
 			}
 		}

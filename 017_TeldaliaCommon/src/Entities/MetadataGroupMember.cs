@@ -194,7 +194,7 @@ namespace Teldalia.Common.Entities
 				throw new InvalidRequestException(
 					SeverityLevel.Critical,
 					LoggingLevel.Production,
-					"ActionType",
+					"MetadataGroupMember",
 					"attempt to change ID value");
 			}
 		}

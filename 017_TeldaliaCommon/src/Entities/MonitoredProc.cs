@@ -237,7 +237,7 @@ System.String
 					(
 					Teldalia.Common.Exceptions.SeverityLevel.Critical,
 					Teldalia.Common.Exceptions.LoggingLevel.Production,
-					"ActionType",
+					"MonitoredProc",
 					"attempt to change ID value"
 					);
 				}

@@ -298,7 +298,7 @@ namespace Teldalia.Common.Entities
 					_NetAddressFilterID = value;
 					OnIdChanged(value);
 				} else {
-					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "NetAddressFilter", "attempt to change ID value");
 				}
 			}
 		}

@@ -245,7 +245,7 @@ namespace Teldalia.Common.Entities
                     return;
                 }
 
-                throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "NetworkDrive", "attempt to change ID value");
             }
         }
 

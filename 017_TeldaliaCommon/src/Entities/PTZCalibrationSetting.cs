@@ -315,7 +315,7 @@ namespace Teldalia.Common.Entities
 				}
 				else
 					throw new InvalidRequestException(
-                        SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                        SeverityLevel.Critical, LoggingLevel.Production, "PTZCalibrationSetting", "attempt to change ID value");
             }
         }
 

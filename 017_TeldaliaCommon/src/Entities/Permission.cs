@@ -292,7 +292,7 @@ namespace Teldalia.Common.Entities {
                     this.OnIdChanged(value);
                     return;
                 }
-                throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "Permission", "attempt to change ID value");
             }
         }
         

@@ -197,7 +197,7 @@ namespace Teldalia.Common.Entities
                     _PresetTourID = value; 
                     OnIdChanged(value);
                     }
-                else throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                else throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "PresetTour", "attempt to change ID value");
                 }
             }
         #endregion

@@ -198,7 +198,7 @@ namespace Teldalia.Common.Entities
                     _ProximityCameraID = value; 
                     OnIdChanged(value);
                     }
-                else throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                else throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ProximityCamera", "attempt to change ID value");
                 }
             }
         #endregion

@@ -342,7 +342,7 @@ namespace Teldalia.Common.Entities
 				}
 				else
 				{
-					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value"); 
+					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "Recognition", "attempt to change ID value"); 
 				}
 			}
 		}

@@ -232,7 +232,7 @@ namespace Teldalia.Common.Entities {
                 if (this._RecognitionAreaLineID <= 0) {
                     this._RecognitionAreaLineID = value;
                     OnIdChanged(value);
-                } else { throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value"); }
+                } else { throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "RecognitionAreaLine", "attempt to change ID value"); }
             }
         }
 

@@ -438,7 +438,7 @@ namespace Teldalia.Common.Entities
                 else
                 {
                     throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, 
-                        "ActionType", "attempt to change ID value");
+                        "RecognitionIgnoreLine", "attempt to change ID value");
                 }
             }
         }

@@ -153,7 +153,7 @@ namespace Teldalia.Common.Entities
                 // The ID may be assigned once, while still zero or negative; after a positive ID
                 // is set, any change throws.
                 if (_RecognitionImageID > 0)
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "RecognitionImage", "attempt to change ID value");
                 _RecognitionImageID = value;
                 // Unlike the RecognitionImageID setter, this bypasses IsEditable, change tracking
                 // and EntityChanged.

@@ -152,7 +152,7 @@ namespace Teldalia.Common.Entities
                 // The ID can be set only while it is zero or negative; once positive, a second
                 // assignment throws.
                 if (_RecognitionSchedulesID > 0)
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "RecognitionSchedule", "attempt to change ID value");
                 _RecognitionSchedulesID = value;
                 // This path skips IsEditable, change tracking and EntityChanged, unlike the
                 // RecognitionSchedulesID setter.

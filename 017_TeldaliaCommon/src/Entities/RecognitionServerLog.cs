@@ -284,7 +284,7 @@ namespace Teldalia.Common.Entities
           OnIdChanged(value);
           return;
         }
-        throw new Teldalia.Common.Exceptions.InvalidRequestException(Teldalia.Common.Exceptions.SeverityLevel.Critical, Teldalia.Common.Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+        throw new Teldalia.Common.Exceptions.InvalidRequestException(Teldalia.Common.Exceptions.SeverityLevel.Critical, Teldalia.Common.Exceptions.LoggingLevel.Production, "RecognitionServerLog", "attempt to change ID value");
       }
     }
 		/// <summary>

@@ -296,7 +296,7 @@ namespace Teldalia.Common.Entities
 	/// or a negative ID can still be replaced. Unlike the RecognitionSettingID property, this
 	/// setter does not check IsEditable, raise PropertyChanged or set any change flag.
 	/// </summary>
-	public override int ID	{		get { return _RecognitionSettingID; }		set 		{			if (_RecognitionSettingID > 0) 	throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");			_RecognitionSettingID = value;			OnIdChanged(value);		}			}
+	public override int ID	{		get { return _RecognitionSettingID; }		set 		{			if (_RecognitionSettingID > 0) 	throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "RecognitionSetting", "attempt to change ID value");			_RecognitionSettingID = value;			OnIdChanged(value);		}			}
 
 	public new RecognitionSetting Clone()
 	{

@@ -125,7 +125,7 @@ namespace Teldalia.Common.Entities
                     throw new Exceptions.InvalidRequestException(
                         Exceptions.SeverityLevel.Critical,
                         Exceptions.LoggingLevel.Production,
-                        "ActionType", "attempt to change ID value");
+                        "RecordingDevice", "attempt to change ID value");
             }
         }
         #endregion // properties

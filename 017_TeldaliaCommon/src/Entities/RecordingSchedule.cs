@@ -467,7 +467,7 @@ namespace Teldalia.Common.Entities
 			{
 				if (this._RecordingScheduleID > 0)
 				{
-					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "RecordingSchedule", "attempt to change ID value");
 				}
 				else
 				{

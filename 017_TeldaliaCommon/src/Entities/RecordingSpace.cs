@@ -225,7 +225,7 @@ namespace Teldalia.Common.Entities
                 // column setter, which only checks IsEditable.
                 if (_RecordingSpaceID > 0) throw new Exceptions.InvalidRequestException
                     (Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production,
-                    "ActionType", "attempt to change ID value");
+                    "RecordingSpace", "attempt to change ID value");
                 _RecordingSpaceID = value;
                 OnIdChanged(value);
             }

@@ -330,7 +330,7 @@ public class RecordingStatus : TeldaliaBase, INotifyPropertyChanged, ISerializab
                 OnIdChanged(value);
             }
             else
-                throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "RecordingStatus", "attempt to change ID value");
         }
     }
     #endregion

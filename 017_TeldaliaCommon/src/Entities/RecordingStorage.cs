@@ -338,7 +338,7 @@ namespace Teldalia.Common.Entities
                 }
                 else
                 {
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "RecordingStorage", "attempt to change ID value");
                 }
             }
         }

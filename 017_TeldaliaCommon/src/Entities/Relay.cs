@@ -261,7 +261,7 @@ namespace Teldalia.Common.Entities {
 					_RelayID = value;
 					OnIdChanged(value);
 				} else {
-					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "Relay", "attempt to change ID value");
 				}
 	        }
 		}

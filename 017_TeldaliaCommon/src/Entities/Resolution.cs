@@ -254,7 +254,7 @@ namespace Teldalia.Common.Entities {
 					_ResolutionID = value;
 					OnIdChanged(value);
 				} else {
-					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "Resolution", "attempt to change ID value");
 				}
 	        }
 		}

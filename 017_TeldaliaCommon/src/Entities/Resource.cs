@@ -203,7 +203,7 @@ namespace Teldalia.Common.Entities {
 					_ResourceID = value;
 					OnIdChanged(value);
 				} else {
-					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "Resource", "attempt to change ID value");
 				}
 	        }
 		}

@@ -285,7 +285,7 @@ namespace Teldalia.Common.Entities
                 throw new Teldalia.Common.Exceptions.InvalidRequestException(
                     Teldalia.Common.Exceptions.SeverityLevel.Critical,
                     Teldalia.Common.Exceptions.LoggingLevel.Production,
-                    "ActionType",
+                    "ResourceCheck",
                     "attempt to change ID value");
             }
         }

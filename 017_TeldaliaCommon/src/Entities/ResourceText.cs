@@ -109,7 +109,7 @@ namespace Teldalia.Common.Entities {
 			set {
 				// The identity can be assigned only once. It may be set while it is still zero or
 				// negative, and any later attempt throws.
-				if(_ResourceTextID > 0) throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+				if(_ResourceTextID > 0) throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ResourceText", "attempt to change ID value");
 				else {
 					_ResourceTextID = value;
 					OnIdChanged(value);

@@ -362,7 +362,7 @@ namespace Teldalia.Common.Entities
             // The ID may be set only while it is zero or negative, such as once after an identity
             // insert; any later change throws. This bypasses IsEditable and change tracking,
             // unlike the RoleID property.
-            set { if (_RoleID <= 0) { _RoleID = value; OnIdChanged(value); } else { throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value"); } }
+            set { if (_RoleID <= 0) { _RoleID = value; OnIdChanged(value); } else { throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "Role", "attempt to change ID value"); } }
         }
 
 

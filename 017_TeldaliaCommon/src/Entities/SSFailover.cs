@@ -182,7 +182,7 @@ namespace Teldalia.Common.Entities
 				OnIdChanged(value);			}
 			else
 			{
-				throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+				throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "SSFailover", "attempt to change ID value");
 			}
 			}
 		}

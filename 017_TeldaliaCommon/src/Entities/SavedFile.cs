@@ -284,7 +284,7 @@ namespace Teldalia.Common.Entities
                     OnIdChanged(value);
                 }
                 else
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "SavedFile", "attempt to change ID value");
             }
         }
 

@@ -369,7 +369,7 @@ namespace Teldalia.Common.Entities
                 }
                 else
                 {
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "Schedule", "attempt to change ID value");
                 }
             }
         }

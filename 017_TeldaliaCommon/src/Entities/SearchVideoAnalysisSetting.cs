@@ -329,7 +329,7 @@ namespace Teldalia.Common.Entities {
 					_SearchVideoAnalysisSettingID = value;
 					OnIdChanged(value);
 				} else {
-					throw new InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "SearchVideoAnalysisSetting", "attempt to change ID value");
 				}
 			}
 		}

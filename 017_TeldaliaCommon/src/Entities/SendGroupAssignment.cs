@@ -249,7 +249,7 @@ namespace Teldalia.Common.Entities {
 					_SendGroupAssignmentID = value;
 					OnIdChanged(value);
 				} else {
-					throw new InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "SendGroupAssignment", "attempt to change ID value");
 				}
 			}
 		}

@@ -412,7 +412,7 @@ namespace Teldalia.Common.Entities
                     // Unlike the Sequence_x_ViewID property, this setter bypasses IsEditable,
                     // change tracking and EntityChanged, and raises OnIdChanged instead of
                     // OnPropertyChanged.
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "Sequence_x_View", "attempt to change ID value");
                 }
             }
         }

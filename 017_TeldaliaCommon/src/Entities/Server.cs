@@ -462,7 +462,7 @@ namespace Teldalia.Common.Entities
                 }
                 else
                 {
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "Server", "attempt to change ID value");
                 }
             }
         } //public int ID

@@ -209,7 +209,7 @@ namespace Teldalia.Common.Entities
                 }
                 else 
                 {
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ServerChannel", "attempt to change ID value");
                 }
             }
         }

@@ -191,7 +191,7 @@ namespace Teldalia.Common.Entities
                 }
                 else 
                 {
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ServerSetting", "attempt to change ID value");
                 }
             }
         }

@@ -193,7 +193,7 @@ namespace Teldalia.Common.Entities
 					this._SharedFileID = value;
 					OnIdChanged(value);
 				}
-				else throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+				else throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "SharedFile", "attempt to change ID value");
 			}
 		}
 

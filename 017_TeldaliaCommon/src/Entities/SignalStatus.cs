@@ -232,7 +232,7 @@ namespace Teldalia.Common.Entities
                     OnIdChanged(value);
                     return;
                 }
-                throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "SignalStatus", "attempt to change ID value");
             }
         }
 

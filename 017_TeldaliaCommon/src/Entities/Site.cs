@@ -587,7 +587,7 @@ namespace Teldalia.Common.Entities
                 }
                 else
                 {
-                    throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "Site", "attempt to change ID value");
                 }
             }
         }

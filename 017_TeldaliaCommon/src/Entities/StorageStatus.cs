@@ -293,7 +293,7 @@ namespace Teldalia.Common.Entities
                 }
                 else
                 {
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType",
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "StorageStatus",
                                                       "attempt to change ID value");
                 }
             }

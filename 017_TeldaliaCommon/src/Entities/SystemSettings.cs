@@ -189,7 +189,7 @@ namespace Teldalia.Common.Entities
 				// unsaved state. Once it is positive, any further assignment throws, even one that
 				// passes the same value.
 				if (_SystemSettingID <= 0) { _SystemSettingID = value; OnIdChanged(value); }
-				else { throw new Teldalia.Common.Exceptions.InvalidRequestException(Teldalia.Common.Exceptions.SeverityLevel.Critical, Teldalia.Common.Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value"); }
+				else { throw new Teldalia.Common.Exceptions.InvalidRequestException(Teldalia.Common.Exceptions.SeverityLevel.Critical, Teldalia.Common.Exceptions.LoggingLevel.Production, "SystemSetting", "attempt to change ID value"); }
 			}
 		}
 
@@ -689,7 +689,7 @@ namespace Teldalia.Common.Entities
 				// The ID can be assigned only while it is 0 or negative; once positive, any
 				// assignment throws, including one with an equal value.
 				if (_SystemSpecID <= 0) { _SystemSpecID = value; OnIdChanged(value); }
-				else { throw new Teldalia.Common.Exceptions.InvalidRequestException(Teldalia.Common.Exceptions.SeverityLevel.Critical, Teldalia.Common.Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value"); }
+				else { throw new Teldalia.Common.Exceptions.InvalidRequestException(Teldalia.Common.Exceptions.SeverityLevel.Critical, Teldalia.Common.Exceptions.LoggingLevel.Production, "SystemSpec", "attempt to change ID value"); }
 			}
 		}
 

@@ -317,7 +317,7 @@ namespace Teldalia.Common.Entities
             {
                 if (this._TileAssignmentID > 0)
                 {
-                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+                    throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "TileAssignment", "attempt to change ID value");
                 }
                 this._TileAssignmentID = value;
                 this.OnIdChanged(value);

@@ -190,7 +190,7 @@ namespace Teldalia.Common.Entities
 				// value is set, any later assignment throws, even of the same value.
 				if(_TimeCoverageID > 0)
 				{
-					throw new Teldalia.Common.Exceptions.InvalidRequestException(Teldalia.Common.Exceptions.SeverityLevel.Critical, Teldalia.Common.Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new Teldalia.Common.Exceptions.InvalidRequestException(Teldalia.Common.Exceptions.SeverityLevel.Critical, Teldalia.Common.Exceptions.LoggingLevel.Production, "TimeCoverage", "attempt to change ID value");
 				}
 				_TimeCoverageID = value ;
 				OnIdChanged(value);

@@ -300,7 +300,7 @@ namespace Teldalia.Common.Entities
 					throw new InvalidRequestException(
 						SeverityLevel.Critical , 
 						LoggingLevel.Production, 
-						"ActionType", 
+						"Tour", 
 						"attempt to change ID value");
 				}
 			}

@@ -216,7 +216,7 @@ namespace Teldalia.Common.Entities
 					throw new InvalidRequestException(
 						SeverityLevel.Critical , 
 						LoggingLevel.Production, 
-						"ActionType", 
+						"TrackingCameraConnection", 
 						"attempt to change ID value");
 				}
 			}

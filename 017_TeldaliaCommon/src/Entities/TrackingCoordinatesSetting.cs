@@ -249,7 +249,7 @@ namespace Teldalia.Common.Entities
 				else
 				{
 					// attempt to change ID.
-					throw new InvalidRequestException(SeverityLevel.Critical, Teldalia.Common.Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new InvalidRequestException(SeverityLevel.Critical, Teldalia.Common.Exceptions.LoggingLevel.Production, "TrackingCoordinatesSetting", "attempt to change ID value");
 				}
 			}
 		}

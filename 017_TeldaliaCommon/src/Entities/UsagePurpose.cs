@@ -172,7 +172,7 @@ namespace Teldalia.Common.Entities
 				else
 				{
 					// attempt to change ID.
-					throw new InvalidRequestException(SeverityLevel.Critical, Teldalia.Common.Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+					throw new InvalidRequestException(SeverityLevel.Critical, Teldalia.Common.Exceptions.LoggingLevel.Production, "UsagePurpose", "attempt to change ID value");
 				}
 			}
 		}

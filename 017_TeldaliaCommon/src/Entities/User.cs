@@ -512,7 +512,7 @@ namespace Teldalia.Common.Entities
 			    if (_UserID <= 0)
 				    {_UserID = value; OnIdChanged(value);}
 			    else
-				    {throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");}
+				    {throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "User", "attempt to change ID value");}
 			}
 		}
 

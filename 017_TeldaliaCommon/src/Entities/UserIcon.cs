@@ -172,7 +172,7 @@ namespace Teldalia.Common.Entities
           OnIdChanged(value);
           return;
         }
-        throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+        throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "UserIcon", "attempt to change ID value");
       }
     }
 

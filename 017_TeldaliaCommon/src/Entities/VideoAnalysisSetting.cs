@@ -223,7 +223,7 @@ namespace Teldalia.Common.Entities
         }
         else
         {
-          throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "ActionType", "attempt to change ID value");
+          throw new Exceptions.InvalidRequestException(Exceptions.SeverityLevel.Critical, Exceptions.LoggingLevel.Production, "VideoAnalysisSetting", "attempt to change ID value");
         }
       }
     }

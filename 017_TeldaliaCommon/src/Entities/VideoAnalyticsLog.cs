@@ -447,7 +447,7 @@ public class VideoAnalyticsLog : TeldaliaBase, INotifyPropertyChanged, ISerializ
 				OnIdChanged(value);
 			} 
 			else
-				throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "ActionType", "attempt to change ID value");
+				throw new InvalidRequestException(SeverityLevel.Critical, LoggingLevel.Production, "VideoAnalyticsLog", "attempt to change ID value");
 		}
 	}
 	#endregion
