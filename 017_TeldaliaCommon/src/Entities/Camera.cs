@@ -428,10 +428,10 @@ namespace Teldalia.Common.Entities {
 
         /// <summary>
         /// _PtzActiveAuxiliary holds numbers, each followed by a comma, such as "2,5,". This method
-        /// looks for the "n," substring.
+        /// looks for the whole entry ",n," in the list with a comma put before it.
         /// </summary>
         public bool IsAuxOn(int auxNumber) {
-            return this._PtzActiveAuxiliary.IndexOf(auxNumber.ToString() + ",", StringComparison.Ordinal) != -1;
+            return ("," + this._PtzActiveAuxiliary).IndexOf("," + auxNumber.ToString() + ",", StringComparison.Ordinal) != -1;
         }
 
         /// <summary>
