@@ -134,9 +134,9 @@ namespace Teldalia.Common.Client
 				}
 				else
 				{
-					// With no requested size, the larger area wins among entries that are not
-					// deeper.
-					if ((bestEntry.Width * bestEntry.Height) < (entry.Width * entry.Height))
+					// With no requested size, the larger area wins among entries of the same
+					// depth.
+					if (bestEntry.BitCount == entry.BitCount && (bestEntry.Width * bestEntry.Height) < (entry.Width * entry.Height))
 						bestEntry = entry;
 				}
 			}
