@@ -215,6 +215,14 @@ namespace Teldalia.Tests.Client
             Assert.NotNull(Stored<ActionItem>(a => a.MacroID == 60 && a.ActionBehaviorXml != null && a.ActionBehaviorXml.Contains(to)));
         }
 
+        // A beep action's note one octave up sounds twice as high: C5 at 523 Hz over C4's 261.
+        [Fact]
+        public void CM11_BeepNoteOneOctaveUpDoublesItsPitch()
+        {
+            Assert.Equal(261, new BeepItem(4, CMajorScale.C, 500, 0).Frequency);
+            Assert.Equal(523, new BeepItem(5, CMajorScale.C, 500, 0).Frequency);
+        }
+
         // A PlaySoundtoUser action: the actor tree lists a role with its users under it, and the
         // user picked there is the stored action's user.
         [Fact]
