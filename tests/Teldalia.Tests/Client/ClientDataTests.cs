@@ -1,6 +1,7 @@
 using System.Threading;
 using Teldalia.Client.Shared;
 using Teldalia.Common.Client;
+using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
 using Xunit;
 
@@ -43,6 +44,17 @@ namespace Teldalia.Tests.Client
                     Assert.Contains(data.GetEntityList<Host>(), h => h.HostTypeID == 4 && h.UserID == other.User.ID);
                 }
             }
+        }
+
+        // The client's local settings of one user do not follow into the next user's session:
+        // the next user, who has no settings file yet, starts without them.
+        [Fact]
+        public void LocalUserSettingsStayWithTheirUser()
+        {
+            LocalSettingsManager settings = new LocalSettingsManager("ClientDataTests", new User { ID = 9001 });
+            settings.SetUserSettingValue("Layout", "4");
+            settings.RelatedEntity = new User { ID = 9002 };
+            Assert.Equal(string.Empty, settings.GetUserSettingValue("Layout"));
         }
     }
 }
