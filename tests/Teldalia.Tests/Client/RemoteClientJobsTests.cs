@@ -27,6 +27,7 @@ using Teldalia.Common.Actions;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Exceptions;
 using Teldalia.Common.Client;
+using Teldalia.Common.Data;
 using Teldalia.Common.Generic;
 using Teldalia.Common.Protocols;
 using Teldalia.Tests.MediaControlServer;
@@ -175,6 +176,16 @@ namespace Teldalia.Tests.Client
             {
                 jobs.UnsetResourceColours();
             }
+        }
+
+        // RC4: a camera name colour picked in the colour dialog (a colour of no name) reads back
+        // as that colour when the camera's OSD colour is shown again.
+        [Fact]
+        public void CameraNameColourPickedInTheDialogReadsBack()
+        {
+            Color picked = Color.FromArgb(255, 16, 32, 48);
+            DeviceOSDColorSettingData data = new DeviceOSDColorSettingData { CameraNameColor = picked.Name };
+            Assert.Equal(picked.ToArgb(), data.GetCameraNameColor.ToArgb());
         }
 
         // A session whose data stands on the server's own store, below the licence check of its writes.
