@@ -2094,7 +2094,7 @@ namespace Teldalia.Common.Data
                     List<int> entityIDsToBeDeleted = new List<int>();
                     foreach (U theEntity in GetEntityList<U>())
                     {
-                        if ((int)relatedProp.GetValue(theEntity, null) == entityID)
+                        if (entityID.Equals(relatedProp.GetValue(theEntity, null)))
                         {
                             entityIDsToBeDeleted.Add(theEntity.ID);
                         }
@@ -2104,7 +2104,7 @@ namespace Teldalia.Common.Data
                     // as well, so their own dependents are reached.
                     foreach (U theEntity in GetEntityList<U>().GetDeletedItems())
                     {
-                        if ((int)relatedProp.GetValue(theEntity, null) == entityID)
+                        if (entityID.Equals(relatedProp.GetValue(theEntity, null)))
                         {
                             entityIDsToBeDeleted.Add(theEntity.ID);
                         }
