@@ -350,7 +350,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
         {
             this.popupContainerEditFilterShow.Enabled = m_checkAlarmPopupFilterEnable.Checked;
 
-            FilterControlModel fcm = this.Manager.FilterItems[0];
+            FilterControlModel fcm = this.Manager.FilterItems.Count > 0 ? this.Manager.FilterItems[0] : null;
 
             if (fcm != null && m_checkAlarmPopupFilterEnable.Checked && !isFilterControlAdded)
             {
