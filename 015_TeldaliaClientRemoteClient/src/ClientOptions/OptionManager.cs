@@ -167,6 +167,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
             private string joystickProtocalClone = String.Empty;
             private string comPortClone = String.Empty;
             private string dataBitClone = "8";
+            private string parityClone = String.Empty;
             private string stopBitClone = "1";
             private string baudRateClone = "0";
 
@@ -699,6 +700,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                 joystickProtocalClone = ClientConfig.Protocol;
                 comPortClone = ClientConfig.Comport;
                 dataBitClone = ClientConfig.DataBits;
+                parityClone = ClientConfig.Parity;
                 stopBitClone = ClientConfig.StopBits;
                 baudRateClone = ClientConfig.BaudRate;
                 useJoystickClone = ClientConfig.UseJoystick;
@@ -1020,6 +1022,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                     ClientConfig.Protocol = joystickProtocalClone;
                     ClientConfig.Comport = comPortClone;
                     ClientConfig.DataBits = dataBitClone;
+                    ClientConfig.Parity = parityClone;
                     ClientConfig.StopBits = stopBitClone;
                     ClientConfig.BaudRate = baudRateClone;
                     ClientConfig.UseJoystick = useJoystickClone;
