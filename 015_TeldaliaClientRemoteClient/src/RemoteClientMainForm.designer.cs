@@ -192,12 +192,14 @@ namespace Teldalia.Client.RemoteClient
 				e.Cancel = true;
 				BeginInvoke(new MethodInvoker(() =>
 				{
-					var connection = new LoginForm() { ShowServerList = false }.LoginToBRANELOR(
+					LoginForm loginForm = new LoginForm() { ShowServerList = false };
+					var connection = loginForm.LoginToBRANELOR(
 						 this.PresentationModel.Context.ClientApplication.ApplicationType,
                         this.PresentationModel.Context.ClientApplication.ClientSettings.Login_BranelorServers,
                         this.PresentationModel.Context.ClientApplication.ClientSettings.Login_LastUserName,
                         this.PresentationModel.Context.ClientApplication.ClientSettings.Login_LastPort,
                         this.PresentationModel.Context.ClientApplication.ClientSettings.Login_LastBRANELOR);
+					loginForm.Dispose();
 					if (connection != null)
 					{
 						pmodRemoteClient.LogOff(connection);
