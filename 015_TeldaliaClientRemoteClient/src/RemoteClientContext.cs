@@ -851,7 +851,9 @@ namespace Teldalia.Client.RemoteClient
 				if (pmodClient.CanExecuteConfigManager() && !pmodClient.IsRunningConfigManager())
 				{
                     Form form = GuideCreater.Create(new PageExecuteConfigManager());
-                    if (form.ShowDialog(MainWindows[0] as Form) == DialogResult.Yes)
+                    DialogResult result = form.ShowDialog(MainWindows[0] as Form);
+                    form.Dispose();
+                    if (result == DialogResult.Yes)
 					{
 						pmodClient.RunConfigManager();
 					}
