@@ -814,6 +814,7 @@ namespace Teldalia.Client.RemoteClient
             BVKeyGeneration.StartPosition = FormStartPosition.CenterScreen;
             BVKeyGeneration.TopMost = true;
             BVKeyGeneration.ShowDialog();
+            BVKeyGeneration.Dispose();
         }
 
 
