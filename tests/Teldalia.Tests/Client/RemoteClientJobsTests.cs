@@ -158,6 +158,34 @@ namespace Teldalia.Tests.Client
             DeleteUserSettings(connection);
         }
 
+        // RC4: the camera name colour ticked on the OSD page leaves the recording-mode OSD
+        // option as it was (below the licence check, as above).
+        [Fact]
+        public void CameraNameColourLeavesTheRecordingModeOsdOption()
+        {
+            BRANELORConnection connection = ConnectBelowLicence();
+            bool before = connection.Data.UserSettings.ShowRecordingModeOption, after = !before;
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 500 };
+            user.Tick += delegate
+            {
+                ClientOptionForm form = Application.OpenForms.OfType<ClientOptionForm>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                user.Stop();
+                Field<SimpleButton>(form, "btnOSD").PerformClick();
+                CheckEdit box = Field<CheckEdit>(Field<PageDisplayOption>(form, "pageDisplayOption1"), "m_chkUseCameraNameColor");
+                box.Checked = !box.Checked;
+                after = connection.Data.UserSettings.ShowRecordingModeOption;
+                box.Checked = !box.Checked;
+                Field<PageButtons>(form, "pageButtons2").GetButton(PageButton.OK).PerformClick();
+            };
+            user.Start();
+            ClientOptionForm.Execute(connection, "");
+            user.Dispose();
+            DeleteUserSettings(connection);
+            Assert.Equal(before, after);
+        }
+
         // RC4: a colour picked in the resource strip's Option popup is stored on OK in the user's
         // local settings with the unset ones; after a restart (a new session and main window) the
         // popup opens again with the stored colours, and a second colour picked there is stored too.
