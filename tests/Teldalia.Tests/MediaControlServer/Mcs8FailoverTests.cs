@@ -93,7 +93,9 @@ namespace Teldalia.Tests.MediaControlServer
         public Mcs8StandbyFixture()
         {
             SampleRows.Load(SsServerFixture.RepoPath("014_TeldaliaServersMediaControlServe", "Sample", "standby.sql"));
-            Settings.Default["TeldaliaConnectionString"] = ((string)Settings.Default["TeldaliaConnectionString"]).Replace(McsServerFixture.DefaultDatabase, McsServerFixture.Database);
+            // Its store loads each list on its own thread, in this process that holds many stores:
+            // a pool past the provider's 100, as McsServerFixture.OpenDbDataService gives its own.
+            Settings.Default["TeldaliaConnectionString"] = ((string)Settings.Default["TeldaliaConnectionString"]).Replace(McsServerFixture.DefaultDatabase, McsServerFixture.Database) + ";MaxPoolSize=1000";
             try
             {
                 Manager.StartServices();
