@@ -56,11 +56,13 @@ namespace Teldalia.Common.Generic
                 }
 
                 XmlDocument Document = new XmlDocument();
-                XmlTextReader reader = new XmlTextReader(configFilePath);
-                // A null resolver keeps the reader from fetching external DTDs or entities that
-                // the config file refers to.
-                reader.XmlResolver = null;
-                Document.Load(reader);
+                using (XmlTextReader reader = new XmlTextReader(configFilePath))
+                {
+                    // A null resolver keeps the reader from fetching external DTDs or entities that
+                    // the config file refers to.
+                    reader.XmlResolver = null;
+                    Document.Load(reader);
+                }
                 // Every "setting" element anywhere in the document counts, however deeply it is
                 // nested.
                 foreach (System.Xml.XmlNode node in Document.GetElementsByTagName(appConfigNodeName))
