@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 
 namespace Teldalia.Common.Generic
 {
@@ -46,7 +47,7 @@ namespace Teldalia.Common.Generic
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return changedType.GetHashCode() ^ RuntimeHelpers.GetHashCode(changedItem);
         }
     }
 }
