@@ -22,7 +22,8 @@ namespace Teldalia.Common.Generic
         // Create a circular queue which can hold capacity number of items
         public CircularQueue(int capacity)
         {
-            queue = new T[capacity];
+            // One slot more than capacity, as headPos always takes a slot once it has moved.
+            queue = new T[capacity + 1];
         }
 
         // Get the capacity of the queue
@@ -30,7 +31,7 @@ namespace Teldalia.Common.Generic
         {
             get
             {
-                return queue.Length;
+                return queue.Length - 1;
             }
         }
 
@@ -46,7 +47,7 @@ namespace Teldalia.Common.Generic
                     else if (tailPos > headPos)
                         return tailPos - headPos;
                     else
-                        return Capacity - (headPos + 1) + tailPos + 1;
+                        return queue.Length - (headPos + 1) + tailPos + 1;
                 }
             }
         }
@@ -80,12 +81,12 @@ namespace Teldalia.Common.Generic
                 {
                     // This is the number of items from headPos+1 to the end of the array, which
                     // are read before wrapping to slot 0.
-                    int rightameCount = Capacity - (headPos + 1);
+                    int rightameCount = queue.Length - (headPos + 1);
 
                     if (dequeueType != DequeueType.Remove)
                     {
                         if (rightameCount > 0)
-                            Array.Copy(queue, headPos + 1, result, 0, rightameCount);
+                            Array.Copy(queue, headPos + 1, result, 0, Math.Min(rightameCount, dequeueCount));
 
                         if (dequeueCount > rightameCount)
                             Array.Copy(queue, 0, result, rightameCount, dequeueCount - rightameCount);
@@ -128,14 +129,14 @@ namespace Teldalia.Common.Generic
 
                 // The block fits without wrapping only if its last slot, tailPos + enqueueCount,
                 // is still inside the array.
-                if (tailPos + enqueueCount < Capacity)
+                if (tailPos + enqueueCount < queue.Length)
                 {
                     Array.Copy(value, index, queue, tailPos + 1, enqueueCount);
                     tailPos += enqueueCount;
                 }
                 else
                 {
-                    rightameCount = (Capacity - 1) - tailPos;
+                    rightameCount = (queue.Length - 1) - tailPos;
 
                     if (rightameCount > 0)
                         Array.Copy(value, index, queue, tailPos + 1, rightameCount);
@@ -143,7 +144,7 @@ namespace Teldalia.Common.Generic
                     if (enqueueCount > rightameCount)
                         Array.Copy(value, index + rightameCount, queue, 0, enqueueCount - rightameCount);
 
-                    // Example with capacity 5, tail 3 and 3 enqueued: one item goes to slot 4 and
+                    // Example with 5 slots, tail 3 and 3 enqueued: one item goes to slot 4 and
                     // two go to slots 0 and 1, so tail becomes 3 - 1 - 1 = 1.
                     tailPos = enqueueCount - 1 - rightameCount;
                 }
