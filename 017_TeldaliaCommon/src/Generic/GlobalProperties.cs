@@ -1331,7 +1331,7 @@ namespace Teldalia.Common.Generic
         #endregion
 
         /// <summary>
-        /// Restricts deserialized setting files to types of this assembly and the core framework.
+        /// Restricts deserialized setting files to types of this assembly and basic core framework types.
         /// </summary>
         private sealed class SettingsBinder : SerializationBinder
         {
@@ -1339,11 +1339,47 @@ namespace Teldalia.Common.Generic
             {
                 string name = new AssemblyName(assemblyName).Name;
                 bool allowed = name == typeof(GlobalProperties).Assembly.GetName().Name || name == "mscorlib" || name == "System";
-                if (allowed == false || typeName.Contains("Delegate") || typeName.StartsWith("System.Security."))
+                if (allowed == false || typeName.Contains("Delegate") || typeName.StartsWith("System.Security.") ||
+                    IsAllowedType(Type.GetType(typeName + ", " + assemblyName, false)) == false)
                 {
                     throw new SerializationException(string.Format("Type \"{0}\" is not allowed in a settings file.", typeName));
                 }
                 return null;
+            }
+
+            private static bool IsAllowedType(Type type)
+            {
+                if (type == null || typeof(Delegate).IsAssignableFrom(type))
+                {
+                    return false;
+                }
+                if (type.IsArray)
+                {
+                    return IsAllowedType(type.GetElementType());
+                }
+                if (type.IsGenericType)
+                {
+                    foreach (Type arg in type.GetGenericArguments())
+                    {
+                        if (IsAllowedType(arg) == false)
+                        {
+                            return false;
+                        }
+                    }
+                }
+                if (type.Assembly == typeof(GlobalProperties).Assembly)
+                {
+                    return true;
+                }
+                string name = type.Assembly.GetName().Name;
+                if (name != "mscorlib" && name != "System")
+                {
+                    return false;
+                }
+                return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) ||
+                    type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(Guid) || type == typeof(DateTimeOffset) ||
+                    (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Nullable<>)) ||
+                    type.Namespace == "System.Collections" || type.Namespace == "System.Collections.Generic";
             }
         }
     }
