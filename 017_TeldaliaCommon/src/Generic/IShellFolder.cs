@@ -33,10 +33,10 @@ namespace Teldalia.Common.Generic
         int CompareIDs(IntPtr lParam, IntPtr pidl1, IntPtr pidl2);
 
         /// <summary>
-        /// Here riid is passed by value, unlike the ref Guid in the other methods.
+        /// Here riid is passed as a pointer to the Guid, like the ref Guid in the other methods.
         /// </summary>
         [PreserveSig]
-        int CreateViewObject(IntPtr hwndOwner, Guid riid, out IntPtr ppv);
+        int CreateViewObject(IntPtr hwndOwner, [MarshalAs(UnmanagedType.LPStruct)] Guid riid, out IntPtr ppv);
 
         /// <summary>
         /// The attributes common to all cidl items in apidl come back through rgfInOut.
