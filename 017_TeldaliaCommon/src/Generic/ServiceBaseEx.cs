@@ -43,7 +43,11 @@ namespace Teldalia.Common.Generic
                     case API.SERVICE_CONTROL_SHUTDOWN:
                         // Device notifications are dropped before Stop so no device event is
                         // delivered during shutdown.
-                        API.UnregisterDeviceNotification(deviceEventHandle);
+                        if (deviceEventHandle != IntPtr.Zero)
+                        {
+                            API.UnregisterDeviceNotification(deviceEventHandle);
+                            deviceEventHandle = IntPtr.Zero;
+                        }
                         this.Stop();
                         break;
                     case API.SERVICE_CONTROL_POWEREVENT:
