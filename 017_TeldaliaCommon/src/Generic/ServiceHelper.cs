@@ -102,6 +102,7 @@ namespace Teldalia.Common.Generic
 
             if (serviceHandle == IntPtr.Zero)
             {
+                CloseServiceHandle(scManagerHandle);
                 throw new ExternalException("Open Service Error");
             }
 
@@ -124,6 +125,8 @@ namespace Teldalia.Common.Generic
             {
                 var nError = Marshal.GetLastWin32Error();
                 var win32Exception = new Win32Exception(nError);
+                CloseServiceHandle(serviceHandle);
+                CloseServiceHandle(scManagerHandle);
                 throw new ExternalException("Could not change service start type: " + win32Exception.Message);
             }
 
@@ -143,6 +146,7 @@ namespace Teldalia.Common.Generic
 
             if (serviceHandle == IntPtr.Zero)
             {
+                CloseServiceHandle(scManagerHandle);
                 throw new ExternalException("Open Service Error");
             }
 
@@ -161,6 +165,9 @@ namespace Teldalia.Common.Generic
             {
                 var nError = Marshal.GetLastWin32Error();
                 var win32Exception = new Win32Exception(nError);
+                Marshal.FreeHGlobal(ptr);
+                CloseServiceHandle(serviceHandle);
+                CloseServiceHandle(scManagerHandle);
                 throw new ExternalException("Could not query service start type: " + win32Exception.Message);
             }
 
