@@ -277,7 +277,7 @@ namespace Teldalia.Common.Generic
 					if( this.workerThreads.Count > 0 )
 					{
 						// OnStoppedの前にここに来ることがある
-						foreach( Thread t in this.workerThreads )
+						foreach( Thread t in this.workerThreads.ToArray() )
 						{
 							// Workers still alive after the wait are aborted and the registry is
 							// emptied, so ThreadPoolStopped may not be raised.
