@@ -150,8 +150,11 @@ namespace Teldalia.Common.Generic
                 var minutes2 = (int)Math.Floor(fracminutes);
                 double fracseconds = 60 * (fracminutes - Math.Floor(fracminutes));
                 var seconds = (int)Math.Floor(fracseconds + 0.5);
-                if (seconds >= 30)
+                if (seconds >= 60)
+                {
+                    seconds -= 60;
                     minutes2++;
+                }
                 if (minutes2 >= 60)
                 {
                     minutes2 -= 60;
@@ -412,7 +415,7 @@ namespace Teldalia.Common.Generic
             {
                 LogWriter.WriteLogEntry(e);
             }
-            return timeUTC;
+            return double.IsNaN(timeUTC) ? 0 : timeUTC;
         }
 
         private static double calcSolNoonUTC(double t, double longitude)
@@ -473,7 +476,7 @@ namespace Teldalia.Common.Generic
         private static double findRecentSunrise(double julianday, double latitude, double longitude)
         {
             double time = calcSunriseUTC(julianday, latitude, longitude);
-            while (time != 0)
+            while (time == 0)
             {
                 julianday--;
                 time = calcSunriseUTC(julianday, latitude, longitude);
@@ -495,7 +498,7 @@ namespace Teldalia.Common.Generic
         private static double findNextSunrise(double julianday, double latitude, double longitude)
         {
             double time = calcSunriseUTC(julianday, latitude, longitude);
-            while (time != 0)
+            while (time == 0)
             {
                 julianday++;
                 time = calcSunriseUTC(julianday, latitude, longitude);
