@@ -238,7 +238,7 @@ namespace Teldalia.Common.Generic
 
             OnDisconnected();
 
-            if (Connected)
+            if (socket != null)
             {
                 Disconnect();
             }
