@@ -154,6 +154,10 @@ namespace Teldalia.Common.Generic
                 connectWorker = new BackgroundWorker();
                 connectWorker.DoWork += new DoWorkEventHandler(connectWorker_DoWork);
                 connectWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(connectWorker_RunWorkerCompleted);
+            }
+
+            if (!connectWorker.IsBusy)
+            {
                 connectWorker.RunWorkerAsync();
             }
 
