@@ -91,13 +91,22 @@ namespace Teldalia.Common.Generic
         {
             Socket tempListener = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             listenerSocket = tempListener;
-            tempListener.Bind(new IPEndPoint(IPAddress.Any, listenPort));
-            tempListener.Listen(listenBacklog);
             try
             {
+                tempListener.Bind(new IPEndPoint(IPAddress.Any, listenPort));
+                tempListener.Listen(listenBacklog);
                 while (!listenerWorker.CancellationPending)
                 {
-                    CreateNewStreamManager(tempListener.Accept());
+                    Socket clientSocket = tempListener.Accept();
+                    try
+                    {
+                        CreateNewStreamManager(clientSocket);
+                    }
+                    catch (Exception clientEx)
+                    {
+                        LogWriter.WriteLogEntry(clientEx);
+                        clientSocket.Close();
+                    }
                 }
             }
             catch (Exception ex)
@@ -177,6 +186,10 @@ namespace Teldalia.Common.Generic
 
             taskProtocolType = protocolType;
 
+            if (maintenanceTimer != null)
+            {
+                maintenanceTimer.Dispose();
+            }
             maintenanceTimer = new Timer(maintenanceTimerCallBack, null, 0, 1000);
 
             listenerWorker = new BackgroundWorker();
