@@ -613,8 +613,8 @@ namespace Teldalia.Common.Generic
 			{
 				try
 				{
-					Mutex mut = Mutex.OpenExisting(teldaliaAppGuid, MutexRights.Synchronize);
-					return (mut != null);
+					using (Mutex mut = Mutex.OpenExisting(teldaliaAppGuid, MutexRights.Synchronize))
+						return (mut != null);
 				}
 				catch (System.Threading.WaitHandleCannotBeOpenedException)
 				{
@@ -909,6 +909,9 @@ namespace Teldalia.Common.Generic
 				a = byte.Parse(hex.Substring(0, 2), NumberStyles.HexNumber);
 				start = 2;
 			}
+			//RGB strings (6 hex digits) are opaque
+			else if (hex.Length == 6 && int.TryParse(hex, NumberStyles.HexNumber, null, out int rgb))
+				a = 255;
 			if (a == 0)
 				return Color.Empty;
 
@@ -1185,7 +1188,7 @@ namespace Teldalia.Common.Generic
 
             foreach (string str in arrSrc)
             {
-                var arr = str.Split('=');
+                var arr = str.Split(new[] { '=' }, 2);
                 if (arr != null && arr.Length > 0)
                 {
                     var key = arr[0].Trim();
@@ -1454,11 +1457,14 @@ namespace Teldalia.Common.Generic
 
         public static void KillProcessAndChildren(int pid)
         { 
-            ManagementObjectSearcher mos = new ManagementObjectSearcher("Select * From Win32_Process Where ParentProcessID=" + pid);
-            ManagementObjectCollection moc = mos.Get();
-            foreach (ManagementObject mo in moc)
+            using (ManagementObjectSearcher mos = new ManagementObjectSearcher("Select * From Win32_Process Where ParentProcessID=" + pid))
+            using (ManagementObjectCollection moc = mos.Get())
             {
-                KillProcessAndChildren(Convert.ToInt32(mo["ProcessID"]));
+                foreach (ManagementObject mo in moc)
+                {
+                    using (mo)
+                        KillProcessAndChildren(Convert.ToInt32(mo["ProcessID"]));
+                }
             }
             try
             {
