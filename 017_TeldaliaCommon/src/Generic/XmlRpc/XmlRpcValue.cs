@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Collections;
+using System.Globalization;
 
 namespace Teldalia.Common.Generic.XmlRpc
 {
@@ -86,12 +87,12 @@ namespace Teldalia.Common.Generic.XmlRpc
             get
             {
                 if (_value == "") return 0;
-                return Convert.ToDouble(_value);
+                return Convert.ToDouble(_value, CultureInfo.InvariantCulture);
             }
             set
             {
                 _type = XmlRpcType.Double;
-                _value = value.ToString("G");
+                _value = value.ToString("G", CultureInfo.InvariantCulture);
             }
         }
 
@@ -229,7 +230,7 @@ namespace Teldalia.Common.Generic.XmlRpc
         public XmlRpcValue(double value)
         {
             _type = XmlRpcType.Double;
-            _value = value.ToString("G");
+            _value = value.ToString("G", CultureInfo.InvariantCulture);
         }
         /// <summary>
         /// Constructs value and reads xml value node
@@ -259,41 +260,41 @@ namespace Teldalia.Common.Generic.XmlRpc
             {
                 case XmlRpcType.Integer:
                     {
-                        // The boxed result is always an int, whatever integral type was requested.
-                        // The range checks only decide whether to throw.
+                        // The boxed result has the requested integral type.
+                        // The range checks decide whether to throw.
                         int objectValue = AsInteger;
                         switch (typeObjectCode)
                         {
                             case TypeCode.Byte:
                                 {
-                                    if ((objectValue >= 0) && (objectValue <= 255)) return objectValue;
+                                    if ((objectValue >= 0) && (objectValue <= 255)) return (byte)objectValue;
                                     throw new Exception("Out of range");
                                 }
                             case TypeCode.Int16:
                                 {
-                                    if ((objectValue >= -32768) && (objectValue < 32767)) return objectValue;
+                                    if ((objectValue >= -32768) && (objectValue <= 32767)) return (short)objectValue;
                                     throw new Exception("Out of range");
                                 }
                             case TypeCode.Int32: return objectValue;
-                            case TypeCode.Int64: return objectValue;
+                            case TypeCode.Int64: return (long)objectValue;
                             case TypeCode.SByte:
                                 {
-                                    if ((objectValue >= -128) && (objectValue < 127)) return objectValue;
+                                    if ((objectValue >= -128) && (objectValue <= 127)) return (sbyte)objectValue;
                                     throw new Exception("Out of range");
                                 }
                             case TypeCode.UInt16:
                                 {
-                                    if ((objectValue >= 0) && (objectValue < 65535)) return objectValue;
+                                    if ((objectValue >= 0) && (objectValue <= 65535)) return (ushort)objectValue;
                                     throw new Exception("Out of range");
                                 }
                             case TypeCode.UInt32:
                                 {
-                                    if (objectValue >= 0) return objectValue;
+                                    if (objectValue >= 0) return (uint)objectValue;
                                     throw new Exception("Out of range");
                                 }
                             case TypeCode.UInt64:
                                 {
-                                    if (objectValue >= 0) return objectValue;
+                                    if (objectValue >= 0) return (ulong)objectValue;
                                     throw new Exception("Out of range");
                                 }
                             default: throw new Exception("Invalid typecast");
@@ -308,7 +309,7 @@ namespace Teldalia.Common.Generic.XmlRpc
                     {
                         switch (typeObjectCode)
                         {
-                            case TypeCode.Single: return AsDouble;
+                            case TypeCode.Single: return (float)AsDouble;
                             case TypeCode.Double: return AsDouble;
                         }
                         break;
@@ -340,7 +341,7 @@ namespace Teldalia.Common.Generic.XmlRpc
                         {
                             XmlRpcValue val = Struct[fieldName];
                             var prop = typeObject.GetProperty(fieldName);
-                            if (prop != null) prop.SetValue(objInstance, Struct[fieldName].ReadObject(prop.PropertyType), null);
+                            if (prop != null) { if (prop.CanWrite) prop.SetValue(objInstance, Struct[fieldName].ReadObject(prop.PropertyType), null); }
                             else
                             {
                                 var field = typeObject.GetField(fieldName);
@@ -478,6 +479,7 @@ namespace Teldalia.Common.Generic.XmlRpc
                                     foreach (System.Reflection.FieldInfo pInfo in pInfoArr)
                                     {
                                         object objValue = pInfo.GetValue(value);
+                                        if (objValue == null) continue;
                                         var val = new XmlRpcValue();
                                         val.WriteObject(objValue);
                                         Struct.Add(pInfo.Name, val);
@@ -523,6 +525,7 @@ namespace Teldalia.Common.Generic.XmlRpc
                     switch (_type)
                     {
                         case XmlRpcType.Base64: break;
+                        case XmlRpcType.String: _value = childValueNode.InnerText; break;
                         case XmlRpcType.Array:
                             {
                                 // Only the first child of <array> is read, and it must be <data>.
@@ -578,7 +581,7 @@ namespace Teldalia.Common.Generic.XmlRpc
         /// <returns></returns>
         public string ToXml()
         {
-            // Text is inserted into the tags as stored. Struct members follow the dictionary's
+            // String text and member names are escaped; other text is inserted as stored. Struct members follow the dictionary's
             // enumeration order.
             string xmlvalue = "<value>";
             switch (_type)
@@ -590,7 +593,7 @@ namespace Teldalia.Common.Generic.XmlRpc
                     }
                 case XmlRpcType.String:
                     {
-                        xmlvalue += "<string>" + _value + "</string>";
+                        xmlvalue += "<string>" + System.Security.SecurityElement.Escape(_value) + "</string>";
                         break;
                     }
                 case XmlRpcType.Boolean:
@@ -614,7 +617,7 @@ namespace Teldalia.Common.Generic.XmlRpc
                         foreach (string name in _struct.Keys)
                         {
                             xmlvalue += "<member>";
-                            xmlvalue += "<name>" + name + "</name>";
+                            xmlvalue += "<name>" + System.Security.SecurityElement.Escape(name) + "</name>";
                             xmlvalue += _struct[name].ToXml();
                             xmlvalue += "</member>";
                         }
