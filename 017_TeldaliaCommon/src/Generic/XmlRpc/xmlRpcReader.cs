@@ -80,7 +80,7 @@ namespace Teldalia.Common.Generic.XmlRpc
 
         public int GetIntegerValue(XmlNode xValueNode)
         {
-            XmlNode xInteger = xValueNode.SelectSingleNode("int");
+            XmlNode xInteger = xValueNode.SelectSingleNode("int|i4");
             if (xInteger != null)
             {
                 // This throws if the text is not a valid Int32 or overflows it.
@@ -97,7 +97,7 @@ namespace Teldalia.Common.Generic.XmlRpc
             XmlNode xDouble = xValueNode.SelectSingleNode("double");
             if (xDouble != null)
             {
-                return Convert.ToDouble(xDouble.InnerText);
+                return Convert.ToDouble(xDouble.InnerText, System.Globalization.CultureInfo.InvariantCulture);
             }
             else
             {
@@ -117,7 +117,8 @@ namespace Teldalia.Common.Generic.XmlRpc
             }
             else
             {
-                return "";
+                // A value with no type element holds its string as plain text.
+                return xValueNode.SelectSingleNode("*") == null ? xValueNode.InnerText : "";
             }
         }
 
