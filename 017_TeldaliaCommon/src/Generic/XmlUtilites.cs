@@ -53,14 +53,14 @@ namespace Teldalia.Common.Generic
 
             string value;
 
-            while (reader.Read())
+            do
             {
                 if ((reader.NodeType == XmlNodeType.Element) && (reader.Name == elementName))
                 {
                     value = reader.ReadElementContentAsString();
                     return value;
                 }
-            }
+            } while (reader.Read());
 
             return ("");
         }
