@@ -6,6 +6,7 @@ namespace Teldalia.Common
     [Serializable]
     public class HealthCheckArchive : IHealthCheckItem, System.ComponentModel.INotifyPropertyChanged 
     {
+        [field: NonSerialized]
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void OnPropertyChanged(string propName)
@@ -53,7 +54,7 @@ namespace Teldalia.Common
 
                 _diskBadStatus = value; 
                 _diskBadChangedTime = DateTime.UtcNow;
-                OnPropertyChanged("IsDiskBad");
+                OnPropertyChanged("DiskBadStatus");
             }
         }
         
@@ -74,7 +75,7 @@ namespace Teldalia.Common
 
                 _temperatureAbnormalStatus = value;
                 _temperatureAbnormalChangedTime = DateTime.UtcNow;
-                OnPropertyChanged("IsTemperatureAbnormal");
+                OnPropertyChanged("TemperatureAbnormalStatus");
             }
         }
 
