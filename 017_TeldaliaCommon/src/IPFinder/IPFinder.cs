@@ -368,9 +368,8 @@ namespace Teldalia.Common.IPFinder
 
         private void FillDWModelName()
         {
-            // The relative file name resolves against the current working directory, while the
-            // constructor checks for the file in StartupFolder.
-            using (XmlTextReader reader = new XmlTextReader("DWModel.xml"))
+            // The file is read from StartupFolder, where the constructor checks for it.
+            using (XmlTextReader reader = new XmlTextReader(System.IO.Path.Combine(GlobalProperties.StartupFolder, "DWModel.xml")))
             {
                 while (reader.Read())
                 {
@@ -508,8 +507,11 @@ namespace Teldalia.Common.IPFinder
                                 NetworkDeviceModel networkModel = networkDeviceModels.Find(EntityField.NetworkDeviceModel_DeviceModelID, model.ID);
                                 deviceInfo.DeviceModel = model;
                                 deviceInfo.DeviceModelName = model.ModelName;
-                                deviceInfo.LoginName = networkModel.DefaultLoginName;
-                                deviceInfo.LoginPassword = networkModel.DefaultPassword;
+                                if (networkModel != null)
+                                {
+                                    deviceInfo.LoginName = networkModel.DefaultLoginName;
+                                    deviceInfo.LoginPassword = networkModel.DefaultPassword;
+                                }
                                 break;
                             }
                         }
@@ -596,13 +598,13 @@ namespace Teldalia.Common.IPFinder
         }
 
         /// <summary>
-        /// Only searchTypes is checked, not the library's full supported list. With an empty
-        /// searchTypes, no device passes, even though the search itself covers every supported
-        /// type.
+        /// searchTypes is checked when it has entries. With an empty searchTypes, the library's
+        /// full supported list is checked, matching the types the search itself covers.
         /// </summary>
         protected bool IsHWTypeSupported(uint hwType)
         {
-            foreach (ushort type in searchTypes)
+            ushort[] types = searchTypes.Count > 0 ? searchTypes.ToArray() : hardwareTypes;
+            foreach (ushort type in types)
             {
                 if (type == hwType) return true;
             }
