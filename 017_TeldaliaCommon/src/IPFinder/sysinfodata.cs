@@ -289,6 +289,7 @@ namespace Teldalia.Common.IPFinder
 
 			// 0.1 ~ 1.x
 			this.xmlVersion = version;
+			object boxed = this;
 
 			// Reflection finds every public property, but only those tagged with
 			// SysInformationAttribute are considered below.
@@ -303,9 +304,10 @@ namespace Teldalia.Common.IPFinder
 					// qualify. For example, a parsed 1.0 skips the four ver.1.1 properties, while
 					// 1.1 or 1.2 selects them.
 					if (!(att.Version > version))
-						property.SetValue(this, att.DefaultValue, null);
+						property.SetValue(boxed, att.DefaultValue, null);
 				}
 			}
+			this = (SysInfoData)boxed;
 		}
 	}
 }
