@@ -79,6 +79,7 @@ namespace Teldalia.Common.Logs
         protected List<AssetHistory> GetLogs(DbConnection connection, int siteID)
         {
             List<AssetHistory> retVal = new List<AssetHistory>();
+            DbCommand cmd = null;
             try
             {
                 // if asset history table was not supproted, just return.
@@ -87,7 +88,7 @@ namespace Teldalia.Common.Logs
                     return retVal;
                 }
 
-                DbCommand cmd = sqlAdapter.CreateDbCommand();
+                cmd = sqlAdapter.CreateDbCommand();
                 cmd.Connection = connection;
 
                 using (ISelectQueryBuilder builder = sqlAdapter.CreateSelectQueryBuilder())
@@ -155,6 +156,13 @@ namespace Teldalia.Common.Logs
             catch (Exception ex)
             {
                 LogWriter.ErrorWrite("Error raised when get logs from db. the error is {0}", ex);
+            }
+            finally
+            {
+                if (cmd != null)
+                {
+                    cmd.Dispose();
+                }
             }
 
             return retVal;
