@@ -289,7 +289,7 @@ namespace Teldalia.Common.Logs
             var i = 0;
             for (var j = 0; j < conditions.Count; j++)
             {
-                // i is reset for every condition and is not changed afterwards, so each term below
+                // i is reset for every condition and counts its terms, so only the first term below
                 // is added with preOp.
                 i = 0;
                 if (j == 0)
@@ -307,16 +307,19 @@ namespace Teldalia.Common.Logs
                 // The ID property is compared, but only when the related EventType object is set;
                 // an ID on its own without the object is ignored.
                 builder.AddWhere(i <= 0 ? preOp : Data.LogicOperator.And, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointLog_EventTypeID)), DbComparison.Equals, conditions[j].EventTypeID, 2);
+                i++;
             }
 
             if (conditions[j].Device != null)
             {
                 builder.AddWhere(i <= 0 ? preOp : Data.LogicOperator.And, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointLog_DeviceID)), DbComparison.Equals, conditions[j].DeviceID, 2);
+                i++;
             }
 
             if (conditions[j].User != null)
             {
                 builder.AddWhere(i <= 0 ? preOp : Data.LogicOperator.And, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointLog_UserID)), DbComparison.Equals, conditions[j].UserID, 2);
+                i++;
             }
 
             if (!string.IsNullOrEmpty(conditions[j].Keyword))
