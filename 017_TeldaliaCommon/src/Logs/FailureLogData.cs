@@ -369,10 +369,10 @@ namespace Teldalia.Common.Logs
                         builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.Failure_DateTimeAdded)), DbComparison.GreaterOrEquals, firstDateForDay);
                         builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.Failure_DateTimeAdded)), DbComparison.LessOrEquals, lastDateForDay);
                         
-                        // Grouping below relies on rows of one failure arriving together. All
-                        // joined rows of a failure share its DateTimeAdded, which this ordering
-                        // keeps adjacent.
+                        // Grouping below relies on rows of one failure arriving together.
+                        // Ordering by DateTimeAdded and then by failure ID keeps them adjacent.
                         builder.AddOrderBy(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.Failure_DateTimeAdded)));
+                        builder.AddOrderBy(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.Failure_FailureID)));
 
                         command.CommandText = builder.BuildQuery();
                     }
@@ -481,9 +481,10 @@ namespace Teldalia.Common.Logs
                         // still returned, but it holds only the checks that matched.
                         MakeWhereStatements(builder, conditions);
 
-                        // Ordering by added time keeps the rows of each failure adjacent, which
-                        // the ID-change grouping below needs.
+                        // Ordering by added time and then by failure ID keeps the rows of each
+                        // failure adjacent, which the ID-change grouping below needs.
                         builder.AddOrderBy(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.Failure_DateTimeAdded)));
+                        builder.AddOrderBy(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.Failure_FailureID)));
 
                         command.CommandText = builder.BuildQuery();
                     }
