@@ -305,9 +305,9 @@ namespace Teldalia.Common.Logs
 			// One local calendar day is converted to UTC bounds. For example, at UTC+8 the local
 			// day from 00:00 to 23:59:59 maps to 16:00 on the previous UTC day through 15:59:59.
 			DateTime beginTime = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local).ToUniversalTime();
-			// The end is 23:59:59 with an inclusive comparison, so records in the last fraction of
-			// a second before midnight fall outside the day.
-			DateTime endTime = new DateTime(date.Year, date.Month, date.Day, 23, 59, 59, DateTimeKind.Local).ToUniversalTime();
+			// The end is the next local midnight with an exclusive comparison, so records in the
+			// last fraction of a second before midnight stay inside the day.
+			DateTime endTime = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local).AddDays(1).ToUniversalTime();
 
 			try
 			{
@@ -331,7 +331,7 @@ namespace Teldalia.Common.Logs
 						}
 
 						selectBuilder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.HealthCheck_CheckEndTime)), DbComparison.GreaterOrEquals, beginTime);
-						selectBuilder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.HealthCheck_CheckEndTime)), DbComparison.LessOrEquals, endTime);
+						selectBuilder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.HealthCheck_CheckEndTime)), DbComparison.LessThan, endTime);
 
 						// order clause
 						selectBuilder.AddOrderBy(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.HealthCheck_CheckEndTime)));
