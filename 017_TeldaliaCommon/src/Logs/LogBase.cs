@@ -121,7 +121,7 @@ namespace Teldalia.Common.Logs
             this.description = alarm.Description;
         }
 
-        public LogAlarm(SerializationInfo info, StreamingContext context)
+        public LogAlarm(SerializationInfo info, StreamingContext context) : base(info, context)
         {
 
         }
@@ -175,7 +175,7 @@ namespace Teldalia.Common.Logs
             this.description = macro.Description;
         }
 
-        public LogMacro(SerializationInfo info, StreamingContext context) { }
+        public LogMacro(SerializationInfo info, StreamingContext context) : base(info, context) { }
     }
     #endregion LogMacro
 
