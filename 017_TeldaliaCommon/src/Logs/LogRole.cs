@@ -5,6 +5,7 @@ namespace Teldalia.Common.Logs
     /// <summary>
     /// Keeps the role's id, its RoleName as name, and its Description.
     /// </summary>
+    [System.Serializable]
     public class LogRole : LogBase
     {
         public LogRole()
