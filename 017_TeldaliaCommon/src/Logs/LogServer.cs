@@ -27,10 +27,10 @@ namespace Teldalia.Common.Logs
         public LogServer(Server serverEntity)
         {
             this.id = serverEntity.ServerID;
-            // The name comes from the storage record, not from the Server itself. A server that is
-            // not of type StorageServer and has no StorageServer keeps name, storageServerID and
-            // both TCP ports at their defaults (null and 0).
-            if (serverEntity.ServerType == Teldalia.Common.Entities.ServerType.StorageServer || serverEntity.StorageServer != null)
+            // The name comes from the storage record, not from the Server itself. A server that has
+            // no StorageServer keeps name, storageServerID and both TCP ports at their defaults
+            // (null and 0).
+            if (serverEntity.StorageServer != null)
             {
                 this.name = serverEntity.StorageServer.Name;
                 this.storageServerID = serverEntity.StorageServer.ID;
