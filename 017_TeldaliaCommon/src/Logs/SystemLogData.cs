@@ -380,10 +380,9 @@ namespace Teldalia.Common.Logs
 
             // Calculates the date range of specified day
             DateTime startTime = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local).ToUniversalTime();
-            // The day ends at 23:59:59 local with an inclusive bound, so an entry in the final
-            // second is included. An entry with a fractional second after 23:59:59 falls outside
-            // the range.
-            DateTime endTime = new DateTime(date.Year, date.Month, date.Day, 23, 59, 59, DateTimeKind.Local).ToUniversalTime();
+            // The day ends at the next local midnight with an exclusive bound, so every entry in
+            // the final second, fractional parts included, falls inside the range.
+            DateTime endTime = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local).AddDays(1).ToUniversalTime();
 
             try
             {
@@ -399,7 +398,7 @@ namespace Teldalia.Common.Logs
                         // The entity filter, when present, comes first. The time bounds are always
                         // applied.
                         builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_LogDateTime)), DbComparison.GreaterOrEquals, startTime);
-                        builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_LogDateTime)), DbComparison.LessOrEquals, endTime);
+                        builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_LogDateTime)), DbComparison.LessThan, endTime);
                         builder.AddOrderBy(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_LogDateTime)));
 
                         cmd.CommandText = builder.BuildQuery();
