@@ -335,11 +335,6 @@ namespace Teldalia.Common.Logs
                         }
                         builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.RecordingStatus_DateTimeChecked)), DbComparison.GreaterOrEquals, fromTime);
                         builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.RecordingStatus_DateTimeChecked)), DbComparison.LessOrEquals, tillTime);
-                        // This ORDER BY sits inside the derived table, and the outer query adds no
-                        // ORDER BY of its own, so the order in which rows come back from the join
-                        // is up to the database.
-                        builder.AddOrderBy(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.RecordingStatus_DateTimeChecked)));
-
                         using (ISelectQueryBuilder ibuilder = sqlAdapter.CreateSelectQueryBuilder())
                         {
                             ibuilder.AddColumns(new ColumnClause("A", TeldaliaSchema.GetColumnName(EntityField.RecordingStatus_RecordingStatusID)),
@@ -367,6 +362,9 @@ namespace Teldalia.Common.Logs
                             // added to MakeWhereStatements can refer to signal columns as well as
                             // to the "A" columns.
                             MakeWhereStatements(ibuilder, conditions);
+                            // The ORDER BY sits on the outer joined query, so the joined rows come
+                            // back ordered by check time.
+                            ibuilder.AddOrderBy(new ColumnClause("A", TeldaliaSchema.GetColumnName(EntityField.RecordingStatus_DateTimeChecked)));
 
                             command.CommandText = ibuilder.BuildQuery();
                         }
