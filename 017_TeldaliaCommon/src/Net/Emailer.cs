@@ -61,8 +61,15 @@ namespace Teldalia.Common.Net
                 client.UseDefaultCredentials = false;
                 System.Net.NetworkCredential networkCredentials = new System.Net.NetworkCredential(smtpSettings.Login, smtpSettings.Password);
                 client.Credentials = networkCredentials;
-                client.Send(msg);
-                msg.Dispose();
+                try
+                {
+                    client.Send(msg);
+                }
+                finally
+                {
+                    msg.Dispose();
+                    client.Dispose();
+                }
             }
             catch (Exception ex)
             {
