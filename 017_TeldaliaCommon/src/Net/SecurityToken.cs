@@ -21,13 +21,24 @@ namespace Teldalia.Common.Net
             set
             {
                 _Value = value;
-                _hashCode = _Value.GetHashCode();
+                _hashCode = StableHash(_Value);
             }
         }
 
         public bool VerifyHashCode
         {
-            get { return _hashCode == _Value.GetHashCode(); }
+            get { return _hashCode == StableHash(_Value); }
+        }
+
+        private static int StableHash(string s)
+        {
+            unchecked
+            {
+                int h = 17;
+                foreach (char c in s)
+                    h = h * 31 + c;
+                return h;
+            }
         }
     }
 }
