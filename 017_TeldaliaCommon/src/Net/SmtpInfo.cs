@@ -414,7 +414,18 @@ namespace Teldalia.Common.Net
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (_Host == null ? 0 : _Host.GetHashCode());
+                hash = hash * 31 + _Port;
+                hash = hash * 31 + (_UseLogin ? 1 : 0);
+                hash = hash * 31 + (_Login == null ? 0 : _Login.GetHashCode());
+                hash = hash * 31 + (_Password == null ? 0 : _Password.GetHashCode());
+                hash = hash * 31 + (_FromAddress == null ? 0 : _FromAddress.GetHashCode());
+                hash = hash * 31 + (_EnableSSL ? 1 : 0);
+                return hash;
+            }
         }
 
         /// <summary>
