@@ -44,7 +44,6 @@ namespace Teldalia.Common.Net
             parentFrameID = reader.ReadUInt16();
             if (HeaderBytes.Length == HEADER_SIZE)
             {
-                crcChecksum = 0;
                 return true;
             }
             return false;
@@ -74,6 +73,10 @@ namespace Teldalia.Common.Net
 
         private void CrcCheck(BinaryReader reader)
         {
+            List<byte> crcBytes = new List<byte>(StartCodeBytes);
+            crcBytes.AddRange(HeaderBytes);
+            crcBytes.AddRange(dataBuffer);
+            crcChecksum = (short)CRC_CCITT_16.GetCRC16String(crcBytes.ToArray(), crcBytes.Count);
             int tmp = reader.ReadInt16();
             isCrcVerified = (tmp == crcChecksum);
         }
