@@ -39,7 +39,18 @@ namespace Teldalia.Common.Protocols.Export
         {
             this.lastAliveTime = DateTime.Now;
             this.fileSaveThread = new Thread(new ThreadStart(this.ThreadMethod));
+            this.fileSaveThread.IsBackground = true;
             this.fileSaveThread.Start();
+        }
+
+        private void StartSaveThread()
+        {
+            if (!this.fileSaveThread.IsAlive || ((this.fileSaveThread.ThreadState & ThreadState.AbortRequested) != 0))
+            {
+                this.fileSaveThread = new Thread(new ThreadStart(this.ThreadMethod));
+                this.fileSaveThread.IsBackground = true;
+                this.fileSaveThread.Start();
+            }
         }
 
         public ExportClientProtocol(Guid clientGuid, int userID) : this()
@@ -143,6 +154,10 @@ namespace Teldalia.Common.Protocols.Export
             this.lastAliveTime = DateTime.Now;
             this.lastSentTime = DateTime.Now;
             this.maintenanceTimer = new Timer(new TimerCallback(this.maintenanceTimerCallBack), null, 0, 0x3e8);
+            if (this.useSaveThread)
+            {
+                this.StartSaveThread();
+            }
             Dictionary<int, SaveFileInformation> dicSaveFileInformations = this.dicSaveFileInformations;
             lock (dicSaveFileInformations)
             {
@@ -228,7 +243,10 @@ namespace Teldalia.Common.Protocols.Export
                     NormalResponseData data2 = new NormalResponseData(dataPart);
                     if (!data2.Result)
                     {
-                        this.dicSaveFileInformations.Remove(data2.ResultCode);
+                        lock (this.dicSaveFileInformations)
+                        {
+                            this.dicSaveFileInformations.Remove(data2.ResultCode);
+                        }
                         this.OnRequestTransmissionFailed(new TransmissionEventArgs(data2.ResultCode));
                         return true;
                     }
@@ -298,13 +316,15 @@ namespace Teldalia.Common.Protocols.Export
 
         public int RequestFile(string srcfileName, long srcFilePosition, string target)
         {
+            int requestID;
             Dictionary<int, SaveFileInformation> dicSaveFileInformations = this.dicSaveFileInformations;
             lock (dicSaveFileInformations)
             {
-                this.dicSaveFileInformations.Add(++this.nextRequestID, new SaveFileInformation(srcfileName, srcFilePosition, target));
+                requestID = ++this.nextRequestID;
+                this.dicSaveFileInformations.Add(requestID, new SaveFileInformation(srcfileName, srcFilePosition, target));
             }
-            this.SendCommand(Command.RequestFile, CommandType.Request, new RequestFileData(this.nextRequestID, srcfileName, srcFilePosition));
-            return this.nextRequestID;
+            this.SendCommand(Command.RequestFile, CommandType.Request, new RequestFileData(requestID, srcfileName, srcFilePosition));
+            return requestID;
         }
 
         public void CancelTransmissionFile(int requestID)
@@ -359,6 +379,10 @@ namespace Teldalia.Common.Protocols.Export
                 if (!this.useSaveThread)
                 {
                     this.fileSaveThread.Abort();
+                }
+                else
+                {
+                    this.StartSaveThread();
                 }
             }
         }
