@@ -38,7 +38,7 @@ namespace Teldalia.Common.Protocols.Export
         {
             LoginData data = new LoginData(dataPart);
             bool result = false;
-            List<Guid> allowedGuids = this.allowedGuids;
+            List<Guid> allowedGuids = this.allowedGuids ?? new List<Guid>();
             lock (allowedGuids)
             {
                 result = true;
@@ -62,6 +62,13 @@ namespace Teldalia.Common.Protocols.Export
                 if (!File.Exists(data.ConvertFilePathToString()))
                 {
                     throw new Exception("Can't find file");
+                }
+                lock (this.dicTransferWorks)
+                {
+                    if (this.dicTransferWorks.ContainsKey(data.RequestID))
+                    {
+                        throw new Exception("Request already in progress");
+                    }
                 }
             }
             catch
