@@ -74,7 +74,7 @@ namespace Teldalia.Common.Protocols.Export
 
         public void FromByteArray(byte[] buffer)
         {
-            FromByteArray(buffer, 0, 0);
+            FromByteArray(buffer, 0, buffer.Length);
         }
 
         public void FromByteArray(byte[] buffer, int startIndex, int count)
