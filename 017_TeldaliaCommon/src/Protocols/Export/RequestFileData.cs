@@ -14,7 +14,7 @@ namespace Teldalia.Common.Protocols.Export
             this.requestID = id;
             char[] chArray = filePath.ToCharArray();
             this.sourceFilePathLength = chArray.Length;
-            this.sourceFilePath = new char[2 * chArray.Length];
+            this.sourceFilePath = new char[chArray.Length];
             Buffer.BlockCopy(chArray, 0, this.sourceFilePath, 0, 2 * chArray.Length);
             this.sourceFilePosition = filePosition;
         }
