@@ -48,10 +48,9 @@ namespace Teldalia.Common.Protocols.Export
             // The directory is created first because File.Open fails if the folder is missing.
             // CreateDirectory does nothing when the folder already exists.
             Directory.CreateDirectory(Path.GetDirectoryName(targetFileName));
-			// OpenOrCreate keeps any existing content and does not truncate it, so writing a
-			// shorter file over an older one leaves old bytes past the new end. FileShare.None
+			// Create truncates any existing file, so no old bytes remain past the new end. FileShare.None
 			// locks the file until FileClose.
-			fileStream = File.Open(targetFileName, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
+			fileStream = File.Open(targetFileName, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
 		}
 		
 		/// <summary>
