@@ -12,12 +12,14 @@ namespace Teldalia.Common.Protocols.Export
 
 		/// <summary>
 		/// Copies exactly count bytes from startIndex into unmanaged memory and reads T from there.
-		/// If count is smaller than Marshal.SizeOf(T), the read runs past the copied bytes.
+		/// If count is smaller than Marshal.SizeOf(T), the remaining bytes are read as zero.
 		/// </summary>
 		public static T FromByteArray<T>(byte[] buffer, int startIndex, int count) where T : struct
 		{			
 			IntPtr p;
-			p = Marshal.AllocHGlobal(count);
+			int size = Math.Max(count, Marshal.SizeOf(typeof(T)));
+			p = Marshal.AllocHGlobal(size);
+			Marshal.Copy(new byte[size], 0, p, size);
 			Marshal.Copy(buffer, startIndex, p, count);
 			// If PtrToStructure throws, FreeHGlobal below is skipped and the block is not
 			// released.
