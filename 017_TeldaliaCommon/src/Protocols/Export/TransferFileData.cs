@@ -62,9 +62,8 @@ namespace Teldalia.Common.Protocols.Export
 			startIndex += temp.Length;
 
 			// If the declared size is longer than the bytes present, FileDataSize is kept but
-			// FileData stays null. A negative size passes this check and then throws when the
-			// array is created.
-			if (startIndex + fileDataSize > buffer.Length) return;
+			// FileData stays null. A negative size is treated the same way.
+			if (fileDataSize < 0 || startIndex + fileDataSize > buffer.Length) return;
 			fileData = new byte[fileDataSize];
 			Buffer.BlockCopy(buffer, startIndex, fileData, 0, fileDataSize);
 		}
@@ -119,7 +118,7 @@ namespace Teldalia.Common.Protocols.Export
 			startIndex += temp.Length;
 			size += temp.Length;
 
-			if (size + fileDataSize > count) return;
+			if (fileDataSize < 0 || size + fileDataSize > count) return;
 			fileData = new byte[fileDataSize];
 			Buffer.BlockCopy(buffer, startIndex, fileData, 0, fileDataSize);
 		}
