@@ -367,6 +367,11 @@ namespace Teldalia.Common.Protocols.Keyboard
                 return;
             }
 
+            if (!IsCheckSumOK(datas))
+            {
+                return;
+            }
+
             // 대상 ID 검사
             int ID = Convert.ToInt32(datas[(int)PacketStructure.Address]);
             // Packets for another keyboard ID are dropped without any event or log.
@@ -543,7 +548,7 @@ namespace Teldalia.Common.Protocols.Keyboard
                     OnDataAnalyzed(StandardProgramCommand.CloseActiveForm);
                     break;
                 case KeyboardControllerKeys.Jog:
-                    if (GetCommandValue(datas) < 0)
+                    if ((sbyte)datas[(int)PacketStructure.Data1] < 0)
                     {
                         OnDataAnalyzed(StandardProgramCommand.PreviousFrame, GetCommandValue(datas));
                     }
@@ -554,7 +559,7 @@ namespace Teldalia.Common.Protocols.Keyboard
                     break;
 
                 case KeyboardControllerKeys.Shuttle:
-                    int shuttleCommand = GetCommandValue(datas);
+                    int shuttleCommand = (sbyte)datas[(int)PacketStructure.Data1];
                     // Zero stops playback. A positive value plays forward at that value.
                     if (shuttleCommand == 0)
                     {
