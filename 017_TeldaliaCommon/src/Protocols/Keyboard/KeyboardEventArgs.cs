@@ -95,7 +95,7 @@ namespace Teldalia.Common.Protocols.Keyboard
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _command == null ? 0 : _command.GetHashCode();
         }
 
         public override bool Equals(object obj)
