@@ -50,6 +50,7 @@ namespace Teldalia.Common.Protocols
                 portControl.Handshake = Handshake.None;
 
                 // event handler 추가
+                portControl.DataReceived -= new SerialDataReceivedEventHandler(DataReceviedHandler);
                 portControl.DataReceived += new SerialDataReceivedEventHandler(DataReceviedHandler);
 
                 // Open
@@ -78,8 +79,9 @@ namespace Teldalia.Common.Protocols
 
                 byte[] tBuff = new byte[nBytes];
                 portControl.Read(tBuff, 0, nBytes);
-                if (nBytes > 0)
-                { this.Rx_Data_Receive(nBytes, tBuff); }
+                HandleEvent handler = this.Rx_Data_Receive;
+                if (nBytes > 0 && handler != null)
+                { handler(nBytes, tBuff); }
             }
             catch (Exception ex)
             {
@@ -280,6 +282,7 @@ namespace Teldalia.Common.Protocols
             OnAdapterStarted();
 
             receiveThread = new Thread(new ParameterizedThreadStart(ReceiveThreadRoutine));
+            receiveThread.IsBackground = true;
             receiveThread.Start();
         }
 
