@@ -55,6 +55,7 @@ namespace Teldalia.Common.Protocols.SmartCenter.IMSP
         {
             lock (_options)
             {
+                SyncIndex();
                 if (!_keyValues.ContainsKey(name))
                     return null;
                 return _keyValues[name].Value;
@@ -69,6 +70,7 @@ namespace Teldalia.Common.Protocols.SmartCenter.IMSP
         {
             lock (_options)
             {
+                SyncIndex();
                 if (_keyValues.ContainsKey(name))
                     _keyValues[name].Value = value;
                 else
@@ -78,6 +80,19 @@ namespace Teldalia.Common.Protocols.SmartCenter.IMSP
                     _keyValues[name] = option;
                 }
             }
+        }
+
+        /// <summary>
+        /// Rebuilds the name index from the list when the list was filled directly, as the XML reader does.
+        /// </summary>
+        private void SyncIndex()
+        {
+            if (_keyValues.Count == _options.Count)
+                return;
+            _keyValues.Clear();
+            foreach (IMSPOption option in _options)
+                if (option != null && option.Name != null && !_keyValues.ContainsKey(option.Name))
+                    _keyValues[option.Name] = option;
         }
     }
 
