@@ -70,9 +70,10 @@ namespace Teldalia.Common.Protocols.Soap.Onvif
             Array.Copy(timeBytesAndBytes, 0, combinedBuffer, nonce.Length, timeBytesAndBytes.Length);
             Array.Copy(passwordBytes, 0, combinedBuffer, nonce.Length + timeBytesAndBytes.Length, passwordBytes.Length);
 
-            SHA1 sha1 = new SHA1CryptoServiceProvider();
-
-            return sha1.ComputeHash(combinedBuffer);
+            using (SHA1 sha1 = new SHA1CryptoServiceProvider())
+            {
+                return sha1.ComputeHash(combinedBuffer);
+            }
         }
 
         protected byte[] MakeNonce()
