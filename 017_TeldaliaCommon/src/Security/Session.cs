@@ -640,6 +640,7 @@ namespace Teldalia.Common.Security
 
                             Thread.Sleep(0);
                         }
+                        initSetErrorFlag = false;
                     }
                     catch (Exception x)
                     {
@@ -655,8 +656,7 @@ namespace Teldalia.Common.Security
 
                         // Two failing batches in a row clear the whole queue: the first failure
                         // only sets the flag, the second drops every pending message and resets
-                        // the flag. A successful batch does not reset the flag, so any later
-                        // failure counts as the second one.
+                        // the flag. A successful batch also resets the flag.
                         if (initSetErrorFlag)
                         {
                             initSetErrorFlag = false;
@@ -682,12 +682,13 @@ namespace Teldalia.Common.Security
 
         private void DispatchDataChanged(DataChangedMessage message)
         {
-            if (_changeReceiver == null)
+            IDataChangeReceiver changeReceiver = _changeReceiver;
+            if (changeReceiver == null)
                 return;
 
             // The receiver is checked again at dispatch time because it may have been unsubscribed
             // after the message was queued.
-            _changeReceiver.OnDataChanged(message.EntityType, message.EventArgs);
+            changeReceiver.OnDataChanged(message.EntityType, message.EventArgs);
         }
 
         private void DispatchTransationChanged(TransactionEventMessage message)
