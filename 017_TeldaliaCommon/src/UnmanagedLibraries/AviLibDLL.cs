@@ -272,14 +272,15 @@ namespace Teldalia.Common.UnmanagedLibraries
 				throw new AVINoVideoDataException("AVI file contains no video data");
 			if (returnValue == AVI_ERR_NO_IDX)
 				throw new AVINoIndexException("The file has been opend with get index ==0, but an operatiopn has been performed that needs an index");
-			// This runs only when none of the codes above matched, and it is checked even when the
-			// call returned success.
-			if (Marshal.GetLastWin32Error() == 0x70) throw new DiskFullException("Not enough space on the disk.");
+			// This runs only when none of the codes above matched, and only when the call did not
+			// return success.
+			if (returnValue != AVI_ERR_SUCCESS && Marshal.GetLastWin32Error() == 0x70) throw new DiskFullException("Not enough space on the disk.");
 		}
 		public void OpenAVIFile(string filepath, int index)
 		{
 			// index is passed on as getIndex; per the error list, a file opened with 0 fails
 			// operations that need an index.
+			Close();
 			ptrHandle = _AVIOpenInputFile(filepath, index);
 		}
 		/// <summary>
@@ -287,7 +288,7 @@ namespace Teldalia.Common.UnmanagedLibraries
 		/// </summary>
 		public bool WriteFrame(IntPtr pData, long bytes)
 		{
-			CheckConditions();
+			CheckConditions(bytes);
 			// Only a return of zero counts as success; any other value sends the code to the
 			// checks below.
 			bool isSucceed = _AVIWriteFrame(ptrHandle, pData, bytes) == 0;
@@ -337,6 +338,7 @@ namespace Teldalia.Common.UnmanagedLibraries
 		ref long frame_len);
 		protected delegate int AVISetAudioPositionDelegate(IntPtr AVI, long bytes);
 		protected delegate int AVISetAudioStartDelegate(IntPtr AVI, long start);
+		[UnmanagedFunctionPointer(CallingConvention.Winapi, SetLastError = true)]
 		protected delegate int AVISetVideoDelegate(IntPtr AVI, int width, int height,
 		double fps, [MarshalAs(UnmanagedType.LPStr)] string compressor);
 		protected delegate int AVISetVideoPositionDelegate(IntPtr AVI, long frame,
@@ -351,6 +353,7 @@ namespace Teldalia.Common.UnmanagedLibraries
 		/// <summary>
 		/// pData points to the frame's bytes and is passed through unchanged.
 		/// </summary>
+		[UnmanagedFunctionPointer(CallingConvention.Winapi, SetLastError = true)]
 		protected delegate int AVIWriteFrameDelegate(IntPtr AVI, IntPtr pData, long bytes);
 		protected delegate int AVIWriteHeaderDelegate(IntPtr AVI);
 
