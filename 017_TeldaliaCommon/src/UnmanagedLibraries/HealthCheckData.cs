@@ -248,21 +248,29 @@ namespace Teldalia.Common.UnmanagedLibraries
         #region IHealthData
         public HealthCheckData Clone()
         {
-            HealthCheckData data = new HealthCheckData(_deviceID);
+            HealthCheckData data = (HealthCheckData)MemberwiseClone();
 
-            Type type = GetType();
-            // Fields are copied by reflection on the runtime type, so fields of derived classes
-            // are copied too. NonSerialized fields are skipped, so the clone builds its own lookup
-            // caches on first use. List fields are skipped so the clone keeps the new lists from
-            // its field initializers instead of sharing the source's lists.
-            foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            // The clone has the runtime type, and fields of every class in the hierarchy are
+            // visited. NonSerialized fields are cleared, so the clone builds its own lookup
+            // caches on first use. List fields get new empty lists of the same type instead of
+            // sharing the source's lists.
+            for (Type type = GetType(); type != null; type = type.BaseType)
             {
-                if (field.IsNotSerialized)
-                    continue;
-                object value = field.GetValue(this);
-                if (value is IList)
-                    continue;
-                field.SetValue(data, value);
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (field.IsNotSerialized)
+                    {
+                        field.SetValue(data, null);
+                        continue;
+                    }
+                    object value = field.GetValue(this);
+                    if (value is IList)
+                    {
+                        field.SetValue(data, Activator.CreateInstance(value.GetType()));
+                        continue;
+                    }
+                    field.SetValue(data, value);
+                }
             }
 
             RecordingStatus newRecordingStatus;
@@ -400,6 +408,11 @@ namespace Teldalia.Common.UnmanagedLibraries
                     }
                     break;
                 case FailureType.Connection:
+                    if (HasConnectionFailures)
+                    {
+                        devices.Add(DeviceID);
+                    }
+                    break;
                 case FailureType.VideoLoss:
                     foreach (SignalStatus status in GetVideoLossFailures())
                     {
