@@ -43,9 +43,9 @@ namespace Teldalia.Common.UnmanagedLibraries
         {
             get
             {
-                // Convert.ToBoolean accepts only "True" or "False" text and throws on "1" or "0",
-                // which is what the setter writes.
-                return Convert.ToBoolean(this.GetProperty(PropertyType.SyncMode));
+                // The setter writes "1" or "0"; "True" text is accepted as well.
+                string value = Convert.ToString(this.GetProperty(PropertyType.SyncMode));
+                return value == "1" || string.Equals(value, bool.TrueString, StringComparison.OrdinalIgnoreCase);
             }
             set
             {
@@ -103,10 +103,9 @@ namespace Teldalia.Common.UnmanagedLibraries
         public bool Connect(string address, int port, string user, string password, int waitMSec)
         {
             bool result = false;
-            result = base.Connect(address, port, user, password);
-            // Reset happens after the connect request. A Connected callback arriving before the
-            // reset would be cleared, leaving the wait to run for the full timeout.
+            // Reset happens before the connect request, so an early Connected callback is kept.
             this.connectEvent.Reset();
+            result = base.Connect(address, port, user, password);
             if (waitMSec == 0)
             {
                 return result;
