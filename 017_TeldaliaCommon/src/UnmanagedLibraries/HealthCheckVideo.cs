@@ -12,6 +12,7 @@ namespace Teldalia.Common.UnmanagedLibraries
     public class HealthCheckVideo : IHealthCheckItem, INotifyPropertyChanged
     {
         #region Event Handlers
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         protected void OnPropertyChanged(string propName)
@@ -53,7 +54,7 @@ namespace Teldalia.Common.UnmanagedLibraries
                     return;
                 _recordFailStatus = value;
                 _recordFailChangedTime = DateTime.UtcNow;
-                OnPropertyChanged("IsRecordFail");
+                OnPropertyChanged("RecordFailStatus");
             }
         }
 
@@ -71,7 +72,7 @@ namespace Teldalia.Common.UnmanagedLibraries
                     return;
                 _videoLossStatus = value;
                 _videoLossChangedTime = DateTime.UtcNow;
-                OnPropertyChanged("IsVideoLoss");
+                OnPropertyChanged("VideoLossStatus");
             }
         }
 
