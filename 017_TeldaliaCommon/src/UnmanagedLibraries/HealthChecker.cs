@@ -88,7 +88,8 @@ namespace Teldalia.Common.UnmanagedLibraries
                         // expects, so it is set before every call.
                         info.StructSize = Marshal.SizeOf(typeof(HCSystemInfo));
                         _HCGetSystemInfo(ptrHandle, ref info);
-                        healthCheckData.Firmware = info.Version;
+                        lock (healthCheckData)
+                            healthCheckData.Firmware = info.Version;
                     }
                     if (_HCIsSupport != null)
                     {
