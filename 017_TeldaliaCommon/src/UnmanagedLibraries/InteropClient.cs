@@ -378,10 +378,10 @@ namespace Teldalia.Common.UnmanagedLibraries
         public void ReportEvent(string eventType, int deviceID, string description)
         {
             CheckConditions();
-            // The event time is sent as whole seconds from 1970-01-01 to the local clock reading.
+            // The event time is sent as whole seconds from 1970-01-01 UTC to the current UTC time.
             // The division truncates any fraction, so 90.7 seconds becomes 90.
             DateTime startTime = new DateTime(1970, 1, 1);           
-            DateTime t = DateTime.Now;
+            DateTime t = DateTime.UtcNow;
             Int64 epoch = t.Ticks - startTime.Ticks; 
             epoch /= TimeSpan.TicksPerSecond;           
             InteropErrors result = (InteropErrors)_IMSReportEvent(ptrHandle, deviceID, eventType, description, epoch);
