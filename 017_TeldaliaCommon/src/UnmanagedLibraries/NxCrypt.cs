@@ -31,6 +31,8 @@ namespace Teldalia.Common.UnmanagedLibraries
             // Any character outside ASCII becomes '?' before encryption, so such text cannot
             // round-trip.
             plainData = Encoding.Convert(Encoding.Default, Encoding.ASCII, plainData);
+            // The native side receives no length, so the input is passed zero-terminated.
+            Array.Resize(ref plainData, plainData.Length + 1);
             // The native call writes into this fixed 256-byte buffer and receives no size, so the
             // encrypted result must fit in 256 bytes.
             byte[] cipher = new byte[256];
@@ -50,9 +52,9 @@ namespace Teldalia.Common.UnmanagedLibraries
 
             byte[] cipherData = Encoding.Default.GetBytes(text);
             cipherData = Encoding.Convert(Encoding.Default, Encoding.ASCII, cipherData);
-            // Same 256-byte limit for the decrypted output, which the native side is not told
-            // about.
-            byte[] plain = new byte[256];
+            // The decrypted output is never longer than the ciphertext; the native side is not
+            // told the buffer size, so the buffer is at least as large as the input.
+            byte[] plain = new byte[Math.Max(256, cipherData.Length + 1)];
 
             int retSize = _ARIADecrypt(cipherData, cipherData.Length, plain);
             if (retSize <= 0)
