@@ -57,8 +57,8 @@ namespace Teldalia.Common.VideoSystem.Adapters
 		}
 		public void ConnectProxy( int proxyID, IVideoProxy proxy )
 		{
-			// Only the callback is registered here; the proxy is not added to _proxyList, so
-			// GetProxy still cannot resolve this ID.
+			// The proxy is stored in _proxyList so that GetProxy can resolve this ID.
+			_proxyList[ proxyID ] = proxy;
 			proxy.RegisterCallback( _proxyCallback );
 		}
 		public void DisconnectProxy( int proxyID )
@@ -116,8 +116,10 @@ namespace Teldalia.Common.VideoSystem.Adapters
 					}
 
 						// The state is copied only after the pop decision, which is based on the
-						// queued state and not the incoming one.
-						commandItem.Context.State = Context.State;
+						// queued state and not the incoming one; a broadcast keeps its state until
+						// the last reply.
+						if ( commandItem.Context.State != CommandContext.ContextState.Broadcasting || commandItem.Context.CountOfBroadcast == 0 )
+							commandItem.Context.State = Context.State;
 					}
 
 					// Every reply is forwarded, including the intermediate replies of a broadcast.
@@ -194,8 +196,11 @@ namespace Teldalia.Common.VideoSystem.Adapters
 					commandItem.Context = commandContext;
 					// The inputs are cloned so that later changes by the caller do not alter the
 					// queued command; @ProxyID records which proxy was the target.
-					commandItem.InputParameters = InputParameters.Clone();
-					commandItem.InputParameters.SetValue( "@ProxyID", ProxyID );
+					if ( InputParameters != null )
+					{
+						commandItem.InputParameters = InputParameters.Clone();
+						commandItem.InputParameters.SetValue( "@ProxyID", ProxyID );
+					}
 					CommandQueue.Push( commandItem );
 				}
 				else
@@ -258,7 +263,7 @@ namespace Teldalia.Common.VideoSystem.Adapters
 			{
 				QueueResultItem resultItem = new QueueResultItem();
 				resultItem.commandItem = commandItem;
-				resultItem.ResultParameters = ResultParameters.Clone();
+				resultItem.ResultParameters = ResultParameters != null ? ResultParameters.Clone() : null;
 
 				Utilities.StartParameterizedThread( new System.Threading.ParameterizedThreadStart( AsyncResultSendThread ), resultItem );
 			}
