@@ -215,10 +215,14 @@ namespace Teldalia.Common.VideoSystem.Events
             public readonly int DiskNo;
             public readonly int RaidNo;
             public readonly int ErrorCode;
-            public delegate void EventHandler(SourceDisconnected eventParam);
+            public delegate void EventHandler(RecordingLoss eventParam);
             public RecordingLoss(IVideoParameters parameters)
                 : base(parameters)
-            { }
+            {
+                DiskNo = parameters.AsInteger("DiskNo");
+                RaidNo = parameters.AsInteger("RaidNo");
+                ErrorCode = parameters.AsInteger("ErrorCode");
+            }
             public static RecordingLoss Convert(IVideoParameters parameters)
             {
                 RecordingLoss retValue = new RecordingLoss(parameters);
