@@ -282,7 +282,7 @@ namespace Teldalia.Common.VideoSystem.Events
                 if (parameters.IsContainValue("TaskResult"))
                     TaskResultXML = parameters.GetAsString("TaskResult");
                 if (parameters.IsContainValue("TaskResultPtr"))
-                    TaskResultPtr = new IntPtr(parameters.GetAsInteger("TaskResultPtr"));
+                    TaskResultPtr = new IntPtr(parameters.GetAsInt64("TaskResultPtr"));
                 if (parameters.IsContainValue("TaskResultSize"))
                     TaskResultSize = parameters.GetAsInteger("TaskResultSize");
             }
@@ -417,7 +417,7 @@ namespace Teldalia.Common.VideoSystem.Events
                 // the data stays valid after the engine frees its buffer.
                 FrameData = new byte[parameters.GetAsInteger("FrameSize")];
                 System.Runtime.InteropServices.Marshal.Copy(
-                    new IntPtr(parameters.GetAsInteger("FrameData")),
+                    new IntPtr(parameters.GetAsInt64("FrameData")),
                     FrameData, 0, FrameData.Length);
             }
         }
