@@ -321,7 +321,7 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// The video server IP
             /// </summary>
-            public IPAddress ServerIP { get { return ServerAddresses[0]; } }
+            public IPAddress ServerIP { get { return ServerAddresses.Count > 0 ? ServerAddresses[0] : IPAddress.Loopback; } }
             /// <summary>
             /// The video server IP port
             /// </summary>
