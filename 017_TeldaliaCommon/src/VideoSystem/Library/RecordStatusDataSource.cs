@@ -47,11 +47,11 @@ namespace Teldalia.Common.VideoSystem.Library
                     return;
                 }
                 this._dicRequestedSessions.Remove(deviceID);
+                // Runs inside the lock, after the device entry has been removed from the
+                // session map.
+                this.StatusData.RemoveDeviceMap(deviceID);
+                this._taskGenerator.DeleteTasksByDeviceID(deviceID);
             }
-            // Runs outside the lock, after the device entry has already been removed from the
-            // session map.
-            this.StatusData.RemoveDeviceMap(deviceID);
-            this._taskGenerator.DeleteTasksByDeviceID(deviceID);
         }
 
         private void InternalRequestRecordStatusData(int taskID, bool reload, TaskPriority priority, QueryRecordDetailCondition condition)
@@ -492,16 +492,17 @@ namespace Teldalia.Common.VideoSystem.Library
         }
 
         /// <summary>
-        /// The handler is read twice, so it can become null in between if a listener unsubscribes
-        /// on another thread.
+        /// The handler is read once into a local, so a listener unsubscribing on another thread
+        /// cannot make it null before the call.
         /// </summary>
         protected void OnRecordDetailReceived(RecordDetailEventArgs e)
         {
-            if (this.RecordDetailReceived == null)
+            RecordDetailReceivedHandler handler = this.RecordDetailReceived;
+            if (handler == null)
             {
                 return;
             }
-            this.RecordDetailReceived(e);
+            handler(e);
         }
 
         protected void OnRecordSummaryReceived(RecordSummaryTaskResult e)
