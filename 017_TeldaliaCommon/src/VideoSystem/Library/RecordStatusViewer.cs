@@ -189,6 +189,7 @@ namespace Teldalia.Common.VideoSystem.Library
             // Cameras that are not on screen are collected here so that the same camera is never
             // requested twice at different priorities for the same range.
             lock (_deviceList)
+            lock (_viewDeviceList)
             {
                 foreach (int deviceID in _deviceList)
                 {
