@@ -148,12 +148,19 @@ namespace Teldalia.Common.VideoSystem.Library
 				// The flag is cleared first so that a repeated Close, such as the one from the
 				// finalizer, does nothing.
 				_isOpened = false;
+				if ( _remoteAdapter != null )
+				{
+					_remoteAdapter.OnResult -= _RemoteOnResultHandler;
+					_remoteAdapter.OnFireEvent -= _RemoteOnFireEventHandler;
+				}
+				else
+				{
+					VideoAdapterCOM.Instance.OnFireEvent -= _RemoteOnFireEventHandler;
+					VideoAdapterCOM.Instance.OnResult -= _RemoteOnResultHandler;
+				}
 				if ( _isOpenNewSession )
 				{
 					{
-						_remoteAdapter.OnResult -= _RemoteOnResultHandler;
-						_remoteAdapter.OnFireEvent -= _RemoteOnFireEventHandler;
-
 						try { _remoteStreamingService.CloseSession( _sessionID ); }
 						catch { }
 
