@@ -28,6 +28,7 @@ namespace Teldalia.Common.VideoSystem.Library
         {
             TimeSpan interval = TimeSpan.FromHours(1);
             DateTime fromTime = condition.StartOfTimeValue.ToUniversalTime();
+            fromTime = new DateTime(fromTime.Year, fromTime.Month, fromTime.Day, fromTime.Hour, 0, 0, fromTime.Kind);
             DateTime endTime = condition.EndOfTimeValue.ToUniversalTime();
 
             // Adds one hourly key per hour from start to end inclusive. For example, 10:30 to
@@ -200,7 +201,7 @@ namespace Teldalia.Common.VideoSystem.Library
                                 }
 
 
-                                if (!cureentDevice_RequestingDatesList.Contains(requestDate))
+                                if (!cureentDevice_RequestingDatesList.Contains(requestDate) && requestDate <= nowUtc + TimeSpan.FromMinutes(10))
                                 {
                                     cureentDevice_RequestingDatesList.Add(requestDate);
                                 }
