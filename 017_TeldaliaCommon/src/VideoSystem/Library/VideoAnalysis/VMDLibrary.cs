@@ -187,12 +187,15 @@ namespace Teldalia.Common.VideoSystem.Library.VideoAnalysis
             }
             set
             {
-                if (motionBufferSize.Width == value)
-                    return;
-                ClearMotionBuffer();
-                // Size is a struct, so this edits the field in place; going through the property
-                // would only change a copy.
-                motionBufferSize.Width = value;
+                lock (lockMotionBuffer)
+                {
+                    if (motionBufferSize.Width == value)
+                        return;
+                    ClearMotionBuffer();
+                    // Size is a struct, so this edits the field in place; going through the property
+                    // would only change a copy.
+                    motionBufferSize.Width = value;
+                }
             }
         }
 
