@@ -222,6 +222,8 @@ namespace Teldalia.Common.VideoSystem.Services
             IVideoParameters inputParam = teldaliaCore.CreateParameter();
 
             IVideoParameters outputParam = teldaliaCore.CreateParameter();
+            try
+            {
             // Ask the service how many commands it has, then fetch each one by index. Both
             // parameter objects are reused for every call and disposed at the end.
             this.ControlService(0, ServiceID, CommandIDs.GetCommandCount, inputParam, ref outputParam);
@@ -249,8 +251,12 @@ namespace Teldalia.Common.VideoSystem.Services
                 cmd.Name = outputParam.GetAsString("Name");
                 commands.Add(cmd);
             }
-            inputParam.Dispose();
-            outputParam.Dispose();
+            }
+            finally
+            {
+                inputParam.Dispose();
+                outputParam.Dispose();
+            }
             return commands;
         }
         #endregion
@@ -305,10 +311,12 @@ namespace Teldalia.Common.VideoSystem.Services
         {
             // Any exception from creating or sending the parameters is swallowed, so the caller
             // gets no sign of failure.
+            IVideoParameters inputParam = null;
+            IVideoParameters outputParam = null;
             try
             {
-                IVideoParameters inputParam = teldaliaCore.CreateParameter();
-                IVideoParameters outputParam = teldaliaCore.CreateParameter();
+                inputParam = teldaliaCore.CreateParameter();
+                outputParam = teldaliaCore.CreateParameter();
                 inputParam.SetValue("LogType", (int)logType);
                 inputParam.SetValue("Enable", enable);
                 inputParam.SetValue("LogFilename", logFilename);
@@ -320,6 +328,8 @@ namespace Teldalia.Common.VideoSystem.Services
             }
             catch
             {
+                if (inputParam != null) inputParam.Dispose();
+                if (outputParam != null) outputParam.Dispose();
             }
         }
 
