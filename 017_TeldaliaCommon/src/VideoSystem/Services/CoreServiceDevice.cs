@@ -336,6 +336,7 @@ namespace Teldalia.Common.VideoSystem.Services
         {
             IVideoParameters inputParam = teldaliaCore.CreateParameter();
             CommandResult result = ControlServiceSync(0, CommandIDs.GetSupportedDeviceModelCount, inputParam);
+            inputParam.Dispose();
             // The returned count is read even if the command failed. GetAsInteger decides what is
             // returned when the key is absent.
             return result.ResultParameters.GetAsInteger("SupportModelCount");
@@ -349,6 +350,7 @@ namespace Teldalia.Common.VideoSystem.Services
         {
             IVideoParameters inputParam = teldaliaCore.CreateParameter();
             CommandResult result = ControlServiceSync(0, CommandIDs.GetSupportedDeviceModelInfo, inputParam);
+            inputParam.Dispose();
             // The model list is parsed only on success. Otherwise an empty list is returned, never
             // null.
             if (result.Context.IsSucceed())
@@ -367,6 +369,7 @@ namespace Teldalia.Common.VideoSystem.Services
         {
             IVideoParameters inputParam = teldaliaCore.CreateParameter();
             CommandResult result = ControlServiceSync(0, CommandIDs.GetSupportedDeviceModelInfo, inputParam);
+            inputParam.Dispose();
             Dictionary<int, Dictionary<int, SupportDeviceModelInfo>> deviceModels
                 = new Dictionary<int, Dictionary<int, SupportDeviceModelInfo>>();
 
@@ -541,6 +544,7 @@ namespace Teldalia.Common.VideoSystem.Services
             IVideoParameters inputParam = teldaliaCore.CreateParameter();
             inputParam.SetValue("SourceID", SourceID);
             CommandResult result = ControlService(0, CommandIDs.GetSourceInfo, inputParam);
+            inputParam.Dispose();
 
             // sourceInfo is filled only on success. On failure it keeps whatever the caller passed
             // in.
@@ -580,6 +584,7 @@ namespace Teldalia.Common.VideoSystem.Services
             // setupURL is cleared first, so it is empty whenever the command fails.
             setupURL = string.Empty;
             CommandResult result = ControlService(0, CommandIDs.RunSetupDialog, inputParam);
+            inputParam.Dispose();
             if (result.Context.IsSucceed())
             {
                 setupURL = result.ResultParameters.GetAsString("SetupURL");
@@ -712,6 +717,7 @@ namespace Teldalia.Common.VideoSystem.Services
             inputParam.SetValue("SourceID", SourceID);
             inputParam.SetValue("CheckMode", (int)HealthCheckMode.Close);
             CommandResult result = ControlService(0, CommandIDs.RunHealthCheck, inputParam);
+            inputParam.Dispose();
             return result;
         }
 
@@ -819,6 +825,7 @@ namespace Teldalia.Common.VideoSystem.Services
             }
 
             CommandResult result = ControlService(0, CommandIDs.RunHealthCheck, inputParam);
+            inputParam.Dispose();
 
             // ResultXML is read only for modes that run a check and only when the state is
             // SUCCESSED. Every other case leaves it empty.
@@ -1169,6 +1176,7 @@ namespace Teldalia.Common.VideoSystem.Services
             inputParam.SetValue("DeviceID", DeviceID);
             inputParam.SetValue("StreamNo", StreamNo);
             CommandResult result = ControlService(ProxyID, CommandIDs.SelectVideoStream, inputParam);
+            inputParam.Dispose();
             return result;
         }
 
@@ -1766,7 +1774,7 @@ namespace Teldalia.Common.VideoSystem.Services
             IVideoParameters inputParam = teldaliaCore.CreateParameter();
             inputParam.SetValue("DeviceID", DeviceID);
             inputParam.SetValue("Filename", filename);
-            CommandResult result = ControlService(0, CommandIDs.PlaySoundToDevice, inputParam);
+            CommandResult result = ControlService(ProxyID, CommandIDs.PlaySoundToDevice, inputParam);
             inputParam.Dispose();
             return result;
         }
