@@ -603,8 +603,9 @@ namespace Teldalia.Common.VideoSystem.Services
 			{
 				parameter.SetValue(osdKind.ToString() + ".Message", osdProperty.Message);
 			}
-			// This request parameter is not disposed here, unlike in the other commands.
+			// This request parameter is disposed once the command returns, as in the other commands.
 			CommandResult returnResult = ControlService(0, CommandIDs.SetCustomOSD, parameter);
+			parameter.Dispose();
 			return returnResult;
 		}
 
@@ -616,6 +617,7 @@ namespace Teldalia.Common.VideoSystem.Services
 			parameter.SetValue("ChannelNo", ChannelNo);
 
 			CommandResult returnResult = ControlService(0, CommandIDs.ResetCustomOSD, parameter);
+			parameter.Dispose();
 			return returnResult;
 		}
 
@@ -1262,7 +1264,6 @@ namespace Teldalia.Common.VideoSystem.Services
             param.SetValue("X", pt.X);
             param.SetValue("Y", pt.Y);
             object returnValue = this.GetProperty(DisplayID, PropertyGetIDs.ChannelFromPosition, param );
-            param.Dispose();
 
             if (returnValue == null)
             {
