@@ -289,6 +289,7 @@ namespace Teldalia.Common.VideoSystem.Services
             {
                 assosiatedDeviceList += DeviceID.ToString() + ";";
             }
+            inputParam.SetValue("AssosiatedDevices", assosiatedDeviceList);
 
             return ControlService(0, CommandIDs.AddRecordSpace, inputParam);
         }
