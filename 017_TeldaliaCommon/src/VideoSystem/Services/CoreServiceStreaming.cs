@@ -966,6 +966,7 @@ namespace Teldalia.Common.VideoSystem.Services {
         // or a command is sent.
         default:
           // Invalid Color Format
+          inputParam.Dispose();
           throw new InvalidOperationException("ColorFormat parameter is invalid");
       }
       inputParam.SetValue("SessionID", SessionID);
@@ -976,6 +977,7 @@ namespace Teldalia.Common.VideoSystem.Services {
       CommandResult result;
       // The loop runs at most twice. It leaves either with a successful reply or with an
       // exception, and a second request for a larger size after the retry throws.
+      try {
       while(true) {
         byte[] buffer = new byte[BufferSize];
         // The buffer is pinned so the address passed below stays valid while the core writes to
@@ -1015,6 +1017,16 @@ namespace Teldalia.Common.VideoSystem.Services {
             throw new InvalidOperationException();
           }
         }
+      }
+      }
+      catch {
+        if(gcHandle.IsAllocated) {
+          gcHandle.Free();
+        }
+        throw;
+      }
+      finally {
+        inputParam.Dispose();
       }
       // Falls back to the values the caller passed when the reply has no Width or Height.
       SourceWidth = SafeParameter.AsInteger(result.ResultParameters, "Width", SourceWidth);
@@ -1136,7 +1148,7 @@ namespace Teldalia.Common.VideoSystem.Services {
       IVideoParameters inputParam = teldaliaCore.CreateParameter();
 
       CommandResult result = ControlService(0, CommandIDs.CloseTalk, inputParam);
-
+      inputParam.Dispose();
       return result;
     }
 
