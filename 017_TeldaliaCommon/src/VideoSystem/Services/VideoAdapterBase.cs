@@ -71,6 +71,7 @@ namespace Teldalia.Common.VideoSystem.Services
                                                IVideoParameters inputParam,
                                                IVideoParameters outputParam)
         {
+            LogWriter.WriteLogEntry(Message, LogType.File);
             if (outputParam != null && outputParam.IsContainValue("@ErrorCode"))
             {
                 uint errorCode = (uint)outputParam.GetAsInteger("@ErrorCode");
@@ -429,8 +430,8 @@ namespace Teldalia.Common.VideoSystem.Services
                             try
                             {
 
-                                // ProxyID and ExecuteMode are always 0 here. The caller's values
-                                // are not stored in the CommandItem.
+                                // ProxyID and ExecuteMode are always 0 here. The caller's
+                                // ExecuteMode is not stored in the CommandItem.
                                 CommandContext commandContext =
                                     InternalControlService(0, command.ServiceID, command.CommandID,
                                                          command.InputParameters, ref outputParam,
@@ -476,6 +477,7 @@ namespace Teldalia.Common.VideoSystem.Services
                                                                           CoreService.GetCommandName(command.Context.ServiceID, command.Context.CommandID),
                                                                           command.Context.ContextID));
                                     command.Context.State = CommandContext.ContextState.Error;
+                                    this.PopPendingCommand(command.Context, true);
                                     this.SendAsyncResult(command, outputParam);
                                 }
                                 LogWriter.WriteLogEntry(ex, LogType.File);
@@ -509,11 +511,14 @@ namespace Teldalia.Common.VideoSystem.Services
             if (this._useNonBlockingInvocation)
             {
                 // The worker is started lazily, and started again if it has died.
-                if (_nonBlockingInvocationThread == null || !_nonBlockingInvocationThread.IsAlive)
+                lock (_nonBlockingInvocationEvent)
                 {
-                    _nonBlockingInvocationThread = new Thread(new ThreadStart(NonBlockingInvocationThreadHandler));
-                    _nonBlockingInvocationThread.IsBackground = true;
-                    _nonBlockingInvocationThread.Start();
+                    if (_nonBlockingInvocationThread == null || !_nonBlockingInvocationThread.IsAlive)
+                    {
+                        _nonBlockingInvocationThread = new Thread(new ThreadStart(NonBlockingInvocationThreadHandler));
+                        _nonBlockingInvocationThread.IsBackground = true;
+                        _nonBlockingInvocationThread.Start();
+                    }
                 }
                 
                 CommandContext nonBlockingOutputContext = CommandContext.NewPendingContext(ServiceID, Command);
@@ -521,6 +526,7 @@ namespace Teldalia.Common.VideoSystem.Services
                 command.ServiceID = ServiceID;
                 command.CommandID = Command;
                 command.Context = nonBlockingOutputContext;
+                command.ProxyID = ProxyID;
                 command.LifeTime = LifeTime;
                 // The input is cloned because it is used later on another thread, after the caller
                 // may have changed its object.
@@ -562,6 +568,7 @@ namespace Teldalia.Common.VideoSystem.Services
                 }
                 command.InputParameters = InputParameters.Clone();
                 command.UseNonBlockingInvocation = this._useNonBlockingInvocation;
+                command.ProxyID = ProxyID;
                 this._pendingCommandQueue.Push(command);
             }
             return returnContext;
@@ -596,8 +603,20 @@ namespace Teldalia.Common.VideoSystem.Services
             {
                 // Listeners are given the placeholder context that ControlService returned, not
                 // the service's internal one.
+                // A copy is sent so the pending entry keeps the service context for later results.
                 if (command.UseNonBlockingInvocation)
-                    command.Context = command.InvocationContext;
+                {
+                    CommandItem pendingCommand = command;
+                    command = CommandItem.NewCommand();
+                    command.ServiceID = pendingCommand.ServiceID;
+                    command.CommandID = pendingCommand.CommandID;
+                    command.ProxyID = pendingCommand.ProxyID;
+                    command.LifeTime = pendingCommand.LifeTime;
+                    command.InputParameters = pendingCommand.InputParameters;
+                    command.UseNonBlockingInvocation = pendingCommand.UseNonBlockingInvocation;
+                    command.InvocationContext = pendingCommand.InvocationContext;
+                    command.Context = pendingCommand.InvocationContext;
+                }
                 command.Context.State = Context.State;
                 if (ResultParameters != null)
                 {
