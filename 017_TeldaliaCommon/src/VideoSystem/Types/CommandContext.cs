@@ -23,7 +23,7 @@ namespace Teldalia.Common.VideoSystem.Types
                 if (lastContextID + 1 < int.MaxValue)
                     temp = ++lastContextID;
                 else
-                    temp = 1;
+                    temp = lastContextID = 1;
             }
             // ContextID is assigned outside the lock from the local value, so the field itself is
             // not guarded by the lock.
