@@ -133,9 +133,10 @@ namespace Teldalia.Common.VideoSystem.Types
 
         public override bool Equals(object obj)
         {
-            // A direct cast: a non-null argument of another type throws InvalidCastException
-            // instead of returning false.
-            QueryRecordDetailCondition id = (QueryRecordDetailCondition)obj;
+            // A null argument or one of another type compares unequal.
+            QueryRecordDetailCondition id = obj as QueryRecordDetailCondition;
+            if ((object)id == null)
+                return false;
 
             // Times are compared by their string forms, together with resolution, event types and
             // the base part; sort order, merge type, result formatter and session ID take no part
