@@ -106,10 +106,10 @@ namespace Teldalia.Common.VideoSystem.Types
             // Rebuilds the cached summary at its current resolution, so it reflects the slots that
             // were just written.
             UpdateSummaryDatas(_summaryType);
-            // The totals are replaced by this result's totals rather than added to them.
-            _totalFrameCount = recordInfo.TotalFrameCount;
-            _totalFileCount = recordInfo.TotalFileCount;
-            _totalRecordedSize = recordInfo.TotalRecordedSize;
+            // This result's totals are added to the totals already held.
+            _totalFrameCount += recordInfo.TotalFrameCount;
+            _totalFileCount += recordInfo.TotalFileCount;
+            _totalRecordedSize += recordInfo.TotalRecordedSize;
         }
 
 
@@ -210,15 +210,14 @@ namespace Teldalia.Common.VideoSystem.Types
 
 		public bool IsRecordDataExists(DateTime dateTime)
 		{
-			// The offset is in seconds from BaseTime. Negative offsets are not rejected here.
+			// The offset is in seconds from BaseTime. Offsets outside the hour are rejected here.
 			TimeSpan timeSpan = dateTime.ToUniversalTime() - _baseTime;
-            if (timeSpan.TotalSeconds > 3600.0)
+            if (timeSpan.TotalSeconds < 0.0 || timeSpan.TotalSeconds >= 3600.0)
 			{
 				return false;
             }
-            // Reads the slot for offset minus one, rounded to the nearest second. An offset of
-            // exactly 0 gives index -1.
-            return _recordDetailInSec[Convert.ToInt32(timeSpan.TotalSeconds - 1.0)].SaveType != BasicTypes.RecordSaveMaks.NoRecording;
+            // Reads the slot for the offset, truncated to the whole second.
+            return _recordDetailInSec[(int)timeSpan.TotalSeconds].SaveType != BasicTypes.RecordSaveMaks.NoRecording;
         }
 		public bool IsRecordedDataExistsInTimeRange(DateTime firstTime, DateTime lastTime)
 		{
