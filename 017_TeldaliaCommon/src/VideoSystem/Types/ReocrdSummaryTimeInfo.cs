@@ -16,7 +16,7 @@ namespace Teldalia.Common.VideoSystem.Types
         /// <summary>
         /// This attribute is on Year only; the other fields serialize as plain elements.
         /// </summary>
-        [XmlAnyAttribute]
+        [XmlElement]
         public ushort Year;
 
         public ushort Month;
