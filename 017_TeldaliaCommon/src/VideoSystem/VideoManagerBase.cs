@@ -68,9 +68,10 @@ namespace Teldalia.Common.VideoSystem
           }
           else
           {
-            // Only the stream entry is created here, so the first call for a new stream counts
-            // nothing and returns 0; the profile is counted from the next call on.
+            // The stream entry is created with a count of 1 for this first viewer, and 0, the
+            // count before it, is returned so that the caller opens the stream.
             treancodingCount.Add(streamNo, new Dictionary<int, int>());
+            treancodingCount[streamNo].Add(profileID, 1);
           }
         }
         return 0;
@@ -216,9 +217,7 @@ namespace Teldalia.Common.VideoSystem
     }
 
     /// <summary>
-    /// These values are sequential, not single bits, so OR-ing them mixes flags: DeviceName |
-    /// DeviceCode gives 3, the same as DeviceCode alone, and CameraCode | DeviceCode gives 7, the
-    /// same as PtzEnabled.
+    /// Each value is a single bit, so several changed properties can be combined and told apart.
     /// </summary>
     [Flags]
     public enum DeviceProperty : byte
@@ -226,12 +225,12 @@ namespace Teldalia.Common.VideoSystem
       None          = 0,
       Created       = 1,
       DeviceName    = 2,
-      DeviceCode    = 3,
-      CameraCode    = 4,
-      TimeZone      = 5,
-      PtzState      = 6,
-      PtzEnabled    = 7,
-      StorageServerID = 8
+      DeviceCode    = 4,
+      CameraCode    = 8,
+      TimeZone      = 16,
+      PtzState      = 32,
+      PtzEnabled    = 64,
+      StorageServerID = 128
     }
   }
 
