@@ -565,6 +565,10 @@ namespace Teldalia.Common.Watchdog
                         {
                             if (sourceStatus.Timestamp > maxTimestamp) targetStatusUpdates.Add(sourceStatus);
                         }
+                        foreach (ProcessStatusInfo statusUpdate in targetStatusUpdates)
+                        {
+                            targetProcess.ReportStatus(statusUpdate);
+                        }
                     }
                 }
             }
