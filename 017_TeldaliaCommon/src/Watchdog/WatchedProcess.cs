@@ -27,7 +27,7 @@ namespace Teldalia.Common.Watchdog
 
         #region Constructors
 
-        protected WatchedProcess() { }
+        protected WatchedProcess() { IsAutoRestart = true; }
 
         #endregion
 
@@ -88,10 +88,10 @@ namespace Teldalia.Common.Watchdog
 
         private void RemoveOldStatusHistory(int maxRecords)
         {
-            // The count is read outside the lock. A zero or negative result deletes nothing.
-            int recordsToDelete = this.statusHistory.Count - maxRecords;
+            // The count is read inside the lock. A zero or negative result deletes nothing.
             lock (statusHistory)
             {
+                int recordsToDelete = this.statusHistory.Count - maxRecords;
                 for (int i = 0; i < recordsToDelete; i++)
                 {
                     // Removes from the front, so the oldest entries go first.
@@ -255,6 +255,7 @@ namespace Teldalia.Common.Watchdog
             if (includeStatusData)
             {
                 target.AddStatusHistory(this.StatusHistory);
+                target.curStatus = this.curStatus;
             }
             else if (CurrentStatusInfo != null)
             {
@@ -291,9 +292,11 @@ namespace Teldalia.Common.Watchdog
             if (this.IsWindowsService)
             {
                 this.IsServiceInstalled = Utilities.IsInstalledWindowsService(ServiceName);
-                ServiceController svdog = new ServiceController(ServiceName);
-                // Falls back to Automatic when the service is not installed.
-                this.ServiceStartMode = this.IsServiceInstalled ? ServiceHelper.QueryStartMode(svdog) : ServiceStartMode.Automatic;
+                using (ServiceController svdog = new ServiceController(ServiceName))
+                {
+                    // Falls back to Automatic when the service is not installed.
+                    this.ServiceStartMode = this.IsServiceInstalled ? ServiceHelper.QueryStartMode(svdog) : ServiceStartMode.Automatic;
+                }
             }
         }
 
