@@ -247,6 +247,12 @@ namespace Teldalia.DbProvider.Firebird
     {
       return fbCommand.ExecuteReader(behavior);
     }
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+        fbCommand.Dispose();
+      base.Dispose(disposing);
+    }
 
     #endregion
   }
