@@ -295,6 +295,7 @@ namespace Teldalia.DbProvider.Firebird
     void Load(string connectionString)
     {
       connectionBuilder = new FbConnectionStringBuilder(connectionString);
+      initialCatalog = String.Empty;
       // Null is treated as empty, so the split yields a single empty item and the loop then
       // matches nothing.
       var items = (connectionString ?? String.Empty).Split(new char[] { ';' });
@@ -310,8 +311,8 @@ namespace Teldalia.DbProvider.Firebird
           // The key is trimmed, so " Initial Catalog " still matches; the value is trimmed below.
           pi[0] = pi[0].ToLowerInvariant().Trim();
 
-          // If the key appears more than once, the last non-empty value wins. If it is absent, any
-          // earlier value is kept, because the field is not reset.
+          // If the key appears more than once, the last non-empty value wins. If it is absent, the
+          // catalog stays empty, because the field is reset at the start of Load.
           if (String.Equals(pi[0], "initial catalog", StringComparison.OrdinalIgnoreCase))
           {
             initialCatalog = pi[1].Trim();
