@@ -92,10 +92,10 @@ namespace Teldalia.DbProvider.Firebird
                 case "nvarchar":
                     // Longer strings, or a MaxLength of -1 for unlimited length, become a text
                     // blob. A type not listed here leaves the type empty in the column definition.
-                    fbDataType = dataColumn.MaxLength <= 4000 ? string.Format("VARCHAR({0}) CHARACTER SET UTF8", dataColumn.MaxLength) : "BLOB SUB_TYPE TEXT";
+                    fbDataType = dataColumn.MaxLength > 0 && dataColumn.MaxLength <= 4000 ? string.Format("VARCHAR({0}) CHARACTER SET UTF8", dataColumn.MaxLength) : "BLOB SUB_TYPE TEXT";
                     break;
                 case "varchar":
-                    fbDataType = dataColumn.MaxLength <= 8000 ? string.Format("VARCHAR({0})", dataColumn.MaxLength) : "BLOB SUB_TYPE TEXT";
+                    fbDataType = dataColumn.MaxLength > 0 && dataColumn.MaxLength <= 8000 ? string.Format("VARCHAR({0})", dataColumn.MaxLength) : "BLOB SUB_TYPE TEXT";
                     break;
                 case "bit":
                     fbDataType = "SMALLINT";
@@ -393,8 +393,8 @@ namespace Teldalia.DbProvider.Firebird
                 }
             }
             foreach (FbParameter param in fbCmd.Parameters) {
-                // The same parameter objects are added to the new command, not copies of them.
-                newfbCmd.Parameters.Add(param);
+                // Copies of the parameter objects are added, so the two commands do not share them.
+                newfbCmd.Parameters.Add((FbParameter)((ICloneable)param).Clone());
             }
             return newfbCmd;
         }
@@ -641,7 +641,7 @@ namespace Teldalia.DbProvider.Firebird
                     programFilesPath = Environment.GetEnvironmentVariable("ProgramFiles");
                 }
 
-                Process proc = new Process();
+                using (Process proc = new Process()) {
                 proc.StartInfo.FileName = Path.Combine(programFilesPath, @"Firebird\Firebird_2_5\bin\gsec.exe");
                 proc.StartInfo.Arguments = string.Format("-user sysdba -pass masterkey -add {0} -pw \"{1}\" -admin yes", newUser, (password ?? string.Empty).Replace("\"", "\\\""));
                 proc.StartInfo.UseShellExecute = true;
@@ -658,6 +658,7 @@ namespace Teldalia.DbProvider.Firebird
                 // success.
                 if (proc.ExitCode == 15) {
                     return false;
+                }
                 }
             }
             else {
@@ -808,7 +809,7 @@ namespace Teldalia.DbProvider.Firebird
                         if (File.Exists(targetPath)) {
                             File.Delete(targetPath);
                         }
-                        Process proc = new Process();
+                        using (Process proc = new Process()) {
                         proc.StartInfo.FileName = backupExePath;
                         // The source database comes from the connection string given to the
                         // constructor or set through ConnectionString, not from an argument.
@@ -820,6 +821,7 @@ namespace Teldalia.DbProvider.Firebird
                         // Success is judged only by whether the backup file exists after the tool
                         // exits. The exit code is not checked.
                         result = File.Exists(targetPath);
+                        }
                     }
                 }
             }
@@ -844,9 +846,9 @@ namespace Teldalia.DbProvider.Firebird
                     }
                     else {
                         FbConnectionStringBuilderEx connectionStringBuilder = new FbConnectionStringBuilderEx(connectionString);
-                        Process proc = new Process();
-                        // Standard output is redirected but never read, so a lot of output can
-                        // block the tool while WaitForExit is still waiting.
+                        using (Process proc = new Process()) {
+                        // Standard output is redirected and read in the background, where it is
+                        // discarded.
                         proc.StartInfo.RedirectStandardOutput = true;
                         proc.StartInfo.RedirectStandardError = true;
                         proc.StartInfo.FileName = backupExePath;
@@ -855,13 +857,15 @@ namespace Teldalia.DbProvider.Firebird
                         proc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                         proc.StartInfo.UseShellExecute = false;
                         proc.Start();
-                        proc.WaitForExit();
-                        // Standard error is read only after the process has exited. Any text on
+                        proc.BeginOutputReadLine();
+                        // Standard error is read until the tool closes it. Any text on
                         // standard error counts as failure.
                         string error = proc.StandardError.ReadToEnd();
+                        proc.WaitForExit();
                         result = string.IsNullOrEmpty(error);
                         if (!result) {
                             LogWriter.ErrorWrite(GetType(), "Error raised while restore database from {0}. the error message is {1}", filePath, error);
+                        }
                         }
                     }
                 }
@@ -897,6 +901,7 @@ namespace Teldalia.DbProvider.Firebird
                 {
                     builder.Distinct = true;
                     builder.AddColumns(new SqlLiteral("RDB$VIEW_RELATIONS.RDB$RELATION_NAME"));
+                    builder.AddColumns(new SqlLiteral("RDB$VIEW_RELATIONS.RDB$VIEW_CONTEXT"));
                     builder.AddFromTables(new SqlLiteral("RDB$VIEW_RELATIONS"));
                     builder.AddOrderBy(new SqlLiteral("RDB$VIEW_RELATIONS.RDB$VIEW_CONTEXT"));
                     DbCommand selectViewReferenceCommand = CreateDbCommand(builder.BuildQuery(), connection);
