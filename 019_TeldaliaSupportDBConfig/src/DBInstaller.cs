@@ -152,10 +152,10 @@ namespace Teldalia.Support.DBConfig
 		{
 			get
 			{
-				// The SQLEXPRESS instance name is appended on read, so sqlHost itself always holds
-				// the bare host.
+				// The SQLEXPRESS instance name is appended on read, in place of any instance name
+				// already held in sqlHost.
 				if(this.UseSqlExpress)
-					return sqlHost + @"\SQLEXPRESS";
+					return (sqlHost.IndexOf('\\') >= 0 ? sqlHost.Substring(0, sqlHost.IndexOf('\\')) : sqlHost) + @"\SQLEXPRESS";
 
 				return sqlHost;
 			}
@@ -165,10 +165,10 @@ namespace Teldalia.Support.DBConfig
 					sqlHost = "localhost";
 				else
 					sqlHost = value;
-				// A value starting with a backslash has nothing before the first backslash, so
-				// IndexOf returns 0 and sqlHost becomes empty.
+				// A value starting with a backslash names only an instance, so it is taken to be
+				// on localhost.
 				if(sqlHost.StartsWith(@"\"))
-					sqlHost = sqlHost.Substring(0, sqlHost.IndexOf('\\'));
+					sqlHost = "localhost" + sqlHost;
 			}
 		}
 		private string sqlHost = "localhost";
