@@ -16,8 +16,14 @@ namespace Teldalia.Support.DBConfig
 			XmlDocument xdoc = new XmlDocument();
 			xdoc.XmlResolver = null;
 
-			xdoc.Load(reader);
-			reader.Close();
+			try
+			{
+				xdoc.Load(reader);
+			}
+			finally
+			{
+				reader.Close();
+			}
 
 			string conn = RecursiveFindConnString(xdoc);
 			return conn;
