@@ -231,6 +231,7 @@ namespace Teldalia.Support.DBConfig
             {
                 Console.WriteLine();
                 Console.WriteLine(ex.ToString());
+                throw;
             }
             return false;
         }
@@ -294,7 +295,7 @@ namespace Teldalia.Support.DBConfig
                     case SqlDbType.VarBinary:
                     case SqlDbType.Image:
                     case SqlDbType.Binary:
-                        return reader.GetByte(reader.GetOrdinal(col.ColumnName));
+                        return reader.GetValue(reader.GetOrdinal(col.ColumnName));
                     case SqlDbType.Decimal:
                     case SqlDbType.Money:
                     case SqlDbType.SmallMoney:
@@ -326,6 +327,8 @@ namespace Teldalia.Support.DBConfig
                 File.Delete(filePath);
             Utilities.CreateDirectory(filePath);
             StreamWriter sw = File.CreateText(filePath);
+            try
+            {
             sw.WriteLine(string.Format("/****** Script generated on {0} from file {1} ******/", DateTime.Now, Path.GetFileName(filePath)));
             sw.WriteLine();
             sw.WriteLine("exec spDisableConstraints;");
@@ -340,12 +343,16 @@ namespace Teldalia.Support.DBConfig
                 int rowCount = 0;
                 foreach (string tableName in TeldaliaSchema.EntitySchemas.Keys)
                 {
+                    if (!loadLogData && TeldaliaSchema.EntitySchemas[tableName].IsLogTable)
+                        continue;
+
+                    SqlDataReader myReader = null;
                     try
                     {
                         SqlCommand myCommand = new SqlCommand();
                         myCommand.Connection = myConnection;
                         myCommand.CommandText = string.Format("select * from {0}", TeldaliaSchema.EntitySchemas[tableName].TableName);
-                        SqlDataReader myReader = myCommand.ExecuteReader();
+                        myReader = myCommand.ExecuteReader();
                         sw.WriteLine();
                         sw.WriteLine("/****** Table: " + TeldaliaSchema.EntitySchemas[tableName].TableName + "   ******/");
                         bool isIdentity = TeldaliaSchema.EntitySchemas[tableName].GetColumnByName(TeldaliaSchema.EntitySchemas[tableName].PrimaryKeyField).Attributes.IsIdentity;
@@ -400,14 +407,22 @@ namespace Teldalia.Support.DBConfig
                         }
                         myReader.Close();
                     }
-                    catch
+                    catch (Exception ex)
                     {
                         // If it cannot find the table, it's possible that the schema just needs to
                         // migrate, or a new schema has been made.
+                        if (myReader != null)
+                            myReader.Close();
+                        LogWriter.WriteLogEntry(ex);
                     }
                 }
 
                 sw.WriteLine("exec spEnableConstraints;");
+                sw.Close();
+            }
+            }
+            finally
+            {
                 sw.Close();
             }
         }
@@ -529,8 +544,7 @@ namespace Teldalia.Support.DBConfig
 
                     if (uds.ClientCode != GlobalProperties.GetApplicationSettingByName("ClientCode"))
                     {
-                        if (throwExceptions)
-                            throw new InvalidDataException("Unable to load the data file. Wrong Client Code!!!");
+                        throw new InvalidDataException("Unable to load the data file. Wrong Client Code!!!");
                     }
 
                     if (updateDataVersion)
@@ -544,7 +558,10 @@ namespace Teldalia.Support.DBConfig
                         File.Delete(staticDataSQL);
 
                     StreamWriter sw = File.CreateText(sqlString);
-                    StreamWriter swStatic = File.CreateText(staticDataSQL);
+                    StreamWriter swStatic = null;
+                    try
+                    {
+                    swStatic = File.CreateText(staticDataSQL);
                     sw.WriteLine(string.Format("/****** Script generated on {0} from file {1} ******/", DateTime.Now, Path.GetFileName(filePath)));
                     swStatic.WriteLine(string.Format("/****** Script generated on {0} from file {1} ******/", DateTime.Now, Path.GetFileName(filePath)));
                     sw.WriteLine();
@@ -640,6 +657,13 @@ namespace Teldalia.Support.DBConfig
                     swStatic.WriteLine("exec spEnableConstraints;");
                     sw.Close();
                     swStatic.Close();
+                    }
+                    finally
+                    {
+                        sw.Close();
+                        if (swStatic != null)
+                            swStatic.Close();
+                    }
                 }
 
                 if (applyToServer)
@@ -670,6 +694,7 @@ namespace Teldalia.Support.DBConfig
                         catch (Exception ex)
                         {
                             LogWriter.WriteLogEntry(ex);
+                            throw;
                         }
                     }
                     // Run the instert statements that were generated or passed in.
@@ -903,7 +928,7 @@ namespace Teldalia.Support.DBConfig
             if (value == null)
                 value = DBNull.Value;
 
-            if (col.ColumnName.EndsWith("ID") && (int)value < 1)
+            if (col.ColumnName.EndsWith("ID") && value is int && (int)value < 1)
                 value = DBNull.Value;
 
             if (col.Attributes.IsTimeOnly)
