@@ -54,7 +54,7 @@ namespace Teldalia.Support.DBConfig
                                 {
                                     if (l.ToLowerInvariant().Contains("alter table"))
                                     {
-                                        newSql += string.Format("{0} WITH NOCHECK\r\n", l);
+                                        newSql += string.Format("{0}\r\n", Regex.Replace(l, @"(alter\s+table\s+(?:\[[^\]]*\]|[^\s\[\].]+)(?:\.(?:\[[^\]]*\]|[^\s\[\].]+))*)", "$1 WITH NOCHECK", RegexOptions.IgnoreCase));
                                     }
                                     else
                                     {
