@@ -50,7 +50,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
             clientModuleType = clientType;
 
-            var siteInfos = pmodAssetHistory.DataModel.SystemSettings.Config_SiteInformations;
+            var siteInfos = pmodAssetHistory != null ? pmodAssetHistory.DataModel.SystemSettings.Config_SiteInformations : null;
             // With no site-info configuration, the column visibility from the designer is kept.
             // Otherwise each optional column is shown only when its kind is listed.
             if (siteInfos != null)
@@ -487,15 +487,20 @@ namespace Teldalia.Client.SystemEventMonitor
                 PrintableComponentLink link = new PrintableComponentLink(new PrintingSystem());
                 link.Component = page.TreeList;
                 link.CreateDocument();
-                RibbonPrintForm form = new RibbonPrintForm();
-                form.LoadXPrintSystem(link.PrintingSystem);
-                form.ShowDialog();
+                using (RibbonPrintForm form = new RibbonPrintForm())
+                {
+                    form.LoadXPrintSystem(link.PrintingSystem);
+                    form.ShowDialog();
+                }
             }
             else
             {
-                RibbonPrintForm form = new RibbonPrintForm();
-                form.LoadXtraReport(report);
-                form.ShowDialog();
+                using (report)
+                using (RibbonPrintForm form = new RibbonPrintForm())
+                {
+                    form.LoadXtraReport(report);
+                    form.ShowDialog();
+                }
             }
         }
 
@@ -518,15 +523,21 @@ namespace Teldalia.Client.SystemEventMonitor
                 PrintableComponentLink link = new PrintableComponentLink(new PrintingSystem());
                 link.Component = treeMain;
                 link.CreateDocument();
-                RibbonPrintForm form = new RibbonPrintForm();
-                form.LoadXPrintSystem(link.PrintingSystem);
-                form.ShowDialog();
+                using (link.PrintingSystem)
+                using (RibbonPrintForm form = new RibbonPrintForm())
+                {
+                    form.LoadXPrintSystem(link.PrintingSystem);
+                    form.ShowDialog();
+                }
             }
             else
             {
-                RibbonPrintForm form = new RibbonPrintForm();
-                form.LoadXtraReport(report);
-                form.ShowDialog();
+                using (report)
+                using (RibbonPrintForm form = new RibbonPrintForm())
+                {
+                    form.LoadXtraReport(report);
+                    form.ShowDialog();
+                }
             }
         }
 
@@ -544,6 +555,8 @@ namespace Teldalia.Client.SystemEventMonitor
                 SaveHistories();
 
                 pmodAssetHistory.CommandExecuted -= new EventHandler<CommandEventArgsEx>(pmodAssetHistory_CommandExecuted);
+                pmodAssetHistory.AssetHistoryViewChanged -= new EventHandler(pmodAssetHistory_AssetHistoryViewChanged);
+                pmodAssetHistory.AssetHistoryListViewChanged -= new PmodAssetHistoryModule.AssetHistoryChangeEventHandler(pmodAssetHistory_AssetHistoryListViewChanged);
                 pmodAssetHistory = null;
             }
             if (fullScreen != null)
