@@ -180,6 +180,7 @@ namespace Teldalia.Client.SystemEventMonitor
                         e.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                         e.FillPath(myBrush, p);
                         e.DrawPath(pen, p);
+                        p.Dispose();
                     }
                 }
             }
