@@ -357,7 +357,7 @@ namespace Teldalia.Client.SystemEventMonitor
                     // is none.
                     colorMatrix.Matrix00 = colorMatrix.Matrix11 = colorMatrix.Matrix22 = colorMatrix.Matrix44 = 1.0f;
 
-                    if (haveRecordingWarning && !e.Node.Focused)
+                    if (haveRecordingWarning && !e.Node.Selected)
                     {
                         using (SolidBrush brush = new SolidBrush(Color.Yellow))
                         { e.Graphics.FillRectangle(brush, e.Bounds); }
@@ -376,6 +376,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
                     imgAttributes.SetColorMatrix(colorMatrix);
                     e.Graphics.DrawImage(image, new Rectangle(e.Bounds.Left + 20, e.Bounds.Top + 2, 16, 16), 0, 0, 16, 16, GraphicsUnit.Pixel, imgAttributes);
+                    imgAttributes.Dispose();
                     e.Handled = true;
                     break;
             }
@@ -489,6 +490,7 @@ namespace Teldalia.Client.SystemEventMonitor
                         e.Graphics.DrawImage(image, new Rectangle(e.Bounds.Left + 74, e.Bounds.Top + 2, 16, 16), 0, 0, 16, 16, GraphicsUnit.Pixel, imgAttributes);
                     }
 
+                    imgAttributes.Dispose();
                     e.Handled = true;
                     break;
 
