@@ -51,21 +51,23 @@ namespace Teldalia.Client.SystemEventMonitor
                 }
                 else
                 {
-                    FailureCheckForm formLog = new FailureCheckForm();
-                    formLog.LoadData(pmodDeviceStatus.DataModel);
-
-                    // Cancelling the dialog closes nothing and skips the refresh.
-                    if (formLog.ShowDialog() != DialogResult.OK)
+                    using (FailureCheckForm formLog = new FailureCheckForm())
                     {
-                        return;
-                    }
+                        formLog.LoadData(pmodDeviceStatus.DataModel);
 
-                    foreach (Failure f in failures)
-                    {
-                        pmodDeviceStatus.CloseFailure(f, formLog.SelectedStatusEnum, formLog.Comment);
-                    }
+                        // Cancelling the dialog closes nothing and skips the refresh.
+                        if (formLog.ShowDialog() != DialogResult.OK)
+                        {
+                            return;
+                        }
 
-                    RefreshFailures();
+                        foreach (Failure f in failures)
+                        {
+                            pmodDeviceStatus.CloseFailure(f, formLog.SelectedStatusEnum, formLog.Comment);
+                        }
+
+                        RefreshFailures();
+                    }
                 }
             }
             catch (Exception ex)
