@@ -699,6 +699,11 @@ namespace Teldalia.Client.SystemEventMonitor
 
             Failure failure = data.CustomData as Failure;
 
+            if (failure == null)
+            {
+                return;
+            }
+
             // Age is measured against UtcNow, so DateTimeAdded must be in UTC; a local time would
             // shift every threshold by the zone offset.
             TimeSpan ts = DateTime.UtcNow - failure.DateTimeAdded;
