@@ -247,7 +247,7 @@ namespace Teldalia.Client.SystemEventMonitor
                 return;
             }
 
-            this.pmodHostStatus.RibbonNormalView.Checked = true;
+            this.pmodHostStatus.RibbonNormalView.Checked = (this.curView == HostStatusViewType.Host);
 
             this.pmodHostStatus.RibbonDeviceLogSearch.Visible = false;
             // Host log search appears only when the main context enables it. OpenLogSearch checks
@@ -1060,6 +1060,8 @@ namespace Teldalia.Client.SystemEventMonitor
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            this.BeforeDisposeComponents(disposing);
+
             if (disposing && (components != null))
             {
                 components.Dispose();
