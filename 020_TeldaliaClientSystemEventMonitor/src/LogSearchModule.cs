@@ -193,6 +193,7 @@ namespace Teldalia.Client.SystemEventMonitor
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 
 			if (null != model)
@@ -593,7 +594,7 @@ namespace Teldalia.Client.SystemEventMonitor
 				row = dataSet.Tables["EndPointLog"].NewRow();
 
 				// "G" gives date and time for multi-day results; "T" gives time only.
-				row["EventDateTime"] = chkApplyFilter.Checked
+				row["EventDateTime"] = true.Equals(tabLogResult.SelectedTabPage.Tag)
 											? log.EventLocalDateTime.ToString("G")
 											: log.EventLocalDateTime.ToString("T");
 				row["EventType"] = log.EventTypeName;
@@ -760,7 +761,7 @@ namespace Teldalia.Client.SystemEventMonitor
 			{
 				row = dataSet.Tables["EventLog"].NewRow();
 
-				row["EventDateTime"] = chkApplyFilter.Checked
+				row["EventDateTime"] = true.Equals(tabLogResult.SelectedTabPage.Tag)
 											? log.LogLocalDateTime.ToString("G")
 											: log.LogLocalDateTime.ToString("T");
 				row["EventType"] = log.EventTypeName;
@@ -888,12 +889,17 @@ namespace Teldalia.Client.SystemEventMonitor
 				RibbonPrintForm printForm = new RibbonPrintForm();
 				printForm.LoadXPrintSystem(link.PrintingSystem);
 				printForm.ShowDialog();
+				printForm.Dispose();
+				link.PrintingSystem.Dispose();
+				link.Dispose();
 			}
 			else
 			{
 				RibbonPrintForm printForm = new RibbonPrintForm();
 				printForm.LoadXtraReport(report);
 				printForm.ShowDialog();
+				printForm.Dispose();
+				report.Dispose();
 			}
 		}
 
@@ -1117,6 +1123,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
 			XtraTabPage newTabPage = tabLogResult.TabPages.Add();
 			ILogView newControl = CreateLogView(chkApplyFilter.Checked);
+			newTabPage.Tag = chkApplyFilter.Checked;
 
 			newTabPage.Controls.Add(newControl as Control);
 			newTabPage.Text = string.Format("{0} ~ {1}",
@@ -1208,8 +1215,8 @@ namespace Teldalia.Client.SystemEventMonitor
 				searchWorkers.QueueUserWorkItem(delegate(object objState)
 												{
 													List<DateTime> dates = pmodLogSearch.GetLogDays(
-															dtStartTime.DateTime,
-															new DateTime(dtEndTime.DateTime.Year, dtEndTime.DateTime.Month, dtEndTime.DateTime.Day, 23, 59, 59),
+															startTime,
+															new DateTime(endTime.Year, endTime.Month, endTime.Day, 23, 59, 59),
 															searchConditions
 													);
 
@@ -1449,7 +1456,12 @@ namespace Teldalia.Client.SystemEventMonitor
 		private void tabLogResult_CloseButtonClick(object sender, EventArgs e)
 		{
 			// The close button removes whichever tab is currently selected.
-			tabLogResult.TabPages.Remove(tabLogResult.SelectedTabPage);
+			XtraTabPage page = tabLogResult.SelectedTabPage;
+			tabLogResult.TabPages.Remove(page);
+			if (page != null)
+			{
+				page.Dispose();
+			}
 		}
 
 		private void dtStartTime_DateTimeChanged(object sender, EventArgs e)
@@ -1600,6 +1612,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
 			// The editors are emptied after each add so the next condition starts blank.
 			ResetConditionControls();
+			txtSearchKeyword.Text = string.Empty;
 		}
 
 		private void btnSearchRemoveAll_Click(object sender, EventArgs e)
