@@ -713,7 +713,13 @@ namespace Teldalia.Client.SystemEventMonitor
 
         private void tabControlModules_CloseButtonClick(object sender, EventArgs e)
         {
-            this.PresentationModel.CloseClientModule(true);
+            ClosePageButtonEventArgs closeArgs = e as ClosePageButtonEventArgs;
+            XtraTabPage closePage = (closeArgs != null) ? closeArgs.Page as XtraTabPage : null;
+            IClientModuleEx closeModule = (closePage != null) ? closePage.Tag as IClientModuleEx : null;
+            if (closeModule != null)
+                this.PresentationModel.CloseClientModule(closeModule.PresentationModel, true);
+            else
+                this.PresentationModel.CloseClientModule(true);
         }
 
         private void ribbon_ShowCustomizationMenu(object sender, RibbonCustomizationMenuEventArgs e)
