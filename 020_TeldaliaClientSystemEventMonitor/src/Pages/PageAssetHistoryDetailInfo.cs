@@ -3,6 +3,7 @@ using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.Export.List;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Entities;
+using Teldalia.Common.Generic;
 using XlsControl.TeldaliaXls;
 using System;
 using System.Collections.Generic;
@@ -131,10 +132,11 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
 				}
 				return true;
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				LogWriter.WriteLogEntry(string.Format("Error raised when save list to file. the path is {0}", filePath), ex);
 			}
-			// Any exception is swallowed, so false is the caller's only sign of failure.
+			// Any exception is logged, and false is returned to the caller.
 			return false;
 		}
 		#endregion
