@@ -113,6 +113,8 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
 			}
 			// Any earlier status page is removed before a new one is added or the group is hidden,
 			// so at most one status control is hosted.
+			while (navBarGroupStatus.ControlContainer.Controls.Count > 0)
+				navBarGroupStatus.ControlContainer.Controls[0].Dispose();
 			navBarGroupStatus.ControlContainer.Controls.Clear();
 			if (controlStatus == null)
 			{
