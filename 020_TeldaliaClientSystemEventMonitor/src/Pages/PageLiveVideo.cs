@@ -143,6 +143,8 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
                     
                     if (CurrentUser.HasDevicePermission(PermissionsEnum.Device_PTZControl, activeCamera.DeviceID))
                         ptzController1.LoadData(pmodSystemEventMonitor.Connection, activeCamera, DataModel.SystemSettings.PTZCommandInterval);
+                    else
+                        ptzController1.LoadData(pmodSystemEventMonitor.Connection, null, DataModel.SystemSettings.PTZCommandInterval);
                 }
                 else
                     ptzController1.LoadData(pmodSystemEventMonitor.Connection, null, DataModel.SystemSettings.PTZCommandInterval);
