@@ -195,6 +195,7 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
     private string GetColumnText(TreeListNode node)
     {
       String nodeString = String.Empty;
+      bool isFirstColumn = true;
       // Walks the on-screen column layout, so the copied text holds only visible columns in their
       // displayed order, joined by commas.
       foreach (var columnInfo in teldaliaTreeList1.ViewInfo.ColumnsInfo.Columns)
@@ -202,10 +203,11 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
         var columnInfo2 = columnInfo as DevExpress.XtraTreeList.ViewInfo.ColumnInfo;
         if (columnInfo2 != null)
         {
-          if (!string.IsNullOrEmpty(nodeString))
+          if (!isFirstColumn)
           {
             nodeString += ",";
           }
+          isFirstColumn = false;
           // A null cell value becomes an empty string, so it still takes a comma slot and the
           // columns stay aligned.
           nodeString += Convert.ToString(node.GetValue(columnInfo2.Column.AbsoluteIndex));
