@@ -693,17 +693,18 @@ namespace Teldalia.Common.Security
 
         private void DispatchTransationChanged(TransactionEventMessage message)
         {
-            if (_transactionReceiver == null)
+            ITransactionEventReceiver transactionReceiver = _transactionReceiver;
+            if (transactionReceiver == null)
                 return;
 
             // Transaction event types other than begin and complete are dropped silently.
             switch (message.EventType)
             {
                 case TransacionEventType.TransactionBegin:
-                    _transactionReceiver.OnTransactionBegin(message.EventArgs);
+                    transactionReceiver.OnTransactionBegin(message.EventArgs);
                     break;
                 case TransacionEventType.TransactionComplete:
-                    _transactionReceiver.OnTransactionComplete(message.EventArgs);
+                    transactionReceiver.OnTransactionComplete(message.EventArgs);
                     break;
                 default:
                     break;
@@ -712,23 +713,26 @@ namespace Teldalia.Common.Security
 
         private void DispatchSharedFileChanged(SharedFileChangedEventArgs e)
         {
-            if (_shardFileChangeReceiver == null)
+            ISharedFileChangeReceiver shardFileChangeReceiver = _shardFileChangeReceiver;
+            if (shardFileChangeReceiver == null)
                 return;
 
-            _shardFileChangeReceiver.OnSharedFileChanged(e);
+            shardFileChangeReceiver.OnSharedFileChanged(e);
         }
 
         private void DispatchSavedFileChanged(SavedFileChangedEventArgs e)
         {
-            if (_saveFileChangeReceiver == null)
+            ISavedFileChangeReceiver saveFileChangeReceiver = _saveFileChangeReceiver;
+            if (saveFileChangeReceiver == null)
                 return;
 
-            _saveFileChangeReceiver.OnSavedFileChanged(e);
+            saveFileChangeReceiver.OnSavedFileChanged(e);
         }
 
         private void DispatchConnectionMessage(ConnectionEventMessage message)
         {
-            if (_connectionReceiver == null)
+            IConnectionEventReceiver connectionReceiver = _connectionReceiver;
+            if (connectionReceiver == null)
                 return;
 
             // Connection callbacks receive empty EventArgs, so the message carries nothing beyond
@@ -736,16 +740,16 @@ namespace Teldalia.Common.Security
             switch (message.EventType)
             {
                 case ConnectionEventType.ConnectionLost:
-                    _connectionReceiver.OnConnectionLost(new EventArgs());
+                    connectionReceiver.OnConnectionLost(new EventArgs());
                     break;
                 case ConnectionEventType.ConnectionRestored:
-                    _connectionReceiver.OnConnectionRestored(new EventArgs());
+                    connectionReceiver.OnConnectionRestored(new EventArgs());
                     break;
                 case ConnectionEventType.MainDatabaseMirroringError:
-                    _connectionReceiver.OnMainDatabaseMirroringError(new EventArgs());
+                    connectionReceiver.OnMainDatabaseMirroringError(new EventArgs());
                     break;
                 case ConnectionEventType.SubDatabaseMirroringError:
-                    _connectionReceiver.OnSubDatabaseMirroringError(new EventArgs());
+                    connectionReceiver.OnSubDatabaseMirroringError(new EventArgs());
                     break;
                 default:
                     break;
