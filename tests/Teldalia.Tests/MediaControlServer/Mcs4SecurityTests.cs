@@ -1,6 +1,11 @@
+using System;
+using System.Collections.Concurrent;
 using System.Linq;
+using System.Threading;
 using Teldalia.Common.Client;
+using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
+using Teldalia.Common.EventSystem;
 using Teldalia.Common.Interfaces;
 using Teldalia.Common.Security;
 using Xunit;
@@ -33,6 +38,55 @@ namespace Teldalia.Tests.MediaControlServer
             ClientSession clientSession = Assert.IsType<ClientSession>(session);
             Assert.Equal(ClientApplicationType.AdminTool, clientSession.ClientApplicationType);
             Assert.Equal(user.ID, clientSession.RelatedEntityID);
+        }
+
+        class QueueSession : Session
+        {
+            public override string DisplayName { get { return "MCS4"; } }
+            public override bool IsServerSession { get { return false; } }
+            public override int RelatedEntityID { get { return 0; } }
+            public override string RelatedEntityName { get { return "MCS4"; } }
+            public override string RelatedEntityTypeName { get { return "User"; } }
+        }
+
+        [Fact]
+        public void AReceiverErrorLongAfterAnotherDropsNoQueuedChange()
+        {
+            QueueSession session = new QueueSession();
+            RemoteDataChangeReceiver receiver = new RemoteDataChangeReceiver();
+            BlockingCollection<Type> received = new BlockingCollection<Type>();
+            ManualResetEvent release = new ManualResetEvent(false);
+            int failures = 0;
+            receiver.DataChanged += (sender, type, e) =>
+            {
+                if (type != typeof(Camera))
+                {
+                    received.Add(type);
+                    return;
+                }
+                if (Interlocked.Increment(ref failures) == 2)
+                    release.WaitOne(10000);
+                throw new InvalidOperationException("receiver failure");
+            };
+            session.SubscribeToChanges(receiver);
+            try
+            {
+                Type type;
+                session.PublishDataChanged(new DataChangedMessage(typeof(Camera), null));
+                session.PublishDataChanged(new DataChangedMessage(typeof(Site), null));
+                Assert.True(received.TryTake(out type, 10000));
+
+                // A batch has succeeded since the first failure, so the second one is a first again.
+                session.PublishDataChanged(new DataChangedMessage(typeof(Camera), null));
+                session.PublishDataChanged(new DataChangedMessage(typeof(User), null));
+                release.Set();
+                Assert.True(received.TryTake(out type, 10000));
+                Assert.Equal(typeof(User), type);
+            }
+            finally
+            {
+                session.Release();
+            }
         }
     }
 }
