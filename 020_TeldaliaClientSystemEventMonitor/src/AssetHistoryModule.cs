@@ -749,6 +749,7 @@ namespace Teldalia.Client.SystemEventMonitor
         string GetColumnText(TreeListNode node)
         {
             string text = string.Empty;
+            bool isFirstColumn = true;
             // Only columns in the current view info are read, in display order, so hidden
             // site-info columns are not copied. Values are joined without quoting, so a value
             // containing a comma splits in the pasted text.
@@ -757,10 +758,9 @@ namespace Teldalia.Client.SystemEventMonitor
                 DevExpress.XtraTreeList.ViewInfo.ColumnInfo colInfo = item as DevExpress.XtraTreeList.ViewInfo.ColumnInfo;
                 if (colInfo != null)
                 {
-                    // A separator is only added once text is non-empty, so leading empty cells
-                    // vanish. For example, cells "", "B", "C" give "B,C", not ",B,C".
-                    if (!string.IsNullOrEmpty(text))
+                    if (!isFirstColumn)
                         text += ",";
+                    isFirstColumn = false;
                     text += Convert.ToString(node.GetValue(colInfo.Column.AbsoluteIndex));
                 }
             }
