@@ -357,19 +357,18 @@ namespace Teldalia.Client.SystemEventMonitor
         private String GetColumnText(TreeListNode node)
         {
             String result = String.Empty;
+            Boolean isFirstColumn = true;
 
             foreach (Object obj in this.treeHost.ViewInfo.ColumnsInfo.Columns)
             {
                 DevExpress.XtraTreeList.ViewInfo.ColumnInfo columnInfo = obj as DevExpress.XtraTreeList.ViewInfo.ColumnInfo;
                 if (columnInfo != null)
                 {
-                    // A separator is added only once the result already holds text, so leading
-                    // empty cells produce no commas. For example, the values "", "b", "c" give
-                    // "b,c".
-                    if (String.IsNullOrEmpty(result) == false)
+                    if (isFirstColumn == false)
                     {
                         result += ",";
                     }
+                    isFirstColumn = false;
 
                     // Values are read by the column's absolute index, not its visible position.
                     result += Convert.ToString(node.GetValue(columnInfo.Column.AbsoluteIndex));
