@@ -264,14 +264,16 @@ namespace Teldalia.Client.SystemEventMonitor
         string GetColumnText(TreeListNode node)
         {
             string fileValue = string.Empty;
+            bool isFirstColumn = true;
             foreach (object element in treeDevice.ViewInfo.ColumnsInfo.Columns)
             {
                 DevExpress.XtraTreeList.ViewInfo.ColumnInfo info = element as DevExpress.XtraTreeList.ViewInfo.ColumnInfo;
                 if (info == null) continue;
-                if (!string.IsNullOrEmpty(fileValue))
+                if (!isFirstColumn)
                 {
                     fileValue += ",";
                 }
+                isFirstColumn = false;
 
                 // FailueText 내번째 cell에 Down된 gif이미지가 있음. (이미지는 copy할 수 없음)
                 // Exportable하도록 변경하여 API를 통한 full text를 입력하도록 함.
