@@ -145,6 +145,7 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
 		private string GetColumnText(TreeListNode node)
 		{
 			string colText = string.Empty;
+			bool isFirstColumn = true;
 			// Columns come from the view's layout info, so the order follows the screen. Values
 			// are read by absolute index.
 			foreach (object colInfo in this.TreeList.ViewInfo.ColumnsInfo.Columns)
@@ -153,10 +154,11 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
 
 				if (col != null)
 				{
-					if (!string.IsNullOrEmpty(colText))
+					if (!isFirstColumn)
 					{
 						colText += ",";
 					}
+					isFirstColumn = false;
 					colText += Convert.ToString(node.GetValue(col.Column.AbsoluteIndex));
 				}
 			}
