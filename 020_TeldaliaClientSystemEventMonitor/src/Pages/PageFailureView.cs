@@ -105,13 +105,15 @@ namespace Teldalia.Client.SystemEventMonitor.Pages {
 
         private string GetColumnText(TreeListNode node) {
             string text = string.Empty;
+            bool isFirstColumn = true;
             // Columns are walked in on-screen order and hidden ones are skipped, so copied text
             // matches what the user sees. A row of three visible cells becomes "a,b,c".
             foreach (object item in TreeList.ViewInfo.ColumnsInfo.Columns) {
                 ColumnInfo info = item as ColumnInfo;
                 if (info != null && info.Column.Visible) {
-                    if (string.IsNullOrEmpty(text) == false)
+                    if (isFirstColumn == false)
                         text += ",";
+                    isFirstColumn = false;
                     // A null value converts to an empty string, so the comma count stays the same
                     // for every row.
                     text += Convert.ToString(node.GetValue(info.Column.AbsoluteIndex));
