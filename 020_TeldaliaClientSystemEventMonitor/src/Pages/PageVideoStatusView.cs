@@ -125,6 +125,7 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
         private string GetColumnText(DevExpress.XtraTreeList.Nodes.TreeListNode node)
         {
             string result = string.Empty;
+            bool isFirstColumn = true;
 
             foreach (object obj in this.teldaliaTreeList1.ViewInfo.ColumnsInfo.Columns)
             {
@@ -132,8 +133,9 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
 
                 if (columnInfo != null && columnInfo.Column.Visible)
                 {
-                    if (!string.IsNullOrEmpty(result))
+                    if (!isFirstColumn)
                         result += ",";
+                    isFirstColumn = false;
 
                     result += Convert.ToString(node.GetValue(columnInfo.Column.AbsoluteIndex));
                 }
