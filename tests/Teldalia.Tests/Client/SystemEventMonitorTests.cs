@@ -229,5 +229,23 @@ namespace Teldalia.Tests.Client
             OpenLogSearch("barItemSystemLog_ItemClick", typeof(SystemLogData));
             Assert.Same(Model.ActiveModule, tabs.SelectedTabPage.Tag);
         }
+
+        // SEM12: the close button on the header of a tab that is not the selected one closes that
+        // tab's module; the selected module stays open.
+        [Fact]
+        public void ClosingAnotherTabClosesItsModule()
+        {
+            Click("barItemHostStatus_ItemClick");
+            HostStatusModule hosts = Opened<HostStatusModule>(ClientModuleType.HostStatus);
+            XtraTabControl tabs = Field<XtraTabControl>(mainForm, "tabControlModules");
+            tabs.SelectedTabPage = tabs.TabPages.First(p => p.Tag == DeviceStatus);
+            Pump(300);
+            typeof(MainForm).GetMethod("tabControlModules_CloseButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(mainForm, new object[] { tabs, new DevExpress.XtraTab.ViewInfo.ClosePageButtonEventArgs(tabs.SelectedTabPage, tabs.TabPages.First(p => p.Tag == hosts)) });
+            Pump(300);
+
+            Assert.False(Model.ClientModels.Contains(hosts.PresentationModel), "the host status module closed");
+            Assert.True(Model.ClientModels.Contains(DeviceStatusModel), "the selected device status module open");
+        }
     }
 }
