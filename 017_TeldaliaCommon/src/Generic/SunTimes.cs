@@ -470,7 +470,7 @@ namespace Teldalia.Common.Generic
                 LogWriter.WriteLogEntry(e);
             }
 
-            return timeUTC;
+            return double.IsNaN(timeUTC) ? 0 : timeUTC;
         }
 
         private static double findRecentSunrise(double julianday, double latitude, double longitude)
@@ -487,7 +487,7 @@ namespace Teldalia.Common.Generic
         private static double findRecentSunset(double julianday, double latitude, double longitude)
         {
             double time = calcSunsetUTC(julianday, latitude, longitude);
-            while (time != 0)
+            while (time == 0)
             {
                 julianday--;
                 time = calcSunsetUTC(julianday, latitude, longitude);
@@ -509,7 +509,7 @@ namespace Teldalia.Common.Generic
         private static double findNextSunset(double julianday, double latitude, double longitude)
         {
             double time = calcSunsetUTC(julianday, latitude, longitude);
-            while (time != 0)
+            while (time == 0)
             {
                 julianday++;
                 time = calcSunsetUTC(julianday, latitude, longitude);
