@@ -723,14 +723,14 @@ namespace Teldalia.Common.Generic.XmlRpc
         public static XmlRpcType GetValueType(XmlNode xmlValueNode)
         {
             // Only the first child node is inspected. A value holding bare text has no type
-            // element, so it yields Unknown, and WriteXmlNode then throws. "i4" and "int" are both
-            // read as Integer.
+            // element and is a string. "i4" and "int" are both read as Integer.
             XmlRpcType type = XmlRpcType.Unknown;
             if (xmlValueNode.ChildNodes.Count > 0)
             {
                 XmlNode xmlTypeNode = xmlValueNode.ChildNodes[0];
                 string s = xmlTypeNode.Name;
                 if (s == "") return XmlRpcType.Unknown;
+                if (xmlTypeNode.NodeType == XmlNodeType.Text) return XmlRpcType.String;
                 switch (s[0])
                 {
                     case 'i':
