@@ -6,10 +6,13 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Teldalia.Client.ExportMonitor;
 using Teldalia.Client.Shared.Export;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
+using Teldalia.Common.Generic;
+using Teldalia.Common.Protocols.Export;
 using Xunit;
 using static Teldalia.Tests.Client.MessagePump;
 
@@ -52,6 +55,22 @@ namespace Teldalia.Tests.Client
                     Directory.Delete(root, true);
                 }
             }
+        }
+
+        // The download (FileDownloader) connects to each storage server in turn with one
+        // SyncTCPClient from its worker thread and waits for the outcome: after a refused
+        // connection, the next attempt is reported too.
+        [Fact]
+        public void DownloadClientReportsTheAttemptAfterARefusedOne()
+        {
+            SyncTCPClient client = new SyncTCPClient();
+            AutoResetEvent failed = new AutoResetEvent(false);
+            client.ClientConnectFail += (sender, e) => failed.Set();
+            int port = FreePort();
+
+            Assert.True(Task.Run(() =>
+                client.Connect(IPAddress.Loopback, port, typeof(ExportClientProtocol)) && failed.WaitOne(30000) &&
+                client.Connect(IPAddress.Loopback, port, typeof(ExportClientProtocol)) && failed.WaitOne(30000)).Result);
         }
 
         private static int FreePort()
