@@ -407,7 +407,7 @@ namespace Teldalia.Common.VideoSystem.Events
                 // below still runs.
                 try
                 {
-                    wavefmt = (PCMWAVEFORMAT)Marshal.PtrToStructure(new IntPtr(parameters.GetAsInteger("WaveFormat")), typeof(PCMWAVEFORMAT));
+                    wavefmt = (PCMWAVEFORMAT)Marshal.PtrToStructure(new IntPtr(parameters.GetAsInt64("WaveFormat")), typeof(PCMWAVEFORMAT));
                 }
                 catch (Exception aex)
                 {
