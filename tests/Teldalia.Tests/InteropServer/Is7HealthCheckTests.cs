@@ -35,6 +35,9 @@ namespace Teldalia.Tests.InteropServer
 
             Assert.True(recorder != null, "No health data of the recorder:\n" + InteropServerProcess.Output);
             Assert.Equal(HCConnectionStatus.Disconnected, recorder.ConnectionStatus);
+            // The lost connection is a failure of the recorder itself, listed under its own ID.
+            recorder.UpdateFailures(TimeSpan.Zero);
+            Assert.Equal(new[] { 91 }, recorder.GetFailureDevices(FailureType.Connection).ToArray());
         }
     }
 }
