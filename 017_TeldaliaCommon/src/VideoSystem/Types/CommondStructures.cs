@@ -105,10 +105,13 @@ namespace Teldalia.Common.VideoSystem.Types
 		/// <param name="obj">A object for comparing.</param>
 		public override bool Equals(object obj)
 		{
-			// The direct cast throws InvalidCastException for an object of another type, and a
-			// null argument fails when its list is read. Only the device list is compared; the
-			// storage server list and subclass fields are ignored.
-			QueryByDeviceList compareValue = (QueryByDeviceList)obj;
+			// A null argument or an object of another type is never equal. Only the device list
+			// is compared; the storage server list and subclass fields are ignored.
+			QueryByDeviceList compareValue = obj as QueryByDeviceList;
+			if (compareValue == null)
+			{
+				return false;
+			}
 
 			return Utilities.IsEqualList(this._deviceList, compareValue._deviceList);
 		}
@@ -118,9 +121,14 @@ namespace Teldalia.Common.VideoSystem.Types
 		/// </summary>
 		public override int GetHashCode()
 		{
-			// Uses the reference hash, so two queries that Equals reports as equal can still hash
-			// differently in a dictionary or set.
-			return base.GetHashCode();
+			// Combines the distinct device ids regardless of order, so queries that Equals reports
+			// as equal hash the same.
+			int hash = 0;
+			foreach (int id in new HashSet<int>(_deviceList))
+			{
+				hash ^= id.GetHashCode();
+			}
+			return hash;
 		}
 	}
 
