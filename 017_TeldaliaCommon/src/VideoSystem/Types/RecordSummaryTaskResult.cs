@@ -62,28 +62,28 @@ namespace Teldalia.Common.VideoSystem.Types
             public UInt32[] Hour;
         }
 
-        [XmlAnyAttribute()]
+        [XmlElement()]
         public BasicTypes.SummaryType SummaryType;
 
-        [XmlAnyAttribute()]
+        [XmlElement()]
         public Int32 TaskID;
 
-        [XmlAnyAttribute()]
+        [XmlElement()]
         public Guid WorkItemGUID;
 
-        [XmlAnyAttribute()]
+        [XmlElement()]
         public string StartOfTime;
 
-        [XmlAnyAttribute()]
+        [XmlElement()]
         public string EndOfTime;
 
-        [XmlAnyAttribute()]
+        [XmlElement()]
         public string BaseTime;
 
-        [XmlAnyAttribute()]
+        [XmlElement()]
         public string TimeZone;
 
-        [XmlAnyAttribute()]
+        [XmlArray()]
         public List<ReocrdSummaryTimeInfo> summaryInfos = new List<ReocrdSummaryTimeInfo>();
 
         public DateTime GetBaseTime()
@@ -173,7 +173,7 @@ namespace Teldalia.Common.VideoSystem.Types
 
                                     byte[] hourArray = BitConverter.GetBytes(info.Hour[day]);
                                     BitArray hourBa = new BitArray(hourArray);
-                                    for (UInt16 hour = 1; hour <= hourBa.Count - 1; hour++)
+                                    for (UInt16 hour = 0; hour <= hourBa.Count - 1; hour++)
                                     {
                                         if (hourBa[hour])
                                         {
