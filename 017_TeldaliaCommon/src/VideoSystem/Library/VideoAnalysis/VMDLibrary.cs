@@ -151,10 +151,13 @@ namespace Teldalia.Common.VideoSystem.Library.VideoAnalysis
             {
                 // Any size change drops the buffer and bitmap; UpdateMotionBuffer reallocates them
                 // at the new size on the next callback.
-                if (motionBufferSize == value)
-                    return;
-                ClearMotionBuffer();
-                motionBufferSize = value;
+                lock (lockMotionBuffer)
+                {
+                    if (motionBufferSize == value)
+                        return;
+                    ClearMotionBuffer();
+                    motionBufferSize = value;
+                }
             }
         }
         public bool UseImageBuffer
@@ -207,10 +210,13 @@ namespace Teldalia.Common.VideoSystem.Library.VideoAnalysis
             }
             set
             {
-                if (motionBufferSize.Height == value)
-                    return;
-                ClearMotionBuffer();
-                motionBufferSize.Height = value;
+                lock (lockMotionBuffer)
+                {
+                    if (motionBufferSize.Height == value)
+                        return;
+                    ClearMotionBuffer();
+                    motionBufferSize.Height = value;
+                }
             }
         }
 
