@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using Teldalia.Client.Shared.Controls.TimeLine;
 using Teldalia.Common.Entities;
+using Teldalia.Common.VideoSystem.Types;
 using Xunit;
 
 namespace Teldalia.Tests.Client
@@ -55,6 +58,29 @@ namespace Teldalia.Tests.Client
                 Assert.Equal(1, dragFinished);
                 Assert.False(page.IsDragging);
             }
+        }
+
+        // The record summary the timeline marks its days from: a day recorded only in the midnight
+        // hour (bit 0 of its hour mask) is listed, at hour 0.
+        [Fact]
+        public void SummaryListsADayRecordedOnlyInTheMidnightHour()
+        {
+            byte[] data = new byte[56 + 136];
+            Encoding.ASCII.GetBytes("20240305000000000Z").CopyTo(data, 0);
+            BitConverter.GetBytes((int)BasicTypes.SummaryType.ByHour).CopyTo(data, 48);
+            BitConverter.GetBytes(136).CopyTo(data, 52);
+            BitConverter.GetBytes((ushort)2024).CopyTo(data, 56);
+            BitConverter.GetBytes((ushort)3).CopyTo(data, 58);
+            BitConverter.GetBytes(1u << 5).CopyTo(data, 60);
+            BitConverter.GetBytes(1u).CopyTo(data, 64 + 5 * 4);
+            RecordSummaryTaskResult summary = new RecordSummaryTaskResult();
+            GCHandle pin = GCHandle.Alloc(data, GCHandleType.Pinned);
+            try { summary.LoadFromPtr(pin.AddrOfPinnedObject(), data.Length); }
+            finally { pin.Free(); }
+
+            ReocrdSummaryTimeInfo info = Assert.Single(summary.summaryInfos);
+            Assert.Equal(5, info.Day);
+            Assert.Equal(0, info.Hour);
         }
 
         private static Control RowPanel(PageVideoInformation page)
