@@ -2,6 +2,8 @@ using System.IO;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
+using Teldalia.Common.Entities;
+using Teldalia.Common.VideoSystem;
 using Teldalia.Tests.MediaControlServer;
 using Xunit;
 
@@ -31,6 +33,19 @@ namespace Teldalia.Tests.InteropServer
             string first = PlayAndLeave();
             string second = PlayAndLeave();
             Assert.NotEqual(first, second);
+        }
+
+        // Two RTSP clients share device 90's transcoded stream: the first opens it (the count
+        // before it is 0), and it stays counted while the second still watches after the first
+        // has left.
+        [Fact]
+        public void TranscodedStreamStaysCountedWhileASecondClientWatches()
+        {
+            VideoManagerBase.DeviceInfo info = new VideoManagerBase.DeviceInfo(new Device { DeviceID = 90 });
+            Assert.Equal(0, info.IncreaseTransCodingCount(0, 1));
+            info.IncreaseTransCodingCount(0, 1);
+            info.DecreaseTransCodingCount(0, 1);
+            Assert.Equal(1, info.GetTransCodingReferenceCount(0, 1));
         }
 
         // Describes, sets up and plays device 90's live stream, tears it down, waits until the
