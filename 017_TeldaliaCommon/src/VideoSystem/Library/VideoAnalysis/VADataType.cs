@@ -131,11 +131,12 @@ namespace Teldalia.Common.VideoSystem.Library.VideoAnalysis
 
         /// <summary>
         /// Equal only when all six fields match, so two values built from DateTimes that differ
-        /// only below one second compare equal. The argument must be a boxed VADateTime; the
-        /// unboxing cast throws for null or any other type.
+        /// only below one second compare equal. Null or any other type is never equal.
         /// </summary>
         public override bool Equals( object obj )
         {
+            if ( !( obj is VADateTime ) )
+                return false;
             VADateTime vaDateTime = (VADateTime)obj;
 
             if ( Year   != vaDateTime.Year  || 
@@ -210,11 +211,12 @@ namespace Teldalia.Common.VideoSystem.Library.VideoAnalysis
         }
 
         /// <summary>
-        /// Equal when both X and Y match; the argument must be a boxed VAPoint for the cast to
-        /// succeed.
+        /// Equal when both X and Y match; null or any other type is never equal.
         /// </summary>
         public override bool Equals( object obj )
         {
+            if ( !( obj is VAPoint ) )
+                return false;
             VAPoint srcPoint = ( VAPoint )obj;
             if ( X != srcPoint.X||
                 Y !=srcPoint.Y )
