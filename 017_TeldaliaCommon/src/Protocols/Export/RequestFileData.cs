@@ -39,7 +39,7 @@ namespace Teldalia.Common.Protocols.Export
                     Buffer.BlockCopy(buffer, startIndex, dst, 0, dst.Length);
                     this.sourceFilePathLength = BitConverter.ToInt32(dst, 0);
                     startIndex += dst.Length;
-                    if ((startIndex + (2 * this.sourceFilePathLength)) <= buffer.Length)
+                    if ((this.sourceFilePathLength >= 0) && ((startIndex + (2 * this.sourceFilePathLength)) <= buffer.Length))
                     {
                         this.sourceFilePath = new char[this.sourceFilePathLength];
                         Buffer.BlockCopy(buffer, startIndex, this.sourceFilePath, 0, 2 * this.sourceFilePathLength);
@@ -106,7 +106,7 @@ namespace Teldalia.Common.Protocols.Export
                     this.sourceFilePathLength = BitConverter.ToInt32(dst, 0);
                     startIndex += dst.Length;
                     num += dst.Length;
-                    if ((num + (2 * this.sourceFilePathLength)) <= count)
+                    if ((this.sourceFilePathLength >= 0) && ((num + (2 * this.sourceFilePathLength)) <= count))
                     {
                         this.sourceFilePath = new char[this.sourceFilePathLength];
                         Buffer.BlockCopy(buffer, startIndex, this.sourceFilePath, 0, 2 * this.sourceFilePathLength);
