@@ -158,6 +158,29 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // EM3: a record file downloaded again into an export folder where an earlier, longer
+        // download of the same name lies holds only the new bytes.
+        [Fact]
+        public void DownloadOverALongerFileKeepsOnlyTheNewBytes()
+        {
+            string exportPath = Path.Combine(Path.GetTempPath(), "teldalia-em3-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(exportPath);
+            try
+            {
+                File.WriteAllBytes(Path.Combine(exportPath, "clip.rec"), new byte[100]);
+                var target = new Teldalia.Common.Protocols.Export.SaveFileInformation("/tmp/teldalia/recording/clip.rec", 0, exportPath);
+                target.FileOpen();
+                target.FileWrite(new byte[] { 1, 2, 3 }, 0, 3);
+                target.FileClose();
+
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(target.TargetFileName));
+            }
+            finally
+            {
+                Directory.Delete(exportPath, true);
+            }
+        }
+
         // EM4: an EXE task of camera 1, taken by the action handler as one row of the camera's
         // encoder, plays the recorded span back into a backup package (the Backup Viewer's
         // ExeViewerMaker) and appends the export information after it: the owner read back from
