@@ -435,8 +435,8 @@ namespace Teldalia.Common.Logs
             var translateStartDateTime = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local);
             var startDateTime = translateStartDateTime.ToUniversalTime();
 
-            // The end is 23:59:59 with no fraction and is compared inclusively.
-            var translateEndDateTime = new DateTime(date.Year, date.Month, date.Day, 23, 59, 59, DateTimeKind.Local);
+            // The end is the next local midnight and is compared exclusively.
+            var translateEndDateTime = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local).AddDays(1);
             var endDateTime = translateEndDateTime.ToUniversalTime();
 
             try
@@ -464,7 +464,7 @@ namespace Teldalia.Common.Logs
                         }
 
                         builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointLog_EventDateTime)), DbComparison.GreaterOrEquals, startDateTime);
-                        builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointLog_EventDateTime)), DbComparison.LessOrEquals, endDateTime);
+                        builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointLog_EventDateTime)), DbComparison.LessThan, endDateTime);
                         // Entries are returned in ascending event time.
                         builder.AddOrderBy(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EndPointLog_EventDateTime)));
                         command.CommandText = builder.BuildQuery();
