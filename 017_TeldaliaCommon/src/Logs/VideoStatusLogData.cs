@@ -226,9 +226,9 @@ namespace Teldalia.Common.Logs
             var results = new List<VideoStatus>();
 
             DateTime fromTime = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local);
-            // The day ends at 23:59:59 and the filter uses LessOrEquals, so a check time with a
-            // fractional second after 23:59:59 falls outside this day's results.
-            DateTime tillTime = new DateTime(date.Year, date.Month, date.Day, 23, 59, 59, DateTimeKind.Local);
+            // The day ends at the next local midnight and the filter uses LessThan, so a check
+            // time with a fractional second after 23:59:59 stays in this day's results.
+            DateTime tillTime = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local).AddDays(1);
 
             try
             {
@@ -244,7 +244,7 @@ namespace Teldalia.Common.Logs
                             builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableName(EntityType.RecordingStatus), TeldaliaSchema.GetEntitySchema(entityType).PrimaryKeyField), DbComparison.Equals, entityID);
                         }
                         builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.RecordingStatus_DateTimeChecked)), DbComparison.GreaterOrEquals, fromTime.ToUniversalTime());
-                        builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.RecordingStatus_DateTimeChecked)), DbComparison.LessOrEquals, tillTime.ToUniversalTime());
+                        builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.RecordingStatus_DateTimeChecked)), DbComparison.LessThan, tillTime.ToUniversalTime());
 
                         using (ISelectQueryBuilder ibuilder = sqlAdapter.CreateSelectQueryBuilder())
                         {
