@@ -332,9 +332,9 @@ namespace Teldalia.Common.Logs
             List<Failure> logs = new List<Failure>();
 
             DateTime firstDateForDay = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local).ToUniversalTime();
-            // The day ends at 23:59:59 local with an inclusive bound, so a record in the last
-            // fractional second before midnight falls outside.
-            DateTime lastDateForDay = new DateTime(date.Year, date.Month, date.Day, 23, 59, 59, DateTimeKind.Local).ToUniversalTime();
+            // The day ends at the next local midnight with an exclusive bound, so a record in the
+            // last fractional second before midnight stays inside.
+            DateTime lastDateForDay = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local).AddDays(1).ToUniversalTime();
 
             try
             {
@@ -367,7 +367,7 @@ namespace Teldalia.Common.Logs
                             builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableName(EntityType.Failure), TeldaliaSchema.GetEntitySchema(entityType).PrimaryKeyField), DbComparison.Equals, entityID);
 
                         builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.Failure_DateTimeAdded)), DbComparison.GreaterOrEquals, firstDateForDay);
-                        builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.Failure_DateTimeAdded)), DbComparison.LessOrEquals, lastDateForDay);
+                        builder.AddWhere(new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.Failure_DateTimeAdded)), DbComparison.LessThan, lastDateForDay);
                         
                         // Grouping below relies on rows of one failure arriving together.
                         // Ordering by DateTimeAdded and then by failure ID keeps them adjacent.
