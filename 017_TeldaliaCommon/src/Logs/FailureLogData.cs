@@ -195,8 +195,8 @@ namespace Teldalia.Common.Logs
             int currentIndex = 0;
             for (int i = 0; i < conditions.Count; i++)
             {
-                // currentIndex is reset and never raised, so every clause in a condition is joined
-                // with that condition's operator, not with None.
+                // currentIndex is reset for every condition and counts its clauses, so only the
+                // first clause is joined with the condition's operator and the rest with None (And).
                 currentIndex = 0;
 
                 if (i == 0)
@@ -205,29 +205,29 @@ namespace Teldalia.Common.Logs
                     logicOperatorToCheck = conditions[i].Operator == LogicOperator.OR ? Teldalia.Common.Data.LogicOperator.Or : Teldalia.Common.Data.LogicOperator.And;
 
                 // Each non-empty field of a condition adds its own clause. A condition with server
-                // and user set therefore adds two clauses, both joined with the same operator.
+                // and user set therefore adds two clauses, the second joined with None (And).
                 if (conditions[i].Server != null)
                 {
-                    builder.AddWhere(currentIndex > 0 ? Teldalia.Common.Data.LogicOperator.None : logicOperatorToCheck, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.Failure_ServerID)), DbComparison.Equals, conditions[i].ServerID, 2);
+                    builder.AddWhere(currentIndex++ > 0 ? Teldalia.Common.Data.LogicOperator.None : logicOperatorToCheck, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.Failure_ServerID)), DbComparison.Equals, conditions[i].ServerID, 2);
                 }
 
                 if (conditions[i].Device != null)
                 {
-                    builder.AddWhere(currentIndex > 0 ? Teldalia.Common.Data.LogicOperator.None : logicOperatorToCheck, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.Failure_DeviceID)), DbComparison.Equals, conditions[i].DeviceID, 2);
+                    builder.AddWhere(currentIndex++ > 0 ? Teldalia.Common.Data.LogicOperator.None : logicOperatorToCheck, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.Failure_DeviceID)), DbComparison.Equals, conditions[i].DeviceID, 2);
                 }
 
                 if (conditions[i].User != null)
                 {
                     // This filters on the check's user column, so it relies on the FailureCheck
                     // join that both search queries add.
-                    builder.AddWhere(currentIndex > 0 ? Teldalia.Common.Data.LogicOperator.None : logicOperatorToCheck, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.FailureCheck_UserID)), DbComparison.Equals, conditions[i].UserID, 2);
+                    builder.AddWhere(currentIndex++ > 0 ? Teldalia.Common.Data.LogicOperator.None : logicOperatorToCheck, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.FailureCheck_UserID)), DbComparison.Equals, conditions[i].UserID, 2);
                 }
 
                 if (!string.IsNullOrEmpty(conditions[i].Keyword))
                 {
                     // The keyword is wrapped in % on both sides, so it matches anywhere in the
                     // notes text. Any % or _ typed by the user also acts as a wildcard.
-                    builder.AddWhere(currentIndex > 0 ? Teldalia.Common.Data.LogicOperator.None : logicOperatorToCheck, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.FailureCheck_Notes)), DbComparison.Like, string.Format("%{0}%", conditions[i].Keyword), 2);
+                    builder.AddWhere(currentIndex++ > 0 ? Teldalia.Common.Data.LogicOperator.None : logicOperatorToCheck, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.FailureCheck_Notes)), DbComparison.Like, string.Format("%{0}%", conditions[i].Keyword), 2);
                 }
             }            
         }
