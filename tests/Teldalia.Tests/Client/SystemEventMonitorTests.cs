@@ -188,6 +188,29 @@ namespace Teldalia.Tests.Client
             Assert.Empty(search(keyword + "x"));
         }
 
+        // SEM9: a later OR condition that sets a device and a keyword finds only the device's
+        // rows that hold the keyword, so the encoder's other rows stay out.
+        [Fact]
+        public void DeviceLogSearchJoinsTheFieldsOfAnOrConditionWithAnd()
+        {
+            string keyword = "Neustart" + Guid.NewGuid().ToString("N");
+            using (var db = McsServerFixture.OpenDbDataService())
+            {
+                db.AddEntity(new EndPointLog { DeviceID = 1, EventDateTime = DateTime.UtcNow, LogDateTime = DateTime.UtcNow, Description = "Encoder 1 " + keyword });
+                db.AddEntity(new EndPointLog { DeviceID = 1, EventDateTime = DateTime.UtcNow, LogDateTime = DateTime.UtcNow, Description = "Encoder 1 Wartung" });
+            }
+
+            PmodLogSearchModule pmod = OpenLogSearch("barItemGeneralDeviceLog_ItemClick", typeof(EndPointLogData));
+            List<string> found = pmod.GetLogs(DateTime.Now.AddHours(-1), DateTime.Now.AddHours(1), new List<SearchCondition>
+            {
+                new SearchCondition(LogicOperator.NONE, keyword),
+                new SearchCondition(LogicOperator.OR, null, pmod.DataModel.Devices.FindByID(1), null, keyword + "x")
+            }).Cast<EndPointLog>().Select(l => l.Description).ToList();
+
+            Assert.Contains("Encoder 1 " + keyword, found);
+            Assert.All(found, d => Assert.Contains(keyword, d));
+        }
+
         // SEM9, SEM11: a device log search with a keyword and "apply filter" opens its result
         // list, whose saved header carries the captions of the columns it shows. The keyword
         // finds no row: with rows the save first looks for its report file beside the entry
