@@ -141,6 +141,20 @@ namespace Teldalia.Tests.Client
             Assert.Contains(logs, l => l.LogDescription.StartsWith(description));
         }
 
+        // SEM9: the day's system log holds an entry of the day's last second, its fraction too.
+        [Fact]
+        public void SystemLogOfADayHoldsItsLastSecond()
+        {
+            string description = "sem last second " + Guid.NewGuid().ToString("N");
+            DateTime time = DateTime.Today.AddDays(1).AddMilliseconds(-500).ToUniversalTime();
+            using (var db = McsServerFixture.OpenDbDataService())
+                db.AddEntity(new EventLog { EventTypeID = (int)EventTypeEnum.DataPrinted, EventLogXml = "", LogDateTime = time, LogTimeOfDay = time, LogDescription = description });
+
+            PmodLogSearchModule pmod = OpenLogSearch("barItemSystemLog_ItemClick", typeof(SystemLogData));
+
+            Assert.Contains(description, pmod.GetLogs(DateTime.Today).Cast<EventLog>().Select(l => l.LogDescription));
+        }
+
         // SEM9: a device log search opened on a tree node that is no device (its selection stays
         // empty, so it makes no log source) closes and is disposed.
         [Fact]
