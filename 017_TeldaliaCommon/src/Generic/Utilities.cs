@@ -910,7 +910,7 @@ namespace Teldalia.Common.Generic
 				start = 2;
 			}
 			//RGB strings (6 hex digits) are opaque
-			else if (hex.Length == 6 && int.TryParse(hex, NumberStyles.HexNumber, null, out int rgb))
+			else if (hex.Length == 6 && int.TryParse(hex, NumberStyles.HexNumber, null, out _))
 				a = 255;
 			if (a == 0)
 				return Color.Empty;
