@@ -1,4 +1,4 @@
-/* Input for a local run of the Remote Client's messages, beside 016's storage-server.sql: a second
+/* Input for a local run of the Remote Client's messages, beside Teldalia.Servers.StorageServer's storage-server.sql: a second
    user (operator70, empty password) and two message send groups, one for admin (user 1) and one
    for operator70, to which send-message actions go (ActionTargetType.MessageSendGroup).
    Each row is matched on its key, so the file loads again without harm. */

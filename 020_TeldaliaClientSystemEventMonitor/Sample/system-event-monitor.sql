@@ -1,4 +1,4 @@
-/* Input for a local run of the System Event Monitor, beside 016's storage-server.sql: the alarm
+/* Input for a local run of the System Event Monitor, beside Teldalia.Servers.StorageServer's storage-server.sql: the alarm
    statuses (AlarmStatusEnum) that a failure check takes when a failure is acknowledged or closed,
    each named by its resource 31000 + its ID in the language en-US, as the schema names its event types.
    Each row is matched on its key, so the file loads again without harm. */

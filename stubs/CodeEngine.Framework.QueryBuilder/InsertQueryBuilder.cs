@@ -1,5 +1,5 @@
 // Stand-in for InsertQueryBuilder of the CodeEngine query builder library, written from its
-// callers in 019 (PublicAPI): it builds the text of one INSERT statement with literal values.
+// callers in Teldalia.Support.DBConfig (PublicAPI): it builds the text of one INSERT statement with literal values.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,5 +1,5 @@
 // Stand-in for Interop.IWshRuntimeLibrary, the interop assembly of the Windows Script Host shell
-// COM library (wshom.ocx). Only the members that 005 Generic/Shortcut.cs calls: CreateShortcut
+// COM library (wshom.ocx). Only the members that Teldalia.Client.Shared's Generic/Shortcut.cs calls: CreateShortcut
 // reads the shortcut file when it exists, and Save writes its properties back to it as
 // "Name=Value" lines (no Windows shell link format here).
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for Interop.NetFwTypeLib, the interop assembly of the Windows Firewall COM library
-// (HNetCfg). Only the members that 012 Security/Firewall.cs calls; the manager keeps the
+// (HNetCfg). Only the members that Teldalia.Servers.Common's Security/Firewall.cs calls; the manager keeps the
 // applications and ports it is given in memory.
 using System.Collections.Generic;
 

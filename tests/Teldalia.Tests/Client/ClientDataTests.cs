@@ -8,7 +8,7 @@ using Xunit;
 namespace Teldalia.Tests.Client
 {
     // A client's DataModel holds the Media Control Server's entities (the sample storage server of
-    // 016 Sample/storage-server.sql with its encoder and camera) and sees a change that another
+    // Teldalia.Servers.StorageServer/Sample/storage-server.sql with its encoder and camera) and sees a change that another
     // connection makes: the server writes the host record of a client that logs in (a write below
     // the licence check, which refuses the writes of DataService.rem) and tells its subscribers.
     [Collection("Client")]

@@ -23,7 +23,7 @@ using static Teldalia.Tests.Client.TestReflection;
 
 namespace Teldalia.Tests.Client
 {
-    // The Config Manager (006), CM1: its start logs in through the login form, and its
+    // The Config Manager (Teldalia.Client.ConfigManager), CM1: its start logs in through the login form, and its
     // ConfigManagerContext (splash, data load, licence step) shows the licence registration and,
     // the licence library refusing every key, the licence message, then stops without a main
     // window, as its code says.

@@ -30,7 +30,7 @@ namespace Teldalia.Tests.Client
     // cameras' find tree and the interlocking through PageISChannels, PageProximityCameras and
     // PageInterlockingDevice themselves. As in ConfigManagerPageTests, the writes through DataService.rem stop
     // at the licence check, so the data model stands on the Media Control Server's own store, and
-    // each test reads back what reached the database through a fresh store. The sample (006 Sample/video.sql) holds camera 53,
+    // each test reads back what reached the database through a fresh store. The sample (Teldalia.Client.ConfigManager/Sample/video.sql) holds camera 53,
     // microphone 52, tracking group 120 and Interop Server 95.
     [Collection("Client")]
     public class ConfigManagerVideoTests

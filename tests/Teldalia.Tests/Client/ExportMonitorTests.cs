@@ -18,7 +18,7 @@ using static Teldalia.Tests.Client.MessagePump;
 
 namespace Teldalia.Tests.Client
 {
-    // The Export Monitor (007), EM5: a VES file goes up to an FTP server on 127.0.0.1 into its
+    // The Export Monitor (Teldalia.Client.ExportMonitor), EM5: a VES file goes up to an FTP server on 127.0.0.1 into its
     // request's folder, and its upload is reported complete.
     public class ExportMonitorTests
     {

@@ -10,7 +10,7 @@ using Teldalia.Tests.StorageServer;
 
 namespace Teldalia.Tests.InteropServer
 {
-    // Loads the Interop Server sample rows (013 Sample/interop-server.sql) before the Media Control
+    // Loads the Interop Server sample rows (Teldalia.InteropServer/Sample/interop-server.sql) before the Media Control
     // Server starts, opens the HTTP listener that the sample's failure-report URL and the Interop
     // Server's PushNotifyUrl name (127.0.0.1:8748), starts the watchdog whose WatchdogMonitor.rem
     // (8735) the Interop Server connects at registration, then the Media Control Server and the

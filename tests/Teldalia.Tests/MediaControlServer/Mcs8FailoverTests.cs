@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Teldalia.Tests.MediaControlServer
 {
-    // The storage server sample (a running storage server 1) with 014 Sample/ss-failover.sql: a
+    // The storage server sample (a running storage server 1) with Teldalia.Servers.MediaControlServer/Sample/ss-failover.sql: a
     // storage server 80 that is down, backed up by storage server 1.
     public class Mcs8SsFailoverFixture : IDisposable
     {
@@ -82,7 +82,7 @@ namespace Teldalia.Tests.MediaControlServer
         }
     }
 
-    // The Media Control Server's service manager started in-process as a standby (014
+    // The Media Control Server's service manager started in-process as a standby (Teldalia.Servers.MediaControlServer
     // Sample/standby.sql: this machine's record is no gateway, the gateway is record 81 whose ports
     // nothing answers) on port 8738. Its gateway watch, which would take over, waits behind the
     // FailoverBRANELOR licence check; the test calls the takeover in-process as the watch does.

@@ -21,7 +21,7 @@ using Xunit;
 
 namespace Teldalia.Tests.StorageServer
 {
-    // Loads the Storage Server sample rows (016 Sample/storage-server.sql) into the setup
+    // Loads the Storage Server sample rows (Teldalia.Servers.StorageServer/Sample/storage-server.sql) into the setup
     // script's database (FB_DATABASE, default the one .ci/run creates), starts the real
     // MediaControlServer.exe and StorageServer.exe in console mode (-c) under Mono once for all
     // SS tests, waits for the Media Control Server to register the storage server, and reaches

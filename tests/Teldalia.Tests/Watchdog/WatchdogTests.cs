@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Teldalia.Tests.Watchdog
 {
-    // WD1-WD3, WD5: the watchdog (011) through its own classes, and Watchdog.exe -c under Mono
+    // WD1-WD3, WD5: the watchdog (Teldalia.Watchdog) through its own classes, and Watchdog.exe -c under Mono
     // reached on loopback port 8735 as its remote clients reach it. The tests share the "MCS"
     // collection so that they never run beside another watchdog or server of the tests.
     // A watched process is a copy of /bin/sleep under a name of its own, so the watchdog's
