@@ -71,14 +71,14 @@ namespace Teldalia.Client.ConfigManager.Forms
                 lstIVCP.ClearNodes();
                 foreach (IVCPCameraInfo ci in gDev.Cameras)
                 {
-                    bool flag = false;
+                    bool isChecked = false;
                     string address = _selectedDevice.Address + ':';
 
                     if (ci.IPAddress.IndexOf(":", StringComparison.Ordinal) > 0)
                     {
                         if (ci.IPAddress.Contains(address))
                         {
-                            flag = true;
+                            isChecked = true;
                             // If several cameras match, each is checked, but the last one's ID is
                             // kept.
                             _checkedID = ci.CameraID;
@@ -86,13 +86,13 @@ namespace Teldalia.Client.ConfigManager.Forms
                     }
                     else if (_selectedDevice.Address == ci.IPAddress)
                     {
-                        flag = true;
+                        isChecked = true;
                         _checkedID = ci.CameraID;
                     }
 
                     // Values follow column order. The trailing flag feeds colCheckFlag, which
                     // drives the row highlight.
-                    lstIVCP.AppendNode(new object[] { flag, ci.CameraID, ci.CameraName, ci.IPAddress, ci.IsPTZCamera, flag }, null);
+                    lstIVCP.AppendNode(new object[] { isChecked, ci.CameraID, ci.CameraName, ci.IPAddress, ci.IsPTZCamera, isChecked }, null);
                 }
 
 
