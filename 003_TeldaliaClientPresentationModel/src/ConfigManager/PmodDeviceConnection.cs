@@ -754,15 +754,15 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // current node type and having a network device model. Multi-sensor camera models do
             // not count. The list is sorted by name.
             customManufacturers.Clear();
-            foreach (Manufacturer manufactuer in Manufacturers)
+            foreach (Manufacturer manufacturer in Manufacturers)
             {
-                if (manufactuer.Name == "Generic")
+                if (manufacturer.Name == "Generic")
                 {
                     continue;
                 }
 
-                bool flag = false;
-                foreach (DeviceModel dm in manufactuer.DeviceModels)
+                bool hasMatchingModel = false;
+                foreach (DeviceModel dm in manufacturer.DeviceModels)
                 {
                     if (dm.DeviceType == null)
                     {
@@ -771,13 +771,13 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     bool hasNode = SelectedNodeType == DeviceType.GetNodeTypeFromDeviceType(dm.DeviceTypeEnum, dm.NetworkDeviceModels != null || dm.MetadataDeviceModels != null);
                     if (hasNode && (dm.NetworkDeviceModels).Count > 0 && dm.DeviceTypeEnum != DeviceTypeEnum.MultiSensorCamera)
                     {
-                        flag = true;
+                        hasMatchingModel = true;
                         break;
                     }
                 }
-                if (flag)
+                if (hasMatchingModel)
                 {
-                    customManufacturers.Add(manufactuer);
+                    customManufacturers.Add(manufacturer);
                 }
             }
             customManufacturers.Sort(EntityField.Manufacturer_Name);
