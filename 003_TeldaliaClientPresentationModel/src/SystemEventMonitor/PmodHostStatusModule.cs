@@ -341,12 +341,12 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
                 {
                     foreach (ITeldaliaTreeNode item in dicViews[HostStatusViewType.Host])
                     {
-                        Host item1 = item as Host;
+                        Host host = item as Host;
                         // Assumes every node in the host view is a Host; any other node type would
                         // throw a NullReferenceException here.
-                        if (item1.UserID == user.ID)
+                        if (host.UserID == user.ID)
                         {
-                            this.OnHostStateChanged(item1);
+                            this.OnHostStateChanged(host);
                         }
                     }
                 }
