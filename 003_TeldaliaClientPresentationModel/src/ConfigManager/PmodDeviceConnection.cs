@@ -45,7 +45,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         private string addEndIP;
 
         // 中间变量
-        private Manufacturer selectedManufactuer;
+        private Manufacturer selectedManufacturer;
         private DeviceModel selectedDeviceModel;
         private NetworkDeviceModel selectedNetworkDeviceModel;
         private MetadataDeviceModel selectedMetadataDeviceModel;
@@ -178,7 +178,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         //设备厂商
         public Manufacturer Manufacturer
         {
-            get { return selectedManufactuer; }
+            get { return selectedManufacturer; }
         }
         //mobile设备
         public SmartPolice Mobile
@@ -190,9 +190,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             get
             {
-                if (selectedManufactuer != null)
+                if (selectedManufacturer != null)
                 {
-                    return selectedManufactuer.Name;
+                    return selectedManufacturer.Name;
                 }
                 return string.Empty;
             }
@@ -1065,21 +1065,21 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             {
                 LicenseKinds requiredLicenseKind = LicenseKinds.NotDefined;
                 //自定义厂商
-                if (selectedManufactuer.ID <= 0 || selectedDeviceModel.ID <= 0)
+                if (selectedManufacturer.ID <= 0 || selectedDeviceModel.ID <= 0)
                 {
                     // An ID of zero or less marks a manufacturer or model typed in by the user and
                     // not yet stored. They are committed in their own transaction before the
                     // device, so the device can refer to the model's ID. The manufacturer goes
                     // first because its ID is copied into the model, and the model goes before its
-                    // network model for the same reason. This requires selectedManufactuer and
+                    // network model for the same reason. This requires selectedManufacturer and
                     // selectedDeviceModel to be set, and selectedNetworkDeviceModel as well
                     // whenever the model is new.
                     using (TransactionTask task = new TransactionTask(DataModel))
                     {
-                        if (selectedManufactuer.ID <= 0)
+                        if (selectedManufacturer.ID <= 0)
                         {
-                            task.AddEntity(selectedManufactuer);
-                            selectedDeviceModel.ManufacturerID = selectedManufactuer.ID;
+                            task.AddEntity(selectedManufacturer);
+                            selectedDeviceModel.ManufacturerID = selectedManufacturer.ID;
                         }
                         if (selectedDeviceModel.ID <= 0)
                         {
@@ -1263,7 +1263,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             // Selections are taken from the device again, dropping any manufacturer or model
             // picked since loading.
-            selectedManufactuer = SelectedDevice.Manufacturer;
+            selectedManufacturer = SelectedDevice.Manufacturer;
             selectedDeviceModel = SelectedDevice.DeviceModel;
             selectedNetworkDeviceModel = SelectedDevice.NetworkDeviceModel;
             selectedMetadataDeviceModel = SelectedDevice.MetadataDeviceModel;
@@ -1410,7 +1410,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             clone.PropertyChanged += SelectedDevice_PropertyChanged;
 
             originalDevice = parms.Device;
-            selectedManufactuer = parms.Device.Manufacturer;
+            selectedManufacturer = parms.Device.Manufacturer;
             selectedDeviceModel = parms.Device.DeviceModel;
             selectedNetworkDeviceModel = parms.Device.NetworkDeviceModel;
             selectedMetadataDeviceModel = parms.Device.MetadataDeviceModel;
@@ -1556,12 +1556,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             MakeCustomInteropServers();
             device.PropertyChanged += SelectedDevice_PropertyChanged;
 
-            selectedManufactuer = device.Manufacturer;
+            selectedManufacturer = device.Manufacturer;
 
             // When exactly one manufacturer fits the node type, it is preselected.
-            if (selectedManufactuer == null && CustomManufacturers.Count == 1)
+            if (selectedManufacturer == null && CustomManufacturers.Count == 1)
             {
-                selectedManufactuer = CustomManufacturers[0];
+                selectedManufacturer = CustomManufacturers[0];
             }
 
             selectedDeviceModel = device.DeviceModel;
@@ -1632,17 +1632,17 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 LicenseKinds requiredLicenseKind = LicenseKinds.NotDefined;
 
                 //自定义 厂商
-                if (selectedManufactuer.ID <= 0 || selectedDeviceModel.ID <= 0)
+                if (selectedManufacturer.ID <= 0 || selectedDeviceModel.ID <= 0)
                 {
                     // Same rule as in SaveChanges: a manufacturer or model with an ID of zero or
                     // less is stored first, in its own transaction, before the device that refers
                     // to it.
                     using (TransactionTask task = new TransactionTask(DataModel))
                     {
-                        if (selectedManufactuer.ID <= 0)
+                        if (selectedManufacturer.ID <= 0)
                         {
-                            task.AddEntity(selectedManufactuer);
-                            selectedDeviceModel.ManufacturerID = selectedManufactuer.ID;
+                            task.AddEntity(selectedManufacturer);
+                            selectedDeviceModel.ManufacturerID = selectedManufacturer.ID;
                         }
 
                         if (selectedDeviceModel.ID <= 0)
@@ -1850,7 +1850,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 deviceTypeEntity.ResetChangeFlags();
             }
 
-            selectedManufactuer = null;
+            selectedManufacturer = null;
             selectedDeviceModel = null;
             selectedNetworkDeviceModel = null;
             selectedMetadataDeviceModel = null;
@@ -1897,7 +1897,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 && SelectedNodeType != TeldaliaNodeType.Relay)
             {
                 // Audio, sensor and relay devices need no manufacturer or model.
-                if (selectedManufactuer == null || selectedDeviceModel == null)
+                if (selectedManufacturer == null || selectedDeviceModel == null)
                 {
                     errorList.Add(new ValidationError("DeviceModel", Resources.MsgEmptyDeviceModel));
                 }
@@ -2134,19 +2134,19 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             if (string.IsNullOrEmpty(name))
             {
-                selectedManufactuer = null;
+                selectedManufacturer = null;
                 return;
             }
             Manufacturer manufacturer = FindManufacturerByName(name);
             if (manufacturer != null)
             {
-                selectedManufactuer = manufacturer;
+                selectedManufacturer = manufacturer;
                 return;
             }
 
             manufacturer = new Manufacturer();
             manufacturer.Name = name;
-            selectedManufactuer = manufacturer;
+            selectedManufacturer = manufacturer;
         }
         //设置设备模式
         public void SetDeviceModel(string name)
@@ -2230,7 +2230,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 // default network model, and both are stored on save. A manufacturer must be
                 // selected first.
                 DeviceModel dm = new DeviceModel();
-                dm.ManufacturerID = selectedManufactuer.ID;
+                dm.ManufacturerID = selectedManufacturer.ID;
                 dm.DeviceTypeID = 1;
                 dm.ModelName = name;
                 selectedDeviceModel = dm;
@@ -2380,7 +2380,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 using (TransactionTask task = new TransactionTask(DataModel))
                 {
                     // Returns null when the save fails, after logging the error.
-                    DeviceModel deviceModel = DataModel.CreateDeviceModel(selectedManufactuer, deviceInfo);
+                    DeviceModel deviceModel = DataModel.CreateDeviceModel(selectedManufacturer, deviceInfo);
                     task.AddEntity(deviceModel);
 
                     NetworkDeviceModel ndm = DataModel.CreateNetworkDeviceModel(deviceModel, deviceInfo);
