@@ -135,7 +135,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         //自定义设备组
         private SortedBindingList<ITeldaliaTreeNode> customCustomGroupView = new SortedBindingList<ITeldaliaTreeNode>();
         private SortedBindingList<StorageServer> customStorageServers = new SortedBindingList<StorageServer>();
-        private SortedBindingList<DeviceModel> customPTZProtocal = new SortedBindingList<DeviceModel>();
+        private SortedBindingList<DeviceModel> customPTZProtocol = new SortedBindingList<DeviceModel>();
         private SortedBindingList<Server> customInteropServers = new SortedBindingList<Server>();
         private List<Device> addedDevices = new List<Device>();
 
@@ -366,7 +366,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         public SortedBindingList<DeviceModel> CustomPTZProtocal
         {
-            get { return customPTZProtocal; }
+            get { return customPTZProtocol; }
         }
         /// <summary>
         /// 获取设备设备类型
@@ -832,22 +832,22 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <summary>
         /// PTZ
         /// </summary>
-        private void MakeCustomPTZProtocal()
+        private void MakeCustomPTZProtocol()
         {
-            customPTZProtocal.Clear();
+            customPTZProtocol.Clear();
 
             // Offers the model named exactly "Generic Camera" and every multi-sensor camera model.
             foreach (DeviceModel dm in DeviceModels)
             {
                 if (dm.ModelName == "Generic Camera")
                 {
-                    customPTZProtocal.Add(dm);
+                    customPTZProtocol.Add(dm);
                 }
                 else
                 {
                     if (dm.DeviceTypeEnum == DeviceTypeEnum.MultiSensorCamera)
                     {
-                        customPTZProtocal.Add(dm);
+                        customPTZProtocol.Add(dm);
                     }
                 }
             }
@@ -1399,7 +1399,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // The group list is rebuilt here without raising CustomCustomGroupViewChanged.
             MakeCustomCustomGroupView(false);
             MakeCustomSites();
-            MakeCustomPTZProtocal();
+            MakeCustomPTZProtocol();
             MakeCustomStorageServers();
             MakeCustomInteropServers();
 
