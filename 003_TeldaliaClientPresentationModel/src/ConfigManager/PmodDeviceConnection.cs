@@ -364,7 +364,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <summary>
         /// 获取可用的PTZ Protocal（type）
         /// </summary>
-        public SortedBindingList<DeviceModel> CustomPTZProtocal
+        public SortedBindingList<DeviceModel> CustomPTZProtocol
         {
             get { return customPTZProtocol; }
         }

@@ -73,7 +73,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             cboSite.Properties.DataSource = PresentationModel.CustomSites;
             // PTZ combobox
             comboPTZProtocal.Properties.Items.Clear();
-            foreach (DeviceModel model in PresentationModel.CustomPTZProtocal)
+            foreach (DeviceModel model in PresentationModel.CustomPTZProtocol)
             {
                 comboPTZProtocal.Properties.Items.Add(model.ModelName);
             }
@@ -170,9 +170,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             // Selects the protocol entry whose name matches the device model; if names repeat, the
             // last match wins, and with no match the selection is left unchanged.
-            for (int i = 0; i < PresentationModel.CustomPTZProtocal.Count; i++)
+            for (int i = 0; i < PresentationModel.CustomPTZProtocol.Count; i++)
             {
-                if (PresentationModel.CustomPTZProtocal[i].ModelName == PresentationModel.SelectedDevice.DeviceModelName)
+                if (PresentationModel.CustomPTZProtocol[i].ModelName == PresentationModel.SelectedDevice.DeviceModelName)
                 {
                     comboPTZProtocal.SelectedIndex = i;
                 }
@@ -557,7 +557,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 return;
             // Maps the shown protocol name back to a model ID; the last model with that name is
             // used.
-            foreach (DeviceModel model in PresentationModel.CustomPTZProtocal)
+            foreach (DeviceModel model in PresentationModel.CustomPTZProtocol)
             {
                 if (model.ModelName == comboPTZProtocal.Text)
                 {
