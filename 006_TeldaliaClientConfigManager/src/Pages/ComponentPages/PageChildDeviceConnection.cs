@@ -166,7 +166,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         }
 
         // uopdate PTZ protocal
-        private void UpdatePTZProtocal()
+        private void UpdatePTZProtocol()
         {
             // Selects the protocol entry whose name matches the device model; if names repeat, the
             // last match wins, and with no match the selection is left unchanged.
@@ -295,7 +295,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             CancelEditBindingSources();
             ResetEditBindingSources();
             UpdateCustomGroupData();
-            UpdatePTZProtocal();
+            UpdatePTZProtocol();
             // Cancelling a new device closes its popup with Cancel and disposes this page; for an
             // existing device the buttons are disabled instead.
             if (PresentationModel.IsAddingNew)
@@ -342,7 +342,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             lblCustomGroup.Visible = PresentationModel.CanDeviceHaveCustomGroup;
             popupEditCustomGroup.Visible = PresentationModel.CanDeviceHaveCustomGroup;
             // update PTZ protocal
-            UpdatePTZProtocal();
+            UpdatePTZProtocol();
             lblSite.Visible = PresentationModel.CanDeviceHaveSite;
             cboSite.Visible = PresentationModel.CanDeviceHaveSite;
             lblDeviceCode.Visible = PresentationModel.Capability.IsSupportDeviceCode;
