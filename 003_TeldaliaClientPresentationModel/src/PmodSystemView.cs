@@ -18,7 +18,7 @@ namespace Teldalia.Client.PresentationModel
 		{
 			LiveViewModel = liveViewModel;
 			
-			InitalizeSequenceView();
+			InitializeSequenceView();
 
 			// Subscribe to item adds and removes
 			LiveViewModel.DataModel.Sequences.ListChanged += SequenceViewLayoutListChanged;
@@ -47,7 +47,7 @@ namespace Teldalia.Client.PresentationModel
 		public SortedBindingList<ViewLayout> UserViewLayout { get; set; }
 		#endregion Properties
 		#region Methods
-		private void InitalizeSequenceView()
+		private void InitializeSequenceView()
 		{
 			// System sequences and view layouts are sequences and viewlayouts without a User
 			SystemSequences = LiveViewModel.DataModel.Sequences.Filter("IsUserSequence",false);
@@ -70,7 +70,7 @@ namespace Teldalia.Client.PresentationModel
 		{
 			// Every add or remove rebuilds all four lists, so references held earlier go stale;
 			// listeners should read the properties again on the event.
-			this.InitalizeSequenceView();
+			this.InitializeSequenceView();
 
 			if (SequenceViewListChanged != null) SequenceViewListChanged(this, new EventArgs());
 		}
