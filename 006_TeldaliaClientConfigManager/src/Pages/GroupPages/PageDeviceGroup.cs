@@ -27,7 +27,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         private PmodDeviceGroup pmodDeviceGroup = null;
         private SystemTreePopupHandler systemPopupHandler = null;
         private bool expandedOfflineDevices = false;
-        private int discoverredExpandHeight = 0;
+        private int discoveredExpandHeight = 0;
 
         private Dictionary<TeldaliaViewType, TeldaliaTreeList> dicTrees
             = new Dictionary<TeldaliaViewType, TeldaliaTreeList>();
@@ -131,7 +131,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         /// </summary>
         private bool IsDiscoverredVisible
         {
-            get { return discoverredExpandHeight <= 0; }
+            get { return discoveredExpandHeight <= 0; }
         }
 
         #region History
