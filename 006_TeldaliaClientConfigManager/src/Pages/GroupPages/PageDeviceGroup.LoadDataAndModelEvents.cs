@@ -115,7 +115,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         /// The credentials dialog may change the target server, so the server is read back from the
         /// form after it closes. Cancel leaves the discovered list and the model unchanged.
         /// </summary>
-        private void AddDiscoverredDevices(Server server)
+        private void AddDiscoveredDevices(Server server)
         {
             List<NetworkDeviceInformation> selectedItems = GetSelectedItems<NetworkDeviceInformation>(pageDiscoverred1.TreeList);
             using (EnterIDandPWForm frm = new EnterIDandPWForm(this.PresentationModel.DataModel, server, selectedItems))
@@ -407,7 +407,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                         // data ends the handler.
                         if (arg7.SourceEntity.GetType() != typeof(NetworkDeviceInformation))
                             return;
-                        AddDiscoverredDevices(arg7.ParentEntity as Server);
+                        AddDiscoveredDevices(arg7.ParentEntity as Server);
                     }
                     break;
 

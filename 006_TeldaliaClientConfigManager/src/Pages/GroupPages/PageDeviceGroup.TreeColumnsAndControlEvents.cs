@@ -382,7 +382,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         private void TreeList_NodeDoubleClicked(object sender, NodeEventArgs e)
         {
             var storageServer = FindStorageServerOfFocusedNode();
-            AddDiscoverredDevices(storageServer != null ? storageServer.Server : null);
+            AddDiscoveredDevices(storageServer != null ? storageServer.Server : null);
         }
         #endregion QuickAdd
 
