@@ -343,52 +343,52 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     break;
 
                 case CommandEnum.MoveSiteToSiteGroup:
-                    MoveEntityCommandArgs moveArgs1 = e.Value as MoveEntityCommandArgs;
-                    this.PresentationModel.ChangeSiteGroupOfSite(GetSelectedItems<Site>(this.ActiveTreeList), moveArgs1.DestinationEntity);
+                    MoveEntityCommandArgs siteMoveArgs = e.Value as MoveEntityCommandArgs;
+                    this.PresentationModel.ChangeSiteGroupOfSite(GetSelectedItems<Site>(this.ActiveTreeList), siteMoveArgs.DestinationEntity);
                     break;
 
                 case CommandEnum.MoveSiteGroupToSiteGroup:
-                    MoveEntityCommandArgs moveArgs2 = e.Value as MoveEntityCommandArgs;
-                    this.PresentationModel.ChangeSiteGroupOfSiteGroup(GetSelectedItems<CustomGroup>(this.ActiveTreeList), moveArgs2.DestinationEntity);
+                    MoveEntityCommandArgs siteGroupMoveArgs = e.Value as MoveEntityCommandArgs;
+                    this.PresentationModel.ChangeSiteGroupOfSiteGroup(GetSelectedItems<CustomGroup>(this.ActiveTreeList), siteGroupMoveArgs.DestinationEntity);
                     break;
 
                 case CommandEnum.MoveCustomGroupToCustomGroup:
-                    MoveEntityCommandArgs moveArgs3 = e.Value as MoveEntityCommandArgs;
-                    this.PresentationModel.ChangeParentOfCustomGroup(GetSelectedItems<CustomGroup>(this.ActiveTreeList), moveArgs3.DestinationEntity);
+                    MoveEntityCommandArgs customGroupMoveArgs = e.Value as MoveEntityCommandArgs;
+                    this.PresentationModel.ChangeParentOfCustomGroup(GetSelectedItems<CustomGroup>(this.ActiveTreeList), customGroupMoveArgs.DestinationEntity);
                     break;
 
                 case CommandEnum.MoveDeviceToCustomGroup:
-                    MoveEntityCommandArgs moveArgs4 = e.Value as MoveEntityCommandArgs;
-                    this.PresentationModel.ChangeCustomGroupOfDevice(GetSelectedItems<Device>(this.ActiveTreeList), moveArgs4.DestinationEntity);
+                    MoveEntityCommandArgs deviceToGroupArgs = e.Value as MoveEntityCommandArgs;
+                    this.PresentationModel.ChangeCustomGroupOfDevice(GetSelectedItems<Device>(this.ActiveTreeList), deviceToGroupArgs.DestinationEntity);
                     break;
 
                 case CommandEnum.MoveDeviceToServer:
-                    MoveEntityCommandArgs moveArgs5 = e.Value as MoveEntityCommandArgs;
-                    var source = moveArgs5.SourceEntity;
+                    MoveEntityCommandArgs deviceToServerArgs = e.Value as MoveEntityCommandArgs;
+                    var source = deviceToServerArgs.SourceEntity;
                     // A null destination is passed on as is, to clear the storage server of the
                     // devices.
-                    if (moveArgs5.DestinationEntity == null)
+                    if (deviceToServerArgs.DestinationEntity == null)
                         this.PresentationModel.ChangeStorageServerOfDevice(GetSelectedItems<Device>(this.ActiveTreeList), null);
                     else
                     {
                         // Only storage and mobility servers are handled here; any other server
                         // type is ignored.
-                        switch (((Server)moveArgs5.DestinationEntity).ServerType)
+                        switch (((Server)deviceToServerArgs.DestinationEntity).ServerType)
                         {
                             case ServerType.StorageServer:
-                                this.PresentationModel.ChangeStorageServerOfDevice(GetSelectedItems<Device>(this.ActiveTreeList), moveArgs5.DestinationEntity);
+                                this.PresentationModel.ChangeStorageServerOfDevice(GetSelectedItems<Device>(this.ActiveTreeList), deviceToServerArgs.DestinationEntity);
                                 break;
                             case ServerType.InteropServer:
-                                this.PresentationModel.ChangeInteropServerOfDevice(GetSelectedItems<Device>(this.ActiveTreeList), moveArgs5.DestinationEntity);
+                                this.PresentationModel.ChangeInteropServerOfDevice(GetSelectedItems<Device>(this.ActiveTreeList), deviceToServerArgs.DestinationEntity);
                                 break;
                         }
                     }
                     break;
 
                 case CommandEnum.MoveDeviceToInteropServer:
-                    MoveEntityCommandArgs moveArgs6 = e.Value as MoveEntityCommandArgs;
-                    var source2 = moveArgs6.SourceEntity;
-                    if (moveArgs6.DestinationEntity == null)
+                    MoveEntityCommandArgs deviceToInteropArgs = e.Value as MoveEntityCommandArgs;
+                    var source2 = deviceToInteropArgs.SourceEntity;
+                    if (deviceToInteropArgs.DestinationEntity == null)
                     {
                         // A null destination is turned into a Server whose ServerID is 0, rather
                         // than null, before it is passed to the interop change.
@@ -397,17 +397,17 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                         this.PresentationModel.ChangeInteropServerOfDevice(GetSelectedItems<Device>(this.ActiveTreeList), server);
                     }
                     else
-                        this.PresentationModel.ChangeInteropServerOfDevice(GetSelectedItems<Device>(this.ActiveTreeList), moveArgs6.DestinationEntity);
+                        this.PresentationModel.ChangeInteropServerOfDevice(GetSelectedItems<Device>(this.ActiveTreeList), deviceToInteropArgs.DestinationEntity);
                     break;
 
                 case CommandEnum.AddDiscoverDevices:
                     {
-                        AddEntityCommandArgs arg7 = e.Value as AddEntityCommandArgs;
+                        AddEntityCommandArgs discoverArgs = e.Value as AddEntityCommandArgs;
                         // Only discovered network devices can be added this way; any other source
                         // data ends the handler.
-                        if (arg7.SourceEntity.GetType() != typeof(NetworkDeviceInformation))
+                        if (discoverArgs.SourceEntity.GetType() != typeof(NetworkDeviceInformation))
                             return;
-                        AddDiscoveredDevices(arg7.ParentEntity as Server);
+                        AddDiscoveredDevices(discoverArgs.ParentEntity as Server);
                     }
                     break;
 
@@ -422,8 +422,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     break;
 
                 case CommandEnum.AddSpecificChildDevices:
-                    AddEntityCommandArgs arg10 = e.Value as AddEntityCommandArgs;
-                    this.PresentationModel.AddAllSpecificChildDevices(this.GetSelectedItems<Device>(this.ActiveTreeList), arg10.NodeType);
+                    AddEntityCommandArgs childDevicesArgs = e.Value as AddEntityCommandArgs;
+                    this.PresentationModel.AddAllSpecificChildDevices(this.GetSelectedItems<Device>(this.ActiveTreeList), childDevicesArgs.NodeType);
                     break;
 
                 case CommandEnum.AddAllChildDevices:
@@ -453,20 +453,20 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     break;
 
                 case CommandEnum.EnableSS:
-                    EditEntityCommandArgs editArgs2 = e.Value as EditEntityCommandArgs;
-                    this.PresentationModel.EnableSS(GetSelectedItems<Server>(this.ActiveTreeList), (bool)editArgs2.DetailParam);
+                    EditEntityCommandArgs enableSSArgs = e.Value as EditEntityCommandArgs;
+                    this.PresentationModel.EnableSS(GetSelectedItems<Server>(this.ActiveTreeList), (bool)enableSSArgs.DetailParam);
                     break;
 
                 case CommandEnum.EnableDevice:
-                    EditEntityCommandArgs editArgs3 = e.Value as EditEntityCommandArgs;
-                    this.PresentationModel.EnableDevice(GetSelectedItems<Device>(this.ActiveTreeList), (bool)editArgs3.DetailParam);
+                    EditEntityCommandArgs enableDeviceArgs = e.Value as EditEntityCommandArgs;
+                    this.PresentationModel.EnableDevice(GetSelectedItems<Device>(this.ActiveTreeList), (bool)enableDeviceArgs.DetailParam);
                     break;
 
                 case CommandEnum.SetTop:
-                    EditEntityCommandArgs editArgs4 = e.Value as EditEntityCommandArgs;
+                    EditEntityCommandArgs setTopArgs = e.Value as EditEntityCommandArgs;
                     // CustomGroup nodes are not moved; only site groups, site group classes and
                     // custom group classes go to the root.
-                    switch (editArgs4.NodeType)
+                    switch (setTopArgs.NodeType)
                     {
                         case TeldaliaNodeType.CustomGroup:
                             break;
@@ -483,13 +483,13 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     break;
 
                 case CommandEnum.RequestDeviceReconnect:
-                    EditEntityCommandArgs editArgs5 = e.Value as EditEntityCommandArgs;
-                    this.PresentationModel.VideoManager.RestartSourceDevice(editArgs5.Entity as Device, RestartSourceCmd.Soft);
+                    EditEntityCommandArgs reconnectArgs = e.Value as EditEntityCommandArgs;
+                    this.PresentationModel.VideoManager.RestartSourceDevice(reconnectArgs.Entity as Device, RestartSourceCmd.Soft);
                     break;
 
                 case CommandEnum.RequestKillProcess:
-                    EditEntityCommandArgs editArgs6 = e.Value as EditEntityCommandArgs;
-                    this.PresentationModel.VideoManager.RestartSourceDevice(editArgs6.Entity as Device, RestartSourceCmd.Hard);
+                    EditEntityCommandArgs killProcessArgs = e.Value as EditEntityCommandArgs;
+                    this.PresentationModel.VideoManager.RestartSourceDevice(killProcessArgs.Entity as Device, RestartSourceCmd.Hard);
                     break;
 
                 case CommandEnum.DeviceCopy:
