@@ -192,7 +192,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 			switch (curViewType)
 			{
 				case TeldaliaViewType.SystemCustomGroupView:
-					wizard1.PageIndex = 3;
+					wizard1.PageIndex = (int)TabTreePages.PageOrgAll;
 					barButtonAddItem.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("AddNewGroup", barButtonAddItem.Caption);
 					barButtonDeleteItem.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("DeleteGroup", barButtonDeleteItem.Caption);
 					break;
@@ -204,21 +204,21 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 					break;
 
 				case TeldaliaViewType.ControlServerView:
-					wizard1.PageIndex = 1;
+					wizard1.PageIndex = (int)TabTreePages.PageControlServer;
 					break;
 
 				case TeldaliaViewType.InteropServerView:
-					wizard1.PageIndex = 2;
+					wizard1.PageIndex = (int)TabTreePages.PageInteropServer;
 					break;
 
 				case TeldaliaViewType.SystemSiteView:
-					wizard1.PageIndex = 4;
+					wizard1.PageIndex = (int)TabTreePages.PageLocations;
 					barButtonAddItem.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("AddNewProfile", barButtonAddItem.Caption);
 					barButtonDeleteItem.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("DeleteProfile", barButtonDeleteItem.Caption);
 					break;
 
 				case TeldaliaViewType.DeviceNameView:
-					wizard1.PageIndex = 5;
+					wizard1.PageIndex = (int)TabTreePages.PageDeviceNames;
 					barButtonAddItem.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("AddNewSite", barButtonAddItem.Caption);
 					barButtonDeleteItem.Caption = Teldalia.SharedResources.OEMResourcesEx.GetString("DeleteSite", barButtonDeleteItem.Caption);
 					break;
@@ -253,18 +253,18 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 			switch (curViewType)
 			{
 				case TeldaliaViewType.SystemCustomGroupView:
-					wizard1.PageIndex = 3;
+					wizard1.PageIndex = (int)TabTreePages.PageOrgAll;
 					this.barNodeManage.Visible = true;
 					break;
 
 				case TeldaliaViewType.SystemView:
 				case TeldaliaViewType.DeviceModelView:
-					wizard1.PageIndex = 0;
+					wizard1.PageIndex = (int)TabTreePages.PageSystem;
 					this.barNodeManage.Visible = true;
 					break;
 
 				case TeldaliaViewType.ControlServerView:
-					wizard1.PageIndex = 1;
+					wizard1.PageIndex = (int)TabTreePages.PageControlServer;
 					if (PresentationModel.DataModel.SystemSettings.General_IsPackageType == true)
 					{
 						this.barNodeManage.Visible = false;
@@ -272,12 +272,12 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 					break;
 
 				case TeldaliaViewType.InteropServerView:
-					wizard1.PageIndex = 2;
+					wizard1.PageIndex = (int)TabTreePages.PageInteropServer;
 					this.barNodeManage.Visible = true;
 					break;
 
 				case TeldaliaViewType.SystemSiteView:
-					wizard1.PageIndex = 4;
+					wizard1.PageIndex = (int)TabTreePages.PageLocations;
 					this.barNodeManage.Visible = true;
 					break;
 
@@ -285,7 +285,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 					break;
 
 				case TeldaliaViewType.DeviceNameView:
-					wizard1.PageIndex = 5;
+					wizard1.PageIndex = (int)TabTreePages.PageDeviceNames;
 					this.barNodeManage.Visible = true;
 					break;
 
