@@ -674,7 +674,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             get
             {
                 // Having no network model selected counts as ONVIF.
-                return selectedNetworkDeviceModel == null || selectedNetworkDeviceModel.DSIDeviceTypeID == (int)NetworkDeviceModel.OnVifDSIType;
+                return selectedNetworkDeviceModel == null || selectedNetworkDeviceModel.DSIDeviceTypeID == NetworkDeviceModel.OnVifDSIType;
             }
         }
 
@@ -1090,14 +1090,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                             // which IsSaveOK then requires to keep a URL.
                             if (string.IsNullOrEmpty(SelectedDevice.StreamURL))
                             {
-                                selectedNetworkDeviceModel.DSIDeviceTypeID = (int)NetworkDeviceModel.OnVifDSIType;
-                                selectedNetworkDeviceModel.DSIDeviceModelID = (int)NetworkDeviceModel.OnVifDSIModel;
+                                selectedNetworkDeviceModel.DSIDeviceTypeID = NetworkDeviceModel.OnVifDSIType;
+                                selectedNetworkDeviceModel.DSIDeviceModelID = NetworkDeviceModel.OnVifDSIModel;
                                 selectedNetworkDeviceModel.SupportsMotionDetection = true;
                             }
                             else
                             {
-                                selectedNetworkDeviceModel.DSIDeviceTypeID = (int)NetworkDeviceModel.RtspDSIType;
-                                selectedNetworkDeviceModel.DSIDeviceModelID = (int)NetworkDeviceModel.RtspDSIModel;
+                                selectedNetworkDeviceModel.DSIDeviceTypeID = NetworkDeviceModel.RtspDSIType;
+                                selectedNetworkDeviceModel.DSIDeviceModelID = NetworkDeviceModel.RtspDSIModel;
                             }
 
                             task.AddEntity(selectedNetworkDeviceModel);
@@ -1651,14 +1651,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                             selectedNetworkDeviceModel.DeviceModelID = selectedDeviceModel.ID;
                             if (string.IsNullOrEmpty(SelectedDevice.StreamURL))
                             {
-                                selectedNetworkDeviceModel.DSIDeviceTypeID = (int)NetworkDeviceModel.OnVifDSIType;
-                                selectedNetworkDeviceModel.DSIDeviceModelID = (int)NetworkDeviceModel.OnVifDSIModel;
+                                selectedNetworkDeviceModel.DSIDeviceTypeID = NetworkDeviceModel.OnVifDSIType;
+                                selectedNetworkDeviceModel.DSIDeviceModelID = NetworkDeviceModel.OnVifDSIModel;
                                 selectedNetworkDeviceModel.SupportsMotionDetection = true;
                             }
                             else
                             {
-                                selectedNetworkDeviceModel.DSIDeviceTypeID = (int)NetworkDeviceModel.RtspDSIType;
-                                selectedNetworkDeviceModel.DSIDeviceModelID = (int)NetworkDeviceModel.RtspDSIModel;
+                                selectedNetworkDeviceModel.DSIDeviceTypeID = NetworkDeviceModel.RtspDSIType;
+                                selectedNetworkDeviceModel.DSIDeviceModelID = NetworkDeviceModel.RtspDSIModel;
                             }
 
                             task.AddEntity(selectedNetworkDeviceModel);
@@ -1940,8 +1940,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     if (selectedNetworkDeviceModel != null)
                     {
                         //stream url can't be empty while model is standard transparent stream
-                        if (selectedNetworkDeviceModel.DSIDeviceModelID == (int)NetworkDeviceModel.RtspDSIModel //Standard transparent stream
-                            && selectedNetworkDeviceModel.DSIDeviceTypeID == (int)NetworkDeviceModel.RtspDSIType //Standard Multicast/Streaming.
+                        if (selectedNetworkDeviceModel.DSIDeviceModelID == NetworkDeviceModel.RtspDSIModel //Standard transparent stream
+                            && selectedNetworkDeviceModel.DSIDeviceTypeID == NetworkDeviceModel.RtspDSIType //Standard Multicast/Streaming.
                             && string.IsNullOrEmpty(SelectedDevice.StreamURL))
                         {
                             errorList.Add(new ValidationError("StreamURL", Resources.MsgInvalidStreamURL));
