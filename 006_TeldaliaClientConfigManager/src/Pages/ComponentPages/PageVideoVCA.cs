@@ -374,12 +374,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     {
                         // setting
                         Console.WriteLine("InitUDPAnalysisModule (Handle={0}, WIndow={1})", handle, tabVCASettings.SelectedTabPage.Handle.ToInt32());
-                        UDPAnalysisModule.VCAEvent_OnVCAConfiguratorChange e4 = new UDPAnalysisModule.VCAEvent_OnVCAConfiguratorChange(VCAEvent_OnVCAConfiguratorChange);
+                        UDPAnalysisModule.VCAEvent_OnVCAConfiguratorChange configChangeHandler = new UDPAnalysisModule.VCAEvent_OnVCAConfiguratorChange(VCAEvent_OnVCAConfiguratorChange);
                         // The delegate is pinned in a GCHandle so the collector cannot reclaim it
                         // while native code still holds the function pointer;
                         // UninitUDPAnalysisModule frees this handle only after VCAConf_Destroy.
-                        this.GCConfigOnChange = GCHandle.Alloc(e4);
-                        IntPtr cfgOnChange = Marshal.GetFunctionPointerForDelegate(e4);
+                        this.GCConfigOnChange = GCHandle.Alloc(configChangeHandler);
+                        IntPtr cfgOnChange = Marshal.GetFunctionPointerForDelegate(configChangeHandler);
                         
                         UDPAnalysisModule.VCAConf_RegisterEvent(handle, UDPAnalysisModule.CONFIGURATOR_EVENT.OnChange, cfgOnChange);
 
