@@ -131,7 +131,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// Maps a category to its localized caption; Undefined and any value not listed fall back
         /// to the undefined caption.
         /// </summary>
-        private string _C(Category category)
+        private string GetCategoryCaption(Category category)
         {
             switch (category)
             {
@@ -174,117 +174,117 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // the tree is empty.
             if (!connection.Capabilty.IsSupportFailover)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.SSFailover), Properties.Resources.DbCaps_IsSupportFailover));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.SSFailover), Properties.Resources.DbCaps_IsSupportFailover));
             }
             // Rows whose condition also tests IsDevelopVersion appear only on development builds,
             // while the others appear whenever the capability is false.
             if (!connection.Capabilty.IsSupportFailoverMaxRecordingCount&&
                 connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.SSFailover), Properties.Resources.DbCaps_IsSupportFailoverMaxRecordingCount));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.SSFailover), Properties.Resources.DbCaps_IsSupportFailoverMaxRecordingCount));
             }
             if (!connection.Capabilty.IsSupportFailoverMaxStreamingCount &&
                 connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.SSFailover), Properties.Resources.DbCaps_IsSupportFailoverMaxRecordingCount));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.SSFailover), Properties.Resources.DbCaps_IsSupportFailoverMaxRecordingCount));
             }
             if (!connection.Capabilty.IsSupportFailoverRecordingOption &&
                 connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.SSFailover), Properties.Resources.DbCaps_IsSupportFailoverRecordingOption));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.SSFailover), Properties.Resources.DbCaps_IsSupportFailoverRecordingOption));
             }
             if (!connection.Capabilty.IsSupportFailoverRecordStreamNo &&
                 connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.SSFailover), Properties.Resources.DbCaps_IsSupportFailoverRecordStreamNo));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.SSFailover), Properties.Resources.DbCaps_IsSupportFailoverRecordStreamNo));
             }
             if (!connection.Capabilty.IsSupportFailoverRecordLowFrameRate &&
             connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.SSFailover), Properties.Resources.DbCaps_IsSupportFailoverRecordLowFrameRate));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.SSFailover), Properties.Resources.DbCaps_IsSupportFailoverRecordLowFrameRate));
             }
             if (!connection.Capabilty.IsSupportGIS)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.GIS), Properties.Resources.DbCaps_IsSupportGIS));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.GIS), Properties.Resources.DbCaps_IsSupportGIS));
             }
             if (!connection.Capabilty.IsSupportGISBookmark)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.GIS), Properties.Resources.DbCaps_IsSupportGISBookmark));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.GIS), Properties.Resources.DbCaps_IsSupportGISBookmark));
             }
             if (!connection.Capabilty.IsSupportGISFacilityMarker)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.GIS), Properties.Resources.DbCaps_IsSupportGISFacilityMaeker));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.GIS), Properties.Resources.DbCaps_IsSupportGISFacilityMaeker));
             }
             if (!connection.Capabilty.IsSupportMultipleTrackingCamera &&
             connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.Tracking), Properties.Resources.DbCaps_IsSupportMultipleTrackingCamera));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.Tracking), Properties.Resources.DbCaps_IsSupportMultipleTrackingCamera));
             }
             if (!connection.Capabilty.IsSupportAudioRecordingSchedule &&
                 connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.RecordingSchedule), Properties.Resources.DbCaps_IsSupportAudioRecordingSchedule));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.RecordingSchedule), Properties.Resources.DbCaps_IsSupportAudioRecordingSchedule));
             }
             if (!connection.Capabilty.IsSupportVCAMetaRecordingSchedule &&
             connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.RecordingSchedule), Properties.Resources.DbCaps_IsSupportVCAMetaRecordingSchedule));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.RecordingSchedule), Properties.Resources.DbCaps_IsSupportVCAMetaRecordingSchedule));
             }
             if (!connection.Capabilty.IsSupportVariableChildDevice &&
               connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.Miscellaneous), Properties.Resources.DbCaps_IsSupportVariableChildDevice));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.Miscellaneous), Properties.Resources.DbCaps_IsSupportVariableChildDevice));
             }
             if (!connection.Capabilty.IsSupportDeviceCode &&
                 connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.Miscellaneous), Properties.Resources.DbCaps_IsSupportDeviceCode));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.Miscellaneous), Properties.Resources.DbCaps_IsSupportDeviceCode));
             }
             if (!connection.Capabilty.IsSupportOneClickMove &&
                 connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.Miscellaneous), Properties.Resources.DbCaps_IsSupportOneClickMove));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.Miscellaneous), Properties.Resources.DbCaps_IsSupportOneClickMove));
             }
 
             if (!connection.Capabilty.IsSupportVES &&
                 connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.Miscellaneous), Properties.Resources.DbCaps_IsSupportVES));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.Miscellaneous), Properties.Resources.DbCaps_IsSupportVES));
             }
             if (!connection.Capabilty.IsSupportAdministrativeDistrict &&
                 connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.GIS), Properties.Resources.DbCaps_IsSupportAdministrativeDistrict));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.GIS), Properties.Resources.DbCaps_IsSupportAdministrativeDistrict));
             }
             if (!connection.Capabilty.IsSupportCoordinateType&&
                 connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.GIS), Properties.Resources.DbCaps_IsSupportCoordinateType));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.GIS), Properties.Resources.DbCaps_IsSupportCoordinateType));
             }
             if (!connection.Capabilty.IsSupportVAStreamNo &&
               connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.Miscellaneous), Properties.Resources.DbCaps_IsSupportVAStreamNo));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.Miscellaneous), Properties.Resources.DbCaps_IsSupportVAStreamNo));
             }
             if (!connection.Capabilty.IsSupportSmartPolice &&
             connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.Undefined), Properties.Resources.DbCaps_IsSupportSmartPolice));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.Undefined), Properties.Resources.DbCaps_IsSupportSmartPolice));
             }
             if (!connection.Capabilty.IsSupportRecognitionServerLog &&
             connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.Undefined), Properties.Resources.DbCaps_IsSupportRecognitionServerLog));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.Undefined), Properties.Resources.DbCaps_IsSupportRecognitionServerLog));
             }
             if (!connection.Capabilty.IsSupportFaceRegistration &&
                 connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.Undefined), Properties.Resources.DbCaps_IsSupportFaceRegistration));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.Undefined), Properties.Resources.DbCaps_IsSupportFaceRegistration));
             }
             if (!connection.Capabilty.IsSupportRecognitionIgnoreLine &&
                 connection.Capabilty.IsDevelopVersion)
             {
-                _featureList.Add(new NodeFeatures(_C(Category.Undefined), Properties.Resources.DbCaps_IsSupportRecognitionIgnoreLine));
+                _featureList.Add(new NodeFeatures(GetCategoryCaption(Category.Undefined), Properties.Resources.DbCaps_IsSupportRecognitionIgnoreLine));
             }
             // Assigned last so the tree is bound to the finished list in one step.
             lstBRANELORFeatures.TreeData = _featureList;
