@@ -63,7 +63,7 @@ namespace Teldalia.Client.PresentationModel.GISModule
 
         private Teldalia.Client.Shared.Controls.Maps.GISWebMap.GISWebMapController MapController = new Teldalia.Client.Shared.Controls.Maps.GISWebMap.GISWebMapController();
         private IMSPClient _IMSPClient = new IMSPClient();
-        private EventHandler mh;
+        private EventHandler clientModuleActivated;
         #endregion
         #endregion
         #region Constructors
@@ -224,10 +224,10 @@ namespace Teldalia.Client.PresentationModel.GISModule
             int nwavaValue = 6553 * volumn;
             // Packs the same level into the low word (left channel) and the high word (right
             // channel). For volumn 10 that is 0xFFFA in both halves, 0xFFFAFFFA.
-            uint num = ((uint)(((nwavaValue & 0xffff) | (nwavaValue << 0x10))));
+            uint stereoVolume = ((uint)(((nwavaValue & 0xffff) | (nwavaValue << 0x10))));
             // Device handle zero addresses the default wave-out device, so this changes the level
             // heard by every sound this process plays.
-            waveOutSetVolume(IntPtr.Zero, num); //set volume value for all output
+            waveOutSetVolume(IntPtr.Zero, stereoVolume); //set volume value for all output
 
         }
         private int GetWaveVolumn()
@@ -394,12 +394,12 @@ namespace Teldalia.Client.PresentationModel.GISModule
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                mh = (EventHandler)System.Delegate.Combine(mh, value);
+                clientModuleActivated = (EventHandler)System.Delegate.Combine(clientModuleActivated, value);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                mh = (EventHandler)System.Delegate.Remove(mh, value);
+                clientModuleActivated = (EventHandler)System.Delegate.Remove(clientModuleActivated, value);
             }
         }
         public void ChangeActiveModule(IClientModulePM clientModulePM)
