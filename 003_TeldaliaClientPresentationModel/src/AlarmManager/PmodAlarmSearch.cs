@@ -45,7 +45,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
         /// model returns.
         /// </summary>
         private SortedBindingList<EventType> eventTypeList = new SortedBindingList<EventType>();
-        private SortedBindingList<AlarmPriority> alarmPrioriryList = new SortedBindingList<AlarmPriority>();
+        private SortedBindingList<AlarmPriority> alarmPriorityList = new SortedBindingList<AlarmPriority>();
         private SortedBindingList<Site> siteList = new SortedBindingList<Site>();
         private SortedBindingList<AlarmStatus> alarmStatusList = new SortedBindingList<AlarmStatus>();
         private SortedBindingList<CustomGroup> customGroupList = new SortedBindingList<CustomGroup>();
@@ -69,7 +69,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
         private void InitGetDataList()
         {
             eventTypeList = DataModel.GetEntityList<EventType>();            
-            alarmPrioriryList = DataModel.AlarmPriorities;
+            alarmPriorityList = DataModel.AlarmPriorities;
             siteList = DataModel.Sites;
             alarmStatusList = DataModel.AlarmStatuses;
             customGroupList = DataModel.CustomGroups;
@@ -87,9 +87,9 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
             get { return eventTypeList; }
         }
 
-        public SortedBindingList<AlarmPriority> AlarmPrioriryList
+        public SortedBindingList<AlarmPriority> AlarmPriorityList
         {
-            get { return alarmPrioriryList; }
+            get { return alarmPriorityList; }
         }
 
         public SortedBindingList<Site> SiteList
@@ -128,7 +128,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
         public override void Dispose()
         {
             eventTypeList = null;
-            alarmPrioriryList = null;
+            alarmPriorityList = null;
             siteList = null;
             alarmStatusList = null;
             customGroupList = null;
@@ -141,12 +141,12 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
         /// </summary>
         /// <param name="priorityName">The name of the alarm priority.</param>
         /// <returns>The matching alarm priority ID or 0 if no match is found.</returns>
-        public int GetAalarmPrioriryID(string priorityName)
+        public int GetAlarmPriorityID(string priorityName)
         {
             // Scans the whole list without stopping, so when names repeat the last match wins.
             // Returns 0 when nothing matches. The comparison is ordinal and case-sensitive.
             int id = 0;
-            foreach (AlarmPriority item in AlarmPrioriryList)
+            foreach (AlarmPriority item in AlarmPriorityList)
             {
                 if (item.AlarmPriorityName == priorityName)
                 {
@@ -310,7 +310,7 @@ namespace Teldalia.Client.PresentationModel.AlarmManager
 
             //Setup Priority
             List<FilterControlItem> priority = new List<FilterControlItem>();
-            foreach (AlarmPriority pri in AlarmPrioriryList)
+            foreach (AlarmPriority pri in AlarmPriorityList)
             {
                 priority.Add(new FilterControlItem(pri, pri.AlarmPriorityName, pri.ID));
             }
