@@ -587,7 +587,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 		}
 
 		private bool showApplyCancelButton = true;
-		public bool ShowApplyCancelButotn
+		public bool ShowApplyCancelButton
 		{
 			get { return showApplyCancelButton; }
 			set 
@@ -834,7 +834,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 		/// </summary>
 		private void PageMacroAction_Validating(object sender, CancelEventArgs e)
 		{
-			if (!this.ShowApplyCancelButotn)
+			if (!this.ShowApplyCancelButton)
 			{
 				return;
 			}

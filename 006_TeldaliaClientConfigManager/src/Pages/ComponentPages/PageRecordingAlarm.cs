@@ -477,14 +477,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.pageMacroActionEmpty.Appearance.Options.UseFont = true;
             resources.ApplyResources(this.pageMacroActionEmpty, "pageMacroActionEmpty");
             this.pageMacroActionEmpty.Name = "pageMacroActionEmpty";
-            this.pageMacroActionEmpty.ShowApplyCancelButotn = false;
+            this.pageMacroActionEmpty.ShowApplyCancelButton = false;
             // 
             // pageMacroAction1
             // 
             this.pageMacroAction1.Appearance.Options.UseFont = true;
             resources.ApplyResources(this.pageMacroAction1, "pageMacroAction1");
             this.pageMacroAction1.Name = "pageMacroAction1";
-            this.pageMacroAction1.ShowApplyCancelButotn = false;
+            this.pageMacroAction1.ShowApplyCancelButton = false;
             // 
             // buttonEditAlarmActions
             // 
