@@ -165,18 +165,18 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
             // The handler is detached while the data source and first value are set, so the
             // initial selection does not refresh a tree that has no data yet.
-            this.cboViewType.EditValueChanged -= this.cboViewType_EditValueChganged;
+            this.cboViewType.EditValueChanged -= this.cboViewType_EditValueChanged;
             this.cboViewType.Properties.DataSource = this.PresentationModel.FindViewTypes;
             // Throws if FindViewTypes is empty. The first entry's Tag becomes the starting view.
             this.cboViewType.EditValue = this.PresentationModel.FindViewTypes[0].Tag;
-            this.cboViewType.EditValueChanged += this.cboViewType_EditValueChganged;
+            this.cboViewType.EditValueChanged += this.cboViewType_EditValueChanged;
 
             this.lstPermissions.GetNodeInitialValue += this.lstPermissions_GetNodeInitialValue;
             this.lstPermissions.GetNodeDefaultValue += this.lstPermissions_GetNodeDefaultValue;
             this.chkAllowPrivilege.EditValueChanged += this.chkAllowPrivilege_EditValueChanged;
 
             // The controller is bound to whichever tree matches the starting view.
-            // cboViewType_EditValueChganged rebinds it when the view changes.
+            // cboViewType_EditValueChanged rebinds it when the view changes.
             this.treeListControllerEx1.SetTreeList(this.GetActiveTreeList(), false);
         }
 
@@ -760,7 +760,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// <summary>
         /// Ignored during disposal, when the value can change as controls are torn down.
         /// </summary>
-        private void cboViewType_EditValueChganged(object sender, EventArgs e)
+        private void cboViewType_EditValueChanged(object sender, EventArgs e)
         {
             if (this.ControlDisposing)
                 return;
