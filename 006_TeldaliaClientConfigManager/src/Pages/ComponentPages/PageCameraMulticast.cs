@@ -89,7 +89,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// The video analytics stream row is shown only when the device has a storage server and
         /// that server is enabled. A null storage server hides the row.
         /// </summary>
-        private void InitControler()
+        private void InitController()
         {
             if (PresentationModel.SelectedDevice.StorageServer == null)
             {
@@ -185,7 +185,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
 
             PresentationModel.LoadData(device);
-            InitControler();
+            InitController();
         }
         #endregion
 
