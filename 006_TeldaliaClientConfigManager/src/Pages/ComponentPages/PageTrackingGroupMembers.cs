@@ -340,8 +340,8 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // The choice of tree follows the lookup value, not the selected tab page. Callers must
             // not use this before lookUpFindViews has a value, because the cast of a null
             // EditValue throws.
-            TeldaliaViewType currnetFindView = (TeldaliaViewType)(lookUpFindViews.EditValue);
-            if (currnetFindView == TeldaliaViewType.SystemView)
+            TeldaliaViewType currentFindView = (TeldaliaViewType)(lookUpFindViews.EditValue);
+            if (currentFindView == TeldaliaViewType.SystemView)
             {
                 return lstFindSystemView;
             }
