@@ -316,7 +316,7 @@ namespace Teldalia.Client.PresentationModel.RecognitionModel
 
 
                 string remark = string.Empty;
-                bool isDalayAlarm = true;
+                bool isDelayAlarm = true;
                 //차량번호가 없으면 보내지 않음
                 if (localData == null)
                     return;
@@ -367,7 +367,7 @@ namespace Teldalia.Client.PresentationModel.RecognitionModel
                             if (dtValue.AddSeconds(electronicsDisplay.DwellTime < 60 ? 60 : electronicsDisplay.DwellTime) > DateTime.Now && rd.ListNumber != localData.ListNumber)
                             {
                                 type = SendCommandType.AlarmOn;
-                                isDalayAlarm = false;
+                                isDelayAlarm = false;
                                 remark = remark + " " + rd.CarNumber;
                             }
                         }
@@ -400,7 +400,7 @@ namespace Teldalia.Client.PresentationModel.RecognitionModel
                             this.RecognitionModule.SendParkingViolationViewer(new ParkingViolationData(setting, type, remark, strDigMessage));
                             EletronicDisplayData elcd = new EletronicDisplayData(localData.DeviceID, localData.CarNumber,
                                                 localData.StartDateTime, localData, electronicsDisplay.DwellTime);
-                            if (isDalayAlarm)
+                            if (isDelayAlarm)
                                 this.RecognitionModule.ElectronicDisplayList.Add(elcd);
                         }
                         break;
