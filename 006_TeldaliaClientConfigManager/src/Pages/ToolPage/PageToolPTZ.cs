@@ -198,10 +198,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ToolPage
         {
             try
             {
-                NavGroupInfoArgs darwingObject = e.ObjectInfo as NavGroupInfoArgs;
+                NavGroupInfoArgs drawingObject = e.ObjectInfo as NavGroupInfoArgs;
                 // Clearing the button bounds hides the group caption button; a failed cast is only
                 // logged, not rethrown.
-                darwingObject.ButtonBounds = Rectangle.Empty;
+                drawingObject.ButtonBounds = Rectangle.Empty;
             }
             catch (Exception ex)
             {
