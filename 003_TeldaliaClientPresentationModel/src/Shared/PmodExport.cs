@@ -235,7 +235,7 @@ namespace Teldalia.Client.PresentationModel.Shared
 			this.VideoManager.StreamStatusChanged += new StreamStatusEventHandler(VideoManager_StreamStatusChanged);
 		}
 
-		private void DettachVideoManagerEventHandlers()
+		private void DetachVideoManagerEventHandlers()
 		{
 			if(this.VideoManager != null)
 			{
@@ -342,7 +342,7 @@ namespace Teldalia.Client.PresentationModel.Shared
 
 			// Handlers are detached before the session check so a failed session open still
 			// unsubscribes.
-			this.DettachVideoManagerEventHandlers();
+			this.DetachVideoManagerEventHandlers();
 
 			if(this.sessionID < 0)
 				return;
