@@ -199,7 +199,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
         /// </summary>
         void getDetailInfoWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            SetAssetHistorList(ref assetHistoryList, (int)e.Argument, true);
+            SetAssetHistoryList(ref assetHistoryList, (int)e.Argument, true);
             if (getDetailInfoWorker.CancellationPending)
                 e.Cancel = true;
         }
@@ -210,7 +210,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
         /// Clears and refills the caller's list. With useBackGroundWorker the fill is skipped once
         /// cancellation is pending, but a query already under way is not interrupted.
         /// </summary>
-        private void SetAssetHistorList(ref List<AssetHistory> assetHistorys, int siteID, bool useBackGroundWorker)
+        private void SetAssetHistoryList(ref List<AssetHistory> assetHistorys, int siteID, bool useBackGroundWorker)
         {
             if (useBackGroundWorker && getDetailInfoWorker.CancellationPending)
                 return;
@@ -246,7 +246,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
         public List<AssetHistory> GetAssetHistoryList(int siteID)
         {
             List<AssetHistory> result = new List<AssetHistory>();
-            SetAssetHistorList(ref result, siteID, false);
+            SetAssetHistoryList(ref result, siteID, false);
             return result;
         }
         #endregion
