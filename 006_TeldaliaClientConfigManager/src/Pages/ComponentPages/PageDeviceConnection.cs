@@ -41,7 +41,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// <summary>
         /// Value indicating that the Controls are being initialized.
         /// </summary>
-        bool initializControls = false;
+        bool initializingControls = false;
 
         /// <summary>
         /// List of available device models for the selected manufacturer.
@@ -655,7 +655,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
             // While this flag is set, mruDeviceModel_Validated ignores the values this method sets
             // in code.
-            initializControls = true;
+            initializingControls = true;
 
             SuspendLayout();
             InitControlsRange();
@@ -740,7 +740,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
             ResumeLayout();
 
-            initializControls = false;
+            initializingControls = false;
         }
 
         /// <summary>
@@ -1315,7 +1315,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private void mruDeviceModel_Validated(object sender, EventArgs e)
         {
             // Skipped while the controls are being filled in code or the page is being disposed.
-            if (initializControls || this.ControlDisposing)
+            if (initializingControls || this.ControlDisposing)
                 return;
 
             UpdateDeviceModel((string)mruDeviceModel.EditValue, false);
