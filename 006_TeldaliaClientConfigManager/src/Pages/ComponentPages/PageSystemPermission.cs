@@ -82,9 +82,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // every refresh removes before adding.
             lstPermissions.FocusedNodeChanged -= lstPermissions_FocusedNodeChanged;
             lstPermissions.GetNodeDefaultValue -= lstPermissions_GetNodeDefaultValue;
-            lstPermissions.GetNodeInitialValue -= lstPermissions_GetNodeInitiialValue;
+            lstPermissions.GetNodeInitialValue -= lstPermissions_GetNodeInitialValue;
             lstPermissions.TreeData = this.PresentationModel.SystemPermissions;
-            lstPermissions.GetNodeInitialValue += lstPermissions_GetNodeInitiialValue;
+            lstPermissions.GetNodeInitialValue += lstPermissions_GetNodeInitialValue;
             lstPermissions.GetNodeDefaultValue += lstPermissions_GetNodeDefaultValue;
             lstPermissions.FocusedNodeChanged += lstPermissions_FocusedNodeChanged;
         }
@@ -346,7 +346,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
         }
 
-        private void lstPermissions_GetNodeInitiialValue(Teldalia.Common.Client.ITeldaliaTreeNode node, out bool? defaultValue)
+        private void lstPermissions_GetNodeInitialValue(Teldalia.Common.Client.ITeldaliaTreeNode node, out bool? defaultValue)
         {
             defaultValue = this.PresentationModel.GetNodeInitialValue(node);
         }
