@@ -109,7 +109,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         {
         }
 
-        void AddNeworkDeviceEvent(SortedBindingList<EventType> eventTypes)
+        void AddNetworkDeviceEvent(SortedBindingList<EventType> eventTypes)
         {
             eventTypes.Add(DataModel.FindEntityByID<EventType>(202));
             eventTypes.Add(DataModel.FindEntityByID<EventType>(201));
@@ -155,14 +155,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             switch (node.GetNodeType())
             {
                 case TeldaliaNodeType.NVR:
-                    AddNeworkDeviceEvent(eventTypes);
+                    AddNetworkDeviceEvent(eventTypes);
                     break;
                 case TeldaliaNodeType.DVR:
-                    AddNeworkDeviceEvent(eventTypes);
+                    AddNetworkDeviceEvent(eventTypes);
                     AddCameraEvent(eventTypes);
                     break;
                 case TeldaliaNodeType.VideoServer:
-                    AddNeworkDeviceEvent(eventTypes);
+                    AddNetworkDeviceEvent(eventTypes);
                     break;
                 case TeldaliaNodeType.IPCamera:
                 case TeldaliaNodeType.AnalogCamera:
