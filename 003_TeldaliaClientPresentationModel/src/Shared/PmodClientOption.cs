@@ -501,10 +501,10 @@ namespace Teldalia.Client.PresentationModel.Shared
                 if (BranelorConnect.Data.UserSettings.PermittedDevices == string.Empty)
                     return;
 
-                List<Device> permitedDevices = BranelorConnect.Data.UserSettings.GetPermittedDevices();
+                List<Device> permittedDevices = BranelorConnect.Data.UserSettings.GetPermittedDevices();
 
                 Boolean found = false;
-                foreach (var device in permitedDevices)
+                foreach (var device in permittedDevices)
                 {
                     if (device.DeviceID == eventInstance.DeviceID)
                     {
