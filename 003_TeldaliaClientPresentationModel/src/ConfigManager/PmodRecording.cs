@@ -817,9 +817,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             if (relatedRecordingSchedules.Find(EntityField.RecordingSchedule_ScheduleID, sourceRecordingSchedule.ScheduleID) != null)
                 return null;
 
-            int nextPrioriy = GetNextPriorityOfRecordingSchedule(relatedRecordingSchedules, sourceRecordingSchedule.Schedule);
+            int nextPriority = GetNextPriorityOfRecordingSchedule(relatedRecordingSchedules, sourceRecordingSchedule.Schedule);
             RecordingSchedule targetRecordingSchedule = AddNewRecordingScheduleCore(sourceRecordingSchedule.Schedule, targetDevice.Camera);
-            targetRecordingSchedule.Priority = nextPrioriy;
+            targetRecordingSchedule.Priority = nextPriority;
             CopyRecordingSchedule(sourceRecordingSchedule, targetRecordingSchedule, null, copyOption);
             return targetRecordingSchedule;
         }
@@ -1990,9 +1990,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             if (this.RelatedRecordingSchedules.Find(EntityField.RecordingSchedule_ScheduleID, masterSchedule.ID) != null)
                 return null;
 
-            int nextPrioriy = GetNextPriorityOfRecordingSchedule(this.RecordingScheduleView, masterSchedule);
+            int nextPriority = GetNextPriorityOfRecordingSchedule(this.RecordingScheduleView, masterSchedule);
             RecordingSchedule newRecordingSchedule = AddNewRecordingScheduleCore(masterSchedule);
-            newRecordingSchedule.Priority = nextPrioriy;
+            newRecordingSchedule.Priority = nextPriority;
             MakeRecordingScheduleView(this.RelatedRecordingSchedules, true);
             return newRecordingSchedule;
         }
