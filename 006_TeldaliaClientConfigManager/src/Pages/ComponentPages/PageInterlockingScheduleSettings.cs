@@ -291,9 +291,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 				if (IsRelay(item))
 				{
 					exist = true;
-					foreach (var realy in this.PresentationModel.RelayBindingList)
+					foreach (var relay in this.PresentationModel.RelayBindingList)
 					{
-						if ((item as Device).Relay.ID == (realy as Relay).ID)
+						if ((item as Device).Relay.ID == (relay as Relay).ID)
 						{
 							exist = false;
 							break;
