@@ -100,7 +100,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// </summary>
         void InitDataBindingSource()
         {
-            RmoveEventHandler();
+            RemoveEventHandler();
 
             if (PresentationModel.SelectedDeviceType == PmodInterlockingDevice.InterLockingDeviceType.IVCP)
             {
@@ -157,7 +157,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         void LoadIVCPDatas()
         {
             DeviceSettingsManager deviceSettingsManager = new DeviceSettingsManager(PresentationModel.DataModel);
-            SortedBindingList<IVCPSettingData> ivcpSebverList = new SortedBindingList<IVCPSettingData>();
+            SortedBindingList<IVCPSettingData> ivcpServerList = new SortedBindingList<IVCPSettingData>();
 
             Dictionary<int, InterLockingServerRecord> idServerList = new Dictionary<int, InterLockingServerRecord>();
             Dictionary<string, IVCPSettingData> addr2ServerList = new Dictionary<string, IVCPSettingData>();
@@ -221,16 +221,16 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                             ivcpServer.IVCPID = serverRecord.IVCPUserID;
                             ivcpServer.IVCPPassword = serverRecord.IVCPPassword;
                             addr2ServerList.Add(addrPort, ivcpServer);
-                            ivcpSebverList.Add(ivcpServer);
+                            ivcpServerList.Add(ivcpServer);
                         }
                     }
                 }
             }
 
-            lstIVCPDatas.DataSource = ivcpSebverList;
+            lstIVCPDatas.DataSource = ivcpServerList;
             // Any stored server switches the page to IVCP, which decides the bindings chosen later
             // in SetBindingSource.
-            if (ivcpSebverList.Count > 0)
+            if (ivcpServerList.Count > 0)
                 this.PresentationModel.SelectedDeviceType = PmodInterlockingDevice.InterLockingDeviceType.IVCP;
         }
 
@@ -241,7 +241,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         void LoadParkingViolationDatas()
         {
             DeviceSettingsManager deviceSettingsManager = new DeviceSettingsManager(PresentationModel.DataModel);
-            SortedBindingList<ParkingViolationSettingData> ivcpSebverList = new SortedBindingList<ParkingViolationSettingData>();
+            SortedBindingList<ParkingViolationSettingData> ivcpServerList = new SortedBindingList<ParkingViolationSettingData>();
 
             Dictionary<int, InterLockingServerRecord> idServerList = new Dictionary<int, InterLockingServerRecord>();
             Dictionary<string, ParkingViolationSettingData> addr2ServerList = new Dictionary<string, ParkingViolationSettingData>();
@@ -297,14 +297,14 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                             ivcpServer.ParkingViolationID = serverRecord.IVCPUserID;
                             ivcpServer.ParkingViolationPassword = serverRecord.IVCPPassword;
                             addr2ServerList.Add(addrPort, ivcpServer);
-                            ivcpSebverList.Add(ivcpServer);
+                            ivcpServerList.Add(ivcpServer);
                         }
                     }
                 }
             }
 
-            lstParkingViolation.DataSource = ivcpSebverList;
-            if (ivcpSebverList.Count > 0)
+            lstParkingViolation.DataSource = ivcpServerList;
+            if (ivcpServerList.Count > 0)
                 this.PresentationModel.SelectedDeviceType = PmodInterlockingDevice.InterLockingDeviceType.ParkingViolationViewer;
         }
 
@@ -499,7 +499,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             txtInterlockingUniqueCode.EditValueChanged += EditValueChanged;
         }
 
-        void RmoveEventHandler()
+        void RemoveEventHandler()
         {
             txtInterlockingIP.EditValueChanged -= EditValueChanged;
             txtInterlockingPort.EditValueChanged -= EditValueChanged;
