@@ -988,13 +988,13 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private void butSetDefaultMic_Click(object sender, EventArgs e)
         {
             // The focused record must be a Device. Group nodes fall through without any change.
-            Device selecedMic = this.GetActiveAssociatedTreeList().FocusedDataRecord as Device;
-            if (selecedMic == null)
+            Device selectedMic = this.GetActiveAssociatedTreeList().FocusedDataRecord as Device;
+            if (selectedMic == null)
             {
                 return;
             }
 
-            this.PresentationModel.SetDefaultMic(selecedMic);
+            this.PresentationModel.SetDefaultMic(selectedMic);
             // The tree is redrawn so the default marker moves to the newly chosen input.
             this.GetActiveAssociatedTreeList().Refresh();
         }
