@@ -307,7 +307,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 EntityField.RecordingSchedule_HasOtherCameraInput)].ImageIndex = (isExitCamera ? 0 : -1);
         }
 
-        private void InitDataBindingSouce()
+        private void InitDataBindingSource()
         {
             this.UpdateRecordingSchedules();
         }
@@ -631,7 +631,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.bandedGridView1.FocusedRowHandle = 0;
             this.UpdateRecordingScheduleEditControls();
             this.UpdateCurrentRecordingSchedule();
-            this.InitDataBindingSouce();
+            this.InitDataBindingSource();
             this.pageRecordingAlarm1.LoadData(this.PresentationModel);
             this.pageRecordingAlarmTriggers1.LoadData(this.PresentationModel);
             this.pageRecordingCamera.LoadData(this.PresentationModel);
