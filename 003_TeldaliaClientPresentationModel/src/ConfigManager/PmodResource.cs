@@ -561,10 +561,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 }
                 else
                 {
-                    AlarmStatus alarmStaatuses = dataSource.Clone();
-                    alarmStaatuses.Resource = dataSource.Resource.Clone();
-                    customAlarmStatuses.Add(alarmStaatuses);
-                    customResources.Add(alarmStaatuses.Resource);
+                    AlarmStatus alarmStatuses = dataSource.Clone();
+                    alarmStatuses.Resource = dataSource.Resource.Clone();
+                    customAlarmStatuses.Add(alarmStatuses);
+                    customResources.Add(alarmStatuses.Resource);
 
                     foreach (ResourceText resourceText in ResourceTexts.Filter(EntityField.ResourceText_ResourceID, dataSource.AlarmStatusNameResID))
                         customResourceTexts.Add(resourceText.Clone());
