@@ -923,19 +923,19 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 						AddHealthData(server, healthDatas);
 						break;
 					case ServerType.InteropServer:
-						IHealthData recordingStatis = null;
+						IHealthData recordingStatus = null;
 						IHealthData healthChecks = null;
 
 						// check failure, data
-						recordingStatis = GetHealthDataProc(wdMonitor, ISHealthCategory.Recording, server);
+						recordingStatus = GetHealthDataProc(wdMonitor, ISHealthCategory.Recording, server);
 						healthChecks = GetHealthDataProc(wdMonitor, ISHealthCategory.Checks, server);
 
 						// The sample is dropped only when both categories failed; otherwise
 						// whichever one arrived is stored.
-						if (recordingStatis == null && healthChecks == null) return;
+						if (recordingStatus == null && healthChecks == null) return;
 						if (server != healthCheckerTarget) return;
 
-						if (recordingStatis != null) AddHealthData(server, ISHealthCategory.Recording, recordingStatis);
+						if (recordingStatus != null) AddHealthData(server, ISHealthCategory.Recording, recordingStatus);
 						if (healthChecks != null) AddHealthData(server, ISHealthCategory.Checks, healthChecks);
 						break;
 				}
