@@ -195,7 +195,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         private void PresentationModel_RecordingScheduleUpdated(object sender, EventArgs e)
         {
             // A schedule update only re-evaluates which trigger groups are enabled.
-            UpdateAlarmTirggerControls();
+            UpdateAlarmTriggerControls();
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// <summary>
         /// Toggle alarm trigger groups depending on the inputs of the current recording schedule.
         /// </summary>
-        private void UpdateAlarmTirggerControls()
+        private void UpdateAlarmTriggerControls()
         {
             // The analytics group depends on two flags: it is enabled when the schedule has motion
             // input or belongs to a movable device, even if only one of them is true. The sensor
@@ -273,7 +273,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.UpdateOtherCamerasEditControls();
 
             // VA Event
-            this.UpdateAlarmTirggerControls();
+            this.UpdateAlarmTriggerControls();
         }
 
         #endregion ConfigPage handling methods...
@@ -303,7 +303,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         public void EnablelstGroupVAEvents(bool enable)
         {
             // Sets the analytics group directly, independent of the schedule flags. The next
-            // UpdateAlarmTirggerControls call overrides it.
+            // UpdateAlarmTriggerControls call overrides it.
             this.groupBoxVAEvent.Enabled = enable;
         }
 
