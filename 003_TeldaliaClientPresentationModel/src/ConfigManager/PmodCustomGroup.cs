@@ -184,8 +184,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
 				// The first entry stands for "no parent". Its Undefined node type sets it apart
 				// from real groups.
-				GroupNode unassinged = new GroupNode("[" + Properties.Resources.Unassigned + "]", TeldaliaNodeType.Undefined);
-				gView.Add(unassinged);
+				GroupNode unassigned = new GroupNode("[" + Properties.Resources.Unassigned + "]", TeldaliaNodeType.Undefined);
+				gView.Add(unassigned);
 
 				SortedBindingList<CustomGroup> docs = null; ;
 				if (SelectedCustomGroup.GroupType == CustomGroupType.SiteGroup)
