@@ -51,7 +51,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             InitTreeControls();
         }
 
-        private void Unintialize()
+        private void Uninitialize()
         {
             if (PresentationModel != null)
             {
@@ -179,7 +179,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // teardown are ignored.
             this.ControlDisposing = disposing;
 
-            Unintialize();
+            Uninitialize();
         }
 
         private void ChangeButtonStatus(bool enableApply, bool enableCancel)
