@@ -222,7 +222,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         public bool IsSaveOK()
         {
-            List<Client.Shared.EventHandlers.ValidationError> ValidataionList = new List<Client.Shared.EventHandlers.ValidationError>();
+            List<Client.Shared.EventHandlers.ValidationError> validationList = new List<Client.Shared.EventHandlers.ValidationError>();
 
             // The trimmed path is written back to the entity, so the checks and the saved value
             // see the same text.
@@ -230,16 +230,16 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // Only the first failing check is reported: empty path, then not UNC, then already on
             // this server.
             if (string.IsNullOrEmpty(SelectedNetworkDrive.NetworkPath))
-                ValidataionList.Add(new Client.Shared.EventHandlers.ValidationError("NetworkPath", Resources.MsgEmptyNetFolderPath));
+                validationList.Add(new Client.Shared.EventHandlers.ValidationError("NetworkPath", Resources.MsgEmptyNetFolderPath));
             else if (!IsUncPath(SelectedNetworkDrive.NetworkPath))
-                ValidataionList.Add(new Client.Shared.EventHandlers.ValidationError("NetworkPath", Resources.MsgInvalidUncPath));
+                validationList.Add(new Client.Shared.EventHandlers.ValidationError("NetworkPath", Resources.MsgInvalidUncPath));
             else if (FindNetworkDrive(SelectedNetworkDrive.NetworkPath) != null
                 && (isAddingNew || !string.Equals(SelectedNetworkDrive.NetworkPath, loadedNetworkPath, StringComparison.OrdinalIgnoreCase)))
-                ValidataionList.Add(new Client.Shared.EventHandlers.ValidationError("NetworkPath", Resources.MsgAlreadyExistNetFolder));
+                validationList.Add(new Client.Shared.EventHandlers.ValidationError("NetworkPath", Resources.MsgAlreadyExistNetFolder));
 
-            if (ValidataionList.Count > 0)
+            if (validationList.Count > 0)
             {
-                OnValidationError(ValidataionList);
+                OnValidationError(validationList);
                 return false;
             }
 
