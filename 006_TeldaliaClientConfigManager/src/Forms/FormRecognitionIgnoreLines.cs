@@ -64,9 +64,9 @@ namespace Teldalia.Client.ConfigManager.Forms
         /// </summary>
         private int GetDrawRealPointX(int x)
         {
-            int returnVlaue = x;
-            returnVlaue = Convert.ToInt32(((double)x * (double)pictureBox.Width) / _image.Width);
-            return returnVlaue;
+            int returnValue = x;
+            returnValue = Convert.ToInt32(((double)x * (double)pictureBox.Width) / _image.Width);
+            return returnValue;
         }
 
 
@@ -76,9 +76,9 @@ namespace Teldalia.Client.ConfigManager.Forms
         /// </summary>
         private int GetDrawRealPointY(int y)
         {
-            int returnVlaue = y;
-            returnVlaue = Convert.ToInt32(((double)y * (double)pictureBox.Height) / _image.Height);
-            return returnVlaue;
+            int returnValue = y;
+            returnValue = Convert.ToInt32(((double)y * (double)pictureBox.Height) / _image.Height);
+            return returnValue;
         }
 
 
