@@ -216,27 +216,27 @@ namespace Teldalia.Client.PresentationModel.GISModule
             checkLocalServerThread.IsBackground = true;
             checkLocalServerThread.Start();
         }
-        private void SetWaveVolumn(int volumn)
+        private void SetWaveVolume(int volume)
         {
             // Maps volume 0..10 onto the 16-bit wave range at 6553 per step, so 10 gives 65530,
             // just under 0xFFFF. Values above 10 overflow 16 bits and the mask keeps only the low
             // word.
-            int nwavaValue = 6553 * volumn;
+            int nwavaValue = 6553 * volume;
             // Packs the same level into the low word (left channel) and the high word (right
-            // channel). For volumn 10 that is 0xFFFA in both halves, 0xFFFAFFFA.
+            // channel). For volume 10 that is 0xFFFA in both halves, 0xFFFAFFFA.
             uint stereoVolume = ((uint)(((nwavaValue & 0xffff) | (nwavaValue << 0x10))));
             // Device handle zero addresses the default wave-out device, so this changes the level
             // heard by every sound this process plays.
             waveOutSetVolume(IntPtr.Zero, stereoVolume); //set volume value for all output
 
         }
-        private int GetWaveVolumn()
+        private int GetWaveVolume()
         {
             uint dwNum = 0;
             waveOutGetVolume(IntPtr.Zero, out dwNum);
-            // Only the left channel is read back. That matches what SetWaveVolumn writes, since it
+            // Only the left channel is read back. That matches what SetWaveVolume writes, since it
             // always sets both channels equal.
-            ushort dwLeftNum = (ushort)(dwNum & 0x0000ffff);//left volumn value(0~0xFFFF)
+            ushort dwLeftNum = (ushort)(dwNum & 0x0000ffff);//left volume value(0~0xFFFF)
             // Inverse of the 6553 step, rounding down. For example 0xFFFA (65530) / 6553 gives 10,
             // and 32768 gives 5.
             return dwLeftNum / 6553;
@@ -480,7 +480,7 @@ namespace Teldalia.Client.PresentationModel.GISModule
 
                     // After each sound starts, the wave-out volume is forced back to level 10
                     // (near maximum).
-                    SetWaveVolumn(10);
+                    SetWaveVolume(10);
                 }
                 catch (Exception)
                 {
