@@ -54,7 +54,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <summary>
         /// A failed delete is logged and reported, not rethrown.
         /// </summary>
-        public void DeleteShceduleByID(int id)
+        public void DeleteScheduleByID(int id)
         {
             try
             {

@@ -429,7 +429,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             if (ShowDeleteMessage(scheduleNode) != CustomDialogResult.Yes) return;
 
             // Only the ID is sent. The trees update when the model raises ViewListChanged.
-            PresentationModel.DeleteShceduleByID(scheduleNode.ID);
+            PresentationModel.DeleteScheduleByID(scheduleNode.ID);
         }
 
         private void DeleteSelectedNode()
