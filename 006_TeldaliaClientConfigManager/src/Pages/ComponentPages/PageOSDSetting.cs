@@ -297,7 +297,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
                 // Clears every box first, then checks the styles the font has.
                 clbStyle.UnCheckAll();
-                SetFontStype(OSDFont);
+                SetFontStyle(OSDFont);
 
                 // An empty stored colour shows as white.
                 if (string.IsNullOrEmpty(PresentationModel.SelectedOSDSetting.OSDFontColorOption))
@@ -317,7 +317,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
         }
         /// <summary>
-        /// Item positions are fixed: 0 Bold, 1 Italic, 2 Strikeout, 3 Underline. SetFontStype uses
+        /// Item positions are fixed: 0 Bold, 1 Italic, 2 Strikeout, 3 Underline. SetFontStyle uses
         /// the same order, and the style list must keep it.
         /// </summary>
         private FontStyle GetFontStyleByValues(CheckedListBoxControl clb)
@@ -349,7 +349,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// Splitting on ',' leaves a leading space on every token after the first, which
         /// Substring(1) removes.
         /// </summary>
-        private void SetFontStype(Font font)
+        private void SetFontStyle(Font font)
         {
             // Regular gives the single token "Regular", which matches no box, so nothing gets
             // checked.
