@@ -276,7 +276,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             if (udpModule.VCAHandle > 0)
             {
                 UDPAnalysisModule.VCAConf_Apply(udpModule.VCAHandle);
-                SaveVideoAnaysisSetup();
+                SaveVideoAnalysisSetup();
             }
         }
 
@@ -383,7 +383,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                         
                         UDPAnalysisModule.VCAConf_RegisterEvent(handle, UDPAnalysisModule.CONFIGURATOR_EVENT.OnChange, cfgOnChange);
 
-                        UpdateVideoAnaysisSetup(handle);
+                        UpdateVideoAnalysisSetup(handle);
 
                         // fix dark theme
                         if (UserLookAndFeel.Default.SkinName.Contains("Metropolis Dark"))
@@ -441,7 +441,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             }
         }
 
-        private void UpdateVideoAnaysisSetup(uint handle)
+        private void UpdateVideoAnalysisSetup(uint handle)
         {
             if (this.PresentationModel.VADetectType != VADetectType.UDPVCAPCOpen || PresentationModel.SelectedVASetting == null)
                 return;
@@ -485,7 +485,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     }
 
                     // The XML is encoded with the system ANSI code page and then converted to
-                    // UTF-8 for the native call; SaveVideoAnaysisSetup does the reverse
+                    // UTF-8 for the native call; SaveVideoAnalysisSetup does the reverse
                     // conversion.
                     byte[] v = Encoding.Default.GetBytes(udpModule.VCAConfXml);
                     byte[] u = Encoding.Convert(Encoding.Default, Encoding.UTF8, v);
@@ -497,7 +497,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 }
         }
 
-        private void SaveVideoAnaysisSetup()
+        private void SaveVideoAnalysisSetup()
         {
             if (PresentationModel.SelectedVASetting != null)
             {
@@ -828,7 +828,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 if (udpModule.VCAHandle != 0)
                 {
                     UDPAnalysisModule.VCAConf_Apply(udpModule.VCAHandle);
-                    SaveVideoAnaysisSetup();
+                    SaveVideoAnalysisSetup();
 
                     UninitUDPAnalysisModule();
                 }
