@@ -212,7 +212,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                         UDPAnalysisModule.VCAConf_RegisterEvent(udpModule.VCAHandle, UDPAnalysisModule.CONFIGURATOR_EVENT.PAGE_CHANGED, iP);                        
 
                         // Set VCA config
-                        UpdateVideoAnaysisSetup();
+                        UpdateVideoAnalysisSetup();
                         UDPAnalysisModule.VCAConf_Show(udpModule.VCAHandle, true);
                         UDPAnalysisModule.VCAConf_ChangePage(udpModule.VCAHandle, tabPage);
 
@@ -524,7 +524,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.barItemPolygon.Enabled = enable;
         }
 
-        private void UpdateVideoAnaysisSetup()
+        private void UpdateVideoAnalysisSetup()
         {
             if (this.PresentationModel.VADetectType != VADetectType.Software ||
                 this.PresentationModel.SelectedVASetting == null)
@@ -618,7 +618,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// SelectedVASetting.AnalyzerDataXml. This does nothing when there is no setting or no
         /// module handle.
         /// </summary>
-        private void SaveVideoAnaysisSetup()
+        private void SaveVideoAnalysisSetup()
         {
             if (this.PresentationModel.SelectedVASetting != null)
             {
@@ -636,7 +636,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     {
                         byte[] bytes = new byte[length];
                         Marshal.Copy(ip, bytes, 0, bytes.Length);
-                        // This reverses the UTF-8 encoding used in UpdateVideoAnaysisSetup and
+                        // This reverses the UTF-8 encoding used in UpdateVideoAnalysisSetup and
                         // stores the result as ANSI text.
                         byte[] ansiString = System.Text.Encoding.Convert(System.Text.Encoding.UTF8, System.Text.Encoding.Default, bytes);
                         udpModule.VCAConfXml = System.Text.Encoding.Default.GetString(ansiString);
@@ -803,11 +803,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
                     if (udpModule.VCAHandle != 0)
                     {
-                        // VCAConf_Apply must come before SaveVideoAnaysisSetup, or edits still
+                        // VCAConf_Apply must come before SaveVideoAnalysisSetup, or edits still
                         // pending in the configurator are missing from the XML that is read back.
                         UDPAnalysisModule.VCAConf_Apply(udpModule.VCAHandle);
                     }
-                    SaveVideoAnaysisSetup();
+                    SaveVideoAnalysisSetup();
                 }
                 else
                 {
@@ -831,7 +831,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // tell whether the revert changed it and the mode needs restarting.
             prevTrackingCameraID = this.PresentationModel.TrackingPTZCameraID;
             this.PresentationModel.CancelChanges();
-            UpdateVideoAnaysisSetup();
+            UpdateVideoAnalysisSetup();
         }
 
         private void CheckInterlockingDevice()
@@ -1827,7 +1827,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             else if (udpModule.VCAHandle != 0)
             {
                 UDPAnalysisModule.VCAConf_Apply(udpModule.VCAHandle);
-                SaveVideoAnaysisSetup();
+                SaveVideoAnalysisSetup();
                 UninitUDPAnalysisModule();
             }
         }
