@@ -62,14 +62,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <summary>
         /// Network 정보가 Refresh될때.
         /// </summary>
-        public event EventHandler<VolumeInformationEventArgs> NetworkStorageInformationChnaged;
+        public event EventHandler<VolumeInformationEventArgs> NetworkStorageInformationChanged;
         private void OnNetworkStorageInformationChanged(VolumeInformationEventArgs e)
         {
-            if (NetworkStorageInformationChnaged == null)
+            if (NetworkStorageInformationChanged == null)
             {
                 return;
             }
-            NetworkStorageInformationChnaged(this, e);
+            NetworkStorageInformationChanged(this, e);
         }
         /// <summary>
         /// View 정보에 변경이 있음.

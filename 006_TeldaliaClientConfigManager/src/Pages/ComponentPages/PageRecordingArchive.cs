@@ -75,7 +75,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			PresentationModel.ReceivedStorageInformation += new System.EventHandler(PresentationModel_ReceivedStorageInformation);
 			PresentationModel.RequestedStorageInformation += new System.EventHandler(PresentationModel_RequestedStorageInformation);
 			PresentationModel.ChangedVolumeView += new System.EventHandler(PresentationModel_ChangedVolumeView);
-			PresentationModel.NetworkStorageInformationChnaged += new System.EventHandler<VolumeInformationEventArgs>(PresentationModel_NetworkStorageInformationChnaged);
+			PresentationModel.NetworkStorageInformationChanged += new System.EventHandler<VolumeInformationEventArgs>(PresentationModel_NetworkStorageInformationChanged);
 			PresentationModel.MessageRaised += new Teldalia.Client.Shared.EventHandlers.MessageRaisedEventHandler(PresentationModel_MessageRaised);
 			PresentationModel.SupportNetworkFolder = global::Teldalia.Client.ConfigManager.Properties.Settings.Default.GS_SupportNetworkMedias;
 			this.lstVolumes.ShowCheckBoxes = true;
@@ -94,7 +94,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 				PresentationModel.ReceivedStorageInformation -= new System.EventHandler(PresentationModel_ReceivedStorageInformation);
 				PresentationModel.RequestedStorageInformation -= new System.EventHandler(PresentationModel_RequestedStorageInformation);
 				PresentationModel.ChangedVolumeView -= new System.EventHandler(PresentationModel_ChangedVolumeView);
-				PresentationModel.NetworkStorageInformationChnaged -= new System.EventHandler<VolumeInformationEventArgs>(PresentationModel_NetworkStorageInformationChnaged);
+				PresentationModel.NetworkStorageInformationChanged -= new System.EventHandler<VolumeInformationEventArgs>(PresentationModel_NetworkStorageInformationChanged);
 				PresentationModel.MessageRaised -= new Teldalia.Client.Shared.EventHandlers.MessageRaisedEventHandler(PresentationModel_MessageRaised);
 				PresentationModel.Dispose();
 				PresentationModel = null;
@@ -384,11 +384,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 			}
 			RefreshVolumeTree(true);
 		}
-		void PresentationModel_NetworkStorageInformationChnaged(object sender, VolumeInformationEventArgs e)
+		void PresentationModel_NetworkStorageInformationChanged(object sender, VolumeInformationEventArgs e)
 		{
 			if (this.InvokeRequired)
 			{
-				this.Invoke(new System.EventHandler<VolumeInformationEventArgs>(PresentationModel_NetworkStorageInformationChnaged), sender, e);
+				this.Invoke(new System.EventHandler<VolumeInformationEventArgs>(PresentationModel_NetworkStorageInformationChanged), sender, e);
 				return;
 			}
 			// The node is looked up before the try, so that the finally block repaints it even
