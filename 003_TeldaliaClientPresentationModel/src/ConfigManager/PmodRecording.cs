@@ -876,7 +876,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 }
             }
 
-            bool isContinousCopy = (copyOption == null) ? targetSchedule.IsContinuousRecord : (copyOption.IncludeContinuousRecordingSettings && targetSchedule.IsContinuousRecord);
+            bool isContinuousCopy = (copyOption == null) ? targetSchedule.IsContinuousRecord : (copyOption.IncludeContinuousRecordingSettings && targetSchedule.IsContinuousRecord);
             bool isVaInput = (copyOption == null) ? targetSchedule.HasMotionInput : (copyOption.IncludeEventRecordingSettings && targetSchedule.HasMotionInput);
             bool isSensorInput = (copyOption == null) ? targetSchedule.HasSensorInput : (copyOption.IncludeEventRecordingSettings && targetSchedule.HasSensorInput);
             bool isMetadataInput = (copyOption == null) ? targetSchedule.HasMetadataInput : (copyOption.IncludeEventRecordingSettings && targetSchedule.HasMetadataInput);
