@@ -225,12 +225,12 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                                     {
                                         foreach (TeldaliaBase item in e.ChangedEntities)
                                         {
-                                            Camera creatCamera = Connection.Data.FindEntityByID<Camera>(item.ID);
+                                            Camera createdCamera = Connection.Data.FindEntityByID<Camera>(item.ID);
 
-                                            if (creatCamera == null)
+                                            if (createdCamera == null)
                                                 continue;
 
-                                            OnUpdateCameraNodeEvent(creatCamera);
+                                            OnUpdateCameraNodeEvent(createdCamera);
                                         }
                                         break;
                                     }
@@ -238,12 +238,12 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                                     {
                                         foreach (TeldaliaBase item in e.ChangedEntities)
                                         {
-                                            Device creatDevice = Connection.Data.FindEntityByID<Device>(item.ID);
+                                            Device createdDevice = Connection.Data.FindEntityByID<Device>(item.ID);
 
-                                            if (creatDevice == null)
+                                            if (createdDevice == null)
                                                 continue;
 
-                                            OnUpdateCameraNodeEvent(creatDevice);
+                                            OnUpdateCameraNodeEvent(createdDevice);
                                         }
                                         break;
                                     }
@@ -251,12 +251,12 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
                                     {
                                         foreach (TeldaliaBase item in e.ChangedEntities)
                                         {
-                                            Server creatServer = Connection.Data.FindEntityByID<Server>(item.ID);
+                                            Server createdServer = Connection.Data.FindEntityByID<Server>(item.ID);
 
-                                            if (creatServer == null)
+                                            if (createdServer == null)
                                                 continue;
 
-                                            OnUpdateServerNodeEvent(creatServer);
+                                            OnUpdateServerNodeEvent(createdServer);
                                         }
                                         break;
                                     }
