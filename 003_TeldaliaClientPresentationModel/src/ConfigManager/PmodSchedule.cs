@@ -50,7 +50,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <summary>
         /// The list of the day in a month.
         /// </summary>
-        private List<GenericListItem> daies = new List<GenericListItem>();
+        private List<GenericListItem> days = new List<GenericListItem>();
 
         /// <summary>
         /// The list of the week number.
@@ -455,9 +455,9 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <summary>
         /// Gets days collection.
         /// </summary>
-        public List<GenericListItem> Daies
+        public List<GenericListItem> Days
         {
-            get { return daies; }
+            get { return days; }
         }
 
         /// <summary>
@@ -721,14 +721,14 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <summary>
         /// Call to init the list of day.
         /// </summary>
-        private void MakeDaies()
+        private void MakeDays()
         {
-            daies.Clear();
+            days.Clear();
 
             // Always 31 days, whatever the month.
             for (int i = 1; i < 32; i++)
             {
-                daies.Add(new GenericListItem(i.ToString(), i));
+                days.Add(new GenericListItem(i.ToString(), i));
             }
         }
 
@@ -1111,7 +1111,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             MakeRelatedWeekCoverages(schedule);
             MakeRelatedSpecificDates(schedule);
 
-            MakeDaies();
+            MakeDays();
             MakeWeekNumbers();
             MakeWeekDayTypes();
             MakeMonths();
@@ -1181,7 +1181,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             schedule.ScheduleName = "";
             schedule.ScheduleType = arg.NewScheduleType.GetValueOrDefault();
 
-            MakeDaies();
+            MakeDays();
             MakeWeekNumbers();
             MakeWeekDayTypes();
             MakeMonths();
@@ -1473,7 +1473,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             SelectedSchedule.DateCoveragePeriod = type;
 
-            // Day and week numbers are kept at 1 or more so they match an entry of Daies (1 to 31)
+            // Day and week numbers are kept at 1 or more so they match an entry of Days (1 to 31)
             // and WeekNumbers (1 to 6).
             if (SelectedSchedule.DayNumber <= 0) SelectedSchedule.DayNumber = 1;
             if (SelectedSchedule.WeekNumber <= 0) SelectedSchedule.WeekNumber = 1;

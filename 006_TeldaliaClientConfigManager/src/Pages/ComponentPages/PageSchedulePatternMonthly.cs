@@ -40,7 +40,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages {
         private void UpdateControls() {
             // Lookup lists are set before the bindings so bound values resolve to an item of the
             // list.
-            this.cboDay.Properties.DataSource = this.PresentationModel.Daies;
+            this.cboDay.Properties.DataSource = this.PresentationModel.Days;
             this.cboWeekday.Properties.DataSource = this.PresentationModel.WeekDayTypes;
             this.cboWeekNumber.Properties.DataSource = this.PresentationModel.WeekNumbers;
 

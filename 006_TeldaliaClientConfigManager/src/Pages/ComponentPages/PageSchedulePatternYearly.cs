@@ -51,7 +51,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         #region UpdateControls
         private void UpdateControls()
         {
-            cboSpecialDay.Properties.DataSource = PresentationModel.Daies;
+            cboSpecialDay.Properties.DataSource = PresentationModel.Days;
             cboSpecialMonth.Properties.DataSource = PresentationModel.Months;
             cboSpecialMonth1.Properties.DataSource = PresentationModel.Months;
             cboWeekNumber.Properties.DataSource = PresentationModel.WeekNumbers;
