@@ -244,7 +244,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
 			pageMessageGroupForNew.Focus();
 		}
 		
-		private void LoadMessageGoupData(MessageSendGroup msgGroup)
+		private void LoadMessageGroupData(MessageSendGroup msgGroup)
 		{
             pageMessageGroup1.Visible = true;
             pageMessageGroup1.LoadData(pmodConfigManager, msgGroup);
@@ -308,7 +308,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
 			
 			tabControlMsgGroup.SelectedTabPageIndex = (int) MsgGroupTabPages.MessageGroup;
 			MessageSendGroup selGroup = lstMsgGroups.SelectedItem as MessageSendGroup;
-			LoadMessageGoupData(selGroup);
+			LoadMessageGroupData(selGroup);
 		}
 
 		private void SelectMsgItemFromList(int index)
