@@ -28,7 +28,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
         /// the AddRange call in InitializeComponent: tabNoSelected, tabEmergencyGroup, tabEmpty,
         /// xtraTabPage1. Reordering either side shows the wrong page.
         /// </summary>
-        private enum EmrGoupTabPages
+        private enum EmrGroupTabPages
         {
             NoSelected = 0,
             EmergencyGroup = 1,
@@ -187,7 +187,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
 
             // The new page is placed on the same tab as pageEmergencyGroup1 and brought to the
             // front to cover it, leaving the existing page untouched.
-            this.tabEmergencyAgent.SelectedTabPageIndex = (int)EmrGoupTabPages.EmergencyGroup;
+            this.tabEmergencyAgent.SelectedTabPageIndex = (int)EmrGroupTabPages.EmergencyGroup;
             this.tabEmergencyAgent.SelectedTabPage.Controls.Add(this.pageEmergencyGroupForNew);
             pageEmergencyGroupForNew.Dock = DockStyle.Fill;
             pageEmergencyGroupForNew.BringToFront();
@@ -209,7 +209,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
 
             EnableEditControls();
 
-            this.tabEmergencyAgent.SelectedTabPageIndex = (int)EmrGoupTabPages.EmergencyAgent;
+            this.tabEmergencyAgent.SelectedTabPageIndex = (int)EmrGroupTabPages.EmergencyAgent;
             this.tabEmergencyAgent.SelectedTabPage.Controls.Add(this.pageEmergencyAgentForNew);
             pageEmergencyAgentForNew.Dock = DockStyle.Fill;
             pageEmergencyAgentForNew.BringToFront();
@@ -281,13 +281,13 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             // Empty page is shown even when a header node has focus.
             if (this.EmergencyGroups.Count <= 0 && this.EmergencyAgents.Count <= 0)
             {
-                this.tabEmergencyAgent.SelectedTabPageIndex = (int)EmrGoupTabPages.Empty;
+                this.tabEmergencyAgent.SelectedTabPageIndex = (int)EmrGroupTabPages.Empty;
                 return;
             }
 
             if (this.lstEmergencyItems.FocusedNode == null)
             {
-                this.tabEmergencyAgent.SelectedTabPageIndex = (int)EmrGoupTabPages.NoSelected;
+                this.tabEmergencyAgent.SelectedTabPageIndex = (int)EmrGroupTabPages.NoSelected;
                 return;
             }
 
@@ -295,7 +295,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
             {
                 case TeldaliaNodeType.EmergencyGroup:
                     {
-                        this.tabEmergencyAgent.SelectedTabPageIndex = (int)EmrGoupTabPages.EmergencyGroup;
+                        this.tabEmergencyAgent.SelectedTabPageIndex = (int)EmrGroupTabPages.EmergencyGroup;
                         this.pageEmergencyGroup1.LoadData(
                             this.pmodConfigManager,
                             (EmergencyGroup)this.lstEmergencyItems.FocusedTeldaliaTreeNode);
@@ -303,7 +303,7 @@ namespace Teldalia.Client.ConfigManager.Pages.PopupPages
                     }
                 case TeldaliaNodeType.EmergencyAgent:
                     {
-                        this.tabEmergencyAgent.SelectedTabPageIndex = (int)EmrGoupTabPages.EmergencyAgent;
+                        this.tabEmergencyAgent.SelectedTabPageIndex = (int)EmrGroupTabPages.EmergencyAgent;
                         this.pageEmergencyAgent1.LoadData(pmodConfigManager, (EmergencyAgent)this.lstEmergencyItems.FocusedTeldaliaTreeNode);
                         break;
                     }
