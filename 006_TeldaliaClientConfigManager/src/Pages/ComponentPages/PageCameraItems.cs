@@ -370,7 +370,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                     System.Windows.Forms.MessageBoxIcon.Question);
             }
 
-            switch ((CustomDialogResult)result)
+            switch (result)
             {
                 case CustomDialogResult.Yes:
                     // A failed validation cancels the focus move, so the page keeps focus with the
