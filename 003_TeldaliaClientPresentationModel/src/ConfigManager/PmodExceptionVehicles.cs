@@ -75,8 +75,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         private ExceptionVehicle CreateExceptionVehicle()
         {
-            ExceptionVehicle newExceptionVehicle = new ExceptionVehicle();
-            return newExceptionVehicle;
+            return new ExceptionVehicle();
         }
 
         public override void Dispose()
