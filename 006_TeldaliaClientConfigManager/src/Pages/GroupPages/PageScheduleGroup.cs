@@ -407,8 +407,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         private CustomDialogResult ShowDeleteMessage(ITeldaliaTreeNode nodeData)
         {
             string message = string.Format(Teldalia.Client.ConfigManager.Properties.Resources.ConfirmRemoveItem + " ({0})", nodeData.DisplayText);
-            CustomDialogResult result = CustomMessageBox.Show(message, Teldalia.Client.ConfigManager.Properties.Resources.RemoveItem, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            return result;
+            return CustomMessageBox.Show(message, Teldalia.Client.ConfigManager.Properties.Resources.RemoveItem, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
 
         private void DeleteSchedule(ITeldaliaTreeNode scheduleNode)
