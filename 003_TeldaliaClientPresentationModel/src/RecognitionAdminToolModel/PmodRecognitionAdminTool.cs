@@ -316,8 +316,7 @@ namespace Teldalia.Client.PresentationModel.RecognitionAdminToolModel
                     emptyString += " ";
             }
             // The name has no extension: date 14 + car 12 + 29 bytes, then UniqueCode and "A".
-            string imageFileName = filename + '\\' + currentDateTimeString + carNumberString + emptyString + data.UniqueCode + "A";
-            return imageFileName;
+            return filename + '\\' + currentDateTimeString + carNumberString + emptyString + data.UniqueCode + "A";
         }
         /// <summary>
         ///  일반 차량 번호판 인식 파일 생성에 필요한 문자열 리턴
@@ -351,8 +350,7 @@ namespace Teldalia.Client.PresentationModel.RecognitionAdminToolModel
             currentDateTimeArr[6] = "000";
             string currentDateTimeString = string.Concat(currentDateTimeArr);
             // e.g. yyyyMMddHHmmss000_zoNumber_UniqueCode_A.jpg.
-            string imageFileName = filename + '\\' + currentDateTimeString + "_" + zoNumber + "_" + data.UniqueCode + "_A.jpg";
-            return imageFileName;
+            return filename + '\\' + currentDateTimeString + "_" + zoNumber + "_" + data.UniqueCode + "_A.jpg";
         }
         /// <summary>
         /// 이미지 파일로 저장한다.
