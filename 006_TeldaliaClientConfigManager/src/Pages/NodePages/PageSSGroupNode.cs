@@ -80,7 +80,7 @@ namespace Teldalia.Client.ConfigManager.Pages.NodePages
                         new ComponentResourceManager(typeof(PageSSGroupNode)).ApplyResources(pageDeviceInformations1, "pageDeviceInformations1");
                     }
                     xtraTabControlInfo.Visible = true;
-                    if (xtraTabControlInfo.SelectedTabPageIndex == 1)
+                    if (xtraTabControlInfo.SelectedTabPageIndex == (int)TabType.DevicesInfo)
                         this.pageDeviceInformations1.LoadData(pmodConfigManager);
                     else
                         LoadServersInfo(false);
