@@ -401,12 +401,12 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                 null != this.selectedOfflineServer &&
                 this.selectedOfflineServer.StorageServer.ID == storageServer.ID) return;
 
-            SortedBindingList<Device> newDS = new SortedBindingList<Device>();
-            newDS.RaiseListChangedEvents = true;
-            foreach (Device c in storageServer.Devices)
+            SortedBindingList<Device> offlineDevices = new SortedBindingList<Device>();
+            offlineDevices.RaiseListChangedEvents = true;
+            foreach (Device device in storageServer.Devices)
             {
-                if (c.IsIPDevice && false == c.IsConnected)
-                    newDS.Add(c);
+                if (device.IsIPDevice && false == device.IsConnected)
+                    offlineDevices.Add(device);
             }
 
             this.treeOfflineDevices.ForceInitialize();
@@ -414,7 +414,7 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
             // is rebuilt for the same server, as on a forced refresh; a different server gets a
             // fresh refresh.
             TreeStatusData oldStatus = this.treeOfflineDevices.SaveTreeStatus();
-            this.treeOfflineDevices.DataSource = newDS;
+            this.treeOfflineDevices.DataSource = offlineDevices;
             if (null != this.selectedOfflineServer &&
                 this.selectedOfflineServer.ID == storageServer.ServerID)
             {
@@ -464,9 +464,9 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
         private void SelectAddedNodes(List<ITeldaliaTreeNode> nodes)
         {
             this.ActiveTreeList.Selection.Clear();
-            foreach (ITeldaliaTreeNode c in nodes)
+            foreach (ITeldaliaTreeNode node in nodes)
             {
-                TreeListNode dataNode = this.ActiveTreeList.FindNodeByData(c);
+                TreeListNode dataNode = this.ActiveTreeList.FindNodeByData(node);
                 if (null != dataNode)
                 {
                     this.ActiveTreeList.Selection.Add(dataNode);
