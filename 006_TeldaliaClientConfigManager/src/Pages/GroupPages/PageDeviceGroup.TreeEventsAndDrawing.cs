@@ -463,8 +463,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
 
                 if ((e.Column.Tag == null) || !((string)e.Column.Tag).Contains("Virtual") || (e.Node == null)) { return; }
 
-                TeldaliaTreeList stl = sender as TeldaliaTreeList;
-                ITeldaliaTreeNode node = stl.GetDataRecordByNode(e.Node) as ITeldaliaTreeNode;
+                TeldaliaTreeList treeList = sender as TeldaliaTreeList;
+                ITeldaliaTreeNode node = treeList.GetDataRecordByNode(e.Node) as ITeldaliaTreeNode;
 
                 if ((node == null)) { return; }
 
