@@ -670,9 +670,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                 vcaUpdateTimer.Start();
 
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                LogWriter.WriteLogEntry(ex1);
+                LogWriter.WriteLogEntry(ex);
             }
         }
 
