@@ -287,7 +287,7 @@ namespace Teldalia.Client.PresentationModel.Shared
             if (type == null)
             {
                 view = new SortedBindingList<ITeldaliaTreeNode>();
-                SortedBindingList<ITeldaliaTreeNode> sbltns = null;
+                SortedBindingList<ITeldaliaTreeNode> foundNodes = null;
                 foreach (GenericListItem genItem in findNodeTypeInfos)
                 {
                     if (genItem.Tag is TeldaliaNodeType)
@@ -296,8 +296,8 @@ namespace Teldalia.Client.PresentationModel.Shared
                         if (type != null)
                         {
                             objView = DataService.GetEntityListByType(type);
-                            sbltns = FindNodesCore(objView, property, objValue);
-                            foreach (ITeldaliaTreeNode node in sbltns)
+                            foundNodes = FindNodesCore(objView, property, objValue);
+                            foreach (ITeldaliaTreeNode node in foundNodes)
                             {
                                 if (!view.Contains(node))
                                     view.Add(node);
