@@ -734,21 +734,21 @@ namespace Teldalia.Client.PresentationModel.RiverEye
 
                 using (SolidBrush brush = new SolidBrush(Color.FromArgb(200, 0, 0, 255)))
                 {
-                    int tmpstartx, tmpstarty;
-                    tmpstartx = (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) - 50;
-                    tmpstarty = (int)((double)Math.Min(deviceValue.StartAreaPoint.Y, deviceValue.EndAreaPoint.Y) / rateY);
+                    int startX, startY;
+                    startX = (int)((double)Math.Min(deviceValue.StartAreaPoint.X, deviceValue.EndAreaPoint.X) / rateX) - 50;
+                    startY = (int)((double)Math.Min(deviceValue.StartAreaPoint.Y, deviceValue.EndAreaPoint.Y) / rateY);
                     using (Pen pen = new Pen(brush, 2))
                     {
-                        g.DrawLine(pen, tmpstartx + 20, tmpstarty, tmpstartx + 40, tmpstarty);
-                        g.DrawLine(pen, tmpstartx + 20, tmpstarty + (int)height, tmpstartx + 40, tmpstarty + (int)height);
-                        g.DrawLine(pen, tmpstartx + 30, tmpstarty, tmpstartx + 30, tmpstarty + (int)height);
-                        g.DrawLine(pen, tmpstartx + 22, tmpstarty + (int)height / 2, tmpstartx + 37, tmpstarty + (int)height / 2);                
+                        g.DrawLine(pen, startX + 20, startY, startX + 40, startY);
+                        g.DrawLine(pen, startX + 20, startY + (int)height, startX + 40, startY + (int)height);
+                        g.DrawLine(pen, startX + 30, startY, startX + 30, startY + (int)height);
+                        g.DrawLine(pen, startX + 22, startY + (int)height / 2, startX + 37, startY + (int)height / 2);                
                         for (int i = 1; i < 5; i++)
                         {
                             // Integer division truncates step by step. With height 100, each step
                             // is 100/2/5 = 10, giving ticks at 10 to 40 and 60 to 90.
-                            g.DrawLine(pen, tmpstartx + 25, tmpstarty + (int)height / 2 / 5 * i, tmpstartx + 35, tmpstarty + (int)height / 2 / 5 * i);
-                            g.DrawLine(pen, tmpstartx + 25, tmpstarty + (int)height / 2 + (int)height / 2 / 5 * i, tmpstartx + 35, tmpstarty + (int)height / 2 + (int)height / 2 / 5 * i);
+                            g.DrawLine(pen, startX + 25, startY + (int)height / 2 / 5 * i, startX + 35, startY + (int)height / 2 / 5 * i);
+                            g.DrawLine(pen, startX + 25, startY + (int)height / 2 + (int)height / 2 / 5 * i, startX + 35, startY + (int)height / 2 + (int)height / 2 / 5 * i);
                         }
                     }                   
 
@@ -761,17 +761,17 @@ namespace Teldalia.Client.PresentationModel.RiverEye
                             // each drawn 8 pixels above its tick on a translucent box the size of
                             // the text.
                             size = g.MeasureString(string.Format("{0}m", deviceValue.MinAltitude), font);
-                            g.FillRectangle(brush1, tmpstartx - 5, tmpstarty + (int)height - 8, size.Width, size.Height);
+                            g.FillRectangle(brush1, startX - 5, startY + (int)height - 8, size.Width, size.Height);
 
 
                             size = g.MeasureString(string.Format("{0}m", deviceValue.MaxAltitude), font);
-                            g.FillRectangle(brush1, tmpstartx - 5, tmpstarty - 8, size.Width, size.Height);
+                            g.FillRectangle(brush1, startX - 5, startY - 8, size.Width, size.Height);
                         }
 
                         using (SolidBrush brush1 = new SolidBrush(Color.FromArgb(255, 0, 255, 0)))
                         {
-                            g.DrawString(string.Format("{0}m", deviceValue.MinAltitude), font, brush1, tmpstartx - 5, tmpstarty + (int)height - 8);
-                            g.DrawString(string.Format("{0}m", deviceValue.MaxAltitude), font, brush1, tmpstartx - 5, tmpstarty - 8);
+                            g.DrawString(string.Format("{0}m", deviceValue.MinAltitude), font, brush1, startX - 5, startY + (int)height - 8);
+                            g.DrawString(string.Format("{0}m", deviceValue.MaxAltitude), font, brush1, startX - 5, startY - 8);
                             brush1.Dispose();
                         }
                         font.Dispose();
