@@ -167,34 +167,34 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             get
             {
-                if (this.currentRecoringSchedule != null)
-                    return GetAssociateAlarmForRecordingSchedule(this.currentRecoringSchedule);
+                if (this.currentRecordingSchedule != null)
+                    return GetAssociateAlarmForRecordingSchedule(this.currentRecordingSchedule);
                 return null;
             }
         }
 
-        private RecordingSchedule currentRecoringSchedule = null;
+        private RecordingSchedule currentRecordingSchedule = null;
         public RecordingSchedule CurrentRecordingSchedule
         {
             get
             {
-                return this.currentRecoringSchedule;
+                return this.currentRecordingSchedule;
             }
             // The handler moves from the old schedule to the new one, so only edits on the
             // displayed schedule set HasChanges. The selection event fires after the per-schedule
             // lists are rebuilt.
             set
             {
-                if (this.currentRecoringSchedule != value)
+                if (this.currentRecordingSchedule != value)
                 {
-                    if (this.currentRecoringSchedule != null)
-                        this.currentRecoringSchedule.PropertyChanged -= new PropertyChangedEventHandler(currentRecoringSchedule_PropertyChanged);
+                    if (this.currentRecordingSchedule != null)
+                        this.currentRecordingSchedule.PropertyChanged -= new PropertyChangedEventHandler(currentRecordingSchedule_PropertyChanged);
 
                     SetCurrentRecordingSchedule(value);
                     this.OnRecordingScheduleSelectChanged();
 
-                    if (this.currentRecoringSchedule != null)
-                        this.currentRecoringSchedule.PropertyChanged += new PropertyChangedEventHandler(currentRecoringSchedule_PropertyChanged);
+                    if (this.currentRecordingSchedule != null)
+                        this.currentRecordingSchedule.PropertyChanged += new PropertyChangedEventHandler(currentRecordingSchedule_PropertyChanged);
                 }
             }
         }
@@ -372,7 +372,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             get
             {
-                return this.currentRecoringSchedule.HasMotionInput && this.SelectedCamera.VADetectType == VADetectType.Disable;
+                return this.currentRecordingSchedule.HasMotionInput && this.SelectedCamera.VADetectType == VADetectType.Disable;
             }
         }
 
@@ -380,7 +380,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             get
             {
-                return this.currentRecoringSchedule.HasSensorInput && this.sensorTriggersForCurrentRecordingSchedule.Count == 0;
+                return this.currentRecordingSchedule.HasSensorInput && this.sensorTriggersForCurrentRecordingSchedule.Count == 0;
             }
         }
 
@@ -388,7 +388,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             get
             {
-                return this.currentRecoringSchedule.HasOtherCameraInput && this.otherCameraTriggersForCurrentRecordingSchedule.Count == 0;
+                return this.currentRecordingSchedule.HasOtherCameraInput && this.otherCameraTriggersForCurrentRecordingSchedule.Count == 0;
             }
         }
         #endregion
@@ -1183,7 +1183,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             // Captured before the new alarm is added. The actions-updated event fires when this
             // equals sourceAlarm. One such case is a brand-new alarm (source null) while the
             // current schedule has no alarm yet.
-            Alarm relatedAssociatedAlarm = GetAssociateAlarmForRecordingSchedule(this.currentRecoringSchedule);
+            Alarm relatedAssociatedAlarm = GetAssociateAlarmForRecordingSchedule(this.currentRecordingSchedule);
 
             Alarm alarm = new Alarm();
             alarm.AlarmID = TeldaliaBase.GetNextTempID();
@@ -1269,7 +1269,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         private void RemoveAlarmCore(Alarm sourceAlarm)
         {
-            Alarm relatedAssociatedAlarm = GetAssociateAlarmForRecordingSchedule(this.currentRecoringSchedule);
+            Alarm relatedAssociatedAlarm = GetAssociateAlarmForRecordingSchedule(this.currentRecordingSchedule);
 
             // Child actions are collected first and removed afterwards, so clonedActionItems does
             // not change while it is being enumerated.
@@ -1401,7 +1401,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         private SortedBindingList<EventType> GetCurrentMotionTriggers(RecordingSchedule recordingSchedule)
         {
-            if (recordingSchedule == this.currentRecoringSchedule)
+            if (recordingSchedule == this.currentRecordingSchedule)
             {
                 return this.motionTriggersForCurrentRecordingSchedule;
             }
@@ -1451,7 +1451,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         private SortedBindingList<Device> GetCurrentOtherCameraTriggers(RecordingSchedule recordingSchedule)
         {
-            if (recordingSchedule == this.currentRecoringSchedule)
+            if (recordingSchedule == this.currentRecordingSchedule)
             {
                 return this.otherCameraTriggersForCurrentRecordingSchedule;
             }
@@ -1502,7 +1502,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
         private SortedBindingList<Device> GetCurrentSensorTriggers(RecordingSchedule recordingSchedule)
         {
-            if (recordingSchedule == this.currentRecoringSchedule)
+            if (recordingSchedule == this.currentRecordingSchedule)
             {
                 return this.sensorTriggersForCurrentRecordingSchedule;
             }
@@ -1622,7 +1622,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         void SetCurrentRecordingSchedule(RecordingSchedule recordingSchedule)
         {
-            this.currentRecoringSchedule = recordingSchedule;
+            this.currentRecordingSchedule = recordingSchedule;
 
             SortedBindingList<EventAction> relatedEventActions = this.clonedEventActions.Filter(EntityField.EventAction_RecordingScheduleID, recordingSchedule.ID);
             Device device = recordingSchedule.Camera.Device;
@@ -1656,7 +1656,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             }
 
             // init alarm action items
-            Alarm associateAlarm = GetAssociateAlarmForRecordingSchedule(this.currentRecoringSchedule);
+            Alarm associateAlarm = GetAssociateAlarmForRecordingSchedule(this.currentRecordingSchedule);
             this.actionItemsForCurrentRecordingSchedule.Clear();
             if (associateAlarm != null)
             {
@@ -1693,10 +1693,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 {
                     anyChanged = true;
                     eventType.IsAllowAlarm = isAllowAlarm;
-                    this.UpdateRecordingSchedule(this.currentRecoringSchedule, EntityField.RecordingSchedule_HasMotionInput, eventType);
+                    this.UpdateRecordingSchedule(this.currentRecordingSchedule, EntityField.RecordingSchedule_HasMotionInput, eventType);
 
-                    if (this.currentRecoringSchedule.RaiseAlarm)
-                        this.UpdateRecordingSchedule(this.currentRecoringSchedule, EntityField.RecordingSchedule_RaiseAlarm, eventType);
+                    if (this.currentRecordingSchedule.RaiseAlarm)
+                        this.UpdateRecordingSchedule(this.currentRecordingSchedule, EntityField.RecordingSchedule_RaiseAlarm, eventType);
                 }
             }
 
@@ -1717,10 +1717,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     anyChanged = true;
                     eventType.IsAllowAlarm = true;
 
-                    this.UpdateRecordingSchedule(this.currentRecoringSchedule, EntityField.RecordingSchedule_HasMotionInput, eventType);
+                    this.UpdateRecordingSchedule(this.currentRecordingSchedule, EntityField.RecordingSchedule_HasMotionInput, eventType);
 
-                    if (this.currentRecoringSchedule.RaiseAlarm)
-                        this.UpdateRecordingSchedule(this.currentRecoringSchedule, EntityField.RecordingSchedule_RaiseAlarm, eventType);
+                    if (this.currentRecordingSchedule.RaiseAlarm)
+                        this.UpdateRecordingSchedule(this.currentRecordingSchedule, EntityField.RecordingSchedule_RaiseAlarm, eventType);
                 }
             }
 
@@ -1741,10 +1741,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     anyChanged = true;
                     eventType.IsAllowAlarm = false;
 
-                    this.UpdateRecordingSchedule(this.currentRecoringSchedule, EntityField.RecordingSchedule_HasMotionInput, eventType);
+                    this.UpdateRecordingSchedule(this.currentRecordingSchedule, EntityField.RecordingSchedule_HasMotionInput, eventType);
 
-                    if (this.currentRecoringSchedule.RaiseAlarm)
-                        this.UpdateRecordingSchedule(this.currentRecoringSchedule, EntityField.RecordingSchedule_RaiseAlarm, eventType);
+                    if (this.currentRecordingSchedule.RaiseAlarm)
+                        this.UpdateRecordingSchedule(this.currentRecordingSchedule, EntityField.RecordingSchedule_RaiseAlarm, eventType);
                 }
             }
 
@@ -2007,7 +2007,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             if (sensor == null)
                 return;
-            RemoveEventActionsForSensorRecording(this.currentRecoringSchedule, sensor);
+            RemoveEventActionsForSensorRecording(this.currentRecordingSchedule, sensor);
         }
 
         /// <summary>
@@ -2027,7 +2027,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
                 if (!this.sensorTriggersForCurrentRecordingSchedule.Contains(sensor))
                 {
-                    this.AddEventActionsForSensorRecording(this.currentRecoringSchedule, this.SelectedDevice, sensor, this.GetAssociateAlarmForRecordingSchedule(this.currentRecoringSchedule));
+                    this.AddEventActionsForSensorRecording(this.currentRecordingSchedule, this.SelectedDevice, sensor, this.GetAssociateAlarmForRecordingSchedule(this.currentRecordingSchedule));
                     sensorTriggersForCurrentRecordingSchedule.Add(sensor);
                     results.Add(sensor);
                 }
@@ -2050,7 +2050,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
                 if (!this.otherCameraTriggersForCurrentRecordingSchedule.Contains(cameraDevice))
                 {
-                    this.AddEventActionsForOtherRecording(this.currentRecoringSchedule, this.SelectedDevice, cameraDevice);
+                    this.AddEventActionsForOtherRecording(this.currentRecordingSchedule, this.SelectedDevice, cameraDevice);
                     otherCameraTriggersForCurrentRecordingSchedule.Add(cameraDevice);
                     results.Add(cameraDevice);
                 }
@@ -2062,7 +2062,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         {
             if (cameraDevice == null)
                 return;
-            RemoveEventActionsForOtherRecording(this.currentRecoringSchedule, cameraDevice);
+            RemoveEventActionsForOtherRecording(this.currentRecordingSchedule, cameraDevice);
         }
 
         /// <summary>
@@ -2591,7 +2591,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <summary>
         /// Any property change on the current schedule counts as an edit.
         /// </summary>
-        void currentRecoringSchedule_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        void currentRecordingSchedule_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             HasChanges = true;
             OnEditableDataChanged();
