@@ -28,7 +28,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// </summary>
         private const string IDPattern = @"^([\w-\.]+)$";
 
-        private bool confirmPasswordReseted;
+        private bool confirmPasswordReset;
         private PasswordRule selectedPasswordRule;
         private bool _isChangedSharedFile;
 
@@ -459,7 +459,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 SaveLogOffSetting();
 
                 MakeRelatedUserRoles(SelectedUser);
-                confirmPasswordReseted = false;
+                confirmPasswordReset = false;
 
                 OnSaveChangesFinished();
             }
@@ -520,7 +520,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             SelectedUser.ResetChangeFlags();
             
             MakeRelatedUserRoles(SelectedUser);
-            confirmPasswordReseted = false;
+            confirmPasswordReset = false;
             _isChangedSharedFile = false;
             LoadPasswordRule(SelectedUser);
             LoadLogOffSetting(SelectedUser);
@@ -617,7 +617,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 SaveLogOffSetting();
 
                 MakeRelatedUserRoles(SelectedUser);
-                confirmPasswordReseted = false;
+                confirmPasswordReset = false;
 
                 OnSaveChangesFinished();
             }
@@ -640,7 +640,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 _selectedUserSettingManager.CancelChanges();
             }
 
-            confirmPasswordReseted = false;
+            confirmPasswordReset = false;
             LoadPasswordRule(SelectedUser);
             LoadLogOffSetting(SelectedUser);
 
@@ -786,7 +786,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             //clear confirm password only when user click other item, not when fired by add new
             if (e.PropertyName == Utilities.GetPropertyNameFromEntityField(EntityField.User_Password))
             {
-                if (!confirmPasswordReseted)
+                if (!confirmPasswordReset)
                 {
                     SelectedUser.ConfirmPassword = string.Empty;
                 }
