@@ -23,9 +23,9 @@ namespace Teldalia.Client.PresentationModel.RemoteClient
 
         public List<CriticalItem> CameraList = new List<CriticalItem>();
 
-        public PmodCriticalSystemView(BRANELORConnection conntion)
+        public PmodCriticalSystemView(BRANELORConnection connection)
         {
-            this.BranelorConnect = conntion;
+            this.BranelorConnect = connection;
             // Stays subscribed for the life of this object; Dispose must be called to release it
             // from the data model.
             this.BranelorConnect.Data.DataChanged += new EntityListChangeHandler(Data_DataChanged);
