@@ -67,7 +67,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
         /// True ticks Monday to Friday and clears the weekend; false does the reverse. Each change
         /// raises that day's CheckedChanged handler, which updates the model.
         /// </summary>
-        private void CheckWeekdaies(bool weekday)
+        private void CheckWeekdays(bool weekday)
         {
             chkMonday   .Checked = weekday;
             chkTuesday  .Checked = weekday;
@@ -131,12 +131,12 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         private void butWeekday_Click(object sender, EventArgs e)
         {
-            CheckWeekdaies(true);
+            CheckWeekdays(true);
         }
 
         private void butWeekend_Click(object sender, EventArgs e)
         {
-            CheckWeekdaies(false);
+            CheckWeekdays(false);
         }
 
         private void chkSunday_CheckedChanged(object sender, EventArgs e)
