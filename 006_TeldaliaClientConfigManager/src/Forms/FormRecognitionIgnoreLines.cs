@@ -244,7 +244,7 @@ namespace Teldalia.Client.ConfigManager.Forms
             {
                 return;
             }
-            using (Pen mypen = new Pen(Color.Yellow, 2))
+            using (Pen pen = new Pen(Color.Yellow, 2))
             {
                 int index = 0;
                 foreach (RecognitionAreaRectangle areaResult in _areaRectangles)
@@ -268,7 +268,7 @@ namespace Teldalia.Client.ConfigManager.Forms
                             }
                             else
                             {
-                                e.Graphics.DrawLine(mypen, GetDrawRealPointX(edgePoint[i].X), GetDrawRealPointY(edgePoint[i].Y), GetDrawRealPointX(edgePoint[i + 1].X), GetDrawRealPointY(edgePoint[i + 1].Y));
+                                e.Graphics.DrawLine(pen, GetDrawRealPointX(edgePoint[i].X), GetDrawRealPointY(edgePoint[i].Y), GetDrawRealPointX(edgePoint[i + 1].X), GetDrawRealPointY(edgePoint[i + 1].Y));
                             }
                         }
                     }
@@ -290,7 +290,7 @@ namespace Teldalia.Client.ConfigManager.Forms
                             }
                             else
                             {
-                                e.Graphics.DrawLine(mypen, GetDrawRealPointX(edgePoint[0].X), GetDrawRealPointY(edgePoint[0].Y), GetDrawRealPointX(edgePoint[3].X), GetDrawRealPointY(edgePoint[3].Y));
+                                e.Graphics.DrawLine(pen, GetDrawRealPointX(edgePoint[0].X), GetDrawRealPointY(edgePoint[0].Y), GetDrawRealPointX(edgePoint[3].X), GetDrawRealPointY(edgePoint[3].Y));
                             }
 
                             Point[] points ={
@@ -314,7 +314,7 @@ namespace Teldalia.Client.ConfigManager.Forms
                     {
                         if (i + 1 < _areaRectangle.EdgePoints.Count)
                         {
-                            e.Graphics.DrawLine(mypen, GetDrawRealPointX(_areaRectangle.EdgePoints[i].X), GetDrawRealPointY(_areaRectangle.EdgePoints[i].Y), GetDrawRealPointX(_areaRectangle.EdgePoints[i + 1].X), GetDrawRealPointY(_areaRectangle.EdgePoints[i + 1].Y));
+                            e.Graphics.DrawLine(pen, GetDrawRealPointX(_areaRectangle.EdgePoints[i].X), GetDrawRealPointY(_areaRectangle.EdgePoints[i].Y), GetDrawRealPointX(_areaRectangle.EdgePoints[i + 1].X), GetDrawRealPointY(_areaRectangle.EdgePoints[i + 1].Y));
                         }
                         movePoint = _areaRectangle.EdgePoints[i];
                     }
@@ -328,7 +328,7 @@ namespace Teldalia.Client.ConfigManager.Forms
                 {
                     // movePoint is in image pixels and is converted. _movePoint was stored in box
                     // pixels and is used as it is.
-                    e.Graphics.DrawLine(mypen, GetDrawRealPointX(movePoint.X), GetDrawRealPointY(movePoint.Y), _movePoint.X, _movePoint.Y);
+                    e.Graphics.DrawLine(pen, GetDrawRealPointX(movePoint.X), GetDrawRealPointY(movePoint.Y), _movePoint.X, _movePoint.Y);
                 }
                 #endregion
             }
