@@ -2078,11 +2078,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         /// <returns></returns>
         public Manufacturer FindManufacturerByName(string name)
         {
-            foreach (Manufacturer manufactuer in Manufacturers)
+            foreach (Manufacturer manufacturer in Manufacturers)
             {
-                if (string.Equals(manufactuer.Name, name, StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(manufacturer.Name, name, StringComparison.OrdinalIgnoreCase))
                 {
-                    return manufactuer;
+                    return manufacturer;
                 }
             }
             return null;
