@@ -140,19 +140,19 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         private bool IsSaveOk()
         {
-            IEnumerable<SmartPolice> alist = this.PresentationModel.DataModel.GetEntityList<SmartPolice>();
-            foreach (SmartPolice ld in alist)
+            IEnumerable<SmartPolice> smartPolices = this.PresentationModel.DataModel.GetEntityList<SmartPolice>();
+            foreach (SmartPolice smartPolice in smartPolices)
             {
                 // Entries that belong to the selected user are skipped, so re-saving a user's own
                 // register key is not reported as a duplicate.
-                if (PresentationModel.SelectedUser.UserID == ld.UserID)
+                if (PresentationModel.SelectedUser.UserID == smartPolice.UserID)
                 {
                     continue;
                 }
 
                 // Compares the raw text box contents, not the bound value, so a key differing only
                 // in case or surrounding spaces is not treated as a duplicate.
-                if (txtRegisterKey.Text == ld.MobileRegisterKey)
+                if (txtRegisterKey.Text == smartPolice.MobileRegisterKey)
                 {
                     CustomMessageBox.Show(Properties.Resources.ExistMobileRegisterKey);
                     return false;
