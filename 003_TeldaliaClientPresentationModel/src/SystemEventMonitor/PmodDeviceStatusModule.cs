@@ -2254,24 +2254,24 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 		public Dictionary<DeviceStatusType, int> GetDeviceStatusCount()
 		{
 			Dictionary<DeviceStatusType, int> dic = new Dictionary<DeviceStatusType, int>();
-			int inactives = 0;
-			int hiddens = 0;
+			int installingCount = 0;
+			int recoveringCount = 0;
 
 			foreach (Device dev in DataModel.Devices)
 			{
 				switch (dev.DeviceStatus)
 				{
 					case DeviceStatusType.Installing:
-						inactives++;
+						installingCount++;
 						break;
 					case DeviceStatusType.Recovering:
-						hiddens++;
+						recoveringCount++;
 						break;
 				}
 			}
 
-			dic[DeviceStatusType.Installing] = inactives;
-			dic[DeviceStatusType.Recovering] = hiddens;
+			dic[DeviceStatusType.Installing] = installingCount;
+			dic[DeviceStatusType.Recovering] = recoveringCount;
 
 			return dic;
 		}
