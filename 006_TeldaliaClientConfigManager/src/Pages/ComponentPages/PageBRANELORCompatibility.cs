@@ -106,7 +106,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         private SortedBindingList<NodeFeatures> _featureList;
 
-        private List<Category> categorys = new List<Category>();
+        private List<Category> categories = new List<Category>();
         public PageBRANELORCompatibility()
         {
             InitializeComponent();
@@ -160,7 +160,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // Kept for the backup button, which always uses the connection of the most recent
             // load.
             _connection = connection;
-            categorys.Clear();
+            categories.Clear();
             // tipTable keeps the label's designer text, captured on the first load only, so later
             // loads rebuild the label from it and replace the DB version line instead of appending
             // another one.
