@@ -793,16 +793,16 @@ namespace Teldalia.Common.Entities {
         /// </summary>
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            CustomGroup obj2 = obj as CustomGroup;
+            CustomGroup other = obj as CustomGroup;
 
-            if (obj2 != null)
+            if (other != null)
             {
             
-                if (this.CustomGroupID == obj2.CustomGroupID
-                    && this.ParentCustomGroupID == obj2.ParentCustomGroupID
-                    && this.Name == obj2.Name
-                    && this.GroupType == obj2.GroupType
-                    && this.IsDeleted == obj2.IsDeleted)
+                if (this.CustomGroupID == other.CustomGroupID
+                    && this.ParentCustomGroupID == other.ParentCustomGroupID
+                    && this.Name == other.Name
+                    && this.GroupType == other.GroupType
+                    && this.IsDeleted == other.IsDeleted)
 
                 {
                     if (!includeCustomFields)
