@@ -315,14 +315,14 @@ namespace Teldalia.Common.Entities {
         /// </summary>
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            DefaultSystemSetting obj2 = obj as DefaultSystemSetting;
+            DefaultSystemSetting other = obj as DefaultSystemSetting;
 
-            if (obj2 != null)
+            if (other != null)
             {
             
-                if (this.DefaultSystemSettingID == obj2.DefaultSystemSettingID
-                    && this.Attribute == obj2.Attribute
-                    && this.Value == obj2.Value)
+                if (this.DefaultSystemSettingID == other.DefaultSystemSettingID
+                    && this.Attribute == other.Attribute
+                    && this.Value == other.Value)
 
                 {
                     if (!includeCustomFields)
