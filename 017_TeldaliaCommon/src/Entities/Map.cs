@@ -674,17 +674,17 @@ namespace Teldalia.Common.Entities
         /// </summary>
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            Map obj2 = obj as Map;
-            if (obj2 != null)
+            Map other = obj as Map;
+            if (other != null)
             {
-                if (MapID == obj2.MapID &&
-                    SharedFileID == obj2.SharedFileID &&
-                    MapType == obj2.MapType &&
-                    MapName == obj2.MapName &&
-                    MapDescription == obj2.MapDescription &&
-                    CenterLat == obj2.CenterLat &&
-                    CenterLong == obj2.CenterLong &&
-                    ZoomLevel == obj2.ZoomLevel)
+                if (MapID == other.MapID &&
+                    SharedFileID == other.SharedFileID &&
+                    MapType == other.MapType &&
+                    MapName == other.MapName &&
+                    MapDescription == other.MapDescription &&
+                    CenterLat == other.CenterLat &&
+                    CenterLong == other.CenterLong &&
+                    ZoomLevel == other.ZoomLevel)
                 {
                     if (!includeCustomFields)
                         return true;
