@@ -322,12 +322,12 @@ namespace Teldalia.Common.Entities
         /// </summary>
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            MapAction obj2 = obj as MapAction;
-            if (obj2 != null)
+            MapAction other = obj as MapAction;
+            if (other != null)
             {
-                if (MapActionID == obj2.MapActionID &&
-                    ActionItemID == obj2.ActionItemID &&
-                    MarkerID == obj2.MarkerID)
+                if (MapActionID == other.MapActionID &&
+                    ActionItemID == other.ActionItemID &&
+                    MarkerID == other.MarkerID)
                 {
                     if (!includeCustomFields)
                         return true;
