@@ -643,17 +643,17 @@ namespace Teldalia.Common.Entities
 
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            PTZCalibrationSetting obj1 =  obj as PTZCalibrationSetting;
-            if (obj1 != null)
+            PTZCalibrationSetting other =  obj as PTZCalibrationSetting;
+            if (other != null)
             {
                  // The ID counts in the comparison, so two records with identical settings but
                  // different IDs are not equal.
-                 if ((PTZCalibrationSettingID == obj1.PTZCalibrationSettingID) &&
-                    (CameraID == obj1.CameraID) &&
-                    (MaxTiltValue == obj1.MaxTiltValue) &&
-                    (MaxPanValue == obj1.MaxPanValue) &&
-                    (ToleranceTilt == obj1.ToleranceTilt) &&
-                    (TolerancePan == obj1.TolerancePan) )
+                 if ((PTZCalibrationSettingID == other.PTZCalibrationSettingID) &&
+                    (CameraID == other.CameraID) &&
+                    (MaxTiltValue == other.MaxTiltValue) &&
+                    (MaxPanValue == other.MaxPanValue) &&
+                    (ToleranceTilt == other.ToleranceTilt) &&
+                    (TolerancePan == other.TolerancePan) )
                 {
 				
                     if (!includeCustomFields)
