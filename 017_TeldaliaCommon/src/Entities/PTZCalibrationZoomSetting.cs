@@ -465,15 +465,15 @@ namespace Teldalia.Common.Entities
 
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            PTZCalibrationZoomSetting obj1 =  obj as PTZCalibrationZoomSetting;
-            if (obj1 != null)
+            PTZCalibrationZoomSetting other =  obj as PTZCalibrationZoomSetting;
+            if (other != null)
             {
                  // Both IDs are compared, so identical ratio and value pairs under different rows
                  // or parents are unequal.
-                 if ((PTZCalibrationZoomSettingID == obj1.PTZCalibrationZoomSettingID) &&
-                    (PTZCalibrationSettingID == obj1.PTZCalibrationSettingID) &&
-                    (ZoomRatio == obj1.ZoomRatio) &&
-                    (ZoomValue == obj1.ZoomValue) )
+                 if ((PTZCalibrationZoomSettingID == other.PTZCalibrationZoomSettingID) &&
+                    (PTZCalibrationSettingID == other.PTZCalibrationSettingID) &&
+                    (ZoomRatio == other.ZoomRatio) &&
+                    (ZoomValue == other.ZoomValue) )
                 {
 				
                     if (!includeCustomFields)
