@@ -764,22 +764,22 @@ namespace Teldalia.Common.Entities
 
         public override bool AreFieldsEqual(Object obj, bool includeCustomFields)
         {
-            RecordingStorage obj2 = obj as RecordingStorage;
-            if (obj2 != null)
+            RecordingStorage other = obj as RecordingStorage;
+            if (other != null)
             {
                 // Both IDs are compared as well as the data fields, so two copies of the same
                 // values with different IDs are not equal.
                 if (
                     (
-                        (this.RecordingStorageID == obj2.RecordingStorageID) && 
-                        (this.StorageServerID == obj2.StorageServerID) && 
-                        (this.NetworkDriveID == obj2.NetworkDriveID) && 
-                        (this.RootPath == obj2.RootPath) && 
-                        (this.MaximumRecordSpace == obj2.MaximumRecordSpace) && 
-                        (this.MaximumRecordUnit == obj2.MaximumRecordUnit) && 
-                        (this.MinimumFreeSpace == obj2.MinimumFreeSpace) && 
-                        (this.MinimumFreeUnit == obj2.MinimumFreeUnit) && 
-                        this.StorageUseType == obj2.StorageUseType
+                        (this.RecordingStorageID == other.RecordingStorageID) && 
+                        (this.StorageServerID == other.StorageServerID) && 
+                        (this.NetworkDriveID == other.NetworkDriveID) && 
+                        (this.RootPath == other.RootPath) && 
+                        (this.MaximumRecordSpace == other.MaximumRecordSpace) && 
+                        (this.MaximumRecordUnit == other.MaximumRecordUnit) && 
+                        (this.MinimumFreeSpace == other.MinimumFreeSpace) && 
+                        (this.MinimumFreeUnit == other.MinimumFreeUnit) && 
+                        this.StorageUseType == other.StorageUseType
                     )
                 )
                 {
