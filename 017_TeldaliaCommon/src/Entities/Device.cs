@@ -156,9 +156,9 @@ namespace Teldalia.Common.Entities {
                 // values, chosen by whether the parent reports OK, and it recurses up the chain of
                 // parents.
                 if (ParentDevice != null)
-                    result = (ConnectionStatus)(int)(ParentDevice.GetLocalConnectionStatus(type) == ConnectionStatus.OK ? 0 : 1);
+                    result = ParentDevice.GetLocalConnectionStatus(type) == ConnectionStatus.OK ? ConnectionStatus.OK : ConnectionStatus.Disconnected;
                 else
-                    result = (ConnectionStatus)(int)(_localConnectionStatus.ContainsKey(type) ? _localConnectionStatus[type] : ConnectionStatus.Connecting);
+                    result = _localConnectionStatus.ContainsKey(type) ? _localConnectionStatus[type] : ConnectionStatus.Connecting;
             }
             return result;
         }
