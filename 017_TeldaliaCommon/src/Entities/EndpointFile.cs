@@ -237,7 +237,7 @@ namespace Teldalia.Common.Entities
 			{
 				info.AddValue("FullPath", _FullPath);
 			}
-			if (_FileSize != (int)0)
+			if (_FileSize != 0)
 			{
 				info.AddValue("FileSize", _FileSize);
 			}
@@ -295,7 +295,7 @@ namespace Teldalia.Common.Entities
                 if (_EndPointFileID <= 0)
                 {
                     _EndPointFileID = value;
-                    OnIdChanged((int)value);
+                    OnIdChanged(value);
                 }
                 else
                 {

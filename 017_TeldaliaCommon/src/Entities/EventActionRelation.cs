@@ -178,7 +178,7 @@ namespace Teldalia.Common.Entities
                 if (_EventActionRelationID <= 0)
                 {
                     _EventActionRelationID = value;
-                    OnIdChanged((int)value);
+                    OnIdChanged(value);
                 }
                 else
                 {
