@@ -319,7 +319,7 @@ namespace Teldalia.Common.Entities
             // swallows.
             try { _ElectronicDisplayID = (int)dr["ElectronicDisplayID"]; }
             catch { }
-            try { _DwellTime = ((dr["DwellTime"] == DBNull.Value) ? (int)0 : (int)dr["DwellTime"]); }
+            try { _DwellTime = ((dr["DwellTime"] == DBNull.Value) ? 0 : (int)dr["DwellTime"]); }
             catch { }
             try { _RoomMessage1 = ((dr["RoomMessage1"] == DBNull.Value) ? (String)string.Empty : (String)dr["RoomMessage1"]); }
             catch { }
