@@ -159,8 +159,8 @@ namespace Teldalia.Common.Entities
 			// Each column is read on its own, so a missing column or a value of the wrong type
 			// leaves that field as it was. DBNull on the foreign keys becomes 0.
 			try{ _EmergencyGroupAgentID = (int)dr["EmergencyGroupAgentID"];}catch{}
-			try{ this._EmergencyGroupID = dr["EmergencyGroupID"]==DBNull.Value?(int)0:(int)dr["EmergencyGroupID"];}catch{}
-			try{ this._EmergencyAgentID = dr["EmergencyAgentID"]==DBNull.Value?(int)0:(int)dr["EmergencyAgentID"];}catch{}
+			try{ this._EmergencyGroupID = dr["EmergencyGroupID"]==DBNull.Value?0:(int)dr["EmergencyGroupID"];}catch{}
+			try{ this._EmergencyAgentID = dr["EmergencyAgentID"]==DBNull.Value?0:(int)dr["EmergencyAgentID"];}catch{}
 			CustomLoadFromReader();
 		}
 
