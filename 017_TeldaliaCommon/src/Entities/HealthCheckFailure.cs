@@ -155,15 +155,15 @@ namespace Teldalia.Common.Entities
             {
 						// A database NULL maps to 0, which is the same "no link" value that the
 						// constructor uses.
-						_RecordingStatusID = (dr["RecordingStatusID"] == DBNull.Value) ? (int)0 : (int)dr["RecordingStatusID"];
+						_RecordingStatusID = (dr["RecordingStatusID"] == DBNull.Value) ? 0 : (int)dr["RecordingStatusID"];
             }catch{};
             try
             {
-						_SignalStatusID = (dr["SignalStatusID"] == DBNull.Value) ? (int)0 : (int)dr["SignalStatusID"];
+						_SignalStatusID = (dr["SignalStatusID"] == DBNull.Value) ? 0 : (int)dr["SignalStatusID"];
             }catch{};
             try
             {
-						_StorageStatusID = (dr["StorageStatusID"] == DBNull.Value) ? (int)0 : (int)dr["StorageStatusID"];
+						_StorageStatusID = (dr["StorageStatusID"] == DBNull.Value) ? 0 : (int)dr["StorageStatusID"];
             }catch{};
             try
             {
