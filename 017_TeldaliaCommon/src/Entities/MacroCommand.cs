@@ -204,12 +204,12 @@ namespace Teldalia.Common.Entities
 				catch {}
 				try
 				{
-					this._MacroID = dr["MacroID"] == System.DBNull.Value ? (int) 0 : (int) dr["MacroID"]; 
+					this._MacroID = dr["MacroID"] == System.DBNull.Value ? 0 : (int) dr["MacroID"]; 
 				}
 				catch {}
 				try
 				{
-					this._ActionItemID = dr["ActionItemID"] == System.DBNull.Value ? (int) 0 : (int) dr["ActionItemID"]; 
+					this._ActionItemID = dr["ActionItemID"] == System.DBNull.Value ? 0 : (int) dr["ActionItemID"]; 
 				}
 				catch {}
 				try
@@ -219,17 +219,17 @@ namespace Teldalia.Common.Entities
 				catch {}
 				try
 				{
-					this._CommandParams = dr["CommandParams"] == System.DBNull.Value ? (string) string.Empty : (string) dr["CommandParams"]; 
+					this._CommandParams = dr["CommandParams"] == System.DBNull.Value ? string.Empty : (string) dr["CommandParams"]; 
 				}
 				catch {}
 				try
 				{
-					this._NextCommandID = dr["NextCommandID"] == System.DBNull.Value ? (int) 0 : (int) dr["NextCommandID"]; 
+					this._NextCommandID = dr["NextCommandID"] == System.DBNull.Value ? 0 : (int) dr["NextCommandID"]; 
 				}
 				catch {}
 				try
 				{
-					this._JumpCommandID = dr["JumpCommandID"] == System.DBNull.Value ? (int) 0 : (int) dr["JumpCommandID"]; 
+					this._JumpCommandID = dr["JumpCommandID"] == System.DBNull.Value ? 0 : (int) dr["JumpCommandID"]; 
 				}
 				catch {}
 				// Runs after every column has been read, so the custom load sees the fields this
@@ -416,7 +416,7 @@ if( this.DataStore != null && this._MacroID > 0 && this.CheckEntityChangedTime<M
 				// setter returns early and the cached object stays as given. A null value sets the
 				// ID to 0, and the setter clears the cache again.
 				this._Macro = value;
-				this.MacroID = value == null ? (int) 0 : value.ID;
+				this.MacroID = value == null ? 0 : value.ID;
 			}
 		}
 
@@ -483,7 +483,7 @@ if( this.DataStore != null && this._ActionItemID > 0 && this.CheckEntityChangedT
 				// Caches the object, then sets the key. A null value gives an ID of 0 and clears
 				// the cache through the setter.
 				this._ActionItem = value;
-				this.ActionItemID = value == null ? (int) 0 : value.ID;
+				this.ActionItemID = value == null ? 0 : value.ID;
 			}
 		}
 
@@ -629,7 +629,7 @@ if( this.DataStore != null && this._NextCommandID > 0 && this.CheckEntityChanged
 				// Caches the object, then sets the key. Assigning a step that has no ID yet stores
 				// 0, which the getter treats as having no link.
 				this._NextCommand = value;
-				this.NextCommandID = value == null ? (int) 0 : value.ID;
+				this.NextCommandID = value == null ? 0 : value.ID;
 			}
 		}
 
@@ -696,7 +696,7 @@ if( this.DataStore != null && this._JumpCommandID > 0 && this.CheckEntityChanged
 				// Caches the object, then sets the key. Assigning a step that has no ID yet stores
 				// 0, which the getter treats as having no link.
 				this._JumpCommand = value;
-				this.JumpCommandID = value == null ? (int) 0 : value.ID;
+				this.JumpCommandID = value == null ? 0 : value.ID;
 			}
 		}
 
