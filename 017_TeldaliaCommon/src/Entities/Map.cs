@@ -165,22 +165,22 @@ namespace Teldalia.Common.Entities
             catch { }
             try
             {
-                _SharedFileID = (dr["SharedFileID"] == DBNull.Value) ? (int)0 : (int)dr["SharedFileID"];
+                _SharedFileID = (dr["SharedFileID"] == DBNull.Value) ? 0 : (int)dr["SharedFileID"];
             }
             catch { }
             try
             {
-                _MapType = (dr["MapType"] == DBNull.Value) ? (int)0 : (int)dr["MapType"];
+                _MapType = (dr["MapType"] == DBNull.Value) ? 0 : (int)dr["MapType"];
             }
             catch { }
             try
             {
-                _MapName = (dr["MapName"] == DBNull.Value) ? (string)string.Empty : (string)dr["MapName"];
+                _MapName = (dr["MapName"] == DBNull.Value) ? string.Empty : (string)dr["MapName"];
             }
             catch { }
             try
             {
-                _MapDescription = (dr["MapDescription"] == DBNull.Value) ? (string)string.Empty : (string)dr["MapDescription"];
+                _MapDescription = (dr["MapDescription"] == DBNull.Value) ? string.Empty : (string)dr["MapDescription"];
             }
             catch { }
             try
@@ -402,7 +402,7 @@ namespace Teldalia.Common.Entities
                 // the refresh time, so the next read goes to DataStore instead of using the
                 // assigned object.
                 _SharedFile = value;
-                SharedFileID = (value == null) ? (int)0 : value.ID;
+                SharedFileID = (value == null) ? 0 : value.ID;
             }
         }
 
