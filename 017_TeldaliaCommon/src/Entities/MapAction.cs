@@ -257,7 +257,7 @@ namespace Teldalia.Common.Entities
                 // Assigning null sets ActionItemID to 0, even though the column does not allow
                 // null. Nothing here stops that value from being saved.
                 _ActionItem = value;
-                ActionItemID = (value == null) ? (int)0 : value.ID;
+                ActionItemID = (value == null) ? 0 : value.ID;
             }
         }
 
@@ -313,7 +313,7 @@ namespace Teldalia.Common.Entities
             set
             {
                 _Marker = value;
-                MarkerID = (value == null) ? (int)0 : value.ID;
+                MarkerID = (value == null) ? 0 : value.ID;
             }
         }
 
