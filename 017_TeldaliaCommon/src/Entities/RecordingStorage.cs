@@ -210,7 +210,7 @@ namespace Teldalia.Common.Entities
             if (_RecordingStorageID != 0) info.AddValue("RecordingStorageID", _RecordingStorageID);
             if (_StorageServerID != 0) info.AddValue("StorageServerID", _StorageServerID);
             if (_NetworkDriveID != 0) info.AddValue("NetworkDriveID", _NetworkDriveID);
-            if (_RootPath != (string)string.Empty) info.AddValue("RootPath", _RootPath);
+            if (_RootPath != string.Empty) info.AddValue("RootPath", _RootPath);
             if (_MaximumRecordSpace != 0) info.AddValue("MaximumRecordSpace", _MaximumRecordSpace);
             if (_MaximumRecordUnit != 0) info.AddValue("MaximumRecordUnit", _MaximumRecordUnit);
             if (_MinimumFreeSpace != 0) info.AddValue("MinimumFreeSpace", _MinimumFreeSpace);
@@ -251,7 +251,7 @@ namespace Teldalia.Common.Entities
             {
                 // NetworkDriveID is nullable in the table. A DB null becomes 0, the same value
                 // that means no network drive elsewhere in this class.
-                _NetworkDriveID = ((dr["NetworkDriveID"] == System.DBNull.Value) ? (int)0 : (int)dr["NetworkDriveID"]);
+                _NetworkDriveID = ((dr["NetworkDriveID"] == System.DBNull.Value) ? 0 : (int)dr["NetworkDriveID"]);
             }
             catch
             {
