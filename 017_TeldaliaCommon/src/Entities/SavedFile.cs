@@ -188,20 +188,20 @@ namespace Teldalia.Common.Entities
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             // Only serialize field value if it's not the default value
-            if (_SavedFileID != (int)0)
+            if (_SavedFileID != 0)
                 info.AddValue("SavedFileID", this._SavedFileID);
-            if (_EventLogID != (int)0)
+            if (_EventLogID != 0)
                 info.AddValue("EventLogID", this._EventLogID);
-            if (_ServerID != (int)0)
+            if (_ServerID != 0)
                 info.AddValue("ServerID", this._ServerID);
-            if (_DeviceID != (int)0)
+            if (_DeviceID != 0)
                 info.AddValue("DeviceID", this._DeviceID);
             info.AddValue("SavedFileType", this._SavedFileType);
             if (_FileName != String.Empty)
                 info.AddValue("FileName", this._FileName);
             if (_FolderPath != String.Empty)
                 info.AddValue("FolderPath", this._FolderPath);
-            if (_FileSize != (int)0)
+            if (_FileSize != 0)
                 info.AddValue("FileSize", this._FileSize);
             info.AddValue("FileType", this._FileType);
             info.AddValue("SavedTime", this._SavedTime);
