@@ -159,7 +159,7 @@ namespace Teldalia.Common.Entities
 			try { _DeviceID = (int)dr["DeviceID"]; } catch { }
 
 			// Load data for SensorIgnoreSeconds
-			try { _SensorIgnoreSeconds = dr["SensorIgnoreSeconds"] == DBNull.Value ? (int)0 : (int)dr["SensorIgnoreSeconds"]; } catch { }
+			try { _SensorIgnoreSeconds = dr["SensorIgnoreSeconds"] == DBNull.Value ? 0 : (int)dr["SensorIgnoreSeconds"]; } catch { }
 
 			// Load data for IsDeleted
 			try { _IsDeleted = (dr["IsDeleted"] != DBNull.Value && Convert.ToBoolean(dr["IsDeleted"])); } catch { }
