@@ -139,7 +139,7 @@ namespace Teldalia.Common.Entities
 			try { _Description = (string)dr["Description"]; } catch { }
 
 			// Load data for UserID
-			try { _UserID = dr["UserID"] == DBNull.Value ? (int)0 : (int)dr["UserID"]; } catch { }
+			try { _UserID = dr["UserID"] == DBNull.Value ? 0 : (int)dr["UserID"]; } catch { }
 
 			// Enable derived class to customise date loading from a datareader
 			CustomLoadFromReader();
