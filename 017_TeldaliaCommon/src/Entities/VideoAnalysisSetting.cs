@@ -315,7 +315,7 @@ namespace Teldalia.Common.Entities
     public bool AnalyzerDataXmlChanged() { return _AnalyzerDataXmlChanged; }
 
     [DataColumn(ColIndex = 2, SqlDataType = SqlDbType.Int, AllowNull = false)]
-    [DefaultValue((int)0)]
+    [DefaultValue(0)]
     public int AlarmFilter
     {
       get
@@ -342,7 +342,7 @@ namespace Teldalia.Common.Entities
     public bool AlarmFilterChanged() { return _AlarmFilterChanged; }
 
     [DataColumn(ColIndex = 3, SqlDataType = SqlDbType.Bit, AllowNull = false)]
-    [DefaultValue((bool)false)]
+    [DefaultValue(false)]
     public bool UseSignalPosition
     {
       get
