@@ -44,35 +44,35 @@ namespace Teldalia.Common.Entities {
 		#endregion // Constructors
 		#region Serialization
 		public ResourceText(SerializationInfo info, StreamingContext context) {
-			var a = new Dictionary<String, object>();
+			var values = new Dictionary<String, object>();
 			foreach(var value in info) {
-				a[value.Name] = value.Value;
+				values[value.Name] = value.Value;
 			}
 			try {
 				// Each field is converted on its own and failures are swallowed, so one bad or
 				// missing value keeps its default instead of aborting the whole restore.
-				if(a.ContainsKey("ResourceTextID")) this._ResourceTextID = (int)Convert.ChangeType(a["ResourceTextID"],typeof(int));
+				if(values.ContainsKey("ResourceTextID")) this._ResourceTextID = (int)Convert.ChangeType(values["ResourceTextID"],typeof(int));
 			}
 			catch {}
 			try {
-				if(a.ContainsKey("ResourceID")) this._ResourceID = (int)Convert.ChangeType(a["ResourceID"],typeof(int));
+				if(values.ContainsKey("ResourceID")) this._ResourceID = (int)Convert.ChangeType(values["ResourceID"],typeof(int));
 			}
 			catch {}
 			try {
-				if(a.ContainsKey("LanguageID")) this._LanguageID = (int)Convert.ChangeType(a["LanguageID"],typeof(int));
+				if(values.ContainsKey("LanguageID")) this._LanguageID = (int)Convert.ChangeType(values["LanguageID"],typeof(int));
 			}
 			catch {}
 			try {
-				if(a.ContainsKey("Text")) this._Text = (string)Convert.ChangeType(a["Text"],typeof(string));
+				if(values.ContainsKey("Text")) this._Text = (string)Convert.ChangeType(values["Text"],typeof(string));
 			}
 			catch {}
-			RestoreCustomObjectData(a);
+			RestoreCustomObjectData(values);
 			// Flags are cleared last so that restoring fields and custom data does not leave the
 			// object marked as edited.
 			ResetChangeFlags();
 			// Unlike the fields above, this read is not guarded: a stream without an
 			// "EntityChanged" entry throws here. GetObjectData always writes it.
-			EntityChanged = (bool)Convert.ChangeType(a["EntityChanged"],typeof(bool));
+			EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"],typeof(bool));
 		}
 		public void GetObjectData(SerializationInfo info, StreamingContext context) {
 			// Zero ids and an empty Text are left out of the stream. On reading back, missing keys
