@@ -75,77 +75,77 @@ namespace Teldalia.Common.Entities
         /// </summary>
         public SignalStatus(SerializationInfo info, StreamingContext context)
         {
-            Dictionary<string, object> v = new Dictionary<string, object>();
-            // populate the values from info into v dictionary
+            Dictionary<string, object> values = new Dictionary<string, object>();
+            // populate the values from info into values dictionary
             foreach(SerializationEntry entry in info)
             {
-                v[entry.Name] = entry.Value;
+                values[entry.Name] = entry.Value;
             }
 
 
             try{
-                if (v.ContainsKey("SignalStatusID"))
+                if (values.ContainsKey("SignalStatusID"))
                 {
-                    this._SignalStatusID = (int) Convert.ChangeType(v["SignalStatusID"], typeof(int));
+                    this._SignalStatusID = (int) Convert.ChangeType(values["SignalStatusID"], typeof(int));
                 }
             }
             catch{}
 
             try{
-                if (v.ContainsKey("HealthCheckID"))
+                if (values.ContainsKey("HealthCheckID"))
                 {
-                    this._HealthCheckID = (int) Convert.ChangeType(v["HealthCheckID"], typeof(int));
+                    this._HealthCheckID = (int) Convert.ChangeType(values["HealthCheckID"], typeof(int));
                 }
             }
             catch{}
 
             try{
-                if (v.ContainsKey("DeviceID"))
+                if (values.ContainsKey("DeviceID"))
                 {
-                    this._DeviceID = (int) Convert.ChangeType(v["DeviceID"], typeof(int));
+                    this._DeviceID = (int) Convert.ChangeType(values["DeviceID"], typeof(int));
                 }
             }
             catch{}
 
             try{
-                if (v.ContainsKey("StatusType"))
+                if (values.ContainsKey("StatusType"))
                 {
-                    this._StatusType = (SignalStatusType) Convert.ChangeType(v["StatusType"], typeof(SignalStatusType));
+                    this._StatusType = (SignalStatusType) Convert.ChangeType(values["StatusType"], typeof(SignalStatusType));
                 }
             }
             catch{}
 
             try{
-                if (v.ContainsKey("DateTimeChecked"))
+                if (values.ContainsKey("DateTimeChecked"))
                 {
-                    this._DateTimeChecked = (DateTime) Convert.ChangeType(v["DateTimeChecked"], typeof(DateTime));
+                    this._DateTimeChecked = (DateTime) Convert.ChangeType(values["DateTimeChecked"], typeof(DateTime));
                 }
             }
             catch{}
 
             try{
-                if (v.ContainsKey("IsFailed"))
+                if (values.ContainsKey("IsFailed"))
                 {
-                    this._IsFailed = (bool) Convert.ChangeType(v["IsFailed"], typeof(bool));
+                    this._IsFailed = (bool) Convert.ChangeType(values["IsFailed"], typeof(bool));
                 }
             }
             catch{}
 
             try{
-                if (v.ContainsKey("StatisticsPeriod"))
+                if (values.ContainsKey("StatisticsPeriod"))
                 {
-                    this._StatisticsPeriod = (int) Convert.ChangeType(v["StatisticsPeriod"], typeof(int));
+                    this._StatisticsPeriod = (int) Convert.ChangeType(values["StatisticsPeriod"], typeof(int));
                 }
             }
             catch{}
 
             // Custom and base data are restored before the flags are reset, so nothing restored
             // here shows as a field change.
-            RestoreCustomObjectData(v);
+            RestoreCustomObjectData(values);
             this.ResetChangeFlags();
             // Unlike the fields above, this key is read without a ContainsKey check. A stream
             // without EntityChanged makes the constructor throw.
-            this.EntityChanged = (bool) Convert.ChangeType(v["EntityChanged"], typeof(bool));
+            this.EntityChanged = (bool) Convert.ChangeType(values["EntityChanged"], typeof(bool));
         }
         #endregion
 
