@@ -98,24 +98,24 @@ namespace Teldalia.Common.Entities
 		{
 			get
 			{
-				string text = "";
+				string name = "";
 				if (this.Device != null)
 				{
-					text = this.Device.DeviceName;
+					name = this.Device.DeviceName;
 				}
 				else if (this.Schedule != null)
 				{
-					text = this.Schedule.ScheduleName;
+					name = this.Schedule.ScheduleName;
 				}
 				else if (this.User != null)
 				{
-					text = this.User.UserName;
+					name = this.User.UserName;
 				}
 				else if ((this.Server != null) && (this.Server.StorageServer != null))
 				{
-					text = this.Server.StorageServer.Name;
+					name = this.Server.StorageServer.Name;
 				}
-				return text;
+				return name;
 			}
 		}
 
