@@ -42,19 +42,19 @@ namespace Teldalia.Common.Entities
 
         public EventLog(Event evt, DateTime eventTime)
         {
-            this.InitalizeEventLog(evt, eventTime, null);
+            this.InitializeEventLog(evt, eventTime, null);
         }
 
         public EventLog(Event evt, DateTime eventTime, List<LogAdditionalItem> additionalLogs)
         {
-            InitalizeEventLog(evt, eventTime, additionalLogs);
+            InitializeEventLog(evt, eventTime, additionalLogs);
         }
 
         /// <summary>
         /// Both public constructors share this method. They skip CustomConstructor, which the other
         /// constructors call first.
         /// </summary>
-        private void InitalizeEventLog(Event evt, DateTime eventTime, List<LogAdditionalItem> additionalLogs)
+        private void InitializeEventLog(Event evt, DateTime eventTime, List<LogAdditionalItem> additionalLogs)
         {
             // MinValue stands for "no time given", and the current UTC time replaces it, so a
             // record is never stamped with year 1.
