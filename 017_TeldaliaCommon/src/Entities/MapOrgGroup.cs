@@ -453,12 +453,12 @@ namespace Teldalia.Common.Entities
               
         }
 
-        private void AddChildMaps(MapOrgGroup MaporgGroup, ref SortedBindingList<Map> maps)
+        private void AddChildMaps(MapOrgGroup parentGroup, ref SortedBindingList<Map> maps)
         {
 
             // A node with no Children contributes nothing, as in ChildNodes.
-            if (MaporgGroup.Children == null) return;
-            foreach (MapOrgGroup mapOrgGroup in MaporgGroup.Children)
+            if (parentGroup.Children == null) return;
+            foreach (MapOrgGroup mapOrgGroup in parentGroup.Children)
             {
                 Map map = mapOrgGroup.Map;
                 if (map != null) maps.Add(map);
