@@ -234,8 +234,7 @@ namespace Teldalia.Common.Entities
             string assmblyName = string.Format("Teldalia.Common.Logs.Log{0}", (logType).ToString());
             // Type.GetType with a namespace-qualified name and no assembly name only searches the
             // calling assembly and mscorlib; a log class in another assembly yields null.
-            Type entityType = Type.GetType(assmblyName);
-            return entityType;
+            return Type.GetType(assmblyName);
         }
         /// <summary>
         /// Any parse failure is written to the log and reported as null, so callers cannot tell bad
