@@ -1377,8 +1377,7 @@ namespace Teldalia.Common.Entities {
 
         public SortedBindingList<ActionItem> GetSpecificActions(ActionGroupEnum specificGroup)
         {
-            SortedBindingList<ActionItem> result = new SortedBindingList<ActionItem>();
-            return result;
+            return new SortedBindingList<ActionItem>();
         }
 
         #endregion
