@@ -1605,8 +1605,7 @@ namespace Teldalia.Common.Entities
 
         public SortedBindingList<ActionItem> GetSpecificActions(ActionGroupEnum specificGroup)
         {
-            SortedBindingList<ActionItem> list = new SortedBindingList<ActionItem>();
-            return list;
+            return new SortedBindingList<ActionItem>();
         }
 
         public IPStatus CheckPingStatus()
