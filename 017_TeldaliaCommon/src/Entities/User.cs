@@ -2408,8 +2408,7 @@ namespace Teldalia.Common.Entities
 
         public SortedBindingList<ActionItem> GetSpecificActions(ActionGroupEnum specificGroup)
         {
-            SortedBindingList<ActionItem> actions = new SortedBindingList<ActionItem>();
-            return actions;
+            return new SortedBindingList<ActionItem>();
         }
 
         public bool IsPasswordExpired
