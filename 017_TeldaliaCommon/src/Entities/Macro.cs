@@ -775,8 +775,7 @@ if (!this.IsEditable)
 		{
 			get
 			{
-				String actions = "";
-				return actions;
+				return "";
 			}
 		}
 
