@@ -231,10 +231,10 @@ namespace Teldalia.Common.Entities
             // The type name is built from the enum member name, so a member named X maps to
             // Teldalia.Common.Logs.LogX. Renaming either the enum member or the log class breaks
             // this lookup silently.
-            string assmblyName = string.Format("Teldalia.Common.Logs.Log{0}", (logType).ToString());
+            string typeName = string.Format("Teldalia.Common.Logs.Log{0}", (logType).ToString());
             // Type.GetType with a namespace-qualified name and no assembly name only searches the
             // calling assembly and mscorlib; a log class in another assembly yields null.
-            return Type.GetType(assmblyName);
+            return Type.GetType(typeName);
         }
         /// <summary>
         /// Any parse failure is written to the log and reported as null, so callers cannot tell bad
