@@ -439,9 +439,9 @@ namespace Teldalia.Common.Entities {
         /// the trailing comma. A piece that is not numeric makes Convert.ToInt32 throw.
         /// </summary>
         public List<int> GetActiveAuxiliaryList() {
-            string[] itmes = this._PtzActiveAuxiliary.Split(new char[] { ',' });
+            string[] items = this._PtzActiveAuxiliary.Split(new char[] { ',' });
             List<int> nItems = new List<int>();
-            foreach(string item in itmes) {
+            foreach(string item in items) {
                 if(string.IsNullOrEmpty(item)) { continue; }
                 nItems.Add(Convert.ToInt32(item));
             }
@@ -2000,9 +2000,9 @@ namespace Teldalia.Common.Entities {
             if (newZoom > zoomTable.Keys[zoomTable.Count-1])
                 newZoom = zoomTable.Keys[zoomTable.Count-1];
 
-            int newintzoom = (int)GetZoomValue(Convert.ToInt32(newZoom));
-            if(retVal.nZoom!=newintzoom)
-                retVal.nZoom = newintzoom;
+            int newZoomValue = (int)GetZoomValue(Convert.ToInt32(newZoom));
+            if(retVal.nZoom!=newZoomValue)
+                retVal.nZoom = newZoomValue;
             else 
                 return retVal;
 
