@@ -106,7 +106,7 @@ namespace Teldalia.Common.Entities {
         private int _PTZSpeed = DefaultSpeed;
 
         private DateTime _lastTrafficCheckTime = DateTime.MinValue;
-        private DateTime _PTZInstetpolatedUpdatedTime = DateTime.MinValue;
+        private DateTime _PTZInterpolatedUpdatedTime = DateTime.MinValue;
         private sAbsCurrentPositionInfo _AbsolutionPosition = new sAbsCurrentPositionInfo();
 
         #region custom data properties
@@ -839,7 +839,7 @@ namespace Teldalia.Common.Entities {
         /// </summary>
         protected override void ResetCustomRelatedRefreshTimes() {
             this._MemberProximityCamerasUpdatedTime = DateTime.MinValue;
-            this._PTZInstetpolatedUpdatedTime = DateTime.MinValue;
+            this._PTZInterpolatedUpdatedTime = DateTime.MinValue;
 
             base.ResetCustomRelatedRefreshTimes();
         }
@@ -1705,7 +1705,7 @@ namespace Teldalia.Common.Entities {
         /// points, or an exception occurs in the loop.
         /// </summary>
         private bool GetInterpolatedData() {
-            DateTime updatedTime = this._PTZInstetpolatedUpdatedTime;
+            DateTime updatedTime = this._PTZInterpolatedUpdatedTime;
             if(DataStore != null && this._CameraID > 0
                 && this.CheckEntityChangedTime<PTZCalibrationSetting>(ref updatedTime)
                 || this._PTZCalibrationZoomSettings==null) {
@@ -1716,7 +1716,7 @@ namespace Teldalia.Common.Entities {
                 // Keeps the reload timestamp with the rows, so the next call rebuilds only after
                 // another change.
                 this._PTZCalibrationZoomSettings = this.PTZCalibrationSetting.PTZCalibrationZoomSettings;
-                this._PTZInstetpolatedUpdatedTime = updatedTime;
+                this._PTZInterpolatedUpdatedTime = updatedTime;
             }
             if(this._IsInterpolated)
                 return true;
