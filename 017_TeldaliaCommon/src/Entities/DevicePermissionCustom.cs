@@ -96,7 +96,7 @@ namespace Teldalia.Common.Entities
 			set { this.DeviceID = value; }
 		}
 
-		public bool IsPrevilegeOwner(int ownerID, PrivilegeOwnerType ownerType)
+		public bool IsPrivilegeOwner(int ownerID, PrivilegeOwnerType ownerType)
 		{
 			return ownerType == PrivilegeOwnerType.User ? this.UserID == ownerID : this.RoleID == ownerID;
 		}

@@ -47,7 +47,7 @@ namespace Teldalia.Common.Entities
         /// Both ownerID and ownerType have to match, because a User and a Role can share the same
         /// numeric ID.
         /// </summary>
-        bool IsPrevilegeOwner(int ownerID, PrivilegeOwnerType ownerType);
+        bool IsPrivilegeOwner(int ownerID, PrivilegeOwnerType ownerType);
          
     }//interface ICustomPermission
 }

@@ -81,7 +81,7 @@ namespace Teldalia.Common.Entities
 			set {  }
 		}
 
-		public bool IsPrevilegeOwner(int ownerID, PrivilegeOwnerType ownerType)
+		public bool IsPrivilegeOwner(int ownerID, PrivilegeOwnerType ownerType)
 		{
 			return ownerType == PrivilegeOwnerType.User ? this.UserID == ownerID : this.RoleID == ownerID;
 		}
