@@ -423,12 +423,12 @@ namespace Teldalia.Common.Entities
 
     public override bool AreFieldsEqual(object obj, bool includeCustomFields)
     {
-      SSFailover towhat = obj as SSFailover;
-			if (towhat != null)
+      SSFailover other = obj as SSFailover;
+			if (other != null)
       {
 				// All five generated columns must match; custom fields are added only when
 				// includeCustomFields is set.
-				bool fieldsEqual = (SSFailoverID == towhat.SSFailoverID) && (StorageServerID == towhat.StorageServerID) && (DeviceID == towhat.DeviceID) && (FailoverSSID == towhat.FailoverSSID) && (Sequence == towhat.Sequence);
+				bool fieldsEqual = (SSFailoverID == other.SSFailoverID) && (StorageServerID == other.StorageServerID) && (DeviceID == other.DeviceID) && (FailoverSSID == other.FailoverSSID) && (Sequence == other.Sequence);
         if (!includeCustomFields)
           return fieldsEqual;
 
