@@ -268,12 +268,12 @@ namespace Teldalia.Common.Entities
 
     public override bool AreFieldsEqual(object obj, bool includeCustomFields)
     {
-      SpecificDate towhat = obj as SpecificDate;
-			if (towhat != null)
+      SpecificDate other = obj as SpecificDate;
+			if (other != null)
       {
 				// Custom fields are compared only when asked and only after the generated columns
 				// already match.
-				bool fieldsEqual = (SpecificDateID == towhat.SpecificDateID) && (ScheduleID == towhat.ScheduleID) && (SpecificDay == towhat.SpecificDay);
+				bool fieldsEqual = (SpecificDateID == other.SpecificDateID) && (ScheduleID == other.ScheduleID) && (SpecificDay == other.SpecificDay);
         if (!includeCustomFields)
           return fieldsEqual;
 
