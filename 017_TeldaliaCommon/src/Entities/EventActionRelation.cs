@@ -70,9 +70,9 @@ namespace Teldalia.Common.Entities
 		{
 			Dictionary<string, object> cache = new Dictionary<string, object>();
 			
-			foreach (SerializationEntry entr in info)
+			foreach (SerializationEntry entry in info)
 			{
-				cache[entr.Name] = entr.Value;
+				cache[entry.Name] = entry.Value;
 			}
 
 			try
