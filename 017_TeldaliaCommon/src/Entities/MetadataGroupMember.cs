@@ -98,8 +98,8 @@ namespace Teldalia.Common.Entities
 			SerializationInfoEnumerator infoenum = info.GetEnumerator();
 			while (infoenum.MoveNext())
 			{
-				SerializationEntry myinfo = infoenum.Current;
-				infoList[myinfo.Name] = myinfo.Value;
+				SerializationEntry entry = infoenum.Current;
+				infoList[entry.Name] = entry.Value;
 			}
 			
 			// restoring data
