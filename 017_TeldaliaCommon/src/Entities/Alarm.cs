@@ -775,15 +775,15 @@ namespace Teldalia.Common.Entities
         /// </summary>
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            Alarm t = obj as Alarm;
-            if (t != null &&
-                this.AlarmID == t.AlarmID &&
-                this.AlarmName == t.AlarmName &&
-                this.CameraID == t.CameraID &&
-                this.Instructions == t.Instructions &&
-                this.AlarmPriorityID == t.AlarmPriorityID &&
-                this.AlarmCategoryID == t.AlarmCategoryID &&
-                this.IsDeleted == t.IsDeleted &&
+            Alarm other = obj as Alarm;
+            if (other != null &&
+                this.AlarmID == other.AlarmID &&
+                this.AlarmName == other.AlarmName &&
+                this.CameraID == other.CameraID &&
+                this.Instructions == other.Instructions &&
+                this.AlarmPriorityID == other.AlarmPriorityID &&
+                this.AlarmCategoryID == other.AlarmCategoryID &&
+                this.IsDeleted == other.IsDeleted &&
                 true)
             {
                 if (!includeCustomFields)
