@@ -459,12 +459,12 @@ namespace Teldalia.Common.Entities
         /// </summary>
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            AlarmCategory t = obj as AlarmCategory;
-            if (t != null &&
-                this.AlarmCategoryID == t.AlarmCategoryID &&
-                this.CategoryNameResID == t.CategoryNameResID &&
-                this.IsDeleted == t.IsDeleted &&
-                this.GroupName == t.GroupName &&
+            AlarmCategory other = obj as AlarmCategory;
+            if (other != null &&
+                this.AlarmCategoryID == other.AlarmCategoryID &&
+                this.CategoryNameResID == other.CategoryNameResID &&
+                this.IsDeleted == other.IsDeleted &&
+                this.GroupName == other.GroupName &&
                 true)
             {
                 if (!includeCustomFields)
