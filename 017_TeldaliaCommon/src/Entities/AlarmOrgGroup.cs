@@ -300,13 +300,13 @@ namespace Teldalia.Common.Entities {
 		/// object that is not an AlarmOrgGroup, including null, compares unequal.
 		/// </summary>
 		public override bool AreFieldsEqual(Object obj, bool includeCustomFields) {
-			AlarmOrgGroup tmp = obj as AlarmOrgGroup;
-			if(tmp == null)
+			AlarmOrgGroup other = obj as AlarmOrgGroup;
+			if(other == null)
 				return false;
-			if ((AlarmOrgGroupID == tmp.AlarmOrgGroupID)
-				 && (AlarmCategoryID == tmp.AlarmCategoryID)
-				 && (SharedFileID == tmp.SharedFileID)
-				 && (CustomGroupID == tmp.CustomGroupID)
+			if ((AlarmOrgGroupID == other.AlarmOrgGroupID)
+				 && (AlarmCategoryID == other.AlarmCategoryID)
+				 && (SharedFileID == other.SharedFileID)
+				 && (CustomGroupID == other.CustomGroupID)
 				)
 				if(!includeCustomFields)
 					return true;
