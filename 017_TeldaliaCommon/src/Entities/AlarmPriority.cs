@@ -360,14 +360,14 @@ namespace Teldalia.Common.Entities
 
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            AlarmPriority x = obj as AlarmPriority;
-            if (x != null)
+            AlarmPriority other = obj as AlarmPriority;
+            if (other != null)
             {
                 // The three stored fields are compared. The Resource and Alarms properties are not
                 // compared. An object that is not an AlarmPriority, or null, gives false.
-                if (this.AlarmPriorityID == x.AlarmPriorityID && 
-                    this.AlarmPriorityNameResID == x.AlarmPriorityNameResID && 
-                    this.IsDeleted == x.IsDeleted)
+                if (this.AlarmPriorityID == other.AlarmPriorityID && 
+                    this.AlarmPriorityNameResID == other.AlarmPriorityNameResID && 
+                    this.IsDeleted == other.IsDeleted)
                 {
                     if (includeCustomFields)
                         return this.AreCustomFieldsEqual(obj);
