@@ -352,14 +352,14 @@ namespace Teldalia.Common.Entities
 
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            AlarmStatus x = obj as AlarmStatus;
-            if (x != null)
+            AlarmStatus other = obj as AlarmStatus;
+            if (other != null)
             {
                 // The three stored fields are compared. The Resource and FailureChecks properties
                 // are not compared. An object that is not an AlarmStatus, or null, gives false.
-                if (this.AlarmStatusID == x.AlarmStatusID && 
-                    this.AlarmStatusNameResID == x.AlarmStatusNameResID && 
-                    this.IsDeleted == x.IsDeleted)
+                if (this.AlarmStatusID == other.AlarmStatusID && 
+                    this.AlarmStatusNameResID == other.AlarmStatusNameResID && 
+                    this.IsDeleted == other.IsDeleted)
                 {
                     if (includeCustomFields)
                         return this.AreCustomFieldsEqual(obj);
