@@ -2510,35 +2510,35 @@ namespace Teldalia.Common.Entities {
         /// </summary>
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            Device temp = obj as Device;
-            if (temp != null)
+            Device other = obj as Device;
+            if (other != null)
             {
-                if (this.DeviceID == temp.DeviceID
-                    && this.DeviceModelID == temp.DeviceModelID
-                    && this.DeviceName == temp.DeviceName
-                    && this.Description == temp.Description
-                    && this.ParentDeviceID == temp.ParentDeviceID
-                    && this.CustomGroupID == temp.CustomGroupID
-                    && this.StorageServerID == temp.StorageServerID
-                    && this.InteropServerID == temp.InteropServerID
-                    && this.ChannelNo == temp.ChannelNo
-                    && this.Enabled == temp.Enabled
-                    && this.NetAddress == temp.NetAddress
-                    && this.Port == temp.Port
-                    && this.SearchPort == temp.SearchPort
-                    && this.LoginName == temp.LoginName
-                    && this.Password == temp.Password
-                    && this.ConfigURL == temp.ConfigURL
-                    && this.SiteID == temp.SiteID
-                    && this.DeviceCode == temp.DeviceCode
-                    && this.DateTimeAdded == temp.DateTimeAdded
-                    && this.DeviceStatus == temp.DeviceStatus
-                    && this.IsDeleted == temp.IsDeleted
-                    && this.DateTimeInstalled == temp.DateTimeInstalled
-                    && this.StreamURL == temp.StreamURL
-                    && this.ClipBackupPort == temp.ClipBackupPort
-                    && this.HealthCheckPort == temp.HealthCheckPort
-                    && this.SetupPort == temp.SetupPort)
+                if (this.DeviceID == other.DeviceID
+                    && this.DeviceModelID == other.DeviceModelID
+                    && this.DeviceName == other.DeviceName
+                    && this.Description == other.Description
+                    && this.ParentDeviceID == other.ParentDeviceID
+                    && this.CustomGroupID == other.CustomGroupID
+                    && this.StorageServerID == other.StorageServerID
+                    && this.InteropServerID == other.InteropServerID
+                    && this.ChannelNo == other.ChannelNo
+                    && this.Enabled == other.Enabled
+                    && this.NetAddress == other.NetAddress
+                    && this.Port == other.Port
+                    && this.SearchPort == other.SearchPort
+                    && this.LoginName == other.LoginName
+                    && this.Password == other.Password
+                    && this.ConfigURL == other.ConfigURL
+                    && this.SiteID == other.SiteID
+                    && this.DeviceCode == other.DeviceCode
+                    && this.DateTimeAdded == other.DateTimeAdded
+                    && this.DeviceStatus == other.DeviceStatus
+                    && this.IsDeleted == other.IsDeleted
+                    && this.DateTimeInstalled == other.DateTimeInstalled
+                    && this.StreamURL == other.StreamURL
+                    && this.ClipBackupPort == other.ClipBackupPort
+                    && this.HealthCheckPort == other.HealthCheckPort
+                    && this.SetupPort == other.SetupPort)
                 {
                     // The custom fields are compared only after every table column has matched.
                     if( includeCustomFields == false )
