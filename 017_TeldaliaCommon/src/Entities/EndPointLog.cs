@@ -818,21 +818,21 @@ namespace Teldalia.Common.Entities
         /// </summary>
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            EndPointLog compObj = obj as EndPointLog;
-            if (compObj == null)
+            EndPointLog other = obj as EndPointLog;
+            if (other == null)
                 return false;
 
             // DateTime equality compares ticks only, so the same instant with a different Kind
             // still counts as equal.
-            if(this.EndPointLogID == compObj.EndPointLogID &&
-                this.EventTypeID == compObj.EventTypeID &&
-                this.HostID == compObj.HostID &&
-                this.UserID == compObj.UserID &&
-                this.DeviceID == compObj.DeviceID &&
-                this.EndPointFileID == compObj.EndPointFileID &&
-                this.EventDateTime == compObj.EventDateTime &&
-                this.Description == compObj.Description &&
-                this.LogDateTime == compObj.LogDateTime)
+            if(this.EndPointLogID == other.EndPointLogID &&
+                this.EventTypeID == other.EventTypeID &&
+                this.HostID == other.HostID &&
+                this.UserID == other.UserID &&
+                this.DeviceID == other.DeviceID &&
+                this.EndPointFileID == other.EndPointFileID &&
+                this.EventDateTime == other.EventDateTime &&
+                this.Description == other.Description &&
+                this.LogDateTime == other.LogDateTime)
             {
                 if (!includeCustomFields)
                     return true;
