@@ -851,27 +851,27 @@ namespace Teldalia.Common.Entities
         /// </summary>
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            FailoverHistory temp = obj as FailoverHistory;
-            if( null != temp)
+            FailoverHistory other = obj as FailoverHistory;
+            if( null != other)
             {
               	  if ( 
-              	          FailoverHistoryID == temp.FailoverHistoryID
+              	          FailoverHistoryID == other.FailoverHistoryID
 						&&
-              	          FailoverStartTime == temp.FailoverStartTime
+              	          FailoverStartTime == other.FailoverStartTime
 						&&
-              	          FailoverStopTime == temp.FailoverStopTime
+              	          FailoverStopTime == other.FailoverStopTime
 						&&
-              	          FailoverStartReason == temp.FailoverStartReason
+              	          FailoverStartReason == other.FailoverStartReason
 						&&
-              	          FailoverStopReason == temp.FailoverStopReason
+              	          FailoverStopReason == other.FailoverStopReason
 						&&
-              	          FailoverActiveTime == temp.FailoverActiveTime
+              	          FailoverActiveTime == other.FailoverActiveTime
 						&&
-              	          FailedSSID == temp.FailedSSID
+              	          FailedSSID == other.FailedSSID
 						&&
-              	          FailoverSSID == temp.FailoverSSID
+              	          FailoverSSID == other.FailoverSSID
 						&&
-              	          Description == temp.Description )
+              	          Description == other.Description )
                 {
                     if (false == includeCustomFields)
                         return true;
