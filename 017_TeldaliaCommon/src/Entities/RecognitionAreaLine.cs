@@ -630,24 +630,24 @@ namespace Teldalia.Common.Entities {
         /// and related objects and lists are not compared.
         /// </summary>
         public override bool AreFieldsEqual(object obj, bool includeCustomFields) {
-			RecognitionAreaLine o = obj as RecognitionAreaLine;
-            if (o != null) {
-                if ((this.RecognitionAreaLineID == o.RecognitionAreaLineID) &&
-                    (this.RecognitionAreaSettingID == o.RecognitionAreaSettingID) &&
-                    (this.PresetNo == o.PresetNo) &&
-                    (this.Position1x == o.Position1x) &&
-                    (this.Position1y == o.Position1y) &&
-                    (this.Position2x == o.Position2x) &&
-                    (this.Position2y == o.Position2y) &&
-                    (this.Position3x == o.Position3x) &&
-                    (this.Position3y == o.Position3y) &&
-                    (this.Position4x == o.Position4x) &&
-                    (this.Position4y == o.Position4y) &&
-                    (this.AbsolutePan == o.AbsolutePan) &&
-                    (this.AbsoluteTilt == o.AbsoluteTilt) &&
-                    (this.AbsoluteZoom == o.AbsoluteZoom) &&
-                    (this.AbsoluteFocus == o.AbsoluteFocus) &&
-                    (this.IsCenterCoordinates == o.IsCenterCoordinates)) {
+			RecognitionAreaLine other = obj as RecognitionAreaLine;
+            if (other != null) {
+                if ((this.RecognitionAreaLineID == other.RecognitionAreaLineID) &&
+                    (this.RecognitionAreaSettingID == other.RecognitionAreaSettingID) &&
+                    (this.PresetNo == other.PresetNo) &&
+                    (this.Position1x == other.Position1x) &&
+                    (this.Position1y == other.Position1y) &&
+                    (this.Position2x == other.Position2x) &&
+                    (this.Position2y == other.Position2y) &&
+                    (this.Position3x == other.Position3x) &&
+                    (this.Position3y == other.Position3y) &&
+                    (this.Position4x == other.Position4x) &&
+                    (this.Position4y == other.Position4y) &&
+                    (this.AbsolutePan == other.AbsolutePan) &&
+                    (this.AbsoluteTilt == other.AbsoluteTilt) &&
+                    (this.AbsoluteZoom == other.AbsoluteZoom) &&
+                    (this.AbsoluteFocus == other.AbsoluteFocus) &&
+                    (this.IsCenterCoordinates == other.IsCenterCoordinates)) {
                         return includeCustomFields ? this.AreCustomFieldsEqual(obj) : true;
                     } else { return false; }
             } else { return false; }
