@@ -331,18 +331,18 @@ namespace Teldalia.Common.Entities
 		{
 			// A null or a different type gives false. ID, name resource ID and IsDeleted must all
 			// match. Custom fields are compared only on request.
-			RecognitionState compObj = obj as RecognitionState;
-			if (compObj != null)
+			RecognitionState other = obj as RecognitionState;
+			if (other != null)
 			{
-				if (RecognitionStateID != compObj.RecognitionStateID)
+				if (RecognitionStateID != other.RecognitionStateID)
 				{
 					return false;
 				}	
-				if (RecognitionStateNameResID != compObj.RecognitionStateNameResID)
+				if (RecognitionStateNameResID != other.RecognitionStateNameResID)
 				{
 					return false;
 				}	
-				if (IsDeleted != compObj.IsDeleted)
+				if (IsDeleted != other.IsDeleted)
 				{
 					return false;
 				}	
