@@ -519,26 +519,26 @@ namespace Teldalia.Common.Entities
 		{
 			// Compares only the stored IDs and the timestamp, not the linked objects. Custom
 			// fields are compared only when includeCustomFields is true.
-			RecognitionStatistic compObj = obj as RecognitionStatistic;
-			if (compObj != null)
+			RecognitionStatistic other = obj as RecognitionStatistic;
+			if (other != null)
 			{
-				if (RecognitionStatisticID != compObj.RecognitionStatisticID)
+				if (RecognitionStatisticID != other.RecognitionStatisticID)
 				{
 					return false;
 				}	
-				if (CameraID != compObj.CameraID)
+				if (CameraID != other.CameraID)
 				{
 					return false;
 				}	
-				if (UserID != compObj.UserID)
+				if (UserID != other.UserID)
 				{
 					return false;
 				}	
-				if (RecognitionStatisticDateTime != compObj.RecognitionStatisticDateTime)
+				if (RecognitionStatisticDateTime != other.RecognitionStatisticDateTime)
 				{
 					return false;
 				}	
-				if (SharedFileID != compObj.SharedFileID)
+				if (SharedFileID != other.SharedFileID)
 				{
 					return false;
 				}	
