@@ -318,18 +318,18 @@ namespace Teldalia.Common.Entities
 		{
 			// A null or a different type gives false. Custom fields are compared only when
 			// includeCustomFields is true.
-			RecognitionViolationType compObj = obj as RecognitionViolationType;
-			if (compObj != null)
+			RecognitionViolationType other = obj as RecognitionViolationType;
+			if (other != null)
 			{
-				if (RecognitionViolationTypeID != compObj.RecognitionViolationTypeID)
+				if (RecognitionViolationTypeID != other.RecognitionViolationTypeID)
 				{
 					return false;
 				}	
-				if (ViolationTypeNameResID != compObj.ViolationTypeNameResID)
+				if (ViolationTypeNameResID != other.ViolationTypeNameResID)
 				{
 					return false;
 				}	
-				if (IsDeleted != compObj.IsDeleted)
+				if (IsDeleted != other.IsDeleted)
 				{
 					return false;
 				}	
