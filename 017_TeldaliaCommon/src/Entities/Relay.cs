@@ -121,11 +121,11 @@ namespace Teldalia.Common.Entities {
 		public bool IsDeletedChanged() { return _IsDeletedChanged; }
 
 		public override bool AreFieldsEqual(object obj, bool includeCustomFields) {
-			Relay selfType = obj as Relay;
-			if (selfType != null) {
-				if ( RelayID != selfType.RelayID ) { return false; }
-				if ( DeviceID != selfType.DeviceID ) { return false; }
-				if ( IsDeleted != selfType.IsDeleted ) { return false; }
+			Relay other = obj as Relay;
+			if (other != null) {
+				if ( RelayID != other.RelayID ) { return false; }
+				if ( DeviceID != other.DeviceID ) { return false; }
+				if ( IsDeleted != other.IsDeleted ) { return false; }
 				return includeCustomFields ? AreCustomFieldsEqual(obj) : true;
 			} else {
 				return false;
