@@ -141,12 +141,12 @@ namespace Teldalia.Common.Entities {
 		/// are not equal.
 		/// </summary>
 		public override bool AreFieldsEqual(object obj, bool includeCustomFields) {
-			Resolution selfType = obj as Resolution;
-			if (selfType != null) {
-				if ( ResolutionID != selfType.ResolutionID ) { return false; }
-				if ( DisplayName != selfType.DisplayName ) { return false; }
-				if ( ResolutionWidth != selfType.ResolutionWidth ) { return false; }
-				if ( ResolutionHeight != selfType.ResolutionHeight ) { return false; }
+			Resolution other = obj as Resolution;
+			if (other != null) {
+				if ( ResolutionID != other.ResolutionID ) { return false; }
+				if ( DisplayName != other.DisplayName ) { return false; }
+				if ( ResolutionWidth != other.ResolutionWidth ) { return false; }
+				if ( ResolutionHeight != other.ResolutionHeight ) { return false; }
 				return includeCustomFields ? AreCustomFieldsEqual(obj) : true;
 			} else {
 				return false;
