@@ -105,10 +105,10 @@ namespace Teldalia.Common.Entities {
 
 
 		public override bool AreFieldsEqual(object obj, bool includeCustomFields) {
-			Resource selfType = obj as Resource;
-			if (selfType != null) {
-				if ( ResourceID != selfType.ResourceID ) { return false; }
-				if ( Description != selfType.Description ) { return false; }
+			Resource other = obj as Resource;
+			if (other != null) {
+				if ( ResourceID != other.ResourceID ) { return false; }
+				if ( Description != other.Description ) { return false; }
 				return includeCustomFields ? AreCustomFieldsEqual(obj) : true;
 			} else {
 				return false;
