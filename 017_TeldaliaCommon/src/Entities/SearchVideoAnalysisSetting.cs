@@ -362,15 +362,15 @@ namespace Teldalia.Common.Entities {
 		/// compared only when includeCustomFields is set.
 		/// </summary>
 		public override bool AreFieldsEqual(object obj, bool includeCustomFields) {
-			SearchVideoAnalysisSetting o = obj as SearchVideoAnalysisSetting;
-			if (o == null) return false;
+			SearchVideoAnalysisSetting other = obj as SearchVideoAnalysisSetting;
+			if (other == null) return false;
 			if (
-					SearchVideoAnalysisSettingID != o.SearchVideoAnalysisSettingID ||
-					VideoAnalysisSettingID != o.VideoAnalysisSettingID ||
-					CameraID != o.CameraID ||
-					UserID != o.UserID ||
-					Name != o.Name ||
-					VAType != o.VAType
+					SearchVideoAnalysisSettingID != other.SearchVideoAnalysisSettingID ||
+					VideoAnalysisSettingID != other.VideoAnalysisSettingID ||
+					CameraID != other.CameraID ||
+					UserID != other.UserID ||
+					Name != other.Name ||
+					VAType != other.VAType
 					) return false;
 			if (includeCustomFields == false) return true;
 			return AreCustomFieldsEqual(obj);
