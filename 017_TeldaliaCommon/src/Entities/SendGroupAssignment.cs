@@ -279,13 +279,13 @@ namespace Teldalia.Common.Entities {
 		/// Equality covers the four stored IDs only. Related objects and change flags are ignored.
 		/// </summary>
 		public override bool AreFieldsEqual(object obj, bool includeCustomFields) {
-			SendGroupAssignment o = obj as SendGroupAssignment;
-			if (o == null) return false;
+			SendGroupAssignment other = obj as SendGroupAssignment;
+			if (other == null) return false;
 			if (
-					SendGroupAssignmentID != o.SendGroupAssignmentID ||
-					MessageSendGroupID != o.MessageSendGroupID ||
-					UserID != o.UserID ||
-					RoleID != o.RoleID
+					SendGroupAssignmentID != other.SendGroupAssignmentID ||
+					MessageSendGroupID != other.MessageSendGroupID ||
+					UserID != other.UserID ||
+					RoleID != other.RoleID
 					) return false;
 			if (includeCustomFields == false) return true;
 			return AreCustomFieldsEqual(obj);
