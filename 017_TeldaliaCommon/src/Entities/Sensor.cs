@@ -398,10 +398,10 @@ namespace Teldalia.Common.Entities
 
 		public override bool AreFieldsEqual(object obj, bool includeCustomFields)
 		{
-			Sensor val = obj as Sensor;
-			if (val != null)
+			Sensor other = obj as Sensor;
+			if (other != null)
 			{
-				if (SensorID == val.SensorID && DeviceID == val.DeviceID && SensorIgnoreSeconds == val.SensorIgnoreSeconds && IsDeleted == val.IsDeleted)
+				if (SensorID == other.SensorID && DeviceID == other.DeviceID && SensorIgnoreSeconds == other.SensorIgnoreSeconds && IsDeleted == other.IsDeleted)
 				{
                     if (includeCustomFields == false)
                         return true;
