@@ -362,10 +362,10 @@ namespace Teldalia.Common.Entities
 
 		public override bool AreFieldsEqual(object obj, bool includeCustomFields)
 		{
-			Sequence val = obj as Sequence;
-			if (val != null)
+			Sequence other = obj as Sequence;
+			if (other != null)
 			{
-				if (SequenceID == val.SequenceID && Description == val.Description && UserID == val.UserID)
+				if (SequenceID == other.SequenceID && Description == other.Description && UserID == other.UserID)
 				{
                     if (includeCustomFields == false)
                         return true;
