@@ -561,17 +561,17 @@ namespace Teldalia.Common.Entities
         /// </summary>
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            SignalStatus temp = obj as SignalStatus;
+            SignalStatus other = obj as SignalStatus;
 
-            if (temp != null)
+            if (other != null)
             {
-                if (this.SignalStatusID == temp.SignalStatusID
-                 && this.HealthCheckID == temp.HealthCheckID
-                 && this.DeviceID == temp.DeviceID
-                 && this.StatusType == temp.StatusType
-                 && this.DateTimeChecked == temp.DateTimeChecked
-                 && this.IsFailed == temp.IsFailed
-                 && this.StatisticsPeriod == temp.StatisticsPeriod)
+                if (this.SignalStatusID == other.SignalStatusID
+                 && this.HealthCheckID == other.HealthCheckID
+                 && this.DeviceID == other.DeviceID
+                 && this.StatusType == other.StatusType
+                 && this.DateTimeChecked == other.DateTimeChecked
+                 && this.IsFailed == other.IsFailed
+                 && this.StatisticsPeriod == other.StatisticsPeriod)
                 {
                     if (includeCustomFields)
                         return this.AreCustomFieldsEqual(obj);
