@@ -606,19 +606,19 @@ namespace Teldalia.Common.Entities
 		/// <returns></returns>
 		public override bool AreFieldsEqual(object obj, bool includeCustomFields)
 		{
-			Tour val = obj as Tour;
-			if(val != null)
+			Tour other = obj as Tour;
+			if(other != null)
 			{
 				// All stored fields, including the ID, must match; custom fields are compared only
 				// when asked.
 				if(
 					(
-					this.TourID == val.TourID
-					&& this.CameraID == val.CameraID
-					&& this.TourName == val.TourName
-					&& this.TourType == val.TourType
-					&& this.TourNumber == val.TourNumber
-					&& this.TourOrder == val.TourOrder
+					this.TourID == other.TourID
+					&& this.CameraID == other.CameraID
+					&& this.TourName == other.TourName
+					&& this.TourType == other.TourType
+					&& this.TourNumber == other.TourNumber
+					&& this.TourOrder == other.TourOrder
 					 )==true)
 				{
 					if(!includeCustomFields)
