@@ -408,16 +408,16 @@ namespace Teldalia.Common.Entities
 		/// <returns></returns>
 		public override bool AreFieldsEqual(object obj, bool includeCustomFields)
 		{
-			TrackingCameraConnection val = obj as TrackingCameraConnection;
-			if(val != null)
+			TrackingCameraConnection other = obj as TrackingCameraConnection;
+			if(other != null)
 			{
 				// The ID and both camera keys must all match; custom fields are compared only when
 				// includeCustomFields is set.
 				if(
 					(
-					this.TrackingCameraConnectionID == val.TrackingCameraConnectionID
-					&& this.TrackingCameraID == val.TrackingCameraID
-					&& this.FixedCameraID == val.FixedCameraID
+					this.TrackingCameraConnectionID == other.TrackingCameraConnectionID
+					&& this.TrackingCameraID == other.TrackingCameraID
+					&& this.FixedCameraID == other.FixedCameraID
 					 )==true)
 				{
 					if(!includeCustomFields)
