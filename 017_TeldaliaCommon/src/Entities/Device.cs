@@ -992,7 +992,7 @@ namespace Teldalia.Common.Entities {
                 }
 
                 // Both the model's device type ID and its model ID must match these exact values.
-                return (NetworkDeviceModel.DSIDeviceTypeID == 4116 && NetworkDeviceModel.DSIDeviceModelID == 4097);
+                return (NetworkDeviceModel.DSIDeviceTypeID == NetworkDeviceModel.OnVifDSIType && NetworkDeviceModel.DSIDeviceModelID == NetworkDeviceModel.OnVifDSIModel);
             }
         }
 
