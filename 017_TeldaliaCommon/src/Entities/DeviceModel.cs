@@ -767,8 +767,8 @@ namespace Teldalia.Common.Entities
 				{
 					EntitySchema deviceModelSchema = TeldaliaSchema.GetEntitySchema<DeviceModel>();
 					if (deviceModelSchema != null && deviceModelSchema.IdentityColumnSchema.SoftwareIdentity != null
-						&& this.NetworkDeviceModel.DSIDeviceTypeID == 4116
-						&& this.NetworkDeviceModel.DSIDeviceModelID == 4097
+						&& this.NetworkDeviceModel.DSIDeviceTypeID == NetworkDeviceModel.OnVifDSIType
+						&& this.NetworkDeviceModel.DSIDeviceModelID == NetworkDeviceModel.OnVifDSIModel
 						&& ID >= deviceModelSchema.IdentityColumnSchema.SoftwareIdentity.Start)
 					{
 						return String.Format("{0} (Onvif)", this.ModelName);
