@@ -267,7 +267,7 @@ namespace Teldalia.Common.Entities
             info.AddValue("TimeCoveragePeriod", _TimeCoveragePeriod);
             if (_WeekNumber != 0) info.AddValue("WeekNumber", _WeekNumber);
             if (_YearNumber != 0) info.AddValue("YearNumber", _YearNumber);
-            if (_MonthNumber != (MonthEnum)0) info.AddValue("MonthNumber", _MonthNumber);
+            if (_MonthNumber != MonthEnum.None) info.AddValue("MonthNumber", _MonthNumber);
             if (_DayNumber != 0) info.AddValue("DayNumber", _DayNumber);
             if (_UseSunriseToSunset) info.AddValue("UseSunriseToSunset", _UseSunriseToSunset);
             if (_SunriseOffset != 0) info.AddValue("SunriseOffset", _SunriseOffset);
