@@ -558,7 +558,7 @@ namespace Teldalia.Common.Entities
                 // refresh stamp, so the next read reloads the Site by its ID. A null value gives a
                 // key of 0 and clears the cache.
                 _Site = value;
-                SiteID = value == null ? (Int32)0 : value.ID;
+                SiteID = value == null ? 0 : value.ID;
             }
         }
 
@@ -624,7 +624,7 @@ namespace Teldalia.Common.Entities
             set
             {
                 _Device = value;
-                DeviceID = value == null ? (Int32)0 : value.ID;
+                DeviceID = value == null ? 0 : value.ID;
             }
         }
 
