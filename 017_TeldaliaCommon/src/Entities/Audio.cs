@@ -451,7 +451,7 @@ namespace Teldalia.Common.Entities
             set
             {
                 _Device = value;
-                DeviceID = value == null ? (Int32)0 : value.ID;
+                DeviceID = value == null ? 0 : value.ID;
             }
         }
 
