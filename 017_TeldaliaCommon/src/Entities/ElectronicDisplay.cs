@@ -321,15 +321,15 @@ namespace Teldalia.Common.Entities
             catch { }
             try { _DwellTime = ((dr["DwellTime"] == DBNull.Value) ? 0 : (int)dr["DwellTime"]); }
             catch { }
-            try { _RoomMessage1 = ((dr["RoomMessage1"] == DBNull.Value) ? (String)string.Empty : (String)dr["RoomMessage1"]); }
+            try { _RoomMessage1 = ((dr["RoomMessage1"] == DBNull.Value) ? string.Empty : (String)dr["RoomMessage1"]); }
             catch { }
-            try { _RoomMessage2 = ((dr["RoomMessage2"] == DBNull.Value) ? (String)string.Empty : (String)dr["RoomMessage2"]); }
+            try { _RoomMessage2 = ((dr["RoomMessage2"] == DBNull.Value) ? string.Empty : (String)dr["RoomMessage2"]); }
             catch { }
-            try { _RoomMessage3 = ((dr["RoomMessage3"] == DBNull.Value) ? (String)string.Empty : (String)dr["RoomMessage3"]); }
+            try { _RoomMessage3 = ((dr["RoomMessage3"] == DBNull.Value) ? string.Empty : (String)dr["RoomMessage3"]); }
             catch { }
-            try { _RoomMessage4 = ((dr["RoomMessage4"] == DBNull.Value) ? (String)string.Empty : (String)dr["RoomMessage4"]); }
+            try { _RoomMessage4 = ((dr["RoomMessage4"] == DBNull.Value) ? string.Empty : (String)dr["RoomMessage4"]); }
             catch { }
-            try { _RoomMessage5 = ((dr["RoomMessage5"] == DBNull.Value) ? (String)string.Empty : (String)dr["RoomMessage5"]); }
+            try { _RoomMessage5 = ((dr["RoomMessage5"] == DBNull.Value) ? string.Empty : (String)dr["RoomMessage5"]); }
             catch { }
             // The column is declared as Int, and the boxed int is unboxed straight to the enum.
             // Unboxing to an enum with an int underlying type succeeds, and values outside 0 to 2
@@ -344,15 +344,15 @@ namespace Teldalia.Common.Entities
             catch { }
             try { _MessageType5 = ((dr["MessageType5"] == DBNull.Value) ? (RoomMessageType)RoomMessageType.Ordinary : (RoomMessageType)dr["MessageType5"]); }
             catch { }
-            try { _ColorOption1 = ((dr["ColorOption1"] == DBNull.Value) ? (String)string.Empty : (String)dr["ColorOption1"]); }
+            try { _ColorOption1 = ((dr["ColorOption1"] == DBNull.Value) ? string.Empty : (String)dr["ColorOption1"]); }
             catch { }
-            try { _ColorOption2 = ((dr["ColorOption2"] == DBNull.Value) ? (String)string.Empty : (String)dr["ColorOption2"]); }
+            try { _ColorOption2 = ((dr["ColorOption2"] == DBNull.Value) ? string.Empty : (String)dr["ColorOption2"]); }
             catch { }
-            try { _ColorOption3 = ((dr["ColorOption3"] == DBNull.Value) ? (String)string.Empty : (String)dr["ColorOption3"]); }
+            try { _ColorOption3 = ((dr["ColorOption3"] == DBNull.Value) ? string.Empty : (String)dr["ColorOption3"]); }
             catch { }
-            try { _ColorOption4 = ((dr["ColorOption4"] == DBNull.Value) ? (String)string.Empty : (String)dr["ColorOption4"]); }
+            try { _ColorOption4 = ((dr["ColorOption4"] == DBNull.Value) ? string.Empty : (String)dr["ColorOption4"]); }
             catch { }
-            try { _ColorOption5 = ((dr["ColorOption5"] == DBNull.Value) ? (String)string.Empty : (String)dr["ColorOption5"]); }
+            try { _ColorOption5 = ((dr["ColorOption5"] == DBNull.Value) ? string.Empty : (String)dr["ColorOption5"]); }
             catch { }
 
             // This runs after all generated columns are assigned, so custom loading can rely on
