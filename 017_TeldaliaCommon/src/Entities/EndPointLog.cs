@@ -299,17 +299,17 @@ namespace Teldalia.Common.Entities
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             // Add the field values to info
-            if (this._EndPointLogID != (Int32)0)
+            if (this._EndPointLogID != 0)
                 info.AddValue("EndPointLogID", this._EndPointLogID);
-            if (this._EventTypeID != (Int32)0)
+            if (this._EventTypeID != 0)
                 info.AddValue("EventTypeID", this._EventTypeID);
-            if (this._HostID != (Int32)0)
+            if (this._HostID != 0)
                 info.AddValue("HostID", this._HostID);
-            if (this._UserID != (Int32)0)
+            if (this._UserID != 0)
                 info.AddValue("UserID", this._UserID);
-            if (this._DeviceID != (Int32)0)
+            if (this._DeviceID != 0)
                 info.AddValue("DeviceID", this._DeviceID);
-            if (this._EndPointFileID != (Int32)0)
+            if (this._EndPointFileID != 0)
                 info.AddValue("EndPointFileID", this._EndPointFileID);
             info.AddValue("EventDateTime", this._EventDateTime);
             if (this._Description != String.Empty)
@@ -329,16 +329,16 @@ namespace Teldalia.Common.Entities
 		    try { this._EndPointLogID = (Int32)dr["EndPointLogID"]; } catch { }
 		    // A DBNull foreign key becomes 0, the same value that means no related object
 		    // everywhere else in this class.
-		    try { this._EventTypeID = dr["EventTypeID"] == DBNull.Value ? (Int32)0 : (Int32)dr["EventTypeID"]; } catch { }
-		    try { this._HostID = dr["HostID"] == DBNull.Value ? (Int32)0 : (Int32)dr["HostID"]; } catch { }
-		    try { this._UserID = dr["UserID"] == DBNull.Value ? (Int32)0 : (Int32)dr["UserID"]; } catch { }
-		    try { this._DeviceID = dr["DeviceID"] == DBNull.Value ? (Int32)0 : (Int32)dr["DeviceID"]; } catch { }
-		    try { this._EndPointFileID = dr["EndPointFileID"] == DBNull.Value ? (Int32)0 : (Int32)dr["EndPointFileID"]; } catch { }
+		    try { this._EventTypeID = dr["EventTypeID"] == DBNull.Value ? 0 : (Int32)dr["EventTypeID"]; } catch { }
+		    try { this._HostID = dr["HostID"] == DBNull.Value ? 0 : (Int32)dr["HostID"]; } catch { }
+		    try { this._UserID = dr["UserID"] == DBNull.Value ? 0 : (Int32)dr["UserID"]; } catch { }
+		    try { this._DeviceID = dr["DeviceID"] == DBNull.Value ? 0 : (Int32)dr["DeviceID"]; } catch { }
+		    try { this._EndPointFileID = dr["EndPointFileID"] == DBNull.Value ? 0 : (Int32)dr["EndPointFileID"]; } catch { }
 		    // A null value and SqlDateTime.MinValue (1753-01-01) both become DateTime.MinValue, so
 		    // code that checks for the .NET minimum date sees an unset date whichever value was
 		    // stored.
 		    try { this._EventDateTime = dr["EventDateTime"] == DBNull.Value || (DateTime)dr["EventDateTime"] == SqlDateTime.MinValue.Value ? DateTime.MinValue : (DateTime)dr["EventDateTime"]; } catch { }
-		    try { this._Description = dr["Description"] == DBNull.Value ? (String)string.Empty : (String)dr["Description"]; } catch { }
+		    try { this._Description = dr["Description"] == DBNull.Value ? string.Empty : (String)dr["Description"]; } catch { }
             try { this._LogDateTime = dr["LogDateTime"] == DBNull.Value || (DateTime)dr["LogDateTime"] == SqlDateTime.MinValue.Value ? DateTime.MinValue : (DateTime)dr["LogDateTime"]; } catch { }
             // CustomLoadFromReader runs last so custom code can read fields that are already
             // loaded.
