@@ -394,7 +394,7 @@ namespace Teldalia.Common.Entities
             catch { }
             // DBNull reads as 0. The same rule applies to the other int and double columns, so a
             // stored 0 and a null look the same.
-            try { this._SOSYearOfBirth = (dr["SOSYearOfBirth"] == DBNull.Value) ? (System.Int32)0 : (System.Int32)dr["SOSYearOfBirth"]; }
+            try { this._SOSYearOfBirth = (dr["SOSYearOfBirth"] == DBNull.Value) ? 0 : (System.Int32)dr["SOSYearOfBirth"]; }
             catch { }
             try { this._SOSGroup = (dr["SOSGroup"] == DBNull.Value) ? String.Empty : (System.String)dr["SOSGroup"]; }
             catch { }
@@ -429,15 +429,15 @@ namespace Teldalia.Common.Entities
             catch { }
             try { this._SOSLocationDong = (dr["SOSLocationDong"] == DBNull.Value) ? String.Empty : (System.String)dr["SOSLocationDong"]; }
             catch { }
-            try { this._SOSAddressBunji = (dr["SOSAddressBunji"] == DBNull.Value) ? (System.Int32)0 : (System.Int32)dr["SOSAddressBunji"]; }
+            try { this._SOSAddressBunji = (dr["SOSAddressBunji"] == DBNull.Value) ? 0 : (System.Int32)dr["SOSAddressBunji"]; }
             catch { }
-            try { this._SOSAddressHo = (dr["SOSAddressHo"] == DBNull.Value) ? (System.Int32)0 : (System.Int32)dr["SOSAddressHo"]; }
+            try { this._SOSAddressHo = (dr["SOSAddressHo"] == DBNull.Value) ? 0 : (System.Int32)dr["SOSAddressHo"]; }
             catch { }
             try { this._InformationLink = (dr["InformationLink"] == DBNull.Value) ? String.Empty : (System.String)dr["InformationLink"]; }
             catch { }
             try { this._Notes = (dr["Notes"] == DBNull.Value) ? String.Empty : (System.String)dr["Notes"]; }
             catch { }
-            try { this._GISSafetyStateID = (dr["GISSafetyStateID"] == DBNull.Value) ? (System.Int32)0 : (System.Int32)dr["GISSafetyStateID"]; }
+            try { this._GISSafetyStateID = (dr["GISSafetyStateID"] == DBNull.Value) ? 0 : (System.Int32)dr["GISSafetyStateID"]; }
             catch { }
 
             // Runs after every schema field is loaded, so custom loading can read them.
