@@ -782,14 +782,14 @@ namespace Teldalia.Common.Entities
             // This is a nullable column, so DBNull maps to 0. The direct (Int32) cast needs the
             // column to really be int; a bigint or smallint value fails the unboxing cast, and the
             // field is left unchanged.
-            try { _DSIDeviceTypeID = ((dr["DSIDeviceTypeID"])==DBNull.Value) ? (Int32)0 : (Int32)dr["DSIDeviceTypeID"]; } catch { };
-            try { _DSIDeviceModelID = ((dr["DSIDeviceModelID"])==DBNull.Value) ? (Int32)0 : (Int32)dr["DSIDeviceModelID"]; } catch { };
+            try { _DSIDeviceTypeID = ((dr["DSIDeviceTypeID"])==DBNull.Value) ? 0 : (Int32)dr["DSIDeviceTypeID"]; } catch { };
+            try { _DSIDeviceModelID = ((dr["DSIDeviceModelID"])==DBNull.Value) ? 0 : (Int32)dr["DSIDeviceModelID"]; } catch { };
             // DBNull maps to the empty string, which matches the field initializer and the value
             // that GetObjectData skips.
             try { _DefaultLoginName = ((dr["DefaultLoginName"])==DBNull.Value) ? string.Empty : (String)dr["DefaultLoginName"]; } catch { };
             try { _DefaultPassword = ((dr["DefaultPassword"])==DBNull.Value) ? string.Empty : (String)dr["DefaultPassword"]; } catch { };
-            try { _DefaultPort = ((dr["DefaultPort"])==DBNull.Value) ? (Int32)0 : (Int32)dr["DefaultPort"]; } catch { };
-            try { _DefaultSearchPort = ((dr["DefaultSearchPort"])==DBNull.Value) ? (Int32)0 : (Int32)dr["DefaultSearchPort"]; } catch { };
+            try { _DefaultPort = ((dr["DefaultPort"])==DBNull.Value) ? 0 : (Int32)dr["DefaultPort"]; } catch { };
+            try { _DefaultSearchPort = ((dr["DefaultSearchPort"])==DBNull.Value) ? 0 : (Int32)dr["DefaultSearchPort"]; } catch { };
             try { _DefaultConfigURL = ((dr["DefaultConfigURL"])==DBNull.Value) ? string.Empty : (String)dr["DefaultConfigURL"]; } catch { };
             // This column is declared non-null, so DBNull is not tested for. A DBNull here fails
             // the cast, and the field is left unchanged.
@@ -822,14 +822,14 @@ namespace Teldalia.Common.Entities
             try { _SupportPTZSpeed = (dr["SupportPTZSpeed"] == DBNull.Value) ? false : Convert.ToBoolean(dr["SupportPTZSpeed"]); } catch { };
             try { _IsVariableUnitCount = (dr["IsVariableUnitCount"] == DBNull.Value) ? false : Convert.ToBoolean(dr["IsVariableUnitCount"]); } catch { };
             try { _SupportSearchPort = (dr["SupportSearchPort"] == DBNull.Value) ? false : Convert.ToBoolean(dr["SupportSearchPort"]); } catch { };
-            try { _DefaultSetupPort = ((dr["DefaultSetupPort"])==DBNull.Value) ? (Int32)0 : (Int32)dr["DefaultSetupPort"]; } catch { };
+            try { _DefaultSetupPort = ((dr["DefaultSetupPort"])==DBNull.Value) ? 0 : (Int32)dr["DefaultSetupPort"]; } catch { };
             try { _SupportSetupPort = (dr["SupportSetupPort"] == DBNull.Value) ? false : Convert.ToBoolean(dr["SupportSetupPort"]); } catch { };
             try { _SupportStreamURL = (dr["SupportStreamURL"] == DBNull.Value) ? false : Convert.ToBoolean(dr["SupportStreamURL"]); } catch { };
             try { _SupportHardwareAreaZoom = (dr["SupportHardwareAreaZoom"] == DBNull.Value) ? false : Convert.ToBoolean(dr["SupportHardwareAreaZoom"]); } catch { };
             try { _SupportClipBackup = (dr["SupportClipBackup"] == DBNull.Value) ? false : Convert.ToBoolean(dr["SupportClipBackup"]); } catch { };
-            try { _ClipBackupPort = ((dr["ClipBackupPort"])==DBNull.Value) ? (Int32)0 : (Int32)dr["ClipBackupPort"]; } catch { };
+            try { _ClipBackupPort = ((dr["ClipBackupPort"])==DBNull.Value) ? 0 : (Int32)dr["ClipBackupPort"]; } catch { };
             try { _SupportHealthCheck = (dr["SupportHealthCheck"] == DBNull.Value) ? false : Convert.ToBoolean(dr["SupportHealthCheck"]); } catch { };
-            try { _HealthCheckPort = ((dr["HealthCheckPort"])==DBNull.Value) ? (Int32)0 : (Int32)dr["HealthCheckPort"]; } catch { };
+            try { _HealthCheckPort = ((dr["HealthCheckPort"])==DBNull.Value) ? 0 : (Int32)dr["HealthCheckPort"]; } catch { };
             
             // This runs after all generated columns are assigned, so custom loading code can rely
             // on them.
@@ -1068,7 +1068,7 @@ namespace Teldalia.Common.Entities
 				// tracking and PropertyChanged apply. That setter resets the refresh stamp, so a
 				// later read can replace the instance assigned here with one from the data store.
 				// Assigning null sets the key to 0, which also clears the cache.
-				DeviceModelID = (value == null) ? (Int32)0 : value.ID;
+				DeviceModelID = (value == null) ? 0 : value.ID;
            }
 		}
 		/// <summary>
