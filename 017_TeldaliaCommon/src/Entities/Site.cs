@@ -495,7 +495,7 @@ namespace Teldalia.Common.Entities
             catch { }
             // A null group column maps to 0, which the rest of the class treats as "no group". The
             // CustomGroup getter only looks up IDs greater than 0.
-            try { _CustomGroupID = dr["CustomGroupID"] == DBNull.Value ? (Int32)0 : (Int32)dr["CustomGroupID"]; }
+            try { _CustomGroupID = dr["CustomGroupID"] == DBNull.Value ? 0 : (Int32)dr["CustomGroupID"]; }
             catch { }
             try { _Name = dr["Name"] == DBNull.Value ? string.Empty : (String)dr["Name"]; }
             catch { }
