@@ -337,7 +337,7 @@ namespace Teldalia.Common.Entities
 			SerializationEntry entry;
 			while(infoenum.MoveNext())
 			{
-				entry = (SerializationEntry)infoenum.Current;
+				entry = infoenum.Current;
 				values[entry.Name] = entry.Value;
 			}
 			
