@@ -219,7 +219,7 @@ namespace Teldalia.Common.Entities
             SerializationInfoEnumerator saEnumerator = info.GetEnumerator();
             while (saEnumerator.MoveNext())
             {
-                saObject = (SerializationEntry)saEnumerator.Current;
+                saObject = saEnumerator.Current;
                 // If a name appears twice, the later entry wins.
                 propertyList[saObject.Name] = saObject.Value;
             }
