@@ -69,7 +69,7 @@ namespace Teldalia.Common.Entities
                 SerializationEntry _entry;
                 while (_enumerator.MoveNext())
                     {
-                    _entry = (SerializationEntry)_enumerator.Current;
+                    _entry = _enumerator.Current;
                     _dic[_entry.Name] = _entry.Value;
                     }
 
