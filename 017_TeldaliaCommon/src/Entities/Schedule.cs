@@ -209,7 +209,7 @@ namespace Teldalia.Common.Entities
             SerializationInfoEnumerator enumerator = info.GetEnumerator();
             while (enumerator.MoveNext())
             {
-                SerializationEntry entry = (SerializationEntry)enumerator.Current;
+                SerializationEntry entry = enumerator.Current;
                 dictionary[entry.Name] = entry.Value;
             }
             // Each field is read on its own, and a failed conversion leaves only that field at its
