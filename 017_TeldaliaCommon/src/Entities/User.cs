@@ -217,7 +217,7 @@ namespace Teldalia.Common.Entities
             SerializationInfoEnumerator enumerator = info.GetEnumerator();
             while (enumerator.MoveNext())
             {
-                SerializationEntry entry = (SerializationEntry) enumerator.Current;
+                SerializationEntry entry = enumerator.Current;
                 dictionary[entry.Name] = entry.Value;
             }
             // Each field is read on its own and a bad or missing value is skipped, so the field
