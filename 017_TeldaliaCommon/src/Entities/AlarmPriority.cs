@@ -246,7 +246,7 @@ namespace Teldalia.Common.Entities
 				if (!IsEditable) throw new InvalidOperationException("Can't edit item.");
 				if (_AlarmPriorityID != value)
 				{
-					if (IsTrackingFieldChanges) TrackFieldValueChange("AlarmPriorityID", (object)_AlarmPriorityID, (object)value);
+					if (IsTrackingFieldChanges) TrackFieldValueChange("AlarmPriorityID", _AlarmPriorityID, value);
 					EntityChanged = true;
 					_AlarmPriorityID = value;
 					_AlarmPriorityIDChanged = true;
@@ -271,7 +271,7 @@ namespace Teldalia.Common.Entities
 				if (!IsEditable) throw new InvalidOperationException("Can't edit item.");
 				if (_AlarmPriorityNameResID != value)
 				{
-					if (IsTrackingFieldChanges) TrackFieldValueChange("AlarmPriorityNameResID", (object)_AlarmPriorityNameResID, (object)value);
+					if (IsTrackingFieldChanges) TrackFieldValueChange("AlarmPriorityNameResID", _AlarmPriorityNameResID, value);
 					EntityChanged = true;
 					_AlarmPriorityNameResID = value;
 					_AlarmPriorityName = string.Empty;
@@ -313,7 +313,7 @@ namespace Teldalia.Common.Entities
 				if (!IsEditable) throw new System.InvalidOperationException("Can't edit item.");
 				if (_IsDeleted != value)
 				{
-					if (IsTrackingFieldChanges) TrackFieldValueChange("IsDeleted", (object)_IsDeleted, (object)value);
+					if (IsTrackingFieldChanges) TrackFieldValueChange("IsDeleted", _IsDeleted, value);
 					EntityChanged = true;
 					_IsDeleted = value;
 					_IsDeletedChanged = true;
