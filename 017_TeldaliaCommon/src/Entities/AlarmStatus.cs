@@ -236,7 +236,7 @@ namespace Teldalia.Common.Entities
 				if (!IsEditable) throw new InvalidOperationException("Can't edit item.");
 				if (_AlarmStatusID != value)
 				{
-					if (IsTrackingFieldChanges) TrackFieldValueChange("AlarmStatusID", (object)_AlarmStatusID, (object)value);
+					if (IsTrackingFieldChanges) TrackFieldValueChange("AlarmStatusID", _AlarmStatusID, value);
 					EntityChanged = true;
 					_AlarmStatusID = value;
 					_AlarmStatusIDChanged = true;
@@ -261,7 +261,7 @@ namespace Teldalia.Common.Entities
 				if (!IsEditable) throw new InvalidOperationException("Can't edit item.");
 				if (_AlarmStatusNameResID != value)
 				{
-					if (IsTrackingFieldChanges) TrackFieldValueChange("AlarmStatusNameResID", (object)_AlarmStatusNameResID, (object)value);
+					if (IsTrackingFieldChanges) TrackFieldValueChange("AlarmStatusNameResID", _AlarmStatusNameResID, value);
 					EntityChanged = true;
 					_AlarmStatusNameResID = value;
 					_AlarmStatusName = string.Empty;
@@ -304,7 +304,7 @@ namespace Teldalia.Common.Entities
 				if (!IsEditable) throw new System.InvalidOperationException("Can't edit item.");
 				if (_IsDeleted != value)
 				{
-					if (IsTrackingFieldChanges) TrackFieldValueChange("IsDeleted", (object)_IsDeleted, (object)value);
+					if (IsTrackingFieldChanges) TrackFieldValueChange("IsDeleted", _IsDeleted, value);
 					EntityChanged = true;
 					_IsDeleted = value;
 					_IsDeletedChanged = true;
