@@ -716,7 +716,7 @@ namespace Teldalia.Common.Entities
         {
             AuxiliaryDevice compareItem = obj as AuxiliaryDevice;
             // Any object that is not an AuxiliaryDevice, including null, compares as not equal.
-            if (compareItem != (AuxiliaryDevice)null)
+            if (compareItem != null)
             {
                 // Only the stored column values are compared. The cached related objects are not,
                 // and strings use ordinal, case-sensitive equality.
