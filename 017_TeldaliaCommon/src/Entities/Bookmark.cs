@@ -422,7 +422,7 @@ namespace Teldalia.Common.Entities
 				// and the store reports User entities changed since the last recorded time;
 				// otherwise the cached object is returned, which may be null.
 				if (this.DataStore != null && _UserID > 0 && this.CheckEntityChangedTime<User>(ref updatedTime)) {
-					_User = (User)this.DataStore.FindEntityByID<User>(_UserID);
+					_User = this.DataStore.FindEntityByID<User>(_UserID);
 					_UserUpdatedTime = updatedTime;
 				}
 				return _User;
@@ -484,7 +484,7 @@ namespace Teldalia.Common.Entities
 			get {
 				DateTime updatedTime = _CameraUpdatedTime;
 				if (this.DataStore != null && _CameraID > 0 && this.CheckEntityChangedTime<Camera>(ref updatedTime)) {
-					_Camera = (Camera)this.DataStore.FindEntityByID<Camera>(_CameraID);
+					_Camera = this.DataStore.FindEntityByID<Camera>(_CameraID);
 					_CameraUpdatedTime = updatedTime;
 				}
 				return _Camera;
