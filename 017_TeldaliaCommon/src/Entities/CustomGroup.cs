@@ -268,7 +268,7 @@ namespace Teldalia.Common.Entities {
                 {
                     // The nodes list is replaced with the converted child groups, so child groups
                     // always come before devices or sites.
-                    nodes = (SortedBindingList<ITeldaliaTreeNode>)Children.ConvertItemType<ITeldaliaTreeNode>();
+                    nodes = Children.ConvertItemType<ITeldaliaTreeNode>();
                 }
 
                 if (GroupType == CustomGroupType.CustomGroup)
@@ -280,7 +280,7 @@ namespace Teldalia.Common.Entities {
                         SortedBindingList<Device> devices = new SortedBindingList<Device>();
                         devices.AddRange(this.Devices);
 
-                        SortedBindingList<ITeldaliaTreeNode> deviceNodes = (SortedBindingList<ITeldaliaTreeNode>)devices.ConvertItemType<ITeldaliaTreeNode>();
+                        SortedBindingList<ITeldaliaTreeNode> deviceNodes = devices.ConvertItemType<ITeldaliaTreeNode>();
                         nodes.AddList(deviceNodes);
                     }
                 }
@@ -288,7 +288,7 @@ namespace Teldalia.Common.Entities {
                 {
                     if (Sites != null)
                     {
-                        SortedBindingList<ITeldaliaTreeNode> siteNodes = (SortedBindingList<ITeldaliaTreeNode>)Sites.ConvertItemType<ITeldaliaTreeNode>();
+                        SortedBindingList<ITeldaliaTreeNode> siteNodes = Sites.ConvertItemType<ITeldaliaTreeNode>();
                         nodes.AddList(siteNodes);
                     }
                 }
