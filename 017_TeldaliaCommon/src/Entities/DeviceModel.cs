@@ -500,7 +500,7 @@ namespace Teldalia.Common.Entities
 				// the new refresh mark.
 				if (DataStore != null && _DeviceTypeID > 0 && CheckEntityChangedTime<DeviceType>(ref ModifiedTime))
 				{
-					_DeviceType = (DeviceType)DataStore.FindEntityByID<DeviceType>(_DeviceTypeID);
+					_DeviceType = DataStore.FindEntityByID<DeviceType>(_DeviceTypeID);
 					_DeviceTypeUpdatedTime = ModifiedTime;
 				}
 				return _DeviceType;
@@ -561,7 +561,7 @@ namespace Teldalia.Common.Entities
 				DateTime ModifiedTime = _ManufacturerUpdatedTime;
 				if (DataStore != null && _ManufacturerID > 0 && CheckEntityChangedTime<Manufacturer>(ref ModifiedTime))
 				{
-					_Manufacturer = (Manufacturer)DataStore.FindEntityByID<Manufacturer>(_ManufacturerID);
+					_Manufacturer = DataStore.FindEntityByID<Manufacturer>(_ManufacturerID);
 					_ManufacturerUpdatedTime = ModifiedTime;
 				}
 				return _Manufacturer;
