@@ -378,7 +378,7 @@ namespace Teldalia.Common.Entities
 				// ModifiedTime. Otherwise the cached object is returned, or null if none was set.
 				if (DataStore != null && _DeviceModelID > 0 && CheckEntityChangedTime<DeviceModel>(ref ModifiedTime))
 				{
-					_DeviceModel = (DeviceModel)DataStore.FindEntityByID<DeviceModel>(_DeviceModelID);
+					_DeviceModel = DataStore.FindEntityByID<DeviceModel>(_DeviceModelID);
 					_DeviceModelUpdatedTime = ModifiedTime;
 				}
 				return _DeviceModel;
