@@ -334,15 +334,15 @@ namespace Teldalia.Common.Entities
             // The column is declared as Int, and the boxed int is unboxed straight to the enum.
             // Unboxing to an enum with an int underlying type succeeds, and values outside 0 to 2
             // are kept as they are, not rejected.
-            try { _MessageType1 = ((dr["MessageType1"] == DBNull.Value) ? (RoomMessageType)RoomMessageType.Ordinary : (RoomMessageType)dr["MessageType1"]); }
+            try { _MessageType1 = ((dr["MessageType1"] == DBNull.Value) ? RoomMessageType.Ordinary : (RoomMessageType)dr["MessageType1"]); }
             catch { }
-            try { _MessageType2 = ((dr["MessageType2"] == DBNull.Value) ? (RoomMessageType)RoomMessageType.Ordinary : (RoomMessageType)dr["MessageType2"]); }
+            try { _MessageType2 = ((dr["MessageType2"] == DBNull.Value) ? RoomMessageType.Ordinary : (RoomMessageType)dr["MessageType2"]); }
             catch { }
-            try { _MessageType3 = ((dr["MessageType3"] == DBNull.Value) ? (RoomMessageType)RoomMessageType.Ordinary : (RoomMessageType)dr["MessageType3"]); }
+            try { _MessageType3 = ((dr["MessageType3"] == DBNull.Value) ? RoomMessageType.Ordinary : (RoomMessageType)dr["MessageType3"]); }
             catch { }
-            try { _MessageType4 = ((dr["MessageType4"] == DBNull.Value) ? (RoomMessageType)RoomMessageType.Ordinary : (RoomMessageType)dr["MessageType4"]); }
+            try { _MessageType4 = ((dr["MessageType4"] == DBNull.Value) ? RoomMessageType.Ordinary : (RoomMessageType)dr["MessageType4"]); }
             catch { }
-            try { _MessageType5 = ((dr["MessageType5"] == DBNull.Value) ? (RoomMessageType)RoomMessageType.Ordinary : (RoomMessageType)dr["MessageType5"]); }
+            try { _MessageType5 = ((dr["MessageType5"] == DBNull.Value) ? RoomMessageType.Ordinary : (RoomMessageType)dr["MessageType5"]); }
             catch { }
             try { _ColorOption1 = ((dr["ColorOption1"] == DBNull.Value) ? string.Empty : (String)dr["ColorOption1"]); }
             catch { }
