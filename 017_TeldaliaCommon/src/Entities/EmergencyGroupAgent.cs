@@ -251,7 +251,7 @@ namespace Teldalia.Common.Entities
 					// The old value is recorded before the field is overwritten.
 					if (IsTrackingFieldChanges) 
 					{ 
-						TrackFieldValueChange("EmergencyGroupAgentID", (object)_EmergencyGroupAgentID, (object)value); 
+						TrackFieldValueChange("EmergencyGroupAgentID", _EmergencyGroupAgentID, value); 
 					}
 					EntityChanged = true;
 					this._EmergencyGroupAgentID = value;
@@ -285,7 +285,7 @@ namespace Teldalia.Common.Entities
 				{
 					if (IsTrackingFieldChanges) 
 					{ 
-						TrackFieldValueChange("EmergencyGroupID", (object)_EmergencyGroupID, (object)value); 
+						TrackFieldValueChange("EmergencyGroupID", _EmergencyGroupID, value); 
 					}
 					EntityChanged = true;
 					this._EmergencyGroupID = value;
@@ -353,7 +353,7 @@ namespace Teldalia.Common.Entities
 				{
 					if (IsTrackingFieldChanges) 
 					{ 
-						TrackFieldValueChange("EmergencyAgentID", (object)_EmergencyAgentID, (object)value); 
+						TrackFieldValueChange("EmergencyAgentID", _EmergencyAgentID, value); 
 					}
 					EntityChanged = true;
 					this._EmergencyAgentID = value;
