@@ -475,7 +475,7 @@ namespace Teldalia.Common.Entities
 				// cached object, which may be null, is returned.
 				if (DataStore != null && _FailureID > 0 && this.CheckEntityChangedTime<Failure>(ref entityUpdatedTime)) 
 				{	
-					_Failure = (Failure) DataStore.FindEntityByID<Failure>(_FailureID);
+					_Failure = DataStore.FindEntityByID<Failure>(_FailureID);
 					_FailureUpdatedTime = entityUpdatedTime;
 				}
 				return _Failure;
@@ -545,7 +545,7 @@ namespace Teldalia.Common.Entities
 				// the last fetch; otherwise the cached User is returned.
 				if (DataStore != null && _UserID > 0 && this.CheckEntityChangedTime<User>(ref entityUpdatedTime)) 
 				{	
-					_User = (User) DataStore.FindEntityByID<User>(_UserID);
+					_User = DataStore.FindEntityByID<User>(_UserID);
 					_UserUpdatedTime = entityUpdatedTime;
 				}
 				return _User;
@@ -612,7 +612,7 @@ namespace Teldalia.Common.Entities
 				// since the last fetch; otherwise the cached AlarmStatus is returned.
 				if (DataStore != null && _AlarmStatusID > 0 && this.CheckEntityChangedTime<AlarmStatus>(ref entityUpdatedTime)) 
 				{	
-					_AlarmStatus = (AlarmStatus) DataStore.FindEntityByID<AlarmStatus>(_AlarmStatusID);
+					_AlarmStatus = DataStore.FindEntityByID<AlarmStatus>(_AlarmStatusID);
 					_AlarmStatusUpdatedTime = entityUpdatedTime;
 				}
 				return _AlarmStatus;
