@@ -412,11 +412,11 @@ namespace Teldalia.Common.Entities
             catch { }
             // A missing coordinate becomes 0.0, which is a valid latitude and longitude. Callers
             // cannot tell an unknown position from a real point at 0.
-            try { this._SOSLatitude = (dr["SOSLatitude"] == DBNull.Value) ? (System.Double)0 : (System.Double)dr["SOSLatitude"]; }
+            try { this._SOSLatitude = (dr["SOSLatitude"] == DBNull.Value) ? 0 : (System.Double)dr["SOSLatitude"]; }
             catch { }
-            try { this._SOSLongitude = (dr["SOSLongitude"] == DBNull.Value) ? (System.Double)0 : (System.Double)dr["SOSLongitude"]; }
+            try { this._SOSLongitude = (dr["SOSLongitude"] == DBNull.Value) ? 0 : (System.Double)dr["SOSLongitude"]; }
             catch { }
-            try { this._SOSAltitude = (dr["SOSAltitude"] == DBNull.Value) ? (System.Double)0 : (System.Double)dr["SOSAltitude"]; }
+            try { this._SOSAltitude = (dr["SOSAltitude"] == DBNull.Value) ? 0 : (System.Double)dr["SOSAltitude"]; }
             catch { }
             try { this._SOSOperator = (dr["SOSOperator"] == DBNull.Value) ? String.Empty : (System.String)dr["SOSOperator"]; }
             catch { }
