@@ -314,7 +314,7 @@ namespace Teldalia.Common.Entities
         {
             // Both sides are cast to TeldaliaBase so that the base type's null comparison is used;
             // an object of another type or null gives false.
-            if ((TeldaliaBase)(obj as Language) != (TeldaliaBase)null) {
+            if ((obj as Language) != null) {
                 Language cobj = obj as Language;
                 if (this.LanguageID == cobj.LanguageID &&
                     this.CultureName == cobj.CultureName &&
