@@ -305,7 +305,7 @@ namespace Teldalia.Common.Entities
 
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            if ((TeldaliaBase)(obj as Layout) != (TeldaliaBase)null) {
+            if ((obj as Layout) != null) {
                 Layout cobj = obj as Layout;
                 if (this.LayoutID == cobj.LayoutID &&
                     this.Description == cobj.Description &&
