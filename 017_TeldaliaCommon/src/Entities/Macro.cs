@@ -158,10 +158,10 @@ private	User	_User = null;
 			// A null name differs from String.Empty and is written; the deserializing side then
 			// converts the null entry back, so the omission rule only covers the empty string.
 			if (_MacroName != String.Empty)
-			{info.AddValue("MacroName", (object)_MacroName);}
+			{info.AddValue("MacroName", _MacroName);}
 			
 			if (_MacroDescription != String.Empty)
-			{info.AddValue("MacroDescription", (object)_MacroDescription);}
+			{info.AddValue("MacroDescription", _MacroDescription);}
 			
 			if (_FirstCommandID != 0)
 			{info.AddValue("FirstCommandID", (_FirstCommandID));}
