@@ -185,12 +185,12 @@ namespace Teldalia.Common.Entities
             catch { }
             try
             {
-                _CenterLat = (dr["CenterLat"] == DBNull.Value) ? (double)0 : (double)dr["CenterLat"];
+                _CenterLat = (dr["CenterLat"] == DBNull.Value) ? 0 : (double)dr["CenterLat"];
             }
             catch { }
             try
             {
-                _CenterLong = (dr["CenterLong"] == DBNull.Value) ? (double)0 : (double)dr["CenterLong"];
+                _CenterLong = (dr["CenterLong"] == DBNull.Value) ? 0 : (double)dr["CenterLong"];
             }
             catch { }
             try
