@@ -329,7 +329,7 @@ namespace Teldalia.Common.Entities {
                 // and CheckEntityChangedTime reports a change since updatedTime. In every other
                 // case the cached object, possibly null, is returned.
                 if ((DataStore != null) && (this._RecognitionAreaSettingID > 0) && this.CheckEntityChangedTime<RecognitionAreaSetting>(ref updatedTime)) {
-                    this._RecognitionAreaSetting = (RecognitionAreaSetting)DataStore.FindEntityByID<RecognitionAreaSetting>(this._RecognitionAreaSettingID);
+                    this._RecognitionAreaSetting = DataStore.FindEntityByID<RecognitionAreaSetting>(this._RecognitionAreaSettingID);
                     // The time is stored only after the fetch succeeds, so a failed lookup is
                     // retried on the next read.
                     this._RecognitionAreaSettingUpdatedTime = updatedTime;
