@@ -310,7 +310,7 @@ namespace Teldalia.Common.Entities
 						// The old and new values are recorded before the field is overwritten, so
 						// the tracker sees the value before the change.
 						if (this.IsTrackingFieldChanges)
-							TrackFieldValueChange("RecognitionServerLogID", (object)_RecognitionServerLogID, (object)value);
+							TrackFieldValueChange("RecognitionServerLogID", _RecognitionServerLogID, value);
 
 						// EntityChanged and the per-field flag are set before OnPropertyChanged,
 						// so listeners see a record already marked as changed.
@@ -346,7 +346,7 @@ namespace Teldalia.Common.Entities
 			    if (_RecognitionObjectName != value)
 			    {
 						if (this.IsTrackingFieldChanges)
-							TrackFieldValueChange("RecognitionObjectName", (object)_RecognitionObjectName, (object)value);
+							TrackFieldValueChange("RecognitionObjectName", _RecognitionObjectName, value);
 
 						EntityChanged = true;
 						_RecognitionObjectName = value;
@@ -378,7 +378,7 @@ namespace Teldalia.Common.Entities
 			    if (_PlateLeftTopX != value)
 			    {
 						if (this.IsTrackingFieldChanges)
-							TrackFieldValueChange("PlateLeftTopX", (object)_PlateLeftTopX, (object)value);
+							TrackFieldValueChange("PlateLeftTopX", _PlateLeftTopX, value);
 
 						EntityChanged = true;
 						_PlateLeftTopX = value;
@@ -410,7 +410,7 @@ namespace Teldalia.Common.Entities
 			    if (_PlateLeftTopY != value)
 			    {
 						if (this.IsTrackingFieldChanges)
-							TrackFieldValueChange("PlateLeftTopY", (object)_PlateLeftTopY, (object)value);
+							TrackFieldValueChange("PlateLeftTopY", _PlateLeftTopY, value);
 
 						EntityChanged = true;
 						_PlateLeftTopY = value;
@@ -442,7 +442,7 @@ namespace Teldalia.Common.Entities
 			    if (_PlateRightBottomX != value)
 			    {
 						if (this.IsTrackingFieldChanges)
-							TrackFieldValueChange("PlateRightBottomX", (object)_PlateRightBottomX, (object)value);
+							TrackFieldValueChange("PlateRightBottomX", _PlateRightBottomX, value);
 
 						EntityChanged = true;
 						_PlateRightBottomX = value;
@@ -474,7 +474,7 @@ namespace Teldalia.Common.Entities
 			    if (_PlateRightBottomY != value)
 			    {
 						if (this.IsTrackingFieldChanges)
-							TrackFieldValueChange("PlateRightBottomY", (object)_PlateRightBottomY, (object)value);
+							TrackFieldValueChange("PlateRightBottomY", _PlateRightBottomY, value);
 
 						EntityChanged = true;
 						_PlateRightBottomY = value;
@@ -508,7 +508,7 @@ namespace Teldalia.Common.Entities
 			    if (_Latitude != value)
 			    {
 						if (this.IsTrackingFieldChanges)
-							TrackFieldValueChange("Latitude", (object)_Latitude, (object)value);
+							TrackFieldValueChange("Latitude", _Latitude, value);
 
 						EntityChanged = true;
 						_Latitude = value;
@@ -540,7 +540,7 @@ namespace Teldalia.Common.Entities
 			    if (_Longitude != value)
 			    {
 						if (this.IsTrackingFieldChanges)
-							TrackFieldValueChange("Longitude", (object)_Longitude, (object)value);
+							TrackFieldValueChange("Longitude", _Longitude, value);
 
 						EntityChanged = true;
 						_Longitude = value;
@@ -572,7 +572,7 @@ namespace Teldalia.Common.Entities
 			    if (_Description != value)
 			    {
 						if (this.IsTrackingFieldChanges)
-							TrackFieldValueChange("Description", (object)_Description, (object)value);
+							TrackFieldValueChange("Description", _Description, value);
 
 						EntityChanged = true;
 						_Description = value;
@@ -604,7 +604,7 @@ namespace Teldalia.Common.Entities
 			    if (_Gender != value)
 			    {
 						if (this.IsTrackingFieldChanges)
-							TrackFieldValueChange("Gender", (object)_Gender, (object)value);
+							TrackFieldValueChange("Gender", _Gender, value);
 
 						EntityChanged = true;
 						_Gender = value;
@@ -636,7 +636,7 @@ namespace Teldalia.Common.Entities
 			    if (_Age != value)
 			    {
 						if (this.IsTrackingFieldChanges)
-							TrackFieldValueChange("Age", (object)_Age, (object)value);
+							TrackFieldValueChange("Age", _Age, value);
 
 						EntityChanged = true;
 						_Age = value;
@@ -668,7 +668,7 @@ namespace Teldalia.Common.Entities
 			    if (_RecognitionRate != value)
 			    {
 						if (this.IsTrackingFieldChanges)
-							TrackFieldValueChange("RecognitionRate", (object)_RecognitionRate, (object)value);
+							TrackFieldValueChange("RecognitionRate", _RecognitionRate, value);
 
 						EntityChanged = true;
 						_RecognitionRate = value;
@@ -700,7 +700,7 @@ namespace Teldalia.Common.Entities
 			    if (_CommandResult != value)
 			    {
 						if (this.IsTrackingFieldChanges)
-							TrackFieldValueChange("CommandResult", (object)_CommandResult, (object)value);
+							TrackFieldValueChange("CommandResult", _CommandResult, value);
 
 						EntityChanged = true;
 						_CommandResult = value;
@@ -732,7 +732,7 @@ namespace Teldalia.Common.Entities
 			    if (_SavedFileID != value)
 			    {
 						if (this.IsTrackingFieldChanges)
-							TrackFieldValueChange("SavedFileID", (object)_SavedFileID, (object)value);
+							TrackFieldValueChange("SavedFileID", _SavedFileID, value);
 
 						EntityChanged = true;
 						_SavedFileID = value;
@@ -803,7 +803,7 @@ namespace Teldalia.Common.Entities
 			    if (_RecognitionViolationTypeID != value)
 			    {
 						if (this.IsTrackingFieldChanges)
-							TrackFieldValueChange("RecognitionViolationTypeID", (object)_RecognitionViolationTypeID, (object)value);
+							TrackFieldValueChange("RecognitionViolationTypeID", _RecognitionViolationTypeID, value);
 
 						EntityChanged = true;
 						_RecognitionViolationTypeID = value;
