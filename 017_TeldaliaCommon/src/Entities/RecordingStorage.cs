@@ -470,7 +470,7 @@ namespace Teldalia.Common.Entities
                 // the refresh time, so the next get may replace this object with the store's copy.
                 // Setting null also clears the cache through the ID setter.
                 _StorageServer = value;
-                this.StorageServerID = (value == null) ? 0 : (int)value.ID;
+                this.StorageServerID = (value == null) ? 0 : value.ID;
             }
         }
 
@@ -531,7 +531,7 @@ namespace Teldalia.Common.Entities
                 // The same ordering applies as for StorageServer. Null maps to 0, which the table
                 // allows for this column.
                 _NetworkDrive = value;
-                this.NetworkDriveID = (value == null) ? 0 : (int)value.ID;
+                this.NetworkDriveID = (value == null) ? 0 : value.ID;
             }
         }
 
@@ -867,7 +867,7 @@ namespace Teldalia.Common.Entities
                 // Example: 500000 MB total, 100000 MB unknown use, MaximumRecordSpace 25 gives
                 // (500000 - 100000) * 25 / 100 = 100000 MB. Without volume information there is no
                 // base to take a share of, so the result is 0.
-                if ((int)MaximumRecordUnitType == (int)AllocationUnitTypeEnum.Size)
+                if (MaximumRecordUnitType == AllocationUnitTypeEnum.Size)
                     return MaximumRecordSpace;
                 else if (VolumeInformation == null)
                     return 0;
