@@ -122,7 +122,7 @@ namespace Teldalia.Common.Entities {
 		#endregion // Data Encapsulation
 		#region Changed Fields
 		public override void ResetChangeFlags() {
-			(this as ResourceText)._ResetChangeFlags();
+			this._ResetChangeFlags();
 			ResetCustomChangeFlags();
 		}
 		private void _ResetChangeFlags() {
