@@ -273,7 +273,7 @@ namespace Teldalia.Common.Entities
         // otherwise the cached value, possibly null, is returned.
         if (DataStore != null && _StorageServerID > 0 && CheckEntityChangedTime<StorageServer>(ref tmpTime))
         {
-          _StorageServer = (StorageServer)DataStore.FindEntityByID<StorageServer>(_StorageServerID);
+          _StorageServer = DataStore.FindEntityByID<StorageServer>(_StorageServerID);
           _StorageServerUpdatedTime = tmpTime;
         }
         return _StorageServer;
@@ -324,7 +324,7 @@ namespace Teldalia.Common.Entities
         // Without a store or with ID 0 the cached Device is returned unchanged, possibly null.
         if (DataStore != null && _DeviceID > 0 && CheckEntityChangedTime<Device>(ref tmpTime))
         {
-          _Device = (Device)DataStore.FindEntityByID<Device>(_DeviceID);
+          _Device = DataStore.FindEntityByID<Device>(_DeviceID);
           _DeviceUpdatedTime = tmpTime;
         }
         return _Device;
@@ -378,7 +378,7 @@ namespace Teldalia.Common.Entities
         if (DataStore != null && _FailoverSSID > 0 && CheckEntityChangedTime<StorageServer>(ref tmpTime))
         {
           // The lookup runs only with an attached store, a positive ID and a reported change.
-          _FailoverSS = (StorageServer)DataStore.FindEntityByID<StorageServer>(_FailoverSSID);
+          _FailoverSS = DataStore.FindEntityByID<StorageServer>(_FailoverSSID);
           _FailoverSSUpdatedTime = tmpTime;
         }
         return _FailoverSS;
