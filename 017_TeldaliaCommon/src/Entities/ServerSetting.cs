@@ -339,7 +339,7 @@ namespace Teldalia.Common.Entities
                     if (IsTrackingFieldChanges)
                         TrackFieldValueChange("Attribute", _Attribute, value);
                     EntityChanged = true;
-                    _Attribute = (string)value;
+                    _Attribute = value;
                     _AttributeChanged = true;
                     
                     OnPropertyChanged("Attribute");
@@ -373,7 +373,7 @@ namespace Teldalia.Common.Entities
                     if (IsTrackingFieldChanges)
                         TrackFieldValueChange("Value", _Value, value);
                     EntityChanged = true;
-                    _Value = (string)value;
+                    _Value = value;
                     _ValueChanged = true;
                     
                     OnPropertyChanged("Value");
