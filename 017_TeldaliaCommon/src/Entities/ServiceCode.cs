@@ -301,7 +301,7 @@ namespace Teldalia.Common.Entities
                     if (IsTrackingFieldChanges)
                         TrackFieldValueChange("Color", _Color, value);
                     EntityChanged = true;
-                    _Color = (string)value;
+                    _Color = value;
                     _ColorChanged = true;
                     
                     OnPropertyChanged("Color");
