@@ -1170,7 +1170,7 @@ namespace Teldalia.Common.Entities
 					return false;
 			}
 
-			const int SUPPORT_PACKAGE_LENGTH = (int)(FILE_CHUNK_BYTES);
+			const int SUPPORT_PACKAGE_LENGTH = FILE_CHUNK_BYTES;
 
 			// FileShare.ReadWrite lets the file be read while other handles hold it open for
 			// writing.
