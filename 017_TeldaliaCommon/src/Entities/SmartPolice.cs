@@ -185,7 +185,7 @@ namespace Teldalia.Common.Entities
 			info.AddValue("DateTimeAdded", _DateTimeAdded);
 			if (_CameraID != 0) { info.AddValue("CameraID", _CameraID); }
 			
-			info.AddValue("EntityChanged", (bool)(EntityChanged));
+			info.AddValue("EntityChanged", EntityChanged);
 
 			GetCustomObjectData(info, context);
 		}
