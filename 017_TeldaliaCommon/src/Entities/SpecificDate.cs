@@ -225,7 +225,7 @@ namespace Teldalia.Common.Entities
         // reports a change; otherwise the cached instance, possibly null, is returned.
         if (DataStore != null && _ScheduleID > 0 && CheckEntityChangedTime<Schedule>(ref tmpTime))
         {
-          _Schedule = (Schedule)DataStore.FindEntityByID<Schedule>(_ScheduleID);
+          _Schedule = DataStore.FindEntityByID<Schedule>(_ScheduleID);
           // The refresh time is stored only after a successful lookup, so a failed lookup leaves
           // the old time in place.
           _ScheduleUpdatedTime = tmpTime;
