@@ -421,7 +421,7 @@ namespace Teldalia.Common.Entities
                 _HealthCheck = value;
                 // Assigning the object also sets the ID through the property setter. That setter
                 // enforces IsEditable, tracks the change, and clears the refresh time.
-                HealthCheckID = (value == (HealthCheck)null) ? 0 : value.ID;
+                HealthCheckID = (value == null) ? 0 : value.ID;
             }
         }
         private DateTime _HealthCheckUpdatedTime = DateTime.MinValue;
@@ -475,7 +475,7 @@ namespace Teldalia.Common.Entities
             set
             {
                 _Device = value;
-                DeviceID = (value == (Device)null) ? 0 : value.ID;
+                DeviceID = (value == null) ? 0 : value.ID;
             }
         }
         private DateTime _DeviceUpdatedTime = DateTime.MinValue;
@@ -529,7 +529,7 @@ namespace Teldalia.Common.Entities
             set
             {
                 _Server = value;
-                ServerID = (value == (Server)null) ? 0 : value.ID;
+                ServerID = (value == null) ? 0 : value.ID;
             }
         }
         private DateTime _ServerUpdatedTime = DateTime.MinValue;
