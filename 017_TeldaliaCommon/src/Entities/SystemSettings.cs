@@ -296,7 +296,7 @@ namespace Teldalia.Common.Entities
 		{
 			SystemSetting compareTo = obj as SystemSetting;
 			// Null, or an object of another type, never compares equal.
-			if (compareTo != (SystemSetting)null)
+			if (compareTo != null)
 			{
 				// String fields compare by value with ==. Custom fields are consulted only when
 				// requested, and only after every generated field already matches.
@@ -1042,7 +1042,7 @@ namespace Teldalia.Common.Entities
 		public override bool AreFieldsEqual(object obj, bool includeCustomFields)
 		{
 			SystemSpec compareTo = obj as SystemSpec;
-			if (compareTo != (SystemSpec)null)
+			if (compareTo != null)
 			{
 				// Every persisted column, including IsDeleted, must match. Custom fields are
 				// checked only when requested and only after that.
