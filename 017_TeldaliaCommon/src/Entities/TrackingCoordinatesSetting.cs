@@ -366,7 +366,7 @@ if (_CameraID != value)
 				// possibly null, is returned.
 				if ((this.DataStore != null) && (this._CameraID > 0) && (this.CheckEntityChangedTime<Camera>(ref TempTime) == true))
 				{
-					_Camera  = (Camera)(DataStore.FindEntityByID<Camera>(this._CameraID));
+					_Camera  = DataStore.FindEntityByID<Camera>(this._CameraID);
 					_CameraUpdatedTime = TempTime;
 				}
 				return _Camera;
