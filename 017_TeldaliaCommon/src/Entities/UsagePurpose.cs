@@ -133,7 +133,7 @@ namespace Teldalia.Common.Entities
 			catch { }
 			// Convert.ToBoolean accepts bit values as well as numeric ones, where a direct cast
 			// would only accept a boxed bool. DBNull reads as false.
-			try { _IsDeleted = ((dr["IsDeleted"] == DBNull.Value) ? false : (bool)Convert.ToBoolean(dr["IsDeleted"])); }
+			try { _IsDeleted = ((dr["IsDeleted"] == DBNull.Value) ? false : Convert.ToBoolean(dr["IsDeleted"])); }
 			catch { }
 
 			this.CustomLoadFromReader();
