@@ -393,23 +393,23 @@ namespace Teldalia.Common.Entities
 			}
 			if (_UserName != string.Empty)
 			{
-			    info.AddValue("UserName", (object)_UserName);
+			    info.AddValue("UserName", _UserName);
 			}
 			if (_Password != string.Empty)
 			{
-			    info.AddValue("Password", (object)_Password);
+			    info.AddValue("Password", _Password);
 			}
 			if (_FirstName != string.Empty)
 			{
-			    info.AddValue("FirstName", (object)_FirstName);
+			    info.AddValue("FirstName", _FirstName);
 			}
 			if (_LastName != string.Empty)
 			{
-			    info.AddValue("LastName", (object)_LastName);
+			    info.AddValue("LastName", _LastName);
 			}
 			if (_Description != string.Empty)
 			{
-			    info.AddValue("Description", (object)_Description);
+			    info.AddValue("Description", _Description);
 			}
 			if (_ActiveDirectoryLogin == true)
 			{
@@ -421,15 +421,15 @@ namespace Teldalia.Common.Entities
 			}
 			if (_Email != string.Empty)
 			{
-			    info.AddValue("Email", (object)_Email);
+			    info.AddValue("Email", _Email);
 			}
 			if (_Telephone != string.Empty)
 			{
-			    info.AddValue("Telephone", (object)_Telephone);
+			    info.AddValue("Telephone", _Telephone);
 			}
 			if (_Mobile != string.Empty)
 			{
-			    info.AddValue("Mobile", (object)_Mobile);
+			    info.AddValue("Mobile", _Mobile);
 			}
                 // Dates are always written, even MinValue.
                 info.AddValue("DateTimeAdded", _DateTimeAdded);
@@ -451,7 +451,7 @@ namespace Teldalia.Common.Entities
 			    info.AddValue("CustomGroupID", _CustomGroupID);
 			}
             // UserKind is always written because its default is a valid kind.
-            info.AddValue("UserKind", (object)_UserKind);
+            info.AddValue("UserKind", _UserKind);
 
             // Written so the receiving side can restore whether this entity has unsaved edits.
             info.AddValue("EntityChanged", EntityChanged);
