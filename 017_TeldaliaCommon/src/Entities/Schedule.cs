@@ -1467,7 +1467,7 @@ namespace Teldalia.Common.Entities
         /// </summary>
         private bool IsInRecurrenceRange(DateTime date)
         {
-            if (RecurrencePattern == (Recurrence)0 || RecurrencePattern == Recurrence.Specific)
+            if (RecurrencePattern == Recurrence.None || RecurrencePattern == Recurrence.Specific)
                 return true;
             // Both bounds are compared as full DateTime values. A RecurrenceStart that carries a
             // time of day therefore excludes the midnight of its own first day, because callers
