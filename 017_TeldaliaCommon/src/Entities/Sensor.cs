@@ -469,8 +469,7 @@ namespace Teldalia.Common.Entities
             // Deserialisation code for IsSensorOn
             if (dicInfo.ContainsKey("IsSensorOn"))
             {
-                object val = Convert.ChangeType(dicInfo["IsSensorOn"], typeof(bool));
-                _IsSensorOn = (bool)val;
+                _IsSensorOn = (bool)Convert.ChangeType(dicInfo["IsSensorOn"], typeof(bool));
             }
         }
         #endregion
