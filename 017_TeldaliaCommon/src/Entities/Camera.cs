@@ -1045,9 +1045,9 @@ namespace Teldalia.Common.Entities {
             // Scans every Event in the DataStore on each call, looking for an LPR detection on
             // this device.
             get {
-                SortedBindingList<Entities.Event> p_events = this.DataStore.GetEntityList<Entities.Event>();
-                foreach(var p_event in p_events) {
-                    if(p_event.EventTypeEnum == EventTypeEnum.LPRDetection && p_event.DeviceID == this.DeviceID) {
+                SortedBindingList<Entities.Event> events = this.DataStore.GetEntityList<Entities.Event>();
+                foreach(var evt in events) {
+                    if(evt.EventTypeEnum == EventTypeEnum.LPRDetection && evt.DeviceID == this.DeviceID) {
                         return true;
                     }
                 }
