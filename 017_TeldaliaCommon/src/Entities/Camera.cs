@@ -1762,18 +1762,18 @@ namespace Teldalia.Common.Entities {
                 }
                 double[] x = new double[m];
                 double[] y = new double[m];
-                double[] m_e = new double[m];
+                double[] tangents = new double[m];
 
                 for (i = 0; i < m; i++) {
-                    m_e[i] = 0.0f;
+                    tangents[i] = 0.0f;
                 }
                 for(i = 0; i < m; i++) {
                     x[i] = refData.Keys[i];
                     y[i] = refData.Values[i];
                 }
-                // Fills m_e with the slopes at each point. These must be ready before the Hermite
+                // Fills tangents with the slopes at each point. These must be ready before the Hermite
                 // evaluation below.
-                estimateTangents(ref x, ref y, ref m_e, m);
+                EstimateTangents(ref x, ref y, ref tangents, m);
                 // The number of steps per segment is the whole x span, not the segment's own
                 // width. This is dense enough that each integer x in a segment is hit at least
                 // once.
@@ -1796,7 +1796,7 @@ namespace Teldalia.Common.Entities {
                             double h01 = (-2 * t3 + 3 * t2);
                             double h11 = (t3 - t2);
 
-                            double fx = h00 * y[i] + h10 * deltax * m_e[i] + h01 * y[i + 1] + h11 * deltax * m_e[i + 1];
+                            double fx = h00 * y[i] + h10 * deltax * tangents[i] + h01 * y[i + 1] + h11 * deltax * tangents[i + 1];
                             // Keys are the x value rounded half up. Later hits on the same rounded
                             // x are ignored. Values are rounded to whole numbers.
                             if (!this._PTZInterpolatedData.ContainsKey(Convert.ToInt32(x[i] + (deltat * deltax) + 0.5)))
@@ -1824,7 +1824,7 @@ namespace Teldalia.Common.Entities {
         /// more than 9, both tangents are scaled back to radius 3 so the curve does not overshoot.
         /// At least two points are needed, or distances[n - 2] is out of range.
         /// </summary>
-        private void estimateTangents(ref double[] x, ref double[] y, ref double[] m, int nSize) {
+        private void EstimateTangents(ref double[] x, ref double[] y, ref double[] m, int nSize) {
             int n = nSize;
             double[] distances = new double[n];
             for (int i = 0; i < n - 1; i++) {
