@@ -745,14 +745,14 @@ namespace Teldalia.Common.Entities
         /// </summary>
         public override Boolean AreFieldsEqual(Object obj, Boolean includeCustomFields)
         {
-            AssetHistory entity2 = obj as AssetHistory;
-            if (entity2 == null) return false;
-            if (AssetHistoryID != entity2.AssetHistoryID) return false;
-            if (SiteID != entity2.SiteID) return false;
-            if (DeviceID != entity2.DeviceID) return false;
-            if (AssetChangeType != entity2.AssetChangeType) return false;
-            if (DateTimeChanged != entity2.DateTimeChanged) return false;
-            if (Description != entity2.Description) return false;
+            AssetHistory other = obj as AssetHistory;
+            if (other == null) return false;
+            if (AssetHistoryID != other.AssetHistoryID) return false;
+            if (SiteID != other.SiteID) return false;
+            if (DeviceID != other.DeviceID) return false;
+            if (AssetChangeType != other.AssetChangeType) return false;
+            if (DateTimeChanged != other.DateTimeChanged) return false;
+            if (Description != other.Description) return false;
             if (includeCustomFields)
                 return AreCustomFieldsEqual(obj);
             else
