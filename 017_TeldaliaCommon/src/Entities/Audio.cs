@@ -532,11 +532,11 @@ namespace Teldalia.Common.Entities
         /// </summary>
         public override Boolean AreFieldsEqual(Object obj, Boolean includeCustomFields)
         {
-            Audio entity2 = obj as Audio;
-            if (entity2 == null) return false;
-            if (AudioID != entity2.AudioID) return false;
-            if (DeviceID != entity2.DeviceID) return false;
-            if (IsDeleted != entity2.IsDeleted) return false;
+            Audio other = obj as Audio;
+            if (other == null) return false;
+            if (AudioID != other.AudioID) return false;
+            if (DeviceID != other.DeviceID) return false;
+            if (IsDeleted != other.IsDeleted) return false;
             if (includeCustomFields)
                 return AreCustomFieldsEqual(obj);
             else
