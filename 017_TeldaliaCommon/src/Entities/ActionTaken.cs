@@ -373,10 +373,10 @@ namespace Teldalia.Common.Entities
 
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            ActionTaken __Item = obj as ActionTaken;
-            if (__Item != null) {
+            ActionTaken other = obj as ActionTaken;
+            if (other != null) {
                 // Compares only the four mapped columns; the cached Resource and name are ignored.
-                if ((this.ActionTakenID == __Item.ActionTakenID) && (this.ActionTakenNameResID == __Item.ActionTakenNameResID) && (this.IsDeleted == __Item.IsDeleted) && (this.TakenType == __Item.TakenType))
+                if ((this.ActionTakenID == other.ActionTakenID) && (this.ActionTakenNameResID == other.ActionTakenNameResID) && (this.IsDeleted == other.IsDeleted) && (this.TakenType == other.TakenType))
                 {
                     if (!includeCustomFields) {
                         return true;
