@@ -424,17 +424,17 @@ namespace Teldalia.Common.Entities
 
 		public override bool AreFieldsEqual(object obj, bool includeCustomFields)
 		{
-			AdministrativeDistrict cObj = obj as AdministrativeDistrict;
+			AdministrativeDistrict other = obj as AdministrativeDistrict;
 			
-			if (cObj != null)
+			if (other != null)
 			{
 				// Coordinates use exact double equality, so values that differ only by rounding
 				// compare unequal.
-				if (this.AdministrativeDistrictID == cObj.AdministrativeDistrictID &&
-					this.DistrictLatitude == cObj.DistrictLatitude &&
-					this.DistrictLongitude == cObj.DistrictLongitude &&
-					this.DistrictAltitude == cObj.DistrictAltitude &&
-					this.SiteID == cObj.SiteID)
+				if (this.AdministrativeDistrictID == other.AdministrativeDistrictID &&
+					this.DistrictLatitude == other.DistrictLatitude &&
+					this.DistrictLongitude == other.DistrictLongitude &&
+					this.DistrictAltitude == other.DistrictAltitude &&
+					this.SiteID == other.SiteID)
 				{
 					if (!includeCustomFields)
 						return true;
