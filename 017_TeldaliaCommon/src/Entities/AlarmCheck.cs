@@ -987,21 +987,21 @@ namespace Teldalia.Common.Entities
 		/// <returns>True if field values are the same.</returns>
 		public override bool AreFieldsEqual(object obj, bool includeCustomFields)
 		{
-			AlarmCheck type = obj as AlarmCheck;
-			if (type != null)
+			AlarmCheck other = obj as AlarmCheck;
+			if (other != null)
 			{
-				bool areEqual =	(AlarmCheckID == type.AlarmCheckID &&
-					ActionLogID == type.ActionLogID &&
-					UserID == type.UserID &&
-					CheckDateTime == type.CheckDateTime &&
-					CheckTimeOfDay == type.CheckTimeOfDay &&
-					Notes == type.Notes &&
-					AlarmStatusID == type.AlarmStatusID &&
-					ActionTakenID == type.ActionTakenID &&
-					AlarmPriorityID == type.AlarmPriorityID &&
-					AlarmCategoryID == type.AlarmCategoryID &&
-					CompletedTime == type.CompletedTime &&
-					CompletedNote == type.CompletedNote );
+				bool areEqual =	(AlarmCheckID == other.AlarmCheckID &&
+					ActionLogID == other.ActionLogID &&
+					UserID == other.UserID &&
+					CheckDateTime == other.CheckDateTime &&
+					CheckTimeOfDay == other.CheckTimeOfDay &&
+					Notes == other.Notes &&
+					AlarmStatusID == other.AlarmStatusID &&
+					ActionTakenID == other.ActionTakenID &&
+					AlarmPriorityID == other.AlarmPriorityID &&
+					AlarmCategoryID == other.AlarmCategoryID &&
+					CompletedTime == other.CompletedTime &&
+					CompletedNote == other.CompletedNote );
 				if(!areEqual)
 					return false;
 
