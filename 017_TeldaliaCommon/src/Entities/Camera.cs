@@ -4701,52 +4701,52 @@ namespace Teldalia.Common.Entities {
         /// </summary>
         public override bool AreFieldsEqual(object obj, bool includeCustomFields) {
             
-            Camera xxCamera = obj as Camera;
-            if(xxCamera != null) {
-                if(this.CameraID == xxCamera.CameraID
-                    && this.DeviceID == xxCamera.DeviceID
-                    && this.VideoAnalysisSettingID == xxCamera.VideoAnalysisSettingID
-                    && this.ConnectionType == xxCamera.ConnectionType
-                    && this.BrightnessAdjust == xxCamera.BrightnessAdjust
-                    && this.ContrastAdjust == xxCamera.ContrastAdjust
-                    && this.HueAdjust == xxCamera.HueAdjust
-                    && this.SaturationAdjust == xxCamera.SaturationAdjust
-                    && this.PreEventRecording == xxCamera.PreEventRecording
-                    && this.PostEventRecording == xxCamera.PostEventRecording
-                    && this.ManualRecordingLength == xxCamera.ManualRecordingLength
-                    && this.PTZEnabled == xxCamera.PTZEnabled
-                    && this.MulticastIP == xxCamera.MulticastIP
-                    && this.MulticastPort == xxCamera.MulticastPort
-                    && this.MotionIgnoreSeconds == xxCamera.MotionIgnoreSeconds
-                    && this.VADetectType == xxCamera.VADetectType
-                    && this.LowFrameRate == xxCamera.LowFrameRate
-                    && this.LowResolutionID == xxCamera.LowResolutionID
-                    && this.NormalFrameRate == xxCamera.NormalFrameRate
-                    && this.NormalResolutionID == xxCamera.NormalResolutionID
-                    && this.LiveFrameRate == xxCamera.LiveFrameRate
-                    && this.LiveResolutionID == xxCamera.LiveResolutionID
-                    && this.HardwareFrameRate == xxCamera.HardwareFrameRate
-                    && this.HardwareResolutionID == xxCamera.HardwareResolutionID
-                    && this.EnableTourTypes == xxCamera.EnableTourTypes
-                    && this.IsRecordDayOverride == xxCamera.IsRecordDayOverride
-                    && this.MaximumRecordDays == xxCamera.MaximumRecordDays
-                    && this.UseRecompress == xxCamera.UseRecompress
-                    && this.RecognitionSettingID == xxCamera.RecognitionSettingID
-                    && this.LiveStreamNo == xxCamera.LiveStreamNo
-                    && this.RecordStreamNo == xxCamera.RecordStreamNo
-                    && this.VAStreamNo == xxCamera.VAStreamNo
-                    && this.TrackingPTZCameraID == xxCamera.TrackingPTZCameraID
-                    && this.HomePresetNo == xxCamera.HomePresetNo
-                    && this.MaxZoomLevel == xxCamera.MaxZoomLevel
-                    && this.DefaultPTZSpeed == xxCamera.DefaultPTZSpeed
-                    && this.TrackingHoldTime == xxCamera.TrackingHoldTime
-                    && this.IsFailoverRecording == xxCamera.IsFailoverRecording
-                    && this.FailoverRecordStreamNo == xxCamera.FailoverRecordStreamNo
-                    && this.IsFailoverRecordLowFrameRate == xxCamera.IsFailoverRecordLowFrameRate
-                    && this.CameraCode == xxCamera.CameraCode 
-                    && this.Rotation == xxCamera.Rotation
-                    && this.IsHardwareAreaZoom == xxCamera.IsHardwareAreaZoom 
-                    && this.IsDeleted == xxCamera.IsDeleted ) {
+            Camera other = obj as Camera;
+            if(other != null) {
+                if(this.CameraID == other.CameraID
+                    && this.DeviceID == other.DeviceID
+                    && this.VideoAnalysisSettingID == other.VideoAnalysisSettingID
+                    && this.ConnectionType == other.ConnectionType
+                    && this.BrightnessAdjust == other.BrightnessAdjust
+                    && this.ContrastAdjust == other.ContrastAdjust
+                    && this.HueAdjust == other.HueAdjust
+                    && this.SaturationAdjust == other.SaturationAdjust
+                    && this.PreEventRecording == other.PreEventRecording
+                    && this.PostEventRecording == other.PostEventRecording
+                    && this.ManualRecordingLength == other.ManualRecordingLength
+                    && this.PTZEnabled == other.PTZEnabled
+                    && this.MulticastIP == other.MulticastIP
+                    && this.MulticastPort == other.MulticastPort
+                    && this.MotionIgnoreSeconds == other.MotionIgnoreSeconds
+                    && this.VADetectType == other.VADetectType
+                    && this.LowFrameRate == other.LowFrameRate
+                    && this.LowResolutionID == other.LowResolutionID
+                    && this.NormalFrameRate == other.NormalFrameRate
+                    && this.NormalResolutionID == other.NormalResolutionID
+                    && this.LiveFrameRate == other.LiveFrameRate
+                    && this.LiveResolutionID == other.LiveResolutionID
+                    && this.HardwareFrameRate == other.HardwareFrameRate
+                    && this.HardwareResolutionID == other.HardwareResolutionID
+                    && this.EnableTourTypes == other.EnableTourTypes
+                    && this.IsRecordDayOverride == other.IsRecordDayOverride
+                    && this.MaximumRecordDays == other.MaximumRecordDays
+                    && this.UseRecompress == other.UseRecompress
+                    && this.RecognitionSettingID == other.RecognitionSettingID
+                    && this.LiveStreamNo == other.LiveStreamNo
+                    && this.RecordStreamNo == other.RecordStreamNo
+                    && this.VAStreamNo == other.VAStreamNo
+                    && this.TrackingPTZCameraID == other.TrackingPTZCameraID
+                    && this.HomePresetNo == other.HomePresetNo
+                    && this.MaxZoomLevel == other.MaxZoomLevel
+                    && this.DefaultPTZSpeed == other.DefaultPTZSpeed
+                    && this.TrackingHoldTime == other.TrackingHoldTime
+                    && this.IsFailoverRecording == other.IsFailoverRecording
+                    && this.FailoverRecordStreamNo == other.FailoverRecordStreamNo
+                    && this.IsFailoverRecordLowFrameRate == other.IsFailoverRecordLowFrameRate
+                    && this.CameraCode == other.CameraCode 
+                    && this.Rotation == other.Rotation
+                    && this.IsHardwareAreaZoom == other.IsHardwareAreaZoom 
+                    && this.IsDeleted == other.IsDeleted ) {
                     if (!includeCustomFields) {
                         return true;
                     } else {
