@@ -1155,13 +1155,13 @@ namespace Teldalia.Common.Entities
 		// Is Equal To
 		public override bool AreFieldsEqual(object obj, bool includeCustomFields)
 		{
-			Event _event = obj as Event;
-			if (_event == null)
+			Event other = obj as Event;
+			if (other == null)
 				return false;
 
 			// Compares stored column values only, including EventID, and does not compare loaded
 			// related objects.
-			if ((this.EventID == _event.EventID) && (this.EventTypeID == _event.EventTypeID) && (this.DeviceID == _event.DeviceID) && (this.UserID == _event.UserID) && (this.ServerID == _event.ServerID) && (this.ScheduleID == _event.ScheduleID) && (this.IsDeleted == _event.IsDeleted))
+			if ((this.EventID == other.EventID) && (this.EventTypeID == other.EventTypeID) && (this.DeviceID == other.DeviceID) && (this.UserID == other.UserID) && (this.ServerID == other.ServerID) && (this.ScheduleID == other.ScheduleID) && (this.IsDeleted == other.IsDeleted))
 			{
 				if (!includeCustomFields)
 					return true;
