@@ -593,15 +593,15 @@ namespace Teldalia.Common.Entities
         // Determines whether this object is structurely equal to another object by comparing all fields
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            EventAction tempObj = obj as EventAction;
+            EventAction other = obj as EventAction;
             // Only the stored IDs are compared. The cached related objects and the child nodes are
             // not part of the comparison.
-            if (tempObj != null &&
-                this.EventActionID == tempObj.EventActionID &&
-                this.EventID == tempObj.EventID &&
-                this.ActionItemID == tempObj.ActionItemID &&
-                this.RecordingScheduleID == tempObj.RecordingScheduleID &&
-                this.ScheduleID == tempObj.ScheduleID)
+            if (other != null &&
+                this.EventActionID == other.EventActionID &&
+                this.EventID == other.EventID &&
+                this.ActionItemID == other.ActionItemID &&
+                this.RecordingScheduleID == other.RecordingScheduleID &&
+                this.ScheduleID == other.ScheduleID)
             {
                 if (includeCustomFields)
                 {
