@@ -472,14 +472,14 @@ namespace Teldalia.Common.Entities
         // Determines whether this object is structurely equal to another object by comparing all fields
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            EventDataType tempObj = obj as EventDataType;
-            if (tempObj != null &&
-                this.EventDataTypeID == tempObj.EventDataTypeID &&
-                this.EventTypeID == tempObj.EventTypeID &&
-                this.DataEntityName == tempObj.DataEntityName &&
-                this.DataType == tempObj.DataType &&
-                this.DataNameResID == tempObj.DataNameResID &&
-                this.DataOrder == tempObj.DataOrder)
+            EventDataType other = obj as EventDataType;
+            if (other != null &&
+                this.EventDataTypeID == other.EventDataTypeID &&
+                this.EventTypeID == other.EventTypeID &&
+                this.DataEntityName == other.DataEntityName &&
+                this.DataType == other.DataType &&
+                this.DataNameResID == other.DataNameResID &&
+                this.DataOrder == other.DataOrder)
             {
                 if (includeCustomFields)
                 {
