@@ -1069,21 +1069,21 @@ namespace Teldalia.Common.Entities
         /// <returns>true if values of entity related fields are equal otherwise it returns false</returns>
         public override bool AreFieldsEqual(Object obj, bool includeCustomFields)
         {
-            EventType castObj = obj as EventType;
-            if (castObj != null)
+            EventType other = obj as EventType;
+            if (other != null)
             {
 
                 // Compares only stored columns; the cached logged flag, alarm flag and related
                 // lists are not part of equality.
-                if (this.EventTypeID == castObj.EventTypeID
-                    && this.EventGroupID == castObj.EventGroupID
-                    && this.EventTypeNameResID == castObj.EventTypeNameResID
-                    && this.LogByDefault == castObj.LogByDefault
-                    && this.AllowCustomLogSetting == castObj.AllowCustomLogSetting
-                    && this.FirstSupportingDBVersion == castObj.FirstSupportingDBVersion
-                    && this.IsDeleted == castObj.IsDeleted
-                    && this.InSystemLog == castObj.InSystemLog
-                    && this.InAlarmLog == castObj.InAlarmLog
+                if (this.EventTypeID == other.EventTypeID
+                    && this.EventGroupID == other.EventGroupID
+                    && this.EventTypeNameResID == other.EventTypeNameResID
+                    && this.LogByDefault == other.LogByDefault
+                    && this.AllowCustomLogSetting == other.AllowCustomLogSetting
+                    && this.FirstSupportingDBVersion == other.FirstSupportingDBVersion
+                    && this.IsDeleted == other.IsDeleted
+                    && this.InSystemLog == other.InSystemLog
+                    && this.InAlarmLog == other.InAlarmLog
                     )
                 {
                     // Custom fields are compared only after every stored column matches, and only
