@@ -722,16 +722,16 @@ namespace Teldalia.Common.Entities
 		/// </summary>
 		public override bool AreFieldsEqual(object obj, bool includeCustomFields)
 		{
-			Failure cObj = obj as Failure;
+			Failure other = obj as Failure;
 			
-			if (cObj != null)
+			if (other != null)
 			{
-				if (this.FailureID == cObj.FailureID &&
-					this.DeviceID == cObj.DeviceID &&
-					this.ServerID == cObj.ServerID &&
-					this.DateTimeAdded == cObj.DateTimeAdded &&
-					this.DateTimeCompleted == cObj.DateTimeCompleted &&
-					this.IsDeleted == cObj.IsDeleted)
+				if (this.FailureID == other.FailureID &&
+					this.DeviceID == other.DeviceID &&
+					this.ServerID == other.ServerID &&
+					this.DateTimeAdded == other.DateTimeAdded &&
+					this.DateTimeCompleted == other.DateTimeCompleted &&
+					this.IsDeleted == other.IsDeleted)
 				{
 					if (!includeCustomFields)
 						return true;
