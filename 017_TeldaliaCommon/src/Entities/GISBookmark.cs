@@ -371,22 +371,22 @@ namespace Teldalia.Common.Entities
 		/// </summary>
 		public override bool AreFieldsEqual( object obj , bool includeCustomFields )
 		{
-			GISBookmark fieldsOf = obj as GISBookmark;
-			if( fieldsOf != null )
+			GISBookmark other = obj as GISBookmark;
+			if( other != null )
 			{
 				// Fields are compared with ==, so doubles must match exactly; NaN in any
 				// coordinate makes two otherwise equal bookmarks unequal.
-				return GISBookmarkID == fieldsOf.GISBookmarkID 
-				    && Name == fieldsOf.Name 
-				    && Description == fieldsOf.Description 
-				    && Latitude == fieldsOf.Latitude 
-				    && Longitude == fieldsOf.Longitude 
-				    && Altitude == fieldsOf.Altitude 
-				    && Tilt == fieldsOf.Tilt 
-				    && Direct == fieldsOf.Direct 
-				    && BookmarkZoomLevel == fieldsOf.BookmarkZoomLevel 
-				    && IsHome == fieldsOf.IsHome 
-				    && MarkerID == fieldsOf.MarkerID 
+				return GISBookmarkID == other.GISBookmarkID 
+				    && Name == other.Name 
+				    && Description == other.Description 
+				    && Latitude == other.Latitude 
+				    && Longitude == other.Longitude 
+				    && Altitude == other.Altitude 
+				    && Tilt == other.Tilt 
+				    && Direct == other.Direct 
+				    && BookmarkZoomLevel == other.BookmarkZoomLevel 
+				    && IsHome == other.IsHome 
+				    && MarkerID == other.MarkerID 
 				    && ( (!includeCustomFields) ? true : AreCustomFieldsEqual( obj ) );
 			}
 			// Null or an object of another type is never equal.
