@@ -315,10 +315,10 @@ namespace Teldalia.Common.Entities
             // Both sides are cast to TeldaliaBase so that the base type's null comparison is used;
             // an object of another type or null gives false.
             if ((obj as Language) != null) {
-                Language cobj = obj as Language;
-                if (this.LanguageID == cobj.LanguageID &&
-                    this.CultureName == cobj.CultureName &&
-                    this.LanguageNameResID == cobj.LanguageNameResID) {
+                Language other = obj as Language;
+                if (this.LanguageID == other.LanguageID &&
+                    this.CultureName == other.CultureName &&
+                    this.LanguageNameResID == other.LanguageNameResID) {
                         // Custom fields are compared only after all three column values match.
                         if (!includeCustomFields) return true;
                         return AreCustomFieldsEqual(obj);
