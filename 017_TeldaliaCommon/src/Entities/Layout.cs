@@ -306,11 +306,11 @@ namespace Teldalia.Common.Entities
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
             if ((obj as Layout) != null) {
-                Layout cobj = obj as Layout;
-                if (this.LayoutID == cobj.LayoutID &&
-                    this.Description == cobj.Description &&
-                    this.BaseSize == cobj.BaseSize &&
-                    this.IsUserDefined == cobj.IsUserDefined) {
+                Layout other = obj as Layout;
+                if (this.LayoutID == other.LayoutID &&
+                    this.Description == other.Description &&
+                    this.BaseSize == other.BaseSize &&
+                    this.IsUserDefined == other.IsUserDefined) {
                         if (!includeCustomFields) return true;
                         return AreCustomFieldsEqual(obj);
                 }
