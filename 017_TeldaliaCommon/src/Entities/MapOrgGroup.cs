@@ -397,13 +397,13 @@ namespace Teldalia.Common.Entities
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
             // Any object that is not a MapOrgGroup, including null, compares unequal.
-            MapOrgGroup Sourceobj = obj as MapOrgGroup;
-            if (Sourceobj == null)
+            MapOrgGroup other = obj as MapOrgGroup;
+            if (other == null)
                 return false;
 
-            if (this.MapOrgGroupID != Sourceobj.MapOrgGroupID) return false;
-            if (this.MapID != Sourceobj.MapID) return false;
-            if (this.CustomGroupID != Sourceobj.CustomGroupID) return false;
+            if (this.MapOrgGroupID != other.MapOrgGroupID) return false;
+            if (this.MapID != other.MapID) return false;
+            if (this.CustomGroupID != other.CustomGroupID) return false;
             // When includeCustomFields is false, only the three ID columns take part in the
             // comparison.
             return includeCustomFields ? AreCustomFieldsEqual(obj) : true;
