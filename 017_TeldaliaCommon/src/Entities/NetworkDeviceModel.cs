@@ -2399,58 +2399,58 @@ namespace Teldalia.Common.Entities
         /// </summary>
         public override Boolean AreFieldsEqual(Object obj, Boolean includeCustomFields)
         {
-            NetworkDeviceModel cobj = obj as NetworkDeviceModel;
-			if(cobj != null)
+            NetworkDeviceModel other = obj as NetworkDeviceModel;
+			if(other != null)
 			{
                 // Fields are compared through the public properties. Strings use ordinal equality,
                 // so null and the empty string count as different, and so do values that differ
                 // only in case. The key is included, so two otherwise equal rows with different
                 // IDs are unequal.
                 if(
-                NetworkDeviceModelID != cobj.NetworkDeviceModelID
-                || DeviceModelID != cobj.DeviceModelID
-                || DSIDeviceTypeID != cobj.DSIDeviceTypeID
-                || DSIDeviceModelID != cobj.DSIDeviceModelID
-                || DefaultLoginName != cobj.DefaultLoginName
-                || DefaultPassword != cobj.DefaultPassword
-                || DefaultPort != cobj.DefaultPort
-                || DefaultSearchPort != cobj.DefaultSearchPort
-                || DefaultConfigURL != cobj.DefaultConfigURL
-                || MaxCameraCount != cobj.MaxCameraCount
-                || MaxAudioInCount != cobj.MaxAudioInCount
-                || MaxAudioOutCount != cobj.MaxAudioOutCount
-                || MaxSensorCount != cobj.MaxSensorCount
-                || MaxRelayCount != cobj.MaxRelayCount
-                || SupportsAbsolutePosition != cobj.SupportsAbsolutePosition
-                || SupportsMotionDetection != cobj.SupportsMotionDetection
-                || SupportsControlFrameRate != cobj.SupportsControlFrameRate
-                || SupportsControlResolution != cobj.SupportsControlResolution
-                || MaxPresetCount != cobj.MaxPresetCount
-                || SupportsMenu != cobj.SupportsMenu
-                || SupportsPTZ != cobj.SupportsPTZ
-                || MaxAuxiliaryCount != cobj.MaxAuxiliaryCount
-                || SupportsLight != cobj.SupportsLight
-                || SupportsWiper != cobj.SupportsWiper
-                || MaxPresetTourCount != cobj.MaxPresetTourCount
-                || MaxPatternTourCount != cobj.MaxPatternTourCount
-                || MaxSwingCount != cobj.MaxSwingCount
-                || MaxOtherTourCount != cobj.MaxOtherTourCount
-                || MaxStreamCount != cobj.MaxStreamCount
-                || SupportDualLiveStream != cobj.SupportDualLiveStream
-                || SingleLiveStreamNo != cobj.SingleLiveStreamNo
-                || DivisionLiveStreamNo != cobj.DivisionLiveStreamNo
-                || SupportVideoAnalysis != cobj.SupportVideoAnalysis
-                || SupportPTZSpeed != cobj.SupportPTZSpeed
-                || IsVariableUnitCount != cobj.IsVariableUnitCount
-                || SupportSearchPort != cobj.SupportSearchPort
-                || DefaultSetupPort != cobj.DefaultSetupPort
-                || SupportSetupPort != cobj.SupportSetupPort
-                || SupportStreamURL != cobj.SupportStreamURL
-                || SupportHardwareAreaZoom != cobj.SupportHardwareAreaZoom
-                || SupportClipBackup != cobj.SupportClipBackup
-                || ClipBackupPort != cobj.ClipBackupPort
-                || SupportHealthCheck != cobj.SupportHealthCheck
-                || HealthCheckPort != cobj.HealthCheckPort
+                NetworkDeviceModelID != other.NetworkDeviceModelID
+                || DeviceModelID != other.DeviceModelID
+                || DSIDeviceTypeID != other.DSIDeviceTypeID
+                || DSIDeviceModelID != other.DSIDeviceModelID
+                || DefaultLoginName != other.DefaultLoginName
+                || DefaultPassword != other.DefaultPassword
+                || DefaultPort != other.DefaultPort
+                || DefaultSearchPort != other.DefaultSearchPort
+                || DefaultConfigURL != other.DefaultConfigURL
+                || MaxCameraCount != other.MaxCameraCount
+                || MaxAudioInCount != other.MaxAudioInCount
+                || MaxAudioOutCount != other.MaxAudioOutCount
+                || MaxSensorCount != other.MaxSensorCount
+                || MaxRelayCount != other.MaxRelayCount
+                || SupportsAbsolutePosition != other.SupportsAbsolutePosition
+                || SupportsMotionDetection != other.SupportsMotionDetection
+                || SupportsControlFrameRate != other.SupportsControlFrameRate
+                || SupportsControlResolution != other.SupportsControlResolution
+                || MaxPresetCount != other.MaxPresetCount
+                || SupportsMenu != other.SupportsMenu
+                || SupportsPTZ != other.SupportsPTZ
+                || MaxAuxiliaryCount != other.MaxAuxiliaryCount
+                || SupportsLight != other.SupportsLight
+                || SupportsWiper != other.SupportsWiper
+                || MaxPresetTourCount != other.MaxPresetTourCount
+                || MaxPatternTourCount != other.MaxPatternTourCount
+                || MaxSwingCount != other.MaxSwingCount
+                || MaxOtherTourCount != other.MaxOtherTourCount
+                || MaxStreamCount != other.MaxStreamCount
+                || SupportDualLiveStream != other.SupportDualLiveStream
+                || SingleLiveStreamNo != other.SingleLiveStreamNo
+                || DivisionLiveStreamNo != other.DivisionLiveStreamNo
+                || SupportVideoAnalysis != other.SupportVideoAnalysis
+                || SupportPTZSpeed != other.SupportPTZSpeed
+                || IsVariableUnitCount != other.IsVariableUnitCount
+                || SupportSearchPort != other.SupportSearchPort
+                || DefaultSetupPort != other.DefaultSetupPort
+                || SupportSetupPort != other.SupportSetupPort
+                || SupportStreamURL != other.SupportStreamURL
+                || SupportHardwareAreaZoom != other.SupportHardwareAreaZoom
+                || SupportClipBackup != other.SupportClipBackup
+                || ClipBackupPort != other.ClipBackupPort
+                || SupportHealthCheck != other.SupportHealthCheck
+                || HealthCheckPort != other.HealthCheckPort
                 )
                 {
 					return false;
