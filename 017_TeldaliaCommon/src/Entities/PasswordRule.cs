@@ -562,17 +562,17 @@ namespace Teldalia.Common.Entities
 		/// </summary>
 		public override bool AreFieldsEqual(object obj, bool includeCustomFields)
 		{
-			PasswordRule inst = obj as PasswordRule;
-			if (inst == null)
+			PasswordRule other = obj as PasswordRule;
+			if (other == null)
 				return false;
-			if(this.PasswordRuleID == inst.PasswordRuleID
-			   && this.ExpirationMethod == inst.ExpirationMethod
-			   && this.ExpirationDate == inst.ExpirationDate
-			   && this.ShowExpirationMessage == inst.ShowExpirationMessage
-			   && this.ExpirationMessageDay == inst.ExpirationMessageDay
-			   && this.ExpirationMessageInterval == inst.ExpirationMessageInterval
-			   && this.LastUpdated == inst.LastUpdated
-			   && this.ExpirationDuration == inst.ExpirationDuration
+			if(this.PasswordRuleID == other.PasswordRuleID
+			   && this.ExpirationMethod == other.ExpirationMethod
+			   && this.ExpirationDate == other.ExpirationDate
+			   && this.ShowExpirationMessage == other.ShowExpirationMessage
+			   && this.ExpirationMessageDay == other.ExpirationMessageDay
+			   && this.ExpirationMessageInterval == other.ExpirationMessageInterval
+			   && this.LastUpdated == other.LastUpdated
+			   && this.ExpirationDuration == other.ExpirationDuration
 				)
 			{
 				if(!includeCustomFields)
