@@ -350,12 +350,12 @@ namespace Teldalia.Common.Entities
 
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            RecognitionImage _entity = obj as RecognitionImage;
-            if (_entity != null)
+            RecognitionImage other = obj as RecognitionImage;
+            if (other != null)
             {
                 // Compares by the public properties, including the primary key, so two unsaved
                 // copies with ID zero compare equal on these fields.
-                if (RecognitionImageID == _entity.RecognitionImageID && RecognitionID == _entity.RecognitionID && SavedFileID == _entity.SavedFileID)
+                if (RecognitionImageID == other.RecognitionImageID && RecognitionID == other.RecognitionID && SavedFileID == other.SavedFileID)
                 {
                     if (!includeCustomFields)
                         return true;
