@@ -345,12 +345,12 @@ namespace Teldalia.Common.Entities
 
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            RecognitionSchedule _entity = obj as RecognitionSchedule;
-            if (_entity != null)
+            RecognitionSchedule other = obj as RecognitionSchedule;
+            if (other != null)
             {
                 // Equality includes the primary key; unsaved entities both at zero compare equal
                 // when the other IDs match.
-                if (RecognitionSchedulesID == _entity.RecognitionSchedulesID && ScheduleID == _entity.ScheduleID && CameraID == _entity.CameraID)
+                if (RecognitionSchedulesID == other.RecognitionSchedulesID && ScheduleID == other.ScheduleID && CameraID == other.CameraID)
                 {
                     if (!includeCustomFields)
                         return true;
