@@ -331,13 +331,13 @@ namespace Teldalia.Common.Entities
         #region AreFieldsEqual
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            RecordingDevice castObj = obj as RecordingDevice;
-            if (castObj != null)
+            RecordingDevice other = obj as RecordingDevice;
+            if (other != null)
             {
                 if (
-                    this.RecordingDeviceID == castObj.RecordingDeviceID &&
-                    this.DeviceID == castObj.DeviceID &&
-                    this.RecordingSpaceID == castObj.RecordingSpaceID)
+                    this.RecordingDeviceID == other.RecordingDeviceID &&
+                    this.DeviceID == other.DeviceID &&
+                    this.RecordingSpaceID == other.RecordingSpaceID)
                 {
                     // Custom fields are compared only when every generated column already matches.
                     if (!includeCustomFields) 
