@@ -294,12 +294,12 @@ namespace Teldalia.Common.Entities {
 		/// compared only after all four columns match.
 		/// </summary>
 		public override bool AreFieldsEqual(object obj, bool includeCustomFields) {
-			ResourceText ent = obj as ResourceText;
-			if (ent != null) {
-				if(this.ResourceTextID == ent.ResourceTextID
-				    && this.ResourceID == ent.ResourceID
-				    && this.LanguageID == ent.LanguageID
-				    && this.Text == ent.Text
+			ResourceText other = obj as ResourceText;
+			if (other != null) {
+				if(this.ResourceTextID == other.ResourceTextID
+				    && this.ResourceID == other.ResourceID
+				    && this.LanguageID == other.LanguageID
+				    && this.Text == other.Text
 				) {
 					if (!includeCustomFields)
 						return true;
