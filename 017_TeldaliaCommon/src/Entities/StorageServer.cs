@@ -1101,40 +1101,40 @@ namespace Teldalia.Common.Entities
         /// </summary>
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            StorageServer rhc = obj as StorageServer;
-            if(rhc != null)
+            StorageServer other = obj as StorageServer;
+            if(other != null)
             {
                 // Compared through the properties, so string comparison is ordinal and null
                 // differs from an empty string.
-                if(this.StorageServerID != rhc.StorageServerID)
+                if(this.StorageServerID != other.StorageServerID)
                     return false;            
-                if(this.ServerID != rhc.ServerID)
+                if(this.ServerID != other.ServerID)
                     return false;            
-                if(this.Name != rhc.Name)
+                if(this.Name != other.Name)
                     return false;            
-                if(this.StreamingAddress != rhc.StreamingAddress)
+                if(this.StreamingAddress != other.StreamingAddress)
                     return false;            
-                if(this.TCPLivePort != rhc.TCPLivePort)
+                if(this.TCPLivePort != other.TCPLivePort)
                     return false;            
-                if(this.TCPPlaybackPort != rhc.TCPPlaybackPort)
+                if(this.TCPPlaybackPort != other.TCPPlaybackPort)
                     return false;            
-                if(this.MaximumRecordDays != rhc.MaximumRecordDays)
+                if(this.MaximumRecordDays != other.MaximumRecordDays)
                     return false;            
-                if(this.RecompressDays != rhc.RecompressDays)
+                if(this.RecompressDays != other.RecompressDays)
                     return false;            
-                if(this.RecompressFrameRate != rhc.RecompressFrameRate)
+                if(this.RecompressFrameRate != other.RecompressFrameRate)
                     return false;            
-                if(this.IsRemoteServer != rhc.IsRemoteServer)
+                if(this.IsRemoteServer != other.IsRemoteServer)
                     return false;            
-                if(this.RemoteLogin != rhc.RemoteLogin)
+                if(this.RemoteLogin != other.RemoteLogin)
                     return false;            
-                if(this.RemotePassword != rhc.RemotePassword)
+                if(this.RemotePassword != other.RemotePassword)
                     return false;            
-                if(this.MaxFailoverRecording != rhc.MaxFailoverRecording)
+                if(this.MaxFailoverRecording != other.MaxFailoverRecording)
                     return false;            
-                if(this.MaxFailoverStreaming != rhc.MaxFailoverStreaming)
+                if(this.MaxFailoverStreaming != other.MaxFailoverStreaming)
                     return false;            
-                if(this.IsDeleted != rhc.IsDeleted)
+                if(this.IsDeleted != other.IsDeleted)
                     return false;            
                 if (includeCustomFields == false)
                 {
