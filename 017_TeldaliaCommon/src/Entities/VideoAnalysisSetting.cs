@@ -525,17 +525,17 @@ namespace Teldalia.Common.Entities
     {
       // The result is false for null or another type. Custom fields are compared only when
       // includeCustomFields is true.
-      VideoAnalysisSetting test = obj as VideoAnalysisSetting;
+      VideoAnalysisSetting other = obj as VideoAnalysisSetting;
 
-      if (test != null)
+      if (other != null)
       {
-        if (this.VideoAnalysisSettingID != test.VideoAnalysisSettingID) return false;
-        if (this.AnalyzerDataXml != test.AnalyzerDataXml) return false;
-        if (this.AlarmFilter != test.AlarmFilter) return false;
-        if (this.UseSignalPosition != test.UseSignalPosition) return false;
-        if (this.SignalPositionX != test.SignalPositionX) return false;
-        if (this.SignalPositionY != test.SignalPositionY) return false;
-        if (this.AnalysisSettingType != test.AnalysisSettingType) return false;
+        if (this.VideoAnalysisSettingID != other.VideoAnalysisSettingID) return false;
+        if (this.AnalyzerDataXml != other.AnalyzerDataXml) return false;
+        if (this.AlarmFilter != other.AlarmFilter) return false;
+        if (this.UseSignalPosition != other.UseSignalPosition) return false;
+        if (this.SignalPositionX != other.SignalPositionX) return false;
+        if (this.SignalPositionY != other.SignalPositionY) return false;
+        if (this.AnalysisSettingType != other.AnalysisSettingType) return false;
         if (includeCustomFields) return this.AreCustomFieldsEqual(obj);
         return true;
       }
