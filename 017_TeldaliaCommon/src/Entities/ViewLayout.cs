@@ -766,18 +766,18 @@ namespace Teldalia.Common.Entities
         /// </summary>
         public override bool AreFieldsEqual(object obj, bool includeCustomFields)
         {
-            ViewLayout _obj = obj as ViewLayout;
-            if(_obj != null)
+            ViewLayout other = obj as ViewLayout;
+            if(other != null)
             {
                 
-                if(this.ViewLayoutID == _obj.ViewLayoutID &&
-                    this.LayoutID == _obj.LayoutID &&
-                    this.Description == _obj.Description &&
-                    this.BookmarkID == _obj.BookmarkID &&
-                    this.CustomGroupID == _obj.CustomGroupID &&
-                    this.UserID == _obj.UserID &&
-                    this.DeviceID == _obj.DeviceID &&
-                    this.ServicesCodeID == _obj.ServicesCodeID &&
+                if(this.ViewLayoutID == other.ViewLayoutID &&
+                    this.LayoutID == other.LayoutID &&
+                    this.Description == other.Description &&
+                    this.BookmarkID == other.BookmarkID &&
+                    this.CustomGroupID == other.CustomGroupID &&
+                    this.UserID == other.UserID &&
+                    this.DeviceID == other.DeviceID &&
+                    this.ServicesCodeID == other.ServicesCodeID &&
                     true)
                 {
                     // The custom comparison is reached only after every generated field has
