@@ -262,27 +262,27 @@ namespace Teldalia.Common.Entities
 
             if (byteSpace < KB)
             {
-                calcedVal = (double)byteSpace;
+                calcedVal = byteSpace;
                 unitText = "B";
             }
             else if (byteSpace < MB)
             {
-                calcedVal = Utilities.RoundOff((double)byteSpace / KB, digit);
+                calcedVal = Utilities.RoundOff(byteSpace / KB, digit);
                 unitText = "KB";
             }
             else if (byteSpace < GB)
             {
-                calcedVal = Utilities.RoundOff((double)byteSpace / MB , digit);
+                calcedVal = Utilities.RoundOff(byteSpace / MB , digit);
                 unitText = "MB";
             }
             else if (byteSpace < TB)
             {
-                calcedVal = Utilities.RoundOff((double)byteSpace / GB, digit);
+                calcedVal = Utilities.RoundOff(byteSpace / GB, digit);
                 unitText = "GB";
             }
             else
             {
-                calcedVal = Utilities.RoundOff((double)byteSpace / TB, digit);
+                calcedVal = Utilities.RoundOff(byteSpace / TB, digit);
                 unitText = "TB";
             }
 
