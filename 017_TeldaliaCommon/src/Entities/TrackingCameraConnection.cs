@@ -84,17 +84,17 @@ namespace Teldalia.Common.Entities
 			// when you overrided the GetObjectData method, you 'must' use the same
 			// names as you call in the AddValue method.
 
-			SerializationEntry enumerator ;
+			SerializationEntry entry ;
 
 			// get enumerator
-			SerializationInfoEnumerator e = info.GetEnumerator();
+			SerializationInfoEnumerator enumerator = info.GetEnumerator();
 
 			// go thru all the items and save them into local 
 			// Dictionary for easy access
-			while(e.MoveNext())
+			while(enumerator.MoveNext())
 			{
-				enumerator = e.Current;
-				values[enumerator.Name] = enumerator.Value;
+				entry = enumerator.Current;
+				values[entry.Name] = entry.Value;
 			}
 
 
