@@ -817,7 +817,7 @@ namespace Teldalia.Common.Entities
         /// </summary>
         public string MakeActionLogXml(out LogXmlTypeEnum logType)
         {
-            string _ActionLogXml = "";
+            string actionLogXml = "";
             logType = LogXmlTypeEnum.Undefined;
 
             if (Device != null)
@@ -825,58 +825,58 @@ namespace Teldalia.Common.Entities
                 LogDevice logEntry = new LogDevice(Device);
                 // The bool result of SerializeXml is ignored. The out value is returned whether or
                 // not serialization succeeded.
-                Utilities.SerializeXml<LogDevice>(logEntry, out _ActionLogXml);
+                Utilities.SerializeXml<LogDevice>(logEntry, out actionLogXml);
                 logType = LogXmlTypeEnum.Device;
             }
             else if (User != null)
             {
                 LogUser logEntry = new LogUser(User, null);
-                Utilities.SerializeXml<LogUser>(logEntry, out _ActionLogXml);
+                Utilities.SerializeXml<LogUser>(logEntry, out actionLogXml);
                 logType = LogXmlTypeEnum.User;
             }
             else if (Role != null)
             {
                 LogRole logEntry = new LogRole(Role);
-                Utilities.SerializeXml<LogRole>(logEntry, out _ActionLogXml);
+                Utilities.SerializeXml<LogRole>(logEntry, out actionLogXml);
                 logType = LogXmlTypeEnum.Role;
             }
             else if (Server != null)
             {
                 LogServer logEntry = new LogServer(Server);
-                Utilities.SerializeXml<LogServer>(logEntry, out _ActionLogXml);
+                Utilities.SerializeXml<LogServer>(logEntry, out actionLogXml);
                 logType = LogXmlTypeEnum.Server;
             }
             else if (MessageSendGroup != null)
             {
                 LogMessageSendGroup logEntry = new LogMessageSendGroup(MessageSendGroup);
-                Utilities.SerializeXml<LogMessageSendGroup>(logEntry, out _ActionLogXml);
+                Utilities.SerializeXml<LogMessageSendGroup>(logEntry, out actionLogXml);
                 logType = LogXmlTypeEnum.MessageSendGroup;
             }
             else if (EmergencyGroup != null)
             {
                 LogEmergencyGroup logEntry = new LogEmergencyGroup(EmergencyGroup);
-                Utilities.SerializeXml<LogEmergencyGroup>(logEntry, out _ActionLogXml);
+                Utilities.SerializeXml<LogEmergencyGroup>(logEntry, out actionLogXml);
                 logType = LogXmlTypeEnum.EmergencyGroup;
             }
             else if (EmergencyAgent != null)
             {
                 LogEmergencyAgent logEntry = new LogEmergencyAgent(EmergencyAgent);
-                Utilities.SerializeXml<LogEmergencyAgent>(logEntry, out _ActionLogXml);
+                Utilities.SerializeXml<LogEmergencyAgent>(logEntry, out actionLogXml);
                 logType = LogXmlTypeEnum.EmergencyAgent;
             }
             else if (Macro != null)
             {
                 LogMacro logEntry = new LogMacro(Macro);
-                Utilities.SerializeXml<LogMacro>(logEntry, out _ActionLogXml);
+                Utilities.SerializeXml<LogMacro>(logEntry, out actionLogXml);
                 logType = LogXmlTypeEnum.Macro;
             }
             else if (Alarm != null)
             {
                 LogAlarm logEntry = new LogAlarm(Alarm);
-                Utilities.SerializeXml<LogAlarm>(logEntry, out _ActionLogXml);
+                Utilities.SerializeXml<LogAlarm>(logEntry, out actionLogXml);
                 logType = LogXmlTypeEnum.Alarm;
             }
-            return _ActionLogXml;
+            return actionLogXml;
         }
 
         /// <summary>
