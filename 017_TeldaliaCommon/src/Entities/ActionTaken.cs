@@ -39,16 +39,16 @@ namespace Teldalia.Common.Entities
         {
             get
             {
-                DateTime __timeUpdated = this._ResourceUpdatedTime;
+                DateTime updatedTime = this._ResourceUpdatedTime;
                 // Reloads the resource only when there is a data store, the foreign key is
-                // positive and the Resource cache reports a change since __timeUpdated; otherwise
+                // positive and the Resource cache reports a change since updatedTime; otherwise
                 // the cached _Resource is returned, which may be null.
-                if ((DataStore != null) && (_ActionTakenNameResID > 0) && (CheckEntityChangedTime<Resource>(ref __timeUpdated)))
+                if ((DataStore != null) && (_ActionTakenNameResID > 0) && (CheckEntityChangedTime<Resource>(ref updatedTime)))
                 {
                     _Resource = DataStore.FindEntityByID<Resource>(_ActionTakenNameResID);
                     // Stored only after a reload, so the next read skips the lookup until Resource
                     // entities change again or the refresh times are reset.
-                    _ResourceUpdatedTime = __timeUpdated;
+                    _ResourceUpdatedTime = updatedTime;
                 }
                 return _Resource;
             }
@@ -87,44 +87,44 @@ namespace Teldalia.Common.Entities
         {
             // The entries are copied into a dictionary so that each field can be looked up by
             // name; fields missing from the stream keep their defaults.
-            Dictionary<string, object> __HashTable = new Dictionary<string, object>();
+            Dictionary<string, object> values = new Dictionary<string, object>();
 
             SerializationInfoEnumerator enumerator = info.GetEnumerator();
             while (enumerator.MoveNext()) {
                 SerializationEntry entry = enumerator.Current;
-                __HashTable[entry.Name] = entry.Value;
+                values[entry.Name] = entry.Value;
             }
             // Each field is read in its own try block, so an entry that cannot be converted is
             // skipped and the other fields are still restored.
             try {
-                if (__HashTable.ContainsKey("ActionTakenID")) {
-                    _ActionTakenID = (int)Convert.ChangeType(__HashTable["ActionTakenID"], typeof(int));
+                if (values.ContainsKey("ActionTakenID")) {
+                    _ActionTakenID = (int)Convert.ChangeType(values["ActionTakenID"], typeof(int));
                 }
             }
             catch {
             }
             try {
-                if (__HashTable.ContainsKey("ActionTakenNameResID")) {
-                    _ActionTakenNameResID = (int)Convert.ChangeType(__HashTable["ActionTakenNameResID"], typeof(int));
+                if (values.ContainsKey("ActionTakenNameResID")) {
+                    _ActionTakenNameResID = (int)Convert.ChangeType(values["ActionTakenNameResID"], typeof(int));
                 }
             }
             catch {
             }
             try {
-                if (__HashTable.ContainsKey("IsDeleted")) {
-                    _IsDeleted = (bool)Convert.ChangeType(__HashTable["IsDeleted"], typeof(bool));
+                if (values.ContainsKey("IsDeleted")) {
+                    _IsDeleted = (bool)Convert.ChangeType(values["IsDeleted"], typeof(bool));
                 }
             }
             catch {
             }
             try {
-                if (__HashTable.ContainsKey("TakenType")) {
-                    _TakenType = (ActionTakenType)Convert.ChangeType(__HashTable["TakenType"], typeof(ActionTakenType));
+                if (values.ContainsKey("TakenType")) {
+                    _TakenType = (ActionTakenType)Convert.ChangeType(values["TakenType"], typeof(ActionTakenType));
                 }
             }
             catch {
             }
-            RestoreCustomObjectData(__HashTable);
+            RestoreCustomObjectData(values);
 
             // Runs after the restore so that the values restored above do not count as edits: the
             // per-field Changed flags and EntityChanged are all cleared, so EntityChanged is read
@@ -132,7 +132,7 @@ namespace Teldalia.Common.Entities
             ResetChangeFlags();
             // Unlike the fields above, this read has no guard, so a stream written without an
             // "EntityChanged" entry makes this line throw and the object cannot be deserialized.
-            this.EntityChanged = (bool)Convert.ChangeType(__HashTable["EntityChanged"], typeof(bool));
+            this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
         }
         #endregion
 
