@@ -57,13 +57,13 @@ namespace Teldalia.Common.Entities
 		public PresetTour(SerializationInfo info, StreamingContext context)
 			{
                 // restore the serialized properties
-                Dictionary<string, object> _dic = new Dictionary<string, object>();
+                Dictionary<string, object> values = new Dictionary<string, object>();
                 SerializationInfoEnumerator _enumerator = info.GetEnumerator();
                 SerializationEntry _entry;
                 while (_enumerator.MoveNext())
                     {
                     _entry = _enumerator.Current;
-                    _dic[_entry.Name] = _entry.Value;
+                    values[_entry.Name] = _entry.Value;
                     }
 
                 // set member values
@@ -71,42 +71,42 @@ namespace Teldalia.Common.Entities
                     {
                     // Each field has its own try block so that one unconvertible entry leaves that
                     // field at its initializer without stopping the others from loading.
-                    if (_dic.ContainsKey("PresetTourID")) _PresetTourID = (int)Convert.ChangeType(_dic["PresetTourID"], typeof(int));
+                    if (values.ContainsKey("PresetTourID")) _PresetTourID = (int)Convert.ChangeType(values["PresetTourID"], typeof(int));
                     }
                 catch { }
 
                 try
                     {
-                    if (_dic.ContainsKey("CameraItemID")) _CameraItemID = (int)Convert.ChangeType(_dic["CameraItemID"], typeof(int));
+                    if (values.ContainsKey("CameraItemID")) _CameraItemID = (int)Convert.ChangeType(values["CameraItemID"], typeof(int));
                     }
                 catch { }
 
                 try
                     {
-                    if (_dic.ContainsKey("TourID")) _TourID = (int)Convert.ChangeType(_dic["TourID"], typeof(int));
+                    if (values.ContainsKey("TourID")) _TourID = (int)Convert.ChangeType(values["TourID"], typeof(int));
                     }
                 catch { }
 
                 try 
                     { 
-                    if(_dic.ContainsKey("DwellTime")) _DwellTime = (int)Convert.ChangeType(_dic["DwellTime"], typeof(int));
+                    if(values.ContainsKey("DwellTime")) _DwellTime = (int)Convert.ChangeType(values["DwellTime"], typeof(int));
                     }
                 catch { }
 
                 try 
                     { 
-                    if(_dic.ContainsKey("Sequence")) _Sequence = (int)Convert.ChangeType(_dic["Sequence"], typeof(int));
+                    if(values.ContainsKey("Sequence")) _Sequence = (int)Convert.ChangeType(values["Sequence"], typeof(int));
                     }
                 catch { }
 
 
                 // Unlike the field entries, EntityChanged is read without a key check or try
                 // block, so a payload lacking it throws here and deserialization fails.
-                bool _entityChanged = (bool)Convert.ChangeType(_dic["EntityChanged"], typeof(bool));
+                bool _entityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
                 EntityChanged = _entityChanged;
 
                 // Restore custom serialization
-                RestoreCustomObjectData(_dic);
+                RestoreCustomObjectData(values);
 
                 // Restoring fields writes the backing fields directly, and ResetChangeFlags then
                 // clears EntityChanged as well, so the value restored above is assigned again
