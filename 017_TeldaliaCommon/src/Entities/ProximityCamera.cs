@@ -64,37 +64,37 @@ namespace Teldalia.Common.Entities
 		public ProximityCamera(SerializationInfo info, StreamingContext context)
 			{
                 // restore the serialized properties
-                Dictionary<string, object> _dic = new Dictionary<string, object>();
+                Dictionary<string, object> values = new Dictionary<string, object>();
                 SerializationInfoEnumerator _enumerator = info.GetEnumerator();
                 SerializationEntry _entry;
                 while (_enumerator.MoveNext())
                     {
                     _entry = _enumerator.Current;
-                    _dic[_entry.Name] = _entry.Value;
+                    values[_entry.Name] = _entry.Value;
                     }
 
                 // set member values
                 try
                     {
-                    if (_dic.ContainsKey("ProximityCameraID")) _ProximityCameraID = (int)Convert.ChangeType(_dic["ProximityCameraID"], typeof(int));
+                    if (values.ContainsKey("ProximityCameraID")) _ProximityCameraID = (int)Convert.ChangeType(values["ProximityCameraID"], typeof(int));
                     }
                 catch { }
 
                 try
                     {
-                    if (_dic.ContainsKey("CameraID")) _CameraID = (int)Convert.ChangeType(_dic["CameraID"], typeof(int));
+                    if (values.ContainsKey("CameraID")) _CameraID = (int)Convert.ChangeType(values["CameraID"], typeof(int));
                     }
                 catch { }
 
                 try
                     {
-                    if (_dic.ContainsKey("RelatedCameraID")) _RelatedCameraID = (int)Convert.ChangeType(_dic["RelatedCameraID"], typeof(int));
+                    if (values.ContainsKey("RelatedCameraID")) _RelatedCameraID = (int)Convert.ChangeType(values["RelatedCameraID"], typeof(int));
                     }
                 catch { }
 
                 try 
                     { 
-                    if(_dic.ContainsKey("Sequence")) _Sequence = (int)Convert.ChangeType(_dic["Sequence"], typeof(int));
+                    if(values.ContainsKey("Sequence")) _Sequence = (int)Convert.ChangeType(values["Sequence"], typeof(int));
                     }
                 catch { }
 
@@ -102,20 +102,20 @@ namespace Teldalia.Common.Entities
                     { 
                     // Convert.ChangeType to an enum type may throw for a stored value; the empty
                     // catch then leaves the type at Normal.
-                    if(_dic.ContainsKey("ProximityCameraType")) _ProximityCameraType = (ProximityCameraTypeEnum)Convert.ChangeType(_dic["ProximityCameraType"], typeof(ProximityCameraTypeEnum));
+                    if(values.ContainsKey("ProximityCameraType")) _ProximityCameraType = (ProximityCameraTypeEnum)Convert.ChangeType(values["ProximityCameraType"], typeof(ProximityCameraTypeEnum));
                     }
                 catch { }
 
 
                 // Restore custom serialization
-                RestoreCustomObjectData(_dic);
+                RestoreCustomObjectData(values);
 
                 // Clearing change flags here also resets EntityChanged, so the stored flag is
                 // restored after it.
                 ResetChangeFlags();
                 // Read with no key check or try block, so a payload without EntityChanged makes
                 // the constructor throw.
-                EntityChanged = (bool)Convert.ChangeType(_dic["EntityChanged"], typeof(bool));
+                EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
 			}
 
 		/// <summary>
