@@ -83,36 +83,36 @@ namespace Teldalia.Common.Entities {
 		/// out zero IDs and an empty Name.
 		/// </summary>
 		public SearchVideoAnalysisSetting(SerializationInfo info, StreamingContext context) : base() {
-			System.Collections.Generic.Dictionary<string, object> _tmp = new System.Collections.Generic.Dictionary<string, object>();
+			System.Collections.Generic.Dictionary<string, object> values = new System.Collections.Generic.Dictionary<string, object>();
 			SerializationEntry _e;
 			SerializationInfoEnumerator _enum = info.GetEnumerator();
 			while (_enum.MoveNext()) {
-				_e = _enum.Current; _tmp[_e.Name] = _e.Value;
+				_e = _enum.Current; values[_e.Name] = _e.Value;
 			}
-			try { if (_tmp.ContainsKey("SearchVideoAnalysisSettingID"))
-				this._SearchVideoAnalysisSettingID = (int)Convert.ChangeType(_tmp["SearchVideoAnalysisSettingID"], typeof(int));
+			try { if (values.ContainsKey("SearchVideoAnalysisSettingID"))
+				this._SearchVideoAnalysisSettingID = (int)Convert.ChangeType(values["SearchVideoAnalysisSettingID"], typeof(int));
 			} catch { }
-			try { if (_tmp.ContainsKey("VideoAnalysisSettingID"))
-				this._VideoAnalysisSettingID = (int)Convert.ChangeType(_tmp["VideoAnalysisSettingID"], typeof(int));
+			try { if (values.ContainsKey("VideoAnalysisSettingID"))
+				this._VideoAnalysisSettingID = (int)Convert.ChangeType(values["VideoAnalysisSettingID"], typeof(int));
 			} catch { }
-			try { if (_tmp.ContainsKey("CameraID"))
-				this._CameraID = (int)Convert.ChangeType(_tmp["CameraID"], typeof(int));
+			try { if (values.ContainsKey("CameraID"))
+				this._CameraID = (int)Convert.ChangeType(values["CameraID"], typeof(int));
 			} catch { }
-			try { if (_tmp.ContainsKey("UserID"))
-				this._UserID = (int)Convert.ChangeType(_tmp["UserID"], typeof(int));
+			try { if (values.ContainsKey("UserID"))
+				this._UserID = (int)Convert.ChangeType(values["UserID"], typeof(int));
 			} catch { }
-			try { if (_tmp.ContainsKey("Name"))
-				this._Name = (string)Convert.ChangeType(_tmp["Name"], typeof(string));
+			try { if (values.ContainsKey("Name"))
+				this._Name = (string)Convert.ChangeType(values["Name"], typeof(string));
 			} catch { }
-			try { if (_tmp.ContainsKey("VAType"))
-				this._VAType = (VAType)Convert.ChangeType(_tmp["VAType"], typeof(VAType));
+			try { if (values.ContainsKey("VAType"))
+				this._VAType = (VAType)Convert.ChangeType(values["VAType"], typeof(VAType));
 			} catch { }
-			RestoreCustomObjectData(_tmp);
+			RestoreCustomObjectData(values);
 			// ResetChangeFlags also clears EntityChanged, so its value is restored after it.
 			ResetChangeFlags();
 			// Unlike the other fields, EntityChanged is read unguarded: a stream without it throws
 			// KeyNotFoundException.
-			this.EntityChanged = (bool)Convert.ChangeType(_tmp["EntityChanged"], typeof(bool));
+			this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
 		}
 		public void GetObjectData(SerializationInfo info, StreamingContext context) {
 			// Zero and empty values are not written. The reading constructor treats an absent key
