@@ -65,29 +65,29 @@ namespace Teldalia.Common.Entities {
 		/// IDs, keep their defaults. Failed conversions are ignored field by field.
 		/// </summary>
 		public SendGroupAssignment(SerializationInfo info, StreamingContext context) : base() {
-			System.Collections.Generic.Dictionary<string, object> _tmp = new System.Collections.Generic.Dictionary<string, object>();
+			System.Collections.Generic.Dictionary<string, object> values = new System.Collections.Generic.Dictionary<string, object>();
 			SerializationEntry _e;
 			SerializationInfoEnumerator _enum = info.GetEnumerator();
 			while (_enum.MoveNext()) {
-				_e = _enum.Current; _tmp[_e.Name] = _e.Value;
+				_e = _enum.Current; values[_e.Name] = _e.Value;
 			}
-			try { if (_tmp.ContainsKey("SendGroupAssignmentID"))
-				this._SendGroupAssignmentID = (int)Convert.ChangeType(_tmp["SendGroupAssignmentID"], typeof(int));
+			try { if (values.ContainsKey("SendGroupAssignmentID"))
+				this._SendGroupAssignmentID = (int)Convert.ChangeType(values["SendGroupAssignmentID"], typeof(int));
 			} catch { }
-			try { if (_tmp.ContainsKey("MessageSendGroupID"))
-				this._MessageSendGroupID = (int)Convert.ChangeType(_tmp["MessageSendGroupID"], typeof(int));
+			try { if (values.ContainsKey("MessageSendGroupID"))
+				this._MessageSendGroupID = (int)Convert.ChangeType(values["MessageSendGroupID"], typeof(int));
 			} catch { }
-			try { if (_tmp.ContainsKey("UserID"))
-				this._UserID = (int)Convert.ChangeType(_tmp["UserID"], typeof(int));
+			try { if (values.ContainsKey("UserID"))
+				this._UserID = (int)Convert.ChangeType(values["UserID"], typeof(int));
 			} catch { }
-			try { if (_tmp.ContainsKey("RoleID"))
-				this._RoleID = (int)Convert.ChangeType(_tmp["RoleID"], typeof(int));
+			try { if (values.ContainsKey("RoleID"))
+				this._RoleID = (int)Convert.ChangeType(values["RoleID"], typeof(int));
 			} catch { }
-			RestoreCustomObjectData(_tmp);
+			RestoreCustomObjectData(values);
 			ResetChangeFlags();
 			// Throws if the EntityChanged entry is missing. Read after ResetChangeFlags, which
 			// would clear it.
-			this.EntityChanged = (bool)Convert.ChangeType(_tmp["EntityChanged"], typeof(bool));
+			this.EntityChanged = (bool)Convert.ChangeType(values["EntityChanged"], typeof(bool));
 		}
 		public void GetObjectData(SerializationInfo info, StreamingContext context) {
 			// Zero IDs are omitted. The reading constructor restores them as 0 because their keys
