@@ -230,18 +230,18 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 		/// </summary>
 		private void RunFontImageThread()
 		{
-			var num = 0;
+			var imageIndex = 0;
 
 			Font font = null;
 			var imageList = new ImageList();
 			var imageListBoxControl = new ImageListBoxControl();
-			var num2 = 20;
-			int num3 = 16;
-			int num4 = 1;
+			var imageWidth = 20;
+			int imageHeight = 16;
+			int frameInset = 1;
 			// The frame is inset by 1 pixel on each side. With the numbers here that gives a
 			// rectangle at (1,1), 18 wide and 14 high, so the black border stays inside the 20x16
 			// bitmap.
-			var rect = new Rectangle(num4, num4, num2 - num4*2, num3 - num4*2);
+			var rect = new Rectangle(frameInset, frameInset, imageWidth - frameInset*2, imageHeight - frameInset*2);
 			new List<string>();
 			foreach (var family in FontFamily.Families)
 			{
@@ -258,19 +258,19 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 						// The preview is always drawn at 8 points, whatever OSD size is chosen.
 						font = new Font(family.Name, 8f);
 						string name = family.Name;
-						Image image = new Bitmap(num2, num3);
+						Image image = new Bitmap(imageWidth, imageHeight);
 						using (Graphics graphics = Graphics.FromImage(image))
 						{
 							graphics.FillRectangle(Brushes.White, rect);
 							graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
-							graphics.DrawString("abc", font, Brushes.Black, (float) num4, (float) num4);
+							graphics.DrawString("abc", font, Brushes.Black, (float) frameInset, (float) frameInset);
 							graphics.DrawRectangle(Pens.Black, rect);
 						}
 						imageList.Images.Add(image);
-						// The image index is taken from num, and num only advances when a family
+						// The image index is taken from imageIndex, which only advances when a family
 						// succeeds. So item i always points at image i, even when families are
 						// skipped or throw.
-						imageListBoxControl.Items.Add(name, num++);
+						imageListBoxControl.Items.Add(name, imageIndex++);
 					}
 					catch
 					{
@@ -438,7 +438,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
 		/// <summary>
 		/// Item positions are fixed: 0 Bold, 1 Italic, 2 Strikeout, 3 Underline. The designer's
-		/// clbStyle items and SetFontStype must keep this same order.
+		/// clbStyle items and SetFontStyle must keep this same order.
 		/// </summary>
 		private FontStyle GetFontStyleByValues(CheckedListBoxControl clb)
 		{
@@ -462,42 +462,42 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 			return fontStyle;
 		}
 
-		private void SetFontStype(Font font)
+		private void SetFontStyle(Font font)
 		{
 			// A flags FontStyle prints as a comma-separated list, for example "Bold, Underline".
 			// Splitting on ',' gives "Bold" and " Underline", and every part after the first
 			// carries a leading space.
-			string[] array = font.Style.ToString().Split(',');
+			string[] styleNames = font.Style.ToString().Split(',');
 			// All four boxes are cleared first, so a style that prints as "Regular" leaves every
 			// box unchecked.
 			clbStyle.SetItemChecked(0, false);
 			clbStyle.SetItemChecked(1, false);
 			clbStyle.SetItemChecked(2, false);
 			clbStyle.SetItemChecked(3, false);
-			if (array.Length > 0)
+			if (styleNames.Length > 0)
 			{
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < styleNames.Length; i++)
 				{
-					string text = array[i];
+					string styleName = styleNames[i];
 					if (i > 0)
 					{
 						// Removes the space that follows each comma, so " Underline" compares
 						// equal to "Underline".
-						text = text.Substring(1);
+						styleName = styleName.Substring(1);
 					}
-					if (text == FontStyle.Bold.ToString())
+					if (styleName == FontStyle.Bold.ToString())
 					{
 						clbStyle.SetItemChecked(0, true);
 					}
-					if (text == FontStyle.Italic.ToString())
+					if (styleName == FontStyle.Italic.ToString())
 					{
 						clbStyle.SetItemChecked(1, true);
 					}
-					if (text == FontStyle.Strikeout.ToString())
+					if (styleName == FontStyle.Strikeout.ToString())
 					{
 						clbStyle.SetItemChecked(2, true);
 					}
-					if (text == FontStyle.Underline.ToString())
+					if (styleName == FontStyle.Underline.ToString())
 					{
 						clbStyle.SetItemChecked(3, true);
 					}
@@ -529,29 +529,29 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 		private FontStyle GetFontStyle(string style)
 		{
 			FontStyle fontStyle = FontStyle.Regular;
-			string[] array = style.Split(',');
-			if (array.Length > 0)
+			string[] styleNames = style.Split(',');
+			if (styleNames.Length > 0)
 			{
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < styleNames.Length; i++)
 				{
-					string text = array[i];
+					string styleName = styleNames[i];
 					if (i > 0)
 					{
-						text = text.Substring(1);
+						styleName = styleName.Substring(1);
 					}
-					if (text == FontStyle.Bold.ToString())
+					if (styleName == FontStyle.Bold.ToString())
 					{
 						fontStyle |= FontStyle.Bold;
 					}
-					if (text == FontStyle.Italic.ToString())
+					if (styleName == FontStyle.Italic.ToString())
 					{
 						fontStyle |= FontStyle.Italic;
 					}
-					if (text == FontStyle.Strikeout.ToString())
+					if (styleName == FontStyle.Strikeout.ToString())
 					{
 						fontStyle |= FontStyle.Strikeout;
 					}
-					if (text == FontStyle.Underline.ToString())
+					if (styleName == FontStyle.Underline.ToString())
 					{
 						fontStyle |= FontStyle.Underline;
 					}
@@ -615,7 +615,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 				ilbFont.SelectedValue = OSDFont.Name;
 				// The spin editor works in whole points, so a size such as 9.5 is shown as 9.
 				seSize.Value = (int) OSDFont.Size;
-				SetFontStype(OSDFont);
+				SetFontStyle(OSDFont);
 				popupContainerFont.EditValue = CurrentFontCaption;
 			}
 		}
@@ -648,7 +648,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 			viewers = new SortedBindingList<ViewLayout>();
 			comboBoxEditViewLayout.Properties.Items.Clear();
 			comboBoxEditViewLayout2.Properties.Items.Clear();
-			int num = 0;
+			int itemIndex = 0;
 			foreach (var item in Manager.DataModel.GetEntityList<ViewLayout>())
 			{
 				// Layouts with an empty Description, and layouts whose services code ID is 2, are
@@ -660,13 +660,13 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 					comboBoxEditViewLayout2.Properties.Items.Add(item.Description);
 					if (viewLayout != null && viewLayout.ID == item.ID)
 					{
-						comboBoxEditViewLayout.SelectedIndex = num;
+						comboBoxEditViewLayout.SelectedIndex = itemIndex;
 					}
 					if (viewLayout2 != null && viewLayout2.ID == item.ID)
 					{
-						comboBoxEditViewLayout2.SelectedIndex = num;
+						comboBoxEditViewLayout2.SelectedIndex = itemIndex;
 					}
-					num++;
+					itemIndex++;
 				}
 			}
 			comboBoxEditViewLayout.SelectedIndexChanged += comboBoxEditViewLayout_SelectedIndexChanged;
@@ -677,67 +677,67 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 		/// Lists a module only if its file exists and the user has the matching permission. The
 		/// status module also needs an administrator and a system that is not a package type.
 		/// </summary>
-		private void LoadSecondViewerMoudle()
+		private void LoadSecondViewerModule()
 		{
 			comboBoxEditSecondMoudle.SelectedIndexChanged -= comboBoxEditSecondMoudle_SelectedIndexChanged;
 			comboBoxEditSecondMoudle.Properties.Items.Clear();
-			// num is the index of the last item added. It starts at -1, so the first module that
+			// itemIndex is the index of the last item added. It starts at -1, so the first module that
 			// qualifies gets index 0.
-			int num = -1;
+			int itemIndex = -1;
 			if ((File.Exists(GlobalProperties.SearchMoudlePath)) && Manager.Connect.User.HasSystemPermission(PermissionsEnum.System_Search))
 			{
-				num++;
+				itemIndex++;
 				comboBoxEditSecondMoudle.Properties.Items.Add(ClientModuleType.Search);
 				// The saved type is compared with the enum name. The change handler saves the
 				// combo's Text, and that text is the enum item's name.
 				if (Manager.ClientConfig.SecondViewerMoudleType == ClientModuleType.Search.ToString())
 				{
-					comboBoxEditSecondMoudle.SelectedIndex = num;
+					comboBoxEditSecondMoudle.SelectedIndex = itemIndex;
 				}
 			}
 			if (File.Exists(GlobalProperties.AlarmManagerMoudlePath) && Manager.Connect.User.HasSystemPermission(PermissionsEnum.System_ViewAlarms))
 			{
-				num++;
+				itemIndex++;
 				comboBoxEditSecondMoudle.Properties.Items.Add(ClientModuleType.AlarmManager);
 				if (Manager.ClientConfig.SecondViewerMoudleType == ClientModuleType.AlarmManager.ToString())
 				{
-					comboBoxEditSecondMoudle.SelectedIndex = num;
+					comboBoxEditSecondMoudle.SelectedIndex = itemIndex;
 				}
 			}
 			if (File.Exists(GlobalProperties.MapMoudlePath) && Manager.Connect.User.HasSystemPermission(PermissionsEnum.System_ViewMaps))
 			{
-				num++;
+				itemIndex++;
 				comboBoxEditSecondMoudle.Properties.Items.Add(ClientModuleType.Maps);
 				if (Manager.ClientConfig.SecondViewerMoudleType == ClientModuleType.Maps.ToString())
 				{
-					comboBoxEditSecondMoudle.SelectedIndex = num;
+					comboBoxEditSecondMoudle.SelectedIndex = itemIndex;
 				}
 			}
 			if (File.Exists(GlobalProperties.RecognitionMoudlePath) && Manager.Connect.User.HasSystemPermission(PermissionsEnum.System_Recognition))
 			{
-				num++;
+				itemIndex++;
 				comboBoxEditSecondMoudle.Properties.Items.Add(ClientModuleType.PlatesRecoVerification);
 				if (Manager.ClientConfig.SecondViewerMoudleType == ClientModuleType.PlatesRecoVerification.ToString())
 				{
-					comboBoxEditSecondMoudle.SelectedIndex = num;
+					comboBoxEditSecondMoudle.SelectedIndex = itemIndex;
 				}
 			}
 			if ((File.Exists(GlobalProperties.DVRSearchMoudlePath)) && Manager.Connect.User.HasSystemPermission(PermissionsEnum.System_Search))
 			{
-				num++;
+				itemIndex++;
 				comboBoxEditSecondMoudle.Properties.Items.Add(ClientModuleType.DVRSearch);
 				if (Manager.ClientConfig.SecondViewerMoudleType == ClientModuleType.DVRSearch.ToString())
 				{
-					comboBoxEditSecondMoudle.SelectedIndex = num;
+					comboBoxEditSecondMoudle.SelectedIndex = itemIndex;
 				}
 			}
 			if (File.Exists(GlobalProperties.VesMoudlePath) && Manager.Connect.User.IsAdministrator && !Manager.DataModel.SystemSettings.General_IsPackageType)
 			{
-				num++;
+				itemIndex++;
 				comboBoxEditSecondMoudle.Properties.Items.Add(ClientModuleType.VideoServicesStatus);
 				if (Manager.ClientConfig.SecondViewerMoudleType == ClientModuleType.VideoServicesStatus.ToString())
 				{
-					comboBoxEditSecondMoudle.SelectedIndex = num;
+					comboBoxEditSecondMoudle.SelectedIndex = itemIndex;
 				}
 			}
 			comboBoxEditSecondMoudle.SelectedIndexChanged += comboBoxEditSecondMoudle_SelectedIndexChanged;
@@ -836,7 +836,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 			// are filled while it runs.
 			InitFont();
 			LoadCustomViewer();
-			LoadSecondViewerMoudle();
+			LoadSecondViewerModule();
 			// Attached after loading, so setting up the page does not trigger this handler.
 			checkEditCameraName.CheckedChanged += checkEditCameraName_CheckedChanged;
 		}
@@ -937,7 +937,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 			checkEditCameraName.CheckedChanged += checkEditCameraName_CheckedChanged;
 			UpdateFont();
 			LoadCustomViewer();
-			LoadSecondViewerMoudle();
+			LoadSecondViewerModule();
 		}
 
 		/// <summary>
@@ -1100,7 +1100,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
 		private void comboBoxEditSecondMoudle_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// The combo's Text, which is the module enum's name, is what LoadSecondViewerMoudle
+			// The combo's Text, which is the module enum's name, is what LoadSecondViewerModule
 			// compares against when reloading.
 			Manager.SecondViewerMoudleType = comboBoxEditSecondMoudle.Text;
 			ChangedValue();
@@ -1143,7 +1143,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 			OSDFont = Manager.DataModel.UserSettings.CurrentUserFont;
 			ilbFont.SelectedValue = OSDFont.Name;
 			seSize.Value = (int) OSDFont.Size;
-			SetFontStype(OSDFont);
+			SetFontStyle(OSDFont);
 			popupContainerFont.EditValue = CurrentFontCaption;
 			popupContainerOSD.Enabled = true;
 			m_chkUseCameraNameColor.Checked = false;
