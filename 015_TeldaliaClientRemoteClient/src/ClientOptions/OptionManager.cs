@@ -596,22 +596,22 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                     {
                         if (eventTypeFilter.InAlarmLog && !eventTypeFilter.InSystemLog && eventTypeFilter.AllowCustomLogSetting)
                         {
-                            string[] tempArray1 = popupAlarmFilter.Split(',');
-                            bool flag1 = false;
+                            string[] filteredEventTypeIDs = popupAlarmFilter.Split(',');
+                            bool isChecked = false;
 
-                            foreach (string str2 in tempArray1)
+                            foreach (string eventTypeID in filteredEventTypeIDs)
                             {
-                                if (str2 != string.Empty)
+                                if (eventTypeID != string.Empty)
                                 {
-                                    if (Convert.ToInt32(str2) == eventTypeFilter.ID)
+                                    if (Convert.ToInt32(eventTypeID) == eventTypeFilter.ID)
                                     {
-                                        flag1 = true;
+                                        isChecked = true;
                                         break;
                                     }
                                 }
                             }
 
-                            popupAlarmFilterItems.Add(new FilterControlItem(eventTypeFilter, eventTypeFilter.EventTypeName, eventTypeFilter.EventTypeID, flag1));
+                            popupAlarmFilterItems.Add(new FilterControlItem(eventTypeFilter, eventTypeFilter.EventTypeName, eventTypeFilter.EventTypeID, isChecked));
                         }
                     }
 
@@ -734,12 +734,12 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
             private void SetDataPermittedDevices()
             {
-                string permittedDevicesArray = string.Empty;
+                string permittedDeviceIDs = string.Empty;
                 foreach (Device device in permittedDevices)
                 {
-                    permittedDevicesArray = permittedDevicesArray + '|' + device.DeviceID;
+                    permittedDeviceIDs = permittedDeviceIDs + '|' + device.DeviceID;
                 }
-                DataModel.UserSettings.PermittedDevices = permittedDevicesArray;
+                DataModel.UserSettings.PermittedDevices = permittedDeviceIDs;
             }
 
             private bool IsValidPassword(string password)
@@ -747,8 +747,8 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                 if (string.IsNullOrEmpty(password) || (password.Length < 6)) return false;
                 bool hasUpperCase = false;
                 bool hasDigit = false;
-                string tmp = password.ToUpperInvariant();
-                foreach (char ch in tmp.ToCharArray())
+                string upperCasePassword = password.ToUpperInvariant();
+                foreach (char ch in upperCasePassword.ToCharArray())
                 {
                     if (('A' <= ch) && (ch <= 'Z'))
                     {
@@ -770,17 +770,17 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
             private string GetCheckedValues(List<FilterControlItem> list)
             {
-                string tempValues = "";
+                string checkedValues = "";
 
                 foreach (FilterControlItem item in list)
                 {
                     if (item.IsChecked)
                     {
-                        tempValues = tempValues + Convert.ToString(item.Id) + ",";
+                        checkedValues = checkedValues + Convert.ToString(item.Id) + ",";
                     }
                 }
 
-                return tempValues;
+                return checkedValues;
             }
 
             private void SaveCameraNameOSDSetting()
