@@ -77,7 +77,7 @@ namespace Teldalia.Client.RemoteClient
             {
                 ReportMessageForm.Add("ActionMessage", new List<ConfirmReportItem>(new ConfirmReportItem[] { reportItem })
                     , new ReportFormOption("Reported messages", Teldalia.SharedResources.SharedResources.Mail, true));
-                isReviceMessage = true;
+                isReceiveMessage = true;
                 this.iReciveMessage.Caption = "Receive The New Message - Click!";
             }
         }
@@ -285,7 +285,7 @@ namespace Teldalia.Client.RemoteClient
                 // module is available.
                 case ClientModuleType.AlarmTrigger:
                 case ClientModuleType.AlarmManager:
-                    if (HaveAlarmManagerMoudle == false)
+                    if (HaveAlarmManagerModule == false)
                     {
                         return;
                     }

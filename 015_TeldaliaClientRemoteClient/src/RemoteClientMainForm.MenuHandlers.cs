@@ -66,7 +66,7 @@ namespace Teldalia.Client.RemoteClient
         /// <summary>
         /// if any module is currently initialing
         /// </summary>
-        private bool? moudleLoadingComplete = null;
+        private bool? moduleLoadingComplete = null;
 
         /// <summary>
         /// 접근 제한 항목 

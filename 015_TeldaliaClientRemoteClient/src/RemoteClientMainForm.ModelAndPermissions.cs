@@ -65,11 +65,11 @@ namespace Teldalia.Client.RemoteClient
         /// has already reached the context's maximum; the caller is expected to skip opening the
         /// module in that case.
         /// </summary>
-        private bool CheckMoudleLoadingStatus(ClientModuleType clientType)
+        private bool CheckModuleLoadingStatus(ClientModuleType clientType)
         {
             // The flag is a nullable bool; "== true" treats both false and null as "not complete",
             // so a null state always returns false here.
-            if (!(moudleLoadingComplete == true && this.pmodRemoteClient.FindAllClientModulesCount(clientType) < this.pmodRemoteClient.Context.GetMaxModuleCount(clientType)))
+            if (!(moduleLoadingComplete == true && this.pmodRemoteClient.FindAllClientModulesCount(clientType) < this.pmodRemoteClient.Context.GetMaxModuleCount(clientType)))
             {
                 return false;
             }
@@ -83,53 +83,53 @@ namespace Teldalia.Client.RemoteClient
                     // This null branch cannot be reached, because the guard above has already
                     // returned for null; as written, LiveView therefore always takes the else
                     // branch.
-                    if (moudleLoadingComplete == null)
+                    if (moduleLoadingComplete == null)
                     {
-                        moudleLoadingComplete = true;
+                        moduleLoadingComplete = true;
                     }
                     else
                     {
-                        moudleLoadingComplete = false;
+                        moduleLoadingComplete = false;
                         iLive.Enabled = false;
                     }
                     break;
                 
                 case ClientModuleType.Search:
                     iSearch.Enabled = false;
-                    moudleLoadingComplete = false;
+                    moduleLoadingComplete = false;
                     break;
                 
                 case ClientModuleType.AlarmManager:
                     iAlarms.Enabled = false;
-                    moudleLoadingComplete = false;
+                    moduleLoadingComplete = false;
                     break;
                 
                 case ClientModuleType.Maps:
                     iMap.Enabled = false;
-                    moudleLoadingComplete = false;
+                    moduleLoadingComplete = false;
                     break;
                 
                 case ClientModuleType.Recognition:
                     iRecognition.Enabled = false;
-                    moudleLoadingComplete = false;
+                    moduleLoadingComplete = false;
                     break;
                 
                 case ClientModuleType.DVRSearch:
                     iDVRSearch.Enabled = false;
-                    moudleLoadingComplete = false;
+                    moduleLoadingComplete = false;
                     break;
                 case ClientModuleType.UndockToNewWindow:
                     iUndockToNewWindow.Enabled = false;
-                    moudleLoadingComplete = false;
+                    moduleLoadingComplete = false;
                     break;
 
                 case ClientModuleType.VES:
                     iVes.Enabled = false;
-                    moudleLoadingComplete = false;
+                    moduleLoadingComplete = false;
                     break;
                 case ClientModuleType.RiverEye:
                     iRiverEye.Enabled = false;
-                    moudleLoadingComplete = false;
+                    moduleLoadingComplete = false;
                     break;
             }
             return true;

@@ -180,7 +180,7 @@ namespace Teldalia.Client.RemoteClient
 
                 // Runs after the startup modules are opened, so module menu items for assemblies
                 // that are absent are hidden even though their modules may already be open.
-                InitVisibleAssemblyMoudle();//显示或隐藏moudle
+                InitVisibleAssemblyModule();//显示或隐藏moudle
 
                 //程序启动参数处理
                 if (clientProgramArgs != null)//是否存在启动参数
@@ -211,20 +211,20 @@ namespace Teldalia.Client.RemoteClient
         /// Each item keeps its current visibility when its module is present and is otherwise
         /// forced to Never. Items are only ever hidden here, never shown.
         /// </summary>
-        private void InitVisibleAssemblyMoudle()
+        private void InitVisibleAssemblyModule()
         {
-            this.iAlarms.Visibility = this.HaveAlarmManagerMoudle ? iAlarms.Visibility : BarItemVisibility.Never;
-            this.iSearch.Visibility = this.HaveSearchMoudle ? iSearch.Visibility : BarItemVisibility.Never;
-            this.iMap.Visibility = this.HaveMapMoudle ? iMap.Visibility : BarItemVisibility.Never;
-            this.iRecognition.Visibility = this.HaveRecognitionMoudle ? iRecognition.Visibility : BarItemVisibility.Never;
-            this.iRecognitions.Visibility = this.HaveRecognitionMoudle ? iRecognitions.Visibility : BarItemVisibility.Never;
-            this.iDVRSearch.Visibility = this.HaveDVRSearchMoudle ? iDVRSearch.Visibility : BarItemVisibility.Never;
-            this.iVes.Visibility = this.HaveVesMoudle ? iVes.Visibility : BarItemVisibility.Never;
+            this.iAlarms.Visibility = this.HaveAlarmManagerModule ? iAlarms.Visibility : BarItemVisibility.Never;
+            this.iSearch.Visibility = this.HaveSearchModule ? iSearch.Visibility : BarItemVisibility.Never;
+            this.iMap.Visibility = this.HaveMapModule ? iMap.Visibility : BarItemVisibility.Never;
+            this.iRecognition.Visibility = this.HaveRecognitionModule ? iRecognition.Visibility : BarItemVisibility.Never;
+            this.iRecognitions.Visibility = this.HaveRecognitionModule ? iRecognitions.Visibility : BarItemVisibility.Never;
+            this.iDVRSearch.Visibility = this.HaveDVRSearchModule ? iDVRSearch.Visibility : BarItemVisibility.Never;
+            this.iVes.Visibility = this.HaveVesModule ? iVes.Visibility : BarItemVisibility.Never;
 
             // The recognition alarm item copies the visibility of iAlarms, not its own, when
             // alarms exist and the setting is on.
-            this.iLPRAlarms.Visibility = ((this.HaveAlarmManagerMoudle) && (Teldalia.Client.RemoteClient.Properties.Settings.Default.UseAlarmRecognition)) ? iAlarms.Visibility : BarItemVisibility.Never;
-            this.iRiverEye.Visibility = this.HaveRiverEyeMoudle ? iRiverEye.Visibility : BarItemVisibility.Never;
+            this.iLPRAlarms.Visibility = ((this.HaveAlarmManagerModule) && (Teldalia.Client.RemoteClient.Properties.Settings.Default.UseAlarmRecognition)) ? iAlarms.Visibility : BarItemVisibility.Never;
+            this.iRiverEye.Visibility = this.HaveRiverEyeModule ? iRiverEye.Visibility : BarItemVisibility.Never;
 
             // Key generation shows only when both export settings are on; the else branch leaves
             // the visibility unchanged.
@@ -394,7 +394,7 @@ namespace Teldalia.Client.RemoteClient
         /// rethrown, so callers must check for null. The type is found ignoring case and is built
         /// with the constructor that takes the presentation model.
         /// </summary>
-        private IClientModule CreateAssemblyMoudle(string moudlePath, string typeName, IPresentationModel pmod)
+        private IClientModule CreateAssemblyModule(string modulePath, string typeName, IPresentationModel pmod)
         {
             IClientModule clientModule = null;
 
@@ -402,7 +402,7 @@ namespace Teldalia.Client.RemoteClient
             {
                 // LoadFile loads this exact path each time it is called, with no probing by
                 // assembly name.
-                Assembly reflectedAssembly = Assembly.LoadFile(moudlePath);
+                Assembly reflectedAssembly = Assembly.LoadFile(modulePath);
                 clientModule = (IClientModule)reflectedAssembly.CreateInstance(typeName,
                         true,
                         BindingFlags.CreateInstance,
@@ -465,27 +465,27 @@ namespace Teldalia.Client.RemoteClient
                     return null;
 #endif
                 case ClientModuleType.Search:
-                    return CreateAssemblyMoudle(GlobalProperties.SearchMoudlePath, GlobalProperties.SearchMoudleNameSpace, pmod);
+                    return CreateAssemblyModule(GlobalProperties.SearchMoudlePath, GlobalProperties.SearchMoudleNameSpace, pmod);
                 case ClientModuleType.AlarmManager:
                     if (this.PresentationModel.SystemSettings.General_UseNewAlarmManager)
                     {
-                        return CreateAssemblyMoudle(GlobalProperties.NewAlarmManagerMoudlePath, GlobalProperties.NewAlarmManagerMoudleNameSpace, pmod);
+                        return CreateAssemblyModule(GlobalProperties.NewAlarmManagerMoudlePath, GlobalProperties.NewAlarmManagerMoudleNameSpace, pmod);
                     }
-                    return CreateAssemblyMoudle(GlobalProperties.AlarmManagerMoudlePath, GlobalProperties.AlarmManagerMoudleNameSpace, pmod);
+                    return CreateAssemblyModule(GlobalProperties.AlarmManagerMoudlePath, GlobalProperties.AlarmManagerMoudleNameSpace, pmod);
                 case ClientModuleType.LPRAlarm:
-                    return CreateAssemblyMoudle(GlobalProperties.AlarmManagerMoudlePath, GlobalProperties.AlarmManagerMoudleNameSpace, pmod);
+                    return CreateAssemblyModule(GlobalProperties.AlarmManagerMoudlePath, GlobalProperties.AlarmManagerMoudleNameSpace, pmod);
                 case ClientModuleType.AlarmDetails:
-                    return CreateAssemblyMoudle(GlobalProperties.AlarmManagerMoudlePath, GlobalProperties.AlarmDetailMoudleNameSpace, pmod);
+                    return CreateAssemblyModule(GlobalProperties.AlarmManagerMoudlePath, GlobalProperties.AlarmDetailMoudleNameSpace, pmod);
                 case ClientModuleType.Maps:
-                    return CreateAssemblyMoudle(GlobalProperties.MapMoudlePath, GlobalProperties.MapMoudleNameSpace, pmod);
+                    return CreateAssemblyModule(GlobalProperties.MapMoudlePath, GlobalProperties.MapMoudleNameSpace, pmod);
                 case ClientModuleType.Recognition:
-                    return CreateAssemblyMoudle(GlobalProperties.RecognitionMoudlePath, GlobalProperties.RecognitionMoudleNameSpace, pmod);
+                    return CreateAssemblyModule(GlobalProperties.RecognitionMoudlePath, GlobalProperties.RecognitionMoudleNameSpace, pmod);
                 case ClientModuleType.DVRSearch:
-                    return CreateAssemblyMoudle(GlobalProperties.DVRSearchMoudlePath, GlobalProperties.DVRSearchMoudleNameSpace, pmod);
+                    return CreateAssemblyModule(GlobalProperties.DVRSearchMoudlePath, GlobalProperties.DVRSearchMoudleNameSpace, pmod);
                 case ClientModuleType.VES:
-                    return CreateAssemblyMoudle(GlobalProperties.VesMoudlePath, GlobalProperties.VesMoudleNameSpace, pmod);
+                    return CreateAssemblyModule(GlobalProperties.VesMoudlePath, GlobalProperties.VesMoudleNameSpace, pmod);
                 case ClientModuleType.RiverEye:
-                    return CreateAssemblyMoudle(GlobalProperties.RiverEyeMoudlePath, GlobalProperties.RiverEyeMoudleNameSpace, pmod);
+                    return CreateAssemblyModule(GlobalProperties.RiverEyeMoudlePath, GlobalProperties.RiverEyeMoudleNameSpace, pmod);
                 default:
                     return null;
             }

@@ -150,7 +150,7 @@ namespace Teldalia.Client.RemoteClient
             }
 
             // Runs after every module above has opened.
-            InitVisibleAssemblyMoudle();
+            InitVisibleAssemblyModule();
 
             if (clientProgramArgs != null)
             {

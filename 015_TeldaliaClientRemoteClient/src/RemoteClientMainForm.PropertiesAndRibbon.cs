@@ -142,7 +142,7 @@ namespace Teldalia.Client.RemoteClient
         /// file exists. When the new alarm manager is selected, only the new module's path is
         /// checked.
         /// </summary>
-        private bool HaveAlarmManagerMoudle
+        private bool HaveAlarmManagerModule
         {
             get
             {
@@ -160,7 +160,7 @@ namespace Teldalia.Client.RemoteClient
             }
         }
 
-        private bool HaveSearchMoudle
+        private bool HaveSearchModule
         {
             get
             {
@@ -168,7 +168,7 @@ namespace Teldalia.Client.RemoteClient
             }
         }
 
-        private bool HaveMapMoudle
+        private bool HaveMapModule
         {
             get
             {
@@ -177,7 +177,7 @@ namespace Teldalia.Client.RemoteClient
             }
         }
 
-        private bool HaveRecognitionMoudle
+        private bool HaveRecognitionModule
         {
             get
             {
@@ -185,7 +185,7 @@ namespace Teldalia.Client.RemoteClient
             }
         }
 
-        private bool HaveDVRSearchMoudle
+        private bool HaveDVRSearchModule
         {
             get
             {
@@ -193,7 +193,7 @@ namespace Teldalia.Client.RemoteClient
             }
         }
 
-        private bool HaveVesMoudle
+        private bool HaveVesModule
         {
             get
             {
@@ -205,7 +205,7 @@ namespace Teldalia.Client.RemoteClient
         /// Any exception from reading the setting or checking the file is swallowed, and the module
         /// is then reported as absent.
         /// </summary>
-        private bool HaveRiverEyeMoudle
+        private bool HaveRiverEyeModule
         {
             get
             {
@@ -282,9 +282,9 @@ namespace Teldalia.Client.RemoteClient
             }
         }
 
-        private void SetRibbonItemSupperToolTip(BarItem barItem, string title)
+        private void SetRibbonItemSuperToolTip(BarItem barItem, string title)
         {
-            this.SetRibbonItemSupperToolTip(barItem, title, string.Empty);
+            this.SetRibbonItemSuperToolTip(barItem, title, string.Empty);
         }
 
         /// <summary>
@@ -292,7 +292,7 @@ namespace Teldalia.Client.RemoteClient
         /// instead of adding to it. An empty title or contents string leaves that part out, and if
         /// both are empty the SuperTip remains with no items.
         /// </summary>
-        private void SetRibbonItemSupperToolTip(BarItem barItem, string title, string contents)
+        private void SetRibbonItemSuperToolTip(BarItem barItem, string title, string contents)
         {
             ToolTipTitleItem titleItem = null;
             ToolTipItem contentsItem = null;
@@ -323,60 +323,60 @@ namespace Teldalia.Client.RemoteClient
 
         private void InitRibbonToolTips()
         {
-            SetRibbonItemSupperToolTip(iFixedLayout, Resources.FixedLayoutToolbar, Resources.FixedLayoutToolTip);
-            SetRibbonItemSupperToolTip(iLockTiles, Resources.LockTileToolbar, Resources.LockTilesToolTip);
-            SetRibbonItemSupperToolTip(iUndockToNewWindow, Resources.UndockWindowToolbar, Resources.UndockWindowToolTip);
-            SetRibbonItemSupperToolTip(iLayout, Resources.LayoutToolbar, Resources.LayoutToolTip);
-            SetRibbonItemSupperToolTip(iFullScreen, Resources.FullScreenToolbar, Resources.FullScreenToolTip);
-            SetRibbonItemSupperToolTip(iFullScreenAlarmsStatusToolbar, Resources.FullScreenToolbar, Resources.FullScreenToolTip);
-            SetRibbonItemSupperToolTip(iAllowStretching, Resources.StretchingToolbar, Resources.StretchingToolTip);
-            SetRibbonItemSupperToolTip(iClearAll, Resources.ClearAllToolbar, Resources.ClearAllToolTip);
-            SetRibbonItemSupperToolTip(iLayoutSave, Resources.LayoutSaveToolbar, Resources.LayoutSaveToolTip);
-            SetRibbonItemSupperToolTip(iPrint, Resources.PrintImageToolbar, Resources.PrintImageToolTip);
-            SetRibbonItemSupperToolTip(iExportImage, Resources.ExportImageToolbar,Resources.ExportImageToolTip);
-            SetRibbonItemSupperToolTip(iExporViewImage, Resources.ExportImageToolbar, Resources.ExportViewImageToolTip);
-            SetRibbonItemSupperToolTip(iShowLivePTZToolbar, Resources.ShowLivePTZToolbar, Resources.LivePTZToolTip);
-            SetRibbonItemSupperToolTip(iShowLiveHotspotToolbar, Resources.ShowHotspotToolbar, Resources.LiveHotspotToolTip);
-            SetRibbonItemSupperToolTip(iShowLiveSearchToolbar, Resources.ShowLiveSearchToolbar, Resources.LiveSearchToolTip);
-            SetRibbonItemSupperToolTip(iLiveRecognition, Resources.ShowRecognitionToolbar, Resources.ShowRecognitionToolTip);
-            SetRibbonItemSupperToolTip(iTrackingAutoMode, Resources.StartAutoTrackingToolbar, Resources.StartAutoTrackingToolTip);
-            SetRibbonItemSupperToolTip(iTrackingManualMode, Resources.StartManualTrackingToolbar, Resources.StartManualTrackingToolTip);
-            SetRibbonItemSupperToolTip(iShowLiveAlarmToolbar, Resources.ShowLiveAlarmToolbar, Resources.LiveAlarmToolTip);
-            SetRibbonItemSupperToolTip(iLive, Resources.NewLiveViewerToolTip);
-            SetRibbonItemSupperToolTip(iSearch, Resources.NewSearchToolTip);
-            SetRibbonItemSupperToolTip(iAlarms, Resources.NewAlarmManagerTipText);
-            SetRibbonItemSupperToolTip(iMap, Resources.NewMapToolTip);
-            SetRibbonItemSupperToolTip(iConfigManager, Resources.ConfigManagerToolTip);
-            SetRibbonItemSupperToolTip(iAdminTool, Resources.AdminToolToolTip);
-            SetRibbonItemSupperToolTip(iExportMonitor, Resources.AdminToolToolTip);
-            SetRibbonItemSupperToolTip(iClose, Resources.CloseActiveTabToolTip);
-            SetRibbonItemSupperToolTip(iLogOff, Resources.LogOffToolTip);
-            SetRibbonItemSupperToolTip(iExitApp, Resources.ExitApplicationToolTip);
-            SetRibbonItemSupperToolTip(iRecognition, Resources.NewRecognitionToolTip);
-            SetRibbonItemSupperToolTip(iDVRSearch, Resources.NewDVRSearchToolTip);
-            SetRibbonItemSupperToolTip(iVes, Resources.NewVesToolTip);
-            SetRibbonItemSupperToolTip(iLPRAlarms, Resources.NewLPRToolTip);
-            SetRibbonItemSupperToolTip(iScreenRecording, Resources.ScreenRecordingToolTip);
-            SetRibbonItemSupperToolTip(iBVKeyGeneration, Resources.KeyGenerationToolTip);
+            SetRibbonItemSuperToolTip(iFixedLayout, Resources.FixedLayoutToolbar, Resources.FixedLayoutToolTip);
+            SetRibbonItemSuperToolTip(iLockTiles, Resources.LockTileToolbar, Resources.LockTilesToolTip);
+            SetRibbonItemSuperToolTip(iUndockToNewWindow, Resources.UndockWindowToolbar, Resources.UndockWindowToolTip);
+            SetRibbonItemSuperToolTip(iLayout, Resources.LayoutToolbar, Resources.LayoutToolTip);
+            SetRibbonItemSuperToolTip(iFullScreen, Resources.FullScreenToolbar, Resources.FullScreenToolTip);
+            SetRibbonItemSuperToolTip(iFullScreenAlarmsStatusToolbar, Resources.FullScreenToolbar, Resources.FullScreenToolTip);
+            SetRibbonItemSuperToolTip(iAllowStretching, Resources.StretchingToolbar, Resources.StretchingToolTip);
+            SetRibbonItemSuperToolTip(iClearAll, Resources.ClearAllToolbar, Resources.ClearAllToolTip);
+            SetRibbonItemSuperToolTip(iLayoutSave, Resources.LayoutSaveToolbar, Resources.LayoutSaveToolTip);
+            SetRibbonItemSuperToolTip(iPrint, Resources.PrintImageToolbar, Resources.PrintImageToolTip);
+            SetRibbonItemSuperToolTip(iExportImage, Resources.ExportImageToolbar,Resources.ExportImageToolTip);
+            SetRibbonItemSuperToolTip(iExporViewImage, Resources.ExportImageToolbar, Resources.ExportViewImageToolTip);
+            SetRibbonItemSuperToolTip(iShowLivePTZToolbar, Resources.ShowLivePTZToolbar, Resources.LivePTZToolTip);
+            SetRibbonItemSuperToolTip(iShowLiveHotspotToolbar, Resources.ShowHotspotToolbar, Resources.LiveHotspotToolTip);
+            SetRibbonItemSuperToolTip(iShowLiveSearchToolbar, Resources.ShowLiveSearchToolbar, Resources.LiveSearchToolTip);
+            SetRibbonItemSuperToolTip(iLiveRecognition, Resources.ShowRecognitionToolbar, Resources.ShowRecognitionToolTip);
+            SetRibbonItemSuperToolTip(iTrackingAutoMode, Resources.StartAutoTrackingToolbar, Resources.StartAutoTrackingToolTip);
+            SetRibbonItemSuperToolTip(iTrackingManualMode, Resources.StartManualTrackingToolbar, Resources.StartManualTrackingToolTip);
+            SetRibbonItemSuperToolTip(iShowLiveAlarmToolbar, Resources.ShowLiveAlarmToolbar, Resources.LiveAlarmToolTip);
+            SetRibbonItemSuperToolTip(iLive, Resources.NewLiveViewerToolTip);
+            SetRibbonItemSuperToolTip(iSearch, Resources.NewSearchToolTip);
+            SetRibbonItemSuperToolTip(iAlarms, Resources.NewAlarmManagerTipText);
+            SetRibbonItemSuperToolTip(iMap, Resources.NewMapToolTip);
+            SetRibbonItemSuperToolTip(iConfigManager, Resources.ConfigManagerToolTip);
+            SetRibbonItemSuperToolTip(iAdminTool, Resources.AdminToolToolTip);
+            SetRibbonItemSuperToolTip(iExportMonitor, Resources.AdminToolToolTip);
+            SetRibbonItemSuperToolTip(iClose, Resources.CloseActiveTabToolTip);
+            SetRibbonItemSuperToolTip(iLogOff, Resources.LogOffToolTip);
+            SetRibbonItemSuperToolTip(iExitApp, Resources.ExitApplicationToolTip);
+            SetRibbonItemSuperToolTip(iRecognition, Resources.NewRecognitionToolTip);
+            SetRibbonItemSuperToolTip(iDVRSearch, Resources.NewDVRSearchToolTip);
+            SetRibbonItemSuperToolTip(iVes, Resources.NewVesToolTip);
+            SetRibbonItemSuperToolTip(iLPRAlarms, Resources.NewLPRToolTip);
+            SetRibbonItemSuperToolTip(iScreenRecording, Resources.ScreenRecordingToolTip);
+            SetRibbonItemSuperToolTip(iBVKeyGeneration, Resources.KeyGenerationToolTip);
 
-            SetRibbonItemSupperToolTip(iVideoClip, Resources.VideoClipToolbar, Resources.VideoClipToolTip);
-            SetRibbonItemSupperToolTip(iSaveAlarmToolbar, Resources.SaveAlarmToolbar, Resources.AlarmSaveToolTip);
+            SetRibbonItemSuperToolTip(iVideoClip, Resources.VideoClipToolbar, Resources.VideoClipToolTip);
+            SetRibbonItemSuperToolTip(iSaveAlarmToolbar, Resources.SaveAlarmToolbar, Resources.AlarmSaveToolTip);
 
-            SetRibbonItemSupperToolTip(iOption, Resources.RemoteClientOptionToolbar, Resources.RemoteClientOptionToolTip);
+            SetRibbonItemSuperToolTip(iOption, Resources.RemoteClientOptionToolbar, Resources.RemoteClientOptionToolTip);
 
-            SetRibbonItemSupperToolTip(iCriticalSystemView, Resources.ShowCriticalViewToolbar, Resources.CriticalSystemToolTip);
-            SetRibbonItemSupperToolTip(iCurrentAlarmCheck, Resources.ShowCriticalViewToolbar, Resources.CriticalSystemToolTip);
-            SetRibbonItemSupperToolTip(iShowResourse, Resources.ResourceViewToolbar, Resources.ResourceViewToolTip);
-            SetRibbonItemSupperToolTip(iShowSearchBookmarkToolbar, Resources.BookmarkToolbar, Resources.BookmarkToolTip);
+            SetRibbonItemSuperToolTip(iCriticalSystemView, Resources.ShowCriticalViewToolbar, Resources.CriticalSystemToolTip);
+            SetRibbonItemSuperToolTip(iCurrentAlarmCheck, Resources.ShowCriticalViewToolbar, Resources.CriticalSystemToolTip);
+            SetRibbonItemSuperToolTip(iShowResourse, Resources.ResourceViewToolbar, Resources.ResourceViewToolTip);
+            SetRibbonItemSuperToolTip(iShowSearchBookmarkToolbar, Resources.BookmarkToolbar, Resources.BookmarkToolTip);
 
-            SetRibbonItemSupperToolTip(iSearchAlarmToolbar, Resources.SearchAlarmsToolbar, Resources.SearchAlarmsToolTip);
-            SetRibbonItemSupperToolTip(iFilterAlarmToolbar, Resources.FilterAlarmsToolbar, Resources.FilterAlarmsToolTip);
+            SetRibbonItemSuperToolTip(iSearchAlarmToolbar, Resources.SearchAlarmsToolbar, Resources.SearchAlarmsToolTip);
+            SetRibbonItemSuperToolTip(iFilterAlarmToolbar, Resources.FilterAlarmsToolbar, Resources.FilterAlarmsToolTip);
 
-            SetRibbonItemSupperToolTip(iYahooMapLock, Resources.YahooMapLockToolbar, Resources.YahooMapLockToolTip);
-            SetRibbonItemSupperToolTip(iSimpleView, Resources.SimpleToolbar, Resources.SimpleToolTip);
-            SetRibbonItemSupperToolTip(iAdvancedView, Resources.AdvancedToolbar, Resources.AdvancedToolTip);
-            SetRibbonItemSupperToolTip(iReportAlarmToolbar, Resources.AlarmGenerateReportToolbar, Resources.AlarmGenerateReportToolTip);
-            SetRibbonItemSupperToolTip(iMapDivisionViewer, Resources.MapDivisionViewerToolbar, Resources.MapDivisionViewerToolTip);
+            SetRibbonItemSuperToolTip(iYahooMapLock, Resources.YahooMapLockToolbar, Resources.YahooMapLockToolTip);
+            SetRibbonItemSuperToolTip(iSimpleView, Resources.SimpleToolbar, Resources.SimpleToolTip);
+            SetRibbonItemSuperToolTip(iAdvancedView, Resources.AdvancedToolbar, Resources.AdvancedToolTip);
+            SetRibbonItemSuperToolTip(iReportAlarmToolbar, Resources.AlarmGenerateReportToolbar, Resources.AlarmGenerateReportToolTip);
+            SetRibbonItemSuperToolTip(iMapDivisionViewer, Resources.MapDivisionViewerToolbar, Resources.MapDivisionViewerToolTip);
 
         }
 
@@ -573,7 +573,7 @@ namespace Teldalia.Client.RemoteClient
             UpdateSearchRibbonPage();
             iUndockToNewWindow.Enabled = pmodRemoteClient.CanUndock;
             UpdateRibbonToolTip(ribbonStatus);
-            InitVisibleAssemblyMoudle();
+            InitVisibleAssemblyModule();
             // Empty groups are hidden last, once the module checks and the earlier steps have
             // settled which items are visible.
             HideEmptyRibbonPageGroup();

@@ -87,54 +87,54 @@ namespace Teldalia.Client.RemoteClient
 			switch (itemType)
 			{
 				case RibbonItemEnum.ButtonItem_Print :
-					SetRibbonItemSupperToolTip(iPrint,
+					SetRibbonItemSuperToolTip(iPrint,
 						Properties.Resources.PrintImageToolbar,
 						!ribbonStatus.Items[RibbonItemEnum.ButtonItem_Print].IsAllowed ? Properties.Resources.InadequatePermssion :
 						ribbonStatus.Items[RibbonItemEnum.ButtonItem_Print].Enabled ? Properties.Resources.PrintImageToolTip : Properties.Resources.UnAssignedDevice);
 					break;
 				case RibbonItemEnum.ButtonItem_ExportImage:
-					SetRibbonItemSupperToolTip(iExportImage,
+					SetRibbonItemSuperToolTip(iExportImage,
 						Properties.Resources.ExportImageToolbar,
 						!ribbonStatus.Items[RibbonItemEnum.ButtonItem_ExportImage].IsAllowed ? Properties.Resources.InadequatePermssion :
 						ribbonStatus.Items[RibbonItemEnum.ButtonItem_ExportImage].Enabled ? Properties.Resources.ExportImageToolTip : Properties.Resources.UnAssignedDevice);
 					break;
 
 				case RibbonItemEnum.ButtonItem_LiveSearch:
-					SetRibbonItemSupperToolTip(iShowLiveSearchToolbar,
+					SetRibbonItemSuperToolTip(iShowLiveSearchToolbar,
 						Properties.Resources.ShowLiveSearchToolbar,
 						!ribbonStatus.Items[RibbonItemEnum.ButtonItem_LiveSearch].IsAllowed ? Properties.Resources.InadequatePermssion : Properties.Resources.LiveSearchToolTip);
 					break;
 				case RibbonItemEnum.ButtonItem_LiveAlarm:
-					SetRibbonItemSupperToolTip(iShowLiveAlarmToolbar,
+					SetRibbonItemSuperToolTip(iShowLiveAlarmToolbar,
 						Properties.Resources.ShowLiveAlarmToolbar,
 						!ribbonStatus.Items[RibbonItemEnum.ButtonItem_LiveAlarm].IsAllowed ? Properties.Resources.InadequatePermssion : Properties.Resources.LiveAlarmToolTip);
 					break;
 				case RibbonItemEnum.ButtonItem_Hotspot:
-					SetRibbonItemSupperToolTip(iShowLiveHotspotToolbar,
+					SetRibbonItemSuperToolTip(iShowLiveHotspotToolbar,
 						Properties.Resources.ShowHotspotToolbar,
 						!ribbonStatus.Items[RibbonItemEnum.ButtonItem_Hotspot].IsAllowed ? Properties.Resources.InadequatePermssion :
 						ribbonStatus.Items[RibbonItemEnum.ButtonItem_Hotspot].Enabled ? Properties.Resources.LiveHotspotToolTip : Properties.Resources.UnAssignedDevice);
 					break;
 				case RibbonItemEnum.ButtonItem_ExportVideo:
-					SetRibbonItemSupperToolTip(iVideoClip,
+					SetRibbonItemSuperToolTip(iVideoClip,
 						Properties.Resources.VideoClipToolbar,
 						!ribbonStatus.Items[RibbonItemEnum.ButtonItem_ExportVideo].IsAllowed ? Properties.Resources.InadequatePermssion :
 						ribbonStatus.Items[RibbonItemEnum.ButtonItem_ExportVideo].Enabled ? Properties.Resources.VideoClipToolTip : Properties.Resources.UnAssignedDevice);
 					break;
 				case RibbonItemEnum.ButtonItem_SaveLayout :
-					SetRibbonItemSupperToolTip(iLayoutSave,
+					SetRibbonItemSuperToolTip(iLayoutSave,
 						Properties.Resources.LayoutSaveToolbar,
 						!ribbonStatus.Items[RibbonItemEnum.ButtonItem_SaveLayout].IsAllowed ? Properties.Resources.InadequatePermssion : Properties.Resources.LayoutSaveToolTip);
 					break;
 				case RibbonItemEnum.ButtonItem_LivePTZ:
-					SetRibbonItemSupperToolTip(iShowLivePTZToolbar,
+					SetRibbonItemSuperToolTip(iShowLivePTZToolbar,
 						Properties.Resources.ShowLivePTZToolbar,
 						!ribbonStatus.Items[RibbonItemEnum.ButtonItem_LivePTZ].IsAllowed ? Properties.Resources.InadequatePermssion :
 						ribbonStatus.Items[RibbonItemEnum.ButtonItem_LivePTZ].Enabled ? Properties.Resources.LivePTZToolTip : Properties.Resources.UnAssignedDevice);
 					break;
 
 				case RibbonItemEnum.SubItem_Layout :
-					SetRibbonItemSupperToolTip(iLayout,
+					SetRibbonItemSuperToolTip(iLayout,
 						Properties.Resources.LayoutToolbar,
 						!ribbonStatus.Items[RibbonItemEnum.SubItem_Layout].IsAllowed ? Properties.Resources.InadequatePermssion : Properties.Resources.LayoutToolTip);
 					break;
@@ -178,7 +178,7 @@ namespace Teldalia.Client.RemoteClient
 		
 		/// <summary>
 		/// Sets the permission and visibility flags on one ribbon status. The module checks
-		/// (HaveSearchMoudle and the rest) decide whether an item is touched at all. The user's
+		/// (HaveSearchModule and the rest) decide whether an item is touched at all. The user's
 		/// system permissions then decide IsAllowed and Visible. The tracking buttons are refreshed
 		/// afterwards even if an exception stops this part midway.
 		/// </summary>
@@ -190,14 +190,14 @@ namespace Teldalia.Client.RemoteClient
                 // gives null here, and the first Items access throws into the catch below.
                 RibbonStatus<RibbonItemEnum> ribStatus = status as RibbonStatus<RibbonItemEnum>;
                 bool permission = false;
-                if (HaveSearchMoudle)
+                if (HaveSearchModule)
                 {
                     ribStatus.Items[RibbonItemEnum.ButtonItem_Search].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.System_Search);
                     ribStatus.Items[RibbonItemEnum.ButtonItem_Search].Visible = permission;
                     ribStatus.Items[RibbonItemEnum.ButtonItem_LiveSearch].IsAllowed = permission;
                 }
 
-                if (HaveAlarmManagerMoudle)
+                if (HaveAlarmManagerModule)
                 {
                     ribStatus.Items[RibbonItemEnum.ButtonItem_Alarm].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.System_ViewAlarms);
                     ribStatus.Items[RibbonItemEnum.ButtonItem_Alarm].Visible = permission;
@@ -206,13 +206,13 @@ namespace Teldalia.Client.RemoteClient
                 // module is present, so the alarm viewer can be allowed without the manager.
                 ribStatus.Items[RibbonItemEnum.ButtonItem_LiveAlarm].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.System_ViewAlarms);
 
-                if (this.HaveMapMoudle)
+                if (this.HaveMapModule)
                 {
                     ribStatus.Items[RibbonItemEnum.ButtonItem_Map].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.System_ViewMaps);
                     ribStatus.Items[RibbonItemEnum.ButtonItem_Map].Visible = permission;
                 }
 
-                if (this.HaveRecognitionMoudle)
+                if (this.HaveRecognitionModule)
                 {
                     ribStatus.Items[RibbonItemEnum.ButtonItem_Recognition].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.System_Recognition);
                     // The recognition items need both the permission and the settings flags.
@@ -263,7 +263,7 @@ namespace Teldalia.Client.RemoteClient
                     ribStatus.Items[RibbonItemEnum.RecognitionToolbar].Visible = true;
                 }
 
-                if (HaveDVRSearchMoudle)
+                if (HaveDVRSearchModule)
                 {
 
                     ribStatus.Items[RibbonItemEnum.ButtonItem_DVRSearch].IsAllowed = permission = Connection.User.HasSystemPermission(PermissionsEnum.System_Search);

@@ -58,7 +58,7 @@ namespace Teldalia.Client.RemoteClient
 		/// Kept as a flag next to iReciveMessage, which shows the message receive state in the
 		/// status bar.
 		/// </summary>
-		private bool isReviceMessage;
+		private bool isReceiveMessage;
 
 		private HighlightBorder moduleDragHighlight;
 
@@ -335,7 +335,7 @@ namespace Teldalia.Client.RemoteClient
 			// Every module button checks the loading status first and returns silently when it
 			// fails, so a second click while a module of this type is still loading does not open
 			// a duplicate.
-			if (CheckMoudleLoadingStatus(ClientModuleType.Live) == false)
+			if (CheckModuleLoadingStatus(ClientModuleType.Live) == false)
 			{
 				return;
 			}
@@ -350,7 +350,7 @@ namespace Teldalia.Client.RemoteClient
 
 		protected void iSearch_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (CheckMoudleLoadingStatus(ClientModuleType.Search) == false)
+			if (CheckModuleLoadingStatus(ClientModuleType.Search) == false)
 			{
 				return;
 			}
@@ -361,7 +361,7 @@ namespace Teldalia.Client.RemoteClient
 
 		protected void iAlarms_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (CheckMoudleLoadingStatus(ClientModuleType.AlarmManager) == false)
+			if (CheckModuleLoadingStatus(ClientModuleType.AlarmManager) == false)
 			{
 				return;
 			}
@@ -385,7 +385,7 @@ namespace Teldalia.Client.RemoteClient
 
 		private void iLPRAlarms_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (CheckMoudleLoadingStatus(ClientModuleType.LPRAlarm) == false)
+			if (CheckModuleLoadingStatus(ClientModuleType.LPRAlarm) == false)
 			{
 				return;
 			}
@@ -406,7 +406,7 @@ namespace Teldalia.Client.RemoteClient
 
 		private void iMap_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (CheckMoudleLoadingStatus(ClientModuleType.Maps) == false)
+			if (CheckModuleLoadingStatus(ClientModuleType.Maps) == false)
 			{
 				return;
 			}
@@ -417,7 +417,7 @@ namespace Teldalia.Client.RemoteClient
 
 		private void iRecognition_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (CheckMoudleLoadingStatus(ClientModuleType.Recognition) == false)
+			if (CheckModuleLoadingStatus(ClientModuleType.Recognition) == false)
 			{
 				return;
 			}
@@ -427,7 +427,7 @@ namespace Teldalia.Client.RemoteClient
 
 		private void iDVRSearch_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (CheckMoudleLoadingStatus(ClientModuleType.DVRSearch) == false)
+			if (CheckModuleLoadingStatus(ClientModuleType.DVRSearch) == false)
 			{
 				return;
 			}
@@ -479,7 +479,7 @@ namespace Teldalia.Client.RemoteClient
 
 		protected void iVES_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (CheckMoudleLoadingStatus(ClientModuleType.VES) == false)
+			if (CheckModuleLoadingStatus(ClientModuleType.VES) == false)
 			{
 				return;
 			}
@@ -489,7 +489,7 @@ namespace Teldalia.Client.RemoteClient
 
 		private void iRiverEye_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (CheckMoudleLoadingStatus(ClientModuleType.RiverEye) == false)
+			if (CheckModuleLoadingStatus(ClientModuleType.RiverEye) == false)
 			{
 				return;
 			}
@@ -609,7 +609,7 @@ namespace Teldalia.Client.RemoteClient
 		{
 			// Undocking is guarded by the loading status of the UndockedWindow type, so it is
 			// refused while such a window is still being created.
-			if (CheckMoudleLoadingStatus(ClientModuleType.UndockedWindow) == false)
+			if (CheckModuleLoadingStatus(ClientModuleType.UndockedWindow) == false)
 			{
 				return;
 			}

@@ -56,7 +56,7 @@ namespace Teldalia.Client.RemoteClient
 		private void currentTime_Tick(object sender, EventArgs e)
 		{
 			this.iTime.Caption = DateTime.Now.ToString();
-			if (isReviceMessage == false && !string.IsNullOrEmpty(iReciveMessage.Caption))
+			if (isReceiveMessage == false && !string.IsNullOrEmpty(iReciveMessage.Caption))
 			{
 				this.iReciveMessage.Caption = string.Empty;
 			}
@@ -229,7 +229,7 @@ namespace Teldalia.Client.RemoteClient
 				break;
 				case CommandEnum.MoudleLoadingComplete:
 				EnableModuleMenu();
-				moudleLoadingComplete = true;
+				moduleLoadingComplete = true;
 				WaitingFormCreater.Close(waitForm);
 				waitForm = null;
 				break;
@@ -398,7 +398,7 @@ namespace Teldalia.Client.RemoteClient
 		{
 			LogWriter.WriteLogEntry("ShowReceivedMessage" + "-" + e.ActionItem.ActionBehavior.DisplayText, LogType.Info);
 			this.iReciveMessage.Caption = e.ActionItem.ActionBehavior.DisplayText;
-			this.isReviceMessage = true;
+			this.isReceiveMessage = true;
 		}
 
 		/// <summary>
@@ -409,7 +409,7 @@ namespace Teldalia.Client.RemoteClient
 		private void iReciveMessage_ItemClick(object sender, ItemClickEventArgs e)
 		{
 			ReportMessageForm.Show("ActionMessage");
-			this.isReviceMessage = false;
+			this.isReceiveMessage = false;
 		}
 
 		private void ribbonMain_ShowCustomizationMenu(object sender, DevExpress.XtraBars.Ribbon.RibbonCustomizationMenuEventArgs e)
