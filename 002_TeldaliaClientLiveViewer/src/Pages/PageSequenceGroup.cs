@@ -91,7 +91,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             {
                 foreach (ViewLayout viewLayout in viewList)
                 {
-                    bool flag = false;
+                    bool hasTile = false;
                    
                     // Every control in the panel is assumed to be a pageSequenceTile; any other
                     // control type would make this cast throw.
@@ -100,11 +100,11 @@ namespace Teldalia.Client.LiveViewer.Pages
                         if (p.SelectedViewLayout == viewLayout)
                         {
                             p.LoadData(viewLayout);
-                            flag = true;
+                            hasTile = true;
                         }
                     }
 
-                    if (!flag)
+                    if (!hasTile)
                     {
                         pageSequenceTile psTile = new pageSequenceTile();
                         psTile.LoadData(viewLayout);
@@ -124,16 +124,16 @@ namespace Teldalia.Client.LiveViewer.Pages
                     // collection during enumeration would throw.
                     foreach (pageSequenceTile p in flowLayoutPanel.Controls.Cast<pageSequenceTile>().ToList())
                     {
-                        bool flag = false;
+                        bool isInList = false;
                         foreach (ViewLayout viewLayout in viewList)
                         {
                             if (p.SelectedViewLayout == viewLayout)
                             {
-                                flag = true;
+                                isInList = true;
                             }
                         }
 
-                        if (!flag)
+                        if (!isInList)
                         {
                             flowLayoutPanel.Controls.Remove(p);
                             p.Dispose();
@@ -161,18 +161,18 @@ namespace Teldalia.Client.LiveViewer.Pages
 
                 foreach (Sequence sequence in sequenceList)
                 {
-                    bool flag = false;
+                    bool hasTile = false;
 
                     foreach (pageSequenceTile p in flowLayoutPanel.Controls)
                     {
                         if (p.SelectedSequence == sequence)
                         {
                             p.LoadData(sequence);
-                            flag = true;
+                            hasTile = true;
                         }
                     }
 
-                    if (!flag)
+                    if (!hasTile)
                     {
                         pageSequenceTile psTile = new pageSequenceTile();
                         psTile.LoadData(sequence);
