@@ -67,8 +67,7 @@ namespace Teldalia.Client.Search.Pages
             set
             {
                 // Setting the current device again does nothing, which avoids refocusing the node.
-                bool b = (value==this.device);
-                if (b) return;
+                if (value == this.device) return;
 
                 device = value;
                 TreeListNode node = lstSelectedCamera.FindNodeByData(value);
