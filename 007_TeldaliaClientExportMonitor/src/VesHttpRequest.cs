@@ -38,21 +38,21 @@ namespace Teldalia.Client.ExportMonitor
 
 
 
-            string s = "";
+            string response = "";
             try
             {
                 if (taskItem.veshost.VesWebHost.IndexOf("http://", StringComparison.Ordinal) < 0)
                     taskItem.veshost.VesWebHost = "http://" + taskItem.veshost.VesWebHost;
 
 
-                s = wc.DownloadString(taskItem.veshost.VesWebHost + "/modify_item.php?req_userid=" + managerID +
+                response = wc.DownloadString(taskItem.veshost.VesWebHost + "/modify_item.php?req_userid=" + managerID +
                                                         "&req_passwd=" + managerPW +
                                                         "&req_serialNo=" + req_serialNo +
                                                         "&req_status=" + req_status);
 
 
-                LogWriter.WriteLogEntry("[VES]" + s);
-                if (s.IndexOf("OK", StringComparison.Ordinal) >= 0)
+                LogWriter.WriteLogEntry("[VES]" + response);
+                if (response.IndexOf("OK", StringComparison.Ordinal) >= 0)
                 {
                     return VESResponse.Sucess;
                 }
@@ -64,7 +64,7 @@ namespace Teldalia.Client.ExportMonitor
             }
             catch (Exception ex)
             {
-                LogWriter.WriteLogEntry(s, ex);
+                LogWriter.WriteLogEntry(response, ex);
                 return VESResponse.Fail;
             }
 
@@ -97,20 +97,20 @@ namespace Teldalia.Client.ExportMonitor
                     break;
             }
 
-            string s = "";
+            string response = "";
             try
             {
                 if (taskItem.veshost.VesWebHost.IndexOf("http://", StringComparison.Ordinal) < 0)
                     taskItem.veshost.VesWebHost = "http://" + taskItem.veshost.VesWebHost;
 
-                s = wc.DownloadString(taskItem.veshost.VesWebHost + "/modify_item.php?req_userid=" + managerID +
+                response = wc.DownloadString(taskItem.veshost.VesWebHost + "/modify_item.php?req_userid=" + managerID +
                                                         "&req_passwd=" + managerPW +
                                                         "&req_serialNo=" + req_serialNo +
                                                         "&req_status=" + req_status);
 
 
-                LogWriter.WriteLogEntry("[VES]" + s);
-                if (s.IndexOf("OK", StringComparison.Ordinal) >= 0)
+                LogWriter.WriteLogEntry("[VES]" + response);
+                if (response.IndexOf("OK", StringComparison.Ordinal) >= 0)
                 {
                     return VESResponse.Sucess;
                 }
@@ -122,7 +122,7 @@ namespace Teldalia.Client.ExportMonitor
             }
             catch (Exception ex)
             {
-                LogWriter.WriteLogEntry(s, ex);
+                LogWriter.WriteLogEntry(response, ex);
                 return VESResponse.Fail;
             }
 
