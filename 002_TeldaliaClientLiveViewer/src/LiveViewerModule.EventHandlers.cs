@@ -460,7 +460,7 @@ namespace Teldalia.Client.LiveViewer
 
             // Each view mode maps to a fixed tab index, 0 to 2, and that tab's tree becomes the
             // one the controller drives. The tab order must match these indices.
-            switch ((ServiceCodeViewMode)(object)cboViewType.EditValue)
+            switch ((ServiceCodeViewMode)cboViewType.EditValue)
             {
                 case ServiceCodeViewMode.AllServiceCodeLayoutView:
                     xtraTabControlServiceView.SelectedTabPageIndex = 0;
