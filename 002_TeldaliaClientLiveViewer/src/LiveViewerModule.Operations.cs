@@ -672,7 +672,7 @@ Area_Info=100";
             navBarGroupControlContainerSequence.Controls.Add(sequenceTreeSystemViews);
             sequenceTreeSystemViews.Dock = DockStyle.Fill;
 
-            sequenceTreeSystemViews.Intialize(new PmodSystemView(this.PresentationModel));
+            sequenceTreeSystemViews.Initialize(new PmodSystemView(this.PresentationModel));
 
             sequenceTreeSystemViews.ChangedNodeType += new EventHandler(sequenceTreeSystemViews_ChangedNodeType);
         }

@@ -36,11 +36,11 @@ namespace Teldalia.Client.LiveViewer.Controls
             InitializeComponent();
         }
 
-        public void Intialize(PmodSystemView model)
+        public void Initialize(PmodSystemView model)
         {
-            IntializePresentationModel(model);
-            IntializeContextHandler();
-            IntializeTree();
+            InitializePresentationModel(model);
+            InitializeContextHandler();
+            InitializeTree();
         }
 
         public void SetSelectedItem(object item)
@@ -71,7 +71,7 @@ namespace Teldalia.Client.LiveViewer.Controls
         }
 
         //----------------------------------------------------------------------
-        private void IntializeTree()
+        private void InitializeTree()
         {
             view = new List<ITeldaliaTreeNode>();
 
@@ -92,7 +92,7 @@ namespace Teldalia.Client.LiveViewer.Controls
             btnDel.Enabled = false;
         }
 
-        private void IntializeViewList()
+        private void InitializeViewList()
         {
             userSequenceGroup.ChildNodes.Clear();
             globalSequenceGroup.ChildNodes.Clear();
@@ -102,7 +102,7 @@ namespace Teldalia.Client.LiveViewer.Controls
 
         }
 
-        private void IntializePresentationModel(PmodSystemView model)
+        private void InitializePresentationModel(PmodSystemView model)
         {
             this.model = model;
             this.model.SequenceViewListChanged += modelListChanged;
@@ -130,7 +130,7 @@ namespace Teldalia.Client.LiveViewer.Controls
             UpdateTreeData();
         }
 
-        private void IntializeContextHandler()
+        private void InitializeContextHandler()
         {
             contextMenuHandler = new ViewPopupHandler(model);
             contextMenuHandler.DeleteSequence += new EventHandler(contextMenuHandler_DeleteSequence);
@@ -139,7 +139,7 @@ namespace Teldalia.Client.LiveViewer.Controls
 
         private void UpdateTreeData()
         {
-            IntializeViewList();
+            InitializeViewList();
             viewTreeList.CustomRefreshDataSource(true);
             selectedNodeID = -1;
             viewTreeList_MouseClick(this, null);

@@ -64,7 +64,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             // Must run after InitializeComponent, because it fills controls the designer creates.
             // The window settings below then override the designer's FixedDialog border and
             // disabled maximize box.
-            Intialize(model);
+            Initialize(model);
 
             // Set the window state
             this.WindowState = FormWindowState.Maximized;
@@ -74,7 +74,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             this.ShowInTaskbar = false;
         }
 
-        private void Intialize(PresentationModel.LiveViewer.PmodViewUpdate model)
+        private void Initialize(PresentationModel.LiveViewer.PmodViewUpdate model)
         {
             this.model = model;
 
