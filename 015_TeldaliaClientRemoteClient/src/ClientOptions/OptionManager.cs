@@ -113,14 +113,14 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
             private int startingSecondLiveViewerID = -1;
             private int startingSecondLiveViewerIDClone = -1;
 
-            private bool secondViewerMoudle;
-            private bool secondViewerMoudleClone;
+            private bool secondViewerModule;
+            private bool secondViewerModuleClone;
 
             private bool useRecognitionInLiveViewer;
             private bool useRecognitionInLiveViewerClone;
 
-            private string secondViewerMoudleType = String.Empty;
-            private string secondViewerMoudleTypeClone = String.Empty;
+            private string secondViewerModuleType = String.Empty;
+            private string secondViewerModuleTypeClone = String.Empty;
 
             //Force osd setting
             private string osdFontNameOption = String.Empty;
@@ -368,16 +368,16 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
             public bool SecondViewerMoudle
             {
-                get { return secondViewerMoudle; }
+                get { return secondViewerModule; }
                 set
                 {
-                    secondViewerMoudle = value;
+                    secondViewerModule = value;
                     ClientConfig.SecondViewerMoudle = value;
                 }
             }
             public bool OriginalSecondViewerMoudle
             {
-                get { return secondViewerMoudleClone; }
+                get { return secondViewerModuleClone; }
             }
 
             public bool UseRecognitionInLiveViewer
@@ -426,16 +426,16 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
             public string SecondViewerMoudleType
             {
-                get { return secondViewerMoudleType; }
+                get { return secondViewerModuleType; }
                 set
                 {
-                    secondViewerMoudleType = value;
+                    secondViewerModuleType = value;
                     ClientConfig.SecondViewerMoudleType = value;
                 }
             }
             public string OriginalSecondViewerMoudleType
             {
-                get { return secondViewerMoudleTypeClone; }
+                get { return secondViewerModuleTypeClone; }
             }
 
             // Read Only Property
@@ -647,14 +647,14 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                 startingSecondLiveViewer = ClientConfig.StartingSecondLiveViewer;
                 startingSecondLiveViewerClone = ClientConfig.StartingSecondLiveViewer;
 
-                secondViewerMoudle = ClientConfig.SecondViewerMoudle;
-                secondViewerMoudleClone = ClientConfig.SecondViewerMoudle;
+                secondViewerModule = ClientConfig.SecondViewerMoudle;
+                secondViewerModuleClone = ClientConfig.SecondViewerMoudle;
 
                 useRecognitionInLiveViewer = ClientConfig.UseRecognitionInLiveViewer;
                 useRecognitionInLiveViewerClone = ClientConfig.UseRecognitionInLiveViewer;
 
-                secondViewerMoudleType = ClientConfig.SecondViewerMoudleType;
-                secondViewerMoudleTypeClone = ClientConfig.SecondViewerMoudleType;
+                secondViewerModuleType = ClientConfig.SecondViewerMoudleType;
+                secondViewerModuleTypeClone = ClientConfig.SecondViewerMoudleType;
 
                 //Force osd setting
                 osdFontNameOption = DataModel.UserSettings.OSDFontNameOption;
@@ -972,8 +972,8 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                     ClientConfig.StartingViewerID = startingViewerIDClone;
                     ClientConfig.StartingSecondLiveViewerID = startingSecondLiveViewerIDClone;
                     ClientConfig.StartingSecondLiveViewer = startingSecondLiveViewerClone;
-                    ClientConfig.SecondViewerMoudle = secondViewerMoudleClone;
-                    ClientConfig.SecondViewerMoudleType = secondViewerMoudleTypeClone;
+                    ClientConfig.SecondViewerMoudle = secondViewerModuleClone;
+                    ClientConfig.SecondViewerMoudleType = secondViewerModuleTypeClone;
                     ClientConfig.UseRecognitionInLiveViewer = useRecognitionInLiveViewerClone;
 
                     DataModel.UserSettings.OSDFontNameOption = osdFontNameOption;
