@@ -38,9 +38,9 @@ namespace Teldalia.Client.LiveViewer.Pages
         {
             // The handler is copied to a local first, so an unsubscribe between the check and the
             // call cannot leave a null. The sender is the boxed flag, not this page.
-            EventHandler temp = ChangedAudioEvent;
-            if ( temp != null )
-                temp( enableAudio, EventArgs.Empty );
+            EventHandler handler = ChangedAudioEvent;
+            if ( handler != null )
+                handler( enableAudio, EventArgs.Empty );
         }
 
         /// <summary>
@@ -55,9 +55,9 @@ namespace Teldalia.Client.LiveViewer.Pages
         private void OnChangedAudioOutEvent( bool enable )
         {
             // The same copy is used here. The sender carries the flag instead of the page.
-            EventHandler temp = ChangedAudioOutEvent;
-            if ( temp != null )
-                temp( enable, EventArgs.Empty );
+            EventHandler handler = ChangedAudioOutEvent;
+            if ( handler != null )
+                handler( enable, EventArgs.Empty );
         }
 
         #endregion
