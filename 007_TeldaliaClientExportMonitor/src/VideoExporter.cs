@@ -78,7 +78,7 @@ namespace Teldalia.Client.ExportMonitor
 
         private static byte[] ToByteArray(int value)
         {
-            IntPtr ptr = Marshal.AllocHGlobal((int)4);
+            IntPtr ptr = Marshal.AllocHGlobal(4);
             byte[] bytes = new byte[4];
 
             try
