@@ -42,7 +42,7 @@ namespace Teldalia.Client.RemoteClient
         {
             // Only key-down messages are handled; without this check a system key message could
             // run the command a second time.
-            if (msg.Msg == 0x100/*WM_KEYDOWN*/)
+            if (msg.Msg == (int)Teldalia.Client.Shared.KeyMaps.SMsg.WM_KEYDOWN)
             {
                 switch (keyData)
                 {
