@@ -112,7 +112,7 @@ namespace Teldalia.Client.Search
             }
         }
 
-		private void InitalizeMemuControlImage()
+		private void InitializeMenuControlImage()
 		{
             this.miStartSearch.Image = SharedResourcesEx.GetImage(SharedIcon.Camera);
             this.miStopSearch.Image = SharedResourcesEx.GetImage(SharedIcon.SequenceStop);

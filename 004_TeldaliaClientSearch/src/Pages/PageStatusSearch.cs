@@ -157,7 +157,7 @@ namespace Teldalia.Client.Search.Pages
         /// <summary>
         /// Set images to MenuItems.
         /// </summary>
-        private void InitalizeMemuControlImage()
+        private void InitializeMenuControlImage()
         {
             this.miUnassign.Image = SharedResourcesEx.GetImage(SharedIcon.Unassign);
             this.miHotspot.Image = SharedResourcesEx.GetImage(SharedIcon.Hot_Spot);
@@ -208,7 +208,7 @@ namespace Teldalia.Client.Search.Pages
             this.seekCommandGroupID = this.PresentationModel.VideoManager.GetNextCommandGroupID();
             this.actualSizeController1.InitializeController(this.PresentationModel.VideoManager);
 
-            this.InitalizeMemuControlImage();
+            this.InitializeMenuControlImage();
         }
 
         private void Uninitialize()
