@@ -125,11 +125,11 @@ namespace Teldalia.Client.Search.Pages
             this.colNo.Visible = false;
         }
 
-        private DateTime selecctedDateTime;
+        private DateTime selectedDateTime;
 
         public DateTime SelecctedDateTime
         {
-            get { return selecctedDateTime; }
+            get { return selectedDateTime; }
         }
 
         /// <summary>
@@ -305,7 +305,7 @@ namespace Teldalia.Client.Search.Pages
                 return;
             }
 
-            this.selecctedDateTime = (DateTime)lstSmartResult.FocusedNode.GetValue(this.colDatetime);
+            this.selectedDateTime = (DateTime)lstSmartResult.FocusedNode.GetValue(this.colDatetime);
         }
        
 
