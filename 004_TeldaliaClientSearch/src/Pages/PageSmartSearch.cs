@@ -80,7 +80,7 @@ namespace Teldalia.Client.Search.Pages
         /// The furthest second already handled while playing through results. It is reset to
         /// MinValue on every stop.
         /// </summary>
-        private DateTime forwordSeekDateTime = DateTime.MinValue;
+        private DateTime forwardSeekDateTime = DateTime.MinValue;
         private List<Rectangle> drawRects = new List<Rectangle>();
 
         private DateTime lastScrollTime = DateTime.MinValue;
@@ -316,7 +316,7 @@ namespace Teldalia.Client.Search.Pages
             this.drawingControl.ShowFigures = true;
             // Forwards the current threshold to the histogram once the model exists. This does
             // nothing until results are present.
-            this.SetForThreadHold();
+            this.SetForThreshold();
             // A dedicated command group keeps this page's timeline seeks separate from other seek
             // commands.
             this.seekCommandGroupID = this.PresentationModel.VideoManager.GetNextCommandGroupID();
@@ -790,9 +790,9 @@ namespace Teldalia.Client.Search.Pages
         }
 
         /// <summary>
-        /// Sets the thread hold.
+        /// Sets the threshold.
         /// </summary>
-        private void SetForThreadHold()
+        private void SetForThreshold()
         {
             this.PresentationModel.Thresholds = pageVideoInformation1.GetThresholds();
 
@@ -816,10 +816,10 @@ namespace Teldalia.Client.Search.Pages
         }
 
         /// <summary>
-        /// Gets the thread hold.
+        /// Gets the threshold.
         /// </summary>
         /// <returns></returns>
-        private int GetThreadHold()
+        private int GetThreshold()
         {
             this.PresentationModel.Thresholds = pageVideoInformation1.GetThresholds();
 
@@ -849,17 +849,17 @@ namespace Teldalia.Client.Search.Pages
             // which are stored without milliseconds.
             searchViewDate = new DateTime(searchViewDate.Year, searchViewDate.Month, searchViewDate.Day, searchViewDate.Hour, searchViewDate.Minute, searchViewDate.Second, 0);
 
-            // forwordSeekDateTime records the furthest time already handled. Frames at or before
+            // forwardSeekDateTime records the furthest time already handled. Frames at or before
             // it are ignored, so one seek does not trigger another for the same second.
-            if (this.forwordSeekDateTime >= searchViewDate)
+            if (this.forwardSeekDateTime >= searchViewDate)
                 return;
 
             // The threshold is the first timeline threshold value, or 0 when none is set. With 0,
             // every recorded second qualifies.
-            int threshold = this.GetThreadHold();
+            int threshold = this.GetThreshold();
 
-            if (this.forwordSeekDateTime < searchViewDate)
-                this.forwordSeekDateTime = searchViewDate;
+            if (this.forwardSeekDateTime < searchViewDate)
+                this.forwardSeekDateTime = searchViewDate;
 
             // If the current second has a result at or above the threshold, only the histogram is
             // moved there. Otherwise playback jumps to the next qualifying second after the
@@ -884,7 +884,7 @@ namespace Teldalia.Client.Search.Pages
 
                 foreach (DateTime key in this.PresentationModel.MotionResult.Keys)
                 {
-                    if (key <= this.forwordSeekDateTime)
+                    if (key <= this.forwardSeekDateTime)
                         continue;
 
                     foreach (int level in this.PresentationModel.MotionResult[key])
@@ -892,7 +892,7 @@ namespace Teldalia.Client.Search.Pages
                         if (level >= threshold)
                         {
                             this.searchView.SeekTime(key, true);
-                            this.forwordSeekDateTime = key;
+                            this.forwardSeekDateTime = key;
                             this.PresentationModel.CommandsModel.ExecuteCommand(this,
                                 CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.SmartSearch, true, key));
                             return;
@@ -902,7 +902,7 @@ namespace Teldalia.Client.Search.Pages
 
                 // No qualifying second remains after the current one, so playback stops one second
                 // before the last handled time.
-                this.ResultPlayStop(this.forwordSeekDateTime.AddSeconds(-1));
+                this.ResultPlayStop(this.forwardSeekDateTime.AddSeconds(-1));
             }
             else
             {
@@ -916,9 +916,9 @@ namespace Teldalia.Client.Search.Pages
                         // Outside recorded seconds, the jump target must be at or after the
                         // display time and strictly after the furthest handled time, so the same
                         // key is never sought twice.
-                        if (level >= threshold && this.forwordSeekDateTime < key)
+                        if (level >= threshold && this.forwardSeekDateTime < key)
                         {
-                            this.forwordSeekDateTime = key;
+                            this.forwardSeekDateTime = key;
                             this.searchView.SeekTime(key, true);
                             this.PresentationModel.CommandsModel.ExecuteCommand(this,
                                 CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.SmartSearch, true, key));
@@ -929,7 +929,7 @@ namespace Teldalia.Client.Search.Pages
 
                 // With threshold 0 and nothing ahead, playback is left running instead of stopped.
                 if (threshold > 0)
-                    this.ResultPlayStop(this.forwordSeekDateTime);
+                    this.ResultPlayStop(this.forwardSeekDateTime);
             }
         }
 
@@ -941,7 +941,7 @@ namespace Teldalia.Client.Search.Pages
         {
             // The furthest-handled marker is reset so the next playback of results starts scanning
             // from scratch.
-            this.forwordSeekDateTime = DateTime.MinValue;
+            this.forwardSeekDateTime = DateTime.MinValue;
 
             this.PresentationModel.Playing = false;
             this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.None);
@@ -1176,7 +1176,7 @@ namespace Teldalia.Client.Search.Pages
 
         void pageVideoInformation1_ThresholdChangeFinished(object sender, EventArgs e)
         {
-            this.SetForThreadHold();
+            this.SetForThreshold();
         }
         #endregion
 
@@ -1629,7 +1629,7 @@ namespace Teldalia.Client.Search.Pages
             // pages, playback and capture are left as they are.
             if (this.IsPageActived == false) return;
 
-            this.forwordSeekDateTime = DateTime.MinValue;
+            this.forwardSeekDateTime = DateTime.MinValue;
 
             this.PresentationModel.Playing = false;
             this.PresentationModel.UpdateMediaControlMode(PlayModeEnum.None);
