@@ -472,7 +472,7 @@ namespace Teldalia.Client.LiveViewer
                 case CommandEnum.UndockClientModule:
                     {
                         // The property name is spelled this way on the class.
-                        if(this.IsUndockClientMoudle)
+                        if(this.IsUndockClientModule)
                         {
                             this.PresentationModel.ClientMainModel.UndockClientModule();
                         }
@@ -588,7 +588,7 @@ namespace Teldalia.Client.LiveViewer
                                         // The new group is kept only when the dialog is confirmed
                                         // with OK. Only CustomGroup is handled; other node types
                                         // do nothing.
-                                        this.addedCusomGroup = form.AddNewGroup;
+                                        this.addedCustomGroup = form.AddNewGroup;
                                     }
                                     form.Dispose();
                                     break;

@@ -217,14 +217,14 @@ namespace Teldalia.Client.LiveViewer
                                 else
                                 {
                                     this.systemViewer1.RefreshDataSource();
-                                    // A custom group recorded in addedCusomGroup is expanded and
+                                    // A custom group recorded in addedCustomGroup is expanded and
                                     // focused only after a full data refresh, and it is then
                                     // cleared so this happens once.
-                                    if(this.addedCusomGroup != null)
+                                    if(this.addedCustomGroup != null)
                                     {
-                                        this.systemViewer1.ExpandNodeByTeldaliaTreeNode(this.addedCusomGroup);
-                                        this.systemViewer1.SetFocusNodeByValueNode(this.addedCusomGroup);
-                                        this.addedCusomGroup = null;
+                                        this.systemViewer1.ExpandNodeByTeldaliaTreeNode(this.addedCustomGroup);
+                                        this.systemViewer1.SetFocusNodeByValueNode(this.addedCustomGroup);
+                                        this.addedCustomGroup = null;
                                     }
                                 }
                             }

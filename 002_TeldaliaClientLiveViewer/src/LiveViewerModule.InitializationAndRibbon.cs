@@ -60,8 +60,8 @@ namespace Teldalia.Client.LiveViewer {
             // Setting lookups that throw are swallowed. Each flag is true only when the stored
             // string equals bool.TrueString exactly, so "true" in lower case reads as false.
             try {
-                useTurkmenistanMoudle = GlobalProperties.GetApplicationSettingByName("Recognition_UseTurkmenistan") == bool.TrueString;
-                useInpegMoudle = GlobalProperties.GetApplicationSettingByName("Recognition_UseInpegMoudle") == bool.TrueString;
+                useTurkmenistanModule = GlobalProperties.GetApplicationSettingByName("Recognition_UseTurkmenistan") == bool.TrueString;
+                useInpegModule = GlobalProperties.GetApplicationSettingByName("Recognition_UseInpegMoudle") == bool.TrueString;
             } catch {}
         }
 

@@ -194,7 +194,7 @@ Area_Info=100";
             int width = camera.VideoWidth;
             int height = camera.VideoHeight;
             #region 번호판 인식
-            if (!useInpegMoudle)
+            if (!useInpegModule)
             {
                 try
                 {
@@ -293,7 +293,7 @@ Area_Info=100";
                     LogWriter.WriteLogEntry(ee);
                 }
             }
-            else if (useInpegMoudle)
+            else if (useInpegModule)
             {
                 DateTime imageTime = DateTime.MinValue;
                 Bitmap imageInpeg = this.displayControl1.SaveImageForSelectedTile(out imageTime);

@@ -56,15 +56,15 @@ namespace Teldalia.Client.LiveViewer
         //Controls
         private SequenceTreeSystemViews sequenceTreeSystemViews;
 
-        private bool IsUndockClientMoudle = false;
+        private bool IsUndockClientModule = false;
 
         private CustomDrawNodeCellEventArgs lastDrawNodeEventArgs;
         private FullScreen fullScreen = null;
 
         private uint isInitLPR;
 
-        private bool useTurkmenistanMoudle;
-        private bool useInpegMoudle;
+        private bool useTurkmenistanModule;
+        private bool useInpegModule;
 
         private MemoryStream layoutMemStream = null;
 
@@ -155,7 +155,7 @@ namespace Teldalia.Client.LiveViewer
         #endregion
 
         #region Constructor
-        private CustomGroup addedCusomGroup;
+        private CustomGroup addedCustomGroup;
         public LiveViewerModule(PmodLiveViewer model)
         {
             InitializeComponent();
