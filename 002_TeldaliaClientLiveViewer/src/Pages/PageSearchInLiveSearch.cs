@@ -99,7 +99,7 @@ namespace Teldalia.Client.LiveViewer.Pages
             }
         }
 
-        private void EanbleSearchButton()
+        private void EnableSearchButton()
         {
             searchButton.Enabled = PresentationModel != null && PresentationModel.SelectedDevice != null && StartTime <= EndTime;
         }
@@ -175,22 +175,22 @@ namespace Teldalia.Client.LiveViewer.Pages
 
         private void searchDate_EditValueChanged(object sender, EventArgs e)
         {
-            EanbleSearchButton();
+            EnableSearchButton();
         }
 
         private void searchTime_EditValueChanged(object sender, EventArgs e)
         {
-            EanbleSearchButton();
+            EnableSearchButton();
         }
 
         private void searchEndDate_EditValueChanged(object sender, EventArgs e)
         {
-            EanbleSearchButton();
+            EnableSearchButton();
         }
 
         private void searchEndTime_EditValueChanged(object sender, EventArgs e)
         {
-            EanbleSearchButton();
+            EnableSearchButton();
         }
 
         private void searchButton_Click(object sender, EventArgs e)
