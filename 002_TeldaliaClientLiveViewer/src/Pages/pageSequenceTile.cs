@@ -37,7 +37,7 @@ namespace Teldalia.Client.LiveViewer.Pages
                 DoubleClickEvent(this, new EventArgs());
         }
 
-        private void OnMouseClickEventt()
+        private void OnMouseClickEvent()
         {
             if (MouseClickEvent != null)
                 MouseClickEvent(this, new EventArgs());
@@ -133,7 +133,7 @@ namespace Teldalia.Client.LiveViewer.Pages
 
         private void pageViewSequenceTile_MouseClick(object sender, MouseEventArgs e)
         {
-            OnMouseClickEventt();
+            OnMouseClickEvent();
         }
 
         /// <summary>
