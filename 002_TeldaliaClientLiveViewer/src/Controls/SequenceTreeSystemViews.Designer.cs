@@ -27,7 +27,7 @@ namespace Teldalia.Client.LiveViewer.Controls
         private List<ITeldaliaTreeNode> view;
         private GroupNode userSequenceGroup;
         private ImageCollection imageList;
-        private bool isSequenceing;
+        private bool isSequencing;
 
         private GroupNode globalSequenceGroup;
         private int selectedNodeID = -1;
@@ -209,7 +209,7 @@ namespace Teldalia.Client.LiveViewer.Controls
                 return;
 
             if (viewTreeList.FocusedColumn != null && 
-                e != null && !isSequenceing)
+                e != null && !isSequencing)
             {
                 toolTipControllerSequence.HideHint();
                 ShowHitInfo(viewTreeList.CalcHitInfo(new Point(e.X, e.Y)));
@@ -259,7 +259,7 @@ namespace Teldalia.Client.LiveViewer.Controls
 
         private void viewTreeList_CustomDrawNodeCell(object sender, CustomDrawNodeCellEventArgs e)
         {
-            if (isSequenceing)
+            if (isSequencing)
                 return;
 
             try
@@ -321,7 +321,7 @@ namespace Teldalia.Client.LiveViewer.Controls
                 return;
             }
 
-            if (!isSequenceing)
+            if (!isSequencing)
             {
                 if (hitInfo.Column.Tag.ToString() == "Del" && viewTreeList.Selection.Count > 0)
                 {
@@ -349,14 +349,14 @@ namespace Teldalia.Client.LiveViewer.Controls
             
                 if (e.Command == Client.Shared.Commands.CommandEnum.SequenceRan)
                 {
-                    isSequenceing = true;
+                    isSequencing = true;
                     viewTreeList.Refresh();
                 }
 
                 if (e.Command == Client.Shared.Commands.CommandEnum.SequenceStopped ||
                     e.Command == Client.Shared.Commands.CommandEnum.SelectSequenceView)
                 {
-                    isSequenceing = false;
+                    isSequencing = false;
                     viewTreeList.Refresh();
                 }
         }
