@@ -69,7 +69,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
         public ViewPopupHandler(PmodSystemView model )
         {
             // Initalize the control
-            InitalizeControl(model);
+            InitializeControl(model);
             //Add the event handlers for opening and closing the context menu
             this.contextMenuStrip.Opened +=
                 new System.EventHandler(this.contextMenuStrip_Opened);
@@ -207,7 +207,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
         #endregion
 
         #region Inialization
-        private void InitalizeControl(PmodSystemView model)
+        private void InitializeControl(PmodSystemView model)
         {
             this.model = model;
 
