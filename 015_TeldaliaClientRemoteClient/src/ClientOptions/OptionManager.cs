@@ -92,7 +92,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
             private SortedBindingList<DeviceOSDColorSettingData> deviceOSDColorSettingDatas = new SortedBindingList<DeviceOSDColorSettingData>();
 
             private bool gdiModeOptionClone;
-            private bool displayToiolbarClone;
+            private bool displayToolbarClone;
 
             // use the color which is for the live viewer display the camera name
 
@@ -164,7 +164,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
             //Joystick options
             private bool useJoystickClone;
-            private string joystickProtocalClone = String.Empty;
+            private string joystickProtocolClone = String.Empty;
             private string comPortClone = String.Empty;
             private string dataBitClone = "8";
             private string parityClone = String.Empty;
@@ -196,7 +196,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                 this.branelorConnection = branelorConnection;
                 this.selectedUser = branelorConnection.User.Clone();
                 InitializeData();
-                InitalizeEvent();
+                InitializeEvent();
             }
 
         #endregion
@@ -265,7 +265,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 
             public bool OriginalDisplayToolbar
             {
-                get { return displayToiolbarClone; }
+                get { return displayToolbarClone; }
             }
 
             public bool UseCameraNameOSDColor
@@ -629,7 +629,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                 gdiModeOptionClone = ClientConfig.UseGDIMode;
 
                 displayToolbar = ClientConfig.UseDisplayToolbar;
-                displayToiolbarClone = ClientConfig.UseDisplayToolbar;
+                displayToolbarClone = ClientConfig.UseDisplayToolbar;
 
                 //Starting viewer option
                 startingViewer = ClientConfig.StartingViewer;
@@ -697,7 +697,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                 showMetaMultipleColors = DataModel.UserSettings.ShowMetaMultipleColors;
 
                 //Joystick
-                joystickProtocalClone = ClientConfig.Protocol;
+                joystickProtocolClone = ClientConfig.Protocol;
                 comPortClone = ClientConfig.Comport;
                 dataBitClone = ClientConfig.DataBits;
                 parityClone = ClientConfig.Parity;
@@ -726,7 +726,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                 permittedDevices = DataModel.UserSettings.GetPermittedDevices(xmlPermittedDevices);
             }
 
-            private void InitalizeEvent()
+            private void InitializeEvent()
             {
                 DataModel.UserSettings.PropertyChanged += UserSettings_PropertyChanged;
                 selectedUser.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(selectedUser_PropertyChanged);
@@ -965,7 +965,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                 {
                     DataModel.UserSettings.UserFontOption = userFontOption;
                     ClientConfig.UseGDIMode = gdiModeOptionClone;
-                    ClientConfig.UseDisplayToolbar = displayToiolbarClone;
+                    ClientConfig.UseDisplayToolbar = displayToolbarClone;
 
                     ClientConfig.StartingViewer = startingViewerClone;
                     ClientConfig.StartingViewerFullScreen = startingViewerFullScreenClone;
@@ -1019,7 +1019,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                 }
                 else if (CurrentPage == TabType.Joystic)
                 {
-                    ClientConfig.Protocol = joystickProtocalClone;
+                    ClientConfig.Protocol = joystickProtocolClone;
                     ClientConfig.Comport = comPortClone;
                     ClientConfig.DataBits = dataBitClone;
                     ClientConfig.Parity = parityClone;
