@@ -409,9 +409,9 @@ namespace Teldalia.Client.RemoteClient
                 keyboardThread.QueueUserWorkItem(new WaitCallback(KeyboardRepeatCommandProc), objState, DataModel.SystemSettings.PTZCommandInterval);
             }
         }
-        byte[] protocalBufferData = new byte[8];
-        bool isProtocalBufferData;
-        int protocalBufferLength;
+        byte[] protocolBufferData = new byte[8];
+        bool isProtocolBufferData;
+        int protocolBufferLength;
         bool isLastJoystickStopCommand;
         /// <summary>
         /// Serial data is routed by the configured protocol name. Any protocol other than Pelco-D
@@ -421,46 +421,46 @@ namespace Teldalia.Client.RemoteClient
         {
             if (ClientSettings.Protocol == JoystickProtocol.JoystickProtocolType.Pelco_D.ToString())
             {
-                SetPeocoDProtocal(nData_Length, Recev_Data);
+                SetPelcoDProtocol(nData_Length, Recev_Data);
             }
             else if (ClientSettings.Protocol == JoystickProtocol.JoystickProtocolType.Pelco_P.ToString())
             {
-                SetPeocoPProtocal(nData_Length, Recev_Data);
+                SetPelcoPProtocol(nData_Length, Recev_Data);
             }
         }
         /// <summary>
         /// This reassembles 7-byte Pelco-D frames from chunks of any size. A chunk of exactly 7
         /// bytes is taken as a whole frame and clears any partial buffer. Shorter chunks are
-        /// appended to protocalBufferData until 7 bytes are collected. A chunk longer than 7 bytes
+        /// appended to protocolBufferData until 7 bytes are collected. A chunk longer than 7 bytes
         /// only sets the buffer length to 7 without copying, so the old buffer contents are sent as
         /// a frame.
         /// </summary>
-        void SetPeocoDProtocal(int nData_Length, byte[] Recev_Data)
+        void SetPelcoDProtocol(int nData_Length, byte[] Recev_Data)
         {
             try
             {
-                int peocoDProtocalLength = 7;
+                int pelcoDProtocolLength = 7;
 
-                if (nData_Length != peocoDProtocalLength)
+                if (nData_Length != pelcoDProtocolLength)
                 {
-                    if (isProtocalBufferData)
+                    if (isProtocolBufferData)
                     {
-                        // Appending starts at the bytes already held. The protocalBufferLength
+                        // Appending starts at the bytes already held. The protocolBufferLength
                         // check stops the copy once the buffer holds a full frame.
-                        int backDataLength = protocalBufferLength;
+                        int backDataLength = protocolBufferLength;
 
                         for (int i = 0; i < nData_Length; i++)
                         {
-                            if (protocalBufferLength >= peocoDProtocalLength)
+                            if (protocolBufferLength >= pelcoDProtocolLength)
                             {
-                                protocalBufferLength = peocoDProtocalLength;
+                                protocolBufferLength = pelcoDProtocolLength;
                                 break;
                             }
                             else
                             {
-                                protocalBufferData[backDataLength + i] = Recev_Data[i];
-                                protocalBufferLength = backDataLength + 1 + i;
-                                isProtocalBufferData = true;
+                                protocolBufferData[backDataLength + i] = Recev_Data[i];
+                                protocolBufferLength = backDataLength + 1 + i;
+                                isProtocolBufferData = true;
                             }
                         }
                     }
@@ -468,33 +468,33 @@ namespace Teldalia.Client.RemoteClient
                     {
                         for (int i = 0; i < nData_Length; i++)
                         {
-                            if (nData_Length >= peocoDProtocalLength)
+                            if (nData_Length >= pelcoDProtocolLength)
                             {
-                                protocalBufferLength = peocoDProtocalLength;
+                                protocolBufferLength = pelcoDProtocolLength;
                                 break;
                             }
                             else
                             {
-                                protocalBufferData[i] = Recev_Data[i];
-                                protocalBufferLength = i + 1;
-                                isProtocalBufferData = true;
+                                protocolBufferData[i] = Recev_Data[i];
+                                protocolBufferLength = i + 1;
+                                isProtocolBufferData = true;
                             }
                         }
                     }
                 }
 
-                if (nData_Length == peocoDProtocalLength)
+                if (nData_Length == pelcoDProtocolLength)
                 {
-                    isProtocalBufferData = false;
+                    isProtocolBufferData = false;
 
-                    MovePelcoDProtocal(nData_Length, Recev_Data);
+                    MovePelcoDProtocol(nData_Length, Recev_Data);
                 }
-                else if (protocalBufferLength == peocoDProtocalLength)
+                else if (protocolBufferLength == pelcoDProtocolLength)
                 {
-                    isProtocalBufferData = false;
+                    isProtocolBufferData = false;
 
                     // Clear the flag first so the next chunk starts a new frame.
-                    MovePelcoDProtocal(peocoDProtocalLength, protocalBufferData);
+                    MovePelcoDProtocol(pelcoDProtocolLength, protocolBufferData);
                 }
             }
             catch (Exception ex)
@@ -519,7 +519,7 @@ namespace Teldalia.Client.RemoteClient
             return true;
         }
 
-        void MovePelcoDProtocal(int nData_Length, byte[] Recev_Data)
+        void MovePelcoDProtocol(int nData_Length, byte[] Recev_Data)
         {
             try
             {
@@ -637,32 +637,32 @@ namespace Teldalia.Client.RemoteClient
             }
         }
         /// <summary>
-        /// This uses the same reassembly as SetPeocoDProtocal, but for 8-byte Pelco-P frames. It
+        /// This uses the same reassembly as SetPelcoDProtocol, but for 8-byte Pelco-P frames. It
         /// shares the same 8-byte buffer, which is why that buffer holds 8 bytes.
         /// </summary>
-        void SetPeocoPProtocal(int nData_Length, byte[] Recev_Data)
+        void SetPelcoPProtocol(int nData_Length, byte[] Recev_Data)
         {
             try
             {
-                int peocoPProtocalLength = 8;
-                if (nData_Length != peocoPProtocalLength)
+                int pelcoPProtocolLength = 8;
+                if (nData_Length != pelcoPProtocolLength)
                 {
-                    if (isProtocalBufferData)
+                    if (isProtocolBufferData)
                     {
-                        int backDataLength = protocalBufferLength;
+                        int backDataLength = protocolBufferLength;
 
                         for (int i = 0; i < nData_Length; i++)
                         {
-                            if (protocalBufferLength >= peocoPProtocalLength)
+                            if (protocolBufferLength >= pelcoPProtocolLength)
                             {
-                                protocalBufferLength = peocoPProtocalLength;
+                                protocolBufferLength = pelcoPProtocolLength;
                                 break;
                             }
                             else
                             {
-                                protocalBufferData[backDataLength + i] = Recev_Data[i];
-                                protocalBufferLength = backDataLength + 1 + i;
-                                isProtocalBufferData = true;
+                                protocolBufferData[backDataLength + i] = Recev_Data[i];
+                                protocolBufferLength = backDataLength + 1 + i;
+                                isProtocolBufferData = true;
                             }
                         }
                     }
@@ -670,32 +670,32 @@ namespace Teldalia.Client.RemoteClient
                     {
                         for (int i = 0; i < nData_Length; i++)
                         {
-                            if (nData_Length >= peocoPProtocalLength)
+                            if (nData_Length >= pelcoPProtocolLength)
                             {
-                                protocalBufferLength = peocoPProtocalLength;
+                                protocolBufferLength = pelcoPProtocolLength;
                                 break;
                             }
                             else
                             {
-                                protocalBufferData[i] = Recev_Data[i];
-                                protocalBufferLength = i + 1;
-                                isProtocalBufferData = true;
+                                protocolBufferData[i] = Recev_Data[i];
+                                protocolBufferLength = i + 1;
+                                isProtocolBufferData = true;
                             }
                         }
                     }
                 }
 
-                if (nData_Length == peocoPProtocalLength)
+                if (nData_Length == pelcoPProtocolLength)
                 {
-                    isProtocalBufferData = false;
+                    isProtocolBufferData = false;
 
-                    MovePelcoPProtocal(nData_Length, Recev_Data);
+                    MovePelcoPProtocol(nData_Length, Recev_Data);
                 }
-                else if (protocalBufferLength == peocoPProtocalLength)
+                else if (protocolBufferLength == pelcoPProtocolLength)
                 {
-                    isProtocalBufferData = false;
+                    isProtocolBufferData = false;
 
-                    MovePelcoPProtocal(peocoPProtocalLength, protocalBufferData);
+                    MovePelcoPProtocol(pelcoPProtocolLength, protocolBufferData);
                 }
             }
             catch (Exception ex)
@@ -703,7 +703,7 @@ namespace Teldalia.Client.RemoteClient
                 LogWriter.WriteLogEntry(ex);
             }
         }
-        void MovePelcoPProtocal(int nData_Length, byte[] Recev_Data)
+        void MovePelcoPProtocol(int nData_Length, byte[] Recev_Data)
         {
             try
             {
