@@ -51,9 +51,9 @@ namespace Teldalia.Client.LiveViewer.Pages
 		{
 			this.InitializeComponent();
 			SequenceUpdateModel = sequenceUpdateModel;
-			IntializeControls(isGlobalSeq);
+			InitializeControls(isGlobalSeq);
 		}
-		void IntializeControls(bool isGlobalSeq)
+		void InitializeControls(bool isGlobalSeq)
 		{
 			nameTextEdit.DataBindings.Add("Text", this.SequenceUpdateModel.Sequence, "Description");
 			globalCheckEdit.Tag = 0;
