@@ -1341,9 +1341,9 @@ namespace Teldalia.Client.ExportMonitor
                 // 각각의 파일에 대해서 모두 성공했는지 확인한다.
                 foreach (int deviceID in dicDownloadFilesForDevice.Keys)
                 {
-                    foreach (FileInformation infomation in dicDownloadFilesForDevice[deviceID])
+                    foreach (FileInformation information in dicDownloadFilesForDevice[deviceID])
                     {
-                        if (infomation.DownloadStatus == FileDownloadStatus.Failed)
+                        if (information.DownloadStatus == FileDownloadStatus.Failed)
                         {
                             //현재의 TaskResult가 Success이지만 각각의 파일 다운로드는 실패가 될수 있다.
                             TaskResult = ExportTaskResult.Failed;
