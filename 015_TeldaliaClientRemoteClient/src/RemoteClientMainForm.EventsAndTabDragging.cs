@@ -42,13 +42,13 @@ namespace Teldalia.Client.RemoteClient
                 return;
             }
 
-            ActionFiredArgs aa = state as ActionFiredArgs;
-            MessageSendGroup groupAttribute = this.Connection.Data.GetEntityList<MessageSendGroup>().FindByID(aa.ActionItem.MessageSendGroupID);
-            ActionLog log = this.Connection.Data.FindEntityInDB<ActionLog>(aa.ActionMessage.ActionLogID);
+            ActionFiredArgs actionArgs = state as ActionFiredArgs;
+            MessageSendGroup groupAttribute = this.Connection.Data.GetEntityList<MessageSendGroup>().FindByID(actionArgs.ActionItem.MessageSendGroupID);
+            ActionLog log = this.Connection.Data.FindEntityInDB<ActionLog>(actionArgs.ActionMessage.ActionLogID);
             // The message is shown only when its send group exists and the action can be
             // deserialized.
             if (groupAttribute == null) return;
-            ActionSendMessage action = aa.ActionItem.DeserializeBehavior<ActionSendMessage>();
+            ActionSendMessage action = actionArgs.ActionItem.DeserializeBehavior<ActionSendMessage>();
             if (action == null) return;
             ConfirmReportItem reportItem = null;
             // The user receives the message when named directly or through one of their roles. The
