@@ -299,7 +299,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 		{
 			MethodInvoker method = null;
 
-			MethodInvoker method2;
+			MethodInvoker invokeMethod;
 
 			if (IsDisposed)
 			{
@@ -309,19 +309,19 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 			{
 				if (method != null)
 				{
-					method2 = method;
+					invokeMethod = method;
 				}
 				else
 				{
-					method2 = delegate
+					invokeMethod = delegate
 					{
 						EndSearchFontComplete(fontImageList, ilb);
 					};
-					method = method2;
+					method = invokeMethod;
 				}
 				// BeginInvoke does not block, so the worker thread can finish while the UI thread
 				// fills the list.
-				BeginInvoke(method2);
+				BeginInvoke(invokeMethod);
 				return;
 			}
 			ilbFont.ImageList = fontImageList;
@@ -360,7 +360,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 		{
 			MethodInvoker method = null;
 
-			WaitingForm.ButtonClickedEventHandler method2 = null;
+			WaitingForm.ButtonClickedEventHandler cancelHandler = null;
 
 			if (InvokeRequired)
 			{
@@ -389,16 +389,16 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
 			waitingForm.SetTitle(Resources.OSDFontSearch);
 			waitingForm.StartPosition = FormStartPosition.CenterParent;
 			WaitingForm form = waitingForm;
-			if (method2 == null)
+			if (cancelHandler == null)
 			{
 				// Cancel only refreshes the font fields from the saved settings. The enumeration
 				// thread keeps running, and its results are still added when it ends.
-				method2 = delegate
+				cancelHandler = delegate
 				{
 					EndProgress();
 				};
 			}
-			form.ButtonClicked += method2;
+			form.ButtonClicked += cancelHandler;
 			this.waitingForm.ShowToCenter(this);
 			this.waitingForm.Focus();
 		}
