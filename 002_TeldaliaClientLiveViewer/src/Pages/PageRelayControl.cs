@@ -60,8 +60,8 @@ namespace Teldalia.Client.LiveViewer.Pages
 			// Guards against no selection (-1), which happens when the device has no relays.
 			if (comboBoxSelectRelay.SelectedIndex < 0 || comboBoxSelectRelay.SelectedIndex >= relayList.Count)
 				return;
-			Relay temp1Relay = relayList[comboBoxSelectRelay.SelectedIndex];
-			((Teldalia.Client.Shared.Interfaces.ILiveStreamHandler)Connect.VideoManager).ControlOutput(temp1Relay.DeviceID, true);
+			Relay selectedRelay = relayList[comboBoxSelectRelay.SelectedIndex];
+			((Teldalia.Client.Shared.Interfaces.ILiveStreamHandler)Connect.VideoManager).ControlOutput(selectedRelay.DeviceID, true);
 			// Gives the device a second to switch before listeners refresh the relay status.
 			eventTimer.Start(); // start the event timer
 		}
@@ -70,8 +70,8 @@ namespace Teldalia.Client.LiveViewer.Pages
 		{
 			if (comboBoxSelectRelay.SelectedIndex < 0 || comboBoxSelectRelay.SelectedIndex >= relayList.Count)
 				return;
-			Relay temp1Relay = relayList[comboBoxSelectRelay.SelectedIndex];
-			((Teldalia.Client.Shared.Interfaces.ILiveStreamHandler)Connect.VideoManager).ControlOutput(temp1Relay.DeviceID, false);
+			Relay selectedRelay = relayList[comboBoxSelectRelay.SelectedIndex];
+			((Teldalia.Client.Shared.Interfaces.ILiveStreamHandler)Connect.VideoManager).ControlOutput(selectedRelay.DeviceID, false);
 			eventTimer.Start(); // start the event timer
 		}
 		
