@@ -151,12 +151,12 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
                 // If the node is for a node group
                 if (tData.CustomData is GroupNode)
                 {
-                    GroupNode node2 = tData.CustomData as GroupNode;
+                    GroupNode groupNode = tData.CustomData as GroupNode;
                     // Any group other than the global sequences group makes a user sequence; the
                     // test compares display text, so it depends on the group being titled with
                     // that resource string.
-                    if (node2 != null &&
-                        node2.DisplayText != Resources.GlobalSequences)
+                    if (groupNode != null &&
+                        groupNode.DisplayText != Resources.GlobalSequences)
                         system = false;
                 }
                 else
