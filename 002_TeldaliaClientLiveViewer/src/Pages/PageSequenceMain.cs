@@ -487,7 +487,7 @@ namespace Teldalia.Client.LiveViewer.Pages
                     liveView1.StopAllVideo();
 
                     // Index 3 is PageType.GroupView in the designer's page order.
-                    wizard1.PageIndex = 3;
+                    wizard1.PageIndex = (int)PageType.GroupView;
                     pageViewSequenceGroup1.LoadData(sequences);
                     m_panelBottom.Visible = false;
                     break;
@@ -505,7 +505,7 @@ namespace Teldalia.Client.LiveViewer.Pages
 
                     liveView1.StopAllVideo();
 
-                    wizard1.PageIndex = 3;
+                    wizard1.PageIndex = (int)PageType.GroupView;
                     pageViewSequenceGroup1.LoadData(viewLayouts);
                     m_panelBottom.Visible = false;
                     break;
