@@ -745,14 +745,14 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
             private bool IsValidPassword(string password)
             {
                 if (string.IsNullOrEmpty(password) || (password.Length < 6)) return false;
-                bool hasUpperCase = false;
+                bool hasLetter = false;
                 bool hasDigit = false;
                 string upperCasePassword = password.ToUpperInvariant();
                 foreach (char ch in upperCasePassword.ToCharArray())
                 {
                     if (('A' <= ch) && (ch <= 'Z'))
                     {
-                        hasUpperCase = true;
+                        hasLetter = true;
                     }
                     else if (('0' <= ch) && (ch <= '9'))
                     {
@@ -760,7 +760,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                     }
                 }
 
-                if (hasUpperCase && hasDigit)
+                if (hasLetter && hasDigit)
                 {
                     return true;
                 }
