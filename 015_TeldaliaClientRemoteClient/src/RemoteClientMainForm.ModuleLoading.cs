@@ -413,30 +413,30 @@ namespace Teldalia.Client.RemoteClient
             }
             catch (MissingMethodException mme)
             {
-                String str = "일치하는 생성자를 찾을 수 없는 경우 : ";
-                LogWriter.WriteLogEntry(str + mme.Message);
+                String cause = "일치하는 생성자를 찾을 수 없는 경우 : ";
+                LogWriter.WriteLogEntry(cause + mme.Message);
             }
             catch (NotSupportedException nse)
             {
-                String str = "비어 있지 않은 활성화 특성 배열이 MarshalByRefObject에서 상속하지 않는 형식에 전달된 경우 : ";
-                LogWriter.WriteLogEntry(str + nse.Message);
+                String cause = "비어 있지 않은 활성화 특성 배열이 MarshalByRefObject에서 상속하지 않는 형식에 전달된 경우 : ";
+                LogWriter.WriteLogEntry(cause + nse.Message);
             }
             catch (FileNotFoundException fnfe)
             {
-                String str = "typeName에 찾을 수 없는 종속 어셈블리가 필요한 경우 : ";
-                LogWriter.WriteLogEntry(str + fnfe.Message);
+                String cause = "typeName에 찾을 수 없는 종속 어셈블리가 필요한 경우 : ";
+                LogWriter.WriteLogEntry(cause + fnfe.Message);
             }
             catch (FileLoadException fle)
             {
-                String str = "typeName에 찾았지만 로드할 수 없는 종속 어셈블리가 필요한 경우 또는 " +
+                String cause = "typeName에 찾았지만 로드할 수 없는 종속 어셈블리가 필요한 경우 또는 " +
                      "현재 어셈블리를 리플렉션 전용 컨텍스트로 로드했으며 typeName에 미리 로드되지 않은 종속 어셈블리가 필요한 경우 : ";
-                LogWriter.WriteLogEntry(str + fle.Message);
+                LogWriter.WriteLogEntry(cause + fle.Message);
             }
             catch (BadImageFormatException bife)
             {
-                String str = "typeName에 종속 어셈블리가 필요하지만 해당 파일이 올바른 어셈블리가 아닌 경우 또는 " +
+                String cause = "typeName에 종속 어셈블리가 필요하지만 해당 파일이 올바른 어셈블리가 아닌 경우 또는 " +
                     "typeName에 현재 로드된 버전보다 높은 버전의 런타임용으로 컴파일된 종속 어셈블리가 필요한 경우 : ";
-                LogWriter.WriteLogEntry(str + bife.Message);
+                LogWriter.WriteLogEntry(cause + bife.Message);
             }
             catch (Exception te)
             {
