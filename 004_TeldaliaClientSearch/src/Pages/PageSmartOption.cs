@@ -178,8 +178,8 @@ namespace Teldalia.Client.Search.Pages
 			{
 				// The date comes from the date editor and the time of day from the time editor.
 				// Seconds are kept; milliseconds are dropped.
-				DateTime sd = dateSmartStart.DateTime;
-				return new DateTime(sd.Year, dateSmartStart.DateTime.Month, dateSmartStart.DateTime.Day, 
+				DateTime startDate = dateSmartStart.DateTime;
+				return new DateTime(startDate.Year, dateSmartStart.DateTime.Month, dateSmartStart.DateTime.Day, 
 									timeSmartStart.Time.Hour, timeSmartStart.Time.Minute, timeSmartStart.Time.Second);
 			}
 		}
@@ -189,8 +189,8 @@ namespace Teldalia.Client.Search.Pages
 		{
 			get 
 			{
-				DateTime ed = dateSmartEnd.DateTime;
-				return new DateTime(ed.Year, dateSmartEnd.DateTime.Month, dateSmartEnd.DateTime.Day, 
+				DateTime endDate = dateSmartEnd.DateTime;
+				return new DateTime(endDate.Year, dateSmartEnd.DateTime.Month, dateSmartEnd.DateTime.Day, 
 									timeSmartEnd.Time.Hour, timeSmartEnd.Time.Minute, timeSmartEnd.Time.Second);
 			}
 		}
