@@ -812,8 +812,8 @@ namespace Teldalia.Client.RemoteClient
         {
             SetLoadingStatus(LoadingStep.OpenMainForm);
 
-            PmodRemoteClient presentaionModel = new PmodRemoteClient(this);
-            Form newMainForm = OpenNewMainForm(presentaionModel, programArgs);
+            PmodRemoteClient mainFormModel = new PmodRemoteClient(this);
+            Form newMainForm = OpenNewMainForm(mainFormModel, programArgs);
             
             newMainForm.Activate();
             
