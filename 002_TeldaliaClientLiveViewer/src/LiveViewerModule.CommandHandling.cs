@@ -887,8 +887,8 @@ namespace Teldalia.Client.LiveViewer
                         {
                             return;
                         }
-                        IrisControl irsisControl = (IrisControl)e.Value;
-                        switch (irsisControl)
+                        IrisControl irisControl = (IrisControl)e.Value;
+                        switch (irisControl)
                         {
                             case IrisControl.Close:
                                 {
