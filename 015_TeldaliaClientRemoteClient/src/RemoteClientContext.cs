@@ -912,14 +912,14 @@ namespace Teldalia.Client.RemoteClient
         {
             // Stop joystick input first so no commands reach windows that are being torn down.
             StopKeyboardHandler();
-            using (ExportMonitorHandler hander = new ExportMonitorHandler())
+            using (ExportMonitorHandler handler = new ExportMonitorHandler())
             {
                 // Close the export monitor only when it has no export tasks left, so running
                 // exports can finish.
                 if (ExportMonitorHandler.IsExportMonitorAlive()
-                    && !hander.HasExportTasks())
+                    && !handler.HasExportTasks())
                 {
-                    hander.ExitProgram();
+                    handler.ExitProgram();
                 }
             }
 
