@@ -898,11 +898,11 @@ namespace Teldalia.Client.Search
 
                 if (searchModule.DisplayControl != null)
                 {
-                    foreach (TileBinding tileBingding in searchModule.DisplayControl.TileBindings)
+                    foreach (TileBinding tileBinding in searchModule.DisplayControl.TileBindings)
                     {
-                        if (tileBingding.AssignedCamera != null)
+                        if (tileBinding.AssignedCamera != null)
                         {
-                            devices.Add(tileBingding.AssignedCamera.Device);
+                            devices.Add(tileBinding.AssignedCamera.Device);
                         }
                     }
                 }
