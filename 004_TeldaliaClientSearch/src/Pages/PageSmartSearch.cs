@@ -41,7 +41,7 @@ namespace Teldalia.Client.Search.Pages
     /// </summary>
     public class PageSmartSearch : PageSearchModuleBase, ISearchModule
     {
-        #region Fileds
+        #region Fields
         /// <summary>
         /// Set by DisplayAssignment from a newly opened search session, and used to start and stop
         /// capture.
@@ -191,7 +191,7 @@ namespace Teldalia.Client.Search.Pages
         /// <value>
         /// 	<c>true</c> if this instance is page actived; otherwise, <c>false</c>.
         /// </value>
-        protected bool IsPageActived
+        protected bool IsPageActive
         {
             get
             {
@@ -1323,11 +1323,11 @@ namespace Teldalia.Client.Search.Pages
                         int width = vaAlarm.VAPoints[1].X - vaAlarm.VAPoints[0].X;
                         int height = vaAlarm.VAPoints[2].Y - vaAlarm.VAPoints[0].Y;
 
-                        Rectangle drawRectangl = new Rectangle(x, y, width, height);
+                        Rectangle drawRectangle = new Rectangle(x, y, width, height);
 
-                        g.DrawRectangle(this.smartPen, drawRectangl);
+                        g.DrawRectangle(this.smartPen, drawRectangle);
 
-                        drawRects.Add(drawRectangl);
+                        drawRects.Add(drawRectangle);
                     }
                 }
 
@@ -1627,7 +1627,7 @@ namespace Teldalia.Client.Search.Pages
         {
             // Stop handling applies only while this page is the active search page. On other
             // pages, playback and capture are left as they are.
-            if (this.IsPageActived == false) return;
+            if (this.IsPageActive == false) return;
 
             this.forwardSeekDateTime = DateTime.MinValue;
 
@@ -1729,7 +1729,7 @@ namespace Teldalia.Client.Search.Pages
 
         #endregion
 
-        #region Menu Strip Commnad
+        #region Menu Strip Command
 
         private void miVideoClip_Click(object sender, EventArgs e)
         {
