@@ -1001,7 +1001,7 @@ namespace Teldalia.Client.Search.Pages
                             return;
                         #endregion
 
-                        #region Device Controling
+                        #region Device Controlling
 
                         /// Bookmark in selcted tile
                         case CommandEnum.OpenBookmark:
