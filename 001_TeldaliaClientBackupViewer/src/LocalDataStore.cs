@@ -131,12 +131,12 @@ namespace Teldalia.Client.BackupViewer
         /// is removed from these lists. The device model's ID is set before either entity is added,
         /// so the network model can link to it.
         /// </summary>
-        protected DeviceModel AddDeviceModel(Manufacturer manafacturer, SupportDeviceModelInfo model)
+        protected DeviceModel AddDeviceModel(Manufacturer manufacturer, SupportDeviceModelInfo model)
         {
             DeviceModel deviceModel = new DeviceModel();
             deviceModel.ID = GetEntityList<DeviceModel>().Count + 1;
-            deviceModel.Manufacturer = manafacturer;
-            deviceModel.ManufacturerID = manafacturer.ID;
+            deviceModel.Manufacturer = manufacturer;
+            deviceModel.ManufacturerID = manufacturer.ID;
             deviceModel.ModelName = model.DeviceModelName;
             deviceModel.DeviceTypeID = model.DeviceCategory;
 
