@@ -879,13 +879,13 @@ namespace Teldalia.Client.ExportMonitor
         {
             OnProgressChanged();
         }
-        private void fileDownloader_DownloadFailed(string owerName, int deviceID)
+        private void fileDownloader_DownloadFailed(string ownerName, int deviceID)
         {
             syncContext.Send(delegate(object state)
             {
                 // The owner must be in the map. Only the first not-started row for the device is
                 // marked Failed.
-                foreach( ExportTaskStatusDetailItem item in dicExportTaskStatusDetailItems[owerName])
+                foreach( ExportTaskStatusDetailItem item in dicExportTaskStatusDetailItems[ownerName])
                 {
                     if( item.Device.ID == deviceID && item.TaskResult == ExportTaskResult.None )
                     {

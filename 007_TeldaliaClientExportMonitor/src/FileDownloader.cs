@@ -35,7 +35,7 @@ namespace Teldalia.Client.ExportMonitor
         public delegate void EncryptionCompletEventHandler(bool Result, int ItemSerial, string OriginFileName, string EncryptedFileName);
         public delegate void CallbackConvertEnd(bool bResult, string OrgFileName, string AFileName);
 
-        public delegate void DownloadFailedEventHandler(string owerName, int deviceID);
+        public delegate void DownloadFailedEventHandler(string ownerName, int deviceID);
 
         #region Fields
 
@@ -537,7 +537,7 @@ namespace Teldalia.Client.ExportMonitor
         {
             RunExportAvi(exportVf12Avi, VAAddType, sPath, string.Empty);
         }
-        private void RunExportAvi(ExportVf12Avi exportVf12Avi, ExportVf12Avi.TVAAddType VAAddType, string sPath, string sCameraNmae)
+        private void RunExportAvi(ExportVf12Avi exportVf12Avi, ExportVf12Avi.TVAAddType VAAddType, string sPath, string sCameraName)
         {
             try
             {
@@ -551,7 +551,7 @@ namespace Teldalia.Client.ExportMonitor
                 switch (VAAddType)
                 {
                     case ExportVf12Avi.TVAAddType.Init:
-                        exportVf12Avi.ExportAviAdd_Init(sPath, exportTaskItem.StartTime.ToString(), exportTaskItem.EndTime.ToString(), true, sCameraNmae);
+                        exportVf12Avi.ExportAviAdd_Init(sPath, exportTaskItem.StartTime.ToString(), exportTaskItem.EndTime.ToString(), true, sCameraName);
                         break;
                     case ExportVf12Avi.TVAAddType.Finalize:
                         exportVf12Avi.ExportAviAdd_Finalize();
