@@ -206,7 +206,7 @@ namespace Teldalia.Client.LiveViewer.TreeViewHandlers
         #endregion
         #endregion
 
-        #region Inialization
+        #region Initialization
         private void InitializeControl(PmodSystemView model)
         {
             this.model = model;
