@@ -62,16 +62,14 @@ namespace Teldalia.Common.Protocols.Export
         private void FileSaveMethod()
         {
             int key;
-            List<int> fileSaveList = this.fileSaveList;
-            lock (fileSaveList)
+            lock (this.fileSaveList)
             {
                 if (this.fileSaveList.Count <= 0)
                 {
                     return;
                 }
                 key = this.fileSaveList[this.fileSaveList.Count - 1];
-                Dictionary<int, SaveFileInformation> dicSaveFileInformations = this.dicSaveFileInformations;
-                lock (dicSaveFileInformations)
+                lock (this.dicSaveFileInformations)
                 {
                     if (this.dicSaveFileInformations.ContainsKey(key))
                     {
@@ -158,13 +156,11 @@ namespace Teldalia.Common.Protocols.Export
             {
                 this.StartSaveThread();
             }
-            Dictionary<int, SaveFileInformation> dicSaveFileInformations = this.dicSaveFileInformations;
-            lock (dicSaveFileInformations)
+            lock (this.dicSaveFileInformations)
             {
                 this.dicSaveFileInformations.Clear();
             }
-            List<int> fileSaveList = this.fileSaveList;
-            lock (fileSaveList)
+            lock (this.fileSaveList)
             {
                 this.fileSaveList.Clear();
             }
@@ -182,8 +178,7 @@ namespace Teldalia.Common.Protocols.Export
                 while (this.fileSaveList.Count != 0);
                 this.fileSaveThread.Abort();
             }
-            Dictionary<int, SaveFileInformation> dicSaveFileInformations = this.dicSaveFileInformations;
-            lock (dicSaveFileInformations)
+            lock (this.dicSaveFileInformations)
             {
                 foreach (int num in this.dicSaveFileInformations.Keys)
                 {
@@ -250,8 +245,7 @@ namespace Teldalia.Common.Protocols.Export
                         this.OnRequestTransmissionFailed(new TransmissionEventArgs(data2.ResultCode));
                         return true;
                     }
-                    Dictionary<int, SaveFileInformation> dicSaveFileInformations = this.dicSaveFileInformations;
-                    lock (dicSaveFileInformations)
+                    lock (this.dicSaveFileInformations)
                     {
                         this.dicSaveFileInformations[data2.ResultCode].FileOpen();
                     }
@@ -260,8 +254,7 @@ namespace Teldalia.Common.Protocols.Export
                 case Command.TransferFile:
                 {
                     TransferFileData data3 = new TransferFileData(dataPart);
-                    Dictionary<int, SaveFileInformation> dicSaveFileInformations = this.dicSaveFileInformations;
-                    lock (dicSaveFileInformations)
+                    lock (this.dicSaveFileInformations)
                     {
                         if (!this.dicSaveFileInformations.ContainsKey(data3.RequestID))
                         {
@@ -277,16 +270,14 @@ namespace Teldalia.Common.Protocols.Export
                     NormalResponseData data4 = new NormalResponseData(dataPart);
                     if (this.useSaveThread)
                     {
-                        List<int> fileSaveList = this.fileSaveList;
-                        lock (fileSaveList)
+                        lock (this.fileSaveList)
                         {
                             this.fileSaveList.Add(data4.ResultCode);
                         }
                     }
                     else
                     {
-                        Dictionary<int, SaveFileInformation> dicSaveFileInformations = this.dicSaveFileInformations;
-                        lock (dicSaveFileInformations)
+                        lock (this.dicSaveFileInformations)
                         {
                             if (this.dicSaveFileInformations.ContainsKey(data4.ResultCode))
                             {
@@ -317,8 +308,7 @@ namespace Teldalia.Common.Protocols.Export
         public int RequestFile(string srcfileName, long srcFilePosition, string target)
         {
             int requestID;
-            Dictionary<int, SaveFileInformation> dicSaveFileInformations = this.dicSaveFileInformations;
-            lock (dicSaveFileInformations)
+            lock (this.dicSaveFileInformations)
             {
                 requestID = ++this.nextRequestID;
                 this.dicSaveFileInformations.Add(requestID, new SaveFileInformation(srcfileName, srcFilePosition, target));

@@ -81,8 +81,7 @@ namespace Teldalia.Common.Protocols.Export
                 BackgroundWorker worker = new BackgroundWorker();
                 worker.WorkerSupportsCancellation = true;
                 worker.DoWork += new DoWorkEventHandler(this.transferWorker_DoWork);
-                Dictionary<int, BackgroundWorker> dicTransferWorks = this.dicTransferWorks;
-                lock (dicTransferWorks)
+                lock (this.dicTransferWorks)
                 {
                     this.dicTransferWorks.Add(data.RequestID, worker);
                 }
@@ -121,8 +120,7 @@ namespace Teldalia.Common.Protocols.Export
                     LogWriter.WriteLogEntry("[ExportServerProtocol] File = " + argument.ConvertFilePathToString() + "/ Send Start: " + DateTime.Now.ToString() + " / " + DateTime.Now.Ticks.ToString());
                     do
                     {
-                        Dictionary<int, BackgroundWorker> dicTransferWorks = this.dicTransferWorks;
-                        lock (dicTransferWorks)
+                        lock (this.dicTransferWorks)
                         {
                             if (this.dicTransferWorks[argument.RequestID].CancellationPending)
                             {
@@ -143,8 +141,7 @@ namespace Teldalia.Common.Protocols.Export
                     }
                     while (num2 > 0);
                 }
-                Dictionary<int, BackgroundWorker> list2 = this.dicTransferWorks;
-                lock (list2)
+                lock (this.dicTransferWorks)
                 {
                     e.Cancel = this.dicTransferWorks[argument.RequestID].CancellationPending;
                 }
@@ -159,8 +156,7 @@ namespace Teldalia.Common.Protocols.Export
             {
                 this.SendCommand(Command.TransferComplete, CommandType.Response, new NormalResponseData(result && !e.Cancel, argument.RequestID));
             }
-            Dictionary<int, BackgroundWorker> transferWorks = this.dicTransferWorks;
-            lock (transferWorks)
+            lock (this.dicTransferWorks)
             {
                 if (this.dicTransferWorks.ContainsKey(argument.RequestID))
                 {
@@ -174,8 +170,7 @@ namespace Teldalia.Common.Protocols.Export
             this.streamHandler = handler;
             this.lastAliveTime = DateTime.Now;
             this.loginData = LoginData.Empty;
-            Dictionary<int, BackgroundWorker> dicTransferWorks = this.dicTransferWorks;
-            lock (dicTransferWorks)
+            lock (this.dicTransferWorks)
             {
                 this.dicTransferWorks.Clear();
             }
@@ -183,8 +178,7 @@ namespace Teldalia.Common.Protocols.Export
 
         void ITCPProtocol.Stop()
         {
-            Dictionary<int, BackgroundWorker> dicTransferWorks = this.dicTransferWorks;
-            lock (dicTransferWorks)
+            lock (this.dicTransferWorks)
             {
                 foreach (BackgroundWorker worker in this.dicTransferWorks.Values)
                 {
@@ -234,8 +228,7 @@ namespace Teldalia.Common.Protocols.Export
                 case Command.CancelTransferFile:
                 {
                     CancelTransferFileData data = new CancelTransferFileData(dataPart);
-                    Dictionary<int, BackgroundWorker> dicTransferWorks = this.dicTransferWorks;
-                    lock (dicTransferWorks)
+                    lock (this.dicTransferWorks)
                     {
                         if (this.dicTransferWorks.ContainsKey(data.RequestID))
                         {
