@@ -180,12 +180,12 @@ namespace Teldalia.Common.Protocols.Export
             }
             lock (this.dicSaveFileInformations)
             {
-                foreach (int num in this.dicSaveFileInformations.Keys)
+                foreach (int requestID in this.dicSaveFileInformations.Keys)
                 {
-                    if (this.dicSaveFileInformations[num].IsTargetFileOpened)
+                    if (this.dicSaveFileInformations[requestID].IsTargetFileOpened)
                     {
-                        list.Add(num);
-                        this.dicSaveFileInformations[num].FileClose();
+                        list.Add(requestID);
+                        this.dicSaveFileInformations[requestID].FileClose();
                     }
                 }
                 this.dicSaveFileInformations.Clear();
@@ -195,9 +195,9 @@ namespace Teldalia.Common.Protocols.Export
                 this.maintenanceTimer.Dispose();
                 this.maintenanceTimer = null;
             }
-            foreach (int num2 in list)
+            foreach (int requestID in list)
             {
-                this.OnFileTransmissionCompleted(new TransmissionCompleteEventArgs(num2, false));
+                this.OnFileTransmissionCompleted(new TransmissionCompleteEventArgs(requestID, false));
             }
         }
 

@@ -102,21 +102,21 @@ namespace Teldalia.Common.Protocols.Export
                 {
                     srcStream.Seek(argument.FilePosition, SeekOrigin.Begin);
                     string applicationSettingByName = GlobalProperties.GetApplicationSettingByName("ExportPacketSize");
-                    int num = 0x1000;
+                    int packetSize = 0x1000;
                     try
                     {
-                        num = Convert.ToInt32(applicationSettingByName);
+                        packetSize = Convert.ToInt32(applicationSettingByName);
                     }
                     catch
                     {
-                        num = 0x1000;
+                        packetSize = 0x1000;
                     }
-                    if (num < 0x1000)
+                    if (packetSize < 0x1000)
                     {
-                        num = 0x1000;
+                        packetSize = 0x1000;
                     }
-                    byte[] buffer = new byte[num];
-                    int num2 = 0;
+                    byte[] buffer = new byte[packetSize];
+                    int bytesRead = 0;
                     LogWriter.WriteLogEntry("[ExportServerProtocol] File = " + argument.ConvertFilePathToString() + "/ Send Start: " + DateTime.Now.ToString() + " / " + DateTime.Now.Ticks.ToString());
                     do
                     {
@@ -127,19 +127,19 @@ namespace Teldalia.Common.Protocols.Export
                                 break;
                             }
                         }
-                        if ((num2 = srcStream.Read(buffer, 0, buffer.Length)) <= 0)
+                        if ((bytesRead = srcStream.Read(buffer, 0, buffer.Length)) <= 0)
                         {
                             LogWriter.WriteLogEntry("[ExportServerProtocol] File = " + argument.ConvertFilePathToString() + "/ Send END: " + DateTime.Now.ToString() + " / " + DateTime.Now.Ticks.ToString());
                             continue;
                         }
-                        if (!this.SendCommand(Command.TransferFile, CommandType.Response, new TransferFileData(argument.RequestID, srcStream.Position, num2, buffer)))
+                        if (!this.SendCommand(Command.TransferFile, CommandType.Response, new TransferFileData(argument.RequestID, srcStream.Position, bytesRead, buffer)))
                         {
                             result = false;
                             break;
                         }
                         Thread.Sleep(0);
                     }
-                    while (num2 > 0);
+                    while (bytesRead > 0);
                 }
                 lock (this.dicTransferWorks)
                 {
