@@ -91,28 +91,28 @@ namespace Teldalia.Common.Protocols.Export
         public void FromByteArray(byte[] buffer, int startIndex, int count)
         {
             byte[] dst = null;
-            int num = 0;
-            if ((num + 4) <= count)
+            int bytesRead = 0;
+            if ((bytesRead + 4) <= count)
             {
                 dst = new byte[4];
                 Buffer.BlockCopy(buffer, startIndex, dst, 0, dst.Length);
                 this.requestID = BitConverter.ToInt32(dst, 0);
                 startIndex += dst.Length;
-                num += dst.Length;
-                if ((num + 4) <= count)
+                bytesRead += dst.Length;
+                if ((bytesRead + 4) <= count)
                 {
                     dst = new byte[4];
                     Buffer.BlockCopy(buffer, startIndex, dst, 0, dst.Length);
                     this.sourceFilePathLength = BitConverter.ToInt32(dst, 0);
                     startIndex += dst.Length;
-                    num += dst.Length;
-                    if ((this.sourceFilePathLength >= 0) && ((num + (2 * this.sourceFilePathLength)) <= count))
+                    bytesRead += dst.Length;
+                    if ((this.sourceFilePathLength >= 0) && ((bytesRead + (2 * this.sourceFilePathLength)) <= count))
                     {
                         this.sourceFilePath = new char[this.sourceFilePathLength];
                         Buffer.BlockCopy(buffer, startIndex, this.sourceFilePath, 0, 2 * this.sourceFilePathLength);
                         startIndex += 2 * this.sourceFilePathLength;
-                        num += 2 * this.sourceFilePathLength;
-                        if ((num + 8) <= count)
+                        bytesRead += 2 * this.sourceFilePathLength;
+                        if ((bytesRead + 8) <= count)
                         {
                             dst = new byte[8];
                             Buffer.BlockCopy(buffer, startIndex, dst, 0, dst.Length);
@@ -125,19 +125,19 @@ namespace Teldalia.Common.Protocols.Export
 
         public byte[] ToByteArray()
         {
-            int num = 0;
+            int offset = 0;
             byte[] src = null;
             byte[] dst = new byte[this.GetSize()];
             src = BitConverter.GetBytes(this.requestID);
-            Buffer.BlockCopy(src, 0, dst, num, src.Length);
-            num += src.Length;
+            Buffer.BlockCopy(src, 0, dst, offset, src.Length);
+            offset += src.Length;
             src = BitConverter.GetBytes(this.sourceFilePathLength);
-            Buffer.BlockCopy(src, 0, dst, num, src.Length);
-            num += src.Length;
-            Buffer.BlockCopy(this.sourceFilePath, 0, dst, num, 2 * this.sourceFilePathLength);
-            num += 2 * this.sourceFilePathLength;
+            Buffer.BlockCopy(src, 0, dst, offset, src.Length);
+            offset += src.Length;
+            Buffer.BlockCopy(this.sourceFilePath, 0, dst, offset, 2 * this.sourceFilePathLength);
+            offset += 2 * this.sourceFilePathLength;
             src = BitConverter.GetBytes(this.sourceFilePosition);
-            Buffer.BlockCopy(src, 0, dst, num, src.Length);
+            Buffer.BlockCopy(src, 0, dst, offset, src.Length);
             return dst;
         }
 
