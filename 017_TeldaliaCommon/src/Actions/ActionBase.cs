@@ -59,10 +59,10 @@ namespace Teldalia.Common.Actions
                     FieldInfo info = infoArray[index];
                     // Only snapshot values that are editable objects need committing; plain values
                     // are already live in the fields.
-                    IEditableObject obj2 = this.state[this.CreateUniqueKey(info)] as IEditableObject;
-                    if (obj2 != null)
+                    IEditableObject editableObject = this.state[this.CreateUniqueKey(info)] as IEditableObject;
+                    if (editableObject != null)
                     {
-                        obj2.EndEdit();
+                        editableObject.EndEdit();
                     }
                     index++;
                 }
@@ -125,14 +125,14 @@ namespace Teldalia.Common.Actions
             {
                 return;
             }
-            object obj2 = this.state[this.CreateUniqueKey(field)];
-            if (obj2 is IEditableObject)
+            object value = this.state[this.CreateUniqueKey(field)];
+            if (value is IEditableObject)
             {
-                ((IEditableObject) obj2).CancelEdit();
+                ((IEditableObject) value).CancelEdit();
             }
             // A reference field gets back the same object, with its own edit cancelled above, not
             // a separate copy.
-            field.SetValue(this, obj2);
+            field.SetValue(this, value);
         }
 
         protected virtual void OnBeforeCancelEdit()
@@ -182,14 +182,14 @@ namespace Teldalia.Common.Actions
         {
             if (!Attribute.IsDefined(field, typeof(NoRollbackSupportAttribute)))
             {
-                object obj2 = field.GetValue(this);
-                if (obj2 is IEditableObject)
+                object value = field.GetValue(this);
+                if (value is IEditableObject)
                 {
-                    ((IEditableObject) obj2).BeginEdit();
+                    ((IEditableObject) value).BeginEdit();
                 }
                 // Hashtable.Add throws on a duplicate key; the declaring type check in CopyState
                 // keeps each key single.
-                this.state.Add(this.CreateUniqueKey(field), obj2);
+                this.state.Add(this.CreateUniqueKey(field), value);
             }
         }
 
