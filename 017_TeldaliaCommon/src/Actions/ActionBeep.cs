@@ -182,18 +182,16 @@ namespace Teldalia.Common.Actions
         {
             get
             {
-                List<BeepItem> beepItems = this._BeepItems;
                 // The lock covers only the read of the reference; callers then use the list
                 // without it.
-                lock (beepItems)
+                lock (this._BeepItems)
                 {
                     return this._BeepItems;
                 }
             }
             set
             {
-                List<BeepItem> beepItems = this._BeepItems;
-                lock (beepItems)
+                lock (this._BeepItems)
                 {
                     // The setter copies into the existing list instead of replacing it, so the
                     // list object the getter returned and the lock target stay the same.
