@@ -23,8 +23,7 @@ namespace Teldalia.Common.Data
         public int GetNewID()
         {
             int num = 0;
-            object objLock = this.objLock;
-            lock (objLock)
+            lock (this.objLock)
             {
                 this._counter++;
                 num = this._counter;
