@@ -64,8 +64,7 @@ namespace Teldalia.Common.Data.Sql
             // Takes the connection lock and then the transaction lock. BeginTransaction releases
             // the first before taking the second, so these two methods never hold both in the
             // opposite order.
-            object connectionLocker = this.connectionLocker;
-            lock (connectionLocker)
+            lock (this.connectionLocker)
             {
                 if (this._sqlConnection.State == ConnectionState.Closed)
                 {
@@ -111,8 +110,7 @@ namespace Teldalia.Common.Data.Sql
         public SqlTransactionInfo BeginTransaction(DateTime timeout)
         {
             SqlTransactionInfo info = null;
-            object connectionLocker = this.connectionLocker;
-            lock (connectionLocker)
+            lock (this.connectionLocker)
             {
                 if (this._sqlConnection.State == ConnectionState.Closed)
                 {
@@ -185,8 +183,7 @@ namespace Teldalia.Common.Data.Sql
             {
                 throw new Exception("Invalid parameters.");
             }
-            object connectionLocker = this.connectionLocker;
-            lock (connectionLocker)
+            lock (this.connectionLocker)
             {
                 if ((this._sqlConnection != null) && (this._sqlConnection.State != ConnectionState.Closed))
                 {
