@@ -73,8 +73,7 @@ namespace Teldalia.Common.Data.Sql
                 // Keys are copied first because Rollback removes entries, and removing during
                 // enumeration of Keys would throw.
                 List<int> list = new List<int>();
-                Dictionary<int, SqlTransactionInfo> dictionary;
-                lock ((dictionary = this._dicTransactions))
+                lock (this._dicTransactions)
                 {
                     foreach (int num in this._dicTransactions.Keys)
                     {
@@ -121,8 +120,7 @@ namespace Teldalia.Common.Data.Sql
             // Records only the most recent transaction ID. SqlTransManager uses a non-zero TransID
             // to keep connections that have run a transaction out of its per-thread lookup.
             this._transID = info.TransactionID;
-            Dictionary<int, SqlTransactionInfo> dictionary;
-            lock ((dictionary = this._dicTransactions))
+            lock (this._dicTransactions)
             {
                 this._dicTransactions.Add(info.TransactionID, info);
             }
@@ -132,8 +130,7 @@ namespace Teldalia.Common.Data.Sql
 
         public void Commit(int transactionID)
         {
-            Dictionary<int, SqlTransactionInfo> dictionary;
-            lock ((dictionary = this._dicTransactions))
+            lock (this._dicTransactions)
             {
                 if (!this._dicTransactions.ContainsKey(transactionID))
                 {
@@ -164,8 +161,7 @@ namespace Teldalia.Common.Data.Sql
         public bool HaveTransaction(int transactionID)
         {
             bool flag;
-            Dictionary<int, SqlTransactionInfo> dictionary;
-            lock ((dictionary = this._dicTransactions))
+            lock (this._dicTransactions)
             {
                 flag = this._dicTransactions.ContainsKey(transactionID);
             }
@@ -221,8 +217,7 @@ namespace Teldalia.Common.Data.Sql
 
         public void Rollback(int transactionID)
         {
-            Dictionary<int, SqlTransactionInfo> dictionary;
-            lock ((dictionary = this._dicTransactions))
+            lock (this._dicTransactions)
             {
                 if (!this._dicTransactions.ContainsKey(transactionID))
                 {
@@ -258,8 +253,7 @@ namespace Teldalia.Common.Data.Sql
         public void ValidateTransaction(DateTime checkTime)
         {
             List<SqlTransactionInfo> list;
-            Dictionary<int, SqlTransactionInfo> dictionary;
-            lock ((dictionary = this._dicTransactions))
+            lock (this._dicTransactions)
             {
                 list = new List<SqlTransactionInfo>();
                 foreach (SqlTransactionInfo info in this._dicTransactions.Values)
@@ -288,8 +282,7 @@ namespace Teldalia.Common.Data.Sql
             {
                 return;
             }
-            Dictionary<int, SqlTransactionInfo> dictionary;
-            lock ((dictionary = this._dicTransactions))
+            lock (this._dicTransactions)
             {
                 this._dicTransactions.Clear();
             }
@@ -325,8 +318,7 @@ namespace Teldalia.Common.Data.Sql
             get
             {
                 DbTransaction sqlTransaction;
-                Dictionary<int, SqlTransactionInfo> dictionary;
-                lock ((dictionary = this._dicTransactions))
+                lock (this._dicTransactions)
                 {
                     if (this._dicTransactions.Count <= 0)
                     {
