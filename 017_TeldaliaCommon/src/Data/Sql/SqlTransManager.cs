@@ -66,8 +66,7 @@ namespace Teldalia.Common.Data.Sql
 
         private SqlConnectionInfo FindConnectionByThread(int threadID)
         {
-            List<SqlConnectionInfo> list;
-            lock ((list = this.activeConnections))
+            lock (this.activeConnections)
             {
                 foreach (SqlConnectionInfo info in this.activeConnections)
                 {
@@ -84,8 +83,7 @@ namespace Teldalia.Common.Data.Sql
 
         private SqlConnectionInfo FindConnectionByTransaction(int transactionID)
         {
-            List<SqlConnectionInfo> list;
-            lock ((list = this.activeConnections))
+            lock (this.activeConnections)
             {
                 foreach (SqlConnectionInfo info in this.activeConnections)
                 {
@@ -127,8 +125,7 @@ namespace Teldalia.Common.Data.Sql
         private void newConnection_ConnectionClosed(object sender, EventArgs e)
         {
             SqlConnectionInfo item = sender as SqlConnectionInfo;
-            List<SqlConnectionInfo> list;
-            lock ((list = this.activeConnections))
+            lock (this.activeConnections)
             {
                 // Runs from the connection's StateChange handler, which may execute while another
                 // thread holds this lock.
@@ -151,10 +148,9 @@ namespace Teldalia.Common.Data.Sql
             try
             {
                 SqlConnectionInfo item = null;
-                List<SqlConnectionInfo> activeConnections;
                 // The disposed check and the add share the lock with Dispose, so no connection can
                 // be registered after disposal.
-                lock ((activeConnections = this.activeConnections))
+                lock (this.activeConnections)
                 {
                     if (this.isDisposed)
                     {
@@ -196,8 +192,7 @@ namespace Teldalia.Common.Data.Sql
             // Works on a snapshot so that connections closing during validation can remove
             // themselves from activeConnections without breaking this loop.
             List<SqlConnectionInfo> list = new List<SqlConnectionInfo>();
-            List<SqlConnectionInfo> activeConnections;
-            lock ((activeConnections = this.activeConnections))
+            lock (this.activeConnections)
             {
                 list.AddRange(this.activeConnections);
             }
@@ -210,8 +205,7 @@ namespace Teldalia.Common.Data.Sql
 
         public void Dispose()
         {
-            List<SqlConnectionInfo> list;
-            lock ((list = this.activeConnections))
+            lock (this.activeConnections)
             {
                 // Disposing the timer does not wait for a callback that is already running, so a
                 // final ValidateTransaction may overlap the closes below.
