@@ -22,13 +22,13 @@ namespace Teldalia.Common.Data
 
         public int GetNewID()
         {
-            int num = 0;
+            int newID = 0;
             lock (this.objLock)
             {
                 this._counter++;
-                num = this._counter;
+                newID = this._counter;
             }
-            return num;
+            return newID;
         }
     }
 }
