@@ -75,17 +75,17 @@ namespace Teldalia.Common.Data.Sql
                 List<int> list = new List<int>();
                 lock (this._dicTransactions)
                 {
-                    foreach (int num in this._dicTransactions.Keys)
+                    foreach (int transactionID in this._dicTransactions.Keys)
                     {
-                        list.Add(num);
+                        list.Add(transactionID);
                     }
-                    foreach (int num2 in list)
+                    foreach (int transactionID in list)
                     {
                         // Rollback re-enters the transaction lock, which Monitor allows on the
                         // same thread. Under a Transaction lifetime it may call back into
                         // CloseConnection; the state is still open at that point, so the Clear
                         // below still runs.
-                        this.Rollback(num2);
+                        this.Rollback(transactionID);
                     }
                     this._dicTransactions.Clear();
                 }
@@ -160,12 +160,12 @@ namespace Teldalia.Common.Data.Sql
 
         public bool HaveTransaction(int transactionID)
         {
-            bool flag;
+            bool hasTransaction;
             lock (this._dicTransactions)
             {
-                flag = this._dicTransactions.ContainsKey(transactionID);
+                hasTransaction = this._dicTransactions.ContainsKey(transactionID);
             }
-            return flag;
+            return hasTransaction;
         }
 
         public bool IsOpened()
@@ -324,9 +324,9 @@ namespace Teldalia.Common.Data.Sql
                     {
                         return null;
                     }
-                    foreach (int num in this._dicTransactions.Keys)
+                    foreach (int transactionID in this._dicTransactions.Keys)
                     {
-                        return this._dicTransactions[num].SqlTransaction;
+                        return this._dicTransactions[transactionID].SqlTransaction;
                     }
                     sqlTransaction = null;
                 }
