@@ -214,9 +214,9 @@ namespace Teldalia.Common.Data.Sql
                     this.timeoutTimer.Dispose();
                     this.timeoutTimer = null;
                 }
-                List<SqlConnectionInfo> list2 = new List<SqlConnectionInfo>();
-                list2.AddRange(this.activeConnections);
-                foreach (SqlConnectionInfo info in list2)
+                List<SqlConnectionInfo> connections = new List<SqlConnectionInfo>();
+                connections.AddRange(this.activeConnections);
+                foreach (SqlConnectionInfo info in connections)
                 {
                     info.CloseConnection();
                 }
