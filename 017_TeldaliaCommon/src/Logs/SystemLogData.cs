@@ -321,12 +321,12 @@ namespace Teldalia.Common.Logs
             // same condition are joined with And. The first condition always uses And, so it
             // narrows the entity and time filters added earlier rather than widening them.
             Data.LogicOperator op = Data.LogicOperator.And;
-            Int32 flag = 0;
+            Int32 addedFields = 0;
             for (Int32 i = 0; i < conditions.Count; i++)
             {
-                // flag counts the fields already added for this condition and resets for each one.
+                // addedFields counts the fields already added for this condition and resets for each one.
                 // Only the first field added takes op.
-                flag = 0;
+                addedFields = 0;
 
                 if (i == 0)
                     op = Data.LogicOperator.And;
@@ -336,17 +336,17 @@ namespace Teldalia.Common.Logs
                 // The null check is on the EventType object, but the value compared is
                 // EventTypeID. The same pattern applies to Device, User and Server below.
                 if (conditions[i].EventType != null)
-                    builder.AddWhere((flag++ > 0) ? Data.LogicOperator.And : op, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_EventTypeID)), DbComparison.Equals, conditions[i].EventTypeID, 2);
+                    builder.AddWhere((addedFields++ > 0) ? Data.LogicOperator.And : op, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_EventTypeID)), DbComparison.Equals, conditions[i].EventTypeID, 2);
                 if (conditions[i].Device != null)
-                    builder.AddWhere((flag++ > 0) ? Data.LogicOperator.And : op, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_DeviceID)), DbComparison.Equals, conditions[i].DeviceID, 2);
+                    builder.AddWhere((addedFields++ > 0) ? Data.LogicOperator.And : op, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_DeviceID)), DbComparison.Equals, conditions[i].DeviceID, 2);
                 if (conditions[i].User != null)
-                    builder.AddWhere((flag++ > 0) ? Data.LogicOperator.And : op, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_UserID)), DbComparison.Equals, conditions[i].UserID, 2);
+                    builder.AddWhere((addedFields++ > 0) ? Data.LogicOperator.And : op, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_UserID)), DbComparison.Equals, conditions[i].UserID, 2);
                 if (conditions[i].Server != null)
-                    builder.AddWhere((flag++ > 0) ? Data.LogicOperator.And : op, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_ServerID)), DbComparison.Equals, conditions[i].ServerID, 2);
+                    builder.AddWhere((addedFields++ > 0) ? Data.LogicOperator.And : op, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_ServerID)), DbComparison.Equals, conditions[i].ServerID, 2);
                 // The keyword is wrapped in % on both sides, so it matches anywhere in the
                 // description. Any % or _ inside the keyword also act as LIKE wildcards.
                 if (!String.IsNullOrEmpty(conditions[i].Keyword))
-                    builder.AddWhere((flag++ > 0) ? Data.LogicOperator.And : op, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_LogDescription)), DbComparison.Like, String.Format("%{0}%", conditions[i].Keyword), 2);
+                    builder.AddWhere((addedFields++ > 0) ? Data.LogicOperator.And : op, new ColumnClause(TeldaliaSchema.GetTableColumn(EntityField.EventLog_LogDescription)), DbComparison.Like, String.Format("%{0}%", conditions[i].Keyword), 2);
             }
         }
         /// <summary>
