@@ -122,9 +122,9 @@ namespace Teldalia.Common.VideoSystem.Library
         public void RequestRecordStatusData(int sessionID, int taskID, bool reload, TaskPriority priority, RecordDetailSortOrder sortOrder, RecordDetailMergeType mergeType, DateTime fromTime, DateTime toTime, params int[] devices)
         {
             List<int> deviceList = new List<int>();
-            foreach (int num in devices)
+            foreach (int deviceID in devices)
             {
-                deviceList.Add(num);
+                deviceList.Add(deviceID);
             }
             this.RequestRecordStatusData(sessionID, taskID, reload, priority, sortOrder, mergeType, fromTime, toTime, deviceList);
         }
@@ -148,15 +148,15 @@ namespace Teldalia.Common.VideoSystem.Library
         {
             lock (this._dicRequestedSessions)
             {
-                foreach (int num in condition.GetDeviceList())
+                foreach (int deviceID in condition.GetDeviceList())
                 {
-                    if (!this._dicRequestedSessions.ContainsKey(num))
+                    if (!this._dicRequestedSessions.ContainsKey(deviceID))
                     {
-                        this._dicRequestedSessions[num] = new List<int>();
+                        this._dicRequestedSessions[deviceID] = new List<int>();
                     }
-                    if (!this._dicRequestedSessions[num].Contains(sessionID))
+                    if (!this._dicRequestedSessions[deviceID].Contains(sessionID))
                     {
-                        this._dicRequestedSessions[num].Add(sessionID);
+                        this._dicRequestedSessions[deviceID].Add(sessionID);
                     }
                 }
             }
@@ -168,9 +168,9 @@ namespace Teldalia.Common.VideoSystem.Library
             QueryRecordDetailCondition condition = new QueryRecordDetailCondition();
             if (deviceList != null)
             {
-                foreach (int num in deviceList)
+                foreach (int deviceID in deviceList)
                 {
-                    condition.AddDevice(num);
+                    condition.AddDevice(deviceID);
                 }
             }
             // Times are stored as UTC. Local or unspecified inputs are converted, and UTC inputs
@@ -188,9 +188,9 @@ namespace Teldalia.Common.VideoSystem.Library
         public void RequestRecordStatusData(int sessionID, int taskID, bool reload, TaskPriority priority, RecordDetailSortOrder sortOrder, RecordDetailMergeType mergeType, DateTime fromTime, DateTime toTime, TimeResolution timeResolution, params int[] devices)
         {
             List<int> deviceList = new List<int>();
-            foreach (int num in devices)
+            foreach (int deviceID in devices)
             {
-                deviceList.Add(num);
+                deviceList.Add(deviceID);
             }
             this.RequestRecordStatusData(sessionID, taskID, reload, priority, sortOrder, mergeType, fromTime, toTime, timeResolution, deviceList);
         }
