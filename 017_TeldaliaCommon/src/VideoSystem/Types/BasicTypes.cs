@@ -136,21 +136,21 @@ namespace Teldalia.Common.VideoSystem.Types
                 {
                     // The sign sits six characters from the end in a "+hh:mm" tail. A string
                     // shorter than six characters throws here and is swallowed by the catch.
-                    string str = datetimeValue.Substring(datetimeValue.Length - 6, 1);
-                    if ((str == "+") || (str == "-"))
+                    string sign = datetimeValue.Substring(datetimeValue.Length - 6, 1);
+                    if ((sign == "+") || (sign == "-"))
                     {
                         datetimeKind = DateTimeKind.Local;
                         // Hours and minutes are taken on either side of the colon. The colon
                         // itself is never checked.
-                        int num = int.Parse(datetimeValue.Substring(datetimeValue.Length - 5, 2));
-                        int num2 = int.Parse(datetimeValue.Substring(datetimeValue.Length - 2, 2));
+                        int offsetHours = int.Parse(datetimeValue.Substring(datetimeValue.Length - 5, 2));
+                        int offsetMinutes = int.Parse(datetimeValue.Substring(datetimeValue.Length - 2, 2));
                         datetimeValue = datetimeValue.Substring(0, datetimeValue.Length - 6);
                         // Offset in minutes, e.g. "+09:30" gives 9*60+30 = 570.
-                        timezoneOffset = (num * 60) + num2;
+                        timezoneOffset = (offsetHours * 60) + offsetMinutes;
                         // The sign is flipped so that adding timezoneOffset to the local wall time
                         // gives UTC. For example, "+09:00" stores -540, and a local 12:00 becomes
                         // 03:00 UTC.
-                        if (str == "+")
+                        if (sign == "+")
                         {
                             timezoneOffset = -timezoneOffset;
                         }
@@ -200,10 +200,10 @@ namespace Teldalia.Common.VideoSystem.Types
         /// </summary>
         public static DateTime StringToDateTime(string datetimeValue)
         {
-            DateTime time;
+            DateTime unspecifiedTime;
             DateTimeKind kind;
-            int num;
-            return StringToDateTime(datetimeValue, out time, out kind, out num);
+            int timezoneOffset;
+            return StringToDateTime(datetimeValue, out unspecifiedTime, out kind, out timezoneOffset);
         }
 
         public enum AlarmState
