@@ -221,21 +221,21 @@ namespace Teldalia.Common.VideoSystem.Types
         }
 		public bool IsRecordedDataExistsInTimeRange(DateTime firstTime, DateTime lastTime)
 		{
-			TimeSpan timeSpan = firstTime.ToUniversalTime() - _baseTime;
-			TimeSpan timeSpan2 = lastTime.ToUniversalTime() - _baseTime;
-			// Clamps the half-open range [num, num2) to the hour. For example, 00:30 to 01:10
+			TimeSpan firstOffset = firstTime.ToUniversalTime() - _baseTime;
+			TimeSpan lastOffset = lastTime.ToUniversalTime() - _baseTime;
+			// Clamps the half-open range [startSecond, endSecond) to the hour. For example, 00:30 to 01:10
 			// relative to BaseTime scans seconds 1800..3599.
-			int num = (int)timeSpan.TotalSeconds;
-			int num2 = (int)timeSpan2.TotalSeconds;
-			if (num < 0)
+			int startSecond = (int)firstOffset.TotalSeconds;
+			int endSecond = (int)lastOffset.TotalSeconds;
+			if (startSecond < 0)
 			{
-				num = 0;
+				startSecond = 0;
 			}
-			if (num2 >= 3600)
+			if (endSecond >= 3600)
 			{
-				num2 = 3600;
+				endSecond = 3600;
 			}
-			for (int i = num; i < num2; i++)
+			for (int i = startSecond; i < endSecond; i++)
 			{
                 if ((ushort)_recordDetailInSec[i].SaveType != 0)
                 {
