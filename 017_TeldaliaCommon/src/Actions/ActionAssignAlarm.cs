@@ -371,13 +371,13 @@ namespace Teldalia.Common.Actions
         /// </summary>
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            info.AddValue("CommandType", (object)this._sendCommandType);
-            info.AddValue("Message", (object)this._message);
+            info.AddValue("CommandType", this._sendCommandType);
+            info.AddValue("Message", this._message);
             info.AddValue("ReferenceID", this._referenceID);
-            info.AddValue("FromUser", (object)this._fromUser);
-            info.AddValue("ToUser", (object)this._toUser);
-            info.AddValue("AlarmUser", (object)this._alarmUser);
-            info.AddValue("AssignEventInformation", (object)this._assignEventInformation);
+            info.AddValue("FromUser", this._fromUser);
+            info.AddValue("ToUser", this._toUser);
+            info.AddValue("AlarmUser", this._alarmUser);
+            info.AddValue("AssignEventInformation", this._assignEventInformation);
         }
     }
 
