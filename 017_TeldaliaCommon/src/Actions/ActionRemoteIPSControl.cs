@@ -248,11 +248,11 @@ namespace Teldalia.Common.Actions
         /// </summary>
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            info.AddValue("CommandType", (object)this._commandType);
+            info.AddValue("CommandType", this._commandType);
             info.AddValue("DeviceID", this._deviceID);
             info.AddValue("ServerID", this._serverID);
-            info.AddValue("Message", (object)this._message);
-            info.AddValue("FromAddress", (object)this._fromAddress);
+            info.AddValue("Message", this._message);
+            info.AddValue("FromAddress", this._fromAddress);
             info.AddValue("FromUserID", this._fromUserID);
         }
     }
