@@ -191,9 +191,9 @@ namespace Teldalia.Common.Actions
         /// </summary>
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            info.AddValue("FromNumber", (object)this._fromNumber);
-            info.AddValue("ToNumber", (object)this._toNumber);
-            info.AddValue("Message", (object)this._message);
+            info.AddValue("FromNumber", this._fromNumber);
+            info.AddValue("ToNumber", this._toNumber);
+            info.AddValue("Message", this._message);
             info.AddValue("EmergencyContactID", this._emergencyContactID);
             info.AddValue("EmergencyContactGroupID", this._emergencyContactGroupID);
         }
