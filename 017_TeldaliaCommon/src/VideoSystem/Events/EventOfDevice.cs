@@ -762,20 +762,20 @@ namespace Teldalia.Common.VideoSystem.Events
         public class IVCPSourceConnected : BaseSourceEvent
         {
             public List<IVCPCameraInfo> Cameras = new List<IVCPCameraInfo>();
-            public IVCPSourceConnected(IVideoParameters paramters):base(paramters)
+            public IVCPSourceConnected(IVideoParameters parameters):base(parameters)
             {
                 // Cameras are read for indices 0 to CameraCount minus 1. A count of zero or less
                 // leaves the list empty. It is never null.
-                int cameraCount = paramters.GetAsInteger("CameraCount");
+                int cameraCount = parameters.GetAsInteger("CameraCount");
                 for (int i = 0; i < cameraCount; i++)
                 {
-                    this.Cameras.Add(new IVCPCameraInfo(paramters, i));
+                    this.Cameras.Add(new IVCPCameraInfo(parameters, i));
                 }
             }
         }
         public class IVCPSourceDisconnected : BaseSourceEvent
         {
-            public IVCPSourceDisconnected(IVideoParameters paramters) : base(paramters) { }
+            public IVCPSourceDisconnected(IVideoParameters parameters) : base(parameters) { }
         }
         public class IVCPSourceConnectFail : BaseSourceEvent
         {
@@ -799,7 +799,7 @@ namespace Teldalia.Common.VideoSystem.Events
         }
         public class IVCPSourceReconnected : BaseSourceEvent
         {
-            public IVCPSourceReconnected(IVideoParameters paramters) : base(paramters) { }
+            public IVCPSourceReconnected(IVideoParameters parameters) : base(parameters) { }
         }
         public class IVCPChannelSetting:BaseDeviceEvent
         {
@@ -815,11 +815,11 @@ namespace Teldalia.Common.VideoSystem.Events
                 get { return ((this.SettingFlag & 0x01) == 0x01); }
             }
 
-            public IVCPChannelSetting(IVideoParameters paramters)
-                : base(paramters)
+            public IVCPChannelSetting(IVideoParameters parameters)
+                : base(parameters)
             {
-                this.SettingMask = paramters.GetAsInteger("SettingMask");
-                this.SettingFlag = paramters.GetAsInteger("SettingFlag");
+                this.SettingMask = parameters.GetAsInteger("SettingMask");
+                this.SettingFlag = parameters.GetAsInteger("SettingFlag");
             }
         }
 

@@ -108,16 +108,16 @@ namespace Teldalia.Common.VideoSystem.Events
             public readonly IPAddress MulticastIP;
             public readonly int MulticastPort;
             public readonly int SessionID;
-            public DeviceRecovered(IVideoParameters paramters)
+            public DeviceRecovered(IVideoParameters parameters)
             {
-                StreamType = (BasicTypes.StreamConnectionType)SafeParameter.AsInteger(paramters, "StreamType", 0);
+                StreamType = (BasicTypes.StreamConnectionType)SafeParameter.AsInteger(parameters, "StreamType", 0);
                 // A missing ServerIP falls back to loopback; if the sent text does not parse,
                 // TryParse leaves ServerIP null.
-                IPAddress.TryParse(SafeParameter.AsString(paramters, "ServerIP", IPAddress.Loopback.ToString()), out ServerIP);
-                ServerPort = SafeParameter.AsInteger(paramters, "ServerPort", 0);
-                IPAddress.TryParse(SafeParameter.AsString(paramters, "MulticastIP", IPAddress.Loopback.ToString()), out MulticastIP);
-                MulticastPort = SafeParameter.AsInteger(paramters, "MulticastPort", 0);
-                SessionID = SafeParameter.AsInteger(paramters, "SessionID", 0);
+                IPAddress.TryParse(SafeParameter.AsString(parameters, "ServerIP", IPAddress.Loopback.ToString()), out ServerIP);
+                ServerPort = SafeParameter.AsInteger(parameters, "ServerPort", 0);
+                IPAddress.TryParse(SafeParameter.AsString(parameters, "MulticastIP", IPAddress.Loopback.ToString()), out MulticastIP);
+                MulticastPort = SafeParameter.AsInteger(parameters, "MulticastPort", 0);
+                SessionID = SafeParameter.AsInteger(parameters, "SessionID", 0);
             }
             public static DeviceRecovered Convert(IVideoParameters parameters)
             {

@@ -166,8 +166,8 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class ReadDSIFiles : ResultOfCommand
         {
-            public ReadDSIFiles(IVideoParameters paramters)
-                : base(paramters)
+            public ReadDSIFiles(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -188,8 +188,8 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class AddDSIFile : ResultOfCommand
         {
-            public AddDSIFile(IVideoParameters paramters)
-                : base(paramters)
+            public AddDSIFile(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -215,8 +215,8 @@ namespace Teldalia.Common.VideoSystem.Events
             /// </summary>
             public readonly List<SupportDeviceModelInfo> Models = new List<SupportDeviceModelInfo>();
 
-            public GetSupportedDeviceModelInfo(IVideoParameters paramters)
-                : base(paramters)
+            public GetSupportedDeviceModelInfo(IVideoParameters parameters)
+                : base(parameters)
             {
                 // Every public field of SupportDeviceModelInfo is filled from a parameter named
                 // "<field>[index]", so renaming or adding a field changes which parameter names
@@ -227,13 +227,13 @@ namespace Teldalia.Common.VideoSystem.Events
                 // "<firstField>[i]" exists, so entries must be numbered from 0 without gaps; a
                 // missing index ends the list even if later ones exist. Example: values for [0]
                 // and [1] but not [2] give two models.
-                for (int i = 0; paramters.IsContainValue(fields[0].Name + "[" + i + "]"); i++)
+                for (int i = 0; parameters.IsContainValue(fields[0].Name + "[" + i + "]"); i++)
                 {
                     var info = new SupportDeviceModelInfo();
                     foreach (FieldInfo field in fields)
                     {
                         string paramName = field.Name + "[" + i + "]";
-                        object value = paramters.GetValue(paramName);
+                        object value = parameters.GetValue(paramName);
                         // SetValue needs the stored value to match the field's type exactly; a
                         // mismatched value throws and aborts the whole constructor.
                         field.SetValue(info, value);
@@ -249,8 +249,8 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class CreateSource : ResultOfCommand
         {
-            public CreateSource(IVideoParameters paramters)
-                : base(paramters)
+            public CreateSource(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -267,8 +267,8 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class DeleteSource : ResultOfCommand
         {
-            public DeleteSource(IVideoParameters paramters)
-                : base(paramters)
+            public DeleteSource(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -285,8 +285,8 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class StartSource : ResultOfCommand
         {
-            public StartSource(IVideoParameters paramters)
-                : base(paramters)
+            public StartSource(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -303,8 +303,8 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class StopSource : ResultOfCommand
         {
-            public StopSource(IVideoParameters paramters)
-                : base(paramters)
+            public StopSource(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -321,8 +321,8 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class IsSourceConnected : ResultOfCommand
         {
-            public IsSourceConnected(IVideoParameters paramters)
-                : base(paramters)
+            public IsSourceConnected(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -339,8 +339,8 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class GetSourceChannelCount : ResultOfCommand
         {
-            public GetSourceChannelCount(IVideoParameters paramters)
-                : base(paramters)
+            public GetSourceChannelCount(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -357,8 +357,8 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class CreateDevice : ResultOfCommand
         {
-            public CreateDevice(IVideoParameters paramters)
-                : base(paramters)
+            public CreateDevice(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -375,8 +375,8 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class DeleteDevice : ResultOfCommand
         {
-            public DeleteDevice(IVideoParameters paramters)
-                : base(paramters)
+            public DeleteDevice(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -393,8 +393,8 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class MapDevice : ResultOfCommand
         {
-            public MapDevice(IVideoParameters paramters)
-                : base(paramters)
+            public MapDevice(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -411,8 +411,8 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class ControlOutput : ResultOfCommand
         {
-            public ControlOutput(IVideoParameters paramters)
-                : base(paramters)
+            public ControlOutput(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -429,8 +429,8 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class ControlPanTilt : ResultOfCommand
         {
-            public ControlPanTilt(IVideoParameters paramters)
-                : base(paramters)
+            public ControlPanTilt(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -447,8 +447,8 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class SetupMotion : ResultOfCommand
         {
-            public SetupMotion(IVideoParameters paramters)
-                : base(paramters)
+            public SetupMotion(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -465,8 +465,8 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class EnableMotion : ResultOfCommand
         {
-            public EnableMotion(IVideoParameters paramters)
-                : base(paramters)
+            public EnableMotion(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -483,8 +483,8 @@ namespace Teldalia.Common.VideoSystem.Events
 
         public class GetDeviceInfo : ResultOfCommand
         {
-            public GetDeviceInfo(IVideoParameters paramters)
-                : base(paramters)
+            public GetDeviceInfo(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -507,8 +507,8 @@ namespace Teldalia.Common.VideoSystem.Events
             /// </summary>
             public readonly SourceInfo SourceInfo = new SourceInfo();
 
-            public GetSourceInfo(IVideoParameters paramters)
-                : base(paramters)
+            public GetSourceInfo(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 

@@ -18,8 +18,8 @@ namespace Teldalia.Common.VideoSystem.Events
 		{
 			public delegate void EventHandler( AttachRemoteSession result );
 
-			public AttachRemoteSession( IVideoParameters paramters )
-				: base( paramters )
+			public AttachRemoteSession( IVideoParameters parameters )
+				: base( parameters )
 			{
 			}
 		}
@@ -29,8 +29,8 @@ namespace Teldalia.Common.VideoSystem.Events
 		{
 			public delegate void EventHandler( DetachSession result );
 
-			public DetachSession( IVideoParameters paramters )
-				: base( paramters )
+			public DetachSession( IVideoParameters parameters )
+				: base( parameters )
 			{
 			}
 		}
@@ -40,8 +40,8 @@ namespace Teldalia.Common.VideoSystem.Events
 		{
 			public delegate void EventHandler( SetStreaming result );
 
-			public SetStreaming( IVideoParameters paramters )
-				: base( paramters )
+			public SetStreaming( IVideoParameters parameters )
+				: base( parameters )
 			{
 			}
 		}
@@ -50,8 +50,8 @@ namespace Teldalia.Common.VideoSystem.Events
 		{
 			public delegate void EventHandler( StartTCPServer result );
 
-			public StartTCPServer( IVideoParameters paramters )
-				: base( paramters )
+			public StartTCPServer( IVideoParameters parameters )
+				: base( parameters )
 			{
 			}
 		}
@@ -61,8 +61,8 @@ namespace Teldalia.Common.VideoSystem.Events
 		{
 			public delegate void EventHandler( StopTCPServer result );
 
-			public StopTCPServer( IVideoParameters paramters )
-				: base( paramters )
+			public StopTCPServer( IVideoParameters parameters )
+				: base( parameters )
 			{
 			}
 		}

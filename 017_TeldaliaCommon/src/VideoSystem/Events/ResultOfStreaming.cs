@@ -205,13 +205,13 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public OpenSession(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public OpenSession(IVideoParameters parameters)
+                : base(parameters)
             {
                 // A missing or unreadable SessionID yields -1, so callers can tell a reply without
                 // a session apart from a real ID, provided real IDs are never negative.
-                SessionID = SafeParameter.AsInteger(paramters, "SessionID", -1);
+                SessionID = SafeParameter.AsInteger(parameters, "SessionID", -1);
             }
 
             /// <summary>
@@ -232,12 +232,12 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public CloseSession(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public CloseSession(IVideoParameters parameters)
+                : base(parameters)
             {
                 // A missing or unreadable SessionID yields -1, the same fallback OpenSession uses.
-                SessionID = SafeParameter.AsInteger(paramters, "SessionID", -1);
+                SessionID = SafeParameter.AsInteger(parameters, "SessionID", -1);
             }
             /// <summary>
             /// The session ID
@@ -257,15 +257,15 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public StartVideo(IVideoParameters paramters)
+            /// <param name="parameters">The result parameters</param>
+            public StartVideo(IVideoParameters parameters)
                 :
-                base(paramters)
+                base(parameters)
             {
                 // A missing StreamType falls back to 0 and is cast without validation, so any
                 // integer the service sends becomes an enum value even if no member is defined for
                 // it.
-                StreamType = (BasicTypes.StreamConnectionType)SafeParameter.AsInteger(paramters, "StreamType", 0);
+                StreamType = (BasicTypes.StreamConnectionType)SafeParameter.AsInteger(parameters, "StreamType", 0);
                 
                 string temp;
                 int i = 0;
@@ -277,11 +277,11 @@ namespace Teldalia.Common.VideoSystem.Events
                 while(true)
                 {
                     ServerIPKey = string.Format("ServerIP[{0}]", i);
-                    if(paramters.IsContainValue(ServerIPKey))
+                    if(parameters.IsContainValue(ServerIPKey))
                     {
                         // An entry that does not parse as an address is skipped but still advances
                         // the index, so one bad entry does not end the scan early.
-                        if(IPAddress.TryParse(paramters.GetAsString(ServerIPKey), out address))
+                        if(IPAddress.TryParse(parameters.GetAsString(ServerIPKey), out address))
                         {
                             ServerAddresses.Add(address);
                         }
@@ -295,19 +295,19 @@ namespace Teldalia.Common.VideoSystem.Events
 
                 // The single unindexed ServerIP key is used only when no indexed address was
                 // collected. When both forms are present, the indexed ones win.
-                if (ServerAddresses.Count == 0 && paramters.IsContainValue("ServerIP") && IPAddress.TryParse(paramters.GetAsString("ServerIP"), out address))
+                if (ServerAddresses.Count == 0 && parameters.IsContainValue("ServerIP") && IPAddress.TryParse(parameters.GetAsString("ServerIP"), out address))
                     ServerAddresses.Add(address);
 
-                ServerPort = SafeParameter.AsInteger(paramters, "ServerPort", 0);
+                ServerPort = SafeParameter.AsInteger(parameters, "ServerPort", 0);
                 // When parsing fails, TryParse leaves MulticastIP null, so a malformed MulticastIP
                 // value gives null rather than the loopback default. The default applies only when
                 // the key is absent.
-                IPAddress.TryParse(SafeParameter.AsString(paramters, "MulticastIP", "127.0.0.1"), out MulticastIP);
-                MulticastPort = SafeParameter.AsInteger(paramters, "MulticastPort", 0);
+                IPAddress.TryParse(SafeParameter.AsString(parameters, "MulticastIP", "127.0.0.1"), out MulticastIP);
+                MulticastPort = SafeParameter.AsInteger(parameters, "MulticastPort", 0);
                 // A missing StreamGUID defaults to the empty GUID in braces format, which the Guid
                 // constructor accepts. A present but malformed value makes the Guid constructor
                 // throw a FormatException out of this constructor.
-                temp = SafeParameter.AsString(paramters, "StreamGUID", Guid.Empty.ToString("B"));
+                temp = SafeParameter.AsString(parameters, "StreamGUID", Guid.Empty.ToString("B"));
                 StreamGUID = new Guid(temp);
             }
             /// <summary>
@@ -352,9 +352,9 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public StopVideo(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public StopVideo(IVideoParameters parameters)
+                : base(parameters)
             {
             }
             /// <summary>
@@ -371,23 +371,23 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public StartAudio(IVideoParameters paramters)
+            /// <param name="parameters">The result parameters</param>
+            public StartAudio(IVideoParameters parameters)
                 :
-                base(paramters)
+                base(parameters)
             {
                 // The audio reply uses a single ServerIP key with no indexed list, unlike
                 // StartVideo.
-                StreamType = (BasicTypes.StreamConnectionType)SafeParameter.AsInteger(paramters, "StreamType", 0);
+                StreamType = (BasicTypes.StreamConnectionType)SafeParameter.AsInteger(parameters, "StreamType", 0);
                 // A malformed ServerIP value leaves ServerIP null. The loopback default is used
                 // only when the key is missing.
-                IPAddress.TryParse(SafeParameter.AsString(paramters, "ServerIP", "127.0.0.1"), out ServerIP);
-                ServerPort = SafeParameter.AsInteger(paramters, "ServerPort", 0);
-                IPAddress.TryParse(SafeParameter.AsString(paramters, "MulticastIP", "127.0.0.1"), out MulticastIP);
-                MulticastPort = SafeParameter.AsInteger(paramters, "MulticastPort", 0);
+                IPAddress.TryParse(SafeParameter.AsString(parameters, "ServerIP", "127.0.0.1"), out ServerIP);
+                ServerPort = SafeParameter.AsInteger(parameters, "ServerPort", 0);
+                IPAddress.TryParse(SafeParameter.AsString(parameters, "MulticastIP", "127.0.0.1"), out MulticastIP);
+                MulticastPort = SafeParameter.AsInteger(parameters, "MulticastPort", 0);
                 // A malformed StreamGUID throws a FormatException from the Guid constructor. Only
                 // a missing key falls back to the empty GUID.
-                string temp = SafeParameter.AsString(paramters, "StreamGUID", Guid.Empty.ToString("B"));
+                string temp = SafeParameter.AsString(parameters, "StreamGUID", Guid.Empty.ToString("B"));
                 StreamGUID = new Guid(temp);
             }
             /// <summary>
@@ -428,9 +428,9 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public StopAudio(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public StopAudio(IVideoParameters parameters)
+                : base(parameters)
             {
             }
             /// <summary>
@@ -447,9 +447,9 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public SeekTime(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public SeekTime(IVideoParameters parameters)
+                : base(parameters)
             {
             }
             /// <summary>
@@ -466,22 +466,22 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public SeekEvent(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public SeekEvent(IVideoParameters parameters)
+                : base(parameters)
             {
                 // The fields are read in order inside a single try block, so the first missing or
                 // malformed value stops the remaining reads. Every field after it keeps its
                 // default value (0 or DateTime.MinValue), and the error is only logged.
                 try
                 {
-                    EventTypeID = paramters.GetAsInteger("EventTypeID");
-                    EventDeviceID = paramters.GetAsInteger("EventDeviceID");
-                    PreFrameCount = paramters.GetAsInteger("PreFrameCount");
-                    FrameCount = paramters.GetAsInteger("FrameCount");
-                    FromTime = BasicTypes.StringToDateTime(paramters.GetAsString("FromTime"));
-                    ToTime = BasicTypes.StringToDateTime(paramters.GetAsString("ToTime"));
-                    EventTime = BasicTypes.StringToDateTime(paramters.GetAsString("EventTime"));
+                    EventTypeID = parameters.GetAsInteger("EventTypeID");
+                    EventDeviceID = parameters.GetAsInteger("EventDeviceID");
+                    PreFrameCount = parameters.GetAsInteger("PreFrameCount");
+                    FrameCount = parameters.GetAsInteger("FrameCount");
+                    FromTime = BasicTypes.StringToDateTime(parameters.GetAsString("FromTime"));
+                    ToTime = BasicTypes.StringToDateTime(parameters.GetAsString("ToTime"));
+                    EventTime = BasicTypes.StringToDateTime(parameters.GetAsString("EventTime"));
                 }
                 catch (Exception ex)
                 {
@@ -532,9 +532,9 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public PlayFWD(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public PlayFWD(IVideoParameters parameters)
+                : base(parameters)
             {
             }
             /// <summary>
@@ -551,9 +551,9 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public PlayBWD(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public PlayBWD(IVideoParameters parameters)
+                : base(parameters)
             {
             }
             /// <summary>
@@ -570,9 +570,9 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public Stop(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public Stop(IVideoParameters parameters)
+                : base(parameters)
             {
             }
             /// <summary>
@@ -589,9 +589,9 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public Skip(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public Skip(IVideoParameters parameters)
+                : base(parameters)
             {
             }
             /// <summary>
@@ -608,9 +608,9 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public SetSpeed(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public SetSpeed(IVideoParameters parameters)
+                : base(parameters)
             {
             }
             /// <summary>
@@ -627,9 +627,9 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public OpenStream(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public OpenStream(IVideoParameters parameters)
+                : base(parameters)
             {
             }
             /// <summary>
@@ -646,9 +646,9 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public CloseStream(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public CloseStream(IVideoParameters parameters)
+                : base(parameters)
             {
             }
             /// <summary>

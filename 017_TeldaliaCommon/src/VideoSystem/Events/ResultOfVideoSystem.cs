@@ -19,9 +19,9 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public AcguireStorageSeverManagement(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public AcguireStorageSeverManagement(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -39,9 +39,9 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public ReleaseStorageServerManagement(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public ReleaseStorageServerManagement(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -101,9 +101,9 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public SetStorageConfiguration(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public SetStorageConfiguration(IVideoParameters parameters)
+                : base(parameters)
             {
             }
 
@@ -121,13 +121,13 @@ namespace Teldalia.Common.VideoSystem.Events
             /// <summary>
             /// Creates with parameters
             /// </summary>
-            /// <param name="paramters">The result parameters</param>
-            public FindRecordData(IVideoParameters paramters)
-                : base(paramters)
+            /// <param name="parameters">The result parameters</param>
+            public FindRecordData(IVideoParameters parameters)
+                : base(parameters)
             {
                 // FileInformations stays null when the key is absent or empty, and also when both
                 // parse attempts fail.
-                string temp = SafeParameter.AsString(paramters, "FileInformations", "");
+                string temp = SafeParameter.AsString(parameters, "FileInformations", "");
                 if (temp != string.Empty)
                 {
                     // The reply may hold either a single record element or a list, so the single

@@ -24,10 +24,10 @@ namespace Teldalia.Common.VideoSystem.Services
         /// Builds a separate COM object and copies the values, so later changes to the source do
         /// not affect this instance.
         /// </summary>
-        public VideoParametersCOM(IVideoParameters paramters)
+        public VideoParametersCOM(IVideoParameters parameters)
         {
             _parameters = new TeldaliaParametersClass();
-            Assign(paramters);
+            Assign(parameters);
         }
 
         private VideoParametersCOM(TeldaliaParameters parameters)
