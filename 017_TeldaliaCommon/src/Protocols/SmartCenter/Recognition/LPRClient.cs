@@ -8,7 +8,7 @@ namespace Teldalia.Common.Protocols.SmartCenter.Recognition
     /// </summary>
     public class LPRClient
     {
-        private static LPRClientMoudle _LPRClientMoudle = null;
+        private static LPRClientMoudle _lprClientModule = null;
 
         /// <summary>
         /// The old module is unsubscribed before it is disconnected, so nothing it still receives
@@ -16,20 +16,20 @@ namespace Teldalia.Common.Protocols.SmartCenter.Recognition
         /// </summary>
         public static LPRClientMoudle CreateMoudle()
         {
-            if (_LPRClientMoudle != null)
+            if (_lprClientModule != null)
             {
-                _LPRClientMoudle.ReceiveEvent -= new EventHandler(_LPRClientMoudle_ReceiveEvent);
-                _LPRClientMoudle.Disconnect();
+                _lprClientModule.ReceiveEvent -= new EventHandler(LPRClientModule_ReceiveEvent);
+                _lprClientModule.Disconnect();
             }
-            _LPRClientMoudle = new LPRClientMoudle();
-            _LPRClientMoudle.ReceiveEvent += new EventHandler(_LPRClientMoudle_ReceiveEvent);
-            return _LPRClientMoudle;
+            _lprClientModule = new LPRClientMoudle();
+            _lprClientModule.ReceiveEvent += new EventHandler(LPRClientModule_ReceiveEvent);
+            return _lprClientModule;
         }
 
         /// <summary>
         /// Passes the received buffer on as the sender of the static event.
         /// </summary>
-        private static void _LPRClientMoudle_ReceiveEvent(object sender, EventArgs e)
+        private static void LPRClientModule_ReceiveEvent(object sender, EventArgs e)
         {
             if (ReceiveEvent != null)
                 OnReceiveEvent(sender);
@@ -40,26 +40,26 @@ namespace Teldalia.Common.Protocols.SmartCenter.Recognition
         /// </summary>
         public static bool Connect(string address, int port)
         {
-            if (_LPRClientMoudle != null)
-                return _LPRClientMoudle.ConnectToServer(address, port);
+            if (_lprClientModule != null)
+                return _lprClientModule.ConnectToServer(address, port);
             return false;
         }
 
         public static void Disconnect()
         {
-            if (_LPRClientMoudle != null)
-                _LPRClientMoudle.Disconnect();
+            if (_lprClientModule != null)
+                _lprClientModule.Disconnect();
         }
 
         public static void SendData(byte[] sendData)
         {
-            if (_LPRClientMoudle != null)
-                _LPRClientMoudle.Send(sendData);
+            if (_lprClientModule != null)
+                _lprClientModule.Send(sendData);
         }
 
         public static bool Connected
         {
-            get { return _LPRClientMoudle != null && _LPRClientMoudle.Connected; }
+            get { return _lprClientModule != null && _lprClientModule.Connected; }
         }
 
         public static event EventHandler ReceiveEvent = null;
