@@ -45,7 +45,7 @@ namespace Teldalia.Common.VideoSystem.Library
             LastReceivedTime = DateTime.UtcNow;
         }
 
-        public void UpateTask(int workIndex, int workCount)
+        public void UpdateTask(int workIndex, int workCount)
         {
             WorkIndex = workIndex;
             WorkCount = workCount;
@@ -451,7 +451,7 @@ namespace Teldalia.Common.VideoSystem.Library
                             TaskInfo taskInfo = _taskInfos[taskResult.WorkItemGUID];
                             // A partial result refreshes LastReceivedTime, which keeps the task
                             // from expiring.
-                            taskInfo.UpateTask(taskResult.WorkIndex, taskResult.WorkCount);
+                            taskInfo.UpdateTask(taskResult.WorkIndex, taskResult.WorkCount);
                         }
 
                         RemoveExpireTasks();
