@@ -20,7 +20,7 @@ namespace Teldalia.Common.VideoSystem
 
       // streamNo -> profileID -> profile / reference count
       private Dictionary<int, Dictionary<int, VideoStreamProfile>> transcodingProfile = new Dictionary<int, Dictionary<int, VideoStreamProfile>>();
-      private Dictionary<int, Dictionary<int, int>> treancodingCount = new Dictionary<int, Dictionary<int, int>>();
+      private Dictionary<int, Dictionary<int, int>> transcodingCount = new Dictionary<int, Dictionary<int, int>>();
       private int highResoltionCount = 0;
 
       // Cached values compared by GetChangedDeviceProperty.

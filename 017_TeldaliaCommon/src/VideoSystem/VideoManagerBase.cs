@@ -50,19 +50,19 @@ namespace Teldalia.Common.VideoSystem
 
       public int IncreaseTransCodingCount(int streamNo, int profileID)
       {
-        lock (treancodingCount)
+        lock (transcodingCount)
         {
-          if (treancodingCount.ContainsKey(streamNo))
+          if (transcodingCount.ContainsKey(streamNo))
           {
-            if (treancodingCount[streamNo].ContainsKey(profileID))
+            if (transcodingCount[streamNo].ContainsKey(profileID))
             {
               // Post-increment, so the caller gets the count as it was before this viewer was
               // added; a first hit on an existing entry returns 1, not 2.
-              return treancodingCount[streamNo][profileID]++;
+              return transcodingCount[streamNo][profileID]++;
             }
             else
             {
-              treancodingCount[streamNo].Add(profileID, 1);
+              transcodingCount[streamNo].Add(profileID, 1);
               return 1;
             }
           }
@@ -70,8 +70,8 @@ namespace Teldalia.Common.VideoSystem
           {
             // The stream entry is created with a count of 1 for this first viewer, and 0, the
             // count before it, is returned so that the caller opens the stream.
-            treancodingCount.Add(streamNo, new Dictionary<int, int>());
-            treancodingCount[streamNo].Add(profileID, 1);
+            transcodingCount.Add(streamNo, new Dictionary<int, int>());
+            transcodingCount[streamNo].Add(profileID, 1);
           }
         }
         return 0;
@@ -79,13 +79,13 @@ namespace Teldalia.Common.VideoSystem
 
       public int DecreaseTransCodingCount(int streamNo, int profileID)
       {
-        lock (treancodingCount)
+        lock (transcodingCount)
         {
-          if (treancodingCount.ContainsKey(streamNo) && treancodingCount[streamNo].ContainsKey(profileID))
+          if (transcodingCount.ContainsKey(streamNo) && transcodingCount[streamNo].ContainsKey(profileID))
           {
             // Post-decrement returns the count before removal, and nothing stops it going below
             // zero; the entry stays in the map at 0 or less.
-            return treancodingCount[streamNo][profileID]--;
+            return transcodingCount[streamNo][profileID]--;
           }
         }
         return 0;
@@ -94,11 +94,11 @@ namespace Teldalia.Common.VideoSystem
       public int GetTransCodingReferenceCount(int streamNo, int profileID)
       {
         int result = 0;
-        lock (treancodingCount)
+        lock (transcodingCount)
         {
-          if (treancodingCount.ContainsKey(streamNo) && treancodingCount[streamNo].ContainsKey(profileID))
+          if (transcodingCount.ContainsKey(streamNo) && transcodingCount[streamNo].ContainsKey(profileID))
           {
-            result = treancodingCount[streamNo][profileID];
+            result = transcodingCount[streamNo][profileID];
           }
         }
         return result;
