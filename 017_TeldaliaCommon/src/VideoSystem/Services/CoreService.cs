@@ -391,20 +391,20 @@ namespace Teldalia.Common.VideoSystem.Services
             outputParam.Dispose();
         }
 
-        private void SetupLanguage(Teldalia.Common.VideoSystem.Types.BasicTypes.LangaugeID langaugeID, string param)
+        private void SetupLanguage(Teldalia.Common.VideoSystem.Types.BasicTypes.LangaugeID languageID, string param)
         {
             IVideoParameters inputParam = teldaliaCore.CreateParameter();
             IVideoParameters outputParam = teldaliaCore.CreateParameter();
             // The enum is passed as an object, not cast to int as the other enum values in this
             // class are.
-            inputParam.SetValue("LanguageID", (object)langaugeID);
+            inputParam.SetValue("LanguageID", (object)languageID);
             // Only FromFile and FromText add a payload key. Any other language ID sends
             // "LanguageID" alone and ignores param.
-            if (langaugeID == Teldalia.Common.VideoSystem.Types.BasicTypes.LangaugeID.FromFile)
+            if (languageID == Teldalia.Common.VideoSystem.Types.BasicTypes.LangaugeID.FromFile)
             {
                 inputParam.SetValue("Filename", param);
             }
-            else if (langaugeID == Teldalia.Common.VideoSystem.Types.BasicTypes.LangaugeID.FromText)
+            else if (languageID == Teldalia.Common.VideoSystem.Types.BasicTypes.LangaugeID.FromText)
             {
                 inputParam.SetValue("Texts", param);
             }
@@ -424,12 +424,12 @@ namespace Teldalia.Common.VideoSystem.Services
             SetupLanguage(LangaugeID.FromText, languageText);
         }
 
-        public void SelectLanguage(Teldalia.Common.VideoSystem.Types.BasicTypes.LangaugeID langaugeID)
+        public void SelectLanguage(Teldalia.Common.VideoSystem.Types.BasicTypes.LangaugeID languageID)
         {
             // Passes an empty string because the selected ID normally needs no payload. If
             // FromFile or FromText is passed here, the core receives an empty "Filename" or
             // "Texts".
-            SetupLanguage(langaugeID, "");
+            SetupLanguage(languageID, "");
         }
 
         #endregion
