@@ -47,7 +47,7 @@ namespace Teldalia.Common.VideoSystem.Adapters
 				}
 			}		
 
-			private VideoParametersNET CreateParamterNET(TeldaliaParameters param) {
+			private VideoParametersNET CreateParameterNET(TeldaliaParameters param) {
 				VideoParametersNET Parameter = new VideoParametersNET();
 				Parameter.Clear();
 
@@ -106,7 +106,7 @@ namespace Teldalia.Common.VideoSystem.Adapters
 
 					if (ResultParameters != null)
 					{
-						parameters = CreateParamterNET(ResultParameters);
+						parameters = CreateParameterNET(ResultParameters);
 					}
 
                     Callback.OnAsyncResult(0, item.Context, parameters);
@@ -126,12 +126,12 @@ namespace Teldalia.Common.VideoSystem.Adapters
 
 					if (InputParameters != null)
 					{
-						InputParam = CreateParamterNET(InputParameters);
+						InputParam = CreateParameterNET(InputParameters);
 					}
 
 					if (OutputParameters != null)
 					{
-						OutputParam = CreateParamterNET(OutputParameters);
+						OutputParam = CreateParameterNET(OutputParameters);
 					}
 
 					Callback.OnFiredEvent(0, ServiceID, EventID, InputParam, OutputParam);

@@ -367,7 +367,7 @@ namespace Teldalia.Common.VideoSystem.Services
             /// TeldaliaCoreLibrary.ITeldaliaCallback.OnAsyncResult Type을 IVideoParameter Type으로 변환한다.
             /// </summary>
             /// <param name="param"></param>
-            VideoParametersNET CreateParamterNET(TeldaliaParameters param)
+            VideoParametersNET CreateParameterNET(TeldaliaParameters param)
             {
                 VideoParametersNET retParameter = new VideoParametersNET();
 
@@ -479,7 +479,7 @@ namespace Teldalia.Common.VideoSystem.Services
                         IVideoParameters resultParam = null;
                         if (ResultParameters != null)
                         {
-                            resultParam = CreateParamterNET(ResultParameters);
+                            resultParam = CreateParameterNET(ResultParameters);
                         }
                         Callback.OnAsyncResult(0, item.Context, resultParam);
                         ResultParameters = null;
@@ -504,12 +504,12 @@ namespace Teldalia.Common.VideoSystem.Services
 
                     if (InputParameters != null)
                     {
-                        inputParams = CreateParamterNET(InputParameters);
+                        inputParams = CreateParameterNET(InputParameters);
                     }
 
                     if (OutputParameters != null)
                     {
-                        outputParams = CreateParamterNET(OutputParameters);
+                        outputParams = CreateParameterNET(OutputParameters);
                     }
 
                     Callback.OnFiredEvent(0, ServiceID, EventID, inputParams, outputParams);
