@@ -920,9 +920,9 @@ namespace Teldalia.Common.Data.Sql
         {
             // Convenience overload without paging; the total count, max ID and joined lists are
             // discarded.
-            int n1, n2;
+            int totalCount, maxID;
             object[] joins = new object[0];
-            return GetFilteredEntityList<T>(filterCriteria, sortDirection, sortField, null, null, out n1, out n2, ref joins);
+            return GetFilteredEntityList<T>(filterCriteria, sortDirection, sortField, null, null, out totalCount, out maxID, ref joins);
         }
 
         /// <summary>
@@ -1229,15 +1229,15 @@ namespace Teldalia.Common.Data.Sql
             {
                 DateTime baseDateTime = new DateTime(2000, 1, 1);
 
-                int n1 = (DateTime.Now - baseDateTime).Days;
+                int daysSince2000 = (DateTime.Now - baseDateTime).Days;
 
                 // Recounts from the database when the cache is unset (0 or less) or the clock has
                 // gone back to an earlier day. The counter is then the number of EventLog rows
                 // plus ActionLog rows already stored for that day. For example, 5 event rows and 3
                 // action rows give 8, so the next count is 9.
-                if (this.dayIntForLog <= 0 || n1 < dayIntForLog)
+                if (this.dayIntForLog <= 0 || daysSince2000 < dayIntForLog)
                 {
-                    dayIntForLog = n1;
+                    dayIntForLog = daysSince2000;
                     dayCountForLog = 0;
 
                     bool bIsNewConnection = false;
@@ -1283,9 +1283,9 @@ namespace Teldalia.Common.Data.Sql
 
                 // A move to a later day resets the counter to 0 without querying, on the
                 // assumption that the new day has no rows yet.
-                if (this.dayIntForLog < n1)
+                if (this.dayIntForLog < daysSince2000)
                 {
-                    dayIntForLog = n1;
+                    dayIntForLog = daysSince2000;
                     dayCountForLog = 0;
                 }
             }
