@@ -74,12 +74,12 @@ namespace Teldalia.Common.Actions
 
         public string[] GetToAccounts()
         {
-            string[] strArray = this._To.Split(new char[] { ';' });
-            for (int i = 0; i < strArray.Length; i++)
+            string[] accounts = this._To.Split(new char[] { ';' });
+            for (int i = 0; i < accounts.Length; i++)
             {
-                strArray[i] = strArray[i].Trim();
+                accounts[i] = accounts[i].Trim();
             }
-            return strArray;
+            return accounts;
         }
 
         // Properties
