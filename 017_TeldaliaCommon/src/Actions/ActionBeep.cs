@@ -149,16 +149,16 @@ namespace Teldalia.Common.Actions
         {
             get
             {
-                string str = "";
+                string text = "";
                 foreach (BeepItem item in this._BeepItems)
                 {
-                    if (str.Length > 0)
+                    if (text.Length > 0)
                     {
-                        str = str + "/";
+                        text = text + "/";
                     }
-                    str = str + item.DisplayText;
+                    text = text + item.DisplayText;
                 }
-                return str;
+                return text;
             }
         }
 
