@@ -12,10 +12,10 @@ namespace Teldalia.Common.Protocols.Export
         public RequestFileData(int id, string filePath, long filePosition)
         {
             this.requestID = id;
-            char[] chArray = filePath.ToCharArray();
-            this.sourceFilePathLength = chArray.Length;
-            this.sourceFilePath = new char[chArray.Length];
-            Buffer.BlockCopy(chArray, 0, this.sourceFilePath, 0, 2 * chArray.Length);
+            char[] pathChars = filePath.ToCharArray();
+            this.sourceFilePathLength = pathChars.Length;
+            this.sourceFilePath = new char[pathChars.Length];
+            Buffer.BlockCopy(pathChars, 0, this.sourceFilePath, 0, 2 * pathChars.Length);
             this.sourceFilePosition = filePosition;
         }
 
