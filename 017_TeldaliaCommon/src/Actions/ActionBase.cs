@@ -52,11 +52,11 @@ namespace Teldalia.Common.Actions
             Type type = base.GetType();
             do
             {
-                FieldInfo[] infoArray = this.ReflectFields(type);
+                FieldInfo[] fields = this.ReflectFields(type);
                 int index = 0;
-                while (index < infoArray.Length)
+                while (index < fields.Length)
                 {
-                    FieldInfo info = infoArray[index];
+                    FieldInfo info = fields[index];
                     // Only snapshot values that are editable objects need committing; plain values
                     // are already live in the fields.
                     IEditableObject editableObject = this.state[this.CreateUniqueKey(info)] as IEditableObject;
@@ -98,11 +98,11 @@ namespace Teldalia.Common.Actions
             Type type = base.GetType();
             do
             {
-                FieldInfo[] infoArray = this.ReflectFields(type);
+                FieldInfo[] fields = this.ReflectFields(type);
                 int index = 0;
-                while (index < infoArray.Length)
+                while (index < fields.Length)
                 {
-                    FieldInfo info = infoArray[index];
+                    FieldInfo info = fields[index];
                     // GetFields also returns inherited public and protected fields; this check
                     // restores each field only at the level that declares it, once.
                     if (info.DeclaringType == type)
@@ -162,11 +162,11 @@ namespace Teldalia.Common.Actions
             this.state = new Hashtable();
             do
             {
-                FieldInfo[] infoArray = this.ReflectFields(type);
+                FieldInfo[] fields = this.ReflectFields(type);
                 int index = 0;
-                while (index < infoArray.Length)
+                while (index < fields.Length)
                 {
-                    FieldInfo info = infoArray[index];
+                    FieldInfo info = fields[index];
                     if (info.DeclaringType == type)
                     {
                         this.CopyField(info);
