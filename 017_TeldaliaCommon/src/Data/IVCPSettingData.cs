@@ -275,8 +275,7 @@ namespace Teldalia.Common.Data
 
         public TeldaliaNodeType GetNodeType()
         {
-            TeldaliaNodeType nodeType = TeldaliaNodeType.Undefined;
-            return nodeType;
+            return TeldaliaNodeType.Undefined;
         }
 
         public TeldaliaNodeType GetImageType()
