@@ -281,8 +281,7 @@ namespace Teldalia.Common.Data
         public TeldaliaNodeType GetNodeType()
         {
             // Always Undefined, and GetImageType returns the same value.
-            TeldaliaNodeType nodeType = TeldaliaNodeType.Undefined;
-            return nodeType;
+            return TeldaliaNodeType.Undefined;
         }
 
         public TeldaliaNodeType GetImageType()
