@@ -429,16 +429,14 @@ namespace Teldalia.Common.Data
         public ISortedBindingList GetEntityListByType(Type entityType)
         {
             MethodInfo method = this.GetGenericMethod(GenericMethod.GetEntityList, entityType, Type.EmptyTypes);
-            ISortedBindingList list = method.Invoke(this, null) as ISortedBindingList;
-            return list;
+            return method.Invoke(this, null) as ISortedBindingList;
         }
 
         public ISortedBindingList GetEntityListByType(EntityType entityType)
         {
             Type teldaliaType = TeldaliaSchema.GetEntityTypeByEnum(entityType);
             MethodInfo method = this.GetGenericMethod(GenericMethod.GetEntityList, teldaliaType, Type.EmptyTypes);
-            ISortedBindingList list = method.Invoke(this, null) as ISortedBindingList;
-            return list;
+            return method.Invoke(this, null) as ISortedBindingList;
         }
 
         /// <summary>
@@ -1348,8 +1346,7 @@ namespace Teldalia.Common.Data
             Type teldaliaType = TeldaliaSchema.GetEntityTypeByEnum(entityType);
             // The int parameter type selects the FindEntityInDB(int) overload.
             MethodInfo method = this.GetGenericMethod(GenericMethod.FindEntityInDB, teldaliaType, new Type[] { typeof(int) });
-            TeldaliaBase entity = method.Invoke(this, new object[] { id }) as TeldaliaBase;
-            return entity;
+            return method.Invoke(this, new object[] { id }) as TeldaliaBase;
         }
         #endregion
         #region Entity Access API
@@ -2553,8 +2550,7 @@ namespace Teldalia.Common.Data
 
         public virtual int BeginTransaction()
         {
-            int tid = this.ds.BeginTransaction();
-            return tid;
+            return this.ds.BeginTransaction();
         }
 
         public virtual void CommitTransaction(int transID)
