@@ -609,8 +609,7 @@ namespace Teldalia.Common.Data
                 // name, size and style come from the getters, which fall back to Tahoma, 9 and
                 // Regular when nothing is stored. Example: "Tahoma", 9, "Bold, Italic" becomes 9
                 // pt Tahoma, bold and italic.
-                Font font = new Font(OSDFontNameOption, (float)OSDFontSizeOption, GetFontStyle(OSDFontStyleOption));
-                return font;
+                return new Font(OSDFontNameOption, (float)OSDFontSizeOption, GetFontStyle(OSDFontStyleOption));
             }
         }
 
