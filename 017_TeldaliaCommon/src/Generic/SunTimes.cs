@@ -98,8 +98,7 @@ namespace Teldalia.Common.Generic
         private static int calcDayOfYear(int month, int day, bool isLeapYear)
         {
             int k = (isLeapYear) ? 1 : 2;
-            int n = (int)Math.Floor(275.0f * month / 9.0f) - k * (int)Math.Floor((month + 9.0f) / 12.0f) + day - 30;
-            return n;
+            return (int)Math.Floor(275.0f * month / 9.0f) - k * (int)Math.Floor((month + 9.0f) / 12.0f) + day - 30;
         }
 
 
