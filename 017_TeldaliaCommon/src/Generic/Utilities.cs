@@ -266,8 +266,7 @@ namespace Teldalia.Common.Generic
 
 		public static Belikov.GenuineChannels.TransportContext.HostInformation GetCurrentHostInformation()
 		{
-			var host = GenuineUtility.CurrentRemoteHost;
-			return host;
+			return GenuineUtility.CurrentRemoteHost;
 		}
 
 		public static bool IsValidURL(string url)
@@ -1229,8 +1228,7 @@ namespace Teldalia.Common.Generic
 
             controller.Start();
             controller.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(1000));
-            bool result = (controller.Status == ServiceControllerStatus.Running);
-            return result;
+            return (controller.Status == ServiceControllerStatus.Running);
         }
         public static bool StopServiceCore(ServiceController controller)
         {
@@ -1239,8 +1237,7 @@ namespace Teldalia.Common.Generic
 
             controller.Stop();
             controller.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(1000));
-            bool result = (controller.Status == ServiceControllerStatus.Stopped);
-            return result;
+            return (controller.Status == ServiceControllerStatus.Stopped);
         }
 
         public static string GetDbProviderType(string path)
@@ -1336,8 +1333,7 @@ namespace Teldalia.Common.Generic
                             {
                                 if (settingNode.Name == "setting" && settingNode.Attributes["name"].Value == "DbProviderType")
                                 {
-                                    string dbType =  settingNode.InnerText.ToString();
-                                    return dbType;
+                                    return settingNode.InnerText.ToString();
                                 }
                             }
                         }
