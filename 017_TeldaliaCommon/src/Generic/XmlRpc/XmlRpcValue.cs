@@ -327,8 +327,7 @@ namespace Teldalia.Common.Generic.XmlRpc
                 // Base64 always yields a byte array, whatever type is requested.
                 case XmlRpcType.Base64:
                     {
-                        byte[] binaryResult = Convert.FromBase64String(_value);
-                        return binaryResult;
+                        return Convert.FromBase64String(_value);
                     }
                 // The target type needs a public parameterless constructor. Each member is matched
                 // first to a public property, then to a public field. Names that match neither are
