@@ -399,8 +399,7 @@ namespace Teldalia.Common.Logs
         /// </summary>
         protected List<Teldalia.Common.Entities.EventType> GetLogEventTypes(DbConnection connection, Type entityType, int entityID, DateTime startTime, DateTime endTime)
         {
-            var results = new List<Teldalia.Common.Entities.EventType>();
-            return results;
+            return new List<Teldalia.Common.Entities.EventType>();
         }
 
         protected List<Device> GetLogDevices(DbConnection connection, Type entityType, int entityID, DateTime startTime, DateTime endTime)
@@ -473,8 +472,7 @@ namespace Teldalia.Common.Logs
         /// </summary>
         protected List<User> GetLogUsers(DbConnection connection, Type entityType, int entityID, DateTime startTime, DateTime endTime)
         {
-            var results = new List<User>();
-            return results;
+            return new List<User>();
         }
 
         public DateTime GetLastLogTime<T>(int entityID)
