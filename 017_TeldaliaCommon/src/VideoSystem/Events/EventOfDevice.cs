@@ -135,8 +135,7 @@ namespace Teldalia.Common.VideoSystem.Events
             /// </summary>
             public static SourceConnecting Convert(IVideoParameters parameters)
             {
-                SourceConnecting retValue = new SourceConnecting(parameters);
-                return retValue;
+                return new SourceConnecting(parameters);
             }
         }
         public class SourceConnected : BaseSourceEvent
@@ -150,8 +149,7 @@ namespace Teldalia.Common.VideoSystem.Events
             }
             public static SourceConnected Convert(IVideoParameters parameters)
             {
-                SourceConnected retValue = new SourceConnected(parameters);
-                return retValue;
+                return new SourceConnected(parameters);
             }
         }
         public class SourceDisconnected : BaseSourceEvent
@@ -165,8 +163,7 @@ namespace Teldalia.Common.VideoSystem.Events
             }
             public static SourceDisconnected Convert(IVideoParameters parameters)
             {
-                SourceDisconnected retValue = new SourceDisconnected(parameters);
-                return retValue;
+                return new SourceDisconnected(parameters);
             }
         }
         public class SourceConnectFail : BaseSourceEvent
@@ -206,8 +203,7 @@ namespace Teldalia.Common.VideoSystem.Events
             }
             public static SourceConnectFail Convert(IVideoParameters parameters)
             {
-                SourceConnectFail retValue = new SourceConnectFail(parameters);
-                return retValue;
+                return new SourceConnectFail(parameters);
             }
         }
         public class RecordingLoss : BaseSourceEvent
@@ -225,8 +221,7 @@ namespace Teldalia.Common.VideoSystem.Events
             }
             public static RecordingLoss Convert(IVideoParameters parameters)
             {
-                RecordingLoss retValue = new RecordingLoss(parameters);
-                return retValue;
+                return new RecordingLoss(parameters);
             }
         }
         public class RecordingRecovered : BaseSourceEvent
@@ -242,8 +237,7 @@ namespace Teldalia.Common.VideoSystem.Events
             }
             public static RecordingRecovered Convert(IVideoParameters parameters)
             {
-                RecordingRecovered retValue = new RecordingRecovered(parameters);
-                return retValue;
+                return new RecordingRecovered(parameters);
             }
         }
         public class Motion : BaseDeventAlarrmEvent
@@ -257,8 +251,7 @@ namespace Teldalia.Common.VideoSystem.Events
             }
             public static Motion Convert(IVideoParameters parameters)
             {
-                Motion retValue = new Motion(parameters);
-                return retValue;
+                return new Motion(parameters);
             }
         }
         public class VideoLoss : BaseDeventAlarrmEvent
@@ -269,8 +262,7 @@ namespace Teldalia.Common.VideoSystem.Events
             { }
             public static VideoLoss Convert(IVideoParameters parameters)
             {
-                VideoLoss retValue = new VideoLoss(parameters);
-                return retValue;
+                return new VideoLoss(parameters);
             }
         }
         public class Sensor : BaseDeventAlarrmEvent
@@ -284,8 +276,7 @@ namespace Teldalia.Common.VideoSystem.Events
             }
             public static Sensor Convert(IVideoParameters parameters)
             {
-                Sensor retValue = new Sensor(parameters);
-                return retValue;
+                return new Sensor(parameters);
             }
         }
         public class Relay : BaseDeventAlarrmEvent
@@ -296,8 +287,7 @@ namespace Teldalia.Common.VideoSystem.Events
             { }
             public static Relay Convert(IVideoParameters parameters)
             {
-                Relay retValue = new Relay(parameters);
-                return retValue;
+                return new Relay(parameters);
             }
         }
         public class CompressVideoStream : BaseStreamEvent
@@ -308,8 +298,7 @@ namespace Teldalia.Common.VideoSystem.Events
             { }
             public static CompressVideoStream Convert(IVideoParameters parameters)
             {
-                CompressVideoStream retValue = new CompressVideoStream(parameters);
-                return retValue;
+                return new CompressVideoStream(parameters);
             }
         }
         public class DecompressVideoStream : BaseStreamEvent
@@ -320,8 +309,7 @@ namespace Teldalia.Common.VideoSystem.Events
             { }
             public static DecompressVideoStream Convert(IVideoParameters parameters)
             {
-                DecompressVideoStream retValue = new DecompressVideoStream(parameters);
-                return retValue;
+                return new DecompressVideoStream(parameters);
             }
         }
         public class AudioStream : BaseStreamEvent
@@ -332,8 +320,7 @@ namespace Teldalia.Common.VideoSystem.Events
             { }
             public static AudioStream Convert(IVideoParameters parameters)
             {
-                AudioStream retValue = new AudioStream(parameters);
-                return retValue;
+                return new AudioStream(parameters);
             }
         }
         public class VideoStarted : BaseDeviceEvent
@@ -344,8 +331,7 @@ namespace Teldalia.Common.VideoSystem.Events
             { }
             public static VideoStarted Convert(IVideoParameters parameters)
             {
-                VideoStarted retValue = new VideoStarted(parameters);
-                return retValue;
+                return new VideoStarted(parameters);
             }
         }
         public class VideoStopped : BaseDeviceEvent
@@ -356,8 +342,7 @@ namespace Teldalia.Common.VideoSystem.Events
             { }
             public static VideoStopped Convert(IVideoParameters parameters)
             {
-                VideoStopped retValue = new VideoStopped(parameters);
-                return retValue;
+                return new VideoStopped(parameters);
             }
         }
         public class AudioStarted : BaseDeviceEvent
@@ -368,8 +353,7 @@ namespace Teldalia.Common.VideoSystem.Events
             { }
             public static AudioStarted Convert(IVideoParameters parameters)
             {
-                AudioStarted retValue = new AudioStarted(parameters);
-                return retValue;
+                return new AudioStarted(parameters);
             }
         }
         public class AudioStopped : BaseDeviceEvent
@@ -381,8 +365,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
             public static AudioStopped Convert(IVideoParameters parameters)
             {
-                AudioStopped retValue = new AudioStopped(parameters);
-                return retValue;
+                return new AudioStopped(parameters);
             }
         }
 
@@ -398,8 +381,7 @@ namespace Teldalia.Common.VideoSystem.Events
             }
             public static PTZControlled Convert(IVideoParameters parameters)
             {
-                PTZControlled retValue = new PTZControlled(parameters);
-                return retValue;
+                return new PTZControlled(parameters);
             }
         }
 
@@ -428,8 +410,7 @@ namespace Teldalia.Common.VideoSystem.Events
             }
             public static DeviceStateChange Convert(IVideoParameters parameters)
             {
-                DeviceStateChange retValue = new DeviceStateChange(parameters);
-                return retValue;
+                return new DeviceStateChange(parameters);
             }
         }
 
@@ -444,8 +425,7 @@ namespace Teldalia.Common.VideoSystem.Events
             }
             public static DeviceNameChanged Convert(IVideoParameters parameters)
             {
-                DeviceNameChanged retValue = new DeviceNameChanged(parameters);
-                return retValue;
+                return new DeviceNameChanged(parameters);
             }
 
         }
@@ -464,8 +444,7 @@ namespace Teldalia.Common.VideoSystem.Events
             }
             public static LoadDSI Convert(IVideoParameters parameters)
             {
-                LoadDSI retValue = new LoadDSI(parameters);
-                return retValue;
+                return new LoadDSI(parameters);
             }
         }
         /// <summary>
@@ -481,8 +460,7 @@ namespace Teldalia.Common.VideoSystem.Events
             }
             public static UnloadDSI Convert(IVideoParameters parameters)
             {
-                UnloadDSI retValue = new UnloadDSI(parameters);
-                return retValue;
+                return new UnloadDSI(parameters);
             }
         }
         public class CODECChanged :BaseDeviceEvent
@@ -502,8 +480,7 @@ namespace Teldalia.Common.VideoSystem.Events
             }
             public static CODECChanged Convert(IVideoParameters parameters)
             {
-                CODECChanged retValue = new CODECChanged(parameters);
-                return retValue;
+                return new CODECChanged(parameters);
             }
         }
 
