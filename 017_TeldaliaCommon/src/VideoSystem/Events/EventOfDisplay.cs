@@ -51,8 +51,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
             public static SelectChanged Convert(IVideoParameters parameters)
             {
-                var result = new SelectChanged(parameters);
-                return result;
+                return new SelectChanged(parameters);
             }
             public delegate void EventHandler(SelectChanged eventParam);
         }
@@ -78,8 +77,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
             public static ZoomRateChanged Convert(IVideoParameters parameters)
             {
-                var result = new ZoomRateChanged(parameters);
-                return result;
+                return new ZoomRateChanged(parameters);
             }
             public delegate void EventHandler(ZoomRateChanged eventParam);
         }
@@ -102,8 +100,7 @@ namespace Teldalia.Common.VideoSystem.Events
             /// </summary>
             public static RenderDisplay Convert(IVideoParameters parameters)
             {
-                var result = new RenderDisplay(parameters);
-                return result;
+                return new RenderDisplay(parameters);
             }
             public delegate void EventHandler(RenderDisplay eventParam);
         }
@@ -132,8 +129,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
             public static RenderDisplay Convert(IVideoParameters parameters)
             {
-                var result = new RenderDisplay(parameters);
-                return result;
+                return new RenderDisplay(parameters);
             }
             public delegate void EventHandler(RenderDisplay eventParam);
         }
