@@ -73,8 +73,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
             public static StartVideo Convert(IVideoParameters parameters)
             {
-                var result = new StartVideo(parameters);
-                return result;
+                return new StartVideo(parameters);
             }
             public delegate void EventHandler(StartVideo eventParam);
         }
@@ -86,8 +85,7 @@ namespace Teldalia.Common.VideoSystem.Events
             }
             public static StopVideo Convert(IVideoParameters parameters)
             {
-                var result = new StopVideo(parameters);
-                return result;
+                return new StopVideo(parameters);
             }
             public delegate void EventHandler(StopVideo eventParam);
         }
@@ -100,8 +98,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
             public static StartAudio Convert(IVideoParameters parameters)
             {
-                var result = new StartAudio(parameters);
-                return result;
+                return new StartAudio(parameters);
             }
             public delegate void EventHandler(StartAudio eventParam);
         }
@@ -114,8 +111,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
             public static StopAudio Convert(IVideoParameters parameters)
             {
-                var result = new StopAudio(parameters);
-                return result;
+                return new StopAudio(parameters);
             }
             public delegate void EventHandler(StopAudio eventParam);
         }
@@ -132,8 +128,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
             public static StreamingStarted Convert(IVideoParameters parameters)
             {
-                var result = new StreamingStarted(parameters);
-                return result;
+                return new StreamingStarted(parameters);
             }
             public delegate void EventHandler(StreamingStarted eventParam);
         }
@@ -153,8 +148,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
             public static StreamingStopped Convert(IVideoParameters parameters)
             {
-                var result = new StreamingStopped(parameters);
-                return result;
+                return new StreamingStopped(parameters);
             }
             public delegate void EventHandler(StreamingStopped eventParam);
         }
@@ -169,8 +163,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
             public static StreamPlayError Convert(IVideoParameters parameters)
             {
-                var result = new StreamPlayError(parameters);
-                return result;
+                return new StreamPlayError(parameters);
             }
             public delegate void EventHandler(StreamPlayError eventParam);
         }
@@ -197,8 +190,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
             public static StreamTimeChanged Convert(IVideoParameters parameters)
             {
-                var result = new StreamTimeChanged(parameters);
-                return result;
+                return new StreamTimeChanged(parameters);
             }
             public delegate void EventHandler(StreamTimeChanged eventParam);
         }
@@ -222,8 +214,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
             public static TcpReceiverStarted Convert(IVideoParameters parameters)
             {
-                var result = new TcpReceiverStarted(parameters);
-                return result;
+                return new TcpReceiverStarted(parameters);
             }
             public delegate void EventHandler(TcpReceiverStarted eventParam);
         }
@@ -248,8 +239,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
             public static TcpReceiverStopped Convert(IVideoParameters parameters)
             {
-                var result = new TcpReceiverStopped(parameters);
-                return result;
+                return new TcpReceiverStopped(parameters);
             }
             public delegate void EventHandler(TcpReceiverStopped eventParam);
         }
