@@ -78,8 +78,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
             public static StorageServerRestarted Convert(IVideoParameters parameters)
             {
-                var result = new StorageServerRestarted(parameters);
-                return result;
+                return new StorageServerRestarted(parameters);
             }
             public delegate void EventHandler(StorageServerRestarted result);
         }
@@ -93,8 +92,7 @@ namespace Teldalia.Common.VideoSystem.Events
 
             public static StorageServerStopped Convert(IVideoParameters parameters)
             {
-                var result = new StorageServerStopped(parameters);
-                return result;
+                return new StorageServerStopped(parameters);
             }
             public delegate void EventHandler(StorageServerStopped result);
         }
@@ -121,8 +119,7 @@ namespace Teldalia.Common.VideoSystem.Events
             }
             public static DeviceRecovered Convert(IVideoParameters parameters)
             {
-                var result = new DeviceRecovered(parameters);
-                return result;
+                return new DeviceRecovered(parameters);
             }
             public delegate void EventHandler(DeviceRecovered result);
         }
