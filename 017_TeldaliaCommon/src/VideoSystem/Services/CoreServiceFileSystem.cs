@@ -93,8 +93,7 @@ namespace Teldalia.Common.VideoSystem.Services
         /// </summary>
         private int GetExecuteMode(CommandIDs commandID)
         {
-            int retVal = 0;
-            return retVal;
+            return 0;
         }
 
         private int GetLifeTime()
