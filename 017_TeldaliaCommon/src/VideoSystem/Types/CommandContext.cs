@@ -121,8 +121,7 @@ namespace Teldalia.Common.VideoSystem.Types
         /// <returns></returns>
         public static CommandContext NewErrorContext(int ServiceID, int CommandID)
         {
-            CommandContext context = new CommandContext(ServiceID, CommandID);
-            return context;
+            return new CommandContext(ServiceID, CommandID);
         }
         /// <summary>
         /// Creates an successful context
@@ -154,8 +153,7 @@ namespace Teldalia.Common.VideoSystem.Types
         /// <returns>The cloned command context instance</returns>
         public CommandContext Clone()
         {
-            CommandContext context = new CommandContext(this);
-            return context;
+            return new CommandContext(this);
         }
 
         /// <summary>
