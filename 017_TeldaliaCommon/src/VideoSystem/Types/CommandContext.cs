@@ -15,19 +15,19 @@ namespace Teldalia.Common.VideoSystem.Types
         {
             // The counter is advanced under the lock, so concurrent constructions never receive
             // the same ID within one cycle.
-            int temp;
+            int newContextID;
             lock (lockObj)
             {
                 // The counter wraps back to 1 before it reaches int.MaxValue, so generated IDs
                 // stay positive. IDs repeat after about 2.1 billion contexts.
                 if (lastContextID + 1 < int.MaxValue)
-                    temp = ++lastContextID;
+                    newContextID = ++lastContextID;
                 else
-                    temp = lastContextID = 1;
+                    newContextID = lastContextID = 1;
             }
             // ContextID is assigned outside the lock from the local value, so the field itself is
             // not guarded by the lock.
-            ContextID = temp;
+            ContextID = newContextID;
             ContextTime = DateTime.Now;
             // Every context starts in the Error state, and the factory methods override the state
             // when they need another one.
