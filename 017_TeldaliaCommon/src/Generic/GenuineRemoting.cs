@@ -273,10 +273,10 @@ namespace Teldalia.Common.Generic
             switch (serverType)
             {
                 case Teldalia.Common.Entities.ServerType.MediaControlServer:
-                    return 8738;
+                    return KnownServiceNames.BRANELORPort;
  
                 case Teldalia.Common.Entities.ServerType.StorageServer:
-                    return 8734;
+                    return KnownServiceNames.SSPort;
                 default:
                     return 0;
             }
@@ -290,15 +290,15 @@ namespace Teldalia.Common.Generic
         {
             switch (port)
             {
-                case 8738:
+                case KnownServiceNames.BRANELORPort:
                     return "gtcpBRANELOR";
-                case 8734:
+                case KnownServiceNames.SSPort:
                     return "gtcpSS";
-                case 8735:
+                case KnownServiceNames.WatchdogPort:
                     return "gtcpWD";
-                case 8798:
+                case KnownServiceNames.BRANELORFailoverPort:
                     return "gtcpMCF";
-                case 8746:
+                case KnownServiceNames.InteropServerPort:
                     return "gtcpIS";
                 default:
                     return "gtcp";
@@ -313,13 +313,13 @@ namespace Teldalia.Common.Generic
         {
             switch (port)
             {
-                case 8738:
+                case KnownServiceNames.BRANELORPort:
                     return "BRANELOR";
-                case 8734:
+                case KnownServiceNames.SSPort:
                     return "SS";
-                case 8735:
+                case KnownServiceNames.WatchdogPort:
                     return "WD";
-                case 8798:
+                case KnownServiceNames.BRANELORFailoverPort:
                     return "MCF";
                 default:
                     return "";
