@@ -22,22 +22,22 @@ namespace Teldalia.Common.Watchdog
             switch (process)
             {
                 case WatchableServiceType.MediaControlServer:
-                    port = 8738;
+                    port = Interfaces.KnownServiceNames.BRANELORPort;
                     address = "localhost";
                     channelPrefix = "gtcpBRANELOR";
                     break;
                 case WatchableServiceType.StorageServer:
-                    port = 8734;
+                    port = Interfaces.KnownServiceNames.SSPort;
                     address = "localhost";
                     channelPrefix = "gtcpSS";
                     break;
                 case WatchableServiceType.InteropServer:         
-                    port = 8746;
+                    port = Interfaces.KnownServiceNames.InteropServerPort;
                     address = "localhost";
                     channelPrefix = "gtcpIS";
                     break;
                 default:
-                    port = 8738;
+                    port = Interfaces.KnownServiceNames.BRANELORPort;
                     address = "localhost";
                     channelPrefix = "gtcp";
                     break;
