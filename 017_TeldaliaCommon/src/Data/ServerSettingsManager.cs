@@ -47,7 +47,7 @@ namespace Teldalia.Common.Data
         public int InteropServer_ExternalPort
         {
             // 8747 is returned when no usable port is stored.
-            get { return SettingConverter.ToInt(GetSettingValue(InteropServerSettingNames.ExternalPort, ServerSettingKeys.InteropServer), 8747); }
+            get { return SettingConverter.ToInt(GetSettingValue(InteropServerSettingNames.ExternalPort, ServerSettingKeys.InteropServer), Interfaces.KnownServiceNames.InteropServerExternalPort); }
             set { SetSettingValue(InteropServerSettingNames.ExternalPort, ServerSettingKeys.InteropServer, SettingConverter.FromInt(value)); }
         }
 
