@@ -117,7 +117,7 @@ namespace Teldalia.Common.VideoSystem.Services
 
         //------------------------------------------------ Async Result
         //Sending to Callback in different thread to prevent deadlock in their thread.
-        private AutoResetEvent _aysncResultSendEvent = new AutoResetEvent(false);
+        private AutoResetEvent _asyncResultSendEvent = new AutoResetEvent(false);
         private class QueueResultItem
         {
             public CommandItem commandItem;
@@ -134,7 +134,7 @@ namespace Teldalia.Common.VideoSystem.Services
         {
             try
             {                
-                while (_aysncResultSendEvent.WaitOne())
+                while (_asyncResultSendEvent.WaitOne())
                 {
                     try
                     {
@@ -229,7 +229,7 @@ namespace Teldalia.Common.VideoSystem.Services
                         _asyncResultSendThread.Start();
                     }
                     this._asyncResultQueue.Enqueue(queueItem);
-                    this._aysncResultSendEvent.Set();
+                    this._asyncResultSendEvent.Set();
                 }
             }
             catch
