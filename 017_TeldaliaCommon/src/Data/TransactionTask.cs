@@ -325,13 +325,13 @@ namespace Teldalia.Common.Data
         }
 
 
-        public void SaveEntityListBy(Type type, ISortedBindingList comapreList)
+        public void SaveEntityListBy(Type type, ISortedBindingList compareList)
         {
             // Looks up the public generic SaveEntityList on this instance; the object passed in
             // must really be a SortedBindingList of the given type, or Invoke throws an
             // ArgumentException.
             MethodInfo method = FindGenericMethod(this, "SaveEntityList", type); ;
-            method.Invoke(this, new object[] { comapreList });
+            method.Invoke(this, new object[] { compareList });
         }
 
         /// <summary>
