@@ -97,15 +97,15 @@ namespace Teldalia.Common.VideoSystem.Types
         /// </summary>
         public void LoadFromPtr(IntPtr data, int dataSize)
         {
-            int lenthOfTimeTaskData = Marshal.SizeOf(typeof(RecordsTimeTaskData));
-            if (data == IntPtr.Zero || dataSize < lenthOfTimeTaskData)
+            int lengthOfTimeTaskData = Marshal.SizeOf(typeof(RecordsTimeTaskData));
+            if (data == IntPtr.Zero || dataSize < lengthOfTimeTaskData)
             {
                 return;
             }
             RecordsTimeTaskData td = (RecordsTimeTaskData)Marshal.PtrToStructure(data, typeof(RecordsTimeTaskData));
-            IntPtr p = new IntPtr(data.ToInt64() + lenthOfTimeTaskData);
+            IntPtr p = new IntPtr(data.ToInt64() + lengthOfTimeTaskData);
             // The header's DataSize is later capped by this, so records never run past dataSize.
-            uint availableRecordBytes = (uint)(dataSize - lenthOfTimeTaskData);
+            uint availableRecordBytes = (uint)(dataSize - lengthOfTimeTaskData);
             StartOfTime = td.StartOfTime;
             EndOfTime = td.EndOfTime;
 
