@@ -333,8 +333,8 @@ namespace Teldalia.Common.VideoSystem.Services
             CommandItem command = null;
             command = this._pendingCommandQueue.Peek(context.ContextID,isNoneBlockingContext);
             //The Server may return two results for broadcasting command. The fist may lose.
-            int repeateTimes = 10; 
-            while(command == null && ((--repeateTimes)>0) )
+            int repeatTimes = 10; 
+            while(command == null && ((--repeatTimes)>0) )
             {
                 LogWriter.DebugWrite("VideoAdapterBase.PeekPendingCommand WAITING...");
                 System.Threading.Thread.Sleep(100);
