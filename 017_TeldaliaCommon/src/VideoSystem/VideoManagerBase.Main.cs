@@ -21,7 +21,7 @@ namespace Teldalia.Common.VideoSystem
       // streamNo -> profileID -> profile / reference count
       private Dictionary<int, Dictionary<int, VideoStreamProfile>> transcodingProfile = new Dictionary<int, Dictionary<int, VideoStreamProfile>>();
       private Dictionary<int, Dictionary<int, int>> transcodingCount = new Dictionary<int, Dictionary<int, int>>();
-      private int highResoltionCount = 0;
+      private int highResolutionCount = 0;
 
       // Cached values compared by GetChangedDeviceProperty.
       private string currentDeviceName;

@@ -110,7 +110,7 @@ namespace Teldalia.Common.VideoSystem
       {
         // Any positive number of high resolution users selects the high stream; zero or a negative
         // count falls back to the default one.
-        return (highResoltionCount > 0) ? StreamResolution.High : StreamResolution.Default;
+        return (highResolutionCount > 0) ? StreamResolution.High : StreamResolution.Default;
       }
 
       /// <summary>
@@ -119,12 +119,12 @@ namespace Teldalia.Common.VideoSystem
       /// </summary>
       public int IncHighResolutionReference()
       {
-        return highResoltionCount++;
+        return highResolutionCount++;
       }
 
       public int DecHighResolutionReference()
       {
-        return highResoltionCount--;
+        return highResolutionCount--;
       }
 
       /// <summary>
