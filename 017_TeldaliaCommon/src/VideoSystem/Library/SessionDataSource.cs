@@ -19,7 +19,7 @@ namespace Teldalia.Common.VideoSystem.Library
 		private Boolean				_isOpened = false;
 		private Boolean				_isOpenNewSession = false;
 		private VideoAdapterNETClient _remoteAdapter;
-		private CoreServiceStreaming _transparentStramingService;
+		private CoreServiceStreaming _transparentStreamingService;
 
 		public Int32 SessionID { get { return ( _sessionID ); } }
 		public Boolean IsOpenNewSession { get { return ( _isOpenNewSession ); } }
@@ -28,7 +28,7 @@ namespace Teldalia.Common.VideoSystem.Library
 		VideoAdapterBase.OnAsyncResultHandler _RemoteOnResultHandler;
 		VideoAdapterBase.OnFiredEventHandler _RemoteOnFireEventHandler;
 
-		protected CoreServiceStreaming StreamingService { get { return ( _transparentStramingService ); } }
+		protected CoreServiceStreaming StreamingService { get { return ( _transparentStreamingService ); } }
 		protected CoreServiceStreaming LocalStreamingService { get { return ( _localStreamingService ); } }
 		protected CoreServiceStreaming RemoteStreamingService { get { return ( _remoteStreamingService ); } }
 
@@ -82,9 +82,9 @@ namespace Teldalia.Common.VideoSystem.Library
 				// Streaming commands go to the remote service when an adapter is given, otherwise
 				// to the local one.
 				if ( _remoteAdapter == null )
-					_transparentStramingService = _localStreamingService;
+					_transparentStreamingService = _localStreamingService;
 				else
-					_transparentStramingService = _remoteStreamingService;
+					_transparentStreamingService = _remoteStreamingService;
 
 				_isOpenNewSession = isCreateNewSession;
 				if ( _isOpenNewSession )
