@@ -34,13 +34,13 @@ namespace Teldalia.Common.Protocols.SmartCenter.Recognition
                 return;
 
             byte[] receiveData = (byte[])ar.AsyncState;
-            int nSzie = 0;
+            int nSize = 0;
             try
             {
-                nSzie = _clientSocket.EndReceive(ar);
+                nSize = _clientSocket.EndReceive(ar);
 
                 // A count of 0 means the peer closed the connection. No further receive is posted.
-                if (nSzie > 0)
+                if (nSize > 0)
                 {
                     try
                     {
