@@ -206,11 +206,11 @@ namespace Teldalia.Common.UnmanagedLibraries
 		{
 			if (!IsCreated)
 				throw new Exception("Did not created.");
-			long totoalSize = aviSize + size;
+			long totalSize = aviSize + size;
 			// The limit is fixed at 2e9 bytes and does not follow MaxFileLength. Example: with
 			// aviSize at 1,999,000,000, a size of 1,000,000 reaches 2,000,000,000 and throws,
 			// because the test is at or above.
-			if (totoalSize >= 2e9)
+			if (totalSize >= 2e9)
 				throw new FileSizeLimitedException("File size is bigger then limited size");
 		}
 		/// <summary>
