@@ -620,7 +620,7 @@ namespace Teldalia.Common.Security
                             else if (publishMessage is TransactionEventMessage)
                             {
                                 msgTypeString = "TransactionEventMessage";
-                                DispatchTransationChanged((TransactionEventMessage)publishMessage);
+                                DispatchTransactionChanged((TransactionEventMessage)publishMessage);
                             }
                             else if (publishMessage is ConnectionEventMessage)
                             {
@@ -691,7 +691,7 @@ namespace Teldalia.Common.Security
             changeReceiver.OnDataChanged(message.EntityType, message.EventArgs);
         }
 
-        private void DispatchTransationChanged(TransactionEventMessage message)
+        private void DispatchTransactionChanged(TransactionEventMessage message)
         {
             ITransactionEventReceiver transactionReceiver = _transactionReceiver;
             if (transactionReceiver == null)
