@@ -88,20 +88,20 @@ namespace Teldalia.Common.Data
         /// Records both the IDs and the entities, so listeners reading either DeletedEntities or
         /// ChangedEntities see the deletion. A null list throws in the loop.
         /// </summary>
-        public EntityListChangedEventArgs(EntityType entityType, List<TeldaliaBase> deletedEntitys, int transID)
+        public EntityListChangedEventArgs(EntityType entityType, List<TeldaliaBase> deletedEntities, int transID)
         {
             TransactionID = transID;
             this.EntityType = entityType;
             this.DataChangeType = TypeOfDataChange.DataDeleted;
 
             List<int> deletedIDs = new List<int>();
-            foreach (TeldaliaBase entity in deletedEntitys)
+            foreach (TeldaliaBase entity in deletedEntities)
             {
                 deletedIDs.Add(entity.ID);
             }
 
             this.DeletedEntities = deletedIDs;
-            this.ChangedEntities = deletedEntitys;
+            this.ChangedEntities = deletedEntities;
 
         }
 
