@@ -1236,23 +1236,23 @@ namespace Teldalia.Common.VideoSystem.Services
         /// 403
         /// </summary>
         /// <param name="DeviceID"></param>
-        /// <param name="nDegee"></param>
-        public CommandResult PanTiltMove(int ProxyID, int DeviceID, int nDegee)
+        /// <param name="nDegree"></param>
+        public CommandResult PanTiltMove(int ProxyID, int DeviceID, int nDegree)
         {
             // The angle travels under the key "Degree". Speed is added only by the overload that
             // takes it.
-            return PanTiltCommand(ProxyID, DeviceID, PTZCommand.Move, new PTZParam("Degree", nDegee));
+            return PanTiltCommand(ProxyID, DeviceID, PTZCommand.Move, new PTZParam("Degree", nDegree));
         }
 
         /// <summary>
         /// 404
         /// </summary>
         /// <param name="DeviceID"></param>
-        /// <param name="nDegee"></param>
+        /// <param name="nDegree"></param>
         /// <param name="nSpeed"></param>
-        public CommandResult PanTiltMove(int ProxyID, int DeviceID, int nDegee, int nSpeed)
+        public CommandResult PanTiltMove(int ProxyID, int DeviceID, int nDegree, int nSpeed)
         {
-            return PanTiltCommand(ProxyID, DeviceID, PTZCommand.Move, new PTZParam("Degree", nDegee), new PTZParam("Speed", nSpeed));
+            return PanTiltCommand(ProxyID, DeviceID, PTZCommand.Move, new PTZParam("Degree", nDegree), new PTZParam("Speed", nSpeed));
         }
 
         /// <summary>
