@@ -855,7 +855,7 @@ namespace Teldalia.InteropServer.InteropService.OpenAPI
             _totalRecordedHours = device.TotalRecordedHours;
             _totalRecordedSpace = device.TotalRecordedSpace;
             // The device threshold replaces the default instance created in the field initializer.
-            _threshold = device.GetThreashold();
+            _threshold = device.GetThreshold();
         }
         #endregion
 

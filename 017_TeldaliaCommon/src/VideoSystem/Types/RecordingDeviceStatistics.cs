@@ -221,7 +221,7 @@ namespace Teldalia.Common.VideoSystem.Types
 			_threshold = threshold;
 		}
 
-		public RecordingStatisticsThreshold GetThreashold()
+		public RecordingStatisticsThreshold GetThreshold()
 		{
 			return _threshold;
 		}
