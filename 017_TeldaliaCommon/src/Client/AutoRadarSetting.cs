@@ -215,7 +215,7 @@ namespace Teldalia.Common.Client
     /// Toggles rather than sets, so two calls resume the tour. Only the timer path checks this
     /// flag.
     /// </summary>
-    public void PuaseRadar()
+    public void PauseRadar()
     {
       this.pauseRadarTimer = !this.pauseRadarTimer;
     }

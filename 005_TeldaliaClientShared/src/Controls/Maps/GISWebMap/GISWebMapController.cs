@@ -320,7 +320,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             // either way.
             if (_gisConfiguration != null && _autoRadarSetting != null)
             {
-                _autoRadarSetting.PuaseRadar();
+                _autoRadarSetting.PauseRadar();
             }
 
             // This toggles: a running timer is stopped and true is returned, a stopped timer is
