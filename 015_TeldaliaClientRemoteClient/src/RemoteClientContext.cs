@@ -320,7 +320,7 @@ namespace Teldalia.Client.RemoteClient
             if (comPort != null)
             {
                 comPort.Rx_Data_Receive -= new SerialComPort.HandleEvent(comPort_Rx_Data_Receive);
-                if (comPort.IsOpend)
+                if (comPort.IsOpened)
                 {
                     comPort.ClosePort();
                 }

@@ -58,7 +58,7 @@ namespace Teldalia.Common.Protocols
             }
             catch (Exception e)
             {
-                // Open failures are only logged. Callers must check IsOpend to learn whether the
+                // Open failures are only logged. Callers must check IsOpened to learn whether the
                 // port opened.
                 Generic.LogWriter.WriteLogEntry(e, Generic.LogType.File);
             }
@@ -153,7 +153,7 @@ namespace Teldalia.Common.Protocols
         /// <summary>
         /// Check if comport is open or now.
         /// </summary>
-        public bool IsOpend
+        public bool IsOpened
         {
             get
             {
