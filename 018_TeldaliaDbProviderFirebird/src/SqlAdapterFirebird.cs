@@ -430,7 +430,7 @@ namespace Teldalia.DbProvider.Firebird
             return lstCommands.ToArray();
         }
 
-        public override string[] MigrateSqlFromMSSSQL(string[] sql)
+        public override string[] MigrateSqlFromMSSQL(string[] sql)
         {
             MSSqlCommandParser parser = new MSSqlCommandParser(this, sql);
             List<string> lstCommands = new List<string>();

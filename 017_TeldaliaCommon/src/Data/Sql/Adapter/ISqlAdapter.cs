@@ -26,7 +26,7 @@ namespace Teldalia.Common.Data.Sql.Adapter
 		/// includes the log tables.
 		/// </summary>
 		string[] MigrateDDLFromMSSQL(string[] ddl, bool withLogTables);
-		string[] MigrateSqlFromMSSSQL(string[] sql);
+		string[] MigrateSqlFromMSSQL(string[] sql);
 
 		string GetSqlStringValue(string value);
 

@@ -622,7 +622,7 @@ namespace Teldalia.Common.Data.Sql.Adapter
 
         public abstract string[] MigrateDDLFromMSSQL(string[] ddl, bool withLogTables);
 
-        public abstract string[] MigrateSqlFromMSSSQL(string[] sql);
+        public abstract string[] MigrateSqlFromMSSQL(string[] sql);
 
         public abstract string ChangePath(string connectionString, string targetPath, bool onlyPath);
 
