@@ -263,10 +263,10 @@ namespace Teldalia.Common.Data.Sql
                         list.Add(info);
                     }
                 }
-                foreach (SqlTransactionInfo info2 in list)
+                foreach (SqlTransactionInfo expired in list)
                 {
-                    this.Rollback(info2.TransactionID);
-                    LogWriter.WriteLogEntry(string.Format(CultureInfo.InvariantCulture, "Transaction Timeout : {0}", new object[] { info2.TransactionID }));
+                    this.Rollback(expired.TransactionID);
+                    LogWriter.WriteLogEntry(string.Format(CultureInfo.InvariantCulture, "Transaction Timeout : {0}", new object[] { expired.TransactionID }));
                 }
             }
         }
