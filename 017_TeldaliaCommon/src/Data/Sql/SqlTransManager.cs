@@ -39,8 +39,8 @@ namespace Teldalia.Common.Data.Sql
             SqlConnectionInfo info = this.OpenConnectionCore(SqlConnLifeTimeType.Transaction);
             // transactionTimePriod is in seconds. For example, a value of 30 gives a deadline of
             // DateTime.Now plus 30 s.
-            SqlTransactionInfo info2 = info.BeginTransaction(DateTime.Now + TimeSpan.FromSeconds((double) this.transactionTimePriod));
-            return info2.TransactionID;
+            SqlTransactionInfo transactionInfo = info.BeginTransaction(DateTime.Now + TimeSpan.FromSeconds((double) this.transactionTimePriod));
+            return transactionInfo.TransactionID;
         }
 
         public void CloseConnection()
