@@ -39,7 +39,7 @@ namespace Teldalia.Common.Data.Sql
             SqlConnectionInfo info = this.OpenConnectionCore(SqlConnLifeTimeType.Transaction);
             // transactionTimePriod is in seconds. For example, a value of 30 gives a deadline of
             // DateTime.Now plus 30 s.
-            SqlTransactionInfo transactionInfo = info.BeginTransaction(DateTime.Now + TimeSpan.FromSeconds((double) this.transactionTimePriod));
+            SqlTransactionInfo transactionInfo = info.BeginTransaction(DateTime.Now + TimeSpan.FromSeconds(this.transactionTimePriod));
             return transactionInfo.TransactionID;
         }
 
