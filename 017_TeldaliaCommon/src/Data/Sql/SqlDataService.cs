@@ -49,7 +49,7 @@ namespace Teldalia.Common.Data.Sql
         private Dictionary<int, IAsyncResult> logSearches = new Dictionary<int, IAsyncResult>();
 
         // the transaction timeout priod
-        private int                             transactionTimePriod = 0;
+        private int                             transactionTimePeriod = 0;
 
 		public SqlDataService(string sqlConnectionString, int transactionTime, string providerName, ISqlAdapter adapter)
 		{
@@ -60,7 +60,7 @@ namespace Teldalia.Common.Data.Sql
 			// ConnectionString.
 			sqlAdapter.Initialize();
 
-            transactionTimePriod = transactionTime;
+            transactionTimePeriod = transactionTime;
 
 			// add event handler to support log driven model in cache layer
 			CreateTransactionManager();
@@ -77,7 +77,7 @@ namespace Teldalia.Common.Data.Sql
 				return;
 
             // use the transaction time from configuration file
-            transactionManager = new SqlTransManager (sqlAdapter.ConnectionString, transactionTimePriod, sqlAdapter);
+            transactionManager = new SqlTransManager (sqlAdapter.ConnectionString, transactionTimePeriod, sqlAdapter);
 			// hook event handlers for transaction events
 			transactionManager.TransactionBegin += new TransactionEventHandler(transactionManager_TransactionBegin);
 			transactionManager.TransactionsComplete += new TransactionEventHandler(transactionManager_TransactionsComplete);

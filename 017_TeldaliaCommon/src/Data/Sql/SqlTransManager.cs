@@ -16,7 +16,7 @@ namespace Teldalia.Common.Data.Sql
         private List<SqlConnectionInfo> activeConnections = new List<SqlConnectionInfo>();
         private bool isDisposed;
         private string connectionString;
-        private int transactionTimePriod;
+        private int transactionTimePeriod;
         private Timer timeoutTimer;
         private ISqlAdapter adapter;
 
@@ -24,11 +24,11 @@ namespace Teldalia.Common.Data.Sql
 
         public event TransactionEventHandler TransactionBegin;
 
-        public SqlTransManager(string _connectionString, int _transactionTimePriod, ISqlAdapter _adapter)
+        public SqlTransManager(string _connectionString, int _transactionTimePeriod, ISqlAdapter _adapter)
         {
             this.adapter = _adapter;
             this.connectionString = _connectionString;
-            this.transactionTimePriod = _transactionTimePriod;
+            this.transactionTimePeriod = _transactionTimePeriod;
             // The timer starts immediately with a period of 1000 ms, so the callback can run
             // before the constructor returns.
             this.timeoutTimer = new Timer(new TimerCallback(this.TransactionTimeout), this, 0, 0x3e8);
@@ -37,9 +37,9 @@ namespace Teldalia.Common.Data.Sql
         public int BeginNewTransaction()
         {
             SqlConnectionInfo info = this.OpenConnectionCore(SqlConnLifeTimeType.Transaction);
-            // transactionTimePriod is in seconds. For example, a value of 30 gives a deadline of
+            // transactionTimePeriod is in seconds. For example, a value of 30 gives a deadline of
             // DateTime.Now plus 30 s.
-            SqlTransactionInfo transactionInfo = info.BeginTransaction(DateTime.Now + TimeSpan.FromSeconds(this.transactionTimePriod));
+            SqlTransactionInfo transactionInfo = info.BeginTransaction(DateTime.Now + TimeSpan.FromSeconds(this.transactionTimePeriod));
             return transactionInfo.TransactionID;
         }
 
