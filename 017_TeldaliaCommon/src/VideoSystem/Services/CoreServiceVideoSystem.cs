@@ -84,7 +84,7 @@ namespace Teldalia.Common.VideoSystem.Services
             inputParam.SetValue("StorageServerID", StorageServerID);
             // 1 equals StorageInfoEnum.NetworkDriveInfo, which matches the network path and
             // credentials passed alongside.
-            inputParam.SetValue("StorageInfoKind", (int) 1);
+            inputParam.SetValue("StorageInfoKind", 1);
             inputParam.SetValue("NetworkPath", networkPath);
             inputParam.SetValue("NetworkLogin", networkLogin);
             inputParam.SetValue("NetworkPassword", networkPassword);
