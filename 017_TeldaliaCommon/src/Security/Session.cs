@@ -31,7 +31,7 @@ namespace Teldalia.Common.Security
         [NonSerialized]
         private IConnectionEventReceiver _connectionReceiver;
         [NonSerialized]
-        private ISharedFileChangeReceiver _shardFileChangeReceiver;
+        private ISharedFileChangeReceiver _sharedFileChangeReceiver;
 
         [NonSerialized]
         private ISavedFileChangeReceiver _saveFileChangeReceiver;
@@ -164,9 +164,9 @@ namespace Teldalia.Common.Security
             _connectionReceiver = connectionReceiver;
         }
 
-        public void SubscribeToSharedFileEvents(ISharedFileChangeReceiver shardFileChangeReceiver)
+        public void SubscribeToSharedFileEvents(ISharedFileChangeReceiver sharedFileChangeReceiver)
         {
-            _shardFileChangeReceiver = shardFileChangeReceiver;
+            _sharedFileChangeReceiver = sharedFileChangeReceiver;
         }
 
         public void SubscribeToSavedFileEvents(ISavedFileChangeReceiver saveFileChangeReceiver)
@@ -420,7 +420,7 @@ namespace Teldalia.Common.Security
 
         public void PublishSharedFileChanged(SharedFileChangedEventArgs e)
         {
-            if (_shardFileChangeReceiver == null)
+            if (_sharedFileChangeReceiver == null)
                 return;
 
             lock (publishMessages)
@@ -713,11 +713,11 @@ namespace Teldalia.Common.Security
 
         private void DispatchSharedFileChanged(SharedFileChangedEventArgs e)
         {
-            ISharedFileChangeReceiver shardFileChangeReceiver = _shardFileChangeReceiver;
-            if (shardFileChangeReceiver == null)
+            ISharedFileChangeReceiver sharedFileChangeReceiver = _sharedFileChangeReceiver;
+            if (sharedFileChangeReceiver == null)
                 return;
 
-            shardFileChangeReceiver.OnSharedFileChanged(e);
+            sharedFileChangeReceiver.OnSharedFileChanged(e);
         }
 
         private void DispatchSavedFileChanged(SavedFileChangedEventArgs e)
