@@ -29,7 +29,7 @@ namespace Teldalia.Common.Client
     [NonSerialized]
     private int compareRotationCount;
     [NonSerialized]
-    private EventHandler dg;
+    private EventHandler nextRadarEventHandler;
 
     public AutoRadarSetting()
     {
@@ -167,12 +167,12 @@ namespace Teldalia.Common.Client
         // Subscribe and unsubscribe under a lock on this instance; raising the event takes no
         // lock.
         lock (this)
-          this.dg = (EventHandler)Delegate.Combine((Delegate)this.dg, (Delegate)value);
+          this.nextRadarEventHandler = (EventHandler)Delegate.Combine((Delegate)this.nextRadarEventHandler, (Delegate)value);
       }
       remove
       {
         lock (this)
-          this.dg = (EventHandler)Delegate.Remove((Delegate)this.dg, (Delegate)value);
+          this.nextRadarEventHandler = (EventHandler)Delegate.Remove((Delegate)this.nextRadarEventHandler, (Delegate)value);
       }
     }
 
@@ -232,9 +232,9 @@ namespace Teldalia.Common.Client
 
     private void OnNextRadarEvent()
     {
-      if (this.dg == null)
+      if (this.nextRadarEventHandler == null)
         return;
-      this.dg(this, EventArgs.Empty);
+      this.nextRadarEventHandler(this, EventArgs.Empty);
     }
   }
 }
