@@ -33,7 +33,7 @@ namespace Teldalia.Common.EventSystem
         #region INotifyPropertyChanged Members
 
         [NonSerialized]
-        private PropertyChangedEventHandler ev;
+        private PropertyChangedEventHandler propertyChangedHandler;
 
         public event PropertyChangedEventHandler PropertyChanged
         {
@@ -42,20 +42,20 @@ namespace Teldalia.Common.EventSystem
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.ev = (PropertyChangedEventHandler) Delegate.Combine(this.ev, value);
+                this.propertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine(this.propertyChangedHandler, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.ev = (PropertyChangedEventHandler) Delegate.Remove(this.ev, value);
+                this.propertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove(this.propertyChangedHandler, value);
             }
         }
 
         protected void OnPropertyChanged(string propertyName)
         {
-            if (ev != null)
+            if (propertyChangedHandler != null)
             {
-                ev(this, new PropertyChangedEventArgs(propertyName));
+                propertyChangedHandler(this, new PropertyChangedEventArgs(propertyName));
             }
         }
 
