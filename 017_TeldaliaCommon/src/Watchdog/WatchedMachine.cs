@@ -41,7 +41,7 @@ namespace Teldalia.Common.Watchdog
         /// Handlers are not serialized, so a deserialized machine has no subscribers.
         /// </summary>
         [NonSerialized]
-        private PropertyChangedEventHandler gp;
+        private PropertyChangedEventHandler propertyChangedHandler;
 
         public WatchedMachine(string hostName)
         {
@@ -69,19 +69,19 @@ namespace Teldalia.Common.Watchdog
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                gp += value;
+                propertyChangedHandler += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                gp -= value;
+                propertyChangedHandler -= value;
             }
         }
 
         protected void OnPropertyChanged(string propName)
         {
-            if (gp == null) return;
-            gp(this, new PropertyChangedEventArgs(propName));
+            if (propertyChangedHandler == null) return;
+            propertyChangedHandler(this, new PropertyChangedEventArgs(propName));
         }
 
         // Properties
