@@ -18,7 +18,7 @@ namespace Teldalia.Common.EventSystem
         private List<BufferedEventArg> _eventQueue = new List<BufferedEventArg>();
         private EventBufferingMode _bufferingMode;
         private int _bufferingValue;
-        private Thread _eventDisplatchThread;
+        private Thread _eventDispatchThread;
         private AutoResetEvent _eventDispatchEvent;
 
         private bool _disposed = false;
@@ -53,12 +53,12 @@ namespace Teldalia.Common.EventSystem
                 // The thread is created on the first buffered event, and again whenever the
                 // previous one has ended. It is not a background thread, so it keeps running until
                 // Dispose aborts it.
-                if (_eventDisplatchThread == null || !_eventDisplatchThread.IsAlive)
+                if (_eventDispatchThread == null || !_eventDispatchThread.IsAlive)
                 {
                     // Create and start event dispatching thread.
-                    _eventDisplatchThread = new Thread(new ThreadStart(RunEventDispatch));
+                    _eventDispatchThread = new Thread(new ThreadStart(RunEventDispatch));
                     _eventDispatchEvent = new AutoResetEvent(false);
-                    _eventDisplatchThread.Start();
+                    _eventDispatchThread.Start();
                 }
 
                 // Add the event item to the buffering queue.
@@ -79,7 +79,7 @@ namespace Teldalia.Common.EventSystem
         {
             List<BufferedEventArg> newEventQueue = new List<BufferedEventArg>();
 
-            while (_eventDisplatchThread.IsAlive)
+            while (_eventDispatchThread.IsAlive)
             {
                 if (_eventDispatchEvent.WaitOne())
                 {
@@ -373,9 +373,9 @@ namespace Teldalia.Common.EventSystem
                 if (!_disposed)
                 {
                     _disposed = true;                    
-                    if (_eventDisplatchThread != null && _eventDisplatchThread.IsAlive)
+                    if (_eventDispatchThread != null && _eventDispatchThread.IsAlive)
                     {
-                        _eventDisplatchThread.Abort();
+                        _eventDispatchThread.Abort();
                     }
                 }
             }            
