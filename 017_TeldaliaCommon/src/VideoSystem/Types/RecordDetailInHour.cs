@@ -23,7 +23,7 @@ namespace Teldalia.Common.VideoSystem.Types
         private DateTime _lastTime;
         private BasicTypes.TimeResolution _summaryType = BasicTypes.TimeResolution.PerSecond;
 
-        private bool _isSetedFirstLastTime;
+        private bool _isFirstLastTimeSet;
 
         private int _totalFileCount;
         private int _totalFrameCount;
@@ -128,9 +128,9 @@ namespace Teldalia.Common.VideoSystem.Types
             tmpStart = recordInfoStartTime.ToUniversalTime();
             tmpEnd = recordInfo.GetEndOfTime().ToUniversalTime();
             
-            if (!_isSetedFirstLastTime)
+            if (!_isFirstLastTimeSet)
             {
-                _isSetedFirstLastTime = true;
+                _isFirstLastTimeSet = true;
 
                 _firstTime = tmpStart;
                 _lastTime = tmpEnd;
