@@ -167,12 +167,12 @@ namespace Teldalia.Common.Client
         // Subscribe and unsubscribe under a lock on this instance; raising the event takes no
         // lock.
         lock (this)
-          this.nextRadarEventHandler = (EventHandler)Delegate.Combine((Delegate)this.nextRadarEventHandler, (Delegate)value);
+          this.nextRadarEventHandler = (EventHandler)Delegate.Combine(this.nextRadarEventHandler, value);
       }
       remove
       {
         lock (this)
-          this.nextRadarEventHandler = (EventHandler)Delegate.Remove((Delegate)this.nextRadarEventHandler, (Delegate)value);
+          this.nextRadarEventHandler = (EventHandler)Delegate.Remove(this.nextRadarEventHandler, value);
       }
     }
 
