@@ -6,6 +6,6 @@ namespace Teldalia.Common.Protocols.Export
 
     public class ExportDefinedTypes
     {
-        public static readonly uint ProtocolVersion = Convert.ToUInt32(Utilities.MakeLong((long) 0L, (long) 1L));
+        public static readonly uint ProtocolVersion = Convert.ToUInt32(Utilities.MakeLong(0L, 1L));
     }
 }
