@@ -235,58 +235,58 @@ namespace Teldalia.Common.Protocols.Export
                 }
                 case Command.RequestFile:
                 {
-                    NormalResponseData data2 = new NormalResponseData(dataPart);
-                    if (!data2.Result)
+                    NormalResponseData requestResponse = new NormalResponseData(dataPart);
+                    if (!requestResponse.Result)
                     {
                         lock (this.dicSaveFileInformations)
                         {
-                            this.dicSaveFileInformations.Remove(data2.ResultCode);
+                            this.dicSaveFileInformations.Remove(requestResponse.ResultCode);
                         }
-                        this.OnRequestTransmissionFailed(new TransmissionEventArgs(data2.ResultCode));
+                        this.OnRequestTransmissionFailed(new TransmissionEventArgs(requestResponse.ResultCode));
                         return true;
                     }
                     lock (this.dicSaveFileInformations)
                     {
-                        this.dicSaveFileInformations[data2.ResultCode].FileOpen();
+                        this.dicSaveFileInformations[requestResponse.ResultCode].FileOpen();
                     }
                     return true;
                 }
                 case Command.TransferFile:
                 {
-                    TransferFileData data3 = new TransferFileData(dataPart);
+                    TransferFileData transferData = new TransferFileData(dataPart);
                     lock (this.dicSaveFileInformations)
                     {
-                        if (!this.dicSaveFileInformations.ContainsKey(data3.RequestID))
+                        if (!this.dicSaveFileInformations.ContainsKey(transferData.RequestID))
                         {
                             return true;
                         }
-                        this.dicSaveFileInformations[data3.RequestID].FileWrite(data3.FileData, 0, data3.FileDataSize);
+                        this.dicSaveFileInformations[transferData.RequestID].FileWrite(transferData.FileData, 0, transferData.FileDataSize);
                     }
-                    this.OnFileDownloading(new TransmissionEventArgs(data3.RequestID, data3.FileDataSize));
+                    this.OnFileDownloading(new TransmissionEventArgs(transferData.RequestID, transferData.FileDataSize));
                     return true;
                 }
                 case Command.TransferComplete:
                 {
-                    NormalResponseData data4 = new NormalResponseData(dataPart);
+                    NormalResponseData completeResponse = new NormalResponseData(dataPart);
                     if (this.useSaveThread)
                     {
                         lock (this.fileSaveList)
                         {
-                            this.fileSaveList.Add(data4.ResultCode);
+                            this.fileSaveList.Add(completeResponse.ResultCode);
                         }
                     }
                     else
                     {
                         lock (this.dicSaveFileInformations)
                         {
-                            if (this.dicSaveFileInformations.ContainsKey(data4.ResultCode))
+                            if (this.dicSaveFileInformations.ContainsKey(completeResponse.ResultCode))
                             {
-                                this.dicSaveFileInformations[data4.ResultCode].FileClose();
-                                this.dicSaveFileInformations.Remove(data4.ResultCode);
+                                this.dicSaveFileInformations[completeResponse.ResultCode].FileClose();
+                                this.dicSaveFileInformations.Remove(completeResponse.ResultCode);
                             }
                         }
                     }
-                    this.OnFileTransmissionCompleted(new TransmissionCompleteEventArgs(data4.ResultCode, data4.Result));
+                    this.OnFileTransmissionCompleted(new TransmissionCompleteEventArgs(completeResponse.ResultCode, completeResponse.Result));
                     return true;
                 }
             }
