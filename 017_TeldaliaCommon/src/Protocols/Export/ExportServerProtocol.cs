@@ -101,11 +101,11 @@ namespace Teldalia.Common.Protocols.Export
                 using (FileStream stream = srcStream = File.Open(argument.ConvertFilePathToString(), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     srcStream.Seek(argument.FilePosition, SeekOrigin.Begin);
-                    string applicationSettingByName = GlobalProperties.GetApplicationSettingByName("ExportPacketSize");
+                    string packetSizeSetting = GlobalProperties.GetApplicationSettingByName("ExportPacketSize");
                     int packetSize = 0x1000;
                     try
                     {
-                        packetSize = Convert.ToInt32(applicationSettingByName);
+                        packetSize = Convert.ToInt32(packetSizeSetting);
                     }
                     catch
                     {
