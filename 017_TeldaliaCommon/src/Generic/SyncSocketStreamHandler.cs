@@ -220,7 +220,7 @@ namespace Teldalia.Common.Generic
                         totalReadSize += readSize;
                     }
 
-                    if (!socketProtocol.ProcessReceviedData(headerData, dataBuffer))
+                    if (!socketProtocol.ProcessReceivedData(headerData, dataBuffer))
                     {
                         break;
                     }

@@ -20,7 +20,7 @@ namespace Teldalia.Common.Interfaces
         bool IsValidHeader(byte[] headerPart);
         bool IsMaintenanceData(byte[] headerPart);
         int GetDataSize(byte[] headerPart);
-        bool ProcessReceviedData(byte[] headerPart, byte[] dataPart);
+        bool ProcessReceivedData(byte[] headerPart, byte[] dataPart);
     }
 
     /// <summary>

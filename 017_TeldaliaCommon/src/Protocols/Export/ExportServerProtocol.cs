@@ -205,7 +205,7 @@ namespace Teldalia.Common.Protocols.Export
             return header.DataSize;
         }
 
-        bool ITCPProtocol.ProcessReceviedData(byte[] headerPart, byte[] dataPart)
+        bool ITCPProtocol.ProcessReceivedData(byte[] headerPart, byte[] dataPart)
         {
             this.lastAliveTime = DateTime.Now;
             CommandHeader commandHeader = new CommandHeader(headerPart);
