@@ -738,14 +738,14 @@ namespace Teldalia.Common.VideoSystem.Services {
       inputParam.Dispose();
       return result;
     }
-    public CommandResult QueueWorkItemToTask(int sessionID, int taskID, TaskCommandID taskCommandID, string taskParameters, TaskPriority priolity, Guid workItemGUID) {
+    public CommandResult QueueWorkItemToTask(int sessionID, int taskID, TaskCommandID taskCommandID, string taskParameters, TaskPriority priority, Guid workItemGUID) {
       IVideoParameters inputParam = teldaliaCore.CreateParameter();
       inputParam.SetValue("SessionID", sessionID);
       inputParam.SetValue("TaskID", taskID);
       inputParam.SetValue("TaskCommandID", (int) taskCommandID);
       inputParam.SetValue("TaskParameters", taskParameters);
       // The key is spelled "Priolity" and is sent under that exact name.
-      inputParam.SetValue("Priolity", (int) priolity);
+      inputParam.SetValue("Priolity", (int) priority);
       inputParam.SetValue("WorkItemID", workItemGUID.ToString("B"));
 
       CommandResult result = ControlService(0, CommandIDs.QueueWorkItemToTask, inputParam);
@@ -768,17 +768,17 @@ namespace Teldalia.Common.VideoSystem.Services {
     /// The condition object is serialized to an XML string and queued as a QuerySnapshot work item.
     /// The record detail and summary tasks below do the same with their own command IDs.
     /// </summary>
-    public CommandResult StartShapshotTask(int sessionID, int taskID, QuerySnapshotCondition condition, TaskPriority priolity, Guid workItemGUID) {
-      return this.QueueWorkItemToTask(sessionID, taskID, TaskCommandID.QuerySnapshot, Generic.XmlUtilites.SerializeToString(condition), priolity, workItemGUID);
+    public CommandResult StartShapshotTask(int sessionID, int taskID, QuerySnapshotCondition condition, TaskPriority priority, Guid workItemGUID) {
+      return this.QueueWorkItemToTask(sessionID, taskID, TaskCommandID.QuerySnapshot, Generic.XmlUtilites.SerializeToString(condition), priority, workItemGUID);
     }
-    public CommandResult StartRecordDetailTask(int sessionID, int taskID, QueryRecordDetailCondition condition, TaskPriority priolity, Guid workItemGUID) {
-      return this.QueueWorkItemToTask(sessionID, taskID, TaskCommandID.QueryRecordDetail, Generic.XmlUtilites.SerializeToString(condition), priolity, workItemGUID);
+    public CommandResult StartRecordDetailTask(int sessionID, int taskID, QueryRecordDetailCondition condition, TaskPriority priority, Guid workItemGUID) {
+      return this.QueueWorkItemToTask(sessionID, taskID, TaskCommandID.QueryRecordDetail, Generic.XmlUtilites.SerializeToString(condition), priority, workItemGUID);
     }
     #endregion
 
     #region [Query Record Summary]
-    public CommandResult StartRecordSummaryTask(int sessionID, int taskID, QueryRecordSummaryCondition condition, TaskPriority priolity, Guid workItemGUID) {
-      return this.QueueWorkItemToTask(sessionID, taskID, TaskCommandID.QueryRecordSummary, Generic.XmlUtilites.SerializeToString(condition), priolity, workItemGUID);
+    public CommandResult StartRecordSummaryTask(int sessionID, int taskID, QueryRecordSummaryCondition condition, TaskPriority priority, Guid workItemGUID) {
+      return this.QueueWorkItemToTask(sessionID, taskID, TaskCommandID.QueryRecordSummary, Generic.XmlUtilites.SerializeToString(condition), priority, workItemGUID);
     }
     #endregion
 
