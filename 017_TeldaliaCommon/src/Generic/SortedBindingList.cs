@@ -1475,13 +1475,13 @@ namespace Teldalia.Common.Generic
 			public LockListEvents(SortedBindingList<U> list) : this(list, false, false, false)
 			{
 			}
-			public LockListEvents(SortedBindingList<U> list, bool listChnaged, bool itemChanged, bool listTracking)
+			public LockListEvents(SortedBindingList<U> list, bool listChanged, bool itemChanged, bool listTracking)
 			{
 				_bindingList = list;
 				_isEnabledListChanged = list.RaiseListChangedEvents;
 				_isEnabledListItemChanged = list.ChangeNotificationEnabled;
 				_IsEnabledListTrack = list.ListChangeTrackingEnabled;
-				list.RaiseListChangedEvents = listChnaged;
+				list.RaiseListChangedEvents = listChanged;
 				list.EnableChangeNotification(itemChanged);
 				list.EnableListChangeTracking(listTracking);
 			}
