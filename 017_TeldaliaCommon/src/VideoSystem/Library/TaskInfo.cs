@@ -120,35 +120,35 @@ namespace Teldalia.Common.VideoSystem.Library
                 DateTime todayUtc = DateTime.UtcNow.Date;
                 foreach (int deviceID in deviceList)
                 {
-                    List<DateTime> cureentDevice_RequestingDatesList = null;
-                    List<DateTime> cureentDevice_CompletedDatesList = null;
+                    List<DateTime> currentDevice_RequestingDatesList = null;
+                    List<DateTime> currentDevice_CompletedDatesList = null;
 
                     if (_requestingDatesListForDevice.ContainsKey(deviceID))
                     {
-                        cureentDevice_RequestingDatesList = _requestingDatesListForDevice[deviceID];
+                        currentDevice_RequestingDatesList = _requestingDatesListForDevice[deviceID];
                     }
                     else
                     {
-                        cureentDevice_RequestingDatesList = new List<DateTime>();
-                        _requestingDatesListForDevice.Add(deviceID, cureentDevice_RequestingDatesList);
+                        currentDevice_RequestingDatesList = new List<DateTime>();
+                        _requestingDatesListForDevice.Add(deviceID, currentDevice_RequestingDatesList);
                     }
 
                     if (_completedDatesListForDevice.ContainsKey(deviceID))
                     {
-                        cureentDevice_CompletedDatesList = _completedDatesListForDevice[deviceID];
+                        currentDevice_CompletedDatesList = _completedDatesListForDevice[deviceID];
                     }
 
                     try
                     {
                         // A device with no pending and no completed days joins the full-range
                         // query, and all its days are marked as requested.
-                        if (cureentDevice_RequestingDatesList.Count <= 0 && cureentDevice_CompletedDatesList == null)
+                        if (currentDevice_RequestingDatesList.Count <= 0 && currentDevice_CompletedDatesList == null)
                         {
                             newTaskCondition2.AddDevice(deviceID);
 
                             foreach (DateTime requestDate in conditionDateList)
                             {
-                                cureentDevice_RequestingDatesList.Add(requestDate);
+                                currentDevice_RequestingDatesList.Add(requestDate);
                             }
                         }
                         else
@@ -157,8 +157,8 @@ namespace Teldalia.Common.VideoSystem.Library
                             {
                                 // Days already requested or completed are added to the caller's
                                 // ignoreList, with no duplicates, and get no new query.
-                                if (cureentDevice_RequestingDatesList.Contains(requestDate) == true ||
-                                        (cureentDevice_CompletedDatesList != null && cureentDevice_CompletedDatesList.Contains(requestDate) == true))
+                                if (currentDevice_RequestingDatesList.Contains(requestDate) == true ||
+                                        (currentDevice_CompletedDatesList != null && currentDevice_CompletedDatesList.Contains(requestDate) == true))
                                 {
                                     if (ignoreList.ContainsKey(deviceID))
                                     {
@@ -201,9 +201,9 @@ namespace Teldalia.Common.VideoSystem.Library
                                 }
 
 
-                                if (!cureentDevice_RequestingDatesList.Contains(requestDate) && requestDate <= nowUtc + TimeSpan.FromMinutes(10))
+                                if (!currentDevice_RequestingDatesList.Contains(requestDate) && requestDate <= nowUtc + TimeSpan.FromMinutes(10))
                                 {
-                                    cureentDevice_RequestingDatesList.Add(requestDate);
+                                    currentDevice_RequestingDatesList.Add(requestDate);
                                 }
                             }
                         }
@@ -212,7 +212,7 @@ namespace Teldalia.Common.VideoSystem.Library
                     {
                         // Drops an empty pending list so that the device counts as new on the next
                         // call.
-                        if (cureentDevice_RequestingDatesList.Count == 0)
+                        if (currentDevice_RequestingDatesList.Count == 0)
                         {
                             _requestingDatesListForDevice.Remove(deviceID);
                         }
