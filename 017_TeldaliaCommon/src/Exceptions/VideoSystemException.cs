@@ -28,10 +28,10 @@ namespace Teldalia.Common.Exceptions
         public string CommandName { get { return CoreService.GetCommandName(ServiceID, CommandID); } }
 
 
-        public VideoSystemException(VideoSystemExceptionCode exeptionCode, int serviceID, int commandID)
-            : base(SeverityLevel.Information, LoggingLevel.Production, "VideoService", GetExceptionMessage(exeptionCode,serviceID, commandID) )
+        public VideoSystemException(VideoSystemExceptionCode exceptionCode, int serviceID, int commandID)
+            : base(SeverityLevel.Information, LoggingLevel.Production, "VideoService", GetExceptionMessage(exceptionCode,serviceID, commandID) )
         {
-            ExceptionCode = exeptionCode;
+            ExceptionCode = exceptionCode;
             ServiceID = serviceID;
             CommandID = commandID;
         }
@@ -40,10 +40,10 @@ namespace Teldalia.Common.Exceptions
         /// The extra text is appended in brackets, e.g. "Request Command=X, Message=Session not
         /// found. [ detail ]".
         /// </summary>
-        public VideoSystemException(VideoSystemExceptionCode exeptionCode, string message, int serviceID, int commandID)
-            : base(SeverityLevel.Information, LoggingLevel.Production, "VideoService", string.Format("{0} [ {1} ]", GetExceptionMessage(exeptionCode, serviceID, commandID),message) )
+        public VideoSystemException(VideoSystemExceptionCode exceptionCode, string message, int serviceID, int commandID)
+            : base(SeverityLevel.Information, LoggingLevel.Production, "VideoService", string.Format("{0} [ {1} ]", GetExceptionMessage(exceptionCode, serviceID, commandID),message) )
         {
-            ExceptionCode = exeptionCode;
+            ExceptionCode = exceptionCode;
             ServiceID = serviceID;
             CommandID = commandID;
         }
@@ -77,12 +77,12 @@ namespace Teldalia.Common.Exceptions
 
 
 
-        private static string GetExceptionMessage(VideoSystemExceptionCode ExeptionCode, int ServiceID, int CommandID)
+        private static string GetExceptionMessage(VideoSystemExceptionCode exceptionCode, int ServiceID, int CommandID)
         {
             // Codes without a case below keep this text.
             string Message = "Unknown error type";
 
-            switch (ExeptionCode)
+            switch (exceptionCode)
             {
                 case VideoSystemExceptionCode.GeneralCommandFail:
                     Message = "General command fail.";
