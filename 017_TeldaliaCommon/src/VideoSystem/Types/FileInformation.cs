@@ -81,15 +81,15 @@ namespace Teldalia.Common.VideoSystem.Types
 		/// <param name="id">ID.</param>
 		/// <param name="dirName">DiretoryName.</param>
 		/// <param name="file">FileName.</param>
-		/// <param name="extenstion">FileExtenstion.</param>
+		/// <param name="extension">FileExtenstion.</param>
 		/// <param name="length">FileLength.</param>
 		/// <param name="creationTimeUtc">CreationFileTimeUtc.</param>
-		public FileInformation(int id, string dirName, string file, string extenstion, long length, DateTime creationTimeUtc, int channelnum) : this()
+		public FileInformation(int id, string dirName, string file, string extension, long length, DateTime creationTimeUtc, int channelnum) : this()
 		{
 			this.deviceID = id;
 			this.directoryName = dirName;
 			this.fileName = file;
-			this.fileExtenstion = extenstion;
+			this.fileExtenstion = extension;
 			this.fileLength = length;
 			this.creationFileTimeUtc = creationTimeUtc;
 			this.channelNum = channelnum;
