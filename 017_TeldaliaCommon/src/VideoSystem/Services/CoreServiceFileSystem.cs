@@ -268,7 +268,7 @@ namespace Teldalia.Common.VideoSystem.Services
         }
 
         public CommandResult AddRecordingSpace(int FileSystemID, int StorageID, int SpaceID, int RecordingQuota,
-                                                    List<int> AssosiatedDevices, BasicTypes.QuataDeviceOption IncludeOption)
+                                                    List<int> AssociatedDevices, BasicTypes.QuataDeviceOption IncludeOption)
         {
             // Set input parameters
             IVideoParameters inputParam = teldaliaCore.CreateParameter();
@@ -281,14 +281,14 @@ namespace Teldalia.Common.VideoSystem.Services
             // Option.
             inputParam.SetValue("IncludeOption", (int)IncludeOption);
 
-            string assosiatedDeviceList = "";
+            string associatedDeviceList = "";
 
-            // A null AssosiatedDevices throws here, before any command is sent.
-            foreach (int DeviceID in AssosiatedDevices)
+            // A null AssociatedDevices throws here, before any command is sent.
+            foreach (int DeviceID in AssociatedDevices)
             {
-                assosiatedDeviceList += DeviceID.ToString() + ";";
+                associatedDeviceList += DeviceID.ToString() + ";";
             }
-            inputParam.SetValue("AssosiatedDevices", assosiatedDeviceList);
+            inputParam.SetValue("AssosiatedDevices", associatedDeviceList);
 
             return ControlService(0, CommandIDs.AddRecordSpace, inputParam);
         }
