@@ -274,7 +274,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     VideoAdapterCOM.Instance.OnResult += new VideoAdapterCOM.OnAsyncResultHandler(Instance_OnResult);
                     // The adapter is set and its events hooked before StartService, so no early
                     // core event or result is lost.
-                    VideoCore.SetAdpater(VideoAdapterCOM.Instance);
+                    VideoCore.SetAdapter(VideoAdapterCOM.Instance);
                     VideoCore.Core.StartService(null);
                     VideoCore.Core.EnableLibraryDebug(Settings.Default.IsDebugLibrary);
                     _securityToken = VideoCore.Core.LogonToLocalSystem();

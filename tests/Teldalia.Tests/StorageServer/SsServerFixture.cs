@@ -227,7 +227,7 @@ namespace Teldalia.Tests.StorageServer
         {
             if (videoCoreStarted)
                 return;
-            VideoCore.SetAdpater(VideoAdapterCOM.Instance);
+            VideoCore.SetAdapter(VideoAdapterCOM.Instance);
             VideoCore.Core.StartService(null);
             VideoCore.Device.StartService();
             VideoCore.Streaming.StartService();

@@ -1,7 +1,7 @@
 namespace Teldalia.Common.VideoSystem.Library
 {
     /// <summary>
-    /// Process-wide service singletons; SetAdpater must be called before any service command, since
+    /// Process-wide service singletons; SetAdapter must be called before any service command, since
     /// each service calls straight through teldaliaCore.
     /// </summary>
     public static class VideoCore
@@ -37,17 +37,17 @@ namespace Teldalia.Common.VideoSystem.Library
         /// <summary>
         /// Assign the video system adapter
         /// </summary>
-        /// <param name="Adpater">Instance of the video system adapter</param>
-        public static void SetAdpater(Teldalia.Common.VideoSystem.Interfaces.IVideoAdapter Adpater)
+        /// <param name="adapter">Instance of the video system adapter</param>
+        public static void SetAdapter(Teldalia.Common.VideoSystem.Interfaces.IVideoAdapter adapter)
         {
             // Every service gets the same adapter instance; a service left unassigned would throw
             // on its first command.
-            Core.teldaliaCore = Adpater;
-            Device.teldaliaCore = Adpater;
-            Display.teldaliaCore = Adpater;
-            Streaming.teldaliaCore = Adpater;
-            Server.teldaliaCore = Adpater;
-            FileSystem.teldaliaCore = Adpater;
+            Core.teldaliaCore = adapter;
+            Device.teldaliaCore = adapter;
+            Display.teldaliaCore = adapter;
+            Streaming.teldaliaCore = adapter;
+            Server.teldaliaCore = adapter;
+            FileSystem.teldaliaCore = adapter;
         }
 
         /// <summary>
