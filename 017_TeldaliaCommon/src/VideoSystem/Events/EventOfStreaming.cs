@@ -179,10 +179,10 @@ namespace Teldalia.Common.VideoSystem.Events
             public StreamTimeChanged(IVideoParameters parameters)
             {
                 SessionID = parameters.GetAsInteger("SessionID");
-                string str = parameters.GetAsString("Time");
+                string timeText = parameters.GetAsString("Time");
                 // One "Time" string yields the stream time plus server time, kind and time zone
                 // bias through the out fields.
-                StreamTime = BasicTypes.StringToDateTime(str, out ServerTime, out DateTimeKind, out TimeZoneBias);
+                StreamTime = BasicTypes.StringToDateTime(timeText, out ServerTime, out DateTimeKind, out TimeZoneBias);
                 // The value is narrowed to a byte before the enum cast, so only its low 8 bits
                 // count; 258 becomes 2.
                 PlayCommand = (BasicTypes.PlayCommand)((byte)parameters.GetAsInteger("PlayCommand"));
