@@ -20,14 +20,14 @@ namespace Teldalia.Common.VideoSystem.Types
         {
             get
             {
-                string str = "";
+                string text = "";
                 foreach (DateTime t in RecordTimes)
                 {
                     // Each time becomes six digits plus a separator, e.g. 09:05:30 gives
                     // "090530;". The date and any fraction of a second are dropped.
-                    str += t.ToString("HHmmss") + ";";
+                    text += t.ToString("HHmmss") + ";";
                 }
-                return str;
+                return text;
             }
             set
             {
