@@ -137,17 +137,17 @@ namespace Teldalia.Common.VideoSystem.Types
 					return String.Empty;
 				else
 				{
-					string str = Win32.GetErrorMessage(LastDiskIOErrorCode);
+					string message = Win32.GetErrorMessage(LastDiskIOErrorCode);
 					// Walks back from the end to trim trailing control characters such as line
 					// breaks. A message made only of control characters becomes empty.
-					int i = str.Length - 1;
+					int i = message.Length - 1;
 					for (; i >= 0; i--)
 					{
-						if (Char.IsControl(str, i) == false)
+						if (Char.IsControl(message, i) == false)
 							break;
 					}
 
-					return str.Substring(0, i + 1);
+					return message.Substring(0, i + 1);
 				}
 			}
 		}
