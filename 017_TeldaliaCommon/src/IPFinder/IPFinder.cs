@@ -1021,10 +1021,10 @@ namespace Teldalia.Common.IPFinder
             /// </summary>
             private string ConvertToString(byte[] data)
             {
-                string str = Encoding.ASCII.GetString(data).Trim();
-                int index = str.IndexOf('\0');
-                if (index < 0) return str;
-                return str.Substring(0, index);
+                string text = Encoding.ASCII.GetString(data).Trim();
+                int index = text.IndexOf('\0');
+                if (index < 0) return text;
+                return text.Substring(0, index);
             }
         }
 
