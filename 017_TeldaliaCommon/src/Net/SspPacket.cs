@@ -77,8 +77,8 @@ namespace Teldalia.Common.Net
             crcBytes.AddRange(HeaderBytes);
             crcBytes.AddRange(dataBuffer);
             crcChecksum = (short)CRC_CCITT_16.GetCRC16String(crcBytes.ToArray(), crcBytes.Count);
-            int tmp = reader.ReadInt16();
-            isCrcVerified = (tmp == crcChecksum);
+            int receivedChecksum = reader.ReadInt16();
+            isCrcVerified = (receivedChecksum == crcChecksum);
         }
 
         #region Properties
