@@ -163,7 +163,7 @@ namespace Teldalia.Common.Data
 
         public int AddEntity<T>(T entityToAdd) where T : TeldaliaBase
         {
-            int newID = ((IDataStore)remoteData).AddEntity(entityToAdd);
+            int newID = remoteData.AddEntity(entityToAdd);
             if (entityToAdd.ID != newID)
                 entityToAdd.ID = newID;
             return newID;
@@ -171,7 +171,7 @@ namespace Teldalia.Common.Data
 
         public int AddEntity<T>(T entityToAdd, int transID) where T : TeldaliaBase
         {
-            int newID = ((IRemoteTransactionalDataStore)remoteData).AddEntityTrans(entityToAdd, transID);
+            int newID = remoteData.AddEntityTrans(entityToAdd, transID);
             if (entityToAdd.ID != newID)
                 entityToAdd.ID = newID;
             return newID;
@@ -179,39 +179,39 @@ namespace Teldalia.Common.Data
 
         public void DeleteEntity<T>(int entityID) where T : TeldaliaBase
         {
-            ((IDataStore)remoteData).DeleteEntity<T>(entityID);
+            remoteData.DeleteEntity<T>(entityID);
         }
 
         public void DeleteEntity<T>(int entityID, int transID) where T : TeldaliaBase
         {
-            ((IRemoteTransactionalDataStore)remoteData).DeleteEntityTrans<T>(entityID, transID);
+            remoteData.DeleteEntityTrans<T>(entityID, transID);
         }
 
         public void DeleteEntity<T>(int entityID, bool useCascadingDeletes) where T : TeldaliaBase
         {
-            ((IDataStore)remoteData).DeleteEntity<T>(entityID, useCascadingDeletes);
+            remoteData.DeleteEntity<T>(entityID, useCascadingDeletes);
         }
 
         public void DeleteEntity<T>(int entityID, int transID, bool useCascadingDeletion) where T : TeldaliaBase
         {
-            ((IRemoteTransactionalDataStore)remoteData).DeleteEntityTrans<T>(entityID, transID, useCascadingDeletion);
+            remoteData.DeleteEntityTrans<T>(entityID, transID, useCascadingDeletion);
         }
 
         public void UpdateEntity<T>(T entityToUpdate) where T : TeldaliaBase
         {
-            ((IDataStore)remoteData).UpdateEntity(entityToUpdate);
+            remoteData.UpdateEntity(entityToUpdate);
         }
 
         public void UpdateEntity<T>(T entityToUpdate, int transID) where T : TeldaliaBase
         {
-            ((IRemoteTransactionalDataStore)remoteData).UpdateEntityTrans(entityToUpdate, transID);
+            remoteData.UpdateEntityTrans(entityToUpdate, transID);
         }
 
         public void UpdateEntityField<T>(int entityID, EntityField field, object value) where T : TeldaliaBase
         {
             if (Teldalia.Common.Generic.Remoting.GetServiceVersion(remoteData) < 1.1)
             {
-                ((IDataStore)remoteData).UpdateEntityField<T>(entityID, field, value);
+                remoteData.UpdateEntityField<T>(entityID, field, value);
             }
             else
             {
@@ -224,17 +224,17 @@ namespace Teldalia.Common.Data
         {
             if (Teldalia.Common.Generic.Remoting.GetServiceVersion(remoteData) < 1.1)
             {
-                ((IRemoteTransactionalDataStore)remoteData).UpdateEntityFieldTrans<T>(entityID, field, value, transID);
+                remoteData.UpdateEntityFieldTrans<T>(entityID, field, value, transID);
             }
             else
             {
-                ((IRemoteTransactionalDataStore)remoteData).UpdateEntityFieldTrans<T>(entityID, field.ToString(), value, transID);
+                remoteData.UpdateEntityFieldTrans<T>(entityID, field.ToString(), value, transID);
             }
         }
 
         public SortedBindingList<T> GetEntityList<T>() where T : TeldaliaBase
         {
-            return ((IDataStore)remoteData).GetEntityList<T>();
+            return remoteData.GetEntityList<T>();
         }
 
         public ISortedBindingList GetEntityListByType(EntityType entityType)
@@ -264,17 +264,17 @@ namespace Teldalia.Common.Data
 
         public T FindEntityByID<T>(int id) where T : TeldaliaBase
         {
-            return ((IDataStore)remoteData).FindEntityByID<T>(id);
+            return remoteData.FindEntityByID<T>(id);
         }
 
         public T FindEntityInDB<T>(int id) where T : TeldaliaBase
         {
-            return ((IDataStore)remoteData).FindEntityInDB<T>(id);
+            return remoteData.FindEntityInDB<T>(id);
         }
 
         public T FindEntity<T>(string propertyName, object criteria) where T : TeldaliaBase
         {
-            return ((IDataStore)remoteData).FindEntity<T>(propertyName, criteria);
+            return remoteData.FindEntity<T>(propertyName, criteria);
         }
 
         public CacheDataset GetDataDictionary(bool includeStateData)
@@ -286,7 +286,7 @@ namespace Teldalia.Common.Data
         {
             if (Teldalia.Common.Generic.Remoting.GetServiceVersion(remoteData) < 1.1)
             {
-                return ((IDataStore)remoteData).GetFilteredEntityList<T>(filterCriteria, sortDirection, sortField);
+                return remoteData.GetFilteredEntityList<T>(filterCriteria, sortDirection, sortField);
             }
             else
             {
@@ -298,7 +298,7 @@ namespace Teldalia.Common.Data
         {
             if (Teldalia.Common.Generic.Remoting.GetServiceVersion(remoteData) < 1.1)
             {
-                return ((IDataStore)remoteData).GetFilteredEntityList<T>(filterCriteria, sortDirection, sortField, pageSize, pageIndex, out totalCount, out maxID, ref joinedLists);
+                return remoteData.GetFilteredEntityList<T>(filterCriteria, sortDirection, sortField, pageSize, pageIndex, out totalCount, out maxID, ref joinedLists);
             }
             else
             {
