@@ -838,7 +838,7 @@ namespace Teldalia.Common.Logs
 
             // Each call opens its own connection and closes it in finally, so no connection is
             // shared between calls.
-            using (DbConnection conn = ((ISqlProvider)sqlAdapter).CreateDbConnection())
+            using (DbConnection conn = sqlAdapter.CreateDbConnection())
             {
                 try
                 {
@@ -896,7 +896,7 @@ namespace Teldalia.Common.Logs
             if (!PrepareSearch())
                 return new List<Int32>();
 
-            using (DbConnection conn = ((ISqlProvider)sqlAdapter).CreateDbConnection())
+            using (DbConnection conn = sqlAdapter.CreateDbConnection())
             {
                 try
                 {
@@ -956,7 +956,7 @@ namespace Teldalia.Common.Logs
             if (!PrepareSearch())
                 return new List<DateTime>();
 
-            using (DbConnection conn = ((ISqlProvider)sqlAdapter).CreateDbConnection())
+            using (DbConnection conn = sqlAdapter.CreateDbConnection())
             {
                 try
                 {
@@ -1012,7 +1012,7 @@ namespace Teldalia.Common.Logs
             if (!PrepareSearch())
                 return new List<EventLog>();
 
-            using (DbConnection conn = ((ISqlProvider)sqlAdapter).CreateDbConnection())
+            using (DbConnection conn = sqlAdapter.CreateDbConnection())
             {
                 try
                 {
@@ -1057,7 +1057,7 @@ namespace Teldalia.Common.Logs
             if (!PrepareSearch())
                 return new List<EventLog>();
 
-            using (DbConnection conn = ((ISqlProvider)sqlAdapter).CreateDbConnection())
+            using (DbConnection conn = sqlAdapter.CreateDbConnection())
             {
                 try
                 {
@@ -1114,7 +1114,7 @@ namespace Teldalia.Common.Logs
             if (!PrepareSearch())
                 return new List<EventType>();
 
-            using (DbConnection conn = ((ISqlProvider)sqlAdapter).CreateDbConnection())
+            using (DbConnection conn = sqlAdapter.CreateDbConnection())
             {
                 try
                 {
@@ -1171,7 +1171,7 @@ namespace Teldalia.Common.Logs
             if (!PrepareSearch())
                 return new List<Device>();
 
-            using (DbConnection conn = ((ISqlProvider)sqlAdapter).CreateDbConnection())
+            using (DbConnection conn = sqlAdapter.CreateDbConnection())
             {
                 try
                 {
@@ -1227,7 +1227,7 @@ namespace Teldalia.Common.Logs
             if (!PrepareSearch())
                 return new List<User>();
 
-            using (DbConnection conn = ((ISqlProvider)sqlAdapter).CreateDbConnection())
+            using (DbConnection conn = sqlAdapter.CreateDbConnection())
             {
                 try
                 {
