@@ -841,7 +841,7 @@ namespace Teldalia.Common.Logs
 
             // The adapter is cast to ISqlProvider outside the try. If the cast fails, the
             // exception reaches the caller instead of being logged.
-            using (var connection = ((ISqlProvider)this.sqlAdapter).CreateDbConnection())
+            using (var connection = this.sqlAdapter.CreateDbConnection())
             {
                 try
                 {
@@ -912,7 +912,7 @@ namespace Teldalia.Common.Logs
                 return DateTime.MinValue;
             }
 
-            using (var connection = ((ISqlProvider)this.sqlAdapter).CreateDbConnection())
+            using (var connection = this.sqlAdapter.CreateDbConnection())
             {
                 try
                 {
@@ -983,7 +983,7 @@ namespace Teldalia.Common.Logs
                 return new List<int>();
             }
 
-            using (var connection = ((ISqlProvider)this.sqlAdapter).CreateDbConnection())
+            using (var connection = this.sqlAdapter.CreateDbConnection())
             {
                 try
                 {
@@ -1056,7 +1056,7 @@ namespace Teldalia.Common.Logs
                 return new List<DateTime>();
             }
 
-            using (var connection = ((ISqlProvider)this.sqlAdapter).CreateDbConnection())
+            using (var connection = this.sqlAdapter.CreateDbConnection())
             {
                 try
                 {
@@ -1127,7 +1127,7 @@ namespace Teldalia.Common.Logs
                 return new List<EndPointLog>();
             }
 
-            using (var connection = ((ISqlProvider)this.sqlAdapter).CreateDbConnection())
+            using (var connection = this.sqlAdapter.CreateDbConnection())
             {
                 try
                 {
@@ -1176,7 +1176,7 @@ namespace Teldalia.Common.Logs
                 return new List<EndPointLog>();
             }
 
-            using (var connection = ((ISqlProvider)this.sqlAdapter).CreateDbConnection())
+            using (var connection = this.sqlAdapter.CreateDbConnection())
             {
                 try
                 {
@@ -1247,7 +1247,7 @@ namespace Teldalia.Common.Logs
                 return new List<EventType>();
             }
 
-            using (var connection = ((ISqlProvider)this.sqlAdapter).CreateDbConnection())
+            using (var connection = this.sqlAdapter.CreateDbConnection())
             {
                 try
                 {
@@ -1318,7 +1318,7 @@ namespace Teldalia.Common.Logs
                 return new List<Device>();
             }
 
-            using (var connection = ((ISqlProvider)this.sqlAdapter).CreateDbConnection())
+            using (var connection = this.sqlAdapter.CreateDbConnection())
             {
                 try
                 {
@@ -1389,7 +1389,7 @@ namespace Teldalia.Common.Logs
                 return new List<User>();
             }
 
-            using (var connection = ((ISqlProvider)this.sqlAdapter).CreateDbConnection())
+            using (var connection = this.sqlAdapter.CreateDbConnection())
             {
                 try
                 {
