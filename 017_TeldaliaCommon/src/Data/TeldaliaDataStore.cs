@@ -315,18 +315,18 @@ namespace Teldalia.Common.Data
         {
             lock (this.genericMethods)
             {
-                if (!this.genericMethods.ContainsKey((GenericMethod)method))
+                if (!this.genericMethods.ContainsKey(method))
                 {
-                    this.genericMethods.Add((GenericMethod)method, new Dictionary<Type, MethodInfo>());
+                    this.genericMethods.Add(method, new Dictionary<Type, MethodInfo>());
                 }
 
-                if (!this.genericMethods[(GenericMethod)method].ContainsKey(genericType))
+                if (!this.genericMethods[method].ContainsKey(genericType))
                 {
                     MethodInfo mi = FindGenericMethod(method.ToString(), genericType, paramTypes);
-                    this.genericMethods[(GenericMethod)method].Add(genericType, mi);
+                    this.genericMethods[method].Add(genericType, mi);
                 }
 
-                return this.genericMethods[(GenericMethod)method][genericType];
+                return this.genericMethods[method][genericType];
             }
         }
 
@@ -702,7 +702,7 @@ namespace Teldalia.Common.Data
             {
                 try
                 {
-                    SortedBindingList<T> theList = ((IDataStore)this.ds).GetEntityList<T>();
+                    SortedBindingList<T> theList = this.ds.GetEntityList<T>();
                     theList.RaiseItemCountChanged = true;
                     foreach (T entity in theList)
                     {
@@ -1333,7 +1333,7 @@ namespace Teldalia.Common.Data
         {
             // Reads from the database, not the cache. The returned entity is tied to this store
             // but is not a managed entity.
-            T entity = (ds as IDataStore).FindEntityInDB<T>(id);
+            T entity = ds.FindEntityInDB<T>(id);
             if (entity != null)
             {
                 entity.DataStore = this;
@@ -1360,14 +1360,14 @@ namespace Teldalia.Common.Data
         public SortedBindingList<T> GetFilteredEntityList<T>(EntityFilterCriteria[] filterCriteria, ListSortDirection? sortDirection, EntityField? sortField)
             where T : TeldaliaBase
         {
-            return ((IDataStore)ds).GetFilteredEntityList<T>(filterCriteria, sortDirection, sortField);
+            return ds.GetFilteredEntityList<T>(filterCriteria, sortDirection, sortField);
         }
 
         public SortedBindingList<T> GetFilteredEntityList<T>(EntityFilterCriteria[] filterCriteria, ListSortDirection? sortDirection, EntityField? sortField,
             int? pageSize, int? pageIndex, out int totalCount, out int maxID, ref Object[] joinedLists)
             where T : TeldaliaBase
         {
-            return ((IDataStore)ds).GetFilteredEntityList<T>(filterCriteria, sortDirection, sortField, pageSize, pageIndex, out totalCount, out maxID, ref joinedLists);
+            return ds.GetFilteredEntityList<T>(filterCriteria, sortDirection, sortField, pageSize, pageIndex, out totalCount, out maxID, ref joinedLists);
         }
 
         #endregion
@@ -1456,7 +1456,7 @@ namespace Teldalia.Common.Data
         {
             try
             {
-                SortedBindingList<T> theRemoteChanges = ((IDataStore)this.ds).GetEntityList<T>();
+                SortedBindingList<T> theRemoteChanges = this.ds.GetEntityList<T>();
                 SortedBindingList<T> theLocalList = GetEntityList<T>();
 
                 List<int> IDsRemaining = new List<int>();
@@ -1800,7 +1800,7 @@ namespace Teldalia.Common.Data
             if (isLogTable)
             {
                 // It's a log table. Pass through to ds, inform subscribers if transID <= 0;
-                int entityID = ((ITransactionalDataStore)ds).AddEntity<T>(entityToAdd, transID);
+                int entityID = ds.AddEntity<T>(entityToAdd, transID);
                 if (transID > 0)
                 {
                     List<ChangedStackItem<T>> changeList = GetTransChangeList<T>(transID);
@@ -1817,7 +1817,7 @@ namespace Teldalia.Common.Data
             // normal
             lock (dataChangeLockObj)
             {
-                ((ITransactionalDataStore)ds).AddEntity<T>(entityToAdd, transID);
+                ds.AddEntity<T>(entityToAdd, transID);
 
                 // The data service is expected to write the new ID back into entityToAdd. A
                 // negative ID after the call is treated as a failed insert.
@@ -1912,7 +1912,7 @@ namespace Teldalia.Common.Data
                         // change list and the delete event.
                         dbEntity = FindEntityInDB<T>(entityID);
                     }
-                    ((ITransactionalDataStore)ds).DeleteEntity<T>(entityID, transID, false);
+                    ds.DeleteEntity<T>(entityID, transID, false);
                     // The local lookup happens after the data-service delete. Outside a
                     // transaction the cached instance is removed right away. Inside one it is only
                     // recorded and stays in the list until commit.
@@ -2145,7 +2145,7 @@ namespace Teldalia.Common.Data
                     // below.
                     if (entityToUpdate == localT)
                     {
-                        localT = (ds as IDataStore).FindEntityByID<T>(entityToUpdate.ID);
+                        localT = ds.FindEntityByID<T>(entityToUpdate.ID);
                     }
 
                     if (localT == null)
@@ -2165,7 +2165,7 @@ namespace Teldalia.Common.Data
                         }
                     }
 
-                    ((ITransactionalDataStore)ds).UpdateEntity<T>(entityToUpdate, transID);
+                    ds.UpdateEntity<T>(entityToUpdate, transID);
 
                     // Inside a transaction the cache is left as it is. A clone is recorded, and
                     // the cached list is changed and the event raised only when the transaction
@@ -2210,7 +2210,7 @@ namespace Teldalia.Common.Data
                 entityToUpdate.ResetChangeFlags();
                 entityToUpdate.ResetRelatedRefreshTimes();
 
-                ((ITransactionalDataStore)ds).UpdateEntity<T>(entityToUpdate, transID);
+                ds.UpdateEntity<T>(entityToUpdate, transID);
 
 
                 if (transID > 0)
@@ -2291,7 +2291,7 @@ namespace Teldalia.Common.Data
                     // the value the cache held before this call.
                     fieldValueChange.OldValue = oldValue;
 
-                    ((ITransactionalDataStore)ds).UpdateEntityField<T>(entityID, field, value, transID);
+                    ds.UpdateEntityField<T>(entityID, field, value, transID);
 
                     if (transID > 0)
                     {
@@ -2329,7 +2329,7 @@ namespace Teldalia.Common.Data
             else  // No registration in memory as it is too huge!!
             {
 
-                ((ITransactionalDataStore)ds).UpdateEntityField<T>(entityID, field, value, transID);
+                ds.UpdateEntityField<T>(entityID, field, value, transID);
                 // Log rows are re-read after the update to get the full row. If the read finds
                 // nothing, neither a change record nor an event follows.
                 T localT = FindEntityInDB<T>(entityID);
