@@ -58,7 +58,7 @@ namespace Teldalia.Common.Data
             D s = Activator.CreateInstance<D>();
             s.Attribute = attrib;
             s.Value = value;
-            ((IDataStore)data).AddEntity<D>(s);
+            data.AddEntity<D>(s);
         }
 
         protected void UpdateDefaultSettingValue(string name, string key, string value)
@@ -68,7 +68,7 @@ namespace Teldalia.Common.Data
             // the lookup in SetSettingValue.
             ISetting setting = ((TeldaliaBase)GetDefaultSetting(name, key)).Clone() as ISetting;
             setting.Value = value;
-            ((IDataStore)data).UpdateEntity<D>((D)setting);
+            data.UpdateEntity<D>((D)setting);
         }
 
         /// <summary>
@@ -125,9 +125,9 @@ namespace Teldalia.Common.Data
         {
             string attrib = key == "" ? settingName : (key + "." + settingName);
 
-            foreach (D ssObj in ((IDataStore)data).GetEntityList<D>())
+            foreach (D ssObj in data.GetEntityList<D>())
             {
-                ISetting ss = (ISetting)ssObj;
+                ISetting ss = ssObj;
                 if (ss.Attribute == attrib)
                 {
                     return ss;
