@@ -204,7 +204,7 @@ namespace Teldalia.Common.Data
                 s = setting;
                 // Every match is removed one at a time, through the same path used for single
                 // settings, so the index stays current.
-                RemoveSetting((ISetting)s, relatedEntity);
+                RemoveSetting(s, relatedEntity);
             }
         }
 
@@ -253,7 +253,7 @@ namespace Teldalia.Common.Data
                 if ((tempSetting = item as IRelatedSetting) != null && tempSetting.RelatedEntityID <= 0
                     && dicAddedRelatedEntities.ContainsKey(tempSetting.RelatedEntityID))
                 {
-                    tempEntity = dicAddedRelatedEntities[tempSetting.RelatedEntityID] as TeldaliaBase;
+                    tempEntity = dicAddedRelatedEntities[tempSetting.RelatedEntityID];
                     tempSetting.RelatedEntityID = tempEntity.ID;
                 }
             }
@@ -469,7 +469,7 @@ namespace Teldalia.Common.Data
                 switch (e.ListChangedType)
                 {
                     case System.ComponentModel.ListChangedType.ItemAdded:
-                        dicSettingIndex[list.LastEditedItem.Attribute] = (T)list.LastEditedItem;
+                        dicSettingIndex[list.LastEditedItem.Attribute] = list.LastEditedItem;
                         break;
                     case System.ComponentModel.ListChangedType.ItemDeleted:
                         if (dicSettingIndex.ContainsKey(list.LastEditedItem.Attribute))
