@@ -58,7 +58,7 @@ namespace Teldalia.Common.Data
                 // Convert.ToInt32 throws on a segment that is not an integer, such as "a" or "
                 // 3x". IDs that match no entity are dropped, and repeated IDs give repeated
                 // entries.
-                Device device = ((IDataStore)DataStore).FindEntityByID<Device>(Convert.ToInt32(id));
+                Device device = DataStore.FindEntityByID<Device>(Convert.ToInt32(id));
                 if (device != null)
                     devices.Add(device);
             }
@@ -609,7 +609,7 @@ namespace Teldalia.Common.Data
                 // name, size and style come from the getters, which fall back to Tahoma, 9 and
                 // Regular when nothing is stored. Example: "Tahoma", 9, "Bold, Italic" becomes 9
                 // pt Tahoma, bold and italic.
-                return new Font(OSDFontNameOption, (float)OSDFontSizeOption, GetFontStyle(OSDFontStyleOption));
+                return new Font(OSDFontNameOption, OSDFontSizeOption, GetFontStyle(OSDFontStyleOption));
             }
         }
 
@@ -635,7 +635,7 @@ namespace Teldalia.Common.Data
                 if (string.IsNullOrEmpty(fontStyle))
                     fontStyle = "Regular";
 
-                return new Font(fontName, (float)fontSize, GetFontStyle(fontStyle));
+                return new Font(fontName, fontSize, GetFontStyle(fontStyle));
             }
         }
 
