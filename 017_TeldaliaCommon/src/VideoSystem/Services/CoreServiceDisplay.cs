@@ -110,7 +110,7 @@ namespace Teldalia.Common.VideoSystem.Services
         /// </summary>
         private int GetExecuteMode(CommandIDs commandID)
         {
-            switch ((CommandIDs)commandID)
+            switch (commandID)
             {
                 default:
                     return 0;
@@ -518,13 +518,13 @@ namespace Teldalia.Common.VideoSystem.Services
 		{
 			if (Params.IsContainValue(OSDName + ".Visible"))
 			{
-				bool bVisible = (bool)Params.GetAsBoolean(OSDName + ".Visible");
+				bool bVisible = Params.GetAsBoolean(OSDName + ".Visible");
 				OSDProperties.SetOSDVisible(OSDKind, bVisible);
 			}
 
 			if (Params.IsContainValue(OSDName + ".Color"))
 			{
-				string colorString = (string)Params.GetAsString(OSDName + ".Color");
+				string colorString = Params.GetAsString(OSDName + ".Color");
 				string[] datas;
 				const char COLOR_DELIMITER = ',';
 
