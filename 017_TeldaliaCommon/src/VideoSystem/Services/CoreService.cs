@@ -365,7 +365,7 @@ namespace Teldalia.Common.VideoSystem.Services
             IVideoParameters outputParam = teldaliaCore.CreateParameter();
             // The service ID is always the core's own (0). Memory monitoring is requested for this
             // service only.
-            inputParam.SetValue("ServiceID", (int)CoreService.ServiceID);
+            inputParam.SetValue("ServiceID", CoreService.ServiceID);
             // The key is spelled "MonitorFrequence" and the value is in seconds, as the parameter
             // name says.
             inputParam.SetValue("MonitorFrequence", monitorFreqSeconds);
@@ -384,7 +384,7 @@ namespace Teldalia.Common.VideoSystem.Services
             IVideoParameters inputParam = teldaliaCore.CreateParameter();
             IVideoParameters outputParam = teldaliaCore.CreateParameter();
             // As with memory monitoring, the service ID sent is always 0.
-            inputParam.SetValue("ServiceID", (int)CoreService.ServiceID);
+            inputParam.SetValue("ServiceID", CoreService.ServiceID);
             inputParam.SetValue("LogFilename", logFilename);
             teldaliaCore.ControlService(CoreService.LocalProxy, CoreService.ServiceID, (int)CoreService.CommandIDs.EnableExceptionTracking, inputParam, ref outputParam, 0, 0);
             inputParam.Dispose();
