@@ -117,7 +117,7 @@ namespace Teldalia.Common.VideoSystem.Services
         /// </summary>
         public CommandContext ControlService(int ProxyID, CommandIDs Command, IVideoParameters inputParam, ref IVideoParameters outputParam)
         {
-            return teldaliaCore.ControlService(ProxyID, CoreServiceFileSystem.ServiceID, (int)Command, inputParam, ref outputParam, (int)GetExecuteMode(Command), this.GetLifeTime());
+            return teldaliaCore.ControlService(ProxyID, CoreServiceFileSystem.ServiceID, (int)Command, inputParam, ref outputParam, GetExecuteMode(Command), this.GetLifeTime());
         }
 
         public CommandResult ControlService(int ProxyID, CommandIDs Command, IVideoParameters inputParam)
@@ -127,7 +127,7 @@ namespace Teldalia.Common.VideoSystem.Services
             // The result container is created before the call so the core can fill it through the
             // ref argument.
             result.ResultParameters = teldaliaCore.CreateParameter();
-            result.Context = teldaliaCore.ControlService(ProxyID, CoreServiceFileSystem.ServiceID, (int)Command, inputParam, ref result.ResultParameters, (int)GetExecuteMode(Command), this.GetLifeTime());
+            result.Context = teldaliaCore.ControlService(ProxyID, CoreServiceFileSystem.ServiceID, (int)Command, inputParam, ref result.ResultParameters, GetExecuteMode(Command), this.GetLifeTime());
             return result;
         }
 
