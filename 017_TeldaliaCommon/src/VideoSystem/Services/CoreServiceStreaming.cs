@@ -156,7 +156,7 @@ namespace Teldalia.Common.VideoSystem.Services {
       if(FailoverHistoryID != 0) {
         inputParam.SetValue("FailoverHistoryID", FailoverHistoryID);
       }
-      inputParam.SetValue("FileSystemID", (int) FileSystemID);
+      inputParam.SetValue("FileSystemID", FileSystemID);
       // IsLocalSession is set only for playback sessions with a positive FileSystemID.
       // FileSystemID itself is always sent, including zero.
       if(FileSystemID > 0 && SessionType == SessionType.Playback) {
