@@ -176,7 +176,7 @@ namespace Teldalia.Common.VideoSystem.Types
                     {
                         // Both branches amount to unspecifiedTime plus timezoneOffset minutes.
                         // Crossing midnight or a month end is handled by DateTime arithmetic.
-                        DateTime time = (timezoneOffset < 0) ? (unspecifiedTime - TimeSpan.FromMinutes((double) -timezoneOffset)) : (unspecifiedTime + TimeSpan.FromMinutes((double) timezoneOffset));
+                        DateTime time = (timezoneOffset < 0) ? (unspecifiedTime - TimeSpan.FromMinutes(-timezoneOffset)) : (unspecifiedTime + TimeSpan.FromMinutes(timezoneOffset));
                         // Rebuilt field by field to stamp the result as Utc. Sub-millisecond ticks
                         // are dropped, which cannot occur here since the input has millisecond
                         // precision.
