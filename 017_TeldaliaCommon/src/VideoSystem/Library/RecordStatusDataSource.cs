@@ -241,7 +241,7 @@ namespace Teldalia.Common.VideoSystem.Library
                         // time of 14:25:07 gives the UTC midnight of that date plus 14 hours,
                         // formatted as "yyyyMMddHH".
                         DateTime time = dateTime.Date.ToUniversalTime();
-                        time = time + TimeSpan.FromHours((double) dateTime.Hour);
+                        time = time + TimeSpan.FromHours(dateTime.Hour);
                         string key = time.ToString("yyyyMMddHH");
                         if (device.UtcData.ContainsKey(key))
                         {
