@@ -91,11 +91,11 @@ namespace Teldalia.Common.Protocols.Export
         private void maintenanceTimerCallBack(object state)
         {
             DateTime now = DateTime.Now;
-            if (now > (this.lastSentTime + TimeSpan.FromSeconds((double) this.keepAliveDuration)))
+            if (now > (this.lastSentTime + TimeSpan.FromSeconds(this.keepAliveDuration)))
             {
                 this.SendKeepAlive();
             }
-            if (now > (this.lastAliveTime + TimeSpan.FromSeconds((double) (this.keepAliveDuration * 2))))
+            if (now > (this.lastAliveTime + TimeSpan.FromSeconds(this.keepAliveDuration * 2)))
             {
                 this.streamHandler.Disconnect();
             }
