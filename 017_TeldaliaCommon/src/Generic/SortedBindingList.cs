@@ -494,7 +494,7 @@ namespace Teldalia.Common.Generic
 						break;
 					}
 				}
-				int id = (int)((ITeldaliaBase)sender).ID;
+				int id = ((ITeldaliaBase)sender).ID;
 				idIndex[id] = (T)sender;
 			}
 			catch
@@ -1113,7 +1113,7 @@ namespace Teldalia.Common.Generic
 					{
 						EntitySchema schema = TeldaliaSchema.GetEntitySchema(typeof(T));
 						ColumnSchema column = schema.GetColumnByName(schema.PrimaryKeyField);
-						return (T)Find(column.Property, id);
+						return Find(column.Property, id);
 					}
 				}
 			}
