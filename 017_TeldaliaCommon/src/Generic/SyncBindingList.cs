@@ -141,7 +141,7 @@ namespace Teldalia.Common.Generic
 		private void UpdateItem( T item )
 		{
 			// ICloneableを実装しているときはクローンを作る
-			int index = this.FindIndex( ( T )item );
+			int index = this.FindIndex( item );
 			// An item not found here is ignored.
 			if( index < 0 || index >= this.Count )
 			{
@@ -169,7 +169,7 @@ namespace Teldalia.Common.Generic
 		/// </summary>
 		private void RemoveItem( T item )
 		{
-			int index = this.FindIndex( ( T )item );
+			int index = this.FindIndex( item );
 
 			if( index < 0 || index >= this.Count )
 			{
