@@ -130,7 +130,7 @@ namespace Teldalia.Common.Net
         }
 
         if(item.ResultCallback != null)
-          item.ResultCallback((ExecuteCommand)item.Command, item.FolderPath, (API.SystemErrorCodes)result);
+          item.ResultCallback(item.Command, item.FolderPath, (API.SystemErrorCodes)result);
       }
 
       public void Start()
