@@ -50,8 +50,8 @@ namespace Teldalia.Common.Protocols
                 portControl.Handshake = Handshake.None;
 
                 // event handler 추가
-                portControl.DataReceived -= new SerialDataReceivedEventHandler(DataReceviedHandler);
-                portControl.DataReceived += new SerialDataReceivedEventHandler(DataReceviedHandler);
+                portControl.DataReceived -= new SerialDataReceivedEventHandler(DataReceivedHandler);
+                portControl.DataReceived += new SerialDataReceivedEventHandler(DataReceivedHandler);
 
                 // Open
                 portControl.Open();
@@ -69,7 +69,7 @@ namespace Teldalia.Common.Protocols
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void DataReceviedHandler(object sender, SerialDataReceivedEventArgs e)
+        private void DataReceivedHandler(object sender, SerialDataReceivedEventArgs e)
         {
             try
             {
@@ -104,7 +104,7 @@ namespace Teldalia.Common.Protocols
                 if (portControl.IsOpen == true)
                 {
                     // The handler is detached before Close, so later events do not reach it.
-                    portControl.DataReceived -= new SerialDataReceivedEventHandler(DataReceviedHandler);
+                    portControl.DataReceived -= new SerialDataReceivedEventHandler(DataReceivedHandler);
                     portControl.Close();
                 }
             }
