@@ -347,9 +347,9 @@ namespace Teldalia.Common.VideoSystem.Adapters
 
 		#region IVideoProxy 멤버
 
-		public void StopService(int SeviceID)
+		public void StopService(int ServiceID)
 		{
-			_COMObject.StopService(SeviceID);
+			_COMObject.StopService(ServiceID);
 		}
 
 		#endregion

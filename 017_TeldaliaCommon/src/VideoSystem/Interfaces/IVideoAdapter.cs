@@ -8,7 +8,7 @@ namespace Teldalia.Common.VideoSystem.Interfaces
     {
         void RegisterService(int ServiceID, object ServiceName, IVideoParameters Parameters);
         void StartService(int ServiceID, IVideoParameters Parameters);
-        void StopService(int SeviceID);
+        void StopService(int ServiceID);
         IVideoParameters CreateParameter();
     }
 }

@@ -314,7 +314,7 @@ namespace Teldalia.Common.VideoSystem.Services
             throw new NotImplementedException();
         }
 
-        public virtual void StopService(int SeviceID)
+        public virtual void StopService(int ServiceID)
         {
             throw new NotImplementedException();
         }
