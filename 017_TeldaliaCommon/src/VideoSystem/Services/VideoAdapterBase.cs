@@ -83,7 +83,7 @@ namespace Teldalia.Common.VideoSystem.Services
                     LogWriter.WriteLogEntry(string.Format("Error Code : {0}", errorCode), LogType.DebugOnly);
             }
             //Skip PTZ command.
-            if (ServiceID == 1 && CommandID == 402)
+            if (ServiceID == CoreServiceDevice.ServiceID && CommandID == (int)CoreServiceDevice.CommandIDs.ControlPanTilt)
                 return;
             // Service 1, command 402 returns above, so PTZ calls log at most their error code and
             // no parameter lists.
