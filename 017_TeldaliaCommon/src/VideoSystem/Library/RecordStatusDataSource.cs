@@ -356,7 +356,7 @@ namespace Teldalia.Common.VideoSystem.Library
 
         protected override void LocalOnFireEvent(int ProxyID, int ServiceID, int EventID, IVideoParameters InputParameters, IVideoParameters OutputParameters)
         {
-            if ((ServiceID != 2) || (EventID != 14))
+            if ((ServiceID != Teldalia.Common.VideoSystem.Services.CoreServiceStreaming.ServiceID) || (EventID != (int)Teldalia.Common.VideoSystem.Events.EventOfStreaming.EventIDs.TaskResult))
             {
                 return;
             }
@@ -434,11 +434,11 @@ namespace Teldalia.Common.VideoSystem.Library
 
         protected override void RemoteOnFireEvent(int ProxyID, int ServiceID, int EventID, IVideoParameters InputParameters, IVideoParameters OutputParameters)
         {
-            if (ServiceID == 2)
+            if (ServiceID == Teldalia.Common.VideoSystem.Services.CoreServiceStreaming.ServiceID)
             {
                 switch (EventID)
                 {
-                    case 15:
+                    case (int)Teldalia.Common.VideoSystem.Events.EventOfStreaming.EventIDs.SessionOpened:
                     {
                         Teldalia.Common.VideoSystem.Events.EventOfStreaming.SessionOpened opened = new Teldalia.Common.VideoSystem.Events.EventOfStreaming.SessionOpened(InputParameters);
                         // Server connections are mirrored only for this data source's own session,
@@ -449,7 +449,7 @@ namespace Teldalia.Common.VideoSystem.Library
                         }
                         return;
                     }
-                    case 16:
+                    case (int)Teldalia.Common.VideoSystem.Events.EventOfStreaming.EventIDs.SessionClosed:
                     {
                         Teldalia.Common.VideoSystem.Events.EventOfStreaming.SessionClosed closed = new Teldalia.Common.VideoSystem.Events.EventOfStreaming.SessionClosed(InputParameters);
                         if ((this.SessionID == closed.SessionID) && this.IsOpenNewSession)
@@ -467,7 +467,7 @@ namespace Teldalia.Common.VideoSystem.Library
             // A failed record task is removed and reported with both WorkIndex and WorkCount set
             // to 0. Listeners can use this to tell a failure apart from a normal completion, whose
             // index equals a nonzero count.
-            if ((command.ServiceID == 2) && (command.CommandID == 0x193))
+            if ((command.ServiceID == Teldalia.Common.VideoSystem.Services.CoreServiceStreaming.ServiceID) && (command.CommandID == (int)Teldalia.Common.VideoSystem.Services.CoreServiceStreaming.CommandIDs.QueueWorkItemToTask))
             {
                 if (command.Context.IsFailed())
                 {
