@@ -50,8 +50,8 @@ namespace Teldalia.Common.VideoSystem.Services
                 foreach (CommandItem eachCommand in this._commandQueue)
                 {
                     // PTZ Move, Stop 명령인 경우
-                    if (eachCommand.ServiceID == 1
-                            && eachCommand.CommandID == 402)
+                    if (eachCommand.ServiceID == CoreServiceDevice.ServiceID
+                            && eachCommand.CommandID == (int)CoreServiceDevice.CommandIDs.ControlPanTilt)
                     {
                         // 해당 DeviceID가 파라미터에 포함되어 있는 경우
                         try
