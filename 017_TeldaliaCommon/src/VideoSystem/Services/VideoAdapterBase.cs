@@ -400,8 +400,8 @@ namespace Teldalia.Common.VideoSystem.Services
                             if (command != null)
                             {
                                 //Drop frequence PTZ command.
-                                if (command.ServiceID == 1
-                                    && command.CommandID == 402)
+                                if (command.ServiceID == CoreServiceDevice.ServiceID
+                                    && command.CommandID == (int)CoreServiceDevice.CommandIDs.ControlPanTilt)
                                 {
                                     try
                                     {
