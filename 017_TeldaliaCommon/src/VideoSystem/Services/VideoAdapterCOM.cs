@@ -270,14 +270,14 @@ namespace Teldalia.Common.VideoSystem.Services
         {
             if (this._startedServices.Contains(ServiceID) == false)
             {
-                if (ServiceID != 0)
+                if (ServiceID != CoreService.ServiceID)
                 {
                     // 이미 Core Service가 시작되지 않았으면 Exception
-                    if (this._startedServices.Contains(0) == false)
+                    if (this._startedServices.Contains(CoreService.ServiceID) == false)
                         throw (new Exception("You must start CoreService first!!!"));
 
                     // Device Service는 DevyceService가 시작되지 않았으면 Exception
-                    if (ServiceID != 1 && this._startedServices.Contains(1) == false)
+                    if (ServiceID != CoreServiceDevice.ServiceID && this._startedServices.Contains(CoreServiceDevice.ServiceID) == false)
                         throw (new Exception("You must start DeviceService first!!!"));
                 }
                 else
@@ -314,10 +314,10 @@ namespace Teldalia.Common.VideoSystem.Services
                 this._startedServices.Remove(ServiceID);
                 // Stopping any service other than 0 after service 0 has been stopped skips the COM
                 // call, because stopping 0 has already stopped everything.
-                if (ServiceID != 0)
+                if (ServiceID != CoreService.ServiceID)
                 {
                     // Core Service시잗 전에 다른 Service가 시작되지 않았으면 RETURN
-                    if (this._startedServices.Contains(0) == false)
+                    if (this._startedServices.Contains(CoreService.ServiceID) == false)
                     {
                         LogWriter.DebugWrite("Already stopped all services");
                         return;
