@@ -47,19 +47,19 @@ namespace Teldalia.Common.VideoSystem.Services
                 // Service IDs map to names here. There is no case for 3, so service 3 falls
                 // through to the plain form, e.g. service 3, command 7 gives "3: 7". An unknown
                 // command in a known service prints its number, e.g. "Core.42".
-                case 0:
+                case CoreService.ServiceID:
                     return "Core." + ((CoreService.CommandIDs)CommandID).ToString();
-                case 1:
+                case CoreServiceDevice.ServiceID:
                     return "Device." + ((CoreServiceDevice.CommandIDs)CommandID).ToString();
-                case 2:
+                case CoreServiceStreaming.ServiceID:
                     return "Streaming." + ((CoreServiceStreaming.CommandIDs)CommandID).ToString();
-                case 6:
+                case CoreServiceServer.ServiceID:
                     return "Server." + ((CoreServiceServer.CommandIDs)CommandID).ToString();
-                case 4:
+                case CoreServiceFileSystem.ServiceID:
                     return "FileSystem." + ((CoreServiceFileSystem.CommandIDs)CommandID).ToString();
-                case 5:
+                case CoreServiceDisplay.ServiceID:
                     return "Display." + ((CoreServiceDisplay.CommandIDs)CommandID).ToString();
-                case 255:
+                case CoreServiceVideoSystem.ServiceID:
                     return "System." + ((CoreServiceVideoSystem.CommandIDs)CommandID).ToString();
             }
             return ServiceID.ToString()+": "+CommandID.ToString();
@@ -73,19 +73,19 @@ namespace Teldalia.Common.VideoSystem.Services
         {
             switch (ServiceID)
             {
-                case 0:
+                case CoreService.ServiceID:
                     return "Core";
-                case 1:
+                case CoreServiceDevice.ServiceID:
                     return "Device";
-                case 2:
+                case CoreServiceStreaming.ServiceID:
                     return "Streaming";
-                case 6:
+                case CoreServiceServer.ServiceID:
                     return "Server";
-                case 4:
+                case CoreServiceFileSystem.ServiceID:
                     return "FileSystem";
-                case 5:
+                case CoreServiceDisplay.ServiceID:
                     return "Display";
-                case 255:
+                case CoreServiceVideoSystem.ServiceID:
                     return "System";
             }
             return ServiceID.ToString();
