@@ -21,15 +21,15 @@ namespace Teldalia.Common.VideoSystem.Events
         {
             switch (ServiceID)
             {
-                case 1:
+                case Services.CoreServiceDevice.ServiceID:
                     return "Device : " + ((EventOfDevice.EventIDs)EventID).ToString();
-                case 2:
+                case Services.CoreServiceStreaming.ServiceID:
                     return "Streaming: " + ((EventOfDevice.EventIDs)EventID).ToString();
-                case 4:
+                case Services.CoreServiceFileSystem.ServiceID:
                     return "FileSystem: " + ((EventOfDevice.EventIDs)EventID).ToString();
-                case 5:
+                case Services.CoreServiceDisplay.ServiceID:
                     return "Display: " + ((EventOfDevice.EventIDs)EventID).ToString();
-                case 255:
+                case Services.CoreServiceVideoSystem.ServiceID:
                     return "VideoSystem : " + ((EventIDs)EventID).ToString();
                 default:
                     break;
