@@ -192,9 +192,7 @@ namespace Teldalia.Common.VideoSystem.Services
         /// </summary>
         public void StartService()
         {
-            // The literal 1 matches ServiceID. Both must change together if the service number
-            // changes.
-            teldaliaCore.StartService(1 /* CoreService.ServiceID */,null);
+            teldaliaCore.StartService(ServiceID,null);
         }
 
         /// <summary>
@@ -203,7 +201,7 @@ namespace Teldalia.Common.VideoSystem.Services
         public void StopService()
         {
             // This uses the same service number as StartService.
-            teldaliaCore.StopService(1 /* CoreService.ServiceID */);
+            teldaliaCore.StopService(ServiceID);
         }
 
         /// <summary>
