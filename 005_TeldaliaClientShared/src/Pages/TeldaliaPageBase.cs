@@ -349,8 +349,8 @@ namespace Teldalia.Client.Shared.Pages
             // the handle is gone. Pending BeginInvoke work then runs instead of staying in the
             // queue.
             API.Message msg = new API.Message();
-            uint num = API.RegisterWindowMessage("WindowsForms12_ThreadCallbackMessage");
-            while (API.PeekMessageA(out msg, base.Handle, num, num, 1u))
+            uint threadCallbackMessage = API.RegisterWindowMessage("WindowsForms12_ThreadCallbackMessage");
+            while (API.PeekMessageA(out msg, base.Handle, threadCallbackMessage, threadCallbackMessage, 1u))
             {
                 API.DispatchMessage(ref msg);
             }

@@ -597,31 +597,31 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
         /// <summary>
         /// Computes one tangent per point for cubic Hermite interpolation. The x values must be
         /// strictly increasing, which the SortedList keys guarantee, and nSize must be at least 2,
-        /// because sections[num - 2] is read.
+        /// because sections[pointCount - 2] is read.
         /// </summary>
         private void EstimateTangents(ref double[] x, ref double[] y, ref double[] m, int nSize)
         {
-            int num = nSize;
-            double[] sections = new double[num];
+            int pointCount = nSize;
+            double[] sections = new double[pointCount];
 
-            for (int i = 0; i < num - 1; i++)
+            for (int i = 0; i < pointCount - 1; i++)
             {
                 sections[i] = (y[i + 1] - y[i]) / (x[i + 1] - x[i]);
             }
 
             //start and end slopes are set using sections
             m[0] = sections[0];
-            m[num - 1] = sections[num - 2];
+            m[pointCount - 1] = sections[pointCount - 2];
 
             //slopes at all non-end nodes are averages of section slopes
-            for (int i = 1; i < num - 1; i++)
+            for (int i = 1; i < pointCount - 1; i++)
             {
                 m[i] = (sections[i - 1] + sections[i]) / 2.0;
             }
 
             //slopes are adjusted for Point placement. If magnitude of vector <alpha,beta> is >3,
             //vector tau=<A,B> is defined, where alpha=3A/tau, beta=3B/tau
-            for (int i = 0; i < num - 1; i++)
+            for (int i = 0; i < pointCount - 1; i++)
             {
                 if (sections[i] == 0.0)
                 {

@@ -327,16 +327,16 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                     // decides. Any exception during the check yields false.
                     if (!Global.BRANELORConnection.Capabilty.IsSupportHardwareAreaZoom)
                     {
-                        int num1 = this.SelectedDevice.NetworkDeviceModel.DSIDeviceTypeID;
+                        int deviceTypeID = this.SelectedDevice.NetworkDeviceModel.DSIDeviceTypeID;
 
-                        int num2 = this.SelectedDevice.NetworkDeviceModel.DSIDeviceModelID;
-                        if (num1 == (int)ushort.MaxValue && num2 == 1)
+                        int deviceModelID = this.SelectedDevice.NetworkDeviceModel.DSIDeviceModelID;
+                        if (deviceTypeID == (int)ushort.MaxValue && deviceModelID == 1)
                             return true;
-                        if (num1 == (int)ushort.MaxValue && num2 == 5)
+                        if (deviceTypeID == (int)ushort.MaxValue && deviceModelID == 5)
                             return true;
-                        if (num1 == (int)ushort.MaxValue && num2 == 28)
+                        if (deviceTypeID == (int)ushort.MaxValue && deviceModelID == 28)
                             return true;
-                        if (num1 == 4121 && num2 == 4097)
+                        if (deviceTypeID == 4121 && deviceModelID == 4097)
                             return true;
                     }
                     else
@@ -1118,8 +1118,8 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                     return;
                 default:
                     // One notch is 120 and only the sign is used. The zoom speed is fixed at 4.
-                    int num = Math.Sign(e.Delta);
-                    if (num < 0)
+                    int wheelSign = Math.Sign(e.Delta);
+                    if (wheelSign < 0)
                         this.PTZCommandFired(PTZCommand.ZoomOut, 4);
                     else
                         this.PTZCommandFired(PTZCommand.ZoomIn, 4);
