@@ -48,7 +48,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         private double _radarTimerCircleCount = 195f;
         private double _radarRadiusSpeed = 10;
         private int _autoRadarPointCount = 1;
-        private int _arroundDistance = 500;
+        private int _aroundDistance = 500;
         private bool isDeleteForCreate = true;
 
         private System.Windows.Forms.Timer _radarTimer;
@@ -283,9 +283,9 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             return null;
         }
 
-        private void SetArroundDistance(int distance)
+        private void SetAroundDistance(int distance)
         {
-            _arroundDistance = distance;
+            _aroundDistance = distance;
         }
 
         /// <summary>
@@ -309,7 +309,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         /// <summary>
         /// Circles the searched area and hands on its cameras (already sorted by distance).
         /// </summary>
-        private void RadarSurroundeSearch(float lat, float lon, int distance, List<CamMarkerInfo> sortedCamMarkers)
+        private void RadarSurroundSearch(float lat, float lon, int distance, List<CamMarkerInfo> sortedCamMarkers)
         {
             MapManager.DelCircle(GISCommonUtility.String_DistanceSearch);
             MapManager.SetCircle(GISCommonUtility.String_DistanceSearch, lat, lon, distance, "blue", 2, 0.5, "blue", 0.1);
@@ -498,7 +498,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                 }
 
                 double distance = GISCommonUtility.Distance(point.Latitude, point.Longitude, camMarkerInfo.Marker.Latitude, camMarkerInfo.Marker.Longitude);
-                if (distance <= _arroundDistance)
+                if (distance <= _aroundDistance)
                 {
                     list.Add(new KeyValuePair<CamMarkerInfo, double>(camMarkerInfo, distance));
                 }
@@ -517,7 +517,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                 sortedCamMarkers.Add(pair.Key);
             }
 
-            RadarSurroundeSearch((float)point.Latitude, (float)point.Longitude, _arroundDistance, sortedCamMarkers);
+            RadarSurroundSearch((float)point.Latitude, (float)point.Longitude, _aroundDistance, sortedCamMarkers);
         }
 
         #endregion

@@ -215,12 +215,12 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             _isWorkingForRadar = false;
         }
 
-        public void StartRadarMonitor(GISCommonUtility.RadarStartingMode startignMode, GISRadarSequenceGroup gisRadarSequenceGroup)
+        public void StartRadarMonitor(GISCommonUtility.RadarStartingMode startingMode, GISRadarSequenceGroup gisRadarSequenceGroup)
         {
             // 자동 설정 중지
             IsAutoRadarSetting = false;
 
-            _isStartRadar = startignMode;
+            _isStartRadar = startingMode;
             // -1 marks "no right-click point yet". CurrentRadarPoint falls back to it in every
             // mode except the auto mode.
             _mouseRClickPoint.Latitude = -1;
@@ -534,10 +534,10 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                 StartRadarMonitor(GISCommonUtility.RadarStartingMode.RadarSearch, null);
 
                 //지정된 거리(500M)
-                SetArroundDistance(500);
+                SetAroundDistance(500);
 
                 //주변카메라 조회 및 도출
-                ShowCameraArroundMobile();
+                ShowCameraAroundMobile();
 
                 // 비상 깜박 마커 그리기
                 string iconImageURL = GetImageURL(GISCommonUtility.ImageKind.SOSCallEvent);
@@ -560,7 +560,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         /// 비상버튼을 누르고 사용자들이 이용하느라, 비상버튼 기준으로 이동한 루트를 지도 위에 선으로 표시한다.
         /// </summary>
         /// <param name="mapPoints"></param>
-        public void SetDelcareMobileAlarmLines(List<MapPoint> mapPoints)
+        public void SetDeclareMobileAlarmLines(List<MapPoint> mapPoints)
         {
             if (mapPoints == null || mapPoints.Count == 0)
             {
@@ -621,7 +621,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         /// </summary>
         /// <param name="mapPoints"></param>
         /// <returns></returns>
-        private List<MapPoint> GetDelcareMobileAlarmLines(List<MapPoint> mapPoints)
+        private List<MapPoint> GetDeclareMobileAlarmLines(List<MapPoint> mapPoints)
         {
             if (_declareMobileLocations == null)
             {
@@ -719,7 +719,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         /// <summary>
         /// 현재 비상 버튼을 누른 사용자의 위치 주변 카메라를 조회한다.
         /// </summary>
-        private void ShowCameraArroundMobile()
+        private void ShowCameraAroundMobile()
         {
             // This rejects the -1 placeholder and any unset zero coordinate. It also rejects any
             // southern latitude or western longitude.
@@ -739,7 +739,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                 }
 
                 tempDistance = GISCommonUtility.Distance(_declareMobileLatitude, _declareMobileLongitude, camMarkerInfo.Marker.Latitude, camMarkerInfo.Marker.Longitude);
-                if (tempDistance <= _arroundDistance)
+                if (tempDistance <= _aroundDistance)
                 {
                     cameraMakers.Add(camMarkerInfo, tempDistance);
                 }
@@ -767,7 +767,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             }
 
             // 도로에 표시된 마커를 획득함.
-            RadarSurroundeSearch((float)_declareMobileLatitude, (float)_declareMobileLongitude, _arroundDistance, sortedCamMarkers);
+            RadarSurroundSearch((float)_declareMobileLatitude, (float)_declareMobileLongitude, _aroundDistance, sortedCamMarkers);
         }
 
         private void OnDeclareMobileAlarmTimer(object sender, EventArgs e)
