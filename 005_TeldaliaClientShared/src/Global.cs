@@ -105,31 +105,31 @@ namespace Teldalia.Client.Shared
 
         /// <summary>
         /// Groups the command-line arguments, skipping element 0, which is the program path. An
-        /// argument that starts with one of seperateChars opens a new entry. Any other argument is
+        /// argument that starts with one of separateChars opens a new entry. Any other argument is
         /// joined to the previous entry with a single space. The first argument always opens an
         /// entry, even without a separator. Example with '-' and '/': a, -x, 1, 2, /y gives "a",
         /// "-x 1 2", "/y".
         /// </summary>
-        public static List<string> GetCommandLineArgs(params char[] seperateChars)
+        public static List<string> GetCommandLineArgs(params char[] separateChars)
         {
             var args = Environment.GetCommandLineArgs();
             var result = new List<string>();
             for(var i = 1; i < args.Length; i++)
             {
                 // With no separators, each argument is kept as its own entry and is not trimmed.
-                if(seperateChars != null && seperateChars.Length > 0)
+                if(separateChars != null && separateChars.Length > 0)
                 {
-                    var isSeperator = false;
-                    foreach(var character in seperateChars)
+                    var isSeparator = false;
+                    foreach(var character in separateChars)
                         if(args[i].Length > 0 && character == args[i][0])
                         {
-                            isSeperator = true;
+                            isSeparator = true;
                             break;
                         }
 
                     // Trimming happens only on this path, so each joined part loses its outer
                     // whitespace.
-                    if(isSeperator || result.Count <= 0)
+                    if(isSeparator || result.Count <= 0)
                         result.Add(args[i].Trim());
                     else
                         result[result.Count - 1] = result[result.Count - 1] + " " + args[i].Trim();
