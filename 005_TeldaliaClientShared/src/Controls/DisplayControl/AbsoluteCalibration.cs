@@ -1624,7 +1624,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                     double nMax100ZoomValue = (double)zoomLevelList.Values[zoomLevelList.Count - 1];
 
                     double nRatioWidth = nWidth / nMax100;
-                    double nRatioHeigth = nHeight / nMax100ZoomValue;
+                    double nRatioHeight = nHeight / nMax100ZoomValue;
 
                     for (int i = 0; i < zoomLevelList.Count - 1; i++)
                     {
@@ -1642,7 +1642,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                     double nMax100ZoomValueInter = (double)interpolationList.Values[interpolationList.Count - 1];
 
                     nRatioWidth = (double)nWidth / (interpolationList.Count - 1);
-                    nRatioHeigth = nHeight / nMax100ZoomValueInter;
+                    nRatioHeight = nHeight / nMax100ZoomValueInter;
 
                     for (int i = 0; i < interpolationList.Count - 1; i++)
                     {
@@ -1662,7 +1662,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                     double nMax100ZoomValue = (double)zoomLevelList.Values[zoomLevelList.Count - 1];
 
                     double nRatioWidth = nWidth / nMax100;
-                    double nRatioHeigth = nHeight / nMax100ZoomValue;
+                    double nRatioHeight = nHeight / nMax100ZoomValue;
 
                     for (int i = 0; i < zoomLevelList.Count - 1; i++)
                     {
@@ -1682,7 +1682,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                     double nMax100ZoomValueInter = (double)interpolationList.Values[interpolationList.Count - 1];
 
                     double nRatioWidth = (double)nWidth / (interpolationList.Count - 1);
-                    double nRatioHeigth = nHeight / nMax100ZoomValueInter;
+                    double nRatioHeight = nHeight / nMax100ZoomValueInter;
 
                     for (int i = 0; i < interpolationList.Count - 1; i++)
                     {
