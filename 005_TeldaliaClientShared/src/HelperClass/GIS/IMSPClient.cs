@@ -294,14 +294,14 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
         {
             try
             {
-                var cLenght = xml.Substring(xml.IndexOf("ContentLength: ", StringComparison.Ordinal));
-                if (string.IsNullOrEmpty(cLenght))
+                var contentLengthText = xml.Substring(xml.IndexOf("ContentLength: ", StringComparison.Ordinal));
+                if (string.IsNullOrEmpty(contentLengthText))
                 {
                     return 0;
                 }
-                var v1 = cLenght.IndexOf("\r\n");
-                var v2 = cLenght.Substring("ContentLength: ".Length, (v1 - "ContentLength: ".Length));
-                return Convert.ToInt32(v2);
+                var lineEnd = contentLengthText.IndexOf("\r\n");
+                var lengthDigits = contentLengthText.Substring("ContentLength: ".Length, (lineEnd - "ContentLength: ".Length));
+                return Convert.ToInt32(lengthDigits);
             }
             catch (Exception ex)
             {
