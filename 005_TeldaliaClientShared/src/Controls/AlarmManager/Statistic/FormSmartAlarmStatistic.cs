@@ -879,7 +879,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
                                         if (dataReader.GetValue(1) == DBNull.Value)
                                             tempActionTakenType = 0;
                                         else
-                                            tempActionTakenType = (int)dataReader.GetInt32(1);
+                                            tempActionTakenType = dataReader.GetInt32(1);
 
                                         // Despite its name, tempActionTaken holds column 2,
                                         // AlarmStatusID. The inner switch below tests it for 6 and
@@ -1207,7 +1207,7 @@ namespace Teldalia.Client.Shared.Controls.AlarmManager.Statistic
                                     if (dataReader.GetValue(3) == DBNull.Value)
                                         tempActionTakenType = 0;
                                     else
-                                        tempActionTakenType = (int)dataReader.GetInt32(3);
+                                        tempActionTakenType = dataReader.GetInt32(3);
 
                                     tempAlarmStatus = dataReader.GetInt32(4);
                                     tempTotalCount = dataReader.GetInt32(7);
