@@ -1045,7 +1045,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             {
                 // A clone is saved when the camera already has a setting, otherwise a new setting.
                 PTZCalibrationSetting oPTZCalibrationSetting =
-                    _device.Camera.PTZCalibrationSetting != null ? (PTZCalibrationSetting)_device.Camera.PTZCalibrationSetting.Clone() : new PTZCalibrationSetting();
+                    _device.Camera.PTZCalibrationSetting != null ? _device.Camera.PTZCalibrationSetting.Clone() : new PTZCalibrationSetting();
                 oPTZCalibrationSetting.MaxPanValue = (int)fMaxPan;
                 oPTZCalibrationSetting.MaxTiltValue = (int)fMaxTilt;
                 // An inverted direction is stored as a negative maximum.
