@@ -222,12 +222,12 @@ namespace Teldalia.Client.Shared.Controls
                         {
                         // The apex is at the top centre and the base runs along the bottom edge.
                         // With a left of 1 and a width of 48, the apex x is 1 + 24 = 25.
-                        path_obj.AddLine(new Point(rc1.Left + (int)rc1.Width / 2, rc1.Top),
+                        path_obj.AddLine(new Point(rc1.Left + rc1.Width / 2, rc1.Top),
                             new Point(rc1.Left + rc1.Width, rc1.Top + rc1.Height));
                         path_obj.AddLine(new Point(rc1.Left + rc1.Width, rc1.Top + rc1.Height),
                             new Point(rc1.Left, rc1.Top + rc1.Height));
                         path_obj.AddLine(new Point(rc1.Left, rc1.Top + rc1.Height),
-                            new Point(rc1.Left + (int)rc1.Width / 2, rc1.Top));
+                            new Point(rc1.Left + rc1.Width / 2, rc1.Top));
 
                         if (this.shapeInnerColor == this.shapeOuterColor)
                         {
