@@ -65,7 +65,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             {
                 if (this.UseRadarRotationCount)
                 {
-                    return (int)0;
+                    return 0;
                 }
                 return (int)(spinEditInterval.Value);
             }
