@@ -123,7 +123,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                         {
                         if (windowPos.y <= Owner.Location.Y + Owner.Size.Height)
                             {
-                            windowPos.x = ((Point)Owner.Location).X - windowPos.cx;
+                            windowPos.x = Owner.Location.X - windowPos.cx;
                             snappedHorizontal = true;
                             }
                         }
@@ -139,7 +139,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                         {
                         if (windowPos.y <= Owner.Location.Y + Owner.Size.Height)
                             {
-                            windowPos.x = ((Point)Owner.Location).X + Owner.Size.Width;
+                            windowPos.x = Owner.Location.X + Owner.Size.Width;
                             }
                         }
                     }
@@ -154,7 +154,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                         {
                         if (windowPos.x <= Owner.Location.X + Owner.Size.Width)
                             {
-                            windowPos.y = ((Point)Owner.Location).Y - windowPos.cy;
+                            windowPos.y = Owner.Location.Y - windowPos.cy;
                             snappedVertical = true;
                             }
                         }
