@@ -133,7 +133,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.MapServices {
 					gisSOSCoordinate.GISAltitude = gisSafetyService.SOSAltitude;
 					gisSOSCoordinate.GISCallTime = gisSafetyService.SOSCallTime;
 					gisSOSCoordinate.GISSafetyServiceID = _sosEventList[gisSafetyService.SOSEmergencyNumber].GISSafetyServiceID;
-					gisSOSCoordinate.GISSafetyService = (GISSafetyService)_sosEventList[gisSafetyService.SOSEmergencyNumber];
+					gisSOSCoordinate.GISSafetyService = _sosEventList[gisSafetyService.SOSEmergencyNumber];
 
 					using(TransactionTask transaction = new TransactionTask(_connection.Data)) {
 						transaction.AddEntity<GISSOSCoordinate>(gisSOSCoordinate);
