@@ -868,7 +868,7 @@ namespace Teldalia.Client.Shared.Export
                                     {
                                         if (null == option)
                                         {
-                                            option = (ExeFormatOption)exeOption;
+                                            option = exeOption;
                                         }
                                         else
                                         {
