@@ -88,7 +88,7 @@ namespace Teldalia.Client.Shared.Forms
 
         private DataModel DataModel
         {
-            get { return _connection.Data as DataModel; }
+            get { return _connection.Data; }
         }
 
         private BRANELORConnection _connection;
