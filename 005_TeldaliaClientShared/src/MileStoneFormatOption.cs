@@ -50,7 +50,7 @@ namespace Teldalia.Client.Shared
                 return;
             }
 
-            Device cDevice = (Device)device.Clone();
+            Device cDevice = device.Clone();
             cDevice.DataStore = null;
             cDevice.DeviceName = device.DisplayText;
             if (this.cameraDevices.IndexOf(cDevice) < 0)
