@@ -202,11 +202,11 @@ namespace Teldalia.Client.Shared.Watchdog
 
             // Display modal form while getting system report
             waitingForm = new WaitingForm();
-            ((WaitingForm)waitingForm).ButtonsType = Pages.PageButtonsType.Cancel;
-            ((WaitingForm)waitingForm).VisibleButtons = true;
-            ((WaitingForm)waitingForm).CaptionText = Properties.Resources.PleaseWait;
-            ((WaitingForm)waitingForm).DefaultResult = DialogResult.Cancel;
-            ((WaitingForm)waitingForm).SetTitle(Properties.Resources.sysReportWait);
+            waitingForm.ButtonsType = Pages.PageButtonsType.Cancel;
+            waitingForm.VisibleButtons = true;
+            waitingForm.CaptionText = Properties.Resources.PleaseWait;
+            waitingForm.DefaultResult = DialogResult.Cancel;
+            waitingForm.SetTitle(Properties.Resources.sysReportWait);
             ((Form)waitingForm).StartPosition = FormStartPosition.CenterParent;
 
             (waitingForm).ButtonClicked += delegate(object a, WaitingForm.ButtonClickedEventArgs b)
@@ -236,8 +236,8 @@ namespace Teldalia.Client.Shared.Watchdog
             if (waitingForm == null)
                 return;
 
-            ((WaitingForm)waitingForm).Hide();
-            ((WaitingForm)waitingForm).Close();
+            waitingForm.Hide();
+            waitingForm.Close();
 
         }
 
