@@ -1418,10 +1418,10 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
 
             //한 지점의 위도와 경도를 라디안 값으로 변환한다. 
 
-            double lat1 = 3.14159265358979323846 * P1_latitude / 180.0;
-            double long1 = 3.14159265358979323846 * P1_longitude / 180.0;
-            double lat2 = 3.14159265358979323846 * P2_latitude / 180.0;
-            double long2 = 3.14159265358979323846 * P2_longitude / 180.0;
+            double lat1 = Math.PI * P1_latitude / 180.0;
+            double long1 = Math.PI * P1_longitude / 180.0;
+            double lat2 = Math.PI * P2_latitude / 180.0;
+            double long2 = Math.PI * P2_longitude / 180.0;
 
             // These are the WGS84 equatorial radius (6378137 m) and polar radius (6356752.3142 m).
             // The second one scales the final distance.
