@@ -1240,23 +1240,23 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
 
             // Network and HTTP errors above this point are not caught here and reach the caller.
             // Only the parsing below falls back to an empty list.
-            var n1 = content.IndexOf("<rss ", StringComparison.Ordinal);
-            var n2 = content.IndexOf("<item>", StringComparison.Ordinal);
-            var n3 = content.IndexOf("</channel>", StringComparison.Ordinal);
+            var rssStart = content.IndexOf("<rss ", StringComparison.Ordinal);
+            var firstItemStart = content.IndexOf("<item>", StringComparison.Ordinal);
+            var channelEnd = content.IndexOf("</channel>", StringComparison.Ordinal);
 
-            var data2 = string.Empty;
+            var itemsText = string.Empty;
             var srList = new List<GISWebSearch>();
             try
             {
-                // The length works out to n3 - n2, so this keeps the text from the first "<item>"
-                // up to "</channel>". For example, with n2 = 120 and n3 = 980 that is 860
-                // characters. If either marker is missing, IndexOf gives -1 and Substring throws.
+                // The length works out to channelEnd - firstItemStart, so this keeps the text from
+                // the first "<item>" up to "</channel>". For example, with firstItemStart = 120 and
+                // channelEnd = 980 that is 860 characters. If either marker is missing, IndexOf gives -1 and Substring throws.
                 // The catch then returns an empty list rather than failing the search.
-                data2 = content.Substring(n2, content.Length - n2 - (content.Length - n3));
+                itemsText = content.Substring(firstItemStart, content.Length - firstItemStart - (content.Length - channelEnd));
                 // Splitting on "<item>" consumes the tag itself, so each piece starts with one
                 // item's body, and one GISWebSearch is built per item. RemoveEmptyEntries drops
                 // the empty piece before the first tag.
-                foreach (var s in data2.Split(new[] { "<item>" }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (var s in itemsText.Split(new[] { "<item>" }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     var sr = new GISWebSearch(s, mapType, searchType);
                     srList.Add(sr);
@@ -1300,16 +1300,16 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                     response.Close();
                 }
 
-                var n1 = content.IndexOf("fullName\":\"", StringComparison.Ordinal);
-                if (n1 < 0)
+                var keyStart = content.IndexOf("fullName\":\"", StringComparison.Ordinal);
+                if (keyStart < 0)
                 {
                     return string.Empty;
                 }
                 // 11 is the length of the key text fullName":" that precedes the value. The value
                 // ends at the next double quote after it.
-                var n2 = content.Substring(n1 + 11).IndexOf("\"", StringComparison.Ordinal);
+                var valueLength = content.Substring(keyStart + 11).IndexOf("\"", StringComparison.Ordinal);
 
-                return content.Substring(n1 + 11, n2);
+                return content.Substring(keyStart + 11, valueLength);
             }
             catch
             {
@@ -1349,12 +1349,12 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                 // statuses and any exception give an empty list.
                 if (content.IndexOf("<status>OK</status>", StringComparison.Ordinal) > 0)
                 {
-                    int n1 = content.IndexOf("<lat>", StringComparison.Ordinal);
-                    int n2 = content.IndexOf("</lat>", StringComparison.Ordinal);
-                    string latitude = content.Substring(n1 + "<lat>".Length, n2 - n1 - "<lat>".Length);
-                    n1 = content.IndexOf("<lng>", StringComparison.Ordinal);
-                    n2 = content.IndexOf("</lng>", StringComparison.Ordinal);
-                    string longitude = content.Substring(n1 + "<lng>".Length, n2 - n1 - "</lng>".Length);
+                    int tagStart = content.IndexOf("<lat>", StringComparison.Ordinal);
+                    int closingTagStart = content.IndexOf("</lat>", StringComparison.Ordinal);
+                    string latitude = content.Substring(tagStart + "<lat>".Length, closingTagStart - tagStart - "<lat>".Length);
+                    tagStart = content.IndexOf("<lng>", StringComparison.Ordinal);
+                    closingTagStart = content.IndexOf("</lng>", StringComparison.Ordinal);
+                    string longitude = content.Substring(tagStart + "<lng>".Length, closingTagStart - tagStart - "</lng>".Length);
 
                     var sr = new GISWebSearch(content, GISClientMapType.GoogleMap, GISWebSearch.GISWebSearchType.AddressSearch);
                     sr.Title = address;
@@ -1394,15 +1394,15 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             }
 
             const string kt = "formatted_address\" : \"";
-            var n1 = content.IndexOf(kt, StringComparison.Ordinal);
+            var keyStart = content.IndexOf(kt, StringComparison.Ordinal);
 
-            var n2 = content.Substring(n1).IndexOf("\",", StringComparison.Ordinal);
+            var valueEnd = content.Substring(keyStart).IndexOf("\",", StringComparison.Ordinal);
 
-            // n2 is counted from n1, so it includes the key text, and kt.Length is taken off to
-            // get the value length. For example, with kt.Length = 22 and a value "Seoul", the
-            // closing quote-comma sits 27 characters after n1, giving a length of 27 - 22 = 5.
+            // valueEnd is counted from keyStart, so it includes the key text, and kt.Length is
+            // taken off to get the value length. For example, with kt.Length = 22 and a value "Seoul", the
+            // closing quote-comma sits 27 characters after keyStart, giving a length of 27 - 22 = 5.
             // Only the first formatted_address in the response is read.
-            return content.Substring(n1 + kt.Length, n2 - kt.Length);
+            return content.Substring(keyStart + kt.Length, valueEnd - kt.Length);
         }
 
 
@@ -1542,19 +1542,19 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
 
                 // This assumes the x value is the first single-quoted text in the reply, ending
                 // where "' y" begins.
-                var n3 = content.IndexOf("'", StringComparison.Ordinal);
-                var n4 = content.IndexOf("' y", StringComparison.Ordinal);
+                var valueStart = content.IndexOf("'", StringComparison.Ordinal);
+                var valueEnd = content.IndexOf("' y", StringComparison.Ordinal);
 
-                if (n3 > -1)
+                if (valueStart > -1)
                 {
-                    tx = content.Substring(n3 + "'".Length, n4 - n3 - "'".Length);
+                    tx = content.Substring(valueStart + "'".Length, valueEnd - valueStart - "'".Length);
                 }
 
-                n3 = content.LastIndexOf("y='", StringComparison.Ordinal);
-                n4 = content.IndexOf("' />", StringComparison.Ordinal);
-                if (n3 > 0)
+                valueStart = content.LastIndexOf("y='", StringComparison.Ordinal);
+                valueEnd = content.IndexOf("' />", StringComparison.Ordinal);
+                if (valueStart > 0)
                 {
-                    ty = content.Substring(n3 + "y='".Length, n4 - n3 - "y='".Length);
+                    ty = content.Substring(valueStart + "y='".Length, valueEnd - valueStart - "y='".Length);
                 }
 
                 // When neither value is found, the raw reply is shown in a modal box on the
