@@ -163,15 +163,15 @@ namespace Teldalia.Client.Shared.Controls.DrawingControl
             var gcount = graphicsList.Count;
             for (var n = gcount - 1; n >= 0; --n)
             {
-                var obj = graphicsList[n];
-                obj.Draw(g);
+                var drawObject = graphicsList[n];
+                drawObject.Draw(g);
 
 
-                if (obj.Selected)
+                if (drawObject.Selected)
                 {
                     if (showTracker)
                     {
-                        obj.DrawTracker(g);
+                        drawObject.DrawTracker(g);
                     }
                 }
             }
@@ -339,10 +339,10 @@ namespace Teldalia.Client.Shared.Controls.DrawingControl
             // returned list is in reverse stacking order.
             for (var n = gcount - 1; n >= 0; --n)
             {
-                var obj = graphicsList[n];
-                if (obj.Selected)
+                var drawObject = graphicsList[n];
+                if (drawObject.Selected)
                 {
-                    selection.Add(obj);
+                    selection.Add(drawObject);
                     graphicsList.RemoveAt(n);
                 }
             }
