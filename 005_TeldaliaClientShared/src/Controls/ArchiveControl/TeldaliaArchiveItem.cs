@@ -342,18 +342,18 @@ namespace Teldalia.Client.Shared.Controls.ArchiveControl
         /// </summary>
         public static TeldaliaArchiveItem CreateItem(Control parent, TeldaliaArchiveItemType type, VolumeInformation volume, RecordingStorage recordingStorage, RecordingSpace recordingSpace, int col, int row)
         {
-            TeldaliaArchiveItem obj = new TeldaliaArchiveItem(type, volume, recordingStorage, recordingSpace);
-            obj.Margin = new Padding(3, 3, 3, 3);
+            TeldaliaArchiveItem item = new TeldaliaArchiveItem(type, volume, recordingStorage, recordingSpace);
+            item.Margin = new Padding(3, 3, 3, 3);
             if (parent is TableLayoutPanel)
             {
-                ((TableLayoutPanel)parent).Controls.Add(obj, col, row);
+                ((TableLayoutPanel)parent).Controls.Add(item, col, row);
             }
             else
             {
-                parent.Controls.Add(obj);
+                parent.Controls.Add(item);
             }
-            obj.Dock = DockStyle.Fill;
-            return obj;
+            item.Dock = DockStyle.Fill;
+            return item;
         }
 
         /// <summary>
