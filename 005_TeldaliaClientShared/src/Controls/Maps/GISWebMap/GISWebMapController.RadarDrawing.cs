@@ -371,8 +371,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
         /// offsets so circles keep their shape on the map.
         /// </summary>
         private double GetAlpha(int latitude) {
-            int tmpLatitude = latitude;
-            switch (tmpLatitude) {
+            switch (latitude) {
                 case 0: { return 1; }
                 case 5: { return 1; }
                 case 10: { return 1.02; }
@@ -404,8 +403,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
             // Only the whole-degree part within the 5° band counts. For 37.6 the band is 35–40,
             // the gap is 1.30 - 1.21 = 0.09 and (int)37.6 % 5 = 2, giving 1.21 + 0.09·2/5 = 1.246.
             // Southern latitudes use their absolute value.
-            double reval = GetAlpha(minLatitude) + gap * ((int)absLat % 5) / 5;
-            return reval;
+            return GetAlpha(minLatitude) + gap * ((int)absLat % 5) / 5;
         }
 
         private MapPoint GetCurrentPolygon(double angle, bool fixedDistance) {
