@@ -100,8 +100,7 @@ namespace Teldalia.Client.Shared.Forms
         /// <param name="keyData"></param>
         /// <returns></returns>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
-            Keys keyCode = keyData;
-            switch (keyCode) {
+            switch (keyData) {
                 // Escape closes with Cancel and is reported as handled, so the page never receives
                 // it.
                 case Keys.Escape:
