@@ -40,8 +40,8 @@ namespace Teldalia.Client.Shared.Controls
 					}
 					if (this.Focused)
 					{
-						KeyEventArgs e1 = new KeyEventArgs(keyData);
-						this.OnKeyUp(e1);
+						KeyEventArgs e = new KeyEventArgs(keyData);
+						this.OnKeyUp(e);
 						return true;
 					}
 				}
