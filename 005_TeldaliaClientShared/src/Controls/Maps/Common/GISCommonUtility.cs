@@ -523,9 +523,9 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
             {
                 if (marker.MarkerType == MarkerType.GIS_Facility)
                 {
-                    var ff = marker.FacilityValues[0];
-                    var ga = ff.FacilityAttributes;
-                    markerName = string.Format("{0}", ga.AttributeTitle);
+                    var facilityValue = marker.FacilityValues[0];
+                    var facilityAttribute = facilityValue.FacilityAttributes;
+                    markerName = string.Format("{0}", facilityAttribute.AttributeTitle);
                 }
             }
             catch
