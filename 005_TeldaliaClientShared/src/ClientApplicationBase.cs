@@ -159,13 +159,13 @@ namespace Teldalia.Client.Shared
 			try
 			{
 				// Unlike the search above, this matches the process name exactly.
-				var pp = Process.GetProcessesByName(processName);
-				foreach (var lProcess in pp)
+				var processes = Process.GetProcessesByName(processName);
+				foreach (var process in processes)
 				{
-					if (lProcess.Id != id)
+					if (process.Id != id)
 					{
-						LogWriter.WriteLogEntry(String.Format("Kill exists instance : ProcessID={0}", lProcess.Id));
-						lProcess.Kill();
+						LogWriter.WriteLogEntry(String.Format("Kill exists instance : ProcessID={0}", process.Id));
+						process.Kill();
 					}
 				}
 			}
