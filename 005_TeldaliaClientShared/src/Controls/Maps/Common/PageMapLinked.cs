@@ -11,7 +11,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
 {
     public partial class PageMapLinked : UserControl
     {
-        private MapLinkEventHandler mt;
+        private MapLinkEventHandler popupMapLink;
         private Map map;
         private bool Linkedmodify;
 
@@ -24,9 +24,9 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
         {
             // Adding and removing handlers lock on this instance.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { mt += value; }
+            add { popupMapLink += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { mt -= value; }
+            remove { popupMapLink -= value; }
         }
 
         #endregion
@@ -94,11 +94,11 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
 
         protected void OnPopupMapLinkEvent()
         {
-            if (mt != null)
+            if (popupMapLink != null)
             {
                 // Subscribers get the chosen map and the edit flag before the dialog is closed,
                 // and the dialog closes only when someone is subscribed.
-                mt(map,Linkedmodify);
+                popupMapLink(map,Linkedmodify);
                 ParentForm.DialogResult = DialogResult.OK;
             }
         }
