@@ -33,7 +33,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.MapServices {
 		private byte[] name = new byte[20];
 		private byte[] link = new byte[100];
 
-		private byte[] bir = new byte[2];
+		private byte[] birthYear = new byte[2];
 		private byte[] group = new byte[30];
 		private byte[] city = new byte[20];
 		private byte[] gu = new byte[20];
@@ -194,10 +194,10 @@ namespace Teldalia.Client.Shared.Controls.Maps.MapServices {
 			else if(bsex == 0x46)
 				gisSafetyService.SOSUserSex = false;
 
-			bir[0] = receiveData[175];
-			bir[1] = receiveData[176];
+			birthYear[0] = receiveData[175];
+			birthYear[1] = receiveData[176];
 
-			gisSafetyService.SOSYearOfBirth = (int)System.BitConverter.ToInt16(bir, 0);
+			gisSafetyService.SOSYearOfBirth = (int)System.BitConverter.ToInt16(birthYear, 0);
 
 			for(int i=0; i<30; i++)
 				group[i] = receiveData[177+i];
