@@ -194,7 +194,7 @@ namespace Teldalia.Client.Shared.Controls
         {
             // Only the left panel is checked, because Show and Hide always change all four sides
             // together. Control.Visible also returns false while the parent itself is hidden.
-            get { return sides[0].Visible; }
+            get { return sides[LEFT].Visible; }
             set
             {
                 if ( value == true ) Show();
