@@ -411,7 +411,7 @@ namespace Teldalia.Client.Shared.Controls.ResourceControl
                 if (systemData == null)
                     return;
 
-                var applcationName = Application.ProductName;
+                var applicationName = Application.ProductName;
 
                 // With several processes of this name, the first one returned is used.
                 Process[] processes = Process.GetProcessesByName(processName);
