@@ -197,19 +197,19 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
             }
         }
 
-        private SolidBrush blinkrBrush = new SolidBrush(Color.Black);
+        private SolidBrush blinkBrush = new SolidBrush(Color.Black);
 
         public SolidBrush BlinkTextColor
         {
-            get { return blinkrBrush; }
+            get { return blinkBrush; }
             set
             {
-                if (blinkrBrush != null)
+                if (blinkBrush != null)
                 {
-                    blinkrBrush.Dispose();
-                    blinkrBrush = null;
+                    blinkBrush.Dispose();
+                    blinkBrush = null;
                 }
-                blinkrBrush = value;
+                blinkBrush = value;
             }
         }
 
@@ -263,7 +263,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
         {
             if (markerFont != null) { markerFont.Dispose(); markerFont = null; }
             if (markerBrush != null) { markerBrush.Dispose(); markerBrush = null; }
-            if (blinkrBrush != null) { blinkrBrush.Dispose(); blinkrBrush = null; }
+            if (blinkBrush != null) { blinkBrush.Dispose(); blinkBrush = null; }
             if (mouseOverBrush != null) { mouseOverBrush.Dispose(); mouseOverBrush = null; }
             if (m_cam != null) { m_cam.Dispose(); m_cam = null; }
         }
