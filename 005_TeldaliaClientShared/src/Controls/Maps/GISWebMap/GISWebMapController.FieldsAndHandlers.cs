@@ -575,7 +575,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
 
         private void webBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            _isWebBroswerLoading = true;
+            _isWebBrowserLoading = true;
 
             if (_mapManager.WebMapType == GISClientMapType.DaumMap &&
                 webBrowser1.Document != null && webBrowser1.Document.ActiveElement != null)

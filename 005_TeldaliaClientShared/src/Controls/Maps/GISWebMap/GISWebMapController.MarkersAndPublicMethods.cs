@@ -392,8 +392,8 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
 
         public void LoadMarkers(SortedBindingList<Marker> mapMarkers)       
         {
-            // Nothing is loaded until _isWebBroswerLoading is set.
-            if(!_isWebBroswerLoading)
+            // Nothing is loaded until _isWebBrowserLoading is set.
+            if(!_isWebBrowserLoading)
             {
                 return;
             }

@@ -61,7 +61,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         private bool _isAutoRadarSetting;
         private AutoRadarSetting _autoRadarSetting;
 
-        private bool _isWebBroswerLoading;
+        private bool _isWebBrowserLoading;
 
         private WebGISMapManager _mapManager;
 
