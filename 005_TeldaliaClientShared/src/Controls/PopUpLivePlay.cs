@@ -55,7 +55,7 @@ namespace Teldalia.Client.Shared.Controls
 
             InitalizeControl( connecter, Device );
 
-            ShowContol( isShow );
+            ShowControl( isShow );
         }
 
         [System.ComponentModel.Browsable(false)]
@@ -229,7 +229,7 @@ namespace Teldalia.Client.Shared.Controls
             Enableaudio(true);
         }
 
-        private void ShowContol(bool show)
+        private void ShowControl(bool show)
         {
             tableLayoutPanel2.Visible = show;
             if (show)
@@ -397,12 +397,12 @@ namespace Teldalia.Client.Shared.Controls
             if (tableLayoutPanel2.Visible)
             {
                 tableLayoutPanel1.RowStyles[2].Height = 0;
-                ShowContol(false);
+                ShowControl(false);
             }
             else
             {
                 tableLayoutPanel1.RowStyles[2].Height = 137;
-                ShowContol(true);
+                ShowControl(true);
             }
         }
     }
