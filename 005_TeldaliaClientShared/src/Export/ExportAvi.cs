@@ -424,7 +424,7 @@ namespace Teldalia.Client.Shared.Export
             FrameInformation frameInformation = new FrameInformation();
 
             // Integer division: a rate of 3 gives 333 ms slots.
-            int frameDelevery = 1000 / maxFrameRate;
+            int frameDelivery = 1000 / maxFrameRate;
 
             Bitmap preFrame = null;
 
@@ -461,11 +461,11 @@ namespace Teldalia.Client.Shared.Export
                                 throw new Exception("Export canceled");
                             }
 
-                            // Slot i ends at (i + 1) * frameDelevery ms. At a rate of 4, the slots
+                            // Slot i ends at (i + 1) * frameDelivery ms. At a rate of 4, the slots
                             // end at 250, 500, 750 and 1000 ms. A frame stamped at 600 ms fills
                             // the third slot, and earlier slots repeat the previous frame. Each
                             // slot takes at most one buffered frame.
-                            int currentMilisecond = (i + 1) * frameDelevery;
+                            int currentMilisecond = (i + 1) * frameDelivery;
                             if (idxPicture >= indexs.Count)
                             {
                                 aviStream.AddFrame(preFrame);
