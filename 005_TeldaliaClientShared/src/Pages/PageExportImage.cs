@@ -249,10 +249,10 @@ namespace Teldalia.Client.Shared.Pages
                 SelectedImageFormatChanged(this, EventArgs.Empty);
         }
 
-        private void OnValidationErrorOccured(List<ValidationError> erros)
+        private void OnValidationErrorOccured(List<ValidationError> errors)
         {
             if (ValidationErrorOccured != null)
-                ValidationErrorOccured(erros);
+                ValidationErrorOccured(errors);
         }
 
         #region Implememnt

@@ -174,11 +174,11 @@ namespace Teldalia.Client.Shared.Pages
             this.cboCodecs.EditValue = this.codecs[0];
         }
 
-        private void OnValidationErrorOccured(List<ValidationError> erros)
+        private void OnValidationErrorOccured(List<ValidationError> errors)
         {
             if (ValidationErrorOccured != null)
             {
-                ValidationErrorOccured(erros);
+                ValidationErrorOccured(errors);
             }
         }
 
