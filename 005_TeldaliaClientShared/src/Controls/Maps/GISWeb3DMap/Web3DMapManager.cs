@@ -194,7 +194,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWeb3DMap
 
         //Adds a marker at the given position, with a given icon path, width and height in pixels
         public void SetGISMarker(string sKey, double sLat, double sLng, double altitude, string sMsg,
-            string markerIconURL, int width, int helght)
+            string markerIconURL, int width, int height)
         {
             try
             {
@@ -202,7 +202,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWeb3DMap
                     return;
                 // sKey fills both of the first two script arguments. Longitude is sent before
                 // latitude.
-                _webBrowser.Document.InvokeScript("AddMarker", new object[] { sKey, sKey, sLng, sLat, altitude, markerIconURL, width, helght });
+                _webBrowser.Document.InvokeScript("AddMarker", new object[] { sKey, sKey, sLng, sLat, altitude, markerIconURL, width, height });
                 ScriptCount++;
             }
             catch { }
