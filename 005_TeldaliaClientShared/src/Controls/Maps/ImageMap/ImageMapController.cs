@@ -307,18 +307,18 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
                 }
             }
             
-            bool bfind = false;
+            bool found = false;
             foreach (CamMarkerInfo camInfo in camMarkerList)
             {
                 if ((camInfo.Marker.DeviceID == marker.DeviceID) && (camInfo.Marker.TargetMapID == marker.TargetMapID))
                 {
                     camInfo.Marker = marker;
                     camInfo.CamPoint = new Point(marker.PointX, marker.PointY);
-                    bfind = true;
+                    found = true;
                     break;
                 }
             }
-            if (bfind == false)
+            if (found == false)
             {
                 AddMarkerList(marker);
             }
@@ -883,7 +883,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
 
             if (System.IO.File.Exists(strImagePath) == false)
             {
-                string debugMassage = "The icon file does not exist: " + strImagePath;
+                string debugMessage = "The icon file does not exist: " + strImagePath;
             }
             if (strImagePath.Length > 0 && System.IO.File.Exists(strImagePath) == true)
             {
