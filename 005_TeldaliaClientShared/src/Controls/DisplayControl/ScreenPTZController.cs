@@ -48,7 +48,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
         private System.Windows.Forms.Timer zoomTimer;
 
         /// <summary>
-        /// -1 means no recognition zone has been drawn yet. DrawOutsiteZone requires positive
+        /// -1 means no recognition zone has been drawn yet. DrawOutsideZone requires positive
         /// values before it uses them.
         /// </summary>
         private int recognitionZoneX = -1;
@@ -756,7 +756,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             DrawRecognitionZone(g, centerX, centerY);
 
             // 줌 지수상승 모드로 인식 아웃사이트 컨트롤 표지
-            DrawOutsiteZone(g, centerX, centerY);
+            DrawOutsideZone(g, centerX, centerY);
         }
 
 
@@ -785,7 +785,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                     cotCodPen.DashStyle = DashStyle.Dash;
                     g.DrawRectangle(cotCodPen, centerX - (recognitionZoneWidth / 2), centerY - (recognitionZoneHeight / 2), recognitionZoneWidth, recognitionZoneHeight);
                    
-                    // The top-left corner is kept for DrawOutsiteZone, which switches from fixed
+                    // The top-left corner is kept for DrawOutsideZone, which switches from fixed
                     // marker offsets to computed ones once these values are positive.
                     recognitionZoneX = centerX - (recognitionZoneWidth / 2);
                     recognitionZoneY = centerY - (recognitionZoneHeight / 2);
@@ -793,7 +793,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             }
         }
 
-        private void DrawOutsiteZone(Graphics g, int centerX, int centerY)
+        private void DrawOutsideZone(Graphics g, int centerX, int centerY)
         {
             // The centre cross reaches crossSize pixels each way, 14 in total.
             int crossSize = 7;
