@@ -75,10 +75,10 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
                     lstAdministrativeDistrict.AppendNode(new object[] { district.DistrictLatitude, district.DistrictLongitude }, null);
                 }
             }
-            DrawTreePloygon();
+            DrawTreePolygon();
         }
 
-        private void DrawTreePloygon()
+        private void DrawTreePolygon()
         {
             string points = string.Empty;
             foreach (TreeListNode node in lstAdministrativeDistrict.Nodes)
@@ -105,7 +105,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
 
         private void RefreshMap()
         {
-            DrawTreePloygon();
+            DrawTreePolygon();
         }
 
         private string GetImageURL(GISCommonUtility.ImageKind image)
