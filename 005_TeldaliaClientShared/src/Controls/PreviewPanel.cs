@@ -33,7 +33,7 @@ namespace Teldalia.Client.Shared.Controls
     /// True at once for a single-tile grid. Otherwise it is set when the last channel's preview
     /// image arrives.
     /// </summary>
-    private bool allPreivewLoaded = false;
+    private bool allPreviewLoaded = false;
     private int streamSessionID = -1;
 
     #region Construct & Event
@@ -312,7 +312,7 @@ namespace Teldalia.Client.Shared.Controls
         }
       }
       // With one tile, selection notifications are allowed immediately.
-      allPreivewLoaded = (ViewList.Count > 1) ? false : true;
+      allPreviewLoaded = (ViewList.Count > 1) ? false : true;
       // create rows
       tableLayoutPanel1.RowCount = yChannel;
       for (NumberY = 0; NumberY < yChannel; NumberY++)
@@ -433,7 +433,7 @@ namespace Teldalia.Client.Shared.Controls
           viewForm.Selected = (viewForm.Channel == channel) ? true : false;
         }
 
-        if (this.allPreivewLoaded || channel < 0)
+        if (this.allPreviewLoaded || channel < 0)
         {
             OnChangedSelectedTile();
         }
@@ -763,7 +763,7 @@ namespace Teldalia.Client.Shared.Controls
       // Completion is taken from the last index arriving, not from a count of arrivals.
       if (channel == ViewList.Count - 1)
       {
-          this.allPreivewLoaded = true;
+          this.allPreviewLoaded = true;
 
           if (PresentationModel.SelectedChannel >= 0)
           {
