@@ -36,7 +36,7 @@ namespace Teldalia.Client.Shared.Controls
 					return;
 
 				lineDashStyle = value;
-				this.OnLineSytleChanged();
+				this.OnLineStyleChanged();
 			}
 		}
 
@@ -52,7 +52,7 @@ namespace Teldalia.Client.Shared.Controls
 					return;
 				
 				lineColor = value;
-				this.OnLineSytleChanged();
+				this.OnLineStyleChanged();
 			}
 		}
 
@@ -68,7 +68,7 @@ namespace Teldalia.Client.Shared.Controls
 					return;
 				
 				lineWidth = value;
-				this.OnLineSytleChanged();
+				this.OnLineStyleChanged();
 			}
 		}
 
@@ -102,7 +102,7 @@ namespace Teldalia.Client.Shared.Controls
 					return;
 				
 				fitLineToArea = value;
-				this.OnLineSytleChanged();
+				this.OnLineStyleChanged();
 			}
 		}
 		#region Overrided properties
@@ -140,7 +140,7 @@ namespace Teldalia.Client.Shared.Controls
 
 		#region Privates
 
-		private void OnLineSytleChanged()
+		private void OnLineStyleChanged()
 		{
 			this.UpdatePen();
 			this.Invalidate(false);
