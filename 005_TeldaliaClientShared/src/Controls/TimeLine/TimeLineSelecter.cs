@@ -701,17 +701,17 @@ namespace Teldalia.Client.Shared.Controls.TimeLine
 
 			if (startUtcTime > time)
 			{
-				TimeSpan defference = startUtcTime - time;
+				TimeSpan difference = startUtcTime - time;
 
-				startUtcTime -= defference;
-				endUtcTime -= defference;
+				startUtcTime -= difference;
+				endUtcTime -= difference;
 			}
 			else
 			{
-				TimeSpan defference = time - startUtcTime;
+				TimeSpan difference = time - startUtcTime;
 
-				startUtcTime += defference;
-				endUtcTime += defference;
+				startUtcTime += difference;
+				endUtcTime += difference;
 			}
 
 			OnSelectionRangeChanged();
