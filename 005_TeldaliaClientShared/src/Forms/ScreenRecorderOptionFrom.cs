@@ -56,18 +56,18 @@ namespace Teldalia.Client.Shared.Forms {
 			// cboResolution uses Value as its value member, so the saved Size selects the entry of
 			// equal size.
 			cboResolution.EditValue = option.Resolution;
-			List<RecorderModeItem> recoderModeItems = new List<RecorderModeItem>();
+			List<RecorderModeItem> recorderModeItems = new List<RecorderModeItem>();
 			Screen[] screens = Screen.AllScreens;
 			for (int i = 0; i < screens.Length; i++) {
 				// IDs start at 1 because cboScope uses ID as its value member.
-				recoderModeItems.Add(new RecorderModeItem(i + 1,
+				recorderModeItems.Add(new RecorderModeItem(i + 1,
 					Teldalia.Client.Shared.Properties.Resources.Screen + (i + 1).ToString() + (screens[i].Primary ? string.Format(" ({0})", Teldalia.Client.Shared.Properties.Resources.Primary) : ""),
 					RecorderMode.Screen,
 					screens[i].Bounds));
 			}
-			recoderModeItems.Add(new RecorderModeItem(screens.Length + 1,
+			recorderModeItems.Add(new RecorderModeItem(screens.Length + 1,
 				Teldalia.Client.Shared.Properties.Resources.TargetWindow, RecorderMode.TargetWindow));
-			cboScope.Properties.DataSource = recoderModeItems;
+			cboScope.Properties.DataSource = recorderModeItems;
 			// IDs follow the list built above: screens are 1 to N and the window item is N+1, so
 			// with two monitors the window is 3. A saved Screen mode always reselects screen 1.
 			cboScope.EditValue = option.RecorderMode == RecorderMode.Screen ? 1 : screens.Length + 1;
