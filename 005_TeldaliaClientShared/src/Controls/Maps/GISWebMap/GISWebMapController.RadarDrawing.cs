@@ -524,14 +524,14 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
                     // from east.
                     double seta = Math.Acos((camera.Marker.Longitude - startLon)
                         / GetAlpha(camera.Marker.Latitude) / distance1);
-                    double rangle = seta * 360 / (2 * Math.PI);
+                    double cameraAngle = seta * 360 / (2 * Math.PI);
                     if (camera.Marker.Latitude < startLat) {
-                        rangle = 360 - rangle;
+                        cameraAngle = 360 - cameraAngle;
                     }
                     // The camera must lie between the wedge edges: secondAngle is the current
                     // sweep angle and firstAngle is the angle 2° ahead.
-                    if ((firstAngle >= secondAngle && rangle <= firstAngle && rangle >= secondAngle)
-                        || (firstAngle < secondAngle && (rangle <= firstAngle || rangle >= secondAngle))) {
+                    if ((firstAngle >= secondAngle && cameraAngle <= firstAngle && cameraAngle >= secondAngle)
+                        || (firstAngle < secondAngle && (cameraAngle <= firstAngle || cameraAngle >= secondAngle))) {
                         existCameraList.Add(camera);
                     } 
                 }
