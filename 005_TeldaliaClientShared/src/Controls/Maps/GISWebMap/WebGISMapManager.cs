@@ -690,7 +690,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         }
 
         /// <summary>다음맵에서 텍스트 마커를 생성</summary>
-        public void SetDaumSimpleTextMarker(string sKey, double sLat, double sLng, string sMsg, bool isFicility)
+        public void SetDaumSimpleTextMarker(string sKey, double sLat, double sLng, string sMsg, bool isFacility)
         {
             try
             {
@@ -700,7 +700,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                 }
 
                 // The bool is sent as 0 or 1.
-                _webBrowser.Document.InvokeScript("SetDaumSimpleTextMarker", new object[] { sKey, sLat, sLng, sMsg, Convert.ToInt32(isFicility) });
+                _webBrowser.Document.InvokeScript("SetDaumSimpleTextMarker", new object[] { sKey, sLat, sLng, sMsg, Convert.ToInt32(isFacility) });
                 this.ScriptCount++;
             }
             catch { }
