@@ -75,7 +75,7 @@ namespace Teldalia.Client.Shared.Controls
             btnPushToTalk_Click(null, null);
         }
 
-        public void CloseAduioMike()
+        public void CloseAudioMike()
         {
             // Listening is stopped but the button stays checked; UpdateAudioControl later sets it
             // from the session state.
@@ -168,7 +168,7 @@ namespace Teldalia.Client.Shared.Controls
         {
             // Stop the current sessions before the fields are replaced, while selectedAudio still
             // names the device that is playing.
-            CloseAduioMike();
+            CloseAudioMike();
             this.liveDevice = liveDevice;
             selectedAudio = null;
             selectedMike = null;

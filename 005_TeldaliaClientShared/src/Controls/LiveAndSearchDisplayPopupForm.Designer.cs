@@ -679,7 +679,7 @@ namespace Teldalia.Client.Shared.Controls
 
 		private void LiveAndSearchDisplayPopupForm_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			audioControl1.CloseAduioMike();
+			audioControl1.CloseAudioMike();
 		}
 
 		public void ShowPTZ()

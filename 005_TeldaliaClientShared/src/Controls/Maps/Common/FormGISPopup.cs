@@ -336,7 +336,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common
         /// </summary>
         private void FormGISPopup_FormClosed(object sender, FormClosedEventArgs e)
         {
-            this.audioControl1.CloseAduioMike();
+            this.audioControl1.CloseAudioMike();
             this.audioControl1.RelayControl(false);
 
         }
