@@ -69,7 +69,7 @@ namespace Teldalia.Client.Shared
 		/// <summary>
 		/// Connection object to be used when restarting the connection (settings changes, etc.)
 		/// </summary>
-		public BRANELORConnection RestartConnetion
+		public BRANELORConnection RestartConnection
 		{
 			get { return restartConnection; }
 			set { restartConnection = value; }
@@ -287,7 +287,7 @@ namespace Teldalia.Client.Shared
 		}
 
 		/// <summary>
-		/// Disposes the connection left from a previous pass, then adopts RestartConnetion if one
+		/// Disposes the connection left from a previous pass, then adopts RestartConnection if one
 		/// was handed over. It is cleared at once so a later restart without a new value falls back
 		/// to a normal login.
 		/// </summary>
@@ -298,9 +298,9 @@ namespace Teldalia.Client.Shared
 			if (branelorConnection != null)
 				branelorConnection.Dispose();
 
-			//If app was restarted, check and assign RestartConnetion
-			branelorConnection = RestartConnetion;
-			RestartConnetion = null;
+			//If app was restarted, check and assign RestartConnection
+			branelorConnection = RestartConnection;
+			RestartConnection = null;
 			//-----------------------------------------------------------
 
 			//Get BRANELOR connection

@@ -333,7 +333,7 @@ namespace Teldalia.Client.Shared
         public virtual void LogOff(IMCSConnecter connecter)
         {
             app.IsRestartRequested = true;
-            app.RestartConnetion = connecter as BRANELORConnection;
+            app.RestartConnection = connecter as BRANELORConnection;
             ExitApplication();
         }
 
