@@ -25,7 +25,7 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
         }
 
         /// <summary>
-        /// ConvertToXMLFormat and ConvertoMarkerFormat never set or read this property.
+        /// ConvertToXMLFormat and ConvertToMarkerFormat never set or read this property.
         /// </summary>
         public TeldaliaBase teldaliabase
         {
@@ -223,7 +223,7 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
 
             List<Marker> lstMarker = new List<Marker>();
 
-            lstMarker = ConvertoMarkerFormat(lstMarkerXML);
+            lstMarker = ConvertToMarkerFormat(lstMarkerXML);
 
             return lstMarker;
         }
@@ -270,7 +270,7 @@ namespace Teldalia.Client.Shared.HelperClass.GIS
         /// <summary>
         /// Reverse of ConvertToXMLFormat, with the same field set.
         /// </summary>
-        public List<Marker> ConvertoMarkerFormat(List<MarkerXML> lstMarker)
+        public List<Marker> ConvertToMarkerFormat(List<MarkerXML> lstMarker)
         {
             List<Marker> lstMarkerXML = new List<Marker>();
 
