@@ -68,7 +68,7 @@ namespace Teldalia.Client.Shared
             this.CameraDevices.Remove(device);
         }
 
-        public void ClearFileInfomations()
+        public void ClearFileInformations()
         {
            
         }
