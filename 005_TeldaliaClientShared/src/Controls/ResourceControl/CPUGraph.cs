@@ -22,7 +22,7 @@ namespace Teldalia.Client.Shared.Controls.ResourceControl
 
 		#region Properties
 		private Int32 cpuValue;
-		public Int32 CPUVaule
+		public Int32 CPUValue
 		{
 			set
 			{
