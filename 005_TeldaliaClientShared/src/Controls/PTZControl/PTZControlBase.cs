@@ -357,7 +357,7 @@ namespace Teldalia.Client.Shared.Controls.PTZControl
 		/// unlocked camera is usable; a locked one only by the same session and user that hold the
 		/// lock.
 		/// </summary>
-		protected Boolean UseableLock
+		protected Boolean UsableLock
 		{
 			get
 			{
@@ -421,7 +421,7 @@ namespace Teldalia.Client.Shared.Controls.PTZControl
 		protected virtual void InitControls()
 		{
 			// Expects ActiveCamera to be set and the lists already filled by UpdateCustomDatas.
-			this.SupportsPTZLock = this.UseableLock;
+			this.SupportsPTZLock = this.UsableLock;
 			this.SupportsPTZ = this.ActiveCamera.SupportsPTZ;
 			this.SupportsPreset = this.ActiveCamera.SupportsPreset;
 			this.SupportsMenu = this.ActiveCamera.SupportsMenu;
