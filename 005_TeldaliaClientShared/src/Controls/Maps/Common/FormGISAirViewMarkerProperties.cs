@@ -154,10 +154,10 @@ namespace Teldalia.Client.Shared.Controls.Maps.Common {
         /// <param name="nLeftRect">The n left rect.</param>
         /// <param name="nTopRect">The n top rect.</param>
         /// <param name="nRightRect">The n right rect.</param>
-        /// <param name="nBootomRect">The n bootom rect.</param>
+        /// <param name="nBottomRect">The n bottom rect.</param>
         /// <returns>The System.IntPtr.</returns>
         [DllImport("gdi32.DLL", EntryPoint = "CreateRectRgn")]
-        public static extern IntPtr CreateRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBootomRect);
+        public static extern IntPtr CreateRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect);
         [DllImport("gdi32.dll", EntryPoint = "CreateEllipticRgn")]
         public static extern IntPtr CreateEllipticRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect);
         protected override void Dispose(bool disposing) {
