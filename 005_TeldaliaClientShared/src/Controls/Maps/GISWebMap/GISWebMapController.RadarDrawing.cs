@@ -457,29 +457,29 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
             }
             // The axis ends sit at 90° (north), 270° (south), 0° (east, computed at 1°) and 180°
             // (west), at the same radius as the sweep.
-            MapPoint next = GetCurrentPolygon(90, fixedDistance);
-            MapPoint current = GetCurrentPolygon(270, fixedDistance);
+            MapPoint northEnd = GetCurrentPolygon(90, fixedDistance);
+            MapPoint southEnd = GetCurrentPolygon(270, fixedDistance);
             string strPolygonY = string.Format("{0},{1};{2},{3}"
                 , start.Latitude, start.Longitude
-                , next.Latitude, next.Longitude);
+                , northEnd.Latitude, northEnd.Longitude);
 
             string strPolygonY2 = string.Format("{0},{1};{2},{3}"
                 , start.Latitude, start.Longitude
-                , current.Latitude, current.Longitude);
+                , southEnd.Latitude, southEnd.Longitude);
 
             // Radar_LineY
             _mapManager.SetLines(GISCommonUtility.String_RadarLineY, strPolygonY, seriesName, 2, 0.5, "solid");
             // Radar_LineY2
             _mapManager.SetLines(GISCommonUtility.String_RadarLineY2, strPolygonY2, seriesName, 2, 0.5, "solid");
 
-            MapPoint next2 = GetCurrentPolygon(0, fixedDistance);
-            MapPoint currentx2 = GetCurrentPolygon(180, fixedDistance);
+            MapPoint eastEnd = GetCurrentPolygon(0, fixedDistance);
+            MapPoint westEnd = GetCurrentPolygon(180, fixedDistance);
             string strPolygonX = string.Format("{0},{1};{2},{3}"
                 , start.Latitude, start.Longitude
-                , next2.Latitude, next2.Longitude);
+                , eastEnd.Latitude, eastEnd.Longitude);
             string strPolygonX2 = string.Format("{0},{1};{2},{3}"
                 , start.Latitude, start.Longitude
-                , currentx2.Latitude, currentx2.Longitude);
+                , westEnd.Latitude, westEnd.Longitude);
 
             // Radar_LineX
             _mapManager.SetLines(GISCommonUtility.String_RadarLineX, strPolygonX, seriesName, 2, 0.5, "solid");
