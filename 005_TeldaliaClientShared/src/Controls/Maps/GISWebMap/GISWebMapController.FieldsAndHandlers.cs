@@ -331,7 +331,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             if (fixedDistance)
             {
                 radius = 1010;
-                if (_isStartRadar == GISCommonUtility.RadarStartingMode.AutoStartRadar)
+                if (_radarStartingMode == GISCommonUtility.RadarStartingMode.AutoStartRadar)
                 {
                     radius = _autoRadarSetting.Radius;
                 }
@@ -397,7 +397,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
 
         private void AutoRadarSetting_NextRadarEvent(object sender, EventArgs e)
         {
-            if (_isStartRadar != GISCommonUtility.RadarStartingMode.AutoStartRadar || _autoRadarSetting == null)
+            if (_radarStartingMode != GISCommonUtility.RadarStartingMode.AutoStartRadar || _autoRadarSetting == null)
             {
                 return;
             }
@@ -635,11 +635,11 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             }
 
             // Each click of the manual radar or of the auto radar setting adds a point of its track.
-            if (_isStartRadar == GISCommonUtility.RadarStartingMode.MenualStartRadar || _isAutoRadarSetting)
+            if (_radarStartingMode == GISCommonUtility.RadarStartingMode.MenualStartRadar || _isAutoRadarSetting)
             {
                 _mouseRClickPoint.Latitude = latitude;
                 _mouseRClickPoint.Longitude = longitude;
-                if (_isStartRadar == GISCommonUtility.RadarStartingMode.MenualStartRadar)
+                if (_radarStartingMode == GISCommonUtility.RadarStartingMode.MenualStartRadar)
                 {
                     UpdateRadarMonitor();
                 }

@@ -951,7 +951,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         public void ShowFacilityInRadar(bool isVisible)
         {
             // Facility details are shown only while a radar scan is running.
-            if (_isStartRadar == GISCommonUtility.RadarStartingMode.Stop)
+            if (_radarStartingMode == GISCommonUtility.RadarStartingMode.Stop)
             {
                 return;
             }

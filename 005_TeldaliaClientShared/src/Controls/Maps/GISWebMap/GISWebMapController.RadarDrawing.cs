@@ -31,7 +31,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
                     , currentPoint1.Latitude, currentPoint1.Longitude
                     , lat, lon);
 
-                if (_isStartRadar == GISCommonUtility.RadarStartingMode.MenualStartRadar) {
+                if (_radarStartingMode == GISCommonUtility.RadarStartingMode.MenualStartRadar) {
                     _mapManager.SetLines(_radarClickLines.Count.ToString(), strPoints
                         , "red", 5, 0.5, "solid");
                     _mapManager.SetCircle(
@@ -39,7 +39,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
                         , _radarClickLines.Count.ToString()),
                         lat, lon, 4, "red", 2, 0.5, "red", 0.8);
                 }
-                else if (_isStartRadar == GISCommonUtility.RadarStartingMode.AutoStartRadar) {
+                else if (_radarStartingMode == GISCommonUtility.RadarStartingMode.AutoStartRadar) {
                     // This count advances only from the second point onward. The label below shows
                     // it minus one, and a count of 1 shows the start text.
                     _autoRadarPointCount++;
@@ -72,7 +72,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
             // While auto radar is being set up, only segments are drawn: no info window and no
             // alarm marker.
             if (!_isAutoRadarSetting) {
-                if (_isStartRadar == GISCommonUtility.RadarStartingMode.MenualStartRadar) {
+                if (_radarStartingMode == GISCommonUtility.RadarStartingMode.MenualStartRadar) {
                     var infowindowName = (_trackingInfowindows.Count + 1).ToString();
                     _trackingInfowindows.Add(infowindowName, DateTime.Now);
 
@@ -101,7 +101,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
                     }
                     _mapManager.SetInfowindow(infowindowName, lat, lon, contents);
                 }
-                else if (_isStartRadar == GISCommonUtility.RadarStartingMode.AutoStartRadar) {
+                else if (_radarStartingMode == GISCommonUtility.RadarStartingMode.AutoStartRadar) {
                     var strInfowindowData = string.Format("{0}({1})",
                         DateTime.Now.ToLongTimeString(), _autoRadarPointCount - 1);
                     if (_autoRadarPointCount == 1) {
@@ -170,7 +170,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
             double standardDistance = 0.009;
             double markerLat = start.Latitude;
             double markerLon = start.Longitude + standardDistance;
-            if (_isStartRadar == GISCommonUtility.RadarStartingMode.AutoStartRadar) {
+            if (_radarStartingMode == GISCommonUtility.RadarStartingMode.AutoStartRadar) {
                 // 0.000009° is about one metre of latitude (1° ≈ 111 km), so Radius is in metres.
                 // The default of 0.009 is about 1000 m.
                 markerLon = start.Longitude + 0.000009 * _autoRadarSetting.Radius;
@@ -205,13 +205,13 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
             }
             _isWorkingForRadar = true;
             // Only auto mode sweeps at a fixed radius. Other modes follow the growing ring.
-            bool fixedDistance = _isStartRadar == GISCommonUtility.RadarStartingMode.AutoStartRadar;
+            bool fixedDistance = _radarStartingMode == GISCommonUtility.RadarStartingMode.AutoStartRadar;
             DrawRadarPolygon(true, fixedDistance);
             DrawRadarCircle(fixedDistance);
 
             // One rotation is counted each time the sweep angle equals exactly 90. The angle is
             // rounded to one decimal in DrawRadarPolygon so this equality can match.
-            if (_isStartRadar == GISCommonUtility.RadarStartingMode.AutoStartRadar
+            if (_radarStartingMode == GISCommonUtility.RadarStartingMode.AutoStartRadar
                     && _autoRadarSetting != null
                     && _autoRadarSetting.UseRadarRotationCount
                     && _radarTimerPolygonCount == 90) {
@@ -295,7 +295,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
 			var start = CurrentRadarPoint;
             if (fixedDistance) {
                 string color = "green";
-                if (_isStartRadar == GISCommonUtility.RadarStartingMode.AutoStartRadar) {
+                if (_radarStartingMode == GISCommonUtility.RadarStartingMode.AutoStartRadar) {
                     color = "purple";
                     // In auto mode the rings are drawn once per _isDrawAutoRadarCircle request,
                     // not on every tick.
@@ -419,7 +419,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
             double standardDistance = _radarTimerCircleCount * 0.000009;
             if (fixedDistance) {   
                 standardDistance = 0.00909;
-               if (_isStartRadar == GISCommonUtility.RadarStartingMode.AutoStartRadar) {
+               if (_radarStartingMode == GISCommonUtility.RadarStartingMode.AutoStartRadar) {
                    standardDistance = (_autoRadarSetting.Radius+5) * 0.000009;
                }
             }
@@ -452,7 +452,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap {
                 _mapManager.DelLine(GISCommonUtility.String_RadarLineX2);
             }
             var seriesName = "green";
-            if (_isStartRadar == GISCommonUtility.RadarStartingMode.AutoStartRadar) {
+            if (_radarStartingMode == GISCommonUtility.RadarStartingMode.AutoStartRadar) {
                 seriesName = "purple";
             }
             // The axis ends sit at 90° (north), 270° (south), 0° (east, computed at 1°) and 180°

@@ -53,7 +53,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         /// <summary>
         /// Stop is the idle state. StopRadarMonitor returns at once while in it.
         /// </summary>
-        private GISCommonUtility.RadarStartingMode _isStartRadar = GISCommonUtility.RadarStartingMode.Stop;
+        private GISCommonUtility.RadarStartingMode _radarStartingMode = GISCommonUtility.RadarStartingMode.Stop;
 
         private bool _isDrawAutoRadarCircle;
 
@@ -166,9 +166,9 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             }
         }
 
-        public GISCommonUtility.RadarStartingMode IsStartRadar
+        public GISCommonUtility.RadarStartingMode RadarStartingMode
         {
-            get { return _isStartRadar; }
+            get { return _radarStartingMode; }
         }
 
         private MapPoint CurrentRadarPoint
@@ -179,7 +179,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                 double lon = _mouseRClickPoint.Longitude;
                 // In auto mode the centre is the current point of the sequence. Otherwise it is
                 // the last right-clicked or synchronised point.
-                if (_isStartRadar == GISCommonUtility.RadarStartingMode.AutoStartRadar)
+                if (_radarStartingMode == GISCommonUtility.RadarStartingMode.AutoStartRadar)
                 {
                     lat = _autoRadarSetting.CurrentMapPoint.Latitude;
                     lon = _autoRadarSetting.CurrentMapPoint.Longitude;
@@ -220,7 +220,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             // 자동 설정 중지
             IsAutoRadarSetting = false;
 
-            _isStartRadar = startingMode;
+            _radarStartingMode = startingMode;
             // -1 marks "no right-click point yet". CurrentRadarPoint falls back to it in every
             // mode except the auto mode.
             _mouseRClickPoint.Latitude = -1;
@@ -230,7 +230,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             _radarTimerPolygonCount = 90;
             _radarTimerCircleCount = 195f;
 
-            if (_isStartRadar == GISCommonUtility.RadarStartingMode.AutoStartRadar)
+            if (_radarStartingMode == GISCommonUtility.RadarStartingMode.AutoStartRadar)
             {
                 _autoRadarSetting = new AutoRadarSetting();
 
@@ -295,7 +295,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
                 }
             }
 
-            if (_isStartRadar == GISCommonUtility.RadarStartingMode.AutoStartRadar)
+            if (_radarStartingMode == GISCommonUtility.RadarStartingMode.AutoStartRadar)
             {
                 MoveToPoint(_autoRadarSetting.CurrentMapPoint.Latitude, _autoRadarSetting.CurrentMapPoint.Longitude);
 
@@ -343,7 +343,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
         public void StopRadarMonitor()
         {
             // Calls while already stopped do nothing, so repeated stops are harmless.
-            if (_isStartRadar == GISCommonUtility.RadarStartingMode.Stop)
+            if (_radarStartingMode == GISCommonUtility.RadarStartingMode.Stop)
             {
                 return;
             }
@@ -356,7 +356,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
 
             SaveTrackingData();
 
-            _isStartRadar = GISCommonUtility.RadarStartingMode.Stop;
+            _radarStartingMode = GISCommonUtility.RadarStartingMode.Stop;
 
             // 자동 레이더가 설정된 상황에서만 초기화
             if (_gisConfiguration != null && _autoRadarSetting != null)
