@@ -593,7 +593,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             // ESC leaves a measuring or setting mode.
             if (e.KeyCode == Keys.Escape)
             {
-                _isMeasureMode = GISCommonUtility.GISMeasureMode.None;
+                _measureMode = GISCommonUtility.GISMeasureMode.None;
                 if (_isAutoRadarSetting)
                 {
                     IsAutoRadarSetting = false;
@@ -708,7 +708,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
 
         private void _mapManager_MouseMove(string sender, string key, float latitude, float longitude, int altitude)
         {
-            if (_isMeasureMode == GISCommonUtility.GISMeasureMode.None || _isDel_MouseMoveFlag)
+            if (_measureMode == GISCommonUtility.GISMeasureMode.None || _isDel_MouseMoveFlag)
             {
                 return;
             }

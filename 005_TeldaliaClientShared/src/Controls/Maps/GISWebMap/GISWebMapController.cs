@@ -82,7 +82,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
 
         private bool isVisibleLabel = false;
 
-        private GISCommonUtility.GISMeasureMode _isMeasureMode = GISCommonUtility.GISMeasureMode.None;
+        private GISCommonUtility.GISMeasureMode _measureMode = GISCommonUtility.GISMeasureMode.None;
 
         private FormDistanceSearchOfMarker _formDistanceSearchOfMarker;
 
