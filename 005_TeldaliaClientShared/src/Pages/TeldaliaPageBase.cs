@@ -350,7 +350,7 @@ namespace Teldalia.Client.Shared.Pages
             // queue.
             API.Message msg = new API.Message();
             uint threadCallbackMessage = API.RegisterWindowMessage("WindowsForms12_ThreadCallbackMessage");
-            while (API.PeekMessageA(out msg, base.Handle, threadCallbackMessage, threadCallbackMessage, 1u))
+            while (API.PeekMessageA(out msg, base.Handle, threadCallbackMessage, threadCallbackMessage, (uint)API.PeekMessageRemoveFlags.Remove))
             {
                 API.DispatchMessage(ref msg);
             }
