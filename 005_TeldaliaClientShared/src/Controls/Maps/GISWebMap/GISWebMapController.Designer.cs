@@ -616,7 +616,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             this.Controls.Add(this.webBrowser1);
             this.Font = null;
             this.Name = "GISWebMapController";
-            this.Resize += new System.EventHandler(this.NaverMapController_Resize);
+            this.Resize += new System.EventHandler(this.GISWebMapController_Resize);
             this.contextMenu.ResumeLayout(false);
             this.contextMenuShowItem.ResumeLayout(false);
             this.contextMenuDoubleClickAction.ResumeLayout(false);

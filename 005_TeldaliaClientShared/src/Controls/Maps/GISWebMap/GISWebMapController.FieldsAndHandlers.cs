@@ -612,7 +612,7 @@ namespace Teldalia.Client.Shared.Controls.Maps.GISWebMap
             OnMapMouseUp();
         }
 
-        private void NaverMapController_Resize(object sender, EventArgs e)
+        private void GISWebMapController_Resize(object sender, EventArgs e)
         {
             if (_mapManager != null)
             {
