@@ -272,9 +272,9 @@ namespace Teldalia.Client.Shared.Controls.GridLayoutDesigner
             this.Controls.Add(this.labelControl1);
             this.Name = "GridLayoutDesigner";
             this.Size = new System.Drawing.Size(1009, 566);
-            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ViewGridLayout2_MouseMove);
-            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ViewGridLayout2_MouseDown);
-            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ViewGridLayout2_MouseUp);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.GridLayoutDesigner_MouseMove);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.GridLayoutDesigner_MouseDown);
+            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.GridLayoutDesigner_MouseUp);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxLayoutImage)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.spinMatrixSize.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtLayoutName.Properties)).EndInit();

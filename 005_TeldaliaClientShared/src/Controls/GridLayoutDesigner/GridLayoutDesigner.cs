@@ -185,7 +185,7 @@ namespace Teldalia.Client.Shared.Controls.GridLayoutDesigner
 
         #region Control Events
 
-        private void ViewGridLayout2_MouseDown(object sender, MouseEventArgs e)
+        private void GridLayoutDesigner_MouseDown(object sender, MouseEventArgs e)
         {
             MatrixCell cell = GetCurrentCell(e.Location);
 
@@ -199,7 +199,7 @@ namespace Teldalia.Client.Shared.Controls.GridLayoutDesigner
             }
         }
 
-        private void ViewGridLayout2_MouseUp(object sender, MouseEventArgs e)
+        private void GridLayoutDesigner_MouseUp(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
@@ -216,7 +216,7 @@ namespace Teldalia.Client.Shared.Controls.GridLayoutDesigner
             }
         }
 
-        private void ViewGridLayout2_MouseMove(object sender, MouseEventArgs e)
+        private void GridLayoutDesigner_MouseMove(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left && mouseSelecting)
             {
