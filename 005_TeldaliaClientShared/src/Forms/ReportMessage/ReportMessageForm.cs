@@ -45,7 +45,7 @@ namespace Teldalia.Client.Shared.Forms.ReportMessage
 
         protected override void OnLoad(EventArgs e)
         {
-            this.FormClosed += new FormClosedEventHandler(MainForm_FormClosed);
+            this.FormClosed += new FormClosedEventHandler(ReportMessageForm_FormClosed);
             base.OnLoad(e);
         }
 
@@ -262,7 +262,7 @@ namespace Teldalia.Client.Shared.Forms.ReportMessage
 			dicReportForms.Clear();
 		}
 
-        private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
+        private void ReportMessageForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             if (dicReportForms.ContainsKey(formID))
             {
