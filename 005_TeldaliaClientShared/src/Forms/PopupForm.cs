@@ -202,7 +202,7 @@ namespace Teldalia.Client.Shared.Forms
             Close();
         }
 
-        private void PagePopupForm_FormClosing(object sender, FormClosingEventArgs e) {
+        private void PopupForm_FormClosing(object sender, FormClosingEventArgs e) {
             // Unhooked so that disposal during closing does not call Close again. It is rehooked
             // if validation keeps the form open.
             if (childPage != null)
@@ -321,7 +321,7 @@ namespace Teldalia.Client.Shared.Forms
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "PagePopupForm";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.PagePopupForm_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.PopupForm_FormClosing);
             this.m_panelAutoCloseStatus.ResumeLayout(false);
             this.ResumeLayout(false);
 
