@@ -618,8 +618,8 @@ namespace Teldalia.Client.Shared.Export
 
             try
             {
-                IntPtr pEncordBuff = IntPtr.Zero;
-                IntPtr encordSize = IntPtr.Zero;
+                IntPtr pEncodeBuff = IntPtr.Zero;
+                IntPtr encodeSize = IntPtr.Zero;
 
                 var codecHeader = CreateCodecHeader(resizedImage.Width, resizedImage.Height);
 
@@ -628,7 +628,7 @@ namespace Teldalia.Client.Shared.Export
                 {
                     var pCodecHeader = hBuffer.AddrOfPinnedObject();
 
-                    if (ffMpeg.Encording(ref pEncordBuff, ref encordSize, resizedImage.Data, pCodecHeader) == false)
+                    if (ffMpeg.Encording(ref pEncodeBuff, ref encodeSize, resizedImage.Data, pCodecHeader) == false)
                     {
                         LogWriter.ErrorWrite("Error raised while encoding image.");
                         return;
@@ -656,7 +656,7 @@ namespace Teldalia.Client.Shared.Export
                     encodedImages = new Queue<EncodedData>();
                 }
 
-                encodedImages.Enqueue(new EncodedData(pEncordBuff, Convert.ToInt32(codecHeader.uiFrmLength)));
+                encodedImages.Enqueue(new EncodedData(pEncodeBuff, Convert.ToInt32(codecHeader.uiFrmLength)));
 
                 lastEncodeTime = capturedTime;              
             }
