@@ -96,7 +96,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
 
         /// <summary>
         /// The 65536 values mark a position that has not been read. That is one above the 0..65535
-        /// range, and SetPTZPotisionOnLabel reports it as a failed read.
+        /// range, and SetPTZPositionOnLabel reports it as a failed read.
         /// </summary>
         public class sAbsoluteCalibration
         {
@@ -286,11 +286,11 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                 // The labels belong to the UI thread, so the update is marshalled there.
                 if (Panlabel.InvokeRequired)
                 {
-                    SetPositionTextCallback callback = new SetPositionTextCallback(SetPTZPotisionOnLabel);
+                    SetPositionTextCallback callback = new SetPositionTextCallback(SetPTZPositionOnLabel);
                     this.Invoke(callback);
                 }
                 else
-                    SetPTZPotisionOnLabel();
+                    SetPTZPositionOnLabel();
 
                 videoManager.ExecutePTZAbsoluteMoveTo(_device.DeviceID, (int)sAbsInfo.fPan, (int)sAbsInfo.fTilt, (int)sAbsInfo.fZoom, (int)sAbsInfo.fFocus);
                 Thread.Sleep(500);
@@ -558,7 +558,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
         /// <summary>
         /// bGetPosition ends up true only when pan, tilt and zoom all hold real values.
         /// </summary>
-        private void SetPTZPotisionOnLabel()
+        private void SetPTZPositionOnLabel()
         {
             bGetPosition = true;
 
@@ -819,11 +819,11 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
 
                             if (Panlabel.InvokeRequired)
                             {
-                                SetPositionTextCallback callback = new SetPositionTextCallback(SetPTZPotisionOnLabel);
+                                SetPositionTextCallback callback = new SetPositionTextCallback(SetPTZPositionOnLabel);
                                 this.Invoke(callback);
                             }
                             else
-                                SetPTZPotisionOnLabel();
+                                SetPTZPositionOnLabel();
 
                             // Gives the camera time to move before the next frame is grabbed.
                             Thread.Sleep(500);
@@ -1003,11 +1003,11 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
 
                         if (Panlabel.InvokeRequired)
                         {
-                            SetPositionTextCallback callback = new SetPositionTextCallback(SetPTZPotisionOnLabel);
+                            SetPositionTextCallback callback = new SetPositionTextCallback(SetPTZPositionOnLabel);
                             this.Invoke(callback);
                         }
                         else
-                            SetPTZPotisionOnLabel();
+                            SetPTZPositionOnLabel();
 
                         // The zoom takes longer to settle than pan/tilt, hence 2 s here against
                         // 500 ms.
@@ -1022,11 +1022,11 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
 
                 if (Panlabel.InvokeRequired)
                 {
-                    SetPositionTextCallback callback = new SetPositionTextCallback(SetPTZPotisionOnLabel);
+                    SetPositionTextCallback callback = new SetPositionTextCallback(SetPTZPositionOnLabel);
                     this.Invoke(callback);
                 }
                 else
-                    SetPTZPotisionOnLabel();
+                    SetPTZPositionOnLabel();
 
                 Thread.Sleep(2000);
                 videoManager.EnableRenderEvent(liveView1.DisplayID, true);
@@ -1366,11 +1366,11 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
 
                 if (Panlabel.InvokeRequired)
                 {
-                    SetPositionTextCallback callback = new SetPositionTextCallback(SetPTZPotisionOnLabel);
+                    SetPositionTextCallback callback = new SetPositionTextCallback(SetPTZPositionOnLabel);
                     this.Invoke(callback);
                 }
                 else
-                    SetPTZPotisionOnLabel();
+                    SetPTZPositionOnLabel();
 
                 return;
             }
@@ -1449,7 +1449,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                 sAbsInfo.fTilt = 0;
                 sAbsInfo.fZoom = 1;
                 sAbsInfo.fFocus = 0;
-                SetPTZPotisionOnLabel();
+                SetPTZPositionOnLabel();
             }
 
             // Zoom is always reset to 1, so calibration starts at the seeded 1x point.
@@ -1477,7 +1477,7 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
             sAbsInfo.fTilt = SafeParameter.AsInteger(e.ResultParameters, "AbsoluteY", 65536);
             sAbsInfo.fZoom = SafeParameter.AsInteger(e.ResultParameters, "AbsoluteZ", 65536);
             sAbsInfo.fFocus = SafeParameter.AsInteger(e.ResultParameters, "AbsoluteF", 65536);
-            SetPTZPotisionOnLabel();
+            SetPTZPositionOnLabel();
         }
 
         /// <summary>
@@ -1562,11 +1562,11 @@ namespace Teldalia.Client.Shared.Controls.DisplayControl
                             // Hermite blend of the two end values and their tangents. The tangents
                             // are scaled by the segment width because they are slopes per key
                             // unit.
-                            double dHermintValue = H00 * dValue[i] + H10 * dIzm * dTan[i] + H01 * dValue[i + 1] + H11 * dIzm * dTan[i + 1];
+                            double dHermiteValue = H00 * dValue[i] + H10 * dIzm * dTan[i] + H01 * dValue[i + 1] + H11 * dIzm * dTan[i + 1];
 
                             if (!interpolationList.ContainsKey(Convert.ToInt32(dPos[i] + myU * dIzm + 0.5)))
                             {
-                                interpolationList.Add(Convert.ToInt32(dPos[i] + myU * dIzm + 0.5), Convert.ToInt32(dHermintValue + 0.5));
+                                interpolationList.Add(Convert.ToInt32(dPos[i] + myU * dIzm + 0.5), Convert.ToInt32(dHermiteValue + 0.5));
                             }
                         }
                     }
