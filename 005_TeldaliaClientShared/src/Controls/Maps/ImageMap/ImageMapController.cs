@@ -1923,9 +1923,9 @@ namespace Teldalia.Client.Shared.Controls.Maps.ImageMap
                 // positive shift.
                 if (zoomLevel != 0)
                 {
-                    Size zoomragionSize = new Size(Convert.ToInt32(myBitmap.Width * zoomingValue),
+                    Size zoomRegionSize = new Size(Convert.ToInt32(myBitmap.Width * zoomingValue),
                         Convert.ToInt32(myBitmap.Height * zoomingValue));                    
-                    Bitmap newOrigImage = new Bitmap(myBitmap, zoomragionSize);
+                    Bitmap newOrigImage = new Bitmap(myBitmap, zoomRegionSize);
 
                     if (originImage != null)
                     {
