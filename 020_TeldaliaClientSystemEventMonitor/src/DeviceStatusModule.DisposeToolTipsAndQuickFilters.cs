@@ -219,8 +219,7 @@ namespace Teldalia.Client.SystemEventMonitor
         /// </summary>
         private void picConnectionFailures_Click(object sender, EventArgs e)
         {
-            string value = Properties.Resources.ConnectionFailure;
-            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Like, value);
+            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Like, Properties.Resources.ConnectionFailure);
         }
 
         private void picNetworkDevices_Click(object sender, EventArgs e)
@@ -231,38 +230,32 @@ namespace Teldalia.Client.SystemEventMonitor
 
         private void picVideoLossFailures_Click(object sender, EventArgs e)
         {
-            string value = Properties.Resources.VideoLoss;
-            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Like, value);
+            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Like, Properties.Resources.VideoLoss);
         }
 
         private void picRecordingFailures_Click(object sender, EventArgs e)
         {
-            string value = Properties.Resources.RecordingFailure;
-            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Like, value);
+            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Like, Properties.Resources.RecordingFailure);
         }
 
         private void picDiskFailures_Click(object sender, EventArgs e)
         {
-            string value = Properties.Resources.DiskError;
-            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Like, value);
+            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Like, Properties.Resources.DiskError);
         }
 
         private void picTemperatureFailures_Click(object sender, EventArgs e)
         {
-            string value = Properties.Resources.DiskTemperatureWarning;
-            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Like, value);
+            this.pageFindFilter1.SetFilter(this.colFailure, DbComparison.Like, Properties.Resources.DiskTemperatureWarning);
         }
 
         private void picInstalling_Click(object sender, EventArgs e)
         {
-            string value = Properties.Resources.DeviceStatusInstalling;
-            this.pageFindFilter1.SetFilter(this.colStatusFlag, DbComparison.Like, value);
+            this.pageFindFilter1.SetFilter(this.colStatusFlag, DbComparison.Like, Properties.Resources.DeviceStatusInstalling);
         }
 
         private void picRecovering_Click(object sender, EventArgs e)
         {
-            string value = Properties.Resources.DeviceStatusRecovering;
-            this.pageFindFilter1.SetFilter(this.colStatusFlag, DbComparison.Like, value);
+            this.pageFindFilter1.SetFilter(this.colStatusFlag, DbComparison.Like, Properties.Resources.DeviceStatusRecovering);
         }
 
         /// <summary>
@@ -271,7 +264,7 @@ namespace Teldalia.Client.SystemEventMonitor
         /// </summary>
         private void picRecordingWarning_Click(object sender, EventArgs e)
         {
-            List<FilterItem> kk = new List<FilterItem>();
+            List<FilterItem> filterItems = new List<FilterItem>();
 
             FilterItem item = new FilterItem();
             item.FilterKind = this.colRecordEndTime.FieldName;
@@ -280,7 +273,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
             // The format is 24-hour and zero-padded, so the cutoff is unambiguous.
             item.FilterDisplayValue = this.pmodDeviceStatus.LastHealthDataUpdated.Subtract(TimeSpan.FromMinutes(Properties.Settings.Default.RecordingWarningThreshold)).ToString("yyyy-MM-dd HH:mm:ss");
-            kk.Add(item);
+            filterItems.Add(item);
 
             item = new FilterItem();
             item.LogicOperator = LogicOperator.And;
@@ -289,7 +282,7 @@ namespace Teldalia.Client.SystemEventMonitor
             item.FilterComparison = DbComparison.NotEquals;
 
             item.FilterDisplayValue = string.Empty;
-            kk.Add(item);
+            filterItems.Add(item);
 
             item = new FilterItem();
             item.LogicOperator = LogicOperator.And;
@@ -299,9 +292,9 @@ namespace Teldalia.Client.SystemEventMonitor
 
             item.FilterDisplayValue = Properties.Resources.ConnectionFailure;
             item.FilterHiddenValue = FailureType.NetworkFailure.ToString();
-            kk.Add(item);
+            filterItems.Add(item);
 
-            this.pageFindFilter1.SetFilter(kk);
+            this.pageFindFilter1.SetFilter(filterItems);
         }
 		#endregion
 
