@@ -137,10 +137,10 @@ namespace Teldalia.Client.SystemEventMonitor
             this.miServerList.Visibility = this.ConvertVisibility(this.curView == DeviceStatusViewType.Device);
 
             // 확장 버튼들
-            bool flag = this.curView == DeviceStatusViewType.DeviceGroup || this.curView == DeviceStatusViewType.Device && this.miServerList.Down;
+            bool canExpand = this.curView == DeviceStatusViewType.DeviceGroup || this.curView == DeviceStatusViewType.Device && this.miServerList.Down;
             
-            this.miExpandAll.Visibility = this.ConvertVisibility(flag);
-            this.miCollapseAll.Visibility = this.ConvertVisibility(flag);
+            this.miExpandAll.Visibility = this.ConvertVisibility(canExpand);
+            this.miCollapseAll.Visibility = this.ConvertVisibility(canExpand);
 
             // 컨텍스트 메뉴 준비           
             TreeListHitInfo info = this.treeDevice.CalcHitInfo(this.treeDevice.PointToClient(Control.MousePosition));
@@ -706,23 +706,23 @@ namespace Teldalia.Client.SystemEventMonitor
 
             // Age is measured against UtcNow, so DateTimeAdded must be in UTC; a local time would
             // shift every threshold by the zone offset.
-            TimeSpan ts = DateTime.UtcNow - failure.DateTimeAdded;
+            TimeSpan age = DateTime.UtcNow - failure.DateTimeAdded;
 
             // The three checks run in rising order so a later, longer threshold overwrites the
             // image set by an earlier one. For an age of 10 days the first two match and the image
             // ends as index 1. Up to one day old, no image is set. Reordering them would let a
             // shorter threshold win.
-            if (ts > TimeSpan.FromDays(1))
+            if (age > TimeSpan.FromDays(1))
             {
                 e.Image = lstWarningLevelImages[0];
             }
 
-            if (ts > TimeSpan.FromDays(7))
+            if (age > TimeSpan.FromDays(7))
             {
                 e.Image = lstWarningLevelImages[1];
             }
 
-            if (ts > TimeSpan.FromDays(14))
+            if (age > TimeSpan.FromDays(14))
             {
                 e.Image = lstWarningLevelImages[2];
             }
