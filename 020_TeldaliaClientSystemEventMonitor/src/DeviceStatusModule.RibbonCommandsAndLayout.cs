@@ -155,13 +155,13 @@ namespace Teldalia.Client.SystemEventMonitor
         private Bitmap MakeWarningLevelImage(Color color)
         {
             Bitmap bitmap = new Bitmap(16, 16, PixelFormat.Format32bppArgb);
-            using (Graphics e = Graphics.FromImage(bitmap))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
             {
-                using (SolidBrush myBrush = new SolidBrush(color))
+                using (SolidBrush brush = new SolidBrush(color))
                 {
-                    using (Pen pen = new Pen(myBrush, (float)1))
+                    using (Pen pen = new Pen(brush, (float)1))
                     {
-                        System.Drawing.Drawing2D.GraphicsPath p = new System.Drawing.Drawing2D.GraphicsPath();
+                        System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
                         Rectangle rect = new Rectangle(0, 0, 16, 16);
                         // Shrinks the rectangle by one pixel on each side, from 16x16 to a 14x14
                         // area starting at (1,1), so the one-pixel outline is not clipped at the
@@ -171,16 +171,16 @@ namespace Teldalia.Client.SystemEventMonitor
                         pen.StartCap = pen.EndCap = System.Drawing.Drawing2D.LineCap.Round;
                         // The four 6-pixel arcs run clockwise from the top-left corner, and
                         // CloseAllFigures joins them into a rounded rectangle.
-                        p.AddArc(rect.X, rect.Y, r, r, 180, 90);
-                        p.AddArc(rect.X + rect.Width - r, rect.Y, r, r, 270, 90);
-                        p.AddArc(rect.X + rect.Width - r, rect.Y + rect.Height - r, r, r, 0, 90);
-                        p.AddArc(rect.X, rect.Y + rect.Height - r, r, r, 90, 90);
-                        p.CloseAllFigures();
+                        path.AddArc(rect.X, rect.Y, r, r, 180, 90);
+                        path.AddArc(rect.X + rect.Width - r, rect.Y, r, r, 270, 90);
+                        path.AddArc(rect.X + rect.Width - r, rect.Y + rect.Height - r, r, r, 0, 90);
+                        path.AddArc(rect.X, rect.Y + rect.Height - r, r, r, 90, 90);
+                        path.CloseAllFigures();
 
-                        e.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-                        e.FillPath(myBrush, p);
-                        e.DrawPath(pen, p);
-                        p.Dispose();
+                        graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+                        graphics.FillPath(brush, path);
+                        graphics.DrawPath(pen, path);
+                        path.Dispose();
                     }
                 }
             }
@@ -263,7 +263,7 @@ namespace Teldalia.Client.SystemEventMonitor
         /// </summary>
         string GetColumnText(TreeListNode node)
         {
-            string fileValue = string.Empty;
+            string rowText = string.Empty;
             bool isFirstColumn = true;
             foreach (object element in treeDevice.ViewInfo.ColumnsInfo.Columns)
             {
@@ -271,7 +271,7 @@ namespace Teldalia.Client.SystemEventMonitor
                 if (info == null) continue;
                 if (!isFirstColumn)
                 {
-                    fileValue += ",";
+                    rowText += ",";
                 }
                 isFirstColumn = false;
 
@@ -289,19 +289,19 @@ namespace Teldalia.Client.SystemEventMonitor
                             case TeldaliaNodeType.VideoServer:
                             case TeldaliaNodeType.DVR:
                             case TeldaliaNodeType.IPCamera:
-                                fileValue += (data as Device).FailureText;
+                                rowText += (data as Device).FailureText;
                                 break;
                             case TeldaliaNodeType.StorageServer:
-                                fileValue += (data as Server).FailureText;
+                                rowText += (data as Server).FailureText;
                                 break;
                         }
                         break;
                     default:
-                        fileValue += Convert.ToString(node.GetValue(info.Column.AbsoluteIndex));
+                        rowText += Convert.ToString(node.GetValue(info.Column.AbsoluteIndex));
                         break;
                 }
             }
-            return fileValue;
+            return rowText;
         }
 
         void CopyDataToClipBoard()
@@ -315,7 +315,7 @@ namespace Teldalia.Client.SystemEventMonitor
                 Device device = treeDevice.GetDataRecordByNode(sel) as Device;
                 if (device == null) continue;
 
-                string tmp = string.Empty;
+                string rowText = string.Empty;
                 switch (curView)
                 {
                     case DeviceStatusViewType.DeviceGroup:
@@ -327,16 +327,16 @@ namespace Teldalia.Client.SystemEventMonitor
                             {
                                 text += ",";
                             }
-                        tmp = GetColumnText(sel);
+                        rowText = GetColumnText(sel);
                         break;
                     default:
-                        tmp = GetColumnText(sel);
+                        rowText = GetColumnText(sel);
                         break;
                 }
 
-                if (!string.IsNullOrEmpty(tmp))
+                if (!string.IsNullOrEmpty(rowText))
                 {
-                    text += string.Format("{0}\r\n", tmp);
+                    text += string.Format("{0}\r\n", rowText);
                 }
             }
 
@@ -585,26 +585,26 @@ namespace Teldalia.Client.SystemEventMonitor
                 treeDevice.BeginUpdate();
                 // Keeps the designer's visible index for each column so that columns absent from
                 // the saved layout can return to their default position.
-                Dictionary<string, int> indexs = new Dictionary<string, int>();
+                Dictionary<string, int> designerIndexes = new Dictionary<string, int>();
                 List<TreeListColumn> columns = new List<TreeListColumn>();
                 foreach (TreeListColumn column in treeDevice.Columns)
                 {
                     columns.Add(column);
-                    indexs[column.Name] = column.VisibleIndex;
+                    designerIndexes[column.Name] = column.VisibleIndex;
                 }
 
                 string[] splitLayout = layout.Split(';');
-                foreach (string elem in splitLayout)
+                foreach (string entry in splitLayout)
                 {
                     // Each entry has the form "Name,VisibleIndex,Width", as written by
                     // SaveHistories. Width is not read back. A negative index means the column was
                     // hidden, for example "colFailure,-1,80".
-                    string[] prop = elem.Split(',');
-                    TreeListColumn column = treeDevice.Columns.ColumnByName(prop[0]);
+                    string[] fields = entry.Split(',');
+                    TreeListColumn column = treeDevice.Columns.ColumnByName(fields[0]);
                     if (column != null)
                     {
-                        column.Visible = (Convert.ToInt32(prop[1]) >= 0);
-                        column.VisibleIndex = Convert.ToInt32(prop[1]);
+                        column.Visible = (Convert.ToInt32(fields[1]) >= 0);
+                        column.VisibleIndex = Convert.ToInt32(fields[1]);
                         columns.Remove(column);
                     }
                 }
@@ -619,7 +619,7 @@ namespace Teldalia.Client.SystemEventMonitor
                     }
                     else
                     {
-                        column.VisibleIndex = indexs[column.Name];
+                        column.VisibleIndex = designerIndexes[column.Name];
                     }
                 }
 
