@@ -109,27 +109,27 @@ namespace Teldalia.Client.SystemEventMonitor
 
 			foreach (TreeListNode node in treeFailures.Selection)
 			{
-				TreeNodeExtendedData extendeData = node.Tag as TreeNodeExtendedData;
+				TreeNodeExtendedData extendedData = node.Tag as TreeNodeExtendedData;
 
 				// Nodes without extended data or custom data, such as grouping rows, are skipped.
-				if (extendeData == null || extendeData.CustomData == null)
+				if (extendedData == null || extendedData.CustomData == null)
 				{
 					continue;
 				}
 
-				Failure failure = extendeData.CustomData as Failure;
+				Failure failure = extendedData.CustomData as Failure;
 
 				if (compare != null)
 				{
 					if ((compare.CheckStatus != null && failure.CheckStatus != null) ||
 						(compare.CheckStatus == null && failure.CheckStatus == null))
 					{
-						failures.Add(extendeData.CustomData as Failure);
+						failures.Add(extendedData.CustomData as Failure);
 					}
 				}
 				else
 				{
-					failures.Add(extendeData.CustomData as Failure);
+					failures.Add(extendedData.CustomData as Failure);
 				}
 			}
 
@@ -212,22 +212,22 @@ namespace Teldalia.Client.SystemEventMonitor
         public void HideUndockedToolbars()
         {
             // Only floating panels are hidden or shown; docked panels are left as they are.
-            foreach (DockPanel dp in dockManager1.Panels)
+            foreach (DockPanel panel in dockManager1.Panels)
             {
-                if (dp.Dock == DockingStyle.Float)
+                if (panel.Dock == DockingStyle.Float)
                 {
-                    dp.HideImmediately();
+                    panel.HideImmediately();
                 }
             }
         }
 
         public void ShowUndockedToolbars()
         {
-            foreach (DockPanel dp in dockManager1.Panels)
+            foreach (DockPanel panel in dockManager1.Panels)
             {
-                if (dp.Dock == DockingStyle.Float)
+                if (panel.Dock == DockingStyle.Float)
                 {
-                    dp.Show();
+                    panel.Show();
                 }
             }
         }
