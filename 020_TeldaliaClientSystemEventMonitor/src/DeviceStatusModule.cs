@@ -596,14 +596,14 @@ namespace Teldalia.Client.SystemEventMonitor
             {
                 if (col.Tag != null)
                 {
-                    var str = Convert.ToString(col.Tag);
+                    var tag = Convert.ToString(col.Tag);
 
-                    if (str.Contains("Virtual"))
+                    if (tag.Contains("Virtual"))
                     {
                         pageFindFilter1.DenyFindFilterFields.Add(col.FieldName);
                     }
 
-                    if (str.Contains("Comparison"))
+                    if (tag.Contains("Comparison"))
                     {
                         pageFindFilter1.ComparisonFields.Add(col.FieldName);
                     }
