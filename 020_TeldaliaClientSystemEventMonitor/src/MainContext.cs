@@ -249,7 +249,7 @@ namespace Teldalia.Client.SystemEventMonitor
             return true; 
         }
 
-        private void StepFinialize()
+        private void StepFinalize()
         {
             SetLoadingStatus(LoadingStep.Finialize);
         }
@@ -371,7 +371,7 @@ namespace Teldalia.Client.SystemEventMonitor
             if (!StepInitialize()) return false;
             if (!StepOpenMainForm(externalProgramArgs.StartModuleType)) return false;
 
-            StepFinialize();
+            StepFinalize();
 
             return true;
         }
