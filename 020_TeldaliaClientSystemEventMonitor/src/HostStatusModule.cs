@@ -564,7 +564,7 @@ namespace Teldalia.Client.SystemEventMonitor
             this.pmodHostStatus.MessageRaised += new Shared.EventHandlers.MessageRaisedEventHandler(PresentationModel_MessageRaised);
 			this.pmodHostStatus.CommandExecuted += new EventHandler<Shared.Interfaces.CommandEventArgsEx>(PresentationModel_CommandExecuted);
 
-            this.pmodHostStatus.ClientModule = (Shared.Interfaces.IClientModuleEx)this;
+            this.pmodHostStatus.ClientModule = this;
 
             this.pmodHostStatus.LoadData();
 
@@ -834,7 +834,7 @@ namespace Teldalia.Client.SystemEventMonitor
             }
 
             Host host = e.Node as Host;
-            if (host == (Host)null)
+            if (host == null)
             {
                 return;
             }
