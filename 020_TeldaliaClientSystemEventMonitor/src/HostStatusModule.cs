@@ -11,6 +11,7 @@ using Teldalia.Client.Shared.Export.List;
 using System.IO;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Pages;
+using Teldalia.Client.Shared.KeyMaps;
 using System.Drawing;
 using DevExpress.XtraBars.Ribbon;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
@@ -409,10 +410,10 @@ namespace Teldalia.Client.SystemEventMonitor
         /// <param name="keyData">KeyData.</param>
         protected override Boolean ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // 0x100 is WM_KEYDOWN, so the shortcuts fire once per key press and not again on
+            // Only WM_KEYDOWN is handled, so the shortcuts fire once per key press and not again on
             // key-up. The key still goes on to the base call afterwards, so the tree list and
             // parent forms also see Ctrl+C, Ctrl+F and F5.
-            if (msg.Msg == 0x100)
+            if (msg.Msg == (int)SMsg.WM_KEYDOWN)
             {
                 if (keyData == (Keys.F | Keys.Control)) //ctrl+f
                 {
