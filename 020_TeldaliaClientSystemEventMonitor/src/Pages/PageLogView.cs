@@ -13,6 +13,7 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.Interfaces;
+using Teldalia.Client.Shared.KeyMaps;
 using Teldalia.Client.SystemEventMonitor.Properties;
 using Teldalia.Common.Client;
 
@@ -242,7 +243,7 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
     {
       // Handles key-down (WM_KEYDOWN) only, and always passes the key on to the base class
       // afterwards.
-      if (msg.Msg == 0x100)
+      if (msg.Msg == (int)SMsg.WM_KEYDOWN)
       {
         if (keyData == (Keys.F | Keys.Control))
         {
