@@ -19,6 +19,7 @@ using Teldalia.Client.PresentationModel.SystemEventMonitor;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Export.List;
+using Teldalia.Client.Shared.KeyMaps;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.Generic;
 using Teldalia.Client.Shared.Interfaces;
@@ -802,9 +803,9 @@ namespace Teldalia.Client.SystemEventMonitor
         #region Key Events
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // 0x100 is WM_KEYDOWN; the shortcuts act only on key-down. The base call still runs
+            // The shortcuts act only on key-down (WM_KEYDOWN). The base call still runs
             // afterwards, so the keys also reach the default handling.
-            if (msg.Msg == 0x100)
+            if (msg.Msg == (int)SMsg.WM_KEYDOWN)
             {
                 if (keyData == (Keys.F | Keys.Control))
                 {
