@@ -312,77 +312,77 @@ namespace Teldalia.Client.SystemEventMonitor
                     switch (band.Name)
                     {
                         case "ReportHeader":
-                            XRControl findedControl = band.FindControl("lblDate", true);
+                            XRControl foundControl = band.FindControl("lblDate", true);
                             // Inside the switch, continue moves to the next band. It has the same
                             // effect here as break.
-                            if (findedControl == null)
+                            if (foundControl == null)
                                 continue;
                             // The print timestamp uses the current culture's default date and time
                             // format.
-                            findedControl.Text = DateTime.Now.ToString();
+                            foundControl.Text = DateTime.Now.ToString();
                             break;
                         case "Detail":
-                            findedControl = band.FindControl("tblCellSite", true);
-                            if (findedControl != null)
+                            foundControl = band.FindControl("tblCellSite", true);
+                            if (foundControl != null)
                             {
-                                XRTableCell cell = findedControl as XRTableCell;
+                                XRTableCell cell = foundControl as XRTableCell;
                                 // A null data source makes the binding use the report's own
                                 // DataSource. The "SiteInfo." prefix must match the table set as
                                 // DataMember above.
                                 cell.DataBindings.Add(new XRBinding("Text", null, "SiteInfo.Site"));
                             }
-                            findedControl = band.FindControl("tblCellModel", true);
-                            if (findedControl != null)
+                            foundControl = band.FindControl("tblCellModel", true);
+                            if (foundControl != null)
                             {
-                                XRTableCell cell = findedControl as XRTableCell;
+                                XRTableCell cell = foundControl as XRTableCell;
                                 cell.DataBindings.Add(new XRBinding("Text", null, "SiteInfo.NetDeviceModelName"));
                             }
-                            findedControl = band.FindControl("tblCellOpenDate", true);
-                            if (findedControl != null)
+                            foundControl = band.FindControl("tblCellOpenDate", true);
+                            if (foundControl != null)
                             {
-                                XRTableCell cell = findedControl as XRTableCell;
+                                XRTableCell cell = foundControl as XRTableCell;
                                 cell.DataBindings.Add(new XRBinding("Text", null, "SiteInfo.OpenDate"));
                             }
-                            findedControl = band.FindControl("tblCellChangeDate", true);
-                            if (findedControl != null)
+                            foundControl = band.FindControl("tblCellChangeDate", true);
+                            if (foundControl != null)
                             {
-                                XRTableCell cell = findedControl as XRTableCell;
+                                XRTableCell cell = foundControl as XRTableCell;
                                 cell.DataBindings.Add(new XRBinding("Text", null, "SiteInfo.ChangeDate"));
                             }
-                            findedControl = band.FindControl("tblCellAssetOwner", true);
-                            if (findedControl != null)
+                            foundControl = band.FindControl("tblCellAssetOwner", true);
+                            if (foundControl != null)
                             {
-                                XRTableCell cell = findedControl as XRTableCell;
+                                XRTableCell cell = foundControl as XRTableCell;
                                 cell.DataBindings.Add(new XRBinding("Text", null, "SiteInfo.AssetOwner"));
                             }
-                            findedControl = band.FindControl("tblCellMaintenanceCo", true);
-                            if (findedControl != null)
+                            foundControl = band.FindControl("tblCellMaintenanceCo", true);
+                            if (foundControl != null)
                             {
-                                XRTableCell cell = findedControl as XRTableCell;
+                                XRTableCell cell = foundControl as XRTableCell;
                                 cell.DataBindings.Add(new XRBinding("Text", null, "SiteInfo.MaintenanceCo"));
                             }
-                            findedControl = band.FindControl("tblCellCompany", true);
-                            if (findedControl != null)
+                            foundControl = band.FindControl("tblCellCompany", true);
+                            if (foundControl != null)
                             {
-                                XRTableCell cell = findedControl as XRTableCell;
+                                XRTableCell cell = foundControl as XRTableCell;
                                 cell.DataBindings.Add(new XRBinding("Text", null, "SiteInfo.Company"));
                             }
-                            findedControl = band.FindControl("tblCellReserved1", true);
-                            if (findedControl != null)
+                            foundControl = band.FindControl("tblCellReserved1", true);
+                            if (foundControl != null)
                             {
-                                XRTableCell cell = findedControl as XRTableCell;
+                                XRTableCell cell = foundControl as XRTableCell;
                                 cell.DataBindings.Add(new XRBinding("Text", null, "SiteInfo.Reserved1"));
                             }
-                            findedControl = band.FindControl("tblCellReserved2", true);
-                            if (findedControl != null)
+                            foundControl = band.FindControl("tblCellReserved2", true);
+                            if (foundControl != null)
                             {
-                                XRTableCell cell = findedControl as XRTableCell;
+                                XRTableCell cell = foundControl as XRTableCell;
                                 cell.DataBindings.Add(new XRBinding("Text", null, "SiteInfo.Reserved2"));
                             }
-                            findedControl = band.FindControl("tblCellDescription", true);
-                            if (findedControl != null)
+                            foundControl = band.FindControl("tblCellDescription", true);
+                            if (foundControl != null)
                             {
-                                XRTableCell cell = findedControl as XRTableCell;
+                                XRTableCell cell = foundControl as XRTableCell;
                                 cell.DataBindings.Add(new XRBinding("Text", null, "SiteInfo.Description"));
                             }
                             break;
@@ -627,19 +627,19 @@ namespace Teldalia.Client.SystemEventMonitor
         {
             // 필드들 - PageFindFilter
             pageFindFilter1.DenyFindFilterFields.Clear();
-            foreach (TreeListColumn colObj in this.treeMain.Columns)
+            foreach (TreeListColumn column in this.treeMain.Columns)
             {
                 // Only tagged columns take part. "Virtual" columns are kept out of the find
                 // filter, and "Comparison" columns (the two date columns) are registered as
                 // comparison fields.
-                if (colObj.Tag == null)
+                if (column.Tag == null)
                     continue;
 
-                string tag = Convert.ToString(colObj.Tag);
+                string tag = Convert.ToString(column.Tag);
                 if (tag.Contains("Virtual"))
-                    pageFindFilter1.DenyFindFilterFields.Add(colObj.FieldName);
+                    pageFindFilter1.DenyFindFilterFields.Add(column.FieldName);
                 if (tag.Contains("Comparison"))
-                    pageFindFilter1.ComparisonFields.Add(colObj.FieldName);
+                    pageFindFilter1.ComparisonFields.Add(column.FieldName);
             }
 
             // The tree is attached only after the field lists are filled.
@@ -775,7 +775,7 @@ namespace Teldalia.Client.SystemEventMonitor
         {
             string text = string.Empty;
 
-            string ss = string.Empty;
+            string rowText = string.Empty;
             PageAssetHistoryDetailInfo detailInfoPage = dockToolManager1.GetDockPage(ClientDockPanelType.DetailInfo) as PageAssetHistoryDetailInfo;
             // When the detail panel is open and the main tree does not have focus, the copy comes
             // from the panel's selection instead of the site list.
@@ -790,11 +790,11 @@ namespace Teldalia.Client.SystemEventMonitor
 
             foreach (TreeListNode node in treeMain.Selection)
             {
-                ss = GetColumnText(node);
+                rowText = GetColumnText(node);
                 // Rows whose cells are all empty are skipped. Every copied row, including the
                 // last, ends with CRLF.
-                if (!string.IsNullOrEmpty(ss))
-                    text += string.Format("{0}\r\n", ss);
+                if (!string.IsNullOrEmpty(rowText))
+                    text += string.Format("{0}\r\n", rowText);
             }
             if (!string.IsNullOrEmpty(text))
                 System.Windows.Forms.Clipboard.SetText(text);
