@@ -181,7 +181,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
 		private XtraScrollableControl xtraScrollableControl2;
 
-		public LogSearchModule() : this((IClientModuleModelEx)null, ClientModuleType.DeviceLogSearch)
+		public LogSearchModule() : this(null, ClientModuleType.DeviceLogSearch)
 		{
 		}
 
@@ -641,18 +641,18 @@ namespace Teldalia.Client.SystemEventMonitor
 							// Example: rows spanning two days give "start ~ end"; rows from one
 							// day give a single date.
 							DateTime startDate = logs[0].EventLocalDateTime;
-							DateTime dt = startDate.Date;
+							DateTime startDay = startDate.Date;
 
 							DateTime endDate = logs[logs.Count - 1].EventLocalDateTime;
-							DateTime dte = endDate.Date;
+							DateTime endDay = endDate.Date;
 
-							if (dt == dte)
+							if (startDay == endDay)
 							{
-								control.Text = dt.ToShortDateString();
+								control.Text = startDay.ToShortDateString();
 							}
 							else
 							{
-								control.Text = string.Format("{0} ~ {1}", dt.ToShortDateString(), dte.ToShortDateString());
+								control.Text = string.Format("{0} ~ {1}", startDay.ToShortDateString(), endDay.ToShortDateString());
 							}
 						}
 						break;
@@ -789,18 +789,18 @@ namespace Teldalia.Client.SystemEventMonitor
 							if (control != null)
 							{
 								DateTime startDate = logs[0].LogLocalDateTime;
-								DateTime dt = startDate.Date;
+								DateTime startDay = startDate.Date;
 
 								DateTime endDate = logs[logs.Count - 1].LogLocalDateTime;
-								DateTime dte = endDate.Date;
+								DateTime endDay = endDate.Date;
 
-								if (dt == dte)
+								if (startDay == endDay)
 								{
-									control.Text = dt.ToShortDateString();
+									control.Text = startDay.ToShortDateString();
 								}
 								else
 								{
-									control.Text = string.Format("{0} ~ {1}", dt.ToShortDateString(), dte.ToShortDateString());
+									control.Text = string.Format("{0} ~ {1}", startDay.ToShortDateString(), endDay.ToShortDateString());
 								}
 							}
 							break;
@@ -957,7 +957,7 @@ namespace Teldalia.Client.SystemEventMonitor
 		/// A condition can be added only if at least one field shown for this module type has a
 		/// value. Types not listed, such as HealthCheckSearch, never allow it.
 		/// </summary>
-		protected bool IsAddtionable()
+		protected bool CanAddCondition()
 		{
 			switch (clientModuleType)
 			{
@@ -1491,7 +1491,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
 		private void txtSearchKeyword_TextChanged(object sender, EventArgs e)
 		{
-			btnSearchAdd.Enabled = IsAddtionable();
+			btnSearchAdd.Enabled = CanAddCondition();
 		}
 
 		private void lstRangeSearchResult_NodeDoubleClicked(object sender, DevExpress.XtraTreeList.NodeEventArgs e)
@@ -1557,7 +1557,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
 		private void lookUpControl_EditValueChanged(object sender, EventArgs e)
 		{
-			btnSearchAdd.Enabled = IsAddtionable();
+			btnSearchAdd.Enabled = CanAddCondition();
 		}
 
 		private void lookUpControl_ButtonClick(object sender, ButtonPressedEventArgs e)
