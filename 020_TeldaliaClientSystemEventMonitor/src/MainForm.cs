@@ -135,9 +135,9 @@ namespace Teldalia.Client.SystemEventMonitor
         private IClientModuleEx CreateClientModule(ClientModuleType clientType, IClientModuleModelEx model)
         {
             RibbonStatus<RibbonItemEnum> ribbonStatus = new RibbonStatus<RibbonItemEnum>(model.Count);
-            // The 17 must match the loops in UpdateRibbonControls and UpdateRibbonToolTip, which
+            // The count must match the loops in UpdateRibbonControls and UpdateRibbonToolTip, which
             // read the same items by index.
-            for (int i = 0; i < 17; i++)
+            for (int i = 0; i < (int)RibbonItemEnum.CountOfType; i++)
             {
                 ribbonStatus.AddItem((RibbonItemEnum)i, RibbonUtilities.GetRibbonItemType((RibbonItemEnum)i));
             }
@@ -289,7 +289,7 @@ namespace Teldalia.Client.SystemEventMonitor
         {
             if(ribbonStatus == null)
                 return;
-            for (int i = 0; i < 17; i++)
+            for (int i = 0; i < (int)RibbonItemEnum.CountOfType; i++)
             {
                 RibbonItemEnum itemEnum = (RibbonItemEnum)i;
                 BarItem barItem = RibbonUtilities.GetBarItemBy(this.ribbon, itemEnum);
@@ -360,7 +360,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
         private void UpdateRibbonToolTip(RibbonStatus<RibbonItemEnum> ribbonStatus)
         {
-            for (int i = 0; i < 17; i++)
+            for (int i = 0; i < (int)RibbonItemEnum.CountOfType; i++)
             {
                 RibbonItemEnum itemEnum = (RibbonItemEnum)i;
                 UpdateRibbonToolTip(ribbonStatus, itemEnum);
