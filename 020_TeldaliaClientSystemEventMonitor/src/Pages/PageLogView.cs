@@ -199,10 +199,10 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
       bool isFirstColumn = true;
       // Walks the on-screen column layout, so the copied text holds only visible columns in their
       // displayed order, joined by commas.
-      foreach (var columnInfo in teldaliaTreeList1.ViewInfo.ColumnsInfo.Columns)
+      foreach (var element in teldaliaTreeList1.ViewInfo.ColumnsInfo.Columns)
       {
-        var columnInfo2 = columnInfo as DevExpress.XtraTreeList.ViewInfo.ColumnInfo;
-        if (columnInfo2 != null)
+        var columnInfo = element as DevExpress.XtraTreeList.ViewInfo.ColumnInfo;
+        if (columnInfo != null)
         {
           if (!isFirstColumn)
           {
@@ -211,7 +211,7 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
           isFirstColumn = false;
           // A null cell value becomes an empty string, so it still takes a comma slot and the
           // columns stay aligned.
-          nodeString += Convert.ToString(node.GetValue(columnInfo2.Column.AbsoluteIndex));
+          nodeString += Convert.ToString(node.GetValue(columnInfo.Column.AbsoluteIndex));
         }
       }
       return nodeString;
