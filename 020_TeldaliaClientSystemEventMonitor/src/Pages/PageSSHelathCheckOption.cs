@@ -130,8 +130,8 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
             // thread has updated the button.
             if (this.InvokeRequired)
             {
-                ChangeButtonCallback cb = new ChangeButtonCallback(ChangeButtonStatus);
-                this.Invoke(cb, new object[] {enableApply,enableCancel});
+                ChangeButtonCallback callback = new ChangeButtonCallback(ChangeButtonStatus);
+                this.Invoke(callback, new object[] {enableApply,enableCancel});
             }
             else
             {
@@ -150,8 +150,8 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
             {
                 if (control is IProcessDialogKey)
                 {
-                    IProcessDialogKey idialog = control as IProcessDialogKey;
-                    result = idialog.DoKeyStroke(keyData);
+                    IProcessDialogKey dialogKeyControl = control as IProcessDialogKey;
+                    result = dialogKeyControl.DoKeyStroke(keyData);
 
                     if (result)
                     {
@@ -282,11 +282,11 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
         /// </summary>
         private void EnableRowControls(Control compControl, bool enable)
         {
-            TableLayoutPanelCellPosition cp = (TableLayoutPanelCellPosition)teldaliaTableLayoutPanel1.GetCellPosition(compControl);
+            TableLayoutPanelCellPosition cellPosition = teldaliaTableLayoutPanel1.GetCellPosition(compControl);
             foreach (Control control in teldaliaTableLayoutPanel1.Controls)
             {
                 if (control != compControl
-                    && teldaliaTableLayoutPanel1.GetRow(control) == cp.Row)
+                    && teldaliaTableLayoutPanel1.GetRow(control) == cellPosition.Row)
                 {
                     control.Enabled = enable;
                 }
