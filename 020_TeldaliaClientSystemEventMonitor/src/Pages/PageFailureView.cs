@@ -16,6 +16,7 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.ViewInfo;
 using Teldalia.Client.Shared.Controls;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
+using Teldalia.Client.Shared.KeyMaps;
 using Teldalia.Client.Shared.Pages;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
@@ -136,10 +137,10 @@ namespace Teldalia.Client.SystemEventMonitor.Pages {
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
-            // 256 is WM_KEYDOWN, so each shortcut fires once per key press. The key is still
+            // Only WM_KEYDOWN is handled, so each shortcut fires once per key press. The key is still
             // passed to the base class afterwards, so the tree list and other handlers also see
             // Ctrl+C and Ctrl+F.
-            if (msg.Msg == 256) {
+            if (msg.Msg == (int)SMsg.WM_KEYDOWN) {
                 if (keyData == (Keys.F | Keys.Control))
                     pageFindFilter1.FocusFindFilter();
                 else if (keyData == (Keys.C | Keys.Control))
