@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Teldalia.Client.SystemEventMonitor.Properties;
+using Teldalia.Client.Shared.KeyMaps;
 using Teldalia.Common.Entities;
 using Teldalia.Common.Logs;
 
@@ -163,8 +164,7 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // 256 is the WM_KEYDOWN message.
-            if (msg.Msg == 256)
+            if (msg.Msg == (int)SMsg.WM_KEYDOWN)
             {
                 if (keyData == (Keys.F | Keys.Control))
                     this.pageFindFilter1.FocusFindFilter();
