@@ -253,16 +253,16 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
 			// value when it is read below.
 			painter.CalcFooterBounds(args, args.Bounds);
 
-			int HeaderHeight = args.Bounds.Top - viewInfo.Client.Top;
-			int GroupClientHeight = viewInfo.Client.Height - HeaderHeight - args.Bounds.Height - args.FooterBounds.Height;
+			int headerHeight = args.Bounds.Top - viewInfo.Client.Top;
+			int groupClientHeight = viewInfo.Client.Height - headerHeight - args.Bounds.Height - args.FooterBounds.Height;
 			// With the status panel shown, this group keeps 40% and the status group takes the
 			// full remainder in its own handler. Integer division truncates, so 410 gives 164.
 			if (navBarGroupStatus.Visible)
 			{
-				e.Height = GroupClientHeight * 40 / 100;
+				e.Height = groupClientHeight * 40 / 100;
 				return;
 			}
-			e.Height = GroupClientHeight;
+			e.Height = groupClientHeight;
 		}
 
 		private void navBarGroupStatus_CalcGroupClientHeight(object sender, NavBarCalcGroupClientHeightEventArgs e)
@@ -273,9 +273,9 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
 			ExplorerBarNavGroupPainter painter = GetGroupPainter(navBarControl2);
 			painter.CalcFooterBounds(args, args.Bounds);
 
-			int HeaderHeight = args.Bounds.Top - viewInfo.Client.Top;
-			int GroupClientHeight = viewInfo.Client.Height - HeaderHeight - args.Bounds.Height - args.FooterBounds.Height;
-			e.Height = GroupClientHeight;
+			int headerHeight = args.Bounds.Top - viewInfo.Client.Top;
+			int groupClientHeight = viewInfo.Client.Height - headerHeight - args.Bounds.Height - args.FooterBounds.Height;
+			e.Height = groupClientHeight;
 		}
 
 		#endregion
