@@ -92,7 +92,7 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
 				{
 					XlsDocument doc = new XlsDocument();
 
-					foreach (KeyValuePair<string/*PuType.TypeName*/, List<AssetHistory>/*List of PU*/> kvp in dicAssetHistorys)
+					foreach (KeyValuePair<string, List<AssetHistory>> kvp in dicAssetHistorys)
 					{
 						// Keys that differ only by square brackets end up with the same sheet
 						// name.
@@ -105,18 +105,18 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
 						{
 							ListExcelExporter.AddHeader(sheet, iCol, TreeList.VisibleColumns[iCol].Caption);
 						}
-						List<AssetHistory> puList = kvp.Value;
+						List<AssetHistory> assetHistories = kvp.Value;
 						// Data rows start at index 2 on every sheet, because the index is reset
 						// for each dictionary entry.
 						int rowIndex = 2;
-						foreach (AssetHistory pu in puList)
+						foreach (AssetHistory assetHistory in assetHistories)
 						{
 							int cellIdx = 0;
 
-							ListExcelExporter.AddCell(sheet, rowIndex, cellIdx, pu.AssetChangeDateText);
-							ListExcelExporter.AddCell(sheet, rowIndex, cellIdx + 1, pu.DeviceModelName);
-							ListExcelExporter.AddCell(sheet, rowIndex, cellIdx + 2, pu.AssetChangeTypeText);
-							ListExcelExporter.AddCell(sheet, rowIndex, cellIdx + 3, pu.Description);
+							ListExcelExporter.AddCell(sheet, rowIndex, cellIdx, assetHistory.AssetChangeDateText);
+							ListExcelExporter.AddCell(sheet, rowIndex, cellIdx + 1, assetHistory.DeviceModelName);
+							ListExcelExporter.AddCell(sheet, rowIndex, cellIdx + 2, assetHistory.AssetChangeTypeText);
+							ListExcelExporter.AddCell(sheet, rowIndex, cellIdx + 3, assetHistory.Description);
 
 							rowIndex++;
 						}
