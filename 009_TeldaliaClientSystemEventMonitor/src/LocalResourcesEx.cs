@@ -19,19 +19,19 @@ namespace Teldalia.Client.SystemEventMonitorResources
 
     public class LocalResourcesEx : LocalResources
     {
-        public static Bitmap GetImage(LocalIcon sharedIcon)
+        public static Bitmap GetImage(LocalIcon localIcon)
         {
-            return GetImage(sharedIcon, Size.Empty);
+            return GetImage(localIcon, Size.Empty);
         }
 
-        public static Bitmap GetImage(LocalIcon sharedIcon, int width, int height)
+        public static Bitmap GetImage(LocalIcon localIcon, int width, int height)
         {
-            return GetImage(sharedIcon, new Size(width, height));
+            return GetImage(localIcon, new Size(width, height));
         }
 
-        public static Bitmap GetImage(LocalIcon sharedIcon, Size size)
+        public static Bitmap GetImage(LocalIcon localIcon, Size size)
         {
-            return GetImage(sharedIcon.ToString(), size);
+            return GetImage(localIcon.ToString(), size);
         }
 
         public static Bitmap GetImage(string name, Size size)
