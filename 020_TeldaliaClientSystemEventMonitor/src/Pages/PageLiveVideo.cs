@@ -169,14 +169,14 @@ namespace Teldalia.Client.SystemEventMonitor.Pages
 
         private NavBarViewInfo GetViewInfo(NavBarControl navBar)
         {
-            FieldInfo fi = typeof(NavBarControl).GetField("viewInfo", BindingFlags.Instance | BindingFlags.NonPublic);
-            return fi.GetValue(navBar) as NavBarViewInfo;
+            FieldInfo field = typeof(NavBarControl).GetField("viewInfo", BindingFlags.Instance | BindingFlags.NonPublic);
+            return field.GetValue(navBar) as NavBarViewInfo;
         }
 
         private ExplorerBarNavGroupPainter GetGroupPainter(NavBarControl navBar)
         {
-            FieldInfo fi = typeof(NavBarControl).GetField("groupPainter", BindingFlags.Instance | BindingFlags.NonPublic);
-            return fi.GetValue(navBar) as ExplorerBarNavGroupPainter;
+            FieldInfo field = typeof(NavBarControl).GetField("groupPainter", BindingFlags.Instance | BindingFlags.NonPublic);
+            return field.GetValue(navBar) as ExplorerBarNavGroupPainter;
         }
 
         #endregion Protected Methods
