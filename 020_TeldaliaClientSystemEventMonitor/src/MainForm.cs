@@ -777,7 +777,7 @@ namespace Teldalia.Client.SystemEventMonitor
 
         private void barItemAssetHistory_ItemClick(object sender, ItemClickEventArgs e)
         {
-            PmodAssetHistoryModule assetHistory = PresentationModel.OpenNewClientModule(ClientModuleType.AssetHistory) as PmodAssetHistoryModule;
+            PresentationModel.OpenNewClientModule(ClientModuleType.AssetHistory);
         }
 
         private void barItemConfigManager_ItemClick(object sender, ItemClickEventArgs e)
