@@ -443,7 +443,7 @@ namespace Teldalia.InteropServer.InteropService
 						eventDataPacket.EventAlarmInfo.onoff = true;
 					}
 
-					this.i(eventDataPacket);
+					this.streamPacketQueue(eventDataPacket);
 					LogWriter.WriteLogEntry("End to Sending event");
 				}
 				

@@ -861,38 +861,38 @@ namespace Teldalia.InteropServer.InteropService
 
         public event EventHandler RemoveQueue
         {
-            add { j += value; }
-            remove { j -= value; }
+            add { removeQueue += value; }
+            remove { removeQueue -= value; }
         }
 
         private void OnStreamStopped(object sender, EventArgs e)
         {
-            if (j != null)
+            if (removeQueue != null)
             {
                 // The stop notification is only forwarded for live and playback sessions.
                 if (currentSessionType == IMSPChildSessionType.LiveSession || currentSessionType == IMSPChildSessionType.PlayBackSession)
                 {
-                    j(sender, e);
+                    removeQueue(sender, e);
                 }
             }
         }
 
         public event EventHandler PlayPause
         {
-            add { k += value; }
-            remove { k -= value; }
+            add { playPause += value; }
+            remove { playPause -= value; }
         }
 
         private void OnPlayPause(object sender, EventArgs e)
         {
-            if(this.k != null)
+            if(this.playPause != null)
             {
                 if (currentSessionType == IMSPChildSessionType.LiveSession || currentSessionType == IMSPChildSessionType.PlayBackSession)
                 {
                     // The pause state arrives as the sender and is converted to a bool. The bool
                     // is then passed on as the sender to subscribers.
                     var isPaused = Convert.ToBoolean(sender);
-                    this.k(isPaused, e);
+                    this.playPause(isPaused, e);
                 }
             }
         }
@@ -905,7 +905,7 @@ namespace Teldalia.InteropServer.InteropService
         {
             var serverStreamPacket = serverDataPacket as StreamPacket;
             // Packets that are not StreamPacket, and sessions without a parent, are ignored.
-            if (i != null && this.Parent != null && serverStreamPacket != null)
+            if (streamPacketQueue != null && this.Parent != null && serverStreamPacket != null)
             {
                 OpenAPIServiceManager.OpenAPIServiceSession session = OpenAPIServiceManager.Instance.ServiceSessionManager.FindMasterSession(this.Parent.SessionID);
                 if (session == null)
@@ -922,11 +922,11 @@ namespace Teldalia.InteropServer.InteropService
                     // ChannelNo 1 becomes channel 0. A ChannelNo of 0 would overflow, since the
                     // cast wraps -1 to 255.
                     serverStreamPacket.FrameInfo.channel = (byte)Convert.ToInt32(device.ChannelNo - 1);
-                    // i is read a second time just before the call. A subscriber can detach
+                    // streamPacketQueue is read a second time just before the call. A subscriber can detach
                     // between the two checks.
-                    if(this.i != null)
+                    if(this.streamPacketQueue != null)
                     {
-                        this.i(serverStreamPacket);
+                        this.streamPacketQueue(serverStreamPacket);
                     }
                 }
             }
@@ -939,9 +939,9 @@ namespace Teldalia.InteropServer.InteropService
         protected void OnEventDataQueue(IServerStreamPacketBase serverEventPacket)
         {
             // Event packets are only forwarded by Task child sessions.
-            if (serverEventPacket != null && this.Parent != null && this.currentSessionType == IMSPChildSessionType.Task && i != null)
+            if (serverEventPacket != null && this.Parent != null && this.currentSessionType == IMSPChildSessionType.Task && streamPacketQueue != null)
             {
-                this.i(serverEventPacket);
+                this.streamPacketQueue(serverEventPacket);
             }
         }
 
@@ -954,7 +954,7 @@ namespace Teldalia.InteropServer.InteropService
             var recordPacket = serverDataPacket as RecordDataPacket;
             try
             {
-                if (i != null && this.Parent != null && this.currentSessionType == IMSPChildSessionType.Task)
+                if (streamPacketQueue != null && this.Parent != null && this.currentSessionType == IMSPChildSessionType.Task)
                 {
                     // The server channel is looked up by the packet's device ID. When no channel
                     // is found, 255 is sent as the channel value.
@@ -968,9 +968,9 @@ namespace Teldalia.InteropServer.InteropService
                         recordPacket.RecordStatusInfo.channel = Convert.ToByte(255);
                     }
 
-                    if (this.i != null)
+                    if (this.streamPacketQueue != null)
                     {
-                        this.i(recordPacket);
+                        this.streamPacketQueue(recordPacket);
                     }
                 }
             }

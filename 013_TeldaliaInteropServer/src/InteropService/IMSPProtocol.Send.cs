@@ -11,17 +11,17 @@ namespace Teldalia.InteropServer.InteropService
     /// </summary>
     public partial class IMSPProtocol : IServerProtocol
     {
-        private StreamPacketHandler i;
-        private EventHandler j;
-        private EventHandler k;
+        private StreamPacketHandler streamPacketQueue;
+        private EventHandler removeQueue;
+        private EventHandler playPause;
 
         public event EventHandler<DataSendEventArgs> DataSend;
         public event EventHandler<SessionChangeEventArgs> SessionChange;
 
         public event StreamPacketHandler StreamPacketQueue
         {
-            add { i += value; }
-            remove { i -= value; }
+            add { streamPacketQueue += value; }
+            remove { streamPacketQueue -= value; }
         }
 
         private void RaiseDataSend(byte[] packet, bool disconnect)
