@@ -246,7 +246,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         /// <param name="deviceID"></param>
         /// <param name="eventType"></param>
         /// <returns></returns>
-        private bool CheckDeviceEventIgnoneTime(int deviceID, EventTypeEnum eventType)
+        private bool CheckDeviceEventIgnoreTime(int deviceID, EventTypeEnum eventType)
         {
             int EventIgnoreTime = 0;
 
@@ -537,15 +537,15 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             {
                 if (!this._requestMoveClickTimer.ContainsKey(camera.CameraID))
                 {
-                    // The camera ID is passed as the timer state. OnPTZAbsolutionTimer uses it
+                    // The camera ID is passed as the timer state. OnPTZAbsolutePositionTimer uses it
                     // both to find and to remove this timer.
-                    System.Threading.Timer timer = new System.Threading.Timer(this.OnPTZAbsolutionTimer, camera.CameraID, dueTime, period);
+                    System.Threading.Timer timer = new System.Threading.Timer(this.OnPTZAbsolutePositionTimer, camera.CameraID, dueTime, period);
                     this._requestMoveClickTimer.Add(camera.CameraID, timer);
                 }
             }
         }
 
-        private void OnPTZAbsolutionTimer(object sender)
+        private void OnPTZAbsolutePositionTimer(object sender)
         {
             try
             {

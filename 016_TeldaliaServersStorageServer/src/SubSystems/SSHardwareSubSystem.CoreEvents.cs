@@ -357,7 +357,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             Device motionDevice = _dataStore.FindEntityByID<Device>(motionEvent.DeviceID);
                             // Motion inside the device's ignore window is dropped, and unknown
                             // devices are dropped too.
-                            if (motionDevice != null && !CheckDeviceEventIgnoneTime(motionEvent.DeviceID, EventTypeEnum.MotionDetected))
+                            if (motionDevice != null && !CheckDeviceEventIgnoreTime(motionEvent.DeviceID, EventTypeEnum.MotionDetected))
                                 _serverProxy.ProcessEvent(EventTypeEnum.MotionDetected, EventSourceType.Device, motionEvent.DeviceID);
                             break;
 
@@ -367,7 +367,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             if (sensorEvent.State == AlarmState.On)
                             {
                                 Device sensorDevice = _dataStore.FindEntityByID<Device>(sensorEvent.DeviceID);
-                                if (sensorDevice != null && !CheckDeviceEventIgnoneTime(sensorEvent.DeviceID, EventTypeEnum.SensorAck))
+                                if (sensorDevice != null && !CheckDeviceEventIgnoreTime(sensorEvent.DeviceID, EventTypeEnum.SensorAck))
                                     _serverProxy.ProcessEvent(EventTypeEnum.SensorAck, EventSourceType.Device, sensorEvent.DeviceID);
                             }
                             break;

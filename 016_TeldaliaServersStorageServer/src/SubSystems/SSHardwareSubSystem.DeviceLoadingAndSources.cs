@@ -172,7 +172,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
            foreach( StorageServer failoverSS in _dataStore.GetEntityList<StorageServer>() )
            {
                // Every storage server is checked, including this one. The overload skips it by ID.
-               LoadStandbyDeviesForSpecificServer(thisStorageServer, failoverSS, failoverDeviceList);
+               LoadStandbyDevicesForSpecificServer(thisStorageServer, failoverSS, failoverDeviceList);
            }
 
             Global.WriteLog("===============================================================================");
@@ -184,11 +184,11 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         /// This overload builds the failover-device list itself, for callers that handle a single
         /// partner server.
         /// </summary>
-        private void LoadStandbyDeviesForSpecificServer(StorageServer thisStorageServer, StorageServer specificStorageServer)
+        private void LoadStandbyDevicesForSpecificServer(StorageServer thisStorageServer, StorageServer specificStorageServer)
         {
-            LoadStandbyDeviesForSpecificServer(thisStorageServer, specificStorageServer, null);
+            LoadStandbyDevicesForSpecificServer(thisStorageServer, specificStorageServer, null);
         }
-        private void LoadStandbyDeviesForSpecificServer(StorageServer thisStorageServer, StorageServer specificStorageServer, Dictionary<int, SSFailover> failoverDeviceList )
+        private void LoadStandbyDevicesForSpecificServer(StorageServer thisStorageServer, StorageServer specificStorageServer, Dictionary<int, SSFailover> failoverDeviceList )
         {
             // A server never takes over its own devices.
             if (specificStorageServer.StorageServerID == thisStorageServer.StorageServerID)
@@ -429,12 +429,12 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             return StartSource(sourceID, false, false);
         }
         /// <summary>
-        /// Note the parameter mapping: manaualStart is passed as eventStart, and the standby flag
+        /// Note the parameter mapping: manualStart is passed as eventStart, and the standby flag
         /// is always false.
         /// </summary>
-        public bool StartSource(int sourceID, bool manaualStart)
+        public bool StartSource(int sourceID, bool manualStart)
         {
-            return StartSource(sourceID, false, manaualStart);
+            return StartSource(sourceID, false, manualStart);
         }
 
         /// <summary>

@@ -110,7 +110,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         public bool DeleteSourceDevice(int deviceID)
         {
             Device sourceDevice;
-            EnumEntityHandler onEnumChildDeivce = null;
+            EnumEntityHandler onEnumChildDevice = null;
 
             try
             {
@@ -139,7 +139,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     // below then removes every child whose ParentDeviceID points at this source.
                     DeleteChildDevice(deviceID);
 
-                    _dataStore.EnumChildDevice(onEnumChildDeivce ?? (onEnumChildDeivce = delegate(EntityType entityType, TeldaliaBase entity)
+                    _dataStore.EnumChildDevice(onEnumChildDevice ?? (onEnumChildDevice = delegate(EntityType entityType, TeldaliaBase entity)
                     {
                         Device cDevice = (Device)entity;
                         if (cDevice.ParentDeviceID == deviceID)
@@ -277,7 +277,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 camera.LiveStreamNoChanged() || camera.RecordStreamNoChanged() || camera.VAStreamNoChanged());
         }
 
-        private bool IsAudioChangned(Audio audio)
+        private bool IsAudioChanged(Audio audio)
         {
             // This always returns false, so an audio update never raises notifications. Only an
             // add does.
@@ -690,7 +690,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
         private void UpdateAudioSettings(Audio audio, bool isUpdate)
         {
-            if (isUpdate && !IsAudioChangned(audio))
+            if (isUpdate && !IsAudioChanged(audio))
             {
                 return;
             }
@@ -706,7 +706,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             if (isUpdate)
             {
-                IsAudioChangned(audio);
+                IsAudioChanged(audio);
             }
         }
 

@@ -245,7 +245,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     {
                         if (failover.StorageServer != null)
                         {
-                            LoadStandbyDeviesForSpecificServer(thisStorageServer, failover.StorageServer);
+                            LoadStandbyDevicesForSpecificServer(thisStorageServer, failover.StorageServer);
                         }
                         else if (failover.Device != null)
                         {
@@ -393,7 +393,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 					Audio audio = (Audio)entity;
 					
 					if (_dataStore.IsAudioDevice(audio.DeviceID) &&
-                        IsAudioChangned(audio))
+                        IsAudioChanged(audio))
 					{
 						UpdateAudioSettings(audio, true);
 					}
