@@ -49,7 +49,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         private Thread _recordingScheduleRefreshThread;
         private object lockSchedule = new object();
 
-        private Dictionary<int, int> _continousRecordiungStartedCount = new Dictionary<int, int>();
+        private Dictionary<int, int> _continuousRecordingStartedCount = new Dictionary<int, int>();
 
         /// <summary>
         /// Active continous recordng schedule,  Key =DeviceID, Value = ID of recording schedule list
@@ -397,7 +397,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                 // This must be read before ResetChangeFlags below. Swapping the two lines would
                 // lose any change made to the schedule's own fields.
-                bool isScheduleTimedChaned = (activeRecordingSchedule != null) && (activeRecordingSchedule.HasChanged() == true);
+                bool isScheduleTimedChanged = (activeRecordingSchedule != null) && (activeRecordingSchedule.HasChanged() == true);
 
                 if (activeRecordingSchedule != null)
                 {
@@ -411,7 +411,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 bool needStart = ((activeRecordingSchedule != null) && (activeRecordingSchedule.IsContinuousRecord == true) && isLicenseValid);
 
                 // 1. Recording 상태가 변경된 경우 or Recording Schedule이 변경된 경우 Recording을 중지 시키고 새로 Recording Schedule을 시작한다.
-                if (isScheduleChanged || isScheduleTimedChaned || (isNormalRecordStarted != needStart))
+                if (isScheduleChanged || isScheduleTimedChanged || (isNormalRecordStarted != needStart))
                 {
                     _dataStore.UpdateCustomField(camera);
                     // 중복 수행되는 것을 방지를 위한 코드
@@ -469,7 +469,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             try
             {
-                int enabledConnecitons = 0;
+                int enabledConnections = 0;
 
                 foreach (CameraAudioConnection connection in audio.CameraAudioConnections)
                 {
@@ -496,14 +496,14 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         // Alarm이나 Continous Record 인 경우에만 Audio Recording을 한다.
                         if ((recordingSchedule.HasAnyEventInputs == true) || (recordingSchedule.IsContinuousRecord == true))
                         {
-                            enabledConnecitons++;
+                            enabledConnections++;
                         }
                     }
                 }
 
                 // Audio records while at least one linked camera needs it, and stops only when
                 // none do. IsRecording is saved on every change of state.
-                if (enabledConnecitons > 0)
+                if (enabledConnections > 0)
                 {
                     if (audio.IsRecording == false)
                     {
@@ -1500,18 +1500,18 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             int result;
 
-            lock (_continousRecordiungStartedCount)
+            lock (_continuousRecordingStartedCount)
             {
-                if (_continousRecordiungStartedCount.ContainsKey(deviceID) == true)
+                if (_continuousRecordingStartedCount.ContainsKey(deviceID) == true)
                 {
-                    _continousRecordiungStartedCount[deviceID] = _continousRecordiungStartedCount[deviceID] + 1;
+                    _continuousRecordingStartedCount[deviceID] = _continuousRecordingStartedCount[deviceID] + 1;
 
-                    result = _continousRecordiungStartedCount[deviceID];
+                    result = _continuousRecordingStartedCount[deviceID];
                 }
                 else
                 {
                     // The first start for a device creates the entry with a count of 1.
-                    _continousRecordiungStartedCount.Add(deviceID, 1);
+                    _continuousRecordingStartedCount.Add(deviceID, 1);
 
                     result = 1;
                 }
@@ -1524,19 +1524,19 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             int result;
 
-            lock (_continousRecordiungStartedCount)
+            lock (_continuousRecordingStartedCount)
             {
-                if (_continousRecordiungStartedCount.ContainsKey(deviceID) == true)
+                if (_continuousRecordingStartedCount.ContainsKey(deviceID) == true)
                 {
-                    _continousRecordiungStartedCount[deviceID] = _continousRecordiungStartedCount[deviceID] - 1;
+                    _continuousRecordingStartedCount[deviceID] = _continuousRecordingStartedCount[deviceID] - 1;
 
-                    result = _continousRecordiungStartedCount[deviceID];
+                    result = _continuousRecordingStartedCount[deviceID];
 
                     // When the count reaches zero the key is removed, so a device that has never
                     // been counted and one that has been fully stopped both read as 0.
                     if (result == 0)
                     {
-                        _continousRecordiungStartedCount.Remove(deviceID);
+                        _continuousRecordingStartedCount.Remove(deviceID);
                     }
                 }
                 else
