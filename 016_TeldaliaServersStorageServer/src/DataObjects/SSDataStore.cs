@@ -1006,20 +1006,20 @@ namespace Teldalia.Servers.StorageServer.DataObjects
 
         private Queue<TeldaliaBase> _customFieldUpdateList = new Queue<TeldaliaBase>();
 
-        private AutoResetEvent _custromFieldUpdateEvent = new AutoResetEvent(false);
+        private AutoResetEvent _customFieldUpdateEvent = new AutoResetEvent(false);
 
         /// <summary>
         /// A single worker drains the queue each time it is signaled. Because the event
         /// auto-resets, several Set calls before a wait collapse into one wake-up, and the drain
         /// loop picks up every queued entity.
         /// </summary>
-        private void CustromFieldUpdateThreadProc()
+        private void CustomFieldUpdateThreadProc()
         {
             try
             {
                 while (true)
                 {
-                    if (_custromFieldUpdateEvent.WaitOne())
+                    if (_customFieldUpdateEvent.WaitOne())
                     {
                         lock (_customFieldUpdateList)
                         {
@@ -1049,7 +1049,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
         {
             if (_customFieldUpdateThread == null)
             {
-                _customFieldUpdateThread = new Thread(new ThreadStart(CustromFieldUpdateThreadProc));
+                _customFieldUpdateThread = new Thread(new ThreadStart(CustomFieldUpdateThreadProc));
                 _customFieldUpdateThread.IsBackground = true;
                 _customFieldUpdateThread.Start();
             }
@@ -1069,7 +1069,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
                 }
                 // Signaled after the lock is released, so the woken worker can take the lock at
                 // once.
-                _custromFieldUpdateEvent.Set();
+                _customFieldUpdateEvent.Set();
             }
         }
 
