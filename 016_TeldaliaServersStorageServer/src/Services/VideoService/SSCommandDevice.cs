@@ -16,14 +16,14 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 {
 	class SSCommandDevice
 	{
-		private SSCommandHandler _commandHendler;
+		private SSCommandHandler _commandHandler;
 		private ISSDataStore _dataStore;
 		private ISSServerProxy _serverProxy;
 		private object ptzLockObject = new object();
 
 		public SSCommandDevice(SSCommandHandler commandHandler, ISSServerProxy serverProxy, ISSDataStore dataStore)
 		{
-			_commandHendler = commandHandler;
+			_commandHandler = commandHandler;
 			_serverProxy = serverProxy;
 			_dataStore = dataStore;
 		}
@@ -445,15 +445,15 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 			ISSHardwareSubSystem hwSubSys = _serverProxy.LookupSubSystem<ISSHardwareSubSystem>();
 
 			string strState = InputParameters.GetAsString("State").ToUpperInvariant();
-			int nDevieID = InputParameters.GetAsInteger("DeviceID");
+			int nDeviceID = InputParameters.GetAsInteger("DeviceID");
 
 			if (strState == "ON")
 			{
-				cresult = hwSubSys.RelayOn(nDevieID, remoteHost, "");
+				cresult = hwSubSys.RelayOn(nDeviceID, remoteHost, "");
 			}
 			else if (strState == "OFF")
 			{
-				cresult = hwSubSys.RelayOff(nDevieID, remoteHost, "");
+				cresult = hwSubSys.RelayOff(nDeviceID, remoteHost, "");
 			}
 			else
 			{

@@ -18,7 +18,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 {
     class SSCommandSystem
     {
-        private SSCommandHandler _commandHendler;
+        private SSCommandHandler _commandHandler;
         private ISSDataStore _dataStore;
         private ISSServerProxy _serverProxy;
         private ISSRecordingSubSystem _recordingSubSystem;
@@ -26,7 +26,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 
         public SSCommandSystem(SSCommandHandler commandHandler, ISSServerProxy serverProxy, ISSDataStore dataStore)
         {
-            _commandHendler = commandHandler;
+            _commandHandler = commandHandler;
 
             _serverProxy = serverProxy;
 
