@@ -159,7 +159,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         /// Kept only as a record of the marshaled object; Stop methods disconnect by instance and
         /// then clear these.
         /// </summary>
-        ObjRef _objRefCaptaion;
+        ObjRef _objRefCaptain;
         ObjRef _objRefMonitorProxy;
         ObjRef _objRefVideoService;
         ObjRef _objRefActionHandler;
@@ -1481,7 +1481,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             try
             {
                 _captainService = new SSCaptainService(_dataStore, _gatewayProxy, this);
-                _objRefCaptaion = RemotingServices.Marshal(_captainService, "CaptainService.rem");
+                _objRefCaptain = RemotingServices.Marshal(_captainService, "CaptainService.rem");
                 return true;
             }
             catch (Exception e)
@@ -1498,7 +1498,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 RemotingServices.Disconnect(_captainService);
                 _captainService = null;
             }
-            _objRefCaptaion = null;
+            _objRefCaptain = null;
         }
 
         /// <summary>
