@@ -47,7 +47,7 @@ namespace Teldalia.InteropServer.Streams.Data
         public NCleboEventAlarmInfo   EventAlarmInfo;
 
         private int _deviceID;
-        private Interfaces.PacketType _pakcetType;
+        private Interfaces.PacketType _packetType;
         private bool _isIFrame;
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace Teldalia.InteropServer.Streams.Data
             }
             set
             {
-                _pakcetType = value;
+                _packetType = value;
             }
         }
 

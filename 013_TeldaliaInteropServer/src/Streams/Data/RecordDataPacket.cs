@@ -31,7 +31,7 @@ namespace Teldalia.InteropServer.Streams.Data
 
         private byte[] _rawData;
         private bool _isIFrame;
-        private Interfaces.PacketType _pakcetType;
+        private Interfaces.PacketType _packetType;
 
         /// <summary>
         /// This constructor leaves code null and _rawData null; ToBytes needs both set before it
@@ -192,7 +192,7 @@ namespace Teldalia.InteropServer.Streams.Data
             }
             set
             {
-                _pakcetType = value;
+                _packetType = value;
             }
         }
 
