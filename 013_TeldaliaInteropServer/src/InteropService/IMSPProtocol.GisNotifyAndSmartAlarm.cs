@@ -329,7 +329,7 @@ namespace Teldalia.InteropServer.InteropService
                 //1. IMSPResponseSmartAlarm(Server -> Client)
                 IMSPResponseSmartAlarm response = new IMSPResponseSmartAlarm();
                 string streamURL = string.Empty;
-                DateTime alarmOccureTime = DateTime.Now;
+                DateTime alarmOccurTime = DateTime.Now;
                 string alarmCategoryName = string.Empty;
 
                 Teldalia.Common.Entities.Device device = null;
@@ -346,7 +346,7 @@ namespace Teldalia.InteropServer.InteropService
                     EventLog eventLog = DataStore.FindEntityInDB<EventLog>(user.SmartPolice.EventLogID);
                     if (eventLog != null)
                     {
-                        alarmOccureTime = eventLog.LogDateTime.ToLocalTime();
+                        alarmOccurTime = eventLog.LogDateTime.ToLocalTime();
                     }
                     alarmCategoryName = GetAlarmCategoryName(user.SmartPolice.AlarmCheckID);
                 }
@@ -357,7 +357,7 @@ namespace Teldalia.InteropServer.InteropService
                 response.AlarmType = (Int32)user.SmartPolice.EventType;
                 response.DeviceName = device != null ? device.DeviceName : string.Empty;
                 response.Description = string.Empty;
-                response.AlarmTime = alarmOccureTime.ToString("yyyy-MM-dd HH:mm:ss");
+                response.AlarmTime = alarmOccurTime.ToString("yyyy-MM-dd HH:mm:ss");
                 response.AlarmCategory = alarmCategoryName;
                 response.AllowDisplay = true;
 
