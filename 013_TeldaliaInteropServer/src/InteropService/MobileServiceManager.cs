@@ -992,7 +992,7 @@ namespace Teldalia.InteropServer.InteropService
             try
             {
                 string requestSessionID = string.Empty;
-                int smarSearchSessionID = 0;
+                int smartSearchSessionID = 0;
 
                 Device device = null;
                 device = DataStore.FindEntityByID<Device>(_polUser.DeviceID);
@@ -1000,12 +1000,12 @@ namespace Teldalia.InteropServer.InteropService
                 if (session != null && device != null)
                 {
                     requestSessionID = RTSPServerManager.Instance.AddStreamSearch(_polUser.UserID, _polUser.DeviceID,
-                        _polUser.RecordStartTime, _polUser.RecordEndTime, session, ref smarSearchSessionID);
+                        _polUser.RecordStartTime, _polUser.RecordEndTime, session, ref smartSearchSessionID);
                     IMSPResponseSmartAlarm responseReq = new IMSPResponseSmartAlarm();
                     responseReq.DeviceID = _polUser.DeviceID;
                     responseReq.MediaURL = requestSessionID;
                     responseReq.DeviceName = device.DeviceName;
-                    responseReq.SearchSessionID = smarSearchSessionID;
+                    responseReq.SearchSessionID = smartSearchSessionID;
 
                     return MakeContentsNotificationMessage(responseReq, IMSPCommandType.ResponseSmartAlarm);
                 }
@@ -1311,10 +1311,10 @@ namespace Teldalia.InteropServer.InteropService
                 WebResponse webResponse = connectionRequest.GetResponse();
 
                 StreamReader sr = new StreamReader(webResponse.GetResponseStream());
-                string resutl = sr.ReadToEnd();
+                string responseText = sr.ReadToEnd();
                 sr.Close();
 
-                return resutl;
+                return responseText;
             }
             catch (Exception)
             {
