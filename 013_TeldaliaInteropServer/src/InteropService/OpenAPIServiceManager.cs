@@ -421,7 +421,7 @@ namespace Teldalia.InteropServer.InteropService
 
         #region Event
         public event VideoAdapterBase.OnStreamHandler StreamHandler;
-        public event StreamStatusEventHandler StatusHandeler;
+        public event StreamStatusEventHandler StatusHandler;
         public event VideoAdapterBase.OnFiredEventHandler OnFiredEventHandler;
         public event StreamAudioDataEventHandler AudioHandler;
         public event EventHandler RemoveQuque;
@@ -738,12 +738,12 @@ namespace Teldalia.InteropServer.InteropService
             return null;
         }
 
-        public void StartVideo(Guid masterSessionID, IMSPChildSessionType sessionType, int streamSesssionID, int deviceID, int streamNo, int channelNo)
+        public void StartVideo(Guid masterSessionID, IMSPChildSessionType sessionType, int streamSessionID, int deviceID, int streamNo, int channelNo)
         {
             OpenAPIServiceSession session = Internal.ServiceSessionManager.FindMasterSession(masterSessionID);
             if (session != null)
             {
-                OpenAPIServiceStream streamInfo = session.FindStreamSession(sessionType, streamSesssionID);
+                OpenAPIServiceStream streamInfo = session.FindStreamSession(sessionType, streamSessionID);
                 if (streamInfo != null)
                 {
                     streamInfo.AddDeviceInfo(deviceID, streamNo, channelNo);
@@ -758,12 +758,12 @@ namespace Teldalia.InteropServer.InteropService
                 return;
             }
 
-            StartStream(streamSesssionID, deviceID, streamNo);
+            StartStream(streamSessionID, deviceID, streamNo);
         }
 
-        public void StartAudioIn(Guid masterSesssionID, IMSPChildSessionType sessionType, int streamSessionID, Device device, int channelNo)
+        public void StartAudioIn(Guid masterSessionID, IMSPChildSessionType sessionType, int streamSessionID, Device device, int channelNo)
         {
-            OpenAPIServiceSession session = Internal.ServiceSessionManager.FindMasterSession(masterSesssionID);
+            OpenAPIServiceSession session = Internal.ServiceSessionManager.FindMasterSession(masterSessionID);
             if (session != null)
             {
                 OpenAPIServiceStream streamInfo = session.FindStreamSession(sessionType, streamSessionID);
@@ -1069,9 +1069,9 @@ namespace Teldalia.InteropServer.InteropService
             StopStreamLive(streamSessionID, deviceID, streamNo);
         }
 
-        public void StopAudioIn(Guid masterSesseionID, IMSPChildSessionType sessionType, int streamSessionID, Device device, int channelNo)
+        public void StopAudioIn(Guid masterSessionID, IMSPChildSessionType sessionType, int streamSessionID, Device device, int channelNo)
         {
-            OpenAPIServiceSession session = Internal.ServiceSessionManager.FindMasterSession(masterSesseionID);
+            OpenAPIServiceSession session = Internal.ServiceSessionManager.FindMasterSession(masterSessionID);
             if (session != null)
             {
                 OpenAPIServiceStream streamInfo = session.FindStreamSession(sessionType, streamSessionID);
@@ -1085,19 +1085,19 @@ namespace Teldalia.InteropServer.InteropService
 
         }
 
-        public void StopSearch(Guid masterSessionID, IMSPChildSessionType sessionType, int streamSesssionID, int deviceID, int streamNo,int channelNo)
+        public void StopSearch(Guid masterSessionID, IMSPChildSessionType sessionType, int streamSessionID, int deviceID, int streamNo,int channelNo)
         {
             OpenAPIServiceSession session = Internal.ServiceSessionManager.FindMasterSession(masterSessionID);
             if (session != null)
             {
-                OpenAPIServiceStream streamInfo = session.FindStreamSession(sessionType, streamSesssionID);
+                OpenAPIServiceStream streamInfo = session.FindStreamSession(sessionType, streamSessionID);
                 if (streamInfo != null)
                 {
                     streamInfo.RemoveDeviceInfo(deviceID, streamNo, channelNo);
                 }
             }
 
-            StopSearchStream(streamSesssionID, deviceID);
+            StopSearchStream(streamSessionID, deviceID);
             // Clearing the shared seek point lets the next StartSearch start again from the
             // current time.
             seekedTime = DateTime.MinValue;
@@ -1369,8 +1369,8 @@ namespace Teldalia.InteropServer.InteropService
         }
         private void OnStreamStatusChanged(object sender, StreamStatusEventArgs e)
         {
-            if(this.StatusHandeler!=null)
-            this.StatusHandeler(sender, e);
+            if(this.StatusHandler!=null)
+            this.StatusHandler(sender, e);
         }
 
         private void Send()
