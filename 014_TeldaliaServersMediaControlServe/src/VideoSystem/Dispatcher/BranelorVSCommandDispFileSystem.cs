@@ -56,9 +56,9 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
             if (hostID == string.Empty)
                 return;
 
-            IList<Camera> camerList = _dataStore.GetEntityList<Camera>();
+            IList<Camera> cameraList = _dataStore.GetEntityList<Camera>();
 
-            foreach (Camera camera in camerList)
+            foreach (Camera camera in cameraList)
             {
                 // InstantRecordActiveSessionID is compared with the host ID, so a host's cameras
                 // are found by their recorded session value.
