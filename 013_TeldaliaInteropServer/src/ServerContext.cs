@@ -216,17 +216,17 @@ namespace Teldalia.InteropServer
 
                     // Stays 0 when this server's entity is not found in the data store, and that
                     // value is passed to the RTSP manager.
-                    int connetionPort = 0;
+                    int connectionPort = 0;
                     Server server = remoteServiceAdapter.DataStore.FindEntityByID<Server>(remoteServiceAdapter.ServerID);
                     if (server != null)
                     {
                         using (ServerSettingsManager settingsMgr = new ServerSettingsManager(remoteServiceAdapter.DataStore, server))
                         {
-                            connetionPort = settingsMgr.InteropServer_RtspPort;
+                            connectionPort = settingsMgr.InteropServer_RtspPort;
                         }
                     }
                     
-                    RTSPServerManager.Instance.Initialize(remoteServiceAdapter, connetionPort);
+                    RTSPServerManager.Instance.Initialize(remoteServiceAdapter, connectionPort);
                     MobileServiceManager.Initialize(remoteServiceAdapter);
                     OpenAPIServiceManager.Instance.Initialize(remoteServiceAdapter);
                 }
