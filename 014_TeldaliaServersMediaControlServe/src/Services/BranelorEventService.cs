@@ -1206,11 +1206,11 @@ namespace Teldalia.Servers.MediaControlServer.Services
 			{
 				eventMessage = this.receivedEvents.ContainsKey(eventMessageID) ? this.receivedEvents[eventMessageID] : null;
 			}
-			int foriegnEventLogID = (eventMessage != null && eventMessage.EventLogID > 0) ? eventMessage.EventLogID : 0;
+			int foreignEventLogID = (eventMessage != null && eventMessage.EventLogID > 0) ? eventMessage.EventLogID : 0;
 			
 			if (executableActionItem != null)
 			{
-				branelorData.AddActionLogEntry(executableActionItem, foriegnEventLogID, isSuccess);
+				branelorData.AddActionLogEntry(executableActionItem, foreignEventLogID, isSuccess);
 			}
 			else
 			{
