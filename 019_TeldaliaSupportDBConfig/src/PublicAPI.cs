@@ -383,8 +383,8 @@ namespace Teldalia.Support.DBConfig
                                     iqb.SetField(col.ColumnName, gotVal);
                                 }
 
-                                string insertStatment = (iqb.BuildQuery() + ";").Replace("('", "(N'").Replace(", '", ", N'");
-                                sw.WriteLine(insertStatment);
+                                string insertStatement = (iqb.BuildQuery() + ";").Replace("('", "(N'").Replace(", '", ", N'");
+                                sw.WriteLine(insertStatement);
                                 rowCount++;
                                 if (rowCount >= PublicAPI.LimitRowCount)
                                 {
@@ -626,10 +626,10 @@ namespace Teldalia.Support.DBConfig
                                         iqb.SetField(string.Format("[{0}]", col.ColumnName), gotVal);
                                     }
                                 }
-                                string insertStatment = (iqb.BuildQuery() + ";").Replace("('", "(N'").Replace(", '", ", N'");
-                                sw.WriteLine(insertStatment);
+                                string insertStatement = (iqb.BuildQuery() + ";").Replace("('", "(N'").Replace(", '", ", N'");
+                                sw.WriteLine(insertStatement);
                                 if (isStaticTable)
-                                    swStatic.WriteLine(insertStatment);
+                                    swStatic.WriteLine(insertStatement);
 
                                 rowCount++;
                                 if (rowCount >= PublicAPI.LimitRowCount)
