@@ -434,18 +434,18 @@ namespace Teldalia.DbProvider.Firebird
         {
             MSSqlCommandParser parser = new MSSqlCommandParser(this, sql);
             List<string> lstCommands = new List<string>();
-            SqlDeleteCommandInfo deleteCommndInfo;
+            SqlDeleteCommandInfo deleteCommandInfo;
             string command;
             SqlInsertCommandInfo insertCommandInfo;
             foreach (SqlCommandInfo commandInfo in parser.Commands) {
                 switch (commandInfo.CommandType) {
                     case SqlCommandType.Delete:
-                        deleteCommndInfo = commandInfo as SqlDeleteCommandInfo;
-                        command = string.Format("DELETE FROM {0}", TableName(deleteCommndInfo.TableSource));
-                        if (deleteCommndInfo.WhereClauses.Count > 0) {
+                        deleteCommandInfo = commandInfo as SqlDeleteCommandInfo;
+                        command = string.Format("DELETE FROM {0}", TableName(deleteCommandInfo.TableSource));
+                        if (deleteCommandInfo.WhereClauses.Count > 0) {
                             command += " WHERE";
-                            foreach (SqlDeleteCommandInfo.WhereClause whereClause in deleteCommndInfo.WhereClauses) {
-                                command += string.Format(" {0} {1} {2}", ColumnName(deleteCommndInfo.TableSource, whereClause.Column), whereClause.Operator, whereClause.Value);
+                            foreach (SqlDeleteCommandInfo.WhereClause whereClause in deleteCommandInfo.WhereClauses) {
+                                command += string.Format(" {0} {1} {2}", ColumnName(deleteCommandInfo.TableSource, whereClause.Column), whereClause.Operator, whereClause.Value);
                                 if (!string.IsNullOrEmpty(whereClause.LogicOperator)) {
                                     command += string.Format(" {0}", whereClause.LogicOperator);
                                 }
