@@ -28,7 +28,7 @@ namespace Teldalia.Servers.StorageServer.Services
 
         private Teldalia.Servers.StorageServer.Interfaces.ISSServerProxy _serverProxy;
 
-        private Dispatcher ptzAbsoluteMoveDispather = new Dispatcher(typeof(Teldalia.Servers.Common.Interfaces.IPTZAbsoluteMoveReceiver));
+        private Dispatcher ptzAbsoluteMoveDispatcher = new Dispatcher(typeof(Teldalia.Servers.Common.Interfaces.IPTZAbsoluteMoveReceiver));
 
         public SSVideoService(
             Teldalia.Servers.StorageServer.Interfaces.ISSDataStore dataStore,
@@ -43,10 +43,10 @@ namespace Teldalia.Servers.StorageServer.Services
                  new Belikov.GenuineChannels.DotNetRemotingLayer.GenuineChannelsGlobalEventHandler(
                     GenuineChannelsEventHandler);
 
-            ptzAbsoluteMoveDispather.ReceiveResultsTimeOut = TimeSpan.FromSeconds(60);
-            ptzAbsoluteMoveDispather.BroadcastCallFinishedHandler = new BroadcastCallFinishedHandler(
+            ptzAbsoluteMoveDispatcher.ReceiveResultsTimeOut = TimeSpan.FromSeconds(60);
+            ptzAbsoluteMoveDispatcher.BroadcastCallFinishedHandler = new BroadcastCallFinishedHandler(
                 this.DispatchResult);
-            ptzAbsoluteMoveDispather.CallIsAsync = true;
+            ptzAbsoluteMoveDispatcher.CallIsAsync = true;
         }
 
         void _gatewayProxy_GatewayDisconnected(Belikov.GenuineChannels.TransportContext.HostInformation hostInformation)
@@ -130,7 +130,7 @@ namespace Teldalia.Servers.StorageServer.Services
                                 InputParameters.GetAsInteger("AbsoluteMoveType");
                             if (moveType == Teldalia.Common.VideoSystem.Types.BasicTypes.PTZAbsoluteMoveType.Hardware)
                             {
-                                ((Teldalia.Servers.Common.Interfaces.IPTZAbsoluteMoveReceiver)ptzAbsoluteMoveDispather.TransparentProxy).OnPTZAbsoluteMove(
+                                ((Teldalia.Servers.Common.Interfaces.IPTZAbsoluteMoveReceiver)ptzAbsoluteMoveDispatcher.TransparentProxy).OnPTZAbsoluteMove(
                                     new Teldalia.Servers.Common.Interfaces.PTZAbsoluteMoveEventArgs(
                                     deviceID,
                                     InputParameters.GetAsInteger("BaseImageWidth"),
@@ -291,7 +291,7 @@ namespace Teldalia.Servers.StorageServer.Services
         {
             if (receiver is Teldalia.Servers.Common.Interfaces.IPTZAbsoluteMoveReceiver)
             {
-                ptzAbsoluteMoveDispather.Add(receiver);
+                ptzAbsoluteMoveDispatcher.Add(receiver);
             }
         }
 
@@ -299,7 +299,7 @@ namespace Teldalia.Servers.StorageServer.Services
         {
             if (receiver is Teldalia.Servers.Common.Interfaces.IPTZAbsoluteMoveReceiver)
             {
-                ptzAbsoluteMoveDispather.Remove(receiver);
+                ptzAbsoluteMoveDispatcher.Remove(receiver);
             }
         }
         #endregion
