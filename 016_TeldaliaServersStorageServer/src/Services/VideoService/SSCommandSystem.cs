@@ -198,8 +198,8 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 
                     List<string> rtnFilePathList = null;
 
-                    RecordFileInformations retrunFileInfoList = new RecordFileInformations(_dataStore.GetCurrentServer().ID);
-                    retrunFileInfoList.FileInformations = new List<FileInformation>();
+                    RecordFileInformations returnFileInfoList = new RecordFileInformations(_dataStore.GetCurrentServer().ID);
+                    returnFileInfoList.FileInformations = new List<FileInformation>();
                     ulong detailFileSize = 0;
 
                     if (recordFileType == BasicTypes.RecordFileType.Video)
@@ -213,7 +213,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
                                 FileInfo info = new FileInfo(strFilePath);
                                 if (info.Exists)
                                 {
-                                    retrunFileInfoList.FileInformations.Add(new FileInformation(findDevID, info));
+                                    returnFileInfoList.FileInformations.Add(new FileInformation(findDevID, info));
                                     detailFileSize += (ulong)info.Length;
                                 }
                             }
@@ -223,7 +223,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
                             }
                         }
 
-                        LogWriter.WriteLogEntry(string.Format("FindRecordData END : [DeviceID={0}, DeviceName={1}, StartTime={2}, EndTime={3}, File Count={4}, File Size={5}]", findDevID, findDevice.DeviceName, StartTime.ToLocalTime(), EndTime.ToLocalTime(), retrunFileInfoList.FileInformations.Count, detailFileSize), LogType.File);
+                        LogWriter.WriteLogEntry(string.Format("FindRecordData END : [DeviceID={0}, DeviceName={1}, StartTime={2}, EndTime={3}, File Count={4}, File Size={5}]", findDevID, findDevice.DeviceName, StartTime.ToLocalTime(), EndTime.ToLocalTime(), returnFileInfoList.FileInformations.Count, detailFileSize), LogType.File);
                     }
                     else if (recordFileType == BasicTypes.RecordFileType.Image)
                     {
@@ -252,7 +252,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 
                                         if (System.IO.File.Exists(combinePath))
                                         {
-                                            retrunFileInfoList.FileInformations.Add(new FileInformation(findDevID, new FileInfo(combinePath)));
+                                            returnFileInfoList.FileInformations.Add(new FileInformation(findDevID, new FileInfo(combinePath)));
                                         }
                                     }
                                 }
@@ -260,7 +260,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
                         }
                     }
 
-                    rtnResult.ResultParameters.SetValue("FileInformations", XmlUtilites.SerializeToString(retrunFileInfoList));
+                    rtnResult.ResultParameters.SetValue("FileInformations", XmlUtilites.SerializeToString(returnFileInfoList));
                     rtnResult.Context = CommandContext.NewSucceedContext(255, CommandID);
                     return rtnResult;
 
