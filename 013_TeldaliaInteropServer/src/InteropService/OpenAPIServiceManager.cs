@@ -336,7 +336,7 @@ namespace Teldalia.InteropServer.InteropService
 
         public class OpenAPIServiceSessionManager
         {
-            private Dictionary<Guid, OpenAPIServiceSession> _streamSessionMansger = new Dictionary<Guid, OpenAPIServiceSession>();
+            private Dictionary<Guid, OpenAPIServiceSession> _streamSessionManager = new Dictionary<Guid, OpenAPIServiceSession>();
 
             public OpenAPIServiceSessionManager()
             {
@@ -345,9 +345,9 @@ namespace Teldalia.InteropServer.InteropService
 
             public OpenAPIServiceSession FindMasterSession(Guid masterSession)
             {
-                if (_streamSessionMansger.ContainsKey(masterSession))
+                if (_streamSessionManager.ContainsKey(masterSession))
                 {
-                    return _streamSessionMansger[masterSession];
+                    return _streamSessionManager[masterSession];
                 }
                 return null;
             }
@@ -361,7 +361,7 @@ namespace Teldalia.InteropServer.InteropService
                     if (session == null)
                     {
                         session = new OpenAPIServiceSession();
-                        _streamSessionMansger.Add(masterSession, session);
+                        _streamSessionManager.Add(masterSession, session);
                     }
                     // Each master keeps at most one Task child session. Opening a new task
                     // replaces the old one, so the old task's ID no longer resolves through
@@ -386,7 +386,7 @@ namespace Teldalia.InteropServer.InteropService
 
             public bool IsContainStreamSession(int sessionID)
             {
-                foreach (OpenAPIServiceSession masterSession in _streamSessionMansger.Values)
+                foreach (OpenAPIServiceSession masterSession in _streamSessionManager.Values)
                 {
                     OpenAPIServiceStream streamInfo = 
                         masterSession.FindStreamSession(sessionID == 0?IMSPChildSessionType.LiveSession: IMSPChildSessionType.PlayBackSession, sessionID);
@@ -403,11 +403,11 @@ namespace Teldalia.InteropServer.InteropService
 
                 try
                 {
-                    if (!_streamSessionMansger.ContainsKey(masterSession))
+                    if (!_streamSessionManager.ContainsKey(masterSession))
                     {
                         return;
                     }
-                    _streamSessionMansger.Remove(masterSession);
+                    _streamSessionManager.Remove(masterSession);
                 }
                 catch (Exception ex)
                 {
