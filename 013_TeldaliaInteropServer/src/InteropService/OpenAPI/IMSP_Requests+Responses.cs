@@ -1019,8 +1019,8 @@ namespace Teldalia.InteropServer.InteropService.OpenAPI
                     // writing 900 gives 10, which warns only if the threshold is below 10. When
                     // more is written than streamed, the result is negative and never warns.
                     // Convert.ToInt32 rounds halves to even.
-                    int streamWriteingPercentage = Convert.ToInt32(((float)((_recordStreamingBPS - _recordWritingBPS) * 100)) / ((float)_recordStreamingBPS));
-                    return streamWriteingPercentage > _threshold.RecordingLostPercentValue;
+                    int streamWritingPercentage = Convert.ToInt32(((float)((_recordStreamingBPS - _recordWritingBPS) * 100)) / ((float)_recordStreamingBPS));
+                    return streamWritingPercentage > _threshold.RecordingLostPercentValue;
                 }
 
                 return false;
