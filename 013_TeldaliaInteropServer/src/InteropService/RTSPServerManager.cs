@@ -29,7 +29,7 @@ namespace Teldalia.InteropServer.InteropService
 {
   public class RTSPServerManager : IDisposable
   {
-    public delegate void OnStreamHandler(int SessionID, int DeviceID, int streamNo, int Width, int Height, string StreamTime, int StreamType, int StreamSize, IntPtr StreamData, bool KeyFrmae);
+    public delegate void OnStreamHandler(int SessionID, int DeviceID, int streamNo, int Width, int Height, string StreamTime, int StreamType, int StreamSize, IntPtr StreamData, bool KeyFrame);
 
     public class StreamInfo
     {      
@@ -1079,10 +1079,10 @@ namespace Teldalia.InteropServer.InteropService
           }
           break;
         case (int)RTSPType.RTSP_PlaybackType:
-          int SessoinID = 0;
-          if (AddStreamSearch(-1, device_id, seektime, string.Empty, null, ref SessoinID) != string.Empty)
+          int sessionID = 0;
+          if (AddStreamSearch(-1, device_id, seektime, string.Empty, null, ref sessionID) != string.Empty)
           {
-            StreamInfo strInfo = _rtspStreamManager.FindStreamInfo(SessoinID, device_id);
+            StreamInfo strInfo = _rtspStreamManager.FindStreamInfo(sessionID, device_id);
             if (strInfo != null)
               return RtspServer.GetStream(strInfo.RtpSourceUID);
           }
@@ -1146,7 +1146,7 @@ namespace Teldalia.InteropServer.InteropService
     /// <summary>
     /// deviceid에 대한 이미지 정보를 갖는다..
     /// </summary>
-    private void MakeImagePreviewFie(int sessionID, int deviceID, int streamNo, int width, int height, string streamTime, int streamType, int streamSize, System.IntPtr streamData, bool keyFrmae)
+    private void MakeImagePreviewFie(int sessionID, int deviceID, int streamNo, int width, int height, string streamTime, int streamType, int streamSize, System.IntPtr streamData, bool keyFrame)
     {
       StreamInfo strInfo = _rtspStreamManager.FindPreviewInfo(sessionID, deviceID);
 
