@@ -289,7 +289,7 @@ namespace Teldalia.InteropServer.InteropService
 
         protected bool OnNGetRecordData(IDataStore dataStore, IMSPCommand command)
         {
-            IMSPNGetRecordData messsage = new IMSPNGetRecordData();
+            IMSPNGetRecordData message = new IMSPNGetRecordData();
             try
             {
                 if (IsLoggedIn == false)
@@ -308,13 +308,13 @@ namespace Teldalia.InteropServer.InteropService
                 }
 
                 // parse info
-                if (Utilities.DeserializeXml(command.DecodingContent(), out messsage) == false)
+                if (Utilities.DeserializeXml(command.DecodingContent(), out message) == false)
                 {
                     OnDataSend(command, IMSPErrorCode.InvalidContent, false);
                     return false;
                 }
 
-                int dbServerChNo = messsage.ChannelNo + 1;
+                int dbServerChNo = message.ChannelNo + 1;
                 ServerChannel dbServerCh = this.GetServerChannelByChannelNo(RemoteAdapter.ServerID, dbServerChNo);
                 if (ServerChannels.Count <= 0 || dbServerCh == null)
                 {
@@ -322,7 +322,7 @@ namespace Teldalia.InteropServer.InteropService
                     return false;
                 }
 
-                OpenAPIServiceManager.Instance.GetRecordDetailData(this.SessionID, messsage.StreamSessionID, dbServerCh.Device.ID, messsage.StartTime, messsage.EndTime, messsage.TimeResolution);
+                OpenAPIServiceManager.Instance.GetRecordDetailData(this.SessionID, message.StreamSessionID, dbServerCh.Device.ID, message.StartTime, message.EndTime, message.TimeResolution);
             }
             catch (Exception ex)
             {
