@@ -253,7 +253,7 @@ namespace Teldalia.InteropServer.InteropService
 
 			IMSPDevice ipDevice = null;
 
-			using (DevicePermissionSettingsManager settManager = new DevicePermissionSettingsManager(dataStore as TeldaliaDataStore))
+			using (DevicePermissionSettingsManager settingsManager = new DevicePermissionSettingsManager(dataStore as TeldaliaDataStore))
 			{
 				UserPermissionManager pManager = new UserPermissionManager(loginUser, dataStore);
 
@@ -274,11 +274,11 @@ namespace Teldalia.InteropServer.InteropService
 
 							if (permission != null)
 							{
-								settManager.RelatedEntity = permission;
-								if (!String.IsNullOrEmpty(settManager.NetworkDevice_LoginID))
+								settingsManager.RelatedEntity = permission;
+								if (!String.IsNullOrEmpty(settingsManager.NetworkDevice_LoginID))
 								{
-									ipDevice.LoginName = settManager.NetworkDevice_LoginID;
-									ipDevice.Password = settManager.NetworkDevice_Password;
+									ipDevice.LoginName = settingsManager.NetworkDevice_LoginID;
+									ipDevice.Password = settingsManager.NetworkDevice_Password;
 									break;
 								}
 							}
@@ -350,7 +350,7 @@ namespace Teldalia.InteropServer.InteropService
 
 			IMSPCameras cameras = new IMSPCameras();
 
-			using (DevicePermissionSettingsManager settManager = new DevicePermissionSettingsManager(dataStore as TeldaliaDataStore))
+			using (DevicePermissionSettingsManager settingsManager = new DevicePermissionSettingsManager(dataStore as TeldaliaDataStore))
 			{
 				UserPermissionManager pManager = new UserPermissionManager(loginUser, dataStore);
 
@@ -428,7 +428,7 @@ namespace Teldalia.InteropServer.InteropService
 
 			IMSPCameraStatus cameraStatus = null;
 
-			using (DevicePermissionSettingsManager settManager = new DevicePermissionSettingsManager(dataStore as TeldaliaDataStore))
+			using (DevicePermissionSettingsManager settingsManager = new DevicePermissionSettingsManager(dataStore as TeldaliaDataStore))
 			{
 				UserPermissionManager pManager = new UserPermissionManager(loginUser, dataStore);
 			
@@ -622,9 +622,9 @@ namespace Teldalia.InteropServer.InteropService
 
 			if (loginInfo.Name == "SystemUser")
 			{
-				using (SystemSettingsManager settManager = new SystemSettingsManager(dataStore as TeldaliaDataStore))
+				using (SystemSettingsManager settingsManager = new SystemSettingsManager(dataStore as TeldaliaDataStore))
 				{
-					if (settManager.SystemLoginHash != loginInfo.Password)
+					if (settingsManager.SystemLoginHash != loginInfo.Password)
 					{
 						ErrorWrite(command, "Authorize failed for SystemUser");
 						//Wrong account
