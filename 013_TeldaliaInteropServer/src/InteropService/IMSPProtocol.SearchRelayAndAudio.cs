@@ -402,7 +402,7 @@ namespace Teldalia.InteropServer.InteropService
 
         public bool OnNSetRelay(IDataStore dataStore, IMSPCommand command)
         {
-            IMSPNSetRelay messsage = new IMSPNSetRelay();
+            IMSPNSetRelay message = new IMSPNSetRelay();
             bool found = false;
             try
             {
@@ -413,19 +413,19 @@ namespace Teldalia.InteropServer.InteropService
                 }
 
                 // parse info
-                if (Utilities.DeserializeXml(command.DecodingContent(), out messsage) == false)
+                if (Utilities.DeserializeXml(command.DecodingContent(), out message) == false)
                 {
                     OnDataSend(command, IMSPErrorCode.InvalidContent, false);
                     return false;
                 }
 
-                if (messsage.RelayNo < 0)
+                if (message.RelayNo < 0)
                 {
                     OnDataSend(command, IMSPErrorCode.InvalidContent, false);
                     return false;
                 }
 
-                int dbServerChNo = messsage.RelayNo + 1;
+                int dbServerChNo = message.RelayNo + 1;
                 ServerChannel dbServerCh = this.GetServerChannelByChannelNo(RemoteAdapter.ServerID, dbServerChNo);
 
                 if (ServerChannels.Count <= 0 || dbServerCh == null)
@@ -439,7 +439,7 @@ namespace Teldalia.InteropServer.InteropService
                     if (relay.ChannelNo == 1)
                     {
                         found = true;
-                        if (string.Compare(messsage.Status.ToLower(), "on", StringComparison.InvariantCultureIgnoreCase) == 0)
+                        if (string.Compare(message.Status.ToLower(), "on", StringComparison.InvariantCultureIgnoreCase) == 0)
                         {
                             RemoteAdapter.VideoManager.ControlOutput(relay.DeviceID, true);
                         }
@@ -711,7 +711,7 @@ namespace Teldalia.InteropServer.InteropService
         {
             if (this.RemoteAdapter != null && this.RemoteAdapter.DataStore.SystemSettings.General_UseSmartPolice)
                 if (this.CurrentHost != null && this.CurrentHost.HostTypeName == ClientApplicationType.SmartPolice.ToString())
-                    MobileServiceManager.SetLogionStatusChange(this.SessionID, this.loginUser, false);
+                    MobileServiceManager.SetLoginStatusChange(this.SessionID, this.loginUser, false);
         }
 
 

@@ -810,7 +810,7 @@ namespace Teldalia.InteropServer.InteropService
 						return false;
 					}
 
-					MobileServiceManager.SetLogionStatusChange(this.SessionID, loginUser, true);
+					MobileServiceManager.SetLoginStatusChange(this.SessionID, loginUser, true);
                 }
 			}
 

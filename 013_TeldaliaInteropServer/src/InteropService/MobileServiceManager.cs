@@ -136,9 +136,9 @@ namespace Teldalia.InteropServer.InteropService
             Internal.AddDeleteImage(eventLogID);
         }
 
-        public static void SetLogionStatusChange(Guid imspSessionID, User loginUser, bool isConnected)
+        public static void SetLoginStatusChange(Guid imspSessionID, User loginUser, bool isConnected)
         {
-            Internal.LogionStatusChange(imspSessionID, loginUser, isConnected);
+            Internal.LoginStatusChange(imspSessionID, loginUser, isConnected);
         }
 
         /// <summary>
@@ -564,7 +564,7 @@ namespace Teldalia.InteropServer.InteropService
         /// no officer record matches. Exceptions inside the try are swallowed, so the caller never
         /// sees a failure.
         /// </summary>
-        private void LogionStatusChange(Guid imspSessionID, User logionUser, bool isConnect)
+        private void LoginStatusChange(Guid imspSessionID, User logionUser, bool isConnect)
         {
             if (_remoteAdapter.IsConnected == false) return;
 

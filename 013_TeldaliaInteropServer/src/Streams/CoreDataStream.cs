@@ -203,7 +203,7 @@ namespace Teldalia.InteropServer.Streams
                     // The copy length comes from the header's FrameSize, so the native buffer must
                     // hold at least header size plus FrameSize bytes.
                     Marshal.Copy(vd, stream.RawData, 0, (int)recordRawVideo.FrameSize);
-                    OnPacketReceieved(stream);
+                    OnPacketReceived(stream);
 
                     break;
                 #endregion
@@ -249,7 +249,7 @@ namespace Teldalia.InteropServer.Streams
                     }
 
                     Marshal.Copy(RtspVd, RtspStream.RawData, 0, (int)rawData.FrameSize);
-                    OnPacketReceieved(RtspStream);
+                    OnPacketReceived(RtspStream);
                     break;
                 #endregion
 
@@ -295,7 +295,7 @@ namespace Teldalia.InteropServer.Streams
                     }
 
                     Marshal.Copy(jpegVD, jpegStream.RawData, 0, (int)normalData.FrameSize);
-                    OnPacketReceieved(jpegStream);
+                    OnPacketReceived(jpegStream);
                     break;
                 #endregion
 
@@ -344,7 +344,7 @@ namespace Teldalia.InteropServer.Streams
                     }
 
                     Marshal.Copy(sdvd, sdStream.RawData, 0, (int)standardData.FrameSize);
-                    OnPacketReceieved(sdStream);
+                    OnPacketReceived(sdStream);
                     break;
                 #endregion
             }
@@ -980,7 +980,7 @@ namespace Teldalia.InteropServer.Streams
                 stream.FrameInfo.dataInfo.oAudio.wBitPerSample = Convert.ToInt16(e.WaveFormat.wBitsPerSample);
             }
             Array.Copy(e.StreamData, stream.RawData, e.StreamData.Length);
-            OnPacketReceieved(stream);
+            OnPacketReceived(stream);
         }
         #endregion
 

@@ -28,7 +28,7 @@ namespace Teldalia.InteropServer.Streams
         public event EventHandler PlayPause;
         public event StreamStatusHandler StreamStatusChanged;
 
-        protected void OnPacketReceieved(StreamPacket packet)
+        protected void OnPacketReceived(StreamPacket packet)
         {
             StreamPacketHandler temp = StreamPacketQueue;
             if (temp != null)
