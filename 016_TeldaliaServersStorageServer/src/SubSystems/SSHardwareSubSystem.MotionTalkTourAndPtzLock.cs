@@ -261,7 +261,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         private void DisableObjectTracking(int deviceID)
         {
             if (_SSCameraTrackerManger.DicThreadMGR.ContainsKey(deviceID))
-                _SSCameraTrackerManger.RemoveTrackiing(deviceID);
+                _SSCameraTrackerManger.RemoveTracking(deviceID);
         }
 
         /// <summary>

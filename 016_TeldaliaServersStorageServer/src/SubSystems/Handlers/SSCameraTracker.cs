@@ -33,7 +33,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
 
         private bool   bHomePreset = false;
 
-        public bool isRuuning = false;
+        public bool isRunning = false;
 
         private bool   bDirectionToLeft = false;
         private bool   bDirectionToUp = false;
@@ -52,7 +52,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
 
             bHomePreset = false;
 
-            isRuuning = false;
+            isRunning = false;
 
         }
 
@@ -93,17 +93,17 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
 
         /// <summary>
         /// Tracking loop. On each pass it aims at the head of TrkObjectsList, prunes the list, then
-        /// sleeps about 500 ms. It ends when isRuuning is cleared, when an exception occurs, or
+        /// sleeps about 500 ms. It ends when isRunning is cleared, when an exception occurs, or
         /// when StopThread aborts it, and in every case the finally block sends the camera home.
         /// </summary>
         public void TrackingCamera()
         {
             TrackingObjectData tod = null;
-            isRuuning = true;
+            isRunning = true;
 
             try
             {
-                while (isRuuning)
+                while (isRunning)
                 {                   
                     if (PTZCam.TrkObjectsList != null)
                     {
@@ -182,7 +182,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                         }
                     }
 
-                    // TimeCheck runs before CheckNotChangeObject. It may clear isRuuning and send
+                    // TimeCheck runs before CheckNotChangeObject. It may clear isRunning and send
                     // the camera home, and the while test then ends the loop after this pass.
                     TimeCheck();
 
@@ -209,7 +209,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                     GoToPreset(PTZCam.HomePresetNo);
                 }
 
-                isRuuning = false;
+                isRunning = false;
                 // Clearing the field lets a later StartThread create a new thread.
                 TrackingThread = null;
             }
@@ -265,7 +265,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                     if (PTZCam.TrkObjectsList.Count == 0 && bHomePreset == false)
                     {
                         bHomePreset = true;
-                        isRuuning = false;
+                        isRunning = false;
 
                         GoToPreset(PTZCam.HomePresetNo);
                     }

@@ -31,7 +31,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
             {
                 foreach (SSCameraTracker tracker in DicThreadMGR.Values)
                 {
-                    tracker.isRuuning = false;
+                    tracker.isRunning = false;
                 }
                 DicThreadMGR.Clear();
             }
@@ -82,7 +82,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
                     return false;
             }
         }
-        public void RemoveTrackiing(int DeviceID)
+        public void RemoveTracking(int DeviceID)
         {
             lock (DicThreadMGR)
             {
@@ -141,7 +141,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
 
                                 DicThreadMGR.Add(trackingCam.DeviceID, runTread);
                             }
-                            if (DicThreadMGR.ContainsKey(trackingCam.DeviceID) && DicThreadMGR[trackingCam.DeviceID].isRuuning == false)
+                            if (DicThreadMGR.ContainsKey(trackingCam.DeviceID) && DicThreadMGR[trackingCam.DeviceID].isRunning == false)
                             {
                                 DicThreadMGR[trackingCam.DeviceID].StartThread();
                             }
@@ -161,7 +161,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
 
                         lock (DicThreadMGR)
                         {
-                            if (DicThreadMGR.ContainsKey(trackingCam.DeviceID) && DicThreadMGR[trackingCam.DeviceID].isRuuning == false)
+                            if (DicThreadMGR.ContainsKey(trackingCam.DeviceID) && DicThreadMGR[trackingCam.DeviceID].isRunning == false)
                             {
                                 DicThreadMGR[trackingCam.DeviceID].StartThread();
                             }
