@@ -189,7 +189,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             //Login case of AdminTool is not store in database.
             session = SessionManager.CreateSession(GenuineUtility.CurrentRemoteHost, token, appType, user);
             if (!user.IsSystemUser)
-                ((ClientSession)session).HostID = OnHostLoggined(appType, user);
+                ((ClientSession)session).HostID = OnHostLoggedIn(appType, user);
             bool changeHostByUsagePurpose = appType == ClientApplicationType.RemoteClient && data.SystemSettings.General_CheckUsagePurpose;
             if (!changeHostByUsagePurpose)
             {
@@ -238,7 +238,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             data.UpdateEntity(host);
             serviceManager.DataService.UpdateCustomField(host);
         }
-        protected int OnHostLoggined(ClientApplicationType appType, User user)
+        protected int OnHostLoggedIn(ClientApplicationType appType, User user)
         {
             System.Net.IPEndPoint iep = GenuineUtility.CurrentRemoteHost.PhysicalAddress as System.Net.IPEndPoint;
             string remoteAddress = iep != null ? iep.Address.ToString() : GenuineUtility.CurrentRemoteHost.PhysicalAddress.ToString();
