@@ -757,10 +757,10 @@ namespace Teldalia.Servers.MediaControlServer.Data
         /// <param name="actionItem"></param>
         /// <param name="eventLogID"></param>
         /// <returns></returns>
-        public int AddActionLogEntry(ActionItem actionItem, int eventLogID, bool? isSucces = null)
+        public int AddActionLogEntry(ActionItem actionItem, int eventLogID, bool? isSuccess = null)
         {            
             // Make Action Log and insert it
-            ActionLog log = new ActionLog(actionItem, eventLogID, isSucces);
+            ActionLog log = new ActionLog(actionItem, eventLogID, isSuccess);
             try
             {
                 log.DayInt = dbData.GetDayIntForLog();
