@@ -94,8 +94,7 @@ namespace Teldalia.Watchdog.Services
 
 			// Returns whatever ActivateRemotedService gives back, with the configured timeout in
 			// seconds.
-			T service = Common.Generic.Remoting.ActivateRemotedService<T>(objectUri, null, this.connectTimeoutSec);
-			return service;
+			return Common.Generic.Remoting.ActivateRemotedService<T>(objectUri, null, this.connectTimeoutSec);
 		}
 
 		/// <summary> Disconnect all remoting interface. </summary>
