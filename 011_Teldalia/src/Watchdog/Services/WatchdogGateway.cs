@@ -153,8 +153,7 @@ namespace Teldalia.Watchdog.Services
         protected T ConnectService<T>(string address, int port, string serviceName) where T : IRemoteService
         {
             string uri = Teldalia.Common.Generic.Remoting.GetUri(((BasicChannelWithSecurity)channel.Channel).UrlPrefix, address, port, serviceName);
-            T serviceProxy = Teldalia.Common.Generic.Remoting.ActivateRemotedService<T>(uri, null, connectTimeoutSec);
-            return serviceProxy;
+            return Teldalia.Common.Generic.Remoting.ActivateRemotedService<T>(uri, null, connectTimeoutSec);
         }
 
         private bool LoadServerData(bool isFirst)
@@ -737,8 +736,7 @@ namespace Teldalia.Watchdog.Services
         {
             try
             {
-                WatchedMachine externalMachine = FindWatchedMachine(ip);
-                return externalMachine;
+                return FindWatchedMachine(ip);
             }
             catch (Exception ex)
             {
