@@ -76,8 +76,7 @@ namespace Teldalia.Watchdog
 		{
 			get
 			{
-				string valueText = this._settings.GetSettingValue("IPSettings", "General", null);
-				return valueText;
+				return this._settings.GetSettingValue("IPSettings", "General", null);
 			}
 			set
 			{
