@@ -242,8 +242,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Types
 			{
 				if (_commandQueue.Count > 0)
 				{
-					CommandItem result = _commandQueue[0];
-					return result;
+					return _commandQueue[0];
 				}
 			}
 			return null;
