@@ -755,8 +755,7 @@ namespace Teldalia.Servers.StorageServer.DataObjects
 
         public Device FindChildDevice(int deviceID)
         {
-            Device device = (Device)FindEntityFromCache(EntityType.Device, deviceID);
-            return device;
+            return (Device)FindEntityFromCache(EntityType.Device, deviceID);
         }
 
         /// <summary>
