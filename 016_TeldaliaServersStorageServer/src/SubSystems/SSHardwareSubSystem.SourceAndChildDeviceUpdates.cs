@@ -329,8 +329,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
             // Cameras are added through the generic child-device path. That path re-reads the
             // camera entity from the device itself.
-            bool rs = AddChildDevice(device);
-            return rs;
+            return AddChildDevice(device);
         }
 
 
