@@ -25,8 +25,7 @@ namespace Teldalia.Support.DBConfig
 				reader.Close();
 			}
 
-			string conn = RecursiveFindConnString(xdoc);
-			return conn;
+			return RecursiveFindConnString(xdoc);
 		}
 
 		private static string RecursiveFindConnString(XmlNode node)
