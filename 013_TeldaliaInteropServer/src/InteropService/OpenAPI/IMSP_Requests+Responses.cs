@@ -180,24 +180,24 @@ namespace Teldalia.InteropServer.InteropService.OpenAPI
             // So a UTC or Unspecified value is read as local wall-clock time.
             set
             {
-                DateTime time1 = value;
-                if (time1.Kind != DateTimeKind.Local)
+                DateTime time = value;
+                if (time.Kind != DateTimeKind.Local)
                 {
-                    time1 = new DateTime(time1.Ticks, DateTimeKind.Local);
+                    time = new DateTime(time.Ticks, DateTimeKind.Local);
                 }
                 // The epoch has Unspecified kind, which ToLocalTime treats as UTC and shifts into
                 // local time. With a +9h offset it becomes 1970-01-01 09:00 local, so a local
                 // 09:00:10 that day yields 10 seconds since the Unix epoch.
-                DateTime time2 = new DateTime(1970, 1, 1);
-                TimeSpan span = (TimeSpan)(time1.ToLocalTime() - time2.ToLocalTime());
+                DateTime epoch = new DateTime(1970, 1, 1);
+                TimeSpan span = time.ToLocalTime() - epoch.ToLocalTime();
                 // Convert.ToUInt32 rounds to the nearest integer. It throws OverflowException for
                 // times before the epoch or beyond the uint range.
-                uint num = Convert.ToUInt32(span.TotalSeconds);
+                uint seconds = Convert.ToUInt32(span.TotalSeconds);
                 // A result of 0 leaves the previous _startTime in place, so this setter cannot
                 // reset the value to "not set".
-                if (num > 0L)
+                if (seconds > 0L)
                 {
-                    _startTime = num;
+                    _startTime = seconds;
                 }
             }
             get
@@ -228,17 +228,17 @@ namespace Teldalia.InteropServer.InteropService.OpenAPI
             // epoch offset is applied, and a zero result keeps the old value.
             set
             {
-                DateTime time1 = value;
-                if (time1.Kind != DateTimeKind.Local)
+                DateTime time = value;
+                if (time.Kind != DateTimeKind.Local)
                 {
-                    time1 = new DateTime(time1.Ticks, DateTimeKind.Local);
+                    time = new DateTime(time.Ticks, DateTimeKind.Local);
                 }
-                DateTime time2 = new DateTime(1970, 1, 1);
-                TimeSpan span = (TimeSpan)(time1.ToLocalTime() - time2.ToLocalTime());
-                uint num = Convert.ToUInt32(span.TotalSeconds);
-                if (num > 0L)
+                DateTime epoch = new DateTime(1970, 1, 1);
+                TimeSpan span = time.ToLocalTime() - epoch.ToLocalTime();
+                uint seconds = Convert.ToUInt32(span.TotalSeconds);
+                if (seconds > 0L)
                 {
-                    _endTime = num;
+                    _endTime = seconds;
                 }
             }
             // 0 maps to DateTime.MinValue, and any other value maps to UTC seconds shown in local
@@ -386,9 +386,9 @@ namespace Teldalia.InteropServer.InteropService.OpenAPI
             // stored. Values before the epoch or past the uint range throw OverflowException.
             set
             {
-                DateTime time1 = value;
-                DateTime time2 = new DateTime(1970, 1, 1);
-                TimeSpan span = (TimeSpan)(time1.ToUniversalTime() - time2);
+                DateTime time = value;
+                DateTime epoch = new DateTime(1970, 1, 1);
+                TimeSpan span = time.ToUniversalTime() - epoch;
                 _seekTime = Convert.ToUInt32(span.TotalSeconds);
             }
             get
