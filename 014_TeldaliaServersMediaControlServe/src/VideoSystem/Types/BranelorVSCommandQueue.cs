@@ -42,7 +42,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Types
 					{
 						// ExpireTime is reset on Push and Pop, so this is the time elapsed since
 						// the item last entered or left the queue.
-						TimeSpan timeSpan = (TimeSpan)(time - item.ExpireTime);
+						TimeSpan timeSpan = time - item.ExpireTime;
 						// A LifeTime of zero or less means the command never expires. The test is
 						// strict: with LifeTime 500, an age of exactly 500 ms is not yet expired.
 						if (item.LifeTime > 0 && timeSpan.TotalMilliseconds > item.LifeTime)
