@@ -64,56 +64,56 @@ namespace Teldalia.DbProvider.Firebird
     {
       // CommandText is overwritten for each statement, so the script is kept here and restored
       // once the loop finishes.
-      var HoldSql = fbCommand.CommandText;
+      var heldSql = fbCommand.CommandText;
       var rowsAffected = 0;
       // Statements are gathered line by line: non-empty lines are joined with a space, and the
       // batch runs when a line ends in ';' outside a start/end block.
-      using (var sr = new StringReader(HoldSql))
+      using (var sr = new StringReader(heldSql))
       {
-        var l = string.Empty;
-        var l1 = string.Empty;
-        var HasStart = false;
+        var line = string.Empty;
+        var statement = string.Empty;
+        var inStartBlock = false;
 
-        while ((l = sr.ReadLine()) != null)
+        while ((line = sr.ReadLine()) != null)
         {
           // Empty lines are skipped, so the index into the line's last character below never meets
           // an empty string.
-          if (!string.IsNullOrEmpty(l))
+          if (!string.IsNullOrEmpty(line))
           {
-            if (!string.IsNullOrEmpty(l1))
-              l1 += " ";
-            l1 += l;
+            if (!string.IsNullOrEmpty(statement))
+              statement += " ";
+            statement += line;
 
             // A line beginning "start" (case-insensitive) opens a block whose inner semicolons do
             // not end the statement; a line beginning "end" closes it.
-            if (l.StartsWith("start", true, new System.Globalization.CultureInfo("en-US")))
-              HasStart = true;
-            else if (l.StartsWith("end", true, new System.Globalization.CultureInfo("en-US")))
-              HasStart = false;
+            if (line.StartsWith("start", true, new System.Globalization.CultureInfo("en-US")))
+              inStartBlock = true;
+            else if (line.StartsWith("end", true, new System.Globalization.CultureInfo("en-US")))
+              inStartBlock = false;
 
             // Only the last character is checked, so trailing whitespace after ';' keeps the
             // statement open until a later line.
-            if (!HasStart && l[l.Length - 1] == ';')
+            if (!inStartBlock && line[line.Length - 1] == ';')
             {
-              fbCommand.CommandText = l1;
+              fbCommand.CommandText = statement;
               // Row counts from each statement are summed, e.g. 3 and 2 give 5.
               rowsAffected += fbCommand.ExecuteNonQuery();
-              l1 = string.Empty;
+              statement = string.Empty;
             }
           }
         }
         // Text left after the last ';', or an unclosed start block, still runs as one final
         // statement.
-        if (!string.IsNullOrEmpty(l1))
+        if (!string.IsNullOrEmpty(statement))
         {
-          fbCommand.CommandText = l1;
+          fbCommand.CommandText = statement;
           rowsAffected += fbCommand.ExecuteNonQuery();
         }
       }
 
       // Reached only when every statement succeeds; if one throws, CommandText is left holding
       // that statement.
-      fbCommand.CommandText = HoldSql;
+      fbCommand.CommandText = heldSql;
 
       return rowsAffected;
     }
