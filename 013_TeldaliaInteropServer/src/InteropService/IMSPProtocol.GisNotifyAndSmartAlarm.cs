@@ -115,8 +115,8 @@ namespace Teldalia.InteropServer.InteropService
                             int searchSessionID = 0;
                             try
                             {
-                                SessionInfo info1 = SessionManager.FindSession(SessionID);
-                                rtspUrl = RTSPServerManager.Instance.AddStreamSearch(loginUser.UserID, requestSmartAlarm.DeviceID, requestSmartAlarm.RecordStartTime, requestSmartAlarm.RecordEndTime, info1, ref searchSessionID);
+                                SessionInfo sessionInfo = SessionManager.FindSession(SessionID);
+                                rtspUrl = RTSPServerManager.Instance.AddStreamSearch(loginUser.UserID, requestSmartAlarm.DeviceID, requestSmartAlarm.RecordStartTime, requestSmartAlarm.RecordEndTime, sessionInfo, ref searchSessionID);
                                 if (rtspUrl == string.Empty)
                                 {
                                     OnDataSend(command, IMSPErrorCode.RequestDataNotFound);
@@ -372,8 +372,8 @@ namespace Teldalia.InteropServer.InteropService
                 content = MakeContents<IMSPResponseSmartAlarm>(response, EventEncodingType);
                 if (content != string.Empty)
                 {
-                    string content2 = string.Empty;
-                    Utilities.SerializeXml<IMSPResponseSmartAlarm>(response, out content2);
+                    string xmlContent = string.Empty;
+                    Utilities.SerializeXml<IMSPResponseSmartAlarm>(response, out xmlContent);
                     LogWriter.InfoWrite(String.Format("OnDataSend = {0}", IMSPCommandType.ResponseSmartAlarm.ToString()));
                     content = MakeContents<IMSPResponseSmartAlarm>(response, EventEncodingType);
                     OnDataSend(EventFieldType, IMSPCommandType.ResponseSmartAlarm, content, EventEncodingType);
