@@ -1548,8 +1548,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             ProcessStatusInfo statusInfo;
             ProcessStatus status = ProcessStatus.OK;
 
-            StringBuilder sb = new StringBuilder();
-            StringBuilder sb2 = new StringBuilder();
+            StringBuilder report = new StringBuilder();
+            StringBuilder problems = new StringBuilder();
 
             string serverName = Process.GetCurrentProcess().ProcessName;
 
@@ -1564,29 +1564,29 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                     List<string> contexts = HangMonitor.GetHangContexts(TimeSpan.FromSeconds(60));
 
-                    sb2.AppendLine("==============================================================");
-                    sb2.AppendLine(" [WARNING]");
-                    sb2.AppendLine("   The Storage Server is waiting for an operation which might not complete.");
-                    sb2.AppendLine("   If this problem continues for a long time, you will need to restart the StorageServer service.");
-                    sb2.AppendLine(" ");
+                    problems.AppendLine("==============================================================");
+                    problems.AppendLine(" [WARNING]");
+                    problems.AppendLine("   The Storage Server is waiting for an operation which might not complete.");
+                    problems.AppendLine("   If this problem continues for a long time, you will need to restart the StorageServer service.");
+                    problems.AppendLine(" ");
                     foreach(string context in contexts)
                     {
-                        sb2.AppendLine("  " + context);
+                        problems.AppendLine("  " + context);
                     }
-                    sb2.AppendLine("==============================================================");
+                    problems.AppendLine("==============================================================");
                     // The format placeholder is never filled because the text is concatenated
                     // instead of passed as an argument.
-                    Global.WriteLog("WatchDog Monitor GetServiceStatus Error\n{0}" + sb2.ToString());
+                    Global.WriteLog("WatchDog Monitor GetServiceStatus Error\n{0}" + problems.ToString());
                 }
 
                 Server server = _dataStore.GetCurrentServer();
                 if (server == null)
                 {
-                    sb2.AppendLine("  - WARNING : An entry for this Storage Server was not found in the database.");
+                    problems.AppendLine("  - WARNING : An entry for this Storage Server was not found in the database.");
                 }
                 else if (!_dataStore.LicenseManager.IsServerAvailable(server))
                 {
-                    sb2.AppendLine("  - WARNING : The Storage Server is disabled. You may need to register a license for the Storage Server on the BRANELOR.");
+                    problems.AppendLine("  - WARNING : The Storage Server is disabled. You may need to register a license for the Storage Server on the BRANELOR.");
                 }
 
                 // A local system that never started counts as an error only when it failed;
@@ -1598,33 +1598,33 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         status = ProcessStatus.Error;
 
                         string message = "  - ERROR : Failed to start the Local system. You may need to restart the Storage Server service.";
-                        sb2.AppendLine(message);
+                        problems.AppendLine(message);
                         Global.WriteLog("WatchDog Monitor GetServiceStatus Error\n - {0}", message);
                     }
                     else
                     {
-                        sb2.AppendLine("  - WARNING : Local system has not been initialized yet. Will not start recording until connected to a Gateway BRANELOR.");
+                        problems.AppendLine("  - WARNING : Local system has not been initialized yet. Will not start recording until connected to a Gateway BRANELOR.");
                     }
                 }
                 else if (!_isEnableLocalSystem)
                 {
-                    sb2.AppendLine("  - WARNING : Local system was started but disabled. You may need to register a license for the Storage Server on the BRANELOR.");
+                    problems.AppendLine("  - WARNING : Local system was started but disabled. You may need to register a license for the Storage Server on the BRANELOR.");
                 }
 
                 if (!_gatewayProxy.IsGatewayConnected)
                 {
-                    sb2.AppendLine("  - WARNING : The connection to the Gateway BRANELOR has not been established.");
+                    problems.AppendLine("  - WARNING : The connection to the Gateway BRANELOR has not been established.");
                 }
 
                 if (!IsStandBy(StandByKinds.SyncronizedData))
                 {
                     if (IsFailStandBy(StandByKinds.SyncronizedData))
                     {
-                        sb2.AppendLine("  - ERROR :  Failed to synchronize data with Gateway BRANELOR. The SS will run with cached data that might differ from the Gateway.");
+                        problems.AppendLine("  - ERROR :  Failed to synchronize data with Gateway BRANELOR. The SS will run with cached data that might differ from the Gateway.");
                     }
                     else
                     {
-                        sb2.AppendLine("  - WARNING : Data not synchronized with the Gateway BRANELOR. May still be waiting to connect to the Gateway.");
+                        problems.AppendLine("  - WARNING : Data not synchronized with the Gateway BRANELOR. May still be waiting to connect to the Gateway.");
                     }
                 }
 
@@ -1632,11 +1632,11 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 {
                     if (IsFailStandBy(StandByKinds.ServerServices))
                     {
-                        sb2.AppendLine("  - ERROR : Failed to start the server services.  A remote user will be unable to connect to this server. You may need to restart the Storage Server service.");
+                        problems.AppendLine("  - ERROR : Failed to start the server services.  A remote user will be unable to connect to this server. You may need to restart the Storage Server service.");
                     }
                     else
                     {
-                        sb2.AppendLine("  - WARNING : Server services have not been initialized yet. A remote user will be unable to connect to this server.");
+                        problems.AppendLine("  - WARNING : Server services have not been initialized yet. A remote user will be unable to connect to this server.");
                     }
                 }
 
@@ -1645,26 +1645,26 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 {
                     if (IsFailStandBy(StandByKinds.StreamServer))
                     {
-                        sb2.AppendLine("  - ERROR :  Failed to start the streaming server. Please check if the streaming port is in use by another process.");
+                        problems.AppendLine("  - ERROR :  Failed to start the streaming server. Please check if the streaming port is in use by another process.");
                     }
                     else
                     {
-                        sb2.AppendLine("  - WARNING : Streaming server has been initialized yet. Cannot send live stream to a remote user.");
+                        problems.AppendLine("  - WARNING : Streaming server has been initialized yet. Cannot send live stream to a remote user.");
                     }
                 }
 
 
-                // Any line in sb2 changes the heading to a warning, even if status is still OK.
-                if (sb2.Length > 0)
+                // Any line in problems changes the heading to a warning, even if status is still OK.
+                if (problems.Length > 0)
                 {
-                    sb.AppendLine("[Server status warning or error!]");
-                    sb.AppendLine(sb2.ToString());
-                    statusInfo = new ProcessStatusInfo(status, sb.ToString(), NetUtilities.GetFirstIPv4AddressString(string.Empty), serverName);
+                    report.AppendLine("[Server status warning or error!]");
+                    report.AppendLine(problems.ToString());
+                    statusInfo = new ProcessStatusInfo(status, report.ToString(), NetUtilities.GetFirstIPv4AddressString(string.Empty), serverName);
                 }
                 else
                 {
-                    sb.AppendLine("Server status OK!");
-                    statusInfo = new ProcessStatusInfo(status, sb.ToString(), NetUtilities.GetFirstIPv4AddressString(string.Empty), serverName);
+                    report.AppendLine("Server status OK!");
+                    statusInfo = new ProcessStatusInfo(status, report.ToString(), NetUtilities.GetFirstIPv4AddressString(string.Empty), serverName);
                 }
             }
             catch (Exception e)
