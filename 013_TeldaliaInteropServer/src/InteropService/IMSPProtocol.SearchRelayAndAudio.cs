@@ -589,16 +589,16 @@ namespace Teldalia.InteropServer.InteropService
             switch (type)
             {
                 case CameraItemType.Preset:
-                    SortedBindingList<CameraItem> cameraItem1List = device.Camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Preset);
-                    CameraItem cameraItem1 = cameraItem1List.Find(EntityField.CameraItem_Number, (int)number);
-                    if (cameraItem1 != null)
+                    SortedBindingList<CameraItem> presets = device.Camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Preset);
+                    CameraItem preset = presets.Find(EntityField.CameraItem_Number, number);
+                    if (preset != null)
                         return true;
                     break;
 
                 case CameraItemType.Auxiliary:
-                    SortedBindingList<CameraItem> cameraItem2List = device.Camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Auxiliary);
-                    CameraItem cameraItem2 = cameraItem2List.Find(EntityField.CameraItem_Number, (int)number);
-                    if (cameraItem2 != null)
+                    SortedBindingList<CameraItem> auxiliaries = device.Camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Auxiliary);
+                    CameraItem auxiliary = auxiliaries.Find(EntityField.CameraItem_Number, number);
+                    if (auxiliary != null)
                         return true;
                     break;
             }
@@ -610,17 +610,17 @@ namespace Teldalia.InteropServer.InteropService
             switch (type)
             {
                 case CameraItemType.Preset:
-                    SortedBindingList<CameraItem> cameraItem1List = device.Camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Preset);
-                    CameraItem cameraItem1 = cameraItem1List.Find(EntityField.CameraItem_Number, (int)number);
-                    if (cameraItem1 != null)
-                        return cameraItem1;
+                    SortedBindingList<CameraItem> presets = device.Camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Preset);
+                    CameraItem preset = presets.Find(EntityField.CameraItem_Number, number);
+                    if (preset != null)
+                        return preset;
                     break;
 
                 case CameraItemType.Auxiliary:
-                    SortedBindingList<CameraItem> cameraItem2List = device.Camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Auxiliary);
-                    CameraItem cameraItem2 = cameraItem2List.Find(EntityField.CameraItem_Number, (int)number);
-                    if (cameraItem2 != null)
-                        return cameraItem2;
+                    SortedBindingList<CameraItem> auxiliaries = device.Camera.CameraItems.Filter(EntityField.CameraItem_ItemType, CameraItemType.Auxiliary);
+                    CameraItem auxiliary = auxiliaries.Find(EntityField.CameraItem_Number, number);
+                    if (auxiliary != null)
+                        return auxiliary;
                     break;
             }
             return null;
