@@ -325,7 +325,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         {
                             // max timeout is 5 seconds
 
-                            DateTime lastActiveTime = camera.PtzLastActiveTime + TimeSpan.FromMilliseconds(5000);
+                            DateTime lastActiveTime = camera.PtzLastActiveTime + TimeSpan.FromMilliseconds(PTZLOCKTIMEOUT);
 
                             // Manual locks from PTZLock never expire here. A PtzUserID of 0 means
                             // no user holds the camera.
