@@ -38,7 +38,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 switch (camera.VADetectType)
                 {
                     case VADetectType.Disable:
-                        _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
+                        _deviceService.EnableMotionDetect(SSConstants.DefaultAdaptor,
                             camera.DeviceID, MotionDetectMode.Disable);
 
                         motionSetting = new MotionSetting(camera.VADetectType, 0, "");
@@ -52,7 +52,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         break;
 
                     case VADetectType.Hardware:
-                        _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
+                        _deviceService.EnableMotionDetect(SSConstants.DefaultAdaptor,
                             camera.DeviceID, MotionDetectMode.Hardware);
 
                         motionSetting = new MotionSetting(camera.VADetectType, 0, "");
@@ -72,10 +72,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         {
                             // The algorithm and its XML are set before the mode is switched to
                             // SENCE, so detection starts with the intended analyzer.
-                            _deviceService.SetupSoftwareMotion((int)SSConstants.DefaultAdaptor, camera.DeviceID,
+                            _deviceService.SetupSoftwareMotion(SSConstants.DefaultAdaptor, camera.DeviceID,
                                 MotionDetectAlgorithem.AdvancedDetector, md.AnalyzerDataXml);
 
-                            _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
+                            _deviceService.EnableMotionDetect(SSConstants.DefaultAdaptor,
                                 camera.DeviceID, MotionDetectMode.Software);
 
                             // Only this case and object tracking store a real VASettingID.
@@ -89,7 +89,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         {
                             /// Disable software motion temporary until next home page
                             ///
-                            _deviceService.SetupSoftwareMotion((int)SSConstants.DefaultAdaptor,
+                            _deviceService.SetupSoftwareMotion(SSConstants.DefaultAdaptor,
                                 camera.DeviceID, MotionDetectAlgorithem.NormalDetector, "");
                         }
 
@@ -102,7 +102,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         {
                             /// Disable software motion because the IVCP will process motion detection
                             ///
-                            _deviceService.SetupSoftwareMotion((int)SSConstants.DefaultAdaptor,
+                            _deviceService.SetupSoftwareMotion(SSConstants.DefaultAdaptor,
                                 camera.DeviceID, MotionDetectAlgorithem.NormalDetector, "");
                         }
                         else
@@ -113,10 +113,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             {
                                 // Same order as the motion case: configure THORSOFT with the XML
                                 // first, then switch the mode.
-                                _deviceService.SetupSoftwareMotion((int)SSConstants.DefaultAdaptor, camera.DeviceID,
+                                _deviceService.SetupSoftwareMotion(SSConstants.DefaultAdaptor, camera.DeviceID,
                                     MotionDetectAlgorithem.UDPVCAPCOpen, setting.AnalyzerDataXml);
 
-                                _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
+                                _deviceService.EnableMotionDetect(SSConstants.DefaultAdaptor,
                                     camera.DeviceID, MotionDetectMode.UDPVAEngine);
 
                                 motionSetting = new MotionSetting(camera.VADetectType, camera.VideoAnalysisSettingID, setting.AnalyzerDataXml);
@@ -128,7 +128,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             {
                                 /// Disable software motion temporary until next home page
                                 ///
-                                _deviceService.SetupSoftwareMotion((int)SSConstants.DefaultAdaptor,
+                                _deviceService.SetupSoftwareMotion(SSConstants.DefaultAdaptor,
                                     camera.DeviceID, MotionDetectAlgorithem.NormalDetector, "");
                             }
                         }
@@ -183,7 +183,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             {
                 try
                 {
-                    _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
+                    _deviceService.EnableMotionDetect(SSConstants.DefaultAdaptor,
                         camera.DeviceID, MotionDetectMode.Hardware);
 
                     Global.DebugWrite("Software Motion Detection disabled : DeviceID={0}, Name={1}",
@@ -250,7 +250,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                         if (camera != null && _dataStore.IsChildDevice(camera.DeviceID))
                         {
-                            _deviceService.EnableMotionDetect((int)SSConstants.DefaultAdaptor,
+                            _deviceService.EnableMotionDetect(SSConstants.DefaultAdaptor,
                                 camera.DeviceID, MotionDetectMode.Disable);
                         }
                     }
@@ -497,7 +497,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         // The device call decides success. On failure the current talk owner is
                         // returned so the client can report who holds it.
                         result.Context = VideoAdapterCOM.Instance.ControlService(
-                            (int)SSConstants.DefaultAdaptor,
+                            SSConstants.DefaultAdaptor,
                             VideoCommand.ServiceType.Device,
                             VideoCommand.CommandType.StartTalkListen,
                             cmdParameters, ref result.ResultParameters,
@@ -631,7 +631,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     try
                     {
                         result.Context = VideoAdapterCOM.Instance.ControlService(
-                            (int)SSConstants.DefaultAdaptor,
+                            SSConstants.DefaultAdaptor,
                             VideoCommand.ServiceType.Device,
                             VideoCommand.CommandType.StopTalkListen,
                             cmdParameters, ref result.ResultParameters,
