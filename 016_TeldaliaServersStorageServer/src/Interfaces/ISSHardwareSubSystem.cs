@@ -38,8 +38,8 @@ namespace Teldalia.Servers.StorageServer.Interfaces
         /// Standby sources are grouped by storage server, so they can be started for one failed
         /// server only.
         /// </summary>
-        void StartStanbySources(int storageServerID);
-        void StopStanbySources(int storageServerID);
+        void StartStandbySources(int storageServerID);
+        void StopStandbySources(int storageServerID);
 
         void StopAllStandbySources();
 

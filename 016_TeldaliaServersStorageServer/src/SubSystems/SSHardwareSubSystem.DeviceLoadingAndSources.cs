@@ -255,7 +255,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
 
                     // The device is started only if its record already names this server as the
                     // active failover server. The rest are only registered and wait for
-                    // StartStanbySources.
+                    // StartStandbySources.
                     if ((subDevice.Enabled) && (subDevice.FailoverServerID == thisStorageServer.ServerID))
                         StartSource(subDevice.ID);
                 }
@@ -655,7 +655,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         /// Called for a failed partner. Its enabled standby devices have their child settings
         /// refreshed and are then started as takeover devices.
         /// </summary>
-        public void StartStanbySources(int storageServerID)
+        public void StartStandbySources(int storageServerID)
         {
             SortedBindingList<Device> devices = new SortedBindingList<Device>(); 
 
@@ -691,7 +691,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         /// Stops only this server's standby copies of the given partner's devices, not its local
         /// ones.
         /// </summary>
-        public void StopStanbySources(int storageServerID)
+        public void StopStandbySources(int storageServerID)
         {
             _dataStore.EnumSourceDevice((entityType, entity) =>
             {

@@ -697,7 +697,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 Global.WriteLog("Start Failover : Target Server ID={0}, Name={1}, IP={2}", 
                     server.ID, server.ServerName, server.Address);
 
-                _hardwareSubSystem.StartStanbySources(server.StorageServer.ID);
+                _hardwareSubSystem.StartStandbySources(server.StorageServer.ID);
                 return true;
             }
 
@@ -709,7 +709,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
             Server server = _dataStore.FindEntityByID<Server>(serverID);
             if (server != null && server.StorageServer != null)
             {
-                _hardwareSubSystem.StopStanbySources(server.StorageServer.ID);
+                _hardwareSubSystem.StopStandbySources(server.StorageServer.ID);
                 Global.WriteLog("Stop Failover : Target Server ID={0}, Name={1}, IP={2}", 
                     server.ID, server.ServerName, server.Address);
 
