@@ -286,7 +286,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                     failHisotry.FailoverHistoryID = trans.AddEntity(failHisotry);
                     // The in-memory map is set before Commit, so it keeps the history even if the
                     // commit throws afterwards.
-                    SetFailoverHistroy(failoverServer.ID, failHisotry);
+                    SetFailoverHistory(failoverServer.ID, failHisotry);
                     foreach (Device d in failoverDevices)
                     {
                         FailoverDevice fd = new FailoverDevice();
@@ -308,7 +308,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                 {
                     // Only the history stored by LogFailStartTo for this server is closed. With
                     // none, nothing is written.
-                    FailoverHistory failHistory = GetFailoverHistroy(failoverServer.ID);
+                    FailoverHistory failHistory = GetFailoverHistory(failoverServer.ID);
                     if (failHistory != null)
                     {
                         failHistory.FailoverStopTime = DateTime.Now;
@@ -493,7 +493,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
             return false;
         }
 
-        private void SetFailoverHistroy(int serverID, FailoverHistory failoverHistroy)
+        private void SetFailoverHistory(int serverID, FailoverHistory failoverHistory)
         {
             // Locked because the history map is read and written through both the start and stop
             // logging paths.
@@ -506,16 +506,16 @@ namespace Teldalia.Servers.MediaControlServer.Services
                     _FailoverServers.Add(serverID, info = new FailedOverInfo());
                 else
                     info = _FailoverServers[serverID];
-                info.FailoverHistroy = failoverHistroy;
+                info.FailoverHistory = failoverHistory;
             }
         }
 
-        private FailoverHistory GetFailoverHistroy(int serverID)
+        private FailoverHistory GetFailoverHistory(int serverID)
         {
             lock (_FailoverServers)
             {
                 if (_FailoverServers.ContainsKey(serverID))
-                    return _FailoverServers[serverID].FailoverHistroy;
+                    return _FailoverServers[serverID].FailoverHistory;
                 return null;
             }
         }

@@ -14,7 +14,7 @@ namespace  Teldalia.Servers.MediaControlServer.Services
 	/// </summary>
 	internal class FailedOverInfo
 	{
-		public FailoverHistory FailoverHistroy;
+		public FailoverHistory FailoverHistory;
 		public List<Device> FailoverDevices = new List<Device>();
 	}
 }
