@@ -485,7 +485,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
 
         }
 
-        private void StopSSFailoverAbnormaly(int failoverServerID)
+        private void StopSSFailoverAbnormally(int failoverServerID)
         {
             Server server = Data.FindEntityByID<Server>(failoverServerID);
             if (server == null) return;
@@ -855,7 +855,7 @@ namespace Teldalia.Servers.MediaControlServer.Services
                     {
                         if (server.ServerType == ServerType.StorageServer && IsSupportFailover())
                         {
-                            StopSSFailoverAbnormaly(serverID);
+                            StopSSFailoverAbnormally(serverID);
                         }
 
                         SetServerDisconnected(server);
