@@ -597,7 +597,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Types
             public IVideoParameters EventParam;
         }
 
-        private void AsyncBoradcastFireEventThread(object stateInfo)
+        private void AsyncBroadcastFireEventThread(object stateInfo)
         {
             QueueEventItem item = stateInfo as QueueEventItem;
 
@@ -640,7 +640,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Types
                     item.EventID = EventID;
                     item.EventParam = InputParameters.Clone();
 
-                    Utilities.StartParameterizedThread(new ParameterizedThreadStart(AsyncBoradcastFireEventThread), item);
+                    Utilities.StartParameterizedThread(new ParameterizedThreadStart(AsyncBroadcastFireEventThread), item);
                 }
             }
         }
