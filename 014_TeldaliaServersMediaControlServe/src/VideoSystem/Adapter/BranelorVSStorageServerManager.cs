@@ -556,7 +556,7 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
             }
         }
 
-        private class BrodcastItem
+        private class BroadcastItem
         {
             public CommandContext BroadcastContext;
             public string HostID;
@@ -576,11 +576,11 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Adapter
         /// many servers received it. With no servers, the ContextID is set to 0 and the state to
         /// ServiceNotInvoked. Without a current remote host, the state is Error.
         /// </summary>
-        public CommandContext ControlBoradcastService(BranelorVSCommandQueue.CommandItem commandItem, ExecudeMode ExecuteMode)
+        public CommandContext ControlBroadcastService(BranelorVSCommandQueue.CommandItem commandItem, ExecudeMode ExecuteMode)
         {
             BranelorVSRemoteHost remoteHost = BranelorVSRemoteHost.GetCurrentHost();
 
-            BrodcastItem broadcastItem = new BrodcastItem();
+            BroadcastItem broadcastItem = new BroadcastItem();
             CommandContext context = CommandContext.NewErrorContext(commandItem.ServiceID, commandItem.CommandID);
 
             if (remoteHost == null)

@@ -358,14 +358,14 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                         // redirect. This means it stays cleared even if the redirect fails.
                         streamSession.StopAllVideo();
                         // 所有的视频停止，都将视频顺序定向到所有参与会话的目标
-                        return RedirectCommandToConnnectedServersForSession(streamSession, commandItem, ExecuteMode);
+                        return RedirectCommandToConnectedServersForSession(streamSession, commandItem, ExecuteMode);
 
 
                     case (int)CoreCommandID.StopAllAudio:
 
                         streamSession.StopAllAudio();
                         // 所有的音频停止，都将音频顺序定向到所有参与会话的目标
-                        return RedirectCommandToConnnectedServersForSession(streamSession, commandItem, ExecuteMode);
+                        return RedirectCommandToConnectedServersForSession(streamSession, commandItem, ExecuteMode);
   
 
                     case (int)CoreCommandID.PauseStreaming:

@@ -401,16 +401,16 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
         /// </summary>
         protected CommandContext RedirectCommandToAllServers(BranelorVSCommandQueue.CommandItem commandItem, BasicTypes.ExecudeMode ExecuteMode)
         {
-            return _storageServerManager.ControlBoradcastService(commandItem, ExecuteMode);           
+            return _storageServerManager.ControlBroadcastService(commandItem, ExecuteMode);           
         }
 
         /// <summary>
         /// streamSession is not used, and the command goes to all servers just like
         /// RedirectCommandToAllServers.
         /// </summary>
-        protected CommandContext RedirectCommandToConnnectedServersForSession(BranelorVSRemoteSessions.SessionInfoForRemote streamSession, BranelorVSCommandQueue.CommandItem commandItem, BasicTypes.ExecudeMode ExecuteMode)
+        protected CommandContext RedirectCommandToConnectedServersForSession(BranelorVSRemoteSessions.SessionInfoForRemote streamSession, BranelorVSCommandQueue.CommandItem commandItem, BasicTypes.ExecudeMode ExecuteMode)
         {
-            return _storageServerManager.ControlBoradcastService(commandItem, ExecuteMode);            
+            return _storageServerManager.ControlBroadcastService(commandItem, ExecuteMode);            
         }
 
         /// <summary>
