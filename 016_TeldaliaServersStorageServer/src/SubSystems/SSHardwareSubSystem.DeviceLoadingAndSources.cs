@@ -627,10 +627,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 if (!((Device)entity).Enabled)
                     return true;
 
-                bool isStandByDevice2 = _dataStore.IsStandByDevice((Device)entity);
+                bool isEntityStandBy = _dataStore.IsStandByDevice((Device)entity);
 
-                // Equivalent to isStandByDevice2 == isStandByDevice.
-                if ((isStandByDevice2 && isStandByDevice != false) || (!isStandByDevice2 && !isStandByDevice))
+                // Equivalent to isEntityStandBy == isStandByDevice.
+                if ((isEntityStandBy && isStandByDevice != false) || (!isEntityStandBy && !isStandByDevice))
                     StartSource(entity.ID, isStandByDevice, false);
 
                 return true;
@@ -641,10 +641,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             _dataStore.EnumSourceDevice((entityType, entity) =>
             {
-                bool isStandByDevice2 = _dataStore.IsStandByDevice((Device)entity);
+                bool isEntityStandBy = _dataStore.IsStandByDevice((Device)entity);
 
                 // Same group selection as StartAllSources, but disabled devices are stopped too.
-                if ((isStandByDevice2 && isStandByDevice != false ) || (!isStandByDevice2 && !isStandByDevice))
+                if ((isEntityStandBy && isStandByDevice != false ) || (!isEntityStandBy && !isStandByDevice))
                     StopSource(entity.ID);
 
                 return true;
