@@ -498,15 +498,15 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                                             break;
 
                                         case EventTypeEnum.OnvifVideolossEnd:
-                                            Device videoLossDevice2 = _dataStore.FindEntityByID<Device>(evt.DeviceID);
-                                            if (videoLossDevice2 == null)
+                                            Device videoRestoredDevice = _dataStore.FindEntityByID<Device>(evt.DeviceID);
+                                            if (videoRestoredDevice == null)
                                                 break;
-                                            if (videoLossDevice2.Camera == null)
+                                            if (videoRestoredDevice.Camera == null)
                                                 break;
-                                            if (videoLossDevice2.Camera.HasVideoSignal)
+                                            if (videoRestoredDevice.Camera.HasVideoSignal)
                                                 break;
-                                            videoLossDevice2.Camera.HasVideoSignal = true;
-                                            NotifyOfDataChange(videoLossDevice2.Camera);
+                                            videoRestoredDevice.Camera.HasVideoSignal = true;
+                                            NotifyOfDataChange(videoRestoredDevice.Camera);
                                             _serverProxy.ProcessEvent(evt.EventType, EventSourceType.Device, evt.DeviceID);
                                             break;
 
