@@ -2020,7 +2020,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         // The custom fields are reset even when nothing was recording, so a stale
                         // record left after a restart or a forced stop is cleared. A forced stop
                         // then carries on and still calls the recorder.
-                        UpdateCustromFieldForInstantStop(deviceID);
+                        UpdateCustomFieldForInstantStop(deviceID);
 
                         // 강제 중지 시에는 정상 
                         if (forceStop == false)
@@ -2064,7 +2064,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     {
                         if (_recordingService.StopManualRecording(0, deviceID).Context.IsSucceed())
                         {
-                            UpdateCustromFieldForInstantStop(deviceID);
+                            UpdateCustomFieldForInstantStop(deviceID);
 
                             this._serverProxy.ProcessEvent(EventTypeEnum.InstantRecordingStopped, EventSourceType.Device, deviceID, "");
 
@@ -2151,7 +2151,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         /// 수동 녹화 중지시에 커스텀 필드 리셋 
         /// </summary>
         /// <param name="deviceID"></param>
-        private void UpdateCustromFieldForInstantStop(int deviceID)
+        private void UpdateCustomFieldForInstantStop(int deviceID)
         {
             // 명시없을시 강제중지에 의해서 녹화중이던 항목을 사용자가 별도로 수행한 경우도 식별 
             Camera camera = _dataStore.FindEntity<Camera>("DeviceID", deviceID);
