@@ -104,10 +104,10 @@ namespace Teldalia.Watchdog.Services
 		/// </summary>
 		private void ResourceMonitorProc(object objState)
 		{
-			bool bExceptionOccured = false;
+			bool bExceptionOccurred = false;
 			try
 			{
-				bExceptionOccured = CheckLocalProcesses(machineInfo) > 0;
+				bExceptionOccurred = CheckLocalProcesses(machineInfo) > 0;
 
 				OnInformationUpdated();
 			}
@@ -120,7 +120,7 @@ namespace Teldalia.Watchdog.Services
 			// When a restart was queued, the next check follows after 500 ms instead of the full
 			// interval.
 			this.monitorThread.QueueUserWorkItem(new WaitCallback(ResourceMonitorProc), this,
-				guidMonitor, bExceptionOccured ? 500 : processPollingInterval);
+				guidMonitor, bExceptionOccurred ? 500 : processPollingInterval);
 		}
 
 		/// <summary>
