@@ -64,10 +64,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             else
                             {
                                 // convert the Domain name to IP
-                                IPAddress ipAdress = Utilities.GetIpFromHost(device.NetAddress);
-                                if (ipAdress != null)
+                                IPAddress ipAddress = Utilities.GetIpFromHost(device.NetAddress);
+                                if (ipAddress != null)
                                 {
-                                    device.IP = ipAdress.ToString();
+                                    device.IP = ipAddress.ToString();
                                     NotifyOfDataChange(device);
                                 }
                             }
