@@ -291,16 +291,16 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                         {
                             int targetStorageServerIDForVideo =0;
                             int targetDeviceIDForVideo =0;
-                            CommandContext outComandContext = RedirectCommandByTargetStorageServer(commandItem, ExecuteMode, ref targetStorageServerIDForVideo, ref targetDeviceIDForVideo);
+                            CommandContext outCommandContext = RedirectCommandByTargetStorageServer(commandItem, ExecuteMode, ref targetStorageServerIDForVideo, ref targetDeviceIDForVideo);
 
                             // Local session state records the device and its server only after the
                             // redirect succeeded. A failed start leaves the session unchanged.
-                            if (outComandContext.IsSucceed())
+                            if (outCommandContext.IsSucceed())
                             {
                                 streamSession.StartVideo(targetDeviceIDForVideo, targetStorageServerIDForVideo);
                             }
 
-                            return outComandContext;
+                            return outCommandContext;
                         }
 
                        
@@ -309,13 +309,13 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                         {
                             int targetStorageServerIDForAudio =0;
                             int targetDeviceIDForAudio=0;
-                            CommandContext outComandContext = RedirectCommandByTargetStorageServer(commandItem, ExecuteMode, ref targetStorageServerIDForAudio, ref targetDeviceIDForAudio);
-                            if (outComandContext.IsSucceed())
+                            CommandContext outCommandContext = RedirectCommandByTargetStorageServer(commandItem, ExecuteMode, ref targetStorageServerIDForAudio, ref targetDeviceIDForAudio);
+                            if (outCommandContext.IsSucceed())
                             {
                                 streamSession.StartAudio(targetDeviceIDForAudio,targetStorageServerIDForAudio);
                             }
 
-                            return outComandContext;
+                            return outCommandContext;
                         }
 
                     case (int)CoreCommandID.StopVideo:
@@ -326,13 +326,13 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                             int targetStorageServerIDForVideo = streamSession.GetTargetStorageServerIDForVideo(deviceID);
 
                             // 只要停止的命令在相关的目标中有接受，如果期间存在声音的播放则不受影响。
-                            CommandContext outComandContext = RedirectCommandBySpecificStorageServerID(commandItem, targetStorageServerIDForVideo, ExecuteMode);
-                            if (outComandContext.IsSucceed())
+                            CommandContext outCommandContext = RedirectCommandBySpecificStorageServerID(commandItem, targetStorageServerIDForVideo, ExecuteMode);
+                            if (outCommandContext.IsSucceed())
                             {
                                 streamSession.StopVideo(deviceID );
                             }
 
-                            return outComandContext;
+                            return outCommandContext;
                         }
  
                     case (int)CoreCommandID.StopAudio:
@@ -343,13 +343,13 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                             int targetStorageServerIDForVideo = streamSession.GetTargetStorageServerIDForAudio(deviceID);
 
                             // 只要停止的命令在相关的目标中有接受，如果期间存在视频的播放则不受影响。
-                            CommandContext outComandContext = RedirectCommandBySpecificStorageServerID(commandItem, targetStorageServerIDForVideo, ExecuteMode);
-                            if (outComandContext.IsSucceed())
+                            CommandContext outCommandContext = RedirectCommandBySpecificStorageServerID(commandItem, targetStorageServerIDForVideo, ExecuteMode);
+                            if (outCommandContext.IsSucceed())
                             {
                                 streamSession.StopAudio(deviceID );
                             }
 
-                            return outComandContext;
+                            return outCommandContext;
                         }
 
                     case (int)CoreCommandID.StopAllVideo:
@@ -408,9 +408,9 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
                             // not its audio.
                             int targetStorageServerIDForVideo = streamSession.GetTargetStorageServerIDForVideo(deviceID);
 
-                            CommandContext outComandContext = RedirectCommandBySpecificStorageServerID(commandItem, targetStorageServerIDForVideo, ExecuteMode);
+                            CommandContext outCommandContext = RedirectCommandBySpecificStorageServerID(commandItem, targetStorageServerIDForVideo, ExecuteMode);
 
-                            return outComandContext;
+                            return outCommandContext;
                         }
 
                     case (int)CoreCommandID.CreateTask:
