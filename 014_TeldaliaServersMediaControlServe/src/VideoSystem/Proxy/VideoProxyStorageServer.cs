@@ -25,22 +25,22 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Proxy
                         {
                             case CoreServiceDevice.CommandIDs.StartDeviceCommands:
 
-                                int deviceID1=InputParameters.GetAsInteger("DeviceID");
+                                int startDeviceID=InputParameters.GetAsInteger("DeviceID");
 
-                                Device device1=_storageServer.Devices.FindByID(deviceID1);
+                                Device startDevice=_storageServer.Devices.FindByID(startDeviceID);
 
                                 // For these two device commands a missing device returns false
                                 // directly, unlike the streaming cases below, which break out and
                                 // end at the final false.
-                                return(device1!=null);
+                                return(startDevice!=null);
 
                             case CoreServiceDevice.CommandIDs.GetDeviceCommandsState:
 
-                                int deviceID2=InputParameters.GetAsInteger("DeviceID");
+                                int stateDeviceID=InputParameters.GetAsInteger("DeviceID");
 
-                                Device device2=_storageServer.Devices.FindByID(deviceID2);
+                                Device stateDevice=_storageServer.Devices.FindByID(stateDeviceID);
 
-                                return(device2!=null);
+                                return(stateDevice!=null);
 
                             default:
                                 break;
@@ -59,13 +59,13 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Proxy
                             case CoreServiceStreaming.CommandIDs.AddImage:
                             case CoreServiceStreaming.CommandIDs.DeleteImage:
                             case CoreServiceStreaming.CommandIDs.GetCurrentVersion:
-                                int deviceID3=InputParameters.GetAsInteger("DeviceID");
+                                int channelDeviceID=InputParameters.GetAsInteger("DeviceID");
 
-                                Device device3=_storageServer.Devices.FindByID(deviceID3);
+                                Device channelDevice=_storageServer.Devices.FindByID(channelDeviceID);
 
                                 // A missing device does not return false here; break leaves the
                                 // switch and the method ends by returning false.
-                                if(device3!=null)
+                                if(channelDevice!=null)
                                     return(true);
                                 else
                                     break;
@@ -85,11 +85,11 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Proxy
                             case CoreServiceStreaming.CommandIDs.AddPicture:
                             case CoreServiceStreaming.CommandIDs.DeletePicture:
                             case CoreServiceStreaming.CommandIDs.EditPicture:
-                                int deviceID4=InputParameters.GetAsInteger("DeviceID");
+                                int pictureDeviceID=InputParameters.GetAsInteger("DeviceID");
 
-                                Device device4=_storageServer.Devices.FindByID(deviceID4);
+                                Device pictureDevice=_storageServer.Devices.FindByID(pictureDeviceID);
 
-                                if(device4!=null)
+                                if(pictureDevice!=null)
                                     return(true);
                                 else
                                     break;
