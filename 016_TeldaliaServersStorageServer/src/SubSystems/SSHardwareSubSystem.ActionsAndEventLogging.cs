@@ -198,10 +198,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     case ActionTypeEnum.PTZWiperOff:
                         return PTZWiperOff(camera.DeviceID, null, action.ActionDescription).Context.IsSucceed();
                     case ActionTypeEnum.PTZAuxOn:
-                        ActionCamera aux = action.DeserializeBehavior<ActionCamera>();
-                        if (aux != null)
+                        ActionCamera auxOn = action.DeserializeBehavior<ActionCamera>();
+                        if (auxOn != null)
                         {
-                            return PTZAuxOn(camera.DeviceID, aux.Number, null, action.ActionDescription).Context.IsSucceed();
+                            return PTZAuxOn(camera.DeviceID, auxOn.Number, null, action.ActionDescription).Context.IsSucceed();
                         }
                         else
                         {
@@ -209,10 +209,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         }
                         break;
                     case ActionTypeEnum.PTZAuxOff:
-                        ActionCamera aux1 = action.DeserializeBehavior<ActionCamera>();
-                        if (aux1 != null)
+                        ActionCamera auxOff = action.DeserializeBehavior<ActionCamera>();
+                        if (auxOff != null)
                         {
-                            return PTZAuxOff(camera.DeviceID, aux1.Number, null, action.ActionDescription).Context.IsSucceed();
+                            return PTZAuxOff(camera.DeviceID, auxOff.Number, null, action.ActionDescription).Context.IsSucceed();
                         }
                         break;
                 }
