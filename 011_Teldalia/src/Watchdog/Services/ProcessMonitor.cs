@@ -422,7 +422,7 @@ namespace Teldalia.Watchdog.Services
 						"PagedMemorySize={4}, VirtualMemorySize={5}, PagedSystemMemorySize={6}, " +
 						"PeakPagedMemorySize={7}, PeakVirtualMemorySize={8}\r\n";
 					
-					string info1 = string.Format
+					string resourceLog = string.Format
 						( infoLog
 						, procs[0].HandleCount
 						, procs[0].Threads.Count
@@ -435,7 +435,7 @@ namespace Teldalia.Watchdog.Services
 						, procs[0].PeakVirtualMemorySize64
 						);
 
-					LogWriter.WriteLogEntry(info1, LogType.File);
+					LogWriter.WriteLogEntry(resourceLog, LogType.File);
 				}
 #endregion Log process resource
 			}
