@@ -98,12 +98,12 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 
                         case SessionClosed.EVENT_ID:
                             SessionClosed evtSessionClosed = new SessionClosed(InputParameters);
-							int internalSessionID2 = SSRemoteSession.ConvertToSessionID(evtSessionClosed.SessionID);
-							string remoteHostID2 = SSRemoteSession.ConvertToHostID(evtSessionClosed.SessionID);
-							if (internalSessionID2 != -1 && remoteHostID2 != "")
+							int closedSessionID = SSRemoteSession.ConvertToSessionID(evtSessionClosed.SessionID);
+							string closedHostID = SSRemoteSession.ConvertToHostID(evtSessionClosed.SessionID);
+							if (closedSessionID != -1 && closedHostID != "")
 							{
-								InputParameters.SetValue("@RemoteID", remoteHostID2);
-								InputParameters.SetValue("SessionID", internalSessionID2);
+								InputParameters.SetValue("@RemoteID", closedHostID);
+								InputParameters.SetValue("SessionID", closedSessionID);
 							}
 							needSendEvent = true;
                             break;
