@@ -265,18 +265,18 @@ namespace Teldalia.Servers.MediaControlServer.Data
                                             DbComparison.Equals,
                                             eventDayCount));
 
-                                        DbCommand dcmd2 = dbData.SqlAdapter.CreateDbCommand(dqb.BuildQuery(), conn);
-                                        totalRemoved += dcmd2.ExecuteNonQuery();
+                                        DbCommand deleteCommand = dbData.SqlAdapter.CreateDbCommand(dqb.BuildQuery(), conn);
+                                        totalRemoved += deleteCommand.ExecuteNonQuery();
                                     }
                                 }
-                                catch (Exception e2)
+                                catch (Exception deleteError)
                                 {
                                     // A failed action log delete for one day count is skipped and
                                     // the loop goes on. Only a lost connection is rethrown, which
                                     // ends the method through the outer catch and skips the event
                                     // log delete as well.
-                                    if (dbData.SqlAdapter.CheckConnectionLost(e2))
-                                        throw e2;
+                                    if (dbData.SqlAdapter.CheckConnectionLost(deleteError))
+                                        throw deleteError;
                                 }
                                 
                             }
