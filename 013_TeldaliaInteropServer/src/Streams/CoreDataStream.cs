@@ -863,24 +863,24 @@ namespace Teldalia.InteropServer.Streams
 
                             RecordsTimeTaskData recordSummaryTask = (RecordsTimeTaskData)Marshal.PtrToStructure(result.TaskResultPtr, typeof(RecordsTimeTaskData));
 
-                            IntPtr pointer2 = new IntPtr(result.TaskResultPtr.ToInt64() + Marshal.SizeOf(recordSummaryTask));
+                            IntPtr mapPointer = new IntPtr(result.TaskResultPtr.ToInt64() + Marshal.SizeOf(recordSummaryTask));
 
-                            Byte[] bTemp2 = null;
+                            Byte[] dayFlags = null;
 
-                            DateTime dtStarttime2 = BasicTypes.StringToDateTime(recordSummaryTask.StartOfTime);
-                            DateTime dtEndTime2 = BasicTypes.StringToDateTime(recordSummaryTask.EndOfTime);
+                            DateTime summaryStartTime = BasicTypes.StringToDateTime(recordSummaryTask.StartOfTime);
+                            DateTime summaryEndTime = BasicTypes.StringToDateTime(recordSummaryTask.EndOfTime);
 
-                            RecordSummaryTimeMap[] MapArr = GetArrayOfStruct(pointer2, recordSummaryTask.DataSize);
+                            RecordSummaryTimeMap[] MapArr = GetArrayOfStruct(mapPointer, recordSummaryTask.DataSize);
 
                             // Sends one 32-byte day map per month. Start is the 1st of the month
                             // at 00:00 UTC and end is the last day at 00:00 UTC. For example,
                             // 2024-02 gives the 1st to the 29th.
                             foreach (var Map in MapArr)
                             {
-                                bTemp2 = new Byte[32];
+                                dayFlags = new Byte[32];
 
-                                var packet2 = new Streams.Data.RecordDataPacket(bTemp2.Length);
-                                packet2.RecordStatusInfo.dataSize = bTemp2.Length;
+                                var summaryPacket = new Streams.Data.RecordDataPacket(dayFlags.Length);
+                                summaryPacket.RecordStatusInfo.dataSize = dayFlags.Length;
                                 int timeZoneIndex = recordSummaryTask.StartOfTime.IndexOf("+", StringComparison.Ordinal);
                                 if (timeZoneIndex == -1)
                                     timeZoneIndex = recordSummaryTask.StartOfTime.IndexOf("-", StringComparison.Ordinal);
@@ -906,14 +906,14 @@ namespace Teldalia.InteropServer.Streams
                                 try
                                 {
                                     // Bit 0 is skipped, so bit n of the Day mask marks day n of
-                                    // the month. For example, a mask of 0x00000006 sets bTemp2[1]
-                                    // and bTemp2[2], meaning days 1 and 2 have recordings. The
+                                    // the month. For example, a mask of 0x00000006 sets dayFlags[1]
+                                    // and dayFlags[2], meaning days 1 and 2 have recordings. The
                                     // 32-byte buffer covers indexes 1 to 31.
                                     for (ushort index = 1; index <= bitDay.Count - 1; index++)
                                     {
                                         if (bitDay[index])
                                         {
-                                            bTemp2[index] = 1;
+                                            dayFlags[index] = 1;
                                         }
                                     }
                                 }
@@ -922,12 +922,12 @@ namespace Teldalia.InteropServer.Streams
                                     //ignore
                                 }
 
-                                packet2.RecordStatusInfo.startTime = OpenAPIServiceManager.Instance.DateTimetoUint(new DateTime(Map.Year, Map.Month, 1, 0, 0, 0, DateTimeKind.Utc));
-                                packet2.RecordStatusInfo.endTime = OpenAPIServiceManager.Instance.DateTimetoUint(new DateTime(Map.Year, Map.Month, DateTime.DaysInMonth(Map.Year, Map.Month), 0, 0, 0, DateTimeKind.Utc));
-                                packet2.RecordStatusInfo.timeResolution = Streams.Data.RecordDataPacket.enTimeResolution.RECORDSUMMARY;
+                                summaryPacket.RecordStatusInfo.startTime = OpenAPIServiceManager.Instance.DateTimetoUint(new DateTime(Map.Year, Map.Month, 1, 0, 0, 0, DateTimeKind.Utc));
+                                summaryPacket.RecordStatusInfo.endTime = OpenAPIServiceManager.Instance.DateTimetoUint(new DateTime(Map.Year, Map.Month, DateTime.DaysInMonth(Map.Year, Map.Month), 0, 0, 0, DateTimeKind.Utc));
+                                summaryPacket.RecordStatusInfo.timeResolution = Streams.Data.RecordDataPacket.enTimeResolution.RECORDSUMMARY;
 
-                                Array.Copy(bTemp2, packet2.Data, bTemp2.Length);
-                                OnTimeLineReceived(packet2);
+                                Array.Copy(dayFlags, summaryPacket.Data, dayFlags.Length);
+                                OnTimeLineReceived(summaryPacket);
 
                             }
 
