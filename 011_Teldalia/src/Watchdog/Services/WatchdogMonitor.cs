@@ -608,10 +608,10 @@ namespace Teldalia.Watchdog.Services
             try
             {
                 // Windows OS 정보 수집
-                using (ManagementObjectSearcher searcher1 = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem"))
-                using (ManagementObjectCollection results1 = searcher1.Get())
+                using (ManagementObjectSearcher osSearcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem"))
+                using (ManagementObjectCollection osResults = osSearcher.Get())
                 {
-                    foreach (ManagementObject obj in results1)
+                    foreach (ManagementObject obj in osResults)
                     {
                         report.AppendLine("System Information File");
                         report.AppendLine("------------------------------------------");
