@@ -152,7 +152,7 @@ namespace Teldalia.Watchdog.Services
 
         protected T ConnectService<T>(string address, int port, string serviceName) where T : IRemoteService
         {
-            string uri = Teldalia.Common.Generic.Remoting.GetUri(((BasicChannelWithSecurity)channel.Channel).UrlPrefix, address, port, serviceName);
+            string uri = Teldalia.Common.Generic.Remoting.GetUri(channel.Channel.UrlPrefix, address, port, serviceName);
             return Teldalia.Common.Generic.Remoting.ActivateRemotedService<T>(uri, null, connectTimeoutSec);
         }
 
