@@ -205,7 +205,7 @@ namespace Teldalia.Watchdog.Services
             string strUri;
             T proxy;
 
-            strUri = Remoting.GetUri(((BasicChannelWithSecurity)this.channel.Channel).UrlPrefix, address, port, serviceName);
+            strUri = Remoting.GetUri(this.channel.Channel.UrlPrefix, address, port, serviceName);
             proxy = Remoting.ActivateRemotedService<T>(strUri, null, this.connectTimeoutSec);
 
             return proxy;
