@@ -103,7 +103,7 @@ namespace Teldalia.InteropServer.InteropService
                                 OnDataSend(command, IMSPErrorCode.RequestDataNotFound);
                                 return false;
                             }
-                            UserPermissionManager userPermissionManager = new UserPermissionManager(this.loginUser as IPrivilegeOwner, DataStore);
+                            UserPermissionManager userPermissionManager = new UserPermissionManager(this.loginUser, DataStore);
                             if (!userPermissionManager.IsDevicePermitted(device, true))
                             {
                                 OnDataSend(command, IMSPErrorCode.PermissionDenied, true);
@@ -250,7 +250,7 @@ namespace Teldalia.InteropServer.InteropService
                                 ActionType actionType = DataStore.FindEntityByID<ActionType>((int)ActionTypeEnum.AssignAlarm);
                                 actionItem.DataStore = DataStore;
                                 actionItem.ActionTypeID = actionType.ID;
-                                actionItem.UserID = ((session as ClientSession).User as Teldalia.Common.Entities.User).ID;
+                                actionItem.UserID = (session as ClientSession).User.ID;
 
                                 ActionAssignAlarm actionAssignAlarm = new ActionAssignAlarm();
                                 if (completedSmartAlarm.ResolveType == SmartPoliceResolveType.False)
@@ -542,7 +542,7 @@ namespace Teldalia.InteropServer.InteropService
                         OnDataSend(command, IMSPErrorCode.RequestDataNotFound, true);
                         return false;
                     }
-                    UserPermissionManager userPermissionManager = new UserPermissionManager(this.loginUser as IPrivilegeOwner, DataStore);
+                    UserPermissionManager userPermissionManager = new UserPermissionManager(this.loginUser, DataStore);
                     if (!userPermissionManager.IsDevicePermitted(device, true))
                     {
                         OnDataSend(command, IMSPErrorCode.PermissionDenied, true);
@@ -552,7 +552,7 @@ namespace Teldalia.InteropServer.InteropService
                     userPermissionManager = null;
                     if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.Move)
                     {
-                        remoteAdapter.VideoManager.RemoteDeviceService.PanTiltMove(0, device.DeviceID, (int)GetPTZDegree(PTZcommandSmartAlarm.CommandParam), PTZcommandSmartAlarm.CommandParam2);
+                        remoteAdapter.VideoManager.RemoteDeviceService.PanTiltMove(0, device.DeviceID, GetPTZDegree(PTZcommandSmartAlarm.CommandParam), PTZcommandSmartAlarm.CommandParam2);
                     }
                     else if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.Stop)
                     {
@@ -560,11 +560,11 @@ namespace Teldalia.InteropServer.InteropService
                     }
                     else if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.ZoomIn)
                     {
-                        remoteAdapter.VideoManager.RemoteDeviceService.PanTiltZoomIn(0, device.DeviceID, (int)PTZcommandSmartAlarm.CommandParam2);
+                        remoteAdapter.VideoManager.RemoteDeviceService.PanTiltZoomIn(0, device.DeviceID, PTZcommandSmartAlarm.CommandParam2);
                     }
                     else if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.ZoomOut)
                     {
-                        remoteAdapter.VideoManager.RemoteDeviceService.PanTiltZoomOut(0, device.DeviceID, (int)PTZcommandSmartAlarm.CommandParam2);
+                        remoteAdapter.VideoManager.RemoteDeviceService.PanTiltZoomOut(0, device.DeviceID, PTZcommandSmartAlarm.CommandParam2);
                     }
                     else if (PTZcommandSmartAlarm.PTZCommand == PTZCommand.GotoPreset)
                     {
