@@ -636,7 +636,7 @@ namespace Teldalia.InteropServer.InteropService
             
             try
             {
-                using (TransactionTask task = new TransactionTask((ITransactionalDataStore)RemoteAdapter.DataStore))
+                using (TransactionTask task = new TransactionTask(RemoteAdapter.DataStore))
                 {
                     task.AddEntity<CameraItem>(cameraItem);
                     task.Commit();
@@ -662,7 +662,7 @@ namespace Teldalia.InteropServer.InteropService
 
             try
             {
-                using (TransactionTask task = new TransactionTask((ITransactionalDataStore)RemoteAdapter.DataStore))
+                using (TransactionTask task = new TransactionTask(RemoteAdapter.DataStore))
                 {
                     task.DeleteEntity<CameraItem>(camItem.ID);
                     task.Commit();
