@@ -709,7 +709,7 @@ namespace Teldalia.InteropServer.InteropService
 				}
 				else
 				{
-					host = host.Clone() as Host;
+					host = host.Clone();
 					host.Reset();
 				}
             
