@@ -74,7 +74,7 @@ namespace Teldalia.InteropServer.InteropService.OpenAPI
             get { return _playCommand.ToString(); }
             set
             {
-                string s = (string)value;
+                string s = value;
                 // Enum.Parse is case-sensitive here and throws on null or an unknown name, which
                 // fails deserialization of the whole record.
                 _playCommand = (PlayCommand)Enum.Parse(typeof(PlayCommand), s);
@@ -96,7 +96,7 @@ namespace Teldalia.InteropServer.InteropService.OpenAPI
             get { return _streamStatus.ToString(); }
             set
             {
-                string s = (string)value;
+                string s = value;
                 // Same rule as Command: text must match a StreamStatus name exactly.
                 _streamStatus = (StreamStatus)Enum.Parse(typeof(StreamStatus), s);
             }
@@ -117,7 +117,7 @@ namespace Teldalia.InteropServer.InteropService.OpenAPI
             get { return _stopReason.ToString(); }
             set
             {
-                string s = (string)value;
+                string s = value;
                 // Same rule as Command: text must match a PlayStopReason name exactly.
                 _stopReason = (PlayStopReason)Enum.Parse(typeof(PlayStopReason), s);
             }
