@@ -163,27 +163,27 @@ namespace Teldalia.InteropServer.Streams
                     switch (recordRawVideo.SaveMode)
                     {
                         case RecordSaveMode.Normal:
-                            stream.FrameInfo.currentRecordingMode = (byte)0xFF;
+                            stream.FrameInfo.currentRecordingMode = 0xFF;
                             break;
                         case RecordSaveMode.PreEvent:
-                            stream.FrameInfo.currentRecordingMode = (byte)0x01;
+                            stream.FrameInfo.currentRecordingMode = 0x01;
                             break;
                         case RecordSaveMode.Manual:
-                            stream.FrameInfo.currentRecordingMode = (byte)0x04;
+                            stream.FrameInfo.currentRecordingMode = 0x04;
                             break;                      
                         default:
                             if (recordRawData.EventTypeID == 0x65) //Event101(Motion-0x2d0, Loss-0x12d) 
                             {
-                                stream.FrameInfo.currentRecordingMode = (byte)0x02;
+                                stream.FrameInfo.currentRecordingMode = 0x02;
 
                             }
                             else if (recordRawData.EventTypeID == 0x1f5) //Event501(Motion-0x2f2, Loss-0x132)
                             {
-                                stream.FrameInfo.currentRecordingMode = (byte)0x03;
+                                stream.FrameInfo.currentRecordingMode = 0x03;
                             }
                             else
                             {
-                                stream.FrameInfo.currentRecordingMode = (byte)0xFF;
+                                stream.FrameInfo.currentRecordingMode = 0xFF;
                             }
                             break;
                     }
@@ -413,8 +413,8 @@ namespace Teldalia.InteropServer.Streams
         /// </summary>
         public void Instance_OnEventFired(int ProxyID, int ServiceID, int EventID, IVideoParameters InputParameters, IVideoParameters OutputParameters)
         {
-            if ((int)ServiceID == Teldalia.Common.VideoSystem.Services.CoreServiceStreaming.ServiceID &&
-                (int)EventID == (int)Teldalia.Common.VideoSystem.Events.EventOfStreaming.EventIDs.TaskResult)
+            if (ServiceID == Teldalia.Common.VideoSystem.Services.CoreServiceStreaming.ServiceID &&
+                EventID == (int)Teldalia.Common.VideoSystem.Events.EventOfStreaming.EventIDs.TaskResult)
             {
                 TaskResult result = new TaskResult(InputParameters);
 
