@@ -264,8 +264,8 @@ namespace Teldalia.Servers.MediaControlServer.VideoSystem.Dispatcher
         {
             // A missing or zero TargetStorageServerID means the device's connected storage server
             // is used instead. DeviceID is required here.
-            targetStorageServerID = (int)SafeParameter.AsInteger(commandItem.InputParameters, "TargetStorageServerID", 0);
-            deviceID = (int)commandItem.InputParameters.GetAsInteger("DeviceID");
+            targetStorageServerID = SafeParameter.AsInteger(commandItem.InputParameters, "TargetStorageServerID", 0);
+            deviceID = commandItem.InputParameters.GetAsInteger("DeviceID");
 
             if (targetStorageServerID == 0)
             {
