@@ -30,7 +30,7 @@ namespace Teldalia.Servers.StorageServer.Interfaces {
         public SSCommandItem Pop() {
             lock (_commandQueue) {
                 if (_commandQueue.Count > 0) {
-                    SSCommandItem item = (SSCommandItem)_commandQueue[0];
+                    SSCommandItem item = _commandQueue[0];
 
                     _commandQueue.RemoveAt(0);
 
@@ -69,7 +69,7 @@ namespace Teldalia.Servers.StorageServer.Interfaces {
         public SSCommandItem Peek() {
             lock (_commandQueue) {
                 if (_commandQueue.Count > 0) {
-                    SSCommandItem item = (SSCommandItem)_commandQueue[0];
+                    SSCommandItem item = _commandQueue[0];
 
                     return item;
                 }
