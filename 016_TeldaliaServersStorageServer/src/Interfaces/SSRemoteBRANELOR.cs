@@ -165,7 +165,7 @@ namespace Teldalia.Servers.StorageServer.Interfaces {
                     _enableEvents.Add(ServiceID, enableEventList);
                 }
                 else {
-                    enableEventList = (Dictionary<int, bool>)_enableEvents[ServiceID];
+                    enableEventList = _enableEvents[ServiceID];
                 }
 
                 if (OnOff) {
@@ -196,7 +196,7 @@ namespace Teldalia.Servers.StorageServer.Interfaces {
                     return false;
                 }
 
-                Dictionary<int, bool> enableEventList = (Dictionary<int, bool>)_enableEvents[ServiceID];
+                Dictionary<int, bool> enableEventList = _enableEvents[ServiceID];
 
                 return enableEventList.ContainsKey(EventID);
             }
