@@ -130,7 +130,7 @@ namespace Teldalia.Servers.StorageServer.Interfaces {
             // already holding it.
             lock (sessionList) {
                 if (sessionList.ContainsKey(sessionID)) {
-                    return (SSRemoteSession)sessionList[sessionID];
+                    return sessionList[sessionID];
                 }
 
                 return null;
@@ -148,7 +148,7 @@ namespace Teldalia.Servers.StorageServer.Interfaces {
             lock (sessionList) {
                 foreach (SSRemoteSession remoteSession in sessionList.Values) {
                     if (remoteSession.ServerSessionID == sessionID) {
-                        return (SSRemoteSession)remoteSession;
+                        return remoteSession;
                     }
                 }
             }
