@@ -54,7 +54,7 @@ namespace Teldalia.Servers.StorageServer.Services.VideoService
 							throw new VideoSystemException(VideoSystemExceptionCode.InvalidParamter, 1, CommandID);
 						}
 						ISSHardwareSubSystem hss = _serverProxy.LookupSubSystem<ISSHardwareSubSystem>();
-						if (hss.RestartSource((int)sourceId, (int)nCommand) == false)
+						if (hss.RestartSource(sourceId, nCommand) == false)
 						{
 							throw new VideoSystemException(VideoSystemExceptionCode.GeneralCommandFail, 1, CommandID);
 						}
