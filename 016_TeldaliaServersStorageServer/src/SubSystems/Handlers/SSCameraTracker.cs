@@ -975,8 +975,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
             double DeviceHeight = (obj.Box_Y + obj.Box_H) / 65535.0;
 
             int zoomLevel = (int)(PersonHeight / DeviceHeight);
-            int maxZoomLevel = (int)PTZCam.MaxZoomLevel;
-            int maxZoomLevelCw = (int)PTZCam.MaxZoomLevel;
+            int maxZoomLevel = PTZCam.MaxZoomLevel;
+            int maxZoomLevelCw = PTZCam.MaxZoomLevel;
             
             #region ZOOM 조정
             if (zoomLevel > 8 )
@@ -1186,8 +1186,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
             double DeviceHeight = (obj.Box_Y + obj.Box_H) / 65535.0;
 
             int zoomLevel = (int)(PersonHeight / DeviceHeight);
-            int maxZoomLevel = (int)PTZCam.MaxZoomLevel;
-            int maxZoomLevelCw = (int)PTZCam.MaxZoomLevel;
+            int maxZoomLevel = PTZCam.MaxZoomLevel;
+            int maxZoomLevelCw = PTZCam.MaxZoomLevel;
 
             #region ZOOM 조정
             if (zoomLevel > 8)
