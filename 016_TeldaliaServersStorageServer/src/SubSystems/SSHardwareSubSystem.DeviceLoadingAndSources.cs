@@ -45,7 +45,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             DeleteSourceDevice(entity.ID);
                         else
                         {
-                            Device device = thisStorageServer.Devices.FindByID(entity.ID) as Device;
+                            Device device = thisStorageServer.Devices.FindByID(entity.ID);
                             if (device == null)
                                 DeleteSourceDevice(entity.ID);
                         }
