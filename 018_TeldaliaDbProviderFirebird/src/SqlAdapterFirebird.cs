@@ -321,7 +321,7 @@ namespace Teldalia.DbProvider.Firebird
         protected string GetServerPath()
         {
             foreach (ServiceController sc in ServiceController.GetServices()) {
-                if (((System.ServiceProcess.ServiceController)sc).ServiceName == ServerServiceName) {
+                if (sc.ServiceName == ServerServiceName) {
                     return sc.ImagePath;
                 }
             }
@@ -742,7 +742,7 @@ namespace Teldalia.DbProvider.Firebird
             // Only the guardian service is stopped, so the file is not held open while it is
             // copied.
             foreach (ServiceController sc in ServiceController.GetServices()) {
-                if (((System.ServiceProcess.ServiceController)sc).ServiceName == ServerGuardianServiceName) {
+                if (sc.ServiceName == ServerGuardianServiceName) {
                     serviceControllers.Add(sc);
                 }
             }
