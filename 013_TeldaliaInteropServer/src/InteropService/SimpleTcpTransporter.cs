@@ -37,7 +37,7 @@ namespace Teldalia.InteropServer.InteropService
         private int             Threshold               = 2400;
 
         private byte[]          readBuffer;
-        private int             readBufferSize          = 8092;
+        private int             readBufferSize          = DefaultBufferSize;
         private SessionInfo     remoteSessionInfo       = null;
 
         List<SendBufferInfo>                sendBuffers             = new List<SendBufferInfo>();
