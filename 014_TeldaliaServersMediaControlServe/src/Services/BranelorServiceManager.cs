@@ -207,9 +207,9 @@ namespace Teldalia.Servers.MediaControlServer.Services
         Props["port"] = 8798;
         Props["typeFilterLevel"] = System.Runtime.Serialization.Formatters.TypeFilterLevel.Low;
 
-        TcpChannel tpcChannel = new TcpChannel(Props, clientProv, serverProvider);
+        TcpChannel tcpChannel = new TcpChannel(Props, clientProv, serverProvider);
 
-        ChannelServices.RegisterChannel(tpcChannel);
+        ChannelServices.RegisterChannel(tcpChannel);
 
         RemotingConfiguration.RegisterWellKnownServiceType(typeof(BRANELORFailoverService),
             typeof(BRANELORFailoverService).Name, WellKnownObjectMode.Singleton);
