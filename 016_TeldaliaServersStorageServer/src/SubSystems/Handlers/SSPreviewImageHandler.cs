@@ -162,7 +162,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems.Handlers
             return _dataStore.NeedUpdatePreviewImage(deviceID, refreshPreviewThreshold);
         }
         
-        private void Instance_OnStream(int proxID, int sessionID, int deviceID, int width, int height, string dataTime, int dataType, int dataSize, IntPtr ptrStreamData, PlayCommand playCommand)
+        private void Instance_OnStream(int proxyID, int sessionID, int deviceID, int width, int height, string dataTime, int dataType, int dataSize, IntPtr ptrStreamData, PlayCommand playCommand)
         {
             try
             {
