@@ -20,9 +20,9 @@ namespace Teldalia.Tests.Client
             // As the clients' ClientApplicationBase does: an exception in the message loop of a
             // form under test is logged, not shown in a modal dialog that no one closes.
             System.Windows.Forms.Application.ThreadException += (sender, e) => Console.WriteLine(e.Exception);
-            SampleRows.Load(SsServerFixture.RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql"),
-                SsServerFixture.RepoPath("020_TeldaliaClientSystemEventMonitor", "Sample", "system-event-monitor.sql"),
-                SsServerFixture.RepoPath("015_TeldaliaClientRemoteClient", "Sample", "remote-client.sql"));
+            SampleRows.Load(SsServerFixture.RepoPath("Teldalia.Servers.StorageServer", "Sample", "storage-server.sql"),
+                SsServerFixture.RepoPath("Teldalia.Client.SystemEventMonitor", "Sample", "system-event-monitor.sql"),
+                SsServerFixture.RepoPath("Teldalia.Client.RemoteClient", "Sample", "remote-client.sql"));
             Mcs = new McsServerFixture();
         }
 

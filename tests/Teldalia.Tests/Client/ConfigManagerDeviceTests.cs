@@ -43,7 +43,7 @@ namespace Teldalia.Tests.Client
         public ConfigManagerDeviceJobTests(ClientServerFixture fixture)
         {
             if (configManager != null) return;
-            SampleRows.Load(Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager-devices.sql"));
+            SampleRows.Load(Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("Teldalia.Client.ConfigManager", "Sample", "config-manager-devices.sql"));
             connection = fixture.Connect(ClientApplicationType.ConfigManager);
             DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
             data.Initialize(typeof(ConfigManagerSettings));

@@ -44,8 +44,8 @@ namespace Teldalia.Tests.Client
         public ConfigManagerPageTests(ClientServerFixture fixture)
         {
             if (configManager != null) return;
-            SampleRows.Load(Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager.sql"),
-                Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager-recording.sql"));
+            SampleRows.Load(Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("Teldalia.Client.ConfigManager", "Sample", "config-manager.sql"),
+                Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("Teldalia.Client.ConfigManager", "Sample", "config-manager-recording.sql"));
             connection = fixture.Connect(ClientApplicationType.ConfigManager);
             DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
             data.Initialize(ClientApplicationType.ConfigManager);

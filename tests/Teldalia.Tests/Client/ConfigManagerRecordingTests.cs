@@ -42,8 +42,8 @@ namespace Teldalia.Tests.Client
         public ConfigManagerRecordingTests(ClientServerFixture fixture)
         {
             if (configManager != null) return;
-            SampleRows.Load(SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager.sql"),
-                SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager-recording.sql"));
+            SampleRows.Load(SsServerFixture.RepoPath("Teldalia.Client.ConfigManager", "Sample", "config-manager.sql"),
+                SsServerFixture.RepoPath("Teldalia.Client.ConfigManager", "Sample", "config-manager-recording.sql"));
             connection = fixture.Connect(ClientApplicationType.ConfigManager);
             DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
             data.Initialize(ClientApplicationType.ConfigManager);

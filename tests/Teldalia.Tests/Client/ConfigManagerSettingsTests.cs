@@ -46,8 +46,8 @@ namespace Teldalia.Tests.Client
         public ConfigManagerSettingsTests(ClientServerFixture fixture)
         {
             if (configManager != null) return;
-            SampleRows.Load(Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager.sql"),
-                Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("006_TeldaliaClientConfigManager", "Sample", "config-manager-settings.sql"));
+            SampleRows.Load(Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("Teldalia.Client.ConfigManager", "Sample", "config-manager.sql"),
+                Teldalia.Tests.StorageServer.SsServerFixture.RepoPath("Teldalia.Client.ConfigManager", "Sample", "config-manager-settings.sql"));
             connection = fixture.Connect(ClientApplicationType.ConfigManager);
             DataModel data = new DataModel(McsServerFixture.OpenDataStore(), ClientApplicationType.ConfigManager, connection.User);
             data.Initialize(ClientApplicationType.ConfigManager);

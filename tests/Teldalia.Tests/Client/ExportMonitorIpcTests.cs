@@ -35,7 +35,7 @@ namespace Teldalia.Tests.Client
         [Fact]
         public void TaskFromAnotherProcessIsQueuedInTheRunningMonitor()
         {
-            string exe = SsServerFixture.RepoPath("007_TeldaliaClientExportMonitor", "bin", "Debug", "net48", "ExportMonitor.exe");
+            string exe = SsServerFixture.RepoPath("Teldalia.Client.ExportMonitor", "bin", "Debug", "net48", "ExportMonitor.exe");
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe) };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             Process monitor = Process.Start(psi);

@@ -410,7 +410,7 @@ namespace Teldalia.Tests.Client
         public void LaunchedProgramsStandBesideTheProgram()
         {
             foreach (string program in new[] { "ConfigManager.exe", "RemoteClient.exe" })
-                Assert.True(System.IO.File.Exists(SsServerFixture.RepoPath("020_TeldaliaClientSystemEventMonitor", "bin", "Debug", "net48", program)), program);
+                Assert.True(System.IO.File.Exists(SsServerFixture.RepoPath("Teldalia.Client.SystemEventMonitor", "bin", "Debug", "net48", program)), program);
         }
 
         // SEM10: the asset history module lists the sample site; its detail page shows the site's

@@ -34,14 +34,14 @@ namespace Teldalia.Tests.InteropServer
                     Directory.Delete(path, true);
                 Directory.CreateDirectory(path);
             }
-            SampleRows.Load(SsServerFixture.RepoPath("013_TeldaliaInteropServer", "Sample", "interop-server.sql"));
+            SampleRows.Load(SsServerFixture.RepoPath("Teldalia.InteropServer", "Sample", "interop-server.sql"));
 
             listener.Prefixes.Add("http://127.0.0.1:8748/");
             listener.Start();
             listenThread = new Thread(Listen) { IsBackground = true };
             listenThread.Start();
 
-            watchdog = ConsoleServer.Start(SsServerFixture.RepoPath("011_Teldalia", "bin", "Debug", "net48", "Watchdog.exe"), watchdogOutput);
+            watchdog = ConsoleServer.Start(SsServerFixture.RepoPath("Teldalia.Watchdog", "bin", "Debug", "net48", "Watchdog.exe"), watchdogOutput);
             Mcs = new McsServerFixture();
             InteropServerProcess.Ensure(Mcs);
         }

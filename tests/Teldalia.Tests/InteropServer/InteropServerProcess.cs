@@ -39,7 +39,7 @@ namespace Teldalia.Tests.InteropServer
                     return;
 
                 string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                    "..", "..", "..", "..", "..", "013_TeldaliaInteropServer", "bin", "Debug", "net48", "InteropServer.exe"));
+                    "..", "..", "..", "..", "..", "Teldalia.InteropServer", "bin", "Debug", "net48", "InteropServer.exe"));
                 process = ConsoleServer.Start(exe, output);
                 // The runner unloads the tests' application domain, where ProcessExit does not fire.
                 AppDomain.CurrentDomain.DomainUnload += (s, e) => Stop();

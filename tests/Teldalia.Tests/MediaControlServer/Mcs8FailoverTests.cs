@@ -23,8 +23,8 @@ namespace Teldalia.Tests.MediaControlServer
 
         public Mcs8SsFailoverFixture()
         {
-            SampleRows.Load(SsServerFixture.RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql"),
-                SsServerFixture.RepoPath("014_TeldaliaServersMediaControlServe", "Sample", "ss-failover.sql"));
+            SampleRows.Load(SsServerFixture.RepoPath("Teldalia.Servers.StorageServer", "Sample", "storage-server.sql"),
+                SsServerFixture.RepoPath("Teldalia.Servers.MediaControlServer", "Sample", "ss-failover.sql"));
             Servers = new SsServerFixture();
         }
 
@@ -92,7 +92,7 @@ namespace Teldalia.Tests.MediaControlServer
 
         public Mcs8StandbyFixture()
         {
-            SampleRows.Load(SsServerFixture.RepoPath("014_TeldaliaServersMediaControlServe", "Sample", "standby.sql"));
+            SampleRows.Load(SsServerFixture.RepoPath("Teldalia.Servers.MediaControlServer", "Sample", "standby.sql"));
             // Its store loads each list on its own thread, in this process that holds many stores:
             // a pool past the provider's 100, as McsServerFixture.OpenDbDataService gives its own.
             Settings.Default["TeldaliaConnectionString"] = ((string)Settings.Default["TeldaliaConnectionString"]).Replace(McsServerFixture.DefaultDatabase, McsServerFixture.Database) + ";MaxPoolSize=1000";

@@ -49,7 +49,7 @@ namespace Teldalia.Tests.MediaControlServer
             }
 
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                "..", "..", "..", "..", "..", "014_TeldaliaServersMediaControlServe", "bin", "Debug", "net48", "MediaControlServer.exe"));
+                "..", "..", "..", "..", "..", "Teldalia.Servers.MediaControlServer", "bin", "Debug", "net48", "MediaControlServer.exe"));
             // Another database than the one of .ci/run (FB_DATABASE, as for setup.sh): the server
             // runs from a copy of its folder whose config names that database.
             string database = Database;

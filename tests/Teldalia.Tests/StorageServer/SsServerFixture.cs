@@ -51,7 +51,7 @@ namespace Teldalia.Tests.StorageServer
             // As the clients' ClientApplicationBase does: an exception in the message loop of a
             // form under test is logged, not shown in a modal dialog that no one closes.
             System.Windows.Forms.Application.ThreadException += (sender, e) => Console.WriteLine(e.Exception);
-            SampleRows.Load(RepoPath("016_TeldaliaServersStorageServer", "Sample", "storage-server.sql"));
+            SampleRows.Load(RepoPath("Teldalia.Servers.StorageServer", "Sample", "storage-server.sql"));
 
             if (!clientChannelRegistered)
             {
@@ -63,7 +63,7 @@ namespace Teldalia.Tests.StorageServer
             WaitFor("MediaControlServer", mcsProcess, 90,
                 () => Remoting.ActivateRemotedService<IBranelorDataService>(Host, 8738, "DataService.rem").IsAlive());
 
-            process = StartServer(RepoPath("016_TeldaliaServersStorageServer", "bin", "Debug", "net48", "StorageServer.exe"));
+            process = StartServer(RepoPath("Teldalia.Servers.StorageServer", "bin", "Debug", "net48", "StorageServer.exe"));
             WaitFor("StorageServer", process, 60, () => Connect<ISSCaptainService>("CaptainService.rem").IsAlive());
 
             // The Media Control Server registers the storage server on its next pass (about 10
@@ -255,7 +255,7 @@ namespace Teldalia.Tests.StorageServer
         // of its folder whose config names that database (as in the MCS tests).
         private static string McsExe()
         {
-            string exe = RepoPath("014_TeldaliaServersMediaControlServe", "bin", "Debug", "net48", "MediaControlServer.exe");
+            string exe = RepoPath("Teldalia.Servers.MediaControlServer", "bin", "Debug", "net48", "MediaControlServer.exe");
             if (Database == DefaultDatabase)
                 return exe;
             string folder = Path.GetDirectoryName(exe);

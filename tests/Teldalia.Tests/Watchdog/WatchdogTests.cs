@@ -58,7 +58,7 @@ namespace Teldalia.Tests.Watchdog
         private static Process StartWatchdog()
         {
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                "..", "..", "..", "..", "..", "011_Teldalia", "bin", "Debug", "net48", "Watchdog.exe"));
+                "..", "..", "..", "..", "..", "Teldalia.Watchdog", "bin", "Debug", "net48", "Watchdog.exe"));
             var psi = new ProcessStartInfo("mono", "\"" + exe + "\" -c") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe) };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             return Process.Start(psi);
