@@ -75,6 +75,8 @@ namespace Teldalia.Tests.MediaControlServer
                 session.PublishDataChanged(new DataChangedMessage(typeof(Camera), null));
                 session.PublishDataChanged(new DataChangedMessage(typeof(Site), null));
                 Assert.True(received.TryTake(out type, 10000));
+                // A change published while that batch still runs would join it; let it end first.
+                Thread.Sleep(500);
 
                 // A batch has succeeded since the first failure, so the second one is a first again.
                 session.PublishDataChanged(new DataChangedMessage(typeof(Camera), null));
