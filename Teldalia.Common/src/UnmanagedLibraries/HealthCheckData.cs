@@ -253,7 +253,7 @@ namespace Teldalia.Common.UnmanagedLibraries
             // The clone has the runtime type, and fields of every class in the hierarchy are
             // visited. NonSerialized fields are cleared, so the clone builds its own lookup
             // caches on first use. List fields get new empty lists of the same type instead of
-            // sharing the source's lists.
+            // sharing the source's lists; every other field keeps the value MemberwiseClone copied.
             for (Type type = GetType(); type != null; type = type.BaseType)
             {
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -267,9 +267,7 @@ namespace Teldalia.Common.UnmanagedLibraries
                     if (value is IList)
                     {
                         field.SetValue(data, Activator.CreateInstance(value.GetType()));
-                        continue;
                     }
-                    field.SetValue(data, value);
                 }
             }
 
