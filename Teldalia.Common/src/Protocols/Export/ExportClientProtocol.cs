@@ -38,14 +38,12 @@ namespace Teldalia.Common.Protocols.Export
         public ExportClientProtocol()
         {
             this.lastAliveTime = DateTime.Now;
-            this.fileSaveThread = new Thread(new ThreadStart(this.ThreadMethod));
-            this.fileSaveThread.IsBackground = true;
-            this.fileSaveThread.Start();
+            this.StartSaveThread();
         }
 
         private void StartSaveThread()
         {
-            if (!this.fileSaveThread.IsAlive || ((this.fileSaveThread.ThreadState & ThreadState.AbortRequested) != 0))
+            if (this.fileSaveThread == null || !this.fileSaveThread.IsAlive || ((this.fileSaveThread.ThreadState & ThreadState.AbortRequested) != 0))
             {
                 this.fileSaveThread = new Thread(new ThreadStart(this.ThreadMethod));
                 this.fileSaveThread.IsBackground = true;
