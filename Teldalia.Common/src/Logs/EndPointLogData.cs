@@ -436,7 +436,7 @@ namespace Teldalia.Common.Logs
             var startDateTime = translateStartDateTime.ToUniversalTime();
 
             // The end is the next local midnight and is compared exclusively.
-            var translateEndDateTime = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local).AddDays(1);
+            var translateEndDateTime = translateStartDateTime.AddDays(1);
             var endDateTime = translateEndDateTime.ToUniversalTime();
 
             try

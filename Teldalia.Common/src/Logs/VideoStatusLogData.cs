@@ -228,7 +228,7 @@ namespace Teldalia.Common.Logs
             DateTime fromTime = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local);
             // The day ends at the next local midnight and the filter uses LessThan, so a check
             // time with a fractional second after 23:59:59 stays in this day's results.
-            DateTime tillTime = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local).AddDays(1);
+            DateTime tillTime = fromTime.AddDays(1);
 
             try
             {
