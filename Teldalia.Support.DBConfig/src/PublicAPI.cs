@@ -418,7 +418,6 @@ namespace Teldalia.Support.DBConfig
                 }
 
                 sw.WriteLine("exec spEnableConstraints;");
-                sw.Close();
             }
             }
             finally
@@ -655,8 +654,6 @@ namespace Teldalia.Support.DBConfig
 
                     sw.WriteLine("exec spEnableConstraints;");
                     swStatic.WriteLine("exec spEnableConstraints;");
-                    sw.Close();
-                    swStatic.Close();
                     }
                     finally
                     {
