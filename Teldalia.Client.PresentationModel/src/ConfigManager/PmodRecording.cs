@@ -1066,7 +1066,8 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             relatedEventActions = GetEventActionsBy(recordingSchedule, EventTypeEnum.SensorAck, ActionTypeEnum.StartRecording);
 
             foreach (EventAction eventAction in relatedEventActions)
-                RemoveEventActionsCore(recordingSchedule, eventAction);
+                if (sensorInput == null || sensorInput.DeviceID == eventAction.Event.DeviceID)
+                    RemoveEventActionsCore(recordingSchedule, eventAction);
 
             Device device;
             if (recordingSchedule.RaiseAlarm)

@@ -276,6 +276,34 @@ namespace Teldalia.Tests.Client
             Assert.True(copy.HasSensorInput);
         }
 
+        // PageRecordingSensorTriggers' remove on one of two sensors of a schedule: the other
+        // sensor still starts the recording. The second sensor is a copy of the sample's under a
+        // new ID, so the edit is not saved.
+        [Fact]
+        public void CM10_SensorTriggerRemovedKeepsTheOtherSensorsRecordAction()
+        {
+            Device gateCamera = configManager.DataModel.Devices.FindByID(74);
+            Device sensor = configManager.DataModel.Devices.FindByID(73);
+            Device otherSensor = sensor.Clone();
+            otherSensor.DeviceID = TeldaliaBase.GetNextTempID();
+            using (PmodRecording model = new PmodRecording(configManager))
+            {
+                model.Load(gateCamera);
+                RecordingSchedule schedule = model.AddNewRecordingSchedule(configManager.DataModel.Schedules.FindByID(70))
+                    ?? model.RelatedRecordingSchedules.Find(EntityField.RecordingSchedule_ScheduleID, 70);
+                model.CurrentRecordingSchedule = schedule;
+                schedule.HasSensorInput = true;
+                model.UpdateRecordingSchedule(schedule, EntityField.RecordingSchedule_HasSensorInput);
+                model.AddSensorEvents(new SortedBindingList<ITeldaliaTreeNode> { sensor, otherSensor });
+                model.RemoveSensorEvents(sensor);
+
+                Assert.True(model.SensorTriggers.Count == 1 && model.SensorTriggers[0] == otherSensor);
+                Assert.True(Field<SortedBindingList<EventAction>>(model, "clonedEventActions").FindByMethod(ea => ea.RecordingScheduleID == schedule.ID
+                    && ea.Event.DeviceID == otherSensor.DeviceID && ea.ActionItem.ActionTypeEnum == ActionTypeEnum.StartRecording) != null,
+                    "the other sensor no longer starts the recording");
+            }
+        }
+
         // PageRecordingAlarmTriggers' event list on a motion schedule with Raise Alarm: two events
         // ticked and Apply, then one unticked and Apply.
         [Fact]
