@@ -1103,13 +1103,18 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                 if (device == null || !device.IsCamera)
                     continue;
 
+                // A camera already in one of the quotas, as edited so far, is skipped.
+                bool assigned = false;
                 foreach (RecordingSpace firstRS in customRecordingSpaces)
                 {
-                    SortedBindingList<RecordingDevice> sortedRDs = RecordingDevices.Filter(EntityField.RecordingDevice_RecordingSpaceID, firstRS.ID);
+                    SortedBindingList<RecordingDevice> sortedRDs = customRecordingDevices.Filter(EntityField.RecordingDevice_RecordingSpaceID, firstRS.ID);
 
                     if (sortedRDs.Find(EntityField.RecordingDevice_DeviceID, device.ID) != null)
-                        continue;
+                        assigned = true;
                 }
+
+                if (assigned)
+                    continue;
 
                 RecordingDevice recordingDevice = new RecordingDevice();
                 recordingDevice.DeviceID = device.ID;

@@ -304,6 +304,29 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // The Recording Space tab's quotas on a storage server: a camera assigned to one quota is
+        // not assigned to another as well. The edit is not saved.
+        [Fact]
+        public void CM4_CameraAssignedToOneQuotaIsNotAssignedToAnother()
+        {
+            Server server = configManager.DataModel.Servers.FindByID(70);
+            StorageVolume volume = new StorageVolume();
+            volume.LoadFromDriveInfo(new DriveInfo("/"));
+            PmodRecordingArchive archive = new PmodRecordingArchive(configManager);
+            archive.LoadData(server);
+            PmodRecordingSpace space = new PmodRecordingSpace(archive);
+            space.LoadData(volume.Name, new VolumeInformation(1, volume), server);
+            space.EnableRecordingStorage(true);
+            RecordingSpace first = space.CustomRecordingSpaces[0];
+            RecordingSpace second = space.AddNewRecordingSpace(first);
+            SortedBindingList<ITeldaliaTreeNode> cameras = new SortedBindingList<ITeldaliaTreeNode> { configManager.DataModel.Devices.FindByID(74) };
+
+            Assert.Equal(1, space.AssignDeviceToRecordingSpace(first, cameras).Count);
+            Assert.Equal(0, space.AssignDeviceToRecordingSpace(second, cameras).Count);
+            Assert.Equal(0, second.ChildNodes.Count);
+            archive.Dispose();
+        }
+
         // PageRecordingAlarmTriggers' event list on a motion schedule with Raise Alarm: two events
         // ticked and Apply, then one unticked and Apply.
         [Fact]
