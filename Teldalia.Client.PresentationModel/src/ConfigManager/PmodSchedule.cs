@@ -948,8 +948,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                             }
 
                             // Each item gets a new temp ID because its stored row was just deleted
-                            // and it is written as a new one.
+                            // and it is written as a new one. The time coverages linked to its old
+                            // ID are linked to it again, so they take the new ID.
+                            SortedBindingList<TimeCoverage> linkedTimeCoverages = RelatedTimeCoverages.Filter(EntityField.TimeCoverage_WeekCoverageID, item.WeekCoverageID);
                             item.WeekCoverageID = TeldaliaBase.GetNextTempID();
+                            foreach (TimeCoverage timeCoverage in linkedTimeCoverages)
+                                timeCoverage.WeekCoverage = item;
 
                             T.AddEntity(item);
                         }

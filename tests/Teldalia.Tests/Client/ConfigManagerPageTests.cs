@@ -328,6 +328,44 @@ namespace Teldalia.Tests.Client
             Assert.NotNull(Stored<TimeCoverage>(tc => tc.ScheduleID == id && tc.TimeFrom.Hour == 20 && tc.TimeTo.Hour == 22));
         }
 
+        // PageSchedule on a stored advanced weekly schedule: a weekday ticked on the weekly page,
+        // then Standard chosen (each period is repeated for each weekday) and Apply. Each stored
+        // period is linked to a stored weekday of the schedule.
+        [Fact]
+        public void CM15_AdvancedScheduleTurnedStandardLinksItsPeriodsToItsWeekdays()
+        {
+            string name = Unique("Weekend rounds ");
+            using (PmodSchedule model = new PmodSchedule(configManager))
+            {
+                model.AddNew(new PmodSchedule.AddNewArgs(TeldaliaNodeType.Schedule, null, true));
+                model.SelectedSchedule.ScheduleName = name;
+                model.AddWeekCoverage(WeekdayEnum.Saturday);
+                model.UpdateTimeCoverages(new List<ScheduleData>() { Period(6, 8) });
+                model.EndNew();
+            }
+
+            using (PmodSchedule model = new PmodSchedule(configManager))
+            {
+                model.Load(configManager.DataModel.Schedules.FindByMethod(sc => sc.ScheduleName == name));
+                model.AddWeekCoverage(WeekdayEnum.Sunday);
+                model.ChangeScheduleSetup(false);
+                model.SaveChanges();
+            }
+
+            int id = Stored<Schedule>(sc => sc.ScheduleName == name).ID;
+            List<WeekdayEnum> weekdays = new List<WeekdayEnum>();
+            using (BranelorDataStore store = McsServerFixture.OpenDataStore())
+                foreach (TimeCoverage period in store.GetEntityList<TimeCoverage>())
+                    if (period.ScheduleID == id)
+                    {
+                        WeekCoverage weekday = store.FindEntityByID<WeekCoverage>(period.WeekCoverageID);
+                        Assert.True(weekday != null && weekday.ScheduleID == id, "a period linked to no weekday of the schedule");
+                        weekdays.Add(weekday.Weekday);
+                    }
+            weekdays.Sort();
+            Assert.Equal(new[] { WeekdayEnum.Sunday, WeekdayEnum.Saturday }, weekdays.ToArray());
+        }
+
         private static ScheduleData Period(int from, int to)
         {
             return new ScheduleData(WeekdayEnum.Monday, DateTime.MinValue.AddHours(from), DateTime.MinValue.AddHours(to), false);
