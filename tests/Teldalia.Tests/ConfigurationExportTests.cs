@@ -16,6 +16,12 @@ namespace Teldalia.Tests
             PublicAPI.ExportConfiguration("Firebird", FirebirdDataServiceTests.ConnectionString, dat, "DB3", true, false);
             Assert.True(new FileInfo(dat).Length > 0);
 
+            string description, dbVersion;
+            Utilities.GetDataFileDescription(dat, out description, out dbVersion);
+            Assert.Equal("DB3", description);
+            Utilities.GetDataFileDescriptionEx(dat, out description, out dbVersion);
+            Assert.Equal("DB3", description);
+
             PublicAPI.ImportConfiguration(null, dat, false, true, false, null, false, false);
 
             string script = File.ReadAllText(Path.Combine(GlobalProperties.TempFolder, "InstallScript.sql"));
