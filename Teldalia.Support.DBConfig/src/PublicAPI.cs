@@ -525,6 +525,7 @@ namespace Teldalia.Support.DBConfig
                     try
                     {
                         BinaryFormatter bf = new BinaryFormatter();
+                        bf.Binder = new Utilities.DataFileBinder();
                         uds = (CacheDataset)bf.Deserialize(sr.BaseStream);
                     }
                     finally
