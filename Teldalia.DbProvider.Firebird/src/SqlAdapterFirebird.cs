@@ -629,8 +629,10 @@ namespace Teldalia.DbProvider.Firebird
             }
             // When the new user is the same as the user in the connection string, that user may
             // not be able to log in yet, so the command-line tool is run with the built-in admin
-            // account instead of SQL.
+            // account instead of SQL. Its password is the FirebirdAdminPassword setting, masterkey
+            // when that is not set.
             if (string.Equals(connectionStringBuilder.UserID, newUser, StringComparison.OrdinalIgnoreCase)) {
+                string adminPassword = GlobalProperties.GetApplicationSettingByName("FirebirdAdminPassword");
                 string programFilesPath = string.Empty;
                 // A 64-bit process, or a 32-bit process on 64-bit Windows, looks under the x86
                 // Program Files folder.
@@ -643,7 +645,7 @@ namespace Teldalia.DbProvider.Firebird
 
                 using (Process proc = new Process()) {
                 proc.StartInfo.FileName = Path.Combine(programFilesPath, @"Firebird\Firebird_2_5\bin\gsec.exe");
-                proc.StartInfo.Arguments = string.Format("-user sysdba -pass masterkey -add {0} -pw \"{1}\" -admin yes", newUser, (password ?? string.Empty).Replace("\"", "\\\""));
+                proc.StartInfo.Arguments = string.Format("-user sysdba -pass \"{0}\" -add {1} -pw \"{2}\" -admin yes", (string.IsNullOrEmpty(adminPassword) ? "masterkey" : adminPassword).Replace("\"", "\\\""), newUser, (password ?? string.Empty).Replace("\"", "\\\""));
                 proc.StartInfo.UseShellExecute = true;
                 proc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 proc.Start();
