@@ -971,6 +971,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 				foreach (int serverId in dicHealthDatas.Keys)
 				{
 					server = DataModel.FindEntityByID<Server>(serverId);
+					if (server == null) continue;
 
 					foreach (string category in dicHealthDatas[serverId].Keys)
 					{
@@ -1142,7 +1143,7 @@ namespace Teldalia.Client.PresentationModel.SystemEventMonitor
 			foreach (int deviceId in data.GetFailureDevices(type))
 			{
 				childDevice = DataModel.FindEntityByID<Device>(deviceId);
-				if (childDevice.DeviceStatus == DeviceStatusType.Installing) continue;
+				if (childDevice == null || childDevice.DeviceStatus == DeviceStatusType.Installing) continue;
 				dicChildFailures[type][deviceId] = childDevice;
 				updated = true;
 			}

@@ -20,6 +20,8 @@ using Teldalia.Client.SystemEventMonitor;
 using Teldalia.Common.Client;
 using Teldalia.Common.Data;
 using Teldalia.Common.Entities;
+using Teldalia.Common.Interfaces;
+using Teldalia.Common.UnmanagedLibraries;
 using Teldalia.Common.VideoSystem.Types;
 using Teldalia.Servers.MediaControlServer.Data;
 using Teldalia.Tests.MediaControlServer;
@@ -132,6 +134,45 @@ namespace Teldalia.Tests.Client
                 PumpUntil(() => counter.Text == count, 5000);
                 Assert.Equal(count, counter.Text);
             }
+        }
+
+        // SEM2: an interop server's health check names, beside the encoder's camera, a failing
+        // channel of a device the data model no longer holds: the failures are rebuilt all the
+        // same, the camera's among them; once the server itself is deleted, without its data.
+        [Fact]
+        public void FailuresAreRebuiltPastADeletedDeviceAndServer()
+        {
+            PmodDeviceStatusModule pmod = DeviceStatusModel;
+            MethodInfo updateFailures = typeof(PmodDeviceStatusModule).GetMethod("UpdateFailures", BindingFlags.NonPublic | BindingFlags.Instance);
+            Device camera = pmod.DataModel.Devices.First(d => d.ID == 2);
+            int serverId;
+            using (TransactionTask task = new TransactionTask(pmod.DataModel))
+            {
+                serverId = task.AddEntity(new Server { ServerType = ServerType.InteropServer, HostName = "", IP = "127.0.9." + new Random().Next(1, 250), Port = 1, Enabled = false });
+                task.Commit();
+            }
+            HealthCheckData check = new HealthCheckData(1) { ConnectionStatus = HCConnectionStatus.Connected };
+            foreach (int deviceId in new[] { 999999, camera.ID })
+                check.RecordingStatuses.Add(new RecordingStatus { DeviceID = deviceId, IsFailed = true, FailUpdatedTime = DateTime.UtcNow });
+            check.UpdateFailures(TimeSpan.Zero);
+            Dictionary<int, Dictionary<string, List<HealthData>>> healthDatas = Field<Dictionary<int, Dictionary<string, List<HealthData>>>>(pmod, "dicHealthDatas");
+            lock (healthDatas)
+                healthDatas[serverId] = new Dictionary<string, List<HealthData>> { { ISHealthCategory.Checks.ToString(), new List<HealthData> { new HealthData(new HealthCheckDatas { check }) } } };
+            try
+            {
+                updateFailures.Invoke(pmod, null);
+                Assert.True(pmod.HaveFailure(FailureType.Recording, camera), "the camera's recording failure");
+            }
+            finally
+            {
+                using (TransactionTask task = new TransactionTask(pmod.DataModel))
+                {
+                    task.DeleteEntity<Server>(serverId);
+                    task.Commit();
+                }
+            }
+            updateFailures.Invoke(pmod, null);
+            Assert.False(pmod.HaveFailure(FailureType.Recording, camera), "the deleted server's failure");
         }
 
         private static TeldaliaTreeList DeviceTree
