@@ -15,8 +15,8 @@ namespace Teldalia.Client.Shared.Controls
                     {
                         components.Dispose();
                     }
+                    base.Dispose(disposing);
                 }));
-                base.Dispose(disposing);
                 return;
             }
 

@@ -235,6 +235,30 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // The audio control of a live popup on the camera, disposed from a worker thread (as
+        // a session that ends on one closes it), destroys its window on the thread that made it.
+        [Fact]
+        public void AudioControlDisposedFromAWorkerIsDestroyedOnItsOwnThread()
+        {
+            using (BRANELORConnection connection = Connect())
+            try
+            {
+                Teldalia.Client.Shared.Controls.AudioControl control = new Teldalia.Client.Shared.Controls.AudioControl();
+                control.LoadData(connection.Data.FindEntityByID<Device>(CameraDeviceID), connection);
+                Assert.NotEqual(IntPtr.Zero, control.Handle);
+                Thread destroyedOn = null;
+                control.HandleDestroyed += (sender, e) => destroyedOn = Thread.CurrentThread;
+                Thread worker = new Thread(control.Dispose);
+                worker.Start();
+                PumpUntil(() => !worker.IsAlive, 10000);
+                Assert.Same(Thread.CurrentThread, destroyedOn);
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
         // The context a main window's model is made in: the session, its main windows and auto
         // log-off, as RemoteClientContext gives them; one module of each type.
         private class SessionContext : IRemoteClientContext
