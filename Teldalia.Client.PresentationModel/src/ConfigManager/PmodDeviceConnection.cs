@@ -1302,11 +1302,12 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     }
                     else
                     {
-                        result = result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Camera);
+                        SortedBindingList<DeviceModel> manufacturerModels = result;
+                        result = manufacturerModels.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.Camera);
 
-                        result.AddList(result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.MultiSensorCamera));
-                        result.AddList(result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.CameraService));
-                        result.AddList(result.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.MultiSensorCameraService));
+                        result.AddList(manufacturerModels.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.MultiSensorCamera));
+                        result.AddList(manufacturerModels.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.CameraService));
+                        result.AddList(manufacturerModels.Filter(EntityField.DeviceModel_DeviceTypeID, (int)DeviceTypeEnum.MultiSensorCameraService));
                     }
                     break;
                 case TeldaliaNodeType.Sensor:

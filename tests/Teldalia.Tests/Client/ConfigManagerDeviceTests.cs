@@ -201,6 +201,41 @@ namespace Teldalia.Tests.Client
             Assert.Null(Stored<Device>(d => d.ID == encoder.ID));
         }
 
+        // The camera node type offers a maker's multi-sensor camera models beside its plain ones.
+        [Fact]
+        public void CM6_CameraModelsOfAMakerIncludeItsMultiSensorModels()
+        {
+            DataModel data = configManager.DataModel;
+            DeviceType multiSensor = new DeviceType { DeviceTypeID = (int)DeviceTypeEnum.MultiSensorCamera, DescriptionResID = 1, SortOrder = 18 };
+            DeviceModel quad = new DeviceModel((int)DeviceTypeEnum.MultiSensorCamera, 110, Unique("SM Quad "));
+            using (Teldalia.Common.Data.TransactionTask task = new Teldalia.Common.Data.TransactionTask(data))
+            {
+                if (data.GetEntityList<DeviceType>().FindByID(multiSensor.DeviceTypeID) == null)
+                    task.AddEntity(multiSensor);
+                task.AddEntity(quad);
+                task.Commit();
+            }
+            try
+            {
+                using (PmodDeviceConnection model = new PmodDeviceConnection(configManager))
+                {
+                    model.AddNew(TeldaliaNodeType.IPCamera, (Server)null, null);
+                    var models = model.GetDeviceModelsForManufacturer(data.Manufacturers.FindByID(110));
+                    Assert.True(models.FindByID(111) != null, "the plain camera model is offered");
+                    Assert.True(models.FindByID(quad.ID) != null, "the multi-sensor model is offered");
+                }
+            }
+            finally
+            {
+                // the type, with its model, goes again: the sample types have none of it
+                using (Teldalia.Common.Data.TransactionTask task = new Teldalia.Common.Data.TransactionTask(data))
+                {
+                    task.DeleteEntity<DeviceType>(multiSensor.DeviceTypeID);
+                    task.Commit();
+                }
+            }
+        }
+
         [Fact]
         public void CM6_SystemTreeGivesTheDeviceMenuOfACameraInTheSystemView()
         {
