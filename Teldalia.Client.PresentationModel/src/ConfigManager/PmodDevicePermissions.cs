@@ -279,7 +279,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
 
             foreach (SystemPermission sp in this.DataModel.GetEntityList<SystemPermission>())
             {
-                this.systemPermissions.Add(sp);
+                this.systemPermissions.Add(sp.Clone());
 
                 if (sp.PermissionID == (int)PermissionsEnum.System_DefaultAccessDevice)
                 {
@@ -287,7 +287,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         sp.UserID == this.SelectedOwner.ID :
                         sp.RoleID == this.SelectedOwner.ID)
                     {
-                        this.selectedSystemPermission = sp.Clone();
+                        this.selectedSystemPermission = this.systemPermissions.FindByID(sp.ID);
                     }
                 }
             }

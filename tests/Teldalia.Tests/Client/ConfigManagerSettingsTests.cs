@@ -91,6 +91,46 @@ namespace Teldalia.Tests.Client
             Assert.Equal((int)PrivilegeLevel.Denied, stored.PrivLevel);
         }
 
+        // A user's stored default device access, changed on the device permission tab, is saved.
+        [Fact]
+        public void CM13_UsersStoredDefaultDeviceAccessIsChanged()
+        {
+            User user = NewUser("warden");
+            bool siteDefault = configManager.DataModel.Permissions.FindByID((int)PermissionsEnum.Site_AccessSite).SafeDefaultPrivLevel == (int)PrivilegeLevel.Allowed;
+            SystemPermission entry = new SystemPermission();
+            entry.PermissionID = (int)PermissionsEnum.System_DefaultAccessDevice;
+            entry.SetPrivilegeOwner(user);
+            entry.PrivLevel = siteDefault ? (int)PrivilegeLevel.Allowed : (int)PrivilegeLevel.Denied;
+            using (TransactionTask task = new TransactionTask(configManager.DataModel))
+            {
+                task.AddEntity(entry);
+                task.Commit();
+            }
+
+            using (PmodDevicePermissions model = new PmodDevicePermissions(configManager))
+            {
+                model.LoadData(user);
+                model.SelectedDevice = configManager.DataModel.Devices.FindByID(2);
+                model.AllowDefaultAccessDevice(!siteDefault);
+                Assert.True(model.IsUnsavedChanges);
+                NoError(model, model.SaveChanges);
+            }
+
+            Assert.Equal(siteDefault ? (int)PrivilegeLevel.Denied : (int)PrivilegeLevel.Allowed, Stored<SystemPermission>(p => p.ID == entry.ID).PrivLevel);
+        }
+
+        private static User NewUser(string name)
+        {
+            using (PmodUser users = new PmodUser(configManager))
+            {
+                users.AddNew();
+                users.SelectedUser.UserName = name + DateTime.Now.Ticks % 100000000;
+                users.SelectedUser.Password = "secret1!";
+                users.EndNew();
+                return users.SelectedUser;
+            }
+        }
+
         [Fact]
         public void CM15_RelayIsInterlockedWithANewSchedule()
         {
