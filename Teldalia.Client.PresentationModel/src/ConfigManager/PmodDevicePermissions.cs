@@ -392,13 +392,15 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
         }
 
         /// <summary>
-        /// Expects a non-null SelectedDevice. Only list permissions are shown. Camera permissions
-        /// appear only for camera devices, and device permissions only when the interop server is
-        /// enabled and the device is an IP device.
+        /// Without a SelectedDevice the list stays empty. Only list permissions are shown. Camera
+        /// permissions appear only for camera devices, and device permissions only when the interop
+        /// server is enabled and the device is an IP device.
         /// </summary>
         private void MakeSelectedDevicePermissions()
         {
             this.selectedDevicePermissions.Clear();
+            if (SelectedDevice == null)
+                return;
 
             foreach (DevicePermission dp in this.modelDevicePermissions)
             {

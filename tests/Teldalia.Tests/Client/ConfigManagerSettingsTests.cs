@@ -119,6 +119,24 @@ namespace Teldalia.Tests.Client
             Assert.Equal(siteDefault ? (int)PrivilegeLevel.Denied : (int)PrivilegeLevel.Allowed, Stored<SystemPermission>(p => p.ID == entry.ID).PrivLevel);
         }
 
+        // The default device access applied before any device is picked in the tree is saved
+        // without an error.
+        [Fact]
+        public void CM13_DefaultDeviceAccessIsAppliedWithNoDeviceChosen()
+        {
+            User user = NewUser("keeper");
+            bool siteDefault = configManager.DataModel.Permissions.FindByID((int)PermissionsEnum.Site_AccessSite).SafeDefaultPrivLevel == (int)PrivilegeLevel.Allowed;
+            using (PmodDevicePermissions model = new PmodDevicePermissions(configManager))
+            {
+                model.LoadData(user);
+                model.AllowDefaultAccessDevice(!siteDefault);
+                NoError(model, model.SaveChanges);
+                Assert.False(model.IsUnsavedChanges);
+            }
+
+            Assert.True(Stored<SystemPermission>(p => p.UserID == user.ID && p.PermissionID == (int)PermissionsEnum.System_DefaultAccessDevice) != null);
+        }
+
         private static User NewUser(string name)
         {
             using (PmodUser users = new PmodUser(configManager))
