@@ -213,10 +213,10 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                         _selectedUser.SmartPoliceID = SelectedSmartPolice.ID;
                         transaction.UpdateEntity(_selectedUser);
                     }
-                    // This runs on every save path. An assignment task is created only when the
-                    // user has none, so repeated saves do not add a second one.
+                    // This runs on every save path but the removal. An assignment task is created
+                    // only when the user has none, so repeated saves do not add a second one.
                     ActionItem item = GetActionItem();
-                    if (item==null)
+                    if (item==null && _selectedUser.SmartPoliceID > 0)
                     {
                        // The alarm is added first because the action item takes alarm.ID. Priority
                        // 1 and category 0 are the same for every assignment alarm.

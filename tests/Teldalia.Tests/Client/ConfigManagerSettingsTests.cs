@@ -137,6 +137,33 @@ namespace Teldalia.Tests.Client
             Assert.True(Stored<SystemPermission>(p => p.UserID == user.ID && p.PermissionID == (int)PermissionsEnum.System_DefaultAccessDevice) != null);
         }
 
+        // A user's mobile that has no assignment, removed on the Mobile tab by clearing its
+        // register key, gets none.
+        [Fact]
+        public void CM13_UsersMobileIsRemovedWithoutAnAssignment()
+        {
+            User user = NewUser("patrol");
+            SmartPolice mobile = new SmartPolice("Patrol", "reg" + DateTime.Now.Ticks, "Patrol phone", DateTime.Now, null);
+            using (TransactionTask task = new TransactionTask(configManager.DataModel))
+            {
+                task.AddEntity(mobile);
+                User owner = configManager.DataModel.Users.FindByID(user.ID).Clone();
+                owner.SmartPoliceID = mobile.ID;
+                task.UpdateEntity(owner);
+                task.Commit();
+            }
+
+            using (PmodMobile model = new PmodMobile(configManager))
+            {
+                model.LoadData(configManager.DataModel.Users.FindByID(user.ID));
+                model.SelectedSmartPolice.MobileRegisterKey = "";
+                NoError(model, model.SaveChanges);
+            }
+
+            Assert.True(Stored<SmartPolice>(m => m.ID == mobile.ID) == null, "the mobile is removed");
+            Assert.True(Stored<ActionItem>(a => a.ActionTypeID == (int)ActionTypeEnum.AssignAlarm && a.UserID == user.ID) == null, "no assignment is made");
+        }
+
         private static User NewUser(string name)
         {
             using (PmodUser users = new PmodUser(configManager))
