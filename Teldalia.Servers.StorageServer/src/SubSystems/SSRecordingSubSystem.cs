@@ -1861,9 +1861,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             try
             {
-                // Both start and stop check for the VIEW_LIVE permission, while the exception
-                // reports RECORD_START.
-                if ((remoteHost != null) && (remoteHost.HasDevicePermission(PermissionsEnum.Device_AccessDevice, deviceID) == false))
+                // Both start and stop check for the instant recording permission of the device.
+                if ((remoteHost != null) && (remoteHost.HasDevicePermission(PermissionsEnum.Device_InstantRecording, deviceID) == false))
                 {
                     throw new VideoSystemException(
                             VideoSystemExceptionCode.PermissionDenind
@@ -2003,7 +2002,7 @@ namespace Teldalia.Servers.StorageServer.SubSystems
         {
             try
             {
-                if ((remoteHost != null) && (forceStop == false) && (remoteHost.HasDevicePermission(PermissionsEnum.Device_AccessDevice, deviceID) == false))
+                if ((remoteHost != null) && (forceStop == false) && (remoteHost.HasDevicePermission(PermissionsEnum.Device_InstantRecording, deviceID) == false))
                 {
                     throw new VideoSystemException(
                         VideoSystemExceptionCode.PermissionDenind

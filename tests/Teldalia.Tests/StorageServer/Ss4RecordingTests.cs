@@ -1,5 +1,7 @@
+using Teldalia.Common.Entities;
 using Teldalia.Common.Exceptions;
 using Teldalia.Servers.StorageServer.DataObjects;
+using Teldalia.Servers.StorageServer.Interfaces;
 using Teldalia.Servers.StorageServer.SubSystems;
 using Xunit;
 
@@ -38,6 +40,24 @@ namespace Teldalia.Tests.StorageServer
             Assert.Throws<LicenseException>(() => recording.StartManualRecording(2, 60, 0));
             recording.StopNormalRecording(2, 1);
             Assert.False(recording.IsNormalRecordStarted(2, 1));
+        }
+
+        // A user without a role has the device's default rights: live view, but no instant
+        // recording. Starting or stopping an instant recording of camera 1 is refused to him.
+        [Fact]
+        public void InstantRecordingNeedsTheInstantRecordingRight()
+        {
+            SSDataStore store = ss.LoadMirror();
+            var recording = new SSRecordingSubSystem();
+            Assert.True(recording.Initialize(SsServerFixture.ServerProxy(), store));
+            User viewer = new User { ID = 9001, DataStore = store };
+            var host = new SSRemoteHost(viewer, 1, "viewer-host", "127.0.0.1");
+            Assert.True(host.HasDevicePermission(PermissionsEnum.Device_AccessDevice, 2));
+
+            Assert.Equal(VideoSystemExceptionCode.PermissionDenind,
+                Assert.Throws<VideoSystemException>(() => recording.StartManualRecording(2, 60, 0, host)).ExceptionCode);
+            Assert.Equal(VideoSystemExceptionCode.PermissionDenind,
+                Assert.Throws<VideoSystemException>(() => recording.StopManualRecording(2, host)).ExceptionCode);
         }
     }
 }
