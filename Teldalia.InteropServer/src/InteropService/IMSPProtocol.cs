@@ -270,16 +270,27 @@ namespace Teldalia.InteropServer.InteropService
 								break;
 							}
 
-							DevicePermission permission = dataStore.GetEntityList<DevicePermission>().Filter(EntityField.DevicePermission_DeviceID, device.ID).Find(EntityField.DevicePermission_PermissionID, (int)PermissionsEnum.NetworkDevice_EndPointLogin);
+							SortedBindingList<DevicePermission> permissions = dataStore.GetEntityList<DevicePermission>().Filter(EntityField.DevicePermission_DeviceID, device.ID).Filter(EntityField.DevicePermission_PermissionID, (int)PermissionsEnum.NetworkDevice_EndPointLogin);
+							// The caller's own settings, else those of one of his roles (as in OnGetIPDevices).
+							DevicePermission permission = permissions.Find(EntityField.DevicePermission_UserID, loginUser.ID);
+							foreach (UserRole userRole in loginUser.UserRoles)
+							{
+								if (permission == null)
+									permission = permissions.Find(EntityField.DevicePermission_RoleID, userRole.RoleID);
+							}
 
 							if (permission != null)
 							{
-								settingsManager.RelatedEntity = permission;
-								if (!String.IsNullOrEmpty(settingsManager.NetworkDevice_LoginID))
+								// A manager made for the permission: one whose RelatedEntity is set afterwards keeps
+								// the settings of all permissions and returns the last one of each name.
+								using (DevicePermissionSettingsManager permissionSettings = new DevicePermissionSettingsManager(dataStore as TeldaliaDataStore, permission))
 								{
-									ipDevice.LoginName = settingsManager.NetworkDevice_LoginID;
-									ipDevice.Password = settingsManager.NetworkDevice_Password;
-									break;
+									if (!String.IsNullOrEmpty(permissionSettings.NetworkDevice_LoginID))
+									{
+										ipDevice.LoginName = permissionSettings.NetworkDevice_LoginID;
+										ipDevice.Password = permissionSettings.NetworkDevice_Password;
+										break;
+									}
 								}
 							}
 						}
@@ -479,7 +490,7 @@ namespace Teldalia.InteropServer.InteropService
 				{
 					Device device = dataStore.FindEntityByID<Device>(marker.DeviceID);
 
-					if (device != null)
+					if (device != null && pManager.IsDevicePermitted(device, true))
 					{
 						IMSPMarker interopMarker = new IMSPMarker(marker, device.DeviceName);	
 						markers.Markers.Add(interopMarker);

@@ -10,9 +10,9 @@ using Teldalia.Tests.StorageServer;
 
 namespace Teldalia.Tests.InteropServer
 {
-    // Loads the Interop Server sample rows (Teldalia.InteropServer/Sample/interop-server.sql) before the Media Control
-    // Server starts, opens the HTTP listener that the sample's failure-report URL and the Interop
-    // Server's PushNotifyUrl name (127.0.0.1:8748), starts the watchdog whose WatchdogMonitor.rem
+    // Loads the Interop Server sample rows (Teldalia.InteropServer/Sample/interop-server.sql) and the
+    // rows of the IS2 test before the Media Control Server starts, opens the HTTP listener that the
+    // sample's failure-report URL and the Interop Server's PushNotifyUrl name (127.0.0.1:8748), starts the watchdog whose WatchdogMonitor.rem
     // (8735) the Interop Server connects at registration, then the Media Control Server and the
     // Interop Server, once for all Interop tests.
     public class InteropServerFixture : IDisposable
@@ -35,6 +35,9 @@ namespace Teldalia.Tests.InteropServer
                 Directory.CreateDirectory(path);
             }
             SampleRows.Load(SsServerFixture.RepoPath("Teldalia.InteropServer", "Sample", "interop-server.sql"));
+            string rows = Path.Combine(Path.GetTempPath(), "teldalia-is2-rows.sql");
+            File.WriteAllText(rows, Is2ImspTests.Rows);
+            SampleRows.Load(rows);
 
             listener.Prefixes.Add("http://127.0.0.1:8748/");
             listener.Start();
