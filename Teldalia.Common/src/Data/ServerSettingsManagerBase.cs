@@ -53,6 +53,20 @@ namespace Teldalia.Common.Data
 
         #region Properties
 
+        /// <summary>
+        /// The index holds only the related entity's settings, so it is rebuilt when the related
+        /// entity changes.
+        /// </summary>
+        public override TeldaliaBase RelatedEntity
+        {
+            get { return base.RelatedEntity; }
+            set
+            {
+                base.RelatedEntity = value;
+                LoadRelatedSettings();
+            }
+        }
+
         public IDataService DataStore
         {
             get { return this.data; }

@@ -281,16 +281,12 @@ namespace Teldalia.InteropServer.InteropService
 
 							if (permission != null)
 							{
-								// A manager made for the permission: one whose RelatedEntity is set afterwards keeps
-								// the settings of all permissions and returns the last one of each name.
-								using (DevicePermissionSettingsManager permissionSettings = new DevicePermissionSettingsManager(dataStore as TeldaliaDataStore, permission))
+								settingsManager.RelatedEntity = permission;
+								if (!String.IsNullOrEmpty(settingsManager.NetworkDevice_LoginID))
 								{
-									if (!String.IsNullOrEmpty(permissionSettings.NetworkDevice_LoginID))
-									{
-										ipDevice.LoginName = permissionSettings.NetworkDevice_LoginID;
-										ipDevice.Password = permissionSettings.NetworkDevice_Password;
-										break;
-									}
+									ipDevice.LoginName = settingsManager.NetworkDevice_LoginID;
+									ipDevice.Password = settingsManager.NetworkDevice_Password;
+									break;
 								}
 							}
 						}
