@@ -525,7 +525,7 @@ namespace Teldalia.Support.DBConfig
                     try
                     {
                         BinaryFormatter bf = new BinaryFormatter();
-                        bf.Binder = new Utilities.DataFileBinder();
+                        bf.Binder = new GlobalProperties.SettingsBinder(true);
                         uds = (CacheDataset)bf.Deserialize(sr.BaseStream);
                     }
                     finally

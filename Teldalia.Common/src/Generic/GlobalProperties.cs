@@ -1332,9 +1332,17 @@ namespace Teldalia.Common.Generic
 
         /// <summary>
         /// Restricts deserialized setting files to types of this assembly and basic core framework types.
+        /// A data file's binder also takes plain objects, the values of its rows.
         /// </summary>
-        private sealed class SettingsBinder : SerializationBinder
+        public sealed class SettingsBinder : SerializationBinder
         {
+            private readonly bool isDataFile;
+
+            public SettingsBinder(bool isDataFile = false)
+            {
+                this.isDataFile = isDataFile;
+            }
+
             public override Type BindToType(string assemblyName, string typeName)
             {
                 string name = new AssemblyName(assemblyName).Name;
@@ -1342,12 +1350,12 @@ namespace Teldalia.Common.Generic
                 if (allowed == false || typeName.Contains("Delegate") || typeName.StartsWith("System.Security.") ||
                     IsAllowedType(Type.GetType(typeName + ", " + assemblyName, false)) == false)
                 {
-                    throw new SerializationException(string.Format("Type \"{0}\" is not allowed in a settings file.", typeName));
+                    throw new SerializationException(string.Format("Type \"{0}\" is not allowed in a {1}.", typeName, isDataFile ? "data file" : "settings file"));
                 }
                 return null;
             }
 
-            private static bool IsAllowedType(Type type)
+            private bool IsAllowedType(Type type)
             {
                 if (type == null || typeof(Delegate).IsAssignableFrom(type))
                 {
@@ -1376,7 +1384,7 @@ namespace Teldalia.Common.Generic
                 {
                     return false;
                 }
-                return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) ||
+                return type.IsPrimitive || type.IsEnum || (isDataFile && type == typeof(object)) || type == typeof(string) || type == typeof(decimal) ||
                     type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(Guid) || type == typeof(DateTimeOffset) ||
                     (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Nullable<>)) ||
                     type.Namespace == "System.Collections" || type.Namespace == "System.Collections.Generic";

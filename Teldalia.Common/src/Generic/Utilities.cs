@@ -1035,7 +1035,7 @@ namespace Teldalia.Common.Generic
             try
             {
                 BinaryFormatter binFormatter = new BinaryFormatter();
-                binFormatter.Binder = new DataFileBinder();
+                binFormatter.Binder = new GlobalProperties.SettingsBinder(true);
                 dataSet = (CacheDataset)binFormatter.Deserialize(fStream);
             }
             finally
@@ -1354,62 +1354,8 @@ namespace Teldalia.Common.Generic
                 assemblyName = currentAssembly;
                 typeToDeserialize = Type.GetType(String.Format("{0}, {1}",typeName, assemblyName));
                 // A type that is not found here is bound from the file's own assembly, so that one is checked.
-                new DataFileBinder().BindToType(typeToDeserialize != null ? assemblyName : fileAssembly, typeName);
+                new GlobalProperties.SettingsBinder(true).BindToType(typeToDeserialize != null ? assemblyName : fileAssembly, typeName);
                         return typeToDeserialize;
-            }
-        }
-
-        /// <summary>
-        /// Restricts a data file to the types a CacheDataset holds: types of this assembly and basic core
-        /// framework types, no delegates or security types.
-        /// </summary>
-        public sealed class DataFileBinder : System.Runtime.Serialization.SerializationBinder
-        {
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                string name = new AssemblyName(assemblyName).Name;
-                bool allowed = name == typeof(Utilities).Assembly.GetName().Name || name == "mscorlib" || name == "System";
-                if (allowed == false || typeName.Contains("Delegate") || typeName.StartsWith("System.Security.") ||
-                    IsAllowedType(Type.GetType(typeName + ", " + assemblyName, false)) == false)
-                {
-                    throw new System.Runtime.Serialization.SerializationException(string.Format("Type \"{0}\" is not allowed in a data file.", typeName));
-                }
-                return null;
-            }
-
-            private static bool IsAllowedType(Type type)
-            {
-                if (type == null || typeof(Delegate).IsAssignableFrom(type))
-                {
-                    return false;
-                }
-                if (type.IsArray)
-                {
-                    return IsAllowedType(type.GetElementType());
-                }
-                if (type.IsGenericType)
-                {
-                    foreach (Type arg in type.GetGenericArguments())
-                    {
-                        if (IsAllowedType(arg) == false)
-                        {
-                            return false;
-                        }
-                    }
-                }
-                if (type.Assembly == typeof(Utilities).Assembly)
-                {
-                    return true;
-                }
-                string name = type.Assembly.GetName().Name;
-                if (name != "mscorlib" && name != "System")
-                {
-                    return false;
-                }
-                return type.IsPrimitive || type.IsEnum || type == typeof(object) || type == typeof(string) || type == typeof(decimal) ||
-                    type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(Guid) || type == typeof(DateTimeOffset) ||
-                    (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Nullable<>)) ||
-                    type.Namespace == "System.Collections" || type.Namespace == "System.Collections.Generic";
             }
         }
 
