@@ -155,9 +155,9 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                     {
                         Camera camera = actionItem.TargetCamera;
 
-                        // RecordStop reads SourceEventMessage without a null check, unlike
-                        // RecordStart.
-                        if ((camera != null) && (actionItem.RecordingScheduleID != 0) && (actionMessage.SourceEventMessage.EventType == EventTypeEnum.ScheduleRecordingStopped))
+                        // RecordStop stops only on a schedule's stop event; with no source event
+                        // it does nothing.
+                        if ((camera != null) && (actionItem.RecordingScheduleID != 0) && (actionMessage.SourceEventMessage != null) && (actionMessage.SourceEventMessage.EventType == EventTypeEnum.ScheduleRecordingStopped))
                         {
                             result = StopNormalRecording(camera.DeviceID, actionItem.RecordingScheduleID);
                         }
@@ -1831,6 +1831,8 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                             }
 
                             this._serverProxy.ProcessEvent(EventTypeEnum.ScheduleRecordingStopped, EventSourceType.Device, deviceID, "");
+
+                            return true;
                         }
                     }
                     else
@@ -1844,8 +1846,6 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                 Global.DebugWrite("StopContinuousRecording EXCEPTION", ex);
             }
 
-            // Even a successful stop falls through to false, so callers cannot use the return
-            // value to tell whether the recording stopped.
             return false;
         }
 

@@ -1,4 +1,5 @@
 using Teldalia.Common.Entities;
+using Teldalia.Common.EventSystem;
 using Teldalia.Common.Exceptions;
 using Teldalia.Servers.StorageServer.DataObjects;
 using Teldalia.Servers.StorageServer.Interfaces;
@@ -36,9 +37,16 @@ namespace Teldalia.Tests.StorageServer
 
             Assert.True(recording.StartNormalRecording(2, 1));
             Assert.True(recording.IsNormalRecordStarted(2, 1));
+            // A RecordStop of camera 1's schedule with no source event leaves the recording on.
+            ActionItem stop = new ActionItem();
+            stop.ActionTypeID = (int)ActionTypeEnum.StopRecording;
+            stop.DeviceID = 2;
+            stop.RecordingScheduleID = 1;
+            Assert.False(recording.OnExecuteAction(new ActionMessage(stop, null), ActionGroupEnum.Recording));
+            Assert.True(recording.IsNormalRecordStarted(2, 1));
             // Manual recording asks the licence first, which refuses the camera.
             Assert.Throws<LicenseException>(() => recording.StartManualRecording(2, 60, 0));
-            recording.StopNormalRecording(2, 1);
+            Assert.True(recording.StopNormalRecording(2, 1));
             Assert.False(recording.IsNormalRecordStarted(2, 1));
         }
 
