@@ -13,6 +13,7 @@ using Teldalia.Client.ConfigManager.Pages.GroupPages;
 using Teldalia.Client.ConfigManager.Pages.NodePages;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.EventHandlers;
 using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.HelperClass.Entities;
@@ -197,6 +198,34 @@ namespace Teldalia.Tests.Client
             }
 
             Assert.Equal((int)ActionTypeEnum.RelayOn, StoredInterlock(schedule, relay).ActionTypeID);
+        }
+
+        // The look-up editor's Recognition view (tag 1) fills the recognition tree and its GIS
+        // radar view (tag 2) the radar tree: the tree of the tab page each shows.
+        [Fact]
+        public void CM15_InterlockingViewsFillTheTreesOfTheirPages()
+        {
+            using (Form form = new Form())
+            using (Timer closer = new Timer { Interval = 200 })
+            {
+                PageInterlockingScheduleSettings page = new PageInterlockingScheduleSettings { Dock = DockStyle.Fill };
+                form.Controls.Add(page);
+                form.Show();
+                page.LoadData(configManager, configManager.DataModel.Schedules.FindByID(1));
+                closer.Tick += (sender, e) =>
+                {
+                    foreach (Form open in new ArrayList(Application.OpenForms))
+                        if (open is CustomMessageBox) open.Close();
+                };
+                closer.Start();
+                LookUpEdit views = Field<LookUpEdit>(page, "lookUpAssociatedViews");
+                views.EditValue = 1;
+                Assert.NotNull(Field<TeldaliaTreeList>(page, "lstRecognitionDevices").TreeData);
+                Assert.True(Field<TeldaliaTreeList>(page, "lstAutoRadar").TreeData == null, "the radar tree is filled");
+                views.EditValue = 2;
+                Assert.NotNull(Field<TeldaliaTreeList>(page, "lstAutoRadar").TreeData);
+            }
+        }
         }
 
         // The action on the relay's device that the schedule's start event runs.

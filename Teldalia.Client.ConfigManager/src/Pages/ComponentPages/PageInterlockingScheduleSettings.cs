@@ -247,11 +247,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 					this.UpdateSiteTreeControl();
 					break;
 				case 1:
-					this.UpdateGISRadarTreeControl();
+					this.UpdateRecognitionTreeControl();
 					Global.NotYetImplemented();
 					break;
 				case 2:
-					this.UpdateRecognitionTreeControl();
+					this.UpdateGISRadarTreeControl();
 					Global.NotYetImplemented();
 					break;
 				default:
