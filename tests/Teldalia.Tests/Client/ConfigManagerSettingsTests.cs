@@ -226,6 +226,26 @@ namespace Teldalia.Tests.Client
                 Assert.NotNull(Field<TeldaliaTreeList>(page, "lstAutoRadar").TreeData);
             }
         }
+
+        // The image quality stored in the recognition settings is what their page shows.
+        [Fact]
+        public void CM16_RecognitionImageQualityIsShownOnItsPage()
+        {
+            int quality = 61 + (int)(DateTime.Now.Ticks % 30);
+            using (PmodRecognitionCommonSettings model = new PmodRecognitionCommonSettings(configManager))
+            {
+                model.LoadData();
+                model.SelectedRecognitionCommonSetting.RecognitionImageQuality = quality;
+                NoError(model, model.SaveChanges);
+            }
+            using (Form form = new Form())
+            {
+                PageRecognitionCommonSettings page = new PageRecognitionCommonSettings { Dock = DockStyle.Fill };
+                form.Controls.Add(page);
+                form.Show();
+                page.LoadData(configManager);
+                Assert.Equal(quality, (int)Field<SpinEdit>(page, "spinImageQualityEdit").Value);
+            }
         }
 
         // The action on the relay's device that the schedule's start event runs.

@@ -260,7 +260,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // 
             // spinImageQualityEdit
             // 
-            this.spinImageQualityEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.settingsBindingSource, "TimeInterval1", true));
+            this.spinImageQualityEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.settingsBindingSource, "RecognitionImageQuality", true));
             resources.ApplyResources(this.spinImageQualityEdit, "spinImageQualityEdit");
             this.spinImageQualityEdit.Name = "spinImageQualityEdit";
             this.spinImageQualityEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {

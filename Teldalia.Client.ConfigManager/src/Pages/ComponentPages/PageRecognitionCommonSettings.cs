@@ -106,6 +106,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.spinEditZoomRate4.EditValueChanged -= spinEditZoomRate4_EditValueChanged;
             this.spinEditZoomRate5.EditValueChanged -= spinEditZoomRate5_EditValueChanged;
             this.spinEditTourInterval.EditValueChanged -= spinEditTourInterval_EditValueChanged;
+            this.spinImageQualityEdit.EditValueChanged -= spinImageQualityEdit_EditValueChanged;
             this.comboBoxEditImageCount.EditValueChanged -= comboBoxEditImageCount_EditValueChanged;
             this.comboBoxEditZoomIn.EditValueChanged -= comboBoxEditZoomIn_EditValueChanged;
             this.comboBoxEditZoomOut.EditValueChanged -= comboBoxEditZoomOut_EditValueChanged;
@@ -132,6 +133,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.spinEditZoomRate4.Value = this.PresentationModel.SelectedRecognitionCommonSetting.ZoomRate4;
             this.spinEditZoomRate5.Value = this.PresentationModel.SelectedRecognitionCommonSetting.ZoomRate5;
             this.spinEditTourInterval.Value = this.PresentationModel.SelectedRecognitionCommonSetting.TourInterval;             
+            this.spinImageQualityEdit.Value = this.PresentationModel.SelectedRecognitionCommonSetting.RecognitionImageQuality;
             // spinRecognitionInterval is not detached above, so its handler can fire during this
             // assignment and write the same value back to the model.
             this.spinRecognitionInterval.Value = this.PresentationModel.SelectedRecognitionCommonSetting.RecognitionInterval;             
@@ -202,6 +204,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.spinEditZoomRate4.EditValueChanged += spinEditZoomRate4_EditValueChanged;
             this.spinEditZoomRate5.EditValueChanged += spinEditZoomRate5_EditValueChanged;
             this.spinEditTourInterval.EditValueChanged += spinEditTourInterval_EditValueChanged;
+            this.spinImageQualityEdit.EditValueChanged += spinImageQualityEdit_EditValueChanged;
             this.comboBoxEditImageCount.EditValueChanged +=comboBoxEditImageCount_EditValueChanged;
             this.comboBoxEditZoomIn.EditValueChanged += comboBoxEditZoomIn_EditValueChanged;
             this.comboBoxEditZoomOut.EditValueChanged += comboBoxEditZoomOut_EditValueChanged;
@@ -679,9 +682,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         private void spinImageQualityEdit_EditValueChanged(object sender, EventArgs e)
         {
-            // The image quality editor is limited to values from 3 to 4800 in the designer. Its
-            // designer binding points to TimeInterval1, but this handler writes
-            // RecognitionImageQuality.
+            // The image quality editor is limited to values from 3 to 4800 in the designer.
             this.PresentationModel.SelectedRecognitionCommonSetting.RecognitionImageQuality = (int)this.spinImageQualityEdit.Value;
         }
 
