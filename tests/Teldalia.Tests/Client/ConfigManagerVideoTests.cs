@@ -134,6 +134,34 @@ namespace Teldalia.Tests.Client
             Assert.Equal(settingID, disabled.VideoAnalysisSettingID);
         }
 
+        // Changes cancelled on the motion page of a camera whose setting holds no areas leave no
+        // edit: the whole-picture area the page draws again is not written back to the setting.
+        [Fact]
+        public void CM9_CancelOnAMotionSettingWithoutAreasLeavesNoEdit()
+        {
+            using (PmodVideo model = new PmodVideo(configManager))
+            {
+                model.LoadData(Device(53));
+                model.ChangeMotionDetectionType(VADetectType.SoftwareMotion, false);
+                NoError(model, model.SaveChanges);
+            }
+            using (PmodVideo model = new PmodVideo(configManager))
+            {
+                using (Form form = new Form { ClientSize = new System.Drawing.Size(900, 700) })
+                {
+                    PageVideoMotion page = new PageVideoMotion { Dock = DockStyle.Fill };
+                    form.Controls.Add(page);
+                    form.Show();
+                    model.LoadData(Device(53));
+                    page.LoadData(configManager, model);
+                    model.CancelChanges();
+                    Assert.False(model.IsUnsavedChanges);
+                }
+                model.ChangeMotionDetectionType(VADetectType.Disable, false);
+                NoError(model, model.SaveChanges);
+            }
+        }
+
         [Fact]
         public void CM9_MicrophoneAndSpeakerAreAssociatedWithACamera()
         {

@@ -521,9 +521,9 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
 
         /// <summary>
         /// When changes are cancelled, the area events are unhooked while the binding sources roll
-        /// back. Reloading the areas from the restored setting must not call ApplyChangedArea and
-        /// write them back as new edits. The detect type and areas are then rebuilt from the
-        /// restored data.
+        /// back and the detect type and areas are rebuilt from the restored data. Reloading the
+        /// areas from the restored setting must not call ApplyChangedArea and write them back as
+        /// new edits.
         /// </summary>
         private void PresentationModel_CancelChangesFinished(object sender, EventArgs e)
         {
@@ -547,11 +547,11 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             this.CancelEditBindingSources();
             this.ResetEditBindingSources();
 
+            UpdateCurrentVADetectType();
+
             this.drawingControl1.DrawObjectAdded += drawingControl1_DrawObjectAdded;
             this.drawingControl1.DrawObjectRemoved += drawingControl1_DrawObjectRemoved;
             this.drawingControl1.DrawObjectMoved += drawingControl1_DrawObjectMoved;
-
-            UpdateCurrentVADetectType();
 
             this.Focus();
         }
