@@ -9,6 +9,7 @@ using Teldalia.Client.ConfigManager.Pages.ComponentPages;
 using Teldalia.Client.ConfigManager.Pages.GroupPages;
 using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
+using Teldalia.Client.Shared.Commands;
 using Teldalia.Client.Shared.Controls.ScheduleViewControl;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.EventHandlers;
@@ -379,6 +380,29 @@ namespace Teldalia.Tests.Client
             {
                 page.LoadData(configManager, container, ConfigManagerNavGroup.Schedule);
                 Assert.NotNull(Field<TeldaliaTreeList>(page, "lstSchedule").FindNodeByData(configManager.DataModel.Schedules.FindByID(1)));
+            }
+        }
+
+        // An edit command for a template schedule focuses it in the template tree, which lists the
+        // templates.
+        [Fact]
+        public void CM15_EditCommandOfATemplateScheduleFocusesItInTheTemplateTree()
+        {
+            Schedule template;
+            using (PmodSchedule schedules = new PmodSchedule(configManager))
+            {
+                schedules.AddNew(new PmodSchedule.AddNewArgs(TeldaliaNodeType.TemplateSchedule));
+                schedules.SelectedSchedule.ScheduleName = Unique("Template ");
+                schedules.EndNew();
+                template = configManager.DataModel.Schedules.FindByID(schedules.SelectedSchedule.ID);
+            }
+            using (Panel container = new Panel())
+            using (PageScheduleGroup page = new PageScheduleGroup())
+            {
+                page.LoadData(configManager, container, ConfigManagerNavGroup.Schedule);
+                typeof(PageScheduleGroup).GetMethod("PresentationModel_CommandExecuted", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(page, new object[] { null, new CommandEventArgs(CommandEnum.EditEntity, new EditEntityCommandArgs(template)) });
+                Assert.True(template == Field<TeldaliaTreeList>(page, "lstTemplateSchedule").FocusedDataRecord, "the template is not focused in the template tree");
             }
         }
 

@@ -603,9 +603,8 @@ namespace Teldalia.Client.ConfigManager.Pages.GroupPages
                     {
                         case TeldaliaNodeType.Schedule:
                         case TeldaliaNodeType.TemplateSchedule:
-                            // Both master and template entities are looked up in the schedule
-                            // tree.
-                            lstSchedule.FocusNodeByData(editEntityArgs.Entity);
+                            // Each entity is looked up in the tree that lists its type.
+                            GetTreeList(editEntityArgs.NodeType).FocusNodeByData(editEntityArgs.Entity);
                             break;
                     }
                     break;
