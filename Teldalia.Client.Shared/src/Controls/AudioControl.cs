@@ -270,7 +270,7 @@ namespace Teldalia.Client.Shared.Controls
 
             foreach (var item in cameraAudios)
             {
-                if (liveDevice.Camera != null && item.CameraID == liveDevice.Camera.CameraID && item.Audio.Device.GetNodeType() == TeldaliaNodeType.AudioOut)
+                if (liveDevice.Camera != null && item.CameraID == liveDevice.Camera.CameraID && item.Audio != null && item.Audio.Device.GetNodeType() == TeldaliaNodeType.AudioOut)
                 {
                     if (item.IsDefault)
                     {

@@ -259,6 +259,26 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // The audio control of a live popup on the camera loads when one of the camera's audio
+        // connections has no audio in the session's data: the mike list passes it over, as the
+        // audio input list does.
+        [Fact]
+        public void AudioControlLoadsPastACameraAudioConnectionWithoutAudio()
+        {
+            using (BRANELORConnection connection = Connect())
+            try
+            {
+                Device camera = connection.Data.FindEntityByID<Device>(CameraDeviceID);
+                connection.Data.GetEntityList<CameraAudioConnection>().Add(new CameraAudioConnection(camera.Camera.CameraID, 0, true));
+                using (Teldalia.Client.Shared.Controls.AudioControl control = new Teldalia.Client.Shared.Controls.AudioControl())
+                    control.LoadData(camera, connection);
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
         // The context a main window's model is made in: the session, its main windows and auto
         // log-off, as RemoteClientContext gives them; one module of each type.
         private class SessionContext : IRemoteClientContext
