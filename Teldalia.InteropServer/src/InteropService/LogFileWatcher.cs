@@ -481,7 +481,7 @@ public class LogFileWatcher : IDisposable {
             else {
                 try {
                     // The DB rows are already committed here. If the move fails, the file stays in
-                    // predispatch while its record's FullPath points there.
+                    // predispatch while its record's FullPath names the store folder.
                     File.Move(param.FilePath, nextFilePath);
                 }
                 catch(Exception ex) {
@@ -646,7 +646,7 @@ public class LogFileWatcher : IDisposable {
                         endPointFile.ServerID = this.remoteAdapter.ServerID;
                         endPointFile.FileKey = fileKey;
                         endPointFile.FileName = Path.GetFileName(filePath);
-                        endPointFile.FullPath = filePath;
+                        endPointFile.FullPath = Path.Combine(this.GetDeviceFileStorePath(root, deviceID, fileTime), Path.GetFileName(filePath));
                         endPointFile.FileServerPath = this.GetDeviceFileStoreRelativePath(deviceID, fileTime); 
                         endPointFile.FileSize = Convert.ToInt32(reader.BaseStream.Length);
                         endPointFile.FileDateTime = fileTime;

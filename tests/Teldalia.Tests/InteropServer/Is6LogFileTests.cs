@@ -47,6 +47,8 @@ namespace Teldalia.Tests.InteropServer
                 // Moved out of the upload folder into the device's month folder of the store.
                 Assert.False(File.Exists(Path.Combine(folder, "is6.log")));
                 Assert.True(File.Exists(Path.Combine(InteropServerFixture.StorePath, file.FileServerPath.Replace('\\', '/'), "is6.log")));
+                // Its record's full path names the stored file, which retention deletes.
+                Assert.True(File.Exists(file.FullPath.Replace('\\', '/')), file.FullPath);
             }
         }
     }
