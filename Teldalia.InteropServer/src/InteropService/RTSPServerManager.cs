@@ -672,7 +672,7 @@ namespace Teldalia.InteropServer.InteropService
           {
             DateTime bTime = DateTime.ParseExact(seekStarttime, SmartPolice.TypeDateUTC(), System.Globalization.CultureInfo.InvariantCulture,
               System.Globalization.DateTimeStyles.AdjustToUniversal | System.Globalization.DateTimeStyles.AssumeUniversal);
-            DateTime eTime = DateTime.ParseExact(seekEndTime,   SmartPolice.TypeDateUTC(), System.Globalization.CultureInfo.InvariantCulture,
+            DateTime eTime = DateTime.ParseExact(seekStarttime, SmartPolice.TypeDateUTC(), System.Globalization.CultureInfo.InvariantCulture,
               System.Globalization.DateTimeStyles.AdjustToUniversal | System.Globalization.DateTimeStyles.AssumeUniversal);
 
             VideoManager.SeekTimeRange(session_id, bTime.AddMinutes(-5), eTime.AddMinutes(5));
@@ -932,10 +932,12 @@ namespace Teldalia.InteropServer.InteropService
 
         OnStream += new OnStreamHandler(ds.Instance_OnStream);
 
-        DateTime tmpEndTime = DateTime.ParseExact(seekEndTime, SmartPolice.TypeDateUTC(), System.Globalization.CultureInfo.InvariantCulture,
+        // Without an end time (RTSP playback) the search spans five minutes either side of the
+        // start, and play runs to the end of that span.
+        DateTime tmpEndTime = DateTime.ParseExact(seekEndTime == string.Empty ? seekStartTime : seekEndTime, SmartPolice.TypeDateUTC(), System.Globalization.CultureInfo.InvariantCulture,
             System.Globalization.DateTimeStyles.AdjustToUniversal | System.Globalization.DateTimeStyles.AssumeUniversal);
 
-        VideoManager.PlayForward(sessionID, tmpEndTime.AddSeconds(3));
+        VideoManager.PlayForward(sessionID, seekEndTime == string.Empty ? tmpEndTime.AddMinutes(5) : tmpEndTime.AddSeconds(3));
 
         RtspServer.AddStream(ds);
         strInfo.RtpSourceUID = ds.Id;

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Net.Sockets;
 using System.Text;
@@ -33,6 +34,23 @@ namespace Teldalia.Tests.InteropServer
             string first = PlayAndLeave();
             string second = PlayAndLeave();
             Assert.NotEqual(first, second);
+        }
+
+        // An RTSP client asks for device 90's recording from a time (/record/90?seektime=...),
+        // which brings no end time: the manager searches around that time and makes the stream.
+        [Fact]
+        public void PlaybackStreamIsMadeForASeekTimeWithoutAnEndTime()
+        {
+            InteropServerProcess.Ensure(mcs);
+            using (TcpClient client = new TcpClient(InteropServerProcess.Host, RtspPort))
+            {
+                NetworkStream net = client.GetStream();
+                net.ReadTimeout = 30000;
+                string url = "rtsp://127.0.0.1/record/90?seektime=" + DateTime.UtcNow.AddHours(-1).ToString(SmartPolice.TypeDateUTC());
+                string describe = Request(net, "DESCRIBE " + url + " RTSP/1.0\r\nCSeq: 1\r\n\r\n");
+                Assert.StartsWith("RTSP/1.0 200", describe);
+                Assert.StartsWith("RTSP/1.0 200", Request(net, "TEARDOWN " + url + " RTSP/1.0\r\nCSeq: 2\r\n\r\n"));
+            }
         }
 
         // Two RTSP clients share device 90's transcoded stream: the first opens it (the count
