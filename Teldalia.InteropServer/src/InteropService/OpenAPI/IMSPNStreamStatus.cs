@@ -16,8 +16,7 @@ namespace Teldalia.InteropServer.InteropService.OpenAPI
         private PlayCommand _playCommand;
         private StreamStatus _streamStatus;
         /// <summary>
-        /// Seconds since 1970-01-01 (UTC), kept unsigned; zero means no timestamp was set, and
-        /// nothing in this class ever assigns it.
+        /// Seconds since 1970-01-01 (UTC), kept unsigned; zero means no timestamp was set.
         /// </summary>
         private uint _time = 0;
         private PlayStopReason _stopReason;
@@ -39,7 +38,7 @@ namespace Teldalia.InteropServer.InteropService.OpenAPI
         
         #region Timestamp
         /// <summary>
-        /// Computed and read-only, so it is left out of the XML; only the raw field carries the
+        /// Computed and read-only, so it is left out of the XML; only TimeUint carries the raw
         /// value.
         /// </summary>
         [XmlIgnoreAttribute]
@@ -60,6 +59,13 @@ namespace Teldalia.InteropServer.InteropService.OpenAPI
                 else
                     return DateTime.MinValue;
             }
+        }
+
+        [XmlElementAttribute("Time")]
+        public uint TimeUint
+        {
+            get { return _time; }
+            set { _time = value; }
         }
         #endregion
 
