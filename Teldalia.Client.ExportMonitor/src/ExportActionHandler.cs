@@ -269,7 +269,11 @@ namespace Teldalia.Client.ExportMonitor
                     {
                         dItems = new SortedBindingList<ExportTaskStatusDetailItem>();
                         dItems.EnableChangeNotification(true);
-                        dItems.ListChanged += new ListChangedEventHandler(onExportTaskStatusDetailItems_ListChanged);
+                        dItems.ListChanged += delegate(object sender, ListChangedEventArgs e)
+                        {
+                            if (onExportTaskStatusDetailItems_ListChanged != null)
+                                onExportTaskStatusDetailItems_ListChanged(sender, e);
+                        };
                         dicExportTaskStatusDetailItems.Add(taskItem.ExportOwnerName, dItems);
                     }
 

@@ -144,6 +144,35 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // A task taken before the window joins the handler is kept, and the owner's next task,
+        // taken after, shows both in the owner's page.
+        [Fact]
+        public void TaskTakenBeforeTheWindowJoinsShowsInItsOwnersPage()
+        {
+            string exportPath = Path.Combine(Path.GetTempPath(), "teldalia-em6-" + Guid.NewGuid().ToString("N"));
+            ExportActionHandler handler = new ExportActionHandler();
+            ExportMonitorForm form = new ExportMonitorForm();
+            try
+            {
+                handler.SynchronizationContext = SynchronizationContext.Current;
+                User admin = AddCameraTask(handler, McsServerFixture.AdminName, exportPath);
+                form.LoadData(handler);
+                form.Show();
+                AddCameraTask(handler, McsServerFixture.AdminName, exportPath);
+
+                Assert.Equal(2, handler.DicExportTaskStatusDetailItems[admin.UserName].Count);
+                PageExportModule page = Descendants(form).OfType<PageExportModule>().Single();
+                Assert.True(PumpUntil(() => page.GetGridRowCount() == 2, 2000), "grid rows " + page.GetGridRowCount());
+            }
+            finally
+            {
+                handler.StopDownload();
+                handler.Dispose();
+                form.Dispose();
+                if (Directory.Exists(exportPath)) Directory.Delete(exportPath, true);
+            }
+        }
+
         // EM1: a task whose export owner (the export form's editable field) is not the login name
         // is queued and runs, shown under its export owner's tab.
         [Fact]
