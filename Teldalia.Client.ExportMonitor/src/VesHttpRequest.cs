@@ -41,7 +41,7 @@ namespace Teldalia.Client.ExportMonitor
             string response = "";
             try
             {
-                if (taskItem.veshost.VesWebHost.IndexOf("http://", StringComparison.Ordinal) < 0)
+                if (taskItem.veshost.VesWebHost.IndexOf("http://", StringComparison.Ordinal) < 0 && taskItem.veshost.VesWebHost.IndexOf("https://", StringComparison.Ordinal) < 0)
                     taskItem.veshost.VesWebHost = "http://" + taskItem.veshost.VesWebHost;
 
 
@@ -100,7 +100,7 @@ namespace Teldalia.Client.ExportMonitor
             string response = "";
             try
             {
-                if (taskItem.veshost.VesWebHost.IndexOf("http://", StringComparison.Ordinal) < 0)
+                if (taskItem.veshost.VesWebHost.IndexOf("http://", StringComparison.Ordinal) < 0 && taskItem.veshost.VesWebHost.IndexOf("https://", StringComparison.Ordinal) < 0)
                     taskItem.veshost.VesWebHost = "http://" + taskItem.veshost.VesWebHost;
 
                 response = wc.DownloadString(taskItem.veshost.VesWebHost + "/modify_item.php?req_userid=" + managerID +

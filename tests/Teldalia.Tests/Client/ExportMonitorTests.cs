@@ -73,6 +73,34 @@ namespace Teldalia.Tests.Client
                 client.Connect(IPAddress.Loopback, port, typeof(ExportClientProtocol)) && failed.WaitOne(30000)).Result);
         }
 
+        // EM5: a VES web host set with the https scheme is asked, over TLS, at that host and port.
+        [Fact]
+        public void VesStatusGoesToAnHttpsHostAsSet()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                ExportTaskItem taskItem = new ExportTaskItem(ExportFormat.Archive, "127.0.0.1", 0, DateTime.Now, DateTime.Now, DateTime.MinValue)
+                {
+                    veshost = new VESHostInfo { VesWebHost = "https://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port },
+                    EncryptItem = new VESItem { EncryptID = "7" }
+                };
+                object request = Activator.CreateInstance(typeof(ExportActionHandler).Assembly.GetType("Teldalia.Client.ExportMonitor.VESHttpRequest"));
+                Task.Run(() => request.GetType().GetMethod("SetVesStatus", new[] { typeof(ExportTaskItem), typeof(VESItem), typeof(VESStatus) })
+                    .Invoke(request, new object[] { taskItem, taskItem.EncryptItem, VESStatus.Processing }));
+
+                Task<TcpClient> accepted = listener.AcceptTcpClientAsync();
+                Assert.True(accepted.Wait(30000), "nothing reached the listener; the host became " + taskItem.veshost.VesWebHost);
+                using (TcpClient client = accepted.Result)
+                    Assert.Equal(0x16, client.GetStream().ReadByte());   // a TLS handshake record
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
         private static int FreePort()
         {
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
