@@ -504,6 +504,7 @@ namespace Teldalia.InteropServer.HealthCheck
                     return;
                 }
                 DeviceService.CloseHealthCheck(targetDevice.ID);
+                lastConnected = false;
                 ChangeConnectionStatus(HCConnectionStatus.Disconnected);
                 OnMessageRaised(HealthCheckMessage.Disconnected);
             }
@@ -511,7 +512,7 @@ namespace Teldalia.InteropServer.HealthCheck
 
         /// <summary>
         /// Callers get a clone taken under the lock. Its status comes from the last connect
-        /// outcome, so Connecting is never reported.
+        /// outcome or disconnect, so Connecting is never reported.
         /// </summary>
         public IHealthCheckData GetHealthData()
         {
