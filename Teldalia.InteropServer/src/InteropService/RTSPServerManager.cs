@@ -672,10 +672,8 @@ namespace Teldalia.InteropServer.InteropService
           {
             DateTime bTime = DateTime.ParseExact(seekStarttime, SmartPolice.TypeDateUTC(), System.Globalization.CultureInfo.InvariantCulture,
               System.Globalization.DateTimeStyles.AdjustToUniversal | System.Globalization.DateTimeStyles.AssumeUniversal);
-            DateTime eTime = DateTime.ParseExact(seekStarttime, SmartPolice.TypeDateUTC(), System.Globalization.CultureInfo.InvariantCulture,
-              System.Globalization.DateTimeStyles.AdjustToUniversal | System.Globalization.DateTimeStyles.AssumeUniversal);
 
-            VideoManager.SeekTimeRange(session_id, bTime.AddMinutes(-5), eTime.AddMinutes(5));
+            VideoManager.SeekTimeRange(session_id, bTime.AddMinutes(-5), bTime.AddMinutes(5));
           }
           else
           {
