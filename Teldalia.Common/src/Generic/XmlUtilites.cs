@@ -94,12 +94,12 @@ namespace Teldalia.Common.Generic
 
         }
 
-        public static void LoadFormFile(string filename, Type typeObject)
+        public static object LoadFormFile(string filename, Type typeObject)
         {
             FileStream fs = new FileStream(filename, FileMode.Open);
             try
             {
-                DeserializeFromStream(fs, typeObject);
+                return DeserializeFromStream(fs, typeObject);
             }
             finally
             {
