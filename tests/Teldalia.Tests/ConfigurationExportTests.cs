@@ -29,5 +29,14 @@ namespace Teldalia.Tests
             Assert.Contains("N'admin'", script);
             Assert.Contains("INSERT INTO EventTypes", script);
         }
+
+        // An object saved to an XML file is read back from it.
+        [Fact]
+        public void ObjectSavedToXmlFileIsLoadedBack()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "teldalia-db3.xml");
+            XmlUtilites.SaveToFile(file, new[] { "DB3", "Lund" });
+            Assert.Equal(new[] { "DB3", "Lund" }, XmlUtilites.LoadFormFile(file, typeof(string[])));
+        }
     }
 }

@@ -80,12 +80,12 @@ namespace Teldalia.Common.Generic
 
         }
 
-        public static void SaveToFile(string filename, Type typeObject)
+        public static void SaveToFile(string filename, object serializeObj)
         {
             FileStream fs = new FileStream(filename, FileMode.Create);
             try
             {
-                SerializeToStream(fs, typeObject);
+                SerializeToStream(fs, serializeObj);
             }
             finally
             {
