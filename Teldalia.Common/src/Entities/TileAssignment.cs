@@ -821,10 +821,10 @@ namespace Teldalia.Common.Entities
 
         public void CopyAssignment(TileAssignment ta)
         {
-            ta.MapID = this._MapID;
             ta.Map = this._Map;
-            ta.CameraID = this._CameraID;
+            ta.MapID = this._MapID;
             ta.Camera = this._Camera;
+            ta.CameraID = this._CameraID;
             ta.SharedFileID = this._SharedFileID;
         }
 

@@ -296,5 +296,17 @@ namespace Teldalia.Tests.Client
                 VideoCore.Device.StopSource(1);
             }
         }
+
+        // A tile's assignment copied from one whose camera and map entities were never loaded
+        // keeps their IDs.
+        [Fact]
+        public void CopiedTileAssignmentKeepsTheCameraAndMapIDs()
+        {
+            TileAssignment source = new TileAssignment { CameraID = 2, MapID = 3 };
+            TileAssignment target = new TileAssignment();
+            source.CopyAssignment(target);
+            Assert.Equal(2, target.CameraID);
+            Assert.Equal(3, target.MapID);
+        }
     }
 }
