@@ -329,7 +329,7 @@ namespace Teldalia.Client.LiveViewer.Pages
 
         /// <summary>
         /// This restores the idle button state: Start is unchecked and enabled, Stop is disabled,
-        /// and manual stepping is enabled.
+        /// and manual stepping is enabled while the sequence has steps.
         /// </summary>
         public void StopSequence()
         {
@@ -340,8 +340,8 @@ namespace Teldalia.Client.LiveViewer.Pages
             m_btnStart.Enabled = true;
             m_btnStop.Enabled = false;
 
-            m_btnPrev.Enabled = true;
-            m_btnNext.Enabled = true;
+            m_btnPrev.Enabled = PresentationModel.SequenceList.Count > 0;
+            m_btnNext.Enabled = PresentationModel.SequenceList.Count > 0;
         }
 
         public Image GetSelectedImage(out DateTime imageTime)

@@ -739,6 +739,35 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // A sequence with no steps is chosen on the sequence page, then a dock panel is opened,
+        // which stops the sequence: prev and next stay off, as there is no step to go to.
+        [Fact]
+        public void EmptySequenceKeepsPrevAndNextOffWhenADockPanelOpens()
+        {
+            using (BRANELORConnection connection = Connect())
+            try
+            {
+                PmodRemoteClient main = new PmodRemoteClient(new SessionContext(connection));
+                PmodLiveViewer live = main.OpenNewClientModule(ClientModuleType.Live, "") as PmodLiveViewer;
+                using (Form form = new Form { ClientSize = new Size(1024, 768) })
+                using (PageSequenceMain page = new PageSequenceMain())
+                {
+                    form.Controls.Add(page);
+                    page.LoadData(live);
+                    form.Show();
+                    live.CommandsModel.ExecuteCommand(form, CommandEnum.SelectSequenceView, new Sequence());
+                    live.CommandsModel.ExecuteCommand(form, CommandEnum.ShowDockPanel, new ShowDockPanelEventArgs(ClientDockPanelType.Search, true));
+                    Pump(100);
+                    Assert.False(Field<TeldaliaButton>(page, "m_btnPrev").Enabled, "prev");
+                    Assert.False(Field<TeldaliaButton>(page, "m_btnNext").Enabled, "next");
+                }
+            }
+            finally
+            {
+                VideoCore.Device.StopSource(1);
+            }
+        }
+
         // The context a main window's model is made in, as RemoteClientContext gives it.
         private class SessionContext : IRemoteClientContext
         {
