@@ -358,24 +358,27 @@ Area_Info=100";
             // request.
             CharacterRecognitionModule.IplateFreeSystem();
 
-            DateTime imageTime = DateTime.MinValue;
-            // The image shown is re-captured from the selected tile at this point, so it can
-            // differ from the frame that was recognised.
-            Bitmap imageInpeg = this.displayControl1.SaveImageForSelectedTile(out imageTime);
-
-            if (imageInpeg == null)
-            {
-                imageInpeg = new Bitmap(1, 1);
-            }
-
             // This runs on the background thread started in exportImage_ExportFinished, so the
-            // selected tile and the form are accessed off the UI thread.
-            if (this.displayControl1.SelectedTile.AssignedCamera != null)
+            // selected tile and the form are reached through BeginInvoke on the UI thread.
+            this.BeginInvoke((MethodInvoker)(() =>
             {
-                FormLiveRecognition form = new FormLiveRecognition(this.PresentationModel.DataModel, this.displayControl1.SelectedTile.AssignedCamera, result, imageInpeg);
-                form.StartPosition = FormStartPosition.CenterScreen;
-                form.ShowDialog();
-            }
+                DateTime imageTime = DateTime.MinValue;
+                // The image shown is re-captured from the selected tile at this point, so it can
+                // differ from the frame that was recognised.
+                Bitmap imageInpeg = this.displayControl1.SaveImageForSelectedTile(out imageTime);
+
+                if (imageInpeg == null)
+                {
+                    imageInpeg = new Bitmap(1, 1);
+                }
+
+                if (this.displayControl1.SelectedTile.AssignedCamera != null)
+                {
+                    FormLiveRecognition form = new FormLiveRecognition(this.PresentationModel.DataModel, this.displayControl1.SelectedTile.AssignedCamera, result, imageInpeg);
+                    form.StartPosition = FormStartPosition.CenterScreen;
+                    form.ShowDialog();
+                }
+            }));
         }
         #endregion
 
