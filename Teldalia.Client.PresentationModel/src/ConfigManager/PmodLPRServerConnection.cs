@@ -474,7 +474,7 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
                     validationResult.Add(new ValidationError(SelectedServer.HostName.ToString(), Resources.MsgEmptyHostName));
                 else
                     if (Servers.Filter(EntityField.Server_ServerType, ServerType.RemoteGateway)
-                        .Filter(EntityField.Server_HostName, SelectedServer.HostName).Count() > 1)
+                        .Filter(EntityField.Server_HostName, SelectedServer.HostName).Count() > 0)
                         validationResult.Add(new ValidationError(
                             EntityField.Server_HostName
                             , Resources.MsgAlreadyExistHostName));

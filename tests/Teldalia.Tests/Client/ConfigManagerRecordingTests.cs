@@ -183,6 +183,41 @@ namespace Teldalia.Tests.Client
             Assert.Equal(ServerType.RemoteGateway, Stored<Server>(s => s.ID == remote.ServerID).ServerType);
         }
 
+        // CM5: a new LPR server given the host name of the one remote site's server that holds it
+        // is refused on that host name.
+        [Fact]
+        public void CM5_LprServerWithTheHostNameOfARemoteServerIsRefused()
+        {
+            string hostName = "remote-" + DateTime.Now.Ticks % 100000000;
+            int serverId;
+            using (Teldalia.Common.Data.TransactionTask task = new Teldalia.Common.Data.TransactionTask(configManager.DataModel))
+            {
+                serverId = task.AddEntity(new Server { ServerType = ServerType.RemoteGateway, HostName = hostName, IP = UniqueIP(), Port = 8734, Enabled = false });
+                task.Commit();
+            }
+            List<ValidationError> errors = null;
+            try
+            {
+                using (PmodLPRServerConnection model = new PmodLPRServerConnection(configManager))
+                {
+                    model.ValidationError += e => errors = e;
+                    model.AddNew();
+                    model.UseHostName = true;
+                    model.HostName = hostName;
+                    Assert.False(model.IsSaveOK());
+                }
+            }
+            finally
+            {
+                using (Teldalia.Common.Data.TransactionTask task = new Teldalia.Common.Data.TransactionTask(configManager.DataModel))
+                {
+                    task.DeleteEntity<Server>(serverId);
+                    task.Commit();
+                }
+            }
+            Assert.Equal(EntityField.Server_HostName.ToString(), Assert.Single(errors).PropertyName);
+        }
+
         [Fact]
         public void CM10_SensorAlarmRecordingIsScheduledAndCopiedToAnotherCamera()
         {
