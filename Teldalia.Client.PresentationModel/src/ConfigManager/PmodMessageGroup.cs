@@ -289,11 +289,11 @@ namespace Teldalia.Client.PresentationModel.ConfigManager
             MessageSendGroup temp = g.Clone();
             temp.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(newGroup_PropertyChanged);
 
-            // Views and assignment copies are built from g before it becomes the selected group.
+            // Views and assignment copies are built from g before its copy becomes the selected group.
             MakeViews(g);
             MakeSendGroupAssignments(g);
 
-            SelectedMessageGroup = g;
+            SelectedMessageGroup = temp;
         }
 
         public void LoadData(MessageSendGroup msgGroup)

@@ -203,6 +203,34 @@ namespace Teldalia.Tests.Client
             Assert.NotNull(Stored<SendGroupAssignment>(a => a.MessageSendGroupID == stored.ID && a.UserID == userID));
         }
 
+        // CM14: a stored group loaded for editing: a new description tells the page of the change,
+        // leaves the data model's group as it was and is stored by Save.
+        [Fact]
+        public void CM14_MessageGroupIsEditedOnItsCopyUntilSaved()
+        {
+            string name = Unique("Day shift ");
+            using (PmodMessageGroup model = new PmodMessageGroup(configManager))
+            {
+                model.AddNew();
+                model.SelectedMessageGroup.Description = name;
+                model.EndNew();
+            }
+            MessageSendGroup listed = Assert.Single(configManager.DataModel.MessageSendGroups, g => g.Description == name);
+
+            string renamed = name + " late";
+            bool changed = false;
+            using (PmodMessageGroup model = new PmodMessageGroup(configManager))
+            {
+                model.EditableDataChanged += (sender, e) => changed = true;
+                model.LoadData(listed);
+                model.SelectedMessageGroup.Description = renamed;
+                Assert.True(changed, "the change notice");
+                Assert.Equal(name, listed.Description);
+                model.SaveChanges();
+            }
+            Assert.Equal(listed.ID, Stored<MessageSendGroup>(g => g.Description == renamed).ID);
+        }
+
         [Fact]
         public void CM14_EmergencyGroupIsAddedWithItsAgent()
         {
