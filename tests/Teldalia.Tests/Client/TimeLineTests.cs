@@ -83,6 +83,29 @@ namespace Teldalia.Tests.Client
             Assert.Equal(0, info.Hour);
         }
 
+        // The timeline's record status of an hour, asked with a local time where the zone is not
+        // UTC: the bucket found is the one of that hour in UTC (10:30 in Seoul is 01:30 UTC).
+        [Fact]
+        public void RecordStatusOfALocalHourIsItsUtcHoursBucket()
+        {
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Asia/Seoul");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                RecordDetailDataOfDevice device = new RecordDetailDataOfDevice();
+                RecordDetailInHour hour = new RecordDetailInHour(7, "20240305010000000Z");
+                device.UtcData.Add("2024030501", hour);
+
+                Assert.Same(hour, device.GetRecordStatusInHour(new DateTime(2024, 3, 5, 10, 30, 0, DateTimeKind.Local)));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
         private static Control RowPanel(PageVideoInformation page)
         {
             return (Control)typeof(PageVideoInformation)

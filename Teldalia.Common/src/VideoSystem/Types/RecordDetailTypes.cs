@@ -199,10 +199,10 @@ namespace Teldalia.Common.VideoSystem.Types
 
         public RecordDetailInHour GetRecordStatusInHour(DateTime date, int hour)
         {
-            // The date is converted to UTC before Date is taken, so the hour counts from the UTC
-            // day that holds the converted instant.
-            DateTime dateTime = date.ToUniversalTime();
-            dateTime = dateTime.Date + TimeSpan.FromHours(hour);
+            // The hour is added to the date in the date's own zone and the result converted to
+            // UTC, so the key is the UTC hour of that hour of the day.
+            DateTime dateTime = date.Date + TimeSpan.FromHours(hour);
+            dateTime = dateTime.ToUniversalTime();
             string transactionKey = dateTime.ToString("yyyyMMddHH");
 
             if (_recordDetailWithUtcTime.ContainsKey(transactionKey))
