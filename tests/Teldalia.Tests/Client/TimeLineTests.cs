@@ -7,6 +7,8 @@ using System.Text;
 using System.Windows.Forms;
 using Teldalia.Client.Shared.Controls.TimeLine;
 using Teldalia.Common.Entities;
+using Teldalia.Common.VideoSystem.Library;
+using Teldalia.Common.VideoSystem.Services;
 using Teldalia.Common.VideoSystem.Types;
 using Xunit;
 
@@ -103,6 +105,23 @@ namespace Teldalia.Tests.Client
             {
                 Environment.SetEnvironmentVariable("TZ", zone);
                 TimeZoneInfo.ClearCachedData();
+            }
+        }
+
+        // The timeline's record status source, opened on the engine as the video manager opens it
+        // and disposed: none of its handlers is left on the engine's adapter.
+        [Fact]
+        public void DisposedRecordStatusSourceLeavesNoHandlerOnTheAdapter()
+        {
+            RecordStatusDataSource source = new RecordStatusDataSource();
+            Assert.True(source.Open(9001, false, null));
+            source.Dispose();
+
+            foreach (string name in new[] { "OnFireEvent", "OnResult", "OnStream" })
+            {
+                Delegate handlers = (Delegate)typeof(VideoAdapterBase).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(VideoAdapterCOM.Instance);
+                if (handlers != null)
+                    Assert.DoesNotContain(handlers.GetInvocationList(), d => d.Target == source);
             }
         }
 

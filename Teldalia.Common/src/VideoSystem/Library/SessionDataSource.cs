@@ -46,15 +46,11 @@ namespace Teldalia.Common.VideoSystem.Library
 			_LocalOnFireEventHandler = new VideoAdapterBase.OnFiredEventHandler( LocalOnFireEvent );
 			_LocalOnResult = new VideoAdapterBase.OnAsyncResultHandler( LocalOnResult );
 			_LocalOnStream = new VideoAdapterBase.OnStreamHandler( LocalOnStream );
-
-			VideoAdapterCOM.Instance.OnFireEvent += _LocalOnFireEventHandler;
-			VideoAdapterCOM.Instance.OnResult += _LocalOnResult;
-			VideoAdapterCOM.Instance.OnStream += _LocalOnStream;
 		}
 
 		/// <summary>
-		/// The finalizer runs on the finalizer thread; local handlers stay subscribed to the
-		/// singleton until then, which also keeps this object reachable.
+		/// The finalizer runs on the finalizer thread. The local handlers are on the singleton only
+		/// from Open to Close, and keep this object reachable while it is open.
 		/// </summary>
 		~SessionDataSource()
 		{
@@ -123,6 +119,9 @@ namespace Teldalia.Common.VideoSystem.Library
 
 				_RemoteOnResultHandler = new VideoAdapterBase.OnAsyncResultHandler( RemoteOnResult );
 				_RemoteOnFireEventHandler = new VideoAdapterBase.OnFiredEventHandler( RemoteOnFireEvent );
+				VideoAdapterCOM.Instance.OnFireEvent += _LocalOnFireEventHandler;
+				VideoAdapterCOM.Instance.OnResult += _LocalOnResult;
+				VideoAdapterCOM.Instance.OnStream += _LocalOnStream;
 				// Without a remote adapter, the "remote" handlers listen to the local COM adapter
 				// instead.
 				if ( _remoteAdapter != null )
@@ -148,6 +147,9 @@ namespace Teldalia.Common.VideoSystem.Library
 				// The flag is cleared first so that a repeated Close, such as the one from the
 				// finalizer, does nothing.
 				_isOpened = false;
+				VideoAdapterCOM.Instance.OnFireEvent -= _LocalOnFireEventHandler;
+				VideoAdapterCOM.Instance.OnResult -= _LocalOnResult;
+				VideoAdapterCOM.Instance.OnStream -= _LocalOnStream;
 				if ( _remoteAdapter != null )
 				{
 					_remoteAdapter.OnResult -= _RemoteOnResultHandler;
