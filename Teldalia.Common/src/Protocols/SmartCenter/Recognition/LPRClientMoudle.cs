@@ -25,8 +25,8 @@ namespace Teldalia.Common.Protocols.SmartCenter.Recognition
         }
 
         /// <summary>
-        /// Receive callback. The state is the shared byteReceiveMsg array, passed on whole.
-        /// Handlers do not get the count of bytes read.
+        /// Receive callback. The state is the shared byteReceiveMsg array; handlers get a copy of
+        /// only the bytes this receive read into it.
         /// </summary>
         private void CallBack_ReceiveMsg(IAsyncResult ar)
         {
@@ -44,9 +44,11 @@ namespace Teldalia.Common.Protocols.SmartCenter.Recognition
                 {
                     try
                     {
-                        // Handlers run before the next receive is posted, so the buffer is not
-                        // overwritten while they run. A handler that keeps the data must copy it.
-                        OnReceiveEvent(receiveData);
+                        // Handlers run before the next receive is posted and get their own copy of
+                        // the bytes read, so the next receive does not overwrite what they keep.
+                        byte[] data = new byte[nSize];
+                        Buffer.BlockCopy(receiveData, 0, data, 0, nSize);
+                        OnReceiveEvent(data);
 
                         if (_clientSocket != null)
                             _clientSocket.BeginReceive(byteReceiveMsg, 0, byteReceiveMsg.Length, SocketFlags.None, new AsyncCallback(CallBack_ReceiveMsg), byteReceiveMsg);
