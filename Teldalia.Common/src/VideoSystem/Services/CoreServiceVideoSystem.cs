@@ -113,9 +113,10 @@ namespace Teldalia.Common.VideoSystem.Services
             inputParam.SetValue("DeviceID", deviceID);
             inputParam.SetValue("StartTime", BasicTypes.DateTimeToString(startTime));
             inputParam.SetValue("EndTime", BasicTypes.DateTimeToString(endTime));
-            // Image searches go out under the same FindRecordData command and differ only in
-            // RecordFileType; the type argument is not sent.
+            // Image searches go out under the same FindRecordData command and differ in
+            // RecordFileType and the picture type asked for.
             inputParam.SetValue("RecordFileType", BasicTypes.RecordFileType.Image);
+            inputParam.SetValue("PictureType", (int) type);
             Teldalia.Common.VideoSystem.Types.CommandResult result = this.ControlService(0, CommandIDs.FindRecordData, inputParam);
             inputParam.Dispose();
             return result;
