@@ -93,16 +93,11 @@ namespace Teldalia.Common.VideoSystem.Events
                 ReadrawAll = SafeParameter.AsBoolean(parameters, "ReadrawAll", false);
             }
 
-            /// <summary>
-            /// Convert and EventHandler here build and expect RenderDisplay, not
-            /// BeforeRenderDisplay, so ChannelNo and ReadrawAll parsed by this class are not
-            /// carried through Convert.
-            /// </summary>
-            public static RenderDisplay Convert(IVideoParameters parameters)
+            public static BeforeRenderDisplay Convert(IVideoParameters parameters)
             {
-                return new RenderDisplay(parameters);
+                return new BeforeRenderDisplay(parameters);
             }
-            public delegate void EventHandler(RenderDisplay eventParam);
+            public delegate void EventHandler(BeforeRenderDisplay eventParam);
         }
 
         public class RenderDisplay : BaseDisplayEvent
