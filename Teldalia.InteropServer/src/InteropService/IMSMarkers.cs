@@ -176,5 +176,17 @@ namespace Teldalia.InteropServer.InteropService
 				_DeviceName = value;
 			}
 		}
+
+		public int CoordinateType
+		{
+			get
+			{
+				return _coordinateType;
+			}
+			set
+			{
+				_coordinateType = value;
+			}
+		}
 	}
 }

@@ -55,7 +55,7 @@ UPDATE OR INSERT INTO ""Users"" (""UserID"", ""UserName"", ""Password"", ""Activ
   VALUES (1281, 'imsp-viewer', 'd41d8cd98f00b204e9800998ecf8427e', 0, CURRENT_TIMESTAMP, 0, 0, 1) MATCHING (""UserID"");
 UPDATE OR INSERT INTO ""Users"" (""UserID"", ""UserName"", ""Password"", ""ActiveDirectoryLogin"", ""DateTimeAdded"", ""IsDeleted"", ""UserKind"", ""LanguageID"")
   VALUES (1282, 'imsp-endpoint', 'd41d8cd98f00b204e9800998ecf8427e', 0, CURRENT_TIMESTAMP, 0, 0, 1) MATCHING (""UserID"");
-UPDATE OR INSERT INTO ""Markers"" (""MarkerID"", ""DeviceID"", ""Latitude"", ""Longitude"", ""IsDisplayEnabled"") VALUES (1281, 91, 37.5665, 126.978, 1) MATCHING (""MarkerID"");
+UPDATE OR INSERT INTO ""Markers"" (""MarkerID"", ""DeviceID"", ""Latitude"", ""Longitude"", ""IsDisplayEnabled"", ""CoordinateType"") VALUES (1281, 91, 37.5665, 126.978, 1, 4) MATCHING (""MarkerID"");
 UPDATE OR INSERT INTO ""DevicePermissions"" (""DevicePermissionID"", ""DeviceID"", ""RoleID"", ""UserID"", ""PermissionID"", ""PrivLevel"") VALUES (1281, 91, NULL, 1281, 11, 0) MATCHING (""DevicePermissionID"");
 UPDATE OR INSERT INTO ""DevicePermissions"" (""DevicePermissionID"", ""DeviceID"", ""RoleID"", ""UserID"", ""PermissionID"", ""PrivLevel"") VALUES (1282, 91, 1, NULL, 21, 1) MATCHING (""DevicePermissionID"");
 UPDATE OR INSERT INTO ""DevicePermissions"" (""DevicePermissionID"", ""DeviceID"", ""RoleID"", ""UserID"", ""PermissionID"", ""PrivLevel"") VALUES (1283, 91, NULL, 1282, 21, 1) MATCHING (""DevicePermissionID"");
@@ -66,13 +66,15 @@ UPDATE OR INSERT INTO ""DevicePermissionSettings"" (""DevicePermissionSettingID"
 COMMIT;
 ";
 
-        // The marker of a device is listed only to a user who may access the device, and a
-        // device's end point login is the caller's own, else his role's.
+        // The marker of a device is listed only to a user who may access the device, with its
+        // coordinate type (WGS84), and a device's end point login is the caller's own, else his role's.
         [Fact]
         public void MarkersAndEndPointLoginFollowTheCallersRights()
         {
             InteropServerProcess.Ensure(mcs);
-            Assert.Contains("DSI Recorder 91", Request("admin", "GetMarkers", string.Empty));
+            string markers = Request("admin", "GetMarkers", string.Empty);
+            Assert.Contains("DSI Recorder 91", markers);
+            Assert.Contains("<CoordinateType>4</CoordinateType>", markers);
             Assert.DoesNotContain("DSI Recorder 91", Request("imsp-viewer", "GetMarkers", string.Empty));
 
             const string target = "<?xml version=\"1.0\"?><TargetDevice><DeviceID>91</DeviceID><Address>127.0.0.1</Address></TargetDevice>";
