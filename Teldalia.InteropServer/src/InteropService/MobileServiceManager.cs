@@ -694,7 +694,7 @@ namespace Teldalia.InteropServer.InteropService
                         {
                             SmartPolice _polUser = GetSmartPolice(info.ActionItem.UserID);
                             if (_polUser == null)
-                                return;
+                                continue;
 
                             targetAddress = string.Empty;
                             cmdType = IMSPCommandType.Undefined;
@@ -721,7 +721,7 @@ namespace Teldalia.InteropServer.InteropService
                 {
                     SmartPolice _polUser = GetSmartPolice(info.ActionItem.UserID);
                     if ((_polUser == null) || (_polUser.MobileProjectKey == String.Empty))
-                        return;
+                        continue;
 
                     targetAddress = string.Empty;
                     cmdType = IMSPCommandType.Undefined;
@@ -730,7 +730,7 @@ namespace Teldalia.InteropServer.InteropService
                     // type this call still applies its side effects to the officer record.
                     strNotificationMessage = MakeContentsCommand(info, ref targetAddress, ref cmdType, null);
                     if (strNotificationMessage == string.Empty)
-                        return;
+                        continue;
 
                     // This check runs after the content is built, and building can itself reset
                     // ProgressType to eNormal: the ignore path always does, and the resolve path
@@ -738,7 +738,7 @@ namespace Teldalia.InteropServer.InteropService
                     // Send and SolveWithAssign, and then only when the officer is in eEmergency or
                     // eResolve, because the assign builder returns an empty string in every other
                     // state.
-                    if (_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.None) return;
+                    if (_polUser.ProgressType == SmartPolice.SmartPoliceProgressType.None) continue;
 
                     // The push type passes through only for OBSTACLE_DETECTION and ROAMING_ALARM;
                     // any other event type, such as LPR_ALARM, is sent as ACTION_LOG.
@@ -848,7 +848,7 @@ namespace Teldalia.InteropServer.InteropService
                             {
                                 SmartPolice _polUser = GetSmartPolice(info.EventInstance.UserID);
                                 if (_polUser == null)
-                                    return;
+                                    continue;
 
                                 _polUser.EventLogID = info.EventInstance.EventLog.ID;
                                 if (DataStore is ServerDataStore)

@@ -42,6 +42,28 @@ namespace Teldalia.Tests.InteropServer
         [Fact]
         public void AssignedAlarmIsPushedToAnOfflineOfficer()
         {
+            DispatchAssign(new[] { 90 }, new[] { EventTypeEnum.MotionDetected });
+
+            // Any event type but obstacle detection and roaming alarms is pushed as an action log.
+            string push = fixture.WaitForRequest("/gcm/send", body => body.Contains("officer90-project-key") && body.Contains("ACTION_LOG"), 60);
+            Assert.True(push != null, "No push reached the listener:\n" + InteropServerProcess.Output);
+        }
+
+        // An alarm for a user who is no officer (admin, 1), queued while an earlier one is handled,
+        // leaves the officer's alarm queued behind it in the same batch to be pushed.
+        [Fact]
+        public void AlarmQueuedBehindOneForANonOfficerIsPushed()
+        {
+            DispatchAssign(new[] { 90, 1, 90 }, new[] { EventTypeEnum.MotionDetected, EventTypeEnum.MotionDetected, EventTypeEnum.ROAMING_ALARM });
+
+            string push = fixture.WaitForRequest("/gcm/send", body => body.Contains("officer90-project-key") && body.Contains("ROAMING_ALARM"), 60);
+            Assert.True(push != null, "No push reached the listener:\n" + InteropServerProcess.Output);
+        }
+
+        // Marks officer 90 assigned, then dispatches right after one another an AssignAlarm action
+        // for each user, with the source event type of the same place.
+        private void DispatchAssign(int[] userIDs, EventTypeEnum[] eventTypes)
+        {
             ISecurityService security = fixture.Mcs.Connect<ISecurityService>("SecurityService.rem");
             User admin = security.Login(ClientApplicationType.AdminTool, McsServerFixture.AdminName, McsServerFixture.PasswordHash(""), false);
             IBranelorDataService data = fixture.Mcs.Connect<IBranelorDataService>("DataService.rem");
@@ -50,23 +72,23 @@ namespace Teldalia.Tests.InteropServer
             officer.ProgressType = SmartPolice.SmartPoliceProgressType.Assigned;
             data.UpdateCustomField(officer);
 
-            ActionAssignAlarm assign = new ActionAssignAlarm();
-            assign.CommandType = ActionAssignAlarm.SendCommandType.AssignAlarm;
-            assign.NewFromUser(string.Empty, "127.0.0.1", admin.UserID, ActionAssignAlarm.ActionAssignUserType.RemoteClient);
-            assign.NewToUser(string.Empty, string.Empty, 90, ActionAssignAlarm.ActionAssignUserType.SmartPolice);
-            assign.Message = "IS3 alarm";
-            ActionItem action = new ActionItem();
-            action.ActionTypeID = (int)ActionTypeEnum.AssignAlarm;
-            action.UserID = 90;
-            action.ServerID = 3;
-            action.SerializeBehavior(assign);
-            EventMessage source = new EventMessage();
-            source.EventType = EventTypeEnum.MotionDetected;
-            fixture.Mcs.Connect<IBranelorEventService>("BranelorEventService.rem").DispatchAction(action, source);
-
-            // Any event type but obstacle detection and roaming alarms is pushed as an action log.
-            string push = fixture.WaitForRequest("/gcm/send", body => body.Contains("officer90-project-key") && body.Contains("ACTION_LOG"), 60);
-            Assert.True(push != null, "No push reached the listener:\n" + InteropServerProcess.Output);
+            IBranelorEventService events = fixture.Mcs.Connect<IBranelorEventService>("BranelorEventService.rem");
+            for (int i = 0; i < userIDs.Length; i++)
+            {
+                ActionAssignAlarm assign = new ActionAssignAlarm();
+                assign.CommandType = ActionAssignAlarm.SendCommandType.AssignAlarm;
+                assign.NewFromUser(string.Empty, "127.0.0.1", admin.UserID, ActionAssignAlarm.ActionAssignUserType.RemoteClient);
+                assign.NewToUser(string.Empty, string.Empty, userIDs[i], ActionAssignAlarm.ActionAssignUserType.SmartPolice);
+                assign.Message = "IS3 alarm";
+                ActionItem action = new ActionItem();
+                action.ActionTypeID = (int)ActionTypeEnum.AssignAlarm;
+                action.UserID = userIDs[i];
+                action.ServerID = 3;
+                action.SerializeBehavior(assign);
+                EventMessage source = new EventMessage();
+                source.EventType = eventTypes[i];
+                events.DispatchAction(action, source);
+            }
         }
 
         // The mobile time stamps (event log, recognition) are written and read in one pattern; on a
