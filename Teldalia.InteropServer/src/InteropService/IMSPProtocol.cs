@@ -541,7 +541,7 @@ namespace Teldalia.InteropServer.InteropService
 
 			if (String.IsNullOrEmpty(info.Password))
 			{
-				info.Password = loginUser.Password;	;
+				info.Password = (dataStore.FindEntityByID<User>(info.UserID) ?? loginUser).Password;
 			}
 
 			try
