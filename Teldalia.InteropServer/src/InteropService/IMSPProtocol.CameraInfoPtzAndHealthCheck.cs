@@ -865,8 +865,8 @@ namespace Teldalia.InteropServer.InteropService
 		#region Methods for NHealthCheckData
 
 		/// <summary>
-		/// Reports storage health for each connected storage server, with a recording mode for each
-		/// channel that has a matching server channel.
+		/// Reports storage health for the first connected storage server, with a recording mode for
+		/// each channel that has a matching server channel.
 		/// </summary>
 		protected bool OnHealthCheckData(IDataStore dataStore, IMSPCommand command)
 		{
@@ -1009,7 +1009,17 @@ namespace Teldalia.InteropServer.InteropService
 						}
 
 						OnDataSend(command, IMSPErrorCode.OK, strData);
+
+						break;
 					}
+				}
+
+				// No connected storage server was found, so nothing has been sent yet.
+				if (healthCheckdata.HealthCheckData == null)
+				{
+					OnDataSend(command, IMSPErrorCode.StorageSeverIsNotAvailable, false);
+
+					return false;
 				}
 			}
 			catch (Exception ex)
