@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -8,6 +9,7 @@ using System.Windows.Forms;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls.DisplayControl;
 using Teldalia.Client.Shared.Controls.PTZControl;
+using Teldalia.Common.CharacterRecognition.Keona;
 using Teldalia.Common.Client;
 using Teldalia.Common.Entities;
 using Teldalia.Common.VideoSystem.Library;
@@ -185,6 +187,21 @@ namespace Teldalia.Tests.Client
             finally
             {
                 VideoCore.Device.StopSource(1);
+            }
+        }
+
+        // The live viewer's plate recognition turns a tile's snapshot into grey bytes, row by row;
+        // a 24-bit picture 10 pixels wide has 30 bytes of pixels and 2 of padding in each row.
+        [Fact]
+        public void GreyImageOfASnapshotKeepsItsRows()
+        {
+            using (Bitmap image = new Bitmap(10, 2, PixelFormat.Format24bppRgb))
+            {
+                image.SetPixel(0, 1, Color.White);
+                byte[] rgb = KeonaRecognitionModule.GetRGBData(image);
+                byte[] grey = KeonaRecognitionModule.GetGrayScaleImage(ref rgb, image.Width, image.Height, 3, 1);
+                Assert.Equal(255, grey[10]);
+                Assert.Equal(0, grey[11]);
             }
         }
 

@@ -139,8 +139,11 @@ namespace Teldalia.Common.CharacterRecognition.Keona
 
                     if (bytesPerPixel != 1)
                     {
-                        for (int i = 0; i < dataSize; i += bytesPerPixel)
+                        // Rows are rgbData.Length / height bytes apart, so the padding GetRGBData
+                        // copies at the end of each row is skipped.
+                        for (int p = 0; p < width * height; p++)
                         {
+                            int i = p / width * (rgbData.Length / height) + p % width * bytesPerPixel;
                             //칼라
                             r = rgbData[i + 2];
                             int g = rgbData[i + 1];
