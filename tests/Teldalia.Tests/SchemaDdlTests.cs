@@ -47,5 +47,20 @@ namespace Teldalia.Tests
             Assert.Equal(Rule.Cascade, fk.UpdateRule);
             Assert.Equal(Rule.SetNull, fk.DeleteRule);
         }
+
+        [Fact]
+        public void ParseReadsALastBatchWithNoGoAfterIt()
+        {
+            string[] ddl =
+            {
+                "CREATE TABLE [dbo].[Users](",
+                "[ID] int IDENTITY NOT NULL)",
+                "GO",
+                "ALTER TABLE [dbo].[Users]",
+                "ADD CONSTRAINT [PK_Users] PRIMARY KEY CLUSTERED ([ID])",
+            };
+
+            Assert.NotNull(MSSqlDDLParser.Parse(ddl)["dboUsers"].Constraints["PK_Users"]);
+        }
     }
 }

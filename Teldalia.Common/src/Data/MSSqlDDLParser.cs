@@ -268,7 +268,8 @@ namespace Teldalia.Common.Data
             SortedDictionary<string, DataTable> dicDataTables = new SortedDictionary<string, DataTable>();
             DataTable dataTable = null;
             List<string> currentCommands = new List<string>();
-            foreach (string newStatement in scripts)
+            // A closing "go" is added so that a last batch with no GO after it is handled too.
+            foreach (string newStatement in new List<string>(scripts) { "go" })
             {                                
                 string newStatementTrim = newStatement.Trim();
 
@@ -280,8 +281,7 @@ namespace Teldalia.Common.Data
                 {
                     continue;
                 }
-                // Statements gather until a line reading exactly "go". A final batch with no
-                // trailing GO is never processed.
+                // Statements gather until a line reading exactly "go".
                 if (string.Equals(newStatementTrim, "go", StringComparison.OrdinalIgnoreCase))
                 {
                     if (currentCommands.Count > 0)
