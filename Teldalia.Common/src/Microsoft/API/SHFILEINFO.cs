@@ -6,10 +6,11 @@ namespace Microsoft.API
   /// <summary>
   /// Field order and the fixed string sizes must match the native structure for marshalling.
   /// </summary>
+  [StructLayout( LayoutKind.Sequential, CharSet = CharSet.Auto )]
   public struct SHFILEINFO
   {
     public IntPtr hIcon;
-    public IntPtr iIcon;
+    public int iIcon;
     public uint dwAttributes;
     [MarshalAs( UnmanagedType.ByValTStr, SizeConst = 260 )]
     public string szDisplayName;
