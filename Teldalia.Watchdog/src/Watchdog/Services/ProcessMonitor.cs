@@ -457,9 +457,7 @@ namespace Teldalia.Watchdog.Services
 				{
 					ServiceController sc = new ServiceController(process.ServiceName);
 
-					// An installed service is cast to TeldaliaProcess here, so an installed
-					// ExternalProcess would throw and return false.
-					if (((TeldaliaProcess)process).ServiceStartMode != ServiceStartMode.Disabled)
+					if (process.ServiceStartMode != ServiceStartMode.Disabled)
 					{
 						// Start is skipped when the service is already running or starting, and
 						// true is still returned.
