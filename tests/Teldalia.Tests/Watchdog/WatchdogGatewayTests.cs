@@ -35,7 +35,7 @@ namespace Teldalia.Tests.Watchdog
             using (var services = new LocalServiceManager())
             {
                 services.StartBasicServices();
-                services.StartGatewayServices(new WatchdogDataStore(new RemoteDataServiceAdapter(data)), data.BranelorServerRecord.ID);
+                services.StartGatewayServices(new WatchdogDataStore(new RemoteDataServiceAdapter(data), data), data.BranelorServerRecord.ID);
                 IWatchdogGateway gateway = Remoting.ActivateRemotedService<IWatchdogGateway>("127.0.0.1", 8735, "WatchdogGateway.rem");
 
                 WatchedMachine machine = null;

@@ -13,9 +13,10 @@ namespace Teldalia.Watchdog.DataObjects
         private IBranelorDataService _branelorDataService;
         private bool _isDataLoaded;
 
-        public WatchdogDataStore(RemoteDataServiceAdapter remoteDataService)
+        public WatchdogDataStore(RemoteDataServiceAdapter remoteDataService, IBranelorDataService branelorDataService)
             : base(remoteDataService)
         {
+            _branelorDataService = branelorDataService;
             var receiver = new RemoteDataChangeReceiver();
             receiver.DataChanged += dataChangeReceiver_DataChanged;
         }
@@ -67,8 +68,9 @@ namespace Teldalia.Watchdog.DataObjects
 
         public event EntityListChangeHandler DataChanged;
 
-        protected void OnDataChanged(Type entityType, EntityListChangedEventArgs e)
+        protected override void OnDataChanged(Type entityType, EntityListChangedEventArgs e)
         {
+            base.OnDataChanged(entityType, e);
             if (DataChanged != null)
                 DataChanged.Invoke(this, entityType, e);
         }

@@ -185,7 +185,7 @@ namespace Teldalia.Watchdog.Services
 					this.isGatewayServer = this.dataService.BranelorServerRecord != null ? this.dataService.BranelorServerRecord.IsGatewayBRANELOR : false;
 					this.thisServerID = this.dataService.BranelorServerRecord != null ? this.dataService.BranelorServerRecord.ID : 0;
 					this.dataServiceAdapter = new RemoteDataServiceAdapter(this.dataService);
-					WatchdogDataStore store = new WatchdogDataStore(this.dataServiceAdapter);
+					WatchdogDataStore store = new WatchdogDataStore(this.dataServiceAdapter, this.dataService);
 
 					// This host information is used to match global channel events to this server.
 					this.hostInformation = GenuineUtility.FetchHostInformationFromMbr((MarshalByRefObject)this.securityService);
