@@ -567,10 +567,10 @@ namespace Teldalia.Servers.StorageServer.SubSystems
                         {
                             if (ssFailover.StorageServer != null)
                             {
-                                // Only failover rules still naming this server as primary count
+                                // Only failover rules still naming this server as standby count
                                 // below; a device whose own ID appears in one of them is still in
                                 // use and is kept.
-                                SortedBindingList<SSFailover> failoverSettings = _dataStore.GetEntityList<SSFailover>().Filter(EntityField.SSFailover_StorageServerID, thisStorageServer.ID);
+                                SortedBindingList<SSFailover> failoverSettings = _dataStore.GetEntityList<SSFailover>().Filter(EntityField.SSFailover_FailoverSSID, thisStorageServer.ID);
 
                                 // Don't remove Child Device(POC) if there are different failover rule for Child Device.
                                 _dataStore.EnumChildDevice(delegate(EntityType type, TeldaliaBase entity)
