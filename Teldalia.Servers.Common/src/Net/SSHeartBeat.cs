@@ -11,27 +11,30 @@ namespace Teldalia.Servers.Common.Net
 		{
             _servers = Servers;
 
-            StartHeartBeat();
+            new Thread(StartHeartBeat) { IsBackground = true }.Start();
 		}
 
         private SortedBindingList<StorageServer> _servers;
 
         /// <summary>
-        /// One lookup per storage server. Any exception from an unconnected server is swallowed so
-        /// the rest are still tried.
+        /// Every five minutes on its own background thread, one lookup per storage server. Any
+        /// exception from an unconnected server is swallowed so the rest are still tried.
         /// </summary>
         private void StartHeartBeat()
         {
-            foreach (StorageServer ss in _servers)
+            while (true)
             {
-                try
+                foreach (StorageServer ss in _servers)
                 {
-                    SSTracker.FindServerUri(ss.ServerID);
+                    try
+                    {
+                        SSTracker.FindServerUri(ss.ServerID);
+                    }
+                    catch { }
                 }
-                catch { }
-            }
 
-            Thread.Sleep(TimeSpan.FromMinutes(5));
+                Thread.Sleep(TimeSpan.FromMinutes(5));
+            }
         }
     }
 }
