@@ -400,9 +400,9 @@ namespace Teldalia.Client.ExportMonitor
                         }
                     }
                 }
-                // Starts the queue head only when neither the file nor the stream downloader is
+                // Starts the queue head only when none of the file and stream downloaders is
                 // active. Otherwise the completed handler starts it later.
-                if (!fileDownloader.IsActive && !streamDownloader.IsActive)
+                if (!fileDownloader.IsActive && !streamDownloader.IsActive && !streamDownloaderEx.IsActive)
                 {
                     downloadTaskStatusDetailItem = exportTaskStatusDetailAddItems[0];
                     StartDownload(downloadTaskStatusDetailItem.ExportTaskItem);

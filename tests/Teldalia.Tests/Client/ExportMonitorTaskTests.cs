@@ -173,6 +173,43 @@ namespace Teldalia.Tests.Client
             }
         }
 
+        // A task taken while an EXE package downloads (on the extended stream downloader, waiting
+        // for its stream) waits in the queue: the running task is not queued on it a second time.
+        [Fact]
+        public void TaskTakenWhileAnExePackageDownloadsWaits()
+        {
+            string exportPath = Path.Combine(Path.GetTempPath(), "teldalia-em4-" + Guid.NewGuid().ToString("N"));
+            ExportActionHandler handler = new ExportActionHandler();
+            ExportMonitorForm form = new ExportMonitorForm();
+            try
+            {
+                handler.SynchronizationContext = SynchronizationContext.Current;
+                form.LoadData(handler);
+                User admin = new User { UserName = McsServerFixture.AdminName, Password = McsServerFixture.PasswordHash("") };
+                ExeFormatOption option = new ExeFormatOption { FileName = "em4" };
+                option.CameraDevices.Add(new Device { DeviceID = 2, DeviceName = "Camera1" });
+                DateTime start = DateTime.Now.AddMinutes(-5);
+                handler.AddExportTask(new ExportTaskItem(ExportFormat.Exe, McsServerFixture.Host, McsServerFixture.Port, start, start.AddMinutes(1), DateTime.MinValue)
+                { TaskOwner = admin, ExportOwnerName = admin.UserName, ExportOption = option, ExportPath = exportPath });
+                const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                object downloader = typeof(ExportActionHandler).GetField("streamDownloaderEx", flags).GetValue(handler);
+                Queue<ExportTaskItem> queued = (Queue<ExportTaskItem>)typeof(StreamDownloader).GetField("tasks", flags).GetValue(downloader);
+                Assert.True(SpinWait.SpinUntil(() => queued.Count == 0, 5000));
+
+                AddCameraTask(handler, McsServerFixture.AdminName, exportPath);
+
+                Assert.Equal(2, handler.DicExportTaskStatusDetailItems[admin.UserName].Count);
+                Assert.Empty(queued);
+            }
+            finally
+            {
+                handler.StopDownload();
+                handler.Dispose();
+                form.Dispose();
+                if (Directory.Exists(exportPath)) Directory.Delete(exportPath, true);
+            }
+        }
+
         // EM1: a task whose export owner (the export form's editable field) is not the login name
         // is queued and runs, shown under its export owner's tab.
         [Fact]
