@@ -162,7 +162,13 @@ namespace Teldalia.Client.Shared.Forms
 
             // 等待
             param.ContinueEvent.WaitOne();
-            return dicAsyncForms[thread].Form;
+            Form waitingForm = dicAsyncForms[thread].Form;
+            // No form was created, so no Close can enable the main form again; it is enabled here.
+            if (waitingForm == null && isDisableMain)
+            {
+                EnableMainForm(true);
+            }
+            return waitingForm;
         }
 
         /// <summary>
