@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -9,6 +10,7 @@ using Teldalia.Client.PresentationModel.ConfigManager;
 using Teldalia.Client.Shared;
 using Teldalia.Client.Shared.Controls.TeldaliaTreeList;
 using Teldalia.Client.Shared.EventHandlers;
+using Teldalia.Client.Shared.Forms;
 using Teldalia.Client.Shared.HelperClass.Entities;
 using Teldalia.Client.Shared.Interfaces;
 using Teldalia.Client.Shared.Pages;
@@ -159,6 +161,39 @@ namespace Teldalia.Tests.Client
                 }
                 model.ChangeMotionDetectionType(VADetectType.Disable, false);
                 NoError(model, model.SaveChanges);
+            }
+        }
+
+        // Hardware detection with a PTZ camera that tracks it, saved by answering Yes when the
+        // user leaves the page, keeps the tracking camera, as Apply does.
+        [Fact]
+        public void CM9_HardwareTrackingCameraIsKeptWhenSavedOnLeavingThePage()
+        {
+            using (Form form = new Form())
+            {
+                PageVideoNew page = new PageVideoNew { Dock = DockStyle.Fill };
+                form.Controls.Add(page);
+                form.Show();
+                page.LoadData(configManager, Device(53));
+                PmodVideo model = Field<PmodVideo>(page, "pmodVideo");
+                model.ChangeMotionDetectionType(VADetectType.Hardware, false);
+                model.TrackingPTZCameraID = 71;
+                System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 100 };
+                yes.Tick += (sender, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is CustomMessageBox && f.Visible);
+                    if (box == null) return;
+                    yes.Stop();
+                    Find<PageButtons>(box).GetButton(PageButton.Yes).PerformClick();
+                };
+                yes.Start();
+                page.GetType().GetMethod("PageVideo_Validating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { page, new System.ComponentModel.CancelEventArgs() });
+                yes.Dispose();
+                Camera stored = Stored<Camera>(c => c.ID == 53)[0];
+                model.ChangeMotionDetectionType(VADetectType.Disable, false);
+                NoError(model, model.SaveChanges);
+                Assert.Equal(VADetectType.Hardware, stored.VADetectType);
+                Assert.Equal(71, stored.TrackingPTZCameraID);
             }
         }
 

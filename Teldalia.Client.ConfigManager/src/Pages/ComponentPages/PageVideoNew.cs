@@ -366,9 +366,10 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
                         e.Cancel = true;
                         return;
                     }
-                    // On save, a tracking camera is kept only for the VCA type. For any other type
-                    // the ID is reset to 0 before saving, and the popup is refreshed to match.
-                    if (PresentationModel.VADetectType != VADetectType.UDPVCAPCOpen)
+                    // On save, a tracking camera is kept only for the VCA and hardware types. For
+                    // any other type the ID is reset to 0 before saving, and the popup is refreshed
+                    // to match.
+                    if (PresentationModel.VADetectType != VADetectType.UDPVCAPCOpen && PresentationModel.VADetectType != VADetectType.Hardware)
                     {
                         PresentationModel.TrackingPTZCameraID = 0;
                         UpdateTrackingPopupContainer();
