@@ -358,7 +358,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // 
             // spinEditSUVVehicle
             // 
-            this.spinEditSUVVehicle.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.settingsBindingSource, "TourInterval", true));
+            this.spinEditSUVVehicle.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.settingsBindingSource, "RecognitionSUVVehicleInterval", true));
             resources.ApplyResources(this.spinEditSUVVehicle, "spinEditSUVVehicle");
             this.spinEditSUVVehicle.Name = "spinEditSUVVehicle";
             this.spinEditSUVVehicle.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -378,7 +378,7 @@ namespace Teldalia.Client.ConfigManager.Pages.ComponentPages
             // 
             // spinEditTruckVehicle
             // 
-            this.spinEditTruckVehicle.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.settingsBindingSource, "TourInterval", true));
+            this.spinEditTruckVehicle.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.settingsBindingSource, "RecognitionTruckVehicleInterval", true));
             resources.ApplyResources(this.spinEditTruckVehicle, "spinEditTruckVehicle");
             this.spinEditTruckVehicle.Name = "spinEditTruckVehicle";
             this.spinEditTruckVehicle.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
