@@ -290,7 +290,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
         /// <summary>
         /// On the user page, saving stops when the Manager reports that user data cannot be saved,
         /// and the dialog stays open. Otherwise ListChanged is detached before saving so the save
-        /// cannot re-enable the buttons, and then the form closes.
+        /// cannot re-enable the buttons, and then the form closes with OK.
         /// </summary>
         private void SaveOk()
         {
@@ -302,6 +302,7 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
             ChangeButtonStatus(false,false,false);
             SaveOptionsBinarySerialize(true);
 
+            this.DialogResult = DialogResult.OK;
             this.Close();
         }
         /// <summary>
@@ -433,11 +434,8 @@ namespace Teldalia.Client.RemoteClient.ClientOptions
                     this.Close();
                     break;
 
-                // DialogResult is set after SaveOk, even when SaveOk returned early on the user
-                // page. Setting it on a modal form closes the dialog in that case too.
                 case Teldalia.Client.Shared.Pages.PageButton.OK:
                     this.SaveOk();
-                    this.DialogResult = DialogResult.OK;
                     break;
             }
         }

@@ -186,6 +186,43 @@ namespace Teldalia.Tests.Client
             Assert.Equal(before, after);
         }
 
+        // RC4: OK on the user page with a password the options refuse (too short) shows why and
+        // leaves the options open, unsaved (below the licence check, as above).
+        [Fact]
+        public void RefusedPasswordKeepsTheOptionsOpenOnOk()
+        {
+            BRANELORConnection connection = ConnectBelowLicence();
+            DialogResult afterOk = DialogResult.Abort;
+            System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 300 };
+            boxes.Tick += delegate
+            {
+                foreach (CustomMessageBox box in Application.OpenForms.OfType<CustomMessageBox>().Where(f => f.Visible).ToList())
+                    box.Close();
+            };
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 500 };
+            user.Tick += delegate
+            {
+                ClientOptionForm form = Application.OpenForms.OfType<ClientOptionForm>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                user.Stop();
+                Field<SimpleButton>(form, "btnUser").PerformClick();
+                Pump(1000);
+                Field<TextEdit>(Field<PageUserOption>(form, "pageUserOption1"), "m_txtPassword").Text = "abc";
+                Pump(300);
+                Field<PageButtons>(form, "pageButtons2").GetButton(PageButton.OK).PerformClick();
+                afterOk = form.DialogResult;
+                form.Close();
+            };
+            boxes.Start();
+            user.Start();
+            ClientOptionForm.Execute(connection, "");
+            user.Dispose();
+            boxes.Dispose();
+            DeleteUserSettings(connection);
+            Assert.Equal(DialogResult.None, afterOk);
+        }
+
         // RC4: a colour picked in the resource strip's Option popup is stored on OK in the user's
         // local settings with the unset ones; after a restart (a new session and main window) the
         // popup opens again with the stored colours, and a second colour picked there is stored too.
