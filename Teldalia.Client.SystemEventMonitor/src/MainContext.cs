@@ -386,8 +386,8 @@ namespace Teldalia.Client.SystemEventMonitor
 
         public void ActivateModule(IClientModuleEx clientModule)
         {
-            // The module must be a Form hosted in a MainForm, or this cast throws.
-            MainForm frm = (MainForm)((Form)clientModule).FindForm();
+            // The module must be a control hosted in a MainForm, or this cast throws.
+            MainForm frm = (MainForm)((Control)clientModule).FindForm();
             frm.ActivateWindow();
         }
 

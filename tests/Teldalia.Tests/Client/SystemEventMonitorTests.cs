@@ -91,6 +91,14 @@ namespace Teldalia.Tests.Client
             Assert.IsType<DeviceStatusModule>(Model.ClientModels[0].ClientModule);
         }
 
+        // The device status module, hosted in the main window, is activated in that window.
+        [Fact]
+        public void ActivatingAModuleActivatesItsWindow()
+        {
+            IClientModuleEx module = (IClientModuleEx)Model.ClientModels.Select(m => m.ClientModule).First(m => m is DeviceStatusModule);
+            Assert.Null(Record.Exception(() => context.ActivateModule(module)));
+        }
+
         // A main-menu command of the main form, as a click on its bar item runs it.
         private static void Click(string handler)
         {
