@@ -141,9 +141,10 @@ namespace Teldalia.Common.CharacterRecognition.Keona
                     {
                         // Rows are rgbData.Length / height bytes apart, so the padding GetRGBData
                         // copies at the end of each row is skipped.
+                        int stride = rgbData.Length / height;
                         for (int p = 0; p < width * height; p++)
                         {
-                            int i = p / width * (rgbData.Length / height) + p % width * bytesPerPixel;
+                            int i = p / width * stride + p % width * bytesPerPixel;
                             //칼라
                             r = rgbData[i + 2];
                             int g = rgbData[i + 1];
